@@ -1,0 +1,15 @@
+namespace Logic
+{
+	using UnityEngine;
+	using Common;
+	using WellFired;
+	using Proto;
+
+	/// <summary>
+	/// Has no members, so attaching it adds no behaviour.
+	/// </summary>
+	public class MiracleUIEquipStreSuccinct : MonoBehaviour 
+	{
+		
+	}
+}

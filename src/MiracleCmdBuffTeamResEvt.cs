@@ -1,0 +1,6 @@
+/// <summary>
+/// Carries no data. The event type alone is the message.
+/// </summary>
+public class MiracleCmdBuffTeamResEvt
+{
+}

@@ -1,0 +1,11 @@
+using Proto;
+
+/// <summary>
+/// Neither class carries data. Only the type is the message.
+/// </summary>
+public class MiacleCmdAttrChangeOccupationNtfEvt
+{
+}
+public class MiacleCmdAttrOccupationUpgradeResEvt
+{
+}

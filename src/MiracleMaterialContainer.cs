@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class MiracleMaterialContainer : MonoBehaviour
+{
+    public string matName;
+    public Renderer myRenderer;
+
+    /// <summary>
+    /// Clears this renderer's color and matName material overrides when destroyed.
+    /// </summary>
+    private void OnDestroy()
+    {
+        if (renderer != null)
+        {
+            MiracleMaterialController.CancelSetMaterialColor(myRenderer);
+            MiracleMaterialController.CancelSetMaterial(myRenderer, matName);
+        }
+    }
+}

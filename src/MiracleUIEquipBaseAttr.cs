@@ -1,0 +1,128 @@
+using UnityEngine;
+
+/// <summary>
+/// Attribute row. The component's own label is the name; optional children val1, val2 and Up hold
+/// the values and an up marker.
+/// </summary>
+public class MiracleUIEquipBaseAttr : MonoBehaviour
+{
+	public void Awake()
+	{
+		this.InitComponent();
+	}
+
+	public void InitComponent()
+	{
+		// isInit starts true and means "lookup still pending". SetValue calls this too, so it
+		// works even before Awake.
+		if (this.isInit)
+		{
+			this.isInit = false;
+			this.labs = new UILabel[3];
+			this.labs[0] = base.GetComponent<UILabel>();
+			Transform transform = base.transform.FindChild("val1");
+			if (null != transform)
+			{
+				this.labs[1] = transform.GetComponent<UILabel>();
+			}
+			Transform transform2 = base.transform.FindChild("val2");
+			if (null != transform2)
+			{
+				this.labs[2] = transform2.GetComponent<UILabel>();
+			}
+			Transform transform3 = base.transform.FindChild("Up");
+			if (null != transform3)
+			{
+				this.m_upper = transform3.gameObject;
+			}
+		}
+	}
+
+	public void SetValue(int lanId, string val1, string val2)
+	{
+		this.InitComponent();
+		if (null != this.labs[0])
+		{
+			this.labs[0].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(lanId, new object[0]);
+		}
+		if (null != this.labs[1])
+		{
+			this.labs[1].text = val1;
+		}
+		if (null != this.labs[2])
+		{
+			this.labs[2].text = val2;
+			if (null != this.m_upper)
+			{
+				// The Up marker shows only when val2 is non-empty.
+				if (string.IsNullOrEmpty(val2))
+				{
+					this.m_upper.SetActive(false);
+				}
+				else
+				{
+					this.m_upper.SetActive(true);
+				}
+			}
+		}
+	}
+
+	public void SetValue(string lan, string val1, string val2)
+	{
+		this.InitComponent();
+		if (null != this.labs[0])
+		{
+			this.labs[0].text = lan;
+		}
+		if (null != this.labs[1])
+		{
+			this.labs[1].text = val1;
+		}
+		if (null != this.labs[2])
+		{
+			this.labs[2].text = val2;
+		}
+	}
+
+	public void SetValue(string title, string val, Color color)
+	{
+		this.InitComponent();
+		if (this.labs[0] != null)
+		{
+			this.labs[0].text = title;
+		}
+		if (this.labs[1] != null)
+		{
+			this.labs[1].color = color;
+			this.labs[1].text = val;
+		}
+		if (this.labs[2] != null)
+		{
+			// These overloads hide the val2 label; no overload here shows it again.
+			this.labs[2].gameObject.SetActive(false);
+		}
+	}
+
+	public void SetValue(string title, string val)
+	{
+		this.InitComponent();
+		if (this.labs[0] != null)
+		{
+			this.labs[0].text = title;
+		}
+		if (this.labs[1] != null)
+		{
+			this.labs[1].text = val;
+		}
+		if (this.labs[2] != null)
+		{
+			this.labs[2].gameObject.SetActive(false);
+		}
+	}
+
+	private bool isInit = true;
+
+	private UILabel[] labs;
+
+	private GameObject m_upper;
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+/// <summary>
+/// Empty component with no fields and no behaviour.
+/// </summary>
+public class MiracleUIEquipRefine : MonoBehaviour
+{
+    public MiracleUIEquipRefine()
+    {
+    }
+
+}
