@@ -1,0 +1,152 @@
+using ProtoBuf;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Xml.Serialization;
+namespace Proto
+{
+	[Serializable, ProtoContract(Name="SignData")]
+	public class SignData : IExtensible
+	{
+		private uint? _extraTimes;
+		[ProtoMember(1, IsRequired=false, Name="extraTimes", DataFormat=DataFormat.TwosComplement)]
+		public uint extraTimes
+		{
+			get
+			{
+				uint? nullable = this._extraTimes;
+				if (!nullable.HasValue)
+				{
+					return 0u;
+				}
+				return nullable.GetValueOrDefault();
+			}
+			set
+			{
+				this._extraTimes = new uint?(value);
+			}
+		}
+		[XmlIgnore, Browsable(false)]
+		public bool extraTimesSpecified
+		{
+			get
+			{
+				return this._extraTimes.HasValue;
+			}
+			set
+			{
+				bool flag = value == !this._extraTimes.HasValue;
+				if (flag)
+				{
+					this._extraTimes = (value ? new uint?(this.extraTimes) : null);
+				}
+			}
+		}
+		private bool ShouldSerializeextraTimes()
+		{
+			return this.extraTimesSpecified;
+		}
+		private void ResetextraTimes()
+		{
+			this.extraTimesSpecified = false;
+		}
+		private uint? _signTime;
+		[ProtoMember(2, IsRequired=false, Name="signTime", DataFormat=DataFormat.TwosComplement)]
+		public uint signTime
+		{
+			get
+			{
+				uint? nullable = this._signTime;
+				if (!nullable.HasValue)
+				{
+					return 0u;
+				}
+				return nullable.GetValueOrDefault();
+			}
+			set
+			{
+				this._signTime = new uint?(value);
+			}
+		}
+		[XmlIgnore, Browsable(false)]
+		public bool signTimeSpecified
+		{
+			get
+			{
+				return this._signTime.HasValue;
+			}
+			set
+			{
+				bool flag = value == !this._signTime.HasValue;
+				if (flag)
+				{
+					this._signTime = (value ? new uint?(this.signTime) : null);
+				}
+			}
+		}
+		private bool ShouldSerializesignTime()
+		{
+			return this.signTimeSpecified;
+		}
+		private void ResetsignTime()
+		{
+			this.signTimeSpecified = false;
+		}
+		private uint? _signTimes;
+		[ProtoMember(3, IsRequired=false, Name="signTimes", DataFormat=DataFormat.TwosComplement)]
+		public uint signTimes
+		{
+			get
+			{
+				uint? nullable = this._signTimes;
+				if (!nullable.HasValue)
+				{
+					return 0u;
+				}
+				return nullable.GetValueOrDefault();
+			}
+			set
+			{
+				this._signTimes = new uint?(value);
+			}
+		}
+		[XmlIgnore, Browsable(false)]
+		public bool signTimesSpecified
+		{
+			get
+			{
+				return this._signTimes.HasValue;
+			}
+			set
+			{
+				bool flag = value == !this._signTimes.HasValue;
+				if (flag)
+				{
+					this._signTimes = (value ? new uint?(this.signTimes) : null);
+				}
+			}
+		}
+		private bool ShouldSerializesignTimes()
+		{
+			return this.signTimesSpecified;
+		}
+		private void ResetsignTimes()
+		{
+			this.signTimesSpecified = false;
+		}
+		private readonly List<SignItem> _item = new List<SignItem>();
+		[ProtoMember(4, Name="item", DataFormat=DataFormat.Default)]
+		public List<SignItem> item
+		{
+			get
+			{
+				return this._item;
+			}
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{
+			return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+		}
+	}
+}
