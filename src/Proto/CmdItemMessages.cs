@@ -355,9 +355,9 @@ namespace Proto
 	[Serializable, ProtoContract(Name="CmdItemEquipRecoverReq")]
 	public class CmdItemEquipRecoverReq : IExtensible
 	{
-		private readonly List<uint> _itemIds = new List<uint>();
+		private readonly List<ulong> _itemIds = new List<ulong>();
 		[ProtoMember(1, Name="itemIds", DataFormat=DataFormat.TwosComplement)]
-		public List<uint> itemIds
+		public List<ulong> itemIds
 		{
 			get
 			{
@@ -1222,9 +1222,9 @@ namespace Proto
 				return this._num;
 			}
 		}
-		private readonly List<uint> _itemId = new List<uint>();
+		private readonly List<ulong> _itemId = new List<ulong>();
 		[ProtoMember(3, Name="itemId", DataFormat=DataFormat.TwosComplement)]
-		public List<uint> itemId
+		public List<ulong> itemId
 		{
 			get
 			{
