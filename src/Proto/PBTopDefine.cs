@@ -240,6 +240,7 @@ namespace Proto
         CmdActivity_RoleActivityItemDataNtf = 6504,
         [ProtoBuf.ProtoEnum(Name=@"CmdActivity_TakeAwardReq", Value=6505)]
         CmdActivity_TakeAwardReq = 6505,
+        CmdActivityTakeAwardReq = 6505,
         [ProtoBuf.ProtoEnum(Name=@"CmdActivity_TurntableRecordReq", Value=6506)]
         CmdActivity_TurntableRecordReq = 6506,
         [ProtoBuf.ProtoEnum(Name=@"CmdActivity_TurntableRecordRes", Value=6507)]
