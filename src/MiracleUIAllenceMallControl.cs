@@ -304,7 +304,7 @@ public class MiracleUIAllenceMallControl : MonoBehaviour
             // This sends the shop entry id, not the item id. Local counts are changed only later,
             // by BuySucess.
             buyReq.itemId = wantBuyItem.id;
-            byte[] SendData = Message<Proto.GuildBuyReq>.Instance.GetData<CmdShopGuildBuyReq>(buyReq);
+            byte[] SendData = Message<GuildBuyReq>.Instance.GetData<CmdShopGuildBuyReq>(buyReq);
             Net.NetClient.Instance.SendData(SendData, true);
         }
     }
