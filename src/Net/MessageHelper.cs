@@ -13,6 +13,13 @@ namespace Net
 		// All header fields are big-endian (network byte order).
 		public const int HeaderSize = 10;
 
+		/// <summary>
+		/// The serial ids a server numbers its packets with run from MinSerId to MaxSerId and then
+		/// start again at MinSerId; 0 means a packet without one.
+		/// </summary>
+		public const uint MinSerId = 1;
+		public const uint MaxSerId = uint.MaxValue;
+
 		private static MessageHelper instance;
 		public static MessageHelper Instance
 		{

@@ -289,6 +289,7 @@ namespace Net
 		SignExtraNtf = 2905,
 		SevenRewardDataNtf = 3001,
 		SevenRewardGetRes = 3003,
+		ServerListReq = 3100,
 		ServerListRes = 3101,
 		WorldBossStatusRes = 3202,
 		WorldBossLastDmgRankRes = 3206,
