@@ -337,7 +337,7 @@ public class MiracleOfflineRewardPanel : MonoBehaviour
         // Any nonzero vip level marks the request as a VIP purchase.
         codeReq.isvipbuy = Singleton<MiracleHero>.Instance.OnLineHeroRole.vip != 0;
         codeReq.isdouble = true;
-        var data = Net.Message<Net.ExpPool_GainOffPrizeReq>.Instance.GetData(codeReq);
+        var data = Message<ExpPool_GainOffPrizeReq>.Instance.GetData(codeReq);
         Net.NetClient.Instance.SendData(data);
         // The panel closes right after sending, without waiting for the server reply.
         MiracleUIManager.Instance.ClosePanel(MiracleEnumType.UIType.UIOfflineReward);
@@ -443,7 +443,7 @@ public class MiracleOfflineRewardPanel : MonoBehaviour
         Proto.CmdExpPoolGainOffPrizeReq codeReq = new Proto.CmdExpPoolGainOffPrizeReq();
         codeReq.isvipbuy = Singleton<MiracleHero>.Instance.OnLineHeroRole.vip != 0;
         codeReq.isdouble = isDouble;
-        var data = Net.Message<Net.ExpPool_GainOffPrizeReq>.Instance.GetData(codeReq);
+        var data = Message<ExpPool_GainOffPrizeReq>.Instance.GetData(codeReq);
         Net.NetClient.Instance.SendData(data);
         // Closes immediately after the request is sent.
         MiracleUIManager.Instance.ClosePanel(MiracleEnumType.UIType.UIOfflineReward);
@@ -503,7 +503,7 @@ public class MiracleOfflineRewardPanel : MonoBehaviour
     public void AddOffTimeReq()
     {
         Proto.CmdExpPoolAddOffTimeReq codeReq = new Proto.CmdExpPoolAddOffTimeReq();
-        var data = Net.Message<Net.CmdExpPool_AddOffTimeReq>.Instance.GetData(codeReq);
+        var data = Message<CmdExpPool_AddOffTimeReq>.Instance.GetData(codeReq);
         Net.NetClient.Instance.SendData(data);
     }
     private UIPanel panel;
