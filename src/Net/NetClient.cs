@@ -121,11 +121,12 @@ namespace Net
 				this.CloseLink(this.game);
 				this.game = link;
 			}
+			// A new link starts a new numbering of the server's packets.
+			this.LastSerId = 0;
 			this.Open(link, ip, port, (success) =>
 			{
 				if (success)
 				{
-					this.LastSerId = 0;
 					this.NeedReconnect = true;
 					if (callback != null)
 					{
