@@ -2,7 +2,6 @@ using UnityEngine;
 using enum2int;
 using System.IO;
 using Net;
-using BM;
 using ProtoBuf;
 
 /// <summary>

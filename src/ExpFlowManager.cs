@@ -6,7 +6,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Logic;
-using Utils;
 
 /// <summary>
 /// Floats gain labels one after another from a queue, using pooled label objects; also polls the

@@ -1,4 +1,3 @@
-using BM;
 using Net;
 using ProtoBuf;
 using System.IO;

@@ -1,4 +1,3 @@
-using Miracle;
 using System;
 using System.Collections.Generic;
 
@@ -25,7 +24,7 @@ public class KalimaTempleData : Singleton<KalimaTempleData>
             // a value that is not numeric throws.
             if (TempleNeedVipLv == 0)
             {
-                TempleNeedVipLv = int.Parse(InfoMgr<Miracle.ConstData>.Instance.GetInfo(430).constdata);
+                TempleNeedVipLv = int.Parse(InfoMgr<ConstData>.Instance.GetInfo(430).constdata);
             }
 
             // A null VipInfo always denies entry.
@@ -203,7 +202,7 @@ public class KalimaTempleData : Singleton<KalimaTempleData>
         }
 
         int tIndex = 0;
-        TeamInstanceInfo data = InfoMgr<Miracle.TeamInstanceInfo>.Instance.GetInfo(Singleton<KalimaTempleData>.Instance.GetTempleInfo.id);
+        TeamInstanceInfo data = InfoMgr<TeamInstanceInfo>.Instance.GetInfo(Singleton<KalimaTempleData>.Instance.GetTempleInfo.id);
 
         int readyTime = data.readyTime;
         string[] tEventData = data.startTime.Split('|');
@@ -278,7 +277,7 @@ public class KalimaTempleData : Singleton<KalimaTempleData>
     /// Returns the seconds until the first future slot today and sets its index. If none is left,
     /// it sets index to -1 and returns the seconds until tomorrow's first slot.
     /// </summary>
-    private int LeftTime_Event(Miracle.TeamInstanceInfo info, ref int index)
+    private int LeftTime_Event(TeamInstanceInfo info, ref int index)
     {
         // The list is a reused field, so it is cleared to drop the previous call's slots.
         times.Clear();
@@ -295,13 +294,13 @@ public class KalimaTempleData : Singleton<KalimaTempleData>
             String[] hourStr = str.Split('#');
             //检查是否为跨分钟开始活动
             int transMin = int.Parse(hourStr[1]) + readyTime / 60;
-            DateTime temp_date = Miracle.ToolHelper.Instance.AnalyzeDate(hourStr, readyTime);
+            DateTime temp_date = ToolHelper.Instance.AnalyzeDate(hourStr, readyTime);
             times.Add(temp_date);
         }
 
         bool end = false;
 
-        String lastTime = Miracle.ToolHelper.Instance.ConverToLocalSecondTime(Singleton<MiracleTime>.Instance.CurServerTime);
+        String lastTime = ToolHelper.Instance.ConverToLocalSecondTime(Singleton<MiracleTime>.Instance.CurServerTime);
         DateTime now = Convert.ToDateTime(lastTime);
         //活动检测
         for (int i = 0; i < times.Count; i++)

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using GameMessage.Dto;
 
 public class MiracleAnimatorController : MonoBehaviour
 {

@@ -1,4 +1,3 @@
-using Foundation;
 using Proto;
 using System.Collections.Generic;
 using UnityEngine;

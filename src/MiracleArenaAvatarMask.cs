@@ -1,4 +1,3 @@
-using Foundation;
 using UnityEngine;
 public class MiracleArenaAvatarMask : MonoBehaviour
 {

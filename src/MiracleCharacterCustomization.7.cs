@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Proto;
 using UnityEngine;
-using DataCenter;
-using UnityEngine.Rendering;
 
 
 public partial class MiracleCharacterCustomization : MonoBehaviour

@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using Proto;
-using SeldaLor.HotfixFramework;
-using SeldaLor.EPUtils;
 
 /// <summary>
 /// 自定义合并网格类，实现CustomCharCombSystem功能

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
-using MiracleGame;
 
 public class MiracleChatManager : Singleton<MiracleChatManager>
 {

@@ -1,5 +1,4 @@
 using Proto;
-using Engine;
 using System.Collections;
 using System.Collections.Generic;
 using System;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using MiracleHelper;
 using System;
 using System.Collections.Generic;
 

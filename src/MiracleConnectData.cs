@@ -3,9 +3,7 @@ using UnityEngine;
 
 using WorldSvr;
 
-using Hero;
 
-using HotFixClientFramework;
 
 /// <summary>
 /// One right-hand server slot. It keeps a copy of the bound server so the click handler can read

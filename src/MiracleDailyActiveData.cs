@@ -2,9 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using Proto;
 using Net;
-using UnityEngine.UI;
 using System;
-using Cross;
 
 /************************************************
  * 

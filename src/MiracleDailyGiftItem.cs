@@ -1,6 +1,5 @@
 using UnityEngine;
 using Proto;
-using Utils;
 using Logic;
 using System.Linq;
 

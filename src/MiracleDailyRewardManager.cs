@@ -1,4 +1,3 @@
-using UI.Snow;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

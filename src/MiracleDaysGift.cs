@@ -1,4 +1,3 @@
-using ExcelConfig;
 using Proto;
 
 public class MiracleDaysGift

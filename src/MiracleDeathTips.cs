@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Net;
-using MiracleHelper;
 
 
 /// <summary>

@@ -1,5 +1,4 @@
 using Proto;
-using SDK;
 using System;
 using UnityEngine;
 

@@ -3,8 +3,6 @@ using UnityEngine;
 using Proto;
 using ProtoBuf;
 
-using Module.Log;
-using Managers;
 
 
 /// <summary>

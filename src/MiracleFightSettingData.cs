@@ -84,7 +84,7 @@ public class MiracleFightSettingData
         CmdAttrBattleConfigureChangeNameReq req = new CmdAttrBattleConfigureChangeNameReq();
         // A negative index wraps to a large unsigned value in this cast.
         req.index = ((uint)index);
-        req.name = MiracleGame.Tool.Singleton<ToolHelper>.Instance.ConvertStringToByte(name);
+        req.name = Singleton<ToolHelper>.Instance.ConvertStringToByte(name);
         byte[] data = BaseMessage.Instance.GetData<CmdAttrBattleConfigureChangeNameReq>(req, (int)_Ci.CMD_ATTR_BATTLECONFIGURE_CHANGENAME_REQ);
         NetClient.Instance.SendData(data);
     }

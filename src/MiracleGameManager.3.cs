@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Proto;
-using Module.Log;
 
 public partial class MiracleGameManager : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Data;
 using Proto;
 
 public partial class MiracleGameManager : MonoBehaviour

@@ -2,9 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System;
 using System.Collections.Generic;
-using Priority_Queue;
-using LuaInterface;
-using ExitGames.Client.Photon;
 using WellFired;
 
 public partial class MiracleGameManager : MonoBehaviour

@@ -5,8 +5,6 @@ using UnityEngine;
 using ProtoBuf;
 using Net;
 using Proto;
-using Digit.Common;
-using Digit.Utility;
 
 /// <summary>
 /// the global variable here
@@ -57,7 +55,7 @@ public partial class MiracleGlobal : MonoBehaviour
                     MiracleTeam leaderInfo = new MiracleTeam();
                     leaderInfo.Data2MiracleMessage(
                        res.team_members[i].roleid,
-                       Singleton<Digit.Common.ToolHelper>.Instance.ConvertByteToString(res.team_members[i].name),
+                       Singleton<ToolHelper>.Instance.ConvertByteToString(res.team_members[i].name),
                        res.team_members[i].level,
                        res.team_members[i].occupation,
                        res.team_members[i].isOnline,
@@ -67,7 +65,7 @@ public partial class MiracleGlobal : MonoBehaviour
                        res.team_members[i].maxHp,
                        res.team_members[i].mapId,
                        res.team_members[i].pkPoint,
-                       Singleton<Digit.Common.ToolHelper>.Instance.ConvertByteToString(res.team_members[i].guildName),
+                       Singleton<ToolHelper>.Instance.ConvertByteToString(res.team_members[i].guildName),
                        res.team_members[i].times,
                        res.team_members[i].headIcon,
                        res.team_members[i].viplevel,
@@ -87,7 +85,7 @@ public partial class MiracleGlobal : MonoBehaviour
 
                     otherTeamMembers.Data2MiracleMessage(
                        res.team_members[i].roleid,
-                       Singleton<Digit.Common.ToolHelper>.Instance.ConvertByteToString(res.team_members[i].name),
+                       Singleton<ToolHelper>.Instance.ConvertByteToString(res.team_members[i].name),
                        res.team_members[i].level,
                        res.team_members[i].occupation,
                        res.team_members[i].isOnline,
@@ -97,7 +95,7 @@ public partial class MiracleGlobal : MonoBehaviour
                        res.team_members[i].maxHp,
                        res.team_members[i].mapId,
                        res.team_members[i].pkPoint,
-                       Singleton<Digit.Common.ToolHelper>.Instance.ConvertByteToString(res.team_members[i].guildName),
+                       Singleton<ToolHelper>.Instance.ConvertByteToString(res.team_members[i].guildName),
                        res.team_members[i].times,
                        res.team_members[i].headIcon,
                        res.team_members[i].viplevel,
@@ -314,7 +312,7 @@ public partial class MiracleGlobal : MonoBehaviour
                         // For nearby teams the sixth argument carries memberNum, where member
                         // handlers pass 0. HP, map, guild and the per-player counters are zeroed.
                         nearteamInfo.Data2MiracleMessage(res.teams[i].leaderId,
-                            Singleton<Digit.Common.ToolHelper>.Instance.ConvertByteToString(res.teams[i].leaderName), res.teams[i].leaderLevel, (uint)res.teams[i].leaderOccupation, true,
+                            Singleton<ToolHelper>.Instance.ConvertByteToString(res.teams[i].leaderName), res.teams[i].leaderLevel, (uint)res.teams[i].leaderOccupation, true,
                             res.teams[i].memberNum, res.teams[i].teamId, 0, 0, 0, res.teams[i].leaderPower, null, 0, res.teams[i].leaderHeadIcon, 0, 0);
                         nearteamInfo.SetTeamData(res.teams[i].target, res.teams[i].lowlvl, res.teams[i].highlvl, res.teams[i].leaderLevel);
 
@@ -341,7 +339,7 @@ public partial class MiracleGlobal : MonoBehaviour
             MiracleTeamApplyInfo newApplyInfo = new MiracleTeamApplyInfo();
             // The application is stamped with the server time at receipt. It takes the target from
             // the current leader, or 0 when LeaderInfo is empty.
-            newApplyInfo.Data2MiracleMessage(res.asker.roleid, Singleton<Digit.Common.ToolHelper>.Instance.ConvertByteToString(res.asker.name),
+            newApplyInfo.Data2MiracleMessage(res.asker.roleid, Singleton<ToolHelper>.Instance.ConvertByteToString(res.asker.name),
             res.asker.level, res.asker.occupation, 0, Singleton<MiracleTime>.Instance.CurServerTime, res.asker.pkPoint,
             Singleton<MiracleTeamMessage>.Instance.LeaderInfo.Count > 0 ? (uint)Singleton<MiracleTeamMessage>.Instance.LeaderInfo[0].target : 0,
             res.asker.times, res.asker.headIcon, res.asker.viplevel, res.asker.killcount);
@@ -412,7 +410,7 @@ public partial class MiracleGlobal : MonoBehaviour
 
                 member = new MiracleTeam();     
                 member.Data2MiracleMessage(res.players[i].roleid,
-                    Singleton<Digit.Common.ToolHelper>.Instance.ConvertByteToString(res.players[i].name),
+                    Singleton<ToolHelper>.Instance.ConvertByteToString(res.players[i].name),
                     res.players[i].level, 
                     res.players[i].occupation, 
                     res.players[i].isOnline, 
@@ -422,7 +420,7 @@ public partial class MiracleGlobal : MonoBehaviour
                     res.players[i].maxHp, 
                     res.players[i].mapId, 
                     res.players[i].pkPoint, 
-                    Singleton<Digit.Common.ToolHelper>.Instance.ConvertByteToString(res.players[i].guildName),
+                    Singleton<ToolHelper>.Instance.ConvertByteToString(res.players[i].guildName),
                     res.players[i].times,
                     res.players[i].headIcon,
                     res.players[i].viplevel,
@@ -448,7 +446,7 @@ public partial class MiracleGlobal : MonoBehaviour
                 {
                     MiracleTeam member = new MiracleTeam();
                     member.Data2MiracleMessage(res.joiner[i].roleid, 
-                        Singleton<Digit.Common.ToolHelper>.Instance.ConvertByteToString(res.joiner[i].name),
+                        Singleton<ToolHelper>.Instance.ConvertByteToString(res.joiner[i].name),
                         res.joiner[i].level, 
                         res.joiner[i].occupation, 
                         res.joiner[i].isOnline,
@@ -458,7 +456,7 @@ public partial class MiracleGlobal : MonoBehaviour
                         res.joiner[i].maxHp, 
                         res.joiner[i].mapId, 
                         res.joiner[i].pkPoint, 
-                        Singleton<Digit.Common.ToolHelper>.Instance.ConvertByteToString(res.joiner[i].guildName), 
+                        Singleton<ToolHelper>.Instance.ConvertByteToString(res.joiner[i].guildName), 
                         res.joiner[i].times, 
                         res.joiner[i].headIcon, 
                         res.joiner[i].viplevel,
@@ -671,7 +669,7 @@ public partial class MiracleGlobal : MonoBehaviour
         {
             CmdTeamResponseInviteToTeamNtf res = Serializer.Deserialize<CmdTeamResponseInviteToTeamNtf>(stream);
             // Only a tip with the responder's name is shown. No party state changes here.
-            MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5068, Singleton<Digit.Common.ToolHelper>.Instance.ConvertByteToString(res.name)), true, false);
+            MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5068, Singleton<ToolHelper>.Instance.ConvertByteToString(res.name)), true, false);
         }
     }
     #endregion

@@ -4,11 +4,8 @@ using System;
 using System.IO;
 using Proto;
 using ProtoBuf;
-using Phantom;
-using Utils;
 using Net;
 using Object = UnityEngine.Object;
-using EnumAsInt;
 
 public partial class MiracleGlobal : MonoBehaviour {
 

@@ -4,16 +4,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
-using Common;
-using Cmd;
-using Log;
-using Logic.Song;
 using WellFired;
 using Newtonsoft.Json;
-using Logic.Song.Protocol;
-using DataAccess;
-using Logic.SongAccess;
-using UnityEngine.SceneManagement;
 /// <summary>
 /// 全局控制
 /// </summary>

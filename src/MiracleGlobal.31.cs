@@ -7,9 +7,8 @@ using System.IO;
 /// Each handler deserializes a protobuf payload from msg.data, stores the result in the matching
 /// message singleton, and then publishes events for the interface.
 /// </summary>
-public class MiracleGlobal : MonoBehaviour
+public partial class MiracleGlobal : MonoBehaviour
 {
-    public static MiracleGlobal Instance;
 
     #region 扫荡
     /// <summary>

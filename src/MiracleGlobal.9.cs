@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using CEvent;
-using GameLogic;
 using System.IO;
 using Net;
 using ProtoBuf;

@@ -1,6 +1,4 @@
-using GallevioClient.Net.ServerClient;
 using UnityEngine;
-using util;
 
 public partial class MiracleGlobal : MonoBehaviour {
 

@@ -1,14 +1,8 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Engine;
-using Engine.Utility;
-using Module.Log;
 using Logic;
-using UnityEngine.Events;
 using System.Linq;
-using Utils;
-using Module;
 
 
 

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Proto;
-using xc;
-using Miracle;
-using Module.Log;
 
 using UnityEngine;
 

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using Proto;
 using enum2int;
-using petoolmc;
 
 //巅峰竞技场UI
 public class MiracleHighLadder : MonoBehaviour

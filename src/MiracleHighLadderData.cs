@@ -1,5 +1,4 @@
 using UnityEngine;
-using ld;
 using Random = UnityEngine.Random;
 using Proto;
 using ProtoBuf;

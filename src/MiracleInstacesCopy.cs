@@ -2,7 +2,6 @@ using UnityEngine;
 using System.IO;
 using System.Collections.Generic;
 using ProtoBuf;
-using ProtoErrorCode;
 
 public class MiracleInstacesCopy : MonoBehaviour
 {

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using enxApi;
 using Component = UnityEngine.Component;
 
 //副本管理器

@@ -1,4 +1,3 @@
-using ProtoObject;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
-using Lib.Core;
 
 /// <summary>
 /// Follows one finger by fingerId and reports the angle in degrees and a ratio 0..1 through

@@ -1,5 +1,4 @@
 using UnityEngine;
-using WellFired.UI;
 using System;
 
 public class MiracleLanguageManager : Singleton<MiracleLanguageManager>

@@ -1,5 +1,3 @@
-using EnumUtils;
-using LanvaNia.CFG;
 using Newtonsoft.Json;
 using UnityEngine;
 

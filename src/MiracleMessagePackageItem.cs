@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Proto;
 using Net;
-using Hamster.UI;
 
 /// <summary>
 /// Row in the event notice list. Exactly one of the three data references is set by a SetData

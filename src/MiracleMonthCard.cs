@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using UIDefine;
 using UnityEngine;
 
 /// <summary>

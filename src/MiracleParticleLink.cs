@@ -1,6 +1,4 @@
 using UnityEngine;
-using EnumUtils;
-using LanvaNia.CFG;
 
 /// <summary>
 //------------------------------------------

@@ -1,5 +1,4 @@
 using System;
-using Miracle;
 using Proto;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Miracle;
 
 /// <summary>
 /// Per-role component. From the role's x/z position it tracks safe zones, teleport pads and audio

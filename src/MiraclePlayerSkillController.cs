@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System;
-using ResourceManagement.Util;
 public class MiraclePlayerSkillController : MonoBehaviour
 {
     public Material skialithMat;

@@ -1,7 +1,6 @@
 using Proto;
 using UnityEngine;
 using System.Collections.Generic;
-using Message = Proto.Message;
 
 /// <summary>
 /// Growth-fund panel. Three tier buttons pick a RechargeType, and the grid lists that tier's

@@ -1,7 +1,6 @@
 using Proto;
 using UnityEngine;
 using System.Collections.Generic;
-using Message = Proto.Message;
 /// <summary>
 /// One growth-fund reward row. SetData fills only the first of its three reward slots.
 /// </summary>

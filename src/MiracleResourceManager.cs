@@ -5,9 +5,7 @@ using WellFired;
 using System.Collections;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using Protocol;
 using ProtoBuf;
-using UnityEngine.UI;
 using System.Text;
 
 public class MiracleResourceManager

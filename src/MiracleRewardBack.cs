@@ -1,7 +1,6 @@
 using Proto;
 using UnityEngine;
 using System.Collections.Generic;
-using Message = Proto.Message;
 /// <summary>
 /// Reward-recovery list. Two toggles choose coin or crystal payment, and rows are rebuilt from the
 /// hero's RetrieveDatalists on each switch.

@@ -1,7 +1,6 @@
 using Proto;
 using UnityEngine;
 using System.Collections.Generic;
-using Message = Proto.Message;
 using System.IO;
 
 /// <summary>

@@ -4,7 +4,6 @@ using System.Linq;
 using Proto;
 using Net;
 using UnityEngine;
-using Module.Log;
 
 public class MiracleTaskMainMenu : MonoBehaviour
 {

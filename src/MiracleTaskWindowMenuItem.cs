@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using Proto;
-using HLMJ;
 //任务界面菜单项:组件挂载在item,item分别为主线和支线item
 public class MiracleTaskWindowMenuItem : MonoBehaviour
 {

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using Proto;
 using Net;
-using EventCenter;
-using DG.Tweening;
-using SUIFW;
 
 using UnityEngine;
 using WellFired;

@@ -3,11 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Proto;
-using SeldaLor.Enum2Des;
-using SeldaLor.ToLuaPublicExpand;
-using LuaInterface;
-using SeldaLor.MiracleLogic;
-using Msg.ClientMessage;
 
 public class MiracleTeamMember
 {

@@ -1,7 +1,5 @@
 using UnityEngine;
 using Proto;
-using Module.Log;
-using Module.Pattern;
 
 /// <summary>
 /// One tile in the trading house list. The tile is reused across refreshes, so child lookups happen

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 using Proto;
-using Module.Log;
-using Module.Pattern;
 
 /// <summary>
 /// Trade history list. Rows are pooled: created as needed, reused, and hidden when surplus.

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Proto;
-using DataCenter;
 using Net;
 
 public class MiracleUI7DaysGiftNew : MonoBehaviour

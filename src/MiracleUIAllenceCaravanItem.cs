@@ -1,4 +1,3 @@
-using UIEnum;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UIEnum;
 using UnityEngine;
 
 /// <summary>

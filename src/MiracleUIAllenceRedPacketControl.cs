@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System;
 using WellFired;
 using Proto;
-using SPacket;
 
 /// <summary>
 /// Shows one guild gift packet: the "Packing" panel before it is opened, or the "Unpacking" panel

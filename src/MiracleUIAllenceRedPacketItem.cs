@@ -1,6 +1,4 @@
 using UnityEngine;
-using Role;
-using SPacket;
 using Proto;
 
 /// <summary>

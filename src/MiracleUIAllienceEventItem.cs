@@ -1,5 +1,4 @@
 using UnityEngine;
-using Miracle;
 using Proto;
 
 public class MiracleUIAllienceEventItem : MonoBehaviour

@@ -1,10 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Managers;
 using Proto;
 using UnityEngine;
-using Utils;
 
 public class MiracleUIAllienceFightingMiniMap : MonoBehaviour
 {

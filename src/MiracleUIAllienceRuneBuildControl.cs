@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 using Proto;
-using Crop.ScrollView;
 using Logic;
 
 //符文打造界面

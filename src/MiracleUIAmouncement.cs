@@ -1,10 +1,8 @@
 using enum2int;
-using Obsanex.JsonContracts;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Module;
 /// <summary>
 /// Top ticker: texts wait in one list per priority and scroll one at a time. Also hosts floating
 /// tips, a timed chat label and flying item icons.

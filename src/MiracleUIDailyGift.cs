@@ -2,11 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using Enum2Int;
 using Net;
 using Proto;
 using ProtoBuf;
-using Evnotra;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using Proto;
-using Shared;
 using UnityEngine;
 using System;
 using System.Collections.Generic;

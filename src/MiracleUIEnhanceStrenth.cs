@@ -1,14 +1,7 @@
-using com.game.manager;
-using Com.Game.Module;
-using EnhanceInfo = com.game.module.config.EnhanceInfo;
-using EnhanceExtInfo = com.game.module.config.EnhanceExtInfo;
 using System.Collections.Generic;
 using UnityEngine;
 using System;
 using Proto;
-using Com.Game.Data;
-using com.game.Public.Message;
-using Com.Game.Module.Temple;
 
 public class MiracleUIEnhanceStrenth : MonoBehaviour
 {

@@ -1,4 +1,3 @@
-using GameLogic.GameData.Protocol;
 using Net;
 using ProtoBuf;
 using Proto;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Miracle.GuidelHepler;
 /// <summary>
 /// Equipment upgrade screen with two tabs: page 1 shows synthesis, page 2 shows advancing.
 /// </summary>

@@ -1,5 +1,3 @@
-using Battle;
-using DG.Tweening;
 using UnityEngine;
 
 /// <summary>

@@ -3,7 +3,6 @@ using UnityEngine;
 using Proto;
 using ProtoBuf;
 using Net;
-using Games.GlobeDefine;
 
 public class MiracleUIExpPool : MonoBehaviour
 {

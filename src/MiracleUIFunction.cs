@@ -3,12 +3,9 @@ using System.IO;
 using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
-using Enum2Int;
 using UnityEngine;
 using Proto;
 using ProtoBuf;
-using Miracle2Tools;
-using Miracle2WingProto;
 public class MiracleUIFunction : MonoBehaviour
 {
     public MiracleInstanceManager m_exitInstance;

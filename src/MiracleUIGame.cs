@@ -1,6 +1,5 @@
 using System.Timers;
 using UnityEngine;
-using alravik_pb;
 
 /// <summary>
 /// Settings panel. The chat switches write to MiracleChatManager flags. The voice, friend, team,

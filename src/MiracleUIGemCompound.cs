@@ -208,7 +208,7 @@ public class MiracleUIGemCompound : MonoBehaviour {
     {
         // The merge button and all other input stay locked from here until SetBtnNormal.
         isCanCom = true;
-        UIAtlas tempAtlas = Base.Singleton<ToolHelper>.Instance.ReplaceAtlasGray(m_btnSpr.atlas);
+        UIAtlas tempAtlas = Singleton<ToolHelper>.Instance.ReplaceAtlasGray(m_btnSpr.atlas);
         m_btnSpr.atlas = tempAtlas;
 
         MiracleGameManager.Instance.MainPlayerParticleController.InstantiateParticle(15, m_parent, 5, 3500, 0.9f, pos);
@@ -230,7 +230,7 @@ public class MiracleUIGemCompound : MonoBehaviour {
             {
                 if (null != m_gemComp[i] && m_gemComp[i].InfoId == id)
                 {
-                    int count = Base.Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(id);
+                    int count = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(id);
                     m_gemComp[i].UpdateNum(count);
                     // When the selected gem changed count, it is selected again so the cap, the
                     // cost and the "own/need" label are worked out anew.
@@ -251,7 +251,7 @@ public class MiracleUIGemCompound : MonoBehaviour {
     public void SetBtnNormal()
     {
         isCanCom = false;
-        UIAtlas tempAtlas = Base.Singleton<ToolHelper>.Instance.ReplaceAtlasNormal(m_btnSpr.atlas);
+        UIAtlas tempAtlas = Singleton<ToolHelper>.Instance.ReplaceAtlasNormal(m_btnSpr.atlas);
         m_btnSpr.atlas = tempAtlas;
     }
     /// <summary>
@@ -263,7 +263,7 @@ public class MiracleUIGemCompound : MonoBehaviour {
         // again.
         m_fresh = true;
         SetBtnNormal();
-        if (null != tempGemCompItem && null != Base.Singleton<MiracleHero>.Instance.OnLineHeroRole)
+        if (null != tempGemCompItem && null != Singleton<MiracleHero>.Instance.OnLineHeroRole)
         {
             //记录当前这个宝石的id
             int curId = tempGemCompItem.InfoId;
@@ -271,14 +271,14 @@ public class MiracleUIGemCompound : MonoBehaviour {
             string name;
             if (info != null)
             {
-                name = Base.Singleton<ToolHelper>.Instance.CombineHexColor(info.color, Base.Singleton<MiracleLanguageManager>.Instance.GetText(info.nameID));
+                name = Singleton<ToolHelper>.Instance.CombineHexColor(info.color, Singleton<MiracleLanguageManager>.Instance.GetText(info.nameID));
                 // curCount is read here before SelectGemItem below works it out again, so the tip
                 // shows the number of gems just merged.
-                MiracleUIManager.Instance.OpenErrorTips(Base.Singleton<MiracleLanguageManager>.Instance.GetText((int)MiracleTextIDEnum.ID_20003, name, curCount.ToString()), true);
+                MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText((int)MiracleTextIDEnum.ID_20003, name, curCount.ToString()), true);
             }
             //根据ItemInfoId排序
-            List<MiracleItemInfo> list = Base.Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemByItemType(ItemType.ItemType_Gem);
-            List<MiracleItemInfo> equipList = Base.Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.ReBuildItemList(list);
+            List<MiracleItemInfo> list = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemByItemType(ItemType.ItemType_Gem);
+            List<MiracleItemInfo> equipList = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.ReBuildItemList(list);
             equipList.Sort((MiracleItemInfo info1, MiracleItemInfo info2) =>
             {
                 return info1.infoId.CompareTo(info2.infoId);
@@ -292,7 +292,7 @@ public class MiracleUIGemCompound : MonoBehaviour {
                     GameObject tempObj = NGUITools.AddChild(m_grid.gameObject, m_prefab);
                     tempObj.transform.localScale = Vector3.one;
                     UIEventListener.Get(tempObj).onClick = SelectGemItem;
-                    MiracleUIGemCompItem gemItem1 = Base.Singleton<ToolHelper>.Instance.AddComponent<MiracleUIGemCompItem>(tempObj);
+                    MiracleUIGemCompItem gemItem1 = Singleton<ToolHelper>.Instance.AddComponent<MiracleUIGemCompItem>(tempObj);
                     m_gemComp.Add(gemItem1);
                 }
             }
@@ -301,7 +301,7 @@ public class MiracleUIGemCompound : MonoBehaviour {
                 //销毁
                 for (int i = equipList.Count; i < m_gemComp.Count; i++)
                 {
-                    Base.Singleton<ToolHelper>.Instance.DestroyGameObject(m_gemComp[i].gameObject, false);
+                    Singleton<ToolHelper>.Instance.DestroyGameObject(m_gemComp[i].gameObject, false);
                 }
                 m_gemComp.RemoveRange(equipList.Count, m_gemComp.Count - equipList.Count);
             }
@@ -359,7 +359,7 @@ public class MiracleUIGemCompound : MonoBehaviour {
         if (isCanCom) return;
         if (null == tempGemCompItem)
         {
-            MiracleUIManager.Instance.OpenErrorTips(Base.Singleton<MiracleLanguageManager>.Instance.GetText((int)MiracleTextIDEnum.ID_5450), true);
+            MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText((int)MiracleTextIDEnum.ID_5450), true);
             return;
         }
         // The keyboard is loaded once and then kept. Each later open calls Init again with the
@@ -448,11 +448,11 @@ public class MiracleUIGemCompound : MonoBehaviour {
 
     public void AddGemCompItem()
     {
-        if (Base.Singleton<MiracleHero>.Instance.OnLineHeroRole != null)
+        if (Singleton<MiracleHero>.Instance.OnLineHeroRole != null)
         {
             //获取宝石背包的物品列表
-            List<MiracleItemInfo> list = Base.Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemByItemType(ItemType.ItemType_Gem);
-            List<MiracleItemInfo> equipList = Base.Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.ReBuildItemList(list);
+            List<MiracleItemInfo> list = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemByItemType(ItemType.ItemType_Gem);
+            List<MiracleItemInfo> equipList = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.ReBuildItemList(list);
             //根据ItemId进行排序
             equipList.Sort((MiracleItemInfo info1, MiracleItemInfo info2) =>
             {
@@ -471,7 +471,7 @@ public class MiracleUIGemCompound : MonoBehaviour {
                     GameObject tempObj = NGUITools.AddChild(m_grid.gameObject, m_prefab);
                     tempObj.transform.localScale = Vector3.one;
                     UIEventListener.Get(tempObj).onClick = SelectGemItem;
-                    MiracleUIGemCompItem gemItem1 = Base.Singleton<ToolHelper>.Instance.AddComponent<MiracleUIGemCompItem>(tempObj);
+                    MiracleUIGemCompItem gemItem1 = Singleton<ToolHelper>.Instance.AddComponent<MiracleUIGemCompItem>(tempObj);
                     m_gemComp.Add(gemItem1);
                 }
             }
@@ -480,7 +480,7 @@ public class MiracleUIGemCompound : MonoBehaviour {
                 //销毁
                 for (int i = equipList.Count; i < m_gemComp.Count; i++)
                 {
-                    Base.Singleton<ToolHelper>.Instance.DestroyGameObject(m_gemComp[i].gameObject, false);
+                    Singleton<ToolHelper>.Instance.DestroyGameObject(m_gemComp[i].gameObject, false);
                 }
                 m_gemComp.RemoveRange(equipList.Count, m_gemComp.Count - equipList.Count);
             }
@@ -514,20 +514,20 @@ public class MiracleUIGemCompound : MonoBehaviour {
         }
         if (null != go)
         {
-            MiracleUIGemCompItem gemItem = Base.Singleton<ToolHelper>.Instance.GetComponent<MiracleUIGemCompItem>(go);
+            MiracleUIGemCompItem gemItem = Singleton<ToolHelper>.Instance.GetComponent<MiracleUIGemCompItem>(go);
             gemItem.Selected();
             tempGemCompItem = gemItem;
             ItemInfo info = InfoMgr<ItemInfo>.Instance.GetInfo(gemItem.InfoId);
             m_befIcon.spriteName = info.icon; ;
-            Base.Singleton<ToolHelper>.Instance.SetItemStaticQulity(info.color, m_befqulity);
+            Singleton<ToolHelper>.Instance.SetItemStaticQulity(info.color, m_befqulity);
             //设置合成后的宝石
             ItemInfo nextInfo = InfoMgr<ItemInfo>.Instance.GetInfo(gemItem.InfoId + 1);
             if (nextInfo != null)
             {
                 m_aftIcon.spriteName = nextInfo.icon;
-                Base.Singleton<ToolHelper>.Instance.SetItemStaticQulity(nextInfo.color, m_aftqulity);
-                m_newName.color = Base.Singleton<ToolHelper>.Instance.GetRGBColor(nextInfo.color);
-                m_newName.text = Base.Singleton<MiracleLanguageManager>.Instance.GetText(nextInfo.nameID);
+                Singleton<ToolHelper>.Instance.SetItemStaticQulity(nextInfo.color, m_aftqulity);
+                m_newName.color = Singleton<ToolHelper>.Instance.GetRGBColor(nextInfo.color);
+                m_newName.text = Singleton<MiracleLanguageManager>.Instance.GetText(nextInfo.nameID);
             }
             // ave gems make one merge. For example, 10 owned gems give 10 / 3 = 3 merges, and
             // maxCount becomes min(3 + 1, 999) = 4. The cap is one more than owned gems cover, so
@@ -599,7 +599,7 @@ public class MiracleUIGemCompound : MonoBehaviour {
         // icon keep what they showed before.
         if (gemInfo != null && gemInfo.mergeCostNum != 0)
         {
-            ulong ownMoney = Base.Singleton<MiracleHero>.Instance.OnLineHeroRole.GetMoney((CurrencyType)gemInfo.mergeCostId);
+            ulong ownMoney = Singleton<MiracleHero>.Instance.OnLineHeroRole.GetMoney((CurrencyType)gemInfo.mergeCostId);
             // Cost is mergeCostNum per merge. For example, a cost of 200 and 3 merges need 600.
             uint needMoney = (uint)(gemInfo.mergeCostNum * count);
             if (ownMoney >= needMoney)
@@ -610,8 +610,8 @@ public class MiracleUIGemCompound : MonoBehaviour {
             {
                 m_label.color = Color.red;
             }
-            m_label.text = Base.Singleton<ToolHelper>.Instance.ComMaxCoinExp((uint)Base.Singleton<ToolHelper>.Instance.coinItemId, needMoney);
-            m_costIcon.spriteName = Base.Singleton<ToolHelper>.Instance.GetCostIconNameByCurrencyType((CurrencyType)gemInfo.mergeCostId);
+            m_label.text = Singleton<ToolHelper>.Instance.ComMaxCoinExp((uint)Singleton<ToolHelper>.Instance.coinItemId, needMoney);
+            m_costIcon.spriteName = Singleton<ToolHelper>.Instance.GetCostIconNameByCurrencyType((CurrencyType)gemInfo.mergeCostId);
         }
     }
 
@@ -624,7 +624,7 @@ public class MiracleUIGemCompound : MonoBehaviour {
         GemCostInfo gemInfo = InfoMgr<GemCostInfo>.Instance.GetInfo(infoId);
         if (gemInfo != null && gemInfo.mergeCostNum != 0)
         {
-            ulong ownMoney = Base.Singleton<MiracleHero>.Instance.OnLineHeroRole.GetMoney((CurrencyType)gemInfo.mergeCostId);
+            ulong ownMoney = Singleton<MiracleHero>.Instance.OnLineHeroRole.GetMoney((CurrencyType)gemInfo.mergeCostId);
             uint needMoney = (uint)(gemInfo.mergeCostNum * count);
             if (needMoney > ownMoney)
             {
@@ -640,7 +640,7 @@ public class MiracleUIGemCompound : MonoBehaviour {
         m_countLab.text = tempGemCompItem.Count.ToString() + "/" + ned.ToString();
         if (own < ned)
         {
-            m_countLab.color = Base.Singleton<ToolHelper>.Instance.unEnoughColor;
+            m_countLab.color = Singleton<ToolHelper>.Instance.unEnoughColor;
         }
         else
         {
@@ -696,7 +696,7 @@ public class MiracleUIGemCompound : MonoBehaviour {
         if (isCanCom) return;
         if (null == tempGemCompItem)
         {
-            MiracleUIManager.Instance.OpenErrorTips(Base.Singleton<MiracleLanguageManager>.Instance.GetText((int)MiracleTextIDEnum.ID_5450), true);
+            MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText((int)MiracleTextIDEnum.ID_5450), true);
             return;
         }
         curCount++;
@@ -728,7 +728,7 @@ public class MiracleUIGemCompound : MonoBehaviour {
         if (isCanCom) return;
         if (null == tempGemCompItem)
         {
-            MiracleUIManager.Instance.OpenErrorTips(Base.Singleton<MiracleLanguageManager>.Instance.GetText((int)MiracleTextIDEnum.ID_5450), true);
+            MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText((int)MiracleTextIDEnum.ID_5450), true);
             return;
         }
         curCount--;
@@ -796,14 +796,14 @@ public class MiracleUIGemCompound : MonoBehaviour {
                     needCyanite = (uint)(info.dimondCharge * cutCount / 10000 + Mathf.CeilToInt(money * 1.0f / 1000.0f));
                     // Once this key is in twiceTipsHashSet the prompt is skipped and the charge
                     // goes straight to ConfirmGem.
-                    if (!Base.Singleton<MiracleData>.Instance.twiceTipsHashSet.Contains("GemCompoundConfirmGem"))
+                    if (!Singleton<MiracleData>.Instance.twiceTipsHashSet.Contains("GemCompoundConfirmGem"))
                     {
                         MiracleUIManager.Instance.ShowPanel<MiracleConfirmBox>(MiracleEnumType.UIType.UIPromptBox, Vector3.one, box =>
                         {
                             ItemInfo gemItemInfo = InfoMgr<ItemInfo>.Instance.GetInfo(tempGemCompItem.InfoId + 1);
                             if (gemItemInfo != null)
                             {
-                                string gemName = Base.Singleton<MiracleLanguageManager>.Instance.GetText((int)MiracleTextIDEnum.ID_5449, needCyanite, curCount, Base.Singleton<MiracleLanguageManager>.Instance.GetText(gemItemInfo.nameID));
+                                string gemName = Singleton<MiracleLanguageManager>.Instance.GetText((int)MiracleTextIDEnum.ID_5449, needCyanite, curCount, Singleton<MiracleLanguageManager>.Instance.GetText(gemItemInfo.nameID));
                                 box.ShowBox(gemName, ConfirmGem, null, true, "GemCompoundConfirmGem");
                             }
                         });
@@ -815,7 +815,7 @@ public class MiracleUIGemCompound : MonoBehaviour {
                 }
                 else
                 {
-                    Base.Singleton<MiracleAllShopData>.Instance.OpenItemNeedBox(info, MiracleEnumType.UIType.UIGemCompound);
+                    Singleton<MiracleAllShopData>.Instance.OpenItemNeedBox(info, MiracleEnumType.UIType.UIGemCompound);
                 }
             }
             else
@@ -833,27 +833,27 @@ public class MiracleUIGemCompound : MonoBehaviour {
                         // Here one ticket is counted as 1000 of the cost currency, the same rate
                         // as in needCyanite. The tickets must be worth strictly more than the
                         // shortfall.
-                        if (Base.Singleton<MiracleHero>.Instance.OnLineHeroRole.GetMoney(CurrencyType.CurrencyType_Ticket) * 1000 > money)
+                        if (Singleton<MiracleHero>.Instance.OnLineHeroRole.GetMoney(CurrencyType.CurrencyType_Ticket) * 1000 > money)
                         {
                             ConfirmMerge();
                         }
                         else
                         {
-                            Base.Singleton<MiracleShopData>.Instance.OpenExChangeBox(1, 3, null);
+                            Singleton<MiracleShopData>.Instance.OpenExChangeBox(1, 3, null);
                         }
                     }
                     else
                     {
                         // Without the ticket flag, the exchange box is opened for the shortfall
                         // and the merge is sent from its callback.
-                        Base.Singleton<MiracleShopData>.Instance.OpenExChangeBox((int)money, 1, ConfirmMerge);
+                        Singleton<MiracleShopData>.Instance.OpenExChangeBox((int)money, 1, ConfirmMerge);
                     }
                 }
             }
         }
         else
         {
-            MiracleUIManager.Instance.OpenErrorTips(Base.Singleton<MiracleLanguageManager>.Instance.GetText((int)MiracleTextIDEnum.ID_5450), true);
+            MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText((int)MiracleTextIDEnum.ID_5450), true);
         }
     }
 
@@ -862,7 +862,7 @@ public class MiracleUIGemCompound : MonoBehaviour {
         MiracleUIManager.Instance.HidePanel(MiracleEnumType.UIType.UIPromptBox);
         // If the player lacks cyanite, the exchange panel is opened for the difference and the
         // merge is sent from its callback.
-        if (needCyanite > Base.Singleton<MiracleHero>.Instance.OnLineHeroRole.cyanite)
+        if (needCyanite > Singleton<MiracleHero>.Instance.OnLineHeroRole.cyanite)
         {
             ShowReplaceBindTicketPanel();
         }
@@ -877,7 +877,7 @@ public class MiracleUIGemCompound : MonoBehaviour {
     {
         // This is called only when needCyanite exceeds cyanite. The subtraction is unsigned, so
         // calling it in any other case would wrap.
-        uint needticket = needCyanite - Base.Singleton<MiracleHero>.Instance.OnLineHeroRole.cyanite;
+        uint needticket = needCyanite - Singleton<MiracleHero>.Instance.OnLineHeroRole.cyanite;
         MiracleUIManager.Instance.ShowPanel<MiracleUICurrencyExChange>(MiracleEnumType.UIType.UICurrencyFill, Vector3.zero, exchange =>
         {
             exchange.OpenExChangeBox((int)needticket, 2, ConfirmMerge, null);
@@ -886,7 +886,7 @@ public class MiracleUIGemCompound : MonoBehaviour {
 
     public void Charge()
     {
-        Base.Singleton<MiracleShopData>.Instance.OpenExChangeBox(1, 3, null);
+        Singleton<MiracleShopData>.Instance.OpenExChangeBox(1, 3, null);
     }
 
     /// <summary>

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using WellFired;
-using XmlConfig;
 
 public class MiracleUIGodWing : MonoBehaviour
 {

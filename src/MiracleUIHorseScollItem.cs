@@ -1,5 +1,4 @@
 using UnityEngine;
-using Miracle;
 /// <summary>
 /// 坐骑scoll显示
 /// </summary>

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-using Miracle;
 /// <summary>
 /// 坐骑天赋
 /// </summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Miracle;
 /// <summary>
 /// 坐骑天赋详细显示
 /// </summary>

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using SeldaLor.SelmeTro.Foundation.Config;
-using SeldaLor.SelmeTro.Modules.GameLanguage;
 using UnityEngine;
 
 /// <summary>

@@ -7,7 +7,6 @@ using UnityEngine;
 using ProtoBuf;
 using Proto;
 using Net;
-using Message;
 public class MiracleUIMailManager : MonoBehaviour
 {
     public GameObject m_attach;
@@ -113,7 +112,7 @@ public class MiracleUIMailManager : MonoBehaviour
     {
         // The request carries no mail id.
         CmdMailOneButtonGetItemReq c = new CmdMailOneButtonGetItemReq();
-        byte[] data = Message.Message<MailHotKeyGetItemMessage>.Instance.GetData<CmdMailOneButtonGetItemReq>(c);
+        byte[] data = Message<MailHotKeyGetItemMessage>.Instance.GetData<CmdMailOneButtonGetItemReq>(c);
         NetClient.Instance.SendData(data, true);
     }
 
@@ -189,7 +188,7 @@ public class MiracleUIMailManager : MonoBehaviour
     {
         CmdMailRemoveReq c = new CmdMailRemoveReq();
         c.mailId = lastSelect.m_Mail.mailId;
-        byte[] data = Message.Message<MailRemoveMessage>.Instance.GetData<CmdMailRemoveReq>(c);
+        byte[] data = Message<MailRemoveMessage>.Instance.GetData<CmdMailRemoveReq>(c);
         NetClient.Instance.SendData(data, true);
     }
 
@@ -197,7 +196,7 @@ public class MiracleUIMailManager : MonoBehaviour
     {
         CmdMailGetItemReq c = new CmdMailGetItemReq();
         c.mailId = lastSelect.m_Mail.mailId;
-        byte[] data = Message.Message<MailMessage>.Instance.GetData<CmdMailGetItemReq>(c);
+        byte[] data = Message<MailMessage>.Instance.GetData<CmdMailGetItemReq>(c);
         NetClient.Instance.SendData(data, true);
     }
 
@@ -205,7 +204,7 @@ public class MiracleUIMailManager : MonoBehaviour
     {
         CmdMailReadReq c = new CmdMailReadReq();
         c.mailId = mailData.mailId;
-        byte[] data = Message.Message<MailReadMessage>.Instance.GetData<CmdMailReadReq>(c);
+        byte[] data = Message<MailReadMessage>.Instance.GetData<CmdMailReadReq>(c);
         NetClient.Instance.SendData(data, true);
     }
 

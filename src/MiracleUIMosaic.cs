@@ -1,12 +1,8 @@
-using proto;
-using GameEnum;
 using UnityEngine;
 using Proto;
 using System.IO;
 using ProtoBuf;
 using Net;
-using EnumerateNetword;
-using Enumerate;
 using System.Collections.Generic;
 public class MiracleUIMosaic : MonoBehaviour
 {

@@ -1,4 +1,3 @@
-using Miracle;
 using Proto;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using XNetwork;
 
 /// <summary>
 /// Character screen with mount, pet and spirit tabs. Locked tabs are greyed out, and red-dot hints

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Proto;
-using table;
 using UnityEngine;
 
 public class MiracleUIReAttr : MonoBehaviour {

@@ -1,14 +1,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Config;
 using enum2int;
-using NGUI.Extern;
-using NGUI.Extern.BDUI;
 using Net;
 using Proto;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// 创建规则：1.选择职业 2.生成玩家形象 3.定义名字 4.确认创建
@@ -442,7 +438,7 @@ public class MiracleUIRegister : MonoBehaviour {
                     // Removes the previous model's effects before this class's effects are loaded.
                     DestroyFoleFix();
 
-                    foreach (var item in Config.InfoMgr<Config.CreateRoleEff>.Instance.InfoDic)
+                    foreach (var item in InfoMgr<CreateRoleEff>.Instance.InfoDic)
                     {
                         if (item.Value.occ == info.occId)
                         {

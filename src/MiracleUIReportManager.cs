@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
-using XClient.Network;
 
 /// <summary>
 /// Report panel: the player picks one of six reasons, may add a note, and the report is sent under

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Miracle;
 using Proto;
 using Newtonsoft.Json;
 using Net;

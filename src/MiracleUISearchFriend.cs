@@ -4,8 +4,6 @@ using ProtoBuf;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
-using XClient.Network;
-using XNetwork;
 /// <summary>
 /// Add-friend panel: eight fixed result slots, filled either from recommendations or from a name
 /// search.

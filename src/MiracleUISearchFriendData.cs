@@ -1,8 +1,6 @@
 using Net;
 using UnityEngine;
 using Proto;
-using XClient.Network;
-using XNetwork;
 
 /// <summary>
 /// One result row in the add-friend list. m_id is 0 while the row is cleared.

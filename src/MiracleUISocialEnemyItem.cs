@@ -1,8 +1,6 @@
 using UnityEngine;
 using Proto;
 using ProtoBuf;
-using XClient.Network;
-using XNetwork;
 using Net;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Miracle;
 /// <summary>
 /// 邮件信息列表单件（节点）
 /// </summary>

@@ -1,7 +1,6 @@
 using Proto;
 using System;
 using System.IO;
-using UI.Main;
 using UnityEngine;
 using YunvaIM;
 

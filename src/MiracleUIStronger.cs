@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Proto;
 using UnityEngine;
-using Module.Log;
 
 public class MiracleUIStronger : MonoBehaviour 
 {

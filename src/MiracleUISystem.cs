@@ -6,7 +6,6 @@ using System.Security.Cryptography;
 using Proto;
 using ProtoBuf;
 using Net;
-using GCGame;
 
 /// <summary>
 /// Settings panel for sound, visible player count, graphics quality and player info. It also

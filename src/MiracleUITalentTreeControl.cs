@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using MiracleEnumType;
 using UnityEngine;
-using TypeEnum;
 
 public class MiracleUITalentTreeControl : MonoBehaviour
 {

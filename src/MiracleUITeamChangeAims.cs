@@ -1,7 +1,6 @@
 using System;
 using Proto;
 using UnityEngine;
-using Module.Log;
 using System.Collections.Generic;
 
 public class MiracleUITeamChangeAims : MonoBehaviour

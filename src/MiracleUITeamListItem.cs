@@ -32,7 +32,7 @@ public class MiracleUITeamListItem : UnityEngine.MonoBehaviour
             {
                 this.NoneMember.gameObject.SetActive(false);
             }
-            this.LevelLab.text = MiracleGame.Singleton<MiracleGame.ToolHelper>.Instance.GetCurLvlShowName(int.Parse(level));
+            this.LevelLab.text = Singleton<ToolHelper>.Instance.GetCurLvlShowName(int.Parse(level));
             this.NameLab.text = name;
         }
 
@@ -93,7 +93,7 @@ public class MiracleUITeamListItem : UnityEngine.MonoBehaviour
         this.Label_needLevel = tran.FindChild("Label_needLevel/Label_Value").GetComponent<UILabel>();
         this.Btn_Apply = tran.FindChild("Btn_Apply").gameObject;
         this.UI_ApplyMark = tran.FindChild("UI_ApplyMark").gameObject;
-        this.UI_ApplyMark.transform.FindChild("Label").GetComponent<UILabel>().text = MiracleGame.Singleton<MiracleGame.MiracleLanguageManager>.Instance.GetText(5563);
+        this.UI_ApplyMark.transform.FindChild("Label").GetComponent<UILabel>().text = Singleton<MiracleLanguageManager>.Instance.GetText(5563);
 
         // i runs 1 to 4, giving children Member01 to Member04, so memberList[0] is Member01.
         for (int i = 1; i < 5; i++ )
@@ -143,45 +143,45 @@ public class MiracleUITeamListItem : UnityEngine.MonoBehaviour
         if (this.teamNum < 4)
         {
             //非领队
-            if (MiracleGame.Singleton<MiracleGame.MiracleTeamMessage>.Instance.LeaderInfo.Count>0)
+            if (Singleton<MiracleTeamMessage>.Instance.LeaderInfo.Count>0)
             {
                 // A player who already leads a team, or is in one (next check), gets tip 90001414
                 // and no request is sent.
-                if (MiracleGame.Singleton<MiracleGame.MiracleTeamMessage>.Instance.LeaderInfo.Exists(delegate(MiracleTeam p1)
+                if (Singleton<MiracleTeamMessage>.Instance.LeaderInfo.Exists(delegate(MiracleTeam p1)
                 {
-                    return p1.roleId == MiracleGame.Singleton<MiracleGame.MiracleHero>.Instance.OnLineHeroRole.roleID;
+                    return p1.roleId == Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID;
                 }))
                 {
-                    MiracleGame.MiracleUIManager.Instance.OpenErrorTips(MiracleGame.Singleton<MiracleGame.MiracleLanguageManager>.Instance.GetText(90001414), true);
+                    MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(90001414), true);
                     return;
                 }
             }
 
-            if (MiracleGame.Singleton<MiracleGame.MiracleTeamMessage>.Instance.OthersInfo.Count > 0)
+            if (Singleton<MiracleTeamMessage>.Instance.OthersInfo.Count > 0)
             {
-                if (MiracleGame.Singleton<MiracleGame.MiracleTeamMessage>.Instance.OthersInfo.Exists(delegate(MiracleTeam p1)
+                if (Singleton<MiracleTeamMessage>.Instance.OthersInfo.Exists(delegate(MiracleTeam p1)
                 {
-                    return p1.roleId == MiracleGame.Singleton<MiracleGame.MiracleHero>.Instance.OnLineHeroRole.roleID;
+                    return p1.roleId == Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID;
                 }))
                 {
-                    MiracleGame.MiracleUIManager.Instance.OpenErrorTips(MiracleGame.Singleton<MiracleGame.MiracleLanguageManager>.Instance.GetText(90001414), true);
+                    MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(90001414), true);
                     return;
                 }
             }
 
             // The level range applies only when the team has a target; see CheckLevel.
-            if (this.CheckLevel(MiracleGame.Singleton<MiracleGame.MiracleHero>.Instance.OnLineHeroRole.level))
+            if (this.CheckLevel(Singleton<MiracleHero>.Instance.OnLineHeroRole.level))
             {
-                MiracleGame.Singleton<MiracleGame.MiracleTeamMessage>.Instance.ApplyTeamReq(this.teamId);
+                Singleton<MiracleTeamMessage>.Instance.ApplyTeamReq(this.teamId);
             }
             else
             { 
-                MiracleGame.MiracleUIManager.Instance.OpenErrorTips(MiracleGame.Singleton<MiracleGame.MiracleLanguageManager>.Instance.GetText(5210), true);
+                MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5210), true);
             }
         }
         else
         {
-            MiracleGame.MiracleUIManager.Instance.OpenErrorTips(MiracleGame.Singleton<MiracleGame.MiracleLanguageManager>.Instance.GetText(5061), true);
+            MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5061), true);
         }
 
     }
@@ -202,7 +202,7 @@ public class MiracleUITeamListItem : UnityEngine.MonoBehaviour
 
         this.UI_Combat.text = this.team.pkPoint.ToString();
         this.Label_Name.text = this.team.name;
-        this.Label_Level.text = MiracleGame.Singleton<MiracleGame.MiracleLanguageManager>.Instance.GetText(744, this.team.level);
+        this.Label_Level.text = Singleton<MiracleLanguageManager>.Instance.GetText(744, this.team.level);
 
         this.SetTarget(msg.target,this.team.lowLv,this.team.highLv, (int)msg.level);
 
@@ -213,14 +213,14 @@ public class MiracleUITeamListItem : UnityEngine.MonoBehaviour
             if (i == 0)
             {
                 // Without head icon data the sprite name is empty.
-                HeadIconInfo hfInfo = MiracleGame.InfoMgr<HeadIconInfo>.Instance.GetInfo(msg.heaIconID);
+                HeadIconInfo hfInfo = InfoMgr<HeadIconInfo>.Instance.GetInfo(msg.heaIconID);
                 this.memberList[i].SetData(hfInfo != null ? hfInfo.HeadIconSprName : string.Empty, msg.level.ToString(), msg.name);
             }
             else if (i < msg.otherMemberInfo.Count+1)
             {
                 MiracleTeamMember mem = msg.otherMemberInfo[i-1];
 
-                HeadIconInfo hfInfo = MiracleGame.InfoMgr<HeadIconInfo>.Instance.GetInfo(mem.headiconId);
+                HeadIconInfo hfInfo = InfoMgr<HeadIconInfo>.Instance.GetInfo(mem.headiconId);
                 this.memberList[i].SetData(hfInfo != null ? hfInfo.HeadIconSprName : string.Empty, mem.level.ToString(), mem.name);
             }
             else
@@ -229,7 +229,7 @@ public class MiracleUITeamListItem : UnityEngine.MonoBehaviour
             }
         }
 
-        this.Label_needLevel.text = MiracleGame.Singleton<MiracleGame.MiracleLanguageManager>.Instance.GetText(1083, this.team.lowLv.ToString(), this.team.highLv.ToString());
+        this.Label_needLevel.text = Singleton<MiracleLanguageManager>.Instance.GetText(1083, this.team.lowLv.ToString(), this.team.highLv.ToString());
 
         // Restores this team's applied state from the shared dictionary each time the row is
         // filled; a team not found there shows the apply button.
@@ -254,46 +254,46 @@ public class MiracleUITeamListItem : UnityEngine.MonoBehaviour
     /// </summary>
     public void SetTarget(int targetId,int lowLv,int highLv,int leaderLv)
     {
-        this.Label_Event.text = MiracleGame.Singleton<MiracleGame.MiracleLanguageManager>.Instance.GetText(770);
+        this.Label_Event.text = Singleton<MiracleLanguageManager>.Instance.GetText(770);
 
         if (targetId == 0)
         {
-            this.Label_Event.text = MiracleGame.Singleton<MiracleGame.MiracleLanguageManager>.Instance.GetSurfaceText(739);
+            this.Label_Event.text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(739);
         }
         else if (targetId == this.uiTeam.hangUpId)  //挂机目标
         {
             // The indexer throws KeyNotFoundException if the hang-up id is not in the
             // TeamTargetInfo table.
-            TeamTargetInfo targetInfo = MiracleGame.InfoMgr<TeamTargetInfo>.Instance.InfoDic[targetId];
-            this.Label_Event.text = MiracleGame.Singleton<MiracleGame.MiracleLanguageManager>.Instance.GetText(targetInfo.lan);
+            TeamTargetInfo targetInfo = InfoMgr<TeamTargetInfo>.Instance.InfoDic[targetId];
+            this.Label_Event.text = Singleton<MiracleLanguageManager>.Instance.GetText(targetInfo.lan);
         }
         else
         {
-            Dictionary<int, TeamInstanceInfo> instanceInfos = MiracleGame.InfoMgr<TeamInstanceInfo>.Instance.InfoDic;
+            Dictionary<int, TeamInstanceInfo> instanceInfos = InfoMgr<TeamInstanceInfo>.Instance.InfoDic;
             TeamInstanceInfo instanceInfo = null;
 
             if (instanceInfos.TryGetValue(targetId, out instanceInfo))
             {
-                this.Label_Event.text = MiracleGame.Singleton<MiracleGame.MiracleLanguageManager>.Instance.GetText(instanceInfo.nameId);
+                this.Label_Event.text = Singleton<MiracleLanguageManager>.Instance.GetText(instanceInfo.nameId);
             }
         }
 
         if (targetId != 0 && targetId != this.uiTeam.hangUpId)
         {
             string lvStr = "({0})";
-            Dictionary<int, TeamInstanceInfo> instanceInfos = MiracleGame.InfoMgr<TeamInstanceInfo>.Instance.InfoDic;
+            Dictionary<int, TeamInstanceInfo> instanceInfos = InfoMgr<TeamInstanceInfo>.Instance.InfoDic;
             TeamInstanceInfo instanceInfo = null;
 
             if (instanceInfos.TryGetValue(targetId, out instanceInfo))
             {
-                lvStr = string.Format(lvStr, MiracleGame.Singleton<MiracleGame.MiracleLanguageManager>.Instance.GetText(1082, MiracleGame.Singleton<MiracleGame.ToolHelper>.Instance.GetCurLvlShowName(instanceInfo.lvMin)));
+                lvStr = string.Format(lvStr, Singleton<MiracleLanguageManager>.Instance.GetText(1082, Singleton<ToolHelper>.Instance.GetCurLvlShowName(instanceInfo.lvMin)));
             }
             else
             {
                 // A target that is not an instance id is resolved through GetTeamInstance using
                 // the leader's level.
-                TeamInstanceInfo leaderInstanceInfo = MiracleGame.Singleton<MiracleGame.MiracleTeamMessage>.Instance.GetTeamInstance(targetId, leaderLv, true);
-                lvStr = string.Format(lvStr, MiracleGame.Singleton<MiracleGame.MiracleLanguageManager>.Instance.GetText(1082, MiracleGame.Singleton<MiracleGame.ToolHelper>.Instance.GetCurLvlShowName(leaderInstanceInfo.lvMin)));
+                TeamInstanceInfo leaderInstanceInfo = Singleton<MiracleTeamMessage>.Instance.GetTeamInstance(targetId, leaderLv, true);
+                lvStr = string.Format(lvStr, Singleton<MiracleLanguageManager>.Instance.GetText(1082, Singleton<ToolHelper>.Instance.GetCurLvlShowName(leaderInstanceInfo.lvMin)));
             }
             this.Label_Event.text += lvStr;
         }

@@ -81,11 +81,11 @@ public class MiracleUITeamMatchSelect : UnityEngine.MonoBehaviour
 
         if (!result)
         {
-            MiracleGame.Singleton<MiracleGame.MiracleTeamMessage>.Instance.AddTargetMatch(0); ;
+            Singleton<MiracleTeamMessage>.Instance.AddTargetMatch(0); ;
         }
         else
         {
-            MiracleGame.Singleton<MiracleGame.MiracleTeamMessage>.Instance.RemoveTargetMatch(0);;
+            Singleton<MiracleTeamMessage>.Instance.RemoveTargetMatch(0);;
         }
 
         foreach (var kv in this.teamTypeDicItemObj)
@@ -102,11 +102,11 @@ public class MiracleUITeamMatchSelect : UnityEngine.MonoBehaviour
 
                 if (!result)
                 {
-                    MiracleGame.Singleton<MiracleGame.MiracleTeamMessage>.Instance.AddTargetMatch(allTargetInfo.targetId); ;
+                    Singleton<MiracleTeamMessage>.Instance.AddTargetMatch(allTargetInfo.targetId); ;
                 }
                 else
                 {
-                    MiracleGame.Singleton<MiracleGame.MiracleTeamMessage>.Instance.RemoveTargetMatch(allTargetInfo.targetId);;
+                    Singleton<MiracleTeamMessage>.Instance.RemoveTargetMatch(allTargetInfo.targetId);;
                 }
             }
         }
@@ -119,11 +119,11 @@ public class MiracleUITeamMatchSelect : UnityEngine.MonoBehaviour
         // and tip 729 is shown.
         this.gameObject.SetActive(false);
 
-        bool sucess = MiracleGame.Singleton<MiracleGame.MiracleTeamMessage>.Instance.TeamStartSearchMatch();
+        bool sucess = Singleton<MiracleTeamMessage>.Instance.TeamStartSearchMatch();
 
         if (!sucess)
         {
-            MiracleGame.MiracleUIManager.Instance.OpenErrorTips(MiracleGame.Singleton<MiracleGame.MiracleLanguageManager>.Instance.GetSurfaceText(729), true);
+            MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(729), true);
         }
     }
 
@@ -134,16 +134,16 @@ public class MiracleUITeamMatchSelect : UnityEngine.MonoBehaviour
         NGUITools.DestroyChildren(LeftGridTrans);
         NGUITools.DestroyChildren(RightGridTrans);
 
-        Dictionary<int, TeamTargetInfo> infos = MiracleGame.InfoMgr<TeamTargetInfo>.Instance.InfoDic;
+        Dictionary<int, TeamTargetInfo> infos = InfoMgr<TeamTargetInfo>.Instance.InfoDic;
         List<int> targetKeys = new List<int>();
-        Dictionary<int, TeamInstanceInfo> leftInfos = MiracleGame.InfoMgr<TeamInstanceInfo>.Instance.InfoDic;
+        Dictionary<int, TeamInstanceInfo> leftInfos = InfoMgr<TeamInstanceInfo>.Instance.InfoDic;
         // The "all" id is added first, so it becomes the first left button and _firstGo is always
         // set.
-        targetKeys.Add(MiracleGame.Singleton<MiracleGame.MiracleTeamMessage>.Instance.allTeamTargetId);
+        targetKeys.Add(Singleton<MiracleTeamMessage>.Instance.allTeamTargetId);
 
         foreach (var kv in infos)
         {
-            if (MiracleGame.Singleton<MiracleGame.MiracleTeamMessage>.Instance.CheckTeamTargetOpen(kv.Value.activeId))
+            if (Singleton<MiracleTeamMessage>.Instance.CheckTeamTargetOpen(kv.Value.activeId))
             {
                 targetKeys.Add(kv.Key);
             }
@@ -159,7 +159,7 @@ public class MiracleUITeamMatchSelect : UnityEngine.MonoBehaviour
             UnityEngine.GameObject m_item = LeftParGameObject.transform.Find("Item").gameObject;
             UIEventListener.Get(m_item).onClick = this.OnClickRefershSearchTeam;
 
-            MiracleUITeamTargetInfo targetInfo = MiracleGame.Singleton<MiracleGame.ToolHelper>.Instance.AddComponents<MiracleUITeamTargetInfo>(m_item);
+            MiracleUITeamTargetInfo targetInfo = Singleton<ToolHelper>.Instance.AddComponents<MiracleUITeamTargetInfo>(m_item);
 
             // The entry must exist before AddTeamInstanceItem, which indexes
             // teamTypeDicItemObj[m_item] and would throw KeyNotFoundException otherwise.
@@ -170,14 +170,14 @@ public class MiracleUITeamMatchSelect : UnityEngine.MonoBehaviour
 
             // The "all" category gets no rows of its own; clicking it shows every category's rows
             // through allTeam.
-            if (teamTargetId == MiracleGame.Singleton<MiracleGame.MiracleTeamMessage>.Instance.allTeamTargetId)
+            if (teamTargetId == Singleton<MiracleTeamMessage>.Instance.allTeamTargetId)
             {
                 this._firstGo = m_item;
                 targetInfo.teamInstanceId = 0;
                 targetInfo.allTeam = true;
 
-                m_item.transform.FindChild("Label").GetComponent<UILabel>().text = MiracleGame.Singleton<MiracleGame.MiracleLanguageManager>.Instance.GetSurfaceText(739);
-                m_item.transform.FindChild("UI_Bright/Label").GetComponent<UILabel>().text = MiracleGame.Singleton<MiracleGame.MiracleLanguageManager>.Instance.GetSurfaceText(739);
+                m_item.transform.FindChild("Label").GetComponent<UILabel>().text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(739);
+                m_item.transform.FindChild("UI_Bright/Label").GetComponent<UILabel>().text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(739);
             }
             else
             {
@@ -185,8 +185,8 @@ public class MiracleUITeamMatchSelect : UnityEngine.MonoBehaviour
 
                 if (teamType != null)
                 {
-                    m_item.transform.FindChild("Label").GetComponent<UILabel>().text = MiracleGame.Singleton<MiracleGame.MiracleLanguageManager>.Instance.GetText(teamType.lan);
-                    m_item.transform.FindChild("UI_Bright/Label").GetComponent<UILabel>().text = MiracleGame.Singleton<MiracleGame.MiracleLanguageManager>.Instance.GetText(teamType.lan);
+                    m_item.transform.FindChild("Label").GetComponent<UILabel>().text = Singleton<MiracleLanguageManager>.Instance.GetText(teamType.lan);
+                    m_item.transform.FindChild("UI_Bright/Label").GetComponent<UILabel>().text = Singleton<MiracleLanguageManager>.Instance.GetText(teamType.lan);
                     targetInfo.allTeam = false;
                     targetInfo.teamTargetInfo = teamType;
                     // A category whose activeId equals hangUpId gets one extra row with no
@@ -202,7 +202,7 @@ public class MiracleUITeamMatchSelect : UnityEngine.MonoBehaviour
                         // An instance row is listed only if it shares the category's activeId,
                         // needs at most the hero's level, and allows at least 2 players. For
                         // example, a hero at level 45 does not see an instance with lvMin 50.
-                        if (kv1.Value.activeId == teamType.activeId && kv1.Value.lvMin <= MiracleGame.Singleton<MiracleGame.MiracleHero>.Instance.OnLineHeroRole.level && kv1.Value.teamNum >= 2)
+                        if (kv1.Value.activeId == teamType.activeId && kv1.Value.lvMin <= Singleton<MiracleHero>.Instance.OnLineHeroRole.level && kv1.Value.teamNum >= 2)
                         {
                             this.AddTeamInstanceItem(m_item, teamType, kv1.Value);
                         }
@@ -225,7 +225,7 @@ public class MiracleUITeamMatchSelect : UnityEngine.MonoBehaviour
     {
         UnityEngine.GameObject RightParGameObject = NGUITools.AddChild(this.RightGridTrans.gameObject, this.prefab_btn_LeftItem);
 
-        MiracleUITeamTargetInfo itemTargetInfo = MiracleGame.Singleton<MiracleGame.ToolHelper>.Instance.AddComponents<MiracleUITeamTargetInfo>(RightParGameObject);
+        MiracleUITeamTargetInfo itemTargetInfo = Singleton<ToolHelper>.Instance.AddComponents<MiracleUITeamTargetInfo>(RightParGameObject);
 
         if (targetInfo!=null)
         {
@@ -256,7 +256,7 @@ public class MiracleUITeamMatchSelect : UnityEngine.MonoBehaviour
 
         this.teamTypeDicItemObj[m_item].Add(itemTargetInfo);
 
-        RightParGameObject.transform.FindChild("Label_Event").GetComponent<UILabel>().text = itemTargetInfo.targetId == 0 ? MiracleGame.Singleton<MiracleGame.MiracleLanguageManager>.Instance.GetSurfaceText(739) :  MiracleGame.Singleton<MiracleGame.MiracleLanguageManager>.Instance.GetText(targetInfo.lan) +(instanceInfo != null ? " (" + MiracleGame.Singleton<MiracleGame.MiracleLanguageManager>.Instance.GetText(1082, instanceInfo.lvMin.ToString()) + ")": string.Empty);
+        RightParGameObject.transform.FindChild("Label_Event").GetComponent<UILabel>().text = itemTargetInfo.targetId == 0 ? Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(739) :  Singleton<MiracleLanguageManager>.Instance.GetText(targetInfo.lan) +(instanceInfo != null ? " (" + Singleton<MiracleLanguageManager>.Instance.GetText(1082, instanceInfo.lvMin.ToString()) + ")": string.Empty);
 
         // The "all" and hang-up rows have no run counter.
         if (itemTargetInfo.targetId == 0 || itemTargetInfo.targetId == this.uiTeam.hangUpId)
@@ -273,7 +273,7 @@ public class MiracleUITeamMatchSelect : UnityEngine.MonoBehaviour
             int passTimes = 0;
             int totalCount = 0;
 
-            Dictionary<int, TeamInstanceInfo> dicInfos = MiracleGame.InfoMgr<TeamInstanceInfo>.Instance.InfoDic;
+            Dictionary<int, TeamInstanceInfo> dicInfos = InfoMgr<TeamInstanceInfo>.Instance.InfoDic;
             TeamInstanceInfo teamInfo;
 
             // The counter is passes over allowed runs. For example, 3 base times plus 1 bought
@@ -281,9 +281,9 @@ public class MiracleUITeamMatchSelect : UnityEngine.MonoBehaviour
             if (dicInfos.TryGetValue((int)itemTargetInfo.targetId, out teamInfo))
             {
                 //团队副本可购买次数
-                totalCount = teamInfo.times + MiracleGame.Singleton<MiracleGame.MiracleTeamInstanceMessage>.Instance.GetTeamBuyTimes(teamInfo.activeId);
+                totalCount = teamInfo.times + Singleton<MiracleTeamInstanceMessage>.Instance.GetTeamBuyTimes(teamInfo.activeId);
 
-                Proto.TeamInstanceDayTime teamDayTime = MiracleGame.Singleton<MiracleGame.MiracleTeamMessage>.Instance.GetTeamInstancePassTime(teamInfo.activeId);
+                Proto.TeamInstanceDayTime teamDayTime = Singleton<MiracleTeamMessage>.Instance.GetTeamInstancePassTime(teamInfo.activeId);
 
                 // With no record for today the pass count stays 0.
                 if (teamDayTime != null)
@@ -293,7 +293,7 @@ public class MiracleUITeamMatchSelect : UnityEngine.MonoBehaviour
 
                 UILabel timesLabel = label_times.GetComponent<UILabel>();
                 timesLabel.text = string.Format("{0}/{1}", passTimes.ToString(), totalCount.ToString());
-                timesLabel.color = passTimes < totalCount ? UnityEngine.Color.white : MiracleGame.Singleton<MiracleGame.ToolHelper>.Instance.unEnoughColor;
+                timesLabel.color = passTimes < totalCount ? UnityEngine.Color.white : Singleton<ToolHelper>.Instance.unEnoughColor;
             }
         }
 
@@ -315,7 +315,7 @@ public class MiracleUITeamMatchSelect : UnityEngine.MonoBehaviour
         }
 
         // An object without MiracleUITeamTargetInfo is ignored.
-        MiracleUITeamTargetInfo allTargetInfo = MiracleGame.Singleton<MiracleGame.ToolHelper>.Instance.GetComponent<MiracleUITeamTargetInfo>(go);
+        MiracleUITeamTargetInfo allTargetInfo = Singleton<ToolHelper>.Instance.GetComponent<MiracleUITeamTargetInfo>(go);
 
         if (allTargetInfo == null)
         {
@@ -323,7 +323,7 @@ public class MiracleUITeamMatchSelect : UnityEngine.MonoBehaviour
         }
 
         //这个分类是否全选
-        bool result = MiracleGame.Singleton<MiracleGame.MiracleTeamMessage>.Instance.ContainsTargetMatch(0);
+        bool result = Singleton<MiracleTeamMessage>.Instance.ContainsTargetMatch(0);
      
         foreach (var kv in this.teamTypeDicItemObj)
         {
@@ -355,7 +355,7 @@ public class MiracleUITeamMatchSelect : UnityEngine.MonoBehaviour
                         {
                             this.AllSelectSprite.SetActive(false);
 
-                            if (MiracleGame.Singleton<MiracleGame.MiracleTeamMessage>.Instance.ContainsTargetMatch(teamInfo.targetId))
+                            if (Singleton<MiracleTeamMessage>.Instance.ContainsTargetMatch(teamInfo.targetId))
                             {
                                 teamInfo.SelectFlagGo.SetActive(true);
                             }
@@ -405,7 +405,7 @@ public class MiracleUITeamMatchSelect : UnityEngine.MonoBehaviour
             return;
         }
 
-        MiracleUITeamTargetInfo rightInfo = MiracleGame.Singleton<MiracleGame.ToolHelper>.Instance.GetComponent<MiracleUITeamTargetInfo>(go);
+        MiracleUITeamTargetInfo rightInfo = Singleton<ToolHelper>.Instance.GetComponent<MiracleUITeamTargetInfo>(go);
 
         if (rightInfo == null)
         {
@@ -439,16 +439,16 @@ public class MiracleUITeamMatchSelect : UnityEngine.MonoBehaviour
                     }
                 }
 
-                MiracleGame.Singleton<MiracleGame.MiracleTeamMessage>.Instance.AddTargetMatch(rightInfo.targetId); ;
+                Singleton<MiracleTeamMessage>.Instance.AddTargetMatch(rightInfo.targetId); ;
             }
             else
             {
                 this.AllSelectSprite.SetActive(false);
 
                 // Id 0 is removed first, so the cleared row is no longer covered by "everything".
-                MiracleGame.Singleton<MiracleGame.MiracleTeamMessage>.Instance.RemoveTargetMatch(0); ;
+                Singleton<MiracleTeamMessage>.Instance.RemoveTargetMatch(0); ;
 
-                MiracleGame.Singleton<MiracleGame.MiracleTeamMessage>.Instance.RemoveTargetMatch(rightInfo.targetId); ;
+                Singleton<MiracleTeamMessage>.Instance.RemoveTargetMatch(rightInfo.targetId); ;
             }
         }
     }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Miracle;
 
 /// <summary>
 /// One member slot on the team screen. A roid of 0 marks the slot as empty, and tapping an empty

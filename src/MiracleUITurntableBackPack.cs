@@ -4,8 +4,6 @@ using MiracleEnumType;
 using Proto;
 using ProtoBuf;
 using Net;
-using U3DBundleLoader;
-using C_LanguageDefine;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DataCenter;
 using Net;
 using Proto;
 using UnityEngine;

@@ -1,8 +1,5 @@
 using Proto;
-using com.game.manager;
 using UnityEngine;
-using com.game;
-using com.game.module.test;
 
 /// <summary>
 /// Detail panel for one item. The Show methods cache its slot, id and count, so the button can send

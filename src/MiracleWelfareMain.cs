@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ExcelConfig;
 using Net;
 using Proto;
 using UnityEngine;

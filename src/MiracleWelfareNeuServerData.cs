@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Proto;
 using UnityEngine;
 using System.Linq;
-using Framework;
 using enum2int;
 
 /// <summary>

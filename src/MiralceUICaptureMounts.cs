@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using Miracle;
 using UnityEngine;
-using UnityEngine.UI;
 using Proto;
 
 public class MiralceUICaptureMounts : MonoBehaviour
@@ -72,7 +70,7 @@ public class MiralceUICaptureMounts : MonoBehaviour
         captureMountItem = Singleton<ToolHelper>.Instance.GetComponentNeed<MiralceUICaptureMountsItem>(trans.Find("CaptureMounts_Situation/List/Grid/List01").gameObject);
         // There is one row per CaptureMountsInfo entry. Row 0 is the existing List01, and the rest
         // are cloned from it under the grid.
-        _captureMountsItemList = new MiralceUICaptureMountsItem[Miracle.InfoMgr<CaptureMountsInfo>.Instance.InfoDic.Count];
+        _captureMountsItemList = new MiralceUICaptureMountsItem[InfoMgr<CaptureMountsInfo>.Instance.InfoDic.Count];
         _captureMountsItemList[0] = captureMountItem;
         for (int i = 1; i < _captureMountsItemList.Length; i++)
         {
@@ -217,7 +215,7 @@ public class MiralceUICaptureMounts : MonoBehaviour
         //请求数据
         CmdMapDragonLandInfoReq req = new CmdMapDragonLandInfoReq();
         // No data is applied here. Rows update when MiracleRefreshCaptureMountEvent arrives.
-        byte[] sendpkt = BaseMessage.Instance.GetData<CmdMapDragonLandInfoReq>(req, (int)Miracle.GameProto.CmdMapDragonLandInfoReq);
+        byte[] sendpkt = BaseMessage.Instance.GetData<CmdMapDragonLandInfoReq>(req, (int)GameProto.CmdMapDragonLandInfoReq);
         Net.NetClient.Instance.SendData(sendpkt, true);
     }
 

@@ -1,7 +1,5 @@
 using System;
-using Miracle;
 using UnityEngine;
-using UnityEngine.UI;
 using Proto;
 
 public class MiralceUICaptureMountsItem : MonoBehaviour

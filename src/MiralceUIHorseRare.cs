@@ -1,4 +1,3 @@
-using Miracle;
 using UnityEngine;
 
 /// <summary>

@@ -4,9 +4,6 @@ using System;
 using Proto;
 using ProtoBuf;
 
-using Module.Log;
-using Managers;
-using Games.Item;
 /// <summary>
 /// One attribute row of the refine panel: name, value, a bar filled against the attribute's
 /// maxAdvancedStrengh, and a lock toggle that sends a lock request for this row's position.

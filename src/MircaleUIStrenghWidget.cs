@@ -6,9 +6,6 @@ using System.IO;
 using Proto;
 using ProtoBuf;
 
-using Module.Log;
-using Managers;
-using Games.Item;
 
 /// <summary>
 /// Refine panel for one divine equipment: current attributes on the left, rerolled candidates on

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using UnityEngine;
-using SPELL;
 using Logic;
 /// <summary>
 /// One active pet skill row mixing Int32, enum and length-prefixed string fields, all read strictly

@@ -2,7 +2,6 @@ using UnityEngine;
 using ProtoBuf;
 using System.IO;
 using Net;
-using BM;
 using enum2int;
 
 public class SkillPrepareMessage : Message<SkillPrepareMessage>

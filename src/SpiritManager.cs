@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using Proto;
-using Module;
 using System.Linq;
 
 public class SpiritManager : MonoBehaviour {

@@ -1,5 +1,4 @@
 using Net;
-using BM;
 using ProtoBuf;
 using System.IO;
 using UnityEngine;

@@ -4,8 +4,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Proto;
-using MiracleHeroHorse;
-using Miracle;
 
 
 public partial class ToolHelper : Singleton<ToolHelper>
@@ -29,7 +27,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
         switch (atlasType)
         {
             case 0:
-                Miracle.MiracleAtlas.Instance.GetUIAtlas("ICONAtlas", (atlas) =>
+                MiracleAtlas.Instance.GetUIAtlas("ICONAtlas", (atlas) =>
                 {
                     UIAtlas tempAtlas = atlas;
                     // The sprite is assigned inside the callback. A null atlas leaves the sprite
@@ -41,7 +39,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
                 });
                 break;
             case 1:
-                Miracle.MiracleAtlas.Instance.GetUIAtlas("PetsUIAtlas", (atlas) =>
+                MiracleAtlas.Instance.GetUIAtlas("PetsUIAtlas", (atlas) =>
                 {
                     UIAtlas tempAtlas = atlas;
                     if (tempAtlas != null && sprite.atlas != tempAtlas)
@@ -51,7 +49,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
                 });
                 break;
             case 2:
-                Miracle.MiracleAtlas.Instance.GetUIAtlas("EquipICONAtlas", (atlas) =>
+                MiracleAtlas.Instance.GetUIAtlas("EquipICONAtlas", (atlas) =>
                 {
                     UIAtlas tempAtlas = atlas;
                     if (tempAtlas != null && sprite.atlas != tempAtlas)
@@ -61,7 +59,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
                 });
                 break;
             case 3:
-                Miracle.MiracleAtlas.Instance.GetUIAtlas("MagicChapterAtlas", (atlas) =>
+                MiracleAtlas.Instance.GetUIAtlas("MagicChapterAtlas", (atlas) =>
                 {
                     UIAtlas tempAtlas = atlas;
                     if (tempAtlas != null && sprite.atlas != tempAtlas)
@@ -71,7 +69,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
                 });
                 break;
             default:
-                Miracle.MiracleAtlas.Instance.GetUIAtlas("ICONAtlas", (atlas) =>
+                MiracleAtlas.Instance.GetUIAtlas("ICONAtlas", (atlas) =>
                 {
                     UIAtlas tempAtlas = atlas;
                     if (tempAtlas != null && sprite.atlas != tempAtlas)
@@ -573,23 +571,23 @@ public partial class ToolHelper : Singleton<ToolHelper>
         }
         mList.AddRange(bagDic.Values);
         MiracleItemInfo mInfo = mList.Find(info => info.itemId == id);
-        return Miracle.MiracleLanguageManager.Instance.GetText(InfoMgr<ItemInfo>.Instance.GetInfo(mInfo.infoId).nameID);
+        return MiracleLanguageManager.Instance.GetText(InfoMgr<ItemInfo>.Instance.GetInfo(mInfo.infoId).nameID);
     }
 
     public string GetPetName(uint id)
     {
         int nameId = InfoMgr<PetInfo>.Instance.GetInfo((int)id).nameId;
-        return Miracle.MiracleLanguageManager.Instance.GetText(nameId);
+        return MiracleLanguageManager.Instance.GetText(nameId);
     }
 
     public string GetHorseName(int infoId)
     {
-        return Miracle.MiracleLanguageManager.Instance.GetText(InfoMgr<HorseInfo>.Instance.GetInfo(infoId).nameID);
+        return MiracleLanguageManager.Instance.GetText(InfoMgr<HorseInfo>.Instance.GetInfo(infoId).nameID);
     }
 
     public string GetAchieveName(int infoId)
     {
-        return Miracle.MiracleLanguageManager.Instance.GetText(InfoMgr<AchievementInfo>.Instance.GetInfo(infoId).achName);
+        return MiracleLanguageManager.Instance.GetText(InfoMgr<AchievementInfo>.Instance.GetInfo(infoId).achName);
     }
 
     /// <summary>
@@ -642,7 +640,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
         {
             DebugUtil.Log("charCount " + charCount);
             // Opens an error tip as a side effect, so callers should not show their own.
-            Miracle.MiracleUIManager.Instance.OpenErrorTips(Miracle.MiracleLanguageManager.Instance.GetText(5089), true, false);
+            MiracleUIManager.Instance.OpenErrorTips(MiracleLanguageManager.Instance.GetText(5089), true, false);
             return true;
         }
         return false;
@@ -877,7 +875,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
                     ItemInfo info = InfoMgr<ItemInfo>.Instance.GetInfo(infoId);
                     if (info != null)
                     {
-                        string itemName = Miracle.MiracleLanguageManager.Instance.GetText(info.nameID);
+                        string itemName = MiracleLanguageManager.Instance.GetText(info.nameID);
                         // StringBuilder.Replace changes every copy of the token at once, so later
                         // matches of the same token find nothing left to replace.
                         sb.Replace(m.Value, itemName);
@@ -898,7 +896,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
                     PetInfo info = InfoMgr<PetInfo>.Instance.GetInfo(infoId);
                     if (info != null)
                     {
-                        string itemName = Miracle.MiracleLanguageManager.Instance.GetText(info.nameId);
+                        string itemName = MiracleLanguageManager.Instance.GetText(info.nameId);
                         sb.Replace(m.Value, itemName);
                     }
                 }
@@ -981,7 +979,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
 
         for (int i = 0; i < gos.Length; i++)
         {
-            Singleton<ToolHelper>.Instance.AddComponent<Miracle.MiracleRemoveMat>(gos[i].gameObject);
+            Singleton<ToolHelper>.Instance.AddComponent<MiracleRemoveMat>(gos[i].gameObject);
         }
     }
 

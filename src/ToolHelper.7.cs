@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Util;
 using ProtoBuf;
 using Proto;
 using System;
@@ -8,7 +7,7 @@ using WellFired;
 /*
  * 工具类，在这边文件中调用各个Mgr类，完成特定逻辑
  */
-public class ToolHelper : Singleton<ToolHelper>
+public partial class ToolHelper : Singleton<ToolHelper>
 {
     /// <summary>
     /// 判断当前英雄是否有头像可激活

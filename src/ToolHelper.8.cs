@@ -3,7 +3,7 @@
 /// hero, welfare messages, server time and function-push flags), so callers must run after that
 /// data has been filled in.
 /// </summary>
-public class ToolHelper : utility.Singleton<ToolHelper>
+public partial class ToolHelper : Singleton<ToolHelper>
 {
     /// <summary>
     /// Maps an attribute id to the display string for the online hero's current value of that
@@ -18,341 +18,341 @@ public class ToolHelper : utility.Singleton<ToolHelper>
         string result = "";
         // Casting an int to an enum never throws in C#. An id with no matching member falls
         // through to the default case and yields an empty string.
-        switch ((MiraclePB.AttrType)attrId)
+        switch ((AttrType)attrId)
         {
             // Cases from here down to the criticalRate case cast the hero field to int before
             // formatting. If the field has a fractional part it is truncated toward zero, so 12.9
             // becomes 12. Removing the cast would change which GetAttrTypeValue overload receives
             // the value.
-            case MiraclePB.AttrType.AttrType_phyAtkRate:
+            case AttrType.AttrType_phyAtkRate:
                 // Every assigning case reads MiracleHero.Instance.OnLineHeroRole, so that role
                 // must be non-null here. Cases that only break, and the default case, never touch
                 // it.
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_phyAtkRate, (int)MiracleHero.Instance.OnLineHeroRole.phyAtkRate);
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_phyAtkRate, (int)MiracleHero.Instance.OnLineHeroRole.phyAtkRate);
                 break;
-            case MiraclePB.AttrType.AttrType_magAtkRate:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_magAtkRate, (int)MiracleHero.Instance.OnLineHeroRole.magAtkRate);
+            case AttrType.AttrType_magAtkRate:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_magAtkRate, (int)MiracleHero.Instance.OnLineHeroRole.magAtkRate);
                 break;
-            case MiraclePB.AttrType.AttrType_phyDefRate:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_phyDefRate, (int)MiracleHero.Instance.OnLineHeroRole.phyDefRate);
+            case AttrType.AttrType_phyDefRate:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_phyDefRate, (int)MiracleHero.Instance.OnLineHeroRole.phyDefRate);
                 break;
-            case MiraclePB.AttrType.AttrType_magDefRate:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_magDefRate, (int)MiracleHero.Instance.OnLineHeroRole.magDefRate);
+            case AttrType.AttrType_magDefRate:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_magDefRate, (int)MiracleHero.Instance.OnLineHeroRole.magDefRate);
                 break;
-            case MiraclePB.AttrType.AttrType_phyAtkAdd:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_phyAtkAdd, (int)MiracleHero.Instance.OnLineHeroRole.phyAtkAdd);
+            case AttrType.AttrType_phyAtkAdd:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_phyAtkAdd, (int)MiracleHero.Instance.OnLineHeroRole.phyAtkAdd);
                 break;
-            case MiraclePB.AttrType.AttrType_magAtkAdd:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_magAtkAdd, (int)MiracleHero.Instance.OnLineHeroRole.magAtkAdd);
+            case AttrType.AttrType_magAtkAdd:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_magAtkAdd, (int)MiracleHero.Instance.OnLineHeroRole.magAtkAdd);
                 break;
-            case MiraclePB.AttrType.AttrType_phyAtkSub:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_phyAtkSub, (int)MiracleHero.Instance.OnLineHeroRole.phyAtkSub);
+            case AttrType.AttrType_phyAtkSub:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_phyAtkSub, (int)MiracleHero.Instance.OnLineHeroRole.phyAtkSub);
                 break;
-            case MiraclePB.AttrType.AttrType_magAtkSub:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_magAtkSub, (int)MiracleHero.Instance.OnLineHeroRole.magAtkSub);
+            case AttrType.AttrType_magAtkSub:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_magAtkSub, (int)MiracleHero.Instance.OnLineHeroRole.magAtkSub);
                 break;
-            case MiraclePB.AttrType.AttrType_phyReflectRate:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_phyReflectRate, (int)MiracleHero.Instance.OnLineHeroRole.phyReflectRate);
+            case AttrType.AttrType_phyReflectRate:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_phyReflectRate, (int)MiracleHero.Instance.OnLineHeroRole.phyReflectRate);
                 break;
-            case MiraclePB.AttrType.AttrType_phyReflectPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_phyReflectPer, (int)MiracleHero.Instance.OnLineHeroRole.phyReflectPer);
+            case AttrType.AttrType_phyReflectPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_phyReflectPer, (int)MiracleHero.Instance.OnLineHeroRole.phyReflectPer);
                 break;
-            case MiraclePB.AttrType.AttrType_magReflectRate:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_magReflectRate, (int)MiracleHero.Instance.OnLineHeroRole.magReflectRate);
+            case AttrType.AttrType_magReflectRate:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_magReflectRate, (int)MiracleHero.Instance.OnLineHeroRole.magReflectRate);
                 break;
-            case MiraclePB.AttrType.AttrType_magReflectPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_magReflectPer, (int)MiracleHero.Instance.OnLineHeroRole.magReflectPer);
+            case AttrType.AttrType_magReflectPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_magReflectPer, (int)MiracleHero.Instance.OnLineHeroRole.magReflectPer);
                 break;
-            case MiraclePB.AttrType.AttrType_excellentRate:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_excellentRate, (int)MiracleHero.Instance.OnLineHeroRole.excellentRate);
+            case AttrType.AttrType_excellentRate:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_excellentRate, (int)MiracleHero.Instance.OnLineHeroRole.excellentRate);
                 break;
-            case MiraclePB.AttrType.AttrType_luckyRate:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_luckyRate, (int)MiracleHero.Instance.OnLineHeroRole.luckyRate);
+            case AttrType.AttrType_luckyRate:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_luckyRate, (int)MiracleHero.Instance.OnLineHeroRole.luckyRate);
                 break;
-            case MiraclePB.AttrType.AttrType_ignoreRate:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_ignoreRate, (int)MiracleHero.Instance.OnLineHeroRole.ignoreRate);
+            case AttrType.AttrType_ignoreRate:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_ignoreRate, (int)MiracleHero.Instance.OnLineHeroRole.ignoreRate);
                 break;
-            case MiraclePB.AttrType.AttrType_criticalRate:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_criticalRate, (int)MiracleHero.Instance.OnLineHeroRole.criticalRate);
+            case AttrType.AttrType_criticalRate:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_criticalRate, (int)MiracleHero.Instance.OnLineHeroRole.criticalRate);
                 break;
-            case MiraclePB.AttrType.AttrType_controlDefRate:
+            case AttrType.AttrType_controlDefRate:
                 // From here on, most fields are passed in their own type, without an int cast. The
                 // strike group further down is the exception.
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_controlDefRate, MiracleHero.Instance.OnLineHeroRole.controlDefRate);
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_controlDefRate, MiracleHero.Instance.OnLineHeroRole.controlDefRate);
                 break;
-            case MiraclePB.AttrType.AttrType_controlIgnoreDefRate:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_controlIgnoreDefRate, MiracleHero.Instance.OnLineHeroRole.controlIgnoreDefRate);
+            case AttrType.AttrType_controlIgnoreDefRate:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_controlIgnoreDefRate, MiracleHero.Instance.OnLineHeroRole.controlIgnoreDefRate);
                 break;
-            case MiraclePB.AttrType.AttrType_waterAttrAtkPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_waterAttrAtkPer, MiracleHero.Instance.OnLineHeroRole.waterAttrAtkPer);
+            case AttrType.AttrType_waterAttrAtkPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_waterAttrAtkPer, MiracleHero.Instance.OnLineHeroRole.waterAttrAtkPer);
                 break;
-            case MiraclePB.AttrType.AttrType_waterAttrDefPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_waterAttrDefPer, MiracleHero.Instance.OnLineHeroRole.waterAttrDefPer);
+            case AttrType.AttrType_waterAttrDefPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_waterAttrDefPer, MiracleHero.Instance.OnLineHeroRole.waterAttrDefPer);
                 break;
-            case MiraclePB.AttrType.AttrType_fireAttrAtkPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_fireAttrAtkPer, MiracleHero.Instance.OnLineHeroRole.fireAttrAtkPer);
+            case AttrType.AttrType_fireAttrAtkPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_fireAttrAtkPer, MiracleHero.Instance.OnLineHeroRole.fireAttrAtkPer);
                 break;
-            case MiraclePB.AttrType.AttrType_fireAttrDefPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_fireAttrDefPer, MiracleHero.Instance.OnLineHeroRole.fireAttrDefPer);
+            case AttrType.AttrType_fireAttrDefPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_fireAttrDefPer, MiracleHero.Instance.OnLineHeroRole.fireAttrDefPer);
                 break;
-            case MiraclePB.AttrType.AttrType_wingAttrAtkPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_wingAttrAtkPer, MiracleHero.Instance.OnLineHeroRole.wingAttrAtkPer);
+            case AttrType.AttrType_wingAttrAtkPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_wingAttrAtkPer, MiracleHero.Instance.OnLineHeroRole.wingAttrAtkPer);
                 break;
-            case MiraclePB.AttrType.AttrType_wingAttrDefPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_wingAttrDefPer, MiracleHero.Instance.OnLineHeroRole.wingAttrDefPer);
+            case AttrType.AttrType_wingAttrDefPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_wingAttrDefPer, MiracleHero.Instance.OnLineHeroRole.wingAttrDefPer);
                 break;
-            case MiraclePB.AttrType.AttrType_thunderAttrAtkPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_thunderAttrAtkPer, MiracleHero.Instance.OnLineHeroRole.thunderAttrAtkPer);
+            case AttrType.AttrType_thunderAttrAtkPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_thunderAttrAtkPer, MiracleHero.Instance.OnLineHeroRole.thunderAttrAtkPer);
                 break;
-            case MiraclePB.AttrType.AttrType_thunderAttrDefPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_thunderAttrDefPer, MiracleHero.Instance.OnLineHeroRole.thunderAttrDefPer);
+            case AttrType.AttrType_thunderAttrDefPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_thunderAttrDefPer, MiracleHero.Instance.OnLineHeroRole.thunderAttrDefPer);
                 break;
-            case MiraclePB.AttrType.AttrType_landAttrAtkPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_landAttrAtkPer, MiracleHero.Instance.OnLineHeroRole.landAttrAtkPer);
+            case AttrType.AttrType_landAttrAtkPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_landAttrAtkPer, MiracleHero.Instance.OnLineHeroRole.landAttrAtkPer);
                 break;
-            case MiraclePB.AttrType.AttrType_landAttrDefPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_landAttrDefPer, MiracleHero.Instance.OnLineHeroRole.landAttrDefPer);
+            case AttrType.AttrType_landAttrDefPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_landAttrDefPer, MiracleHero.Instance.OnLineHeroRole.landAttrDefPer);
                 break;
-            case MiraclePB.AttrType.AttrType_darkAttrAtkPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_darkAttrAtkPer, MiracleHero.Instance.OnLineHeroRole.darkAttrAtkPer);
+            case AttrType.AttrType_darkAttrAtkPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_darkAttrAtkPer, MiracleHero.Instance.OnLineHeroRole.darkAttrAtkPer);
                 break;
-            case MiraclePB.AttrType.AttrType_darkAttrDefPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_darkAttrDefPer, MiracleHero.Instance.OnLineHeroRole.darkAttrDefPer);
+            case AttrType.AttrType_darkAttrDefPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_darkAttrDefPer, MiracleHero.Instance.OnLineHeroRole.darkAttrDefPer);
                 break;
-            case MiraclePB.AttrType.AttrType_ignoreAttrDefPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_ignoreAttrDefPer, MiracleHero.Instance.OnLineHeroRole.ignoreAttrDefPer);
+            case AttrType.AttrType_ignoreAttrDefPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_ignoreAttrDefPer, MiracleHero.Instance.OnLineHeroRole.ignoreAttrDefPer);
                 break;
-            case MiraclePB.AttrType.AttrType_roleAtkDamagePer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_roleAtkDamagePer, MiracleHero.Instance.OnLineHeroRole.roleAtkDamagePer);
+            case AttrType.AttrType_roleAtkDamagePer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_roleAtkDamagePer, MiracleHero.Instance.OnLineHeroRole.roleAtkDamagePer);
                 break;
-            case MiraclePB.AttrType.AttrType_monsterAtkDamagePer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_monsterAtkDamagePer, MiracleHero.Instance.OnLineHeroRole.monsterAtkDamagePer);
+            case AttrType.AttrType_monsterAtkDamagePer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_monsterAtkDamagePer, MiracleHero.Instance.OnLineHeroRole.monsterAtkDamagePer);
                 break;
-            case MiraclePB.AttrType.AttrType_roleDefDamagePer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_roleDefDamagePer, MiracleHero.Instance.OnLineHeroRole.roleDefDamagePer);
+            case AttrType.AttrType_roleDefDamagePer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_roleDefDamagePer, MiracleHero.Instance.OnLineHeroRole.roleDefDamagePer);
                 break;
-            case MiraclePB.AttrType.AttrType_monsterDefDamagePer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_monsterDefDamagePer, MiracleHero.Instance.OnLineHeroRole.monsterDefDamagePer);
+            case AttrType.AttrType_monsterDefDamagePer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_monsterDefDamagePer, MiracleHero.Instance.OnLineHeroRole.monsterDefDamagePer);
                 break;
-            case MiraclePB.AttrType.AttrType_luckyDefRate:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_luckyDefRate, MiracleHero.Instance.OnLineHeroRole.luckyDefRate);
+            case AttrType.AttrType_luckyDefRate:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_luckyDefRate, MiracleHero.Instance.OnLineHeroRole.luckyDefRate);
                 break;
-            case MiraclePB.AttrType.AttrType_luckyAtkDamagePer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_luckyAtkDamagePer, MiracleHero.Instance.OnLineHeroRole.luckyAtkDamagePer);
+            case AttrType.AttrType_luckyAtkDamagePer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_luckyAtkDamagePer, MiracleHero.Instance.OnLineHeroRole.luckyAtkDamagePer);
                 break;
-            case MiraclePB.AttrType.AttrType_luckyDefDamagePer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_luckyDefDamagePer, MiracleHero.Instance.OnLineHeroRole.luckyDefDamagePer);
+            case AttrType.AttrType_luckyDefDamagePer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_luckyDefDamagePer, MiracleHero.Instance.OnLineHeroRole.luckyDefDamagePer);
                 break;
-            case MiraclePB.AttrType.AttrType_excellentDefRate:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_excellentDefRate, MiracleHero.Instance.OnLineHeroRole.excellentDefRate);
+            case AttrType.AttrType_excellentDefRate:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_excellentDefRate, MiracleHero.Instance.OnLineHeroRole.excellentDefRate);
                 break;
-            case MiraclePB.AttrType.AttrType_excellentAtkDamagePer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_excellentAtkDamagePer, MiracleHero.Instance.OnLineHeroRole.excellentAtkDamagePer);
+            case AttrType.AttrType_excellentAtkDamagePer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_excellentAtkDamagePer, MiracleHero.Instance.OnLineHeroRole.excellentAtkDamagePer);
                 break;
-            case MiraclePB.AttrType.AttrType_excellentDefDamagePer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_excellentDefDamagePer, MiracleHero.Instance.OnLineHeroRole.excellentDefDamagePer);
+            case AttrType.AttrType_excellentDefDamagePer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_excellentDefDamagePer, MiracleHero.Instance.OnLineHeroRole.excellentDefDamagePer);
                 break;
-            case MiraclePB.AttrType.AttrType_ignoreDefRate:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_ignoreDefRate, MiracleHero.Instance.OnLineHeroRole.ignoreDefRate);
+            case AttrType.AttrType_ignoreDefRate:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_ignoreDefRate, MiracleHero.Instance.OnLineHeroRole.ignoreDefRate);
                 break;
-            case MiraclePB.AttrType.AttrType_ignoreAtkDamagePer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_ignoreAtkDamagePer, MiracleHero.Instance.OnLineHeroRole.ignoreAtkDamagePer);
+            case AttrType.AttrType_ignoreAtkDamagePer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_ignoreAtkDamagePer, MiracleHero.Instance.OnLineHeroRole.ignoreAtkDamagePer);
                 break;
-            case MiraclePB.AttrType.AttrType_ignoreDefDamagePer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_ignoreDefDamagePer, MiracleHero.Instance.OnLineHeroRole.ignoreDefDamagePer);
+            case AttrType.AttrType_ignoreDefDamagePer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_ignoreDefDamagePer, MiracleHero.Instance.OnLineHeroRole.ignoreDefDamagePer);
                 break;
-            case MiraclePB.AttrType.AttrType_criticalDefRate:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_criticalDefRate, MiracleHero.Instance.OnLineHeroRole.criticalDefRate);
+            case AttrType.AttrType_criticalDefRate:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_criticalDefRate, MiracleHero.Instance.OnLineHeroRole.criticalDefRate);
                 break;
-            case MiraclePB.AttrType.AttrType_criticalAtkDamagePer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_criticalAtkDamagePer, MiracleHero.Instance.OnLineHeroRole.criticalAtkDamagePer);
+            case AttrType.AttrType_criticalAtkDamagePer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_criticalAtkDamagePer, MiracleHero.Instance.OnLineHeroRole.criticalAtkDamagePer);
                 break;
-            case MiraclePB.AttrType.AttrType_criticalDefDamagePer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_criticalDefDamagePer, MiracleHero.Instance.OnLineHeroRole.criticalDefDamagePer);
+            case AttrType.AttrType_criticalDefDamagePer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_criticalDefDamagePer, MiracleHero.Instance.OnLineHeroRole.criticalDefDamagePer);
                 break;
-            case MiraclePB.AttrType.AttrType_doubleCoinLootPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_doubleCoinLootPer, MiracleHero.Instance.OnLineHeroRole.doubleCoinLootPer);
+            case AttrType.AttrType_doubleCoinLootPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_doubleCoinLootPer, MiracleHero.Instance.OnLineHeroRole.doubleCoinLootPer);
                 break;
-            case MiraclePB.AttrType.AttrType_doubleItemLootPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_doubleItemLootPer, MiracleHero.Instance.OnLineHeroRole.doubleItemLootPer);
+            case AttrType.AttrType_doubleItemLootPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_doubleItemLootPer, MiracleHero.Instance.OnLineHeroRole.doubleItemLootPer);
                 break;
-            case MiraclePB.AttrType.AttrType_maxShield:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_maxShield, MiracleHero.Instance.OnLineHeroRole.MaxShield);
+            case AttrType.AttrType_maxShield:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_maxShield, MiracleHero.Instance.OnLineHeroRole.MaxShield);
                 break;
-            case MiraclePB.AttrType.AttrType_shieldAbsorbRate:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_shieldAbsorbRate, MiracleHero.Instance.OnLineHeroRole.shieldAbsorbRate);
+            case AttrType.AttrType_shieldAbsorbRate:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_shieldAbsorbRate, MiracleHero.Instance.OnLineHeroRole.shieldAbsorbRate);
                 break;
             // Bare cases like this one read no hero field and leave the result empty. Giving one
             // of them a display value means adding an assignment like the ones in its neighbouring
             // cases.
-            case MiraclePB.AttrType.AttrType_hitRate:
+            case AttrType.AttrType_hitRate:
                 break;
-            case MiraclePB.AttrType.AttrType_dodgeRate:
+            case AttrType.AttrType_dodgeRate:
                 break;
-            case MiraclePB.AttrType.AttrType_consumeMpRate:
+            case AttrType.AttrType_consumeMpRate:
                 break;
-            case MiraclePB.AttrType.AttrType_resumeShield:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_resumeShield, MiracleHero.Instance.OnLineHeroRole.resumeShield);
+            case AttrType.AttrType_resumeShield:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_resumeShield, MiracleHero.Instance.OnLineHeroRole.resumeShield);
                 break;
-            case MiraclePB.AttrType.AttrType_ignoreShieldRate:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_ignoreShieldRate, MiracleHero.Instance.OnLineHeroRole.ignoreShieldRate);
+            case AttrType.AttrType_ignoreShieldRate:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_ignoreShieldRate, MiracleHero.Instance.OnLineHeroRole.ignoreShieldRate);
                 break;
-            case MiraclePB.AttrType.AttrType_ignoreShieldDefRate:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_ignoreShieldDefRate, MiracleHero.Instance.OnLineHeroRole.ignoreShieldDefRate);
+            case AttrType.AttrType_ignoreShieldDefRate:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_ignoreShieldDefRate, MiracleHero.Instance.OnLineHeroRole.ignoreShieldDefRate);
                 break;
-            case MiraclePB.AttrType.AttrType_killMonsterExpPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_killMonsterExpPer, MiracleHero.Instance.OnLineHeroRole.killMonsterExpPer);
+            case AttrType.AttrType_killMonsterExpPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_killMonsterExpPer, MiracleHero.Instance.OnLineHeroRole.killMonsterExpPer);
                 break;
-            case MiraclePB.AttrType.AttrType_horseExpPromotePer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_horseExpPromotePer, MiracleHero.Instance.OnLineHeroRole.horseExpPromotePer);
+            case AttrType.AttrType_horseExpPromotePer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_horseExpPromotePer, MiracleHero.Instance.OnLineHeroRole.horseExpPromotePer);
                 break;
-            case MiraclePB.AttrType.AttrType_petExpPromotePer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_petExpPromotePer, MiracleHero.Instance.OnLineHeroRole.petExpPromotePer);
+            case AttrType.AttrType_petExpPromotePer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_petExpPromotePer, MiracleHero.Instance.OnLineHeroRole.petExpPromotePer);
                 break;
-            case MiraclePB.AttrType.AttrType_bloodRate:
+            case AttrType.AttrType_bloodRate:
                 break;
-            case MiraclePB.AttrType.AttrType_bloodPer:
+            case AttrType.AttrType_bloodPer:
                 break;
-            case MiraclePB.AttrType.AttrType_resumeHp:
+            case AttrType.AttrType_resumeHp:
                 break;
-            case MiraclePB.AttrType.AttrType_resumeMp:
+            case AttrType.AttrType_resumeMp:
                 break;
-            case MiraclePB.AttrType.AttrType_bossAtkDmgPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_bossAtkDmgPer, MiracleHero.Instance.OnLineHeroRole.bossAtkDmgPer);
+            case AttrType.AttrType_bossAtkDmgPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_bossAtkDmgPer, MiracleHero.Instance.OnLineHeroRole.bossAtkDmgPer);
                 break;
-            case MiraclePB.AttrType.AttrType_normalEliteAtkDmgPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_normalEliteAtkDmgPer, MiracleHero.Instance.OnLineHeroRole.normalEliteAtkDmgPer);
+            case AttrType.AttrType_normalEliteAtkDmgPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_normalEliteAtkDmgPer, MiracleHero.Instance.OnLineHeroRole.normalEliteAtkDmgPer);
                 break;
-            case MiraclePB.AttrType.AttrType_phyReflectDefRate:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_phyReflectDefRate, MiracleHero.Instance.OnLineHeroRole.phyReflectDefRate);
+            case AttrType.AttrType_phyReflectDefRate:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_phyReflectDefRate, MiracleHero.Instance.OnLineHeroRole.phyReflectDefRate);
                 break;
-            case MiraclePB.AttrType.AttrType_phyReflectDefPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_phyReflectDefPer, MiracleHero.Instance.OnLineHeroRole.phyReflectDefPer);
+            case AttrType.AttrType_phyReflectDefPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_phyReflectDefPer, MiracleHero.Instance.OnLineHeroRole.phyReflectDefPer);
                 break;
-            case MiraclePB.AttrType.AttrType_magReflectDefRate:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_magReflectDefRate, MiracleHero.Instance.OnLineHeroRole.magReflectDefRate);
+            case AttrType.AttrType_magReflectDefRate:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_magReflectDefRate, MiracleHero.Instance.OnLineHeroRole.magReflectDefRate);
                 break;
-            case MiraclePB.AttrType.AttrType_magReflectDefPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_magReflectDefPer, MiracleHero.Instance.OnLineHeroRole.magReflectDefPer);
+            case AttrType.AttrType_magReflectDefPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_magReflectDefPer, MiracleHero.Instance.OnLineHeroRole.magReflectDefPer);
                 break;
-            case MiraclePB.AttrType.AttrType_resumeShieldPer:
+            case AttrType.AttrType_resumeShieldPer:
                 break;
-            case MiraclePB.AttrType.AttrType_phyStrikeRate:
+            case AttrType.AttrType_phyStrikeRate:
                 // The strike attributes go through the same int cast as the first group, so any
                 // fractional part is dropped before formatting.
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_phyStrikeRate, (int)MiracleHero.Instance.OnLineHeroRole.phyStrikeRate);
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_phyStrikeRate, (int)MiracleHero.Instance.OnLineHeroRole.phyStrikeRate);
                 break;
-            case MiraclePB.AttrType.AttrType_phyStrikeAdd:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_phyStrikeAdd, (int)MiracleHero.Instance.OnLineHeroRole.phyStrikeAdd);
+            case AttrType.AttrType_phyStrikeAdd:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_phyStrikeAdd, (int)MiracleHero.Instance.OnLineHeroRole.phyStrikeAdd);
                 break;
-            case MiraclePB.AttrType.AttrType_magStrikeRate:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_magStrikeRate, (int)MiracleHero.Instance.OnLineHeroRole.magStrikeRate);
+            case AttrType.AttrType_magStrikeRate:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_magStrikeRate, (int)MiracleHero.Instance.OnLineHeroRole.magStrikeRate);
                 break;
-            case MiraclePB.AttrType.AttrType_magStrikeAdd:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_magStrikeAdd, (int)MiracleHero.Instance.OnLineHeroRole.magStrikeAdd);
+            case AttrType.AttrType_magStrikeAdd:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_magStrikeAdd, (int)MiracleHero.Instance.OnLineHeroRole.magStrikeAdd);
                 break;
-            case MiraclePB.AttrType.AttrType_holyAtkDmgPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_holyAtkDmgPer, MiracleHero.Instance.OnLineHeroRole.holyAtkDmgPer);
+            case AttrType.AttrType_holyAtkDmgPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_holyAtkDmgPer, MiracleHero.Instance.OnLineHeroRole.holyAtkDmgPer);
                 break;
-            case MiraclePB.AttrType.AttrType_holyDefDmgPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_holyDefDmgPer, MiracleHero.Instance.OnLineHeroRole.holyDefDmgPer);
+            case AttrType.AttrType_holyDefDmgPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_holyDefDmgPer, MiracleHero.Instance.OnLineHeroRole.holyDefDmgPer);
                 break;
-            case MiraclePB.AttrType.AttrType_transformRagePer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_transformRagePer, MiracleHero.Instance.OnLineHeroRole.transformRagePer);
+            case AttrType.AttrType_transformRagePer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_transformRagePer, MiracleHero.Instance.OnLineHeroRole.transformRagePer);
                 break;
-            case MiraclePB.AttrType.AttrType_killMonsterResumeHp:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_killMonsterResumeHp, MiracleHero.Instance.OnLineHeroRole.killMonsterResumeHp);
+            case AttrType.AttrType_killMonsterResumeHp:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_killMonsterResumeHp, MiracleHero.Instance.OnLineHeroRole.killMonsterResumeHp);
                 break;
-            case MiraclePB.AttrType.AttrType_killMonsterResumeHpPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_killMonsterResumeHpPer, MiracleHero.Instance.OnLineHeroRole.killMonsterResumeHpPer);
+            case AttrType.AttrType_killMonsterResumeHpPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_killMonsterResumeHpPer, MiracleHero.Instance.OnLineHeroRole.killMonsterResumeHpPer);
                 break;
-            case MiraclePB.AttrType.AttrType_killRoleResumeHp:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_killRoleResumeHp, MiracleHero.Instance.OnLineHeroRole.killRoleResumeHp);
+            case AttrType.AttrType_killRoleResumeHp:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_killRoleResumeHp, MiracleHero.Instance.OnLineHeroRole.killRoleResumeHp);
                 break;
-            case MiraclePB.AttrType.AttrType_killRoleResumeHpPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_killRoleResumeHpPer, MiracleHero.Instance.OnLineHeroRole.killRoleResumeHpPer);
+            case AttrType.AttrType_killRoleResumeHpPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_killRoleResumeHpPer, MiracleHero.Instance.OnLineHeroRole.killRoleResumeHpPer);
                 break;
-            case MiraclePB.AttrType.AttrType_killMonsterResumeShield:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_killMonsterResumeShield, MiracleHero.Instance.OnLineHeroRole.killMonsterResumeShield);
+            case AttrType.AttrType_killMonsterResumeShield:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_killMonsterResumeShield, MiracleHero.Instance.OnLineHeroRole.killMonsterResumeShield);
                 break;
-            case MiraclePB.AttrType.AttrType_killMonsterResumeShieldPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_killMonsterResumeShieldPer, MiracleHero.Instance.OnLineHeroRole.killMonsterResumeShieldPer);
+            case AttrType.AttrType_killMonsterResumeShieldPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_killMonsterResumeShieldPer, MiracleHero.Instance.OnLineHeroRole.killMonsterResumeShieldPer);
                 break;
-            case MiraclePB.AttrType.AttrType_killRoleResumeShield:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_killRoleResumeShield, MiracleHero.Instance.OnLineHeroRole.killRoleResumeShield);
+            case AttrType.AttrType_killRoleResumeShield:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_killRoleResumeShield, MiracleHero.Instance.OnLineHeroRole.killRoleResumeShield);
                 break;
-            case MiraclePB.AttrType.AttrType_killRoleResumeShieldPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_killRoleResumeShieldPer, MiracleHero.Instance.OnLineHeroRole.killRoleResumeShieldPer);
+            case AttrType.AttrType_killRoleResumeShieldPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_killRoleResumeShieldPer, MiracleHero.Instance.OnLineHeroRole.killRoleResumeShieldPer);
                 break;
-            case MiraclePB.AttrType.AttrType_ignoreResistRate:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_ignoreResistRate, MiracleHero.Instance.OnLineHeroRole.ignoreResistRate);
+            case AttrType.AttrType_ignoreResistRate:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_ignoreResistRate, MiracleHero.Instance.OnLineHeroRole.ignoreResistRate);
                 break;
-            case MiraclePB.AttrType.AttrType_ignoreResistDefRate:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_ignoreResistDefRate, MiracleHero.Instance.OnLineHeroRole.ignoreResistDefRate);
+            case AttrType.AttrType_ignoreResistDefRate:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_ignoreResistDefRate, MiracleHero.Instance.OnLineHeroRole.ignoreResistDefRate);
                 break;
-            case MiraclePB.AttrType.AttrType_ignoreResistAtkDamagePer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_ignoreResistAtkDamagePer, MiracleHero.Instance.OnLineHeroRole.ignoreResistAtkDamagePer);
+            case AttrType.AttrType_ignoreResistAtkDamagePer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_ignoreResistAtkDamagePer, MiracleHero.Instance.OnLineHeroRole.ignoreResistAtkDamagePer);
                 break;
-            case MiraclePB.AttrType.AttrType_ignoreResistDefDamagePer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_ignoreResistDefDamagePer, MiracleHero.Instance.OnLineHeroRole.ignoreResistDefDamagePer);
+            case AttrType.AttrType_ignoreResistDefDamagePer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_ignoreResistDefDamagePer, MiracleHero.Instance.OnLineHeroRole.ignoreResistDefDamagePer);
                 break;
-            case MiraclePB.AttrType.AttrType_moveSpeedPer:
+            case AttrType.AttrType_moveSpeedPer:
                 break;
-            case MiraclePB.AttrType.AttrType_petSecDmgAdd:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_petSecDmgAdd, MiracleHero.Instance.OnLineHeroRole.petSecDmgAdd);
+            case AttrType.AttrType_petSecDmgAdd:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_petSecDmgAdd, MiracleHero.Instance.OnLineHeroRole.petSecDmgAdd);
                 break;
-            case MiraclePB.AttrType.AttrType_petDmgPer:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_petDmgPer, MiracleHero.Instance.OnLineHeroRole.petDmgPer);
+            case AttrType.AttrType_petDmgPer:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_petDmgPer, MiracleHero.Instance.OnLineHeroRole.petDmgPer);
                 break;
-            case MiraclePB.AttrType.AttrType_killMonsterCoinPer:
+            case AttrType.AttrType_killMonsterCoinPer:
                 break;
-            case MiraclePB.AttrType.AttrType_HealValuePer:
+            case AttrType.AttrType_HealValuePer:
                 break;
-            case MiraclePB.AttrType.AttrType_SPRecoverValuePer:
+            case AttrType.AttrType_SPRecoverValuePer:
                 break;
-            case MiraclePB.AttrType.AttrType_RunSpeed:
+            case AttrType.AttrType_RunSpeed:
                 break;
-            case MiraclePB.AttrType.AttrType_HouseMaxSP:
+            case AttrType.AttrType_HouseMaxSP:
                 break;
-            case MiraclePB.AttrType.AttrType_HouseRecoverMp:
+            case AttrType.AttrType_HouseRecoverMp:
                 break;
-            case MiraclePB.AttrType.AttrType_HouseMaxHp:
+            case AttrType.AttrType_HouseMaxHp:
                 break;
-            case MiraclePB.AttrType.AttrType_HouseRecoverHp:
+            case AttrType.AttrType_HouseRecoverHp:
                 break;
-            case MiraclePB.AttrType.AttrType_EquipPowerOnAttrPer:
+            case AttrType.AttrType_EquipPowerOnAttrPer:
                 break;
-            case MiraclePB.AttrType.AttrType_holyAtkBase:
+            case AttrType.AttrType_holyAtkBase:
                 break;
-            case MiraclePB.AttrType.AttrType_holyAtkAdd:
+            case AttrType.AttrType_holyAtkAdd:
                 break;
-            case MiraclePB.AttrType.AttrType_holyAtkPer:
+            case AttrType.AttrType_holyAtkPer:
                 break;
-            case MiraclePB.AttrType.AttrType_holyDefBase:
+            case AttrType.AttrType_holyDefBase:
                 break;
-            case MiraclePB.AttrType.AttrType_holyDefAdd:
+            case AttrType.AttrType_holyDefAdd:
                 break;
-            case MiraclePB.AttrType.AttrType_holyDefPer:
+            case AttrType.AttrType_holyDefPer:
                 break;
-            case MiraclePB.AttrType.AttrType_holyAtk:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_holyAtk, MiracleHero.Instance.OnLineHeroRole.holyAtk);
+            case AttrType.AttrType_holyAtk:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_holyAtk, MiracleHero.Instance.OnLineHeroRole.holyAtk);
                 break;
-            case MiraclePB.AttrType.AttrType_holyDef:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_holyDef, MiracleHero.Instance.OnLineHeroRole.holyDef);
+            case AttrType.AttrType_holyDef:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_holyDef, MiracleHero.Instance.OnLineHeroRole.holyDef);
                 break;
-            case MiraclePB.AttrType.AttrType_maxRage:
+            case AttrType.AttrType_maxRage:
                 break;
-            case MiraclePB.AttrType.AttrType_transformTimePer:
+            case AttrType.AttrType_transformTimePer:
                 break;
-            case MiraclePB.AttrType.AttrType_hitRateFixed:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_hitRateFixed, MiracleHero.Instance.OnLineHeroRole.hitRateFixed);
+            case AttrType.AttrType_hitRateFixed:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_hitRateFixed, MiracleHero.Instance.OnLineHeroRole.hitRateFixed);
                 break;
-            case MiraclePB.AttrType.AttrType_dodgeRateFixed:
-                result = ToolHelper.Instance.GetAttrTypeValue(MiraclePB.AttrType.AttrType_dodgeRateFixed, MiracleHero.Instance.OnLineHeroRole.dogoRateFixed);
+            case AttrType.AttrType_dodgeRateFixed:
+                result = ToolHelper.Instance.GetAttrTypeValue(AttrType.AttrType_dodgeRateFixed, MiracleHero.Instance.OnLineHeroRole.dogoRateFixed);
                 break;
-            case MiraclePB.AttrType.AttrType_ignoreDefRateFixed:
+            case AttrType.AttrType_ignoreDefRateFixed:
                 break;
-            case MiraclePB.AttrType.AttrType_ignoreMdefRateFixed:
+            case AttrType.AttrType_ignoreMdefRateFixed:
                 break;
             // Covers ids outside the listed members, including ones added to the enum later. These
             // return an empty string until a case is written for them.

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Table;
-using Game;
 using ProtoBuf;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using PCustom;
 
 /// <summary>
 /// The territory event window. It shows the open time, the holder and model of each territory, the

@@ -6,7 +6,6 @@ using System.IO;
 using Proto;
 using Net;
 using ProtoBuf;
-using DataTable;
 
 namespace ClientServer
 {

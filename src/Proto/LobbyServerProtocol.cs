@@ -1,6 +1,5 @@
 using Proto;
 using ProtoBuf;
-using Controls;
 using UnityEngine;
 using WellFired;
 
