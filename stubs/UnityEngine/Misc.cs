@@ -1,0 +1,237 @@
+// Stand-in of the Unity engine: script attributes, Android bridge, Profiler, clipboard (TextEditor, GUIContent).
+using System;
+
+namespace UnityEngine
+{
+	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
+	public sealed class SerializeField : Attribute
+	{
+	}
+
+	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
+	public sealed class HideInInspector : Attribute
+	{
+	}
+
+	[AttributeUsage(AttributeTargets.Class)]
+	public sealed class ExecuteInEditMode : Attribute
+	{
+	}
+
+	[AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
+	public sealed class ContextMenu : Attribute
+	{
+		public ContextMenu(string itemName)
+		{
+			menuItem = itemName;
+		}
+
+		public string menuItem { get; private set; }
+	}
+
+	public abstract class PropertyAttribute : Attribute
+	{
+	}
+
+	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = true)]
+	public class HeaderAttribute : PropertyAttribute
+	{
+		public readonly string header;
+
+		public HeaderAttribute(string header)
+		{
+			this.header = header;
+		}
+	}
+
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+	public sealed class RequireComponent : Attribute
+	{
+		internal Type m_Type0;
+		internal Type m_Type1;
+		internal Type m_Type2;
+
+		public RequireComponent(Type requiredComponent)
+		{
+			m_Type0 = requiredComponent;
+		}
+
+		public RequireComponent(Type requiredComponent, Type requiredComponent2)
+		{
+			m_Type0 = requiredComponent;
+			m_Type1 = requiredComponent2;
+		}
+
+		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3)
+		{
+			m_Type0 = requiredComponent;
+			m_Type1 = requiredComponent2;
+			m_Type2 = requiredComponent3;
+		}
+	}
+
+	// Java is not here: the bridge answers with defaults.
+	public class AndroidJavaObject : IDisposable
+	{
+		public AndroidJavaObject(string className, params object[] args)
+		{
+		}
+
+		public void Call(string methodName, params object[] args)
+		{
+		}
+
+		public ReturnType Call<ReturnType>(string methodName, params object[] args)
+		{
+			return default(ReturnType);
+		}
+
+		public void CallStatic(string methodName, params object[] args)
+		{
+		}
+
+		public ReturnType CallStatic<ReturnType>(string methodName, params object[] args)
+		{
+			return default(ReturnType);
+		}
+
+		public FieldType Get<FieldType>(string fieldName)
+		{
+			return default(FieldType);
+		}
+
+		public void Set<FieldType>(string fieldName, FieldType val)
+		{
+		}
+
+		public FieldType GetStatic<FieldType>(string fieldName)
+		{
+			return default(FieldType);
+		}
+
+		public void SetStatic<FieldType>(string fieldName, FieldType val)
+		{
+		}
+
+		public void Dispose()
+		{
+		}
+	}
+
+	public class AndroidJavaClass : AndroidJavaObject
+	{
+		public AndroidJavaClass(string className) : base(className)
+		{
+		}
+	}
+
+	public delegate void AndroidJavaRunnable();
+
+	// Memory figures of this process's managed heap.
+	public sealed class Profiler
+	{
+		public static bool enabled { get; set; }
+
+		public static uint GetMonoHeapSize()
+		{
+			return (uint)Math.Min(uint.MaxValue, GC.GetGCMemoryInfo().HeapSizeBytes);
+		}
+
+		public static uint GetMonoUsedSize()
+		{
+			return (uint)Math.Min(uint.MaxValue, GC.GetTotalMemory(false));
+		}
+
+		public static uint GetTotalAllocatedMemory()
+		{
+			return (uint)Math.Min(uint.MaxValue, GC.GetTotalMemory(false));
+		}
+
+		public static uint GetTotalReservedMemory()
+		{
+			return (uint)Math.Min(uint.MaxValue, GC.GetGCMemoryInfo().TotalCommittedBytes);
+		}
+
+		public static uint GetTotalUnusedReservedMemory()
+		{
+			long unused = GC.GetGCMemoryInfo().TotalCommittedBytes - GC.GetTotalMemory(false);
+			return (uint)Math.Max(0L, Math.Min(uint.MaxValue, unused));
+		}
+
+		public static void BeginSample(string name)
+		{
+		}
+
+		public static void EndSample()
+		{
+		}
+	}
+
+	public class GUIContent
+	{
+		public GUIContent()
+		{
+		}
+
+		public GUIContent(string text)
+		{
+			this.text = text;
+		}
+
+		public string text { get; set; } = "";
+		public Texture image { get; set; }
+		public string tooltip { get; set; } = "";
+	}
+
+	public sealed class GUIUtility
+	{
+		// The system clipboard of this process.
+		public static string systemCopyBuffer { get; set; } = "";
+	}
+
+	public class TextEditor
+	{
+		private int m_SelectStart;
+		private int m_SelectEnd;
+
+		public GUIContent content { get; set; } = new GUIContent();
+
+		public string text
+		{
+			get { return content.text; }
+			set { content.text = value; }
+		}
+
+		public void SelectAll()
+		{
+			m_SelectStart = 0;
+			m_SelectEnd = (content.text ?? "").Length;
+		}
+
+		public string SelectedText
+		{
+			get
+			{
+				string t = content.text ?? "";
+				int a = Math.Min(m_SelectStart, t.Length);
+				int b = Math.Min(m_SelectEnd, t.Length);
+				return t.Substring(Math.Min(a, b), Math.Abs(b - a));
+			}
+		}
+
+		public void Copy()
+		{
+			GUIUtility.systemCopyBuffer = SelectedText;
+		}
+
+		public bool Paste()
+		{
+			string t = content.text ?? "";
+			int a = Math.Min(Math.Min(m_SelectStart, m_SelectEnd), t.Length);
+			int b = Math.Min(Math.Max(m_SelectStart, m_SelectEnd), t.Length);
+			content.text = t.Substring(0, a) + GUIUtility.systemCopyBuffer + t.Substring(b);
+			m_SelectStart = m_SelectEnd = a + GUIUtility.systemCopyBuffer.Length;
+			return true;
+		}
+	}
+}
