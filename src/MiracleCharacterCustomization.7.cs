@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Proto;
 using UnityEngine;
 using DataCenter;
-using UnityEngine.Rendering;
 
 
 public partial class MiracleCharacterCustomization : MonoBehaviour

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using Proto;
 using Net;
-using UnityEngine.UI;
 using System;
 using Cross;
 

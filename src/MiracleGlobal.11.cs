@@ -5,7 +5,6 @@ using ProtoBuf;
 using System.IO;
 using Proto;
 using Net;
-using UnityEngine.UI;
 
 public partial class MiracleGlobal : MonoBehaviour
 {

@@ -6,7 +6,6 @@ using Net;
 using Proto;
 using ProtoBuf;
 using UnityEngine;
-using UnityEngine.UI;
 
 public partial class MiracleGlobal : MonoBehaviour
 {

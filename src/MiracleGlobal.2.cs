@@ -97,7 +97,6 @@ using Logic.UserCenter;
 using Logic.Marry;
 using Miracle;
 using Network;
-using UnityEngine.UI;
 
 
 

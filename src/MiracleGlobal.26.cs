@@ -7,7 +7,6 @@ using Net;
 using Proto;
 using ProtoBuf;
 using WellFired;
-using UnityEngine.SceneManagement;
 
 public partial class MiracleGlobal : MonoBehaviour
 {

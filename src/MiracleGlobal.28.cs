@@ -13,7 +13,6 @@ using Newtonsoft.Json;
 using Logic.Song.Protocol;
 using DataAccess;
 using Logic.SongAccess;
-using UnityEngine.SceneManagement;
 /// <summary>
 /// 全局控制
 /// </summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.IO;
-using UnityEngine.EventSystems;
 
 using Net;
 using Proto;

@@ -5,7 +5,6 @@ using Engine;
 using Engine.Utility;
 using Module.Log;
 using Logic;
-using UnityEngine.Events;
 using System.Linq;
 using Utils;
 using Module;

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using Proto;
-using UnityEngine.Playables;
 using WellFired;
 
 /// <summary>

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using Proto;
 using Net;
 using System;
-using UnityEngine.UI;
-using UnityEngine.Events;
 /// <summary>
 /// 角色宠物控制器
 /// </summary>

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using Protocol;
 using ProtoBuf;
-using UnityEngine.UI;
 using System.Text;
 
 public class MiracleResourceManager

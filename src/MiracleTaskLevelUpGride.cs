@@ -2,7 +2,6 @@ using Proto;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Builds the grid of entry buttons the player can act on now, one per LevelUpGride row that passes

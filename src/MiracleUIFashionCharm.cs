@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Proto;
 using Newtonsoft.Json;
-using UnityEngine.SceneManagement;
 using Net;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 /// <summary>
 /// Miracle UI horse item.
 /// </summary>

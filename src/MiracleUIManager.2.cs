@@ -7,7 +7,6 @@ using Net;
 using ProtoBuf;
 using UnityEngine;
 using System;
-using UnityEngine.UI;
 public class MiracleUIManager : MonoBehaviour
 {
 

@@ -8,7 +8,6 @@ using NGUI.Extern.BDUI;
 using Net;
 using Proto;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// 创建规则：1.选择职业 2.生成玩家形象 3.定义名字 4.确认创建

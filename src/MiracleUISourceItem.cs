@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using MiracleEnumType;
-using UnityEngine.EventSystems;
 using EventHelper;
 using MiracleHttp;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Miracle;
 using UnityEngine;
-using UnityEngine.UI;
 using Proto;
 
 public class MiralceUICaptureMounts : MonoBehaviour

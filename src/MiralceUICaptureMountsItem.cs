@@ -1,7 +1,6 @@
 using System;
 using Miracle;
 using UnityEngine;
-using UnityEngine.UI;
 using Proto;
 
 public class MiralceUICaptureMountsItem : MonoBehaviour

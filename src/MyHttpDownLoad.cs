@@ -8,7 +8,6 @@ using ICSharpCode;
 using System.Linq;
 using UnityEngine;
 using System.Collections.Generic;
-using UnityEngine.UI;
 
 public class MyHttpDownLoad
 {

@@ -1,5 +1,4 @@
 using System.IO;
-using UnityEngine.Assertions;
 
 /// <summary>
 /// Unlike the other rows, this class carries no [Serializable] attribute.

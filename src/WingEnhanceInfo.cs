@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using UnityEngine.Assertions;
 
 [Serializable]
 public class WingEnhanceInfo : IInfo
