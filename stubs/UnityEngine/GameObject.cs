@@ -30,6 +30,7 @@ namespace UnityEngine
 		internal bool m_IsAsset;
 		// A placeholder stands for an asset that is not shipped: missing children and engine components appear on demand.
 		internal bool m_Placeholder;
+		internal LinkedListNode<GameObject> m_SceneNode;
 		private string m_Tag = "Untagged";
 		private int m_Layer;
 		private Transform m_Transform;

@@ -44,7 +44,7 @@ namespace UnityEngine
 	/// </summary>
 	public static class PlayerLoop
 	{
-		private static readonly List<GameObject> s_SceneObjects = new List<GameObject>();
+		private static readonly LinkedList<GameObject> s_SceneObjects = new LinkedList<GameObject>();
 		private static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
 		private static readonly List<MonoBehaviour> s_StartQueue = new List<MonoBehaviour>();
 		private static readonly List<KeyValuePair<Object, float>> s_DestroyQueue = new List<KeyValuePair<Object, float>>();
@@ -176,12 +176,14 @@ namespace UnityEngine
 
 		internal static void AddSceneObject(GameObject go)
 		{
-			s_SceneObjects.Add(go);
+			go.m_SceneNode = s_SceneObjects.AddLast(go);
 		}
 
 		internal static GameObject[] SceneObjects()
 		{
-			return s_SceneObjects.ToArray();
+			GameObject[] all = new GameObject[s_SceneObjects.Count];
+			s_SceneObjects.CopyTo(all, 0);
+			return all;
 		}
 
 		// ---- lifecycle ----
@@ -441,7 +443,11 @@ namespace UnityEngine
 					c.m_Destroyed = true;
 				}
 				o.m_Destroyed = true;
-				s_SceneObjects.Remove(o);
+				if (o.m_SceneNode != null)
+				{
+					s_SceneObjects.Remove(o.m_SceneNode);
+					o.m_SceneNode = null;
+				}
 			}
 		}
 
@@ -539,7 +545,7 @@ namespace UnityEngine
 
 		private static void DoLoadLevel(string name)
 		{
-			foreach (GameObject go in s_SceneObjects.ToArray())
+			foreach (GameObject go in SceneObjects())
 			{
 				if (go.transform.m_Parent == null && !go.m_DontDestroyOnLoad && !go.m_Destroyed)
 				{
