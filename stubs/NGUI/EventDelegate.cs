@@ -31,13 +31,13 @@ public class EventDelegate
 			get
 			{
 				if (mValue != null) return mValue;
-				if (obj != null && !string.IsNullOrEmpty(field))
+				if (obj != null && !string.IsNullOrEmpty(this.field))
 				{
 					Type t = obj.GetType();
 					BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-					PropertyInfo p = t.GetProperty(field, flags);
+					PropertyInfo p = t.GetProperty(this.field, flags);
 					if (p != null) return p.GetValue(obj, null);
-					FieldInfo f = t.GetField(field, flags);
+					FieldInfo f = t.GetField(this.field, flags);
 					if (f != null) return f.GetValue(obj);
 				}
 				return obj;
