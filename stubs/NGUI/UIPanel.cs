@@ -341,11 +341,12 @@ public class UIPanel : UIRect
 
 	static void UpdateAllDrawCalls ()
 	{
-		SortPanels();
+		List<UIPanel> panels = new List<UIPanel>(list);
+		panels.Sort(delegate (UIPanel a, UIPanel b) { return a.mDepth.CompareTo(b.mDepth); });
 		int rq = 3000;
-		for (int i = 0; i < list.Count; ++i)
+		for (int i = 0; i < panels.Count; ++i)
 		{
-			UIPanel p = list[i];
+			UIPanel p = panels[i];
 			p.FillDrawCalls();
 			if (p.renderQueue == RenderQueue.Automatic)
 			{
