@@ -172,10 +172,10 @@ namespace DB
             get { return _body; }
         }
     
-        private ArenaWingData _wing = null;
+        private global::Proto.ArenaWingData _wing = null;
         [global::ProtoBuf.ProtoMemberAttribute(13, IsRequired = false, Name=@"wing", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        [global::System.ComponentModel.DefaultValue(default(ArenaWingData))]
-        public ArenaWingData wing
+        [global::System.ComponentModel.DefaultValue(default(global::Proto.ArenaWingData))]
+        public global::Proto.ArenaWingData wing
         {
             get { return _wing; }
             set { _wing = value; }

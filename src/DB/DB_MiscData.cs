@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using ProtoBuf;
-using DataType;
 
 namespace DB
 {

@@ -24,7 +24,7 @@ namespace DB
         private PetData _pet;
         private int? _marketClass;
         private bool? _anonymity;
-        private HorseData _horse;
+        private global::Proto.HorseData _horse;
         private uint? _noticeTime;
         private ProtoBuf.IExtension extensionObject;
 
@@ -489,7 +489,7 @@ namespace DB
         /// Same null-means-absent rule as item and pet. The reference is stored as given.
         /// </summary>
         [ProtoMember(13, IsRequired=false, Name="horse", DataFormat=DataFormat.Default), DefaultValue((string) null)]
-        public HorseData horse
+        public global::Proto.HorseData horse
         {
             get
             {

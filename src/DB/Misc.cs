@@ -495,7 +495,7 @@ namespace DB
 
 		private MiscWingRankData _wing;
 
-		private HorseData _horse;
+		private global::Proto.HorseData _horse;
 
 		private readonly List<uint> _addCmp = new List<uint>();
 
@@ -663,7 +663,7 @@ namespace DB
 		}
 
 		[ProtoMember(10, IsRequired=false, DataFormat=DataFormat.Default, Name="horse"), DefaultValue(null)]
-		public HorseData horse
+		public global::Proto.HorseData horse
 		{
 			get
 			{

@@ -11,10 +11,10 @@ namespace DB
     [Serializable, ProtoContract(Name="RoleGuildTask")]
     public class RoleGuildTask : IExtensible
     {
-        private GuildBuildTask _buildTask;
+        private global::Proto.GuildBuildTask _buildTask;
         private IExtension extensionObject;
         [ProtoMember(1, IsRequired=false, Name="buildTask", DataFormat=DataFormat.Default), DefaultValue((string) null)]
-        public GuildBuildTask buildTask
+        public global::Proto.GuildBuildTask buildTask
         {
             get
             {

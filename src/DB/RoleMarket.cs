@@ -142,9 +142,9 @@ namespace DB
         /// This list is get-only, never null and filled by appending. Re-reading into a live
         /// instance adds records to those already present.
         /// </summary>
-        private readonly global::System.Collections.Generic.List<MarketTradeRecord> _marketSaleRecord = new global::System.Collections.Generic.List<MarketTradeRecord>();
+        private readonly global::System.Collections.Generic.List<global::Proto.MarketTradeRecord> _marketSaleRecord = new global::System.Collections.Generic.List<global::Proto.MarketTradeRecord>();
         [global::ProtoBuf.ProtoMember(2, Name=@"marketSaleRecord", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<MarketTradeRecord> marketSaleRecord
+        public global::System.Collections.Generic.List<global::Proto.MarketTradeRecord> marketSaleRecord
         {
             get { return _marketSaleRecord; }
         }

@@ -24,7 +24,7 @@ namespace Proto
         /// </summary>
         private readonly List<ArenaRole> _roleList = new List<ArenaRole>();
 
-        private readonly List<ArenaRecord> _record = new List<ArenaRecord>();
+        private readonly List<global::DB.ArenaRecord> _record = new List<global::DB.ArenaRecord>();
         [ProtoMember(1, IsRequired=false, Name="rank", DataFormat=DataFormat.TwosComplement)]
         public uint rank
         {
@@ -91,7 +91,7 @@ namespace Proto
         }
 
         [ProtoMember(4, Name="record", DataFormat=DataFormat.Default)]
-        public List<ArenaRecord> record
+        public List<global::DB.ArenaRecord> record
         {
             get
             {

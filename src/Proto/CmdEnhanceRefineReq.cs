@@ -3,7 +3,6 @@ using System;
 using ProtoBuf;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using Pomelo.DotNetClient;
 
 namespace Proto
 {

@@ -4,7 +4,6 @@ using ProtoBuf;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using System.Collections.Generic;
-using Pomelo.DotNetClient;
 
 namespace Proto
 {

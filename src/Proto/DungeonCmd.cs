@@ -3,7 +3,6 @@ namespace Proto
     using System;
     using System.ComponentModel;
     using System.Xml.Serialization;
-    using UnityEngine;
     using ProtoBuf;
 
     /// <summary>

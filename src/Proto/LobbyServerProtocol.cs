@@ -1,8 +1,5 @@
 using Proto;
 using ProtoBuf;
-using Controls;
-using UnityEngine;
-using WellFired;
 
 namespace Proto {
 /// <summary>

@@ -628,9 +628,9 @@ namespace Proto
     /// Same rules as body: never null, appended to on deserialization, and nothing is written when
     /// empty.
     /// </summary>
-    private readonly global::System.Collections.Generic.List<ArenaRecord> _record = new global::System.Collections.Generic.List<ArenaRecord>();
+    private readonly global::System.Collections.Generic.List<global::DB.ArenaRecord> _record = new global::System.Collections.Generic.List<global::DB.ArenaRecord>();
     [global::ProtoBuf.ProtoMember(3, Name=@"record", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public global::System.Collections.Generic.List<ArenaRecord> record
+    public global::System.Collections.Generic.List<global::DB.ArenaRecord> record
     {
       get { return _record; }
     }

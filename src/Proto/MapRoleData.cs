@@ -1,0 +1,118 @@
+namespace Proto {
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"MapProgressData")]
+  public class MapProgressData : global::ProtoBuf.IExtensible {
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"MapRoleBody")]
+  public class MapRoleBody : global::ProtoBuf.IExtensible {
+    private int? _pos;
+    private int? _infoId;
+    private uint? _enhancelvl;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"pos", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int pos
+    {
+      get { return _pos ?? default(int); }
+      set { _pos = value; }
+    }
+    [global::System.Xml.Serialization.XmlIgnore]
+    [global::System.ComponentModel.Browsable(false)]
+    public bool posSpecified {
+      get { return _pos != null; }
+      set {
+        if (value == (_pos == null))
+          _pos = value ? this.pos : (int?)null;    
+      }
+    }
+    private bool ShouldSerializepos() { return posSpecified; }
+    private void Resetpos() { posSpecified = false; }
+
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"infoId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int infoId
+    {
+      get { return _infoId ?? default(int); }
+      set { _infoId = value; }
+    }
+    [global::System.Xml.Serialization.XmlIgnore]
+    [global::System.ComponentModel.Browsable(false)]
+    public bool infoIdSpecified {
+      get { return _infoId != null; }
+      set {
+        if (value == (_infoId == null))
+          _infoId = value ? this.infoId : (int?)null;    
+      }
+    }
+    private bool ShouldSerializeinfoId() { return infoIdSpecified; }
+    private void ResetinfoId() { infoIdSpecified = false; }
+
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"enhancelvl", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public uint enhancelvl
+    {
+      get { return _enhancelvl ?? default(uint); }
+      set { _enhancelvl = value; }
+    }
+    [global::System.Xml.Serialization.XmlIgnore]
+    [global::System.ComponentModel.Browsable(false)]
+    public bool enhancelvlSpecified {
+      get { return _enhancelvl != null; }
+      set {
+        if (value == (_enhancelvl == null))
+          _enhancelvl = value ? this.enhancelvl : (uint?)null;    
+      }
+    }
+    private bool ShouldSerializeenhancelvl() { return enhancelvlSpecified; }
+    private void Resetenhancelvl() { enhancelvlSpecified = false; }
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"MapWingData")]
+  public class MapWingData : global::ProtoBuf.IExtensible {
+    private uint? _wingId;
+    private int? _level;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"wingId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public uint wingId
+    {
+      get { return _wingId ?? default(uint); }
+      set { _wingId = value; }
+    }
+    [global::System.Xml.Serialization.XmlIgnore]
+    [global::System.ComponentModel.Browsable(false)]
+    public bool wingIdSpecified {
+      get { return _wingId != null; }
+      set {
+        if (value == (_wingId == null))
+          _wingId = value ? this.wingId : (uint?)null;    
+      }
+    }
+    private bool ShouldSerializewingId() { return wingIdSpecified; }
+    private void ResetwingId() { wingIdSpecified = false; }
+
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int level
+    {
+      get { return _level ?? default(int); }
+      set { _level = value; }
+    }
+    [global::System.Xml.Serialization.XmlIgnore]
+    [global::System.ComponentModel.Browsable(false)]
+    public bool levelSpecified {
+      get { return _level != null; }
+      set {
+        if (value == (_level == null))
+          _level = value ? this.level : (int?)null;    
+      }
+    }
+    private bool ShouldSerializelevel() { return levelSpecified; }
+    private void Resetlevel() { levelSpecified = false; }
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+}
