@@ -1,6 +1,7 @@
 using Proto;
 using System;
 using System.Collections.Generic;
+using ArenaRecord = DB.ArenaRecord;
 
 /// <summary>
 /// Arena state shared across screens; records are kept newest first.

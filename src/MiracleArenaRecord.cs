@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
+using ArenaRecord = DB.ArenaRecord;
 
 //竞技场记录
 public class MiracleArenaRecord : MonoBehaviour

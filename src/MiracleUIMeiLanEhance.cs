@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using ChapterEnchantUnit = Proto.ChapterEnchantUnit;
 
 /// <summary>
 /// Enhance panel for one magic book chapter. m_scoresNum[0] holds the current score and

@@ -1,5 +1,8 @@
 using UnityEngine;
 using Miracle;
+using FriendData = Proto.FriendData;
+using FriendRequest = Proto.FriendRequest;
+using BlackListData = Proto.BlackListData;
 /// <summary>
 /// 好友信息列表单件（节点）
 /// </summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using ProtoBuf;
+using WingData = Proto.WingData;
 namespace DB
 {
 	/// <summary>

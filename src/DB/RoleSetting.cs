@@ -4,6 +4,10 @@ namespace DB
     using System.Collections.Generic;
     using System.ComponentModel;
     using ProtoBuf;
+    using SettingSkill = Proto.SettingSkill;
+    using SettingActivity = Proto.SettingActivity;
+    using SettingMsgPush = Proto.SettingMsgPush;
+    using SettingOffExp = Proto.SettingOffExp;
 
     /// <summary>
     /// ProtoMember numbers identify fields in stored data; changing one misreads old saves.

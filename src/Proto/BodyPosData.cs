@@ -4,6 +4,7 @@ namespace Proto {
     private uint? _pos;
     private uint? _infoId;
     private uint? _enhancelvl;
+    private byte[] _BodyWeapOrwing = null;
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"pos", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public uint pos
     {
@@ -57,6 +58,24 @@ namespace Proto {
     }
     private bool ShouldSerializeenhancelvl() { return enhancelvlSpecified; }
     private void Resetenhancelvl() { enhancelvlSpecified = false; }
+
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"BodyWeapOrwing", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public byte[] BodyWeapOrwing
+    {
+      get { return _BodyWeapOrwing; }
+      set { _BodyWeapOrwing = value; }
+    }
+    [global::System.Xml.Serialization.XmlIgnore]
+    [global::System.ComponentModel.Browsable(false)]
+    public bool BodyWeapOrwingSpecified {
+      get { return BodyWeapOrwing != null; }
+      set {
+        if (value == (BodyWeapOrwing == null))
+          BodyWeapOrwing = value ? this.BodyWeapOrwing : (byte[])null;    
+      }
+    }
+    private bool ShouldSerializeBodyWeapOrwing() { return BodyWeapOrwingSpecified; }
+    private void ResetBodyWeapOrwing() { BodyWeapOrwingSpecified = false; }
 
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

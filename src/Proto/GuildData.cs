@@ -348,7 +348,7 @@ namespace Proto {
 
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"GuildGuardHomeData")]
   public class GuildGuardHomeData : global::ProtoBuf.IExtensible {
-    private uint? _curStar;
+    private int? _curStar;
     private int? _targetId;
     private int? _totalStar;
     private int? _curProcess;
@@ -357,9 +357,9 @@ namespace Proto {
     private uint? _joinTimes;
     private int? _refreshTimes;
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"curStar", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public uint curStar
+    public int curStar
     {
-      get { return _curStar ?? default(uint); }
+      get { return _curStar ?? default(int); }
       set { _curStar = value; }
     }
     [global::System.Xml.Serialization.XmlIgnore]
@@ -368,7 +368,7 @@ namespace Proto {
       get { return _curStar != null; }
       set {
         if (value == (_curStar == null))
-          _curStar = value ? this.curStar : (uint?)null;    
+          _curStar = value ? this.curStar : (int?)null;    
       }
     }
     private bool ShouldSerializecurStar() { return curStarSpecified; }

@@ -9,6 +9,7 @@ namespace Proto {
     private int? _occupation;
     private MapWingData _wing;
     private uint? _level;
+    private int? _guildPosition;
     [global::ProtoBuf.ProtoMember(1, Name=@"body", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<MapRoleBody> body
     {
@@ -129,6 +130,24 @@ namespace Proto {
     }
     private bool ShouldSerializelevel() { return levelSpecified; }
     private void Resetlevel() { levelSpecified = false; }
+
+    [global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"guildPosition", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int guildPosition
+    {
+      get { return _guildPosition ?? default(int); }
+      set { _guildPosition = value; }
+    }
+    [global::System.Xml.Serialization.XmlIgnore]
+    [global::System.ComponentModel.Browsable(false)]
+    public bool guildPositionSpecified {
+      get { return _guildPosition != null; }
+      set {
+        if (value == (_guildPosition == null))
+          _guildPosition = value ? this.guildPosition : (int?)null;    
+      }
+    }
+    private bool ShouldSerializeguildPosition() { return guildPositionSpecified; }
+    private void ResetguildPosition() { guildPositionSpecified = false; }
 
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

@@ -12,7 +12,7 @@ namespace Proto {
     private int? _camp;
     private float? _skillLevel;
     private MapArenaData _mapArenaData;
-    private readonly global::System.Collections.Generic.List<uint> _buff = new global::System.Collections.Generic.List<uint>();
+    private readonly global::System.Collections.Generic.List<BuffData> _buff = new global::System.Collections.Generic.List<BuffData>();
     private uint? _curShield;
     private uint? _maxShield;
     private bool? _newCreate;
@@ -218,8 +218,8 @@ namespace Proto {
       set { _mapArenaData = value; }
     }
 
-    [global::ProtoBuf.ProtoMember(12, Name=@"buff", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::System.Collections.Generic.List<uint> buff
+    [global::ProtoBuf.ProtoMember(12, Name=@"buff", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<BuffData> buff
     {
       get { return _buff; }
     }

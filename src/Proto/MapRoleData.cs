@@ -72,12 +72,12 @@ namespace Proto {
 
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"MapWingData")]
   public class MapWingData : global::ProtoBuf.IExtensible {
-    private uint? _wingId;
+    private int? _wingId;
     private int? _level;
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"wingId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public uint wingId
+    public int wingId
     {
-      get { return _wingId ?? default(uint); }
+      get { return _wingId ?? default(int); }
       set { _wingId = value; }
     }
     [global::System.Xml.Serialization.XmlIgnore]
@@ -86,7 +86,7 @@ namespace Proto {
       get { return _wingId != null; }
       set {
         if (value == (_wingId == null))
-          _wingId = value ? this.wingId : (uint?)null;    
+          _wingId = value ? this.wingId : (int?)null;    
       }
     }
     private bool ShouldSerializewingId() { return wingIdSpecified; }

@@ -1,4 +1,4 @@
-namespace DB {
+namespace Proto {
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"SettingActivity")]
   public class SettingActivity : global::ProtoBuf.IExtensible {
     private global::ProtoBuf.IExtension extensionObject;

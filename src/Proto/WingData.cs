@@ -1,0 +1,28 @@
+namespace Proto {
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"WingData")]
+  public class WingData : global::ProtoBuf.IExtensible {
+    private uint? _id;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public uint id
+    {
+      get { return _id ?? default(uint); }
+      set { _id = value; }
+    }
+    [global::System.Xml.Serialization.XmlIgnore]
+    [global::System.ComponentModel.Browsable(false)]
+    public bool idSpecified {
+      get { return _id != null; }
+      set {
+        if (value == (_id == null))
+          _id = value ? this.id : (uint?)null;    
+      }
+    }
+    private bool ShouldSerializeid() { return idSpecified; }
+    private void Resetid() { idSpecified = false; }
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+}
