@@ -3,6 +3,7 @@ using Proto;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using Logic;
 
 public class MiracleHangerControl
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Proto;
+using Logic;
 
 /// <summary>
 /// Each role's data is kept in savepath + prefix + roleID + ".bin". Saving an empty collection
