@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using Proto;
+using Debuger = DebugUtil;
 
 /// <summary>
 /// 自定义合并网格类，实现CustomCharCombSystem功能
