@@ -111,10 +111,7 @@ namespace UnityEngine
 				return RuntimePlatform.LinuxPlayer;
 			}
 		}
-
-		public static bool isEditor { get { return false; } }
 		public static bool isPlaying { get { return true; } }
-		public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
 
 		public static NetworkReachability internetReachability
 		{
@@ -124,8 +121,6 @@ namespace UnityEngine
 		public static int targetFrameRate { get; set; } = -1;
 		public static bool runInBackground { get; set; }
 		public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.BelowNormal;
-		public static string unityVersion { get { return "4.7.2f1"; } }
-		public static string version { get { return "1.0"; } }
 
 		public static string loadedLevelName { get { return PlayerLoop.s_LoadedLevelName; } }
 		public static int loadedLevel { get { return PlayerLoop.s_LoadedLevel; } }
@@ -135,19 +130,9 @@ namespace UnityEngine
 			PlayerLoop.RequestLoadLevel(name);
 		}
 
-		public static void LoadLevel(int index)
-		{
-			PlayerLoop.RequestLoadLevel(PlayerLoop.SceneName(index) ?? index.ToString(CultureInfo.InvariantCulture));
-		}
-
 		public static AsyncOperation LoadLevelAsync(string levelName)
 		{
 			return PlayerLoop.RequestLoadLevelAsync(levelName);
-		}
-
-		public static AsyncOperation LoadLevelAsync(int index)
-		{
-			return PlayerLoop.RequestLoadLevelAsync(PlayerLoop.SceneName(index) ?? index.ToString(CultureInfo.InvariantCulture));
 		}
 
 		public static void Quit()
@@ -178,7 +163,6 @@ namespace UnityEngine
 
 	public sealed class Debug
 	{
-		public static bool isDebugBuild { get { return true; } }
 
 		public static void Log(object message)
 		{
@@ -190,24 +174,9 @@ namespace UnityEngine
 			Write(LogType.Log, message);
 		}
 
-		public static void LogFormat(string format, params object[] args)
-		{
-			Write(LogType.Log, string.Format(format, args));
-		}
-
 		public static void LogWarning(object message)
 		{
 			Write(LogType.Warning, message);
-		}
-
-		public static void LogWarning(object message, Object context)
-		{
-			Write(LogType.Warning, message);
-		}
-
-		public static void LogWarningFormat(string format, params object[] args)
-		{
-			Write(LogType.Warning, string.Format(format, args));
 		}
 
 		public static void LogError(object message)
@@ -218,11 +187,6 @@ namespace UnityEngine
 		public static void LogError(object message, Object context)
 		{
 			Write(LogType.Error, message);
-		}
-
-		public static void LogErrorFormat(string format, params object[] args)
-		{
-			Write(LogType.Error, string.Format(format, args));
 		}
 
 		public static void LogException(Exception exception)
@@ -237,53 +201,12 @@ namespace UnityEngine
 			Application.CallLogCallbacks(text, trace, LogType.Exception);
 		}
 
-		public static void LogException(Exception exception, Object context)
-		{
-			LogException(exception);
-		}
-
-		public static void Assert(bool condition)
-		{
-			if (!condition)
-			{
-				Write(LogType.Assert, "Assertion failed");
-			}
-		}
-
 		public static void Assert(bool condition, object message)
 		{
 			if (!condition)
 			{
 				Write(LogType.Assert, message);
 			}
-		}
-
-		public static void DrawLine(Vector3 start, Vector3 end)
-		{
-		}
-
-		public static void DrawLine(Vector3 start, Vector3 end, Color color)
-		{
-		}
-
-		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration)
-		{
-		}
-
-		public static void DrawRay(Vector3 start, Vector3 dir)
-		{
-		}
-
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color)
-		{
-		}
-
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration)
-		{
-		}
-
-		public static void Break()
-		{
 		}
 
 		private static void Write(LogType type, object message)
@@ -360,11 +283,6 @@ namespace UnityEngine
 			return Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
 		}
 
-		public static float GetFloat(string key)
-		{
-			return GetFloat(key, 0f);
-		}
-
 		public static float GetFloat(string key, float defaultValue)
 		{
 			object v;
@@ -373,13 +291,8 @@ namespace UnityEngine
 
 		public static string GetString(string key)
 		{
-			return GetString(key, "");
-		}
-
-		public static string GetString(string key, string defaultValue)
-		{
 			object v;
-			return Values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue;
+			return Values.TryGetValue(key, out v) && v is string ? (string)v : "";
 		}
 
 		public static bool HasKey(string key)
@@ -393,12 +306,6 @@ namespace UnityEngine
 			{
 				Save();
 			}
-		}
-
-		public static void DeleteAll()
-		{
-			Values.Clear();
-			Save();
 		}
 
 		public static void Save()

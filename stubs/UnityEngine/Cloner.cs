@@ -76,7 +76,6 @@ namespace UnityEngine
 			copy.m_Placeholder = source.m_Placeholder;
 			copy.tag = source.tag;
 			copy.layer = source.layer;
-			copy.isStatic = source.isStatic;
 			copy.hideFlags = source.hideFlags;
 			copy.transform.CopyLocalFrom(source.transform);
 			map[source] = copy;

@@ -11,16 +11,6 @@ namespace UnityEngine
 		DontRequireReceiver = 1
 	}
 
-	public enum PrimitiveType
-	{
-		Sphere = 0,
-		Capsule = 1,
-		Cylinder = 2,
-		Cube = 3,
-		Plane = 4,
-		Quad = 5
-	}
-
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> m_Components = new List<Component>();
@@ -41,14 +31,6 @@ namespace UnityEngine
 
 		public GameObject(string name) : this(name, false)
 		{
-		}
-
-		public GameObject(string name, params Type[] components) : this(name, false)
-		{
-			foreach (Type t in components)
-			{
-				AddComponent(t);
-			}
 		}
 
 		internal GameObject(string name, bool asset)
@@ -72,27 +54,6 @@ namespace UnityEngine
 			return go;
 		}
 
-		public static GameObject CreatePrimitive(PrimitiveType type)
-		{
-			GameObject go = new GameObject(type.ToString());
-			go.AddComponent<MeshFilter>();
-			go.AddComponent<MeshRenderer>();
-			switch (type)
-			{
-				case PrimitiveType.Sphere:
-					go.AddComponent<SphereCollider>();
-					break;
-				case PrimitiveType.Capsule:
-				case PrimitiveType.Cylinder:
-					go.AddComponent<CapsuleCollider>();
-					break;
-				default:
-					go.AddComponent<BoxCollider>();
-					break;
-			}
-			return go;
-		}
-
 		public Transform transform { get { return m_Transform; } }
 		public GameObject gameObject { get { return this; } }
 
@@ -107,8 +68,6 @@ namespace UnityEngine
 			get { return m_Tag; }
 			set { m_Tag = value ?? "Untagged"; }
 		}
-
-		public bool isStatic { get; set; }
 
 		public bool CompareTag(string tag)
 		{
@@ -140,12 +99,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool active
-		{
-			get { return activeInHierarchy; }
-			set { SetActive(value); }
-		}
-
 		public void SetActive(bool value)
 		{
 			if (m_ActiveSelf == value || m_Destroyed)
@@ -155,14 +108,6 @@ namespace UnityEngine
 			bool before = activeInHierarchy;
 			m_ActiveSelf = value;
 			PlayerLoop.HierarchyActivationChanged(this, before);
-		}
-
-		public void SetActiveRecursively(bool state)
-		{
-			foreach (Transform t in transform.GetComponentsInChildren<Transform>(true))
-			{
-				t.gameObject.SetActive(state);
-			}
 		}
 
 		// ---- components ----
@@ -186,17 +131,6 @@ namespace UnityEngine
 			{
 				Debug.LogError("AddComponent: '" + componentType.Name + "' is not a component type that can be added");
 				return null;
-			}
-			foreach (object attr in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-			{
-				RequireComponent rc = (RequireComponent)attr;
-				foreach (Type req in new Type[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-				{
-					if (req != null && GetComponent(req) == null)
-					{
-						AddComponent(req);
-					}
-				}
 			}
 			Component c = (Component)Activator.CreateInstance(componentType, true);
 			c.m_GameObject = this;
@@ -266,30 +200,11 @@ namespace UnityEngine
 		public T[] GetComponents<T>()
 		{
 			List<T> list = new List<T>();
-			GetComponents<T>(list);
-			return list.ToArray();
-		}
-
-		public void GetComponents<T>(List<T> results)
-		{
-			results.Clear();
 			foreach (Component c in m_Components)
 			{
 				if (c is T && !c.m_Destroyed)
 				{
-					results.Add((T)(object)c);
-				}
-			}
-		}
-
-		public Component[] GetComponents(Type type)
-		{
-			List<Component> list = new List<Component>();
-			foreach (Component c in m_Components)
-			{
-				if (type.IsInstanceOfType(c) && !c.m_Destroyed)
-				{
-					list.Add(c);
+					list.Add((T)(object)c);
 				}
 			}
 			return list.ToArray();
@@ -297,12 +212,7 @@ namespace UnityEngine
 
 		public T GetComponentInChildren<T>()
 		{
-			return GetComponentInChildren<T>(false);
-		}
-
-		public T GetComponentInChildren<T>(bool includeInactive)
-		{
-			Component c = GetComponentInChildren(typeof(T), includeInactive);
+			Component c = GetComponentInChildren(typeof(T));
 			if (c is T)
 			{
 				return (T)(object)c;
@@ -312,13 +222,8 @@ namespace UnityEngine
 
 		public Component GetComponentInChildren(Type type)
 		{
-			return GetComponentInChildren(type, false);
-		}
-
-		public Component GetComponentInChildren(Type type, bool includeInactive)
-		{
-			Component found = FindInChildren(type, includeInactive);
-			if (found == null && m_Placeholder && !m_Destroyed && (includeInactive || activeInHierarchy) && ComponentTypes.MayInvent(type))
+			Component found = FindInChildren(type, false);
+			if (found == null && m_Placeholder && activeInHierarchy && ComponentTypes.MayInvent(type))
 			{
 				return AddComponent(type);
 			}
@@ -357,19 +262,8 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
 			List<T> list = new List<T>();
-			GetComponentsInChildren<T>(includeInactive, list);
+			CollectInChildren(includeInactive, list);
 			return list.ToArray();
-		}
-
-		public void GetComponentsInChildren<T>(List<T> results)
-		{
-			GetComponentsInChildren<T>(false, results);
-		}
-
-		public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
-		{
-			results.Clear();
-			CollectInChildren(includeInactive, results);
 		}
 
 		private void CollectInChildren<T>(bool includeInactive, List<T> results)
@@ -389,24 +283,6 @@ namespace UnityEngine
 			{
 				child.m_GameObject.CollectInChildren(includeInactive, results);
 			}
-		}
-
-		public Component[] GetComponentsInChildren(Type type)
-		{
-			return GetComponentsInChildren(type, false);
-		}
-
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
-		{
-			List<Component> list = new List<Component>();
-			foreach (Component c in GetComponentsInChildren<Component>(includeInactive))
-			{
-				if (type.IsInstanceOfType(c))
-				{
-					list.Add(c);
-				}
-			}
-			return list.ToArray();
 		}
 
 		public T GetComponentInParent<T>()
@@ -439,48 +315,11 @@ namespace UnityEngine
 			return null;
 		}
 
-		public T[] GetComponentsInParent<T>()
-		{
-			return GetComponentsInParent<T>(false);
-		}
-
-		public T[] GetComponentsInParent<T>(bool includeInactive)
-		{
-			List<T> list = new List<T>();
-			Transform t = m_Transform;
-			while (t != null)
-			{
-				if (includeInactive || t.m_GameObject.activeInHierarchy)
-				{
-					foreach (Component c in t.m_GameObject.m_Components)
-					{
-						if (c is T && !c.m_Destroyed)
-						{
-							list.Add((T)(object)c);
-						}
-					}
-				}
-				t = t.m_Parent;
-			}
-			return list.ToArray();
-		}
-
 		// Unity 4 component shortcuts.
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
-		public Animation animation { get { return GetComponent<Animation>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
-		public Light light { get { return GetComponent<Light>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
 		// ---- messages ----
-
-		public void SendMessage(string methodName)
-		{
-			SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		}
 
 		public void SendMessage(string methodName, object value)
 		{
@@ -501,19 +340,9 @@ namespace UnityEngine
 			}
 		}
 
-		public void SendMessageUpwards(string methodName)
-		{
-			SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver);
-		}
-
 		public void SendMessageUpwards(string methodName, object value)
 		{
 			SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessageUpwards(string methodName, SendMessageOptions options)
-		{
-			SendMessageUpwards(methodName, null, options);
 		}
 
 		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
@@ -539,11 +368,6 @@ namespace UnityEngine
 		public void BroadcastMessage(string methodName, object parameter)
 		{
 			BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
-		}
-
-		public void BroadcastMessage(string methodName, SendMessageOptions options)
-		{
-			BroadcastMessage(methodName, null, options);
 		}
 
 		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
@@ -598,11 +422,6 @@ namespace UnityEngine
 				}
 			}
 			return null;
-		}
-
-		public static GameObject FindWithTag(string tag)
-		{
-			return FindGameObjectWithTag(tag);
 		}
 
 		public static GameObject FindGameObjectWithTag(string tag)
@@ -679,46 +498,16 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
-		public Component GetComponent(string type) { return m_GameObject.GetComponent(type); }
-		public T[] GetComponents<T>() { return m_GameObject.GetComponents<T>(); }
-		public void GetComponents<T>(List<T> results) { m_GameObject.GetComponents<T>(results); }
-		public Component[] GetComponents(Type type) { return m_GameObject.GetComponents(type); }
 		public T GetComponentInChildren<T>() { return m_GameObject.GetComponentInChildren<T>(); }
-		public T GetComponentInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentInChildren<T>(includeInactive); }
-		public Component GetComponentInChildren(Type type) { return m_GameObject.GetComponentInChildren(type); }
 		public T[] GetComponentsInChildren<T>() { return m_GameObject.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
-		public void GetComponentsInChildren<T>(List<T> results) { m_GameObject.GetComponentsInChildren<T>(results); }
-		public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) { m_GameObject.GetComponentsInChildren<T>(includeInactive, results); }
-		public Component[] GetComponentsInChildren(Type type) { return m_GameObject.GetComponentsInChildren(type); }
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive) { return m_GameObject.GetComponentsInChildren(type, includeInactive); }
 		public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
-		public Component GetComponentInParent(Type type) { return m_GameObject.GetComponentInParent(type); }
-		public T[] GetComponentsInParent<T>() { return m_GameObject.GetComponentsInParent<T>(); }
-		public T[] GetComponentsInParent<T>(bool includeInactive) { return m_GameObject.GetComponentsInParent<T>(includeInactive); }
-
-		public void SendMessage(string methodName) { m_GameObject.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { m_GameObject.SendMessage(methodName, value); }
-		public void SendMessage(string methodName, SendMessageOptions options) { m_GameObject.SendMessage(methodName, options); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { m_GameObject.SendMessage(methodName, value, options); }
-		public void SendMessageUpwards(string methodName) { m_GameObject.SendMessageUpwards(methodName); }
 		public void SendMessageUpwards(string methodName, object value) { m_GameObject.SendMessageUpwards(methodName, value); }
-		public void SendMessageUpwards(string methodName, SendMessageOptions options) { m_GameObject.SendMessageUpwards(methodName, options); }
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) { m_GameObject.SendMessageUpwards(methodName, value, options); }
-		public void BroadcastMessage(string methodName) { m_GameObject.BroadcastMessage(methodName); }
-		public void BroadcastMessage(string methodName, object parameter) { m_GameObject.BroadcastMessage(methodName, parameter); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { m_GameObject.BroadcastMessage(methodName, options); }
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { m_GameObject.BroadcastMessage(methodName, parameter, options); }
+
 
 		// Unity 4 component shortcuts.
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
-		public Animation animation { get { return GetComponent<Animation>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
-		public Light light { get { return GetComponent<Light>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
 		internal override void DestroyNow()
 		{

@@ -23,50 +23,14 @@ namespace UnityEngine
 	{
 		public ContextMenu(string itemName)
 		{
-			menuItem = itemName;
 		}
-
-		public string menuItem { get; private set; }
-	}
-
-	public abstract class PropertyAttribute : Attribute
-	{
 	}
 
 	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = true)]
-	public class HeaderAttribute : PropertyAttribute
+	public class HeaderAttribute : Attribute
 	{
-		public readonly string header;
-
 		public HeaderAttribute(string header)
 		{
-			this.header = header;
-		}
-	}
-
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-	public sealed class RequireComponent : Attribute
-	{
-		internal Type m_Type0;
-		internal Type m_Type1;
-		internal Type m_Type2;
-
-		public RequireComponent(Type requiredComponent)
-		{
-			m_Type0 = requiredComponent;
-		}
-
-		public RequireComponent(Type requiredComponent, Type requiredComponent2)
-		{
-			m_Type0 = requiredComponent;
-			m_Type1 = requiredComponent2;
-		}
-
-		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3)
-		{
-			m_Type0 = requiredComponent;
-			m_Type1 = requiredComponent2;
-			m_Type2 = requiredComponent3;
 		}
 	}
 
@@ -95,11 +59,6 @@ namespace UnityEngine
 			return default(ReturnType);
 		}
 
-		public FieldType Get<FieldType>(string fieldName)
-		{
-			return default(FieldType);
-		}
-
 		public void Set<FieldType>(string fieldName, FieldType val)
 		{
 		}
@@ -107,10 +66,6 @@ namespace UnityEngine
 		public FieldType GetStatic<FieldType>(string fieldName)
 		{
 			return default(FieldType);
-		}
-
-		public void SetStatic<FieldType>(string fieldName, FieldType val)
-		{
 		}
 
 		public void Dispose()
@@ -130,7 +85,6 @@ namespace UnityEngine
 	// Memory figures of this process's managed heap.
 	public sealed class Profiler
 	{
-		public static bool enabled { get; set; }
 
 		public static uint GetMonoHeapSize()
 		{
@@ -157,21 +111,10 @@ namespace UnityEngine
 			long unused = GC.GetGCMemoryInfo().TotalCommittedBytes - GC.GetTotalMemory(false);
 			return (uint)Math.Max(0L, Math.Min(uint.MaxValue, unused));
 		}
-
-		public static void BeginSample(string name)
-		{
-		}
-
-		public static void EndSample()
-		{
-		}
 	}
 
 	public class GUIContent
 	{
-		public GUIContent()
-		{
-		}
 
 		public GUIContent(string text)
 		{
@@ -179,8 +122,6 @@ namespace UnityEngine
 		}
 
 		public string text { get; set; } = "";
-		public Texture image { get; set; }
-		public string tooltip { get; set; } = "";
 	}
 
 	public sealed class GUIUtility
@@ -194,13 +135,7 @@ namespace UnityEngine
 		private int m_SelectStart;
 		private int m_SelectEnd;
 
-		public GUIContent content { get; set; } = new GUIContent();
-
-		public string text
-		{
-			get { return content.text; }
-			set { content.text = value; }
-		}
+		public GUIContent content { get; set; } = new GUIContent("");
 
 		public void SelectAll()
 		{
@@ -222,16 +157,6 @@ namespace UnityEngine
 		public void Copy()
 		{
 			GUIUtility.systemCopyBuffer = SelectedText;
-		}
-
-		public bool Paste()
-		{
-			string t = content.text ?? "";
-			int a = Math.Min(Math.Min(m_SelectStart, m_SelectEnd), t.Length);
-			int b = Math.Min(Math.Max(m_SelectStart, m_SelectEnd), t.Length);
-			content.text = t.Substring(0, a) + GUIUtility.systemCopyBuffer + t.Substring(b);
-			m_SelectStart = m_SelectEnd = a + GUIUtility.systemCopyBuffer.Length;
-			return true;
 		}
 	}
 }

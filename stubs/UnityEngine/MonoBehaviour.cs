@@ -42,13 +42,6 @@ namespace UnityEngine
 		[NonSerialized] internal bool m_StartQueued;
 		[NonSerialized] internal bool m_Registered;
 
-		public bool useGUILayout { get; set; }
-
-		public static void print(object message)
-		{
-			Debug.Log(message);
-		}
-
 		// ---- coroutines ----
 
 		public Coroutine StartCoroutine(IEnumerator routine)
@@ -59,11 +52,6 @@ namespace UnityEngine
 				return null;
 			}
 			return Coroutines.Start(this, routine, null);
-		}
-
-		public Coroutine StartCoroutine_Auto(IEnumerator routine)
-		{
-			return StartCoroutine(routine);
 		}
 
 		public Coroutine StartCoroutine(string methodName)
@@ -107,11 +95,6 @@ namespace UnityEngine
 			Coroutines.Stop(this, c => ReferenceEquals(c.m_Routine, routine));
 		}
 
-		public void StopCoroutine(Coroutine routine)
-		{
-			Coroutines.Stop(this, c => ReferenceEquals(c, routine));
-		}
-
 		public void StopAllCoroutines()
 		{
 			Coroutines.Stop(this, c => true);
@@ -137,11 +120,6 @@ namespace UnityEngine
 		public void CancelInvoke(string methodName)
 		{
 			Invokes.Cancel(this, methodName);
-		}
-
-		public bool IsInvoking()
-		{
-			return Invokes.IsInvoking(this, null);
 		}
 
 		public bool IsInvoking(string methodName)

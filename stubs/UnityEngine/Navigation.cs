@@ -13,20 +13,10 @@ namespace UnityEngine
 		HighQualityObstacleAvoidance = 4
 	}
 
-	public enum NavMeshPathStatus
-	{
-		PathComplete = 0,
-		PathPartial = 1,
-		PathInvalid = 2
-	}
-
 	public struct NavMeshHit
 	{
 		public Vector3 position { get; set; }
-		public Vector3 normal { get; set; }
 		public float distance { get; set; }
-		public int mask { get; set; }
-		public bool hit { get; set; }
 	}
 
 	public sealed class NavMeshPath
@@ -34,26 +24,10 @@ namespace UnityEngine
 		internal Vector3[] m_Corners = new Vector3[0];
 
 		public Vector3[] corners { get { return (Vector3[])m_Corners.Clone(); } }
-		public NavMeshPathStatus status { get; internal set; } = NavMeshPathStatus.PathInvalid;
-
-		public int GetCornersNonAlloc(Vector3[] results)
-		{
-			int n = Math.Min(results.Length, m_Corners.Length);
-			Array.Copy(m_Corners, results, n);
-			return n;
-		}
-
-		public void ClearCorners()
-		{
-			m_Corners = new Vector3[0];
-			status = NavMeshPathStatus.PathInvalid;
-		}
 	}
 
 	public sealed class NavMesh
 	{
-		public const int AllAreas = -1;
-
 		private static readonly List<string> s_Layers = new List<string> { "Default", "Not Walkable", "Jump" };
 
 		// The nearest walkable point is the point itself.
@@ -61,10 +35,7 @@ namespace UnityEngine
 		{
 			NavMeshHit h = new NavMeshHit();
 			h.position = sourcePosition;
-			h.normal = Vector3.up;
 			h.distance = 0f;
-			h.mask = 1;
-			h.hit = true;
 			hit = h;
 			return true;
 		}
@@ -72,7 +43,6 @@ namespace UnityEngine
 		public static bool CalculatePath(Vector3 sourcePosition, Vector3 targetPosition, int areaMask, NavMeshPath path)
 		{
 			path.m_Corners = new Vector3[] { sourcePosition, targetPosition };
-			path.status = NavMeshPathStatus.PathComplete;
 			return true;
 		}
 
@@ -81,10 +51,7 @@ namespace UnityEngine
 		{
 			NavMeshHit h = new NavMeshHit();
 			h.position = targetPosition;
-			h.normal = Vector3.up;
 			h.distance = Vector3.Distance(sourcePosition, targetPosition);
-			h.mask = 1;
-			h.hit = false;
 			hit = h;
 			return false;
 		}
@@ -113,8 +80,6 @@ namespace UnityEngine
 		private static bool s_TaskAdded;
 		private Vector3 m_Destination;
 		private bool m_HasPath;
-		private bool m_Stopped;
-		private Vector3 m_Velocity;
 
 		public NavMeshAgent()
 		{
@@ -136,44 +101,11 @@ namespace UnityEngine
 		public int avoidancePriority { get; set; } = 50;
 		public ObstacleAvoidanceType obstacleAvoidanceType { get; set; } = ObstacleAvoidanceType.HighQualityObstacleAvoidance;
 		public int walkableMask { get; set; } = -1;
-		public bool autoBraking { get; set; } = true;
-		public bool autoRepath { get; set; } = true;
-		public bool autoTraverseOffMeshLink { get; set; } = true;
-		public bool updatePosition { get; set; } = true;
-		public bool updateRotation { get; set; } = true;
-		public bool isOnNavMesh { get { return isActiveAndEnabled; } }
-		public bool pathPending { get { return false; } }
-		public bool isPathStale { get { return false; } }
-		public bool hasPath { get { return m_HasPath; } }
-		public Vector3 velocity { get { return m_Velocity; } set { m_Velocity = value; } }
-		public Vector3 desiredVelocity { get { return m_HasPath && !m_Stopped ? (m_Destination - transform.position).normalized * speed : Vector3.zero; } }
-		public Vector3 nextPosition { get { return transform.position; } set { transform.position = value; } }
-		public Vector3 steeringTarget { get { return m_HasPath ? m_Destination : transform.position; } }
-		public NavMeshPathStatus pathStatus { get { return m_HasPath ? NavMeshPathStatus.PathComplete : NavMeshPathStatus.PathInvalid; } }
 
 		public Vector3 destination
 		{
 			get { return m_HasPath ? m_Destination : transform.position; }
 			set { SetDestination(value); }
-		}
-
-		public float remainingDistance
-		{
-			get { return m_HasPath ? Vector3.Distance(transform.position, m_Destination) : 0f; }
-		}
-
-		public NavMeshPath path
-		{
-			get
-			{
-				NavMeshPath p = new NavMeshPath();
-				if (m_HasPath)
-				{
-					NavMesh.CalculatePath(transform.position, m_Destination, walkableMask, p);
-				}
-				return p;
-			}
-			set { SetPath(value); }
 		}
 
 		public bool SetDestination(Vector3 target)
@@ -184,65 +116,13 @@ namespace UnityEngine
 			}
 			m_Destination = target;
 			m_HasPath = true;
-			m_Stopped = false;
 			return true;
-		}
-
-		public bool SetPath(NavMeshPath path)
-		{
-			Vector3[] c = path != null ? path.m_Corners : new Vector3[0];
-			if (c.Length == 0)
-			{
-				ResetPath();
-				return false;
-			}
-			return SetDestination(c[c.Length - 1]);
-		}
-
-		public bool CalculatePath(Vector3 targetPosition, NavMeshPath path)
-		{
-			return NavMesh.CalculatePath(transform.position, targetPosition, walkableMask, path);
-		}
-
-		public void ResetPath()
-		{
-			m_HasPath = false;
-			m_Velocity = Vector3.zero;
-		}
-
-		public void Stop()
-		{
-			m_Stopped = true;
-			m_Velocity = Vector3.zero;
-		}
-
-		public void Stop(bool stopUpdates)
-		{
-			Stop();
-		}
-
-		public void Resume()
-		{
-			m_Stopped = false;
-		}
-
-		public bool Warp(Vector3 newPosition)
-		{
-			transform.position = newPosition;
-			ResetPath();
-			return true;
-		}
-
-		public void Move(Vector3 offset)
-		{
-			transform.position += offset;
 		}
 
 		private void Step(float dt)
 		{
-			if (!m_HasPath || m_Stopped || !isActiveAndEnabled)
+			if (!m_HasPath || !isActiveAndEnabled)
 			{
-				m_Velocity = Vector3.zero;
 				return;
 			}
 			Transform t = transform;
@@ -250,7 +130,6 @@ namespace UnityEngine
 			float dist = to.magnitude;
 			if (dist <= Math.Max(stoppingDistance, 1e-4f))
 			{
-				m_Velocity = Vector3.zero;
 				if (dist <= 1e-4f)
 				{
 					m_HasPath = false;
@@ -259,13 +138,9 @@ namespace UnityEngine
 			}
 			float step = Math.Min(speed * dt, dist - Math.Min(stoppingDistance, dist));
 			Vector3 dir = to / dist;
-			m_Velocity = dir * (dt > 0f ? step / dt : 0f);
-			if (updatePosition)
-			{
-				t.position += dir * step;
-			}
+			t.position += dir * step;
 			Vector3 flat = new Vector3(dir.x, 0f, dir.z);
-			if (updateRotation && flat.sqrMagnitude > 1e-8f)
+			if (flat.sqrMagnitude > 1e-8f)
 			{
 				t.rotation = Quaternion.RotateTowards(t.rotation, Quaternion.LookRotation(flat), angularSpeed * dt);
 			}
@@ -290,8 +165,5 @@ namespace UnityEngine
 		public bool carving { get; set; }
 		public float radius { get; set; } = 0.5f;
 		public float height { get; set; } = 2f;
-		public Vector3 center { get; set; }
-		public Vector3 size { get; set; } = Vector3.one;
-		public Vector3 velocity { get; set; }
 	}
 }

@@ -9,27 +9,20 @@ namespace UnityEngine
 	{
 		internal static float s_Time;
 		internal static float s_DeltaTime;
-		internal static float s_UnscaledTime;
 		internal static float s_UnscaledDeltaTime;
 		internal static float s_Realtime;
-		internal static float s_FixedTime;
 		internal static float s_LevelLoadTime;
-		internal static float s_SmoothDeltaTime;
 		internal static int s_FrameCount;
 		private static float s_TimeScale = 1f;
 
 		public static float time { get { return s_Time; } }
 		public static float deltaTime { get { return s_DeltaTime; } }
-		public static float unscaledTime { get { return s_UnscaledTime; } }
 		public static float unscaledDeltaTime { get { return s_UnscaledDeltaTime; } }
-		public static float smoothDeltaTime { get { return s_SmoothDeltaTime; } }
 		public static float realtimeSinceStartup { get { return s_Realtime; } }
-		public static float fixedTime { get { return s_FixedTime; } }
 		public static float timeSinceLevelLoad { get { return s_Time - s_LevelLoadTime; } }
 		public static int frameCount { get { return s_FrameCount; } }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static float maximumDeltaTime { get; set; } = 1f / 3f;
-		public static int captureFramerate { get; set; }
 
 		public static float timeScale
 		{
@@ -63,9 +56,6 @@ namespace UnityEngine
 
 		/// <summary>True once Application.Quit has been called; RunFrame then does nothing more.</summary>
 		public static bool QuitRequested { get { return s_QuitRequested; } }
-
-		/// <summary>The name of the scene loaded last.</summary>
-		public static string LoadedSceneName { get { return s_LoadedLevelName; } }
 
 		/// <summary>
 		/// Makes a scene loadable by name: loading it destroys every object not kept with DontDestroyOnLoad,
@@ -103,11 +93,9 @@ namespace UnityEngine
 				float scaled = Math.Min(unscaled, Time.maximumDeltaTime) * Time.timeScale;
 				Time.s_FrameCount++;
 				Time.s_UnscaledDeltaTime = unscaled;
-				Time.s_UnscaledTime += unscaled;
 				Time.s_Realtime += unscaled;
 				Time.s_DeltaTime = scaled;
 				Time.s_Time += scaled;
-				Time.s_SmoothDeltaTime = Time.s_SmoothDeltaTime == 0f ? scaled : Time.s_SmoothDeltaTime * 0.8f + scaled * 0.2f;
 
 				RunPendingStarts();
 
@@ -116,7 +104,6 @@ namespace UnityEngine
 				while (s_FixedAccumulator >= Time.fixedDeltaTime && Time.fixedDeltaTime > 0f && steps < 10)
 				{
 					s_FixedAccumulator -= Time.fixedDeltaTime;
-					Time.s_FixedTime += Time.fixedDeltaTime;
 					Time.s_DeltaTime = Time.fixedDeltaTime;
 					CallAll(ScriptMethods.FixedUpdateName);
 					Coroutines.Resume(Coroutines.Phase.FixedUpdate);
@@ -597,19 +584,6 @@ namespace UnityEngine
 			CallAllWith(ScriptMethods.OnApplicationQuitName, null);
 			PlayerPrefs.Save();
 		}
-
-		// ---- pause and focus, as a device would report them ----
-
-		/// <summary>Tells every live script that the application lost or got back the focus or was paused.</summary>
-		public static void SendApplicationPause(bool paused)
-		{
-			CallAllWith(ScriptMethods.OnApplicationPauseName, paused);
-		}
-
-		public static void SendApplicationFocus(bool focused)
-		{
-			CallAllWith(ScriptMethods.OnApplicationFocusName, focused);
-		}
 	}
 
 	// The lifecycle methods of a script class, found by name as Unity finds them (any visibility, through base classes).
@@ -625,8 +599,6 @@ namespace UnityEngine
 		public const string OnDestroyName = "OnDestroy";
 		public const string OnLevelWasLoadedName = "OnLevelWasLoaded";
 		public const string OnApplicationQuitName = "OnApplicationQuit";
-		public const string OnApplicationPauseName = "OnApplicationPause";
-		public const string OnApplicationFocusName = "OnApplicationFocus";
 
 		private static readonly Dictionary<(Type, string), MethodInfo> s_Cache = new Dictionary<(Type, string), MethodInfo>();
 
@@ -637,7 +609,7 @@ namespace UnityEngine
 			{
 				return m;
 			}
-			int argc = name == OnLevelWasLoadedName || name == OnApplicationPauseName || name == OnApplicationFocusName ? 1 : 0;
+			int argc = name == OnLevelWasLoadedName ? 1 : 0;
 			m = MonoBehaviour.FindMethod(type, name, argc);
 			if (m == null && argc == 1)
 			{

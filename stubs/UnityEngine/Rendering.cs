@@ -4,41 +4,22 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum CameraClearFlags
-	{
-		Skybox = 1,
-		SolidColor = 2,
-		Depth = 3,
-		Nothing = 4
-	}
-
 	public sealed class Camera : Behaviour
 	{
 		private float m_Aspect = -1f;
 
 		public float fieldOfView { get; set; } = 60f;
 		public float nearClipPlane { get; set; } = 0.3f;
-		public float farClipPlane { get; set; } = 1000f;
 		public bool orthographic { get; set; }
 		public float orthographicSize { get; set; } = 5f;
-		public float depth { get; set; }
 		public int cullingMask { get; set; } = -1;
-		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-		public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
 		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 		public RenderTexture targetTexture { get; set; }
-		public bool useOcclusionCulling { get; set; } = true;
-		public bool hdr { get; set; }
 
 		public float aspect
 		{
 			get { return m_Aspect > 0f ? m_Aspect : (pixelHeight > 0f ? pixelWidth / pixelHeight : 1f); }
 			set { m_Aspect = value; }
-		}
-
-		public void ResetAspect()
-		{
-			m_Aspect = -1f;
 		}
 
 		private float TargetWidth { get { return targetTexture != null ? targetTexture.width : Screen.width; } }
@@ -47,7 +28,6 @@ namespace UnityEngine
 		public Rect pixelRect
 		{
 			get { return new Rect(rect.x * TargetWidth, rect.y * TargetHeight, rect.width * TargetWidth, rect.height * TargetHeight); }
-			set { rect = new Rect(value.x / TargetWidth, value.y / TargetHeight, value.width / TargetWidth, value.height / TargetHeight); }
 		}
 
 		public float pixelWidth { get { return pixelRect.width; } }
@@ -70,26 +50,7 @@ namespace UnityEngine
 			}
 		}
 
-		public static Camera current { get { return null; } }
-
-		public static Camera[] allCameras
-		{
-			get
-			{
-				List<Camera> list = new List<Camera>();
-				foreach (Camera c in FindObjectsOfType<Camera>())
-				{
-					if (c.enabled)
-					{
-						list.Add(c);
-					}
-				}
-				return list.ToArray();
-			}
-		}
-
-		public static int allCamerasCount { get { return allCameras.Length; } }
-
+		// There is no screen to draw on.
 		public void Render()
 		{
 		}
@@ -166,36 +127,15 @@ namespace UnityEngine
 		{
 			return ViewportPointToRay(ScreenToViewportPoint(position));
 		}
-
-		public Matrix4x4 worldToCameraMatrix
-		{
-			get { return Matrix4x4.Scale(new Vector3(1f, 1f, -1f)) * Matrix4x4.TRS(transform.position, transform.rotation, Vector3.one).inverse; }
-		}
-
-		public Matrix4x4 cameraToWorldMatrix { get { return worldToCameraMatrix.inverse; } }
 	}
 
 	public class Renderer : Component
 	{
 		internal Material[] m_Materials = new Material[0];
 		private bool m_Instanced;
+		private MaterialPropertyBlock m_Block;
 
 		public bool enabled { get; set; } = true;
-		public bool castShadows { get; set; } = true;
-		public bool receiveShadows { get; set; } = true;
-		public int sortingOrder { get; set; }
-		public int sortingLayerID { get; set; }
-		public string sortingLayerName { get; set; } = "Default";
-		public int lightmapIndex { get; set; } = -1;
-		public bool useLightProbes { get; set; }
-
-		// Nothing is drawn: no renderer is seen by a camera.
-		public bool isVisible { get { return false; } }
-
-		public Bounds bounds
-		{
-			get { return new Bounds(transform.position, transform.lossyScale); }
-		}
 
 		public Material sharedMaterial
 		{
@@ -263,16 +203,9 @@ namespace UnityEngine
 			}
 		}
 
-		private MaterialPropertyBlock m_Block;
-
 		public void SetPropertyBlock(MaterialPropertyBlock properties)
 		{
 			m_Block = properties;
-		}
-
-		public void GetPropertyBlock(MaterialPropertyBlock dest)
-		{
-			dest.CopyFrom(m_Block);
 		}
 	}
 
@@ -292,10 +225,7 @@ namespace UnityEngine
 	{
 		public Mesh sharedMesh { get; set; }
 		public Transform[] bones { get; set; } = new Transform[0];
-		public Transform rootBone { get; set; }
 		public SkinQuality quality { get; set; }
-		public bool updateWhenOffscreen { get; set; }
-		public Bounds localBounds { get; set; }
 
 		// The pose is not animated here: the baked mesh is the shared mesh as it stands.
 		public void BakeMesh(Mesh mesh)
@@ -309,37 +239,11 @@ namespace UnityEngine
 
 	public sealed class MaterialPropertyBlock
 	{
-		private readonly Dictionary<string, object> m_Values = new Dictionary<string, object>();
+		private readonly Dictionary<string, Color> m_Colors = new Dictionary<string, Color>();
 
-		public void AddColor(string name, Color value) { m_Values[name] = value; }
-		public void SetColor(string name, Color value) { m_Values[name] = value; }
-		public void AddFloat(string name, float value) { m_Values[name] = value; }
-		public void SetFloat(string name, float value) { m_Values[name] = value; }
-		public void SetTexture(string name, Texture value) { m_Values[name] = value; }
-		public void Clear() { m_Values.Clear(); }
-
-		public Color GetColor(string name)
+		public void AddColor(string name, Color value)
 		{
-			object v;
-			return m_Values.TryGetValue(name, out v) && v is Color ? (Color)v : default(Color);
-		}
-
-		public float GetFloat(string name)
-		{
-			object v;
-			return m_Values.TryGetValue(name, out v) && v is float ? (float)v : 0f;
-		}
-
-		internal void CopyFrom(MaterialPropertyBlock other)
-		{
-			m_Values.Clear();
-			if (other != null)
-			{
-				foreach (KeyValuePair<string, object> p in other.m_Values)
-				{
-					m_Values[p.Key] = p.Value;
-				}
-			}
+			m_Colors[name] = value;
 		}
 	}
 
@@ -348,17 +252,13 @@ namespace UnityEngine
 		private static readonly Dictionary<string, Shader> s_Shaders = new Dictionary<string, Shader>();
 		private static readonly Dictionary<string, int> s_Ids = new Dictionary<string, int>();
 		private static readonly List<string> s_IdNames = new List<string>();
-		internal static readonly Dictionary<string, object> s_Globals = new Dictionary<string, object>();
 
 		private Shader(string name)
 		{
 			this.name = name;
 		}
 
-		public bool isSupported { get { return true; } }
 		public int renderQueue { get { return 2000; } }
-		public int maximumLOD { get; set; } = -1;
-		public static int globalMaximumLOD { get; set; } = -1;
 
 		// Any shader asked for exists (there is no shader compiler here to say otherwise).
 		public static Shader Find(string name)
@@ -392,17 +292,11 @@ namespace UnityEngine
 		{
 			return id >= 0 && id < s_IdNames.Count ? s_IdNames[id] : "";
 		}
-
-		public static void SetGlobalFloat(string propertyName, float value) { s_Globals[propertyName] = value; }
-		public static void SetGlobalColor(string propertyName, Color color) { s_Globals[propertyName] = color; }
-		public static void SetGlobalVector(string propertyName, Vector4 vec) { s_Globals[propertyName] = vec; }
-		public static void SetGlobalTexture(string propertyName, Texture tex) { s_Globals[propertyName] = tex; }
 	}
 
 	public class Material : Object
 	{
 		private readonly Dictionary<string, object> m_Values = new Dictionary<string, object>();
-		private readonly HashSet<string> m_Keywords = new HashSet<string>();
 		private int m_RenderQueue = -1;
 
 		public Material(Shader shader)
@@ -412,12 +306,16 @@ namespace UnityEngine
 
 		public Material(Material source)
 		{
-			CopyPropertiesFromMaterial(source);
+			foreach (KeyValuePair<string, object> p in source.m_Values)
+			{
+				m_Values[p.Key] = p.Value;
+			}
 			shader = source.shader;
 			m_RenderQueue = source.m_RenderQueue;
 			name = source.name;
 		}
 
+		// Unity 4 made a material from shader source; here the text names the shader.
 		public Material(string contents)
 		{
 			shader = Shader.Find(contents);
@@ -443,33 +341,6 @@ namespace UnityEngine
 			set { SetTexture("_MainTex", value); }
 		}
 
-		public Vector2 mainTextureOffset
-		{
-			get { return GetTextureOffset("_MainTex"); }
-			set { SetTextureOffset("_MainTex", value); }
-		}
-
-		public Vector2 mainTextureScale
-		{
-			get { return GetTextureScale("_MainTex"); }
-			set { SetTextureScale("_MainTex", value); }
-		}
-
-		public string[] shaderKeywords
-		{
-			get { return new List<string>(m_Keywords).ToArray(); }
-			set
-			{
-				m_Keywords.Clear();
-				if (value != null)
-				{
-					m_Keywords.UnionWith(value);
-				}
-			}
-		}
-
-		public int passCount { get { return 1; } }
-
 		// A shader here takes any property.
 		public bool HasProperty(string propertyName)
 		{
@@ -484,69 +355,25 @@ namespace UnityEngine
 		private T Get<T>(string name, T fallback)
 		{
 			object v;
-			if (m_Values.TryGetValue(name, out v) && v is T)
-			{
-				return (T)v;
-			}
-			if (Shader.s_Globals.TryGetValue(name, out v) && v is T)
-			{
-				return (T)v;
-			}
-			return fallback;
+			return m_Values.TryGetValue(name, out v) && v is T ? (T)v : fallback;
 		}
 
 		public void SetFloat(string propertyName, float value) { m_Values[propertyName] = value; }
 		public void SetFloat(int nameID, float value) { SetFloat(Shader.IdName(nameID), value); }
 		public float GetFloat(string propertyName) { return Get(propertyName, 0f); }
-		public float GetFloat(int nameID) { return GetFloat(Shader.IdName(nameID)); }
-		public void SetInt(string propertyName, int value) { SetFloat(propertyName, value); }
-		public int GetInt(string propertyName) { return (int)GetFloat(propertyName); }
 		public void SetColor(string propertyName, Color color) { m_Values[propertyName] = color; }
 		public void SetColor(int nameID, Color color) { SetColor(Shader.IdName(nameID), color); }
 		public Color GetColor(string propertyName) { return Get(propertyName, new Color(0f, 0f, 0f, 0f)); }
-		public Color GetColor(int nameID) { return GetColor(Shader.IdName(nameID)); }
 		public void SetVector(string propertyName, Vector4 vector) { m_Values[propertyName] = vector; }
 		public void SetVector(int nameID, Vector4 vector) { SetVector(Shader.IdName(nameID), vector); }
-		public Vector4 GetVector(string propertyName) { return Get(propertyName, Vector4.zero); }
-		public Vector4 GetVector(int nameID) { return GetVector(Shader.IdName(nameID)); }
 		public void SetTexture(string propertyName, Texture texture) { m_Values[propertyName] = texture; }
 		public void SetTexture(int nameID, Texture texture) { SetTexture(Shader.IdName(nameID), texture); }
 		public Texture GetTexture(string propertyName) { return Get<Texture>(propertyName, null); }
 		public Texture GetTexture(int nameID) { return GetTexture(Shader.IdName(nameID)); }
-		public void SetMatrix(string propertyName, Matrix4x4 matrix) { m_Values[propertyName] = matrix; }
-		public Matrix4x4 GetMatrix(string propertyName) { return Get(propertyName, Matrix4x4.identity); }
-		public void SetTextureOffset(string propertyName, Vector2 offset) { m_Values[propertyName + "_ST_Offset"] = offset; }
-		public Vector2 GetTextureOffset(string propertyName) { return Get(propertyName + "_ST_Offset", Vector2.zero); }
-		public void SetTextureScale(string propertyName, Vector2 scale) { m_Values[propertyName + "_ST_Scale"] = scale; }
-		public Vector2 GetTextureScale(string propertyName) { return Get(propertyName + "_ST_Scale", Vector2.one); }
-
-		public void EnableKeyword(string keyword) { m_Keywords.Add(keyword); }
-		public void DisableKeyword(string keyword) { m_Keywords.Remove(keyword); }
-		public bool IsKeywordEnabled(string keyword) { return m_Keywords.Contains(keyword); }
-
-		public bool SetPass(int pass)
-		{
-			return true;
-		}
-
-		public void CopyPropertiesFromMaterial(Material mat)
-		{
-			if (mat == null)
-			{
-				return;
-			}
-			foreach (KeyValuePair<string, object> p in mat.m_Values)
-			{
-				m_Values[p.Key] = p.Value;
-			}
-			m_Keywords.Clear();
-			m_Keywords.UnionWith(mat.m_Keywords);
-		}
 
 		internal override Object CloneObject()
 		{
-			Material m = new Material(this);
-			return m;
+			return new Material(this);
 		}
 	}
 
@@ -555,29 +382,6 @@ namespace UnityEngine
 		Point = 0,
 		Bilinear = 1,
 		Trilinear = 2
-	}
-
-	public enum TextureWrapMode
-	{
-		Repeat = 0,
-		Clamp = 1
-	}
-
-	public enum TextureFormat
-	{
-		Alpha8 = 1,
-		ARGB4444 = 2,
-		RGB24 = 3,
-		RGBA32 = 4,
-		ARGB32 = 5,
-		RGB565 = 7,
-		DXT1 = 10,
-		DXT5 = 12,
-		PVRTC_RGB2 = 30,
-		PVRTC_RGBA2 = 31,
-		PVRTC_RGB4 = 32,
-		PVRTC_RGBA4 = 33,
-		ETC_RGB4 = 34
 	}
 
 	public enum RenderTextureFormat
@@ -608,116 +412,17 @@ namespace UnityEngine
 		}
 
 		public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-		public TextureWrapMode wrapMode { get; set; }
-		public int anisoLevel { get; set; } = 1;
-		public float mipMapBias { get; set; }
 	}
 
 	public sealed class Texture2D : Texture
 	{
-		private Color32[] m_Pixels;
-
 		public Texture2D(int width, int height)
 		{
 			m_Width = width;
 			m_Height = height;
-			format = TextureFormat.ARGB32;
 		}
 
-		public Texture2D(int width, int height, TextureFormat format, bool mipmap)
-		{
-			m_Width = width;
-			m_Height = height;
-			this.format = format;
-		}
-
-		public TextureFormat format { get; private set; }
-		public int mipmapCount { get { return 1; } }
-
-		private Color32[] Pixels
-		{
-			get
-			{
-				int n = Math.Max(0, m_Width * m_Height);
-				if (m_Pixels == null || m_Pixels.Length != n)
-				{
-					m_Pixels = new Color32[n];
-				}
-				return m_Pixels;
-			}
-		}
-
-		public Color GetPixel(int x, int y)
-		{
-			if (m_Width <= 0 || m_Height <= 0)
-			{
-				return new Color(0f, 0f, 0f, 0f);
-			}
-			x = Mathf.Clamp(x, 0, m_Width - 1);
-			y = Mathf.Clamp(y, 0, m_Height - 1);
-			return Pixels[y * m_Width + x];
-		}
-
-		public void SetPixel(int x, int y, Color color)
-		{
-			if (x >= 0 && y >= 0 && x < m_Width && y < m_Height)
-			{
-				Pixels[y * m_Width + x] = color;
-			}
-		}
-
-		public Color[] GetPixels()
-		{
-			Color32[] p = Pixels;
-			Color[] c = new Color[p.Length];
-			for (int i = 0; i < p.Length; i++)
-			{
-				c[i] = p[i];
-			}
-			return c;
-		}
-
-		public void SetPixels(Color[] colors)
-		{
-			Color32[] p = Pixels;
-			for (int i = 0; i < p.Length && i < colors.Length; i++)
-			{
-				p[i] = colors[i];
-			}
-		}
-
-		public Color32[] GetPixels32()
-		{
-			return (Color32[])Pixels.Clone();
-		}
-
-		public void SetPixels32(Color32[] colors)
-		{
-			Color32[] p = Pixels;
-			Array.Copy(colors, p, Math.Min(colors.Length, p.Length));
-		}
-
-		public void Apply()
-		{
-		}
-
-		public void Apply(bool updateMipmaps)
-		{
-		}
-
-		public void Apply(bool updateMipmaps, bool makeNoLongerReadable)
-		{
-		}
-
-		public bool Resize(int width, int height)
-		{
-			m_Width = width;
-			m_Height = height;
-			m_Pixels = null;
-			return true;
-		}
-
-		// Reads the picture's size from a PNG or JPEG header; the pixels themselves are not decoded.
+		// Reads the picture's size from a PNG or JPEG header; the pixels themselves are not kept.
 		public bool LoadImage(byte[] data)
 		{
 			int w, h;
@@ -725,12 +430,10 @@ namespace UnityEngine
 			{
 				m_Width = 8;
 				m_Height = 8;
-				m_Pixels = null;
 				return false;
 			}
 			m_Width = w;
 			m_Height = h;
-			m_Pixels = null;
 			return true;
 		}
 
@@ -770,54 +473,17 @@ namespace UnityEngine
 			}
 			return false;
 		}
-
-		public byte[] EncodeToPNG()
-		{
-			return new byte[0];
-		}
-
-		public static Texture2D whiteTexture
-		{
-			get
-			{
-				Texture2D t = new Texture2D(4, 4);
-				Color32[] p = t.Pixels;
-				for (int i = 0; i < p.Length; i++)
-				{
-					p[i] = new Color32(255, 255, 255, 255);
-				}
-				return t;
-			}
-		}
-
-		public static Texture2D blackTexture
-		{
-			get
-			{
-				Texture2D t = new Texture2D(4, 4);
-				Color32[] p = t.Pixels;
-				for (int i = 0; i < p.Length; i++)
-				{
-					p[i] = new Color32(0, 0, 0, 255);
-				}
-				return t;
-			}
-		}
 	}
 
 	public sealed class Cubemap : Texture
 	{
-		public Cubemap(int size, TextureFormat format, bool mipmap)
+		internal Cubemap()
 		{
-			m_Width = size;
-			m_Height = size;
 		}
 	}
 
 	public sealed class RenderTexture : Texture
 	{
-		private bool m_Created;
-
 		public RenderTexture(int width, int height, int depth)
 		{
 			m_Width = width;
@@ -835,42 +501,14 @@ namespace UnityEngine
 
 		public int depth { get; set; }
 		public RenderTextureFormat format { get; set; }
-		public int antiAliasing { get; set; } = 1;
-		public static RenderTexture active { get; set; }
-
-		public bool Create()
-		{
-			m_Created = true;
-			return true;
-		}
-
-		public bool IsCreated()
-		{
-			return m_Created;
-		}
 
 		public void Release()
 		{
-			m_Created = false;
-		}
-
-		public void DiscardContents()
-		{
-		}
-
-		public static RenderTexture GetTemporary(int width, int height)
-		{
-			return new RenderTexture(width, height, 0);
 		}
 
 		public static RenderTexture GetTemporary(int width, int height, int depthBuffer)
 		{
 			return new RenderTexture(width, height, depthBuffer);
-		}
-
-		public static RenderTexture GetTemporary(int width, int height, int depthBuffer, RenderTextureFormat format)
-		{
-			return new RenderTexture(width, height, depthBuffer, format);
 		}
 
 		public static void ReleaseTemporary(RenderTexture temp)
@@ -909,16 +547,9 @@ namespace UnityEngine
 			set { m_Vertices = value != null ? (Vector3[])value.Clone() : new Vector3[0]; }
 		}
 
-		public int vertexCount { get { return m_Vertices.Length; } }
-		public Vector3[] normals { get; set; } = new Vector3[0];
-		public Vector4[] tangents { get; set; } = new Vector4[0];
+		public Vector3[] normals { get; private set; } = new Vector3[0];
 		public Vector2[] uv { get; set; } = new Vector2[0];
-		public Vector2[] uv2 { get; set; } = new Vector2[0];
-		public Color[] colors { get; set; } = new Color[0];
-		public Color32[] colors32 { get; set; } = new Color32[0];
-		public Matrix4x4[] bindposes { get; set; } = new Matrix4x4[0];
-		public BoneWeight[] boneWeights { get; set; } = new BoneWeight[0];
-		public Bounds bounds { get; set; }
+		public Bounds bounds { get; private set; }
 
 		public int[] triangles
 		{
@@ -937,45 +568,7 @@ namespace UnityEngine
 			}
 		}
 
-		public int subMeshCount
-		{
-			get { return m_SubMeshes.Count; }
-			set
-			{
-				while (m_SubMeshes.Count < value)
-				{
-					m_SubMeshes.Add(new int[0]);
-				}
-				if (value >= 1 && m_SubMeshes.Count > value)
-				{
-					m_SubMeshes.RemoveRange(value, m_SubMeshes.Count - value);
-				}
-			}
-		}
-
-		public int[] GetTriangles(int submesh)
-		{
-			return (int[])m_SubMeshes[submesh].Clone();
-		}
-
-		public void SetTriangles(int[] triangles, int submesh)
-		{
-			subMeshCount = Math.Max(subMeshCount, submesh + 1);
-			m_SubMeshes[submesh] = (int[])triangles.Clone();
-		}
-
-		public void Clear()
-		{
-			m_Vertices = new Vector3[0];
-			m_SubMeshes = new List<int[]> { new int[0] };
-			normals = new Vector3[0];
-			tangents = new Vector4[0];
-			uv = new Vector2[0];
-			uv2 = new Vector2[0];
-			colors = new Color[0];
-			colors32 = new Color32[0];
-			bounds = default(Bounds);
-		}
+		public int subMeshCount { get { return m_SubMeshes.Count; } }
 
 		public void RecalculateBounds()
 		{
@@ -1017,24 +610,13 @@ namespace UnityEngine
 			normals = n;
 		}
 
+		// There is no vertex cache to order for.
 		public void Optimize()
 		{
 		}
 
-		public void MarkDynamic()
-		{
-		}
-
-		public void CombineMeshes(CombineInstance[] combine)
-		{
-			CombineMeshes(combine, true, true);
-		}
-
-		public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes)
-		{
-			CombineMeshes(combine, mergeSubMeshes, true);
-		}
-
+		// Appends the meshes one after another; with mergeSubMeshes false each instance becomes a sub-mesh.
+		// The instances' matrices are not applied here: the callers pass useMatrices false.
 		public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices)
 		{
 			List<Vector3> verts = new List<Vector3>();
@@ -1048,10 +630,7 @@ namespace UnityEngine
 					continue;
 				}
 				int offset = verts.Count;
-				foreach (Vector3 v in ci.mesh.m_Vertices)
-				{
-					verts.Add(useMatrices ? ci.transform.MultiplyPoint3x4(v) : v);
-				}
+				verts.AddRange(ci.mesh.m_Vertices);
 				Vector2[] u = ci.mesh.uv;
 				for (int i = 0; i < ci.mesh.m_Vertices.Length; i++)
 				{
@@ -1088,11 +667,7 @@ namespace UnityEngine
 				m_SubMeshes.Add((int[])t.Clone());
 			}
 			normals = other.normals;
-			tangents = other.tangents;
 			uv = other.uv;
-			uv2 = other.uv2;
-			colors = other.colors;
-			colors32 = other.colors32;
 			bounds = other.bounds;
 		}
 
@@ -1104,23 +679,10 @@ namespace UnityEngine
 		}
 	}
 
-	public struct BoneWeight
-	{
-		public int boneIndex0 { get; set; }
-		public int boneIndex1 { get; set; }
-		public int boneIndex2 { get; set; }
-		public int boneIndex3 { get; set; }
-		public float weight0 { get; set; }
-		public float weight1 { get; set; }
-		public float weight2 { get; set; }
-		public float weight3 { get; set; }
-	}
-
 	public struct CombineInstance
 	{
 		public Mesh mesh { get; set; }
 		public int subMeshIndex { get; set; }
-		public Matrix4x4 transform { get; set; }
 	}
 
 	public sealed class MeshFilter : Component
@@ -1174,36 +736,6 @@ namespace UnityEngine
 
 	public sealed class Font : Object
 	{
-		public Font()
-		{
-		}
-
-		public Font(string name)
-		{
-			this.name = name;
-		}
-
 		public Material material { get; set; }
-		public bool dynamic { get { return true; } }
-		public int fontSize { get { return 16; } }
-		public int lineHeight { get { return 16; } }
-	}
-
-	public enum LightType
-	{
-		Spot = 0,
-		Directional = 1,
-		Point = 2,
-		Area = 3
-	}
-
-	public sealed class Light : Behaviour
-	{
-		public LightType type { get; set; } = LightType.Point;
-		public Color color { get; set; } = Color.white;
-		public float intensity { get; set; } = 1f;
-		public float range { get; set; } = 10f;
-		public float spotAngle { get; set; } = 30f;
-		public int cullingMask { get; set; } = -1;
 	}
 }

@@ -26,38 +26,24 @@ namespace UnityEngine
 		{
 		}
 
-		public bool hasChanged { get; set; }
-
 		// ---- local values ----
 
 		public Vector3 localPosition
 		{
 			get { return m_LocalPosition; }
-			set
-			{
-				m_LocalPosition = value;
-				hasChanged = true;
-			}
+			set { m_LocalPosition = value; }
 		}
 
 		public Quaternion localRotation
 		{
 			get { return m_LocalRotation; }
-			set
-			{
-				m_LocalRotation = value;
-				hasChanged = true;
-			}
+			set { m_LocalRotation = value; }
 		}
 
 		public Vector3 localScale
 		{
 			get { return m_LocalScale; }
-			set
-			{
-				m_LocalScale = value;
-				hasChanged = true;
-			}
+			set { m_LocalScale = value; }
 		}
 
 		public Vector3 localEulerAngles
@@ -109,28 +95,8 @@ namespace UnityEngine
 			set { rotation = Quaternion.LookRotation(value); }
 		}
 
-		public Vector3 right
-		{
-			get { return rotation * Vector3.right; }
-			set { rotation = Quaternion.FromToRotation(Vector3.right, value); }
-		}
-
-		public Vector3 up
-		{
-			get { return rotation * Vector3.up; }
-			set { rotation = Quaternion.FromToRotation(Vector3.up, value); }
-		}
-
-		public Matrix4x4 localToWorldMatrix
-		{
-			get
-			{
-				Matrix4x4 local = Matrix4x4.TRS(m_LocalPosition, m_LocalRotation, m_LocalScale);
-				return m_Parent != null ? m_Parent.localToWorldMatrix * local : local;
-			}
-		}
-
-		public Matrix4x4 worldToLocalMatrix { get { return localToWorldMatrix.inverse; } }
+		public Vector3 right { get { return rotation * Vector3.right; } }
+		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		// ---- conversions ----
 
@@ -152,41 +118,14 @@ namespace UnityEngine
 			return DivideByScale(v, m_LocalScale);
 		}
 
-		public Vector3 InverseTransformPoint(float x, float y, float z)
-		{
-			return InverseTransformPoint(new Vector3(x, y, z));
-		}
-
 		public Vector3 TransformDirection(Vector3 direction)
 		{
 			return rotation * direction;
 		}
 
-		public Vector3 TransformDirection(float x, float y, float z)
-		{
-			return TransformDirection(new Vector3(x, y, z));
-		}
-
 		public Vector3 InverseTransformDirection(Vector3 direction)
 		{
 			return Quaternion.Inverse(rotation) * direction;
-		}
-
-		public Vector3 InverseTransformDirection(float x, float y, float z)
-		{
-			return InverseTransformDirection(new Vector3(x, y, z));
-		}
-
-		public Vector3 TransformVector(Vector3 vector)
-		{
-			Vector3 v = m_LocalRotation * Vector3.Scale(m_LocalScale, vector);
-			return m_Parent != null ? m_Parent.TransformVector(v) : v;
-		}
-
-		public Vector3 InverseTransformVector(Vector3 vector)
-		{
-			Vector3 p = m_Parent != null ? m_Parent.InverseTransformVector(vector) : vector;
-			return DivideByScale(Quaternion.Inverse(m_LocalRotation) * p, m_LocalScale);
 		}
 
 		private static Vector3 DivideByScale(Vector3 v, Vector3 s)
@@ -211,61 +150,6 @@ namespace UnityEngine
 			{
 				position += TransformDirection(translation);
 			}
-		}
-
-		public void Translate(float x, float y, float z)
-		{
-			Translate(new Vector3(x, y, z), Space.Self);
-		}
-
-		public void Translate(float x, float y, float z, Space relativeTo)
-		{
-			Translate(new Vector3(x, y, z), relativeTo);
-		}
-
-		public void Translate(Vector3 translation, Transform relativeTo)
-		{
-			if (relativeTo != null)
-			{
-				position += relativeTo.TransformDirection(translation);
-			}
-			else
-			{
-				position += translation;
-			}
-		}
-
-		public void Translate(float x, float y, float z, Transform relativeTo)
-		{
-			Translate(new Vector3(x, y, z), relativeTo);
-		}
-
-		public void Rotate(Vector3 eulerAngles)
-		{
-			Rotate(eulerAngles, Space.Self);
-		}
-
-		public void Rotate(Vector3 eulerAngles, Space relativeTo)
-		{
-			Quaternion q = Quaternion.Euler(eulerAngles);
-			if (relativeTo == Space.Self)
-			{
-				localRotation = m_LocalRotation * q;
-			}
-			else
-			{
-				rotation = q * rotation;
-			}
-		}
-
-		public void Rotate(float xAngle, float yAngle, float zAngle)
-		{
-			Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self);
-		}
-
-		public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo)
-		{
-			Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo);
 		}
 
 		public void Rotate(Vector3 axis, float angle)
@@ -297,14 +181,6 @@ namespace UnityEngine
 			if (target != null)
 			{
 				LookAt(target.position, Vector3.up);
-			}
-		}
-
-		public void LookAt(Transform target, Vector3 worldUp)
-		{
-			if (target != null)
-			{
-				LookAt(target.position, worldUp);
 			}
 		}
 
@@ -371,7 +247,6 @@ namespace UnityEngine
 				Vector3 ps = parent != null ? parent.lossyScale : Vector3.one;
 				localScale = DivideByScale(worldScale, ps);
 			}
-			hasChanged = true;
 			PlayerLoop.HierarchyActivationChanged(m_GameObject, wasActive);
 		}
 
@@ -389,11 +264,6 @@ namespace UnityEngine
 		}
 
 		public int childCount { get { return m_Children.Count; } }
-
-		public int GetChildCount()
-		{
-			return m_Children.Count;
-		}
 
 		public Transform GetChild(int index)
 		{
@@ -419,24 +289,6 @@ namespace UnityEngine
 			list.Remove(this);
 			index = Mathf.Clamp(index, 0, list.Count);
 			list.Insert(index, this);
-		}
-
-		public void SetAsFirstSibling()
-		{
-			SetSiblingIndex(0);
-		}
-
-		public void SetAsLastSibling()
-		{
-			SetSiblingIndex(int.MaxValue);
-		}
-
-		public void DetachChildren()
-		{
-			foreach (Transform child in m_Children.ToArray())
-			{
-				child.SetParent(null, true);
-			}
 		}
 
 		public bool IsChildOf(Transform parent)
@@ -545,10 +397,6 @@ namespace UnityEngine
 
 	public class UnityException : Exception
 	{
-		public UnityException()
-		{
-		}
-
 		public UnityException(string message) : base(message)
 		{
 		}
