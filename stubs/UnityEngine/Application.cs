@@ -151,8 +151,14 @@ namespace UnityEngine
 			s_LogCallback = handler;
 		}
 
+		// As in Unity, the callback hears only what the main thread logs.
 		internal static void CallLogCallbacks(string condition, string stackTrace, LogType type)
 		{
+			System.Threading.Thread main = PlayerLoop.s_MainThread;
+			if (main != null && main != System.Threading.Thread.CurrentThread)
+			{
+				return;
+			}
 			LogCallback cb = s_LogCallback;
 			if (cb != null)
 			{
@@ -213,7 +219,7 @@ namespace UnityEngine
 		{
 			string text = message == null ? "Null" : message.ToString();
 			string trace = type == LogType.Error || type == LogType.Assert
-				? new System.Diagnostics.StackTrace(2, true).ToString()
+				? new System.Diagnostics.StackTrace(2, false).ToString()
 				: "";
 			lock (typeof(Debug))
 			{

@@ -222,7 +222,7 @@ namespace UnityEngine
 
 		public Component GetComponentInChildren(Type type)
 		{
-			Component found = FindInChildren(type, false);
+			Component found = FindInChildren(type);
 			if (found == null && m_Placeholder && activeInHierarchy && ComponentTypes.MayInvent(type))
 			{
 				return AddComponent(type);
@@ -230,9 +230,9 @@ namespace UnityEngine
 			return found;
 		}
 
-		private Component FindInChildren(Type type, bool includeInactive)
+		private Component FindInChildren(Type type)
 		{
-			if (!includeInactive && !activeInHierarchy)
+			if (!activeInHierarchy)
 			{
 				return null;
 			}
@@ -245,7 +245,7 @@ namespace UnityEngine
 			}
 			foreach (Transform child in m_Transform.m_Children)
 			{
-				Component found = child.m_GameObject.FindInChildren(type, includeInactive);
+				Component found = child.m_GameObject.FindInChildren(type);
 				if (found != null)
 				{
 					return found;
@@ -360,11 +360,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void BroadcastMessage(string methodName)
-		{
-			BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		}
-
 		public void BroadcastMessage(string methodName, object parameter)
 		{
 			BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
@@ -449,7 +444,7 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		// ---- end and copy ----
+		// ---- end ----
 
 		internal override void DestroyNow()
 		{
@@ -459,7 +454,6 @@ namespace UnityEngine
 			}
 			PlayerLoop.DestroyGameObject(this);
 		}
-
 	}
 
 	public class Component : Object
@@ -503,7 +497,6 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
 		public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
 		public void SendMessageUpwards(string methodName, object value) { m_GameObject.SendMessageUpwards(methodName, value); }
-
 
 		// Unity 4 component shortcuts.
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }

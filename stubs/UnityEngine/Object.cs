@@ -22,7 +22,7 @@ namespace UnityEngine
 	{
 		private static int s_NextInstanceId;
 
-		private readonly int m_InstanceId;
+		private int m_InstanceId;
 		private string m_Name = "";
 		internal bool m_Destroyed;
 
@@ -181,11 +181,11 @@ namespace UnityEngine
 			return (T)Cloner.Clone(original, null, false, Vector3.zero, Quaternion.identity);
 		}
 
-		// Plain objects (materials, textures, meshes...) copy their fields; GameObjects and components override.
+		// The copy of an asset that is not a GameObject or component: its fields, as a new object. Materials and meshes override.
 		internal virtual Object CloneObject()
 		{
 			Object copy = (Object)MemberwiseClone();
-			typeof(Object).GetField("m_InstanceId", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(copy, ++s_NextInstanceId);
+			copy.m_InstanceId = ++s_NextInstanceId;
 			return copy;
 		}
 

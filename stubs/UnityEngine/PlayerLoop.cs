@@ -51,6 +51,9 @@ namespace UnityEngine
 		private static bool s_Quitted;
 		private static float s_FixedAccumulator;
 
+		// The thread that runs the frames: the player's main thread.
+		internal static System.Threading.Thread s_MainThread;
+
 		internal static string s_LoadedLevelName = "";
 		internal static int s_LoadedLevel = -1;
 
@@ -73,6 +76,7 @@ namespace UnityEngine
 		/// <summary>Loads a scene at once, as the player does with the first scene.</summary>
 		public static void LoadScene(string name)
 		{
+			s_MainThread = s_MainThread ?? System.Threading.Thread.CurrentThread;
 			DoLoadLevel(name);
 		}
 
@@ -86,6 +90,7 @@ namespace UnityEngine
 			{
 				return false;
 			}
+			s_MainThread = s_MainThread ?? System.Threading.Thread.CurrentThread;
 			s_InFrame = true;
 			try
 			{
