@@ -569,6 +569,8 @@ namespace UnityEngine
 				&& typeof(Component).IsAssignableFrom(type)
 				&& !type.IsAbstract
 				&& type != typeof(Component)
+				&& type != typeof(Behaviour)
+				&& type != typeof(MonoBehaviour)
 				&& type.Assembly.GetName().Name != "Program";
 		}
 	}

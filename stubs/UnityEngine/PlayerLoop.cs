@@ -143,7 +143,7 @@ namespace UnityEngine
 			return true;
 		}
 
-		// Engine parts that move on every frame (navigation agents, animators, particle clocks).
+		// Engine parts that move on every frame (navigation agents, animator clocks).
 		internal static void AddFrameTask(Action task)
 		{
 			s_FrameTasks.Add(task);
