@@ -3,12 +3,10 @@ using System;
 
 namespace UnityEngine
 {
-	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
 	public sealed class SerializeField : Attribute
 	{
 	}
 
-	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
 	public sealed class HideInInspector : Attribute
 	{
 	}
