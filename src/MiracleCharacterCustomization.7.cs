@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Proto;
 using UnityEngine;
-using DataCenter;
 
 
 public partial class MiracleCharacterCustomization : MonoBehaviour

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Proto;
 using Net;
 using System;
-using Cross;
 
 /************************************************
  * 

@@ -5,7 +5,6 @@ using WellFired;
 using System.Collections;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using Protocol;
 using ProtoBuf;
 using System.Text;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Proto;
-using Crop.ScrollView;
 using Logic;
 
 //符文打造界面

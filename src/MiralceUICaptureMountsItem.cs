@@ -1,5 +1,4 @@
 using System;
-using Miracle;
 using UnityEngine;
 using Proto;
 
