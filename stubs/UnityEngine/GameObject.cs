@@ -492,6 +492,7 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
+		public T[] GetComponents<T>() { return m_GameObject.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return m_GameObject.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() { return m_GameObject.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }

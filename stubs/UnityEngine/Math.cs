@@ -165,7 +165,11 @@ namespace UnityEngine
 
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
 		{
-			t = Mathf.Clamp01(t);
+			return LerpUnclamped(a, b, Mathf.Clamp01(t));
+		}
+
+		public static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t)
+		{
 			return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
 		}
 
@@ -763,6 +767,7 @@ namespace UnityEngine
 		}
 
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
+		public static float LerpUnclamped(float a, float b, float t) { return a + (b - a) * t; }
 
 		public static bool Approximately(float a, float b)
 		{
