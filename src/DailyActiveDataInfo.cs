@@ -8,7 +8,7 @@ using System.IO;
 /// order the table data was written.
 /// </summary>
 [Serializable]
-public class DailyActiveDataInfo : IInfo
+public partial class DailyActiveDataInfo : IInfo
 {
 	public int ID;
     public int nameid;

@@ -2,7 +2,7 @@
 /// Four strings follow id, so with all of them empty a row is 13 Int32 values, 52 bytes.
 /// </summary>
 [System.Serializable]
-public class GuildManorActivityInfo : IInfo
+public partial class GuildManorActivityInfo : IInfo
 {
 	public int id;
 	public string weekDay;

@@ -79,7 +79,7 @@ public class MiracleCameraQuakeController : MonoBehaviour
 			this.hasCameraQuake = false;
 		}
 		this.quakeInfo = info;
-		if (this.quakeInfo.direction == Direction.Direction_Pos)
+		if (this.quakeInfo.direction == DirectionType.Direction_Pos)
 		{
 			this.direction = 1f;
 		}

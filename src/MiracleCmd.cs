@@ -4,7 +4,7 @@ using UnityEngine;
 /// The callbacks are empty, but Unity still calls Update every frame while the component is
 /// enabled.
 /// </summary>
-public class MiracleCmd : MonoBehaviour {
+public partial class MiracleCmd : MonoBehaviour {
 
     void Start()
     {

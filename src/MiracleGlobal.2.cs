@@ -1,6 +1,5 @@
 using UnityEngine;
 using Net;
-using Common;
 using Logic.UI;
 using WellFired;
 using Logic.Utils;

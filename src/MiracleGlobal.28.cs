@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
-using Common;
 using Cmd;
 using Log;
 using Logic.Song;

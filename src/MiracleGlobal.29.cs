@@ -1,4 +1,3 @@
-using EnumType;
 using Proto;
 using ProtoBuf;
 using System;

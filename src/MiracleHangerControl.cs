@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class MiracleHangerControl
+public partial class MiracleHangerControl
 {
     /// <summary>
     /// Created lazily without locking, so first access must come from a single thread.

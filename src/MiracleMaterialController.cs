@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 using UnityEngine;
 using System;
 
-public class MiracleMaterialController : MonoBehaviour
+public partial class MiracleMaterialController : MonoBehaviour
 {
     #region DISSLOVE
     static string DISSOLVE_SHADER_PATH = "Custom/Weapon_fx";

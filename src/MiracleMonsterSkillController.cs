@@ -8,7 +8,6 @@ using Logic;
 
 using MiracleEnumType;
 
-using Common.ResourceEx;
 
 /// <summary>
 /// Drives a monster's combat visuals: skill animations, fading afterimages during skills, timed

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using EnumType;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 

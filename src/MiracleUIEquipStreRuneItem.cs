@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Common;
 using Logic;
 using Proto;
 using UnityEngine;

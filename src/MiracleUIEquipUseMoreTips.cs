@@ -1,4 +1,3 @@
-using Common;
 using Logic;
 using Proto;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Common;
 
 /// <summary>
 /// 物品信息管理

@@ -324,7 +324,7 @@ public class MiracleUILuoLanMiniMap : MonoBehaviour
         {
             if (pair.Value.MainMapID == CurMapID)
             {
-                switch (pair.Value.NPCType)
+                switch ((NpcType)pair.Value.NPCType)
                 {
                     case NpcType.NPCTYPE_NPC:
                         // Markers are pooled by index and reused across maps. Any left over past

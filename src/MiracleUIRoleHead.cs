@@ -404,7 +404,7 @@ public class MiracleUIRoleHead : MonoBehaviour
                 {
                     m_MNameLab.text = MiracleLanguageManager.Instance.GetText(m.nameLanID);
                     m_MHPLab.text = "x" + current.ToString();
-                    if (m.type != MonsterType.FriendshipMonster)
+                    if (m.type != (int)MonsterType.FriendshipMonster)
                     {
                         if (monster.level > 0)
                         {
@@ -484,7 +484,7 @@ public class MiracleUIRoleHead : MonoBehaviour
                 {
                     m_MNameLab.text = MiracleLanguageManager.Instance.GetText(m.nameLanID);
                     m_MHPLab.text = "";
-                    if (m.type != MonsterType.FriendshipMonster)
+                    if (m.type != (int)MonsterType.FriendshipMonster)
                     {
                         if (monster.level > 0)
                         {
@@ -692,7 +692,7 @@ public class MiracleUIRoleHead : MonoBehaviour
                 {
                     m_MNameLab.text = MiracleLanguageManager.Instance.GetText(m.nameLanID);
                     m_MHPLab.text = "";
-                    if (m.type != MonsterType.FriendshipMonster)
+                    if (m.type != (int)MonsterType.FriendshipMonster)
                     {
                         if (monster.level > 0)
                         {
@@ -853,7 +853,7 @@ public class MiracleUIRoleHead : MonoBehaviour
                 m_MNameLab.text = MiracleLanguageManager.Instance.GetText(m.nameLanID);
                 m_MQualityLab.text = m.qualityid > 0 ? MiracleLanguageManager.Instance.GetText(m.qualityid) : "";
                 m_MHPLab.text = "";
-                if (m.type != MonsterType.FriendshipMonster)
+                if (m.type != (int)MonsterType.FriendshipMonster)
                 {
                     if (monster.level > 0)
                     {

@@ -10,7 +10,7 @@ using Net;
 using Newtonsoft.Json;
 using System.Runtime.InteropServices;
 
-public class SDKController : MonoBehaviour {
+public partial class SDKController : MonoBehaviour {
 
     public const int CHANNELID     = 1;
     public const int GAMEID_TEST     = 620047;   //解析平台的gameID  测试服

@@ -1,7 +1,6 @@
 namespace Logic
 {
 	using UnityEngine;
-	using Common;
 	using WellFired;
 	using Proto;
 

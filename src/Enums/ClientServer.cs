@@ -1,0 +1,7 @@
+namespace ClientServer
+{
+	public enum TargetType
+	{
+		TargetTypeRole = 0
+	}
+}

@@ -1,0 +1,1188 @@
+public enum ActivityID
+{
+	ActivityID_DevilInstance = 0,
+	ActivityID_BloodInstance = 1,
+	ActivityID_TreasureInstance = 2
+}
+
+public enum ActivityTemplateType
+{
+	CommonRank_LV = 0,
+	LvOpenRank = 1
+}
+
+public enum AnimatorStateType
+{
+	AnimatorStateType_attack1 = 0,
+	AnimatorStateType_attack8 = 1
+}
+
+public enum AtlasType
+{
+	ATLAS_GRAY = 0,
+	ATLAS_NORMAL = 1
+}
+
+public enum AttackFlag
+{
+	AttackFlag_EnemyBoss = 0,
+	AttackFlag_EnemyMonster = 1,
+	AttackFlag_EnemyElite = 2
+}
+
+public enum AttackSelectTargetType
+{
+	Target_Boss = 0,
+	Target_Default = 1,
+	Target_Monster = 2,
+	Target_Player = 3
+}
+
+public enum AttackType
+{
+	AttackType_Peace = 0,
+	AttackType_Self = 1,
+	AttackType_Camp = 2,
+	AttackType_Alliance = 3,
+	AttackType_All = 4,
+	AttackType_Team = 5
+}
+
+public enum AttributeEnglishType
+{
+	SkillAttr = 0
+}
+
+public enum AuctionActiveType
+{
+	AuctionActiveType_GuildBoss = 0,
+	AuctionActiveType_GuildInstance = 1,
+	AuctionActiveType_Kundun = 2,
+	AuctionActiveType_GuildManor = 3,
+	AuctionActiveType_LuoLanIns = 4,
+	AuctionActiveType_DragonFightIns = 5
+}
+
+public enum AuctionClass
+{
+	集市中心 = 0,
+	AuctionClass_Equip = 1,
+	SOUL = 2,
+	ITEM = 3
+}
+
+public enum BaseAttrType
+{
+	BaseAttrType_Cons = 0,
+	BaseAttrType_Dext = 1,
+	BaseAttrType_Inte = 2,
+	BaseAttrType_Stre = 3
+}
+
+public enum BattleQualityType
+{
+	Low = 0,
+	Middle = 1,
+	High = 2
+}
+
+public enum BloodTextIndex
+{
+	BLOOD_INDEX_CAMP = 0
+}
+
+public enum BuffEffectType
+{
+	BuffEffectType_ChangeToMonster = 0,
+	BuffEffectType_ChgKillMonsterExpTeam = 1
+}
+
+public enum ButtonDealType
+{
+	ButtonDealType_None = 0,
+	ButtonDealType_Tips = 1,
+	ButtonDealType_Show = 2,
+	ButtonDealType_Gray = 3
+}
+
+public enum CampTYpe
+{
+	Camp_CampFuMo = 0,
+	Camp_CampTianShi = 1
+}
+
+public enum ChatDate
+{
+	ChatDate_None = 0,
+	ChatDate_CurrentDay = 1,
+	ChatDate_SameDay = 2
+}
+
+public enum ChatFromType
+{
+	ChatFromType_Self = 0,
+	ChatFromType_Friend = 1
+}
+
+public enum ChouWu_Setting
+{
+	White = 0,
+	Green = 1,
+	Purple = 2,
+	Diamond = 3,
+	Wing = 4,
+	Drugs = 5,
+	Money = 6,
+	Other = 7
+}
+
+public enum ClickEvtType
+{
+	EvtType_Sell = 0,
+	EvtType_Buy = 1,
+	EvtType_Use = 2
+}
+
+public enum ConstDefineId
+{
+	PayforReliveOutBattle = 0
+}
+
+public enum ConstType
+{
+	CONST_TYPE_RMB_TO_DIAMOND = 0,
+	C_GM_TIME = 1
+}
+
+public enum CoordType
+{
+	CoordType_Self = 0,
+	CoordTyoe_Camera = 1,
+	CoordType_World = 2
+}
+
+public enum CoreConstEnum
+{
+	SERVER_TIMEOUT = 0
+}
+
+public enum CurrencyType
+{
+	CurrencyType_Ticket = 0,
+	CurrencyType_Cyanite = 1,
+	CurrencyType_Coin = 2,
+	CurrencyType_Star = 3,
+	CurrencyType_MagCyanite = 4,
+	CurrencyType_GuildContri = 5,
+	CurrencyType_Element = 6,
+	Coin = 7,
+	CURRENCY_CYANITE = 8,
+	CURRENCY_TICKET = 9,
+	CurrencyType_Exp = 10
+}
+
+public enum DirectionType
+{
+	Direction_Pos = 0
+}
+
+public enum DirtyChangeType
+{
+	DirtyChangeType_Mail = 0,
+	DirtyChangeType_Session = 1,
+	DirtyChangeType_Chat = 2
+}
+
+public enum DownLoadTaskType
+{
+	Task_Common = 0,
+	Task_UI = 1
+}
+
+public enum EConstData
+{
+	medIcInegap = 0
+}
+
+public enum EGuildLimitType
+{
+	GULT_NO = 0
+}
+
+public enum EInvitationModel
+{
+	CHS_INVITATE = 0
+}
+
+public enum ENERGYTYPE
+{
+	LIFE = 0,
+	MAGIC = 1
+}
+
+public enum EUnitType
+{
+	EUT_NONE = 0
+}
+
+public enum EnterInteractionUIType
+{
+	From_BlackList = 0,
+	From_None = 1,
+	From_Team = 2,
+	From_Chat = 3,
+	From_Scene = 4,
+	From_Friend = 5,
+	From_Enemy = 6
+}
+
+public enum EnumOperateCode
+{
+	Petassisthelp = 0
+}
+
+public enum EnumPetStep
+{
+	Step0 = 0,
+	Step1 = 1,
+	Step2 = 2,
+	Step3 = 3,
+	Step4 = 4,
+	Step5 = 5
+}
+
+public enum EnumQualityColor
+{
+	WHITE = 0
+}
+
+public enum EnumSkillType
+{
+	Assist = 0
+}
+
+public enum EquipPos
+{
+	EquipPos_Ring = 0,
+	EquipPos_HandAll = 1,
+	EquipPos_HandLeft = 2,
+	EquipPos_HandRight = 3,
+	EquipPos_HandDouble = 4,
+	EquipPos_Head = 5,
+	EquipPos_Armor = 6,
+	EquipPos_Leg = 7,
+	EquipPos_Gauntlets = 8,
+	EquipPos_Shoot = 9,
+	EquipPos_Neck = 10,
+	EquipPos_HandLeftToRight = 11,
+	EquipPos_HandRightToLeft = 12,
+	EquipPos_Shining = 13
+}
+
+public enum EquipType
+{
+	Type_Equip = 0,
+	Type_Orange = 1,
+	Type_Blue = 2
+}
+
+public enum ErrorId
+{
+	refreshReady = 0
+}
+
+public enum EventType
+{
+	EventType_Monster = 0,
+	EventType_DailyQuest = 1,
+	EventType_ADDailyQuest = 2,
+	EventType_WeeklyQuest = 3,
+	EventType_RunOldDemon = 4,
+	EventType_ManorKDboss = 5,
+	EventType_DailyRealmSuppression = 6,
+	EventType_DarkWorldFight = 7,
+	EventType_UnionTask = 8,
+	EventType_UnionParty = 9,
+	EventType_GuildGuardHome = 10,
+	EventType_HghLadder = 11,
+	EventType_HecateLadder = 12,
+	EventType_BuZhCarvan = 13,
+	EventType_MonarchWar = 14,
+	EventType_ManorWar = 15,
+	EventType_HighLadderMatch = 16,
+	EventType_SingleDomainMatch = 17,
+	EventType_KaLiMaTempleEvent = 18,
+	EventType_LouLanAltar = 19,
+	EvnetBeautyContest = 20
+}
+
+public enum ExchangeSrcType
+{
+	ExchangeSrcType_Normal = 0,
+	ExchangeSrcType_RolePanel = 1
+}
+
+public enum ExtraActivityEnum
+{
+	TreasureInstance = 0,
+	KiLaMa = 1,
+	JJC = 2
+}
+
+public enum FIGHT_PROPERTY
+{
+	FIGHT_PROPERTY_HPMAX = 0,
+	FIGHT_PROPERTY_PHYATT_MIN = 1,
+	FIGHT_PROPERTY_PHYATT_MAX = 2,
+	FIGHT_PROPERTY_PHYDEF = 3,
+	FIGHT_PROPERTY_MAGDEF = 4,
+	FIGHT_PROPERTY_HITRATE = 5,
+	FIGHT_PROPERTY_DODGERATE = 6
+}
+
+public enum FashionType
+{
+	FashionType_Delete = 0,
+	FashionType_Add = 1,
+	FashionType_Renew = 2
+}
+
+public enum FightAttrType
+{
+	STRE = 0,
+	DEXT = 1,
+	CONS = 2,
+	INTE = 3
+}
+
+public enum FunctionIndex
+{
+	Emply = 0
+}
+
+public enum FunctionType
+{
+	Manor = 0,
+	FunctionCircusKaliMa = 1,
+	FunctionCityWar = 2,
+	FunctionLotto = 3,
+	FunctionAuction = 4
+}
+
+public enum GOD_EQUIP_POS_TYPE
+{
+	GEPT_HELMET = 0,
+	GEPT_JIEZHI = 1,
+	GEPT_ARMGUARD = 2,
+	GEPT_FASHIONCOAT = 3,
+	GEPT_GLOVES = 4,
+	GEPT_NECKLACE = 5,
+	GEPT_SHOES = 6,
+	GEPT_WINGS = 7
+}
+
+public enum GemEquipPos
+{
+	Head = 0,
+	Neck = 1,
+	Armor = 2,
+	Hand = 3,
+	LeftHand = 4,
+	RightHand = 5,
+	LeftRing = 6,
+	RightRing = 7,
+	Leg = 8,
+	Shoot = 9
+}
+
+public enum GodEquipActivateAttrType
+{
+	GEATTRT_LOCKD = 0
+}
+
+public enum GoodType
+{
+	EItemUID_GOLD = 0,
+	EItemUID_EXP = 1
+}
+
+public enum GuildBuildingType
+{
+	GuildBuildingType_MoneyStore = 0,
+	GuildBuildingType_Technology = 1,
+	GuildBuildingType_Shop = 2,
+	GuildBuildingType_WeaponMakingShop = 3,
+	GuildBuildingType_ArmorMakingShop = 4,
+	GuildBuildingType_MainHall = 5,
+	GuildBuildingType_RuneShop = 6
+}
+
+public enum GuildContrType
+{
+	GuildContrType_Diamond = 0,
+	GuildContrType_Cyanite = 1
+}
+
+public enum GuildOperateType
+{
+	GuildOperateType_leaveOrDismiss = 0,
+	GuildOperateType_giveUpMaster = 1,
+	GuildOperateType_doConditionLimit = 2,
+	GuildOperateType_kickOut = 3,
+	GuildOperateType_adjust = 4,
+	GuildOperateType_reject = 5
+}
+
+public enum GuildPartyState
+{
+	GuildPartyState_Close = 0,
+	GuildPartyState_QuizeEnd = 1,
+	GuildPartyState_Open = 2,
+	GuildPartyState_QuizStart = 3
+}
+
+public enum GuildPosition
+{
+	GuildPosition_Normal = 0,
+	GuildPosition_DeputyLeader = 1,
+	GuildPosition_Presbyter = 2,
+	GuildPosition_Owner = 3
+}
+
+public enum GuildSortType
+{
+	GuildSortType_Power = 0,
+	GuildSortType_LimitLevel = 1,
+	GuildSortType_Level = 2
+}
+
+public enum HangerType
+{
+	ReWardTask = 0,
+	CaravanTask = 1,
+	HungtingTask = 2,
+	DevilInstance = 3,
+	BloodInstance = 4,
+	TreasureInstance = 5,
+	BattleAncientInstance = 6,
+	PagodaInstance = 7,
+	MainTask = 8,
+	SingleInstance = 9,
+	KiLaMa = 10,
+	JJC = 11,
+	Worship = 12,
+	Hang = 13
+}
+
+public enum HeadIconUnlockType
+{
+	HeadIconUnlockType_None = 0,
+	HeadIconUnlockType_Init = 1,
+	HeadIconUnlockType_Item = 2,
+	HeadIconUnlockType_Level = 3,
+	HeadIconUnlockType_OccpationUpgrade = 4
+}
+
+public enum HeroNameColor
+{
+	HeroNameColor_Pink = 0,
+	HeroNameColor_Red = 1
+}
+
+public enum HitPointType
+{
+	HitPointType_Host = 0,
+	HitPointType_Target = 1
+}
+
+public enum ICONTYPE
+{
+	petFace = 0
+}
+
+public enum ITEMCOLOR
+{
+	WHITE = 0,
+	GREEN = 1,
+	BLUE = 2,
+	PURPLE = 3
+}
+
+public enum InstanceDifficultyType
+{
+	Difficulty = 0,
+	Hell = 1
+}
+
+public enum ItemApperType
+{
+	ITEM_APPER_EQUIP = 0
+}
+
+public enum ItemCoinShopType
+{
+	itemcoin_ticket = 0,
+	itemcoin_cyanite = 1,
+	itemcoin_coin = 2
+}
+
+public enum ItemColor
+{
+	ItemColor_White = 0,
+	ItemColor_Green = 1,
+	ItemColor_Star_1 = 2,
+	ItemColor_Star_2 = 3,
+	ItemColor_None = 4,
+	ItemColor_Blue = 5,
+	ItemColor_Purple = 6,
+	Item_White = 7,
+	Item_Green = 8,
+	Item_Blue = 9,
+	Item_Purple = 10,
+	ItemColor_Samsung = 11,
+	ItemColor_AngelWeapon = 12,
+	ItemColor_Star_3 = 13,
+	ItemColor_Gold = 14,
+	ItemColor_Orange = 15,
+	ItemColor_Angel = 16
+}
+
+public enum ItemEffectType
+{
+	ItemEffectType_PVPInsAddJoinTimes = 0,
+	ItemEffectType_ActivityInsAddJoinTimes = 1,
+	ItemEffectType_AddHorseSkin = 2,
+	ItemEffectType_LevelBreakThough = 3,
+	ItemEffectType_FillFirstAid = 4,
+	ItemEffectType_AddPet = 5,
+	ItemEffectType_HorseIdentify = 6,
+	ItemEffectType_AddOfflineTime = 7,
+	ItemEffectType_AddCharmDressTime = 8
+}
+
+public enum ItemLinKType
+{
+	Link_Enhance = 0,
+	Link_Append = 1,
+	Link_ReAttr = 2,
+	Link_Refine = 3,
+	Link_ExrRefine = 4,
+	Link_SpecialRefine = 5,
+	Link_WingType = 6,
+	Link_PetSkill = 7,
+	Link_PetPower = 8,
+	Link_Combine = 9,
+	Link_EmoSquare = 10,
+	Link_BloodSquare = 11,
+	Link_PlayerSkill = 12,
+	Link_PetAttr = 13,
+	Link_OnlinePractice = 14,
+	Link_HorseAttrUI = 15,
+	Link_HorseAdvance = 16,
+	Link_HorseWash = 17,
+	Link_GuildContri = 18,
+	Link_Honor = 19,
+	Link_ReName = 20,
+	Link_ResetPoint = 21,
+	Link_Setting = 22,
+	Link_Lotto = 23,
+	Link_DailyActive = 24,
+	Link_CrossRealm = 25,
+	Link_GodOfWing = 26,
+	Link_CollectionCard = 27,
+	Link_AllenceChangName = 28,
+	Link_Hallow = 29,
+	Link_HeadPortiait = 30,
+	Link_MeiLanBook = 31,
+	Link_GodEquip = 32,
+	Link_Sheild = 33,
+	Link_Rune = 34,
+	Link_Talent = 35,
+	Link_Suit = 36,
+	Link_Transformer = 37,
+	Link_TransformerUpStar = 38,
+	Link_TransformerSkin = 39
+}
+
+public enum ItemType
+{
+	ItemType_Equip = 0,
+	ItemType_Material = 1,
+	ItemType_Consume = 2,
+	ItemType_Currency = 3,
+	ItemType_PetSkillBook = 4,
+	ItemType_Pandora = 5,
+	ItemTypeSuit = 6,
+	ItemTypeWingEffect = 7,
+	ItemTypeUnderFootEffect = 8,
+	ItemTypeCharm = 9,
+	MONSTER_SOUL = 10,
+	ItemType_Gem = 11,
+	IngoreItem = 12,
+	ItemType_None = 13,
+	ItemType_Rune = 14,
+	ItemType_Null = 15
+}
+
+public enum Itemtype_Tag
+{
+	atlas_petequipmnet = 0
+}
+
+public enum LANGUAGE
+{
+	tempbag_empty = 0,
+	BACKPACK_DIS_SUC = 1,
+	BACKPACK_EQUIP_NOTEMPTY = 2,
+	backpack_failed_hp_max = 3,
+	backpack_failed_mp_max = 4
+}
+
+public enum LangType
+{
+	LANG_LIXKAL_GOIN_BATTLE_WILL_BE_AUTO_EXIT_PARTY = 0,
+	LANG_UNHAS_ALLIANCE_TIP = 1,
+	LANG_033014 = 2,
+	LANG_FIRST_GABRIELREWARD_TIME_LIMIT = 3,
+	LANG_COMINGSOON = 4,
+	LANG_TIMELEFT = 5,
+	LANG_UNIONBATTLE_SPECIAL_INVITE_INTO = 6,
+	LANG_FINISH_WATI_TIM = 7,
+	LANG_FINISH = 8
+}
+
+public enum LanguageEnum
+{
+	OneKey = 0,
+	MailIsSureToGetAllItem = 1,
+	Delete = 2,
+	GetAttchment = 3
+}
+
+public enum LanguageIdEnum
+{
+	TIP_SURE_SINGLE_INSTANCE = 0,
+	TIPS_EVENT_TIMES_NOT_ENOUGH = 1,
+	READY = 2,
+	TIPS_HUODONGFUBEN_TICKET = 3
+}
+
+public enum Layer
+{
+	UI = 0
+}
+
+public enum MaterialFuncType
+{
+}
+
+public enum MessageID
+{
+	tipsScoreNotEnough = 0,
+	tipsBackToRevive = 1,
+	tipsBackTimeToRevive = 2,
+	tipsAutoBackToRevive = 3,
+	InsPos = 4,
+	InsPosTime = 5,
+	InsPosReliveTime = 6,
+	tipsKilledBy = 7,
+	tipsFreetime = 8,
+	tipsRevive = 9,
+	ID_CmdVipDailyGiftDataNtf = 10,
+	ID_CmdVipDailyGiftDataReq = 11
+}
+
+public enum MiracleAuctionType
+{
+	记录 = 0,
+	展示盘 = 1
+}
+
+public enum MiracleEventItemInfoType
+{
+	MiracleEventInfo = 0,
+	None = 1,
+	ImprisonedIslandInfo = 2
+}
+
+public enum MiracleMonsterType
+{
+	MonsterType_Pet = 0
+}
+
+public enum MiraclePropertyEnum
+{
+	GoldBind = 0
+}
+
+public enum MiracleRankEnum
+{
+	First = 0,
+	Sec = 1,
+	Third = 2
+}
+
+public enum MiracleTextIDEnum
+{
+	ID_20003 = 0,
+	ID_5450 = 1,
+	ID_5449 = 2
+}
+
+public enum MonsterType
+{
+	MonsterType_Summon = 0,
+	MonsterType_Fly = 1,
+	MonsterType_IllusionBoss = 2,
+	MonsterType_Boss = 3,
+	MonsterType_Jingying = 4,
+	MonsterType_Monster = 5,
+	MonsterType_SHABI = 6,
+	MonsterType_WorldBoss = 7,
+	FriendshipMonster = 8
+}
+
+public enum NTFGuideState
+{
+	NTF_GUIDE_REGISTERED = 0,
+	NTF_GUIDE_FINISHED = 1
+}
+
+public enum NewGuideConditionType
+{
+	MonsterDie = 0,
+	InstansEnd = 1,
+	Accept = 2,
+	Perform = 3,
+	Level = 4,
+	CompleteAimGuideNone = 5,
+	CompleteAimGuide = 6,
+	CommitTranfer = 7,
+	None = 8,
+	ClickTask = 9
+}
+
+public enum NewGuideType
+{
+	Function = 0,
+	Skill = 1,
+	None = 2,
+	NormalTips = 3
+}
+
+public enum OCC
+{
+	OT_WAR_Chimmy = 0,
+	OT_WAR_Chimmy1 = 1,
+	OT_WAR_Chimmy2 = 2,
+	OT_MASTER_Chimmy = 3,
+	OT_MASTER_Chimmy1 = 4,
+	OT_MASTER_Chimmy2 = 5,
+	OT_Assassin_Chimmy = 6,
+	OT_Assassin_Chimmy1 = 7,
+	OT_Assassin_Chimmy2 = 8
+}
+
+public enum OccResCamp
+{
+	Neutral = 0,
+	Friend = 1,
+	Enemy = 2
+}
+
+public enum OccupationID
+{
+	OCCUPATION_NONE = 0,
+	OCCUPATION_WARRIOR = 1,
+	OCCUPATION_HUNTER = 2,
+	OCCUPATION_GUARDIAN = 3
+}
+
+public enum OccupationType
+{
+	Occupation_None = 0,
+	Occupation_Base = 1,
+	Occupation_Swardman_Base = 2,
+	Occupation_Wizerd_Base = 3,
+	Occupation_Archer_Base = 4,
+	Occupation_Swardman_Rider = 5,
+	Occupation_Swardman_Demon = 6,
+	Occupation_Archer_Expert = 7,
+	Occupation_Archer_Holy = 8,
+	Occupation_Wizerd_Element = 9,
+	Occupation_Wizerd_Magus = 10
+}
+
+public enum OpenPanelType
+{
+	Item = 0,
+	Shop = 1
+}
+
+public enum Paging
+{
+	Suit = 0,
+	Enchant = 1
+}
+
+public enum PassiveSkillType
+{
+	PassiveSkillType_Occupation = 0,
+	PassiveSkillType_Proactive = 1,
+	PassiveSkillType_Passivity = 2,
+	PassiveSkillType_Shield = 3
+}
+
+public enum PassiveSkillUnlockType
+{
+	PassiveSkillUnlockType_OccGrade = 0
+}
+
+public enum PetSkillEffectType
+{
+}
+
+public enum ProgressInteractType
+{
+	ProgressInteractType_CollectHorse = 0,
+	ProgressInteractType_CollectTask = 1,
+	ProgressInteractType_TreasureBox = 2,
+	ProgressInteractType_IdentityHorse = 3
+}
+
+public enum RVBorderType
+{
+	SILVER = 0
+}
+
+public enum RedPacketRecordType
+{
+	RPRT_SEND_RECORD = 0,
+	RPRT_GET_RECORD = 1
+}
+
+public enum RedPacketState
+{
+	RPS_FINISH = 0,
+	RPS_CREATING = 1,
+	RPS_DOING = 2,
+	RPS_END = 3
+}
+
+public enum RefreshType
+{
+	TeamPlatform = 0,
+	TeamNearTeam = 1,
+	TeamNearPlayer = 2
+}
+
+public enum ReliveType
+{
+	FreeRelive = 0,
+	NoSynthesisRelive = 1,
+	NoneCondticionRelive = 2,
+	BackRelive = 3,
+	InsPos = 4,
+	LuoLanPos = 5,
+	TimeRelive = 6,
+	BattleRelive = 7
+}
+
+public enum RewardType
+{
+	REWARD_TYPE_GOLD = 0,
+	REWARD_TYPE_BINDGOLD = 1
+}
+
+public enum SAWAKU_TYPE
+{
+	SYS_SPC_SERVER = 0,
+	SYS_NEW_MARKET = 1,
+	SYS_NEW_LUCK_CIRCLE = 2
+}
+
+public enum SameMapHangType
+{
+	SameMapHangType_Chase = 0,
+	SameMapHangType_Point = 1,
+	SameMapHangType_ChaseBack = 2
+}
+
+public enum SdkChargeType
+{
+	Charge = 0
+}
+
+public enum SelectTargetType
+{
+	Target_Null = 0,
+	Target_Red = 1,
+	Target_Yellow = 2,
+	Target_Green = 3
+}
+
+public enum SetPage
+{
+	System = 0,
+	Game = 1,
+	Hang = 2,
+	Message = 3,
+	Hanger = 4
+}
+
+public enum SkillAttackRangeType
+{
+	SkillAttackRangeType_Lock = 0,
+	SkillAttackRangeType_Sector = 1,
+	SkillAttackRangeType_Circle = 2,
+	SkillAttackRangeType_Rectangle = 3,
+	SkillAttackRangeType_None = 4
+}
+
+public enum SkillComboType
+{
+}
+
+public enum SkillDelayType
+{
+	SkillDelayType_None = 0,
+	SkillDelayType_Circle = 1,
+	SkillDelayType_Spread = 2
+}
+
+public enum SkillMoveDirectionType
+{
+	SkillMoveDirectionType_None = 0,
+	SkillMoveDirectionType_Left = 1,
+	SkillMoveDirectionType_Right = 2,
+	SkillMoveDirectionType_Forward = 3,
+	SkillMoveDirectionType_Back = 4
+}
+
+public enum SkillTriggerType
+{
+	SkillTriggerType_Role = 0,
+	SkillTriggerType_Buff = 1,
+	SkillTriggerType_Skill = 2
+}
+
+public enum StateTransType
+{
+	NONE = 0,
+	Attack1 = 1,
+	Attack2 = 2,
+	Attack3 = 3,
+	Attack4 = 4,
+	Attack5 = 5,
+	Skill1 = 6,
+	Skill8 = 7,
+	Jump1 = 8,
+	Jump8 = 9,
+	Death_Stand = 10,
+	Atk1 = 11,
+	Atk5 = 12,
+	No_Wing_Idle = 13,
+	No_Wing_Walk = 14,
+	Wing_Idle = 15,
+	Wing_Walk = 16,
+	Swim = 17,
+	stateTrans_6_skill_1 = 18,
+	stateTrans_6_skill_8 = 19,
+	stateTrans_skill_mercenary = 20
+}
+
+public enum SummonShapeType
+{
+}
+
+public enum SummonStrikeType
+{
+	SumonnStrikeType_Instant = 0
+}
+
+public enum SurfaceRelative
+{
+	Relative_Mutex = 0,
+	Relative_Memory_Together = 1,
+	Relative_Survive_Together = 2
+}
+
+public enum TalentOpType
+{
+	eTOT_Plus = 0
+}
+
+public enum TaskClass
+{
+	Task_Class_Normal = 0,
+	Task_Class_Branch = 1,
+	Task_Class_Occupation = 2,
+	Task_Class_ScrollTasktk = 3,
+	Task_Class_allience_task = 4,
+	Task_Class_Main_Story = 5,
+	Task_Class_powerlevling = 6,
+	Task_Class_NormalTask = 7,
+	Task_Class_AMagicalanimal = 8
+}
+
+public enum TaskType
+{
+	Task_Type_Collection = 0,
+	Task_Type_Enter_Instance = 1,
+	Task_Type_Kill_Monster = 2,
+	Task_Type_Item_Drop = 3,
+	Task_Type_Enter_Instance_Debris = 4,
+	Task_Type_Talk = 5,
+	Task_Type_Accept_Task = 6,
+	Task_Type_Find_Npc = 7,
+	Task_Type_Caravan = 8,
+	Task_Type_Cross_Map = 9,
+	Task_Type_Enter_Arena_Instance = 10,
+	Task_Type_Enter_Activity_Instance = 11,
+	Task_Type_Enter_Team_Instance = 12,
+	Task_Type_Enter_PVP_Instance = 13,
+	Task_Type_Pass_Activity_Instance = 14,
+	Task_Type_Pass_Team_Instance = 15,
+	Task_Type_Pass_PVP_Instance = 16,
+	Task_Type_Pass_ClimbTower_Instance = 17,
+	Task_Type_Shop_Buy = 18,
+	Task_Type_Market_Buy = 19,
+	Task_Type_Pet_LevelUp = 20,
+	Task_Type_Pet_Learn_Skill = 21,
+	Task_Type_Pet_Refine = 22,
+	Task_Type_Join_Guild = 23,
+	Task_Type_Horse_LevelUp = 24,
+	Task_Type_Pass_Story_Instance_2 = 25,
+	Task_Type_Make_Equip = 26,
+	Task_Type_Change_Occupation = 27,
+	Task_Type_Occupation_Upgrade = 28,
+	Task_Type_Occupation_Exchange = 29,
+	Task_Type_EquipPos_Enhance = 30,
+	Task_Type_Equip_Refine = 31,
+	Task_Type_Worship = 32,
+	Task_Type_Wing_Enhance = 33,
+	Task_Type_Wing_Advance = 34,
+	Task_Type_EquipPos_PowerOn = 35,
+	Task_Type_Horse_Advance = 36,
+	Task_Type_PetStar = 37,
+	Task_Type_GuildToast = 38,
+	Task_Type_GuildInstance = 39,
+	Task_Type_GuildManor = 40,
+	Task_Type_EquipPos_Enhance_Sum = 41,
+	Task_Type_BlackShop_Buy = 42,
+	Task_Type_Skill_LevelUp = 43,
+	Task_Type_Story_Ins_Star = 44,
+	Task_Type_GuildContribut = 45,
+	Task_Type_GuildCaravanPay = 46,
+	Task_Type_GuildTask = 47,
+	Task_Type_HonorLevelUp = 48,
+	Task_Type_PetGroup = 49,
+	Task_Type_GuildScienceLevelUp = 50,
+	Task_Type_GemNum = 51,
+	Task_Type_UseFruit = 52,
+	Task_Type_ReviveGem = 53,
+	Task_Type_GodWingLevel = 54,
+	Task_Type_ShieldLevel = 55,
+	Task_Type_HoseEquip = 56,
+	Task_Type_HoseStar = 57,
+	Task_Type_FinishInstance = 58,
+	Task_Type_UseExpBall = 59,
+	Task_Type_HolyVessel = 60,
+	Task_Type_EquipStep = 61
+}
+
+public enum TeamFilterType
+{
+	TeamTargetFilter = 0,
+	NONE = 1,
+	SeachTeamFilter = 2
+}
+
+public enum TeamInstancePassResult
+{
+	TeamInstancePassResult_A = 0,
+	TeamInstancePassResult_S = 1,
+	TeamInstancePassResult_SS = 2,
+	TeamInstancePassResult_SSS = 3
+}
+
+public enum TeamModeType
+{
+	TeamMode_Manual = 0,
+	TeamMode_Auto = 1,
+	TeamMode_AutoAccept = 2,
+	TeamMode_AutoRefuse = 3
+}
+
+public enum TextForMatType
+{
+	TextType_WanKuaiBi = 0
+}
+
+public enum UITargetType
+{
+	UIEquip = 0
+}
+
+public enum UnLockStepNum
+{
+	UnLockStepNum_Five = 0
+}
+
+public enum WelfareIndex
+{
+	SERVER_ACTIVITY = 0
+}
+
+public enum WorldRankType
+{
+	WorldRankType_RoleLevel = 0,
+	WorldRankType_RolePower = 1,
+	WorldRankType_ArenaRank = 2,
+	WorldRankType_PetScore = 3,
+	WorldRankType_GuildPower = 4,
+	WorldRankType_WingLevel = 5,
+	WorldRankType_HorseScore = 6,
+	WorldRankType_RoleAchievement = 7,
+	WorldRankType_RoleHonor = 8,
+	WorldRankType_RoleClimbTower = 9,
+	WorldRankType_RoleEloRank = 10,
+	WorldRankType_HolyVessel = 11,
+	WorldRankType_RoleTrainLayer = 12,
+	WorldRankType_RoleCharm = 13
+}
+
+public enum ePictureQuality
+{
+	good = 0
+}
+
+public enum enumActTemplate
+{
+	EAT_Recharge = 0,
+	EAT_RechargeForZero = 1
+}
+
+public enum enumTargetTyp
+{
+	ACTION = 0
+}
+
+public enum r_attr
+{
+	ENUM_ATTR_POINT_SPEED = 0,
+	ENUM_ATTR_RUN_SPEED = 1,
+	ENUM_ATTR_MAX_HP = 2,
+	ENUM_ATTR_MIN_ATTACK = 3,
+	ENUM_ATTR_MAX_ATTACK = 4,
+	ENUM_ATTR_PHY_DEF = 5,
+	ENUM_ATTR_MAGIC_DEF = 6,
+	ENUM_ATTR_CRI_RATE = 7,
+	ENUM_ATTR_AVOID_RATE = 8
+}
+
+public enum ShopType
+{
+	ShopType_Normal = 0,
+	ShopType_Black = 1
+}

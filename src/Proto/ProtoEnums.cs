@@ -1,0 +1,186 @@
+namespace Proto
+{
+    [ProtoBuf.ProtoContract(Name=@"AffectTargetType")]
+    public enum AffectTargetType
+    {
+        [ProtoBuf.ProtoEnum(Name=@"AffectTargetType_All", Value=0)]
+        AffectTargetType_All = 0,
+        [ProtoBuf.ProtoEnum(Name=@"AffectTargetType_SelfAndEnemy", Value=1)]
+        AffectTargetType_SelfAndEnemy = 1,
+        [ProtoBuf.ProtoEnum(Name=@"AffectTargetType_Self", Value=2)]
+        AffectTargetType_Self = 2
+    }
+
+    [ProtoBuf.ProtoContract(Name=@"AttrType")]
+    public enum AttrType
+    {
+        [ProtoBuf.ProtoEnum(Name=@"Attr_ReValue", Value=0)]
+        Attr_ReValue = 0,
+        [ProtoBuf.ProtoEnum(Name=@"Attr_valuePro", Value=1)]
+        Attr_valuePro = 1,
+        [ProtoBuf.ProtoEnum(Name=@"Attr_powerValue", Value=2)]
+        Attr_powerValue = 2,
+        [ProtoBuf.ProtoEnum(Name=@"Attr_life", Value=3)]
+        Attr_life = 3,
+        [ProtoBuf.ProtoEnum(Name=@"Attr_minAtk", Value=4)]
+        Attr_minAtk = 4,
+        [ProtoBuf.ProtoEnum(Name=@"Attr_maxAtk", Value=5)]
+        Attr_maxAtk = 5,
+        [ProtoBuf.ProtoEnum(Name=@"Attr_phyDef", Value=6)]
+        Attr_phyDef = 6,
+        [ProtoBuf.ProtoEnum(Name=@"Attr_magDef", Value=7)]
+        Attr_magDef = 7,
+        [ProtoBuf.ProtoEnum(Name=@"Attr_dodge", Value=8)]
+        Attr_dodge = 8,
+        [ProtoBuf.ProtoEnum(Name=@"Attr_shot", Value=9)]
+        Attr_shot = 9,
+        [ProtoBuf.ProtoEnum(Name=@"Attr_GemAtt", Value=10)]
+        Attr_GemAtt = 10
+    }
+
+    [ProtoBuf.ProtoContract(Name=@"GodEquipRefineType")]
+    public enum GodEquipRefineType
+    {
+        [ProtoBuf.ProtoEnum(Name=@"GodEquipRefineType_Normal", Value=0)]
+        GodEquipRefineType_Normal = 0,
+        [ProtoBuf.ProtoEnum(Name=@"GodEquipRefineType_Advance", Value=1)]
+        GodEquipRefineType_Advance = 1
+    }
+
+    [ProtoBuf.ProtoContract(Name=@"HangArea")]
+    public enum HangArea
+    {
+        [ProtoBuf.ProtoEnum(Name=@"HangArea_SameScreen", Value=0)]
+        HangArea_SameScreen = 0,
+        [ProtoBuf.ProtoEnum(Name=@"HangArea_SameMap", Value=1)]
+        HangArea_SameMap = 1
+    }
+
+    [ProtoBuf.ProtoContract(Name=@"ItemAtlasType")]
+    public enum ItemAtlasType
+    {
+        [ProtoBuf.ProtoEnum(Name=@"ITEM_ICON", Value=0)]
+        ITEM_ICON = 0,
+        [ProtoBuf.ProtoEnum(Name=@"PET_ICON", Value=1)]
+        PET_ICON = 1,
+        [ProtoBuf.ProtoEnum(Name=@"EQUIP_ICON", Value=2)]
+        EQUIP_ICON = 2,
+        [ProtoBuf.ProtoEnum(Name=@"MAGIC_ICON", Value=3)]
+        MAGIC_ICON = 3,
+        [ProtoBuf.ProtoEnum(Name=@"EctypeIcon", Value=4)]
+        EctypeIcon = 4,
+        [ProtoBuf.ProtoEnum(Name=@"PET", Value=5)]
+        PET = 5,
+        [ProtoBuf.ProtoEnum(Name=@"EQUIPICON", Value=6)]
+        EQUIPICON = 6,
+        [ProtoBuf.ProtoEnum(Name=@"TOKEN", Value=7)]
+        TOKEN = 7
+    }
+
+    [ProtoBuf.ProtoContract(Name=@"RefreshRewardTaskType")]
+    public enum RefreshRewardTaskType
+    {
+        [ProtoBuf.ProtoEnum(Name=@"RefreshRewardTaskType_Free", Value=0)]
+        RefreshRewardTaskType_Free = 0,
+        [ProtoBuf.ProtoEnum(Name=@"RefreshRewardTaskType_UseMoney", Value=1)]
+        RefreshRewardTaskType_UseMoney = 1,
+        [ProtoBuf.ProtoEnum(Name=@"RefreshRewardTaskType_Force", Value=2)]
+        RefreshRewardTaskType_Force = 2
+    }
+
+    [ProtoBuf.ProtoContract(Name=@"RoleTransportType")]
+    public enum RoleTransportType
+    {
+        [ProtoBuf.ProtoEnum(Name=@"RoleTransportType_Resource", Value=0)]
+        RoleTransportType_Resource = 0,
+        [ProtoBuf.ProtoEnum(Name=@"RoleTransportType_WorldBoss", Value=1)]
+        RoleTransportType_WorldBoss = 1,
+        [ProtoBuf.ProtoEnum(Name=@"RoleTransportType_Monster", Value=2)]
+        RoleTransportType_Monster = 2,
+        [ProtoBuf.ProtoEnum(Name=@"RoleTransportType_GuildBuildTask", Value=3)]
+        RoleTransportType_GuildBuildTask = 3,
+        [ProtoBuf.ProtoEnum(Name=@"RoleTransportType_GuildGuardHome", Value=4)]
+        RoleTransportType_GuildGuardHome = 4,
+        [ProtoBuf.ProtoEnum(Name=@"RoleTransportType_Fly", Value=5)]
+        RoleTransportType_Fly = 5
+    }
+
+    [ProtoBuf.ProtoContract(Name=@"SceneState")]
+    public enum SceneState
+    {
+        [ProtoBuf.ProtoEnum(Name=@"SceneState_INSTANCE_KALIMA", Value=0)]
+        SceneState_INSTANCE_KALIMA = 0,
+        [ProtoBuf.ProtoEnum(Name=@"SceneState_INSTANCE_CASTLE", Value=1)]
+        SceneState_INSTANCE_CASTLE = 1
+    }
+
+    [ProtoBuf.ProtoContract(Name=@"ShopType")]
+    public enum ShopType
+    {
+        [ProtoBuf.ProtoEnum(Name=@"Black", Value=0)]
+        Black = 0,
+        [ProtoBuf.ProtoEnum(Name=@"Vip", Value=1)]
+        Vip = 1
+    }
+
+    [ProtoBuf.ProtoContract(Name=@"SkillDmgType")]
+    public enum SkillDmgType
+    {
+        [ProtoBuf.ProtoEnum(Name=@"SkillDmgType_Miss", Value=0)]
+        SkillDmgType_Miss = 0,
+        [ProtoBuf.ProtoEnum(Name=@"SkillDmgType_Ignore", Value=1)]
+        SkillDmgType_Ignore = 1,
+        [ProtoBuf.ProtoEnum(Name=@"SkillDmgType_Lucky", Value=2)]
+        SkillDmgType_Lucky = 2,
+        [ProtoBuf.ProtoEnum(Name=@"SkillDmgType_Excellent", Value=3)]
+        SkillDmgType_Excellent = 3,
+        [ProtoBuf.ProtoEnum(Name=@"SkillDmgType_Critical", Value=4)]
+        SkillDmgType_Critical = 4,
+        [ProtoBuf.ProtoEnum(Name=@"SkillDmgType_Blood", Value=5)]
+        SkillDmgType_Blood = 5,
+        [ProtoBuf.ProtoEnum(Name=@"SkillDmgType_IgnoreResist", Value=6)]
+        SkillDmgType_IgnoreResist = 6,
+        [ProtoBuf.ProtoEnum(Name=@"SkillDmgType_Reflect", Value=7)]
+        SkillDmgType_Reflect = 7,
+        [ProtoBuf.ProtoEnum(Name=@"SkillDmgType_Invalid", Value=8)]
+        SkillDmgType_Invalid = 8,
+        [ProtoBuf.ProtoEnum(Name=@"SkillDmgType_Normal", Value=9)]
+        SkillDmgType_Normal = 9,
+        [ProtoBuf.ProtoEnum(Name=@"SkillDmgType_Cure", Value=10)]
+        SkillDmgType_Cure = 10
+    }
+
+    [ProtoBuf.ProtoContract(Name=@"StoryInstancePassResult")]
+    public enum StoryInstancePassResult
+    {
+        [ProtoBuf.ProtoEnum(Name=@"StoryInstancePassResult_A", Value=0)]
+        StoryInstancePassResult_A = 0,
+        [ProtoBuf.ProtoEnum(Name=@"StoryInstancePassResult_S", Value=1)]
+        StoryInstancePassResult_S = 1,
+        [ProtoBuf.ProtoEnum(Name=@"StoryInstancePassResult_SS", Value=2)]
+        StoryInstancePassResult_SS = 2,
+        [ProtoBuf.ProtoEnum(Name=@"StoryInstancePassResult_SSS", Value=3)]
+        StoryInstancePassResult_SSS = 3,
+        [ProtoBuf.ProtoEnum(Name=@"StoryInstancePassResult_None", Value=4)]
+        StoryInstancePassResult_None = 4
+    }
+
+    [ProtoBuf.ProtoContract(Name=@"InstanceType")]
+    public enum InstanceType
+    {
+        [ProtoBuf.ProtoEnum(Name=@"InstanceType_Activity", Value=0)]
+        InstanceType_Activity = 0,
+        [ProtoBuf.ProtoEnum(Name=@"InstanceType_Melee", Value=1)]
+        InstanceType_Melee = 1,
+        [ProtoBuf.ProtoEnum(Name=@"InstanceType_PVP", Value=2)]
+        InstanceType_PVP = 2,
+        [ProtoBuf.ProtoEnum(Name=@"InstanceType_Team", Value=3)]
+        InstanceType_Team = 3,
+        [ProtoBuf.ProtoEnum(Name=@"InstanceType_None", Value=4)]
+        InstanceType_None = 4,
+        [ProtoBuf.ProtoEnum(Name=@"InstanceType_Pandora", Value=5)]
+        InstanceType_Pandora = 5,
+        [ProtoBuf.ProtoEnum(Name=@"InstanceType_Story", Value=6)]
+        InstanceType_Story = 6
+    }
+}
