@@ -14,19 +14,26 @@ public static class AnimStateType
 	public const StateTransType AnimStateType_Skill_Trigger_end = StateTransType.Skill8;
 }
 
+/// <summary>
+/// Numbers: bit masks; MiracleMainCharacterSkillController tests attType & 4 where MiracleSkillLogic
+/// tests attType & _BIT2 under the same condition.
+/// </summary>
 public static class Common
 {
-	public const int _BIT7 = 0;
-	public const int _BIT2 = 1;
-	public const int _BIT3 = 2;
-	public const int _BIT0 = 3;
-	public const int _BIT1 = 4;
+	public const int _BIT7 = 128;
+	public const int _BIT2 = 4;
+	public const int _BIT3 = 8;
+	public const int _BIT0 = 1;
+	public const int _BIT1 = 2;
 }
 
+/// <summary>
+/// Numbers: exchange-box types of MiracleAllShopData (coin 1, cyanite 2, ticket 3).
+/// </summary>
 public static class ConvertType
 {
-	public const int ConvertDiamond = 0;
-	public const int ConvertTicket = 1;
+	public const int ConvertDiamond = 2;
+	public const int ConvertTicket = 3;
 }
 
 public static class DateTimeTool
@@ -117,43 +124,51 @@ public static class excelId
 	public const int constId103 = 8;
 }
 
+/// <summary>
+/// Numbers: the welfare page switch over ActivityComment.actTemplate; the comments there give 16..29,
+/// and each page matches the Proto.ActivityType of the same number.
+/// </summary>
 public static class ActivityCompleteConfigFactory
 {
-	public const int NOTICE_TYPE = 0;
-	public const int CARD_TYPE = 1;
-	public const int FIRST_CHARGE_TYPE = 2;
-	public const int DOUBLE_EXCHANGE_TYPE = 3;
-	public const int DOUBLE_NEW_TYPE = 4;
-	public const int UPSALL_CHEAP_TYPE = 5;
-	public const int UPSALL_NOW_TYPE = 6;
-	public const int EXCHANGE_TYPE = 7;
-	public const int DAILY_TYPE = 8;
-	public const int SEVENDAY_TYPE = 9;
-	public const int EXIT_RANK_TYPE = 10;
-	public const int NEUSERVER_CONSUMPTION_CHARGE_TYPE = 11;
-	public const int MONSTER_NIAN_TYPE = 12;
-	public const int WARRIOR_RETURN = 13;
-	public const int SKY_BOX = 14;
-	public const int SUPER_EXPERIENCE = 15;
-	public const int RECALL_GIFT = 16;
-	public const int CODE_RECALL = 17;
-	public const int ACK_FLOW = 18;
-	public const int SUPER_EXP = 19;
-	public const int CONSUM_REWARD = 20;
-	public const int OPEN_LEVEL_BROAD = 21;
-	public const int OPEN_ENHANCE_BROAD = 22;
-	public const int OPEN_GEM_BROAD = 23;
-	public const int OPEN_PET_BROAD = 24;
-	public const int OPEN_WING_BROAD = 25;
-	public const int OPEN_RECHARGE_BROAD = 26;
+	public const uint NOTICE_TYPE = (uint)Proto.ActivityType.ActivityType_Commnt;
+	public const uint CARD_TYPE = (uint)Proto.ActivityType.ActivityType_SaleStore;
+	public const uint FIRST_CHARGE_TYPE = (uint)Proto.ActivityType.ActivityType_TotalCharge;
+	public const uint DOUBLE_EXCHANGE_TYPE = (uint)Proto.ActivityType.ActivityType_RateLoot;
+	public const uint DOUBLE_NEW_TYPE = (uint)Proto.ActivityType.ActivityType_ExtraLoot;
+	public const uint UPSALL_CHEAP_TYPE = (uint)Proto.ActivityType.ActivityType_CheapBox;
+	public const uint UPSALL_NOW_TYPE = (uint)Proto.ActivityType.ActivityType_ValueCharge;
+	public const uint EXCHANGE_TYPE = (uint)Proto.ActivityType.ActivityType_Exchange;
+	public const uint DAILY_TYPE = (uint)Proto.ActivityType.ActivityType_ChargeDaily;
+	public const uint SEVENDAY_TYPE = (uint)Proto.ActivityType.ActivityType_Login;
+	public const uint EXIT_RANK_TYPE = (uint)Proto.ActivityType.ActivityType_ChargeRank;
+	public const uint NEUSERVER_CONSUMPTION_CHARGE_TYPE = (uint)Proto.ActivityType.ActivityType_ConsumeBack;
+	public const uint MONSTER_NIAN_TYPE = (uint)Proto.ActivityType.ActivityType_MonsterNian;
+	public const uint WARRIOR_RETURN = (uint)Proto.ActivityType.ActivityType_ReturnPlayerWarrior;
+	public const uint SKY_BOX = (uint)Proto.ActivityType.ActivityType_TreasureBox;
+	public const uint SUPER_EXPERIENCE = (uint)Proto.ActivityType.ActivityType_BuyBuff;
+	public const uint RECALL_GIFT = (uint)Proto.ActivityType.ActivityType_Reflux;
+	public const uint CODE_RECALL = (uint)Proto.ActivityType.ActivityType_ReturnRoleCode;
+	public const uint ACK_FLOW = (uint)Proto.ActivityType.ActivityType_RefluxGift;
+	public const uint SUPER_EXP = (uint)Proto.ActivityType.ActivityType_SuperExpBall;
+	public const uint CONSUM_REWARD = (uint)Proto.ActivityType.ActivityType_ConsumeRebates;
+	public const uint OPEN_LEVEL_BROAD = (uint)Proto.ActivityType.ActivityType_LevelRank;
+	public const uint OPEN_ENHANCE_BROAD = (uint)Proto.ActivityType.ActivityType_EquipEnhanceRank;
+	public const uint OPEN_GEM_BROAD = (uint)Proto.ActivityType.ActivityType_EquipGemRank;
+	public const uint OPEN_PET_BROAD = (uint)Proto.ActivityType.ActivityType_PetScoreRank;
+	public const uint OPEN_WING_BROAD = (uint)Proto.ActivityType.ActivityType_WingScoreRank;
+	public const uint OPEN_RECHARGE_BROAD = (uint)Proto.ActivityType.ActivityType_WorldChargeRank;
 }
 
 public static class EnumID
 {
+	/// <summary>
+	/// Numbers: SDKController.SendSDKInfoLogin reads the same version minor and major from ConstData 158
+	/// and 159.
+	/// </summary>
 	public enum ConstDataEnum
 	{
-		Main_Version = 0,
-		Build_Version = 1
+		Main_Version = 158,
+		Build_Version = 159
 	}
 	public enum BreakPoint
 	{
@@ -180,9 +195,12 @@ public static class GAMEPLAYER
 
 public static class AtlasPictureInfo
 {
+	/// <summary>
+	/// Numbers: atlasType 1 shows the pet lock.
+	/// </summary>
 	public enum PictureType
 	{
-		PetIcon = 0
+		PetIcon = 1
 	}
 }
 

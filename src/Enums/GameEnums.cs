@@ -30,22 +30,30 @@ public enum AttackFlag
 	AttackFlag_EnemyElite = 2
 }
 
+/// <summary>
+/// Numbers: PlayerPrefs "_selecttargettype" (default 0) is cast to it; MiracleUIGame turns on
+/// targetToggles[0..3] for Default, Player, Boss, Monster.
+/// </summary>
 public enum AttackSelectTargetType
 {
-	Target_Boss = 0,
-	Target_Default = 1,
-	Target_Monster = 2,
-	Target_Player = 3
+	Target_Boss = 2,
+	Target_Default = 0,
+	Target_Monster = 3,
+	Target_Player = 1
 }
 
+/// <summary>
+/// Numbers: cast from the PK-mode messages; MiracleUIHead.SetAtkMode shows language tips 429..434 for
+/// Peace, Self, Alliance, Team, All, Camp (429 + mode), and 0 (an unset pkType) is peace.
+/// </summary>
 public enum AttackType
 {
 	AttackType_Peace = 0,
 	AttackType_Self = 1,
-	AttackType_Camp = 2,
-	AttackType_Alliance = 3,
+	AttackType_Camp = 5,
+	AttackType_Alliance = 2,
 	AttackType_All = 4,
-	AttackType_Team = 5
+	AttackType_Team = 3
 }
 
 public enum AttributeEnglishType
@@ -53,22 +61,29 @@ public enum AttributeEnglishType
 	SkillAttr = 0
 }
 
+/// <summary>
+/// Numbers: the auction activity ids; GetActiveNameID lists them in this order and 0 is "no sub class"
+/// (MiracleTradeMarket, SetAuType casts the sub-class index).
+/// </summary>
 public enum AuctionActiveType
 {
-	AuctionActiveType_GuildBoss = 0,
-	AuctionActiveType_GuildInstance = 1,
-	AuctionActiveType_Kundun = 2,
-	AuctionActiveType_GuildManor = 3,
-	AuctionActiveType_LuoLanIns = 4,
-	AuctionActiveType_DragonFightIns = 5
+	AuctionActiveType_GuildBoss = 1,
+	AuctionActiveType_GuildInstance = 2,
+	AuctionActiveType_Kundun = 3,
+	AuctionActiveType_GuildManor = 4,
+	AuctionActiveType_LuoLanIns = 5,
+	AuctionActiveType_DragonFightIns = 6
 }
 
+/// <summary>
+/// Numbers: SetAuType: main class button 1 is SOUL, the others ITEM; the default class is Equip (0).
+/// </summary>
 public enum AuctionClass
 {
-	集市中心 = 0,
-	AuctionClass_Equip = 1,
-	SOUL = 2,
-	ITEM = 3
+	集市中心 = 3,
+	AuctionClass_Equip = 0,
+	SOUL = 1,
+	ITEM = 2
 }
 
 public enum BaseAttrType
@@ -136,9 +151,12 @@ public enum ChouWu_Setting
 	Other = 7
 }
 
+/// <summary>
+/// Numbers: MiracleUIShopItemInfo.BtnOpen: UIBtn holds Buy, Use, Sell and shows UIBtn[(int)type - 1].
+/// </summary>
 public enum ClickEvtType
 {
-	EvtType_Sell = 0,
+	EvtType_Sell = 3,
 	EvtType_Buy = 1,
 	EvtType_Use = 2
 }
@@ -166,18 +184,22 @@ public enum CoreConstEnum
 	SERVER_TIMEOUT = 0
 }
 
+/// <summary>
+/// Numbers: currency ids of MiracleHeroRole.GetRoleCurrencyOrItem: 1 ticket, 2 cyanite, 3 coin, 4 star,
+/// 5 magic cyanite, 6 guild contribution, 10 exp; element follows soul (11), as in DtoBaseAttr.
+/// </summary>
 public enum CurrencyType
 {
-	CurrencyType_Ticket = 0,
-	CurrencyType_Cyanite = 1,
-	CurrencyType_Coin = 2,
-	CurrencyType_Star = 3,
-	CurrencyType_MagCyanite = 4,
-	CurrencyType_GuildContri = 5,
-	CurrencyType_Element = 6,
-	Coin = 7,
-	CURRENCY_CYANITE = 8,
-	CURRENCY_TICKET = 9,
+	CurrencyType_Ticket = 1,
+	CurrencyType_Cyanite = 2,
+	CurrencyType_Coin = 3,
+	CurrencyType_Star = 4,
+	CurrencyType_MagCyanite = 5,
+	CurrencyType_GuildContri = 6,
+	CurrencyType_Element = 12,
+	Coin = 3,
+	CURRENCY_CYANITE = 2,
+	CURRENCY_TICKET = 1,
 	CurrencyType_Exp = 10
 }
 
@@ -204,14 +226,20 @@ public enum EConstData
 	medIcInegap = 0
 }
 
+/// <summary>
+/// Numbers: limitType 0 means no join condition (MiracleHeroAllience.NeedCondition).
+/// </summary>
 public enum EGuildLimitType
 {
 	GULT_NO = 0
 }
 
+/// <summary>
+/// Numbers: consumeEntry.flag: 0 is the open entry, the invited one is tested after it.
+/// </summary>
 public enum EInvitationModel
 {
-	CHS_INVITATE = 0
+	CHS_INVITATE = 1
 }
 
 public enum ENERGYTYPE
@@ -220,6 +248,9 @@ public enum ENERGYTYPE
 	MAGIC = 1
 }
 
+/// <summary>
+/// Numbers: ComMaxCoinExp id that is no currency.
+/// </summary>
 public enum EUnitType
 {
 	EUT_NONE = 0
@@ -241,6 +272,9 @@ public enum EnumOperateCode
 	Petassisthelp = 0
 }
 
+/// <summary>
+/// Numbers: pet steps: MiracleUIPetCombination tests step from Step1 to Step5; UnLockStepNum_Five is 5.
+/// </summary>
 public enum EnumPetStep
 {
 	Step0 = 0,
@@ -251,9 +285,12 @@ public enum EnumPetStep
 	Step5 = 5
 }
 
+/// <summary>
+/// Numbers: pet potential colour 1 is white (MiracleUIPetPreview).
+/// </summary>
 public enum EnumQualityColor
 {
-	WHITE = 0
+	WHITE = 1
 }
 
 public enum EnumSkillType
@@ -261,29 +298,37 @@ public enum EnumSkillType
 	Assist = 0
 }
 
+/// <summary>
+/// Numbers: item position ids of EquipBaseInfo.position: ToolHelper.5 switches list them in this order;
+/// position 3 is two-handed ("position == 3 ? 2 : 1"), and 1, 2, 3, 11 are the weapon slots placed flat
+/// on the ground.
+/// </summary>
 public enum EquipPos
 {
-	EquipPos_Ring = 0,
-	EquipPos_HandAll = 1,
-	EquipPos_HandLeft = 2,
-	EquipPos_HandRight = 3,
-	EquipPos_HandDouble = 4,
-	EquipPos_Head = 5,
-	EquipPos_Armor = 6,
-	EquipPos_Leg = 7,
-	EquipPos_Gauntlets = 8,
-	EquipPos_Shoot = 9,
-	EquipPos_Neck = 10,
-	EquipPos_HandLeftToRight = 11,
-	EquipPos_HandRightToLeft = 12,
-	EquipPos_Shining = 13
+	EquipPos_Ring = 10,
+	EquipPos_HandAll = 11,
+	EquipPos_HandLeft = 1,
+	EquipPos_HandRight = 2,
+	EquipPos_HandDouble = 3,
+	EquipPos_Head = 4,
+	EquipPos_Armor = 5,
+	EquipPos_Leg = 6,
+	EquipPos_Gauntlets = 7,
+	EquipPos_Shoot = 8,
+	EquipPos_Neck = 9,
+	EquipPos_HandLeftToRight = 12,
+	EquipPos_HandRightToLeft = 13,
+	EquipPos_Shining = 14
 }
 
+/// <summary>
+/// Numbers: item type 1 is equipment (MiracleUIRebackBag); the other two are ItemColor qualities.
+/// </summary>
 public enum EquipType
 {
-	Type_Equip = 0,
-	Type_Orange = 1,
-	Type_Blue = 2
+	Type_Equip = 1,
+	Type_Orange = 9,
+	Type_Blue = 3
 }
 
 public enum ErrorId
@@ -400,10 +445,13 @@ public enum GodEquipActivateAttrType
 	GEATTRT_LOCKD = 0
 }
 
+/// <summary>
+/// Numbers: item ids of GetRoleCurrencyOrItem: 3 coin, 10 exp.
+/// </summary>
 public enum GoodType
 {
-	EItemUID_GOLD = 0,
-	EItemUID_EXP = 1
+	EItemUID_GOLD = 3,
+	EItemUID_EXP = 10
 }
 
 public enum GuildBuildingType
@@ -441,12 +489,16 @@ public enum GuildPartyState
 	GuildPartyState_QuizStart = 3
 }
 
+/// <summary>
+/// Numbers: position ids in hundreds: CanAbandomLeader looks for 400 (the leader);
+/// GuildLevelInfo.positionNum lists "400#1|300#2".
+/// </summary>
 public enum GuildPosition
 {
-	GuildPosition_Normal = 0,
-	GuildPosition_DeputyLeader = 1,
-	GuildPosition_Presbyter = 2,
-	GuildPosition_Owner = 3
+	GuildPosition_Normal = 100,
+	GuildPosition_DeputyLeader = 300,
+	GuildPosition_Presbyter = 200,
+	GuildPosition_Owner = 400
 }
 
 public enum GuildSortType
@@ -456,22 +508,26 @@ public enum GuildSortType
 	GuildSortType_Level = 2
 }
 
+/// <summary>
+/// Numbers: hang task ids: MiracleHangerControl gives tasks 1, 4 and 5 a second option, which
+/// MiracleUIHangerSetting shows for reward, devil and blood; the ids run in the order of both lists.
+/// </summary>
 public enum HangerType
 {
-	ReWardTask = 0,
-	CaravanTask = 1,
-	HungtingTask = 2,
-	DevilInstance = 3,
-	BloodInstance = 4,
-	TreasureInstance = 5,
-	BattleAncientInstance = 6,
-	PagodaInstance = 7,
-	MainTask = 8,
-	SingleInstance = 9,
-	KiLaMa = 10,
-	JJC = 11,
-	Worship = 12,
-	Hang = 13
+	ReWardTask = 1,
+	CaravanTask = 2,
+	HungtingTask = 3,
+	DevilInstance = 4,
+	BloodInstance = 5,
+	TreasureInstance = 6,
+	BattleAncientInstance = 7,
+	PagodaInstance = 8,
+	MainTask = 9,
+	SingleInstance = 10,
+	KiLaMa = 11,
+	JJC = 12,
+	Worship = 13,
+	Hang = 14
 }
 
 public enum HeadIconUnlockType
@@ -495,9 +551,12 @@ public enum HitPointType
 	HitPointType_Target = 1
 }
 
+/// <summary>
+/// Numbers: atlasType 1 shows the pet lock.
+/// </summary>
 public enum ICONTYPE
 {
-	petFace = 0
+	petFace = 1
 }
 
 public enum ITEMCOLOR
@@ -508,10 +567,13 @@ public enum ITEMCOLOR
 	PURPLE = 3
 }
 
+/// <summary>
+/// Numbers: story instance modes after normal (1): 2 and 3 (MiracleInstanceEnter).
+/// </summary>
 public enum InstanceDifficultyType
 {
-	Difficulty = 0,
-	Hell = 1
+	Difficulty = 2,
+	Hell = 3
 }
 
 public enum ItemApperType
@@ -519,32 +581,40 @@ public enum ItemApperType
 	ITEM_APPER_EQUIP = 0
 }
 
+/// <summary>
+/// Numbers: currency item ids: ticket 1, cyanite 2, coin 3.
+/// </summary>
 public enum ItemCoinShopType
 {
-	itemcoin_ticket = 0,
-	itemcoin_cyanite = 1,
-	itemcoin_coin = 2
+	itemcoin_ticket = 1,
+	itemcoin_cyanite = 2,
+	itemcoin_coin = 3
 }
 
+/// <summary>
+/// Numbers: item quality: colour 1 is white (quality frames hidden for 1), 2 green, then blue, purple,
+/// gold; 8, 9 and 12 glow (MiracleUISpawnPool), Samsung (three star) and AngelWeapon get their own
+/// sprite and effect.
+/// </summary>
 public enum ItemColor
 {
-	ItemColor_White = 0,
-	ItemColor_Green = 1,
-	ItemColor_Star_1 = 2,
-	ItemColor_Star_2 = 3,
-	ItemColor_None = 4,
-	ItemColor_Blue = 5,
-	ItemColor_Purple = 6,
-	Item_White = 7,
-	Item_Green = 8,
-	Item_Blue = 9,
-	Item_Purple = 10,
-	ItemColor_Samsung = 11,
+	ItemColor_White = 1,
+	ItemColor_Green = 2,
+	ItemColor_Star_1 = 6,
+	ItemColor_Star_2 = 7,
+	ItemColor_None = 0,
+	ItemColor_Blue = 3,
+	ItemColor_Purple = 4,
+	Item_White = 1,
+	Item_Green = 2,
+	Item_Blue = 3,
+	Item_Purple = 4,
+	ItemColor_Samsung = 8,
 	ItemColor_AngelWeapon = 12,
-	ItemColor_Star_3 = 13,
-	ItemColor_Gold = 14,
-	ItemColor_Orange = 15,
-	ItemColor_Angel = 16
+	ItemColor_Star_3 = 8,
+	ItemColor_Gold = 5,
+	ItemColor_Orange = 9,
+	ItemColor_Angel = 10
 }
 
 public enum ItemEffectType
@@ -604,29 +674,37 @@ public enum ItemLinKType
 	Link_TransformerSkin = 39
 }
 
+/// <summary>
+/// Numbers: ItemInfo.type: 1 is equipment everywhere; the panels switch in the order Equip, Material,
+/// Consume, Currency, PetSkillBook, Pandora; type 4 counts as coin (MiracleUIHorseEquipInfo) and type 6
+/// with useType 19 is the Pandora item (MiraclePandoraReward).
+/// </summary>
 public enum ItemType
 {
-	ItemType_Equip = 0,
-	ItemType_Material = 1,
-	ItemType_Consume = 2,
-	ItemType_Currency = 3,
-	ItemType_PetSkillBook = 4,
-	ItemType_Pandora = 5,
-	ItemTypeSuit = 6,
-	ItemTypeWingEffect = 7,
-	ItemTypeUnderFootEffect = 8,
-	ItemTypeCharm = 9,
-	MONSTER_SOUL = 10,
-	ItemType_Gem = 11,
-	IngoreItem = 12,
-	ItemType_None = 13,
-	ItemType_Rune = 14,
-	ItemType_Null = 15
+	ItemType_Equip = 1,
+	ItemType_Material = 2,
+	ItemType_Consume = 3,
+	ItemType_Currency = 4,
+	ItemType_PetSkillBook = 5,
+	ItemType_Pandora = 6,
+	ItemTypeSuit = 9,
+	ItemTypeWingEffect = 10,
+	ItemTypeUnderFootEffect = 11,
+	ItemTypeCharm = 12,
+	MONSTER_SOUL = 13,
+	ItemType_Gem = 7,
+	IngoreItem = 14,
+	ItemType_None = 0,
+	ItemType_Rune = 8,
+	ItemType_Null = -1
 }
 
+/// <summary>
+/// Numbers: atlasType 1 shows the pet lock.
+/// </summary>
 public enum Itemtype_Tag
 {
-	atlas_petequipmnet = 0
+	atlas_petequipmnet = 1
 }
 
 public enum LANGUAGE
@@ -667,9 +745,13 @@ public enum LanguageIdEnum
 	TIPS_HUODONGFUBEN_TICKET = 3
 }
 
+/// <summary>
+/// Numbers: Unity layer 5 is the UI layer (comments in MiracleUIPetQualificationPanel and
+/// MiracleUIAllienceRuneBuildControl).
+/// </summary>
 public enum Layer
 {
-	UI = 0
+	UI = 5
 }
 
 public enum MaterialFuncType
@@ -692,9 +774,13 @@ public enum MessageID
 	ID_CmdVipDailyGiftDataReq = 11
 }
 
+/// <summary>
+/// Numbers: MiralceUIAuctionHouseManager.CurShowType: 1 is the listing (default), 3 the trade record
+/// with its pages.
+/// </summary>
 public enum MiracleAuctionType
 {
-	记录 = 0,
+	记录 = 3,
 	展示盘 = 1
 }
 
@@ -705,16 +791,25 @@ public enum MiracleEventItemInfoType
 	ImprisonedIslandInfo = 2
 }
 
+/// <summary>
+/// Numbers: MonsterInfo type 8 is the one with a mercenary owner (pets).
+/// </summary>
 public enum MiracleMonsterType
 {
-	MonsterType_Pet = 0
+	MonsterType_Pet = 8
 }
 
+/// <summary>
+/// Numbers: passed to ComMaxCoinExp as the bound-gold id, like RewardType.REWARD_TYPE_BINDGOLD.
+/// </summary>
 public enum MiraclePropertyEnum
 {
-	GoldBind = 0
+	GoldBind = 10
 }
 
+/// <summary>
+/// Numbers: switch over the 0-based list position i (the label shows i + 1).
+/// </summary>
 public enum MiracleRankEnum
 {
 	First = 0,
@@ -722,24 +817,32 @@ public enum MiracleRankEnum
 	Third = 2
 }
 
+/// <summary>
+/// Numbers: language ids in the names.
+/// </summary>
 public enum MiracleTextIDEnum
 {
-	ID_20003 = 0,
-	ID_5450 = 1,
-	ID_5449 = 2
+	ID_20003 = 20003,
+	ID_5450 = 5450,
+	ID_5449 = 5449
 }
 
+/// <summary>
+/// Numbers: MonsterInfo.type: 1 normal, 2 elite, 3 and 6 boss-like (MiraclePlayerHangController
+/// priorities), 4 summon and 5 bullet (MiracleGlobal.40 handles type 4 as summon, 5 as bullet), 8 the
+/// mercenary/pet type (MiracleHudInfo); the rest follow.
+/// </summary>
 public enum MonsterType
 {
-	MonsterType_Summon = 0,
-	MonsterType_Fly = 1,
-	MonsterType_IllusionBoss = 2,
+	MonsterType_Summon = 4,
+	MonsterType_Fly = 5,
+	MonsterType_IllusionBoss = 7,
 	MonsterType_Boss = 3,
-	MonsterType_Jingying = 4,
-	MonsterType_Monster = 5,
-	MonsterType_SHABI = 6,
-	MonsterType_WorldBoss = 7,
-	FriendshipMonster = 8
+	MonsterType_Jingying = 2,
+	MonsterType_Monster = 1,
+	MonsterType_SHABI = 9,
+	MonsterType_WorldBoss = 6,
+	FriendshipMonster = 10
 }
 
 public enum NTFGuideState
@@ -783,6 +886,10 @@ public enum OCC
 	OT_Assassin_Chimmy2 = 8
 }
 
+/// <summary>
+/// Numbers: MiracleUIOccRes: the list position is the value; processCamp == roleCamp gives 1 (friend),
+/// else 2.
+/// </summary>
 public enum OccResCamp
 {
 	Neutral = 0,
@@ -790,27 +897,34 @@ public enum OccResCamp
 	Enemy = 2
 }
 
+/// <summary>
+/// Numbers: occupation 0 is none; the three base classes are 1, 4 and 7.
+/// </summary>
 public enum OccupationID
 {
 	OCCUPATION_NONE = 0,
 	OCCUPATION_WARRIOR = 1,
-	OCCUPATION_HUNTER = 2,
-	OCCUPATION_GUARDIAN = 3
+	OCCUPATION_HUNTER = 4,
+	OCCUPATION_GUARDIAN = 7
 }
 
+/// <summary>
+/// Numbers: occupation ids: 1-3 swordsman, 4-6 archer, 7-9 wizard (MiracleTaskMoveControl picks the
+/// swordman/archer/wizard rewards by them).
+/// </summary>
 public enum OccupationType
 {
 	Occupation_None = 0,
-	Occupation_Base = 1,
-	Occupation_Swardman_Base = 2,
-	Occupation_Wizerd_Base = 3,
+	Occupation_Base = 10,
+	Occupation_Swardman_Base = 1,
+	Occupation_Wizerd_Base = 7,
 	Occupation_Archer_Base = 4,
-	Occupation_Swardman_Rider = 5,
-	Occupation_Swardman_Demon = 6,
-	Occupation_Archer_Expert = 7,
-	Occupation_Archer_Holy = 8,
-	Occupation_Wizerd_Element = 9,
-	Occupation_Wizerd_Magus = 10
+	Occupation_Swardman_Rider = 2,
+	Occupation_Swardman_Demon = 3,
+	Occupation_Archer_Expert = 5,
+	Occupation_Archer_Holy = 6,
+	Occupation_Wizerd_Element = 8,
+	Occupation_Wizerd_Magus = 9
 }
 
 public enum OpenPanelType
@@ -888,10 +1002,14 @@ public enum ReliveType
 	BattleRelive = 7
 }
 
+/// <summary>
+/// Numbers: ComMaxCoinExp is called with item id 3 for coin
+/// (MiracleWelfareNeuServerOpenServerWingLeadBroad).
+/// </summary>
 public enum RewardType
 {
-	REWARD_TYPE_GOLD = 0,
-	REWARD_TYPE_BINDGOLD = 1
+	REWARD_TYPE_GOLD = 3,
+	REWARD_TYPE_BINDGOLD = 10
 }
 
 public enum SAWAKU_TYPE
@@ -921,6 +1039,9 @@ public enum SelectTargetType
 	Target_Green = 3
 }
 
+/// <summary>
+/// Numbers: MiracleUISetting: the toggle array index is the SetPage value (BtnNum01..05).
+/// </summary>
 public enum SetPage
 {
 	System = 0,
@@ -1012,17 +1133,21 @@ public enum TalentOpType
 	eTOT_Plus = 0
 }
 
+/// <summary>
+/// Numbers: TaskInfo.taskClass as TaskClassEnum: 1 the main/normal task, 2 the reward scroll
+/// (OfferReward), 4 occupation, 5 guide; guild tasks are looked up as class 1 in the guild data.
+/// </summary>
 public enum TaskClass
 {
-	Task_Class_Normal = 0,
-	Task_Class_Branch = 1,
-	Task_Class_Occupation = 2,
-	Task_Class_ScrollTasktk = 3,
-	Task_Class_allience_task = 4,
-	Task_Class_Main_Story = 5,
-	Task_Class_powerlevling = 6,
-	Task_Class_NormalTask = 7,
-	Task_Class_AMagicalanimal = 8
+	Task_Class_Normal = 1,
+	Task_Class_Branch = 0,
+	Task_Class_Occupation = 4,
+	Task_Class_ScrollTasktk = 2,
+	Task_Class_allience_task = 6,
+	Task_Class_Main_Story = 1,
+	Task_Class_powerlevling = 5,
+	Task_Class_NormalTask = 3,
+	Task_Class_AMagicalanimal = 7
 }
 
 public enum TaskType
@@ -1124,9 +1249,12 @@ public enum UITargetType
 	UIEquip = 0
 }
 
+/// <summary>
+/// Numbers: petData.step >= 1 && petData.step <= (int)UnLockStepNum_Five.
+/// </summary>
 public enum UnLockStepNum
 {
-	UnLockStepNum_Five = 0
+	UnLockStepNum_Five = 5
 }
 
 public enum WelfareIndex

@@ -1,21 +1,24 @@
 public partial class MiracleHangerControl
 {
+	/// <summary>
+	/// Numbers: same ids as HangerType (MiracleUIHangerSetting lists them in that order).
+	/// </summary>
 	public enum HANGER_TYPE_ID
 	{
-		REWARD_TASK = 0,
-		REWARD_TRADE_CARAVAN = 1,
-		HUNTING = 2,
-		DEVIL_INSTANCE = 3,
-		BLOOD_INSTANCE = 4,
-		TREASURE_INSTANCE = 5,
-		BATTLE_ANCIENT = 6,
-		PAGODA_INSTANCE = 7,
-		MAIN_TASK = 8,
-		SINGLE_INSTANCE = 9,
-		WL_MONSTER = 10,
-		JJC = 11,
-		WOR_SHIP = 12,
-		FiELD_HANG = 13
+		REWARD_TASK = 1,
+		REWARD_TRADE_CARAVAN = 2,
+		HUNTING = 3,
+		DEVIL_INSTANCE = 4,
+		BLOOD_INSTANCE = 5,
+		TREASURE_INSTANCE = 6,
+		BATTLE_ANCIENT = 7,
+		PAGODA_INSTANCE = 8,
+		MAIN_TASK = 9,
+		SINGLE_INSTANCE = 10,
+		WL_MONSTER = 11,
+		JJC = 12,
+		WOR_SHIP = 13,
+		FiELD_HANG = 14
 	}
 }
 
@@ -75,9 +78,12 @@ public partial class SDKController
 
 public partial class MiracleCmd
 {
+	/// <summary>
+	/// Numbers: MiracleBuffMessage counts source 1 as kill exp.
+	/// </summary>
 	public enum CmdAttrLevelExpNtfSource
 	{
-		fight = 0,
-		exppool = 1
+		fight = 1,
+		exppool = 2
 	}
 }

@@ -1,14 +1,19 @@
 namespace MiracleEnumType
 {
+	/// <summary>
+	/// Numbers: MiracleChatPanel.SelectChatDisplay casts the channel tab index: 1 guild, 2 team, 3 notice,
+	/// 5 cross realm (the tab that then reads list 6); tab 0 is stored as Chat_World "whatever the cast
+	/// gave", so Chat_World is not 0.
+	/// </summary>
 	public enum ChatState
 	{
-		Chat_World = 0,
-		Chat_Null = 1,
-		Chat_Guild = 2,
-		Chat_Sys = 3,
-		Chat_Team = 4,
+		Chat_World = 6,
+		Chat_Null = 0,
+		Chat_Guild = 1,
+		Chat_Sys = 4,
+		Chat_Team = 2,
 		Chat_CrossRelam = 5,
-		Chat_Notice = 6,
+		Chat_Notice = 3,
 		Chat_Private = 7,
 		Chat_Recent = 8
 	}
@@ -31,24 +36,28 @@ namespace MiracleEnumType
 		Others = 2
 	}
 
+	/// <summary>
+	/// Numbers: instance typeId 1 is the story instance (MiracleInstanceEnter, MiracleInstanceManager test
+	/// typeId == 1 with chapter).
+	/// </summary>
 	public enum InstanceType
 	{
 		TeamInstance = 0,
-		BattleInstance = 1,
-		GuildGatherInstance = 2,
-		AllienceManroInstacne = 3,
-		LuoLanInstance = 4,
-		DragonHegemonyInstance = 5,
-		StoryInstance = 6,
-		EventInstance = 7,
-		MonsterInvasion = 8,
-		ArenaInstance = 9,
-		ClimbTowerInstance = 10,
-		MatchInstance = 11,
-		PVPInstance = 12,
-		KDBossInstance = 13,
-		MeleeInstance = 14,
-		Story = 15
+		BattleInstance = 2,
+		GuildGatherInstance = 3,
+		AllienceManroInstacne = 4,
+		LuoLanInstance = 5,
+		DragonHegemonyInstance = 6,
+		StoryInstance = 7,
+		EventInstance = 8,
+		MonsterInvasion = 9,
+		ArenaInstance = 10,
+		ClimbTowerInstance = 11,
+		MatchInstance = 12,
+		PVPInstance = 13,
+		KDBossInstance = 14,
+		MeleeInstance = 15,
+		Story = 1
 	}
 
 	public enum WareHouseType
@@ -67,18 +76,22 @@ namespace MiracleEnumType
 		UIInAppPurchase = 4
 	}
 
+	/// <summary>
+	/// Numbers: TaskInfo.taskClass: 1 main line (MiracleGlobal.30), 2 reward/offer (completed class-2 opens
+	/// the reward page), 4 class change (isShow), 5 guide; the rest follow.
+	/// </summary>
 	public enum TaskClassEnum
 	{
 		NromalTask = 0,
-		AllienceTask = 1,
-		BranchTask = 2,
-		RewardTask = 3,
-		MainlineTask = 4,
-		ClassChange = 5,
-		AllienceCaravan = 6,
-		TractTask = 7,
-		Bounty = 8,
-		Guide = 9,
+		AllienceTask = 6,
+		BranchTask = 3,
+		RewardTask = 2,
+		MainlineTask = 1,
+		ClassChange = 4,
+		AllienceCaravan = 7,
+		TractTask = 8,
+		Bounty = 9,
+		Guide = 5,
 		AllienceGuradHome = 10
 	}
 
@@ -149,20 +162,26 @@ namespace MiracleEnumType
 		TimeRelive = 5
 	}
 
+	/// <summary>
+	/// Numbers: same quality numbers as ItemColor.
+	/// </summary>
 	public enum ItemColor
 	{
-		WHITE = 0,
-		GREEN = 1,
-		GLOD = 2,
+		WHITE = 1,
+		GREEN = 2,
+		GLOD = 5,
 		BULE = 3,
 		PURPLE = 4
 	}
 
+	/// <summary>
+	/// Numbers: same MonsterInfo.type numbers as MonsterType (Boss 3).
+	/// </summary>
 	public enum MonsterType
 	{
-		Trap = 0,
-		Boss = 1,
-		StaticTrap = 2
+		Trap = 11,
+		Boss = 3,
+		StaticTrap = 12
 	}
 
 	public enum AudioType
@@ -178,11 +197,17 @@ namespace MiracleEnumType
 		Monster = 3
 	}
 
+	/// <summary>
+	/// Numbers: summon owner type 1 is a pet.
+	/// </summary>
 	public enum SummonOwnerType
 	{
-		Pet = 0
+		Pet = 1
 	}
 
+	/// <summary>
+	/// Numbers: ItemInfo.type 1 is equipment.
+	/// </summary>
 	public enum itemType
 	{
 		Medicine = 0,
@@ -196,12 +221,15 @@ namespace MiracleEnumType
 		Gem = 8
 	}
 
+	/// <summary>
+	/// Numbers: ItemInfo.useType 19 is the Pandora use (MiraclePandoraReward: type 6 and useType 19).
+	/// </summary>
 	public enum ItemUseType
 	{
 		EXP1 = 0,
 		EXP2 = 1,
 		SuitGet = 2,
-		UsePandora = 3
+		UsePandora = 19
 	}
 
 	public enum AudioEvent
@@ -225,13 +253,16 @@ namespace MiracleEnumType
 		Purple = 0
 	}
 
+	/// <summary>
+	/// Numbers: story instance mode 1 is the normal one (mode 2 and 3 get locks, MiracleInstanceEnter).
+	/// </summary>
 	public enum InstanceMode
 	{
 		StortInstance = 0,
-		TeamInstance = 1,
-		ClimbTowerInstance = 2,
-		MatchInstance = 3,
-		Normal = 4
+		TeamInstance = 2,
+		ClimbTowerInstance = 3,
+		MatchInstance = 4,
+		Normal = 1
 	}
 
 	public enum TaskForce
@@ -305,9 +336,12 @@ namespace MiracleEnumType
 		TaskSuccess = 0
 	}
 
+	/// <summary>
+	/// Numbers: instance typeId 1 is the story instance.
+	/// </summary>
 	public enum instanceType
 	{
-		Game = 0
+		Game = 1
 	}
 
 	public enum InstanceTargetType
@@ -334,12 +368,15 @@ namespace MiracleEnumType
 		KindPatrolKey = 1
 	}
 
+	/// <summary>
+	/// Numbers: ItemInfo.type as ItemType: 5 pet skill book, 6 Pandora, 8 rune.
+	/// </summary>
 	public enum ItemType
 	{
-		PandoraWand = 0,
-		Pet = 1,
-		ItemType_SkillLexicon = 2,
-		ItemType_Rune = 3
+		PandoraWand = 6,
+		Pet = 0,
+		ItemType_SkillLexicon = 5,
+		ItemType_Rune = 8
 	}
 
 	public enum TaskActionEnum
@@ -368,6 +405,9 @@ namespace MiracleEnumType
 		NPCTYPE_MONSTER = 15
 	}
 
+	/// <summary>
+	/// Numbers: setting quality levels.
+	/// </summary>
 	public enum ParticleQuality
 	{
 		Low = 0,
@@ -406,11 +446,14 @@ namespace MiracleEnumType
 		NULL = 4
 	}
 
+	/// <summary>
+	/// Numbers: ShopItenInfo.coinType as currency ids: coin 3, cyanite 2, ticket 1.
+	/// </summary>
 	public enum AssetType
 	{
-		COIN = 0,
-		CYANITE = 1,
-		TICKET = 2
+		COIN = 3,
+		CYANITE = 2,
+		TICKET = 1
 	}
 
 	public enum TaskShowID
@@ -429,9 +472,13 @@ namespace MiracleEnumType
 		xinshoufuli = 1
 	}
 
+	/// <summary>
+	/// Numbers: guild task class 1 is the building task (MiracleTaskWindowMenu sorts guild class 1 into the
+	/// building list).
+	/// </summary>
 	public enum AllienceTaskClass
 	{
-		BuildTask = 0
+		BuildTask = 1
 	}
 
 	public static class HandlePlayerType
@@ -440,38 +487,54 @@ namespace MiracleEnumType
 		public const int agree = 1;
 	}
 
+	/// <summary>
+	/// Numbers: ItemInfo.canSell 2 has a market cool-down (MiracleUIItemInfo), which ConverMarketCdTime
+	/// shows for CantAuction; item type 1 is equipment.
+	/// </summary>
 	public enum ITEM_TYPE
 	{
-		CantAuction = 0,
+		CantAuction = 2,
 		EQUIP = 1
 	}
 
+	/// <summary>
+	/// Numbers: ItemInfo.type of gems, as ItemType.ItemType_Gem.
+	/// </summary>
 	public enum ITEMSUITTYPE
 	{
-		GEM = 0
+		GEM = 7
 	}
 
+	/// <summary>
+	/// Numbers: occupation ids 1-9 in the order MiracleTradeMarket lists them.
+	/// </summary>
 	public enum HeroOccupation
 	{
-		Warrior = 0,
-		GodSlayer = 1,
-		Ranger = 2,
-		Myrmidon = 3,
-		Swordertator = 4,
-		Wizard = 5,
-		Melee = 6,
-		GladiatorRange = 7,
-		BladeDancer = 8
+		Warrior = 1,
+		GodSlayer = 2,
+		Ranger = 3,
+		Myrmidon = 4,
+		Swordertator = 5,
+		Wizard = 6,
+		Melee = 7,
+		GladiatorRange = 8,
+		BladeDancer = 9
 	}
 
+	/// <summary>
+	/// Numbers: ItemInfo.canSell 2 is sold on the market (MiracleUIItemInfo shows the market lock for 2).
+	/// </summary>
 	public enum CanSaleType
 	{
-		MarketSale = 0
+		MarketSale = 2
 	}
 
+	/// <summary>
+	/// Numbers: Unity layer 5 is the UI layer.
+	/// </summary>
 	public enum LayerType
 	{
-		UI = 0
+		UI = 5
 	}
 
 	public enum ItemGridType
@@ -500,11 +563,14 @@ namespace MiracleEnumType
 		Diamond = 1
 	}
 
+	/// <summary>
+	/// Numbers: currency item ids (GetRoleCurrencyOrItem): coin 3, cyanite 2, ticket 1.
+	/// </summary>
 	public enum VirtualCurrencyType
 	{
-		VirtualCurrencyType_Gold = 0,
-		VirtualCurrencyType_Crystal = 1,
-		VirtualCurrencyType_Diamond = 2
+		VirtualCurrencyType_Gold = 3,
+		VirtualCurrencyType_Crystal = 2,
+		VirtualCurrencyType_Diamond = 1
 	}
 
 	public enum UIShopType
@@ -534,9 +600,12 @@ namespace MiracleEnumType
 		public const int VIP3_OPEN_PRE = 1;
 	}
 
+	/// <summary>
+	/// Numbers: item colour 1 is white.
+	/// </summary>
 	public enum ItemQuality
 	{
-		WHITE = 0
+		WHITE = 1
 	}
 
 	public enum FormatStringType
@@ -549,9 +618,12 @@ namespace MiracleEnumType
 		RefineLab = 5
 	}
 
+	/// <summary>
+	/// Numbers: ItemInfo.canSell: 2 sells (sell button with canSell == 2), 1 or 2 recycles.
+	/// </summary>
 	public enum ItemCollected
 	{
-		Collectible_Yes = 0,
+		Collectible_Yes = 2,
 		Collectible_Number = 1
 	}
 
@@ -560,9 +632,12 @@ namespace MiracleEnumType
 		SuitSkillId = 0
 	}
 
+	/// <summary>
+	/// Numbers: AttrInfo.attrType 2 is shown as a percentage (value * 0.01 and "%").
+	/// </summary>
 	public enum AttrType
 	{
-		Percent = 0
+		Percent = 2
 	}
 
 	public enum SurfaceStringType
@@ -574,9 +649,13 @@ namespace MiracleEnumType
 		EquipPropertyAgt = 4
 	}
 
+	/// <summary>
+	/// Numbers: gem attrType 1 is the per-mille kind (ToolHelper.7 and MiracleUIGemItem test attrType ==
+	/// 1).
+	/// </summary>
 	public enum GemAttrType
 	{
-		Permillage = 0
+		Permillage = 1
 	}
 
 	public static class EquipStrenEvtType
@@ -599,10 +678,13 @@ namespace MiracleEnumType
 		LevelWearEquip = 3
 	}
 
+	/// <summary>
+	/// Numbers: ItemInfo.type 1 is equipment.
+	/// </summary>
 	public enum ItemTypeEnum
 	{
-		EQUIPMENT = 0,
-		PRACTICE_LIFE_SKILL_BOOK = 1,
+		EQUIPMENT = 1,
+		PRACTICE_LIFE_SKILL_BOOK = 0,
 		NATURAL_DRUG = 2,
 		TIME_REDUCED_ITEM = 3,
 		ITEM_BECOME_CAT = 4,
@@ -632,10 +714,13 @@ namespace MiracleEnumType
 		Point = 0
 	}
 
+	/// <summary>
+	/// Numbers: MiracleUISetting page indexes (SetPage): Hang 2, Hanger 4.
+	/// </summary>
 	public enum TabPage
 	{
-		HangTab = 0,
-		AutomaticTab = 1
+		HangTab = 2,
+		AutomaticTab = 4
 	}
 
 	public enum TimerType
@@ -647,59 +732,84 @@ namespace MiracleEnumType
 		mid = 4
 	}
 
+	/// <summary>
+	/// Numbers: configSkillSelectPage = First + 1 is the 1-based page; the page toggles are named "1" to
+	/// SkillConfigGroup_MAX.
+	/// </summary>
 	public enum SkillConfigGroup
 	{
-		SkillConfigGroup_MAX = 0,
-		SkillConfigGroup_First = 1,
-		SkillConfigGroup_Second = 2
+		SkillConfigGroup_MAX = 2,
+		SkillConfigGroup_First = 0,
+		SkillConfigGroup_Second = 1
 	}
 
+	/// <summary>
+	/// Numbers: index into skill_darks (the two tabs).
+	/// </summary>
 	public enum UISkillType
 	{
 		UISkillType_Initiative = 0,
 		UISkillType_Passive = 1
 	}
 
+	/// <summary>
+	/// Numbers: language ids in the names.
+	/// </summary>
 	public enum SkillConstType
 	{
-		SkillConstType_95 = 0,
-		SkillConstType_51 = 1,
-		SkillConstType_75 = 2,
-		SkillConstType_49 = 3,
-		SkillConstType_55 = 4,
-		SkillConstType_18 = 5,
-		SkillConstType_1142 = 6,
-		SkillConstType_1146 = 7,
-		SkillConstType_1139 = 8
+		SkillConstType_95 = 95,
+		SkillConstType_51 = 51,
+		SkillConstType_75 = 75,
+		SkillConstType_49 = 49,
+		SkillConstType_55 = 55,
+		SkillConstType_18 = 18,
+		SkillConstType_1142 = 1142,
+		SkillConstType_1146 = 1146,
+		SkillConstType_1139 = 1139
 	}
 
+	/// <summary>
+	/// Numbers: the names say the numbers.
+	/// </summary>
 	public enum ConstType
 	{
 		ConstType_0 = 0,
 		ConstType_1 = 1,
-		ConstType_Negative1 = 2
+		ConstType_Negative1 = -1
 	}
 
+	/// <summary>
+	/// Numbers: language id in the name.
+	/// </summary>
 	public enum LanguageFormatType
 	{
-		LanguageFormatType_1534 = 0,
-		LanguageFormatType_VIPLoss = 1
+		LanguageFormatType_1534 = 1534,
+		LanguageFormatType_VIPLoss = 0
 	}
 
+	/// <summary>
+	/// Numbers: exchange-box type 1 is coin (MiracleAllShopData: coin id 3 opens exchange type 1).
+	/// </summary>
 	public enum CoinType
 	{
-		CoinType_Gold = 0
+		CoinType_Gold = 1
 	}
 
+	/// <summary>
+	/// Numbers: SkillStrongInfo.useParam lists these ids; Param3..Param5 say their numbers.
+	/// </summary>
 	public enum SkillParamType
 	{
-		SkillParamType_OriginalDamageRate = 0,
-		SkillParamType_DamageAddedValue = 1,
-		SkillParamType_Param3 = 2,
-		SkillParamType_Param4 = 3,
-		SkillParamType_Param5 = 4
+		SkillParamType_OriginalDamageRate = 1,
+		SkillParamType_DamageAddedValue = 2,
+		SkillParamType_Param3 = 3,
+		SkillParamType_Param4 = 4,
+		SkillParamType_Param5 = 5
 	}
 
+	/// <summary>
+	/// Numbers: index into upgradeinfo.
+	/// </summary>
 	public enum UISkillUpgradeNeedItemType
 	{
 		UICoin = 0,
@@ -711,10 +821,13 @@ namespace MiracleEnumType
 		BagConstType_100w = 0
 	}
 
+	/// <summary>
+	/// Numbers: SkillConfigType_4 is 4 by its name; Max holds more slots than the 4 defaults.
+	/// </summary>
 	public enum SkillConfigType
 	{
-		SkillConfigType_Max = 0,
-		SkillConfigType_4 = 1
+		SkillConfigType_Max = 5,
+		SkillConfigType_4 = 4
 	}
 
 	public enum ChannelID
@@ -722,22 +835,29 @@ namespace MiracleEnumType
 		SHEN_QI_BAO = 0
 	}
 
+	/// <summary>
+	/// Numbers: MiracleUISetting page index of the system (sound) page.
+	/// </summary>
 	public enum UIButtonState
 	{
 		Button_SoundSetting = 0
 	}
 
+	/// <summary>
+	/// Numbers: occupation ids as OccupationType: Soldier, Fighter, Warrior 1-3; Hunter, Ranger, Soul 4-6;
+	/// Mage, Wizard, ArchMage 7-9.
+	/// </summary>
 	public enum OccupationType
 	{
-		Soldier = 0,
-		Fighter = 1,
-		Warrior = 2,
-		Mage = 3,
-		Wizard = 4,
-		ArchMage = 5,
-		Hunter = 6,
-		Ranger = 7,
-		Soul = 8
+		Soldier = 1,
+		Fighter = 2,
+		Warrior = 3,
+		Mage = 7,
+		Wizard = 8,
+		ArchMage = 9,
+		Hunter = 4,
+		Ranger = 5,
+		Soul = 6
 	}
 
 	public enum FormatType
@@ -745,17 +865,23 @@ namespace MiracleEnumType
 		TOTAL_NUMBER = 0
 	}
 
+	/// <summary>
+	/// Numbers: MiracleShopManager.ShowMainMail: page 3 is recharge, 4 pages.
+	/// </summary>
 	public enum MianMall
 	{
-		Recharge = 0,
-		Max = 1
+		Recharge = 3,
+		Max = 4
 	}
 
+	/// <summary>
+	/// Numbers: names give the numbers.
+	/// </summary>
 	public enum ChargeGrowType
 	{
-		GrowRecharge3 = 0,
-		GrowRecharge2 = 1,
-		GrowRecharge6 = 2
+		GrowRecharge3 = 3,
+		GrowRecharge2 = 2,
+		GrowRecharge6 = 6
 	}
 
 	public enum Text

@@ -1,10 +1,14 @@
 namespace MiracleEnumType
 {
+	/// <summary>
+	/// Numbers: MiracleUIBagCurrencyExchange passes (int)TargetType.UI where a TargetType is expected,
+	/// which compiles only as the constant 0.
+	/// </summary>
 	public enum TargetType
 	{
-		Item = 0,
-		CELL = 1,
-		UI = 2,
+		Item = 1,
+		CELL = 2,
+		UI = 0,
 		ROLE = 3,
 		MONSTER = 4,
 		NPC = 5,

@@ -1,18 +1,21 @@
 namespace MiracleEnumType
 {
+	/// <summary>
+	/// Numbers: UINone is the default (no panel).
+	/// </summary>
 	public enum UIType
 	{
-		UIKalimaTempleMap = 0,
-		UIItemInfo = 1,
-		UINeuWing = 2,
-		UINewAlliance_WeaponStore = 3,
-		UINewAlliance_ArmorStore = 4,
-		UINewAlliance_RuneStore = 5,
-		UIPet = 6,
-		UILeaderboard = 7,
-		UINextDayReward = 8,
-		UIHorseSkin = 9,
-		UINone = 10,
+		UIKalimaTempleMap = 1,
+		UIItemInfo = 2,
+		UINeuWing = 3,
+		UINewAlliance_WeaponStore = 4,
+		UINewAlliance_ArmorStore = 5,
+		UINewAlliance_RuneStore = 6,
+		UIPet = 7,
+		UILeaderboard = 8,
+		UINextDayReward = 9,
+		UIHorseSkin = 10,
+		UINone = 0,
 		UIMagicBook = 11,
 		UIAuctionHouse = 12,
 		UITreasureMall = 13,

@@ -56,6 +56,10 @@ namespace Proto
         HangArea_SameMap = 1
     }
 
+    /// <summary>
+    /// Numbers: ItemInfo.atlasType 1 shows the pet lock (literal 1 in a dozen panels, EctypeIcon and
+    /// PET_ICON in others).
+    /// </summary>
     [ProtoBuf.ProtoContract(Name=@"ItemAtlasType")]
     public enum ItemAtlasType
     {
@@ -67,14 +71,14 @@ namespace Proto
         EQUIP_ICON = 2,
         [ProtoBuf.ProtoEnum(Name=@"MAGIC_ICON", Value=3)]
         MAGIC_ICON = 3,
-        [ProtoBuf.ProtoEnum(Name=@"EctypeIcon", Value=4)]
-        EctypeIcon = 4,
-        [ProtoBuf.ProtoEnum(Name=@"PET", Value=5)]
-        PET = 5,
-        [ProtoBuf.ProtoEnum(Name=@"EQUIPICON", Value=6)]
-        EQUIPICON = 6,
-        [ProtoBuf.ProtoEnum(Name=@"TOKEN", Value=7)]
-        TOKEN = 7
+        [ProtoBuf.ProtoEnum(Name=@"EctypeIcon", Value=1)]
+        EctypeIcon = 1,
+        [ProtoBuf.ProtoEnum(Name=@"PET", Value=1)]
+        PET = 1,
+        [ProtoBuf.ProtoEnum(Name=@"EQUIPICON", Value=2)]
+        EQUIPICON = 2,
+        [ProtoBuf.ProtoEnum(Name=@"TOKEN", Value=4)]
+        TOKEN = 4
     }
 
     [ProtoBuf.ProtoContract(Name=@"RefreshRewardTaskType")]
@@ -114,13 +118,16 @@ namespace Proto
         SceneState_INSTANCE_CASTLE = 1
     }
 
+    /// <summary>
+    /// Numbers: UIShopType 4 is the black shop (MiracleShopData, MiracleTaskMoveControl).
+    /// </summary>
     [ProtoBuf.ProtoContract(Name=@"ShopType")]
     public enum ShopType
     {
-        [ProtoBuf.ProtoEnum(Name=@"Black", Value=0)]
-        Black = 0,
-        [ProtoBuf.ProtoEnum(Name=@"Vip", Value=1)]
-        Vip = 1
+        [ProtoBuf.ProtoEnum(Name=@"Black", Value=4)]
+        Black = 4,
+        [ProtoBuf.ProtoEnum(Name=@"Vip", Value=0)]
+        Vip = 0
     }
 
     [ProtoBuf.ProtoContract(Name=@"SkillDmgType")]
@@ -165,19 +172,22 @@ namespace Proto
         StoryInstancePassResult_None = 4
     }
 
+    /// <summary>
+    /// Numbers: InstanceType_None is the unset value.
+    /// </summary>
     [ProtoBuf.ProtoContract(Name=@"InstanceType")]
     public enum InstanceType
     {
-        [ProtoBuf.ProtoEnum(Name=@"InstanceType_Activity", Value=0)]
-        InstanceType_Activity = 0,
-        [ProtoBuf.ProtoEnum(Name=@"InstanceType_Melee", Value=1)]
-        InstanceType_Melee = 1,
-        [ProtoBuf.ProtoEnum(Name=@"InstanceType_PVP", Value=2)]
-        InstanceType_PVP = 2,
-        [ProtoBuf.ProtoEnum(Name=@"InstanceType_Team", Value=3)]
-        InstanceType_Team = 3,
-        [ProtoBuf.ProtoEnum(Name=@"InstanceType_None", Value=4)]
-        InstanceType_None = 4,
+        [ProtoBuf.ProtoEnum(Name=@"InstanceType_Activity", Value=1)]
+        InstanceType_Activity = 1,
+        [ProtoBuf.ProtoEnum(Name=@"InstanceType_Melee", Value=2)]
+        InstanceType_Melee = 2,
+        [ProtoBuf.ProtoEnum(Name=@"InstanceType_PVP", Value=3)]
+        InstanceType_PVP = 3,
+        [ProtoBuf.ProtoEnum(Name=@"InstanceType_Team", Value=4)]
+        InstanceType_Team = 4,
+        [ProtoBuf.ProtoEnum(Name=@"InstanceType_None", Value=0)]
+        InstanceType_None = 0,
         [ProtoBuf.ProtoEnum(Name=@"InstanceType_Pandora", Value=5)]
         InstanceType_Pandora = 5,
         [ProtoBuf.ProtoEnum(Name=@"InstanceType_Story", Value=6)]
