@@ -318,7 +318,9 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 	public enum GuildSortDir
 	{
 		GuildSortDir_Up = 0,
-		GuildSortDir_Down = 1
+		GuildSortDir_Down = 1,
+		Ascending = GuildSortDir_Up,
+		Descending = GuildSortDir_Down
 	}
 
 	/// <summary>

@@ -36,9 +36,12 @@ public static class ConvertType
 	public const int ConvertTicket = 3;
 }
 
+/// <summary>
+/// Numbers: seconds in a day.
+/// </summary>
 public static class DateTimeTool
 {
-	public const int SECOND_OF_DAY = 0;
+	public const int SECOND_OF_DAY = 86400;
 }
 
 public static class EnumLanguage
@@ -66,39 +69,48 @@ public static class LangTypeId
 	public const int LangRefreshConfirm = 6;
 }
 
+/// <summary>
+/// Numbers: language ids in the names.
+/// </summary>
 public static class LanguageId
 {
-	public const int UI_ID_1097 = 0;
-	public const int UI_ID_1101 = 1;
-	public const int UI_ID_1104 = 2;
-	public const int UI_ID_1107 = 3;
-	public const int UI_ID_1098 = 4;
-	public const int UI_ID_1100 = 5;
-	public const int UI_ID_1103 = 6;
-	public const int UI_ID_1109 = 7;
-	public const int UI_ID_1106 = 8;
+	public const int UI_ID_1097 = 1097;
+	public const int UI_ID_1101 = 1101;
+	public const int UI_ID_1104 = 1104;
+	public const int UI_ID_1107 = 1107;
+	public const int UI_ID_1098 = 1098;
+	public const int UI_ID_1100 = 1100;
+	public const int UI_ID_1103 = 1103;
+	public const int UI_ID_1109 = 1109;
+	public const int UI_ID_1106 = 1106;
 }
 
+/// <summary>
+/// Numbers: language ids in the names.
+/// </summary>
 public static class LanguageIndex
 {
-	public const int LANGUAGE_ID_6350 = 0;
-	public const int LANGUAGE_ID_5973 = 1;
-	public const int LANGUAGE_ID_5975 = 2;
-	public const int LANGUAGE_ID_5974 = 3;
+	public const int LANGUAGE_ID_6350 = 6350;
+	public const int LANGUAGE_ID_5973 = 5973;
+	public const int LANGUAGE_ID_5975 = 5975;
+	public const int LANGUAGE_ID_5974 = 5974;
 }
 
+/// <summary>
+/// Numbers: language ids at the end of the names.
+/// </summary>
 public static class MiracleLanguageType
 {
-	public const int Type_Alliance_Des_2086 = 0;
-	public const int Type_Alliance_Text_2077 = 1;
-	public const int Type_Common_Week_7 = 2;
-	public const int Type_Alliance_Text_2076 = 3;
-	public const int Type_GameMessageBox_Alert_5011 = 4;
-	public const int Type_GameMessageBox_Alert_5012 = 5;
-	public const int Type_GameMessageBox_Alert_5115 = 6;
-	public const int Type_MsgBox_SoldOut = 7;
-	public const int Type_DaWeiDu_worldtime = 8;
-	public const int Type_DailyTxt_7003_2 = 9;
+	public const int Type_Alliance_Des_2086 = 2086;
+	public const int Type_Alliance_Text_2077 = 2077;
+	public const int Type_Common_Week_7 = 0;
+	public const int Type_Alliance_Text_2076 = 2076;
+	public const int Type_GameMessageBox_Alert_5011 = 5011;
+	public const int Type_GameMessageBox_Alert_5012 = 5012;
+	public const int Type_GameMessageBox_Alert_5115 = 5115;
+	public const int Type_MsgBox_SoldOut = 1;
+	public const int Type_DaWeiDu_worldtime = 2;
+	public const int Type_DailyTxt_7003_2 = 3;
 }
 
 public static class TalentClass
@@ -106,22 +118,28 @@ public static class TalentClass
 	public const int eTC_Active = 0;
 }
 
+/// <summary>
+/// Numbers: seconds in a day.
+/// </summary>
 public static class UniversalConstants
 {
-	public const int SecInDay = 0;
+	public const int SecInDay = 86400;
 }
 
+/// <summary>
+/// Numbers: language and ConstData ids in the names.
+/// </summary>
 public static class excelId
 {
-	public const int langId777 = 0;
-	public const int constId33 = 1;
-	public const int constId184 = 2;
-	public const int constId406 = 3;
-	public const int langId986 = 4;
-	public const int constId100 = 5;
-	public const int constId101 = 6;
-	public const int constId102 = 7;
-	public const int constId103 = 8;
+	public const int langId777 = 777;
+	public const int constId33 = 33;
+	public const int constId184 = 184;
+	public const int constId406 = 406;
+	public const int langId986 = 986;
+	public const int constId100 = 100;
+	public const int constId101 = 101;
+	public const int constId102 = 102;
+	public const int constId103 = 103;
 }
 
 /// <summary>

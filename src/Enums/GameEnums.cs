@@ -11,10 +11,14 @@ public enum ActivityTemplateType
 	LvOpenRank = 1
 }
 
+/// <summary>
+/// Numbers: monster skill states attack1..attack8 give animator Skill 1..8 like
+/// StateTransType.Skill1..Skill8.
+/// </summary>
 public enum AnimatorStateType
 {
-	AnimatorStateType_attack1 = 0,
-	AnimatorStateType_attack8 = 1
+	AnimatorStateType_attack1 = (int)StateTransType.Skill1,
+	AnimatorStateType_attack8 = (int)StateTransType.Skill8
 }
 
 public enum AtlasType
@@ -716,17 +720,20 @@ public enum LANGUAGE
 	backpack_failed_mp_max = 4
 }
 
+/// <summary>
+/// Numbers: language id in the name.
+/// </summary>
 public enum LangType
 {
 	LANG_LIXKAL_GOIN_BATTLE_WILL_BE_AUTO_EXIT_PARTY = 0,
 	LANG_UNHAS_ALLIANCE_TIP = 1,
-	LANG_033014 = 2,
-	LANG_FIRST_GABRIELREWARD_TIME_LIMIT = 3,
-	LANG_COMINGSOON = 4,
-	LANG_TIMELEFT = 5,
-	LANG_UNIONBATTLE_SPECIAL_INVITE_INTO = 6,
-	LANG_FINISH_WATI_TIM = 7,
-	LANG_FINISH = 8
+	LANG_033014 = 33014,
+	LANG_FIRST_GABRIELREWARD_TIME_LIMIT = 2,
+	LANG_COMINGSOON = 3,
+	LANG_TIMELEFT = 4,
+	LANG_UNIONBATTLE_SPECIAL_INVITE_INTO = 5,
+	LANG_FINISH_WATI_TIM = 6,
+	LANG_FINISH = 7
 }
 
 public enum LanguageEnum
@@ -758,6 +765,10 @@ public enum MaterialFuncType
 {
 }
 
+/// <summary>
+/// Numbers: ID_CmdVipDailyGiftDataNtf is the daily-gift notify that MiracleGlobal registers as
+/// ProtoDef.DailyGiftDataNtf 6407 (same handler OnCmdDailyGiftDataNtf); its request is 6406.
+/// </summary>
 public enum MessageID
 {
 	tipsScoreNotEnough = 0,
@@ -770,8 +781,8 @@ public enum MessageID
 	tipsKilledBy = 7,
 	tipsFreetime = 8,
 	tipsRevive = 9,
-	ID_CmdVipDailyGiftDataNtf = 10,
-	ID_CmdVipDailyGiftDataReq = 11
+	ID_CmdVipDailyGiftDataNtf = 6407,
+	ID_CmdVipDailyGiftDataReq = 6406
 }
 
 /// <summary>
@@ -1087,6 +1098,12 @@ public enum SkillTriggerType
 	SkillTriggerType_Skill = 2
 }
 
+/// <summary>
+/// Numbers: animation state ids of SkillInfo/StateTransInfo: MiracleGlobal.10 tests 36..43 for
+/// Skill1..Skill8 and the animator Skill parameter is the value minus 35; Attack1..5, Atk1..5, Jump1..8
+/// and stateTrans_6_skill_1..8 must each be contiguous (the code adds offsets to the first); the other
+/// blocks have no number shown.
+/// </summary>
 public enum StateTransType
 {
 	NONE = 0,
@@ -1095,21 +1112,21 @@ public enum StateTransType
 	Attack3 = 3,
 	Attack4 = 4,
 	Attack5 = 5,
-	Skill1 = 6,
-	Skill8 = 7,
-	Jump1 = 8,
-	Jump8 = 9,
-	Death_Stand = 10,
+	Skill1 = 36,
+	Skill8 = 43,
+	Jump1 = 21,
+	Jump8 = 28,
+	Death_Stand = 60,
 	Atk1 = 11,
-	Atk5 = 12,
-	No_Wing_Idle = 13,
-	No_Wing_Walk = 14,
-	Wing_Idle = 15,
-	Wing_Walk = 16,
-	Swim = 17,
-	stateTrans_6_skill_1 = 18,
-	stateTrans_6_skill_8 = 19,
-	stateTrans_skill_mercenary = 20
+	Atk5 = 15,
+	No_Wing_Idle = 61,
+	No_Wing_Walk = 62,
+	Wing_Idle = 63,
+	Wing_Walk = 64,
+	Swim = 65,
+	stateTrans_6_skill_1 = 51,
+	stateTrans_6_skill_8 = 58,
+	stateTrans_skill_mercenary = 50
 }
 
 public enum SummonShapeType

@@ -97,7 +97,8 @@ namespace Proto
     /// <summary>
     /// Slots run from 0 to 13 without gaps, so an array of 14 entries indexed by (int)position
     /// covers every slot. Head is 0, which makes it default(BodyPosition); an unset value therefore
-    /// reads as Head, not as "no slot".
+    /// reads as Head, not as "no slot". The names after Face are other names of those slots, and
+    /// from 14 on the parts that the character customization puts on the model.
     /// </summary>
     [ProtoBuf.ProtoContract(Name=@"BodyPosition")]
     public enum BodyPosition
@@ -130,7 +131,61 @@ namespace Proto
         [ProtoBuf.ProtoEnum(Name=@"BodyPosition_Horse", Value=12)]
         BodyPosition_Horse = 12,
         [ProtoBuf.ProtoEnum(Name=@"BodyPosition_Face", Value=13)]
-        BodyPosition_Face = 13
+        BodyPosition_Face = 13,
+        [ProtoBuf.ProtoEnum(Name=@"BodyPosition_HeadWear", Value=0)]
+        BodyPosition_HeadWear = 0,
+        [ProtoBuf.ProtoEnum(Name=@"BodyPosition_Necklace", Value=1)]
+        BodyPosition_Necklace = 1,
+        [ProtoBuf.ProtoEnum(Name=@"BP_WEAPONLEFT", Value=3)]
+        BP_WEAPONLEFT = 3,
+        [ProtoBuf.ProtoEnum(Name=@"BP_WEAPON", Value=4)]
+        BP_WEAPON = 4,
+        [ProtoBuf.ProtoEnum(Name=@"BodyPosition_Ring", Value=6)]
+        BodyPosition_Ring = 6,
+        [ProtoBuf.ProtoEnum(Name=@"BodyPosition_Foot", Value=9)]
+        BodyPosition_Foot = 9,
+        [ProtoBuf.ProtoEnum(Name=@"BP_WING", Value=10)]
+        BP_WING = 10,
+        [ProtoBuf.ProtoEnum(Name=@"BP_PET", Value=11)]
+        BP_PET = 11,
+        [ProtoBuf.ProtoEnum(Name=@"BP_HORSE", Value=12)]
+        BP_HORSE = 12,
+        [ProtoBuf.ProtoEnum(Name=@"BodyPositionFace", Value=13)]
+        BodyPositionFace = 13,
+        [ProtoBuf.ProtoEnum(Name=@"BodyPosition_Mantle", Value=14)]
+        BodyPosition_Mantle = 14,
+        [ProtoBuf.ProtoEnum(Name=@"BodyPosition_Cape", Value=14)]
+        BodyPosition_Cape = 14,
+        [ProtoBuf.ProtoEnum(Name=@"BodyPosition_Belt", Value=15)]
+        BodyPosition_Belt = 15,
+        [ProtoBuf.ProtoEnum(Name=@"BodyPositionArmLeft", Value=16)]
+        BodyPositionArmLeft = 16,
+        [ProtoBuf.ProtoEnum(Name=@"BodyPositionArmRight", Value=17)]
+        BodyPositionArmRight = 17,
+        [ProtoBuf.ProtoEnum(Name=@"BodyPositionWrist", Value=18)]
+        BodyPositionWrist = 18,
+        [ProtoBuf.ProtoEnum(Name=@"BodyPositionShoesLeft", Value=19)]
+        BodyPositionShoesLeft = 19,
+        [ProtoBuf.ProtoEnum(Name=@"BodyPositionCharmLeft", Value=20)]
+        BodyPositionCharmLeft = 20,
+        [ProtoBuf.ProtoEnum(Name=@"BodyPositionCharmRight", Value=21)]
+        BodyPositionCharmRight = 21,
+        [ProtoBuf.ProtoEnum(Name=@"BodyPositionCharmLeftHand", Value=22)]
+        BodyPositionCharmLeftHand = 22,
+        [ProtoBuf.ProtoEnum(Name=@"BodyPositionCharmRightHand", Value=23)]
+        BodyPositionCharmRightHand = 23,
+        [ProtoBuf.ProtoEnum(Name=@"BodyPositionWaistLeft", Value=24)]
+        BodyPositionWaistLeft = 24,
+        [ProtoBuf.ProtoEnum(Name=@"BodyPositionWaistRight", Value=25)]
+        BodyPositionWaistRight = 25,
+        [ProtoBuf.ProtoEnum(Name=@"BodyPositionWaistBack", Value=26)]
+        BodyPositionWaistBack = 26,
+        [ProtoBuf.ProtoEnum(Name=@"BodyPositionWorshipLeftHand", Value=27)]
+        BodyPositionWorshipLeftHand = 27,
+        [ProtoBuf.ProtoEnum(Name=@"BodyPositionWorshipRightHand", Value=28)]
+        BodyPositionWorshipRightHand = 28,
+        [ProtoBuf.ProtoEnum(Name=@"BodyPositionShoulderRight", Value=29)]
+        BodyPositionShoulderRight = 29
     }
   
     /// <summary>
