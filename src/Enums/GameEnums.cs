@@ -884,17 +884,20 @@ public enum NewGuideType
 	NormalTips = 3
 }
 
+/// <summary>
+/// Numbers: occupation ids of the hero (1-3 swordsman, 4-6 archer, 7-9 wizard), as OccupationType.
+/// </summary>
 public enum OCC
 {
-	OT_WAR_Chimmy = 0,
-	OT_WAR_Chimmy1 = 1,
-	OT_WAR_Chimmy2 = 2,
-	OT_MASTER_Chimmy = 3,
-	OT_MASTER_Chimmy1 = 4,
-	OT_MASTER_Chimmy2 = 5,
-	OT_Assassin_Chimmy = 6,
-	OT_Assassin_Chimmy1 = 7,
-	OT_Assassin_Chimmy2 = 8
+	OT_WAR_Chimmy = 1,
+	OT_WAR_Chimmy1 = 2,
+	OT_WAR_Chimmy2 = 3,
+	OT_MASTER_Chimmy = 7,
+	OT_MASTER_Chimmy1 = 8,
+	OT_MASTER_Chimmy2 = 9,
+	OT_Assassin_Chimmy = 4,
+	OT_Assassin_Chimmy1 = 5,
+	OT_Assassin_Chimmy2 = 6
 }
 
 /// <summary>

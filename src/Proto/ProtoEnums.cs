@@ -193,4 +193,97 @@ namespace Proto
         [ProtoBuf.ProtoEnum(Name=@"InstanceType_Story", Value=6)]
         InstanceType_Story = 6
     }
+
+    /// <summary>
+    /// Numbers: the coinType currency ids (GetRoleCurrencyOrItem: 1 ticket, 2 cyanite, 3 coin).
+    /// </summary>
+    [ProtoBuf.ProtoContract(Name=@"GameResType")]
+    public enum GameResType
+    {
+        [ProtoBuf.ProtoEnum(Name=@"GameCoin", Value=3)]
+        GameCoin = 3,
+        [ProtoBuf.ProtoEnum(Name=@"Cyanite", Value=2)]
+        Cyanite = 2,
+        [ProtoBuf.ProtoEnum(Name=@"Ticket", Value=1)]
+        Ticket = 1
+    }
+
+    [ProtoBuf.ProtoContract(Name=@"MarketType")]
+    public enum MarketType
+    {
+        [ProtoBuf.ProtoEnum(Name=@"MARKET_ITEM", Value=0)]
+        MARKET_ITEM = 0
+    }
+
+    [ProtoBuf.ProtoContract(Name=@"ProtoShopType")]
+    public enum ProtoShopType
+    {
+        [ProtoBuf.ProtoEnum(Name=@"BIGTALENTSHOP", Value=0)]
+        BIGTALENTSHOP = 0,
+        [ProtoBuf.ProtoEnum(Name=@"ONCEAWEEKBTLHONOR", Value=1)]
+        ONCEAWEEKBTLHONOR = 1
+    }
+
+    /// <summary>
+    /// Numbers: animation state ids like StateTransType; TRANSFORM_1 to TRANSFORM_8 are a contiguous block
+    /// after the others.
+    /// </summary>
+    [ProtoBuf.ProtoContract(Name=@"E_ANIM_STATE_TYPE")]
+    public enum E_ANIM_STATE_TYPE
+    {
+        [ProtoBuf.ProtoEnum(Name=@"E_ANIM_STATE_TYPE_TRANSFORM_1", Value=70)]
+        E_ANIM_STATE_TYPE_TRANSFORM_1 = 70,
+        [ProtoBuf.ProtoEnum(Name=@"E_ANIM_STATE_TYPE_TRANSFORM_8", Value=77)]
+        E_ANIM_STATE_TYPE_TRANSFORM_8 = 77
+    }
+
+    [ProtoBuf.ProtoContract(Name=@"GOD_EQUIP_OCCUPATION_TYPE")]
+    public enum GOD_EQUIP_OCCUPATION_TYPE
+    {
+        [ProtoBuf.ProtoEnum(Name=@"GEOT_WAR", Value=1)]
+        GEOT_WAR = 1,
+        [ProtoBuf.ProtoEnum(Name=@"GEOT_Master", Value=2)]
+        GEOT_Master = 2,
+        [ProtoBuf.ProtoEnum(Name=@"GEOT_Assassin", Value=3)]
+        GEOT_Assassin = 3
+    }
+
+    [ProtoBuf.ProtoContract(Name=@"CONST_ENUMS")]
+    public enum CONST_ENUMS
+    {
+        [ProtoBuf.ProtoEnum(Name=@"SpecialConst_WorldMapNotice", Value=0)]
+        SpecialConst_WorldMapNotice = 0,
+        [ProtoBuf.ProtoEnum(Name=@"demarcation", Value=1)]
+        demarcation = 1
+    }
+
+    /// <summary>
+    /// Numbers: ItemInfo.type 1 is equipment.
+    /// </summary>
+    [ProtoBuf.ProtoContract(Name=@"EGsdItemType")]
+    public enum EGsdItemType
+    {
+        [ProtoBuf.ProtoEnum(Name=@"TypeEquip", Value=1)]
+        TypeEquip = 1
+    }
+
+    [ProtoBuf.ProtoContract(Name=@"TeamMemberState")]
+    public enum TeamMemberState
+    {
+        [ProtoBuf.ProtoEnum(Name=@"TeamMemberState_TmpLeave", Value=0)]
+        TeamMemberState_TmpLeave = 0
+    }
+
+    [ProtoBuf.ProtoContract(Name=@"FriendChatType")]
+    public enum FriendChatType
+    {
+    }
+
+    /// <summary>
+    /// Numbers: function-push id of LuoLan (MiracleAllienceData.GetLuoLanOpenDay checks IsFuncPush(354)).
+    /// </summary>
+    public static class PushManager
+    {
+    	public const int LUOLAND = 354;
+    }
 }
