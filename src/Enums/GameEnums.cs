@@ -60,9 +60,12 @@ public enum AttackType
 	AttackType_Team = 3
 }
 
+/// <summary>
+/// Numbers: a suit attribute id that names a skill, not an attribute: after the last AttrType id.
+/// </summary>
 public enum AttributeEnglishType
 {
-	SkillAttr = 0
+	SkillAttr = 123
 }
 
 /// <summary>
@@ -378,15 +381,18 @@ public enum ExtraActivityEnum
 	JJC = 2
 }
 
+/// <summary>
+/// Numbers: attribute ids as AttrType (the seven base stats).
+/// </summary>
 public enum FIGHT_PROPERTY
 {
-	FIGHT_PROPERTY_HPMAX = 0,
-	FIGHT_PROPERTY_PHYATT_MIN = 1,
-	FIGHT_PROPERTY_PHYATT_MAX = 2,
-	FIGHT_PROPERTY_PHYDEF = 3,
-	FIGHT_PROPERTY_MAGDEF = 4,
-	FIGHT_PROPERTY_HITRATE = 5,
-	FIGHT_PROPERTY_DODGERATE = 6
+	FIGHT_PROPERTY_HPMAX = 1,
+	FIGHT_PROPERTY_PHYATT_MIN = 2,
+	FIGHT_PROPERTY_PHYATT_MAX = 3,
+	FIGHT_PROPERTY_PHYDEF = 4,
+	FIGHT_PROPERTY_MAGDEF = 5,
+	FIGHT_PROPERTY_HITRATE = 6,
+	FIGHT_PROPERTY_DODGERATE = 7
 }
 
 public enum FashionType
@@ -1316,17 +1322,21 @@ public enum enumTargetTyp
 	ACTION = 0
 }
 
+/// <summary>
+/// Numbers: attribute ids as AttrType: GetEquipBaseAttr keys the seven base stats with these, the
+/// equipment panels read them back as AttrType.
+/// </summary>
 public enum r_attr
 {
 	ENUM_ATTR_POINT_SPEED = 0,
-	ENUM_ATTR_RUN_SPEED = 1,
-	ENUM_ATTR_MAX_HP = 2,
-	ENUM_ATTR_MIN_ATTACK = 3,
-	ENUM_ATTR_MAX_ATTACK = 4,
-	ENUM_ATTR_PHY_DEF = 5,
-	ENUM_ATTR_MAGIC_DEF = 6,
-	ENUM_ATTR_CRI_RATE = 7,
-	ENUM_ATTR_AVOID_RATE = 8
+	ENUM_ATTR_RUN_SPEED = 8,
+	ENUM_ATTR_MAX_HP = 1,
+	ENUM_ATTR_MIN_ATTACK = 2,
+	ENUM_ATTR_MAX_ATTACK = 3,
+	ENUM_ATTR_PHY_DEF = 4,
+	ENUM_ATTR_MAGIC_DEF = 5,
+	ENUM_ATTR_CRI_RATE = 6,
+	ENUM_ATTR_AVOID_RATE = 7
 }
 
 public enum ShopType

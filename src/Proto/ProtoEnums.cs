@@ -11,31 +11,35 @@ namespace Proto
         AffectTargetType_Self = 2
     }
 
+    /// <summary>
+    /// Numbers: attribute ids as AttrType: MiracleUIReAttr compares the same attrId with these and with
+    /// (AttrType) casts; the four special ids come after the last AttrType id.
+    /// </summary>
     [ProtoBuf.ProtoContract(Name=@"AttrType")]
     public enum AttrType
     {
-        [ProtoBuf.ProtoEnum(Name=@"Attr_ReValue", Value=0)]
-        Attr_ReValue = 0,
-        [ProtoBuf.ProtoEnum(Name=@"Attr_valuePro", Value=1)]
-        Attr_valuePro = 1,
-        [ProtoBuf.ProtoEnum(Name=@"Attr_powerValue", Value=2)]
-        Attr_powerValue = 2,
-        [ProtoBuf.ProtoEnum(Name=@"Attr_life", Value=3)]
-        Attr_life = 3,
-        [ProtoBuf.ProtoEnum(Name=@"Attr_minAtk", Value=4)]
-        Attr_minAtk = 4,
-        [ProtoBuf.ProtoEnum(Name=@"Attr_maxAtk", Value=5)]
-        Attr_maxAtk = 5,
-        [ProtoBuf.ProtoEnum(Name=@"Attr_phyDef", Value=6)]
-        Attr_phyDef = 6,
-        [ProtoBuf.ProtoEnum(Name=@"Attr_magDef", Value=7)]
-        Attr_magDef = 7,
-        [ProtoBuf.ProtoEnum(Name=@"Attr_dodge", Value=8)]
-        Attr_dodge = 8,
-        [ProtoBuf.ProtoEnum(Name=@"Attr_shot", Value=9)]
-        Attr_shot = 9,
-        [ProtoBuf.ProtoEnum(Name=@"Attr_GemAtt", Value=10)]
-        Attr_GemAtt = 10
+        [ProtoBuf.ProtoEnum(Name=@"Attr_ReValue", Value=124)]
+        Attr_ReValue = 124,
+        [ProtoBuf.ProtoEnum(Name=@"Attr_valuePro", Value=125)]
+        Attr_valuePro = 125,
+        [ProtoBuf.ProtoEnum(Name=@"Attr_powerValue", Value=126)]
+        Attr_powerValue = 126,
+        [ProtoBuf.ProtoEnum(Name=@"Attr_life", Value=1)]
+        Attr_life = 1,
+        [ProtoBuf.ProtoEnum(Name=@"Attr_minAtk", Value=2)]
+        Attr_minAtk = 2,
+        [ProtoBuf.ProtoEnum(Name=@"Attr_maxAtk", Value=3)]
+        Attr_maxAtk = 3,
+        [ProtoBuf.ProtoEnum(Name=@"Attr_phyDef", Value=4)]
+        Attr_phyDef = 4,
+        [ProtoBuf.ProtoEnum(Name=@"Attr_magDef", Value=5)]
+        Attr_magDef = 5,
+        [ProtoBuf.ProtoEnum(Name=@"Attr_dodge", Value=7)]
+        Attr_dodge = 7,
+        [ProtoBuf.ProtoEnum(Name=@"Attr_shot", Value=6)]
+        Attr_shot = 6,
+        [ProtoBuf.ProtoEnum(Name=@"Attr_GemAtt", Value=127)]
+        Attr_GemAtt = 127
     }
 
     [ProtoBuf.ProtoContract(Name=@"GodEquipRefineType")]
