@@ -108,9 +108,12 @@ public enum BattleQualityType
 	High = 2
 }
 
+/// <summary>
+/// Numbers: InitRoleInfo reads text[1] (guild) and text[2] (name); the camp entry follows.
+/// </summary>
 public enum BloodTextIndex
 {
-	BLOOD_INDEX_CAMP = 0
+	BLOOD_INDEX_CAMP = 3
 }
 
 public enum BuffEffectType
@@ -127,10 +130,14 @@ public enum ButtonDealType
 	ButtonDealType_Gray = 3
 }
 
+/// <summary>
+/// Numbers: camp ids are 5 and 6, the only camps the PvP code knows (MiracleGameManager reads colours
+/// for 5 and 6); which of the two is which no code shows.
+/// </summary>
 public enum CampTYpe
 {
-	Camp_CampFuMo = 0,
-	Camp_CampTianShi = 1
+	Camp_CampFuMo = 5,
+	Camp_CampTianShi = 6
 }
 
 public enum ChatDate
