@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Logic;
 
-public class MiracleHangerControl
+public partial class MiracleHangerControl
 {
     /// <summary>
     /// Created lazily without locking, so first access must come from a single thread.
