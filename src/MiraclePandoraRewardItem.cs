@@ -1,4 +1,5 @@
 using UnityEngine;
+using PandoraSpecialItems = Proto.PandoraSpecialItems;
 
 public class MiraclePandoraRewardItem : MonoBehaviour
 {

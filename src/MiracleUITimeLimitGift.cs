@@ -140,7 +140,7 @@ public class MiracleUITimeLimitGift : MonoBehaviour
         MiracleUIManager.Instance.ShowPanel<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.UIItemInfo, new Vector3(-400, 0, 0), (m_BoxInfo) =>
         {
             MiracleItemInfo _Itemdata = new MiracleItemInfo();
-            _Itemdata.infoId = Convert.ToUInt32(info.itemId);
+            _Itemdata.infoId = Convert.ToInt32(info.itemId);
             EquipBaseInfo _EquipBaseInfo = InfoMgr<EquipBaseInfo>.Instance.GetInfo(_Itemdata.infoId);
             if (_EquipBaseInfo != null)
             {
