@@ -63,10 +63,10 @@ public class MiracleTaskInfo
 	}
 
 	/// <summary>
-	/// 英雄等级未到任务的解锁等级时任务锁住
+	/// 英雄等级未到任务的解锁等级时任务锁住（MiracleTaskMoveControl.IsTaskLock 的规则）
 	/// </summary>
 	public bool IsTaskLock()
 	{
-		return this.taskUnLockLv > 0 && Singleton<MiracleHero>.Instance.OnLineHeroRole.level < this.taskUnLockLv;
+		return MiracleTaskMoveControl.Instance.IsTaskLock(this.taskUnLockLv);
 	}
 }

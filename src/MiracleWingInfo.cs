@@ -65,7 +65,7 @@ public class MiracleWingInfo
 		{
 			for (int i = 0; i < parts.Count; i++)
 			{
-				if (parts[i] < 0 || parts[i] >= info.partAttr.Length || string.IsNullOrEmpty(info.partAttr[parts[i]]))
+				if (string.IsNullOrEmpty(info.partAttr[parts[i]]))
 				{
 					continue;
 				}
