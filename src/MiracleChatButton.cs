@@ -1,0 +1,76 @@
+using UnityEngine;
+
+/// <summary>
+/// Chat strip of the HUD: shows the newest chat message and opens the chat panel when clicked.
+/// isfirstopen stays true until the chat panel has been opened once.
+/// </summary>
+public class MiracleChatButton : MonoBehaviour
+{
+    public static MiracleChatButton Instance;
+
+    public bool isfirstopen = true;
+    private UILabel m_msgLab;
+    private bool init = false;
+
+    public void InitComponent()
+    {
+        if (init)
+            return;
+        init = true;
+        m_msgLab = transform.FindChild("Label").GetComponent<UILabel>();
+    }
+
+    public void Awake()
+    {
+        Instance = this;
+        InitComponent();
+        UIEventListener.Get(gameObject).onClick = OnClickChat;
+    }
+
+    public void OnDestroy()
+    {
+        if (Instance == this)
+        {
+            Instance = null;
+        }
+    }
+
+    public void OnEnable()
+    {
+        MiracleEventCenter.Instance.Register<MiracleMessageEvt>(UpdateMsg);
+        UpdateMsg(null, null);
+    }
+
+    public void OnDisable()
+    {
+        MiracleEventCenter.Instance.Unregister<MiracleMessageEvt>(UpdateMsg);
+    }
+
+    public void UpdateMsg(object o, MiracleMessageEvt evt)
+    {
+        InitComponent();
+        var msgs = Singleton<MiracleChatManager>.Instance.AllChatMsg;
+        if (msgs.Count == 0)
+        {
+            m_msgLab.text = "";
+            return;
+        }
+        MiracleMessage msg = msgs[msgs.Count - 1];
+        m_msgLab.text = string.IsNullOrEmpty(msg.srcrolename) ? msg.message : msg.srcrolename + ": " + msg.message;
+    }
+
+    void OnClickChat(GameObject go)
+    {
+        MiracleUIManager.Instance.ShowPanel<MiracleChatPanel>(MiracleEnumType.UIType.UI_Chat, Vector3.zero, (chat) =>
+        {
+            Singleton<MiracleChatManager>.Instance.IsChatOpen = true;
+            isfirstopen = false;
+        });
+    }
+
+    public void Clear()
+    {
+        InitComponent();
+        m_msgLab.text = "";
+    }
+}
