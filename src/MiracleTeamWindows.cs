@@ -1,13 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using UnityEngine;
 using System.Linq;
 using Proto;
-using SeldaLor.Enum2Des;
-using SeldaLor.ToLuaPublicExpand;
-using LuaInterface;
-using SeldaLor.MiracleLogic;
-using Msg.ClientMessage;
 
 public class MiracleTeamMember
 {
