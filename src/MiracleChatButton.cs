@@ -2,13 +2,15 @@ using UnityEngine;
 
 /// <summary>
 /// Chat strip of the HUD: shows the newest chat message and opens the chat panel when clicked.
-/// isfirstopen stays true until the chat panel has been opened once.
+/// isfirstopen stays true until the chat panel has been opened once. pos is the chat channel of a
+/// voice message sent from the HUD (32 world, 64 team, 128 guild, as in CmdChatReq.pos).
 /// </summary>
 public class MiracleChatButton : MonoBehaviour
 {
     public static MiracleChatButton Instance;
 
     public bool isfirstopen = true;
+    public int pos = 32;
     private UILabel m_msgLab;
     private bool init = false;
 
@@ -37,16 +39,24 @@ public class MiracleChatButton : MonoBehaviour
 
     public void OnEnable()
     {
-        MiracleEventCenter.Instance.Register<MiracleMessageEvt>(UpdateMsg);
-        UpdateMsg(null, null);
+        MiracleEventCenter.Instance.Register<MiracleMessageEvt>(OnMessageEvt);
+        UpdateMsg();
     }
 
     public void OnDisable()
     {
-        MiracleEventCenter.Instance.Unregister<MiracleMessageEvt>(UpdateMsg);
+        MiracleEventCenter.Instance.Unregister<MiracleMessageEvt>(OnMessageEvt);
     }
 
-    public void UpdateMsg(object o, MiracleMessageEvt evt)
+    void OnMessageEvt(object o, MiracleMessageEvt evt)
+    {
+        UpdateMsg();
+    }
+
+    /// <summary>
+    /// Shows the newest message of all channels.
+    /// </summary>
+    public void UpdateMsg()
     {
         InitComponent();
         var msgs = Singleton<MiracleChatManager>.Instance.AllChatMsg;

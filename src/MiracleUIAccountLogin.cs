@@ -50,7 +50,7 @@ public class MiracleUIAccountLogin : MonoBehaviour
         string account = MiracleHero.Instance.account;
         if (string.IsNullOrEmpty(account))
         {
-            account = PlayerPrefs.GetString("Account", "");
+            account = PlayerPrefs.GetString("Account");
         }
         m_account.value = account;
         SetLoginBtnActive(true);
