@@ -29,6 +29,14 @@ public class MiracleUIAccountManager : MonoBehaviour
         m_diskFullTips = root.FindChild("DiskFullTips").gameObject;
         m_sweepBtn = root.FindChild("Btn_Sweep").gameObject;
         m_changeAccountBtn = root.FindChild("Start/Btn_ChangeAccount").gameObject;
+
+        // The terms dialog and the disk tip only show when asked for.
+        m_ProtocolPanel.gameObject.SetActive(false);
+        m_diskFullTips.SetActive(false);
+
+        // The pages' own scripts, which the callers read with GetComponent.
+        Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIAccountLogin>(m_loginPanel);
+        Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIStart>(m_startPanel);
     }
 
     public void Awake()
