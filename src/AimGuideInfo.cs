@@ -1,0 +1,24 @@
+using System;
+using System.IO;
+using System.Text;
+
+[Serializable]
+public class AimGuideInfo : IInfo
+{
+	public int guideID;
+	public int level;
+	public string AimAward;
+
+	public void Load(BinaryReader reader)
+	{
+		guideID = reader.ReadInt32();
+		level = reader.ReadInt32();
+		int len_AimAward = reader.ReadInt32();
+		AimAward = Encoding.UTF8.GetString(reader.ReadBytes(len_AimAward));
+	}
+
+	public int GetKey()
+	{
+		return guideID;
+	}
+}
