@@ -1,4 +1,7 @@
 using UnityEngine;
+using FriendData = Proto.FriendData;
+using FriendRequest = Proto.FriendRequest;
+using BlackListData = Proto.BlackListData;
 /// <summary>
 /// 好友信息列表单件（节点）
 /// </summary>

@@ -1,7 +1,5 @@
 using Proto;
 using ProtoBuf;
-using UnityEngine;
-using WellFired;
 
 namespace Proto {
 /// <summary>
