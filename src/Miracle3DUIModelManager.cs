@@ -483,7 +483,7 @@ public class Miracle3DUIModelManager : MonoBehaviour
             m_model.transform.localPosition = Vector3.zero;
             m_model.transform.localEulerAngles = new Vector3(0, 150, 0);
 
-            custom.CreateNetCharacter(role, info);
+            custom.CreateNetCharacter(role, info, true);
             BindModeAnimator(custom.animator, info.action);
         });
     }
@@ -571,7 +571,7 @@ public class Miracle3DUIModelManager : MonoBehaviour
             m_model.transform.localPosition = Vector3.zero;
             m_model.transform.localEulerAngles = new Vector3(0, 150, 0);
 
-            custom.CreateLuoLanCharacter(role, info);
+            custom.CreateLuoLanCharacter(role, info, true);
             BindModeAnimator(custom.animator, info.action);
         });
     }

@@ -110,18 +110,18 @@ public class MiracleAllShopData : Singleton<MiracleAllShopData>
 					if (Singleton<MiracleAllShopData>.Instance.IsLinkToAuctionHouseToSell)
 					{
 						Singleton<MiracleAllShopData>.Instance.IsShowMarketType=1;
-						trade.ShowPanle(tabIndex:3, 
-						                isSendInfo:true, 
-						                marketType:0,
-							            isRealShow:true);
+						trade.ShowPanle(3, 
+						                true, 
+						                0,
+							            true);
 					}
 					else
 					{
 						//Task UI【拍卖行】显示拍卖页面，打开拍卖界面显示拍卖列表
-						trade.ShowPanle(tabIndex:2, 
-						                isSendInfo:true, 
-						                marketType:0,
-						                isRealShow:true);
+						trade.ShowPanle(2, 
+						                true, 
+						                0,
+						                true);
 					}
 				});
 				break;

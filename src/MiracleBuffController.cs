@@ -93,24 +93,24 @@ public class MiracleBuffController : MonoBehaviour
     }
 
     /// <summary>
-    /// Removes the buff instance after delay seconds (at once for 0).
+    /// Removes the buff instances after delay seconds (at once for 0).
     /// </summary>
-    public void RemoveBuff(float delay, ulong insId)
+    public void RemoveBuff(float delay, List<ulong> insIds)
     {
         if (delay > 0)
         {
-            StartCoroutine(WaitAndRemoveBuff(delay, insId));
+            StartCoroutine(WaitAndRemoveBuff(delay, insIds));
         }
         else
         {
-            RemoveBuff(insId);
+            RemoveBuff(insIds);
         }
     }
 
-    IEnumerator WaitAndRemoveBuff(float delay, ulong insId)
+    IEnumerator WaitAndRemoveBuff(float delay, List<ulong> insIds)
     {
         yield return new WaitForSeconds(delay);
-        RemoveBuff(insId);
+        RemoveBuff(insIds);
     }
 
     void RemoveBuff(ulong insId)

@@ -555,7 +555,7 @@ public class MiracleChatPanel : MonoBehaviour
         Singleton<MiracleUISocialVoiceUtil>.Instance.YunVa_RecordStop(cancel);
     }
     //关闭聊天按钮
-    public void CloseChat(GameObject go)
+    public void CloseChat(GameObject go = null)
     {
         CloseAchieveTips(null);
         HideCountTimer();

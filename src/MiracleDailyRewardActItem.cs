@@ -268,7 +268,7 @@ public class MiracleDailyRewardActItem : MonoBehaviour
         NetClient.Instance.SendData(message);
     }
 
-    public void GoThisTask(GameObject go)
+    public void GoThisTask(GameObject go = null)
     {
         // Hanging is ended before any activity path runs.
         MiracleHangerControl.Instance.EndHang(false);
@@ -714,7 +714,7 @@ public class MiracleDailyRewardActItem : MonoBehaviour
                                             // marked as already confirmed before the request goes
                                             // out.
                                             Singleton<MiracleTeamMessage>.Instance.ResetInviteTeamMemberConfirm();
-                                            Singleton<MiracleTeamMessage>.Instance.SetInviteTeamMemberConfirm(Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID);
+                                            Singleton<MiracleTeamMessage>.Instance.SetInviteTeamMemberConfirm(Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID, true);
 
 
                                             MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5209));
@@ -950,7 +950,7 @@ public class MiracleDailyRewardActItem : MonoBehaviour
     }
 
 
-    public void OnClickSelect(GameObject go)
+    public void OnClickSelect(GameObject go = null)
     {
 
         Singleton<MiracleDailyActiveData>.Instance.DailyManager.OnClickOpenActiveDetailInfo(activeInfo, this.selectBgSpr, activeLab.text, this.nextOpenTimeLab.text);

@@ -115,7 +115,7 @@ public class MiracleDailyRewardEvtItem : MonoBehaviour
 
         MiracleDailyActiveData.ActiveState activeState = MiracleDailyActiveData.ActiveState.OnGoing;
         uint leftTimeUint = 0;
-        string endTimeStr = Singleton<MiracleDailyActiveData>.Instance.GetActiveTimeInfo(activeInfo, out leftTimeUint, out nextStartTime);
+        string endTimeStr = Singleton<MiracleDailyActiveData>.Instance.GetActiveTimeInfo(activeInfo, ref leftTimeUint, ref nextStartTime);
         // The second out value of GetActiveTimeInfo is the state itself, not a remaining time, so
         // it is cast directly to ActiveState.
         activeState = (MiracleDailyActiveData.ActiveState)leftTimeUint;
@@ -295,7 +295,7 @@ public class MiracleDailyRewardEvtItem : MonoBehaviour
     /// <summary>
     /// 前往该活动
     /// </summary>
-    public void GoThisTask(GameObject go)
+    public void GoThisTask(GameObject go = null)
     {
 
         // Hanging stops and the item info panel is closed before any event is handled, even when
@@ -594,7 +594,7 @@ public class MiracleDailyRewardEvtItem : MonoBehaviour
     /// <summary>
     /// 设置选中状态
     /// </summary>
-    public void OnClickSelect(GameObject go)
+    public void OnClickSelect(GameObject go = null)
     {
         // This passes the cached points text and openTimeDes, so InitInfo must have run for this
         // row first.

@@ -949,7 +949,7 @@ public class MiracleDailyRewardManager : MonoBehaviour
 		ItemInfo info = InfoMgr<ItemInfo>.Instance.GetInfo(itemID);
 		if (info != null)
 		{
-			MiracleTaskMoveControl.Instance.ShowItemDetial(itemID);
+			MiracleTaskMoveControl.Instance.ShowItemDetial(itemID, Vector3.zero);
 			MiracleUIManager.Instance.GetUIRoot<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.UIItemInfo);
 		}
 	}

@@ -154,7 +154,7 @@ public class MiracleDeathTipsInCopy : MonoBehaviour
             MiracleUIManager.Instance.OpenErrorTips(MiracleLanguageManager.Instance.GetText(90000502), true);
             // The announcement goes two levels above this panel so the error shows over it.
             MiracleUIAmouncement.Instance.ChangeDepth(this.gameObject.GetComponent<UIPanel>().depth + 2);
-            MiracleUIManager.Instance.ShowPanel(MiracleEnumType.UIType.UIShopManger, Vector3.zero, callback: delegate (MiracleShopManager shopmanger)
+            MiracleUIManager.Instance.ShowPanel(MiracleEnumType.UIType.UIShopManger, Vector3.zero, callBack: delegate (MiracleShopManager shopmanger)
             {
                 shopmanger.ShowMainMail(3);
                 shopmanger.m_recharge.ChangeDepth(m_panel.depth + 1);

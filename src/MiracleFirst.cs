@@ -270,7 +270,7 @@ public class MiracleFirst : MonoBehaviour
             LoginSucessGetServerList(new Action(FailAction));
 			return;
 		}
-		MiracleUIManager.Instance.ShowPanel<MiracleConfirmBox>(MiracleEnumType.UIType.UIPromptBox, Vector3.zero, callback: (box) =>
+		MiracleUIManager.Instance.ShowPanel<MiracleConfirmBox>(MiracleEnumType.UIType.UIPromptBox, Vector3.zero, callBack: (box) =>
 		{
 			string name = MiracleLanguageManager.Instance.GetText(90000129);
 			box.ShowBox(name, Confirm, Cancel, false, null, false, 0, "", "", MiracleLanguageManager.Instance.GetSurfaceText(158), NGUIText.Alignment.Center);
@@ -315,7 +315,7 @@ public class MiracleFirst : MonoBehaviour
 			CloseNotice();
 			return;
 		}
-		MiracleUIManager.Instance.ShowPanel<MiracleSystemNotice>(MiracleEnumType.UIType.UISysAnnouncement, Vector3.zero, callback: (notice) =>
+		MiracleUIManager.Instance.ShowPanel<MiracleSystemNotice>(MiracleEnumType.UIType.UISysAnnouncement, Vector3.zero, callBack: (notice) =>
 		{
 			MiracleGameManager.Instance.Notice = text;
 			notice.NoticeUpdate(text);
@@ -325,7 +325,7 @@ public class MiracleFirst : MonoBehaviour
 
     public void SetAccountPanelState()
     {
-        MiracleUIManager.Instance.ShowPanel<MiracleUIAccountManager>(MiracleEnumType.UIType.UIAccountState, callback: (accountMana) =>
+        MiracleUIManager.Instance.ShowPanel<MiracleUIAccountManager>(MiracleEnumType.UIType.UIAccountState, callBack: (accountMana) =>
         {
             var loginCtr = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIAccountLogin>(accountMana.m_loginPanel);
             loginCtr.SetLoginInfo();

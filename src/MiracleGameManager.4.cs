@@ -222,6 +222,57 @@ public partial class MiracleGameManager : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Another player entering the map: the map's role data is kept in MiracleData.roles under its
+    /// id (a player entering again replaces the old entry), the player is spawned by the overload
+    /// above, and a player who rides a horse gets it through horseChange (role id, horse info id,
+    /// horse skin id).
+    /// </summary>
+    public void CreateNetPlayer(MapRole mapRole, System.Action<ulong, int, int> horseChange)
+    {
+        MiracleNetRole role = new MiracleNetRole();
+        role.roleID = mapRole.roleId;
+        role.name = Singleton<ToolHelper>.Instance.ConvertByteToString(mapRole.name);
+        Vector2 vect = Singleton<ToolHelper>.Instance.Server2ClientLocation(new Vector2(mapRole.posX, mapRole.posY));
+        role.postion = Singleton<ToolHelper>.Instance.NavMeshHitPosition(new Vector3(vect.x, 0.0f, vect.y));
+        role.level = mapRole.level;
+        role.occupation = (int)mapRole.occupation;
+        role.MaxHp = (int)mapRole.maxHp;
+        role.CurHp = (int)mapRole.hp;
+        role.MaxShield = (int)mapRole.maxShield;
+        role.CurShield = (int)mapRole.curShield;
+        role.camp = mapRole.camp;
+        role.nameColor = mapRole.namecolor;
+        role.pkType = mapRole.pktype;
+        role.moveSpeedPer = mapRole.moveSpeedPer;
+        role.moveSpeedAdd = mapRole.moveSpeedAdd;
+        role.currPetInfoId = mapRole.currPetId;
+        role.currPetColor = mapRole.currPetColor;
+        role.currPetName = Singleton<ToolHelper>.Instance.ConvertByteToString(mapRole.currPetName);
+        role.guildId = mapRole.guildUid;
+        role.guildName = Singleton<ToolHelper>.Instance.ConvertByteToString(mapRole.guildName);
+        role.guildJob = mapRole.guildJob;
+        role.titleId = (int)mapRole.title;
+        role.progress = mapRole.progress;
+        role.honor = mapRole.honor;
+        role.vip = mapRole.vip;
+        role.teamId = mapRole.teamId;
+        role.bossBelongFlag = mapRole.bossBelongFlag;
+        role.currHeadIconId = mapRole.headIcon;
+        role.curTransformSkinId = mapRole.currTransformSkinId;
+        role.equipedFashionId = (int)mapRole.fashionid;
+        role.mapRoleBodyEquips = mapRole.body;
+        role.mapWingData = mapRole.wing;
+        Singleton<MiracleData>.Instance.roles[role.roleID] = role;
+
+        CreateNetPlayer(role);
+
+        if (mapRole.currHorseInfoId != 0 && null != horseChange)
+        {
+            horseChange(role.roleID, mapRole.currHorseInfoId, mapRole.currHorseSkinId);
+        }
+    }
+
     #region 地图掉落物
     /// <summary>
     /// Places a dropped item on the ground. newCreate plays the drop sound only for a fresh drop,

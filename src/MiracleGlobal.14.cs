@@ -487,7 +487,7 @@ public partial class MiracleGlobal : MonoBehaviour
                         Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.BagItemsDic.Remove(cmditemUpdatertf.item[i].pos);
                         if (null != MiracleGameManager.Instance && null != MiracleGameManager.Instance.GameUI && null != MiracleGameManager.Instance.GameUI.m_EquipWearTips)
                         {
-                            MiracleGameManager.Instance.GameUI.m_EquipWearTips.RemoveNewItemInfo(cmditemUpdatertf.item[i].itemId);
+                            MiracleGameManager.Instance.GameUI.m_EquipWearTips.RemoveNewItemInfo(cmditemUpdatertf.item[i].itemId, tempstorage.count);
                         }
 
                         if (tempstorage.infoId == 1006)      //经验丹

@@ -187,7 +187,7 @@ public partial class MiracleGlobal : MonoBehaviour
             CmdPetLearnNewSkillRes ret = Serializer.Deserialize<CmdPetLearnNewSkillRes>(stream);
             // The response fields are not read. Only the fixed tip text 5025 is shown, and no pet
             // data changes here.
-            MiracleUIManager.Instance.OpenSysTips(Singleton<MiracleLanguageManager>.Instance.GetText(5025));
+            MiracleUIManager.Instance.OpenSysTips(Singleton<MiracleLanguageManager>.Instance.GetText(5025), 1);
         }
     }
 
@@ -311,7 +311,7 @@ public partial class MiracleGlobal : MonoBehaviour
                             {
                                 if (MiracleGameManager.Instance.GameUI != null && MiracleGameManager.Instance.GameUI.m_UIRoleHead != null)
                                 {
-                                    MiracleGameManager.Instance.GameUI.m_UIRoleHead.UpdateMonsterHeadInfo((uint)target.targetId);
+                                    MiracleGameManager.Instance.GameUI.m_UIRoleHead.UpdateMonsterHeadInfo((uint)target.targetId, 0);
                                 }
                             }
                         }
@@ -454,7 +454,7 @@ public partial class MiracleGlobal : MonoBehaviour
             if (summonEffect != null)
             {
                 // Summons start for any target type, before the target is resolved.
-                StartCoroutine(SummonEffect(summonEffect, ntf.owenerId, _skillInfo));
+                StartCoroutine(SummonEffect(summonEffect, ntf.owenerId));
             }
 
             // Type 1 is a player and type 2 is a monster. Other types only get the summon above.

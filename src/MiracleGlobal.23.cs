@@ -123,7 +123,7 @@ public partial class MiracleGlobal : MonoBehaviour
                         , record.activity[i].dmgRank);
                     Singleton<MiracleEventMessage>.Instance.EventResult = eventBoss;
                     Singleton<MiracleTeamInstanceMessage>.Instance.rewardMode = MiracleEnumType.RewardMode.EventInstance;
-                    MiracleEventCenter.Instance.Publish<MiracleInstanceRewardEvt>(null);
+                    MiracleEventCenter.Instance.Publish<MiracleInstanceRewardEvt>(null, null);
                 }
                 //记录勇士归来次数
                 if (record.activity[i].insInfoId >= 100 && record.activity[i].insInfoId <= 106)
@@ -536,7 +536,7 @@ public partial class MiracleGlobal : MonoBehaviour
             }
             // The global reward flag is cleared whichever instance was claimed.
             Singleton<MiracleEventMessage>.Instance.reward = false;
-            MiracleEventCenter.Instance.Publish<MiracleInstanceRewardEvt>(null);
+            MiracleEventCenter.Instance.Publish<MiracleInstanceRewardEvt>(null, null);
             //刷新活动小助手红点信息,刷修行点
             MiracleEventCenter.Instance.Publish<MiracleRolePointInfo>(null, new MiracleRolePointInfo(Singleton<MiracleHero>.Instance.OnLineHeroRole.point));
         }

@@ -22,7 +22,7 @@ public partial class MiracleGlobal : MonoBehaviour {
                     Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.curRewardTaskID = 0;
                 } else {
                     GuildTaskInfo info = InfoMgr<GuildTaskInfo>.Instance.GetInfo(rev.taskId);
-                    MiracleTaskMoveControl.Instance.CommitTaskSuc();
+                    MiracleTaskMoveControl.Instance.CommitTaskSuc(false);
                 }
                 // Resetting to 0 after either path means a repeated reply with the same taskId
                 // fails the check above and does nothing.
@@ -167,7 +167,7 @@ public partial class MiracleGlobal : MonoBehaviour {
             MiracleTaskManager.Instance.RefreshTasks(false);
             var info = InfoMgr<GuildCaravanTagInfo>.Instance.GetInfo(rev.target.tagId);
             if (info.tagType == 2) {
-                MiracleEventCenter.Instance.Publish<MiracleCollectionTaskNpc>(null);
+                MiracleEventCenter.Instance.Publish<MiracleCollectionTaskNpc>(null, null);
                 // Type-2 targets open the caravan panel on their own once the progress is full and
                 // the target is not yet committed, for example curProgress 5 of totalProgress 5.
                 // This does not happen while the hero is hanging.

@@ -583,7 +583,7 @@ public partial class MiracleGlobal : MonoBehaviour
         using (MemoryStream stream = new MemoryStream(msg.data))
         {
             CmdProgressTerminateNtf message = ProtoBuf.Serializer.Deserialize<CmdProgressTerminateNtf>(stream);
-            ulong npcid = message.npcId;
+            uint npcid = message.npcId;
             // Pathing and the collect animation stop only when the terminated NPC is the horse
             // NPC. The loading bar is stopped in every case.
             if (npcid == Singleton<MiraclePlayerAutoDothing>.Instance.GetHorseNpcId())

@@ -176,8 +176,8 @@ public partial class MiracleGlobal : MonoBehaviour {
                 // block run only when their widget is present.
                 MiracleGameManager.Instance.GameUI.BtnFuncShow();
                 if (MiracleGameManager.Instance.GameUI.m_UIMap != null) {
-                    MiracleGameManager.Instance.GameUI.m_UIMap.RefreshWingTipState();
-                    MiracleGameManager.Instance.GameUI.m_UIMap.RefreshHallowTipState();
+                    MiracleGameManager.Instance.GameUI.m_UIMap.RefreshWingTipState(null, null);
+                    MiracleGameManager.Instance.GameUI.m_UIMap.RefreshHallowTipState(null, null);
                 }
 
                 if (MiracleGameManager.Instance.GameUI.m_UIHead != null) {

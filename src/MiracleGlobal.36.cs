@@ -197,7 +197,7 @@ public partial class MiracleGlobal : MonoBehaviour
             {
                 if (null != Singleton<MiracleAllienceData>.Instance.allienceTechnology)
                 {
-                    Singleton<MiracleAllienceData>.Instance.allienceTechnology.ShowMenu(false);
+                    Singleton<MiracleAllienceData>.Instance.allienceTechnology.ShowMenu(false, false);
                 }
             }
         }

@@ -975,7 +975,7 @@ public class MiracleHudInfo : MonoBehaviour
     /// </summary>
     /// <param name="id"></param>
     /// <param name="type"></param>
-    public void SetFlyOffsetY(ulong id, MiracleEnumType.TargetType type)
+    public void SetFlyOffsetY(ulong id, MiracleEnumType.TargetType type = MiracleEnumType.TargetType.ROLE)
     {
         if (type == MiracleEnumType.TargetType.ROLE || type == MiracleEnumType.TargetType.NetRole)
         {

@@ -61,7 +61,7 @@ public class MiracleInstanceTrialCheckPointItem : UnityEngine.MonoBehaviour
     /// <param name="climbTowerInstanceInfo"></param>
     /// <param name="isCur"></param>
     /// <param name="isLock"></param>
-    public void SetData(ClimbTowerInstanceInfo climbTowerInstanceInfo, bool isCur, bool isLock)
+    public void SetData(ClimbTowerInstanceInfo climbTowerInstanceInfo, bool isCur, bool isLock = false)
     {
         this.climbTowerInstanceInfo = climbTowerInstanceInfo;
         UI_Bright.text = climbTowerInstanceInfo.level.ToString();

@@ -125,7 +125,7 @@ public class MiracleKDRob : MonoBehaviour
         NGUITools.DestroyChildren(m_Grid.transform);
 
         GameObject data = null;
-        MiracleResourceManager.Instance.LoadUIAssetBundle("DataNodeKDChallenge", TargetType.CELL, typeof(GameObject), (object asset) =>
+        MiracleResourceManager.Instance.LoadUIAssetBundle("DataNodeKDChallenge", TargetType.CELL, typeof(GameObject), (asset) =>
         {
             data = asset as GameObject;
             for (int i = 0; i < Singleton<MiracleKDContool>.Instance.RobRoleLists.Count; i++)

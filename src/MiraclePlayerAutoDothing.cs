@@ -236,7 +236,7 @@ public class MiraclePlayerAutoDothing : Singleton<MiraclePlayerAutoDothing>
 				if (miracleNpc.info.npcType == NpcType.TreasureBox)
 				{
 					uint actid = miracleNpc.activityId;
-					RoleActivityItemsData data = Singleton<MiracleWelfareNeuServerData>.Instance.GetRoleActivityItemData(actid);
+					RoleActivityItemsData data = Singleton<MiracleWelfareNeuServerData>.Instance.GetRoleActivityItemData(actid, 0);
 					ActivityComment actComment = Singleton<MiracleWelfareNeuServerData>.Instance.GetActivityComment(actid);
 					uint count = 0;
 

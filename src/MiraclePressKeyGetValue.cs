@@ -57,7 +57,7 @@ public class MiraclePressKeyGetValue : MonoBehaviour {
     /// 隐藏盒子
     /// </summary>
     /// <param name="go"></param>
-    public void HidenBox(GameObject go)
+    public void HidenBox(GameObject go = null)
     {
         // The background and OK both close the pad. The OK callback runs once and is then dropped.
         if (callBack != null)

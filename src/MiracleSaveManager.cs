@@ -13,7 +13,7 @@ public class MiracleSaveManager : Singleton<MiracleSaveManager>
 	/// <summary>
 	/// Adds the flag the first time a type is seen and overwrites it after that.
 	/// </summary>
-	public void SetDirty(DirtyChangeType type, bool dirty)
+	public void SetDirty(DirtyChangeType type, bool dirty = true)
 	{
 		if (this.m_Dirty.ContainsKey(type))
 		{

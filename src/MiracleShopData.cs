@@ -393,7 +393,7 @@ public class MiracleShopData : Singleton<MiracleShopData>
     }
 
     #region 兑換
-    public void OpenExChangeBox(int needCount, int type, Action confirmAction = null, Action HidenAction = null)
+    public void OpenExChangeBox(int needCount, int type = 3, Action confirmAction = null, Action HidenAction = null)
     {
         // Type 3 shows a prompt whose confirm leads to the top-up shop instead of the exchange
         // panel.

@@ -80,8 +80,8 @@ public class MiracleTaskLevelUpGride : MonoBehaviour
                         {
                             MiracleDailyActiveData.ActiveState state = MiracleDailyActiveData.ActiveState.OnGoing;
                             uint curTimes = 0, maxTimes = 0;
-                            Singleton<MiracleDailyActiveData>.Instance.GetActiveTimeInfo(dayActiveInfo, out maxTimes,
-                                out curTimes);
+                            Singleton<MiracleDailyActiveData>.Instance.GetActiveTimeInfo(dayActiveInfo, ref maxTimes,
+                                ref curTimes);
                             state = (MiracleDailyActiveData.ActiveState)maxTimes;
                             if (state == MiracleDailyActiveData.ActiveState.OnGoing)
                             {

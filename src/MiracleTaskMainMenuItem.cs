@@ -153,7 +153,7 @@ public class MiracleTaskMainMenuItem : MonoBehaviour
     /// <summary>
     /// 选择当前的cell，观察详细信息
     /// </summary>
-    public void SelectThisItem(GameObject go)
+    public void SelectThisItem(GameObject go = null)
     {
         if (taskId < 0)
             return;

@@ -155,7 +155,7 @@ public class MiracleTaskMoveControl
     /// </summary>
     /// <param name="pos">目标坐标</param>
     /// <param name="taskId">任务ID</param>
-    public void StartTaskMove(Vector3 pos, int taskId,MiracleEnumType.TaskClassEnum type = MiracleEnumType.TaskClassEnum.NromalTask)
+    public void StartTaskMove(Vector3 pos, int taskId = -1,MiracleEnumType.TaskClassEnum type = MiracleEnumType.TaskClassEnum.NromalTask)
     {
         // Any delayed hang scheduled for fly-boot use is cancelled before a new walk starts.
         if (IsUseFlyBootToMonster)

@@ -639,7 +639,7 @@ public class MiracleTaskWindowMenuItem : MonoBehaviour
         StartCoroutine(this.ResetBgSpr());
     }
 
-    public void SelectThisTask(GameObject go)
+    public void SelectThisTask(GameObject go = null)
     {
         if (null != go)
         {

@@ -1264,7 +1264,7 @@ public class MiracleTradeMarket : MonoBehaviour
             }
         }
     }
-    public void CloseBuyItemPetObj(GameObject go)
+    public void CloseBuyItemPetObj(GameObject go = null)
     {
         if (BuyItemObj.activeInHierarchy)
         {

@@ -1099,7 +1099,7 @@ public class MiracleTradeSale : MonoBehaviour
     /// This also closes the item info box and the preview if either is open, along with the
     /// keyboard.
     /// </summary>
-    public void HidenSaleItemMenu(GameObject go)
+    public void HidenSaleItemMenu(GameObject go = null)
     {
         ItemDetialObj.SetActive(false);
         EquipDetialObj.SetActive(false);

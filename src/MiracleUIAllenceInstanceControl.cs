@@ -310,7 +310,7 @@ public class MiracleUIAllenceInstanceControl : MonoBehaviour
             if (Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.canOpenInstance)
             {
                 MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5614), true, false);
-                Singleton<MiracleAllienceData>.Instance.SendInstanceSetDefiniteTimeReq((uint)curSelectHour, (uint)curSelectMin, (uint)curSelectMode);
+                Singleton<MiracleAllienceData>.Instance.SendInstanceSetDefiniteTimeReq(curSelectHour, curSelectMin, (uint)curSelectMode);
                 return;
             }
             MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5378), true, false);

@@ -92,7 +92,7 @@ public class MiracleUIAllienceBaseBuildingLevelUp : MonoBehaviour {
         if (null != MiracleGameManager.Instance && null != MiracleGameManager.Instance.GameUI
             && null != MiracleGameManager.Instance.GameUI.m_UIMap)
         {
-            MiracleGameManager.Instance.GameUI.m_UIMap.RefreshAllenceTipState();
+            MiracleGameManager.Instance.GameUI.m_UIMap.RefreshAllenceTipState(null, null);
         }
 	}
 	

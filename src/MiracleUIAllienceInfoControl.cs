@@ -293,8 +293,8 @@ public class MiracleUIAllienceInfoControl : MonoBehaviour
         // Both limits are uint fields widened through ulong before the cast to long, so large
         // values stay positive. For example, a limit of 4000000000 shows as 4000000000, not as a
         // negative number.
-        this.allienceMoneyLab.text = ToolHelper.Instance.ComMaxCoinExp(ToolHelper.Instance.coinItemId, Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.CurAllenceInfo.money) + "/" + ToolHelper.Instance.ComMaxCoinExp(ToolHelper.Instance.coinItemId, (long)((ulong)moneyStoreInfo.maxMoneyLimit));
-        this.allienceAbounsLab.text = ToolHelper.Instance.ComMaxCoinExp(ToolHelper.Instance.coinItemId, Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.CurAllenceInfo.bonus) + "/" + ToolHelper.Instance.ComMaxCoinExp(ToolHelper.Instance.coinItemId, (long)((ulong)moneyStoreInfo.maxBonusLimit));
+        this.allienceMoneyLab.text = ToolHelper.Instance.ComMaxCoinExp(ToolHelper.Instance.coinItemId, Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.CurAllenceInfo.money) + "/" + ToolHelper.Instance.ComMaxCoinExp(ToolHelper.Instance.coinItemId, ((ulong)moneyStoreInfo.maxMoneyLimit));
+        this.allienceAbounsLab.text = ToolHelper.Instance.ComMaxCoinExp(ToolHelper.Instance.coinItemId, Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.CurAllenceInfo.bonus) + "/" + ToolHelper.Instance.ComMaxCoinExp(ToolHelper.Instance.coinItemId, ((ulong)moneyStoreInfo.maxBonusLimit));
 		this.UpdateContributionLab();
 		this.UpdateRankLab();
 		this.alliencePrestigeLab.text = Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.CurAllenceInfo.prestige.ToString();

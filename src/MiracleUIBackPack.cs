@@ -992,7 +992,7 @@ public class MiracleUIBackPack : MonoBehaviour
     /// 关闭界面
     /// </summary>
     /// <param name="go"></param>
-	public void Close(GameObject go)
+	public void Close(GameObject go = null)
 	{
         ItemInfoClose(null);
         showType = -1;
@@ -1128,7 +1128,7 @@ public class MiracleUIBackPack : MonoBehaviour
     /// 背包和装备关闭信息
     /// </summary>
     /// <param name="go"></param>
-    public void ItemInfoClose(GameObject go)
+    public void ItemInfoClose(GameObject go = null)
     {
         AttrButeShowObj.SetActive(false);
         for (int i = 0; i < 4; i++)
@@ -1251,7 +1251,7 @@ public class MiracleUIBackPack : MonoBehaviour
     /// 显示卖出界面
     /// </summary>
     /// <param name="go"></param>
-    public void EquipBack(GameObject go)
+    public void EquipBack(GameObject go = null)
     {
         ItemInfoClose(null);
 
@@ -1389,7 +1389,7 @@ public class MiracleUIBackPack : MonoBehaviour
                         }
                         else
                         {
-                            page.m_Items[j].ControlShowEquipUpDown(false);
+                            page.m_Items[j].ControlShowEquipUpDown(false, false);
                         }
                     }
 

@@ -205,7 +205,7 @@ public class MiracleUIDailyNotice : MonoBehaviour
         Singleton<MiracleDailyActiveData>.Instance.DailyManager.OnClickOpenActiveDetailInfo(info, null, rewardDetail, time, status);    
     }
 
-    public void OnClickClose(GameObject go)
+    public void OnClickClose(GameObject go = null)
     {
         if (panel != null)
         {

@@ -207,7 +207,7 @@ public class MiracleUIEquipAngleStreAdvance : MonoBehaviour
 			this.powerCantTips.SetActive(Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.UpdateCanEquip(info5));
 			// The occupation tip hides when the upgraded item fits either the hero's own
 			// occupation or its occupation group.
-			if (Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.IsMyOccupation((uint)((int)info5.itemId)) || Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.IsMyOccupationGroup((uint)((int)info5.itemId)))
+			if (Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.IsMyOccupation(((int)info5.itemId)) || Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.IsMyOccupationGroup(((int)info5.itemId)))
 			{
 				this.occCantTips.SetActive(false);
 			}
@@ -223,7 +223,7 @@ public class MiracleUIEquipAngleStreAdvance : MonoBehaviour
 			ItemInfo info6 = InfoMgr<ItemInfo>.Instance.GetInfo(114u);
 			this.itemIconSpr[1].spriteName = info6.icon;
 			Singleton<ToolHelper>.Instance.SetItemStaticQulity((int)info6.color, this.itemColorSpr[1], null);
-			int itemCountByID = (int)Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(114u);
+			int itemCountByID = (int)Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(114);
 			// Owning 3 with strItemCount[0] = 5 sets needItem and shows "3/5" in red. Owning 5
 			// shows "5/5" in white.
 			this.needItem = (itemCountByID < info4.strItemCount[0]);
@@ -385,7 +385,7 @@ public class MiracleUIEquipAngleStreAdvance : MonoBehaviour
 				}
 				if (i < this.ItemList.Count)
 				{
-					this.ItemList[i].InitItem(list[i], new Action<MiracleItemInfo>(this.GetSelectData), 2u, isSelect);
+					this.ItemList[i].InitItem(list[i], new Action<MiracleItemInfo>(this.GetSelectData), 2, isSelect);
 					this.ItemList[i].gameObject.name = i.ToString();
 				}
 				else
@@ -395,7 +395,7 @@ public class MiracleUIEquipAngleStreAdvance : MonoBehaviour
 					gameObject.transform.localScale = Vector3.one;
 					gameObject.name = i.ToString();
 					MiracleUIEquipStreItem componentNeed = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIEquipStreItem>(gameObject);
-					componentNeed.InitItem(list[i], new Action<MiracleItemInfo>(this.GetSelectData), 2u, isSelect);
+					componentNeed.InitItem(list[i], new Action<MiracleItemInfo>(this.GetSelectData), 2, isSelect);
 					this.ItemList.Add(componentNeed);
 				}
 			}
@@ -424,7 +424,7 @@ public class MiracleUIEquipAngleStreAdvance : MonoBehaviour
 		// unchanged.
 		if (Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.IsCurEquip(select))
 		{
-			MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5331u, new object[0]), true, false);
+			MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5331, new object[0]), true, false);
 		}
 		else
 		{
@@ -463,7 +463,7 @@ public class MiracleUIEquipAngleStreAdvance : MonoBehaviour
 		{
 			if (this.upperTop)
 			{
-				MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(90001704u, new object[0]), true, false);
+				MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(90001704, new object[0]), true, false);
 			}
 			else if (this.needItem)
 			{
@@ -476,7 +476,7 @@ public class MiracleUIEquipAngleStreAdvance : MonoBehaviour
 			{
 				MiracleUIManager.Instance.ShowPanel<MiracleConfirmBox>(MiracleEnumType.UIType.UI_MessageBox, Vector3.zero, delegate(MiracleConfirmBox box)
 				{
-					string text = Singleton<MiracleLanguageManager>.Instance.GetText(6804u, new object[0]);
+					string text = Singleton<MiracleLanguageManager>.Instance.GetText(6804, new object[0]);
 					box.ShowBox(text, new Action(this.ShowParticalDelySendMsg), null, false, null, false, 0f, string.Empty, string.Empty, string.Empty, NGUIText.Alignment.Center, true, 0f, false);
 				});
 			}
@@ -585,7 +585,7 @@ public class MiracleUIEquipAngleStreAdvance : MonoBehaviour
 				}
 				else if (go.transform.parent.name.Equals("MaterialFrame02", StringComparison.Ordinal))
 				{
-					MiracleTaskMoveControl.Instance.ShowItemDetial(114u, Vector3.zero, true);
+					MiracleTaskMoveControl.Instance.ShowItemDetial(114, Vector3.zero, true);
 					return;
 				}
 				if (item != null)

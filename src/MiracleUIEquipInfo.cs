@@ -1826,7 +1826,7 @@ public class MiracleUIEquipInfo : MonoBehaviour
 
     }
 
-    public void ShowStoreEquipInfo(int occp, MiracleItemInfo itemInfo, MiracleEnumType.WareHouseType horseType)
+    public void ShowStoreEquipInfo(int occp, MiracleItemInfo itemInfo, MiracleEnumType.WareHouseType horseType = MiracleEnumType.WareHouseType.None)
     {
         InitComponent();
         Singleton<MiracleHero>.Instance.showOccupation = occp;

@@ -642,7 +642,7 @@ public class MiracleUIEquipStreCulture : MonoBehaviour
             {
                 MiracleUIManager.Instance.ShowPanel<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.UIItemInfo, Vector3.zero, delegate(MiracleUIItemBoxInfo m_BoxInfo)
                 {
-                    m_BoxInfo.equipItemBox.ShowEquipItem (showItem);
+                    m_BoxInfo.equipItemBox.ShowEquipItem (showItem, Vector3.zero);
                 });
             }
         }

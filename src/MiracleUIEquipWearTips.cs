@@ -1005,7 +1005,7 @@ public class MiracleUIEquipWearTips : MonoBehaviour
                 ItemInfo info = InfoMgr<ItemInfo>.Instance.GetInfo(item.infoId);
                 if (info.type == (int)MiracleEnumType.ItemTypeEnum.EQUIPMENT)
                 {
-                    MiracleGlobal.Instance.ShowNewItemUseTips(item);
+                    MiracleGlobal.Instance.ShowNewItemUseTips(item, 1);
                 }
             }
         }

@@ -826,7 +826,7 @@ public class MiracleUIExpDetails : MonoBehaviour
 				}
 				MiracleMessage miracleMessage = new MiracleMessage();
 				string text2 = MiracleLanguageManager.Instance.GetText(889, empty);
-				miracleMessage.Data2MiracleMessage(MiracleEnumType.ChatState.Chat_Team, miracleTeam2.roleId, "", 0uL, null, text2, null, MiracleChatManager.Instance.teamselect, miracleTeam2.occu, 0u, isGuildSystem: false);
+				miracleMessage.Data2MiracleMessage(MiracleEnumType.ChatState.Chat_Team, miracleTeam2.roleId, "", 0uL, null, text2, null, MiracleChatManager.Instance.teamselect, miracleTeam2.occu, 0u, isnotice: false);
 				MiracleChatManager.Instance.TeamChatMsg.Add(miracleMessage);
 				MiracleChatManager.Instance.AddAllChatMessage(miracleMessage);
 				MiracleChatManager.Instance.m_changeType = MiracleEnumType.ChatState.Chat_Team;

@@ -839,7 +839,7 @@ public class MiracleUIGameUI : MonoBehaviour
             }
             if (res == false)
             {
-                res = Singleton<ToolHelper>.Instance.CheckPetCanLevelUp();
+                res = Singleton<ToolHelper>.Instance.CheckPetCanLevelUp(0);
             }
             if (res == false)
             {
@@ -960,7 +960,7 @@ public class MiracleUIGameUI : MonoBehaviour
             });
     }
 
-    public void OpenDownLoadDetail(GameObject go)
+    public void OpenDownLoadDetail(GameObject go = null)
     {
         MiracleUIManager.Instance.ShowPanel<MiracleConfirmBox>(MiracleEnumType.UIType.UIPromptBox, Vector3.zero,
             (MiracleConfirmBox box) =>
@@ -2073,7 +2073,7 @@ public class MiracleUIGameUI : MonoBehaviour
     /// 改变自动挂机开关状态
     /// </summary>
     /// <param name="go"></param>
-    public void UpdateHang(GameObject go)
+    public void UpdateHang(GameObject go = null)
     {
         // This is a toggle, not a set. Callers that need a given state check IsHang first.
         Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.IsHang = !Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.IsHang;

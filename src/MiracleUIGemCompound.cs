@@ -610,7 +610,7 @@ public class MiracleUIGemCompound : MonoBehaviour {
             {
                 m_label.color = Color.red;
             }
-            m_label.text = Singleton<ToolHelper>.Instance.ComMaxCoinExp((uint)Singleton<ToolHelper>.Instance.coinItemId, needMoney);
+            m_label.text = Singleton<ToolHelper>.Instance.ComMaxCoinExp(Singleton<ToolHelper>.Instance.coinItemId, needMoney);
             m_costIcon.spriteName = Singleton<ToolHelper>.Instance.GetCostIconNameByCurrencyType((CurrencyType)gemInfo.mergeCostId);
         }
     }

@@ -138,7 +138,7 @@ public class MiracleUIItemBoxInfo : MonoBehaviour
     /// <summary>
     /// 关闭ItembaseInfo界面
     /// </summary>
-    public void Close(GameObject go)
+    public void Close(GameObject go = null)
     {
         // Components are ensured first because this can be reached through the click handler or a
         // sell reply.

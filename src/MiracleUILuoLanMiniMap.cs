@@ -513,7 +513,7 @@ public class MiracleUILuoLanMiniMap : MonoBehaviour
             {
                 if (null != pointsPrefab)
                 {
-                    GameObject pointGo = MiracleResourceManager.Instance.Instantiate(pointsPrefab) as GameObject;
+                    GameObject pointGo = MiracleResourceManager.Instance.Instantiate(pointsPrefab, "MiniMapPoint") as GameObject;
                     pointGo.transform.parent = pointsItemsParent;
                     pointGo.transform.localScale = Vector3.one;
                     PointsInfo newPoint = new PointsInfo();

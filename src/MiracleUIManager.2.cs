@@ -243,7 +243,7 @@ public class MiracleUIManager : MonoBehaviour
             && showType != MiracleEnumType.UIType.GameUI
             && showType != MiracleEnumType.UIType.UICheckpointStatistics;
     }
-    public void ShowPanel<T>(MiracleEnumType.UIType showType, Vector3 local, Action<T> callBack = null) where T : Component
+    public void ShowPanel<T>(MiracleEnumType.UIType showType, Vector3 local = default(Vector3), Action<T> callBack = null) where T : Component
     {
         // UINone opens nothing, but the callback still fires, with null.
         if (showType == MiracleEnumType.UIType.UINone)

@@ -71,6 +71,19 @@ public class MiracleUIMountInfo : MonoBehaviour
     }
 
     /// <summary>
+    /// Another player's horse, from the role lookup reply.
+    /// </summary>
+    public void ShowNetHorseDetail(Proto.OtherRoleHorseData horse, Vector3 pos)
+    {
+        if (null == horse)
+        {
+            Close();
+            return;
+        }
+        Show(horse.infoId, (int)horse.level, (int)horse.star, pos);
+    }
+
+    /// <summary>
     /// A horse linked in chat, from the lookup reply.
     /// </summary>
     public void ShowChatHorseDetail(int infoId, Proto.HorseData horse, Vector3 pos)

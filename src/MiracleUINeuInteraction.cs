@@ -265,7 +265,7 @@ public class MiracleUINeuInteraction : MonoBehaviour
         // request is sent directly from here.
         if (MiracleUIManager.Instance.UIIsActive(MiracleEnumType.UIType.UISociality))
         {
-            MiracleUIBlackListManager.OnAddBlackListClick(_roleId);
+            MiracleUIBlackListManager.OnAddBlackListClick(_roleId, null);
         }
         else
         {

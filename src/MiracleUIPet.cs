@@ -226,7 +226,7 @@ public class MiracleUIPet : MonoBehaviour
         lab_Elf.MarkAsChanged();
     }
 
-    public void OnBtnPetClick(GameObject go)
+    public void OnBtnPetClick(GameObject go = null)
     {
         // On a locked tab the toggles are pushed back to mounts, so the group never stays on a
         // locked tab.
@@ -259,7 +259,7 @@ public class MiracleUIPet : MonoBehaviour
         ToggleIndex = (int)MiracleUIPetControler.Paneltype.Pet;
     }
 
-    public void OnBtnElfClick(GameObject go)
+    public void OnBtnElfClick(GameObject go = null)
     {
         if (!MiracleFunctionPushManager.Instance.IsFuncPush(260))
         {
@@ -355,7 +355,7 @@ public class MiracleUIPet : MonoBehaviour
         ToggleIndex = (int)MiracleUIPetControler.Paneltype.Elf;
     }
 
-    public void OnBtnHorseClick(GameObject go)
+    public void OnBtnHorseClick(GameObject go = null)
     {
         // Ignores a repeat click on the tab already open. A null sender (a call from code) always
         // proceeds.

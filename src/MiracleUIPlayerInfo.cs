@@ -326,7 +326,7 @@ public class MiracleUIPlayerInfo : MonoBehaviour
         MiracleUIManager.Instance.CloseItemBox();
     }
 
-    public void Close(GameObject go)
+    public void Close(GameObject go = null)
     {
         MiracleUIManager.Instance.CloseItemBox();
 

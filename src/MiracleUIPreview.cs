@@ -345,7 +345,7 @@ public class MiracleUIPreview : MonoBehaviour
         }
     }
 
-    public void CloseClick(GameObject go)
+    public void CloseClick(GameObject go = null)
     {
         Pet.gameObject.SetActive(false);
         MiracleUIManager.Instance.CloseWingInfoBox();

@@ -124,7 +124,7 @@ public class MiracleUIQustionAnswerControl : MonoBehaviour
         ControlGameObjectShow(openAansBtn.gameObject, false);
         anserObj.ShowResult(isCorrect, correctCount, totalCount, needReset);
     }
-    public void OnClickOpenAnser(GameObject go)
+    public void OnClickOpenAnser(GameObject go = null)
     {
         bool enableSelect = Singleton<MiracleAllienceData>.Instance.myQuizProgress < Singleton<MiracleAllienceData>.Instance.curQustionCount;
         DebugUtil.Log("cur count " + Singleton<MiracleAllienceData>.Instance.myQuizProgress+ " total count "+ Singleton<MiracleAllienceData>.Instance.curQustionCount+ " 可以继续选择答题 " + enableSelect);

@@ -912,7 +912,7 @@ public class MiracleUIRegister : MonoBehaviour {
     public void RegisterRole(GameObject go)
     {
         //加超时ui关闭操作
-        MiracleUIManager.Instance.SetTimeUpdata(go.GetComponent<UISprite>(), 3);
+        MiracleUIManager.Instance.SetTimeUpdata(go.GetComponent<UISprite>(), 3, MiracleEnumType.TimerType.up);
         RegisterHero();
     }
 

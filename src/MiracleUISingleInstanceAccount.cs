@@ -596,7 +596,7 @@ public class MiracleUISingleInstanceAccount : MonoBehaviour
         MiracleUIManager.Instance.ShowPanel<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.UIItemInfo, Vector3.zero, (MiracleUIItemBoxInfo m_BoxInfo) =>
         {
             ItemInfo info = InfoMgr<ItemInfo>.Instance.GetInfo(itemId);
-            m_BoxInfo.consumInfoBox.ShowBagConsumInfo(info);
+            m_BoxInfo.consumInfoBox.ShowBagConsumInfo(info, Vector3.zero);
         });
     }
 

@@ -715,7 +715,7 @@ public class MiracleUITransformerRing : MonoBehaviour
 			return;
 		}
 		_curCreateModelName = skinInfo.model;
-		Miracle3DUIModelManager.Instance.CreateTransformer3DModel (skinId);
+		Miracle3DUIModelManager.Instance.CreateTransformer3DModel (skinId, null);
 	}
 
 	//自动切换戒指

@@ -350,7 +350,7 @@ public class MiracleUIUseMoreItem : MonoBehaviour
         if (null != boxInfo)
         {
             // Must run before Close, which sets itemInfo to null.
-            boxInfo.shopItemBox.OpenItemData(ClickEvtType.EvtType_Sell, itemInfo);
+            boxInfo.shopItemBox.OpenItemData(ClickEvtType.EvtType_Sell, itemInfo, false);
             boxInfo.shopItemBox.ISCOCItem = false;
         }
         Close();

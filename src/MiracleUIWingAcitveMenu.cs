@@ -199,7 +199,7 @@ public class MiracleUIWingAcitveMenu : MonoBehaviour
         return MiracleUIManager.Instance.GetUIRoot<MiracleUIWingControl>(MiracleEnumType.UIType.UINeuWing);
     }
 
-    public void HidenMenu(GameObject go)
+    public void HidenMenu(GameObject go = null)
     {
         gameObject.SetActive(false);
     }

@@ -203,7 +203,7 @@ public class MiracleWelfareNeuServerMonsterNianAwardItem : MiracleWelfareNeuServ
             var equipInfo = InfoMgr<EquipBaseInfo>.Instance.GetInfo(id);
             if (equipInfo != null)
             {
-                MiracleUIManager.Instance.ShowPanel(MiracleEnumType.UIType.ItemInfoBox, Vector3.zero, m_BoxInfo =>
+                MiracleUIManager.Instance.ShowPanel<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.ItemInfoBox, Vector3.zero, m_BoxInfo =>
                 {
                     MiracleItemInfo miracleItemInfo = new MiracleItemInfo();
                     miracleItemInfo.Data2ItemData(equipInfo);
@@ -213,7 +213,7 @@ public class MiracleWelfareNeuServerMonsterNianAwardItem : MiracleWelfareNeuServ
         }
         else
         {
-            MiracleUIManager.Instance.ShowPanel(MiracleEnumType.UIType.ItemInfoBox, Vector3.zero, m_BoxInfo =>
+            MiracleUIManager.Instance.ShowPanel<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.ItemInfoBox, Vector3.zero, m_BoxInfo =>
             {
                 m_BoxInfo.consumInfoBox.ShowBagConsumInfo(item, Vector3.zero);
             });

@@ -672,7 +672,7 @@ public partial class SDKController : MonoBehaviour {
 
         Singleton<MiracleHero>.Instance.Clear();
 
-        MiracleGlobal.Instance.Clear(isFirst: true);
+        MiracleGlobal.Instance.Clear(true);
 
 
         Singleton<MiracleTeamMessage>.Instance.ClearTeamInfo();

@@ -23,7 +23,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
         sb.Append("[-]");
         return sb.ToString();
     }
-    public void SetItemStaticQulity(int color, UISprite sprite, UISprite fx = null)
+    public void SetItemStaticQulity(int color, UISprite sprite, UISprite fx = null, int idx = 0)
     {
         if (null == sprite)
         {
@@ -172,7 +172,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
     #endregion
 
     #region 加载
-    public void LoadTexture(UITexture texture, int color)
+    public void LoadTexture(UITexture texture, int color, int idx = 0)
     {
         if (null != texture)
         {

@@ -59,7 +59,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
     public bool IsSingleEquipCanAppend(MiracleItemInfo equip)
     {
         if (equip == null) return false;
-        BodyPositionData bodyData = Singleton<MiracleHero>.Instance.OnLineHeroRole.bodyData[(int)equip.pos];
+        BodyPositionData bodyData = Singleton<MiracleHero>.Instance.OnLineHeroRole.bodyData[(uint)equip.pos];
         if (bodyData == null) return false;
         // The next append step is powerOnlvl + 1, so a slot at 3 reads AppendInfo 4.
         AppendInfo appendInfo = InfoMgr<AppendInfo>.Instance.GetInfo((int)bodyData.powerOnlvl + 1);
@@ -132,7 +132,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
     }
 
     //使用等级是否满足
-    public void SetLevWarn(int useLev, UIWidget diget)
+    public void SetLevWarn(int useLev, UIWidget diget, int idx = 0)
     {
         // An equal level counts as met and stays white.
         if (useLev > Singleton<MiracleHero>.Instance.OnLineHeroRole.level)
@@ -1047,7 +1047,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
         }
         return canActive;
     }
-    public void UpdateBtnState(bool open, UISprite sprite, UILabel label, BoxCollider box, bool darkBlue = false)
+    public void UpdateBtnState(bool open, UISprite sprite, UILabel label, BoxCollider box = null, bool darkBlue = false)
     {
         // box may be null; sprite and label may not.
         if (null != box)

@@ -287,7 +287,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
     /// <summary>
     /// 处理宝石说明
     /// </summary>
-    public void SetGemDescribe(UILabel m_LabDescribe, ItemInfo info,int[] val=null)
+    public void SetGemDescribe(UILabel m_LabDescribe, ItemInfo info,int[] val=null, int idx = 0)
     {
         // The gem position row is keyed by itemId / 100, for example 50312 gives 503.
         GemEquipPosInfo gemEquipInfo = InfoMgr<GemEquipPosInfo>.Instance.GetInfo(info.itemId / 100);

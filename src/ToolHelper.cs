@@ -731,7 +731,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
                                 int.TryParse(timena[1], out minute);
                             }
 
-                            MuPushBridge.Instance().AddLocalNotification(index.ToString(), title, content, hour, minute);
+                            MuPushBridge.Instance().AddLocalNotification(index.ToString(), title, content, hour, minute, 0);
                         }
                         else
                         {
@@ -1001,7 +1001,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
     /// </summary>
     /// <param name="color"></param>
     /// <returns></returns>
-    public Color GetRGBColor(int color)
+    public Color GetRGBColor(int color, int idx = 0)
     {
         Color colorString = Color.white;
         switch (color)

@@ -313,7 +313,7 @@ public class MiracleUIAllenceLuoLanControl : MonoBehaviour
 		// enter.
 		if (!MiracleFunctionPushManager.Instance.IsFuncPush(Proto.PushManager.LUOLAND))
 		{
-			MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(Proto.PushManager.LUOLAND), IsPlay: true, _isCollapse : false);
+			MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(Proto.PushManager.LUOLAND), true, false);
 			return;
 		}
 		if(isOpen)
@@ -327,12 +327,12 @@ public class MiracleUIAllenceLuoLanControl : MonoBehaviour
 			}
 			else
 			{
-				MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5953), IsPlay: true, _isCollapse : false);
+				MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5953), true, false);
 			}
 		}
 		else
 		{
-			MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(90008705), IsPlay: true, _isCollapse : false);
+			MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(90008705), true, false);
 		}
 	}
 
@@ -343,7 +343,7 @@ public class MiracleUIAllenceLuoLanControl : MonoBehaviour
 		btnToggle[curPage - 1].Set(true, true);
 		if (Time.realtimeSinceStartup - lastClickTime < 0.8f)
 		{
-			MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5510), IsPlay: true, _isCollapse : false);
+			MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5510), true, false);
 			return;
 		}
 		lastClickTime = Time.realtimeSinceStartup;

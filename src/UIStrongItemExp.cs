@@ -180,7 +180,7 @@ public class UIStrongItemExp : MonoBehaviour
 				else
 				{
 					DebugUtil.Log("<color=yellow>主线任务</color>");
-					MiracleTaskManager.Instance.ShowTaskMainMenu();
+					MiracleTaskManager.Instance.ShowTaskMainMenu(null);
 				}
 				break;
 			case MiracleUIStronger.LinkUIType.UI_TaskSub:

@@ -159,7 +159,7 @@ namespace Proto {
     public class Talent : global::ProtoBuf.IExtensible {
       private uint? _point;
       private readonly global::System.Collections.Generic.List<uint> _talentclass = new global::System.Collections.Generic.List<uint>();
-      private readonly global::System.Collections.Generic.List<uint> _unit = new global::System.Collections.Generic.List<uint>();
+      private readonly global::System.Collections.Generic.List<TalentUnit> _unit = new global::System.Collections.Generic.List<TalentUnit>();
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"point", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       public uint point
       {
@@ -184,8 +184,8 @@ namespace Proto {
         get { return _talentclass; }
       }
 
-      [global::ProtoBuf.ProtoMember(3, Name=@"unit", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-      public global::System.Collections.Generic.List<uint> unit
+      [global::ProtoBuf.ProtoMember(3, Name=@"unit", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::System.Collections.Generic.List<TalentUnit> unit
       {
         get { return _unit; }
       }

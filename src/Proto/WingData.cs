@@ -1,11 +1,11 @@
 namespace Proto {
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"WingData")]
   public class WingData : global::ProtoBuf.IExtensible {
-    private uint? _id;
+    private int? _id;
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public uint id
+    public int id
     {
-      get { return _id ?? default(uint); }
+      get { return _id ?? default(int); }
       set { _id = value; }
     }
     [global::System.Xml.Serialization.XmlIgnore]
@@ -14,7 +14,7 @@ namespace Proto {
       get { return _id != null; }
       set {
         if (value == (_id == null))
-          _id = value ? this.id : (uint?)null;    
+          _id = value ? this.id : (int?)null;    
       }
     }
     private bool ShouldSerializeid() { return idSpecified; }
