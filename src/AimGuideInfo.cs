@@ -8,6 +8,7 @@ public class AimGuideInfo : IInfo
 	public int guideID;
 	public int level;
 	public string AimAward;
+	public int autoChange;
 
 	public void Load(BinaryReader reader)
 	{
@@ -15,6 +16,7 @@ public class AimGuideInfo : IInfo
 		level = reader.ReadInt32();
 		int len_AimAward = reader.ReadInt32();
 		AimAward = Encoding.UTF8.GetString(reader.ReadBytes(len_AimAward));
+		autoChange = reader.ReadInt32();
 	}
 
 	public int GetKey()

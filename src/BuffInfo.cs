@@ -16,6 +16,7 @@ public class BuffInfo : IInfo
 	public string effect;
 	public string effectLow;
 	public int isEffectRotate;
+	public string shaderEffect;
 
 	public void Load(BinaryReader reader)
 	{
@@ -32,6 +33,8 @@ public class BuffInfo : IInfo
 		int len_effectLow = reader.ReadInt32();
 		effectLow = Encoding.UTF8.GetString(reader.ReadBytes(len_effectLow));
 		isEffectRotate = reader.ReadInt32();
+		int len_shaderEffect = reader.ReadInt32();
+		shaderEffect = Encoding.UTF8.GetString(reader.ReadBytes(len_shaderEffect));
 	}
 
 	public int GetKey()

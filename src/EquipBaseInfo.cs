@@ -47,6 +47,9 @@ public class EquipBaseInfo : IInfo
     public string lockReValueCost;
     public string[] reNeeds;
     public int isAngleEquip;
+    public int bonePos;
+    // The model parts of the row, filled by ReadData: the hero model at the row's model position.
+    public System.Collections.Generic.List<EquipModelInfo> modelList = new System.Collections.Generic.List<EquipModelInfo>();
 
 	public void Load(BinaryReader reader)
 	{
@@ -104,7 +107,7 @@ public class EquipBaseInfo : IInfo
         reValueId = reader.ReadInt32();
         len = reader.ReadInt32();
         lockReValueCost = System.Text.Encoding.UTF8.GetString(reader.ReadBytes(len));
-        // reNeeds always holds two strings. isAngleEquip is the final Int32 of the row.
+        // reNeeds always holds two strings. isAngleEquip and bonePos are the final Int32s of the row.
         reNeeds = new string[2];
         for(int i = 0; i < 2; ++i)
         {
@@ -112,6 +115,15 @@ public class EquipBaseInfo : IInfo
             reNeeds[i] = System.Text.Encoding.UTF8.GetString(reader.ReadBytes(len));
         }
         isAngleEquip = reader.ReadInt32();
+        bonePos = reader.ReadInt32();
+	}
+
+	public void ReadData()
+	{
+		if (modelList.Count == 0)
+		{
+			modelList.Add(new EquipModelInfo { id = (uint)id, pos = (Proto.BodyPosition)modelpos, path = heroModel });
+		}
 	}
 
 	public int GetKey()

@@ -229,6 +229,11 @@ public class ItemInfo : IInfo
 	///</summary>
 	public string itemRedPointType;
 
+	///<summary>
+	///部位（单独挂在骨骼上的饰品所在的身体部位）
+	///</summary>
+	public int data0;
+
 	
 	/// <summary>
 	/// Each string is a 4-byte length followed by that many UTF-8 bytes. The length counts bytes,
@@ -304,6 +309,7 @@ public class ItemInfo : IInfo
 		
 		int len_itemRedPointType = reader.ReadInt32();
 		itemRedPointType = Encoding.UTF8.GetString(reader.ReadBytes(len_itemRedPointType));
+		data0 = reader.ReadInt32();
 
 	}
 	/// <summary>

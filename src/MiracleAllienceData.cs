@@ -1362,7 +1362,7 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 			DebugUtil.LogError("cant find member in memberlist " + data.memId.ToString());
 			return;
 		}
-		uint attrId = data.attrId;
+		uint attrId = (uint)data.attrId;
 		switch (attrId)
 		{
 			case 1u:
@@ -1429,7 +1429,7 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 		// The list entry is null when the player's guild is not on any cached page. Only the
 		// hero's copy is updated then.
 		GuildSmpInfo smpInfoById = this.GetSmpInfoById(Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.CurAllenceInfo.id);
-		uint attrId = data.attrId;
+		uint attrId = (uint)data.attrId;
 		switch (attrId)
 		{
 			case 1u:

@@ -606,7 +606,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
             curInfo = info;
             
             string bundlePath = MiracleResourceManager.Instance.GetAssetBundleFullPath(info.action,MiracleEnumType.TargetType.ACTION);
-            List<String> bunleList = MiracleResourceManager.Instance.GetAllNeedAssetBundlePath(bundlePath);
+            MiracleResourceManager.Instance.GetAllNeedAssetBundlePath(bundlePath);
             
 			MiracleResourceManager.Instance.LoadAssetBundle(info.action, MiracleEnumType.TargetType.ACTION, typeof(RuntimeAnimatorController), (asset) =>
 			{

@@ -631,7 +631,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
             sourceMeshDic.Clear();
 
             string path = MiracleResourceManager.Instance.GetAssetBundleFullPath(info.action, MiracleEnumType.TargetType.ACTION);
-            string[] items = MiracleResourceManager.Instance.GetAllNeedAssetBundlePath(path);
+            MiracleResourceManager.Instance.GetAllNeedAssetBundlePath(path);
             MiracleResourceManager.Instance.LoadAssetBundle(info.action, MiracleEnumType.TargetType.ACTION, typeof(RuntimeAnimatorController), (asset) =>
             {
                 if (this != null && null != animator)
@@ -774,7 +774,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
             curInfo = info;
             sourceMeshDic.Clear();
             string path = MiracleResourceManager.Instance.GetAssetBundleFullPath(info.action, MiracleEnumType.TargetType.ACTION);
-            string[] items = MiracleResourceManager.Instance.GetAllNeedAssetBundlePath(path);
+            MiracleResourceManager.Instance.GetAllNeedAssetBundlePath(path);
             MiracleResourceManager.Instance.LoadAssetBundle(info.action, MiracleEnumType.TargetType.ACTION, typeof(RuntimeAnimatorController), (asset) =>
             {
                 if (this != null && null != animator)

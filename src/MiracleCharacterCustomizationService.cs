@@ -355,8 +355,8 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
 				// are loaded as separate objects on the bone named after the item.
 				if ((BodyPosition)item.Value.itemInfo.data0 > BodyPosition.BodyPositionShoesLeft && (BodyPosition)item.Value.itemInfo.data0 <= BodyPosition.BodyPositionShoulderRight)
 				{
-					GameObject equipPart = MiracleDataManager.Instance.LoadEquipment(PathUtil.GetHumanEquipPath(item.Value.itemInfo.id));
-					string bodyName = PathUtil.GetHumanEquipName (item.Value.itemInfo.id);
+					GameObject equipPart = MiracleDataManager.Instance.LoadEquipment(PathUtil.GetHumanEquipPath(item.Value.itemInfo.itemId));
+					string bodyName = PathUtil.GetHumanEquipName (item.Value.itemInfo.itemId);
 					equipPart.name = bodyName;
 					Transform partTranns = equipPart.transform;
 					Transform bone = null;

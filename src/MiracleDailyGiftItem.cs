@@ -1,6 +1,7 @@
 using UnityEngine;
 using Proto;
 using Logic;
+using Net;
 using System.Linq;
 
 /// <summary>

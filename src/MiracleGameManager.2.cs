@@ -193,7 +193,7 @@ public partial class MiracleGameManager : MonoBehaviour
         
         // No other players are shown while shielding, while in power save mode, or before loading
         // is done. Otherwise the role's AllowShowPeopleNum setting is the limit.
-        int maxNumber = (isShieldNetPlayer || isSavePowerMode) ? 0 : Instance.Loading.IsLoadOK ? Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.AllowShowPeopleNum : 0; 
+        int maxNumber = (isShieldNetPlayer || isSavePowerMode) ? 0 : Instance.Loading.LoadOK ? Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.AllowShowPeopleNum : 0; 
         
         for (int i = 0; i < roleModelList.Count; i++)
         {

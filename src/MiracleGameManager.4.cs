@@ -4,6 +4,96 @@ using Proto;
 
 public partial class MiracleGameManager : MonoBehaviour
 {
+    // The occupation model under m_player that CreatePlayer built.
+    private GameObject playerModel;
+
+    /// <summary>
+    /// Puts the online hero in the world as m_player: the player object (tag and layer "Player")
+    /// with the components the MainPlayer getters read, at the hero's position, and under it the
+    /// occupation's model dressed in the hero's body items. Once the model stands, a mounted hero
+    /// gets his horse back through horseChange (role id, horse model id, skin id) and callBack
+    /// runs. An existing model is kept unless rebuild is set (a new occupation), which loads it again.
+    /// </summary>
+    public void CreatePlayer(bool rebuild, System.Action callBack, System.Action<ulong, int, int> horseChange)
+    {
+        MiracleHeroRole hero = Singleton<MiracleHero>.Instance.OnLineHeroRole;
+        OccupationInfo info = InfoMgr<OccupationInfo>.Instance.GetInfo(hero.occupation);
+        if (m_player == null)
+        {
+            GameObject go = new GameObject("Player");
+            go.tag = "Player";
+            go.layer = LayerMask.NameToLayer("Player");
+            go.transform.parent = parent;
+            m_player = go.transform;
+        }
+        GameObject player = m_player.gameObject;
+        Singleton<ToolHelper>.Instance.GetComponentNeed<NavMeshAgent>(player);
+        Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleNetPlayerSyncPosition>(player).id = hero.roleID;
+        Singleton<ToolHelper>.Instance.GetComponentNeed<MiraclePlayerMoveController>(player);
+        Singleton<ToolHelper>.Instance.GetComponentNeed<MiraclePlayerJoystickController>(player);
+        Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleMainCharacterSkillController>(player);
+        Singleton<ToolHelper>.Instance.GetComponentNeed<MiraclePlayerHangController>(player);
+        Singleton<ToolHelper>.Instance.GetComponentNeed<MiraclePlayerDectSecurityArea>(player);
+        Singleton<ToolHelper>.Instance.GetComponentNeed<MiraclePlayerParticleController>(player);
+        Singleton<ToolHelper>.Instance.GetComponentNeed<MiraclePlayerPetController>(player);
+        Singleton<ToolHelper>.Instance.GetComponentNeed<MiraclePlayerHorseController>(player);
+        Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleBuffController>(player).ID = hero.roleID;
+        AddPlayerHUD(hero, Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleHudInfo>(player));
+        MiracleCharacterCustomization customize = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleCharacterCustomization>(player);
+        m_player.position = hero.postion;
+        player.SetActive(true);
+
+        if (!rebuild && playerModel != null)
+        {
+            if (callBack != null)
+            {
+                callBack();
+            }
+            return;
+        }
+        if (playerModel != null)
+        {
+            UnityEngine.Object.Destroy(playerModel);
+        }
+        MiracleResourceManager.Instance.LoadAssetBundle(info.dirName, MiracleEnumType.TargetType.ROLE, typeof(GameObject), delegate(UnityEngine.Object asset)
+        {
+            playerModel = UnityEngine.Object.Instantiate(asset) as GameObject;
+            playerModel.transform.parent = m_player;
+            playerModel.transform.localPosition = Vector3.zero;
+            playerModel.transform.localRotation = Quaternion.identity;
+            Animator animator = playerModel.GetComponentInChildren<Animator>();
+            customize.animator = animator;
+            customize.CreateCharacter(hero.BackPack.OccBodyItemDic[hero.occupation], info, hero.isHeroSafe, delegate()
+            {
+                MiracleResourceManager.Instance.LoadAssetBundle(info.action, MiracleEnumType.TargetType.ACTION, typeof(RuntimeAnimatorController), delegate(UnityEngine.Object controller)
+                {
+                    animator.runtimeAnimatorController = (RuntimeAnimatorController)controller;
+                    MiraclePlayerAnimatorController animController = Singleton<ToolHelper>.Instance.GetComponentNeed<MiraclePlayerAnimatorController>(player);
+                    animController.InitAnimId();
+                    animController.ResetAnimState();
+                    animController.Safe = hero.isHeroSafe;
+                    if (horseChange != null && hero.Mount)
+                    {
+                        horseChange(hero.roleID, (int)hero.CurrInfoId, hero.CurrHorseSkinId);
+                    }
+                    if (callBack != null)
+                    {
+                        callBack();
+                    }
+                });
+            }, true);
+        });
+    }
+
+    /// <summary>
+    /// True when the equipment is one the hero's occupation starts with (OccupationInfo
+    /// createEquipId), which the base model already shows.
+    /// </summary>
+    public bool GetDefaultType(EquipBaseInfo equip)
+    {
+        return System.Array.IndexOf(Singleton<MiracleEquipmentManager>.Instance.manEquip, equip.id) >= 0;
+    }
+
     /// <summary>
     /// Spawns or respawns another player's object for role.roleID. Any existing model for that id
     /// is despawned and its entries removed first, because the later Dictionary.Add calls throw on

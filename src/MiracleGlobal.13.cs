@@ -520,7 +520,7 @@ public partial class MiracleGlobal : MonoBehaviour
 			var updateInfo = Serializer.Deserialize<CmdItemListRes>(memStream);
 			Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.size = updateInfo.bagSize;
 			Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.maxSize = updateInfo.maxBagSize;
-			Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.unlocktimes = (int)updateInfo.addBagSizeCount;
+			Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.unlocktimes = (uint)updateInfo.addBagSizeCount;
 			// The bag is rebuilt from scratch. If a position repeats, the dictionary keeps the
 			// first item while every item id still goes into AllItemsList, so the list can be
 			// longer than the dictionary.

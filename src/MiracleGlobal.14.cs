@@ -131,7 +131,7 @@ public partial class MiracleGlobal : MonoBehaviour
                 MiracleNetRole miraclenetrole = Singleton<MiracleData>.Instance.roles[cmditemequipntf.roleId];
                 List<MapRoleBody> tempbodyequipments = miraclenetrole.mapRoleBodyEquips;
                 MapRoleBody roleeuquip = tempbodyequipments.Find(temp => temp.pos == cmditemequipntf.pos);
-                roleeuquip.pos = (int)cmditemequipntf.pos;
+                roleeuquip.pos = (uint)cmditemequipntf.pos;
                 roleeuquip.infoId = (int)cmditemequipntf.infoId;
                 Transform characterdata = Singleton<MiracleData>.Instance.rolesModel[cmditemequipntf.roleId];
                 MiracleCharacterCustomization charactercustomization = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleCharacterCustomization>(characterdata.gameObject);

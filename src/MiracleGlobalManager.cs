@@ -385,7 +385,7 @@ public partial class MiracleGlobal : MonoBehaviour {
                 {
                     MiracleUIManager.Instance.OpenPowerBattleAdd(req.power - Singleton<MiracleHero>.Instance.OnLineHeroRole.battlepoint);
                 }
-                Singleton<MiracleHero>.Instance.OnLineHeroRole.battlepoint = (int)req.power;
+                Singleton<MiracleHero>.Instance.OnLineHeroRole.battlepoint = (uint)req.power;
 
                 //战斗力 所有角色模型的头顶显示、其他玩家的工会称号和军锐阵营称号
                 MiracleEventCenter.Instance.Publish<MiracleUpdateHeadInfo>(null, new MiracleUpdateHeadInfo());

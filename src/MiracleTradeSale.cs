@@ -1079,7 +1079,7 @@ public class MiracleTradeSale : MonoBehaviour
         item_SaleCost = (int)tempCost;
         ItemCostLab.text = item_SaleCost.ToString();
         EquipCostLab.text = item_SaleCost.ToString();
-        if (item_SaleCost > Singleton<MiracleHero>.Instance.OnLineHeroRole.coin)
+        if (item_SaleCost > (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.coin)
         {
             if (ItemCostLab.color != Singleton<ToolHelper>.Instance.unEnoughColor)
                 ItemCostLab.color = Singleton<ToolHelper>.Instance.unEnoughColor;
@@ -1138,7 +1138,7 @@ public class MiracleTradeSale : MonoBehaviour
             return;
         }
 
-        if (item_SaleCost > Singleton<MiracleHero>.Instance.OnLineHeroRole.coin)
+        if (item_SaleCost > (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.coin)
         {
             Singleton<MiracleTradeData>.Instance.ShowMsg(Singleton<MiracleLanguageManager>.Instance.GetText(5040));
             return;

@@ -100,7 +100,7 @@ public class MiracleUIAlliencePartyDrankControl : MonoBehaviour
 		costLabStr[1].text = costStr[1].ToString();
 		// These flags keep the currency as of the last ShowDrankMenu. OnClickDrank uses them
 		// without reading the currency again.
-		isEnoughStr[0] = Singleton<MiracleHero>.Instance.OnLineHeroRole.coin>=costStr[0];
+		isEnoughStr[0] = (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.coin>=costStr[0];
 		isEnoughStr[1] = Singleton<MiracleHero>.Instance.OnLineHeroRole.ticket>=(uint)costStr[1];
 		costLabStr[0].color = isEnoughStr[0] ? Color.white : Singleton<ToolHelper>.Instance.unEnoughColor;
 		costLabStr[1].color = isEnoughStr[1] ? Color.white : Singleton<ToolHelper>.Instance.unEnoughColor;

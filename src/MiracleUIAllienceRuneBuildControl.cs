@@ -445,7 +445,7 @@ public class MiracleUIAllienceRuneBuildControl : MonoBehaviour
             //部族金币消耗
             costMoneyLab.gameObject.SetActive(tmpSelectInfo.consumMoney > 0);
             costMoneyLab.text = (Singleton<MiracleAllienceData>.Instance.CoinCount(MiracleHero.Instance.OnLineHeroRole.coin) + "/" + tmpSelectInfo.consumMoney.ToString());
-            costMoneyLab.color = (MiracleHero.Instance.OnLineHeroRole.coin >= tmpSelectInfo.consumMoney) ? Color.white : Singleton<ToolHelper>.Instance.unEnoughColor;
+            costMoneyLab.color = ((long)MiracleHero.Instance.OnLineHeroRole.coin >= tmpSelectInfo.consumMoney) ? Color.white : Singleton<ToolHelper>.Instance.unEnoughColor;
 
             int moneyCount = 0;
             if (tmpSelectInfo.consumMoney > 0)
@@ -476,7 +476,7 @@ public class MiracleUIAllienceRuneBuildControl : MonoBehaviour
             }
 
             if (tmpSelectInfo.consumContri > MiracleHero.Instance.OnLineHeroRole.HeroAllence.allenceContribute ||
-                tmpSelectInfo.consumMoney > MiracleHero.Instance.OnLineHeroRole.coin ||
+                tmpSelectInfo.consumMoney > (long)MiracleHero.Instance.OnLineHeroRole.coin ||
                 tmpSelectInfo.consumMagCyanite > MiracleHero.Instance.OnLineHeroRole.tcystal)
             {
                 moneyNotEngough = true;

@@ -534,7 +534,7 @@ public class MiracleUIAllienceWeaponBuildControl : UnityEngine.MonoBehaviour
             // A currency with zero cost has its label hidden and does not count toward curConsume.
             costMoneyLab.gameObject.SetActive(info.consumMoney > 0);
             costMoneyLab.text = Singleton<MiracleAllienceData>.Instance.CoinCount(Singleton<MiracleHero>.Instance.OnLineHeroRole.coin) + "/" + info.consumMoney.ToString();
-            costMoneyLab.color = Singleton<MiracleHero>.Instance.OnLineHeroRole.coin >= info.consumMoney ? UnityEngine.Color.white : Singleton<ToolHelper>.Instance.unEnoughColor;
+            costMoneyLab.color = (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.coin >= info.consumMoney ? UnityEngine.Color.white : Singleton<ToolHelper>.Instance.unEnoughColor;
             if (info.consumMoney > 0)
             {
                 curConsume += 1;
@@ -564,7 +564,7 @@ public class MiracleUIAllienceWeaponBuildControl : UnityEngine.MonoBehaviour
             // OnClickBuild relies on this flag, so it only reflects the balances as of the last
             // UpdateMenuInfo call.
             if (info.consumContri > Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.allenceContribute
-                || info.consumMoney > Singleton<MiracleHero>.Instance.OnLineHeroRole.coin || info.consumMagCyanite > Singleton<MiracleHero>.Instance.OnLineHeroRole.tcystal)
+                || info.consumMoney > (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.coin || info.consumMagCyanite > Singleton<MiracleHero>.Instance.OnLineHeroRole.tcystal)
             {
                 moneyNotEngough = true;
             }

@@ -1391,7 +1391,7 @@ public class MiracleUIEnhanceStrenth : MonoBehaviour
 			}
 
 			m_LabPrice.text = nextInfo.coin.ToString();
-			if (nextInfo.coin <= Singleton<MiracleHero>.Instance.OnLineHeroRole.coin)
+			if (nextInfo.coin <= (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.coin)
 			{
 				m_LabPrice.color = Color.white;
 			}
@@ -1400,7 +1400,7 @@ public class MiracleUIEnhanceStrenth : MonoBehaviour
 				enoughGold = false;
 				// This is the shortfall, not the full price: a cost of 5000 with 3200 coin gives
 				// 1800.
-				needGold = (int)(nextInfo.coin - Singleton<MiracleHero>.Instance.OnLineHeroRole.coin);
+				needGold = (int)(nextInfo.coin - (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.coin);
 				m_LabPrice.color = Singleton<ToolHelper>.Instance.unEnoughColor;
 			}
 			ResetPosition(count);

@@ -183,8 +183,8 @@ public class MiracleUIEquipStreCulture : MonoBehaviour
             refineCostLab.text = refineInfo.extCostCoin.ToString();
             // enoughGold is compared against extCostCoin, the same value shown in refineCostLab.
             // It drives the label colour and the exchange prompt in OnClickConfirmOperate.
-            enoughGold = Singleton<MiracleHero>.Instance.OnLineHeroRole.coin >= refineInfo.extCostCoin;
-            if (refineInfo.price > Singleton<MiracleHero>.Instance.OnLineHeroRole.coin) {
+            enoughGold = (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.coin >= refineInfo.extCostCoin;
+            if (refineInfo.price > (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.coin) {
                 needGold = refineInfo.price - (int)Singleton<MiracleHero>.Instance.OnLineHeroRole.coin;
             }
             refineCostLab.color = enoughGold ? Color.white : Color.red;
@@ -540,7 +540,7 @@ public class MiracleUIEquipStreCulture : MonoBehaviour
         msg.occupation = (uint)Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation;
         msg.costItemId = selectSacrificeItem.itemId;
         msg.costPos = selectSacrificeItem.pos;
-        byte[] pkt = Proto.Message<EnhanceExtAttrRefineReq>.Instance.GetData(msg);
+        byte[] pkt = Message<EnhanceExtAttrRefineReq>.Instance.GetData(msg);
         Net.NetClient.Instance.SendData(pkt);
         DebugUtil.Log(msg.itemId + " = " + msg.isBodyItem + " = " + msg.costItemId);
     }

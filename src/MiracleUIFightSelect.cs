@@ -49,15 +49,15 @@ public class MiracleUIFightSelect :MonoBehaviour
         }
         // Each open resets the selection to the saved mode, dropping any slot picked but not
         // applied.
-        curMode = Singleton<MiracleFightSettingData>.Instance.CurMode;
+        curMode = MiracleFightSettingData.Instance.CurMode;
         string noOpenStr = Singleton<MiracleLanguageManager>.Instance.GetText(5880);
 
         for (int i = 0; i < nameLabStr.Length; i++)
         {
-            bool open = Singleton<MiracleFightSettingData>.Instance.IsUnLock(i + 1);
+            bool open = MiracleFightSettingData.Instance.IsUnLock(i + 1);
             if (open)
             {
-                string nameStr = Singleton<ToolHelper>.Instance.ConvertByteToString(Singleton<MiracleFightSettingData>.Instance.ConfigList[i].name);
+                string nameStr = Singleton<ToolHelper>.Instance.ConvertByteToString(MiracleFightSettingData.Instance.ConfigList[i].name);
                 if (string.IsNullOrEmpty(nameStr))
                 {
                     // An empty saved name falls back to a per-slot default text. For example, slot
@@ -112,7 +112,7 @@ public class MiracleUIFightSelect :MonoBehaviour
         // Slot objects must be named "1" to "5". The name is parsed as the 1-based mode, so any
         // other name throws here.
         int select = int.Parse(go.name);
-        if (!Singleton<MiracleFightSettingData>.Instance.IsUnLock(select))
+        if (!MiracleFightSettingData.Instance.IsUnLock(select))
         {
             MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(1346), true, false);
             return;

@@ -12,6 +12,8 @@ public class MiracleUIManager : MonoBehaviour
 
     public Transform m_ParentRoot = null;
     public static MiracleUIManager Instance = null;
+    // The confirm box that ShowPanel<MiracleConfirmBox> callers open (the prompt box).
+    public const MiracleEnumType.UIType ConfirmBoxUI = MiracleEnumType.UIType.UIPromptBox;
     public Dictionary<MiracleEnumType.UIType, GameObject> m_UIDic = new Dictionary<MiracleEnumType.UIType, GameObject>(default(FastEnumIntEqualityComparer<MiracleEnumType.UIType>));
 
     public Camera m_uicamera;
@@ -242,6 +244,11 @@ public class MiracleUIManager : MonoBehaviour
         return lastUIType != showType && showType != MiracleEnumType.UIType.UIDeathTips
             && showType != MiracleEnumType.UIType.GameUI
             && showType != MiracleEnumType.UIType.UICheckpointStatistics;
+    }
+    // Shows a panel at the origin without a callback.
+    public void OpenPanel(MiracleEnumType.UIType showType)
+    {
+        ShowPanel<Component>(showType, Vector3.zero);
     }
     public void ShowPanel<T>(MiracleEnumType.UIType showType, Vector3 local, Action<T> callBack = null) where T : Component
     {

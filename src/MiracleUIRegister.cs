@@ -428,7 +428,7 @@ public class MiracleUIRegister : MonoBehaviour {
             var anim = target.GetComponent<Animator>();
 
             string assetName = MiracleResourceManager.Instance.GetAssetBundleFullPath(info.action, MiracleEnumType.TargetType.ACTION);
-            List<string> depends = MiracleResourceManager.Instance.GetAllNeedAssetBundlePath(assetName);
+            MiracleResourceManager.Instance.GetAllNeedAssetBundlePath(assetName);
 
             MiracleResourceManager.Instance.LoadAssetBundle(info.action, MiracleEnumType.TargetType.ACTION, typeof(RuntimeAnimatorController), delegate(UnityEngine.Object asset1)
             {

@@ -371,7 +371,7 @@ public class MiracleUIRoleDataInfo : MonoBehaviour
         int index = 0;
         for (int i = 0; i < role.titleDataList.Count; i++)
         {
-            TitleData data = role.titleDataList[i];
+            Proto.TitleData data = role.titleDataList[i];
             TitleInfo info = null == data ? null : InfoMgr<TitleInfo>.Instance.GetInfo((int)data.id);
             if (null == info)
                 continue;

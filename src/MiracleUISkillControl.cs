@@ -489,7 +489,7 @@ public class MiracleUISkillControl : MonoBehaviour
             needItemNum = nextSkillStrengthInfo.itemcountall - skillStrengthInfo.itemcountall;
             needGold = nextSkillStrengthInfo.goldall - skillStrengthInfo.goldall;
         }
-        if (Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(itemInfo.itemId) >= needItemNum && Singleton<MiracleHero>.Instance.OnLineHeroRole.coin >= needGold)
+        if (Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(itemInfo.itemId) >= needItemNum && (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.coin >= needGold)
         {
             
             // The request type follows whether the id is in the PassiveSkillInfo table, not which
@@ -510,7 +510,7 @@ public class MiracleUISkillControl : MonoBehaviour
             // 打开购买技能材料的界面
             Singleton<MiracleAllShopData>.Instance.OpenItemNeedBox(itemInfo, MiracleEnumType.UIType.UIBazaar, UpdateInfo);
         }
-        else if (Singleton<MiracleHero>.Instance.OnLineHeroRole.coin < needGold)
+        else if ((long)Singleton<MiracleHero>.Instance.OnLineHeroRole.coin < needGold)
         {
             // Only the shortfall is offered for exchange. With 800 coin and 1500 needed, the box
             // asks for 700. Its callback, SkillUpgradeComfire, always requests a single level,
@@ -578,7 +578,7 @@ public class MiracleUISkillControl : MonoBehaviour
         // ascending level order.
         for (int i = strongInfoList.Count - 1; i >= 0; i--)
         {
-            if ((Singleton<MiracleHero>.Instance.OnLineHeroRole.coin + stronginfo.goldall) >= strongInfoList[i].goldall 
+            if (((long)Singleton<MiracleHero>.Instance.OnLineHeroRole.coin + stronginfo.goldall) >= strongInfoList[i].goldall 
                 && (Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(itemInfo.itemId) + stronginfo.itemcountall) >= strongInfoList[i].itemcountall
                 &&  strongInfoList[i].condition <= Singleton<MiracleHero>.Instance.OnLineHeroRole.level && strongInfoList[i].condition != 0)
             {
@@ -1040,7 +1040,7 @@ public class MiracleUISkillControl : MonoBehaviour
             // hero holds less than the step needs.
             upgradeinfo[(int)MiracleEnumType.UISkillUpgradeNeedItemType.UICoin].SetActive(nextSkillStrengthInfo.goldall - skillStrengthInfo.goldall == (int)MiracleEnumType.ConstType.ConstType_0 ? false : true);
             upgradeinfo[(int)MiracleEnumType.UISkillUpgradeNeedItemType.UISkillBook].SetActive(nextSkillStrengthInfo.itemcountall - skillStrengthInfo.itemcountall == (int)MiracleEnumType.ConstType.ConstType_0 ? false : true);
-            if (Singleton<MiracleHero>.Instance.OnLineHeroRole.coin < (nextSkillStrengthInfo.goldall - skillStrengthInfo.goldall))
+            if ((long)Singleton<MiracleHero>.Instance.OnLineHeroRole.coin < (nextSkillStrengthInfo.goldall - skillStrengthInfo.goldall))
                 upgradeicon[(int)MiracleEnumType.UISkillUpgradeNeedItemType.UICoin].atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasGray(upgradeicon[(int)MiracleEnumType.UISkillUpgradeNeedItemType.UICoin].atlas);
             else
                 upgradeicon[(int)MiracleEnumType.UISkillUpgradeNeedItemType.UICoin].atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasNormal(upgradeicon[(int)MiracleEnumType.UISkillUpgradeNeedItemType.UICoin].atlas);

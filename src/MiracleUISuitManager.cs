@@ -439,8 +439,8 @@ public class MiracleUISuitManager : MonoBehaviour
             }
         }
 
-        int petId= MiracleHero.Instance.OnLineHeroRole.OnBattlePetId;
-        int horseId = MiracleHero.Instance.OnLineHeroRole.CurrHorseId;
+        uint petId= MiracleHero.Instance.OnLineHeroRole.OnBattlePetId;
+        uint horseId = MiracleHero.Instance.OnLineHeroRole.CurrHorseId;
 
         ShowBodyEquipSuitTips();
         MiracleHero.Instance.showOccupation = occp;

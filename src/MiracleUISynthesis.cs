@@ -884,7 +884,7 @@ public class MiracleUISynthesis : MonoBehaviour
                     return;
                 }
 
-                if (MiracleHero.Instance.OnLineHeroRole.coin >= GetNeedCoin())
+                if ((long)MiracleHero.Instance.OnLineHeroRole.coin >= GetNeedCoin())
                 {
                     // Once this key is in twiceTipsHashSet, the prompt is skipped. The same key is
                     // handed to ShowBox.
@@ -1323,7 +1323,7 @@ public class MiracleUISynthesis : MonoBehaviour
             Label_ConsumeNum.text = ToolHelper.Instance.ComMaxCoinExp(ToolHelper.Instance.coinItemId, item_Count * item_Price);
 
             // The cost label turns unEnoughColor when total cost exceeds the coins held.
-            if (item_Count * item_Price <= MiracleHero.Instance.OnLineHeroRole.coin)
+            if (item_Count * item_Price <= (long)MiracleHero.Instance.OnLineHeroRole.coin)
             {
                 if (Label_ConsumeNum.color != Color.white)
                 {

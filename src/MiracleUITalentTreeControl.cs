@@ -813,7 +813,7 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 			{
 				array2[0] = true;
 				string text = talentInfo.needlvl.ToString();
-				flag3 = ((ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.level >= talentInfo.needlvl);
+				flag3 = ((long)Singleton<MiracleHero>.Instance.OnLineHeroRole.level >= talentInfo.needlvl);
 				if (!flag3)
 				{
 					text = "[ff0000]" + text + "[-]";
@@ -825,7 +825,7 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 			{
 				array2[1] = true;
 				string text2 = talentInfo.needpoint.ToString();
-				flag4 = ((ulong)this.useCount >= talentInfo.needpoint);
+				flag4 = ((long)this.useCount >= talentInfo.needpoint);
 				if (!flag4)
 				{
 					text2 = "[ff0000]" + text2 + "[-]";
@@ -843,7 +843,7 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 					':'
 				})[0].Trim();
 				string text4 = talentInfo.neddclasspoint.ToString();
-				flag5 = ((ulong)this.usePoint[talentInfo.subClass - 1] >= talentInfo.neddclasspoint);
+				flag5 = ((long)this.usePoint[talentInfo.subClass - 1] >= talentInfo.neddclasspoint);
 				if (!flag5)
 				{
 					text3 = "[ff0000]" + text3 + "[-]";
@@ -876,7 +876,7 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 				}
 				string text5 = Singleton<MiracleLanguageManager>.Instance.GetText(skillStrongInfo3.name, new object[0]);
 				uint talentLv = Singleton<MiracleTalentData>.Instance.GetTalentLv(this.CurPage - 1, talentInfo2.talentId);
-				flag6 = ((ulong)talentLv >= talentInfo.beforetelantLvl);
+				flag6 = ((long)talentLv >= talentInfo.beforetelantLvl);
 				if (!flag6)
 				{
 					text5 = "[ff0000]" + text5 + "[-]";

@@ -530,7 +530,7 @@ public class MiracleUIWingControl : MonoBehaviour
 				ControlGameObjShow (moneyLab.transform.parent.gameObject, canshowAdavance);
 				if (canshowAdavance) {
 					moneyLab.text = ToolHelper.Instance.ComMaxCoinExp(ToolHelper.Instance.coinItemId, configInfo.advanceCoin);
-					if (Singleton<MiracleHero>.Instance.OnLineHeroRole.coin >= configInfo.advanceCoin) {
+					if ((long)Singleton<MiracleHero>.Instance.OnLineHeroRole.coin >= configInfo.advanceCoin) {
 						canAdvance = true;
 						moneyLab.color = Color.white;
 					} else {
@@ -725,7 +725,7 @@ public class MiracleUIWingControl : MonoBehaviour
 		ControlGameObjShow (moneyLab.transform.parent.gameObject, canShowExp);
 		if (canShowExp) {
 			moneyLab.text = ToolHelper.Instance.ComMaxCoinExp(ToolHelper.Instance.coinItemId, myEnhance.coin);
-			if (Singleton<MiracleHero>.Instance.OnLineHeroRole.coin >= cost) {
+			if ((long)Singleton<MiracleHero>.Instance.OnLineHeroRole.coin >= cost) {
 				moneyLab.color = Color.white;
 			} else {
 				needItemId = 3;

@@ -239,7 +239,7 @@ public class OfflineControler : MonoBehaviour {
 				if(lastType != ItemType.ItemType_Equip){
 					Close();
 				}
-				ItemData itemData = Singleton<MiracleHero>.Instance.OnLineHeroRole.bodyData[tempItemInfo.pos];
+				Proto.BodyPositionData itemData = Singleton<MiracleHero>.Instance.OnLineHeroRole.bodyData[tempItemInfo.pos];
 				MiracleUIManager.Instance.ShowPanel <MiracleUIItemBoxInfo> (MiracleEnumType.UIType.UIItemInfo, Vector3.zero, delegate ( MiracleUIItemBoxInfo m_BoxInfo ) {	
 					//详情界面左下角的详情
 					m_BoxInfo.equipItemBox.ShowStoreEquipInfo(Singleton<MiracleHero>.Instance.showOccupation, tempItemInfo);

@@ -15,12 +15,12 @@ public partial class ToolHelper : Singleton<ToolHelper>
         // Only rows whose MaxEnhanceLev is strictly above the current level are kept, and the
         // smallest of those is returned. Example: caps 10, 20 and 30 with level 15 return the 20
         // row. At 30 or above the result is null.
-        List<LevelInfo> ret = infos.FindAll(fat => fat.MaxEnhanceLev > curEnhanceLv);
+        List<LevelInfo> ret = infos.FindAll(fat => fat.maxEnhanceLev > curEnhanceLv);
         if(ret.Count > 0)
         { 
             ret.Sort(delegate(LevelInfo a, LevelInfo b) 
             { 
-                return a.MaxEnhanceLev.CompareTo(b.MaxEnhanceLev); 
+                return a.maxEnhanceLev.CompareTo(b.maxEnhanceLev); 
             });
 
             return ret[0];

@@ -774,7 +774,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
     {
         // Level, gold, a completed task and battle power must all be met together.
         bool isEnough_0 = Singleton<MiracleHero>.Instance.OnLineHeroRole.level >= lv;
-        bool isEnough_1 = Singleton<MiracleHero>.Instance.OnLineHeroRole.coin >= coin;
+        bool isEnough_1 = (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.coin >= coin;
         bool isEnough_2 = Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroTask.completeTasks.Contains(taskId);
         bool isEnough_3= Singleton<MiracleHero>.Instance.OnLineHeroRole.battlepoint >= needpower;
         //检查等级、金钱是否足够

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using ClientServer;
 using Proto;
+using Net;
 
 namespace ClientServer
 {

@@ -302,6 +302,36 @@ namespace DB {
 
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"GodEquip")]
   public class GodEquip : global::ProtoBuf.IExtensible {
+    private readonly global::System.Collections.Generic.List<global::Proto.GodEquipItem> _equipItems = new global::System.Collections.Generic.List<global::Proto.GodEquipItem>();
+    private readonly global::System.Collections.Generic.List<global::Proto.GodEquipActivateAttr> _actAttrs = new global::System.Collections.Generic.List<global::Proto.GodEquipActivateAttr>();
+    private readonly global::System.Collections.Generic.List<global::Proto.GodEquipActivateAttr> _backupAttrs = new global::System.Collections.Generic.List<global::Proto.GodEquipActivateAttr>();
+    private global::Proto.GodEquipActivateAttr _suitAttr = null;
+    [global::ProtoBuf.ProtoMember(1, Name=@"equipItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::Proto.GodEquipItem> equipItems
+    {
+      get { return _equipItems; }
+    }
+
+    [global::ProtoBuf.ProtoMember(2, Name=@"actAttrs", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::Proto.GodEquipActivateAttr> actAttrs
+    {
+      get { return _actAttrs; }
+    }
+
+    [global::ProtoBuf.ProtoMember(3, Name=@"backupAttrs", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::Proto.GodEquipActivateAttr> backupAttrs
+    {
+      get { return _backupAttrs; }
+    }
+
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"suitAttr", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::Proto.GodEquipActivateAttr suitAttr
+    {
+      get { return _suitAttr; }
+      set { _suitAttr = value; }
+    }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

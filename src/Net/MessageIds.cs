@@ -189,6 +189,55 @@ public enum NetCmd
 	CmdPetActiveReq = 2235
 }
 
+public enum _Ci
+{
+	CMD_ATTR_BATTLECONFIGURE_CHANGENAME_REQ = 579,
+	CMD_ATTR_BATTLECONFIGURE_REPLACE_REQ = 581,
+	CMD_ATTR_BATTLECONFIGURE_BUY_REQ = 583,
+	CMD_FASHION_EQUIP_REQ = 9206
+}
+
+public enum CmdEnum
+{
+	MM_MonsterPokedexLevelUpReq = 7601,
+	MM_MonsterPokedexSoulExchangeReq = 7603,
+	MM_CollectionCardLevelUpReq = 7607
+}
+
+public enum Command
+{
+	eCmdActivityTakeAwardReq = 6505,
+	eCmdActivityGetWorldRankListReq = 6527,
+	eCmdActivityGetWorldRankNumReq = 6529
+}
+
+public enum MiracleWelfareCmd
+{
+	CMD_ACTIVITY_TAKE_AWARD_REQ = 6505
+}
+
+public enum GameProto
+{
+	CmdMapDragonLandInfoReq = 643
+}
+
+public enum OPCode
+{
+	SCGodEquipDataRes = 8204,
+	GodEquipPutRes = 8206,
+	GodEquipActAttrUpdateNtf = 8210,
+	GodEquipRefineRep = 8212,
+	CmdGodEquipRefineConfirmRes = 8214
+}
+
+public class PacketId
+{
+	public enum PacketType
+	{
+		CMD_Rune_Activate_REQ = 8802
+	}
+}
+
 namespace Net
 {
 	public enum GTMid
@@ -223,6 +272,22 @@ namespace Proto
 		CmdActivityInstanceRewardRes = 2308,
 		CmdTeamInstanceGetReward = 3413,
 		CmdMeleeInstanceRewardGetRes = 5906
+	}
+
+	public enum Id
+	{
+		CmdAttrShieldLevelUpReq = 553
+	}
+
+	public enum MID
+	{
+		CmdItemGemBreakReqID = 364
+	}
+
+	public enum EManagerCommand
+	{
+		Cmd_HorseEquipPosActiveReq = 5024,
+		Cmd_HorseEquipStepUpReq = 5026
 	}
 }
 

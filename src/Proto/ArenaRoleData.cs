@@ -1,6 +1,11 @@
 namespace Proto {
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"ArenaRoleBody")]
   public class ArenaRoleBody : global::ProtoBuf.IExtensible {
+    // The body at a body position: this one when it sits there, otherwise null.
+    public ArenaRoleBody this[uint pos]
+    {
+      get { return this.pos == pos ? this : null; }
+    }
     private uint? _pos;
     private int? _infoId;
     private uint? _enhancelvl;

@@ -936,22 +936,22 @@ namespace Proto
 		{
 			this.targetItemIdSpecified = false;
 		}
-		private uint? _ticket;
-		[ProtoMember(3, IsRequired=false, Name="ticket", DataFormat=DataFormat.TwosComplement)]
-		public uint ticket
+		private bool? _ticket;
+		[ProtoMember(3, IsRequired=false, Name="ticket", DataFormat=DataFormat.Default)]
+		public bool ticket
 		{
 			get
 			{
-				uint? nullable = this._ticket;
+				bool? nullable = this._ticket;
 				if (!nullable.HasValue)
 				{
-					return 0u;
+					return false;
 				}
 				return nullable.GetValueOrDefault();
 			}
 			set
 			{
-				this._ticket = new uint?(value);
+				this._ticket = new bool?(value);
 			}
 		}
 		[XmlIgnore, Browsable(false)]
@@ -966,7 +966,7 @@ namespace Proto
 				bool flag = value == !this._ticket.HasValue;
 				if (flag)
 				{
-					this._ticket = (value ? new uint?(this.ticket) : null);
+					this._ticket = (value ? new bool?(this.ticket) : null);
 				}
 			}
 		}

@@ -255,9 +255,9 @@ namespace Proto
 		{
 			this.totalExpSpecified = false;
 		}
-		private readonly List<ActivityItem> _items = new List<ActivityItem>();
+		private readonly List<ItemBase> _items = new List<ItemBase>();
 		[ProtoMember(7, Name="items", DataFormat=DataFormat.Default)]
-		public List<ActivityItem> items
+		public List<ItemBase> items
 		{
 			get
 			{

@@ -310,22 +310,22 @@ namespace Proto
 		{
 			this.uidSpecified = false;
 		}
-		private uint? _state;
+		private int? _state;
 		[ProtoMember(2, IsRequired=false, Name="state", DataFormat=DataFormat.TwosComplement)]
-		public uint state
+		public int state
 		{
 			get
 			{
-				uint? nullable = this._state;
+				int? nullable = this._state;
 				if (!nullable.HasValue)
 				{
-					return 0u;
+					return 0;
 				}
 				return nullable.GetValueOrDefault();
 			}
 			set
 			{
-				this._state = new uint?(value);
+				this._state = new int?(value);
 			}
 		}
 		[XmlIgnore, Browsable(false)]
@@ -340,7 +340,7 @@ namespace Proto
 				bool flag = value == !this._state.HasValue;
 				if (flag)
 				{
-					this._state = (value ? new uint?(this.state) : null);
+					this._state = (value ? new int?(this.state) : null);
 				}
 			}
 		}
@@ -518,22 +518,22 @@ namespace Proto
 	[Serializable, ProtoContract(Name="CmdRedPacketStateUpdateNtf")]
 	public class CmdRedPacketStateUpdateNtf : IExtensible
 	{
-		private uint? _state;
+		private int? _state;
 		[ProtoMember(1, IsRequired=false, Name="state", DataFormat=DataFormat.TwosComplement)]
-		public uint state
+		public int state
 		{
 			get
 			{
-				uint? nullable = this._state;
+				int? nullable = this._state;
 				if (!nullable.HasValue)
 				{
-					return 0u;
+					return 0;
 				}
 				return nullable.GetValueOrDefault();
 			}
 			set
 			{
-				this._state = new uint?(value);
+				this._state = new int?(value);
 			}
 		}
 		[XmlIgnore, Browsable(false)]
@@ -548,7 +548,7 @@ namespace Proto
 				bool flag = value == !this._state.HasValue;
 				if (flag)
 				{
-					this._state = (value ? new uint?(this.state) : null);
+					this._state = (value ? new int?(this.state) : null);
 				}
 			}
 		}

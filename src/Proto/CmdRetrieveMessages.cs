@@ -8,9 +8,9 @@ namespace Proto
 	[Serializable, ProtoContract(Name="CmdRetrieveDataNtf")]
 	public class CmdRetrieveDataNtf : IExtensible
 	{
-		private readonly List<DB.RetrieveData> _retrieveData = new List<DB.RetrieveData>();
+		private readonly List<RetrieveData> _retrieveData = new List<RetrieveData>();
 		[ProtoMember(1, Name="retrieveData", DataFormat=DataFormat.Default)]
-		public List<DB.RetrieveData> retrieveData
+		public List<RetrieveData> retrieveData
 		{
 			get
 			{

@@ -2,7 +2,7 @@ namespace Proto {
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"DtoSkill")]
   public class DtoSkill : global::ProtoBuf.IExtensible {
     private uint? _skillId;
-    private uint? _skillLevel;
+    private int? _skillLevel;
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"skillId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public uint skillId
     {
@@ -22,9 +22,9 @@ namespace Proto {
     private void ResetskillId() { skillIdSpecified = false; }
 
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"skillLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public uint skillLevel
+    public int skillLevel
     {
-      get { return _skillLevel ?? default(uint); }
+      get { return _skillLevel ?? default(int); }
       set { _skillLevel = value; }
     }
     [global::System.Xml.Serialization.XmlIgnore]
@@ -33,7 +33,7 @@ namespace Proto {
       get { return _skillLevel != null; }
       set {
         if (value == (_skillLevel == null))
-          _skillLevel = value ? this.skillLevel : (uint?)null;    
+          _skillLevel = value ? this.skillLevel : (int?)null;    
       }
     }
     private bool ShouldSerializeskillLevel() { return skillLevelSpecified; }
@@ -83,6 +83,25 @@ namespace Proto {
     }
     private bool ShouldSerializetime() { return timeSpecified; }
     private void Resettime() { timeSpecified = false; }
+
+    private ulong? _insId;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"insId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public ulong insId
+    {
+      get { return _insId ?? default(ulong); }
+      set { _insId = value; }
+    }
+    [global::System.Xml.Serialization.XmlIgnore]
+    [global::System.ComponentModel.Browsable(false)]
+    public bool insIdSpecified {
+      get { return _insId != null; }
+      set {
+        if (value == (_insId == null))
+          _insId = value ? this.insId : (ulong?)null;
+      }
+    }
+    private bool ShouldSerializeinsId() { return insIdSpecified; }
+    private void ResetinsId() { insIdSpecified = false; }
 
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

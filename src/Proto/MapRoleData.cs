@@ -8,13 +8,18 @@ namespace Proto {
 
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"MapRoleBody")]
   public class MapRoleBody : global::ProtoBuf.IExtensible {
-    private int? _pos;
+    // The body at a body position: this one when it sits there, otherwise null.
+    public MapRoleBody this[uint pos]
+    {
+      get { return this.pos == pos ? this : null; }
+    }
+    private uint? _pos;
     private int? _infoId;
     private uint? _enhancelvl;
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"pos", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public int pos
+    public uint pos
     {
-      get { return _pos ?? default(int); }
+      get { return _pos ?? default(uint); }
       set { _pos = value; }
     }
     [global::System.Xml.Serialization.XmlIgnore]
@@ -23,7 +28,7 @@ namespace Proto {
       get { return _pos != null; }
       set {
         if (value == (_pos == null))
-          _pos = value ? this.pos : (int?)null;    
+          _pos = value ? this.pos : (uint?)null;    
       }
     }
     private bool ShouldSerializepos() { return posSpecified; }

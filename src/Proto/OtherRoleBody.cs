@@ -14,6 +14,11 @@ namespace Proto
     [Serializable, ProtoContract(Name="OtherRoleBody")]
     public class OtherRoleBody : IExtensible
     {
+        // The body at a body position: this one when it sits there, otherwise null.
+        public OtherRoleBody this[uint pos]
+        {
+            get { return this.bodyPos == pos ? this : null; }
+        }
         private uint? _bodyPos;
         private uint? _enhancelvl;
         private uint? _powerOnlvl;

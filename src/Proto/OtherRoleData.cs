@@ -143,6 +143,25 @@ namespace Proto {
     private bool ShouldSerializelevel() { return levelSpecified; }
     private void Resetlevel() { levelSpecified = false; }
 
+    private int? _GodWingLevel;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"GodWingLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int GodWingLevel
+    {
+      get { return _GodWingLevel ?? default(int); }
+      set { _GodWingLevel = value; }
+    }
+    [global::System.Xml.Serialization.XmlIgnore]
+    [global::System.ComponentModel.Browsable(false)]
+    public bool GodWingLevelSpecified {
+      get { return _GodWingLevel != null; }
+      set {
+        if (value == (_GodWingLevel == null))
+          _GodWingLevel = value ? this.GodWingLevel : (int?)null;
+      }
+    }
+    private bool ShouldSerializeGodWingLevel() { return GodWingLevelSpecified; }
+    private void ResetGodWingLevel() { GodWingLevelSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -1,12 +1,12 @@
 namespace Proto {
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"PVPItemInfo")]
   public class PVPItemInfo : global::ProtoBuf.IExtensible {
-    private int? _infoId;
+    private uint? _infoId;
     private uint? _num;
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"infoId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public int infoId
+    public uint infoId
     {
-      get { return _infoId ?? default(int); }
+      get { return _infoId ?? default(uint); }
       set { _infoId = value; }
     }
     [global::System.Xml.Serialization.XmlIgnore]
@@ -15,7 +15,7 @@ namespace Proto {
       get { return _infoId != null; }
       set {
         if (value == (_infoId == null))
-          _infoId = value ? this.infoId : (int?)null;    
+          _infoId = value ? this.infoId : (uint?)null;    
       }
     }
     private bool ShouldSerializeinfoId() { return infoIdSpecified; }

@@ -155,6 +155,63 @@ namespace Proto {
     private bool ShouldSerializeshowTime() { return showTimeSpecified; }
     private void ResetshowTime() { showTimeSpecified = false; }
 
+    private ulong? _insId;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"insId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public ulong insId
+    {
+      get { return _insId ?? default(ulong); }
+      set { _insId = value; }
+    }
+    [global::System.Xml.Serialization.XmlIgnore]
+    [global::System.ComponentModel.Browsable(false)]
+    public bool insIdSpecified {
+      get { return _insId != null; }
+      set {
+        if (value == (_insId == null))
+          _insId = value ? this.insId : (ulong?)null;
+      }
+    }
+    private bool ShouldSerializeinsId() { return insIdSpecified; }
+    private void ResetinsId() { insIdSpecified = false; }
+
+    private uint? _buffId;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"buffId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public uint buffId
+    {
+      get { return _buffId ?? default(uint); }
+      set { _buffId = value; }
+    }
+    [global::System.Xml.Serialization.XmlIgnore]
+    [global::System.ComponentModel.Browsable(false)]
+    public bool buffIdSpecified {
+      get { return _buffId != null; }
+      set {
+        if (value == (_buffId == null))
+          _buffId = value ? this.buffId : (uint?)null;
+      }
+    }
+    private bool ShouldSerializebuffId() { return buffIdSpecified; }
+    private void ResetbuffId() { buffIdSpecified = false; }
+
+    private uint? _time;
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public uint time
+    {
+      get { return _time ?? default(uint); }
+      set { _time = value; }
+    }
+    [global::System.Xml.Serialization.XmlIgnore]
+    [global::System.ComponentModel.Browsable(false)]
+    public bool timeSpecified {
+      get { return _time != null; }
+      set {
+        if (value == (_time == null))
+          _time = value ? this.time : (uint?)null;
+      }
+    }
+    private bool ShouldSerializetime() { return timeSpecified; }
+    private void Resettime() { timeSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

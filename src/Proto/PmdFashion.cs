@@ -68,6 +68,21 @@ namespace Proto {
         }
         private bool ShouldSerializeexpireTime() { return expireTimeSpecified; }
         private void ResetexpireTime() { expireTimeSpecified = false; }
+        private int? _createTime;
+        [ProtoMember(4, IsRequired = false, Name=@"createTime", DataFormat = DataFormat.TwosComplement)]
+        public int createTime {
+            get {
+                return _createTime ?? default(int);
+            }
+            set { _createTime = value; }
+        }
+        [System.Xml.Serialization.XmlIgnore, Browsable(false)]
+        public bool createTimeSpecified {
+            get { return _createTime != null; }
+            set { if (value == (_createTime == null)) _createTime = value ? this.createTime : (int?)null; }
+        }
+        private bool ShouldSerializecreateTime() { return createTimeSpecified; }
+        private void ResetcreateTime() { createTimeSpecified = false; }
         /// <summary>
         /// Keeps undeclared fields from the peer so they are written back out on re-encode. It is
         /// allocated lazily.

@@ -1,6 +1,11 @@
 namespace Proto {
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"RankRoleBody")]
   public class RankRoleBody : global::ProtoBuf.IExtensible {
+    // The body at a body position: this one when it sits there, otherwise null.
+    public RankRoleBody this[uint pos]
+    {
+      get { return this.pos == pos ? this : null; }
+    }
     private int? _infoId;
     private uint? _pos;
     private uint? _enhancelvl;

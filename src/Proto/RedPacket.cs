@@ -262,6 +262,44 @@ namespace Proto {
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
     }
 
+    private int? _myOpenCount;
+    [global::ProtoBuf.ProtoMember(12, IsRequired = false, Name=@"myOpenCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int myOpenCount
+    {
+      get { return _myOpenCount ?? default(int); }
+      set { _myOpenCount = value; }
+    }
+    [global::System.Xml.Serialization.XmlIgnore]
+    [global::System.ComponentModel.Browsable(false)]
+    public bool myOpenCountSpecified {
+      get { return _myOpenCount != null; }
+      set {
+        if (value == (_myOpenCount == null))
+          _myOpenCount = value ? this.myOpenCount : (int?)null;
+      }
+    }
+    private bool ShouldSerializemyOpenCount() { return myOpenCountSpecified; }
+    private void ResetmyOpenCount() { myOpenCountSpecified = false; }
+
+    private int? _infoId;
+    [global::ProtoBuf.ProtoMember(13, IsRequired = false, Name=@"infoId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int infoId
+    {
+      get { return _infoId ?? default(int); }
+      set { _infoId = value; }
+    }
+    [global::System.Xml.Serialization.XmlIgnore]
+    [global::System.ComponentModel.Browsable(false)]
+    public bool infoIdSpecified {
+      get { return _infoId != null; }
+      set {
+        if (value == (_infoId == null))
+          _infoId = value ? this.infoId : (int?)null;
+      }
+    }
+    private bool ShouldSerializeinfoId() { return infoIdSpecified; }
+    private void ResetinfoId() { infoIdSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -39,6 +39,25 @@ namespace Proto {
     private bool ShouldSerializetype() { return typeSpecified; }
     private void Resettype() { typeSpecified = false; }
 
+    private uint? _level;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public uint level
+    {
+      get { return _level ?? default(uint); }
+      set { _level = value; }
+    }
+    [global::System.Xml.Serialization.XmlIgnore]
+    [global::System.ComponentModel.Browsable(false)]
+    public bool levelSpecified {
+      get { return _level != null; }
+      set {
+        if (value == (_level == null))
+          _level = value ? this.level : (uint?)null;
+      }
+    }
+    private bool ShouldSerializelevel() { return levelSpecified; }
+    private void Resetlevel() { levelSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -159,7 +178,7 @@ namespace Proto {
     public class Talent : global::ProtoBuf.IExtensible {
       private uint? _point;
       private readonly global::System.Collections.Generic.List<uint> _talentclass = new global::System.Collections.Generic.List<uint>();
-      private readonly global::System.Collections.Generic.List<uint> _unit = new global::System.Collections.Generic.List<uint>();
+      private readonly global::System.Collections.Generic.List<TalentUnit> _unit = new global::System.Collections.Generic.List<TalentUnit>();
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"point", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       public uint point
       {
@@ -184,8 +203,8 @@ namespace Proto {
         get { return _talentclass; }
       }
 
-      [global::ProtoBuf.ProtoMember(3, Name=@"unit", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-      public global::System.Collections.Generic.List<uint> unit
+      [global::ProtoBuf.ProtoMember(3, Name=@"unit", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::System.Collections.Generic.List<TalentUnit> unit
       {
         get { return _unit; }
       }

@@ -1,6 +1,25 @@
 namespace Proto {
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"SettingActivity")]
   public class SettingActivity : global::ProtoBuf.IExtensible {
+    private int? _id;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int id
+    {
+      get { return _id ?? default(int); }
+      set { _id = value; }
+    }
+    [global::System.Xml.Serialization.XmlIgnore]
+    [global::System.ComponentModel.Browsable(false)]
+    public bool idSpecified {
+      get { return _id != null; }
+      set {
+        if (value == (_id == null))
+          _id = value ? this.id : (int?)null;
+      }
+    }
+    private bool ShouldSerializeid() { return idSpecified; }
+    private void Resetid() { idSpecified = false; }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -33,6 +33,19 @@ public class ItemArchangelEquipRecoverReqMessage : Message<ItemArchangelEquipRec
         }
     }
 }
+public class ItemCompound : Message<ItemCompound>
+{
+    public override byte[] GetData<CmdComposeComposeReq>(CmdComposeComposeReq req)
+    {
+        using (MemoryStream ms = new MemoryStream())
+        {
+            Serializer.Serialize(ms, req);
+            byte[] data = ms.ToArray();
+            byte[] packet = MessageHelper.Instance.MakePacket((ushort)CmdCompose.CmdCompose_ComposeReq, data);
+            return packet;
+        }
+    }
+}
 public class ItemEquipEnchanceReq : Message<ItemEquipEnchanceReq>
 {
     public override byte[] GetData<CmdItemEquipEnchanceReq>(CmdItemEquipEnchanceReq req)
