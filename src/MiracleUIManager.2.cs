@@ -101,6 +101,11 @@ public class MiracleUIManager : MonoBehaviour
         return lightAnim;
     }
 
+    // Shows a panel at the origin without a callback.
+    public void OpenPanel(MiracleEnumType.UIType showType)
+    {
+        ShowPanel<Component>(showType, Vector3.zero);
+    }
     public bool UIIsActive(MiracleEnumType.UIType type)
     {
         if (m_UIDic.ContainsKey(type))
@@ -244,11 +249,6 @@ public class MiracleUIManager : MonoBehaviour
         return lastUIType != showType && showType != MiracleEnumType.UIType.UIDeathTips
             && showType != MiracleEnumType.UIType.GameUI
             && showType != MiracleEnumType.UIType.UICheckpointStatistics;
-    }
-    // Shows a panel at the origin without a callback.
-    public void OpenPanel(MiracleEnumType.UIType showType)
-    {
-        ShowPanel<Component>(showType, Vector3.zero);
     }
     public void ShowPanel<T>(MiracleEnumType.UIType showType, Vector3 local, Action<T> callBack = null) where T : Component
     {
