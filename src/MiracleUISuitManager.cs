@@ -1552,7 +1552,9 @@ public class MiracleUISuitManager : MonoBehaviour
         {
             // BinaryFormatter only handles types marked [Serializable]. Any other type makes
             // Serialize throw.
+#pragma warning disable SYSLIB0011 // BinaryFormatter is obsolete on .NET; Clone is not called.
             IFormatter formatter = new BinaryFormatter();
+#pragma warning restore SYSLIB0011
             formatter.Serialize(objectStream, realObj);
             objectStream.Seek(0, SeekOrigin.Begin);
             return (T)formatter.Deserialize(objectStream);
