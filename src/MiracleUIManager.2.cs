@@ -12,6 +12,8 @@ public class MiracleUIManager : MonoBehaviour
 
     public Transform m_ParentRoot = null;
     public static MiracleUIManager Instance = null;
+    // The confirm box that ShowPanel<MiracleConfirmBox> callers open (the prompt box).
+    public const MiracleEnumType.UIType ConfirmBoxUI = MiracleEnumType.UIType.UIPromptBox;
     public Dictionary<MiracleEnumType.UIType, GameObject> m_UIDic = new Dictionary<MiracleEnumType.UIType, GameObject>(default(FastEnumIntEqualityComparer<MiracleEnumType.UIType>));
 
     public Camera m_uicamera;
@@ -99,6 +101,11 @@ public class MiracleUIManager : MonoBehaviour
         return lightAnim;
     }
 
+    // Shows a panel at the origin without a callback.
+    public void OpenPanel(MiracleEnumType.UIType showType)
+    {
+        ShowPanel<Component>(showType, Vector3.zero);
+    }
     public bool UIIsActive(MiracleEnumType.UIType type)
     {
         if (m_UIDic.ContainsKey(type))
