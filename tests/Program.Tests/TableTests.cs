@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using Xunit;
@@ -77,6 +78,32 @@ namespace Program.Tests
 			Assert.Equal(new long[] { 1L, 2L, 3L }, second.sealexp);
 			Assert.Equal(101, second.maxTalentPoint);
 			Assert.Equal(100, InfoMgr<LevelInfo>.Instance.GetInfo(1).maxTalentPoint);
+		}
+
+		[Fact]
+		public void MissingTableFileIsSkippedAndTheOtherTablesStillLoad()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			Directory.CreateDirectory(Path.Combine(dir, "text"));
+			using (BinaryWriter w = new BinaryWriter(File.Create(Path.Combine(dir, "text", "constdata.bin"))))
+			{
+				w.Write(455);
+				WriteString(w, "30");
+			}
+			string readOnlyPath = FileHelper.Instance.readOnlyPath;
+			Dictionary<int, LanguageInfo> languages = InfoMgr<LanguageInfo>.Instance.InfoDic;
+			Dictionary<int, ConstData> constants = InfoMgr<ConstData>.Instance.InfoDic;
+			InfoMgr<LanguageInfo>.Instance.InfoDic = new Dictionary<int, LanguageInfo>();
+			InfoMgr<ConstData>.Instance.InfoDic = new Dictionary<int, ConstData>();
+			FileHelper.Instance.readOnlyPath = dir + "/";
+			Singleton<ToolHelper>.Instance.PreLoadData();
+			FileHelper.Instance.readOnlyPath = readOnlyPath;
+			Directory.Delete(dir, true);
+
+			Assert.Empty(InfoMgr<LanguageInfo>.Instance.InfoDic);
+			Assert.Equal("30", InfoMgr<ConstData>.Instance.GetInfo(455).constdata);
+			InfoMgr<LanguageInfo>.Instance.InfoDic = languages;
+			InfoMgr<ConstData>.Instance.InfoDic = constants;
 		}
 	}
 }
