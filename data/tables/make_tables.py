@@ -6,6 +6,10 @@ A list: lines starting with '#' are comments. The first other line names the col
 class's Load reads them, as name:type (int = Int32, long = Int64, string = Int32 byte length then UTF-8,
 all little-endian). Each following line is one row: name=value pairs separated by tabs; a column left out
 is 0 or the empty string. A file holds the rows back to back, with nothing before or between them.
+
+It also writes data/tables/uiprefabscripts.list as data/text/uiprefabscripts.txt, the protobuf-net
+Dictionary<string, MiracleUIPrefab> that MiracleUIManager.InitUIPrefabScripts reads: each line is
+prefab, child path (the prefab's own name for its root) and the script names, separated by tabs.
 Run: python3 data/tables/make_tables.py"""
 import os, struct, sys
 
@@ -44,6 +48,42 @@ def make(name):
         o.write(b"".join(rows))
     print("%s.bin: %d rows" % (name, len(rows)))
 
+def varint(n):
+    out = b""
+    while True:
+        byte = n & 0x7F
+        n >>= 7
+        if n:
+            out += bytes([byte | 0x80])
+        else:
+            return out + bytes([byte])
+
+def field(number, data):
+    # A length-delimited field (strings and messages).
+    return varint(number << 3 | 2) + varint(len(data)) + data
+
+def make_prefab_scripts():
+    prefabs = {}
+    with open(os.path.join(here, "uiprefabscripts.list"), encoding="utf-8") as f:
+        for number, line in enumerate(f, 1):
+            line = line.rstrip("\r\n")
+            if not line.strip() or line.startswith("#"):
+                continue
+            parts = line.split("\t")
+            if len(parts) < 3:
+                sys.exit("uiprefabscripts.list line %d: prefab, child path, scripts" % number)
+            prefabs.setdefault(parts[0], {}).setdefault(parts[1], []).extend(parts[2].split())
+    # Dictionary entries are messages of key (1) and value (2); MiracleUIPrefab.subScripts is field 1.
+    out = b""
+    for prefab, children in prefabs.items():
+        value = b"".join(field(1, field(1, path.encode("utf-8")) + b"".join(field(2, s.encode("utf-8")) for s in scripts))
+                         for path, scripts in children.items())
+        out += field(1, field(1, prefab.encode("utf-8")) + field(2, value))
+    with open(os.path.join(out_dir, "uiprefabscripts.txt"), "wb") as o:
+        o.write(out)
+    print("uiprefabscripts.txt: %d prefabs" % len(prefabs))
+
 for entry in sorted(os.listdir(here)):
     if entry.endswith(".txt"):
         make(entry[:-4])
+make_prefab_scripts()

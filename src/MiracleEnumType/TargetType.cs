@@ -2,7 +2,8 @@ namespace MiracleEnumType
 {
 	/// <summary>
 	/// Numbers: MiracleUIBagCurrencyExchange passes (int)TargetType.UI where a TargetType is expected,
-	/// which compiles only as the constant 0.
+	/// which compiles only as the constant 0. UIPanel is UI: ResourceManager's paths have no case of its
+	/// own, and the prefabs loaded with it (UI_ServerFrame, UINumKeyBoard) are UI prefabs.
 	/// </summary>
 	public enum TargetType
 	{
@@ -32,7 +33,7 @@ namespace MiracleEnumType
 		EQUIP = 23,
 		CHAR = 24,
 		CHAT = 25,
-		UIPanel = 26,
+		UIPanel = UI,
 		PREFAB = 27,
 		STANDALONE = 28,
 		EFFECT = 29,

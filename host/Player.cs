@@ -1,0 +1,311 @@
+// The Unity player's part for the program: the "First" scene as that scene holds it, frames in real time, and the player's input delivered the NGUI way.
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+
+namespace Host
+{
+	/// <summary>
+	/// Builds and loads the "First" scene (SDKController with account login, the UI root, the game
+	/// manager and the 3D UI root, tagged as SDKController.InitScripts looks them up), runs frames,
+	/// and plays input lines:
+	///   click &lt;path&gt;          OnClick to the active object at that path (as "show" prints it)
+	///   type &lt;path&gt; &lt;text&gt;   selects the input there, replaces its text by typing, deselects it
+	///   wait &lt;seconds&gt;       lets that much time pass before the next line
+	///   show                 prints the UI on screen: each active widget's path with its text
+	///   quit                 quits the player (Application.Quit)
+	/// </summary>
+	public class Player
+	{
+		private const float FrameTime = 1f / 30f;
+
+		private readonly Settings settings;
+		private readonly Stopwatch clock = new Stopwatch();
+		private double lastFrame;
+		private double waitUntil;
+
+		public Player(Settings settings)
+		{
+			this.settings = settings;
+		}
+
+		/// <summary>
+		/// Applies the settings, then registers and loads the "First" scene.
+		/// </summary>
+		public void Start()
+		{
+			this.settings.Apply();
+			PlayerLoop.RegisterScene("First", BuildFirstScene);
+			this.clock.Start();
+			PlayerLoop.LoadScene("First");
+		}
+
+		/// <summary>
+		/// The objects of the "First" scene.
+		/// </summary>
+		public static void BuildFirstScene()
+		{
+			// The object that came from the loading scene: the program's code handed to DllManager,
+			// which adds SDKController, set for account login since no SDK is here (a scene's values
+			// are in place before Awake); and the loading screen.
+			GameObject loading = new GameObject("Loading");
+			loading.tag = "Loading";
+			loading.SetActive(false);
+			loading.AddComponent<DllManager>().InitAssembly(typeof(SDKController).Assembly);
+			loading.GetComponent<SDKController>().UseSDKModle = false;
+			Child(loading, "UICamera").AddComponent<Camera>();
+			GameObject load = Child(loading, "Load");
+			GameObject frame = Child(load, "UI_LoadingFrame");
+			frame.AddComponent<UISprite>();
+			frame.AddComponent<UISlider>();
+			Child(load, "Lab_Tips").AddComponent<UILabel>();
+			Child(load, "Lab_LoadingProcess").AddComponent<UILabel>();
+			Child(load, "UI_LoadingBG").AddComponent<UITexture>();
+			GameObject line = Child(frame, "UI_LoadingLine");
+			line.AddComponent<UISprite>();
+			Child(line, "Deco").AddComponent<UISprite>();
+			load.SetActive(false);
+			loading.SetActive(true);
+
+			// The UI root: its camera, the logo, the UI pool and the panels' parent.
+			GameObject root = new GameObject("UIRoot");
+			root.tag = "Root";
+			root.layer = LayerMask.NameToLayer("UI");
+			GameObject uiCamera = Child(root, "Camera");
+			uiCamera.AddComponent<Camera>();
+			uiCamera.AddComponent<UICamera>();
+			Child(root, "Logo").AddComponent<UITexture>();
+			Child(root, "PoolManagerUI");
+			Child(root, "PanelRoot").AddComponent<UIPanel>();
+
+			// The game manager: the base model, the models' parent, the main and top cameras.
+			GameObject gameManager = new GameObject("GameManager");
+			gameManager.tag = "GameManager";
+			Child(gameManager, "BaseModel");
+			Child(gameManager, "Parent");
+			GameObject cameras = Child(gameManager, "Camera");
+			Child(cameras, "Main Camera").AddComponent<Camera>();
+			Child(cameras, "TopCamera").AddComponent<Camera>();
+
+			// The 3D UI root: the camera that renders models into the UI, and the models' parent.
+			GameObject root3d = new GameObject("Root3d");
+			root3d.tag = "Root3d";
+			GameObject camera3d = Child(root3d, "Camera");
+			camera3d.AddComponent<Camera>();
+			Child(camera3d, "Parent");
+		}
+
+		private static GameObject Child(GameObject parent, string name)
+		{
+			GameObject go = new GameObject(name);
+			go.layer = parent.layer;
+			go.transform.SetParent(parent.transform, false);
+			return go;
+		}
+
+		/// <summary>
+		/// One frame with the real time passed since the last one. False once the program has quit.
+		/// </summary>
+		public bool RunFrame()
+		{
+			double now = this.clock.Elapsed.TotalSeconds;
+			float dt = (float)(now - this.lastFrame);
+			this.lastFrame = now;
+			return PlayerLoop.RunFrame(dt);
+		}
+
+		/// <summary>
+		/// Runs frames in real time until the program quits, playing the input lines one a frame
+		/// (a "wait" holds the next ones back). The end of the input leaves the program running.
+		/// </summary>
+		public void Run(TextReader input, TextWriter output)
+		{
+			ConcurrentQueue<string> lines = new ConcurrentQueue<string>();
+			Thread reader = new Thread(() =>
+			{
+				string l;
+				while ((l = input.ReadLine()) != null)
+				{
+					lines.Enqueue(l);
+				}
+			});
+			reader.IsBackground = true;
+			reader.Start();
+
+			while (true)
+			{
+				string line;
+				if (this.clock.Elapsed.TotalSeconds >= this.waitUntil && lines.TryDequeue(out line))
+				{
+					string shown = this.Do(line);
+					if (shown != null)
+					{
+						output.Write(shown);
+						output.Flush();
+					}
+				}
+				if (!this.RunFrame())
+				{
+					return;
+				}
+				double rest = FrameTime - (this.clock.Elapsed.TotalSeconds - this.lastFrame);
+				if (rest > 0)
+				{
+					Thread.Sleep(TimeSpan.FromSeconds(rest));
+				}
+			}
+		}
+
+		/// <summary>
+		/// Plays one input line; answers what it prints (or null).
+		/// </summary>
+		public string Do(string line)
+		{
+			string[] parts = line.Trim().Split(new char[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+			if (parts.Length == 0 || parts[0].StartsWith("#"))
+			{
+				return null;
+			}
+			switch (parts[0])
+			{
+				case "click":
+					if (parts.Length < 2)
+					{
+						break;
+					}
+					return this.Click(line.Trim().Substring(5).Trim()) ? null : "no active object " + line.Trim().Substring(5).Trim() + "\n";
+				case "type":
+					if (parts.Length < 2)
+					{
+						break;
+					}
+					return this.Type(parts[1], parts.Length > 2 ? parts[2] : "") ? null : "no active input " + parts[1] + "\n";
+				case "wait":
+					float seconds;
+					if (parts.Length < 2 || !float.TryParse(parts[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds))
+					{
+						break;
+					}
+					this.waitUntil = this.clock.Elapsed.TotalSeconds + seconds;
+					return null;
+				case "show":
+					return this.Show();
+				case "tree":
+					StringBuilder tb = new StringBuilder();
+					foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
+					{
+						if (t.parent == null) Tree(t, t.name, tb);
+					}
+					return tb.ToString();
+				case "quit":
+					Application.Quit();
+					return null;
+			}
+			return "unknown input: " + line + " (click <path>, type <path> <text>, wait <seconds>, show, quit)\n";
+		}
+
+		/// <summary>
+		/// An OnClick to the active object at the path (names from a scene root, separated by '/').
+		/// </summary>
+		public bool Click(string path)
+		{
+			GameObject go = GameObject.Find("/" + path);
+			if (go == null)
+			{
+				return false;
+			}
+			UICamera.Notify(go, "OnClick", null);
+			return true;
+		}
+
+		/// <summary>
+		/// Selects the input at the path, types backspaces over its text and then the new text, and
+		/// deselects it, as a player does on the keyboard.
+		/// </summary>
+		public bool Type(string path, string text)
+		{
+			GameObject go = GameObject.Find("/" + path);
+			UIInput field = go != null ? First<UIInput>(go.transform) : null;
+			if (field == null)
+			{
+				return false;
+			}
+			UICamera.Notify(go, "OnSelect", true);
+			UICamera.Notify(go, "OnInput", new string('\b', field.value.Length) + text);
+			UICamera.Notify(go, "OnSelect", false);
+			return true;
+		}
+
+		/// <summary>
+		/// The UI on screen: each active widget, button or input under a scene root, with its path
+		/// and text; objects moved off the screen (as hidden panels are) are left out.
+		/// </summary>
+		public string Show()
+		{
+			StringBuilder sb = new StringBuilder("--- screen ---\n");
+			foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
+			{
+				if (t.parent == null && t.gameObject.activeInHierarchy)
+				{
+					ShowTree(t, t.name, sb);
+				}
+			}
+			sb.Append("--- end ---\n");
+			return sb.ToString();
+		}
+
+		private static void Tree(Transform t, string path, StringBuilder sb)
+		{
+			sb.Append(t.gameObject.activeSelf ? "" : "(off) ").Append(path).Append(" @").Append(t.localPosition.ToString()).Append(" :");
+			foreach (Component c in t.GetComponents<Component>()) sb.Append(' ').Append(c.GetType().Name);
+			sb.Append('\n');
+			for (int i = 0; i < t.childCount; i++) Tree(t.GetChild(i), path + "/" + t.GetChild(i).name, sb);
+		}
+
+		private static T First<T>(Transform t) where T : Component
+		{
+			T[] all = t.GetComponents<T>();
+			return all.Length > 0 ? all[0] : null;
+		}
+
+		private static void ShowTree(Transform t, string path, StringBuilder sb)
+		{
+			Vector3 p = t.localPosition;
+			if (Mathf.Abs(p.x) >= 2000f || Mathf.Abs(p.y) >= 2000f)
+			{
+				return;
+			}
+			// GetComponents looks without adding (GetComponent inside a placeholder would add).
+			UIInput input = First<UIInput>(t);
+			UILabel label = First<UILabel>(t);
+			bool clickable = First<UIButton>(t) != null || First<UIEventListener>(t) != null
+				|| First<UIToggle>(t) != null || First<Collider>(t) != null;
+			if (input != null)
+			{
+				sb.Append(path).Append(" [input] \"").Append(input.value).Append("\"\n");
+			}
+			else if (clickable)
+			{
+				UILabel[] inside = t.GetComponentsInChildren<UILabel>();
+				UILabel text = label != null ? label : inside.Length > 0 ? inside[0] : null;
+				sb.Append(path).Append(" [button] \"").Append(text != null ? text.text : "").Append("\"\n");
+			}
+			else if (label != null && !string.IsNullOrEmpty(label.text))
+			{
+				sb.Append(path).Append(" \"").Append(label.text).Append("\"\n");
+			}
+			for (int i = 0; i < t.childCount; i++)
+			{
+				Transform child = t.GetChild(i);
+				if (child.gameObject.activeSelf)
+				{
+					ShowTree(child, path + "/" + child.name, sb);
+				}
+			}
+		}
+	}
+}
