@@ -6,7 +6,7 @@ namespace Host
 {
 	/// <summary>
 	/// The player's settings, handed to the program and the engine stand-in through the environment
-	/// variables they read (PROGRAM_DATA_PATH, UNITY_PERSISTENT_DATA_PATH, UNITY_PLATFORM). The server list URL is the
+	/// variables they read (PROGRAM_DATA_PATH, UNITY_DATA_PATH, UNITY_PERSISTENT_DATA_PATH, UNITY_PLATFORM). The server list URL is the
 	/// program's own setting in text/worldserverconfig.txt; a URL given here is written into a copy
 	/// of the data folder under the persistent folder, which the run then uses.
 	/// </summary>
@@ -64,6 +64,8 @@ namespace Host
 				data = this.CopyDataWithServerList(data);
 			}
 			Environment.SetEnvironmentVariable("PROGRAM_DATA_PATH", data);
+			// The player's own data folder (Application.dataPath, with the asset bundles under assets/pc/) is the same folder.
+			Environment.SetEnvironmentVariable("UNITY_DATA_PATH", data);
 			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.GetFullPath(this.PersistentPath));
 			Environment.SetEnvironmentVariable("UNITY_PLATFORM", this.Platform);
 		}
