@@ -194,13 +194,6 @@ namespace Host
 					return null;
 				case "show":
 					return this.Show();
-				case "tree":
-					StringBuilder tb = new StringBuilder();
-					foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
-					{
-						if (t.parent == null) Tree(t, t.name, tb);
-					}
-					return tb.ToString();
 				case "quit":
 					Application.Quit();
 					return null;
@@ -256,14 +249,6 @@ namespace Host
 			}
 			sb.Append("--- end ---\n");
 			return sb.ToString();
-		}
-
-		private static void Tree(Transform t, string path, StringBuilder sb)
-		{
-			sb.Append(t.gameObject.activeSelf ? "" : "(off) ").Append(path).Append(" @").Append(t.localPosition.ToString()).Append(" :");
-			foreach (Component c in t.GetComponents<Component>()) sb.Append(' ').Append(c.GetType().Name);
-			sb.Append('\n');
-			for (int i = 0; i < t.childCount; i++) Tree(t.GetChild(i), path + "/" + t.GetChild(i).name, sb);
 		}
 
 		private static T First<T>(Transform t) where T : Component
