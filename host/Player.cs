@@ -10,9 +10,9 @@ using UnityEngine;
 namespace Host
 {
 	/// <summary>
-	/// Builds and loads the "First" scene (SDKController with account login, the UI root, the game
-	/// manager and the 3D UI root, tagged as SDKController.InitScripts looks them up), runs frames,
-	/// and plays input lines:
+	/// Builds and loads the "First" scene (the loading object with DllManager and SDKController set
+	/// for account login, the UI root, the game manager and the 3D UI root, tagged as
+	/// SDKController.InitScripts looks them up), runs frames, and plays input lines:
 	///   click &lt;path&gt;          OnClick to the active object at that path (as "show" prints it)
 	///   type &lt;path&gt; &lt;text&gt;   selects the input there, replaces its text by typing, deselects it
 	///   wait &lt;seconds&gt;       lets that much time pass before the next line
