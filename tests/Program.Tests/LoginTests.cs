@@ -1,10 +1,4 @@
 using System;
-using System.Diagnostics;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using Xunit;
 
 namespace Program.Tests
@@ -13,9 +7,8 @@ namespace Program.Tests
 	// on free ports, the player's input lines typed into the program.
 	public class LoginTests
 	{
-		const string Login = "UIRoot/PanelRoot/UIAccountState/Login/";
-		const string Servers = "UIRoot/PanelRoot/UIChooseServer/ServerList/";
-		const string Create = "UIRoot/PanelRoot/UICreateNewCharactor/";
+		const string Servers = Game.Servers;
+		const string Create = Game.Create;
 
 		[Fact]
 		public void NewAccountLogsInAndSeesTheServerList()
@@ -54,175 +47,6 @@ namespace Program.Tests
 				game.Do("wait 1");
 				game.Screen(Create + "name/Lab_Name [input] \"\"");
 				Assert.DoesNotContain("CmdRoleCreateReq", game.Server.Output);
-			}
-		}
-
-		// The server stand-in and the program, started on free ports with a fresh persistent folder; killed on Dispose.
-		sealed class Game : IDisposable
-		{
-			public readonly Proc Server;
-			public readonly Proc Player;
-			readonly string persistent = Path.Combine(Path.GetTempPath(), "program-tests-" + Guid.NewGuid().ToString("N"));
-
-			public Game()
-			{
-				string data = Path.Combine(Root(), "data");
-				TcpListener[] ports = { new TcpListener(IPAddress.Loopback, 0), new TcpListener(IPAddress.Loopback, 0), new TcpListener(IPAddress.Loopback, 0) };
-				foreach (TcpListener l in ports)
-				{
-					l.Start();
-				}
-				int[] port = Array.ConvertAll(ports, l => ((IPEndPoint)l.LocalEndpoint).Port);
-				foreach (TcpListener l in ports)
-				{
-					l.Stop();
-				}
-				this.Server = new Proc("GameServer.dll", "--http " + port[0] + " --world " + port[1] + " --game " + port[2] + " --data \"" + data + "\"", null);
-				this.Server.WaitFor(o => o.Contains("GameServer: "));
-				this.Player = new Proc("host.dll", "", p =>
-				{
-					p.Environment["PROGRAM_DATA_PATH"] = data;
-					p.Environment["UNITY_PERSISTENT_DATA_PATH"] = this.persistent;
-					p.Environment["PROGRAM_SERVER_LIST_URL"] = "http://127.0.0.1:" + port[0] + "/serverlist";
-				});
-			}
-
-			static string Root()
-			{
-				DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
-				while (!File.Exists(Path.Combine(dir.FullName, "Program.sln")))
-				{
-					dir = dir.Parent;
-				}
-				return dir.FullName;
-			}
-
-			public void Do(string line)
-			{
-				this.Player.Send(line);
-			}
-
-			// The screen as "show" prints it, asked again until it holds the text.
-			public string Screen(string text)
-			{
-				DateTime end = DateTime.UtcNow.AddSeconds(60);
-				while (true)
-				{
-					int from = this.Player.Output.Length;
-					this.Do("show");
-					this.Player.WaitFor(o => o.IndexOf("--- end ---", from, StringComparison.Ordinal) >= 0);
-					string output = this.Player.Output;
-					int start = output.IndexOf("--- screen ---", from, StringComparison.Ordinal);
-					string screen = output.Substring(start, output.IndexOf("--- end ---", start, StringComparison.Ordinal) - start);
-					if (screen.Contains(text) || DateTime.UtcNow > end)
-					{
-						Assert.True(screen.Contains(text), "no " + text + " on the screen:\n" + screen);
-						return screen;
-					}
-					Thread.Sleep(300);
-				}
-			}
-
-			public string ToServerList(string account)
-			{
-				this.Screen(Login + "Input_Account");
-				this.Do("type " + Login + "Input_Account " + account);
-				this.Do("click " + Login + "Btn_Login");
-				this.Screen(Servers + "UI_Left/LeftGrid/0");
-				this.Do("click " + Servers + "UI_Left/LeftGrid/0");
-				return this.Screen(Servers + "UI_Right/RightGrid/1/Lab_ServerNum");
-			}
-
-			public void ToRoleCreation(string account)
-			{
-				this.ToServerList(account);
-				this.Do("click " + Servers + "UI_Right/RightGrid/1");
-				this.Screen("UIRoot/PanelRoot/UIAccountState/Start/UI_StartBtn");
-				this.Do("click UIRoot/PanelRoot/UIAccountState/Start/UI_StartBtn");
-				this.Screen(Create + "desc/UI_BtnCreate");
-			}
-
-			public void Dispose()
-			{
-				this.Player.Dispose();
-				this.Server.Dispose();
-				if (Directory.Exists(this.persistent))
-				{
-					Directory.Delete(this.persistent, true);
-				}
-			}
-		}
-
-		// A program of the test's output folder run with dotnet; its output kept; its process tree killed on Dispose.
-		sealed class Proc : IDisposable
-		{
-			readonly Process process = new Process();
-			readonly StringBuilder output = new StringBuilder();
-
-			public Proc(string dll, string args, Action<ProcessStartInfo> settings)
-			{
-				ProcessStartInfo start = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, dll) + "\" " + args);
-				start.UseShellExecute = false;
-				start.RedirectStandardInput = true;
-				start.RedirectStandardOutput = true;
-				start.RedirectStandardError = true;
-				start.WorkingDirectory = AppContext.BaseDirectory;
-				settings?.Invoke(start);
-				this.process.StartInfo = start;
-				this.process.OutputDataReceived += (s, e) => this.Add(e.Data);
-				this.process.ErrorDataReceived += (s, e) => this.Add(e.Data);
-				this.process.Start();
-				this.process.BeginOutputReadLine();
-				this.process.BeginErrorReadLine();
-			}
-
-			void Add(string line)
-			{
-				if (line != null)
-				{
-					lock (this.output)
-					{
-						this.output.Append(line).Append('\n');
-					}
-				}
-			}
-
-			public string Output
-			{
-				get
-				{
-					lock (this.output)
-					{
-						return this.output.ToString();
-					}
-				}
-			}
-
-			public void Send(string line)
-			{
-				this.process.StandardInput.WriteLine(line);
-				this.process.StandardInput.Flush();
-			}
-
-			public void WaitFor(Func<string, bool> seen)
-			{
-				DateTime end = DateTime.UtcNow.AddSeconds(60);
-				while (!seen(this.Output))
-				{
-					string o = this.Output;
-					Assert.True(DateTime.UtcNow < end && !this.process.HasExited, "timed out; output:\n" + o.Substring(Math.Max(0, o.Length - 4000)));
-					Thread.Sleep(100);
-				}
-			}
-
-			public void Dispose()
-			{
-				if (!this.process.HasExited)
-				{
-					this.process.Kill(true);
-					this.process.WaitForExit(10000);
-				}
-				this.process.Dispose();
 			}
 		}
 	}
