@@ -3,7 +3,9 @@ namespace MiracleEnumType
 	/// <summary>
 	/// Numbers: MiracleUIBagCurrencyExchange passes (int)TargetType.UI where a TargetType is expected,
 	/// which compiles only as the constant 0. UIPanel is UI: ResourceManager's paths have no case of its
-	/// own, and the prefabs loaded with it (UI_ServerFrame, UINumKeyBoard) are UI prefabs.
+	/// own, and the prefabs loaded with it (UI_ServerFrame, UINumKeyBoard) are UI prefabs. So are UI_PREFAB
+	/// (UI_ChargeItem), SEVENACHIEVE (miracle7daysaimitem) and UI_MessagePrefab (UISettingEvent): the
+	/// same path without a case of their own would name no prefab.
 	/// </summary>
 	public enum TargetType
 	{
@@ -58,7 +60,7 @@ namespace MiracleEnumType
 		Wing = 48,
 		AnimatorController = 49,
 		TargetType_skillResourceMaterial = 50,
-		UI_PREFAB = 51,
+		UI_PREFAB = UI,
 		CutSenceAnimator = 52,
 		SBMonster = 53,
 		SUMMON = 54,
@@ -66,7 +68,7 @@ namespace MiracleEnumType
 		CutSenceFx = 56,
 		UI_SHOP = 57,
 		UI_NUM_KEYBOARD = 58,
-		SEVENACHIEVE = 59,
+		SEVENACHIEVE = UI,
 		Other = 60,
 		NetPlayer = 61,
 		Character = 62,
@@ -99,7 +101,7 @@ namespace MiracleEnumType
 		TEXT = 89,
 		DataTable = 90,
 		UIPrefab = 91,
-		UI_MessagePrefab = 92,
+		UI_MessagePrefab = UI,
 		UIGemPackageItem = 93,
 		GAMEOBJECT = 94,
 		textureUI = 95,

@@ -80,15 +80,38 @@ namespace GameServer
 					}
 				}
 			}
+
+			// A request no enum names (its wrapper writes the id as a number) is the class of the
+			// reply's name with Req for Res, when that class exists.
+			foreach (KeyValuePair<int, Entry> pair in this.entries.ToList())
+			{
+				Entry request;
+				Type type;
+				if (pair.Value.type != null && pair.Value.type.Name.EndsWith("Res")
+					&& (!this.entries.TryGetValue(pair.Key - 1, out request) || request.type == null)
+					&& classes.TryGetValue(pair.Value.type.Name.Substring(0, pair.Value.type.Name.Length - 3) + "Req", out type))
+				{
+					Entry entry = new Entry();
+					entry.name = type.Name;
+					entry.type = type;
+					this.entries[pair.Key - 1] = entry;
+				}
+			}
 		}
 
 		/// <summary>
-		/// The class names an enum member may stand for: the name without underscores, and, where the
-		/// part after the first underscore repeats the module (CmdChat_ChatNtf), without the repeat.
+		/// The class names an enum member may stand for: the name without underscores (with Cmd before
+		/// it where it has none), and, where the part after the first underscore repeats the module
+		/// (CmdChat_ChatNtf), without the repeat.
 		/// </summary>
 		private static IEnumerable<string> ClassNames(string member)
 		{
 			yield return member.Replace("_", "");
+			// A module's enum may leave out the Cmd of the class names (SettingDataNtf: CmdSettingDataNtf).
+			if (!member.StartsWith("Cmd"))
+			{
+				yield return "Cmd" + member.Replace("_", "");
+			}
 			int cut = member.IndexOf('_');
 			if (cut > 0)
 			{

@@ -11,7 +11,7 @@ namespace GameServer
 {
 	/// <summary>
 	/// One link to the world port (the server-list request) or to the game port (login, roles,
-	/// entering the world, heartbeat, reconnect, and the reply under the next id to any other
+	/// entering the world, heartbeat, reconnect, recharges refused (no billing service), and the reply under the next id to any other
 	/// request the client has a handler for). Game-server packets carry serial ids from 1; the
 	/// world server's carry 0, so that they never break the numbering of the game link.
 	/// </summary>
@@ -131,6 +131,10 @@ namespace GameServer
 				case (ushort)CmdRole.CmdRole_ReconnectReq:
 					this.Reconnect((CmdRoleReconnectReq)request);
 					break;
+				case (ushort)CmdCharge.CmdCharge_ChargeReq:
+				case (ushort)CmdCharge.CmdCharge_TRChargeReq:
+					this.RefuseCharge();
+					break;
 				default:
 					this.ReplyNextId(msg.evtId, request);
 					break;
@@ -223,6 +227,18 @@ namespace GameServer
 				res.ret = 1;
 			}
 			this.Send((ushort)CmdRole.CmdRole_ReconnectRes, res);
+		}
+
+		/// <summary>
+		/// A recharge (or a platform receipt to confirm one): no billing service is here, so nothing
+		/// is paid; the answer is the charge error of a billing request that failed, never the
+		/// charge notice.
+		/// </summary>
+		private void RefuseCharge()
+		{
+			ErrorMsg error = new ErrorMsg();
+			error.err = (int)ErrorCharge.ErrorCharge_HttpReqFail;
+			this.Send((ushort)Net.ProtoDef.ErrorReq, error);
 		}
 
 		/// <summary>
