@@ -11,7 +11,7 @@ namespace GameServer
 {
 	/// <summary>
 	/// One link to the world port (the server-list request) or to the game port (login, roles,
-	/// entering the world, heartbeat, reconnect, recharges refused (no billing service), and the reply under the next id to any other
+	/// entering the world, heartbeat, reconnect, bounty refreshes, recharges refused (no billing service), and the reply under the next id to any other
 	/// request the client has a handler for). Game-server packets carry serial ids from 1; the
 	/// world server's carry 0, so that they never break the numbering of the game link.
 	/// </summary>
@@ -131,6 +131,9 @@ namespace GameServer
 				case (ushort)CmdRole.CmdRole_ReconnectReq:
 					this.Reconnect((CmdRoleReconnectReq)request);
 					break;
+				case (ushort)CmdTask.CmdTask_RefreshRewardTaskReq:
+					this.RefreshRewardTasks((CmdTaskRefreshRewardTaskReq)request);
+					break;
 				case (ushort)CmdCharge.CmdCharge_ChargeReq:
 				case (ushort)CmdCharge.CmdCharge_TRChargeReq:
 					this.RefuseCharge();
@@ -178,7 +181,8 @@ namespace GameServer
 
 		/// <summary>
 		/// The reply with a reconnect key, the role's time, attributes, skills and body items
-		/// (none yet), then the role entering the first map of data/text/map.xml.
+		/// (none yet), its growth plans (none bought), then the role
+		/// entering the first map of data/text/map.xml.
 		/// </summary>
 		private void EnterGame(CmdRoleEnterGameReq req)
 		{
@@ -205,6 +209,12 @@ namespace GameServer
 			this.Send((ushort)CmdSkill.CmdSkill_ListNtf, new CmdSkillListNtf());
 			this.Send((ushort)CmdItem.CmdItem_BodyList, new CmdItemBodyList());
 
+			// The role's growth plans as a new role has them: none bought (the client reads the third
+			// plan's buy time from the list's first entry).
+			CmdChargeGrowDataNtf grow = new CmdChargeGrowDataNtf();
+			grow.growBuyTime3n.Add(0);
+			this.Send((ushort)Net.ProtoDef.ChargeGrowDataNtf, grow);
+
 			CmdMapRoleEnterNtf enter = new CmdMapRoleEnterNtf();
 			enter.mapId = this.world.MapId;
 			enter.line = 1;
@@ -227,6 +237,24 @@ namespace GameServer
 				res.ret = 1;
 			}
 			this.Send((ushort)CmdRole.CmdRole_ReconnectRes, res);
+		}
+
+		/// <summary>
+		/// A refresh of the bounty tasks: the refresh (a forced one or a player's) is recorded now;
+		/// no tasks come with it, since the stand-in has no task table.
+		/// </summary>
+		private void RefreshRewardTasks(CmdTaskRefreshRewardTaskReq req)
+		{
+			CmdTaskRefreshRewardTasksNtf res = new CmdTaskRefreshRewardTasksNtf();
+			if (req.refreshRewardTaskType == (int)RefreshRewardTaskType.RefreshRewardTaskType_Force)
+			{
+				res.last_force_refresh_time = (int)World.Now();
+			}
+			else
+			{
+				res.last_refresh_time = (int)World.Now();
+			}
+			this.Send((ushort)CmdTask.CmdTask_RefreshRewardTasksNtf, res);
 		}
 
 		/// <summary>

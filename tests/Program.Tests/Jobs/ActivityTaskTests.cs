@@ -1,0 +1,157 @@
+using System;
+using Xunit;
+
+namespace Program.Tests
+{
+	// The activity, welfare, recharge, draw, task, guide, settings and notice jobs, each from the HUD of the
+	// role in the world, the way a player reaches it; every test closes what it opened.
+	[Collection("World")]
+	public class ActivityTaskTests
+	{
+		const string Hud = "UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/";
+		const string Panels = "UIRoot/PanelRoot/";
+
+		readonly Game game;
+
+		public ActivityTaskTests(WorldFixture world)
+		{
+			this.game = world.Game;
+		}
+
+		// The HUD's function buttons take no second click within 0.5 s of the last one (a test before may just have
+		// clicked one).
+		void ClickHud(string button)
+		{
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + button);
+		}
+
+		// Clicks the object at the path and waits until the server stand-in has printed each of the lines.
+		string ClickAndWaitServer(string path, params string[] lines)
+		{
+			int from = this.game.Server.Output.Length;
+			if (path.StartsWith(Hud + "UIFunctionBtn/") || path == Hud + "TopRight2Table/BtnReward")
+			{
+				this.game.Do("wait 0.6");
+			}
+			this.game.Do("click " + path);
+			this.game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
+			return this.game.Server.Output.Substring(from);
+		}
+
+		[Fact]
+		public void DailyActivitiesHubAsksForTheActivenessAndListsTheActivities()
+		{
+			// The hub reuses data fetched less than 10 s before; four heartbeats after the map load are later than that.
+			this.game.Server.WaitFor(o =>
+			{
+				int at = o.IndexOf("-> 609 CmdMapLoadOkRes", StringComparison.Ordinal);
+				int beats = 0;
+				for (int i = o.IndexOf("<- 113", at, StringComparison.Ordinal); i >= 0; i = o.IndexOf("<- 113", i + 1, StringComparison.Ordinal))
+				{
+					beats++;
+				}
+				return beats >= 4;
+			});
+			this.ClickAndWaitServer(Hud + "TopRight2Table/BtnReward", "<- 2801 CmdActiveInfoReq", "-> 2802 CmdActiveInfoRes");
+			string screen = this.game.Screen(Panels + "UIDailyActivityReward/Event/EventList1/Grid/1/Label_Name \"Bounty Tasks\"");
+			Assert.Contains(Panels + "UIDailyActivityReward/Event/EventList1/Grid/1/Label_Time \"0/20\"", screen);
+			Assert.Contains(Panels + "UIDailyActivityReward/Event/Bottom/ActivityBG/Label_Activity \"0\"", screen);
+			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
+			this.game.Screen(Hud + "TopRight2Table/BtnReward");
+		}
+
+		[Fact]
+		public void RechargeEndsUnpaidAtTheBillingStandIn()
+		{
+			this.ClickHud("UIFunctionBtn/grid2/Btn6Preference");
+			this.game.Screen(Panels + "UIPreference/UISupreme/LabelTips \"Not active\"");
+			string server = this.ClickAndWaitServer(Panels + "UIPreference/UISupreme/UI_Btn", "<- 2101 CmdChargeChargeReq {saleId=30}", "-> 11 ErrorMsg {err=2111}");
+			string screen = this.game.Screen("gmtipslabel(Clone) \"The payment service is not available. Nothing was charged.");
+			Assert.DoesNotContain("-> 2102", server);
+			Assert.Contains(Panels + "UIPreference/UISupreme/LabelTips \"Not active\"", screen);
+			this.game.Do("click " + Panels + "UIPreference/UIWelfare_MainBG/BtnClose");
+			this.game.Screen(Hud + "UIFunctionBtn/grid2/Btn6Preference");
+		}
+
+		[Fact]
+		public void LottoAsksForItsPoolAndShowsItsPrices()
+		{
+			this.ClickAndWaitServer(Hud + "UIFunctionBtn/grid1/Btn5Lotto", "<- 8001 CmdTurntableInfoReq", "-> 8002 CmdTurntableInfoRes");
+			string screen = this.game.Screen(Panels + "UILotto/Lotto/TextureBG/Btn_Once/Label \"Draw once\"");
+			Assert.Contains(Panels + "UILotto/Lotto/TextureBG/Btn_Once/Sprite/Label \"20\"", screen);
+			Assert.Contains(Panels + "UILotto/Lotto/TextureBG/Btn_Ten/Sprite/Label \"180\"", screen);
+			this.game.Do("click " + Panels + "UILotto/MainBG/BtnClose");
+			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn5Lotto");
+		}
+
+		[Fact]
+		public void SettingsSaveTheEventRemindersAtTheServer()
+		{
+			this.game.Do("click " + Hud + "TopRight2Table/FunctionList/Btn_5_Setting");
+			this.game.Screen(Panels + "UISetting/Panel_System/PlayerInfo/Frame/Label_Player/Label_Name \"Tester\"");
+			this.game.Do("click " + Panels + "UISetting/PagingBtn/BtnNum04_Dark");
+			string row = Panels + "UISetting/Panel_Message/ScrollView/Grid_Event/uisettingevent(Clone)/";
+			this.game.Screen(row + "Label_Event \"Weekend Boss\"");
+			this.ClickAndWaitServer(row + "CheckFrame", "<- 5606 CmdSettingMsgPushSaveReq {msgPush=[{id=2}]}", "-> 5607 CmdSettingMsgPushSaveRes {msgPush=[{id=2}]}");
+			this.game.Do("click " + Panels + "UISetting/MainBG/BtnClose");
+			this.game.Screen("gmtipslabel(Clone) \"Your event reminders are saved.");
+			this.game.Screen(Hud + "TopRight2Table/FunctionList/Btn_5_Setting");
+		}
+
+		[Fact]
+		public void WelfareOpensOnTheSignInPage()
+		{
+			this.ClickHud("UIFunctionBtn/grid1/Btn1Welfare");
+			string screen = this.game.Screen(Panels + "UIWelfare/UISignIn/BGText/Label_Date \"Signed in 0 days, 0 made up\"");
+			Assert.Contains(Panels + "UIWelfare/UISignIn/BGText/Label_Title \"Sign-in for month " + DateTime.Now.Month + "\"", screen);
+			this.game.Do("click " + Panels + "UIWelfare/UIWelfare_MainBG/BtnClose");
+			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn1Welfare");
+		}
+
+		[Fact]
+		public void TaskTrackerAsksForTheDaysBountyRefreshOnce()
+		{
+			this.game.Screen("GameUI/UITaskManager/UIWidge/UITask/TaskBox/UI_TaskBtn");
+			Func<string, int> refreshes = o =>
+			{
+				int n = 0;
+				for (int i = o.IndexOf("<- 1326 CmdTaskRefreshRewardTaskReq {refreshRewardTaskType=2}", StringComparison.Ordinal); i >= 0; i = o.IndexOf("<- 1326 CmdTaskRefreshRewardTaskReq", i + 1, StringComparison.Ordinal))
+				{
+					n++;
+				}
+				return n;
+			};
+			this.game.Server.WaitFor(o => o.Contains("-> 1324 CmdTaskRefreshRewardTasksNtf {last_force_refresh_time="));
+			// The tracker asks every second until the day's refresh is recorded; two heartbeats later it still asked once.
+			int from = this.game.Server.Output.Length;
+			this.game.Server.WaitFor(o => o.IndexOf("<- 113", o.IndexOf("<- 113", from, StringComparison.Ordinal) + 1, StringComparison.Ordinal) > 0);
+			Assert.Equal(1, refreshes(this.game.Server.Output));
+		}
+
+		[Fact]
+		public void WelfareHidesTheRewardRetrieveTabBelowItsLevel()
+		{
+			this.ClickHud("UIFunctionBtn/grid1/Btn1Welfare");
+			string screen = this.game.Screen(Panels + "UIWelfare/PagingBtn/Table/BtnNum04_Dark");
+			Assert.DoesNotContain(Panels + "UIWelfare/PagingBtn/Table/BtnNum05_Dark", screen);
+			this.game.Do("click " + Panels + "UIWelfare/UIWelfare_MainBG/BtnClose");
+			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn1Welfare");
+		}
+
+		[Fact]
+		public void SystemNoticeOpensFromTheSettingsAndReturnsToThem()
+		{
+			this.game.Do("click " + Hud + "TopRight2Table/FunctionList/Btn_5_Setting");
+			this.game.Screen(Panels + "UISetting/Panel_System/ButtonGroup/Btn_Announcement");
+			this.game.Do("click " + Panels + "UISetting/Panel_System/ButtonGroup/Btn_Announcement");
+			string screen = this.game.Screen(Panels + "UISysAnnouncement/Btn_OK");
+			Assert.DoesNotContain(Panels + "UISetting/", screen);
+			this.game.Do("click " + Panels + "UISysAnnouncement/Btn_OK");
+			screen = this.game.Screen(Panels + "UISetting/Panel_System/ButtonGroup/Btn_Announcement");
+			Assert.DoesNotContain(Panels + "UISysAnnouncement/", screen);
+			this.game.Do("click " + Panels + "UISetting/MainBG/BtnClose");
+			this.game.Screen(Hud + "TopRight2Table/FunctionList/Btn_5_Setting");
+		}
+	}
+}
