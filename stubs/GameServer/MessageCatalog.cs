@@ -101,14 +101,19 @@ namespace GameServer
 
 		/// <summary>
 		/// The class names an enum member may stand for: the name without underscores (with Cmd before
-		/// it where it has none), and, where the part after the first underscore repeats the module
+		/// it where it has none, without an ID_ before it), and, where the part after the first underscore repeats the module
 		/// (CmdChat_ChatNtf), without the repeat.
 		/// </summary>
 		private static IEnumerable<string> ClassNames(string member)
 		{
 			yield return member.Replace("_", "");
-			// A module's enum may leave out the Cmd of the class names (SettingDataNtf: CmdSettingDataNtf).
-			if (!member.StartsWith("Cmd"))
+			// A module's enum may leave out the Cmd of the class names (SettingDataNtf: CmdSettingDataNtf),
+			// or put ID_ before them (ID_CmdVipDailyGiftDataNtf).
+			if (member.StartsWith("ID_"))
+			{
+				yield return member.Substring(3).Replace("_", "");
+			}
+			else if (!member.StartsWith("Cmd"))
 			{
 				yield return "Cmd" + member.Replace("_", "");
 			}
