@@ -2,6 +2,9 @@
 """Writes each readable table list data/tables/<name>.txt as the binary table file data/text/<name>.bin
 that InfoMgr<T>.Init reads (<name> is the row class's name in lower case, as ToolHelper.LoadData looks for it).
 
+A table may be made of several lists: <name>.txt and any <name>.<part>.txt, read in the order of their file names, each
+with the same column line; a row that an earlier list holds already is not written twice.
+
 A list: lines starting with '#' are comments. The first other line names the columns in the order the row
 class's Load reads them, as name:type (int = Int32, long = Int64, string = Int32 byte length then UTF-8,
 all little-endian). Each following line is one row: name=value pairs separated by tabs; a column left out
@@ -9,7 +12,8 @@ is 0 or the empty string. A file holds the rows back to back, with nothing befor
 
 It also writes data/tables/uiprefabscripts.list as data/text/uiprefabscripts.txt, the protobuf-net
 Dictionary<string, MiracleUIPrefab> that MiracleUIManager.InitUIPrefabScripts reads: each line is
-prefab, child path (the prefab's own name for its root) and the script names, separated by tabs.
+prefab, child path (the prefab's own name for its root) and the script names, separated by tabs; any
+uiprefabscripts.<part>.list is read after it.
 Run: python3 data/tables/make_tables.py"""
 import os, struct, sys
 
@@ -26,24 +30,31 @@ def cell(kind, value):
         return struct.pack("<i", len(data)) + data
     sys.exit("unknown column type " + kind)
 
-def make(name):
-    columns = None
+def make(name, lists):
+    table = None
     rows = []
-    with open(os.path.join(here, name + ".txt"), encoding="utf-8") as f:
-        for number, line in enumerate(f, 1):
-            line = line.rstrip("\r\n")
-            if not line.strip() or line.startswith("#"):
-                continue
-            if columns is None:
-                columns = [c.split(":") for c in line.split()]
-                continue
-            values = {}
-            for pair in line.split("\t"):
-                key, _, value = pair.partition("=")
-                if key not in dict(columns):
-                    sys.exit("%s.txt line %d: no column %s" % (name, number, key))
-                values[key] = value
-            rows.append(b"".join(cell(kind, values.get(col, "")) for col, kind in columns))
+    for list_name in lists:
+        columns = None
+        with open(os.path.join(here, list_name), encoding="utf-8") as f:
+            for number, line in enumerate(f, 1):
+                line = line.rstrip("\r\n")
+                if not line.strip() or line.startswith("#"):
+                    continue
+                if columns is None:
+                    columns = [c.split(":") for c in line.split()]
+                    if table is not None and columns != table:
+                        sys.exit("%s line %d: columns differ from %s" % (list_name, number, lists[0]))
+                    table = columns
+                    continue
+                values = {}
+                for pair in line.split("\t"):
+                    key, _, value = pair.partition("=")
+                    if key not in dict(columns):
+                        sys.exit("%s line %d: no column %s" % (list_name, number, key))
+                    values[key] = value
+                row = b"".join(cell(kind, values.get(col, "")) for col, kind in columns)
+                if row not in rows:
+                    rows.append(row)
     with open(os.path.join(out_dir, name + ".bin"), "wb") as o:
         o.write(b"".join(rows))
     print("%s.bin: %d rows" % (name, len(rows)))
@@ -64,15 +75,18 @@ def field(number, data):
 
 def make_prefab_scripts():
     prefabs = {}
-    with open(os.path.join(here, "uiprefabscripts.list"), encoding="utf-8") as f:
-        for number, line in enumerate(f, 1):
-            line = line.rstrip("\r\n")
-            if not line.strip() or line.startswith("#"):
-                continue
-            parts = line.split("\t")
-            if len(parts) < 3:
-                sys.exit("uiprefabscripts.list line %d: prefab, child path, scripts" % number)
-            prefabs.setdefault(parts[0], {}).setdefault(parts[1], []).extend(parts[2].split())
+    lists = sorted(e for e in os.listdir(here) if e.startswith("uiprefabscripts.") and e.endswith(".list"))
+    for list_name in ["uiprefabscripts.list"] + [e for e in lists if e != "uiprefabscripts.list"]:
+        with open(os.path.join(here, list_name), encoding="utf-8") as f:
+            for number, line in enumerate(f, 1):
+                line = line.rstrip("\r\n")
+                if not line.strip() or line.startswith("#"):
+                    continue
+                parts = line.split("\t")
+                if len(parts) < 3:
+                    sys.exit("%s line %d: prefab, child path, scripts" % (list_name, number))
+                scripts = prefabs.setdefault(parts[0], {}).setdefault(parts[1], [])
+                scripts.extend(s for s in parts[2].split() if s not in scripts)
     # Dictionary entries are messages of key (1) and value (2); MiracleUIPrefab.subScripts is field 1.
     out = b""
     for prefab, children in prefabs.items():
@@ -83,7 +97,10 @@ def make_prefab_scripts():
         o.write(out)
     print("uiprefabscripts.txt: %d prefabs" % len(prefabs))
 
+tables = {}
 for entry in sorted(os.listdir(here)):
     if entry.endswith(".txt"):
-        make(entry[:-4])
+        tables.setdefault(entry.split(".")[0], []).append(entry)
+for name, lists in sorted(tables.items()):
+    make(name, sorted(lists, key=lambda e: (e != name + ".txt", e)))
 make_prefab_scripts()

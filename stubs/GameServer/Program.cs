@@ -54,7 +54,7 @@ namespace GameServer
 			}
 
 			MessageCatalog catalog = new MessageCatalog();
-			World world = new World(catalog, FirstMapId(mapFile), Host, gamePort);
+			World world = new World(catalog, FirstMapId(mapFile), Host, gamePort, dataPath);
 
 			TcpListener worldListener = new TcpListener(IPAddress.Loopback, worldPort);
 			TcpListener gameListener = new TcpListener(IPAddress.Loopback, gamePort);
@@ -70,6 +70,19 @@ namespace GameServer
 			StartThread("http", () => ServeList(http, Host + "=" + worldPort));
 			StartThread("world accept", () => Accept(worldListener, (socket) => new Session(world, socket, false).Run()));
 			StartThread("game accept", () => Accept(gameListener, (socket) => new Session(world, socket, true).Run()));
+			// The lines typed into the standard input: events a real server starts (World.Typed); at its end the servers go on.
+			string line;
+			while ((line = Console.ReadLine()) != null)
+			{
+				try
+				{
+					world.Typed(line);
+				}
+				catch (Exception e)
+				{
+					Console.WriteLine("[console] " + e.GetType().Name + ": " + e.Message);
+				}
+			}
 			Thread.Sleep(Timeout.Infinite);
 			return 0;
 		}

@@ -11,11 +11,11 @@ namespace GameServer
 {
 	/// <summary>
 	/// One link to the world port (the server-list request) or to the game port (login, roles,
-	/// entering the world, heartbeat, reconnect, bounty refreshes, recharges refused (no billing service), and the reply under the next id to any other
+	/// entering the world, heartbeat, reconnect, GM commands, bounty refreshes, recharges refused (no billing service), and the reply under the next id to any other
 	/// request the client has a handler for). Game-server packets carry serial ids from 1; the
 	/// world server's carry 0, so that they never break the numbering of the game link.
 	/// </summary>
-	public class Session
+	public partial class Session
 	{
 		// The requests answered here, and their classes.
 		private static readonly Dictionary<ushort, Type> WorldRequests = new Dictionary<ushort, Type>
@@ -40,8 +40,18 @@ namespace GameServer
 		private readonly Socket socket;
 		private readonly bool isGame;
 		private readonly string tag;
+		private readonly object sendGate = new object();
 		private uint lastSerId;
 		private string account;
+
+		/// <summary>The role in the world on this link (null before it enters).</summary>
+		public RoleBase Role { get; private set; }
+
+		/// <summary>What the stand-in keeps of the role on this link.</summary>
+		public RoleState State
+		{
+			get { return this.world.StateOf(this.Role); }
+		}
 
 		public Session(World world, Socket socket, bool isGame)
 		{
@@ -55,6 +65,10 @@ namespace GameServer
 		public void Run()
 		{
 			Console.WriteLine(this.tag + " connected");
+			if (this.isGame)
+			{
+				this.world.Add(this);
+			}
 			PacketReader reader = new PacketReader();
 			try
 			{
@@ -67,6 +81,23 @@ namespace GameServer
 				Console.WriteLine(this.tag + " " + e.GetType().Name + ": " + e.Message);
 			}
 			Console.WriteLine(this.tag + " closed");
+			this.world.Remove(this);
+			this.socket.Close();
+		}
+
+		/// <summary>
+		/// Drops the link, as a server or a network does.
+		/// </summary>
+		public void Close()
+		{
+			Console.WriteLine(this.tag + " link dropped");
+			try
+			{
+				this.socket.Shutdown(SocketShutdown.Both);
+			}
+			catch (SocketException)
+			{
+			}
 			this.socket.Close();
 		}
 
@@ -122,6 +153,10 @@ namespace GameServer
 					break;
 				case (ushort)CmdMap.CmdMap_LoadOkReq:
 					this.Send((ushort)CmdMap.CmdMap_LoadOkRes, new CmdMapLoadOkRes());
+					foreach (System.Reflection.MethodInfo after in Hooks.AfterMapLoad)
+					{
+						Hooks.Run(after, this);
+					}
 					break;
 				case (ushort)CmdRole.CmdRole_HeartBeatReq:
 					CmdRoleHeartBeatRes beat = new CmdRoleHeartBeatRes();
@@ -131,6 +166,9 @@ namespace GameServer
 				case (ushort)CmdRole.CmdRole_ReconnectReq:
 					this.Reconnect((CmdRoleReconnectReq)request);
 					break;
+				case (ushort)CmdGm.CmdGm_GmReq:
+					this.Gm((CmdGmReq)request);
+					break;
 				case (ushort)CmdTask.CmdTask_RefreshRewardTaskReq:
 					this.RefreshRewardTasks((CmdTaskRefreshRewardTaskReq)request);
 					break;
@@ -139,7 +177,15 @@ namespace GameServer
 					this.RefuseCharge();
 					break;
 				default:
-					this.ReplyNextId(msg.evtId, request);
+					System.Reflection.MethodInfo answer;
+					if (Hooks.Answers.TryGetValue(msg.evtId, out answer))
+					{
+						Hooks.Run(answer, this, request);
+					}
+					else
+					{
+						this.ReplyNextId(msg.evtId, request);
+					}
 					break;
 			}
 		}
@@ -192,6 +238,7 @@ namespace GameServer
 				Console.WriteLine(this.tag + "    (no role " + req.roleId + " for account \"" + this.account + "\": no answer)");
 				return;
 			}
+			this.Role = role;
 			CmdRoleEnterGameRes res = new CmdRoleEnterGameRes();
 			res.reconnKey = this.world.NewReconnectKey(role.roleId);
 			this.Send((ushort)CmdRole.CmdRole_EnterGameRes, res);
@@ -215,6 +262,11 @@ namespace GameServer
 			grow.growBuyTime3n.Add(0);
 			this.Send((ushort)Net.ProtoDef.ChargeGrowDataNtf, grow);
 
+			foreach (System.Reflection.MethodInfo push in Hooks.AtWorldEntry)
+			{
+				Hooks.Run(push, this);
+			}
+
 			CmdMapRoleEnterNtf enter = new CmdMapRoleEnterNtf();
 			enter.mapId = this.world.MapId;
 			enter.line = 1;
@@ -229,6 +281,7 @@ namespace GameServer
 			if (owner != null)
 			{
 				this.account = owner;
+				this.Role = this.world.FindRole(owner, req.roleId);
 				res.ret = 0;
 				res.alive = true;
 			}
@@ -270,6 +323,21 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// The chat's GM command (//gm name param): the stand-in's GM method of that name.
+		/// </summary>
+		private void Gm(CmdGmReq req)
+		{
+			string name = req.cmd != null ? Encoding.UTF8.GetString(req.cmd) : "";
+			System.Reflection.MethodInfo method;
+			if (this.Role == null || !Hooks.Gm.TryGetValue(name, out method))
+			{
+				Console.WriteLine(this.tag + "    (no gm command " + name + "; commands: " + string.Join(", ", Hooks.Gm.Keys) + ")");
+				return;
+			}
+			Hooks.Run(method, this, req.param != null ? Encoding.UTF8.GetString(req.param).Trim() : "");
+		}
+
+		/// <summary>
 		/// Any other request: the message under the next id, when the client has one, with the
 		/// request's fields of the same name.
 		/// </summary>
@@ -284,17 +352,23 @@ namespace GameServer
 			this.Send((ushort)(id + 1), this.catalog.MakeReply(replyType, request));
 		}
 
-		private void Send(ushort id, object message)
+		/// <summary>
+		/// Sends the message under the id; other links' threads may send to this one too.
+		/// </summary>
+		public void Send(ushort id, object message)
 		{
-			uint serId = 0;
-			if (this.isGame)
+			lock (this.sendGate)
 			{
-				this.lastSerId = this.lastSerId >= MessageHelper.MaxSerId ? MessageHelper.MinSerId : this.lastSerId + 1;
-				serId = this.lastSerId;
+				uint serId = 0;
+				if (this.isGame)
+				{
+					this.lastSerId = this.lastSerId >= MessageHelper.MaxSerId ? MessageHelper.MinSerId : this.lastSerId + 1;
+					serId = this.lastSerId;
+				}
+				byte[] packet = MessageHelper.Instance.MakePacket(id, serId, this.catalog.Write(message));
+				Console.WriteLine(this.tag + " -> " + id + " " + message.GetType().Name + " " + this.catalog.Summary(message));
+				this.socket.Send(packet);
 			}
-			byte[] packet = MessageHelper.Instance.MakePacket(id, serId, this.catalog.Write(message));
-			Console.WriteLine(this.tag + " -> " + id + " " + message.GetType().Name + " " + this.catalog.Summary(message));
-			this.socket.Send(packet);
 		}
 	}
 }
