@@ -226,8 +226,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The reply with a reconnect key, the role's time, attributes, skills and body items
-		/// (none yet), its growth plans (none bought), then the role
+		/// The reply with a reconnect key, the role's time, attributes, skills and worn equipment
+		/// (Session.Items.cs), its growth plans (none bought), then the role
 		/// entering the first map of data/text/map.xml.
 		/// </summary>
 		private void EnterGame(CmdRoleEnterGameReq req)
@@ -254,7 +254,7 @@ namespace GameServer
 			this.Send((ushort)CmdAttr.CmdAttr_BaseAttrNtf, attr);
 
 			this.Send((ushort)CmdSkill.CmdSkill_ListNtf, new CmdSkillListNtf());
-			this.Send((ushort)CmdItem.CmdItem_BodyList, new CmdItemBodyList());
+			this.Send((ushort)CmdItem.CmdItem_BodyList, this.BodyList());
 
 			// The role's growth plans as a new role has them: none bought (the client reads the third
 			// plan's buy time from the list's first entry).

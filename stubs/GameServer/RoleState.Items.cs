@@ -1,0 +1,34 @@
+// Stand-in of the game's world and game servers: what it keeps of a role's items: the bag, the worn equipment, the
+// warehouse and the currencies.
+using System.Collections.Generic;
+using Proto;
+
+namespace GameServer
+{
+	public partial class RoleState
+	{
+		/// <summary>The bag's items by cell (0 is the first cell).</summary>
+		public readonly SortedDictionary<uint, Item> Bag = new SortedDictionary<uint, Item>();
+
+		/// <summary>The bag's open cells, the most it can have and how many times it was expanded.</summary>
+		public uint BagSize = 50;
+		public uint MaxBagSize = 200;
+		public uint BagExpands;
+
+		/// <summary>The worn equipment by body position (BodyPosition), of the role's occupation.</summary>
+		public readonly SortedDictionary<uint, Item> Body = new SortedDictionary<uint, Item>();
+
+		/// <summary>The warehouse's items by cell, and its open cells.</summary>
+		public readonly SortedDictionary<uint, Item> Depot = new SortedDictionary<uint, Item>();
+		public uint DepotSize = 25;
+
+		/// <summary>The currencies by CurrencyType (1 ticket, 2 cyanite, 3 coin, 4 star, 5 magic crystal, 12 element).</summary>
+		public readonly Dictionary<int, ulong> Money = new Dictionary<int, ulong>();
+
+		/// <summary>The last item id handed out to the role.</summary>
+		public ulong LastItemId;
+
+		/// <summary>Whether the bag a new role starts with was given.</summary>
+		public bool StartingBagGiven;
+	}
+}
