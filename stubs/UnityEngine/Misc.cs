@@ -32,7 +32,8 @@ namespace UnityEngine
 		}
 	}
 
-	// Java is not here: the bridge answers with defaults.
+	// Java is not here, as in the engine off Android: the bridge answers with defaults, and an object it hands back is
+	// an empty one of its own, whose calls do nothing in turn.
 	public class AndroidJavaObject : IDisposable
 	{
 		public AndroidJavaObject(string className, params object[] args)
@@ -45,7 +46,7 @@ namespace UnityEngine
 
 		public ReturnType Call<ReturnType>(string methodName, params object[] args)
 		{
-			return default(ReturnType);
+			return Empty<ReturnType>();
 		}
 
 		public void CallStatic(string methodName, params object[] args)
@@ -54,7 +55,7 @@ namespace UnityEngine
 
 		public ReturnType CallStatic<ReturnType>(string methodName, params object[] args)
 		{
-			return default(ReturnType);
+			return Empty<ReturnType>();
 		}
 
 		public void Set<FieldType>(string fieldName, FieldType val)
@@ -63,7 +64,12 @@ namespace UnityEngine
 
 		public FieldType GetStatic<FieldType>(string fieldName)
 		{
-			return default(FieldType);
+			return Empty<FieldType>();
+		}
+
+		private static T Empty<T>()
+		{
+			return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject("") : default(T);
 		}
 
 		public void Dispose()
