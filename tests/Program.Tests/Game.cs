@@ -81,6 +81,9 @@ namespace Program.Tests
 
 		public string ToServerList(string account)
 		{
+			// The login notice (data/notice.txt) comes first; its OK goes on to the login.
+			this.Screen("UIRoot/PanelRoot/UISysAnnouncement/Btn_OK");
+			this.Do("click UIRoot/PanelRoot/UISysAnnouncement/Btn_OK");
 			this.Screen(Login + "Input_Account");
 			this.Do("type " + Login + "Input_Account " + account);
 			this.Do("click " + Login + "Btn_Login");
