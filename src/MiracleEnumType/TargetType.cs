@@ -4,8 +4,8 @@ namespace MiracleEnumType
 	/// Numbers: MiracleUIBagCurrencyExchange passes (int)TargetType.UI where a TargetType is expected,
 	/// which compiles only as the constant 0. UIPanel is UI: ResourceManager's paths have no case of its
 	/// own, and the prefabs loaded with it (UI_ServerFrame, UINumKeyBoard) are UI prefabs. So are UI_PREFAB
-	/// (UI_ChargeItem), SEVENACHIEVE (miracle7daysaimitem) and UI_MessagePrefab (UISettingEvent): the
-	/// same path without a case of their own would name no prefab.
+	/// (UI_ChargeItem), SEVENACHIEVE (miracle7daysaimitem), UI_MessagePrefab (UISettingEvent) and PREFAB
+	/// (UI_ShopItem, UINumKeyBoard): the same path without a case of their own would name no prefab.
 	/// </summary>
 	public enum TargetType
 	{
@@ -36,7 +36,7 @@ namespace MiracleEnumType
 		CHAR = 24,
 		CHAT = 25,
 		UIPanel = UI,
-		PREFAB = 27,
+		PREFAB = UI,
 		STANDALONE = 28,
 		EFFECT = 29,
 		Movie = 30,

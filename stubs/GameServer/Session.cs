@@ -180,6 +180,11 @@ namespace GameServer
 					System.Reflection.MethodInfo answer;
 					if (Hooks.Answers.TryGetValue(msg.evtId, out answer))
 					{
+						// A request no enum names is read as the class its answer takes.
+						if (request == null && answer.GetParameters().Length == 1)
+						{
+							request = this.catalog.Read(answer.GetParameters()[0].ParameterType, msg.data);
+						}
 						Hooks.Run(answer, this, request);
 					}
 					else

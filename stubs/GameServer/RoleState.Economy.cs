@@ -1,0 +1,12 @@
+// Stand-in of the game's world and game servers: what it keeps of a role for the shops, the market, the auction house, the PvP and the leaderboards.
+using System.Collections.Generic;
+using Proto;
+
+namespace GameServer
+{
+	public partial class RoleState
+	{
+		/// <summary>What the role bought in each normal shop (shop id -> goods id and count), for the goods with a limit.</summary>
+		public readonly Dictionary<int, List<NormalShopItem>> ShopBought = new Dictionary<int, List<NormalShopItem>>();
+	}
+}
