@@ -146,6 +146,18 @@ public class MiracleUIRoleDataInfo : MonoBehaviour
     {
         Init();
         UpdateRoleData();
+        MiracleEventCenter.Instance.Register<MiracleRoleTransInfoUpdata>(OnRoleAttr);
+    }
+
+    public void OnDisable()
+    {
+        MiracleEventCenter.Instance.Unregister<MiracleRoleTransInfoUpdata>(OnRoleAttr);
+    }
+
+    // The role's base attributes came (free points after spending or a reset among them).
+    void OnRoleAttr(object sender, MiracleRoleTransInfoUpdata evt)
+    {
+        UpdateRoleData();
     }
 
     public void OnBack()

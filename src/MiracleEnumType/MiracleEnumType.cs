@@ -557,10 +557,14 @@ namespace MiracleEnumType
 		EquipStre = 5
 	}
 
+	/// <summary>
+	/// Numbers: the currency an exchange menu gets (ShowMenu(3) from a coin frame, 2 from the others), as the currency
+	/// ids of VirtualCurrencyType: coins 3, crystals 2.
+	/// </summary>
 	public enum UIChatGamballingFillType
 	{
-		MoneyBall = 0,
-		Diamond = 1
+		MoneyBall = 3,
+		Diamond = 2
 	}
 
 	/// <summary>
