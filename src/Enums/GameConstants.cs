@@ -113,9 +113,12 @@ public static class MiracleLanguageType
 	public const int Type_DailyTxt_7003_2 = 3;
 }
 
+/// <summary>
+/// Numbers: TalentInfo.subClass of the talent trees (1 to 3); the first holds the active talents.
+/// </summary>
 public static class TalentClass
 {
-	public const int eTC_Active = 0;
+	public const int eTC_Active = 1;
 }
 
 /// <summary>

@@ -1161,9 +1161,12 @@ public enum SurfaceRelative
 	Relative_Survive_Together = 2
 }
 
+/// <summary>
+/// Numbers: CmdTalentOperateReq.type as MiracleUITalentTreeControl sends it: 1 adds a level (2 takes one).
+/// </summary>
 public enum TalentOpType
 {
-	eTOT_Plus = 0
+	eTOT_Plus = 1
 }
 
 /// <summary>

@@ -12,9 +12,36 @@ namespace GameServer
 		public uint Point;
 		public uint AutoAssign;
 
-		// The skill bar (1 to 4) and the talent page in use.
+		// The experience the role holds at its level.
+		public long Exp;
+
+		// The skill bar (1 to 4) in use.
 		public uint SkillColumn = 1;
-		public uint TalentPage = 1;
+
+		// Talent points (all the role has, and those bought with experience) and the four talent pages: the first open
+		// and in use, three trees each (the points spent in each) and the talents' levels.
+		public uint TalentPoints;
+		public uint TalentPointsBought;
+		public readonly Proto.OccupationTalent Talents = NewTalents();
+
+		public uint TalentPage
+		{
+			get { return this.Talents.curpage; }
+		}
+
+		private static Proto.OccupationTalent NewTalents()
+		{
+			Proto.OccupationTalent talents = new Proto.OccupationTalent();
+			talents.openpage = 1;
+			talents.curpage = 1;
+			for (int i = 0; i < 4; i++)
+			{
+				Proto.OccupationTalent.Talent page = new Proto.OccupationTalent.Talent();
+				page.talentclass.AddRange(new uint[] { 0, 0, 0 });
+				talents.talent.Add(page);
+			}
+			return talents;
+		}
 
 		// The battle setups (presets) the role has opened, in order, with their names and what each holds.
 		public readonly System.Collections.Generic.List<Proto.CmdAttrConfigureInfo> Presets = NewPresets(2);

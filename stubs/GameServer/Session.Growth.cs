@@ -28,11 +28,8 @@ namespace GameServer
 			{
 				session.Send((ushort)CmdAttr.CmdAttr_RoleLevelNtf, ntf);
 			}
-			CmdAttrLevelExpNtf exp = new CmdAttrLevelExpNtf();
-			exp.level = level;
-			exp.exp = 0;
-			exp.now = World.Now();
-			this.Send((ushort)CmdAttr.CmdAttr_LevelExpNtf, exp);
+			this.State.Exp = 0;
+			this.SendExp();
 			this.SendPoints();
 		}
 
@@ -90,6 +87,30 @@ namespace GameServer
 			this.State.Point += this.State.Stre + this.State.Dext + this.State.Cons + this.State.Inte;
 			this.State.Stre = this.State.Dext = this.State.Cons = this.State.Inte = 0;
 			this.SendPoints();
+		}
+
+		/// <summary>The role's level and the experience it holds at it.</summary>
+		private void SendExp()
+		{
+			CmdAttrLevelExpNtf exp = new CmdAttrLevelExpNtf();
+			exp.level = this.Role.level;
+			exp.exp = this.State.Exp;
+			exp.now = World.Now();
+			this.Send((ushort)CmdAttr.CmdAttr_LevelExpNtf, exp);
+		}
+
+		/// <summary>//gm exp &lt;n&gt;: n more experience at the role's level.</summary>
+		[Gm("exp")]
+		private void GmExp(string param)
+		{
+			long exp;
+			if (!long.TryParse(param, out exp) || exp <= 0)
+			{
+				Console.WriteLine(this.tag + "    (gm exp: an amount above 0, not \"" + param + "\")");
+				return;
+			}
+			this.State.Exp += exp;
+			this.SendExp();
 		}
 
 		/// <summary>//gm level &lt;n&gt;: the role's level becomes n (1 or more).</summary>
@@ -199,6 +220,151 @@ namespace GameServer
 			}
 			this.ChangeMoney(req.needType == 3 ? 3 : 2, gain);
 			this.Send((ushort)CmdAttr.CmdAttr_QuickExchangeRes, new CmdAttrQuickExchangeRes());
+		}
+	
+		/// <summary>The role's talent points and pages.</summary>
+		[AtWorldEntry]
+		private void SendTalents()
+		{
+			CmdTalentInfoNtf ntf = new CmdTalentInfoNtf();
+			ntf.totalpoint = this.State.TalentPoints;
+			ntf.buypoint = this.State.TalentPointsBought;
+			ntf.occtalent = this.State.Talents;
+			this.Send((ushort)CmdTalent.CmdTalent_InfoNtf, ntf);
+		}
+
+		/// <summary>
+		/// A talent of an open page one level up (type 1) or down (2): the TalentInfo row of the role's class for the level
+		/// gained (or lost) names the points (and talent stones, item 9001) it costs and its tree. Refused without free
+		/// points or stones, past the last level or below the first.
+		/// </summary>
+		[Answers((int)CmdTalent.CmdTalent_OperateReq)]
+		private void OperateTalent(CmdTalentOperateReq req)
+		{
+			OccupationTalent.Talent page = req.page >= 1 && req.page <= this.State.Talents.openpage ? this.State.Talents.talent[(int)req.page - 1] : null;
+			TalentUnit unit = page == null ? null : page.unit.Find(u => u.talentid == req.talentid);
+			uint level = unit == null ? 0 : unit.talentlvl;
+			bool plus = req.type == 1;
+			TalentInfo row = null;
+			foreach (TalentInfo info in this.world.Table<TalentInfo>().Values)
+			{
+				if (info.occ == this.Role.occupation && info.talentId == req.talentid && info.level == (plus ? level + 1 : level))
+				{
+					row = info;
+				}
+			}
+			uint spent = 0;
+			if (page != null)
+			{
+				page.talentclass.ForEach(c => spent += c);
+			}
+			if (row == null || (plus && (row.costpoint > this.State.TalentPoints - spent || (row.itemNum > 0 && !this.TakeItem(9001, (uint)row.itemNum)))))
+			{
+				Console.WriteLine(this.tag + "    (no such talent level, or too few points or stones)");
+				return;
+			}
+			if (unit == null)
+			{
+				unit = new TalentUnit();
+				unit.talentid = req.talentid;
+				page.unit.Add(unit);
+			}
+			unit.talentlvl = plus ? level + 1 : level - 1;
+			page.talentclass[row.subClass - 1] = plus ? page.talentclass[row.subClass - 1] + (uint)row.costpoint : page.talentclass[row.subClass - 1] - (uint)row.costpoint;
+			page.point = plus ? spent + (uint)row.costpoint : spent - (uint)row.costpoint;
+			CmdTalentOperateRes res = new CmdTalentOperateRes();
+			res.point = page.point;
+			res.talentclass = (uint)row.subClass;
+			res.pointclass = page.talentclass[row.subClass - 1];
+			res.unit = unit;
+			res.page = req.page;
+			this.Send((ushort)CmdTalent.CmdTalent_OperateRes, res);
+		}
+
+		/// <summary>Every talent of the page back to level 0, its points free again.</summary>
+		[Answers((int)CmdTalent.CmdTalent_ResetTalentPointReq)]
+		private void ResetTalents(CmdTalentResetTalentPointReq req)
+		{
+			if (req.page < 1 || req.page > this.State.Talents.openpage)
+			{
+				return;
+			}
+			OccupationTalent.Talent page = this.State.Talents.talent[(int)req.page - 1];
+			page.unit.Clear();
+			page.point = 0;
+			for (int i = 0; i < page.talentclass.Count; i++)
+			{
+				page.talentclass[i] = 0;
+			}
+			this.SendTalents();
+			this.Send((ushort)CmdTalent.CmdTalent_ResetTalentPointRes, new CmdTalentResetTalentPointRes());
+		}
+
+		/// <summary>An open talent page put in use.</summary>
+		[Answers((int)CmdTalent.CmdTalent_ChangePageReq)]
+		private void ChangeTalentPage(CmdTalentChangePageReq req)
+		{
+			if (req.page < 1 || req.page > this.State.Talents.openpage)
+			{
+				return;
+			}
+			this.State.Talents.curpage = req.page;
+			CmdTalentChangePageRes res = new CmdTalentChangePageRes();
+			res.page = req.page;
+			this.Send((ushort)CmdTalent.CmdTalent_ChangePageRes, res);
+		}
+
+		/// <summary>The next talent page opened for the diamonds its TalentUnLockInfo row names.</summary>
+		[Answers((int)CmdTalent.CmdTalent_OpenPageReq)]
+		private void OpenTalentPage(CmdTalentOpenPageReq req)
+		{
+			TalentUnLockInfo info;
+			if (req.page != this.State.Talents.openpage + 1 || !this.world.Table<TalentUnLockInfo>().TryGetValue((int)req.page, out info)
+				|| !this.ChangeMoney(1, -info.itemNum))
+			{
+				Console.WriteLine(this.tag + "    (not the next page, or too few diamonds)");
+				return;
+			}
+			this.State.Talents.openpage = req.page;
+			CmdTalentOpenPageRes res = new CmdTalentOpenPageRes();
+			res.page = req.page;
+			this.Send((ushort)CmdTalent.CmdTalent_OpenPageRes, res);
+		}
+
+		/// <summary>
+		/// A talent point bought with experience: the TalentCostInfo row of the point's number names the price, the
+		/// LevelInfo row of the role's level how many may be bought. Refused past that or without the experience.
+		/// </summary>
+		[Answers((int)CmdTalent.CmdTalent_BuyTalentPointReq)]
+		private void BuyTalentPoint(CmdTalentBuyTalentPointReq req)
+		{
+			uint number = this.State.TalentPointsBought + 1;
+			TalentCostInfo cost = null;
+			foreach (TalentCostInfo info in this.world.Table<TalentCostInfo>().Values)
+			{
+				if (number >= info.minNum && number <= info.maxNum)
+				{
+					cost = info;
+				}
+			}
+			LevelInfo level;
+			if (cost == null || !this.world.Table<LevelInfo>().TryGetValue((int)this.Role.level, out level) || number > level.maxTalentPoint
+				|| cost.needexp > this.State.Exp)
+			{
+				Console.WriteLine(this.tag + "    (no talent point to buy, or too little experience)");
+				return;
+			}
+			this.State.Exp -= cost.needexp;
+			this.State.TalentPointsBought = number;
+			this.State.TalentPoints++;
+			CmdTalentRoleExpUpdateNtf exp = new CmdTalentRoleExpUpdateNtf();
+			exp.exp = this.State.Exp;
+			exp.sealexp = 0;
+			this.Send((ushort)CmdTalent.CmdTalent_RoleExpUpdateNtf, exp);
+			CmdTalentTalentPointNtf points = new CmdTalentTalentPointNtf();
+			points.totalpoint = this.State.TalentPoints;
+			points.buypoint = this.State.TalentPointsBought;
+			this.Send((ushort)CmdTalent.CmdTalent_TalentPointNtf, points);
 		}
 	}
 }

@@ -87,6 +87,39 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void TalentTreeBuysAPointSpendsItInABranchAndResetsThePage()
+		{
+			const string Tree = "UIRoot/PanelRoot/UITalentTree/";
+			this.Gm("level 30", "-> 501 CmdAttrBaseNtf");
+			this.Gm("exp 100", "-> 517 CmdAttrLevelExpNtf");
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_11_Talent");
+			this.game.Screen(Tree + "Talent/TalentMessage/Label_Career \"Class: Swordman\"");
+			// Nothing spent yet: the reset's tip, and nothing sent.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Tree + "Talent/TalentMessage/Btn_Reset");
+			this.game.Screen("gmtipslabel(Clone) \"No talent points are spent on this page.");
+			Assert.DoesNotContain("<- 8908", this.game.Server.Output.Substring(from));
+
+			this.game.Do("click " + Tree + "Talent/TalentMessage/Label_Last/Sprite");
+			this.ClickAndWaitServer(Tree + "TalentExchange/Btn_OK", "-> 8910 CmdTalentTalentPointNtf");
+			this.game.Do("click " + Tree + "TalentExchange/Btn_Cancel");
+			this.game.Screen(Tree + "Talent/TalentMessage/Label_Last \"Points left: 1\"");
+			this.game.Do("click " + Tree + "Talent/TalentTree1/List/Grid/11/ICON");
+			this.game.Screen(Tree + "TalentTips/Title/Label \"Keen Edge\"");
+			this.ClickAndWaitServer(Tree + "TalentTips/UI_Btn01", "-> 8906 CmdTalentOperateRes {point=1, talentclass=1, pointclass=1, unit={talentid=101, talentlvl=1}, page=1}");
+			this.game.Screen(Tree + "Talent/TalentTree1/Title/Label \"Blade : 1\"");
+			this.game.Screen(Tree + "Talent/TalentMessage/Label_Last \"Points left: 0\"");
+
+			this.game.Do("click " + Tree + "TalentTips/BtnClose");
+			this.game.Do("click " + Tree + "Talent/TalentMessage/Btn_Reset");
+			this.ClickAndWaitServer("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", "-> 8909 CmdTalentResetTalentPointRes");
+			this.game.Screen(Tree + "Talent/TalentMessage/Label_Select \"Points spent: 0\"");
+			this.game.Do("click " + Tree + "MainBG/BtnClose");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_11_Talent");
+		}
+
+		[Fact]
 		public void GmLevelRaisesTheRolesLevelOnTheHud()
 		{
 			this.Gm("level 30", "-> 507 CmdAttrRoleLevelNtf {roleId=");
