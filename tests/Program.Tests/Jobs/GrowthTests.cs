@@ -120,6 +120,25 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void GetStrongerRatesTheRoleAgainstItsLevelAndLinksToTheHonourRank()
+		{
+			const string Stronger = "UIRoot/PanelRoot/UIStronger/";
+			this.Gm("level 30", "-> 501 CmdAttrBaseNtf");
+			this.game.Do("click " + Hud + "lefttop/UIHeadShow/BtnStrong");
+			this.game.Screen(Stronger + "MainBG/ChildBG/PersonalInfo/Recommend/Label_Num \"3000\"");
+			this.game.Screen(Stronger + "MainUI/LeftPanel/Table/UI_BtnToBeStronger0/Item/Label \"I want to be stronger\"");
+			string row = Stronger + "MainUI/RightPanel/Scroll View/Grid/uistrongitemexp/";
+			string screen = this.game.Screen(row + "Label_Name \"Honour rank\"");
+			Assert.Contains(row + "Label_Evaluation \"Far behind\"", screen);
+			this.game.Do("click " + row + "Btn_Go");
+			screen = this.game.Screen(Info + "Charactor/Title1/Btn_Promote");
+			Assert.DoesNotContain(Stronger, screen);
+			this.game.Do("click " + Info + "Charactor/Title1/Btn_Close");
+			this.game.Do("click " + Info + "MainBG/BtnClose");
+			this.game.Screen(Hud + "lefttop/UIHeadShow/BtnStrong");
+		}
+
+		[Fact]
 		public void GmLevelRaisesTheRolesLevelOnTheHud()
 		{
 			this.Gm("level 30", "-> 507 CmdAttrRoleLevelNtf {roleId=");
