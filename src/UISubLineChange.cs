@@ -3,6 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Line chooser (UISubLineChange): one SubLineItem per line of the map, the hero's line marked.
+/// The item template lies beside the grid: the grid holds the lines alone, in their order (SubLineItem reads its line
+/// from its place).
 /// A click marks a line; the OK button asks the server for that line (CmdMapChangeLineReq) and the
 /// panel closes.
 /// </summary>
@@ -23,7 +25,7 @@ public class UISubLineChange : MonoBehaviour
         init = true;
         Transform t = transform;
         m_grid = t.FindChild("Grid").GetComponent<UIGrid>();
-        m_itemTemplate = t.FindChild("Grid/SubLineItem").gameObject;
+        m_itemTemplate = t.FindChild("SubLineItem").gameObject;
         m_itemTemplate.SetActive(false);
         m_okBtn = t.FindChild("Btn_OK").gameObject;
         m_closeBtn = t.FindChild("Btn_Close").gameObject;

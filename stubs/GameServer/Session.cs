@@ -267,11 +267,7 @@ namespace GameServer
 				Hooks.Run(push, this);
 			}
 
-			CmdMapRoleEnterNtf enter = new CmdMapRoleEnterNtf();
-			enter.mapId = this.world.MapId;
-			enter.line = 1;
-			enter.maxLine = 1;
-			this.Send((ushort)CmdMap.CmdMap_RoleEnterNtf, enter);
+			this.Send((ushort)CmdMap.CmdMap_RoleEnterNtf, this.MapEnter());
 		}
 
 		private void Reconnect(CmdRoleReconnectReq req)

@@ -22,6 +22,43 @@ namespace Program.Tests
 			this.game = world.Game;
 		}
 
+		// Clicks the object at the path and waits until the server stand-in has printed each of the lines after it.
+		string ClickAndWaitServer(string path, params string[] lines)
+		{
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + path);
+			this.game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
+			return this.game.Server.Output.Substring(from);
+		}
+
+		[Fact]
+		public void WorldMapTakesTheRoleToAnotherMapAndTheLineChanges()
+		{
+			const string Map = "UIRoot/PanelRoot/UIMap/";
+			const string MapName = Hud + "rtop/UI_LobbyMap/UI_MapBG/Lab_MapName";
+			this.game.Do("click " + MapName);
+			this.game.Screen(Map + "WorldMap/Area/Area_02/Lab_Name \"Misty Forest\"");
+			// The map the role is on is refused with a tip, and nothing is sent.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Map + "WorldMap/Area/Area_01");
+			this.game.Screen("gmtipslabel(Clone) \"You are on this map already.");
+			Assert.DoesNotContain("<- 607", this.game.Server.Output.Substring(from));
+			this.ClickAndWaitServer(Map + "Backgroud/UI_CutoverBtn", "-> 642 CmdMapLiteMapDataRes");
+			this.game.Screen(Map + "DistrictMap/Label_MapName \"Meadow Town\"");
+			this.game.Do("click " + Map + "DistrictMap/UI_CutoverBtn");
+			this.ClickAndWaitServer(Map + "WorldMap/Area/Area_02", "<- 607 CmdMapRoleChgMapReq {mapId=102}", "-> 601 CmdMapRoleEnterNtf {mapId=102", "-> 609 CmdMapLoadOkRes");
+			this.game.Screen(MapName + " [button] \"Misty Forest\"");
+			this.game.Do("click " + MapName);
+			this.ClickAndWaitServer(Map + "WorldMap/Area/Area_01", "-> 601 CmdMapRoleEnterNtf {mapId=101", "-> 609 CmdMapLoadOkRes");
+			this.game.Screen(MapName + " [button] \"Meadow Town\"");
+
+			this.game.Do("click " + Hud + "lefttop/UIHeadShow/Sub_Line");
+			this.game.Screen("UIRoot/PanelRoot/UISubLineChange/Grid/Line3/Label_Line \"3\"");
+			this.game.Do("click UIRoot/PanelRoot/UISubLineChange/Grid/Line2");
+			this.ClickAndWaitServer("UIRoot/PanelRoot/UISubLineChange/Btn_OK", "<- 637 CmdMapChangeLineReq {line=2}", "-> 601 CmdMapRoleEnterNtf {mapId=101, posX=0, posY=0, line=2", "-> 609 CmdMapLoadOkRes");
+			this.game.Screen(Hud + "lefttop/UIHeadShow/Sub_Line/Label \"Line 2\"");
+		}
+
 		[Fact]
 		public void LoginNoticeShowsAtTheStartAndATypedNoticeRunsInTheTicker()
 		{
