@@ -72,6 +72,17 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// The role is kicked for the reason, and its link closed.
+		/// </summary>
+		public void Kick(int reason)
+		{
+			CmdRoleKickedNtf kicked = new CmdRoleKickedNtf();
+			kicked.reason = reason;
+			this.Send((ushort)CmdRole.CmdRole_KickedNtf, kicked);
+			this.Close();
+		}
+
+		/// <summary>
 		/// A system notice with the text as its one field.
 		/// </summary>
 		public void SendNotice(string text)
