@@ -16,6 +16,9 @@ namespace Host
 	///   click &lt;path&gt;          OnClick to the active object at that path (as "show" prints it)
 	///   type &lt;path&gt; &lt;text&gt;   selects the input there, replaces its text by typing, deselects it
 	///   wait &lt;seconds&gt;       lets that much time pass before the next line
+	///   press &lt;x&gt; &lt;y&gt;        a finger touches the screen there (pixels from the lower left), as on the joystick
+	///   drag &lt;x&gt; &lt;y&gt;         the finger moves there
+	///   release              the finger leaves the screen
 	///   show                 prints the UI on screen: each active widget's path with its text
 	///   quit                 quits the player (Application.Quit)
 	/// </summary>
@@ -192,13 +195,34 @@ namespace Host
 					}
 					this.waitUntil = this.clock.Elapsed.TotalSeconds + seconds;
 					return null;
+				case "press":
+				case "drag":
+					float x, y;
+					string[] xy = parts.Length > 2 ? (parts[1] + " " + parts[2]).Split(' ') : new string[0];
+					if (xy.Length != 2 || !float.TryParse(xy[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out x)
+						|| !float.TryParse(xy[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out y))
+					{
+						break;
+					}
+					if (parts[0] == "press")
+					{
+						Input.PressTouch(0, new Vector2(x, y));
+					}
+					else
+					{
+						Input.DragTouch(0, new Vector2(x, y));
+					}
+					return null;
+				case "release":
+					Input.ReleaseTouch(0);
+					return null;
 				case "show":
 					return this.Show();
 				case "quit":
 					Application.Quit();
 					return null;
 			}
-			return "unknown input: " + line + " (click <path>, type <path> <text>, wait <seconds>, show, quit)\n";
+			return "unknown input: " + line + " (click <path>, type <path> <text>, wait <seconds>, press <x> <y>, drag <x> <y>, release, show, quit)\n";
 		}
 
 		/// <summary>

@@ -1,4 +1,4 @@
-// Stand-in of the game's world and game servers: the role on the map, the monsters, NPCs and other players placed there.
+// Stand-in of the game's world and game servers: the role on its map, the monsters, NPCs and other players placed there, moves.
 using System;
 using System.Collections.Generic;
 using Proto;
@@ -28,20 +28,63 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// After each map load: the role itself on the map (the client builds its hero from it).
+		/// After each map load: the role itself (the client builds its hero from it), the other roles in the world, two
+		/// monsters of each normal MonsterInfo row and one NPC of each NpcInfo row, placed a few steps from the role; the
+		/// role is shown to the others too.
 		/// </summary>
 		[AfterMapLoad]
 		private void PlaceOnMap()
 		{
+			RoleState state = this.State;
 			CmdMapAddObjNtf add = new CmdMapAddObjNtf();
-			add.role.Add(this.MapRoleOf(this.Role, this.State));
+			add.role.Add(MapRoleOf(this.Role, state));
+			CmdMapAddObjNtf shown = new CmdMapAddObjNtf();
+			shown.role.Add(MapRoleOf(this.Role, state));
+			foreach (Session other in this.world.InWorld())
+			{
+				if (other != this)
+				{
+					add.role.Add(MapRoleOf(other.Role, other.State));
+					other.Send((ushort)CmdMap.CmdMap_AddObjNtf, shown);
+				}
+			}
+			lock (state)
+			{
+				state.Monsters.Clear();
+				uint id = 1;
+				foreach (MonsterInfo info in this.world.Table<MonsterInfo>().Values)
+				{
+					for (int n = 0; n < 2 && info.type == (int)MonsterType.MonsterType_Monster; n++)
+					{
+						MapMonster monster = new MapMonster();
+						monster.monsterId = id++;
+						monster.confId = (uint)info.monsterId;
+						monster.level = info.level;
+						monster.currhp = (uint)info.maxHp;
+						monster.maxHp = (uint)info.maxHp;
+						monster.posX = state.PosX + 2f * id;
+						monster.posY = state.PosY + 3f;
+						state.Monsters.Add(monster.monsterId, monster);
+						add.monster.Add(monster);
+					}
+				}
+				foreach (NpcInfo info in this.world.Table<NpcInfo>().Values)
+				{
+					MapNpc npc = new MapNpc();
+					npc.npcId = id++;
+					npc.confId = (uint)info.id;
+					npc.posX = state.PosX - 3f;
+					npc.posY = state.PosY + 3f;
+					add.npc.Add(npc);
+				}
+			}
 			this.Send((ushort)CmdMap.CmdMap_AddObjNtf, add);
 		}
 
 		/// <summary>
 		/// A role as the map shows it: its name, class, level, HP and where it stands.
 		/// </summary>
-		public MapRole MapRoleOf(RoleBase role, RoleState state)
+		private static MapRole MapRoleOf(RoleBase role, RoleState state)
 		{
 			MapRole r = new MapRole();
 			r.roleId = role.roleId;
@@ -53,6 +96,26 @@ namespace GameServer
 			r.posX = state.PosX;
 			r.posY = state.PosY;
 			return r;
+		}
+
+		/// <summary>
+		/// The role walks: it stands where it was going from now on, and every role in the world sees it move.
+		/// </summary>
+		[Answers((int)CmdMap.CmdMap_RoleMoveReq)]
+		private void Move(CmdMapRoleMoveReq req)
+		{
+			this.State.PosX = req.clientdstPosX;
+			this.State.PosY = req.clientdstPosY;
+			CmdMapRoleMoveRes moved = new CmdMapRoleMoveRes();
+			moved.roleId = this.Role.roleId;
+			moved.posX = req.clientdstPosX;
+			moved.posY = req.clientdstPosY;
+			moved.curPosX = req.curPosX;
+			moved.curPosY = req.curPosY;
+			foreach (Session s in this.world.InWorld())
+			{
+				s.Send((ushort)CmdMap.CmdMap_RoleMoveRes, moved);
+			}
 		}
 	}
 }

@@ -43,23 +43,66 @@ namespace UnityEngine
 		public TouchPhase phase { get; set; }
 	}
 
-	// No keyboard, mouse or touch screen is attached: nothing is pressed.
+	// No keyboard or mouse is attached; the touch screen has the fingers that the host presses, drags and lifts. A touch
+	// is Began in the first frame after it is pressed, Moved in the first frame after a drag, Stationary otherwise, and
+	// Ended in the first frame after it is lifted; it is gone after that frame.
 	public sealed class Input
 	{
-		private static readonly Touch[] s_NoTouches = new Touch[0];
+		private static readonly System.Collections.Generic.List<Touch> s_Touches = new System.Collections.Generic.List<Touch>();
 
 		public static Vector3 mousePosition { get { return Vector3.zero; } }
-		public static int touchCount { get { return 0; } }
-		public static Touch[] touches { get { return s_NoTouches; } }
+		public static int touchCount { get { return s_Touches.Count; } }
+		public static Touch[] touches { get { return s_Touches.ToArray(); } }
 
 		public static Touch GetTouch(int index)
 		{
-			throw new ArgumentException("Index out of bounds.");
+			if (index < 0 || index >= s_Touches.Count)
+			{
+				throw new ArgumentException("Index out of bounds.");
+			}
+			return s_Touches[index];
 		}
 		public static bool GetKeyDown(KeyCode key) { return false; }
 		public static bool GetKeyUp(KeyCode key) { return false; }
 		public static bool GetMouseButton(int button) { return false; }
 		public static bool GetMouseButtonDown(int button) { return false; }
+
+		/// <summary>A finger touches the screen at the point (pixels from the lower left).</summary>
+		public static void PressTouch(int fingerId, Vector2 position)
+		{
+			s_Touches.RemoveAll((t) => t.fingerId == fingerId);
+			s_Touches.Add(new Touch { fingerId = fingerId, position = position, phase = TouchPhase.Began });
+		}
+
+		/// <summary>The finger, still down, moves to the point.</summary>
+		public static void DragTouch(int fingerId, Vector2 position)
+		{
+			int i = s_Touches.FindIndex((t) => t.fingerId == fingerId && t.phase != TouchPhase.Ended);
+			if (i >= 0)
+			{
+				s_Touches[i] = new Touch { fingerId = fingerId, position = position, phase = s_Touches[i].phase == TouchPhase.Began ? TouchPhase.Began : TouchPhase.Moved };
+			}
+		}
+
+		/// <summary>The finger leaves the screen.</summary>
+		public static void ReleaseTouch(int fingerId)
+		{
+			int i = s_Touches.FindIndex((t) => t.fingerId == fingerId && t.phase != TouchPhase.Ended);
+			if (i >= 0)
+			{
+				s_Touches[i] = new Touch { fingerId = fingerId, position = s_Touches[i].position, phase = TouchPhase.Ended };
+			}
+		}
+
+		// At the end of a frame: ended touches are gone, the others stand still until they move again.
+		internal static void EndFrame()
+		{
+			s_Touches.RemoveAll((t) => t.phase == TouchPhase.Ended);
+			for (int i = 0; i < s_Touches.Count; i++)
+			{
+				s_Touches[i] = new Touch { fingerId = s_Touches[i].fingerId, position = s_Touches[i].position, phase = TouchPhase.Stationary };
+			}
+		}
 	}
 
 	public enum KeyCode

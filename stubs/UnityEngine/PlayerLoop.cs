@@ -130,6 +130,7 @@ namespace UnityEngine
 				Coroutines.Resume(Coroutines.Phase.EndOfFrame);
 				ProcessDestroyQueue();
 				ProcessSceneLoads();
+				Input.EndFrame();
 			}
 			finally
 			{

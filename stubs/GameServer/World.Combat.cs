@@ -1,0 +1,37 @@
+// Stand-in of the game's world and game servers: lines typed into its standard input about what stands on the maps.
+using System;
+using Proto;
+
+namespace GameServer
+{
+	public partial class World
+	{
+		/// <summary>
+		/// "despawn &lt;id&gt;": the role, monster or NPC with that id leaves the map of every role in the world.
+		/// </summary>
+		[Typed("despawn")]
+		private void Despawn(string param)
+		{
+			ulong id;
+			if (!ulong.TryParse(param, out id))
+			{
+				Console.WriteLine("[console] despawn <id of a role, monster or NPC>");
+				return;
+			}
+			CmdMapRemoveObjNtf removed = new CmdMapRemoveObjNtf();
+			removed.role.Add(id);
+			MapMonsterHandle monster = new MapMonsterHandle();
+			monster.monsterId = (uint)id;
+			removed.monsterHandle.Add(monster);
+			removed.npc.Add((uint)id);
+			foreach (Session s in this.InWorld())
+			{
+				lock (s.State)
+				{
+					s.State.Monsters.Remove((uint)id);
+				}
+				s.Send((ushort)CmdMap.CmdMap_RemoveObjNtf, removed);
+			}
+		}
+	}
+}
