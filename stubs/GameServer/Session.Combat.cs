@@ -29,7 +29,7 @@ namespace GameServer
 
 		/// <summary>
 		/// After each map load: the role itself (the client builds its hero from it), the other roles in the world, two
-		/// monsters of each normal MonsterInfo row and one NPC of each NpcInfo row, placed a few steps from the role; the
+		/// monsters (of camp 1: foes of the role) of each normal MonsterInfo row and one NPC of each NpcInfo row, placed a few steps from the role; the
 		/// role is shown to the others too.
 		/// </summary>
 		[AfterMapLoad]
@@ -60,6 +60,7 @@ namespace GameServer
 						monster.monsterId = id++;
 						monster.confId = (uint)info.monsterId;
 						monster.level = info.level;
+						monster.camp = 1;
 						monster.currhp = (uint)info.maxHp;
 						monster.maxHp = (uint)info.maxHp;
 						monster.posX = state.PosX + 2f * id;
@@ -115,6 +116,62 @@ namespace GameServer
 			foreach (Session s in this.world.InWorld())
 			{
 				s.Send((ushort)CmdMap.CmdMap_RoleMoveRes, moved);
+			}
+		}
+
+		/// <summary>
+		/// A skill cast at targets: each monster of the role's map among them loses a quarter of its max HP to a skill
+		/// (a SkillInfo row of skillType 1), an eighth to a base attack; the notice carries the damage and the HP left.
+		/// A monster left without HP dies: it leaves the map.
+		/// </summary>
+		[Answers((int)CmdSkill.CmdSkill_FightReq)]
+		private void Fight(CmdSkillFightReq req)
+		{
+			SkillInfo skill;
+			this.world.Table<SkillInfo>().TryGetValue((int)req.skillId, out skill);
+			CmdSkillFightNtf ntf = new CmdSkillFightNtf();
+			ntf.roleId = this.Role.roleId;
+			ntf.skillId = req.skillId;
+			ntf.dirX = req.dirX;
+			ntf.dirY = req.dirY;
+			ntf.atkerCurHp = (uint)this.State.Hp;
+			CmdMapRemoveObjNtf dead = new CmdMapRemoveObjNtf();
+			lock (this.State)
+			{
+				foreach (DtoSkillTarget target in req.target)
+				{
+					MapMonster monster;
+					if (target.targetType != 2 || !this.State.Monsters.TryGetValue((uint)target.targetId, out monster))
+					{
+						continue;
+					}
+					uint damage = Math.Min(monster.currhp, (uint)Math.Ceiling(monster.maxHp / (skill != null && skill.skillType == 1 ? 4.0 : 8.0)));
+					monster.currhp -= damage;
+					DtoSkillTargetEffect effect = new DtoSkillTargetEffect();
+					effect.target = new DtoSkillTarget();
+					effect.target.targetType = 2;
+					effect.target.targetId = target.targetId;
+					effect.target.curPosX = target.curPosX;
+					effect.target.curPosY = target.curPosY;
+					effect.target.curHp = monster.currhp;
+					DtoSkillEffect hit = new DtoSkillEffect();
+					hit.phyDmgEffect = new DtoSkillPhyDmgEffect();
+					hit.phyDmgEffect.dmg = damage;
+					effect.effect.Add(hit);
+					ntf.targetEffect.Add(effect);
+					if (monster.currhp == 0)
+					{
+						this.State.Monsters.Remove(monster.monsterId);
+						MapMonsterHandle handle = new MapMonsterHandle();
+						handle.monsterId = monster.monsterId;
+						dead.monsterHandle.Add(handle);
+					}
+				}
+			}
+			this.Send((ushort)CmdSkill.CmdSkill_FightNtf, ntf);
+			if (dead.monsterHandle.Count > 0)
+			{
+				this.Send((ushort)CmdMap.CmdMap_RemoveObjNtf, dead);
 			}
 		}
 	}

@@ -25,7 +25,7 @@ namespace Program.Tests
 		[Fact]
 		public void TheJoystickWalksTheHeroAndTheMapShowsWhatTheServerPlacesUntilItLeaves()
 		{
-			this.game.Screen(Monsters + "2/Grid/NAME \"[ffffff]Forest Wolf[-]\"");
+			this.game.Screen(Monsters + "2/Grid/NAME \"[ff5050]Forest Wolf[-]\"");
 			int from = this.game.Server.Output.Length, shown = this.game.Player.Output.Length;
 			// A finger on the joystick's corner of the screen, dragged up, held, lifted.
 			this.game.Do("press 200 200");
@@ -46,7 +46,7 @@ namespace Program.Tests
 			{
 				System.Threading.Thread.Sleep(300);
 			}
-			string screen = this.game.Screen(Monsters + "1/Grid/NAME \"[ffffff]Forest Wolf[-]\"");
+			string screen = this.game.Screen(Monsters + "1/Grid/NAME \"[ff5050]Forest Wolf[-]\"");
 			Assert.DoesNotContain(Monsters + "2/Grid/NAME", screen);
 		}
 	}
