@@ -63,7 +63,7 @@ namespace GameServer
 						monster.camp = 1;
 						monster.currhp = (uint)info.maxHp;
 						monster.maxHp = (uint)info.maxHp;
-						monster.posX = state.PosX + 2f * id;
+						monster.posX = state.PosX + 4f + 8f * n;
 						monster.posY = state.PosY + 3f;
 						state.Monsters.Add(monster.monsterId, monster);
 						add.monster.Add(monster);
