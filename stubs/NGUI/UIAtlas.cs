@@ -4,7 +4,8 @@ using UnityEngine;
 
 public class UIAtlas : MonoBehaviour
 {
-	[SerializeField] Material material;
+	// An atlas of art that is not shipped draws with a blank material.
+	[SerializeField] Material material = new Material((Shader)null);
 	[SerializeField] List<UISpriteData> mSprites = new List<UISpriteData>();
 
 	public Material spriteMaterial

@@ -1,0 +1,11 @@
+// Stand-in of the game's world and game servers: what it keeps of a role's companions and looks (hallow, wings,
+// pets, mounts, spirit, fashion, transformer, magic book).
+namespace GameServer
+{
+	public partial class RoleState
+	{
+		/// <summary>The hallow's level and the experience gained in it (a new role's hallow is at level 1).</summary>
+		public int HallowLevel = 1;
+		public int HallowExp;
+	}
+}

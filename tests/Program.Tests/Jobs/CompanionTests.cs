@@ -1,0 +1,49 @@
+using System;
+using Xunit;
+
+namespace Program.Tests
+{
+	[CollectionDefinition("Companion")]
+	public class CompanionCollection : ICollectionFixture<WorldFixture>
+	{
+	}
+
+	// The companion and look jobs (hallow, wings, pets, mounts, spirit, fashion, transformer, magic book), each from
+	// the HUD of the role in the world, the way a player reaches it; every test closes what it opened.
+	[Collection("Companion")]
+	public class CompanionTests
+	{
+		const string Functions = "UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/TopRight2Table/FunctionList/";
+		const string Panels = "UIRoot/PanelRoot/";
+
+		readonly Game game;
+
+		public CompanionTests(WorldFixture world)
+		{
+			this.game = world.Game;
+		}
+
+		// Clicks the object at the path and waits until the server stand-in has printed each of the lines.
+		string ClickAndWaitServer(string path, params string[] lines)
+		{
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + path);
+			this.game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
+			return this.game.Server.Output.Substring(from);
+		}
+
+		[Fact]
+		public void HallowShowsItsLevelAndAttributes()
+		{
+			this.ClickAndWaitServer(Functions + "Btn_6_Hallow", "<- 7401 CmdHolyVesselDataReq", "-> 7402 CmdHolyVesselDataRes {level=1");
+			const string hallow = Panels + "UIHallow/HallowStrengthen/";
+			string screen = this.game.Screen(hallow + "Left/TextureBG/Label_Lv \"1\"");
+			Assert.Contains(hallow + "Left/TextureBG/Label_Progress \"0/100\"", screen);
+			Assert.Contains(hallow + "Left/TextureBG/TopDeco01/Num_Score \"120\"", screen);
+			Assert.Contains(hallow + "Right/Lab/1 \"Max HP\"", screen);
+			Assert.Contains(hallow + "Right/Lab/1/AddObj/Label \"250\"", screen);
+			this.game.Do("click " + Panels + "UIHallow/Mall_MainBG/BtnClose");
+			Assert.DoesNotContain(Panels + "UIHallow/", this.game.Screen(Functions + "Btn_6_Hallow"));
+		}
+	}
+}
