@@ -8,7 +8,8 @@ namespace MiracleEnumType
 	/// feature with a literal id elsewhere (Rank 40 in MiracleArenaManager.OpenRank, Alliance 340 in
 	/// OpenAllience, PetAll 250 in OpenPet, Pet 290 and Sprite 260 in MiracleUIPet, CompountAll 310 in
 	/// OpenComponce, OnlineReward 360, OnlinePractic 401, Achievement 70, Title 154, BalckMarket 210,
-	/// HorseMarket 243, RuneMarket 244); None is 0, the rest have no id shown.
+	/// HorseMarket 243, RuneMarket 244); None is 0, the rest have no id shown (Wing is not 21, the row that
+	/// MiracleHangerControl reads for the hanging lock).
 	/// </summary>
 	public enum FunctionPushType
 	{
@@ -44,7 +45,7 @@ namespace MiracleEnumType
 		Alliance = 340,
 		PetAll = 250,
 		StrengthAll = 170,
-		Wing = 21,
+		Wing = 78,
 		AddTO = 172,
 		PetAdvance = 22,
 		AllianceWine = 23,

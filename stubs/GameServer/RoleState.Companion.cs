@@ -7,5 +7,9 @@ namespace GameServer
 		/// <summary>The hallow's level and the experience gained in it (a new role's hallow is at level 1).</summary>
 		public int HallowLevel = 1;
 		public int HallowExp;
+
+		/// <summary>The role's wings (WingInfo id) and their levels; none until the first world entry gives the
+		/// first wing of the role's class.</summary>
+		public readonly System.Collections.Generic.Dictionary<int, uint> Wings = new System.Collections.Generic.Dictionary<int, uint>();
 	}
 }

@@ -7,6 +7,8 @@ namespace GameServer
 {
 	public partial class Session
 	{
+		private const int Coin = (int)CurrencyType.CurrencyType_Coin;
+
 		/// <summary>The hallow's level and experience.</summary>
 		[Answers((int)CmdHolyVessel.CmdHolyVessel_DataReq)]
 		private void HallowData(CmdHolyVesselDataReq req)
@@ -46,6 +48,99 @@ namespace GameServer
 			res.level = this.State.HallowLevel;
 			res.exp = this.State.HallowExp;
 			this.Send((ushort)Net.ProtoDef.HolyVessel_SwallowRes, res);
+		}
+
+		/// <summary>The role's wings: a new role has the first wing (the lowest id) of its class, at level 0.</summary>
+		[AtWorldEntry]
+		private void WingList()
+		{
+			CmdWingListNtf ntf = new CmdWingListNtf();
+			lock (this.State)
+			{
+				if (this.State.Wings.Count == 0)
+				{
+					WingInfo first = null;
+					foreach (WingInfo row in this.world.Table<WingInfo>().Values)
+					{
+						if (row.occucation == this.Role.occupation && (first == null || row.id < first.id))
+						{
+							first = row;
+						}
+					}
+					if (first != null)
+					{
+						this.State.Wings[first.id] = 0;
+					}
+				}
+				foreach (KeyValuePair<int, uint> wing in this.State.Wings)
+				{
+					ntf.wing.Add(this.WingData(wing.Key));
+				}
+			}
+			this.Send((ushort)Net.ProtoDef.WingListNtf, ntf);
+		}
+
+		private WingData WingData(int id)
+		{
+			WingData data = new WingData();
+			data.id = id;
+			data.level = this.State.Wings[id];
+			return data;
+		}
+
+		/// <summary>
+		/// A wing raised one level: the materials and coin of the next level's WingEnhanceInfo row (the wing's rank) are
+		/// taken from the bag; without them, or past the last row, the wing stays as it is.
+		/// </summary>
+		[Answers((int)CmdWing.CmdWing_EnhanceReq)]
+		private void WingEnhance(CmdWingEnhanceReq req)
+		{
+			int id = (int)req.id;
+			WingInfo info;
+			uint level;
+			if (!this.State.Wings.TryGetValue(id, out level) || !this.world.Table<WingInfo>().TryGetValue(id, out info))
+			{
+				return;
+			}
+			WingEnhanceInfo next = null;
+			foreach (WingEnhanceInfo row in this.world.Table<WingEnhanceInfo>().Values)
+			{
+				if (row.rank == info.rank && row.level == level + 1)
+				{
+					next = row;
+				}
+			}
+			if (next != null && this.Money(Coin) >= (ulong)next.coin && this.TakeMaterials(next.material) && (next.coin == 0 || this.ChangeMoney(Coin, -next.coin)))
+			{
+				this.State.Wings[id] = level + 1;
+			}
+			CmdWingEnhanceRes res = new CmdWingEnhanceRes();
+			res.wing = this.WingData(id);
+			this.Send((ushort)Net.ProtoDef.WingEnhanceRes, res);
+		}
+
+		/// <summary>Takes the materials (itemId#count each) from the bag: all of them, or none when one falls short.</summary>
+		private bool TakeMaterials(string[] materials)
+		{
+			List<int[]> needs = new List<int[]>();
+			foreach (string material in materials)
+			{
+				string[] parts = (material ?? "").Split('#');
+				int item, count;
+				if (parts.Length == 2 && int.TryParse(parts[0], out item) && int.TryParse(parts[1], out count) && item > 0)
+				{
+					if (this.CountItem(item) < count)
+					{
+						return false;
+					}
+					needs.Add(new int[] { item, count });
+				}
+			}
+			foreach (int[] need in needs)
+			{
+				this.TakeItem(need[0], (uint)need[1]);
+			}
+			return true;
 		}
 	}
 }

@@ -45,5 +45,16 @@ namespace Program.Tests
 			this.game.Do("click " + Panels + "UIHallow/Mall_MainBG/BtnClose");
 			Assert.DoesNotContain(Panels + "UIHallow/", this.game.Screen(Functions + "Btn_6_Hallow"));
 		}
+
+		[Fact]
+		public void WingsAreLockedBelowTheirLevel()
+		{
+			this.game.Server.WaitFor(o => o.Contains("-> 1801 CmdWingListNtf {wing=[{id=101, level=0}]}"));
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Functions + "Btn_1_Wing");
+			string screen = this.game.Screen("gmtipslabel(Clone) \"This function is not unlocked yet.");
+			Assert.DoesNotContain(Panels + "UINeuWing/", screen);
+			Assert.DoesNotContain("<- 180", this.game.Server.Output.Substring(from));
+		}
 	}
 }
