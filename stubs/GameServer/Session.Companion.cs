@@ -142,5 +142,12 @@ namespace GameServer
 			}
 			return true;
 		}
+
+		/// <summary>The role's mounts: a new role has caught none (the client lists each type's first rank locked).</summary>
+		[AtWorldEntry]
+		private void HorseList()
+		{
+			this.Send((ushort)Horse.ProtoDef.HorseListNtf, new CmdHorseListNtf());
+		}
 	}
 }

@@ -56,5 +56,23 @@ namespace Program.Tests
 			Assert.DoesNotContain(Panels + "UINeuWing/", screen);
 			Assert.DoesNotContain("<- 180", this.game.Server.Output.Substring(from));
 		}
+
+		[Fact]
+		public void PetPanelOpensOnTheMountsWithItsLockedTabs()
+		{
+			this.game.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/Btn_Pet");
+			const string ride = Panels + "UIPet/Ride/";
+			string screen = this.game.Screen(ride + "Info/Name \"[11BA74]Meadow Steed[-]\"");
+			Assert.Contains(ride + "Info/Level \"Lv.1\"", screen);
+			Assert.Contains(ride + "Attr/baseAttr/attr1/Label_Attribute \"Life\"", screen);
+			Assert.Contains(ride + "Attr/baseAttr/attr1/Label_AttributeNum \"500\"", screen);
+			this.game.Do("click " + Panels + "UIPet/BG/PagingBtns/Pet");
+			this.game.Screen("gmtipslabel(Clone) \"Reach level 10 to open Pets.");
+			this.game.Do("click " + Panels + "UIPet/BG/PagingBtns/Elf");
+			screen = this.game.Screen("gmtipslabel(Clone) \"Reach level 12 to open Spirits.");
+			Assert.Contains(ride + "Info/Level", screen);
+			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
+			Assert.DoesNotContain(Panels + "UIPet/", this.game.Screen(Functions + "Btn_2_Partern"));
+		}
 	}
 }
