@@ -66,7 +66,10 @@ public class MiracleChatButton : MonoBehaviour
             return;
         }
         MiracleMessage msg = msgs[msgs.Count - 1];
-        m_msgLab.text = string.IsNullOrEmpty(msg.srcrolename) ? msg.message : msg.srcrolename + ": " + msg.message;
+        // The details of the linked items follow the shown text after Split1.
+        int details = msg.message == null ? -1 : msg.message.IndexOf(Singleton<ToolHelper>.Instance.Split1);
+        string text = details >= 0 ? msg.message.Substring(0, details) : msg.message;
+        m_msgLab.text = string.IsNullOrEmpty(msg.srcrolename) ? text : msg.srcrolename + ": " + text;
     }
 
     void OnClickChat(GameObject go)
@@ -74,7 +77,14 @@ public class MiracleChatButton : MonoBehaviour
         MiracleUIManager.Instance.ShowPanel<MiracleChatPanel>(MiracleEnumType.UIType.UI_Chat, Vector3.zero, (chat) =>
         {
             Singleton<MiracleChatManager>.Instance.IsChatOpen = true;
+            // The panel's Start shows the channel on the first opening; later openings refresh it.
+            if (!isfirstopen)
+            {
+                chat.ShowInfo();
+                chat.RegisterClickEvent();
+            }
             isfirstopen = false;
+            gameObject.SetActive(false);
         });
     }
 

@@ -96,7 +96,9 @@ public class MiracleChatItem : MonoBehaviour
         {
             m_nameLab.text = (isSelf ? chat.NameColor : color) + data.srcrolename + "[-]";
         }
-        Text = data.message;
+        // The details of the linked items follow the shown text after Split1.
+        int details = data.message == null ? -1 : data.message.IndexOf(Singleton<ToolHelper>.Instance.Split1);
+        Text = details >= 0 ? data.message.Substring(0, details) : data.message;
 
         m_voiceobj.SetActive(data.isvoice);
         if (data.isvoice)

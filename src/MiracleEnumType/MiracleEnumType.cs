@@ -1,18 +1,18 @@
 namespace MiracleEnumType
 {
 	/// <summary>
-	/// Numbers: MiracleChatPanel.SelectChatDisplay casts the channel tab index: 1 guild, 2 team, 3 notice,
-	/// 5 cross realm (the tab that then reads list 6); tab 0 is stored as Chat_World "whatever the cast
-	/// gave", so Chat_World is not 0.
+	/// Numbers: MiracleChatPanel casts the channel tab's number (RegisterClickEventStart, SelectChatDisplay) and
+	/// reads the channel's list and input by it (RefreshMsg, InputShow): 0 world, 1 guild, 2 team, 3 notice,
+	/// 4 system, 6 cross realm (the sixth tab passes 6); 5 is no tab's.
 	/// </summary>
 	public enum ChatState
 	{
-		Chat_World = 6,
-		Chat_Null = 0,
+		Chat_World = 0,
+		Chat_Null = 5,
 		Chat_Guild = 1,
 		Chat_Sys = 4,
 		Chat_Team = 2,
-		Chat_CrossRelam = 5,
+		Chat_CrossRelam = 6,
 		Chat_Notice = 3,
 		Chat_Private = 7,
 		Chat_Recent = 8
