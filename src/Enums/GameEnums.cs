@@ -471,15 +471,19 @@ public enum GoodType
 	EItemUID_EXP = 10
 }
 
+/// <summary>
+/// Numbers: GuildBuildingInfo ids, which the code also casts to this type: 1 is the main hall (the building panel's
+/// selectID 1), MiracleAllienceData.buildingID names 1 to 7; the rest in the order of the building panel's buttons.
+/// </summary>
 public enum GuildBuildingType
 {
-	GuildBuildingType_MoneyStore = 0,
-	GuildBuildingType_Technology = 1,
-	GuildBuildingType_Shop = 2,
-	GuildBuildingType_WeaponMakingShop = 3,
-	GuildBuildingType_ArmorMakingShop = 4,
-	GuildBuildingType_MainHall = 5,
-	GuildBuildingType_RuneShop = 6
+	GuildBuildingType_MainHall = 1,
+	GuildBuildingType_MoneyStore = 2,
+	GuildBuildingType_Shop = 3,
+	GuildBuildingType_WeaponMakingShop = 4,
+	GuildBuildingType_ArmorMakingShop = 5,
+	GuildBuildingType_Technology = 6,
+	GuildBuildingType_RuneShop = 7
 }
 
 public enum GuildContrType
@@ -488,14 +492,18 @@ public enum GuildContrType
 	GuildContrType_Cyanite = 1
 }
 
+/// <summary>
+/// Numbers: CmdGuildOperateReq.optType; the code also sends 1 (new name), 2 (notice), 3 (join condition on/off), 7 (invite),
+/// 8 (answer to a request), 12, 13 and 17 (published notice) as plain numbers, so these take the numbers it leaves free.
+/// </summary>
 public enum GuildOperateType
 {
-	GuildOperateType_leaveOrDismiss = 0,
-	GuildOperateType_giveUpMaster = 1,
-	GuildOperateType_doConditionLimit = 2,
-	GuildOperateType_kickOut = 3,
-	GuildOperateType_adjust = 4,
-	GuildOperateType_reject = 5
+	GuildOperateType_leaveOrDismiss = 4,
+	GuildOperateType_giveUpMaster = 5,
+	GuildOperateType_doConditionLimit = 6,
+	GuildOperateType_kickOut = 9,
+	GuildOperateType_adjust = 10,
+	GuildOperateType_reject = 11
 }
 
 public enum GuildPartyState

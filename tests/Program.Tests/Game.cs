@@ -35,11 +35,29 @@ namespace Program.Tests
 			}
 			this.Server = new Proc("GameServer.dll", "--http " + port[0] + " --world " + port[1] + " --game " + port[2] + " --data \"" + data + "\"", null);
 			this.Server.WaitFor(o => o.Contains("GameServer: "));
-			this.Player = new Proc("host.dll", "", p =>
+			this.serverList = "http://127.0.0.1:" + port[0] + "/serverlist";
+			this.Player = this.StartPlayer();
+		}
+
+		// A second program, another account's player, against the server stand-in of the game.
+		public Game(Game other)
+		{
+			this.Server = other.Server;
+			this.serverList = other.serverList;
+			this.sharesServer = true;
+			this.Player = this.StartPlayer();
+		}
+
+		readonly string serverList;
+		readonly bool sharesServer;
+
+		Proc StartPlayer()
+		{
+			return new Proc("host.dll", "", p =>
 			{
-				p.Environment["PROGRAM_DATA_PATH"] = data;
+				p.Environment["PROGRAM_DATA_PATH"] = Path.Combine(Root(), "data");
 				p.Environment["UNITY_PERSISTENT_DATA_PATH"] = this.persistent;
-				p.Environment["PROGRAM_SERVER_LIST_URL"] = "http://127.0.0.1:" + port[0] + "/serverlist";
+				p.Environment["PROGRAM_SERVER_LIST_URL"] = this.serverList;
 			});
 		}
 
@@ -111,7 +129,10 @@ namespace Program.Tests
 		public void Dispose()
 		{
 			this.Player.Dispose();
-			this.Server.Dispose();
+			if (!this.sharesServer)
+			{
+				this.Server.Dispose();
+			}
 			if (Directory.Exists(this.persistent))
 			{
 				Directory.Delete(this.persistent, true);

@@ -1,0 +1,411 @@
+// Stand-in of the game's world and game servers: the guild (J37-J45): the list, search, creation, joining and its approval,
+// members and positions, the guild's info and its events log, from the guilds the stand-in keeps (World.Guild.cs).
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Proto;
+
+namespace GameServer
+{
+	public partial class Session
+	{
+		private const int GuildsPerPage = 10;
+		// The positions (GuildPosition): a member, the leader.
+		private const int GuildMember = 100;
+		private const int GuildLeader = 400;
+		// The operations the client sends as CmdGuildOperateReq.optType (GuildOperateType and the literal ones).
+		private const int GuildRename = 1, GuildNotice = 2, GuildLimitFlag = 3, GuildApprove = 8, GuildPublishNotice = 17;
+
+		private Guild MyGuild
+		{
+			get { return this.world.GuildByUid(this.State.GuildUid); }
+		}
+
+		private static string Text(byte[] bytes)
+		{
+			return bytes == null ? "" : Encoding.UTF8.GetString(bytes);
+		}
+
+		private Session GuildMemberSession(ulong roleId)
+		{
+			return this.world.InWorld().Find((s) => s.Role.roleId == roleId);
+		}
+
+		/// <summary>Sends the message to every member of the guild in the world.</summary>
+		private void SendToGuild(Guild guild, ushort id, object message)
+		{
+			foreach (GuildMemberInfo member in guild.Members.ToArray())
+			{
+				Session session = this.GuildMemberSession(member.roleId);
+				if (session != null)
+				{
+					session.Send(id, message);
+				}
+			}
+		}
+
+		private GuildMemberInfo NewMember(RoleBase role, int position)
+		{
+			GuildMemberInfo member = new GuildMemberInfo();
+			member.roleId = role.roleId;
+			member.name = role.name;
+			member.level = (int)role.level;
+			member.occupation = (int)role.occupation;
+			member.position = position;
+			member.isOnline = true;
+			member.lastLoginTime = World.Now();
+			return member;
+		}
+
+		/// <summary>The guild as a member's client holds it: its info, members, events and (for its leader) the roles asking to join.</summary>
+		private void SendGuild(Guild guild)
+		{
+			guild.Info.memCount = guild.Members.Count;
+			CmdGuildBaseInfoNtf info = new CmdGuildBaseInfoNtf();
+			info.baseInfo = guild.Info;
+			this.Send((ushort)CmdGuild.CmdGuild_BaseInfoNtf, info);
+			CmdGuildMemberListNtf members = new CmdGuildMemberListNtf();
+			members.memList.AddRange(guild.Members);
+			this.Send((ushort)CmdGuild.CmdGuild_MemberListNtf, members);
+			CmdGuildEventListNtf events = new CmdGuildEventListNtf();
+			events.eventList.AddRange(guild.Events);
+			this.Send((ushort)CmdGuild.CmdGuild_EventListNtf, events);
+			CmdGuildRequestJoinListNtf requests = new CmdGuildRequestJoinListNtf();
+			if (guild.Info.leaderId == this.Role.roleId)
+			{
+				requests.reqList.AddRange(guild.Requests);
+			}
+			this.Send((ushort)CmdGuild.CmdGuild_RequestJoinListNtf, requests);
+			CmdAttrRoleGuildJobNtf job = new CmdAttrRoleGuildJobNtf();
+			job.roleId = this.Role.roleId;
+			job.guildJob = (uint)guild.Member(this.Role.roleId).position;
+			this.Send((ushort)CmdAttr.CmdAttr_RoleGuildJobNtf, job);
+		}
+
+		/// <summary>The guild's info again to each member in the world, and the new event of its log.</summary>
+		private void GuildChanged(Guild guild, GuildEventInfo added)
+		{
+			guild.Info.memCount = guild.Members.Count;
+			CmdGuildBaseInfoNtf info = new CmdGuildBaseInfoNtf();
+			info.baseInfo = guild.Info;
+			this.SendToGuild(guild, (ushort)CmdGuild.CmdGuild_BaseInfoNtf, info);
+			if (added != null)
+			{
+				CmdGuildEventAddNtf add = new CmdGuildEventAddNtf();
+				add.eventInfo = added;
+				this.SendToGuild(guild, (ushort)CmdGuild.CmdGuild_EventAddNtf, add);
+			}
+		}
+
+		[AtWorldEntry]
+		private void GuildAtWorldEntry()
+		{
+			Guild guild = this.MyGuild;
+			if (guild != null)
+			{
+				this.SendGuild(guild);
+			}
+		}
+
+		[Answers((int)CmdGuild.CmdGuild_ListReq)]
+		private void GuildList(CmdGuildListReq req)
+		{
+			List<Guild> all = this.world.Guilds();
+			CmdGuildListRes res = new CmdGuildListRes();
+			res.maxPage = Math.Max(1, (all.Count + GuildsPerPage - 1) / GuildsPerPage);
+			res.page = Math.Min(Math.Max(1, req.page), res.maxPage);
+			foreach (Guild guild in all.GetRange((res.page - 1) * GuildsPerPage, Math.Min(GuildsPerPage, all.Count - (res.page - 1) * GuildsPerPage)))
+			{
+				res.guildList.Add(guild.Summary());
+			}
+			this.Send((ushort)CmdGuild.CmdGuild_ListRes, res);
+		}
+
+		/// <summary>The guilds whose name holds the text, or whose id it is.</summary>
+		[Answers((int)CmdGuild.CmdGuild_FindReq)]
+		private void GuildFind(CmdGuildFindReq req)
+		{
+			string text = Text(req.name);
+			CmdGuildFindRes res = new CmdGuildFindRes();
+			foreach (Guild guild in this.world.Guilds())
+			{
+				if (Text(guild.Info.name).IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0 || guild.Info.id.ToString() == text)
+				{
+					res.foundList.Add(guild.Summary());
+				}
+			}
+			this.Send((ushort)CmdGuild.CmdGuild_FindRes, res);
+		}
+
+		/// <summary>A new guild led by the role, with the name and declaration the client checked.</summary>
+		[Answers((int)CmdGuild.CmdGuild_CreateReq)]
+		private void GuildCreate(CmdGuildCreateReq req)
+		{
+			if (this.MyGuild != null)
+			{
+				return;
+			}
+			Guild guild = this.world.CreateGuild(this.Role, req.name, req.declaration);
+			guild.Members.Add(this.NewMember(this.Role, GuildLeader));
+			guild.AddEvent(1, this.Role.name, Text(req.name));
+			this.State.GuildUid = guild.Info.uid;
+			this.SendGuild(guild);
+			this.Send((ushort)CmdGuild.CmdGuild_CreateSucRes, new CmdGuildCreateSucRes());
+		}
+
+		/// <summary>
+		/// A request to join: a guild open to all (limit type 0) takes the role at once; else the request waits for the leader's
+		/// answer, and the leader, when in the world, sees it.
+		/// </summary>
+		[Answers((int)CmdGuild.CmdGuild_RequestJoinReq)]
+		private void GuildRequestJoin(CmdGuildRequestJoinReq req)
+		{
+			Guild guild = this.world.GuildByUid(req.guildUid);
+			if (guild == null || this.MyGuild != null)
+			{
+				return;
+			}
+			if (guild.Info.limitType == 0)
+			{
+				this.JoinGuild(guild, this.Role);
+				return;
+			}
+			if (!guild.Requests.Exists((r) => r.id == this.Role.roleId))
+			{
+				GuildRequestJoinInfo request = new GuildRequestJoinInfo();
+				request.id = this.Role.roleId;
+				request.name = this.Role.name;
+				request.level = (int)this.Role.level;
+				request.occupation = (int)this.Role.occupation;
+				guild.Requests.Add(request);
+				Session leader = this.GuildMemberSession(guild.Info.leaderId);
+				if (leader != null)
+				{
+					CmdGuildRequestJoinAddNtf add = new CmdGuildRequestJoinAddNtf();
+					add.reqInfo = request;
+					leader.Send((ushort)CmdGuild.CmdGuild_RequestJoinListAddNtf, add);
+				}
+			}
+			CmdGuildMyRequestjoinGuildAddNtf mine = new CmdGuildMyRequestjoinGuildAddNtf();
+			mine.guildInfo = guild.Summary();
+			this.Send((ushort)CmdGuild.CmdGuild_MyRequestjoinGuildAddNtf, mine);
+			CmdGuildRequestJoinRes res = new CmdGuildRequestJoinRes();
+			res.guildUid = guild.Info.uid;
+			res.res = 0;
+			res.limitType = guild.Info.limitType;
+			res.limitLevel = guild.Info.limitLevel;
+			this.Send((ushort)CmdGuild.CmdGuild_RequestJoinRes, res);
+		}
+
+		[Answers((int)CmdGuild.CmdGuild_CancelRequestJoinReq)]
+		private void GuildCancelRequestJoin(CmdGuildCancelRequestJoinReq req)
+		{
+			Guild guild = this.world.GuildByUid(req.guildUid);
+			if (guild == null)
+			{
+				return;
+			}
+			guild.Requests.RemoveAll((r) => r.id == this.Role.roleId);
+			this.GuildRequestGone(guild, this.Role.roleId);
+			CmdGuildMyRequestjoinGuildDelNtf del = new CmdGuildMyRequestjoinGuildDelNtf();
+			del.guildUid = guild.Info.uid;
+			this.Send((ushort)CmdGuild.CmdGuild_MyRequestjoinGuildDelNtf, del);
+		}
+
+		private void GuildRequestGone(Guild guild, ulong roleId)
+		{
+			Session leader = this.GuildMemberSession(guild.Info.leaderId);
+			if (leader != null)
+			{
+				CmdGuildRequestJoinDelNtf del = new CmdGuildRequestJoinDelNtf();
+				del.reqRoleId = roleId;
+				leader.Send((ushort)CmdGuild.CmdGuild_RequestJoinListDelNtf, del);
+			}
+		}
+
+		/// <summary>The role joins the guild: its client gets the guild, the members in the world the new member.</summary>
+		private void JoinGuild(Guild guild, RoleBase role)
+		{
+			GuildMemberInfo member = this.NewMember(role, GuildMember);
+			Session joined = this.GuildMemberSession(role.roleId);
+			member.isOnline = joined != null;
+			CmdGuildMemberAddNtf add = new CmdGuildMemberAddNtf();
+			add.memInfo = member;
+			this.SendToGuild(guild, (ushort)CmdGuild.CmdGuild_MemberAddNtf, add);
+			guild.Members.Add(member);
+			this.world.StateOf(role).GuildUid = guild.Info.uid;
+			foreach (Guild other in this.world.Guilds())
+			{
+				other.Requests.RemoveAll((r) => r.id == role.roleId);
+			}
+			this.GuildChanged(guild, guild.AddEvent(3, role.name, ""));
+			if (joined != null)
+			{
+				joined.SendGuild(guild);
+				CmdGuildJoinGuildNtf ntf = new CmdGuildJoinGuildNtf();
+				ntf.guildUid = guild.Info.uid;
+				joined.Send((ushort)CmdGuild.CmdGuild_JoinGuildNtf, ntf);
+			}
+		}
+
+		/// <summary>The leader's answer to a request to join (the request's ack, or the apply list's operation 8).</summary>
+		[Answers((int)CmdGuild.CmdGuild_RequestJoinAckReq)]
+		private void GuildRequestJoinAck(CmdGuildRequestJoinAckReq req)
+		{
+			this.AnswerRequest(req.tagRoleId, req.isAccept);
+		}
+
+		private void AnswerRequest(ulong roleId, bool accept)
+		{
+			Guild guild = this.MyGuild;
+			GuildRequestJoinInfo request = guild == null ? null : guild.Requests.Find((r) => r.id == roleId);
+			if (request == null || guild.Info.leaderId != this.Role.roleId)
+			{
+				return;
+			}
+			guild.Requests.Remove(request);
+			this.GuildRequestGone(guild, roleId);
+			RoleBase role = this.world.AllRoles().Find((r) => r.roleId == roleId);
+			Session asking = this.GuildMemberSession(roleId);
+			if (accept && role != null && this.world.StateOf(role).GuildUid == 0)
+			{
+				this.JoinGuild(guild, role);
+			}
+			else if (asking != null)
+			{
+				CmdGuildRequestJoinRefuseNtf refuse = new CmdGuildRequestJoinRefuseNtf();
+				refuse.guildname = guild.Info.name;
+				asking.Send((ushort)CmdGuild.CmdGuild_RequestJoinRefuseNtf, refuse);
+				CmdGuildMyRequestjoinGuildDelNtf del = new CmdGuildMyRequestjoinGuildDelNtf();
+				del.guildUid = guild.Info.uid;
+				asking.Send((ushort)CmdGuild.CmdGuild_MyRequestjoinGuildDelNtf, del);
+			}
+		}
+
+		/// <summary>
+		/// The guild's operations: a new name or notice, the join condition, an answer to a request, a member's new position or
+		/// removal, leaving (the leader's leaving ends the guild), handing over the lead.
+		/// </summary>
+		[Answers((int)CmdGuild.CmdGuild_OperateReq)]
+		private void GuildOperate(CmdGuildOperateReq req)
+		{
+			Guild guild = this.MyGuild;
+			if (guild == null)
+			{
+				return;
+			}
+			bool leader = guild.Info.leaderId == this.Role.roleId;
+			switch (req.optType)
+			{
+				case GuildRename:
+					guild.Info.name = req.strVal;
+					this.GuildChanged(guild, null);
+					break;
+				case GuildNotice:
+				case GuildPublishNotice:
+					guild.Info.context = req.strVal;
+					this.GuildChanged(guild, null);
+					break;
+				case GuildLimitFlag:
+					guild.Info.limitType = req.intVal == 0 ? 0 : 2;
+					this.GuildChanged(guild, null);
+					break;
+				case (int)GuildOperateType.GuildOperateType_doConditionLimit:
+					guild.Info.limitLevel = (int)req.intVal;
+					this.GuildChanged(guild, null);
+					break;
+				case GuildApprove:
+					this.AnswerRequest(req.targetId, req.intVal == 1);
+					break;
+				case (int)GuildOperateType.GuildOperateType_adjust:
+					GuildMemberInfo target = guild.Member(req.targetId);
+					if (leader && target != null)
+					{
+						this.SetPosition(guild, target, (int)req.intVal);
+						this.GuildChanged(guild, guild.AddEvent(4, target.name, this.PositionName((int)req.intVal)));
+					}
+					break;
+				case (int)GuildOperateType.GuildOperateType_giveUpMaster:
+					GuildMemberInfo next = guild.Members.Find((m) => m.roleId != this.Role.roleId);
+					if (leader && next != null)
+					{
+						this.SetPosition(guild, guild.Member(this.Role.roleId), GuildMember);
+						this.SetPosition(guild, next, GuildLeader);
+						guild.Info.leaderId = next.roleId;
+						guild.Info.leaderName = next.name;
+						this.GuildChanged(guild, null);
+					}
+					break;
+				case (int)GuildOperateType.GuildOperateType_kickOut:
+					if (leader && req.targetId != this.Role.roleId && guild.Member(req.targetId) != null)
+					{
+						this.LeaveGuild(guild, req.targetId);
+					}
+					break;
+				case (int)GuildOperateType.GuildOperateType_leaveOrDismiss:
+					if (leader)
+					{
+						foreach (GuildMemberInfo member in guild.Members.ToArray())
+						{
+							this.LeaveGuild(guild, member.roleId);
+						}
+						this.world.RemoveGuild(guild);
+					}
+					else
+					{
+						this.LeaveGuild(guild, this.Role.roleId);
+					}
+					break;
+			}
+		}
+
+		/// <summary>The position's name, as the client's tables give it.</summary>
+		private string PositionName(int position)
+		{
+			GuildPowerInfo power;
+			LanguageInfo text;
+			return this.world.Table<GuildPowerInfo>().TryGetValue(position, out power) && this.world.Table<LanguageInfo>().TryGetValue(power.positionID, out text) ? text.cn : position.ToString();
+		}
+
+		private void SetPosition(Guild guild, GuildMemberInfo member, int position)
+		{
+			member.position = position;
+			CmdGuildMemberUpdateNtf update = new CmdGuildMemberUpdateNtf();
+			update.memId = member.roleId;
+			update.attrId = 3;
+			update.intVal = (ulong)position;
+			this.SendToGuild(guild, (ushort)CmdGuild.CmdGuild_MemberUpdateNtf, update);
+			Session session = this.GuildMemberSession(member.roleId);
+			if (session != null)
+			{
+				CmdAttrRoleGuildJobNtf job = new CmdAttrRoleGuildJobNtf();
+				job.roleId = member.roleId;
+				job.guildJob = (uint)position;
+				session.Send((ushort)CmdAttr.CmdAttr_RoleGuildJobNtf, job);
+			}
+		}
+
+		/// <summary>The member leaves: its client is told, the others lose it from their list.</summary>
+		private void LeaveGuild(Guild guild, ulong roleId)
+		{
+			GuildMemberInfo member = guild.Member(roleId);
+			guild.Members.Remove(member);
+			RoleBase role = this.world.AllRoles().Find((r) => r.roleId == roleId);
+			if (role != null)
+			{
+				this.world.StateOf(role).GuildUid = 0;
+			}
+			Session session = this.GuildMemberSession(roleId);
+			if (session != null)
+			{
+				CmdGuildLeaveGuildNtf left = new CmdGuildLeaveGuildNtf();
+				left.guildUid = guild.Info.uid;
+				session.Send((ushort)CmdGuild.CmdGuild_LeaveGuildNtf, left);
+			}
+			CmdGuildMemberDelNtf del = new CmdGuildMemberDelNtf();
+			del.delId = roleId;
+			this.SendToGuild(guild, (ushort)CmdGuild.CmdGuild_MemberDelNtf, del);
+			this.GuildChanged(guild, guild.AddEvent(2, member.name, ""));
+		}
+	}
+}

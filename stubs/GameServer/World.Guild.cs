@@ -1,0 +1,97 @@
+// Stand-in of the game's world and game servers: the guilds that roles create and join, kept plainly while it runs.
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Proto;
+
+namespace GameServer
+{
+	/// <summary>One guild: its base info as the client reads it, its members, the roles asking to join, its events.</summary>
+	public class Guild
+	{
+		public readonly GuildBaseInfo Info = new GuildBaseInfo();
+		public readonly List<GuildMemberInfo> Members = new List<GuildMemberInfo>();
+		public readonly List<GuildRequestJoinInfo> Requests = new List<GuildRequestJoinInfo>();
+		public readonly List<GuildEventInfo> Events = new List<GuildEventInfo>();
+
+		public GuildSmpInfo Summary()
+		{
+			GuildSmpInfo smp = new GuildSmpInfo();
+			smp.uid = this.Info.uid;
+			smp.id = this.Info.id;
+			smp.name = this.Info.name;
+			smp.leaderName = this.Info.leaderName;
+			smp.leaderId = this.Info.leaderId;
+			smp.level = this.Info.level;
+			smp.memCount = this.Members.Count;
+			smp.limitType = this.Info.limitType;
+			smp.limitLevel = this.Info.limitLevel;
+			smp.declaration = this.Info.context;
+			return smp;
+		}
+
+		public GuildMemberInfo Member(ulong roleId)
+		{
+			return this.Members.Find((m) => m.roleId == roleId);
+		}
+
+		/// <summary>Adds an event of the log (1 created, 2 left, 3 joined, 4 position changed).</summary>
+		public GuildEventInfo AddEvent(uint eventId, byte[] operatorName, string param)
+		{
+			GuildEventInfo info = new GuildEventInfo();
+			info.eventId = eventId;
+			info.operatorName = operatorName;
+			info.strParam = Encoding.UTF8.GetBytes(param ?? "");
+			info.createTime = World.Now();
+			this.Events.Add(info);
+			return info;
+		}
+	}
+
+	public partial class World
+	{
+		private readonly List<Guild> guilds = new List<Guild>();
+		private uint lastGuildId;
+
+		/// <summary>The guilds, in the order they were created.</summary>
+		public List<Guild> Guilds()
+		{
+			lock (this.guilds)
+			{
+				return new List<Guild>(this.guilds);
+			}
+		}
+
+		public Guild GuildByUid(ulong uid)
+		{
+			return uid == 0 ? null : this.Guilds().Find((g) => g.Info.uid == uid);
+		}
+
+		/// <summary>A new guild of that name led by the role.</summary>
+		public Guild CreateGuild(RoleBase leader, byte[] name, byte[] declaration)
+		{
+			lock (this.guilds)
+			{
+				Guild guild = new Guild();
+				guild.Info.id = ++this.lastGuildId;
+				guild.Info.uid = guild.Info.id * 1000UL;
+				guild.Info.name = name;
+				guild.Info.context = declaration;
+				guild.Info.leaderId = leader.roleId;
+				guild.Info.leaderName = leader.name;
+				guild.Info.level = 1;
+				guild.Info.limitType = 2;
+				this.guilds.Add(guild);
+				return guild;
+			}
+		}
+
+		public void RemoveGuild(Guild guild)
+		{
+			lock (this.guilds)
+			{
+				this.guilds.Remove(guild);
+			}
+		}
+	}
+}
