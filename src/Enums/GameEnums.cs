@@ -1295,22 +1295,26 @@ public enum WelfareIndex
 	SERVER_ACTIVITY = 0
 }
 
+/// <summary>
+/// Numbers: the rank ids MiracleUILeadBroad.ShowLeadBroad requests for each page; the reply's rankType is
+/// read back as this type.
+/// </summary>
 public enum WorldRankType
 {
-	WorldRankType_RoleLevel = 0,
-	WorldRankType_RolePower = 1,
-	WorldRankType_ArenaRank = 2,
-	WorldRankType_PetScore = 3,
-	WorldRankType_GuildPower = 4,
-	WorldRankType_WingLevel = 5,
-	WorldRankType_HorseScore = 6,
-	WorldRankType_RoleAchievement = 7,
-	WorldRankType_RoleHonor = 8,
-	WorldRankType_RoleClimbTower = 9,
-	WorldRankType_RoleEloRank = 10,
-	WorldRankType_HolyVessel = 11,
-	WorldRankType_RoleTrainLayer = 12,
-	WorldRankType_RoleCharm = 13
+	WorldRankType_RoleLevel = 1,
+	WorldRankType_RolePower = 2,
+	WorldRankType_ArenaRank = 301,
+	WorldRankType_PetScore = 101,
+	WorldRankType_GuildPower = 201,
+	WorldRankType_WingLevel = 401,
+	WorldRankType_HorseScore = 501,
+	WorldRankType_RoleAchievement = 4,
+	WorldRankType_RoleHonor = 3,
+	WorldRankType_RoleClimbTower = 5,
+	WorldRankType_RoleEloRank = 6,
+	WorldRankType_HolyVessel = 7,
+	WorldRankType_RoleTrainLayer = 9,
+	WorldRankType_RoleCharm = 8
 }
 
 public enum ePictureQuality

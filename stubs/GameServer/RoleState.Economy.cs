@@ -8,5 +8,12 @@ namespace GameServer
 	{
 		/// <summary>What the role bought in each normal shop (shop id -> goods id and count), for the goods with a limit.</summary>
 		public readonly Dictionary<int, List<NormalShopItem>> ShopBought = new Dictionary<int, List<NormalShopItem>>();
+
+		/// <summary>The roles this role worshipped on the leaderboards today, and the day (server time) they count for.</summary>
+		public readonly List<ulong> WorshipTargets = new List<ulong>();
+		public uint WorshipDay;
+
+		/// <summary>How often other roles worshipped this one.</summary>
+		public int Worshipped;
 	}
 }

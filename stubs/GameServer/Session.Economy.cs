@@ -21,5 +21,78 @@ namespace GameServer
 			}
 			this.Send((ushort)Net.ProtoDef.NormalRecordRes, res);
 		}
+
+		/// <summary>
+		/// A leaderboard page: the roles the stand-in holds, by level (on every page of roles; the pet, guild, wing and horse
+		/// pages have none), each with how often it was worshipped.
+		/// </summary>
+		[Answers((int)CmdWorldRank.CmdWorldRank_RankListReq)]
+		private void RankList(CmdWorldRankRankListReq req)
+		{
+			CmdWorldRankRankListRes res = new CmdWorldRankRankListRes();
+			res.rankType = req.rankType;
+			if (req.rankType < 100)
+			{
+				List<RoleBase> roles = this.world.AllRoles();
+				roles.Sort((a, b) => b.level != a.level ? b.level.CompareTo(a.level) : a.roleId.CompareTo(b.roleId));
+				foreach (RoleBase role in roles)
+				{
+					WorldRankData data = new WorldRankData();
+					data.number = (uint)res.rankList.Count + 1;
+					data.rankKey = role.roleId;
+					data.rankValue = req.rankType == (uint)WorldRankType.WorldRankType_RolePower ? role.power : role.level;
+					data.roleInfo = new RankRoleInfo();
+					data.roleInfo.occupation = (int)role.occupation;
+					data.roleInfo.name = role.name;
+					data.roleInfo.worshipCount = this.world.StateOf(role).Worshipped;
+					res.rankList.Add(data);
+				}
+			}
+			res.myWorshipCount = (uint)this.State.Worshipped;
+			this.Send((ushort)CmdWorldRank.CmdWorldRank_RankListRes, res);
+		}
+
+		/// <summary>
+		/// A worship of a role on a leaderboard: counted for that role, once a day for each role worshipped; the role's worship
+		/// state (today's worships, its targets) and the worshipped role's new count come back.
+		/// </summary>
+		[Answers((int)CmdWorldRank.CmdWorldRank_WorshipReq)]
+		private void Worship(CmdWorldRankWorshipReq req)
+		{
+			RoleBase target = this.world.AllRoles().Find((r) => r.roleId == req.roleId);
+			uint today = World.Now() / 86400;
+			if (this.State.WorshipDay != today)
+			{
+				this.State.WorshipDay = today;
+				this.State.WorshipTargets.Clear();
+			}
+			if (target == null || this.State.WorshipTargets.Contains(req.roleId))
+			{
+				return;
+			}
+			this.State.WorshipTargets.Add(req.roleId);
+			RoleState worshipped = this.world.StateOf(target);
+			worshipped.Worshipped++;
+			this.SendWorship();
+			CmdWorldRankWorshipSucRes res = new CmdWorldRankWorshipSucRes();
+			res.roleId = req.roleId;
+			res.newWorshipCount = (uint)worshipped.Worshipped;
+			this.Send((ushort)CmdWorldRank.CmdWorldRank_WorshipSucRes, res);
+		}
+
+		/// <summary>The role's worship state: today's worships and their targets, and how often it was worshipped.</summary>
+		[AtWorldEntry]
+		private void SendWorship()
+		{
+			CmdWorldRankWorshipNtf ntf = new CmdWorldRankWorshipNtf();
+			ntf.worshipCount = this.State.WorshipDay == World.Now() / 86400 ? (uint)this.State.WorshipTargets.Count : 0;
+			ntf.myWorshipCount = (uint)this.State.Worshipped;
+			ntf.lastRefreshTime = World.Now();
+			if (ntf.worshipCount > 0)
+			{
+				ntf.worshipTargets.AddRange(this.State.WorshipTargets);
+			}
+			this.Send((ushort)CmdWorldRank.CmdWorldRank_WorshipNtf, ntf);
+		}
 	}
 }
