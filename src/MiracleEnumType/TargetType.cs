@@ -4,8 +4,10 @@ namespace MiracleEnumType
 	/// Numbers: MiracleUIBagCurrencyExchange passes (int)TargetType.UI where a TargetType is expected,
 	/// which compiles only as the constant 0. UIPanel is UI: ResourceManager's paths have no case of its
 	/// own, and the prefabs loaded with it (UI_ServerFrame, UINumKeyBoard) are UI prefabs. So are UI_PREFAB
-	/// (UI_ChargeItem), SEVENACHIEVE (miracle7daysaimitem), UI_MessagePrefab (UISettingEvent) and PREFAB
-	/// (UI_ShopItem, UINumKeyBoard): the same path without a case of their own would name no prefab.
+	/// (UI_ChargeItem), SEVENACHIEVE (miracle7daysaimitem), UI_MessagePrefab (UISettingEvent), PREFAB, UIIcon and
+	/// UI_SHOP (UI_ShopItem, UINumKeyBoard), UI_NUM_KEYBOARD, UIDynamicItem and POPUP (UINumKeyBoard), Common (UIFriend,
+	/// UIAssistant), PreLoad (UI_TradeRecordItem) and UIGrid (UI_TradeSaleBagItem, UI_TradeSalingItem): the same path
+	/// without a case of their own would name no prefab.
 	/// </summary>
 	public enum TargetType
 	{
@@ -30,7 +32,7 @@ namespace MiracleEnumType
 		ResourcesData = 18,
 		PANEL = 19,
 		TEXTURE = 20,
-		UIIcon = 21,
+		UIIcon = UI,
 		WEAPON = 22,
 		EQUIP = 23,
 		CHAR = 24,
@@ -66,8 +68,8 @@ namespace MiracleEnumType
 		SUMMON = 54,
 		Animator = 55,
 		CutSenceFx = 56,
-		UI_SHOP = 57,
-		UI_NUM_KEYBOARD = 58,
+		UI_SHOP = UI,
+		UI_NUM_KEYBOARD = UI,
 		SEVENACHIEVE = UI,
 		Other = 60,
 		NetPlayer = 61,
@@ -75,10 +77,10 @@ namespace MiracleEnumType
 		Prefab_common = 63,
 		BuildRes = 64,
 		UIRes = 65,
-		Common = 66,
-		PreLoad = 67,
-		UIDynamicItem = 68,
-		UIGrid = 69,
+		Common = UI,
+		PreLoad = UI,
+		UIDynamicItem = UI,
+		UIGrid = UI,
 		shop = 70,
 		miracle = 71,
 		SkillEffect = 72,
@@ -113,7 +115,7 @@ namespace MiracleEnumType
 		TargetType_UIOther = 101,
 		UI_MAIN = 102,
 		UITexture = 103,
-		POPUP = 104,
+		POPUP = UI,
 		GuiPrefab = 105,
 		TargetType_UI = 106
 	}

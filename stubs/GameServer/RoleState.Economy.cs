@@ -9,6 +9,12 @@ namespace GameServer
 		/// <summary>What the role bought in each normal shop (shop id -> goods id and count), for the goods with a limit.</summary>
 		public readonly Dictionary<int, List<NormalShopItem>> ShopBought = new Dictionary<int, List<NormalShopItem>>();
 
+		/// <summary>The goods on the shelves of the black market (4) and the rune shop (19) for the role: goods id, count left, price.</summary>
+		public readonly Dictionary<int, List<BlackShopItem>> BlackGoods = new Dictionary<int, List<BlackShopItem>>();
+
+		/// <summary>The black market or rune shop the role looked at last (a purchase there names no shop).</summary>
+		public int BlackShop;
+
 		/// <summary>The roles this role worshipped on the leaderboards today, and the day (server time) they count for.</summary>
 		public readonly List<ulong> WorshipTargets = new List<ulong>();
 		public uint WorshipDay;

@@ -23,6 +23,47 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// The shelves of the black market or the rune shop: the shop's goods of data/tables/shopiteninfo*.txt, as many as
+		/// their limit (1 when they have none), at their lowest price; the same until a refresh.
+		/// </summary>
+		[Answers(1505)]
+		private void ShopBlackList(CmdShopBlackListReq req)
+		{
+			List<BlackShopItem> goods;
+			if (!this.State.BlackGoods.TryGetValue(req.shopId, out goods))
+			{
+				goods = new List<BlackShopItem>();
+				foreach (ShopItenInfo info in this.world.Table<ShopItenInfo>().Values)
+				{
+					if (info.shopID == req.shopId)
+					{
+						BlackShopItem item = new BlackShopItem();
+						item.id = info.id;
+						item.count = Math.Max(info.numlim, 1);
+						item.price = info.priceMin;
+						goods.Add(item);
+					}
+				}
+				this.State.BlackGoods[req.shopId] = goods;
+			}
+			this.State.BlackShop = req.shopId;
+			CmdShopBlackListRes res = new CmdShopBlackListRes();
+			res.shopId = req.shopId;
+			res.item.AddRange(goods);
+			this.Send((ushort)Net.ProtoDef.ShopBlackListRes, res);
+		}
+
+		/// <summary>A refresh of the black market's or the rune shop's shelves: new shelves of the same goods.</summary>
+		[Answers(1509)]
+		private void ShopBlackRefresh(CmdShopBlackRefreshReq req)
+		{
+			this.State.BlackGoods.Remove(req.shopId);
+			CmdShopBlackListReq list = new CmdShopBlackListReq();
+			list.shopId = req.shopId;
+			this.ShopBlackList(list);
+		}
+
+		/// <summary>
 		/// A leaderboard page: the roles the stand-in holds, by level (on every page of roles; the pet, guild, wing and horse
 		/// pages have none), each with how often it was worshipped.
 		/// </summary>
