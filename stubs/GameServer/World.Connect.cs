@@ -7,6 +7,33 @@ namespace GameServer
 	public partial class World
 	{
 		/// <summary>
+		/// drop: the link of every role in the world drops, as a network does.
+		/// </summary>
+		[Typed("drop")]
+		private void Drop(string rest)
+		{
+			foreach (Session session in this.InWorld())
+			{
+				session.Close();
+			}
+		}
+
+		/// <summary>
+		/// kick &lt;reason&gt;: every role in the world is kicked (CmdRoleKickedNtf; 1 to 4 name the reason), then its link
+		/// is closed.
+		/// </summary>
+		[Typed("kick")]
+		private void Kick(string reason)
+		{
+			int number;
+			int.TryParse(reason, out number);
+			foreach (Session session in this.InWorld())
+			{
+				session.Kick(number);
+			}
+		}
+
+		/// <summary>
 		/// notice &lt;text&gt;: a system notice to every role in the world (CmdChatSysTipNtf).
 		/// </summary>
 		[Typed("notice")]
