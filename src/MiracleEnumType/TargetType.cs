@@ -5,7 +5,8 @@ namespace MiracleEnumType
 	/// which compiles only as the constant 0. UIPanel is UI: ResourceManager's paths have no case of its
 	/// own, and the prefabs loaded with it (UI_ServerFrame, UINumKeyBoard) are UI prefabs. So are UI_PREFAB
 	/// (UI_ChargeItem), SEVENACHIEVE (miracle7daysaimitem), UI_MessagePrefab (UISettingEvent) and PREFAB
-	/// (UI_ShopItem, UINumKeyBoard): the same path without a case of their own would name no prefab.
+	/// (UI_ShopItem, UINumKeyBoard), and ASSET_UIITEM (UIItem, the recycle panel's cell): the same path without a
+	/// case of their own would name no prefab.
 	/// </summary>
 	public enum TargetType
 	{
@@ -106,7 +107,7 @@ namespace MiracleEnumType
 		GAMEOBJECT = 94,
 		textureUI = 95,
 		PET = 96,
-		ASSET_UIITEM = 97,
+		ASSET_UIITEM = UI,
 		Illustrations = 98,
 		RESOURCE = 99,
 		SOCITY = 100,

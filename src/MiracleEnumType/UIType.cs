@@ -3,7 +3,8 @@ namespace MiracleEnumType
 	/// <summary>
 	/// Numbers: UINone is the default; ShowPanel<MiracleConfirmBox>((UIType)10) opens the prompt box that
 	/// most callers name UIPromptBox, and ShowPanel<MiracleUIItemBoxInfo>((UIType)15) the item tips
-	/// (UIItemInfo).
+	/// (UIItemInfo). ConfirmBox is that prompt box too: the callers that open it as ConfirmBox close it as
+	/// UIPromptBox (MiracleConfirmBox.YesEvent); declared after UIPromptBox, it keeps that name for the prefab.
 	/// </summary>
 	public enum UIType
 	{
@@ -27,7 +28,6 @@ namespace MiracleEnumType
 		UINewAlliance_Info = 18,
 		UINewAlliance_Build = 19,
 		UINewAlliance_Caravan = 20,
-		ConfirmBox = 21,
 		UIAlliance = 22,
 		UINewAlliance_Mall = 23,
 		UINewAlliance_Member = 24,
@@ -42,6 +42,7 @@ namespace MiracleEnumType
 		ArenaAccount = 33,
 		UIArena = 34,
 		UIPromptBox = 10,
+		ConfirmBox = UIPromptBox,
 		GameUI = 35,
 		MiracleConfirmBox = 36,
 		UIKunDum = 37,

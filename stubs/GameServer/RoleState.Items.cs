@@ -11,16 +11,16 @@ namespace GameServer
 		public readonly SortedDictionary<uint, Item> Bag = new SortedDictionary<uint, Item>();
 
 		/// <summary>The bag's open cells, the most it can have and how many times it was expanded.</summary>
-		public uint BagSize = 50;
+		public uint BagSize = 25;
 		public uint MaxBagSize = 200;
 		public uint BagExpands;
 
 		/// <summary>The worn equipment by body position (BodyPosition), of the role's occupation.</summary>
 		public readonly SortedDictionary<uint, Item> Body = new SortedDictionary<uint, Item>();
 
-		/// <summary>The warehouse's items by cell, and its open cells.</summary>
-		public readonly SortedDictionary<uint, Item> Depot = new SortedDictionary<uint, Item>();
-		public uint DepotSize = 25;
+		/// <summary>The warehouse's pages (from 0) of 25 cells, their items by cell, and how many pages are open.</summary>
+		public readonly Dictionary<uint, SortedDictionary<uint, Item>> Depot = new Dictionary<uint, SortedDictionary<uint, Item>>();
+		public uint DepotPages = 1;
 
 		/// <summary>The currencies by CurrencyType (1 ticket, 2 cyanite, 3 coin, 4 star, 5 magic crystal, 12 element).</summary>
 		public readonly Dictionary<int, ulong> Money = new Dictionary<int, ulong>();

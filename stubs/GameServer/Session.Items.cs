@@ -10,7 +10,7 @@ namespace GameServer
 	public partial class Session
 	{
 		/// <summary>The items a new role finds in its bag: item table id and count.</summary>
-		private static readonly int[,] StartingBag = { { 1001, 5 }, { 2001, 20 } };
+		private static readonly int[,] StartingBag = { { 1001, 5 }, { 2001, 20 }, { 100401, 1 } };
 
 		/// <summary>The currencies by CurrencyType and the names the GM command money takes for them.</summary>
 		private static readonly Dictionary<string, int> CurrencyNames = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase)
@@ -64,6 +64,9 @@ namespace GameServer
 				bag.item.AddRange(this.State.Bag.Values);
 			}
 			this.Send((ushort)CmdItem.CmdItem_ListRes, bag);
+			CmdDepotNumNtf depot = new CmdDepotNumNtf();
+			depot.pageNum = this.State.DepotPages;
+			this.Send((ushort)CmdItem.CmdDepot_NumNtf, depot);
 			foreach (int currency in CurrencyNames.Values)
 			{
 				this.SendMoney(currency, false);
@@ -118,6 +121,7 @@ namespace GameServer
 					item.infoId = infoId;
 					item.count = Math.Min(count, (uint)max);
 					item.bound = bound;
+					item.price = info != null ? (uint)info.sellprice : 0;
 					count -= item.count;
 					cells.Add(pos, item);
 					changed.Add(item);
@@ -313,6 +317,351 @@ namespace GameServer
 			{
 				Console.WriteLine(this.tag + "    (no currency " + parts[0] + ", or less than " + (-amount) + " of it)");
 			}
+		}
+
+		/// <summary>A reply that carries nothing but its id (the client reads no fields of it).</summary>
+		[ProtoBuf.ProtoContract]
+		private class EmptyReply
+		{
+		}
+
+		/// <summary>The bag's item at the cell, when it is the one with that id.</summary>
+		private Item BagItem(uint pos, ulong itemId)
+		{
+			Item item;
+			return this.State.Bag.TryGetValue(pos, out item) && item.itemId == itemId ? item : null;
+		}
+
+		/// <summary>Takes count from the stack (the whole cell when it empties); the changed cell.</summary>
+		private static Item TakeFrom(SortedDictionary<uint, Item> cells, Item item, uint count)
+		{
+			Item changed = ProtoBuf.Serializer.DeepClone(item);
+			changed.count = item.count - Math.Min(count, item.count);
+			if (changed.count == 0)
+			{
+				cells.Remove(item.pos);
+			}
+			else
+			{
+				item.count = changed.count;
+			}
+			return changed;
+		}
+
+		/// <summary>The first cell below size that holds nothing.</summary>
+		private static uint FreeCell(SortedDictionary<uint, Item> cells, uint size)
+		{
+			uint pos = 0;
+			while (pos < size && cells.ContainsKey(pos))
+			{
+				pos++;
+			}
+			return pos;
+		}
+
+		/// <summary>An item used from the bag: one (or count) taken, and the use answered.</summary>
+		[Answers((int)CmdItem.CmdItem_UseReq)]
+		private void UseItem(CmdItemUseReq req)
+		{
+			Item changed;
+			lock (this.State)
+			{
+				Item item = this.BagItem(req.pos, req.itemId);
+				if (item == null)
+				{
+					Console.WriteLine(this.tag + "    (no item " + req.itemId + " in cell " + req.pos + ")");
+					return;
+				}
+				changed = TakeFrom(this.State.Bag, item, Math.Max(req.count, 1));
+			}
+			this.SendItems(new List<Item> { changed }, false);
+			CmdItemUseRes res = new CmdItemUseRes();
+			res.itemId = changed.itemId;
+			res.infoId = changed.infoId;
+			this.Send((ushort)CmdItem.CmdItem_UseRes, res);
+		}
+
+		/// <summary>Items sold to the shop: taken from the bag, paid in coin at the item's price.</summary>
+		[Answers((int)CmdItem.CmdItem_SellReq)]
+		private void SellItem(CmdItemSellReq req)
+		{
+			Item changed;
+			lock (this.State)
+			{
+				Item item = this.BagItem(req.pos, req.itemId);
+				if (item == null)
+				{
+					Console.WriteLine(this.tag + "    (no item " + req.itemId + " in cell " + req.pos + ")");
+					return;
+				}
+				uint count = Math.Min(Math.Max(req.count, 1), item.count);
+				changed = TakeFrom(this.State.Bag, item, count);
+				this.State.Money[3] = this.Money(3) + (ulong)item.price * count;
+			}
+			this.SendItems(new List<Item> { changed }, false);
+			this.SendMoney(3, true);
+			this.Send((ushort)CmdItem.CmdItem_SellRes, new EmptyReply());
+		}
+
+		/// <summary>Items recycled from the bag: taken, paid in coin at their price.</summary>
+		[Answers((int)CmdItem.CmdItem_EquipRecoverReq)]
+		private void RecoverItems(CmdItemEquipRecoverReq req)
+		{
+			List<Item> changed = new List<Item>();
+			ulong coin = 0;
+			lock (this.State)
+			{
+				for (int i = 0; i < req.poses.Count && i < req.itemIds.Count; i++)
+				{
+					Item item = this.BagItem(req.poses[i], req.itemIds[i]);
+					if (item != null)
+					{
+						coin += (ulong)item.price * item.count;
+						changed.Add(TakeFrom(this.State.Bag, item, item.count));
+					}
+				}
+				this.State.Money[3] = this.Money(3) + coin;
+			}
+			this.SendItems(changed, false);
+			this.SendMoney(3, true);
+			this.Send((ushort)CmdItem.CmdItem_EquipRecoverRes, new EmptyReply());
+		}
+
+		/// <summary>
+		/// The bag sorted: its items moved to the first cells in the order of the item table's kinds (sortId), then ids;
+		/// the answer names each item's old cell in its new order.
+		/// </summary>
+		[Answers((int)CmdItem.CmdItem_SortReq)]
+		private void SortBag(CmdItemSortReq req)
+		{
+			CmdItemSortRes res = new CmdItemSortRes();
+			lock (this.State)
+			{
+				Dictionary<int, ItemInfo> table = this.world.Table<ItemInfo>();
+				List<Item> items = new List<Item>(this.State.Bag.Values);
+				Func<Item, int> kind = (i) => table.ContainsKey(i.infoId) ? table[i.infoId].sortId : int.MaxValue;
+				items.Sort((a, b) => kind(a) != kind(b) ? kind(a).CompareTo(kind(b)) : a.infoId != b.infoId ? a.infoId.CompareTo(b.infoId) : a.pos.CompareTo(b.pos));
+				this.State.Bag.Clear();
+				for (int i = 0; i < items.Count; i++)
+				{
+					res.oldPos.Add(items[i].pos);
+					res.num.Add(items[i].count);
+					res.itemId.Add(items[i].itemId);
+					items[i].pos = (uint)i;
+					this.State.Bag.Add((uint)i, items[i]);
+				}
+			}
+			this.Send((ushort)CmdItem.CmdItem_SortRes, res);
+		}
+
+		/// <summary>The bag expanded by the next row of the unlock table (ItemBagUnlockInfo), paid in cyanite.</summary>
+		[Answers((int)CmdItem.CmdItem_AddItemBagSizeReq)]
+		private void ExpandBag(CmdItemAddItemBagSizeReq req)
+		{
+			ItemBagUnlockInfo unlock;
+			lock (this.State)
+			{
+				if (!this.world.Table<ItemBagUnlockInfo>().TryGetValue((int)this.State.BagExpands + 1, out unlock)
+					|| this.State.BagSize >= this.State.MaxBagSize || !this.ChangeMoney(2, -unlock.price))
+				{
+					Console.WriteLine(this.tag + "    (the bag cannot be expanded)");
+					return;
+				}
+				this.State.BagExpands++;
+				this.State.BagSize = Math.Min(this.State.MaxBagSize, this.State.BagSize + 5);
+			}
+			CmdItemAddItemBagSizeNtf ntf = new CmdItemAddItemBagSizeNtf();
+			ntf.addBagSizeCount = this.State.BagExpands;
+			ntf.currSize = this.State.BagSize;
+			this.Send((ushort)CmdItem.CmdItem_AddItemBagSizeNtf, ntf);
+		}
+
+		/// <summary>The warehouse page's cells.</summary>
+		private SortedDictionary<uint, Item> DepotPage(uint page)
+		{
+			SortedDictionary<uint, Item> cells;
+			if (!this.State.Depot.TryGetValue(page, out cells))
+			{
+				cells = new SortedDictionary<uint, Item>();
+				this.State.Depot.Add(page, cells);
+			}
+			return cells;
+		}
+
+		[Answers((int)CmdItem.CmdDepot_ItemListReq)]
+		private void DepotList(CmdDepotItemListReq req)
+		{
+			CmdDepotItemListRes res = new CmdDepotItemListRes();
+			lock (this.State)
+			{
+				res.page = req.page;
+				res.items.AddRange(this.DepotPage(req.page).Values);
+			}
+			this.Send((ushort)CmdItem.CmdDepot_ItemListRes, res);
+		}
+
+		/// <summary>A bag item stored into the first free cell of the warehouse page.</summary>
+		[Answers((int)CmdItem.CmdDepot_ItemInReq)]
+		private void DepotIn(CmdDepotItemInReq req)
+		{
+			Item changed;
+			Item stored;
+			lock (this.State)
+			{
+				Item item = this.BagItem(req.bagPos, req.itemId);
+				SortedDictionary<uint, Item> page = this.DepotPage(req.page);
+				uint cell = FreeCell(page, 25);
+				if (item == null || req.page >= this.State.DepotPages || cell >= 25)
+				{
+					Console.WriteLine(this.tag + "    (item " + req.itemId + " cannot be stored on page " + req.page + ")");
+					return;
+				}
+				uint count = req.itemNum == 0 ? item.count : Math.Min(req.itemNum, item.count);
+				changed = TakeFrom(this.State.Bag, item, count);
+				stored = ProtoBuf.Serializer.DeepClone(item);
+				stored.count = count;
+				stored.pos = cell;
+				page.Add(cell, stored);
+			}
+			this.SendItems(new List<Item> { changed }, false);
+			CmdDepotItemUpdateNtf ntf = new CmdDepotItemUpdateNtf();
+			ntf.item.Add(stored);
+			this.Send((ushort)CmdItem.CmdDepot_ItemUpdateNtf, ntf);
+			this.Send((ushort)CmdItem.CmdDepot_ItemInRes, new EmptyReply());
+		}
+
+		/// <summary>A warehouse item taken out into the first free cell of the bag.</summary>
+		[Answers((int)CmdItem.CmdDepot_ItemOutReq)]
+		private void DepotOut(CmdDepotItemOutReq req)
+		{
+			Item moved;
+			lock (this.State)
+			{
+				SortedDictionary<uint, Item> page = this.DepotPage(req.page);
+				Item item;
+				uint cell = FreeCell(this.State.Bag, this.State.BagSize);
+				if (!page.TryGetValue(req.depotPos, out item) || item.itemId != req.itemId || cell >= this.State.BagSize)
+				{
+					Console.WriteLine(this.tag + "    (item " + req.itemId + " cannot be taken out of page " + req.page + ")");
+					return;
+				}
+				page.Remove(req.depotPos);
+				moved = item;
+				moved.pos = cell;
+				this.State.Bag.Add(cell, moved);
+			}
+			this.SendItems(new List<Item> { moved }, false);
+			CmdDepotItemOutRes res = new CmdDepotItemOutRes();
+			res.depotPos = (int)req.depotPos;
+			this.Send((ushort)CmdItem.CmdDepot_ItemOutRes, res);
+		}
+
+		/// <summary>The warehouse sorted: each page's items moved to its first cells, by item id.</summary>
+		[Answers((int)CmdItem.CmdDepot_SortReq)]
+		private void DepotSort(CmdDepotSortReq req)
+		{
+			CmdDepotSortRes res = new CmdDepotSortRes();
+			lock (this.State)
+			{
+				foreach (KeyValuePair<uint, SortedDictionary<uint, Item>> page in this.State.Depot)
+				{
+					List<Item> items = new List<Item>(page.Value.Values);
+					items.Sort((a, b) => a.infoId != b.infoId ? a.infoId.CompareTo(b.infoId) : a.pos.CompareTo(b.pos));
+					page.Value.Clear();
+					CmdDepotSortRes.All all = new CmdDepotSortRes.All();
+					all.page = page.Key;
+					for (int i = 0; i < items.Count; i++)
+					{
+						items[i].pos = (uint)i;
+						page.Value.Add((uint)i, items[i]);
+					}
+					all.items.AddRange(items);
+					res.all.Add(all);
+				}
+			}
+			this.Send((ushort)CmdItem.CmdDepot_SortRes, res);
+		}
+
+		/// <summary>The next warehouse page opened, paid in tickets at the unlock table's price (ItemBagUnlockInfo.warePrice).</summary>
+		[Answers((int)CmdItem.CmdDepot_UnlockReq)]
+		private void DepotUnlock(CmdDepotUnlockReq req)
+		{
+			ItemBagUnlockInfo unlock;
+			lock (this.State)
+			{
+				if (!this.world.Table<ItemBagUnlockInfo>().TryGetValue((int)this.State.DepotPages, out unlock) || this.State.DepotPages >= 6
+					|| !this.ChangeMoney(1, -unlock.warePrice))
+				{
+					Console.WriteLine(this.tag + "    (no warehouse page to open)");
+					return;
+				}
+				this.State.DepotPages++;
+			}
+			CmdDepotNumNtf ntf = new CmdDepotNumNtf();
+			ntf.pageNum = this.State.DepotPages;
+			this.Send((ushort)CmdItem.CmdDepot_NumNtf, ntf);
+		}
+
+		/// <summary>A bag item put on at the body position; what was worn there goes into its bag cell.</summary>
+		[Answers((int)CmdItem.CmdItem_Equip)]
+		private void Equip(CmdItemEquip req)
+		{
+			Item item;
+			Item cell;
+			lock (this.State)
+			{
+				if (!this.State.Bag.TryGetValue(req.bagPos, out item) || req.occ != this.Role.occupation)
+				{
+					Console.WriteLine(this.tag + "    (nothing to wear in cell " + req.bagPos + ")");
+					return;
+				}
+				this.State.Bag.Remove(req.bagPos);
+				Item worn;
+				if (this.State.Body.TryGetValue(req.bodyPos, out worn))
+				{
+					worn.pos = req.bagPos;
+					this.State.Bag.Add(req.bagPos, worn);
+					cell = worn;
+				}
+				else
+				{
+					cell = ProtoBuf.Serializer.DeepClone(item);
+					cell.count = 0;
+				}
+				item.pos = req.bodyPos;
+				this.State.Body[req.bodyPos] = item;
+			}
+			CmdItemEquipRes res = new CmdItemEquipRes();
+			res.bagPos = req.bagPos;
+			res.bind = item.bound;
+			res.occ = (int)req.occ;
+			res.bodyPos = req.bodyPos;
+			this.Send((ushort)CmdItem.CmdItem_EquipRes, res);
+			this.SendItems(new List<Item> { cell }, false);
+		}
+
+		/// <summary>The item worn at the body position taken off into the first free bag cell.</summary>
+		[Answers((int)CmdItem.CmdItem_UnEquip)]
+		private void UnEquip(CmdItemUnEquip req)
+		{
+			Item item;
+			lock (this.State)
+			{
+				uint cell = FreeCell(this.State.Bag, this.State.BagSize);
+				if (!this.State.Body.TryGetValue(req.pos, out item) || cell >= this.State.BagSize)
+				{
+					Console.WriteLine(this.tag + "    (nothing worn at " + req.pos + ", or no room in the bag)");
+					return;
+				}
+				this.State.Body.Remove(req.pos);
+				item.pos = cell;
+				this.State.Bag.Add(cell, item);
+			}
+			this.SendItems(new List<Item> { item }, false);
+			CmdItemUnEquipRes res = new CmdItemUnEquipRes();
+			res.occ = (int)req.occ;
+			res.pos = req.pos;
+			this.Send((ushort)CmdItem.CmdItem_UnEquipRes, res);
 		}
 	}
 }

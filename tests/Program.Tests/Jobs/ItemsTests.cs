@@ -1,0 +1,112 @@
+using System;
+using Xunit;
+
+namespace Program.Tests
+{
+	[CollectionDefinition("Items")]
+	public class ItemsCollection : ICollectionFixture<WorldFixture>
+	{
+	}
+
+	// The item jobs (bag and warehouse, strengthening, god equipment, synthesis, monster atlas), each from the HUD of the
+	// role in the world, the way a player reaches it; every test closes what it opened.
+	[Collection("Items")]
+	public class ItemsTests
+	{
+		const string Hud = "UIRoot/PanelRoot/GameUI/";
+		const string Chat = "UIRoot/PanelRoot/UI_Chat/povit/";
+		const string Bag = "UIRoot/PanelRoot/UIWareHouse/";
+		const string Cells = Bag + "itembag/parent/ScrollView/uitable/";
+		const string Tips = "UIRoot/PanelRoot/UIItemInfo/";
+
+		readonly Game game;
+
+		public ItemsTests(WorldFixture world)
+		{
+			this.game = world.Game;
+		}
+
+		// Types the GM command into the chat, sends it and waits until the stand-in has printed the line.
+		void Gm(string command, string line)
+		{
+			this.game.Do("click " + Hud + "lbottom/UIChatBtn");
+			this.game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
+			this.Click(Chat + "MsgPanel/Input/Option/Btn_Send", "type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command, line);
+			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
+		}
+
+		// Does the lines (the last a click on the path) and waits until the stand-in has printed each of the lines after
+		// them; what it printed since.
+		string Click(string path, string before, params string[] lines)
+		{
+			int from = this.game.Server.Output.Length;
+			if (before != null)
+			{
+				this.game.Do(before);
+			}
+			this.game.Do("click " + path);
+			this.game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
+			return this.game.Server.Output.Substring(from);
+		}
+
+		[Fact]
+		public void BagUsesSellsSortsWearsStoresRecyclesAndExpands()
+		{
+			this.Gm("money cyanite 10", "-> 516 CmdAttrCoinNtf {cyanite=10");
+			this.game.Do("click " + Hud + "rbottom/UI_BottomWindow/Btn_Bag");
+			this.Click(Bag + "itembag/UI_AssetBG/Btn/btn_tidy", null, "<- 308 CmdItemSortReq", "-> 309 CmdItemSortRes");
+			// Sorted by kind: the cap, the enhance stones, the potions.
+			this.game.Screen(Cells + "0/1/Num_Quantity \"20\"");
+			this.game.Screen(Cells + "0/2/Num_Quantity \"5\"");
+
+			this.game.Do("click " + Cells + "0/2");
+			this.game.Screen(Tips + "ItemDetail/Label_ItemName \"Healing Potion\"");
+			this.Click(Tips + "ItemDetail/UI_Btn/04UI_Use_Btn", null, "<- 306 CmdItemUseReq", "-> 307 CmdItemUseRes");
+			this.game.Screen(Cells + "0/2/Num_Quantity \"4\"");
+			this.game.Do("click " + Tips + "Sprite");
+
+			this.game.Do("click " + Cells + "0/1");
+			this.game.Screen(Tips + "ItemDetail/Label_ItemName \"Enhance Stone\"");
+			this.game.Do("click " + Tips + "ItemDetail/UI_Btn/02UI_Reback_Btn");
+			this.game.Screen(Tips + "ItemShop/TotalPrice/UI_TotalPriceFrame/Label_TotalPriceNum \"5\"");
+			this.Click(Tips + "ItemShop/UI_Btn/Btn_Sell", null, "<- 315 CmdItemSellReq", "-> 516 CmdAttrCoinNtf {coin=5", "-> 316");
+			this.game.Screen("gmtipslabel(Clone) \"You got 5 coins.");
+			this.game.Screen(Cells + "0/1/Num_Quantity \"19\"");
+
+			this.game.Do("click " + Cells + "0/0");
+			this.game.Screen(Tips + "Equipment/Lab/Lab_Name \"Leather Cap\"");
+			this.Click(Tips + "Equipment/Btn/UI_Wear_Btn", null, "<- 311 CmdItemEquip {bagPos=0, bodyPos=0", "-> 312 CmdItemEquipRes");
+			this.game.Do("click " + Bag + "left/equipment/Equip/UI_Icon_01");
+			this.game.Screen(Tips + "Equipment/Lab/occp/Label \"Every class\"");
+			this.Click(Tips + "Equipment/Btn/UI_TakeOff_Btn", null, "<- 313 CmdItemUnEquip {pos=0", "-> 314 CmdItemUnEquipRes");
+
+			this.Click(Bag + "pageBtns/btn02", null, "<- 331 CmdDepotItemListReq {page=0}", "-> 332 CmdDepotItemListRes");
+			this.game.Do("click " + Cells + "0/2");
+			this.Click(Tips + "ItemWareHouse/01UI_Sell_Btn", "wait 1", "<- 333 CmdDepotItemInReq {bagPos=2, itemNum=4", "-> 335 CmdDepotItemUpdateNtf");
+			string store = Bag + "left/store/storegrid/grid/packitem(Clone)/0";
+			this.game.Screen(store + "/Num_Quantity \"4\"");
+			this.game.Do("click " + store);
+			this.game.Screen(Tips + "ItemWareHouse/01UI_Sell_Btn/Label \"Take out\"");
+			this.Click(Tips + "ItemWareHouse/01UI_Sell_Btn", null, "<- 336 CmdDepotItemOutReq {depotPos=0", "-> 337 CmdDepotItemOutRes");
+			this.game.Screen(Cells + "0/2/Num_Quantity \"4\"");
+
+			this.game.Do("click " + Bag + "pageBtns/btn01");
+			this.game.Do("click " + Bag + "itembag/UI_AssetBG/Btn/btn_back");
+			this.game.Screen(Bag + "reback/Bg/Sprite/Label \"50\"");
+			this.Click(Bag + "reback/Bg/BtnDecompose", null, "<- 323 CmdItemEquipRecoverReq", "-> 324");
+			this.game.Screen("gmtipslabel(Clone) \"You got 50 coins.");
+			// Nothing is left to recycle: a tip, and no request.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Bag + "reback/Bg/BtnDecompose");
+			this.game.Screen("gmtipslabel(Clone) \"Choose the items to recycle first.");
+			this.game.Do("click " + Bag + "reback/Bg/BtnClose");
+
+			this.game.Do("click " + Cells + "5/0");
+			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"Open 5 more bag cells for 10 cyanite?\"");
+			this.Click("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", null, "<- 321 CmdItemAddItemBagSizeReq", "-> 322 CmdItemAddItemBagSizeNtf {addBagSizeCount=1, currSize=30}");
+			Assert.DoesNotContain("<- 323", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Bag + "bg/BtnClose");
+			this.game.Screen(Hud + "rbottom/UI_BottomWindow/Btn_Bag");
+		}
+	}
+}
