@@ -663,5 +663,46 @@ namespace GameServer
 			res.pos = req.pos;
 			this.Send((ushort)CmdItem.CmdItem_UnEquipRes, res);
 		}
+
+		/// <summary>
+		/// A synthesis (ItemCompoundInfo): the materials and coin of each time taken, and the product given each time; nothing
+		/// is made when the bag holds too few materials or the role too little coin.
+		/// </summary>
+		[Answers((int)CmdCompose.CmdCompose_ComposeReq)]
+		private void Compose(CmdComposeComposeReq req)
+		{
+			ItemCompoundInfo recipe;
+			CmdComposeComposeRes res = new CmdComposeComposeRes();
+			uint times = (uint)Math.Max(req.times, 1);
+			res.times = times;
+			int product;
+			if (this.world.Table<ItemCompoundInfo>().TryGetValue((int)req.infoId, out recipe) && int.TryParse(recipe.succItem.Split('#')[0], out product))
+			{
+				int[,] needs = { { recipe.item1Id, recipe.item1Num }, { recipe.item2Id, recipe.item2Num }, { recipe.item3Id, recipe.item3Num } };
+				bool enough = this.Money(3) >= (ulong)recipe.coinCost * times;
+				for (int i = 0; i < 3; i++)
+				{
+					enough &= needs[i, 0] == 0 || this.CountItem(needs[i, 0]) >= (uint)needs[i, 1] * times;
+				}
+				if (enough && this.GiveItem(product, times))
+				{
+					for (int i = 0; i < 3; i++)
+					{
+						if (needs[i, 0] != 0)
+						{
+							this.TakeItem(needs[i, 0], (uint)needs[i, 1] * times);
+						}
+					}
+					this.ChangeMoney(3, -(long)recipe.coinCost * times);
+					ComposeItem made = new ComposeItem();
+					made.infoId = product;
+					made.count = times;
+					res.items.Add(made);
+					res.succTimes = times;
+					res.result = true;
+				}
+			}
+			this.Send((ushort)CmdCompose.CmdCompose_ComposeRes, res);
+		}
 	}
 }

@@ -55,9 +55,8 @@ namespace Program.Tests
 			this.Gm("money cyanite 10", "-> 516 CmdAttrCoinNtf {cyanite=10");
 			this.game.Do("click " + Hud + "rbottom/UI_BottomWindow/Btn_Bag");
 			this.Click(Bag + "itembag/UI_AssetBG/Btn/btn_tidy", null, "<- 308 CmdItemSortReq", "-> 309 CmdItemSortRes");
-			// Sorted by kind: the cap, the enhance stones, the potions.
-			this.game.Screen(Cells + "0/1/Num_Quantity \"20\"");
-			this.game.Screen(Cells + "0/2/Num_Quantity \"5\"");
+			// Sorted by kind: the cap, the enhance stones (less five when the synthesis test ran first), the potions.
+			Assert.Matches("0/1/Num_Quantity \"(20|15)\"", this.game.Screen(Cells + "0/2/Num_Quantity \"5\""));
 
 			this.game.Do("click " + Cells + "0/2");
 			this.game.Screen(Tips + "ItemDetail/Label_ItemName \"Healing Potion\"");
@@ -71,18 +70,20 @@ namespace Program.Tests
 			this.game.Screen(Tips + "ItemShop/TotalPrice/UI_TotalPriceFrame/Label_TotalPriceNum \"5\"");
 			this.Click(Tips + "ItemShop/UI_Btn/Btn_Sell", null, "<- 315 CmdItemSellReq", "-> 516 CmdAttrCoinNtf {coin=5", "-> 316");
 			this.game.Screen("gmtipslabel(Clone) \"You got 5 coins.");
-			this.game.Screen(Cells + "0/1/Num_Quantity \"19\"");
+			Assert.Matches("0/1/Num_Quantity \"(19|14)\"", this.game.Screen(Cells + "0/1/Num_Quantity"));
 
 			this.game.Do("click " + Cells + "0/0");
 			this.game.Screen(Tips + "Equipment/Lab/Lab_Name \"Leather Cap\"");
 			this.Click(Tips + "Equipment/Btn/UI_Wear_Btn", null, "<- 311 CmdItemEquip {bagPos=0, bodyPos=0", "-> 312 CmdItemEquipRes");
+			this.game.Screen(Bag + "left/equipment/Equip/UI_Icon_01");
 			this.game.Do("click " + Bag + "left/equipment/Equip/UI_Icon_01");
 			this.game.Screen(Tips + "Equipment/Lab/occp/Label \"Every class\"");
 			this.Click(Tips + "Equipment/Btn/UI_TakeOff_Btn", null, "<- 313 CmdItemUnEquip {pos=0", "-> 314 CmdItemUnEquipRes");
 
 			this.Click(Bag + "pageBtns/btn02", null, "<- 331 CmdDepotItemListReq {page=0}", "-> 332 CmdDepotItemListRes");
 			this.game.Do("click " + Cells + "0/2");
-			this.Click(Tips + "ItemWareHouse/01UI_Sell_Btn", "wait 1", "<- 333 CmdDepotItemInReq {bagPos=2, itemNum=4", "-> 335 CmdDepotItemUpdateNtf");
+			this.game.Screen(Tips + "ItemWareHouse/01UI_Sell_Btn/Label \"Store\"");
+			this.Click(Tips + "ItemWareHouse/01UI_Sell_Btn", null, "<- 333 CmdDepotItemInReq {bagPos=2, itemNum=4", "-> 335 CmdDepotItemUpdateNtf");
 			string store = Bag + "left/store/storegrid/grid/packitem(Clone)/0";
 			this.game.Screen(store + "/Num_Quantity \"4\"");
 			this.game.Do("click " + store);
@@ -107,6 +108,35 @@ namespace Program.Tests
 			Assert.DoesNotContain("<- 323", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Bag + "bg/BtnClose");
 			this.game.Screen(Hud + "rbottom/UI_BottomWindow/Btn_Bag");
+		}
+
+		[Fact]
+		public void SynthesisMakesAStoneFromTheBagsStones()
+		{
+			const string Synthesis = "UIRoot/PanelRoot/UISynthesis/Synthesis/";
+			this.Gm("money coin 20", "-> 516 CmdAttrCoinNtf {coin=");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_3_Compound");
+			this.game.Do("click " + Synthesis + "SynthesisList/SynthesisPanel/Table/1/Item");
+			string screen = this.game.Screen(Synthesis + "UISynthesisContent/GoodsInfoNode/Label_PropName \"Greater Enhance Stone\"");
+			Assert.Contains(Synthesis + "UISynthesisContent/GoodsInfoNode/MaterialName/Label_MaterialName1 \"Enhance Stone\"", screen);
+			Assert.Matches("UI_Material_01/Sprite/Label \"(19|20)/5\"", screen);
+			this.Click(Synthesis + "UISynthesisContent/BtnSynthesis", null, "<- 2701 CmdComposeComposeReq {infoId=1, times=1", "-> 2702 CmdComposeComposeRes {result=True, items=[{infoId=2002, count=1}]");
+			screen = this.game.Screen("Label_SynthesisRecord \"You made Greater Enhance StoneX1.\"");
+			Assert.Matches("UI_Material_01/Sprite/Label \"(14|15)/5\"", screen);
+
+			// Five at once take more stones than the bag holds: the stone's tip, and no request.
+			int from = this.game.Server.Output.Length;
+			for (int i = 0; i < 4; i++)
+			{
+				this.game.Do("click " + Synthesis + "UISynthesisContent/Quantity/UI_Increase");
+			}
+			this.game.Screen(Synthesis + "UISynthesisContent/Quantity/UI_QuantityFrame/Label_QuantityNum [button] \"5\"");
+			this.game.Do("click " + Synthesis + "UISynthesisContent/BtnSynthesis");
+			this.game.Screen(Tips + "ItemDetail/Label_ItemName \"Enhance Stone\"");
+			Assert.DoesNotContain("<- 2701", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Tips + "Sprite");
+			this.game.Do("click UIRoot/PanelRoot/UISynthesis/UISynthesisBG/BtnClose");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_3_Compound");
 		}
 	}
 }
