@@ -55,7 +55,7 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void CharacterPanelSpendsStatPointsAndRenamesABattleSetup()
+		public void CharacterPanelSpendsStatPointsRenamesABattleSetupAndExchangesDiamondsForCoins()
 		{
 			this.Gm("level 30", "-> 501 CmdAttrBaseNtf");
 			this.OpenCharacterPanel();
@@ -83,6 +83,26 @@ namespace Program.Tests
 			Assert.DoesNotContain("<- 579", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Setups + "ChangeName/UI_BG/UI_Btn_Close");
 			this.game.Do("click " + Setups + "MainBG/BtnClose");
+
+			// The currency bar over the panel: coins for diamonds; without diamonds the prompt to recharge, nothing sent.
+			const string Exchange = "UIRoot/PanelRoot/UICurrencyExchange/";
+			this.OpenCharacterPanel();
+			this.game.Do("click UIRoot/PanelRoot/uiassets(Clone)/RePostionRoot/GoldBG/PlusBtn");
+			this.game.Screen(Exchange + "Label05_GetCurrency/UI_CurrencyFrame/Lab_Value \"1000\"");
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + Exchange + "Btn_OK");
+			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"Not enough diamonds. Recharge now?\"");
+			Assert.DoesNotContain("<- 524", this.game.Server.Output.Substring(from));
+			this.game.Do("click UIRoot/PanelRoot/UIPromptBox/UI_Btn_Cancel");
+			this.game.Do("click " + Exchange + "Btn_Cancel");
+			this.game.Do("click " + Info + "MainBG/BtnClose");
+			this.Gm("money ticket 1", "-> 516 CmdAttrCoinNtf {ticket=");
+			this.OpenCharacterPanel();
+			this.game.Do("click UIRoot/PanelRoot/uiassets(Clone)/RePostionRoot/GoldBG/PlusBtn");
+			this.game.Do("wait 0.6");
+			this.ClickAndWaitServer(Exchange + "Btn_OK", "<- 524 CmdAttrQuickExchangeReq {needType=3, exchangeType=1, exchangeNum=1, exchangeSrcType=1}", "-> 525 CmdAttrQuickExchangeRes");
+			this.game.Screen("UIRoot/PanelRoot/uiassets(Clone)/RePostionRoot/GoldBG/Label_Value \"1000\"");
+			this.game.Do("click " + Info + "MainBG/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
 		}
 
