@@ -420,7 +420,10 @@ public class MiracleUIRoleDataInfo : MonoBehaviour
 
     public void ShowAchievementView(GameObject go)
     {
-        MiracleUIManager.Instance.ShowPanel<MiracleUIAchievement>(MiracleEnumType.UIType.UIAchievement, Vector3.zero, null);
+        MiracleUIManager.Instance.ShowPanel<MiracleUIAchievement>(MiracleEnumType.UIType.UIAchievement, Vector3.zero, (achview) =>
+        {
+            achview.CreateLeftBtn(null);
+        });
     }
 
     public void HeadTipCheck()

@@ -12,6 +12,19 @@ namespace GameServer
 		public uint Point;
 		public uint AutoAssign;
 
+		// The honour rank (HonorInfo id, 0 none yet) and the honour experience; the titles held and the one worn; the head
+		// portraits unlocked and the one in use.
+		public int Honor;
+		public int HonorExp;
+		public readonly System.Collections.Generic.List<int> Titles = new System.Collections.Generic.List<int> { 1 };
+		public int TitleId = 1;
+		public readonly System.Collections.Generic.List<int> HeadIcons = new System.Collections.Generic.List<int>();
+		public int HeadIcon;
+
+		// The achievements whose reward the role has drawn, and the achievement points of each main type.
+		public readonly System.Collections.Generic.List<uint> AchievementsDrawn = new System.Collections.Generic.List<uint>();
+		public readonly System.Collections.Generic.Dictionary<int, int> AchievementPoints = new System.Collections.Generic.Dictionary<int, int>();
+
 		// The experience the role holds at its level.
 		public long Exp;
 

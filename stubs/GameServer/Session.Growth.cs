@@ -31,9 +31,10 @@ namespace GameServer
 			this.State.Exp = 0;
 			this.SendExp();
 			this.SendPoints();
+			this.SendAchievements();
 		}
 
-		/// <summary>The spent stat points (CmdAttrPkNtf), then the free ones (CmdAttrBaseNtf).</summary>
+		/// <summary>The spent stat points (CmdAttrPkNtf), then the free ones and the honour rank (CmdAttrBaseNtf).</summary>
 		[AtWorldEntry]
 		private void SendPoints()
 		{
@@ -48,6 +49,8 @@ namespace GameServer
 			free.attr = new DtoBaseAttr();
 			free.attr.point = this.State.Point;
 			free.attr.isAutoAssign = this.State.AutoAssign;
+			free.attr.honor = this.State.Honor;
+			free.attr.honorexp = this.State.HonorExp;
 			this.Send((ushort)CmdAttr.CmdAttr_BaseAttrNtf, free);
 		}
 
@@ -365,6 +368,161 @@ namespace GameServer
 			points.totalpoint = this.State.TalentPoints;
 			points.buypoint = this.State.TalentPointsBought;
 			this.Send((ushort)CmdTalent.CmdTalent_TalentPointNtf, points);
+		}
+	
+		/// <summary>
+		/// The next honour rank (the first: constant 204) when the role has the power and honour experience its HonorInfo row
+		/// asks; every role in the world is told.
+		/// </summary>
+		[Answers((int)CmdAttr.CmdAttr_PromoteHonorReq)]
+		private void PromoteHonor(CmdAttrPromoteHonorReq req)
+		{
+			Dictionary<int, HonorInfo> ranks = this.world.Table<HonorInfo>();
+			HonorInfo now;
+			ConstData first;
+			int nextId = ranks.TryGetValue(this.State.Honor, out now) ? now.nextID
+				: this.world.Table<ConstData>().TryGetValue(204, out first) ? int.Parse(first.constdata) : 0;
+			HonorInfo next;
+			if (!ranks.TryGetValue(nextId, out next) || next.power > 0 /* the stand-in gives the role no power */ || next.honorExp > this.State.HonorExp)
+			{
+				Console.WriteLine(this.tag + "    (no next honour rank, or too little power or honour)");
+				return;
+			}
+			this.State.Honor = nextId;
+			CmdAttrPromoteHonorNtf ntf = new CmdAttrPromoteHonorNtf();
+			ntf.roleId = this.Role.roleId;
+			ntf.honor = nextId;
+			foreach (Session session in this.world.InWorld())
+			{
+				session.Send((ushort)CmdAttr.CmdAttr_PromoteHonorNtf, ntf);
+			}
+		}
+
+		/// <summary>The titles the role holds and the one it wears; the head portraits it has and the one in use.</summary>
+		[AtWorldEntry]
+		private void SendTitlesAndHeads()
+		{
+			CmdAttrTitleDataNtf titles = new CmdAttrTitleDataNtf();
+			foreach (int id in this.State.Titles)
+			{
+				TitleData title = new TitleData();
+				title.id = id;
+				titles.titles.Add(title);
+			}
+			titles.currId = this.State.TitleId;
+			this.Send((ushort)Net.ProtoDef.TittleDataNtf, titles);
+			foreach (HeadIconInfo info in this.world.Table<HeadIconInfo>().Values)
+			{
+				if (info.unlockType == HeadIconUnlockType.HeadIconUnlockType_Init && info.occpId.Contains(this.Role.occupation.ToString())
+					&& !this.State.HeadIcons.Contains(info.id))
+				{
+					this.State.HeadIcons.Add(info.id);
+					if (this.State.HeadIcon == 0)
+					{
+						this.State.HeadIcon = info.id;
+					}
+				}
+			}
+			CmdAttrHeadIconDataNtf heads = new CmdAttrHeadIconDataNtf();
+			heads.currHeadIcon = this.State.HeadIcon;
+			heads.headIconList.AddRange(this.State.HeadIcons);
+			this.Send((ushort)CmdAttr.CmdAttr_HeadIconDataNtf, heads);
+		}
+
+		/// <summary>
+		/// A head portrait unlocked: one unlocked by items takes those its HeadIconInfo row names ("itemId#count"), one
+		/// unlocked by level needs that level. Refused otherwise.
+		/// </summary>
+		[Answers((int)CmdAttr.CmdAttr_HeadIconUnlockReq)]
+		private void UnlockHead(CmdAttrHeadIconUnlockReq req)
+		{
+			HeadIconInfo info;
+			string[] cost = this.world.Table<HeadIconInfo>().TryGetValue(req.headIcon, out info) ? info.ActiveItemArgs.Split('#') : null;
+			bool paid = info != null && !this.State.HeadIcons.Contains(req.headIcon)
+				&& ((info.unlockType == HeadIconUnlockType.HeadIconUnlockType_Item && cost.Length == 2 && this.TakeItem(int.Parse(cost[0]), uint.Parse(cost[1])))
+					|| (info.unlockType == HeadIconUnlockType.HeadIconUnlockType_Level && this.Role.level >= uint.Parse(cost[0])));
+			if (!paid)
+			{
+				Console.WriteLine(this.tag + "    (head portrait " + req.headIcon + " not unlocked)");
+				return;
+			}
+			this.State.HeadIcons.Add(req.headIcon);
+			CmdAttrHeadIconAddNtf ntf = new CmdAttrHeadIconAddNtf();
+			ntf.newHeadIcon = req.headIcon;
+			this.Send((ushort)CmdAttr.CmdAttr_HeadIconAddNtf, ntf);
+		}
+
+		/// <summary>An unlocked head portrait put in use; every role in the world is told.</summary>
+		[Answers((int)CmdAttr.CmdAttr_HeadIconChangeReq)]
+		private void ChangeHead(CmdAttrHeadIconChangeReq req)
+		{
+			if (!this.State.HeadIcons.Contains(req.headIcon))
+			{
+				return;
+			}
+			this.State.HeadIcon = req.headIcon;
+			CmdAttrHeadIconChangeNtf ntf = new CmdAttrHeadIconChangeNtf();
+			ntf.roleId = this.Role.roleId;
+			ntf.currHeadIcon = req.headIcon;
+			foreach (Session session in this.world.InWorld())
+			{
+				session.Send((ushort)CmdAttr.CmdAttr_HeadIconChangeNtf, ntf);
+			}
+		}
+	
+		/// <summary>
+		/// The achievements: those drawn, the progress of each (an achievement of condition 1 counts the role's level), the
+		/// points of each main type.
+		/// </summary>
+		[AtWorldEntry]
+		private void SendAchievements()
+		{
+			CmdAchievementDataInfoNtf ntf = new CmdAchievementDataInfoNtf();
+			ntf.complete_id.AddRange(this.State.AchievementsDrawn);
+			foreach (AchievementInfo info in this.world.Table<AchievementInfo>().Values)
+			{
+				if (info.condition == 1)
+				{
+					AchieventmentUnit unit = new AchieventmentUnit();
+					unit.type = (uint)info.id;
+					unit.value = this.Role.level;
+					ntf.data.Add(unit);
+				}
+			}
+			foreach (KeyValuePair<int, int> points in this.State.AchievementPoints)
+			{
+				AchiventmentPoint point = new AchiventmentPoint();
+				point.id = (uint)points.Key;
+				point.point = (uint)points.Value;
+				ntf.point.Add(point);
+			}
+			this.Send((ushort)Achievement.ProtoDef.AchievementDataInfoNtf, ntf);
+		}
+
+		/// <summary>
+		/// An achievement's reward drawn: once, when the achievement is reached; its points count to its main type, its
+		/// items ("itemId#count|...") go into the bag.
+		/// </summary>
+		[Answers(7502)]
+		private void DrawAchievement(CmdAchievementDrawReq req)
+		{
+			AchievementInfo info;
+			if (!this.world.Table<AchievementInfo>().TryGetValue((int)req.id, out info) || this.State.AchievementsDrawn.Contains(req.id)
+				|| info.condition != 1 || this.Role.level < info.conditionNum)
+			{
+				Console.WriteLine(this.tag + "    (achievement " + req.id + " not reached, or drawn already)");
+				return;
+			}
+			this.State.AchievementsDrawn.Add(req.id);
+			int points;
+			this.State.AchievementPoints.TryGetValue(info.mainType, out points);
+			this.State.AchievementPoints[info.mainType] = points + info.addAchPoint;
+			foreach (string award in info.achAward.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				string[] item = award.Split('#');
+				this.GiveItem(int.Parse(item[0]), uint.Parse(item[1]));
+			}
+			this.SendAchievements();
 		}
 	}
 }

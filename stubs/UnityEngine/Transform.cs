@@ -347,29 +347,30 @@ namespace UnityEngine
 		// The same walk without making anything: for GameObject.Find.
 		internal Transform FindExisting(string name)
 		{
-			Transform t = this;
-			foreach (string part in name.Split('/'))
+			return FindExisting(name.Split('/'), 0);
+		}
+
+		// Each child of the part's name is tried in turn, so that a path through the second of two same-named
+		// children (clones of one prefab) is found too.
+		private Transform FindExisting(string[] parts, int from)
+		{
+			while (from < parts.Length && parts[from].Length == 0)
 			{
-				if (part.Length == 0)
-				{
-					continue;
-				}
-				Transform next = null;
-				foreach (Transform child in t.m_Children)
-				{
-					if (child.name == part && !child.m_GameObject.m_Destroyed)
-					{
-						next = child;
-						break;
-					}
-				}
-				if (next == null)
-				{
-					return null;
-				}
-				t = next;
+				from++;
 			}
-			return t;
+			if (from == parts.Length)
+			{
+				return this;
+			}
+			foreach (Transform child in m_Children)
+			{
+				Transform found = child.name == parts[from] && !child.m_GameObject.m_Destroyed ? child.FindExisting(parts, from + 1) : null;
+				if (found != null)
+				{
+					return found;
+				}
+			}
+			return null;
 		}
 
 		public Transform FindChild(string name)
