@@ -72,14 +72,14 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The role is kicked for the reason, and its link closed.
+		/// The role is kicked for the reason; its link is closed a second later, once the notice has been read.
 		/// </summary>
 		public void Kick(int reason)
 		{
 			CmdRoleKickedNtf kicked = new CmdRoleKickedNtf();
 			kicked.reason = reason;
 			this.Send((ushort)CmdRole.CmdRole_KickedNtf, kicked);
-			this.Close();
+			System.Threading.Tasks.Task.Delay(1000).ContinueWith((t) => this.Close());
 		}
 
 		/// <summary>

@@ -31,6 +31,55 @@ namespace Program.Tests
 			return this.game.Server.Output.Substring(from);
 		}
 
+		// From the server list: the server, the start, the role chosen, into the world again.
+		void EnterAgain()
+		{
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Game.Servers + "UI_Left/LeftGrid/0");
+			this.game.Screen(Game.Servers + "UI_Right/RightGrid/1/Lab_ServerNum");
+			this.game.Do("click " + Game.Servers + "UI_Right/RightGrid/1");
+			this.game.Screen("UIRoot/PanelRoot/UIAccountState/Start/UI_StartBtn");
+			this.game.Do("click UIRoot/PanelRoot/UIAccountState/Start/UI_StartBtn");
+			this.ToWorldFromRoles(from);
+		}
+
+		void ToWorldFromRoles(int from)
+		{
+			this.game.Screen("UIRoot/PanelRoot/UIChooseCharactor/Charas/Chara1/Dark/Lab_Name \"Tester\"");
+			this.game.Do("click UIRoot/PanelRoot/UIChooseCharactor/RightBottom/UI_BtnEnterGame");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 609 CmdMapLoadOkRes", from, StringComparison.Ordinal) >= 0);
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/UI_MapBG/Lab_MapName");
+		}
+
+		[Fact]
+		public void DroppedLinkReconnectsAndKickAndSettingsLeadBackIntoTheWorld()
+		{
+			int from = this.game.Server.Output.Length;
+			this.game.Server.Send("drop");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 119 CmdRoleReconnectRes {ret=0, alive=True}", from, StringComparison.Ordinal) >= 0);
+			from = this.game.Server.Output.Length;
+			this.game.Server.WaitFor(o => o.IndexOf("-> 114 CmdRoleHeartBeatRes", from, StringComparison.Ordinal) >= 0);
+
+			this.game.Server.Send("kick 1");
+			this.game.Screen("UIRoot/PanelRoot/UIReconnection/Btn_02/Text \"Your account has logged in elsewhere.\"");
+			this.game.Do("click UIRoot/PanelRoot/UIReconnection/Btn_02");
+			this.game.Screen(Game.Servers + "UI_Left/LeftGrid/0");
+			this.EnterAgain();
+
+			const string Buttons = "UIRoot/PanelRoot/UISetting/Panel_System/ButtonGroup/";
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_5_Setting");
+			this.game.Screen(Buttons + "Btn_ChangeRole");
+			from = this.game.Server.Output.Length;
+			this.ClickAndWaitServer(Buttons + "Btn_ChangeRole", "<- 117 CmdRoleReturnLobbyReq", "-> 104 CmdRoleListRes");
+			this.ToWorldFromRoles(from);
+
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_5_Setting");
+			this.game.Screen(Buttons + "Btn_ChangeServer");
+			this.ClickAndWaitServer(Buttons + "Btn_ChangeServer", "<- 111 CmdRoleExitGameReq");
+			this.game.Screen(Game.Servers + "UI_Left/LeftGrid/0");
+			this.EnterAgain();
+		}
+
 		[Fact]
 		public void WorldMapTakesTheRoleToAnotherMapAndTheLineChanges()
 		{
