@@ -69,10 +69,16 @@ namespace ClientServer
             NetClient.Instance.RevClientServer(msgdata.GetData<CmdSkillListNtf>(data, 705));
         }
 
-        // 身上装备, the story hero wears nothing
+        // 身上装备, the story hero wears nothing: its body positions are empty, its set is its occupation's (the client
+        // takes the sets at each body position it is sent)
         private void SendBodyList()
         {
             CmdItemBodyList data = new CmdItemBodyList();
+            BodyPositionData pos = new BodyPositionData();
+            data.bodyPosData.Add(pos);
+            data.occEquip1 = new BodyEquipData();
+            data.occEquip1.occupation = m_Occupation;
+            data.occEquip2 = new BodyEquipData();
             ProtoMsg msgdata = new ProtoMsg();
             NetClient.Instance.RevClientServer(msgdata.GetData<CmdItemBodyList>(data, 310));
         }

@@ -18,10 +18,16 @@ namespace Program.Tests
 
 		public readonly Proc Server;
 		public readonly Proc Player;
-		readonly string persistent = Path.Combine(Path.GetTempPath(), "program-tests-" + Guid.NewGuid().ToString("N"));
+		public readonly string persistent = Path.Combine(Path.GetTempPath(), "program-tests-" + Guid.NewGuid().ToString("N"));
 
-		public Game()
+		// playerPrefs: lines of PlayerPrefs.txt (kind|key|value) the program finds in its persistent folder at the start.
+		public Game(string playerPrefs = null)
 		{
+			if (playerPrefs != null)
+			{
+				Directory.CreateDirectory(this.persistent);
+				File.WriteAllText(Path.Combine(this.persistent, "PlayerPrefs.txt"), playerPrefs);
+			}
 			string data = Path.Combine(Root(), "data");
 			TcpListener[] ports = { new TcpListener(IPAddress.Loopback, 0), new TcpListener(IPAddress.Loopback, 0), new TcpListener(IPAddress.Loopback, 0) };
 			foreach (TcpListener l in ports)

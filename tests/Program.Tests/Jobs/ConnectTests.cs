@@ -108,6 +108,20 @@ namespace Program.Tests
 			this.game.Screen(Hud + "lefttop/UIHeadShow/Sub_Line/Label \"Line 2\"");
 		}
 
+		// A program of its own: the prologue comes before the login, on the in-client server.
+		[Fact]
+		public void ProloguePlaysOnTheInClientServerAndItsExitLeadsToTheLogin()
+		{
+			using (Game story = new Game("i|StorySeverSwitch|1\n"))
+			{
+				story.Screen(Hud + "rtop/UI_LobbyMap/UI_MapBG/Lab_MapName [button] \"The Fallen Gate\"");
+				story.Do("click " + Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_StoryExit");
+				story.Screen("UIRoot/PanelRoot/UISysAnnouncement/Btn_OK");
+				Assert.DoesNotContain("[game ", story.Server.Output);
+				Assert.Contains("i|ClientServer|1", System.IO.File.ReadAllText(System.IO.Path.Combine(story.persistent, "PlayerPrefs.txt")));
+			}
+		}
+
 		[Fact]
 		public void LoginNoticeShowsAtTheStartAndATypedNoticeRunsInTheTicker()
 		{
