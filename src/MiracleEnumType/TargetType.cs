@@ -6,8 +6,8 @@ namespace MiracleEnumType
 	/// own, and the prefabs loaded with it (UI_ServerFrame, UINumKeyBoard) are UI prefabs. So are UI_PREFAB
 	/// (UI_ChargeItem), SEVENACHIEVE (miracle7daysaimitem), UI_MessagePrefab (UISettingEvent), PREFAB, UIIcon and
 	/// UI_SHOP (UI_ShopItem, UINumKeyBoard), UI_NUM_KEYBOARD, UIDynamicItem and POPUP (UINumKeyBoard), Common (UIFriend,
-	/// UIAssistant), PreLoad (UI_TradeRecordItem) and UIGrid (UI_TradeSaleBagItem, UI_TradeSalingItem): the same path
-	/// without a case of their own would name no prefab.
+	/// UIAssistant), PreLoad (UI_TradeRecordItem), UIGrid (UI_TradeSaleBagItem, UI_TradeSalingItem) and ASSET_UIITEM (UIItem,
+	/// the recycle panel's cell): the same path without a case of their own would name no prefab.
 	/// </summary>
 	public enum TargetType
 	{
@@ -108,7 +108,7 @@ namespace MiracleEnumType
 		GAMEOBJECT = 94,
 		textureUI = 95,
 		PET = 96,
-		ASSET_UIITEM = 97,
+		ASSET_UIITEM = UI,
 		Illustrations = 98,
 		RESOURCE = 99,
 		SOCITY = 100,
