@@ -1,0 +1,78 @@
+using System;
+using Xunit;
+
+namespace Program.Tests
+{
+	[CollectionDefinition("Companion")]
+	public class CompanionCollection : ICollectionFixture<WorldFixture>
+	{
+	}
+
+	// The companion and look jobs (hallow, wings, pets, mounts, spirit, fashion, transformer, magic book), each from
+	// the HUD of the role in the world, the way a player reaches it; every test closes what it opened.
+	[Collection("Companion")]
+	public class CompanionTests
+	{
+		const string Functions = "UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/TopRight2Table/FunctionList/";
+		const string Panels = "UIRoot/PanelRoot/";
+
+		readonly Game game;
+
+		public CompanionTests(WorldFixture world)
+		{
+			this.game = world.Game;
+		}
+
+		// Clicks the object at the path and waits until the server stand-in has printed each of the lines.
+		string ClickAndWaitServer(string path, params string[] lines)
+		{
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + path);
+			this.game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
+			return this.game.Server.Output.Substring(from);
+		}
+
+		[Fact]
+		public void HallowShowsItsLevelAndAttributes()
+		{
+			this.ClickAndWaitServer(Functions + "Btn_6_Hallow", "<- 7401 CmdHolyVesselDataReq", "-> 7402 CmdHolyVesselDataRes {level=1");
+			const string hallow = Panels + "UIHallow/HallowStrengthen/";
+			string screen = this.game.Screen(hallow + "Left/TextureBG/Label_Lv \"1\"");
+			Assert.Contains(hallow + "Left/TextureBG/Label_Progress \"0/100\"", screen);
+			Assert.Contains(hallow + "Left/TextureBG/TopDeco01/Num_Score \"120\"", screen);
+			Assert.Contains(hallow + "Right/Lab/1 \"Max HP\"", screen);
+			Assert.Contains(hallow + "Right/Lab/1/AddObj/Label \"250\"", screen);
+			this.game.Do("click " + Panels + "UIHallow/Mall_MainBG/BtnClose");
+			Assert.DoesNotContain(Panels + "UIHallow/", this.game.Screen(Functions + "Btn_6_Hallow"));
+		}
+
+		[Fact]
+		public void WingsAreLockedBelowTheirLevel()
+		{
+			this.game.Server.WaitFor(o => o.Contains("-> 1801 CmdWingListNtf {wing=[{id=101, level=0}]}"));
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Functions + "Btn_1_Wing");
+			string screen = this.game.Screen("gmtipslabel(Clone) \"This function is not unlocked yet.");
+			Assert.DoesNotContain(Panels + "UINeuWing/", screen);
+			Assert.DoesNotContain("<- 180", this.game.Server.Output.Substring(from));
+		}
+
+		[Fact]
+		public void PetPanelOpensOnTheMountsWithItsLockedTabs()
+		{
+			this.game.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/Btn_Pet");
+			const string ride = Panels + "UIPet/Ride/";
+			string screen = this.game.Screen(ride + "Info/Name \"[11BA74]Meadow Steed[-]\"");
+			Assert.Contains(ride + "Info/Level \"Lv.1\"", screen);
+			Assert.Contains(ride + "Attr/baseAttr/attr1/Label_Attribute \"Life\"", screen);
+			Assert.Contains(ride + "Attr/baseAttr/attr1/Label_AttributeNum \"500\"", screen);
+			this.game.Do("click " + Panels + "UIPet/BG/PagingBtns/Pet");
+			this.game.Screen("gmtipslabel(Clone) \"Reach level 10 to open Pets.");
+			this.game.Do("click " + Panels + "UIPet/BG/PagingBtns/Elf");
+			screen = this.game.Screen("gmtipslabel(Clone) \"Reach level 12 to open Spirits.");
+			Assert.Contains(ride + "Info/Level", screen);
+			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
+			Assert.DoesNotContain(Panels + "UIPet/", this.game.Screen(Functions + "Btn_2_Partern"));
+		}
+	}
+}
