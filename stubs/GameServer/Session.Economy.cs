@@ -23,6 +23,92 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// A purchase in a normal shop: the goods' price (the higher one) in the coin its row names is paid, the item goes
+		/// into the bag and, for goods with a limit, the purchase is recorded. Nothing is sold past the limit, for too little
+		/// coin or into a full bag.
+		/// </summary>
+		[Answers(1503)]
+		private void ShopBuyNormal(CmdShopBuyNormalItemReq req)
+		{
+			ShopItenInfo info;
+			if (req.count <= 0 || !this.world.Table<ShopItenInfo>().TryGetValue(req.id, out info))
+			{
+				return;
+			}
+			List<NormalShopItem> bought;
+			if (!this.State.ShopBought.TryGetValue(info.shopID, out bought))
+			{
+				bought = new List<NormalShopItem>();
+				this.State.ShopBought[info.shopID] = bought;
+			}
+			NormalShopItem record = bought.Find((i) => i.id == req.id);
+			if (info.numlim != 0 && (record != null ? record.count : 0) + req.count > info.numlim)
+			{
+				return;
+			}
+			if (!this.Pay(info.coinType, (long)Math.Max(info.priceMin, info.priceMax) * req.count, info.itemID, req.count))
+			{
+				return;
+			}
+			if (info.numlim != 0)
+			{
+				if (record == null)
+				{
+					record = new NormalShopItem();
+					record.id = req.id;
+					bought.Add(record);
+				}
+				record.count += req.count;
+			}
+			CmdShopBuyNormalItemSucRes res = new CmdShopBuyNormalItemSucRes();
+			res.id = req.id;
+			res.count = req.count;
+			this.Send((ushort)Net.ProtoDef.BuyNormalItemSucRes, res);
+		}
+
+		/// <summary>
+		/// A purchase on the shelves of the black market or the rune shop the role looked at last: the goods' shelf price
+		/// is paid, the item goes into the bag and the shelf holds fewer.
+		/// </summary>
+		[Answers(1507)]
+		private void ShopBlackBuy(CmdShopBlackBuyReq req)
+		{
+			List<BlackShopItem> goods;
+			ShopItenInfo info;
+			if (req.count <= 0 || !this.State.BlackGoods.TryGetValue(this.State.BlackShop, out goods)
+				|| !this.world.Table<ShopItenInfo>().TryGetValue(req.itemId, out info))
+			{
+				return;
+			}
+			BlackShopItem item = goods.Find((i) => i.id == req.itemId);
+			if (item == null || item.count < req.count || !this.Pay(info.coinType, (long)item.price * req.count, info.itemID, req.count))
+			{
+				return;
+			}
+			item.count -= req.count;
+			CmdShopBlackBuyRes res = new CmdShopBlackBuyRes();
+			res.shopId = this.State.BlackShop;
+			res.itemId = req.itemId;
+			res.count = req.count;
+			this.Send((ushort)Net.ProtoDef.ShopBlackBuyRes, res);
+		}
+
+		/// <summary>Takes the price in the currency and gives the item; false, and nothing changed, when either fails.</summary>
+		private bool Pay(int currency, long price, int itemId, int count)
+		{
+			if (!this.ChangeMoney(currency, -price))
+			{
+				return false;
+			}
+			if (!this.GiveItem(itemId, (uint)count))
+			{
+				this.ChangeMoney(currency, price);
+				return false;
+			}
+			return true;
+		}
+
+		/// <summary>
 		/// The shelves of the black market or the rune shop: the shop's goods of data/tables/shopiteninfo*.txt, as many as
 		/// their limit (1 when they have none), at their lowest price; the same until a refresh.
 		/// </summary>

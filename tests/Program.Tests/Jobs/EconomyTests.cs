@@ -15,6 +15,7 @@ namespace Program.Tests
 	{
 		const string Hud = "UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/";
 		const string Panels = "UIRoot/PanelRoot/";
+		const string Chat = "UIRoot/PanelRoot/UI_Chat/povit/";
 
 		readonly Game game;
 
@@ -35,6 +36,56 @@ namespace Program.Tests
 			this.game.Do("click " + path);
 			this.game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
 			return this.game.Server.Output.Substring(from);
+		}
+
+		// Types the GM command into the chat, sends it and waits until the stand-in has printed the line.
+		void Gm(string command, string line)
+		{
+			this.game.Do("click UIRoot/PanelRoot/GameUI/lbottom/UIChatBtn");
+			this.game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command);
+			this.game.Do("click " + Chat + "MsgPanel/Input/Option/Btn_Send");
+			this.game.Server.WaitFor(o => o.IndexOf(line, from, StringComparison.Ordinal) >= 0);
+			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
+		}
+
+		[Fact]
+		public void TreasureMallSellsForTicketsAndShowsTheBlackMarketAndRuneShop()
+		{
+			const string Mall = Panels + "UITreasureMall/";
+			const string Goods = Mall + "TreasureMall/ItemList/";
+			this.Gm("money ticket 100", "-> 516 CmdAttrCoinNtf {ticket=100");
+			this.ClickAndWaitServer(Hud + "UIFunctionBtn/grid1/Btn2TreasureMall", "<- 1501", "-> 1502 CmdShopNormalRecordRes {shopId=2}");
+			string screen = this.game.Screen(Goods + "Left/Gride/240202/Label_Name \"Mana Potion\"");
+			Assert.Contains(Goods + "Left/Gride/240202/Label_Price \"30\"", screen);
+			Assert.Contains(Goods + "Left/Gride/240202/IconBG/Label_Count \"5\"", screen);
+			this.game.Do("click " + Goods + "Left/Gride/240202");
+			this.game.Screen(Goods + "Right/ItemInfoFrame/Label_Info \"Restores 100 mana.\"");
+			this.ClickAndWaitServer(Goods + "Right/UI_BuyBtn", "-> 1504 CmdShopBuyNormalItemSucRes {id=240202, count=1}");
+			this.game.Screen(Goods + "Left/Gride/240202/IconBG/Label_Count \"4\"");
+			this.game.Screen(Goods + "Right/UnitPrice/UI_UnitPriceFrame/Label_UnitPriceNum \"70\"");
+
+			this.ClickAndWaitServer(Mall + "PagingBtnRight/2", "-> 1506 CmdShopBlackListRes {shopId=4");
+			this.game.Screen(Mall + "BlackMall/ItemList/Left/Gride/240401/Label_Price \"500\"");
+			// The mall's tabs take no second click within 0.5 s of the last one.
+			this.game.Do("wait 1");
+			this.ClickAndWaitServer(Mall + "PagingBtnRight/4", "-> 1506 CmdShopBlackListRes {shopId=19");
+			this.game.Screen(Mall + "RuneMall/ItemList/Left/Gride/241901/Label_Name \"Rune Scroll\"");
+
+			// The honour shop's goods cost 100 honour points; the role has none: a tip, and nothing is sent.
+			this.game.Do("wait 1");
+			this.ClickAndWaitServer(Mall + "PagingBtnRight/1", "-> 1502 CmdShopNormalRecordRes {shopId=2}");
+			this.game.Screen(Goods + "Left/Gride/240202");
+			this.ClickAndWaitServer(Mall + "TreasureMall/PagingBtn/6", "-> 1502 CmdShopNormalRecordRes {shopId=6}");
+			this.game.Do("click " + Goods + "Left/Gride/240601");
+			this.game.Screen(Goods + "Right/ItemInfoFrame/Label_Name \"Rune Scroll\"");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Goods + "Right/UI_BuyBtn");
+			this.game.Screen("gmtipslabel(Clone) \"Not enough honour points.");
+			Assert.DoesNotContain("<- 1503", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Mall + "Mall_MainBG/BtnClose");
+			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn2TreasureMall");
 		}
 
 		[Fact]
