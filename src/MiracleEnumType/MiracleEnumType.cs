@@ -612,14 +612,17 @@ namespace MiracleEnumType
 		WHITE = 1
 	}
 
+	/// <summary>
+	/// Numbers: LanguageInfo ids of the equipment tips' texts, apart from the ids the code names itself (1, 2, 3...).
+	/// </summary>
 	public enum FormatStringType
 	{
-		EquipPosError = 0,
-		EquipOccupationNotWear = 1,
-		EquipLevelNotWear = 2,
-		EquipPropertyNotWear = 3,
-		EquipItemLevel = 4,
-		RefineLab = 5
+		EquipPosError = 99000000,
+		EquipOccupationNotWear = 99000001,
+		EquipLevelNotWear = 99000002,
+		EquipPropertyNotWear = 99000003,
+		EquipItemLevel = 99000004,
+		RefineLab = 99000005
 	}
 
 	/// <summary>
