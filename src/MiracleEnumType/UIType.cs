@@ -6,6 +6,8 @@ namespace MiracleEnumType
 	/// (UIItemInfo); the other numbers the code casts: 13 the chat (MiracleChatPanel), 30 the pets (MiracleUIPet), 79 the
 	/// synthesis (MiracleUISynthesis), 126 the monster atlas, 131 the head portraits, 200 the transformer. Below 8 stand
 	/// the login's panels, which MiracleUIManager.DeteteLoginUI removes once the HUD wakes (and DeteteGameUI keeps).
+	/// ConfirmBox is that prompt box too: the callers that open it as ConfirmBox close it as
+	/// UIPromptBox (MiracleConfirmBox.YesEvent); declared after UIPromptBox, it keeps that name for the prefab.
 	/// </summary>
 	public enum UIType
 	{
@@ -29,7 +31,6 @@ namespace MiracleEnumType
 		UINewAlliance_Info = 18,
 		UINewAlliance_Build = 19,
 		UINewAlliance_Caravan = 20,
-		ConfirmBox = 21,
 		UIAlliance = 22,
 		UINewAlliance_Mall = 23,
 		UINewAlliance_Member = 24,
@@ -44,6 +45,7 @@ namespace MiracleEnumType
 		ArenaAccount = 33,
 		UIArena = 34,
 		UIPromptBox = 10,
+		ConfirmBox = UIPromptBox,
 		GameUI = 35,
 		MiracleConfirmBox = 36,
 		UIKunDum = 37,

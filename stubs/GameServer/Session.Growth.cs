@@ -1,5 +1,6 @@
 // Stand-in of the game's world and game servers: the role's growth (level, attributes, skills, talents, titles, runes, shield).
 using System;
+using System.Collections.Generic;
 using Proto;
 
 namespace GameServer
@@ -12,6 +13,13 @@ namespace GameServer
 		/// </summary>
 		public void SetLevel(uint level)
 		{
+			foreach (LevelInfo info in this.world.Table<LevelInfo>().Values)
+			{
+				if (info.id > this.Role.level && info.id <= level)
+				{
+					this.State.Point += (uint)info.rewardPoint;
+				}
+			}
 			this.Role.level = level;
 			CmdAttrRoleLevelNtf ntf = new CmdAttrRoleLevelNtf();
 			ntf.roleId = this.Role.roleId;
@@ -20,11 +28,89 @@ namespace GameServer
 			{
 				session.Send((ushort)CmdAttr.CmdAttr_RoleLevelNtf, ntf);
 			}
+			this.State.Exp = 0;
+			this.SendExp();
+			this.SendPoints();
+		}
+
+		/// <summary>The spent stat points (CmdAttrPkNtf), then the free ones (CmdAttrBaseNtf).</summary>
+		[AtWorldEntry]
+		private void SendPoints()
+		{
+			CmdAttrPkNtf pk = new CmdAttrPkNtf();
+			pk.attr = new DtoPkAttr();
+			pk.attr.stre = this.State.Stre;
+			pk.attr.dext = this.State.Dext;
+			pk.attr.cons = this.State.Cons;
+			pk.attr.inte = this.State.Inte;
+			this.Send((ushort)CmdAttr.CmdAttr_PkAttrNtf, pk);
+			CmdAttrBaseNtf free = new CmdAttrBaseNtf();
+			free.attr = new DtoBaseAttr();
+			free.attr.point = this.State.Point;
+			free.attr.isAutoAssign = this.State.AutoAssign;
+			this.Send((ushort)CmdAttr.CmdAttr_BaseAttrNtf, free);
+		}
+
+		/// <summary>Free stat points spent on the four stats (the pushes carry the result; the client reads no reply); more than
+		/// the role has are refused.</summary>
+		[Answers((int)CmdAttr.CmdAttr_AllocPointReq)]
+		private void AllocPoint(CmdAttrAllocPointReq req)
+		{
+			uint spent = req.stre + req.dext + req.cons + req.inte;
+			if (spent > this.State.Point)
+			{
+				Console.WriteLine(this.tag + "    (" + spent + " points asked, " + this.State.Point + " free: refused)");
+				return;
+			}
+			this.State.Stre += req.stre;
+			this.State.Dext += req.dext;
+			this.State.Cons += req.cons;
+			this.State.Inte += req.inte;
+			this.State.Point -= spent;
+			this.SendPoints();
+		}
+
+		/// <summary>The client spends the free points by itself (isOpen 1) or not.</summary>
+		[Answers((int)CmdAttr.CmdAttr_AutoAssignPointsReq)]
+		private void AutoAssignPoints(CmdAttrAutoAssignPointsReq req)
+		{
+			this.State.AutoAssign = req.isOpen;
+			CmdAttrAutoAssignPointsRes res = new CmdAttrAutoAssignPointsRes();
+			res.isOpen = req.isOpen;
+			this.Send((ushort)CmdAttr.CmdAttr_AutoAssignPointsRes, res);
+		}
+
+		/// <summary>Every spent stat point is free again.</summary>
+		[Answers((int)CmdAttr.CmdAttr_ResetPointReq)]
+		private void ResetPoint(CmdAttrResetPointReq req)
+		{
+			this.State.Point += this.State.Stre + this.State.Dext + this.State.Cons + this.State.Inte;
+			this.State.Stre = this.State.Dext = this.State.Cons = this.State.Inte = 0;
+			this.SendPoints();
+		}
+
+		/// <summary>The role's level and the experience it holds at it.</summary>
+		private void SendExp()
+		{
 			CmdAttrLevelExpNtf exp = new CmdAttrLevelExpNtf();
-			exp.level = level;
-			exp.exp = 0;
+			exp.level = this.Role.level;
+			exp.exp = this.State.Exp;
 			exp.now = World.Now();
 			this.Send((ushort)CmdAttr.CmdAttr_LevelExpNtf, exp);
+		}
+
+		/// <summary>//gm exp &lt;n&gt;: n more experience at the role's level.</summary>
+		[Gm("exp")]
+		private void GmExp(string param)
+		{
+			long exp;
+			if (!long.TryParse(param, out exp) || exp <= 0)
+			{
+				Console.WriteLine(this.tag + "    (gm exp: an amount above 0, not \"" + param + "\")");
+				return;
+			}
+			this.State.Exp += exp;
+			this.SendExp();
 		}
 
 		/// <summary>//gm level &lt;n&gt;: the role's level becomes n (1 or more).</summary>
@@ -38,6 +124,247 @@ namespace GameServer
 				return;
 			}
 			this.SetLevel(level);
+		}
+	
+		/// <summary>The battle setups the role has opened.</summary>
+		[AtWorldEntry]
+		private void SendPresets()
+		{
+			CmdAttrBattleConfigureNtf ntf = new CmdAttrBattleConfigureNtf();
+			ntf.open = (uint)this.State.Presets.Count;
+			ntf.info.AddRange(this.State.Presets);
+			this.Send((ushort)Net.ProtoDef.BattleConfigureNtf, ntf);
+		}
+
+		/// <summary>A battle setup (index from 1) renamed.</summary>
+		[Answers((int)_Ci.CMD_ATTR_BATTLECONFIGURE_CHANGENAME_REQ)]
+		private void RenamePreset(CmdAttrBattleConfigureChangeNameReq req)
+		{
+			CmdAttrConfigureInfo preset = this.Preset(req.index);
+			if (preset == null)
+			{
+				return;
+			}
+			preset.name = req.name;
+			CmdAttrBattleConfigureChangeNameRes res = new CmdAttrBattleConfigureChangeNameRes();
+			res.index = req.index;
+			res.name = req.name;
+			this.Send((ushort)Net.ProtoDef.BattleConfigureChangeNameRes, res);
+		}
+
+		/// <summary>The role's present skill bar and talent page stored into a battle setup (index from 1).</summary>
+		[Answers((int)_Ci.CMD_ATTR_BATTLECONFIGURE_REPLACE_REQ)]
+		private void StorePreset(CmdAttrBattleConfigureReplaceReq req)
+		{
+			CmdAttrConfigureInfo preset = this.Preset(req.index);
+			if (preset == null)
+			{
+				return;
+			}
+			preset.skillgroup = this.State.SkillColumn;
+			preset.talentpage = this.State.TalentPage;
+			CmdAttrBattleConfigureReplaceRes res = new CmdAttrBattleConfigureReplaceRes();
+			res.index = req.index;
+			res.info = preset;
+			this.Send((ushort)Net.ProtoDef.BattleConfigureReplaceRes, res);
+		}
+
+		/// <summary>
+		/// One more battle setup, for the price constant 487 names for the next one ("type#amount|...", type 1 diamonds,
+		/// 2 crystals); refused when the role has less.
+		/// </summary>
+		[Answers((int)_Ci.CMD_ATTR_BATTLECONFIGURE_BUY_REQ)]
+		private void BuyPreset(CmdAttrBattleConfigureBuyReq req)
+		{
+			ConstData prices;
+			string[] price = this.State.Presets.Count < 5 && this.world.Table<ConstData>().TryGetValue(487, out prices)
+				? prices.constdata.Split('|')[this.State.Presets.Count].Split('#') : null;
+			if (price == null || !this.ChangeMoney(int.Parse(price[0]), -long.Parse(price[1])))
+			{
+				Console.WriteLine(this.tag + "    (no battle setup to buy, or too little to pay for it)");
+				return;
+			}
+			CmdAttrBattleConfigureBuyRes res = new CmdAttrBattleConfigureBuyRes();
+			res.info = new CmdAttrConfigureInfo();
+			this.State.Presets.Add(res.info);
+			res.index = (uint)this.State.Presets.Count;
+			this.Send((ushort)Net.ProtoDef.BattleConfigureBuyRes, res);
+		}
+
+		private CmdAttrConfigureInfo Preset(uint index)
+		{
+			return index >= 1 && index <= this.State.Presets.Count ? this.State.Presets[(int)index - 1] : null;
+		}
+
+		/// <summary>
+		/// Diamonds (exchangeType 1) or crystals (2) changed into coins (needType 3) or crystals, at the rates constants 24
+		/// (crystals a diamond) and 25 (coins a crystal) give; refused when the role has too few.
+		/// </summary>
+		[Answers((int)CmdAttr.CmdAttr_QuickExchangeReq)]
+		private void QuickExchange(CmdAttrQuickExchangeReq req)
+		{
+			Dictionary<int, ConstData> constants = this.world.Table<ConstData>();
+			long gain = req.exchangeNum;
+			if (req.exchangeType == 1)
+			{
+				gain *= long.Parse(constants[24].constdata);
+			}
+			if (req.needType == 3)
+			{
+				gain *= long.Parse(constants[25].constdata);
+			}
+			if (req.exchangeType == req.needType || !this.ChangeMoney((int)req.exchangeType, -req.exchangeNum))
+			{
+				Console.WriteLine(this.tag + "    (too little to exchange)");
+				return;
+			}
+			this.ChangeMoney(req.needType == 3 ? 3 : 2, gain);
+			this.Send((ushort)CmdAttr.CmdAttr_QuickExchangeRes, new CmdAttrQuickExchangeRes());
+		}
+	
+		/// <summary>The role's talent points and pages.</summary>
+		[AtWorldEntry]
+		private void SendTalents()
+		{
+			CmdTalentInfoNtf ntf = new CmdTalentInfoNtf();
+			ntf.totalpoint = this.State.TalentPoints;
+			ntf.buypoint = this.State.TalentPointsBought;
+			ntf.occtalent = this.State.Talents;
+			this.Send((ushort)CmdTalent.CmdTalent_InfoNtf, ntf);
+		}
+
+		/// <summary>
+		/// A talent of an open page one level up (type 1) or down (2): the TalentInfo row of the role's class for the level
+		/// gained (or lost) names the points (and talent stones, item 9001) it costs and its tree. Refused without free
+		/// points or stones, past the last level or below the first.
+		/// </summary>
+		[Answers((int)CmdTalent.CmdTalent_OperateReq)]
+		private void OperateTalent(CmdTalentOperateReq req)
+		{
+			OccupationTalent.Talent page = req.page >= 1 && req.page <= this.State.Talents.openpage ? this.State.Talents.talent[(int)req.page - 1] : null;
+			TalentUnit unit = page == null ? null : page.unit.Find(u => u.talentid == req.talentid);
+			uint level = unit == null ? 0 : unit.talentlvl;
+			bool plus = req.type == 1;
+			TalentInfo row = null;
+			foreach (TalentInfo info in this.world.Table<TalentInfo>().Values)
+			{
+				if (info.occ == this.Role.occupation && info.talentId == req.talentid && info.level == (plus ? level + 1 : level))
+				{
+					row = info;
+				}
+			}
+			uint spent = 0;
+			if (page != null)
+			{
+				page.talentclass.ForEach(c => spent += c);
+			}
+			if (row == null || (plus && (row.costpoint > this.State.TalentPoints - spent || (row.itemNum > 0 && !this.TakeItem(9001, (uint)row.itemNum)))))
+			{
+				Console.WriteLine(this.tag + "    (no such talent level, or too few points or stones)");
+				return;
+			}
+			if (unit == null)
+			{
+				unit = new TalentUnit();
+				unit.talentid = req.talentid;
+				page.unit.Add(unit);
+			}
+			unit.talentlvl = plus ? level + 1 : level - 1;
+			page.talentclass[row.subClass - 1] = plus ? page.talentclass[row.subClass - 1] + (uint)row.costpoint : page.talentclass[row.subClass - 1] - (uint)row.costpoint;
+			page.point = plus ? spent + (uint)row.costpoint : spent - (uint)row.costpoint;
+			CmdTalentOperateRes res = new CmdTalentOperateRes();
+			res.point = page.point;
+			res.talentclass = (uint)row.subClass;
+			res.pointclass = page.talentclass[row.subClass - 1];
+			res.unit = unit;
+			res.page = req.page;
+			this.Send((ushort)CmdTalent.CmdTalent_OperateRes, res);
+		}
+
+		/// <summary>Every talent of the page back to level 0, its points free again.</summary>
+		[Answers((int)CmdTalent.CmdTalent_ResetTalentPointReq)]
+		private void ResetTalents(CmdTalentResetTalentPointReq req)
+		{
+			if (req.page < 1 || req.page > this.State.Talents.openpage)
+			{
+				return;
+			}
+			OccupationTalent.Talent page = this.State.Talents.talent[(int)req.page - 1];
+			page.unit.Clear();
+			page.point = 0;
+			for (int i = 0; i < page.talentclass.Count; i++)
+			{
+				page.talentclass[i] = 0;
+			}
+			this.SendTalents();
+			this.Send((ushort)CmdTalent.CmdTalent_ResetTalentPointRes, new CmdTalentResetTalentPointRes());
+		}
+
+		/// <summary>An open talent page put in use.</summary>
+		[Answers((int)CmdTalent.CmdTalent_ChangePageReq)]
+		private void ChangeTalentPage(CmdTalentChangePageReq req)
+		{
+			if (req.page < 1 || req.page > this.State.Talents.openpage)
+			{
+				return;
+			}
+			this.State.Talents.curpage = req.page;
+			CmdTalentChangePageRes res = new CmdTalentChangePageRes();
+			res.page = req.page;
+			this.Send((ushort)CmdTalent.CmdTalent_ChangePageRes, res);
+		}
+
+		/// <summary>The next talent page opened for the diamonds its TalentUnLockInfo row names.</summary>
+		[Answers((int)CmdTalent.CmdTalent_OpenPageReq)]
+		private void OpenTalentPage(CmdTalentOpenPageReq req)
+		{
+			TalentUnLockInfo info;
+			if (req.page != this.State.Talents.openpage + 1 || !this.world.Table<TalentUnLockInfo>().TryGetValue((int)req.page, out info)
+				|| !this.ChangeMoney(1, -info.itemNum))
+			{
+				Console.WriteLine(this.tag + "    (not the next page, or too few diamonds)");
+				return;
+			}
+			this.State.Talents.openpage = req.page;
+			CmdTalentOpenPageRes res = new CmdTalentOpenPageRes();
+			res.page = req.page;
+			this.Send((ushort)CmdTalent.CmdTalent_OpenPageRes, res);
+		}
+
+		/// <summary>
+		/// A talent point bought with experience: the TalentCostInfo row of the point's number names the price, the
+		/// LevelInfo row of the role's level how many may be bought. Refused past that or without the experience.
+		/// </summary>
+		[Answers((int)CmdTalent.CmdTalent_BuyTalentPointReq)]
+		private void BuyTalentPoint(CmdTalentBuyTalentPointReq req)
+		{
+			uint number = this.State.TalentPointsBought + 1;
+			TalentCostInfo cost = null;
+			foreach (TalentCostInfo info in this.world.Table<TalentCostInfo>().Values)
+			{
+				if (number >= info.minNum && number <= info.maxNum)
+				{
+					cost = info;
+				}
+			}
+			LevelInfo level;
+			if (cost == null || !this.world.Table<LevelInfo>().TryGetValue((int)this.Role.level, out level) || number > level.maxTalentPoint
+				|| cost.needexp > this.State.Exp)
+			{
+				Console.WriteLine(this.tag + "    (no talent point to buy, or too little experience)");
+				return;
+			}
+			this.State.Exp -= cost.needexp;
+			this.State.TalentPointsBought = number;
+			this.State.TalentPoints++;
+			CmdTalentRoleExpUpdateNtf exp = new CmdTalentRoleExpUpdateNtf();
+			exp.exp = this.State.Exp;
+			exp.sealexp = 0;
+			this.Send((ushort)CmdTalent.CmdTalent_RoleExpUpdateNtf, exp);
+			CmdTalentTalentPointNtf points = new CmdTalentTalentPointNtf();
+			points.totalpoint = this.State.TalentPoints;
+			points.buypoint = this.State.TalentPointsBought;
+			this.Send((ushort)CmdTalent.CmdTalent_TalentPointNtf, points);
 		}
 	}
 }
