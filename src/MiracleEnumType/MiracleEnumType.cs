@@ -608,14 +608,18 @@ namespace MiracleEnumType
 		WHITE = 1
 	}
 
+	/// <summary>
+	/// Numbers: language text ids of the equipment tips (MiracleUIEquipInfo), kept apart from the other texts'
+	/// ids (data/tables/languageinfo.items.txt).
+	/// </summary>
 	public enum FormatStringType
 	{
-		EquipPosError = 0,
-		EquipOccupationNotWear = 1,
-		EquipLevelNotWear = 2,
-		EquipPropertyNotWear = 3,
-		EquipItemLevel = 4,
-		RefineLab = 5
+		EquipPosError = 920400000,
+		EquipOccupationNotWear = 920400001,
+		EquipLevelNotWear = 920400002,
+		EquipPropertyNotWear = 920400003,
+		EquipItemLevel = 920400004,
+		RefineLab = 920400005
 	}
 
 	/// <summary>
@@ -640,13 +644,17 @@ namespace MiracleEnumType
 		Percent = 2
 	}
 
+	/// <summary>
+	/// Numbers: surface text ids of the equipment tips' attribute needs (MiracleUIEquipInfo), kept apart from the
+	/// other texts' ids (data/tables/surfacelaninfo.items.txt).
+	/// </summary>
 	public enum SurfaceStringType
 	{
-		EquipPropertyPre = 0,
-		EquipPropertyInte = 1,
-		EquipPropertyPhy = 2,
-		EquipPropertyStr = 3,
-		EquipPropertyAgt = 4
+		EquipPropertyPre = 920400010,
+		EquipPropertyInte = 920400011,
+		EquipPropertyPhy = 920400012,
+		EquipPropertyStr = 920400013,
+		EquipPropertyAgt = 920400014
 	}
 
 	/// <summary>

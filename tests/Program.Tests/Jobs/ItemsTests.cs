@@ -26,10 +26,12 @@ namespace Program.Tests
 			this.game = world.Game;
 		}
 
-		// Types the GM command into the chat, sends it and waits until the stand-in has printed the line.
+		// Types the GM command into the chat (opened from the HUD's chat strip), sends it and waits until the stand-in has
+		// printed the line.
 		void Gm(string command, string line)
 		{
-			this.game.Do("click " + Hud + "lbottom/UIChatBtn");
+			string strip = this.game.Screen(Hud + "lbottom/");
+			this.game.Do("click " + Hud + (strip.Contains(Hud + "lbottom/ChatBtn ") ? "lbottom/ChatBtn" : "lbottom/UIChatBtn"));
 			this.game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
 			this.Click(Chat + "MsgPanel/Input/Option/Btn_Send", "type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command, line);
 			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
