@@ -28,6 +28,9 @@ namespace GameServer
 		/// <summary>The last item id handed out to the role.</summary>
 		public ulong LastItemId;
 
+		/// <summary>The monster atlas's cards the role has (MonsterGuideInfo id): their level and kills.</summary>
+		public readonly SortedDictionary<uint, MonsterDataInfo> AtlasCards = new SortedDictionary<uint, MonsterDataInfo>();
+
 		/// <summary>Whether the bag a new role starts with was given.</summary>
 		public bool StartingBagGiven;
 	}

@@ -704,5 +704,66 @@ namespace GameServer
 			}
 			this.Send((ushort)CmdCompose.CmdCompose_ComposeRes, res);
 		}
+
+		/// <summary>The atlas card of the role (level 0, no kills, until it has one).</summary>
+		private MonsterDataInfo AtlasCard(uint cardId)
+		{
+			MonsterDataInfo card;
+			if (!this.State.AtlasCards.TryGetValue(cardId, out card))
+			{
+				card = new MonsterDataInfo();
+				card.monstercardId = cardId;
+				this.State.AtlasCards.Add(cardId, card);
+			}
+			return card;
+		}
+
+		/// <summary>The monster atlas at world entry: each card of the atlas's table with the role's level and kills, by map.</summary>
+		[AtWorldEntry]
+		private void SendAtlas()
+		{
+			CmdMonsterPokedexDataInfoNtf ntf = new CmdMonsterPokedexDataInfoNtf();
+			lock (this.State)
+			{
+				foreach (MonsterGuideInfo info in this.world.Table<MonsterGuideInfo>().Values)
+				{
+					MonsterMapInfo map = ntf.monsterata.Find((m) => m.mapid == (uint)info.MapID);
+					if (map == null)
+					{
+						map = new MonsterMapInfo();
+						map.mapid = (uint)info.MapID;
+						ntf.monsterata.Add(map);
+						MapDataInfo level = new MapDataInfo();
+						level.mapId = map.mapid;
+						ntf.mapdata.Add(level);
+					}
+					map.monsterata.Add(ProtoBuf.Serializer.DeepClone(this.AtlasCard((uint)info.id)));
+				}
+			}
+			this.Send((ushort)MonsterPokedex.ProtoDef.MonsterPokedexDataInfoNtf, ntf);
+		}
+
+		/// <summary>
+		/// An atlas card activated or raised a level, when the role has the kills the next level of the table
+		/// (MonsterGuideLvInfo, card * 100 + level) needs; the answer carries the card's level either way.
+		/// </summary>
+		[Answers((int)CmdEnum.MM_MonsterPokedexLevelUpReq)]
+		private void AtlasCardUp(CmdMonsterPokedexLevelUpReq req)
+		{
+			CmdMonsterPokedexLevelUpRes res = new CmdMonsterPokedexLevelUpRes();
+			lock (this.State)
+			{
+				MonsterDataInfo card = this.AtlasCard(req.monstercardId);
+				MonsterGuideLvInfo next;
+				if (this.world.Table<MonsterGuideLvInfo>().TryGetValue((int)(req.monstercardId * 100 + card.level + 1), out next) && card.killnum >= next.NeedNum)
+				{
+					card.level++;
+				}
+				res.monstercardId = card.monstercardId;
+				res.killnum = card.killnum;
+				res.level = card.level;
+			}
+			this.Send((ushort)MonsterPokedex.ProtoDef.MonsterPokedexLevelUpRes, res);
+		}
 	}
 }

@@ -113,6 +113,30 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void MonsterAtlasListsItsMapsCardsAndActivatesACard()
+		{
+			const string Atlas = "UIRoot/PanelRoot/UI_MonsterAltas/UI_Monster/";
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_7_Atlas");
+			string screen = this.game.Screen(Atlas + "Middle_MonsterList/GameObject/Grid/List01/Label_Name \"Forest Wolf\"");
+			Assert.Contains(Atlas + "Left_PagingList/PagingPanel/Grid/Item [button] \"Meadow Town\"", screen);
+			Assert.Contains(Atlas + "Right_Info/AltasInfo/Lab_Award/Label \"Meadow Town atlas Lv.1 reward\"", screen);
+
+			// The forest's page needs level 20: a tip, and its cards are not shown.
+			this.game.Do("click " + Atlas + "Left_PagingList/PagingPanel/Grid/Item(Clone)");
+			this.game.Screen("gmtipslabel(Clone) \"Opens at level 20.");
+
+			this.game.Do("click " + Atlas + "Middle_MonsterList/GameObject/Grid/List01");
+			this.game.Screen(Atlas + "Right_Info/Strengthen/Btn/Label \"Activate\"");
+			this.Click(Atlas + "Right_Info/Strengthen/Btn", null, "<- 7601 CmdMonsterPokedexLevelUpReq {monstercardId=1}", "-> 7602 CmdMonsterPokedexLevelUpRes {monstercardId=1, killnum=0, level=1}");
+			screen = this.game.Screen(Atlas + "Middle_MonsterList/GameObject/Grid/List01/Label_Lv \"Lv.1\"");
+			Assert.Contains(Atlas + "Right_Info/Strengthen/Label_Condition/Label_Num \"0/10\"", screen);
+			Assert.Contains(Atlas + "Right_Info/Strengthen/Label01 \"Activated\"", screen);
+			this.game.Do("click UIRoot/PanelRoot/UI_MonsterAltas/MainBG/BtnClose");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_7_Atlas");
+		}
+
+		[Fact]
 		public void SynthesisMakesAStoneFromTheBagsStones()
 		{
 			const string Synthesis = "UIRoot/PanelRoot/UISynthesis/Synthesis/";
