@@ -31,6 +31,11 @@ namespace GameServer
 		/// <summary>The monster atlas's cards the role has (MonsterGuideInfo id): their level and kills.</summary>
 		public readonly SortedDictionary<uint, MonsterDataInfo> AtlasCards = new SortedDictionary<uint, MonsterDataInfo>();
 
+		/// <summary>The god equipment collections (GodEquipInfo id): the pieces put in and the attributes activated; and the
+		/// collection last shown to the role.</summary>
+		public readonly Dictionary<int, DB.GodEquip> GodEquips = new Dictionary<int, DB.GodEquip>();
+		public int GodEquipShown;
+
 		/// <summary>Whether the bag a new role starts with was given.</summary>
 		public bool StartingBagGiven;
 	}

@@ -765,5 +765,126 @@ namespace GameServer
 			}
 			this.Send((ushort)MonsterPokedex.ProtoDef.MonsterPokedexLevelUpRes, res);
 		}
+
+		/// <summary>The role's god equipment collection (empty until something is put in).</summary>
+		private DB.GodEquip GodEquip(int id)
+		{
+			DB.GodEquip equip;
+			if (!this.State.GodEquips.TryGetValue(id, out equip))
+			{
+				equip = new DB.GodEquip();
+				this.State.GodEquips.Add(id, equip);
+			}
+			return equip;
+		}
+
+		/// <summary>The stars of a collection's pieces.</summary>
+		private static uint Stars(DB.GodEquip equip)
+		{
+			uint stars = 0;
+			foreach (GodEquipItem item in equip.equipItems)
+			{
+				stars += (uint)item.star;
+			}
+			return stars;
+		}
+
+		/// <summary>Each god equipment collection of the table, with the stars of the role's pieces in it.</summary>
+		[Answers((int)CmdGodEquip.CmdGodEquip_StatusReq)]
+		private void GodEquipStatus(CmdGodEquipStatusReq req)
+		{
+			CmdGodEquipStatusRes res = new CmdGodEquipStatusRes();
+			lock (this.State)
+			{
+				foreach (GodEquipInfo info in this.world.Table<GodEquipInfo>().Values)
+				{
+					GodEquipStatus status = new GodEquipStatus();
+					status.id = info.id;
+					status.starCount = Stars(this.GodEquip(info.id));
+					res.statusList.Add(status);
+				}
+			}
+			this.Send((ushort)CmdGodEquip.CmdGodEquip_StatusRes, res);
+		}
+
+		/// <summary>A god equipment collection shown: its pieces and attributes.</summary>
+		[Answers((int)CmdGodEquip.CmdGodEquip_DataReq)]
+		private void GodEquipData(CmdGodEquipDataReq req)
+		{
+			CmdGodEquipDataRes res = new CmdGodEquipDataRes();
+			lock (this.State)
+			{
+				this.State.GodEquipShown = req.id;
+				res.id = req.id;
+				res.godEquip = ProtoBuf.Serializer.DeepClone(this.GodEquip(req.id));
+			}
+			this.Send((ushort)CmdGodEquip.CmdGodEquip_DataRes, res);
+		}
+
+		/// <summary>A bag equipment put into a god equipment collection's place (a piece there before goes back to the bag).</summary>
+		[Answers((int)CmdGodEquip.CmdGodEquip_PutReq)]
+		private void GodEquipPut(CmdGodEquipPutReq req)
+		{
+			CmdGodEquipPutRes res = new CmdGodEquipPutRes();
+			Item taken;
+			lock (this.State)
+			{
+				Item item;
+				if (!this.State.Bag.TryGetValue((uint)req.itemPos, out item) || !this.world.Table<GodEquipInfo>().ContainsKey(req.id))
+				{
+					Console.WriteLine(this.tag + "    (nothing to put in from cell " + req.itemPos + ")");
+					return;
+				}
+				DB.GodEquip equip = this.GodEquip(req.id);
+				equip.equipItems.RemoveAll((i) => i.pos == req.dstPos);
+				GodEquipItem piece = new GodEquipItem();
+				piece.pos = req.dstPos;
+				piece.confId = (uint)item.infoId;
+				piece.star = 1;
+				equip.equipItems.Add(piece);
+				taken = TakeFrom(this.State.Bag, item, item.count);
+				res.id = req.id;
+				res.equipItem.AddRange(equip.equipItems);
+				res.starCount = Stars(equip);
+			}
+			this.SendItems(new List<Item> { taken }, false);
+			this.Send((ushort)CmdGodEquip.CmdGodEquip_PutRes, res);
+		}
+
+		/// <summary>
+		/// The attributes of the god equipment collection last shown activated (GodEquipActiveAttrInfo), for the material
+		/// its table row names (activeStuff, "item#count"); nothing when the bag holds too little of it.
+		/// </summary>
+		[Answers((int)CmdGodEquip.CmdGodEquip_ActAttrReq)]
+		private void GodEquipActivate(object req)
+		{
+			GodEquipInfo info;
+			string[] stuff;
+			int item;
+			uint count;
+			if (!this.world.Table<GodEquipInfo>().TryGetValue(this.State.GodEquipShown, out info) || (stuff = info.activeStuff.Split('#')).Length < 2
+				|| !int.TryParse(stuff[0], out item) || !uint.TryParse(stuff[1], out count) || !this.TakeItem(item, count))
+			{
+				Console.WriteLine(this.tag + "    (god equipment " + this.State.GodEquipShown + " cannot be activated)");
+				return;
+			}
+			CmdGodEquipActAttrUpdateNtf ntf = new CmdGodEquipActAttrUpdateNtf();
+			lock (this.State)
+			{
+				DB.GodEquip equip = this.GodEquip(info.id);
+				equip.actAttrs.Clear();
+				foreach (GodEquipActiveAttrInfo attr in this.world.Table<GodEquipActiveAttrInfo>().Values)
+				{
+					GodEquipActivateAttr active = new GodEquipActivateAttr();
+					active.type = attr.attrType;
+					active.attrId = attr.id;
+					active.attrVal = attr.minNormalStrengh;
+					equip.actAttrs.Add(active);
+				}
+				ntf.actAttrs.AddRange(equip.actAttrs);
+				ntf.actAttrMaxCount = 3;
+			}
+			this.Send((ushort)CmdGodEquip.CmdGodEquip_ActAttrUpdateNtf, ntf);
+		}
 	}
 }

@@ -137,6 +137,32 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void GodEquipmentCollectionTakesAPieceFromTheBag()
+		{
+			const string Collection = "UIRoot/PanelRoot/UIEquipCollection/";
+			this.Gm("additem 100601 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			this.game.Do("wait 0.6");
+			this.Click(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_9_Collect", null, "-> 8202 CmdGodEquipStatusRes {statusList=[{id=101", "-> 8204 CmdGodEquipDataRes");
+			string screen = this.game.Screen(Collection + "left/Label_EquipTitle \"Collection 1: Swordman\"");
+			Assert.Contains(Collection + "Right/CollectProperty/Property/Grid/Property1/Label01 \"1 pieces: Max HP +100\"", screen);
+			Assert.Contains(Collection + "left/equipment/SelectCollection/CollectionList/Grid/item0/Career1/Num \"0/30\"", screen);
+
+			// The helm's place lists the helm; OK before one is chosen shows a tip and sends nothing.
+			this.game.Do("click " + Collection + "left/equipment/Equip/UI_Icon_01");
+			Assert.DoesNotContain("UI_PutIn/LabelTips03", this.game.Screen(Collection + "UI_PutIn/UI_Btn_OK"));
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Collection + "UI_PutIn/UI_Btn_OK");
+			this.game.Screen("gmtipslabel(Clone) \"Choose a piece of equipment first.");
+			Assert.DoesNotContain("<- 8205", this.game.Server.Output.Substring(from));
+
+			this.game.Do("click " + Collection + "UI_PutIn/EquipList/Grid/item0");
+			this.Click(Collection + "UI_PutIn/UI_Btn_OK", null, "<- 8205 CmdGodEquipPutReq {id=101, itemPos=", "-> 8206 CmdGodEquipPutRes {equipItem=[{star=1, pos=0, confId=100601}], id=101, starCount=1}");
+			this.game.Screen(Collection + "left/equipment/SelectCollection/CollectionList/Grid/item0/Career1/Num \"1/30\"");
+			this.game.Do("click " + Collection + "bg/BtnClose");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_9_Collect");
+		}
+
+		[Fact]
 		public void SynthesisMakesAStoneFromTheBagsStones()
 		{
 			const string Synthesis = "UIRoot/PanelRoot/UISynthesis/Synthesis/";
