@@ -557,10 +557,14 @@ namespace MiracleEnumType
 		EquipStre = 5
 	}
 
+	/// <summary>
+	/// Numbers: the currency an exchange menu gets (ShowMenu(3) from a coin frame, 2 from the others), as the currency
+	/// ids of VirtualCurrencyType: coins 3, crystals 2.
+	/// </summary>
 	public enum UIChatGamballingFillType
 	{
-		MoneyBall = 0,
-		Diamond = 1
+		MoneyBall = 3,
+		Diamond = 2
 	}
 
 	/// <summary>
@@ -609,17 +613,16 @@ namespace MiracleEnumType
 	}
 
 	/// <summary>
-	/// Numbers: language text ids of the equipment tips (MiracleUIEquipInfo), kept apart from the other texts'
-	/// ids (data/tables/languageinfo.items.txt).
+	/// Numbers: LanguageInfo ids of the equipment tips' texts, apart from the ids the code names itself (1, 2, 3...).
 	/// </summary>
 	public enum FormatStringType
 	{
-		EquipPosError = 920400000,
-		EquipOccupationNotWear = 920400001,
-		EquipLevelNotWear = 920400002,
-		EquipPropertyNotWear = 920400003,
-		EquipItemLevel = 920400004,
-		RefineLab = 920400005
+		EquipPosError = 99000000,
+		EquipOccupationNotWear = 99000001,
+		EquipLevelNotWear = 99000002,
+		EquipPropertyNotWear = 99000003,
+		EquipItemLevel = 99000004,
+		RefineLab = 99000005
 	}
 
 	/// <summary>

@@ -15,6 +15,8 @@ namespace Program.Tests
 	{
 		const string Hud = "UIRoot/PanelRoot/GameUI/";
 		const string Chat = "UIRoot/PanelRoot/UI_Chat/povit/";
+		const string Info = "UIRoot/PanelRoot/UIPlayerInfo/";
+		const string Setups = "UIRoot/PanelRoot/UIBattleConfigure/";
 
 		readonly Game game;
 
@@ -33,6 +35,107 @@ namespace Program.Tests
 			this.game.Do("click " + Chat + "MsgPanel/Input/Option/Btn_Send");
 			this.game.Server.WaitFor(o => o.IndexOf(line, from, StringComparison.Ordinal) >= 0);
 			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
+		}
+
+		// Clicks the object at the path and waits until the server stand-in has printed each of the lines.
+		string ClickAndWaitServer(string path, params string[] lines)
+		{
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + path);
+			this.game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
+			return this.game.Server.Output.Substring(from);
+		}
+
+		// The character panel from the HUD's function list, on its role page.
+		void OpenCharacterPanel()
+		{
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
+			this.game.Screen(Info + "MainBG/Label \"Character\"");
+		}
+
+		[Fact]
+		public void CharacterPanelSpendsStatPointsAndRenamesABattleSetup()
+		{
+			this.Gm("level 30", "-> 501 CmdAttrBaseNtf");
+			this.OpenCharacterPanel();
+			string points = Info + "Charactor/Left/Pages/Point/";
+			this.game.Screen(points + "Stat0/Label \"0\"");
+			this.game.Do("click " + points + "Stat0/Btn_Add");
+			this.game.Do("click " + points + "Stat0/Btn_Add");
+			this.ClickAndWaitServer(points + "Btn_Confirm", "<- 503 CmdAttrAllocPointReq {stre=2, dext=0, cons=0, inte=0}", "-> 502 CmdAttrPkNtf {attr={stre=2,");
+			this.game.Screen(points + "Stat0/Label \"2\"");
+			this.game.Do("click " + Info + "MainBG/BtnClose");
+
+			this.game.Do("click " + Hud + "lefttop/UIHeadShow/HeadShowDeco01/UI_Configure");
+			this.game.Do("click " + Hud + "UICongfigureChoice/Btn/BtnCongfigure");
+			this.game.Screen(Setups + "PagingBtn/3/Label \"Locked\"");
+			this.game.Do("click " + Setups + "SetBtn/Btn_Name");
+			this.game.Do("type " + Setups + "ChangeName/Step01/UI_Name_Frame/Label_Tips Boss");
+			this.game.Do("click " + Setups + "ChangeName/Step01/UI_Btn_Create");
+			this.ClickAndWaitServer(Setups + "ChangeName/Step02/UI_Btn_OK", "-> 580 CmdAttrBattleConfigureChangeNameRes {index=1, name=\"Boss\"}");
+			this.game.Screen(Setups + "PagingBtn/1/Label \"Boss\"");
+			// The same name again: its tip, and nothing sent.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Setups + "SetBtn/Btn_Name");
+			this.game.Do("click " + Setups + "ChangeName/Step01/UI_Btn_Create");
+			this.game.Screen("gmtipslabel(Clone) \"That is its name already.");
+			Assert.DoesNotContain("<- 579", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Setups + "ChangeName/UI_BG/UI_Btn_Close");
+			this.game.Do("click " + Setups + "MainBG/BtnClose");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
+		}
+
+		[Fact]
+		public void TalentTreeBuysAPointSpendsItInABranchAndResetsThePage()
+		{
+			const string Tree = "UIRoot/PanelRoot/UITalentTree/";
+			this.Gm("level 30", "-> 501 CmdAttrBaseNtf");
+			this.Gm("exp 100", "-> 517 CmdAttrLevelExpNtf");
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_11_Talent");
+			this.game.Screen(Tree + "Talent/TalentMessage/Label_Career \"Class: Swordman\"");
+			// Nothing spent yet: the reset's tip, and nothing sent.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Tree + "Talent/TalentMessage/Btn_Reset");
+			this.game.Screen("gmtipslabel(Clone) \"No talent points are spent on this page.");
+			Assert.DoesNotContain("<- 8908", this.game.Server.Output.Substring(from));
+
+			this.game.Do("click " + Tree + "Talent/TalentMessage/Label_Last/Sprite");
+			this.ClickAndWaitServer(Tree + "TalentExchange/Btn_OK", "-> 8910 CmdTalentTalentPointNtf");
+			this.game.Do("click " + Tree + "TalentExchange/Btn_Cancel");
+			this.game.Screen(Tree + "Talent/TalentMessage/Label_Last \"Points left: 1\"");
+			this.game.Do("click " + Tree + "Talent/TalentTree1/List/Grid/11/ICON");
+			this.game.Screen(Tree + "TalentTips/Title/Label \"Keen Edge\"");
+			this.ClickAndWaitServer(Tree + "TalentTips/UI_Btn01", "-> 8906 CmdTalentOperateRes {point=1, talentclass=1, pointclass=1, unit={talentid=101, talentlvl=1}, page=1}");
+			this.game.Screen(Tree + "Talent/TalentTree1/Title/Label \"Blade : 1\"");
+			this.game.Screen(Tree + "Talent/TalentMessage/Label_Last \"Points left: 0\"");
+
+			this.game.Do("click " + Tree + "TalentTips/BtnClose");
+			this.game.Do("click " + Tree + "Talent/TalentMessage/Btn_Reset");
+			this.ClickAndWaitServer("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", "-> 8909 CmdTalentResetTalentPointRes");
+			this.game.Screen(Tree + "Talent/TalentMessage/Label_Select \"Points spent: 0\"");
+			this.game.Do("click " + Tree + "MainBG/BtnClose");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_11_Talent");
+		}
+
+		[Fact]
+		public void GetStrongerRatesTheRoleAgainstItsLevelAndLinksToTheHonourRank()
+		{
+			const string Stronger = "UIRoot/PanelRoot/UIStronger/";
+			this.Gm("level 30", "-> 501 CmdAttrBaseNtf");
+			this.game.Do("click " + Hud + "lefttop/UIHeadShow/BtnStrong");
+			this.game.Screen(Stronger + "MainBG/ChildBG/PersonalInfo/Recommend/Label_Num \"3000\"");
+			this.game.Screen(Stronger + "MainUI/LeftPanel/Table/UI_BtnToBeStronger0/Item/Label \"I want to be stronger\"");
+			string row = Stronger + "MainUI/RightPanel/Scroll View/Grid/uistrongitemexp/";
+			string screen = this.game.Screen(row + "Label_Name \"Honour rank\"");
+			Assert.Contains(row + "Label_Evaluation \"Far behind\"", screen);
+			this.game.Do("click " + row + "Btn_Go");
+			screen = this.game.Screen(Info + "Charactor/Title1/Btn_Promote");
+			Assert.DoesNotContain(Stronger, screen);
+			this.game.Do("click " + Info + "Charactor/Title1/Btn_Close");
+			this.game.Do("click " + Info + "MainBG/BtnClose");
+			this.game.Screen(Hud + "lefttop/UIHeadShow/BtnStrong");
 		}
 
 		[Fact]
