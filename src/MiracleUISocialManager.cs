@@ -170,6 +170,7 @@ public class MiracleUISocialManager : MonoBehaviour
         {
             m_toggles[i].Set(false, true);
         }
+        MiracleUIManager.Instance.HidePanel(MiracleEnumType.UIType.UISociality);
     }
 
     public void OpenSocialData()

@@ -5,7 +5,8 @@ namespace MiracleEnumType
 	/// which compiles only as the constant 0. UIPanel is UI: ResourceManager's paths have no case of its
 	/// own, and the prefabs loaded with it (UI_ServerFrame, UINumKeyBoard) are UI prefabs. So are UI_PREFAB
 	/// (UI_ChargeItem), SEVENACHIEVE (miracle7daysaimitem), UI_MessagePrefab (UISettingEvent) and PREFAB
-	/// (UI_ShopItem, UINumKeyBoard): the same path without a case of their own would name no prefab.
+	/// (UI_ShopItem, UINumKeyBoard), Common (UINumKeyBoard, UIFriend, UIAssistant) and UIPrefab (UIMail): the same path without a
+	/// case of their own would name no prefab.
 	/// </summary>
 	public enum TargetType
 	{
@@ -75,7 +76,7 @@ namespace MiracleEnumType
 		Prefab_common = 63,
 		BuildRes = 64,
 		UIRes = 65,
-		Common = 66,
+		Common = UI,
 		PreLoad = 67,
 		UIDynamicItem = 68,
 		UIGrid = 69,
@@ -100,7 +101,7 @@ namespace MiracleEnumType
 		UIItem = 88,
 		TEXT = 89,
 		DataTable = 90,
-		UIPrefab = 91,
+		UIPrefab = UI,
 		UI_MessagePrefab = UI,
 		UIGemPackageItem = 93,
 		GAMEOBJECT = 94,

@@ -1,6 +1,9 @@
-// Stand-in of the game's world and game servers: chat between the roles in the world.
+// Stand-in of the game's world and game servers: chat between the roles in the world; the role's mail (a welcome mail with
+// an attachment at its first mail list), read, its attachment taken into the bag, removed; friends (search, requests,
+// private messages) and the blacklist.
 using System;
 using System.Collections.Generic;
+using System.Text;
 using Proto;
 
 namespace GameServer
@@ -26,6 +29,398 @@ namespace GameServer
 					session.Send((ushort)Net.ProtoDef.ChatNtf, ntf);
 				}
 			}
+		}
+
+		// The welcome mail's attachment: item table id and count.
+		private const uint WelcomeItem = 2001, WelcomeCount = 3;
+		private static ulong lastMailId;
+
+		/// <summary>
+		/// The mail list the client asks for at login; a role's first list holds the welcome mail.
+		/// </summary>
+		[Answers((int)CmdMail.CmdMail_ListReq)]
+		private void MailList(CmdMailListReq req)
+		{
+			CmdMailListRes res = new CmdMailListRes();
+			lock (this.State)
+			{
+				if (!this.State.WelcomeMailSent)
+				{
+					this.State.WelcomeMailSent = true;
+					MailData mail = new MailData();
+					mail.mailId = System.Threading.Interlocked.Increment(ref lastMailId);
+					mail.createTime = World.Now();
+					mail.officialFlag = true;
+					mail.title = Encoding.UTF8.GetBytes("Welcome");
+					mail.content = Encoding.UTF8.GetBytes("Welcome to the world! Take these stones for your first steps.");
+					MailItem item = new MailItem();
+					item.infoId = WelcomeItem;
+					item.num = WelcomeCount;
+					mail.item.Add(item);
+					this.State.Mail.Add(mail);
+				}
+				foreach (MailData mail in this.State.Mail)
+				{
+					res.mail.Add(mail);
+					CmdMailStatus status = new CmdMailStatus();
+					status.mailId = mail.mailId;
+					status.readed = mail.read;
+					status.itemGot = mail.itemGot;
+					res.mailStatus.Add(status);
+				}
+			}
+			this.Send((ushort)CmdMail.CmdMail_ListRes, res);
+		}
+
+		private MailData MailOf(ulong mailId)
+		{
+			return this.State.Mail.Find((m) => m.mailId == mailId);
+		}
+
+		[Answers((int)CmdMail.CmdMail_ReadReq)]
+		private void MailRead(CmdMailReadReq req)
+		{
+			MailData mail;
+			lock (this.State)
+			{
+				mail = this.MailOf(req.mailId);
+				if (mail != null)
+				{
+					mail.read = true;
+				}
+			}
+			if (mail != null)
+			{
+				CmdMailReadRes res = new CmdMailReadRes();
+				res.mailId = req.mailId;
+				this.Send((ushort)CmdMail.CmdMail_ReadRes, res);
+			}
+		}
+
+		/// <summary>
+		/// The mail's attachment into the bag; nothing is taken when the bag has no room for it.
+		/// </summary>
+		[Answers((int)CmdMail.CmdMail_GetItemReq)]
+		private void MailGetItem(CmdMailGetItemReq req)
+		{
+			MailData mail;
+			lock (this.State)
+			{
+				mail = this.MailOf(req.mailId);
+				if (mail == null || mail.itemGot)
+				{
+					return;
+				}
+				foreach (MailItem item in mail.item)
+				{
+					if (!this.GiveItem((int)item.infoId, item.num))
+					{
+						return;
+					}
+				}
+				mail.itemGot = true;
+				mail.read = true;
+			}
+			CmdMailGetItemRes res = new CmdMailGetItemRes();
+			res.mailId = req.mailId;
+			this.Send((ushort)CmdMail.CmdMail_GetItemRes, res);
+		}
+
+		[Answers((int)CmdMail.CmdMail_RemoveReq)]
+		private void MailRemove(CmdMailRemoveReq req)
+		{
+			lock (this.State)
+			{
+				if (this.State.Mail.RemoveAll((m) => m.mailId == req.mailId) == 0)
+				{
+					return;
+				}
+			}
+			CmdMailRemoveNtf ntf = new CmdMailRemoveNtf();
+			ntf.mailId.Add(req.mailId);
+			this.Send((ushort)CmdMail.CmdMail_RemoveNtf, ntf);
+		}
+
+		/// <summary>
+		/// The role's friends, the requests it got and its blacklist, at world entry.
+		/// </summary>
+		[AtWorldEntry]
+		private void SendFriends()
+		{
+			CmdFriendDataNtf ntf = new CmdFriendDataNtf();
+			lock (this.State)
+			{
+				ntf.friendlist.AddRange(this.State.Friends);
+				foreach (ulong id in this.State.Friends)
+				{
+					RoleBase friend = this.world.RoleById(id);
+					if (friend != null)
+					{
+						ntf.listData.Add(this.world.FriendDataOf(friend));
+					}
+				}
+				foreach (ulong id in this.State.AskedBy)
+				{
+					RoleBase asker = this.world.RoleById(id);
+					if (asker != null)
+					{
+						ntf.request.Add(this.FriendRequestOf(asker));
+					}
+				}
+				foreach (ulong id in this.State.Blocked)
+				{
+					RoleBase blocked = this.world.RoleById(id);
+					if (blocked != null)
+					{
+						ntf.blacklist.Add(BlackListDataOf(blocked));
+					}
+				}
+			}
+			this.Send((ushort)CmdFriend.CmdFriend_DataNtf, ntf);
+		}
+
+		private FriendRequest FriendRequestOf(RoleBase role)
+		{
+			FriendRequest req = new FriendRequest();
+			req.roleId = role.roleId;
+			req.name = role.name;
+			req.level = role.level;
+			req.occupation = role.occupation;
+			req.headIcon = (int)role.headIcon;
+			return req;
+		}
+
+		private static BlackListData BlackListDataOf(RoleBase role)
+		{
+			BlackListData data = new BlackListData();
+			data.roleId = role.roleId;
+			data.name = role.name;
+			data.level = role.level;
+			data.occupation = role.occupation;
+			data.headIcon = (int)role.headIcon;
+			return data;
+		}
+
+		private RecommendRole RecommendOf(RoleBase role)
+		{
+			RecommendRole r = new RecommendRole();
+			r.roleId = role.roleId;
+			r.name = role.name;
+			r.level = role.level;
+			r.occupation = role.occupation;
+			r.headicon = (int)role.headIcon;
+			r.guildName = role.guildName;
+			RoleState other = this.world.StateOf(role);
+			lock (other)
+			{
+				r.hasReq = other.AskedBy.Contains(this.Role.roleId);
+			}
+			return r;
+		}
+
+		/// <summary>
+		/// Roles whose name holds the searched text (not the role itself).
+		/// </summary>
+		[Answers((int)CmdFriend.CmdFriend_QuerryRoleForAddReq)]
+		private void FriendSearch(CmdFriendQuerryRoleForAddReq req)
+		{
+			string text = req.content != null ? Encoding.UTF8.GetString(req.content).Trim() : "";
+			CmdFriendQuerryRoleForAddRes res = new CmdFriendQuerryRoleForAddRes();
+			foreach (RoleBase role in this.world.AllRoles())
+			{
+				if (role.roleId != this.Role.roleId && text.Length > 0 && role.name != null
+					&& Encoding.UTF8.GetString(role.name).IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0)
+				{
+					res.result.Add(this.RecommendOf(role));
+				}
+			}
+			this.Send((ushort)CmdFriend.CmdFriend_QuerryRoleForAddRes, res);
+		}
+
+		/// <summary>
+		/// Up to eight roles that are not the role's friends yet.
+		/// </summary>
+		[Answers((int)CmdFriend.CmdFriend_RecommendRoleReq)]
+		private void FriendRecommend(CmdFriendRecommendRoleReq req)
+		{
+			CmdFriendRecommendRoleRes res = new CmdFriendRecommendRoleRes();
+			foreach (RoleBase role in this.world.AllRoles())
+			{
+				bool friend;
+				lock (this.State)
+				{
+					friend = this.State.Friends.Contains(role.roleId);
+				}
+				if (role.roleId != this.Role.roleId && !friend && res.closRoles.Count < 8)
+				{
+					res.closRoles.Add(this.RecommendOf(role));
+				}
+			}
+			this.Send((ushort)CmdFriend.CmdFriend_RecommendRoleRes, res);
+		}
+
+		/// <summary>
+		/// A friend request: kept by the asked role (and pushed to it when it is in the world) until it answers.
+		/// </summary>
+		[Answers((int)CmdFriend.CmdFriend_AddReq)]
+		private void FriendAdd(CmdFriendAddReq req)
+		{
+			RoleBase target = this.world.RoleById(req.roleId);
+			if (target == null || target.roleId == this.Role.roleId)
+			{
+				return;
+			}
+			RoleState other = this.world.StateOf(target);
+			lock (other)
+			{
+				if (!other.AskedBy.Contains(this.Role.roleId) && !other.Friends.Contains(this.Role.roleId))
+				{
+					other.AskedBy.Add(this.Role.roleId);
+				}
+			}
+			CmdFriendAddRes res = new CmdFriendAddRes();
+			res.roleId = req.roleId;
+			this.Send((ushort)CmdFriend.CmdFriend_AddRes, res);
+			Session session = this.world.SessionOf(target.roleId);
+			if (session != null)
+			{
+				CmdFriendAddRequestNtf ntf = new CmdFriendAddRequestNtf();
+				ntf.req = this.FriendRequestOf(this.Role);
+				session.Send((ushort)CmdFriend.CmdFriend_AddRequestNtf, ntf);
+			}
+		}
+
+		/// <summary>
+		/// The role's answer to a friend request it got.
+		/// </summary>
+		[Answers((int)CmdFriend.CmdFriend_ActionAddReq)]
+		private void FriendAnswer(CmdFriendActionAddReq req)
+		{
+			RoleBase asker = this.world.RoleById(req.roleId);
+			lock (this.State)
+			{
+				if (!this.State.AskedBy.Remove(req.roleId))
+				{
+					return;
+				}
+			}
+			CmdFriendActionAddRes res = new CmdFriendActionAddRes();
+			res.roleId = req.roleId;
+			this.Send((ushort)CmdFriend.CmdFriend_ActionAddRes, res);
+			if (req.agree && asker != null)
+			{
+				this.world.MakeFriends(this.Role, asker);
+			}
+		}
+
+		[Answers((int)CmdFriend.CmdFriend_RemoveReq)]
+		private void FriendRemove(CmdFriendRemoveReq req)
+		{
+			lock (this.State)
+			{
+				if (!this.State.Friends.Remove(req.roleId))
+				{
+					return;
+				}
+			}
+			RoleBase other = this.world.RoleById(req.roleId);
+			if (other != null)
+			{
+				RoleState state = this.world.StateOf(other);
+				lock (state)
+				{
+					state.Friends.Remove(this.Role.roleId);
+				}
+			}
+			CmdFriendRemoveRes res = new CmdFriendRemoveRes();
+			res.roleId = req.roleId;
+			this.Send((ushort)CmdFriend.CmdFriend_RemoveRes, res);
+		}
+
+		/// <summary>
+		/// A private message: to the role it is written to (unless that role blocks the writer) and back to the writer.
+		/// </summary>
+		[Answers((int)CmdFriend.CmdFriend_ChatReq)]
+		private void FriendChat(CmdFriendChatReq req)
+		{
+			if (req.chat == null)
+			{
+				return;
+			}
+			req.chat.from = this.Role.roleId;
+			req.chat.time = World.Now();
+			CmdFriendChatNtf ntf = new CmdFriendChatNtf();
+			ntf.chat = req.chat;
+			this.Send((ushort)CmdFriend.CmdFriend_ChatNtf, ntf);
+			RoleBase target = this.world.RoleById(req.chat.to);
+			Session session = target != null ? this.world.SessionOf(target.roleId) : null;
+			bool blocked;
+			RoleState state = target != null ? this.world.StateOf(target) : null;
+			if (session != null)
+			{
+				lock (state)
+				{
+					blocked = state.Blocked.Contains(this.Role.roleId);
+				}
+				if (!blocked)
+				{
+					session.Send((ushort)CmdFriend.CmdFriend_ChatNtf, ntf);
+				}
+			}
+		}
+
+		/// <summary>
+		/// A chat with a role that is not a friend: the role joins the recent contacts, and the social panel opens on it.
+		/// </summary>
+		[Answers((int)CmdFriend.CmdFriend_DataReq)]
+		private void ChatWith(CmdFriendDataReq req)
+		{
+			RoleBase role = this.world.RoleById(req.roleId);
+			if (role == null)
+			{
+				return;
+			}
+			CmdFriendAddChatRoleNtf ntf = new CmdFriendAddChatRoleNtf();
+			ntf.role = this.world.FriendDataOf(role);
+			this.Send((ushort)CmdFriend.CmdFriend_AddChatRoleNtf, ntf);
+			CmdFriendDataRes res = new CmdFriendDataRes();
+			res.roleId = req.roleId;
+			this.Send((ushort)CmdFriend.CmdFriend_DataRes, res);
+		}
+
+		[Answers((int)CmdFriend.CmdBlackList_AddReq)]
+		private void Block(CmdBlackListAddReq req)
+		{
+			RoleBase target = this.world.RoleById(req.roleId);
+			if (target == null || target.roleId == this.Role.roleId)
+			{
+				return;
+			}
+			lock (this.State)
+			{
+				if (!this.State.Blocked.Contains(req.roleId))
+				{
+					this.State.Blocked.Add(req.roleId);
+				}
+			}
+			CmdBlackListAddRes res = new CmdBlackListAddRes();
+			res.blacklist = BlackListDataOf(target);
+			this.Send((ushort)CmdFriend.CmdBlackList_AddRes, res);
+		}
+
+		[Answers((int)CmdFriend.CmdBlackList_RemoveReq)]
+		private void Unblock(CmdBlackListRemoveReq req)
+		{
+			lock (this.State)
+			{
+				if (!this.State.Blocked.Remove(req.roleId))
+				{
+					return;
+				}
+			}
+			CmdBlackListRemoveRes res = new CmdBlackListRemoveRes();
+			res.roleId = req.roleId;
+			this.Send((ushort)CmdFriend.CmdBlackList_RemoveRes, res);
 		}
 
 		/// <summary>

@@ -1,6 +1,7 @@
 // Stand-in of the game's world and game servers: the roles of other players that the stand-in holds, and what they do,
 // typed into its standard input.
 using System;
+using System.Collections.Generic;
 using System.Text;
 using Proto;
 
@@ -14,6 +15,88 @@ namespace GameServer
 		public RoleBase RoleNamed(string name)
 		{
 			return this.AllRoles().Find((r) => r.name != null && Encoding.UTF8.GetString(r.name) == name);
+		}
+
+		public RoleBase RoleById(ulong roleId)
+		{
+			return this.AllRoles().Find((r) => r.roleId == roleId);
+		}
+
+		/// <summary>
+		/// The link of the role when it is in the world (null otherwise).
+		/// </summary>
+		public Session SessionOf(ulong roleId)
+		{
+			return this.InWorld().Find((s) => s.Role.roleId == roleId);
+		}
+
+		/// <summary>
+		/// The two roles become friends: each one's list holds the other, the request between them is answered, and each one
+		/// in the world gets the other as a new friend.
+		/// </summary>
+		public void MakeFriends(RoleBase a, RoleBase b)
+		{
+			foreach (RoleBase[] pair in new RoleBase[][] { new RoleBase[] { a, b }, new RoleBase[] { b, a } })
+			{
+				RoleState state = this.StateOf(pair[0]);
+				lock (state)
+				{
+					state.AskedBy.Remove(pair[1].roleId);
+					if (!state.Friends.Contains(pair[1].roleId))
+					{
+						state.Friends.Add(pair[1].roleId);
+					}
+				}
+				Session session = this.SessionOf(pair[0].roleId);
+				if (session != null)
+				{
+					CmdFriendAddNtf ntf = new CmdFriendAddNtf();
+					ntf.friend = this.FriendDataOf(pair[1]);
+					session.Send((ushort)CmdFriend.CmdFriend_AddNtf, ntf);
+				}
+			}
+		}
+
+		public FriendData FriendDataOf(RoleBase role)
+		{
+			FriendData data = new FriendData();
+			data.roleId = role.roleId;
+			data.name = role.name;
+			data.online = this.SessionOf(role.roleId) != null;
+			data.level = role.level;
+			data.occupation = role.occupation;
+			data.headIcon = (int)role.headIcon;
+			data.guildName = role.guildName;
+			return data;
+		}
+
+		/// <summary>
+		/// "accept NAME": that role says yes to the friend requests it got.
+		/// </summary>
+		[Typed("accept")]
+		private void Accept(string name)
+		{
+			RoleBase role = this.RoleNamed(name);
+			if (role == null)
+			{
+				Console.WriteLine("[console] accept: no role " + name);
+				return;
+			}
+			RoleState state = this.StateOf(role);
+			List<ulong> asked;
+			lock (state)
+			{
+				asked = new List<ulong>(state.AskedBy);
+			}
+			foreach (ulong id in asked)
+			{
+				RoleBase asker = this.RoleById(id);
+				if (asker != null)
+				{
+					this.MakeFriends(role, asker);
+					Console.WriteLine("[console] " + name + " and " + Encoding.UTF8.GetString(asker.name) + " are friends");
+				}
+			}
 		}
 
 		/// <summary>

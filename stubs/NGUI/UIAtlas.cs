@@ -7,10 +7,18 @@ public class UIAtlas : MonoBehaviour
 	[SerializeField] Material material;
 	[SerializeField] List<UISpriteData> mSprites = new List<UISpriteData>();
 
+	/// <summary>
+	/// The atlas's material; an atlas whose art is not shipped draws with a blank one.
+	/// </summary>
 	public Material spriteMaterial
 	{
 		get
 		{
+			if (material == null)
+			{
+				material = new Material((Shader)null);
+				material.name = name;
+			}
 			return material;
 		}
 		set

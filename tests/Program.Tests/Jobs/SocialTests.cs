@@ -50,6 +50,29 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void WelcomeMailIsReadItsAttachmentTakenIntoTheBagAndItIsDeleted()
+		{
+			const string Mails = Panels + "UISociality/Mails/";
+			// The mail list came at login; the mail tab shows the first mail, read by the stand-in when it is opened first.
+			this.game.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/Btn_Social");
+			this.game.Screen(Panels + "UISociality/PagingBtn/2");
+			this.game.Do("click " + Panels + "UISociality/PagingBtn/2");
+			this.game.Server.WaitFor(o => o.Contains("-> 1905 CmdMailReadRes {mailId="));
+			string screen = this.game.Screen(Mails + "MailTitle \"Welcome\"");
+			Assert.Contains(Mails + "Attach/Properties/LabContent \"Welcome to the world! Take these stones for your first steps.\"", screen);
+			Assert.Contains(Mails + "Attach/Item/UI_Item01/Label \"3\"", screen);
+			Assert.Contains(Mails + "MailList/Grid/uimail(Clone)/Label_LeftTime \"7 days left\"", screen);
+			string server = this.ClickAndWaitServer(Mails + "Attach/UI_GetBtn", "-> 1907 CmdMailGetItemRes");
+			Assert.Matches("-> 303 CmdItemUpdateNtf \\{item=\\[\\{pos=\\d+, itemId=\\d+, infoId=2001, count=\\d+", server);
+			this.game.Screen(Mails + "Attach/UI_GetBtn/Label \"Delete\"");
+			this.ClickAndWaitServer(Mails + "Attach/UI_GetBtn", "-> 1903 CmdMailRemoveNtf");
+			screen = this.game.Screen(Panels + "UISociality/PagingBtn/2");
+			Assert.DoesNotContain("uimail(Clone)", screen);
+			this.game.Do("click " + Panels + "UISociality/Sociality/BtnClose");
+			this.game.Screen("GameUI/rbottom/UI_BottomWindow/Btn_Social");
+		}
+
+		[Fact]
 		public void WorldChatPassesMessagesWithEmotionsBetweenRolesWhileVoiceIsUnavailable()
 		{
 			this.Player("Alice");

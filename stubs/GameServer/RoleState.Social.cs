@@ -1,0 +1,19 @@
+// Stand-in of the game's world and game servers: what it keeps of a role's social side: its mail, friends, the friend
+// requests it got and its blacklist.
+using System.Collections.Generic;
+using Proto;
+
+namespace GameServer
+{
+	public partial class RoleState
+	{
+		/// <summary>The role's mail, oldest first; the welcome mail is put in at its first mail list.</summary>
+		public readonly List<MailData> Mail = new List<MailData>();
+		public bool WelcomeMailSent;
+
+		/// <summary>The role's friends, the roles that asked to be its friends (not answered yet) and the roles it blocks.</summary>
+		public readonly List<ulong> Friends = new List<ulong>();
+		public readonly List<ulong> AskedBy = new List<ulong>();
+		public readonly List<ulong> Blocked = new List<ulong>();
+	}
+}
