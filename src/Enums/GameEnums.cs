@@ -473,7 +473,8 @@ public enum GoodType
 
 /// <summary>
 /// Numbers: GuildBuildingInfo ids, which the code also casts to this type: 1 is the main hall (the building panel's
-/// selectID 1), MiracleAllienceData.buildingID names 1 to 7; the rest in the order of the building panel's buttons.
+/// selectID 1); the upgrade panel lists 1, 2, 4, 5, 7 and 8 and hides 8 with the runes (the rune workshop); the rest in
+/// the order of the building panel's buttons.
 /// </summary>
 public enum GuildBuildingType
 {
@@ -482,14 +483,18 @@ public enum GuildBuildingType
 	GuildBuildingType_Shop = 3,
 	GuildBuildingType_WeaponMakingShop = 4,
 	GuildBuildingType_ArmorMakingShop = 5,
-	GuildBuildingType_Technology = 6,
-	GuildBuildingType_RuneShop = 7
+	GuildBuildingType_Technology = 7,
+	GuildBuildingType_RuneShop = 8
 }
 
+/// <summary>
+/// Numbers: GuildContribution ids, which the donate panel reads as this type: 3 is the diamond donation (its log and
+/// record, contrId 3), 2 the cyanite one.
+/// </summary>
 public enum GuildContrType
 {
-	GuildContrType_Diamond = 0,
-	GuildContrType_Cyanite = 1
+	GuildContrType_Diamond = 3,
+	GuildContrType_Cyanite = 2
 }
 
 /// <summary>

@@ -28,7 +28,8 @@ namespace MiracleEnumType
 		RING = 16,
 		GUI = 17,
 		ResourcesData = 18,
-		PANEL = 19,
+		// The guild's HUD panels (UIReceptionTest, UIAllianceReception, UIAllianceTerritoryReport), UI prefabs too.
+		PANEL = UI,
 		TEXTURE = 20,
 		UIIcon = 21,
 		WEAPON = 22,
@@ -42,9 +43,10 @@ namespace MiracleEnumType
 		Movie = 30,
 		Transformer = 31,
 		config = 32,
-		UIALLIENCE = 33,
+		// UIAllienceMonsterInvInstance and UILolandCityInstance, UI prefabs loaded onto the HUD.
+		UIALLIENCE = UI,
 		Panel = 34,
-		UILolandCityInstance = 35,
+		UILolandCityInstance = UI,
 		NONE = 36,
 		uEffect = 37,
 		UILabMsg = 38,
@@ -88,7 +90,8 @@ namespace MiracleEnumType
 		INSTANCE_PIC = 76,
 		DUNGEON_ICON = 77,
 		UI_TALENT = 78,
-		NGUI = 79,
+		// UI_AllianceDonateItem, UI_AllianceDonateRewardItem and UINumKeyBoard, UI prefabs.
+		NGUI = UI,
 		MODEL = 80,
 		MIRACLEMANAGER = 81,
 		HIGH_PRIORITY_UI = 82,

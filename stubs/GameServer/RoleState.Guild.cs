@@ -1,9 +1,27 @@
 // Stand-in of the game's world and game servers: what it keeps of a role's guild (the guild itself is in World.Guild.cs).
+using System.Collections.Generic;
+using Proto;
+
 namespace GameServer
 {
 	public partial class RoleState
 	{
 		/// <summary>The uid of the role's guild, 0 without one.</summary>
 		public ulong GuildUid = 0;
+
+		/// <summary>The role's guild contribution, to spend.</summary>
+		public uint GuildContribution = 0;
+
+		/// <summary>The day's donations of each kind (GuildContribution id).</summary>
+		public readonly Dictionary<uint, GuildContributionInfo> GuildDonations = new Dictionary<uint, GuildContributionInfo>();
+
+		/// <summary>The funds the role's donations added today, the day it counts, and the prizes taken of it (a bit each).</summary>
+		public uint GuildDonatedToday = 0;
+		public uint GuildDonatedDay = 0;
+		public uint GuildPrizeFlags = 0;
+
+		/// <summary>The guild bonus the role's donations earned it, not yet taken; the offline-exp times it took.</summary>
+		public int GuildBonus = 0;
+		public uint GuildOffExpTaken = 0;
 	}
 }

@@ -14,7 +14,7 @@ namespace GameServer
 		private const int GuildMember = 100;
 		private const int GuildLeader = 400;
 		// The operations the client sends as CmdGuildOperateReq.optType (GuildOperateType and the literal ones).
-		private const int GuildRename = 1, GuildNotice = 2, GuildLimitFlag = 3, GuildApprove = 8, GuildPublishNotice = 17;
+		private const int GuildRename = 1, GuildNotice = 2, GuildLimitFlag = 3, GuildApprove = 8, GuildBuildingLevelUp = 13, GuildPublishNotice = 17;
 
 		private Guild MyGuild
 		{
@@ -80,6 +80,228 @@ namespace GameServer
 			job.roleId = this.Role.roleId;
 			job.guildJob = (uint)guild.Member(this.Role.roleId).position;
 			this.Send((ushort)CmdAttr.CmdAttr_RoleGuildJobNtf, job);
+			CmdGuildBuildingDataNtf buildings = new CmdGuildBuildingDataNtf();
+			foreach (int type in guild.Buildings.Keys)
+			{
+				buildings.buildings.Add(Building(guild, type));
+			}
+			this.Send((ushort)Net.ProtoDef.AllenceBuildingDataNtf, buildings);
+			CmdGuildContriRecNtf records = new CmdGuildContriRecNtf();
+			records.contriList.AddRange(guild.Donations);
+			this.Send((ushort)CmdGuild.CmdGuild_ContriRecNtf, records);
+			this.SendContribution(true);
+			this.SendDonationPrizes();
+		}
+
+		private const uint Day = 24 * 3600;
+
+		private void SendContribution(bool first)
+		{
+			CmdGuildContributeDataNtf data = new CmdGuildContributeDataNtf();
+			data.curContribution = this.State.GuildContribution;
+			data.contrInfo.AddRange(this.State.GuildDonations.Values);
+			data.first = first;
+			this.Send((ushort)CmdGuild.CmdGuild_ContributeDataNtf, data);
+		}
+
+		/// <summary>The funds the role's donations added today and the day's prizes it took.</summary>
+		private void SendDonationPrizes()
+		{
+			this.GuildNewDay();
+			CmdGuildContriPrizeDataNtf prizes = new CmdGuildContriPrizeDataNtf();
+			prizes.curAddMoney = this.State.GuildDonatedToday;
+			prizes.lastPrizeRefreshTime = World.Now();
+			prizes.lastPrizeGainTime = World.Now();
+			prizes.prizeGainFlag = this.State.GuildPrizeFlags;
+			this.Send((ushort)CmdGuild.CmdGuild_ContriPrizeDataNtf, prizes);
+		}
+
+		/// <summary>A new day (UTC, as the client counts) starts the day's donation score and prizes anew.</summary>
+		private void GuildNewDay()
+		{
+			if (this.State.GuildDonatedDay != World.Now() / Day)
+			{
+				this.State.GuildDonatedDay = World.Now() / Day;
+				this.State.GuildDonatedToday = 0;
+				this.State.GuildPrizeFlags = 0;
+			}
+		}
+
+		/// <summary>
+		/// A donation (GuildContribution id 2 cyanite, 3 diamonds): the day's n-th one costs what GuildContriCountInfo n says;
+		/// it adds to the guild's funds, prestige and bonus and to the donor's contribution, and goes into the guild's record.
+		/// </summary>
+		[Answers((int)CmdGuild.CmdGuild_ContributeReq)]
+		private void GuildContribute(CmdGuildContributeReq req)
+		{
+			Guild guild = this.MyGuild;
+			GuildContribution kind;
+			if (guild == null || !this.world.Table<GuildContribution>().TryGetValue((int)req.conID, out kind))
+			{
+				return;
+			}
+			GuildContributionInfo done;
+			if (!this.State.GuildDonations.TryGetValue(req.conID, out done) || done.lastRefreshTime / Day != World.Now() / Day)
+			{
+				done = new GuildContributionInfo();
+				done.contrId = req.conID;
+				this.State.GuildDonations[req.conID] = done;
+			}
+			GuildContriCountInfo price;
+			if (done.curCount >= kind.dailyCount || !this.world.Table<GuildContriCountInfo>().TryGetValue((int)done.curCount + 1, out price)
+				|| !this.ChangeMoney(req.conID == 3 ? 1 : 2, -(req.conID == 3 ? price.conDimond : price.conCyanite)))
+			{
+				return;
+			}
+			done.curCount++;
+			done.lastRefreshTime = World.Now();
+			this.State.GuildContribution += (uint)kind.gainContribution;
+			GuildMemberInfo member = guild.Member(this.Role.roleId);
+			member.curContribution += kind.gainContribution;
+			member.totalContribution += kind.gainContribution;
+			guild.Info.money += kind.addMoney;
+			guild.Info.prestige += kind.addPrestige;
+			guild.Info.bonus += kind.addBonus;
+			this.State.GuildBonus += kind.addBonus;
+			GuildContriRecInfo record = new GuildContriRecInfo();
+			record.contriTime = World.Now();
+			record.roleName = this.Role.name;
+			record.contrId = req.conID;
+			record.addMoney = (uint)kind.addMoney;
+			record.contrNum = 1;
+			guild.Donations.Insert(0, record);
+			this.GuildNewDay();
+			this.State.GuildDonatedToday += (uint)kind.addMoney;
+			this.SendContribution(false);
+			this.SendDonationPrizes();
+			CmdGuildContriRecAddNtf add = new CmdGuildContriRecAddNtf();
+			add.contri = record;
+			this.SendToGuild(guild, (ushort)CmdGuild.CmdGuild_ContriRecAddNtf, add);
+			this.GuildChanged(guild, null);
+			this.GuildWelfare();
+			CmdGuildContributeSucRes res = new CmdGuildContributeSucRes();
+			res.conID = req.conID;
+			res.count = 1;
+			this.Send((ushort)CmdGuild.CmdGuild_ContributeSucRes, res);
+		}
+
+		/// <summary>A prize of the day's donations (GuildMoneyStoreInfo.dailyDonate "score$item#count$...|..."), once its score is reached.</summary>
+		[Answers((int)CmdGuild.CmdGuild_ContriPrizeGainReq)]
+		private void GuildContriPrizeGain(CmdGuildContriPrizeGainReq req)
+		{
+			GuildMoneyStoreInfo store;
+			if (this.MyGuild == null || !this.world.Table<GuildMoneyStoreInfo>().TryGetValue(this.GuildBuildingLevel(this.MyGuild, 2), out store))
+			{
+				return;
+			}
+			string[] prizes = store.dailyDonate.Split('|');
+			if (req.index >= prizes.Length || (this.State.GuildPrizeFlags & (1u << (int)req.index)) != 0)
+			{
+				return;
+			}
+			string[] parts = prizes[req.index].Split('$');
+			if (this.State.GuildDonatedToday < uint.Parse(parts[0]))
+			{
+				return;
+			}
+			for (int i = 1; i < parts.Length; i++)
+			{
+				string[] item = parts[i].Split('#');
+				this.GiveItem(int.Parse(item[0]), uint.Parse(item[1]));
+			}
+			this.State.GuildPrizeFlags |= 1u << (int)req.index;
+			this.SendDonationPrizes();
+			CmdGuildContriPrizeGainRes res = new CmdGuildContriPrizeGainRes();
+			res.index = req.index;
+			this.Send((ushort)CmdGuild.CmdGuild_ContriPrizeGainRes, res);
+		}
+
+		/// <summary>The guild's welfare for the role: the bonus its donations earned, the offline-exp times it took.</summary>
+		[Answers((int)CmdGuildWelfare.CmdGuildWelfare_DataReq)]
+		private void GuildWelfare()
+		{
+			CmdGuildWelfareDataRes res = new CmdGuildWelfareDataRes();
+			res.myBonus = this.State.GuildBonus;
+			res.remainBonus = this.MyGuild == null ? 0 : this.MyGuild.Info.bonus;
+			res.nextGiftRefreshTime = (World.Now() / Day + 1) * Day;
+			res.offExpGainCount = this.State.GuildOffExpTaken;
+			this.Send((ushort)CmdGuildWelfare.CmdGuildWelfare_DataRes, res);
+		}
+
+		/// <summary>The role's bonus, paid in coin.</summary>
+		[Answers((int)CmdGuildWelfare.CmdGuildWelfare_GetBonusReq)]
+		private void GuildWelfareBonus()
+		{
+			if (this.MyGuild == null || this.State.GuildBonus <= 0)
+			{
+				return;
+			}
+			this.ChangeMoney(3, this.State.GuildBonus);
+			this.MyGuild.Info.bonus = Math.Max(0, this.MyGuild.Info.bonus - this.State.GuildBonus);
+			this.State.GuildBonus = 0;
+			CmdGuildWelfareGetBonusRes res = new CmdGuildWelfareGetBonusRes();
+			res.bonus = 0;
+			this.Send((ushort)CmdGuildWelfare.CmdGuildWelfare_GetBonusRes, res);
+			this.GuildChanged(this.MyGuild, null);
+		}
+
+		/// <summary>A time of the guild's offline exp, counted.</summary>
+		[Answers((int)CmdGuildWelfare.CmdGuildWelfare_GetOffExpTimReq)]
+		private void GuildWelfareOffExp()
+		{
+			if (this.MyGuild == null)
+			{
+				return;
+			}
+			this.State.GuildOffExpTaken++;
+			CmdGuildWelfareGetOffExpTimRes res = new CmdGuildWelfareGetOffExpTimRes();
+			res.offExpGainCount = this.State.GuildOffExpTaken;
+			res.lastOffExpTimeGainTime = World.Now();
+			this.Send((ushort)CmdGuildWelfare.CmdGuildWelfare_GetOffExpTimRes, res);
+		}
+
+		/// <summary>The level of the guild's building (GuildBuildingType).</summary>
+		private int GuildBuildingLevel(Guild guild, int building)
+		{
+			int level;
+			return guild.Buildings.TryGetValue(building, out level) ? level : 1;
+		}
+
+		private static GuildBuilding Building(Guild guild, int type)
+		{
+			GuildBuilding building = new GuildBuilding();
+			building.type = type;
+			building.level = guild.Buildings[type];
+			return building;
+		}
+
+		/// <summary>
+		/// A building's next level (operation 13), paid from the guild's funds as GuildBuildingInfo says, when the guild's
+		/// level allows it; the main hall's level is the guild's.
+		/// </summary>
+		private void GuildBuildingUp(Guild guild, int type)
+		{
+			GuildBuildingInfo info;
+			if (!guild.Buildings.ContainsKey(type) || !this.world.Table<GuildBuildingInfo>().TryGetValue(type, out info) || guild.Buildings[type] >= info.maxLevel)
+			{
+				return;
+			}
+			int level = guild.Buildings[type];
+			int cost = int.Parse(info.growUpNeedMoney.Split('#')[level - 1]);
+			if (guild.Info.money < cost || guild.Info.level < int.Parse(info.growUpNeedLevel.Split('#')[level - 1]))
+			{
+				return;
+			}
+			guild.Info.money -= cost;
+			guild.Buildings[type] = level + 1;
+			if (type == 1)
+			{
+				guild.Info.level = level + 1;
+			}
+			this.GuildChanged(guild, null);
+			CmdGuildBuildingDataUpdateNtf update = new CmdGuildBuildingDataUpdateNtf();
+			update.build = Building(guild, type);
+			this.SendToGuild(guild, (ushort)Net.ProtoDef.AllenceBuildingDataUpdateNtf, update);
 		}
 
 		/// <summary>The guild's info again to each member in the world, and the new event of its log.</summary>
@@ -316,6 +538,9 @@ namespace GameServer
 					break;
 				case GuildApprove:
 					this.AnswerRequest(req.targetId, req.intVal == 1);
+					break;
+				case GuildBuildingLevelUp:
+					this.GuildBuildingUp(guild, (int)req.intVal);
 					break;
 				case (int)GuildOperateType.GuildOperateType_adjust:
 					GuildMemberInfo target = guild.Member(req.targetId);

@@ -13,6 +13,13 @@ namespace GameServer
 		public readonly List<GuildMemberInfo> Members = new List<GuildMemberInfo>();
 		public readonly List<GuildRequestJoinInfo> Requests = new List<GuildRequestJoinInfo>();
 		public readonly List<GuildEventInfo> Events = new List<GuildEventInfo>();
+		public readonly List<GuildContriRecInfo> Donations = new List<GuildContriRecInfo>();
+
+		/// <summary>The level of each building (GuildBuildingType; the main hall's is the guild's level).</summary>
+		public readonly SortedDictionary<int, int> Buildings = new SortedDictionary<int, int>
+		{
+			{ 1, 1 }, { 2, 1 }, { 3, 1 }, { 4, 1 }, { 5, 1 }, { 7, 1 }, { 8, 1 },
+		};
 
 		public GuildSmpInfo Summary()
 		{

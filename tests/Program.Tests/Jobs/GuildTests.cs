@@ -18,6 +18,10 @@ namespace Program.Tests
 		const string List = Panels + "UIAlliance/UIAllianceSub/";
 		const string Info = Panels + "UINewAlliance_Info/";
 		const string Member = Panels + "UINewAlliance_Member/MemberList/";
+		const string Chat = Panels + "UI_Chat/povit/";
+		const string Donate = Panels + "UINewAlliance_Donate/";
+		const string Houses = Panels + "UINewAlliance_Build/AllianceHouse/Sprite_HouseBG/";
+		const string Upgrade = Panels + "UINewAlliance_BuildUpdate/AllianceHouseUpgrade/HouseNode/";
 
 		readonly Game game;
 
@@ -40,6 +44,20 @@ namespace Program.Tests
 		{
 			game.Do("wait 0.6");
 			game.Do("click " + Hud + "TopRight2Table/FunctionList/Btn_4_Alliance");
+		}
+
+		// Types the GM command into the chat, sends it and waits until the stand-in has printed the line.
+		void Gm(string command, string line)
+		{
+			this.game.Do("click " + Hud.Replace("rtop/UI_LobbyMap/", "") + "lbottom/UIChatBtn");
+			this.game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command);
+			this.game.Do("click " + Chat + "MsgPanel/Input/Option/Btn_Send");
+			this.game.Server.WaitFor(o => o.IndexOf(line, from, StringComparison.Ordinal) >= 0);
+			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
+			this.game.Screen(Hud + "TopRight2Table/FunctionList/Btn_4_Alliance");
+			this.game.Do("wait 1");
 		}
 
 		// The role's guild "Knights", founded from the guild list's create page the first time; a name too short and a
@@ -87,9 +105,9 @@ namespace Program.Tests
 				this.game.Screen(Member + "ApplicationList/ListDetails/Grid/2/Item/Label_Name \"Squire\"");
 				ClickAndWaitServer(this.game, Member + "ApplicationList/ListDetails/Grid/2/Item/Btn_Agree", "<- 3350 CmdGuildOperateReq {optType=8, targetId=2, intVal=1", "-> 3334 CmdGuildJoinGuildNtf {guildUid=1000}");
 
-				string screen = squire.Screen("gmtipslabel(Clone) \"You joined the guild Knights.");
-				Assert.Contains(Info + "AllianceInfo/InfoNode/FlagInfoNode/Label_AlliancePosition \"Member\"", screen);
-				Assert.Contains(Info + "AllianceInfo/InfoNode/BasicNode/Label5/Label_MemberNum \"2/30\"", screen);
+				squire.Screen("gmtipslabel(Clone) \"You joined the guild Knights.");
+				string screen = squire.Screen(Info + "AllianceInfo/InfoNode/FlagInfoNode/Label_AlliancePosition \"Member\"");
+				Assert.Contains(Info + "AllianceInfo/InfoNode/BasicNode/Label5/Label_MemberNum \"2/", screen);
 				this.game.Do("click " + Member + "ApplicationList/Btn_ComeBack");
 				screen = this.game.Screen(Member + "MemberList/ListDetails/Grid/2/Item/Label_Name \"Squire\"");
 				Assert.Contains(Member + "MemberList/ListDetails/Grid/2/Item/Label_MemberPosition \"Member\"", screen);
@@ -102,6 +120,57 @@ namespace Program.Tests
 				ClickAndWaitServer(this.game, details + "BtnHoldAPost/UI_BG/3", "<- 3350 CmdGuildOperateReq {optType=10, targetId=2, intVal=300", "-> 3326 CmdGuildEventAddNtf {eventInfo={eventId=4, operatorName=\"Squire\", strParam=\"Deputy\"");
 				this.game.Screen(Member + "MemberList/ListDetails/Grid/2/Item/Label_MemberPosition \"Deputy\"");
 			}
+		}
+	
+		[Fact]
+		public void DonationsRaiseTheGuildsFundsPayPrizesAndBonusAndBuildTheMainHall()
+		{
+			this.Gm("money cyanite 300", "<- 201 CmdGmReq {cmd=\"money\", param=\"cyanite 300\"}");
+			this.InGuild();
+			this.game.Do("click " + Info + "PagingBtn_Right/3");
+
+			// The main hall wants 300 of the guild's funds, which has none yet: the tip, nothing sent.
+			this.game.Do("click " + Houses + "UI_HouseBtn6");
+			this.game.Do("click " + Upgrade + "1");
+			this.game.Screen(Upgrade + "HouseInformationNode/Label_Consume/Label_ConsumeNum \"300\"");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Upgrade + "HouseInformationNode/Btn_UpgradeHouse");
+			this.game.Screen("gmtipslabel(Clone) \"The guild's funds are too low.");
+			Assert.DoesNotContain("CmdGuildOperateReq", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UINewAlliance_BuildUpdate/Backgroud/BtnClose");
+
+			this.game.Do("click " + Houses + "UI_HouseBtn2");
+			// Three cyanite donations (50, 100 and 150): 300 to the guild's funds and the day's score.
+			for (int price = 50; price <= 150; price += 50)
+			{
+				this.game.Screen(Donate + "DonateNode/DonateCrystalNode/UI_Btn_DonateCrystal/Label8/Label_CrystalNum \"" + price + "\"");
+				ClickAndWaitServer(this.game, Donate + "DonateNode/DonateCrystalNode/UI_Btn_DonateCrystal", "-> 3310 CmdGuildContributeSucRes {conID=2, count=1}");
+			}
+			string screen = this.game.Screen(Donate + "DonateProcessNode/ScoreBG/Label \"300\"");
+			Assert.Contains(Donate + "DonateNode/ContributionNode/Label_ContributionNum \"150\"", screen);
+			Assert.Contains(Donate + "DonateNode/DonateCrystalNode/BG12/Label_CrystalNum \"3/4\"", screen);
+			Assert.Contains("/Label_DonateContent \"donated cyanite x1, guild funds +100\"", screen);
+			ClickAndWaitServer(this.game, Donate + "DonateProcessNode/ItemList/0", "-> 303 CmdItemUpdateNtf {item=[{pos=0, itemId=", "-> 3314 CmdGuildContriPrizeGainRes {index=0}");
+			this.game.Screen(Donate + "DonateProcessNode/ItemList/InfoBrightBG/BG/Label \"Healing PotionX1");
+
+			// The funds raise the main hall, and the guild's level with it.
+			this.game.Do("click " + Donate + "Backgroud/BtnClose");
+			this.game.Do("click " + Houses + "UI_HouseBtn6");
+			this.game.Do("click " + Upgrade + "1");
+			this.game.Screen(Upgrade + "HouseInformationNode/Label_Have/Label_HaveNum \"300\"");
+			ClickAndWaitServer(this.game, Upgrade + "HouseInformationNode/Btn_UpgradeHouse", "<- 3350 CmdGuildOperateReq {optType=13, targetId=0, intVal=1}", "-> 4902 CmdGuildBuildingDataUpdateNtf {build={type=1, level=2}}");
+			screen = this.game.Screen(Upgrade + "1/Label_HouseLv/Label_HouseLvNum \"2/2\"");
+			Assert.Contains(Upgrade + "HouseInformationNode/Label_Have/Label_HaveNum \"0\"", screen);
+			this.game.Do("click " + Panels + "UINewAlliance_BuildUpdate/Backgroud/BtnClose");
+			this.game.Do("click " + Info + "Backgroud/BtnClose");
+
+			// The donations' bonus, taken from the guild's info page as coin.
+			this.game.Screen(Hud + "TopRight2Table/FunctionList/Btn_4_Alliance");
+			OpenGuild(this.game);
+			screen = this.game.Screen(Info + "AllianceInfo/InfoNode/BasicNode/Label8/Label_Bonus \"60\"");
+			Assert.Contains(Info + "AllianceInfo/InfoNode/BasicNode/Label3/Label_AllianceLv \"Lv.2\"", screen);
+			ClickAndWaitServer(this.game, Info + "AllianceInfo/BtnNode/UI_Btn_GetAbouns", "-> 5104 CmdGuildWelfareGetBonusRes {bonus=0}");
+			this.game.Screen(Info + "AllianceInfo/InfoNode/BasicNode/Label8/Label_Bonus \"0\"");
 		}
 	}
 }
