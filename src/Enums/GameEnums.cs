@@ -315,7 +315,8 @@ public enum EnumSkillType
 /// <summary>
 /// Numbers: item position ids of EquipBaseInfo.position: ToolHelper.5 switches list them in this order;
 /// position 3 is two-handed ("position == 3 ? 2 : 1"), and 1, 2, 3, 11 are the weapon slots placed flat
-/// on the ground.
+/// on the ground. EquipPos_Shining, the wing, is no item position: the bag shows the wing in the body cell of
+/// BodyPosition_Wing (10).
 /// </summary>
 public enum EquipPos
 {
@@ -332,7 +333,7 @@ public enum EquipPos
 	EquipPos_Neck = 9,
 	EquipPos_HandLeftToRight = 12,
 	EquipPos_HandRightToLeft = 13,
-	EquipPos_Shining = 14
+	EquipPos_Shining = 10
 }
 
 /// <summary>
@@ -1174,9 +1175,12 @@ public enum SurfaceRelative
 	Relative_Survive_Together = 2
 }
 
+/// <summary>
+/// Numbers: CmdTalentOperateReq.type as MiracleUITalentTreeControl sends it: 1 adds a level (2 takes one).
+/// </summary>
 public enum TalentOpType
 {
-	eTOT_Plus = 0
+	eTOT_Plus = 1
 }
 
 /// <summary>
@@ -1308,22 +1312,26 @@ public enum WelfareIndex
 	SERVER_ACTIVITY = 0
 }
 
+/// <summary>
+/// Numbers: the rank ids MiracleUILeadBroad.ShowLeadBroad requests for each page; the reply's rankType is
+/// read back as this type.
+/// </summary>
 public enum WorldRankType
 {
-	WorldRankType_RoleLevel = 0,
-	WorldRankType_RolePower = 1,
-	WorldRankType_ArenaRank = 2,
-	WorldRankType_PetScore = 3,
-	WorldRankType_GuildPower = 4,
-	WorldRankType_WingLevel = 5,
-	WorldRankType_HorseScore = 6,
-	WorldRankType_RoleAchievement = 7,
-	WorldRankType_RoleHonor = 8,
-	WorldRankType_RoleClimbTower = 9,
-	WorldRankType_RoleEloRank = 10,
-	WorldRankType_HolyVessel = 11,
-	WorldRankType_RoleTrainLayer = 12,
-	WorldRankType_RoleCharm = 13
+	WorldRankType_RoleLevel = 1,
+	WorldRankType_RolePower = 2,
+	WorldRankType_ArenaRank = 301,
+	WorldRankType_PetScore = 101,
+	WorldRankType_GuildPower = 201,
+	WorldRankType_WingLevel = 401,
+	WorldRankType_HorseScore = 501,
+	WorldRankType_RoleAchievement = 4,
+	WorldRankType_RoleHonor = 3,
+	WorldRankType_RoleClimbTower = 5,
+	WorldRankType_RoleEloRank = 6,
+	WorldRankType_HolyVessel = 7,
+	WorldRankType_RoleTrainLayer = 9,
+	WorldRankType_RoleCharm = 8
 }
 
 public enum ePictureQuality
