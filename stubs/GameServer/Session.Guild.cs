@@ -260,6 +260,46 @@ namespace GameServer
 			this.Send((ushort)CmdGuildWelfare.CmdGuildWelfare_GetOffExpTimRes, res);
 		}
 
+		/// <summary>The guild's guard-home task (J39).</summary>
+		[Answers((int)CmdGuildGuardHome.CmdGuildGuardHome_DataReq)]
+		private void GuildGuardHome()
+		{
+			CmdGuildGuardHomeDataRes res = new CmdGuildGuardHomeDataRes();
+			res.data = this.MyGuild == null ? new GuildGuardHomeData() : this.MyGuild.GuardHome;
+			this.Send((ushort)CmdGuildGuardHome.CmdGuildGuardHome_DataRes, res);
+		}
+
+		/// <summary>The guard home opened by its leader or a deputy: the task starts now.</summary>
+		[Answers((int)CmdGuildGuardHome.CmdGuildGuardHome_StartReq)]
+		private void GuildGuardHomeStart()
+		{
+			Guild guild = this.MyGuild;
+			if (guild == null)
+			{
+				return;
+			}
+			guild.GuardHome.lastStartTime = World.Now();
+			CmdGuildGuardHomeStartRes res = new CmdGuildGuardHomeStartRes();
+			res.data = guild.GuardHome;
+			this.SendToGuild(guild, (ushort)CmdGuildGuardHome.CmdGuildGuardHome_StartRes, res);
+		}
+
+		/// <summary>A new target for the guard home, one more star, paid from the guild's funds (constant 156).</summary>
+		[Answers((int)CmdGuildGuardHome.CmdGuildGuardHome_RefreshReq)]
+		private void GuildGuardHomeRefresh()
+		{
+			Guild guild = this.MyGuild;
+			if (guild == null)
+			{
+				return;
+			}
+			guild.GuardHome.refreshTimes++;
+			guild.GuardHome.totalStar = Math.Min(5, guild.GuardHome.totalStar + 1);
+			CmdGuildGuardHomeRefreshRes res = new CmdGuildGuardHomeRefreshRes();
+			res.data = guild.GuardHome;
+			this.SendToGuild(guild, (ushort)CmdGuildGuardHome.CmdGuildGuardHome_RefreshRes, res);
+		}
+
 		/// <summary>The level of the guild's building (GuildBuildingType).</summary>
 		private int GuildBuildingLevel(Guild guild, int building)
 		{

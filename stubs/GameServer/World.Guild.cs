@@ -15,6 +15,9 @@ namespace GameServer
 		public readonly List<GuildEventInfo> Events = new List<GuildEventInfo>();
 		public readonly List<GuildContriRecInfo> Donations = new List<GuildContriRecInfo>();
 
+		/// <summary>The guild's guard-home task: its target (GuildGuardHomeInfo), stars, progress, start and refreshes.</summary>
+		public readonly GuildGuardHomeData GuardHome = new GuildGuardHomeData { targetId = 1, curStar = 1, totalStar = 3, totalProcess = 20 };
+
 		/// <summary>The level of each building (GuildBuildingType; the main hall's is the guild's level).</summary>
 		public readonly SortedDictionary<int, int> Buildings = new SortedDictionary<int, int>
 		{

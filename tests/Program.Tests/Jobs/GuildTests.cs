@@ -149,7 +149,7 @@ namespace Program.Tests
 			string screen = this.game.Screen(Donate + "DonateProcessNode/ScoreBG/Label \"300\"");
 			Assert.Contains(Donate + "DonateNode/ContributionNode/Label_ContributionNum \"150\"", screen);
 			Assert.Contains(Donate + "DonateNode/DonateCrystalNode/BG12/Label_CrystalNum \"3/4\"", screen);
-			Assert.Contains("/Label_DonateContent \"donated cyanite x1, guild funds +100\"", screen);
+			Assert.Contains("/Label_DonateContent \"donated crystal x1, guild funds +100\"", screen);
 			ClickAndWaitServer(this.game, Donate + "DonateProcessNode/ItemList/0", "-> 303 CmdItemUpdateNtf {item=[{pos=0, itemId=", "-> 3314 CmdGuildContriPrizeGainRes {index=0}");
 			this.game.Screen(Donate + "DonateProcessNode/ItemList/InfoBrightBG/BG/Label \"Healing PotionX1");
 
