@@ -22,6 +22,7 @@ namespace Program.Tests
 		const string Donate = Panels + "UINewAlliance_Donate/";
 		const string Houses = Panels + "UINewAlliance_Build/AllianceHouse/Sprite_HouseBG/";
 		const string Upgrade = Panels + "UINewAlliance_BuildUpdate/AllianceHouseUpgrade/HouseNode/";
+		const string Activity = Panels + "UINewAlliance_Event/";
 
 		readonly Game game;
 
@@ -89,6 +90,13 @@ namespace Program.Tests
 			Assert.Contains(Info + "AllianceInfo/InfoNode/AllianceNoticeNode/Label_AllianceNotice \"Welcome\"", screen);
 		}
 
+		// The guild's info panel closed with the pages it opened, back to the HUD.
+		void CloseGuild()
+		{
+			this.game.Do("click " + Info + "Backgroud/BtnClose");
+			this.game.Screen(Hud + "TopRight2Table/FunctionList/Btn_4_Alliance");
+		}
+
 		[Fact]
 		public void GuildIsFoundedAndAnotherRoleJoinsOnTheLeadersApproval()
 		{
@@ -119,6 +127,7 @@ namespace Program.Tests
 				this.game.Screen(details + "BtnHoldAPost/UI_BG/3");
 				ClickAndWaitServer(this.game, details + "BtnHoldAPost/UI_BG/3", "<- 3350 CmdGuildOperateReq {optType=10, targetId=2, intVal=300", "-> 3326 CmdGuildEventAddNtf {eventInfo={eventId=4, operatorName=\"Squire\", strParam=\"Deputy\"");
 				this.game.Screen(Member + "MemberList/ListDetails/Grid/2/Item/Label_MemberPosition \"Deputy\"");
+				this.CloseGuild();
 			}
 		}
 	
@@ -171,6 +180,24 @@ namespace Program.Tests
 			Assert.Contains(Info + "AllianceInfo/InfoNode/BasicNode/Label3/Label_AllianceLv \"Lv.2\"", screen);
 			ClickAndWaitServer(this.game, Info + "AllianceInfo/BtnNode/UI_Btn_GetAbouns", "-> 5104 CmdGuildWelfareGetBonusRes {bonus=0}");
 			this.game.Screen(Info + "AllianceInfo/InfoNode/BasicNode/Label8/Label_Bonus \"0\"");
+			this.CloseGuild();
+		}
+	
+		[Fact]
+		public void GuardHomeOpensFromTheGuildsActivityPageAndRunsItsTime()
+		{
+			this.InGuild();
+			this.game.Do("click " + Info + "PagingBtn_Right/4");
+			this.game.Screen(Activity + "PageList/Gride/M_2/M_2/Label \"Guard Home\"");
+			ClickAndWaitServer(this.game, Activity + "PageList/Gride/M_2/M_2", "-> 5402 CmdGuildGuardHomeDataRes");
+			string home = Activity + "AllianceGuardHome/TaskData/";
+			string screen = this.game.Screen(home + "DataNode/Label_Stage \"Star 1\"");
+			Assert.Contains(home + "DataNode/Label_Stage/Label_Bankroll/Label_BankrollNum \"500\"", screen);
+			Assert.DoesNotContain(home + "DataNode/Label_SurplusTime", screen);
+			ClickAndWaitServer(this.game, home + "BtnNode/BtnOpen", "<- 5403 CmdGuildGuardHomeStartReq", "-> 5404 CmdGuildGuardHomeStartRes");
+			screen = this.game.Screen(home + "DataNode/Label_SurplusTime/Label_TimeNum \"00:29:");
+			Assert.Contains(home + "BtnNode/BtnGoTo", screen);
+			this.CloseGuild();
 		}
 	}
 }
