@@ -125,15 +125,19 @@ namespace MiracleEnumType
 		DiskFullTips = 3
 	}
 
+	/// <summary>
+	/// Numbers: the daily activities' types (DailyActiveDataInfo.type); Arena is the 4 that
+	/// MiracleDailyActiveData.OnClickSelect opens the arena for (CaptureMonth takes the 6 it left).
+	/// </summary>
 	public enum ActivityType
 	{
 		ClimbTower = 0,
 		PQG = 1,
 		AncientBattle = 2,
 		Decipherment = 3,
-		CaptureMonth = 4,
+		CaptureMonth = 6,
 		Practice = 5,
-		Arena = 6
+		Arena = 4
 	}
 
 	public enum ActivityTypeID

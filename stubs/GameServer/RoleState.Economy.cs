@@ -21,5 +21,15 @@ namespace GameServer
 
 		/// <summary>How often other roles worshipped this one.</summary>
 		public int Worshipped;
+
+		/// <summary>The role's place in the arena (0 until it first looks at it), its challenges today, their day and the last defeat.</summary>
+		public uint ArenaRank;
+		public int ArenaTimes;
+		public uint ArenaLastTime;
+		public uint ArenaLastDefeat;
+
+		/// <summary>The arena challenge the role entered (ArenaInfo id and the opponent), fought when its map is loaded.</summary>
+		public int ArenaFight;
+		public ulong ArenaOpponent;
 	}
 }

@@ -8,6 +8,9 @@ namespace GameServer
 {
 	public partial class Session
 	{
+		// The map of the arena's fights.
+		private const uint ArenaMap = 307;
+
 		/// <summary>A normal shop's record: what the role bought there of the goods with a limit.</summary>
 		[Answers(1501)]
 		private void ShopNormalRecord(CmdShopNormalRecordReq req)
@@ -147,6 +150,142 @@ namespace GameServer
 			CmdShopBlackListReq list = new CmdShopBlackListReq();
 			list.shopId = req.shopId;
 			this.ShopBlackList(list);
+		}
+
+		/// <summary>
+		/// The role's arena (ArenaInfo infoId): its place, the
+		/// challenges it made today, and as its opponents the three roles placed nearest above it (below it when it leads).
+		/// </summary>
+		[Answers((int)CmdArenaInstance.CmdArenaInstance_ListReq)]
+		private void ArenaList(CmdArenaInstanceListReq req)
+		{
+			CmdArenaInstanceListRes res = new CmdArenaInstanceListRes();
+			res.rank = this.ArenaRank();
+			res.instance = this.ArenaInstance(req.infoId);
+			List<RoleBase> placed = this.world.AllRoles().FindAll((r) => r.roleId != this.Role.roleId && this.world.StateOf(r).ArenaRank != 0);
+			placed.Sort((a, b) => this.world.StateOf(a).ArenaRank.CompareTo(this.world.StateOf(b).ArenaRank));
+			List<RoleBase> above = placed.FindAll((r) => this.world.StateOf(r).ArenaRank < res.rank);
+			List<RoleBase> opponents = above.Count > 0 ? above.GetRange(Math.Max(0, above.Count - 3), Math.Min(3, above.Count)) : placed.GetRange(0, Math.Min(3, placed.Count));
+			foreach (RoleBase role in opponents)
+			{
+				ArenaRole opponent = new ArenaRole();
+				opponent.roleId = role.roleId;
+				opponent.name = role.name;
+				opponent.rank = this.world.StateOf(role).ArenaRank;
+				opponent.power = role.power;
+				opponent.level = role.level;
+				opponent.occupation = role.occupation;
+				res.roleList.Add(opponent);
+			}
+			this.Send((ushort)CmdArenaInstance.CmdArenaInstance_ListRes, res);
+		}
+
+		/// <summary>
+		/// A challenge in the arena: it counts as one of today's, and the role enters the arena's map (ArenaMap) for the
+		/// fight with the opponent, which ends when the map is loaded.
+		/// </summary>
+		[Answers((int)CmdArenaInstance.CmdArenaInsatnce_EnterReq)]
+		private void ArenaEnter(CmdArenaInstanceEnterReq req)
+		{
+			ArenaInstance instance = this.ArenaInstance(req.infoId);
+			this.State.ArenaTimes = instance.times + 1;
+			this.State.ArenaLastTime = World.Now();
+			this.State.ArenaFight = req.infoId;
+			this.State.ArenaOpponent = req.opponentId;
+			CmdArenaInstanceEnterRes res = new CmdArenaInstanceEnterRes();
+			res.arena = this.ArenaInstance(req.infoId);
+			res.createTime = World.Now();
+			this.Send((ushort)CmdArenaInstance.CmdArenaInsatnce_EnterRes, res);
+			this.EnterMap(ArenaMap, 1);
+		}
+
+		/// <summary>
+		/// The arena fight, once its map is loaded: the role wins over an opponent of no more power than its own and then
+		/// takes the opponent's place when that is the better one; a defeat holds back the next challenge.
+		/// </summary>
+		[AfterMapLoad]
+		private void ArenaFightEnd()
+		{
+			RoleBase opponent = this.world.AllRoles().Find((r) => r.roleId == this.State.ArenaOpponent);
+			if (this.State.ArenaFight == 0 || this.State.MapId != ArenaMap)
+			{
+				return;
+			}
+			CmdArenaInstanceEndNtf ntf = new CmdArenaInstanceEndNtf();
+			ntf.infoId = this.State.ArenaFight;
+			ntf.result = opponent == null || opponent.power <= this.Role.power;
+			this.State.ArenaFight = 0;
+			RoleState other = opponent != null ? this.world.StateOf(opponent) : null;
+			if (ntf.result && other != null && other.ArenaRank < this.State.ArenaRank)
+			{
+				uint rank = other.ArenaRank;
+				other.ArenaRank = this.State.ArenaRank;
+				this.State.ArenaRank = rank;
+			}
+			if (!ntf.result)
+			{
+				this.State.ArenaLastDefeat = World.Now();
+			}
+			ntf.rank = this.State.ArenaRank;
+			this.Send((ushort)CmdArenaInstance.CmdArenaInstance_EndNtf, ntf);
+		}
+
+		/// <summary>The role's arena at world entry (its place and today's challenges in the first arena), as a real server sends it.</summary>
+		[AtWorldEntry]
+		private void ArenaData()
+		{
+			foreach (ArenaInfo info in this.world.Table<ArenaInfo>().Values)
+			{
+				CmdArenaInstanceDataNtf ntf = new CmdArenaInstanceDataNtf();
+				ntf.rank = this.State.ArenaRank;
+				ntf.instance = this.ArenaInstance(info.id);
+				this.Send((ushort)CmdArenaInstance.CmdArenaInsatnce_DataNtf, ntf);
+				break;
+			}
+		}
+
+		/// <summary>
+		/// The role's arena place. Places are given at the first look at the arena, to every role still without one, in the
+		/// order the roles were made, after the last placed one.
+		/// </summary>
+		private uint ArenaRank()
+		{
+			lock (this.world)
+			{
+				if (this.State.ArenaRank == 0)
+				{
+					List<RoleBase> roles = this.world.AllRoles();
+					roles.Sort((a, b) => a.roleId.CompareTo(b.roleId));
+					uint last = 0;
+					foreach (RoleBase role in roles)
+					{
+						last = Math.Max(last, this.world.StateOf(role).ArenaRank);
+					}
+					foreach (RoleBase role in roles)
+					{
+						if (this.world.StateOf(role).ArenaRank == 0)
+						{
+							this.world.StateOf(role).ArenaRank = ++last;
+						}
+					}
+				}
+				return this.State.ArenaRank;
+			}
+		}
+
+		/// <summary>The role's challenges in the arena today (none on a new day).</summary>
+		private ArenaInstance ArenaInstance(int infoId)
+		{
+			if (this.State.ArenaLastTime / 86400 != World.Now() / 86400)
+			{
+				this.State.ArenaTimes = 0;
+			}
+			ArenaInstance instance = new ArenaInstance();
+			instance.insInfoId = infoId;
+			instance.times = this.State.ArenaTimes;
+			instance.lastTime = this.State.ArenaLastTime;
+			instance.lastDefeatTime = this.State.ArenaLastDefeat;
+			return instance;
 		}
 
 		/// <summary>
