@@ -31,5 +31,17 @@ namespace GameServer
 		/// <summary>The arena challenge the role entered (ArenaInfo id and the opponent), fought when its map is loaded.</summary>
 		public int ArenaFight;
 		public ulong ArenaOpponent;
+
+		/// <summary>The role's high ladder (ELO) score, and its matches today.</summary>
+		public uint EloValue = 1000;
+		public uint EloJoinedToday;
+
+		/// <summary>The match queue the role waits in (instance type and id; 0 for none) and the PvP instance it is in.</summary>
+		public int MatchType;
+		public int MatchInstance;
+		public int PvpInstance;
+		public int PvpCamp;
+		public int PvpKills;
+		public int PvpStreak;
 	}
 }

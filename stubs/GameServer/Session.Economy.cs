@@ -288,6 +288,80 @@ namespace GameServer
 			return instance;
 		}
 
+		/// <summary>The role's high ladder: its ELO score and today's matches.</summary>
+		[Answers((int)CmdEloMatch.CmdEloMatch_InfoReq)]
+		private void EloMatchInfo(CmdEloMatchInfoReq req)
+		{
+			CmdEloMatchInfoRes res = new CmdEloMatchInfoRes();
+			res.elovalue = this.State.EloValue;
+			res.todayJoinTime = this.State.EloJoinedToday;
+			res.dataLastTime = World.Now();
+			this.Send((ushort)CmdEloMatch.CmdEloMatch_InfoRes, res);
+		}
+
+		/// <summary>A match queue's state: how many roles wait in it.</summary>
+		[Answers((int)CmdMatchInstance.CmdMatchInstance_MatchInfoReq)]
+		private void MatchInfo(CmdMatchInstanceMatchInfoReq req)
+		{
+			CmdMatchInstanceMatchInfoRes res = new CmdMatchInstanceMatchInfoRes();
+			res.insType = req.insType;
+			res.insInfoId = req.insInfoId;
+			res.curRoleNum = (uint)this.world.Queued(req.insType, req.insInfoId).Count;
+			this.Send((ushort)CmdMatchInstance.CmdMatchInstance_MatchInfoRes, res);
+		}
+
+		/// <summary>The role joins the match queue; every role waiting there hears how many wait now.</summary>
+		[Answers((int)CmdMatchInstance.CmdMatchInstance_JoinMatchReq)]
+		private void JoinMatch(CmdMatchInstanceJoinMatchReq req)
+		{
+			this.State.MatchType = req.insType;
+			this.State.MatchInstance = req.insInfoId;
+			CmdMatchInstanceJoinMatchRes res = new CmdMatchInstanceJoinMatchRes();
+			res.insType = req.insType;
+			res.insInfoId = req.insInfoId;
+			res.createTime = World.Now();
+			this.Send((ushort)CmdMatchInstance.CmdMatchInstance_JoinMatchRes, res);
+			this.world.SendAwaitInfo(req.insType, req.insInfoId);
+		}
+
+		/// <summary>The role leaves the match queue.</summary>
+		[Answers((int)CmdMatchInstance.CmdMatchInstance_LeaveMatchReq)]
+		private void LeaveMatch(CmdMatchInstanceLeaveMatchReq req)
+		{
+			int type = this.State.MatchType;
+			int instance = this.State.MatchInstance;
+			this.State.MatchType = 0;
+			this.State.MatchInstance = 0;
+			this.Send((ushort)CmdMatchInstance.CmdMatchInstance_LeaveMatchRes, new CmdMatchInstanceLeaveMatchRes());
+			this.world.SendAwaitInfo(type, instance);
+		}
+
+		/// <summary>
+		/// The role, matched, enters the PvP instance (PVPInstanceInfo id) in the camp: the instance and every role in it,
+		/// then its map.
+		/// </summary>
+		public void EnterPvp(int instance, List<PVPRoleInfo> roles, int camp)
+		{
+			PVPInstanceInfo info;
+			if (!this.world.Table<PVPInstanceInfo>().TryGetValue(instance, out info))
+			{
+				return;
+			}
+			this.State.MatchType = 0;
+			this.State.MatchInstance = 0;
+			this.State.PvpInstance = instance;
+			this.State.PvpCamp = camp;
+			CmdPVPInstanceEnterNtf ntf = new CmdPVPInstanceEnterNtf();
+			ntf.pvpIns = new PVPInstance();
+			ntf.pvpIns.insInfoId = instance;
+			ntf.pvpIns.lastJoinTime = World.Now();
+			ntf.pvpIns.joinTimes = 1;
+			ntf.createTime = World.Now();
+			ntf.roleInfos.AddRange(roles);
+			this.Send((ushort)CmdPVPInstance.CmdPVPInstance_EnterNtf, ntf);
+			this.EnterMap((uint)info.mapId, 1, camp == 1 ? info.campAX : info.campBX, camp == 1 ? info.campARY : info.campBRY);
+		}
+
 		/// <summary>
 		/// A leaderboard page: the roles the stand-in holds, by level (on every page of roles; the pet, guild, wing and horse
 		/// pages have none), each with how often it was worshipped.
