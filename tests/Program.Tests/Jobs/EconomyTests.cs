@@ -77,6 +77,7 @@ namespace Program.Tests
 			this.game.Do("wait 1");
 			this.ClickAndWaitServer(Mall + "PagingBtnRight/1", "-> 1502 CmdShopNormalRecordRes {shopId=2}");
 			this.game.Screen(Goods + "Left/Gride/240202");
+			this.game.Do("wait 1");
 			this.ClickAndWaitServer(Mall + "TreasureMall/PagingBtn/6", "-> 1502 CmdShopNormalRecordRes {shopId=6}");
 			this.game.Do("click " + Goods + "Left/Gride/240601");
 			this.game.Screen(Goods + "Right/ItemInfoFrame/Label_Name \"Rune Scroll\"");

@@ -8,7 +8,7 @@ namespace Program.Tests
 	{
 	}
 
-	// The arena and the other PvP, each from the HUD of the role in the world, the way a player reaches it.
+	// The arena, from the HUD of the role in the world, the way a player reaches it; the fight leaves the role on its map.
 	[Collection("Pvp")]
 	public class PvpTests
 	{
@@ -23,12 +23,17 @@ namespace Program.Tests
 		}
 
 		// Clicks the object at the path and waits until the server stand-in has printed each of the lines.
+		internal static string ClickAndWaitServer(Game game, string path, params string[] lines)
+		{
+			int from = game.Server.Output.Length;
+			game.Do("click " + path);
+			game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
+			return game.Server.Output.Substring(from);
+		}
+
 		string ClickAndWaitServer(string path, params string[] lines)
 		{
-			int from = this.game.Server.Output.Length;
-			this.game.Do("click " + path);
-			this.game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
-			return this.game.Server.Output.Substring(from);
+			return ClickAndWaitServer(this.game, path, lines);
 		}
 
 		[Fact]
@@ -49,6 +54,64 @@ namespace Program.Tests
 			this.ClickAndWaitServer(Arena + "ChallengePlayer1/0", "<- 3906 CmdArenaInstanceEnterReq {infoId=1, opponentRank=2, opponentId=", "-> 601 CmdMapRoleEnterNtf {mapId=307",
 				"-> 3908 CmdArenaInstanceEndNtf {infoId=1, result=True, rank=1}");
 			this.game.Screen(Panels + "ArenaAccount/Label_Rank \"Your rank: 1\"");
+		}
+	}
+
+	[CollectionDefinition("PvpMatch")]
+	public class PvpMatchCollection : ICollectionFixture<WorldFixture>
+	{
+	}
+
+	// The high ladder, the match queue and a PvP instance, in a world of their own: the fight leaves the role there.
+	[Collection("PvpMatch")]
+	public class PvpMatchTests
+	{
+		const string Hud = "UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/";
+		const string Panels = "UIRoot/PanelRoot/";
+
+		readonly Game game;
+
+		public PvpMatchTests(WorldFixture world)
+		{
+			this.game = world.Game;
+		}
+
+		string ClickAndWaitServer(string path, params string[] lines)
+		{
+			return PvpTests.ClickAndWaitServer(this.game, path, lines);
+		}
+
+		[Fact]
+		public void HighLadderMatchesIntoThe2v2ArenaAndItsResult()
+		{
+			const string Hub = Panels + "UIDailyActivityReward/";
+			const string Ladder = Panels + "UIHighLadder/MainUI/";
+			const string Arena2v2 = Panels + "GameUI/uiarena_2v2(Clone)/";
+			this.game.Server.Send("role Foe");
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
+			this.game.Screen(Hub + "PagingBtn/2");
+			this.game.Do("click " + Hub + "PagingBtn/2");
+			this.game.Screen(Hub + "Event/EventList2/Grid/uidailyrewarditem2(Clone)/Label_Name \"High Ladder\"");
+			this.ClickAndWaitServer(Hub + "Event/EventList2/Grid/uidailyrewarditem2(Clone)/Btn_Go", "-> 8501 CmdEloMatchInfoRes {elovalue=1000");
+			this.game.Screen(Ladder + "Reward/Label \"3 more matches today for the box\"");
+
+			// The match queue of the 2v2 arena (the ELO match open today), on the HUD once the ladder is closed.
+			this.ClickAndWaitServer(Ladder + "FunctionBtn/StartBtn", "<- 4406 CmdMatchInstanceMatchInfoReq {insType=3, insInfoId=1}",
+				"-> 4402 CmdMatchInstanceJoinMatchRes {insType=3, insInfoId=1", "-> 4403 CmdMatchInstanceAwaitInfoNtf {curRoleNum=1}");
+			this.game.Do("click " + Ladder + "MainBG/BtnClose");
+			this.game.Screen(Panels + "GameUI/ui_match(Clone)/center/Label_PlayerNumber \"Players waiting: 1\"");
+
+			// Matched (a line typed into the stand-in): the role enters the 2v2 arena, whose HUD follows the kills.
+			int from = this.game.Server.Output.Length;
+			this.game.Server.Send("match");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 601 CmdMapRoleEnterNtf {mapId=340", from, StringComparison.Ordinal) >= 0);
+			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"2v2 Arena\"");
+			this.game.Server.Send("pvpkill Tester Foe");
+			this.game.Screen(Arena2v2 + "PereonalInformation/Label_Killpoint/Label_KillpointNum \"1\"");
+			this.game.Server.Send("pvpend 1");
+			string screen = this.game.Screen(Arena2v2 + "Account/Label_Title \"Victory\"");
+			Assert.Contains(Arena2v2 + "Account/Score/Label_Value \"1020\"", screen);
 		}
 	}
 }
