@@ -91,7 +91,9 @@ namespace Host
 			Child(gameManager, "BaseModel");
 			Child(gameManager, "Parent");
 			GameObject cameras = Child(gameManager, "Camera");
-			Child(cameras, "Main Camera").AddComponent<Camera>();
+			GameObject mainCamera = Child(cameras, "Main Camera");
+			mainCamera.AddComponent<Camera>();
+			mainCamera.AddComponent<AudioListener>();
 			Child(cameras, "TopCamera").AddComponent<Camera>();
 
 			// The 3D UI root: the camera that renders models into the UI, and the models' parent.

@@ -7,7 +7,8 @@ namespace MiracleEnumType
 	/// (UI_ChargeItem), SEVENACHIEVE (miracle7daysaimitem), UI_MessagePrefab (UISettingEvent), PREFAB, UIIcon and
 	/// UI_SHOP (UI_ShopItem, UINumKeyBoard), UI_NUM_KEYBOARD, UIDynamicItem and POPUP (UINumKeyBoard), Common (UIFriend,
 	/// UIAssistant), PreLoad (UI_TradeRecordItem) and UIGrid (UI_TradeSaleBagItem, UI_TradeSalingItem): the same path
-	/// without a case of their own would name no prefab.
+	/// without a case of their own would name no prefab. UILabMsg is CELL: the label prefab UILabMsg is loaded as a CELL
+	/// elsewhere (MiracleUIGameUI, MiracleUIManager), and MiracleInstanceTarget's load of it under UILabMsg named no prefab.
 	/// </summary>
 	public enum TargetType
 	{
@@ -49,7 +50,7 @@ namespace MiracleEnumType
 		UILolandCityInstance = 35,
 		NONE = 36,
 		uEffect = 37,
-		UILabMsg = 38,
+		UILabMsg = CELL,
 		UIVIEW = 39,
 		MATERIAL = 40,
 		Transient = 41,

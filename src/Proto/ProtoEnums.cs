@@ -164,16 +164,16 @@ namespace Proto
     [ProtoBuf.ProtoContract(Name=@"StoryInstancePassResult")]
     public enum StoryInstancePassResult
     {
-        [ProtoBuf.ProtoEnum(Name=@"StoryInstancePassResult_A", Value=0)]
-        StoryInstancePassResult_A = 0,
-        [ProtoBuf.ProtoEnum(Name=@"StoryInstancePassResult_S", Value=1)]
-        StoryInstancePassResult_S = 1,
-        [ProtoBuf.ProtoEnum(Name=@"StoryInstancePassResult_SS", Value=2)]
-        StoryInstancePassResult_SS = 2,
-        [ProtoBuf.ProtoEnum(Name=@"StoryInstancePassResult_SSS", Value=3)]
-        StoryInstancePassResult_SSS = 3,
-        [ProtoBuf.ProtoEnum(Name=@"StoryInstancePassResult_None", Value=4)]
-        StoryInstancePassResult_None = 4
+        [ProtoBuf.ProtoEnum(Name=@"StoryInstancePassResult_None", Value=0)]
+        StoryInstancePassResult_None = 0,
+        [ProtoBuf.ProtoEnum(Name=@"StoryInstancePassResult_A", Value=1)]
+        StoryInstancePassResult_A = 1,
+        [ProtoBuf.ProtoEnum(Name=@"StoryInstancePassResult_S", Value=2)]
+        StoryInstancePassResult_S = 2,
+        [ProtoBuf.ProtoEnum(Name=@"StoryInstancePassResult_SS", Value=3)]
+        StoryInstancePassResult_SS = 3,
+        [ProtoBuf.ProtoEnum(Name=@"StoryInstancePassResult_SSS", Value=4)]
+        StoryInstancePassResult_SSS = 4
     }
 
     /// <summary>

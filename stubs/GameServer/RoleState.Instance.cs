@@ -1,0 +1,31 @@
+// Stand-in of the game's world and game servers: the instances of the role (the one it is in, where it came from, its story
+// records and stars).
+using System.Collections.Generic;
+using Proto;
+
+namespace GameServer
+{
+	public partial class RoleState
+	{
+		/// <summary>The kind of instance the role is in (InstanceType_None when it is on a map of the world), its row and map.</summary>
+		public InstanceType Instance = InstanceType.InstanceType_None;
+		public int InstanceInfoId;
+		public uint InstanceMapId;
+		public uint InstanceEnterTime;
+
+		/// <summary>Whether the instance's cutscene has played, and whether its fight has ended.</summary>
+		public bool CutscenePlayed;
+		public bool InstanceEnded;
+
+		/// <summary>Whether the story instance's quick end was pushed, and the client's answer is awaited.</summary>
+		public bool QuickEndAsked;
+
+		/// <summary>The map and line the role entered the instance from, where it goes back.</summary>
+		public uint ReturnMapId;
+		public int ReturnLine = 1;
+
+		/// <summary>The story instances the role has played (by row), and the star reward tier it has reached.</summary>
+		public readonly SortedDictionary<int, InstanceStory> Stories = new SortedDictionary<int, InstanceStory>();
+		public uint StoryTargetStarId;
+	}
+}

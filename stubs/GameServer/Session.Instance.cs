@@ -1,0 +1,310 @@
+// Stand-in of the game's world and game servers: the instances (story instances, ...): entered onto their own map, their
+// fight ended when the stand-in is told (World.Instance.cs), their results and rewards, and the way back to the map the
+// role came from.
+using System;
+using System.Collections.Generic;
+using Proto;
+
+namespace GameServer
+{
+	public partial class Session
+	{
+		/// <summary>
+		/// The role enters the instance's map from the map it is on (kept to go back to), on the first line.
+		/// </summary>
+		public bool EnterInstance(InstanceType kind, int infoId, uint mapId)
+		{
+			if (this.State.Instance != InstanceType.InstanceType_None)
+			{
+				Console.WriteLine(this.tag + "    (in an instance already)");
+				return false;
+			}
+			uint from = this.MapEnter().mapId;
+			int line = this.State.Line;
+			if (!this.EnterMap(mapId, 1))
+			{
+				return false;
+			}
+			this.State.ReturnMapId = from;
+			this.State.ReturnLine = line;
+			this.State.Instance = kind;
+			this.State.InstanceInfoId = infoId;
+			this.State.InstanceMapId = mapId;
+			this.State.InstanceEnterTime = World.Now();
+			this.State.CutscenePlayed = false;
+			this.State.InstanceEnded = false;
+			return true;
+		}
+
+		/// <summary>
+		/// After the instance's map is loaded: its cutscene (the CutSenceInfo row of the map), once, then the start of the fight.
+		/// </summary>
+		[AfterMapLoad]
+		private void InstanceMapLoaded()
+		{
+			if (this.State.Instance == InstanceType.InstanceType_None || this.State.InstanceEnded)
+			{
+				return;
+			}
+			if (this.State.QuickEndAsked)
+			{
+				// The client's answer to the quick end is a map load report (MiracleGlobal.17 sends it so).
+				this.State.QuickEndAsked = false;
+				this.EndStory();
+				return;
+			}
+			if (!this.State.CutscenePlayed)
+			{
+				this.State.CutscenePlayed = true;
+				foreach (CutSenceInfo cutscene in this.world.Table<CutSenceInfo>().Values)
+				{
+					if (cutscene.mapID == this.State.InstanceMapId)
+					{
+						CmdInstanceCutSceneNtf play = new CmdInstanceCutSceneNtf();
+						play.cutSceneId = cutscene.id;
+						this.Send((ushort)CmdInstance.CmdInstance_CutSceneNtf, play);
+						return;
+					}
+				}
+			}
+			this.Send((ushort)CmdInstance.CmdInstance_StartNtf, new CmdInstanceStartNtf());
+		}
+
+		/// <summary>
+		/// The push that the role is in its instance, as its map loads (the client counts the map an instance's by it).
+		/// </summary>
+		private void SendInstanceEntered()
+		{
+			switch (this.State.Instance)
+			{
+				case InstanceType.InstanceType_Story:
+					CmdInstanceEnterStoryRes story = new CmdInstanceEnterStoryRes();
+					story.insInfoId = this.State.InstanceInfoId;
+					story.insCreateTime = (int)this.State.InstanceEnterTime;
+					this.Send((ushort)CmdInstance.CmdInstance_EnterStoryRes, story);
+					break;
+			}
+		}
+
+		/// <summary>
+		/// The fight of the role's instance is won (the stand-in's "clear" line): a story instance is told that it may end
+		/// (the client then reports its map loaded, and it ends).
+		/// </summary>
+		public void ClearInstance()
+		{
+			switch (this.State.Instance)
+			{
+				case InstanceType.InstanceType_Story:
+					this.State.QuickEndAsked = true;
+					this.Send((ushort)CmdInstance.CmdInstance_QuickEndNtf, new CmdInstanceQuickEndNtf());
+					break;
+				default:
+					Console.WriteLine(this.tag + "    (not in an instance)");
+					break;
+			}
+		}
+
+		/// <summary>
+		/// The role leaves its instance: back on the map and line it came from.
+		/// </summary>
+		[Answers((int)CmdInstance.CmdInstance_QuitReq)]
+		private void QuitInstance()
+		{
+			if (this.State.Instance == InstanceType.InstanceType_None)
+			{
+				Console.WriteLine(this.tag + "    (not in an instance)");
+				return;
+			}
+			this.State.Instance = InstanceType.InstanceType_None;
+			this.Send((ushort)CmdInstance.CmdInstance_QuitRes, new CmdInstanceQuitRes());
+			this.EnterMap(this.State.ReturnMapId, this.State.ReturnLine);
+		}
+
+		// ---- Story instances (UISingleInstance) ----
+
+		/// <summary>The role's story records and stars, at world entry.</summary>
+		[AtWorldEntry]
+		private void StoryData()
+		{
+			CmdInstanceStoryDataNtf ntf = new CmdInstanceStoryDataNtf();
+			ntf.story.AddRange(this.State.Stories.Values);
+			ntf.totalstar = this.StoryStars();
+			ntf.targetstarid = this.State.StoryTargetStarId;
+			this.Send((ushort)CmdInstance.CmdInstance_StoryDataNtf, ntf);
+		}
+
+		/// <summary>The stars of the role's best results (a result of S is one star, SSS three).</summary>
+		private uint StoryStars()
+		{
+			uint stars = 0;
+			foreach (InstanceStory story in this.State.Stories.Values)
+			{
+				stars += story.bestResult > 1 ? story.bestResult - 1 : 0;
+			}
+			return stars;
+		}
+
+		/// <summary>The story's record, with its day's count begun again on a new day.</summary>
+		private InstanceStory StoryRecord(int infoId)
+		{
+			InstanceStory story;
+			if (!this.State.Stories.TryGetValue(infoId, out story))
+			{
+				story = new InstanceStory();
+				story.insInfoId = infoId;
+				this.State.Stories.Add(infoId, story);
+			}
+			if (story.lastPassTime / 86400 != World.Now() / 86400)
+			{
+				story.passTimes = 0;
+			}
+			return story;
+		}
+
+		/// <summary>A story instance entered: its map, and the enter reply.</summary>
+		[Answers((int)CmdInstance.CmdInstance_EnterStoryReq)]
+		private void EnterStory(CmdInstanceEnterStoryReq req)
+		{
+			StoryInstanceInfo info;
+			if (this.world.Table<StoryInstanceInfo>().TryGetValue(req.insInfoId, out info) && this.EnterInstance(InstanceType.InstanceType_Story, info.id, (uint)info.mapId))
+			{
+				this.SendInstanceEntered();
+			}
+		}
+
+		/// <summary>
+		/// The quick end of a won story instance: the result (SSS, in the time it took, no deaths), its first or repeat
+		/// rewards given, the record updated.
+		/// </summary>
+		private void EndStory()
+		{
+			StoryInstanceInfo info;
+			if (this.State.Instance != InstanceType.InstanceType_Story || this.State.InstanceEnded
+				|| !this.world.Table<StoryInstanceInfo>().TryGetValue(this.State.InstanceInfoId, out info))
+			{
+				return;
+			}
+			this.State.InstanceEnded = true;
+			InstanceStory story = this.StoryRecord(info.id);
+			bool first = story.lastPassTime == 0;
+			CmdInstanceEndStoryNtf end = new CmdInstanceEndStoryNtf();
+			end.insInfoId = info.id;
+			end.passResult = (uint)StoryInstancePassResult.StoryInstancePassResult_SSS;
+			end.passTime = World.Now() - this.State.InstanceEnterTime;
+			end.killedTimes = 0;
+			end.coin = (uint)(first ? info.firstCion : info.awardCoin);
+			end.exp = (uint)(first ? info.firstExp : info.awardExp);
+			end.leftTime = (uint)info.exitTime;
+			end.reward.AddRange(this.StoryRewards(info));
+			story.bestResult = end.passResult;
+			story.passTimes++;
+			story.lastPassTime = World.Now();
+			end.totalstar = this.StoryStars();
+			this.ChangeMoney(3, end.coin);
+			this.Send((ushort)CmdInstance.CmdInstance_StoryEndNtf, end);
+			this.SendStory(story);
+		}
+
+		/// <summary>The story's reward items (rewardId: item#count, '|'), given to the role.</summary>
+		private List<StoryAwardItem> StoryRewards(StoryInstanceInfo info)
+		{
+			List<StoryAwardItem> items = new List<StoryAwardItem>();
+			foreach (string part in (info.rewardId ?? "").Split('|'))
+			{
+				string[] pair = part.Split('#');
+				int itemId;
+				uint count;
+				if (pair.Length == 2 && int.TryParse(pair[0], out itemId) && uint.TryParse(pair[1], out count) && this.GiveItem(itemId, count))
+				{
+					StoryAwardItem item = new StoryAwardItem();
+					item.itemId = itemId;
+					item.num = count;
+					items.Add(item);
+				}
+			}
+			return items;
+		}
+
+		private void SendStory(InstanceStory story)
+		{
+			CmdInstanceStoryDataUpdateNtf update = new CmdInstanceStoryDataUpdateNtf();
+			update.story = story;
+			this.Send((ushort)CmdInstance.CmdInstance_StoryDataUpdateNtf, update);
+		}
+
+		/// <summary>
+		/// A sweep of a story cleared with SSS that has a count left today: its repeat rewards, one more count.
+		/// </summary>
+		private bool SweepStory(StoryInstanceInfo info, List<StoryAwardItem> items, out uint coin)
+		{
+			coin = 0;
+			InstanceStory story = this.StoryRecord(info.id);
+			if (story.bestResult != (uint)StoryInstancePassResult.StoryInstancePassResult_SSS || story.passTimes >= info.dayTimes)
+			{
+				return false;
+			}
+			story.passTimes++;
+			story.lastPassTime = World.Now();
+			coin = (uint)info.awardCoin;
+			this.ChangeMoney(3, coin);
+			items.AddRange(this.StoryRewards(info));
+			this.SendStory(story);
+			return true;
+		}
+
+		[Answers((int)CmdInstance.CmdInstance_StorySweepReq)]
+		private void SweepStory(CmdInstanceStorySweepReq req)
+		{
+			StoryInstanceInfo info;
+			uint coin;
+			if (!this.world.Table<StoryInstanceInfo>().TryGetValue(req.insInfoId, out info) || !this.SweepStory(info, new List<StoryAwardItem>(), out coin))
+			{
+				return;
+			}
+			CmdInstanceStorySweepRes res = new CmdInstanceStorySweepRes();
+			res.insInfoId = info.id;
+			res.coin = coin;
+			res.exp = (uint)info.awardExp;
+			this.Send((ushort)CmdInstance.CmdInstance_StorySweepRes, res);
+		}
+
+		/// <summary>The one-button sweep: every story that may be swept, once.</summary>
+		[Answers((int)CmdInstance.CmdInstance_OneButtonSweepReq)]
+		private void SweepAllStories()
+		{
+			CmdInstanceOneButtonSweepRes res = new CmdInstanceOneButtonSweepRes();
+			foreach (StoryInstanceInfo info in this.world.Table<StoryInstanceInfo>().Values)
+			{
+				uint coin;
+				this.SweepStory(info, res.item, out coin);
+			}
+			this.Send((ushort)CmdInstance.CmdInstance_OneButtonSweepRes, res);
+		}
+
+		/// <summary>The star reward of the role's tier (StoryStarInfo), once it has the stars: given, and the next tier.</summary>
+		[Answers((int)CmdInstance.CmdInstance_DrawInstanceStarReq)]
+		private void DrawStarReward()
+		{
+			StoryStarInfo tier;
+			if (!this.world.Table<StoryStarInfo>().TryGetValue((int)this.State.StoryTargetStarId, out tier) || this.StoryStars() < tier.targetStar)
+			{
+				Console.WriteLine(this.tag + "    (not stars enough)");
+				return;
+			}
+			foreach (string part in (tier.reward ?? "").Split('|'))
+			{
+				string[] pair = part.Split('#');
+				int itemId;
+				uint count;
+				if (pair.Length == 2 && int.TryParse(pair[0], out itemId) && uint.TryParse(pair[1], out count))
+				{
+					this.GiveItem(itemId, count);
+				}
+			}
+			this.State.StoryTargetStarId++;
+			CmdInstanceDrawInstanceStarRes res = new CmdInstanceDrawInstanceStarRes();
+			res.targetstarid = this.State.StoryTargetStarId;
+			this.Send((ushort)CmdInstance.CmdInstance_DrawInstanceStarRes, res);
+		}
+	}
+}

@@ -1,0 +1,91 @@
+using System;
+using Xunit;
+
+namespace Program.Tests
+{
+	[CollectionDefinition("Instance")]
+	public class InstanceCollection : ICollectionFixture<WorldFixture>
+	{
+	}
+
+	// The instance jobs, entered from the HUD of the role in the world the way a player enters them; the server stand-in ends
+	// an instance's fight when told ("clear Tester"); every test ends back on the map the role came from.
+	[Collection("Instance")]
+	public class InstanceTests
+	{
+		const string Hud = "UIRoot/PanelRoot/GameUI/";
+		const string Panels = "UIRoot/PanelRoot/";
+		const string Daily = Panels + "UIDailyActivityReward/Event/EventList1/Grid/";
+		const string MapName = Hud + "rtop/UI_LobbyMap/UI_MapBG/Lab_MapName [button] ";
+
+		readonly Game game;
+
+		public InstanceTests(WorldFixture world)
+		{
+			this.game = world.Game;
+		}
+
+		// Clicks the object at the path and waits until the server stand-in has printed each of the lines after it.
+		string ClickAndWaitServer(string path, params string[] lines)
+		{
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + path);
+			this.game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
+			return this.game.Server.Output.Substring(from);
+		}
+
+		// The daily activities hub's entry of the activity (its Go button); the HUD's button takes no second click within 0.5 s.
+		void FromDailyHub(int activity)
+		{
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			this.game.Screen(Daily + activity + "/Btn_Go");
+			this.game.Do("click " + Daily + activity + "/Btn_Go");
+		}
+
+		[Fact]
+		public void StoryInstanceIsPlayedWithItsCutsceneThenItsStarsAndSweepsAreTaken()
+		{
+			const string Single = Panels + "UISingleInstance/";
+			this.FromDailyHub(18);
+			string screen = this.game.Screen(Single + "ListInstance/Table/0/Label_CiShu \"Today: [FFFFFF]0/3[-]\"");
+			Assert.Contains(Single + "ListInstance/Table/1/Tips01/Label \"Opens at level 10\"", screen);
+			// A stage above the role's level is locked: its tip, and nothing sent.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Single + "ListInstance/Table/1/widthMask");
+			this.game.Screen("gmtipslabel(Clone) \"Locked");
+			Assert.DoesNotContain("<- 1001", this.game.Server.Output.Substring(from));
+
+			this.game.Do("click " + Single + "ListInstance/Table/0/width");
+			this.game.Screen(Single + "ListInstance/Table/ItemContent(Clone)/Label_Detail \"Drive the goblins out of the cave.\"");
+			this.ClickAndWaitServer(Single + "ListInstance/Table/ItemContent(Clone)/Grid_Btn/BtnStart", "<- 1001 CmdInstanceEnterStoryReq {insInfoId=1001}",
+				"-> 601 CmdMapRoleEnterNtf {mapId=201", "-> 1002 CmdInstanceEnterStoryRes {insInfoId=1001", "-> 1022 CmdInstanceCutSceneNtf {cutSceneId=1}");
+			this.game.Screen(Panels + "UICutsence/skips");
+			// The cutscene ends by itself; the map load reported again starts the fight.
+			this.game.Server.WaitFor(o => o.IndexOf("-> 1021 CmdInstanceStartNtf", from, StringComparison.Ordinal) >= 0);
+			screen = this.game.Screen(Hud + "InstanceAim/SingleInstance/TitleBG/Label_EventName \"Goblin Cave\"");
+			Assert.Contains(Hud + "InstanceAim/SingleInstance/UI_AimBG01/Label \"Clear within 120 s\"", screen);
+			Assert.Contains(MapName + "\"Goblin Cave\"", screen);
+
+			this.game.Server.Send("clear Tester");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 1003 CmdInstanceEndStoryNtf {passResult=4", from, StringComparison.Ordinal) >= 0);
+			screen = this.game.Screen(Panels + "UISingleInstanceAccount/RewardItem/1001/Label \"2\"");
+			Assert.Contains(Panels + "UISingleInstanceAccount/RewardItem/3/Label \"500\"", screen);
+			this.game.Do("click " + Panels + "UISingleInstanceAccount/Label_Click/Sprite");
+			this.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "<- 1004 CmdInstanceQuitReq", "-> 1005 CmdInstanceQuitRes", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			screen = this.game.Screen(MapName + "\"Meadow Town\"");
+			Assert.DoesNotContain(Hud + "InstanceAim/", screen);
+
+			// Three stars reach the first star reward; the stage cleared with three stars is swept.
+			this.FromDailyHub(18);
+			this.game.Screen(Single + "RewardItem/Star/Label \"3/3\"");
+			this.ClickAndWaitServer(Single + "RewardItem/RewardBox", "-> 1033 CmdInstanceDrawInstanceStarRes {targetstarid=1}");
+			this.game.Screen(Single + "RewardItem/Star/Label \"3/6\"");
+			this.ClickAndWaitServer(Single + "UI_Btn", "-> 1031 CmdInstanceOneButtonSweepRes {item=[{itemId=1001, num=2}]}");
+			this.game.Screen(Single + "MopupResult/List/Grid/0/Label \"2\"");
+			this.game.Do("click " + Single + "MopupResult/Btn_OK");
+			this.game.Do("click " + Single + "BGNode/BtnClose");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+		}
+	}
+}
