@@ -8,6 +8,8 @@ namespace MiracleEnumType
 	/// UI_SHOP (UI_ShopItem, UINumKeyBoard), UI_NUM_KEYBOARD, UIDynamicItem and POPUP (UINumKeyBoard), Common (UIFriend,
 	/// UIAssistant), PreLoad (UI_TradeRecordItem), UIGrid (UI_TradeSaleBagItem, UI_TradeSalingItem), UIPrefab (UIMail) and ASSET_UIITEM
 	/// (UIItem, the recycle panel's cell): the same path without a case of their own would name no prefab.
+	/// UILabMsg is CELL: the label prefab UILabMsg is loaded as a CELL elsewhere (MiracleUIGameUI, MiracleUIManager), and
+	/// MiracleInstanceTarget's load of it under UILabMsg named no prefab.
 	/// </summary>
 	public enum TargetType
 	{
@@ -51,7 +53,7 @@ namespace MiracleEnumType
 		UILolandCityInstance = UI,
 		NONE = 36,
 		uEffect = 37,
-		UILabMsg = 38,
+		UILabMsg = CELL,
 		UIVIEW = 39,
 		MATERIAL = 40,
 		Transient = 41,
