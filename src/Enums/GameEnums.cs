@@ -1051,7 +1051,7 @@ public enum SAWAKU_TYPE
 {
 	SYS_SPC_SERVER = 0,
 	SYS_NEW_MARKET = 1,
-	SYS_NEW_LUCK_CIRCLE = 2
+	SYS_NEW_LUCK_CIRCLE = 3
 }
 
 public enum SameMapHangType

@@ -62,6 +62,23 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void ServerActivitiesListTheAnnouncedOnesAndExchangeItems()
+		{
+			const string Page = Panels + "UIWelfare_NeuServer/";
+			string row = Page + "UINeuServerExchange/List/Grid/MiracleNeuServerExchangeItem(Clone)/";
+			this.ClickHud("UIFunctionBtn/grid3/Btn3NeuServer");
+			string screen = this.game.Screen(row + "BG/Label_Times \"0/5\"");
+			Assert.Contains(Page + "PagingBtn/Table/12410002/Label \"Level Race\"", screen);
+			Assert.Contains(row + "RewardItem/Item_1000_0/Label \"20/2\"", screen);
+			this.ClickAndWaitServer(row + "BG/Btn_Recharge", "<- 6505 CmdActivityTakeAwardReq {actId=1, index=0}", "-> 6504 CmdActivityRoleActivityItemDataNtf");
+			this.game.Screen(row + "BG/Label_Times \"1/5\"");
+			this.ClickAndWaitServer(Page + "PagingBtn/Table/12410002", "-> 6530 CmdActivityGetWorldRankNumRes {rankNum=1, myValue=1, actId=2}");
+			this.game.Screen(Page + "UIWelfareRank_Level/List/Grid/MiracleNeuServerEverydayRechargeItem(Clone)/ProcessFrame/Label \"0/10\"");
+			this.game.Do("click " + Page + "UIWelfare_MainBG/BtnClose");
+			this.game.Screen(Hud + "UIFunctionBtn/grid3/Btn3NeuServer");
+		}
+
+		[Fact]
 		public void RechargeEndsUnpaidAtTheBillingStandIn()
 		{
 			this.ClickHud("UIFunctionBtn/grid2/Btn6Preference");

@@ -1,0 +1,11 @@
+// Stand-in of the game's world and game servers: what it keeps of a role's activities, welfare, draws, tasks and settings.
+using System.Collections.Generic;
+
+namespace GameServer
+{
+	public partial class RoleState
+	{
+		/// <summary>The server activities' rows taken (exchanged, bought...) by activity id and row index: how many times.</summary>
+		public readonly Dictionary<uint, Dictionary<uint, uint>> ActivityTaken = new Dictionary<uint, Dictionary<uint, uint>>();
+	}
+}

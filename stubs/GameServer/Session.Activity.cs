@@ -1,0 +1,238 @@
+// Stand-in of the game's world and game servers: the activities, welfare, recharge and VIP states, draws, tasks, the guide and
+// the settings. The server activities it announces are its own data (Activities below), made up for this project.
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Proto;
+
+namespace GameServer
+{
+	public partial class Session
+	{
+		/// <summary>The server activities (flag 0: the open-server page; 3: the lucky round), each from an hour ago for a week.</summary>
+		private static List<ActivityComment> Activities()
+		{
+			uint now = World.Now();
+			List<ActivityComment> acts = new List<ActivityComment>();
+			Func<uint, uint, uint, string, string, ActivityComment> act = (id, template, flag, name, text) =>
+			{
+				ActivityComment a = new ActivityComment();
+				a.id = id;
+				a.actTemplate = template;
+				a.flag = flag;
+				a.name = Encoding.UTF8.GetBytes(name);
+				a.commtn = Encoding.UTF8.GetBytes(text);
+				a.begin = now - 3600;
+				a.end = now + 7 * 86400;
+				a.version = 1;
+				a.isActive = true;
+				acts.Add(a);
+				return a;
+			};
+
+			ActivityComment exchange = act(1, (uint)ActivityType.ActivityType_Exchange, 0, "Herb Exchange", "Trade two herbs for a potion, five times.");
+			ActivityItems row = new ActivityItems();
+			row.type = (uint)ActivityType.ActivityType_Exchange;
+			row.exchangeEntry = new ExChangeEntry();
+			row.exchangeEntry.sourceItemId.Add(2001);
+			row.exchangeEntry.sourceItemNum.Add(2);
+			row.exchangeEntry.destItemId.Add(1001);
+			row.exchangeEntry.destItemNum.Add(1);
+			row.exchangeEntry.maxCount = 5;
+			exchange.actItems.Add(row);
+
+			Func<uint, uint, ActivityItem> item = (id, num) =>
+			{
+				ActivityItem i = new ActivityItem();
+				i.itemId = id;
+				i.itemNum = num;
+				return i;
+			};
+			ActivityComment race = act(2, (uint)ActivityType.ActivityType_LevelRank, 0, "Level Race", "The highest levels of the server at the week's end win.");
+			race.footUpTime = now + 6 * 86400;
+			row = new ActivityItems();
+			row.type = (uint)ActivityType.ActivityType_LevelRank;
+			row.levelRankEntry = new LevelRankEntry();
+			row.levelRankEntry.minRank = 1;
+			row.levelRankEntry.maxRank = 3;
+			row.levelRankEntry.roleLevel = 10;
+			row.levelRankEntry.awardItems.Add(item(1001, 5));
+			race.actItems.Add(row);
+
+			ActivityComment charge = act(3, (uint)ActivityType.ActivityType_TotalCharge, 0, "Recharge Rewards", "Recharge 100 crystals in all for a reward.");
+			row = new ActivityItems();
+			row.type = (uint)ActivityType.ActivityType_TotalCharge;
+			row.totalChargeEntry = new TotalChargeEntry();
+			row.totalChargeEntry.maxProgress = 100;
+			row.totalChargeEntry.takeTimes = 1;
+			row.totalChargeEntry.awardItems.Add(item(1001, 3));
+			charge.actItems.Add(row);
+
+			ActivityComment consume = act(4, (uint)ActivityType.ActivityType_ConsumeRebates, 0, "Spending Rewards", "Spend 50 crystals in all for a reward.");
+			row = new ActivityItems();
+			row.type = (uint)ActivityType.ActivityType_ConsumeRebates;
+			row.consumeRebatesEntry = new ConsumeRebatesEntry();
+			row.consumeRebatesEntry.maxProgress = 50;
+			row.consumeRebatesEntry.takeTimes = 1;
+			row.consumeRebatesEntry.awardItems.Add(item(2001, 5));
+			consume.actItems.Add(row);
+
+			ActivityComment sale = act(5, (uint)ActivityType.ActivityType_SaleStore, 0, "Discount Shop", "Potions at half price, three a day.");
+			row = new ActivityItems();
+			row.type = (uint)ActivityType.ActivityType_SaleStore;
+			row.saleStoreEntry = new SaleStoreEntry();
+			row.saleStoreEntry.item = item(1001, 1);
+			row.saleStoreEntry.loadItems.Add(item(1001, 1));
+			row.saleStoreEntry.maxNum = 3;
+			row.saleStoreEntry.costItemId = 2;
+			row.saleStoreEntry.prePrice = 20;
+			row.saleStoreEntry.currPrice = 10;
+			sale.actItems.Add(row);
+			return acts;
+		}
+
+		/// <summary>The ids and versions of the activities, at world entry; the client asks for the details it lacks (6501).</summary>
+		[AtWorldEntry]
+		private void SendActivityIds()
+		{
+			CmdActivityActivityIdsNtf ids = new CmdActivityActivityIdsNtf();
+			foreach (ActivityComment a in Activities())
+			{
+				ids.id.Add(a.id);
+				ids.version.Add(a.version);
+			}
+			this.Send((ushort)CmdActivity.CmdActivity_ActivityIdsNtf, ids);
+			this.Send((ushort)CmdActivity.CmdActivity_RoleActivityDataNtf, this.RoleActivityData());
+		}
+
+		/// <summary>The details of the activities asked for.</summary>
+		[Answers((int)CmdActivity.CmdActivity_ActivityCommentReq)]
+		private void ActivityComments(CmdActivityActivityCommentReq req)
+		{
+			CmdActivityActivityCommentRes res = new CmdActivityActivityCommentRes();
+			res.acts.AddRange(Activities().FindAll((a) => req.id.Contains(a.id)));
+			this.Send((ushort)CmdActivity.CmdActivity_ActivityCommentRes, res);
+		}
+
+		/// <summary>The roles of the server by level, highest first (the level race).</summary>
+		private List<RoleBase> ByLevel()
+		{
+			List<RoleBase> roles = this.world.AllRoles();
+			roles.Sort((a, b) => b.level.CompareTo(a.level));
+			return roles;
+		}
+
+		/// <summary>The role's place in the level race and its level.</summary>
+		[Answers(6529)]
+		private void WorldRankNum(CmdActivityGetWorldRankNumReq req)
+		{
+			CmdActivityGetWorldRankNumRes res = new CmdActivityGetWorldRankNumRes();
+			res.actId = req.actId;
+			res.rankNum = (uint)this.ByLevel().FindIndex((r) => r.roleId == this.Role.roleId) + 1;
+			res.myValue = this.Role.level;
+			this.Send(6530, res);
+		}
+
+		/// <summary>The level race's list: the roles of the server by level.</summary>
+		[Answers(6527)]
+		private void WorldRankList(CmdActivityGetWorldRankListReq req)
+		{
+			CmdActivityGetWorldRankListRes res = new CmdActivityGetWorldRankListRes();
+			res.actId = req.actId;
+			res.myValue = this.Role.level;
+			foreach (RoleBase role in this.ByLevel())
+			{
+				ActWorldRankEntry entry = new ActWorldRankEntry();
+				entry.roleId = role.roleId;
+				entry.name = role.name;
+				entry.rankValue = role.level;
+				res.entryList.Add(entry);
+			}
+			this.Send(6528, res);
+		}
+
+		/// <summary>What the role took of each activity's rows.</summary>
+		private CmdActivityRoleActivityDataNtf RoleActivityData()
+		{
+			CmdActivityRoleActivityDataNtf ntf = new CmdActivityRoleActivityDataNtf();
+			ntf.lastDay = World.Now() / 86400;
+			lock (this.State)
+			{
+				foreach (KeyValuePair<uint, Dictionary<uint, uint>> taken in this.State.ActivityTaken)
+				{
+					RoleActivityCommentData data = new RoleActivityCommentData();
+					data.activityId = taken.Key;
+					foreach (KeyValuePair<uint, uint> row in taken.Value)
+					{
+						data.itemsData.Add(TakenRow(row.Key, row.Value));
+					}
+					ntf.data.Add(data);
+				}
+			}
+			return ntf;
+		}
+
+		private static RoleActivityItemsData TakenRow(uint index, uint times)
+		{
+			RoleActivityItemsData row = new RoleActivityItemsData();
+			row.type = (uint)ActivityType.ActivityType_Exchange;
+			row.exchangeData = new ExchangeData();
+			row.exchangeData.index = index;
+			row.exchangeData.echangeTimes = times;
+			return row;
+		}
+
+		/// <summary>
+		/// A row of an activity taken: an exchange takes its cost items from the bag and gives its goods, up to its most
+		/// times; the row's new count comes back (6504). Without the cost items, too many times or an unknown row: the
+		/// activity error, nothing taken.
+		/// </summary>
+		[Answers((int)CmdActivity.CmdActivity_TakeAwardReq)]
+		private void TakeActivityAward(CmdActivityTakeAwardReq req)
+		{
+			ActivityComment act = Activities().Find((a) => a.id == req.actId);
+			ExChangeEntry entry = act != null && req.index < act.actItems.Count ? act.actItems[(int)req.index].exchangeEntry : null;
+			uint times = 0;
+			lock (this.State)
+			{
+				Dictionary<uint, uint> taken;
+				if (this.State.ActivityTaken.TryGetValue(req.actId, out taken))
+				{
+					taken.TryGetValue(req.index, out times);
+				}
+			}
+			bool enough = entry != null && times < entry.maxCount;
+			for (int i = 0; enough && i < entry.sourceItemId.Count; i++)
+			{
+				enough = this.CountItem((int)entry.sourceItemId[i]) >= entry.sourceItemNum[i];
+			}
+			if (!enough)
+			{
+				ErrorMsg error = new ErrorMsg();
+				error.err = (int)ErrorActivity.ErrorActivity_NotHasItem;
+				this.Send((ushort)Net.ProtoDef.ErrorReq, error);
+				return;
+			}
+			for (int i = 0; i < entry.sourceItemId.Count; i++)
+			{
+				this.TakeItem((int)entry.sourceItemId[i], entry.sourceItemNum[i]);
+			}
+			for (int i = 0; i < entry.destItemId.Count; i++)
+			{
+				this.GiveItem((int)entry.destItemId[i], entry.destItemNum[i]);
+			}
+			lock (this.State)
+			{
+				if (!this.State.ActivityTaken.ContainsKey(req.actId))
+				{
+					this.State.ActivityTaken[req.actId] = new Dictionary<uint, uint>();
+				}
+				this.State.ActivityTaken[req.actId][req.index] = times + 1;
+			}
+			CmdActivityRoleActivityItemDataNtf ntf = new CmdActivityRoleActivityItemDataNtf();
+			ntf.actId = req.actId;
+			ntf.itemData.Add(TakenRow(req.index, times + 1));
+			this.Send((ushort)CmdActivity.CmdActivity_RoleActivityItemDataNtf, ntf);
+		}
+	}
+}
