@@ -1,5 +1,6 @@
 // Stand-in of the game's world and game servers: what it keeps of a role's activities, welfare, draws, tasks and settings.
 using System.Collections.Generic;
+using Proto;
 
 namespace GameServer
 {
@@ -7,5 +8,10 @@ namespace GameServer
 	{
 		/// <summary>The server activities' rows taken (exchanged, bought...) by activity id and row index: how many times.</summary>
 		public readonly Dictionary<uint, Dictionary<uint, uint>> ActivityTaken = new Dictionary<uint, Dictionary<uint, uint>>();
+
+		/// <summary>The lucky round's free spins used, its spins and the prizes won.</summary>
+		public uint LuckyFreeUsed;
+		public uint LuckySpins;
+		public readonly List<ActivityTurntableItem> LuckyWon = new List<ActivityTurntableItem>();
 	}
 }

@@ -88,7 +88,110 @@ namespace GameServer
 			row.saleStoreEntry.prePrice = 20;
 			row.saleStoreEntry.currPrice = 10;
 			sale.actItems.Add(row);
+
+			ActivityComment lucky = act(6, (uint)ActivityType.ActivityType_Turntable, 3, "Lucky Round", "One free spin a day.");
+			row = new ActivityItems();
+			row.type = (uint)ActivityType.ActivityType_Turntable;
+			row.turntableEntry = LuckyRound;
+			lucky.actItems.Add(row);
 			return acts;
+		}
+
+		/// <summary>The lucky round: one free spin a day, then 20 cyanite a spin (180 for ten), ten spins a day; eight prizes.</summary>
+		private static readonly TurntableEntry LuckyRound = MakeLuckyRound();
+
+		private static TurntableEntry MakeLuckyRound()
+		{
+			TurntableEntry entry = new TurntableEntry();
+			entry.isfree = 1;
+			entry.freetimes = 1;
+			entry.maxtimes = 10;
+			TurntableMustItem must = new TurntableMustItem();
+			must.itemId = 1001;
+			must.itemNum = 2;
+			must.endlvl = 999;
+			entry.item.Add(must);
+			foreach (uint[] cost in new[] { new uint[] { 20, 0 }, new uint[] { 180, 1 } })
+			{
+				TurntableDrawCost c = new TurntableDrawCost();
+				c.costid = (uint)CurrencyType.CurrencyType_Cyanite;
+				c.costnum = cost[0];
+				c.endlvl = 999;
+				(cost[1] == 0 ? entry.one : entry.ten).Add(c);
+			}
+			TurntableItemInfo prizes = new TurntableItemInfo();
+			prizes.job.AddRange(new uint[] { 1, 2, 3, 4 });
+			for (uint pos = 1; pos <= 8; pos++)
+			{
+				TurntableItemList list = new TurntableItemList();
+				list.pos = pos;
+				TurntableItem prize = new TurntableItem();
+				prize.itemId = pos % 2 == 1 ? 2001u : 1001u;
+				prize.itemNum = pos;
+				prize.endlvl = 999;
+				prize.isshow = 1;
+				list.item.Add(prize);
+				prizes.list.Add(list);
+			}
+			entry.iteminfo.Add(prizes);
+			return entry;
+		}
+
+		/// <summary>
+		/// Lucky round spins: the day's free spin first, else the cost in cyanite; the prizes go round the wheel from the
+		/// role's spins so far and into the bag. Past the day's spins or without the cyanite: nothing is spun.
+		/// </summary>
+		[Answers((int)CmdActivity.CmdActivity_TurntableDrawReq)]
+		private void LuckyRoundDraw(CmdActivityTurntableDrawReq req)
+		{
+			uint times = req.times == 10 ? 10u : 1u;
+			CmdActivityTurntableDrawRes res = new CmdActivityTurntableDrawRes();
+			bool free = times == 1 && this.State.LuckyFreeUsed < LuckyRound.freetimes;
+			uint cost = (times == 1 ? LuckyRound.one : LuckyRound.ten)[0].costnum;
+			if (this.State.LuckySpins + times > LuckyRound.maxtimes || (!free && !this.ChangeMoney((int)CurrencyType.CurrencyType_Cyanite, -(long)cost)))
+			{
+				ErrorMsg error = new ErrorMsg();
+				error.err = (int)ErrorActivity.ErrorActivity_NotHasItem;
+				this.Send((ushort)Net.ProtoDef.ErrorReq, error);
+				return;
+			}
+			if (free)
+			{
+				this.State.LuckyFreeUsed++;
+			}
+			List<TurntableItemList> wheel = LuckyRound.iteminfo[0].list;
+			for (uint i = 0; i < times; i++)
+			{
+				TurntableItemList place = wheel[(int)((this.State.LuckySpins + i) * 3 % wheel.Count)];
+				ActivityTurntableItem won = new ActivityTurntableItem();
+				won.pos = place.pos;
+				won.itemId = place.item[0].itemId;
+				won.itemNum = place.item[0].itemNum;
+				res.item.Add(won);
+				this.GiveItem((int)won.itemId, won.itemNum);
+				this.State.LuckyWon.Add(won);
+			}
+			this.State.LuckySpins += times;
+			res.freetimes = this.State.LuckyFreeUsed;
+			res.times = this.State.LuckySpins;
+			this.Send((ushort)CmdActivity.CmdActivity_TurntableDrawRes, res);
+		}
+
+		/// <summary>The lucky round's record: the role's prizes, and its free spins used.</summary>
+		[Answers((int)CmdActivity.CmdActivity_TurntableRecordReq)]
+		private void LuckyRoundRecord(CmdActivityTurntableRecordReq req)
+		{
+			CmdActivityTurntableRecordRes res = new CmdActivityTurntableRecordRes();
+			foreach (ActivityTurntableItem won in this.State.LuckyWon)
+			{
+				ActivityDrawHistroyData data = new ActivityDrawHistroyData();
+				data.RoleName = this.Role.name;
+				data.ItemId = won.itemId;
+				data.ItemNum = won.itemNum;
+				res.data.Add(data);
+			}
+			res.freetimes = this.State.LuckyFreeUsed;
+			this.Send((ushort)CmdActivity.CmdActivity_TurntableRecordRes, res);
 		}
 
 		/// <summary>The ids and versions of the activities, at world entry; the client asks for the details it lacks (6501).</summary>
