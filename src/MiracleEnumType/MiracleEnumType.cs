@@ -557,10 +557,14 @@ namespace MiracleEnumType
 		EquipStre = 5
 	}
 
+	/// <summary>
+	/// Numbers: the currency an exchange menu gets (ShowMenu(3) from a coin frame, 2 from the others), as the currency
+	/// ids of VirtualCurrencyType: coins 3, crystals 2.
+	/// </summary>
 	public enum UIChatGamballingFillType
 	{
-		MoneyBall = 0,
-		Diamond = 1
+		MoneyBall = 3,
+		Diamond = 2
 	}
 
 	/// <summary>
@@ -608,14 +612,17 @@ namespace MiracleEnumType
 		WHITE = 1
 	}
 
+	/// <summary>
+	/// Numbers: LanguageInfo ids of the equipment tips' texts, apart from the ids the code names itself (1, 2, 3...).
+	/// </summary>
 	public enum FormatStringType
 	{
-		EquipPosError = 0,
-		EquipOccupationNotWear = 1,
-		EquipLevelNotWear = 2,
-		EquipPropertyNotWear = 3,
-		EquipItemLevel = 4,
-		RefineLab = 5
+		EquipPosError = 99000000,
+		EquipOccupationNotWear = 99000001,
+		EquipLevelNotWear = 99000002,
+		EquipPropertyNotWear = 99000003,
+		EquipItemLevel = 99000004,
+		RefineLab = 99000005
 	}
 
 	/// <summary>
