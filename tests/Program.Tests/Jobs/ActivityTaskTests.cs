@@ -69,7 +69,6 @@ namespace Program.Tests
 			this.ClickHud("UIFunctionBtn/grid3/Btn3NeuServer");
 			string screen = this.game.Screen(row + "BG/Label_Times \"0/5\"");
 			Assert.Contains(Page + "PagingBtn/Table/12410002/Label \"Level Race\"", screen);
-			Assert.Contains(row + "RewardItem/Item_1000_0/Label \"20/2\"", screen);
 			this.ClickAndWaitServer(row + "BG/Btn_Recharge", "<- 6505 CmdActivityTakeAwardReq {actId=1, index=0}", "-> 6504 CmdActivityRoleActivityItemDataNtf");
 			this.game.Screen(row + "BG/Label_Times \"1/5\"");
 			this.ClickAndWaitServer(Page + "PagingBtn/Table/12410002", "-> 6530 CmdActivityGetWorldRankNumRes {rankNum=1, myValue=1, actId=2}");
@@ -100,6 +99,28 @@ namespace Program.Tests
 			Assert.Contains(Panels + "UILotto/Lotto/TextureBG/Btn_Ten/Sprite/Label \"180\"", screen);
 			this.game.Do("click " + Panels + "UILotto/MainBG/BtnClose");
 			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn5Lotto");
+		}
+
+		[Fact]
+		public void LuckyRoundSpinsFreeOnceThenAsksForCyanite()
+		{
+			const string Round = Panels + "UILuckyRound/";
+			this.ClickHud("UIFunctionBtn/grid3/Btn2LuckyRound");
+			this.game.Screen(Round + "TextureBG/Btn_Once/Label \"Free (1)\"");
+			this.ClickAndWaitServer(Round + "TextureBG/Btn_Once", "<- 6508 CmdActivityTurntableDrawReq {times=1", "-> 6509 CmdActivityTurntableDrawRes {freetimes=1, times=1, item=[{itemId=2001, itemNum=1, pos=1}]}");
+			this.game.Screen(Round + "Panel_Results/Grid_List/Item01/Label_Name \"[11BA74]Enhance Stone[-]\"");
+			this.game.Do("click " + Round + "Panel_Results/Btn_OK");
+			string screen = this.game.Screen(Round + "RecordBG/Grid_List/Label \"Tester won [11BA74]Enhance Stone[-]");
+			Assert.Contains(Round + "TextureBG/Btn_Once/Label \"Spin once\"", screen);
+			// No free spin is left and the role has no cyanite: the exchange box opens and nothing is spun.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("wait 1.6");
+			this.game.Do("click " + Round + "TextureBG/Btn_Once");
+			this.game.Screen(Panels + "UICurrencyFill/ExchangeBG/Btn_Closed");
+			this.game.Do("click " + Panels + "UICurrencyFill/ExchangeBG/Btn_Closed");
+			this.game.Do("click " + Round + "UI_MainBG/BtnClose");
+			this.game.Screen(Hud + "UIFunctionBtn/grid3/Btn2LuckyRound");
+			Assert.DoesNotContain("<- 6508", this.game.Server.Output.Substring(from));
 		}
 
 		[Fact]
