@@ -447,6 +447,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
         LoadData<CreateRoleEff>(file);
         LoadData<CutSenceInfo>(file);
         LoadData<CutSenceMonsterInfo>(file);
+        LoadData<Day7GiftInfo>(file);
         LoadData<DailyActiveDataInfo>(file);
         LoadData<DailyActiveNoticeInfo>(file);
         LoadData<DailyActiveRewardInfo>(file);

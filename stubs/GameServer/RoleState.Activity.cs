@@ -13,5 +13,14 @@ namespace GameServer
 		public uint LuckyFreeUsed;
 		public uint LuckySpins;
 		public readonly List<ActivityTurntableItem> LuckyWon = new List<ActivityTurntableItem>();
+
+		/// <summary>The month's sign-ins, the time of the last one of a day, and the make-ups left.</summary>
+		public uint SignTimes;
+		public uint SignTime;
+		public uint SignExtraTimes;
+
+		/// <summary>The 7-day gift's days taken and the time of the last.</summary>
+		public uint SevenDayTimes;
+		public uint SevenDayTime;
 	}
 }

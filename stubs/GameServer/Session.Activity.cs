@@ -337,5 +337,110 @@ namespace GameServer
 			ntf.itemData.Add(TakenRow(req.index, times + 1));
 			this.Send((ushort)CmdActivity.CmdActivity_RoleActivityItemDataNtf, ntf);
 		}
+	
+		/// <summary>The month's sign-in rewards, one a day: two enhance stones on odd days, a healing potion on even ones.</summary>
+		private static List<SignItem> SignItems()
+		{
+			DateTime today = DateTime.Now;
+			List<SignItem> items = new List<SignItem>();
+			for (int day = 1; day <= DateTime.DaysInMonth(today.Year, today.Month); day++)
+			{
+				SignItem item = new SignItem();
+				item.itemId = day % 2 == 1 ? 2001 : 1001;
+				item.num = day % 2 == 1 ? 2u : 1u;
+				items.Add(item);
+			}
+			return items;
+		}
+
+		/// <summary>The role's sign-in of the month, at world entry and when asked (2901).</summary>
+		[AtWorldEntry]
+		[Answers(2901)]
+		private void SendSignData()
+		{
+			CmdSignDataNtf ntf = new CmdSignDataNtf();
+			ntf.sign = new SignData();
+			ntf.sign.signTimes = this.State.SignTimes;
+			ntf.sign.signTime = this.State.SignTime;
+			ntf.sign.extraTimes = this.State.SignExtraTimes;
+			ntf.sign.item.AddRange(SignItems());
+			this.Send((ushort)Net.ProtoDef.SignDataNtf, ntf);
+		}
+
+		/// <summary>
+		/// A sign-in: today's when the role has not signed in today, else a make-up one while it has make-ups left; the
+		/// next day's reward goes into the bag. Once signed in today without make-ups, or the month done: the counts as
+		/// they are, nothing given.
+		/// </summary>
+		[Answers(2903)]
+		private void SignIn()
+		{
+			List<SignItem> items = SignItems();
+			RoleState state = this.State;
+			bool today = state.SignTime / 86400 < World.Now() / 86400;
+			if (state.SignTimes < items.Count && (today || state.SignExtraTimes > 0))
+			{
+				if (today)
+				{
+					state.SignTime = World.Now();
+				}
+				else
+				{
+					state.SignExtraTimes--;
+				}
+				SignItem reward = items[(int)state.SignTimes];
+				state.SignTimes++;
+				this.GiveItem(reward.itemId, reward.num);
+			}
+			CmdSignRewardRes res = new CmdSignRewardRes();
+			res.signTimes = state.SignTimes;
+			res.signTime = state.SignTime;
+			res.extraTimes = state.SignExtraTimes;
+			this.Send((ushort)Net.ProtoDef.SignRewardRes, res);
+		}
+	
+		/// <summary>The 7-day gift: the days taken and the last day's time, counted from the role's creation (3001).</summary>
+		[AtWorldEntry]
+		private void SendSevenDayGift()
+		{
+			CmdSevenRewardDataNtf ntf = new CmdSevenRewardDataNtf();
+			ntf.openTime = this.Role.roleCreateTime;
+			ntf.receivedTime = this.State.SevenDayTime;
+			ntf.receivedTimes = this.State.SevenDayTimes;
+			this.Send((ushort)Net.ProtoDef.SevenRewardDataNtf, ntf);
+		}
+
+		/// <summary>
+		/// A day's 7-day gift taken: the next day of the gift (Day7GiftInfo) when none was taken today, its rewards for the
+		/// role's class into the bag. Another day, or a second one today: the counts as they are.
+		/// </summary>
+		[Answers(3002)]
+		private void TakeSevenDayGift(CmdSevenRewardGetReq req)
+		{
+			RoleState state = this.State;
+			Day7GiftInfo info;
+			if (req.infoId == state.SevenDayTimes + 1 && state.SevenDayTime / 86400 < World.Now() / 86400
+				&& this.world.Table<Day7GiftInfo>().TryGetValue((int)req.infoId, out info))
+			{
+				for (int i = 0; i < info.occupation.Length; i++)
+				{
+					if (Array.IndexOf(info.occupation[i].Split('#'), this.Role.occupation.ToString()) >= 0)
+					{
+						foreach (string reward in info.Reward[i].Split('|'))
+						{
+							string[] pair = reward.Split('#');
+							this.GiveItem(int.Parse(pair[0]), uint.Parse(pair[1]));
+						}
+						break;
+					}
+				}
+				state.SevenDayTimes++;
+				state.SevenDayTime = World.Now();
+			}
+			CmdSevenRewardGetRes res = new CmdSevenRewardGetRes();
+			res.receivedTime = state.SevenDayTime;
+			res.receivedTimes = state.SevenDayTimes;
+			this.Send((ushort)Net.ProtoDef.SevenRewardGetRes, res);
+		}
 	}
 }

@@ -138,12 +138,23 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void WelfareOpensOnTheSignInPage()
+		public void WelfareSignsInOnceADayAndGivesTheFirstDaysGift()
 		{
+			const string Welfare = Panels + "UIWelfare/";
+			string day = Welfare + "UISignIn/ListBG/DateList/Date01/Sign_";
 			this.ClickHud("UIFunctionBtn/grid1/Btn1Welfare");
-			string screen = this.game.Screen(Panels + "UIWelfare/UISignIn/BGText/Label_Date \"Signed in 0 days, 0 made up\"");
-			Assert.Contains(Panels + "UIWelfare/UISignIn/BGText/Label_Title \"Sign-in for month " + DateTime.Now.Month + "\"", screen);
-			this.game.Do("click " + Panels + "UIWelfare/UIWelfare_MainBG/BtnClose");
+			string screen = this.game.Screen(Welfare + "UISignIn/BGText/Label_Date \"Signed in 0 days, 0 made up\"");
+			Assert.Contains(Welfare + "UISignIn/BGText/Label_Title \"Sign-in for month " + DateTime.Now.Month + "\"", screen);
+			Assert.Contains(day + "1001_2/Label_Date \"Day 2\"", screen);
+			this.ClickAndWaitServer(day + "2001_1/UI_ItemFrame", "<- 2903 CmdSignRewardReq", "-> 2904 CmdSignRewardRes {extraTimes=0, signTime=");
+			this.game.Screen(Welfare + "UISignIn/BGText/Label_Date \"Signed in 1 days, 0 made up\"");
+			// The next day's reward is not signed for on the same day: nothing is sent.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + day + "1001_2/UI_ItemFrame");
+			this.game.Do("click " + Welfare + "PagingBtn/Table/BtnNum02_Dark");
+			this.ClickAndWaitServer(Welfare + "UI7DaysGiftNew/UI7DaysGift/Details/Btn_Get", "<- 3002 CmdSevenRewardGetReq {infoId=1}", "receivedTimes=1}");
+			Assert.DoesNotContain("<- 2903", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Welfare + "UIWelfare_MainBG/BtnClose");
 			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn1Welfare");
 		}
 
