@@ -1,0 +1,26 @@
+// Stand-in of the game's world and game servers: what it keeps of a role's activities, welfare, draws, tasks and settings.
+using System.Collections.Generic;
+using Proto;
+
+namespace GameServer
+{
+	public partial class RoleState
+	{
+		/// <summary>The server activities' rows taken (exchanged, bought...) by activity id and row index: how many times.</summary>
+		public readonly Dictionary<uint, Dictionary<uint, uint>> ActivityTaken = new Dictionary<uint, Dictionary<uint, uint>>();
+
+		/// <summary>The lucky round's free spins used, its spins and the prizes won.</summary>
+		public uint LuckyFreeUsed;
+		public uint LuckySpins;
+		public readonly List<ActivityTurntableItem> LuckyWon = new List<ActivityTurntableItem>();
+
+		/// <summary>The month's sign-ins, the time of the last one of a day, and the make-ups left.</summary>
+		public uint SignTimes;
+		public uint SignTime;
+		public uint SignExtraTimes;
+
+		/// <summary>The 7-day gift's days taken and the time of the last.</summary>
+		public uint SevenDayTimes;
+		public uint SevenDayTime;
+	}
+}
