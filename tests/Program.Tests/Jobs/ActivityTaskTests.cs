@@ -62,6 +62,22 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void ServerActivitiesListTheAnnouncedOnesAndExchangeItems()
+		{
+			const string Page = Panels + "UIWelfare_NeuServer/";
+			string row = Page + "UINeuServerExchange/List/Grid/MiracleNeuServerExchangeItem(Clone)/";
+			this.ClickHud("UIFunctionBtn/grid3/Btn3NeuServer");
+			string screen = this.game.Screen(row + "BG/Label_Times \"0/5\"");
+			Assert.Contains(Page + "PagingBtn/Table/12410002/Label \"Level Race\"", screen);
+			this.ClickAndWaitServer(row + "BG/Btn_Recharge", "<- 6505 CmdActivityTakeAwardReq {actId=1, index=0}", "-> 6504 CmdActivityRoleActivityItemDataNtf");
+			this.game.Screen(row + "BG/Label_Times \"1/5\"");
+			this.ClickAndWaitServer(Page + "PagingBtn/Table/12410002", "-> 6530 CmdActivityGetWorldRankNumRes {rankNum=1, myValue=1, actId=2}");
+			this.game.Screen(Page + "UIWelfareRank_Level/List/Grid/MiracleNeuServerEverydayRechargeItem(Clone)/ProcessFrame/Label \"0/10\"");
+			this.game.Do("click " + Page + "UIWelfare_MainBG/BtnClose");
+			this.game.Screen(Hud + "UIFunctionBtn/grid3/Btn3NeuServer");
+		}
+
+		[Fact]
 		public void RechargeEndsUnpaidAtTheBillingStandIn()
 		{
 			this.ClickHud("UIFunctionBtn/grid2/Btn6Preference");
@@ -86,6 +102,28 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void LuckyRoundSpinsFreeOnceThenAsksForCyanite()
+		{
+			const string Round = Panels + "UILuckyRound/";
+			this.ClickHud("UIFunctionBtn/grid3/Btn2LuckyRound");
+			this.game.Screen(Round + "TextureBG/Btn_Once/Label \"Free (1)\"");
+			this.ClickAndWaitServer(Round + "TextureBG/Btn_Once", "<- 6508 CmdActivityTurntableDrawReq {times=1", "-> 6509 CmdActivityTurntableDrawRes {freetimes=1, times=1, item=[{itemId=2001, itemNum=1, pos=1}]}");
+			this.game.Screen(Round + "Panel_Results/Grid_List/Item01/Label_Name \"[11BA74]Enhance Stone[-]\"");
+			this.game.Do("click " + Round + "Panel_Results/Btn_OK");
+			string screen = this.game.Screen(Round + "RecordBG/Grid_List/Label \"Tester won [11BA74]Enhance Stone[-]");
+			Assert.Contains(Round + "TextureBG/Btn_Once/Label \"Spin once\"", screen);
+			// No free spin is left and the role has no cyanite: the exchange box opens and nothing is spun.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("wait 1.6");
+			this.game.Do("click " + Round + "TextureBG/Btn_Once");
+			this.game.Screen(Panels + "UICurrencyFill/ExchangeBG/Btn_Closed");
+			this.game.Do("click " + Panels + "UICurrencyFill/ExchangeBG/Btn_Closed");
+			this.game.Do("click " + Round + "UI_MainBG/BtnClose");
+			this.game.Screen(Hud + "UIFunctionBtn/grid3/Btn2LuckyRound");
+			Assert.DoesNotContain("<- 6508", this.game.Server.Output.Substring(from));
+		}
+
+		[Fact]
 		public void SettingsSaveTheEventRemindersAtTheServer()
 		{
 			this.game.Do("click " + Hud + "TopRight2Table/FunctionList/Btn_5_Setting");
@@ -100,12 +138,23 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void WelfareOpensOnTheSignInPage()
+		public void WelfareSignsInOnceADayAndGivesTheFirstDaysGift()
 		{
+			const string Welfare = Panels + "UIWelfare/";
+			string day = Welfare + "UISignIn/ListBG/DateList/Date01/Sign_";
 			this.ClickHud("UIFunctionBtn/grid1/Btn1Welfare");
-			string screen = this.game.Screen(Panels + "UIWelfare/UISignIn/BGText/Label_Date \"Signed in 0 days, 0 made up\"");
-			Assert.Contains(Panels + "UIWelfare/UISignIn/BGText/Label_Title \"Sign-in for month " + DateTime.Now.Month + "\"", screen);
-			this.game.Do("click " + Panels + "UIWelfare/UIWelfare_MainBG/BtnClose");
+			string screen = this.game.Screen(Welfare + "UISignIn/BGText/Label_Date \"Signed in 0 days, 0 made up\"");
+			Assert.Contains(Welfare + "UISignIn/BGText/Label_Title \"Sign-in for month " + DateTime.Now.Month + "\"", screen);
+			Assert.Contains(day + "1001_2/Label_Date \"Day 2\"", screen);
+			this.ClickAndWaitServer(day + "2001_1/UI_ItemFrame", "<- 2903 CmdSignRewardReq", "-> 2904 CmdSignRewardRes {extraTimes=0, signTime=");
+			this.game.Screen(Welfare + "UISignIn/BGText/Label_Date \"Signed in 1 days, 0 made up\"");
+			// The next day's reward is not signed for on the same day: nothing is sent.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + day + "1001_2/UI_ItemFrame");
+			this.game.Do("click " + Welfare + "PagingBtn/Table/BtnNum02_Dark");
+			this.ClickAndWaitServer(Welfare + "UI7DaysGiftNew/UI7DaysGift/Details/Btn_Get", "<- 3002 CmdSevenRewardGetReq {infoId=1}", "receivedTimes=1}");
+			Assert.DoesNotContain("<- 2903", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Welfare + "UIWelfare_MainBG/BtnClose");
 			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn1Welfare");
 		}
 
