@@ -344,14 +344,14 @@ namespace UnityEngine
 			return t;
 		}
 
-		// The same walk without making anything: for GameObject.Find.
+		// The same walk without making anything, to an active object: for GameObject.Find.
 		internal Transform FindExisting(string name)
 		{
 			return FindExisting(name.Split('/'), 0);
 		}
 
 		// Each child of the part's name is tried in turn, so that a path through the second of two same-named
-		// children (clones of one prefab) is found too.
+		// children (clones of one prefab) is found too; the end of the path must be active.
 		private Transform FindExisting(string[] parts, int from)
 		{
 			while (from < parts.Length && parts[from].Length == 0)
@@ -360,7 +360,7 @@ namespace UnityEngine
 			}
 			if (from == parts.Length)
 			{
-				return this;
+				return m_GameObject.activeInHierarchy ? this : null;
 			}
 			foreach (Transform child in m_Children)
 			{

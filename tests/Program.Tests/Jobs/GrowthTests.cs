@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Program.Tests
@@ -91,7 +92,7 @@ namespace Program.Tests
 			this.game.Screen(Exchange + "Label05_GetCurrency/UI_CurrencyFrame/Lab_Value \"1000\"");
 			from = this.game.Server.Output.Length;
 			this.game.Do("click " + Exchange + "Btn_OK");
-			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"Not enough diamonds. Recharge now?\"");
+			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"You do not have enough diamonds. Recharge now?\"");
 			Assert.DoesNotContain("<- 524", this.game.Server.Output.Substring(from));
 			this.game.Do("click UIRoot/PanelRoot/UIPromptBox/UI_Btn_Cancel");
 			this.game.Do("click " + Exchange + "Btn_Cancel");
@@ -147,15 +148,57 @@ namespace Program.Tests
 			this.game.Do("click " + Hud + "lefttop/UIHeadShow/BtnStrong");
 			this.game.Screen(Stronger + "MainBG/ChildBG/PersonalInfo/Recommend/Label_Num \"3000\"");
 			this.game.Screen(Stronger + "MainUI/LeftPanel/Table/UI_BtnToBeStronger0/Item/Label \"I want to be stronger\"");
-			string row = Stronger + "MainUI/RightPanel/Scroll View/Grid/uistrongitemexp/";
-			string screen = this.game.Screen(row + "Label_Name \"Honour rank\"");
-			Assert.Contains(row + "Label_Evaluation \"Far behind\"", screen);
-			this.game.Do("click " + row + "Btn_Go");
+			// The honour rank's row, rated against the rank the level asks for (none yet: far behind; the first: close).
+			string screen = this.game.Screen("/Label_Name \"Honour rank\"");
+			Match row = Regex.Match(screen, "(" + Regex.Escape(Stronger) + "MainUI/RightPanel/Scroll View/Grid/[^/]+/)Label_Name \"Honour rank\"");
+			Assert.Matches("Label_Evaluation \"(Far behind|Close)\"", screen.Substring(row.Index));
+			this.game.Do("click " + row.Groups[1].Value + "Btn_Go");
 			screen = this.game.Screen(Info + "Charactor/Title1/Btn_Promote");
 			Assert.DoesNotContain(Stronger, screen);
 			this.game.Do("click " + Info + "Charactor/Title1/Btn_Close");
 			this.game.Do("click " + Info + "MainBG/BtnClose");
 			this.game.Screen(Hud + "lefttop/UIHeadShow/BtnStrong");
+		}
+
+		[Fact]
+		public void HonourRankTitlesHeadPortraitsAndAchievementsFromTheRolePage()
+		{
+			const string Role = Info + "Charactor/";
+			const string Heads = "UIRoot/PanelRoot/UIHeadPortrait/";
+			const string Achievements = "UIRoot/PanelRoot/UIAchievement/";
+			this.Gm("level 30", "-> 501 CmdAttrBaseNtf");
+			this.OpenCharacterPanel();
+			this.game.Do("click " + Role + "Right/PlayerInfo_Main/Btn_Title");
+			this.ClickAndWaitServer(Role + "Title1/Btn_Promote", "-> 537 CmdAttrPromoteHonorNtf {honor=1,");
+			this.game.Screen(Role + "Title1/Lab_Honor \"Recruit\"");
+			this.game.Do("click " + Role + "Title1/Btn_Title2");
+			this.game.Screen(Role + "Title2/Grid/Title0/Label_Name \"Newcomer\"");
+			this.game.Do("click " + Role + "Title2/Btn_Close");
+
+			this.game.Do("click " + Role + "Right/PlayerInfo_Main/Btn_Head");
+			this.game.Screen(Heads + "Right_Message/Label_using \"In use\"");
+			this.game.Do("click " + Heads + "HeadList/Grid/headitem(Clone)/2");
+			this.game.Screen(Heads + "Right_Message/UI_Btn_AtyOrChange/Label \"Unlock\"");
+			this.ClickAndWaitServer(Heads + "Right_Message/UI_Btn_AtyOrChange", "-> 563 CmdAttrHeadIconAddNtf {newHeadIcon=2}");
+			this.game.Screen(Heads + "Right_Message/UI_Btn_AtyOrChange/Label \"Use\"");
+			this.ClickAndWaitServer(Heads + "Right_Message/UI_Btn_AtyOrChange", "-> 565 CmdAttrHeadIconChangeNtf {currHeadIcon=2,");
+			this.game.Screen(Heads + "Right_Message/Label_using \"In use\"");
+			this.game.Do("click " + Heads + "UI_BG/BtnClose");
+
+			this.game.Do("click " + Role + "Right/PlayerInfo_Main/CharactorInfo_BG/Lab/Lab_AchievementSprite");
+			string item = Achievements + "ChildAchievement/Grid/uimiracleachievementitem(Clone)/";
+			this.game.Screen(item + "Label_Info \"Reach level 30 (now 30).\"");
+			this.ClickAndWaitServer(item + "Btn_Get", "-> 7500 CmdAchievementDataInfoNtf {complete_id=[1]");
+			// Level 60 is not reached: its button (now the only one shown) sends nothing.
+			this.game.Do("wait 0.5");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + item + "Btn_Get");
+			this.game.Do("wait 0.5");
+			this.game.Screen(item + "Label_Info \"Reach level 60 (now 30).\"");
+			Assert.DoesNotContain("<- 7502", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Achievements + "MainBG/BtnClose");
+			this.game.Do("click " + Info + "MainBG/BtnClose");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
 		}
 
 		[Fact]
