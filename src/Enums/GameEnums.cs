@@ -1131,8 +1131,9 @@ public enum SkillTriggerType
 /// <summary>
 /// Numbers: animation state ids of SkillInfo/StateTransInfo: MiracleGlobal.10 tests 36..43 for
 /// Skill1..Skill8 and the animator Skill parameter is the value minus 35; Attack1..5, Atk1..5, Jump1..8
-/// and stateTrans_6_skill_1..8 must each be contiguous (the code adds offsets to the first); the other
-/// blocks have no number shown.
+/// and stateTrans_6_skill_1..8 must each be contiguous (the code adds offsets to the first); the skills of the
+/// bar that MiracleSkillLogic lists as stateTrans_6_skill_1..8 are those same states Skill1..Skill8, the
+/// mercenary's skill state the one before them; the other blocks have no number shown.
 /// </summary>
 public enum StateTransType
 {
@@ -1154,9 +1155,9 @@ public enum StateTransType
 	Wing_Idle = 63,
 	Wing_Walk = 64,
 	Swim = 65,
-	stateTrans_6_skill_1 = 51,
-	stateTrans_6_skill_8 = 58,
-	stateTrans_skill_mercenary = 50
+	stateTrans_6_skill_1 = Skill1,
+	stateTrans_6_skill_8 = Skill8,
+	stateTrans_skill_mercenary = Skill1 - 1
 }
 
 public enum SummonShapeType

@@ -761,10 +761,15 @@ namespace MiracleEnumType
 	/// <summary>
 	/// Numbers: index into skill_darks (the two tabs).
 	/// </summary>
+	/// <summary>
+	/// Numbers: the skill page's list tabs as MiracleUISkillControl holds them (skill_darks): 0 the InitiativeSkill tab,
+	/// which lists the skills of the class (the page opens on it, as UISkillType_Passive), 1 the PassiveSkill tab, which
+	/// lists the passive skills (UISkillType_Initiative).
+	/// </summary>
 	public enum UISkillType
 	{
-		UISkillType_Initiative = 0,
-		UISkillType_Passive = 1
+		UISkillType_Initiative = 1,
+		UISkillType_Passive = 0
 	}
 
 	/// <summary>

@@ -28,8 +28,11 @@ namespace GameServer
 		// The experience the role holds at its level.
 		public long Exp;
 
-		// The skill bar (1 to 4) in use.
+		// The skill bar (1 to 4) in use; the levels of the skills (the class's skills not listed are at level 1) and of
+		// the passive skills the role has.
 		public uint SkillColumn = 1;
+		public readonly System.Collections.Generic.Dictionary<int, int> SkillLevels = new System.Collections.Generic.Dictionary<int, int>();
+		public System.Collections.Generic.Dictionary<int, int> PassiveSkills;
 
 		// Talent points (all the role has, and those bought with experience) and the four talent pages: the first open
 		// and in use, three trees each (the points spent in each) and the talents' levels.

@@ -524,5 +524,117 @@ namespace GameServer
 			}
 			this.SendAchievements();
 		}
+	
+		/// <summary>
+		/// The price of taking a skill (or passive skill) from one level to another: the gold coins and stones (its item)
+		/// between their SkillStrongInfo rows (skillId * 1000 + level); null when a row is missing or the role's level is
+		/// below the one the target level asks.
+		/// </summary>
+		private SkillStrongInfo[] SkillSteps(int skillId, int from, int to)
+		{
+			Dictionary<int, SkillStrongInfo> rows = this.world.Table<SkillStrongInfo>();
+			SkillStrongInfo now, target;
+			if (to <= from || !rows.TryGetValue(skillId * 1000 + from, out now) || !rows.TryGetValue(skillId * 1000 + to, out target)
+				|| target.condition > this.Role.level)
+			{
+				return null;
+			}
+			return new SkillStrongInfo[] { now, target };
+		}
+
+		/// <summary>Pays for the steps (coins, then stones); false, with nothing taken, when the role has too little.</summary>
+		private bool PayForSkill(SkillStrongInfo[] steps)
+		{
+			uint stones = (uint)(steps[1].itemcountall - steps[0].itemcountall);
+			long coins = steps[1].goldall - steps[0].goldall;
+			if (this.Money(3) < (ulong)coins || (stones > 0 && this.CountItem(steps[1].itemid) < stones))
+			{
+				return false;
+			}
+			this.ChangeMoney(3, -coins);
+			return stones == 0 || this.TakeItem(steps[1].itemid, stones);
+		}
+
+		/// <summary>A skill of the role's class taken to the level asked (one level up from the panel's button).</summary>
+		[Answers((int)CmdSkill.CmdSkill_LevelUpReq)]
+		private void LevelUpSkill(CmdSkillLevelUpReq req)
+		{
+			int level;
+			if (!this.State.SkillLevels.TryGetValue(req.skillId, out level))
+			{
+				level = 1;
+			}
+			SkillStrongInfo[] steps = this.SkillSteps(req.skillId, level, req.targetLevel);
+			if (steps == null || !this.PayForSkill(steps))
+			{
+				Console.WriteLine(this.tag + "    (skill " + req.skillId + " not taken to level " + req.targetLevel + ")");
+				return;
+			}
+			this.State.SkillLevels[req.skillId] = req.targetLevel;
+			CmdSkillLevelUpRes res = new CmdSkillLevelUpRes();
+			res.skill = new DtoSkill();
+			res.skill.skillId = (uint)req.skillId;
+			res.skill.skillLevel = req.targetLevel;
+			this.Send((ushort)CmdSkill.CmdSkill_LevelUpRes, res);
+		}
+
+		/// <summary>A skill bar (index 1 to 4) put in use.</summary>
+		[Answers((int)CmdSkill.CmdSkill_ReplaceColumnReq)]
+		private void UseSkillBar(CmdSkillReplaceColumnReq req)
+		{
+			this.State.SkillColumn = (uint)req.index;
+			this.Send((ushort)CmdSkill.CmdSkill_ReplaceColumnRes, this.catalog.MakeReply(typeof(CmdSkillReplaceColumnRes), req));
+		}
+
+		/// <summary>The passive skills of the role's class (PassiveSkillInfo rows unlocked by its class), level 1 at first.</summary>
+		[AtWorldEntry]
+		private void SendPassiveSkills()
+		{
+			if (this.State.PassiveSkills == null)
+			{
+				this.State.PassiveSkills = new Dictionary<int, int>();
+				foreach (PassiveSkillInfo info in this.world.Table<PassiveSkillInfo>().Values)
+				{
+					if (info.unlockType == PassiveSkillUnlockType.PassiveSkillUnlockType_OccGrade && info.unlockParam[0] == this.Role.occupation)
+					{
+						this.State.PassiveSkills[info.id] = 1;
+					}
+				}
+			}
+			CmdPassiveSkillListNtf ntf = new CmdPassiveSkillListNtf();
+			foreach (KeyValuePair<int, int> skill in this.State.PassiveSkills)
+			{
+				ntf.passiveSkill.Add(this.PassiveSkillOf(skill.Key, skill.Value));
+			}
+			this.Send((ushort)CmdPassiveSkill.CmdPassiveSkill_ListNtf, ntf);
+		}
+
+		private DtoPassiveSkill PassiveSkillOf(int id, int level)
+		{
+			PassiveSkillInfo info;
+			DtoPassiveSkill skill = new DtoPassiveSkill();
+			skill.passiveSkillId = id;
+			skill.type = this.world.Table<PassiveSkillInfo>().TryGetValue(id, out info) ? (uint)info.type : 0;
+			skill.level = (uint)level;
+			return skill;
+		}
+
+		/// <summary>A passive skill the role has taken one level up.</summary>
+		[Answers((int)CmdPassiveSkill.CmdPassiveSkill_LevelUpReq)]
+		private void LevelUpPassiveSkill(CmdPassiveSkillLevelUpReq req)
+		{
+			int level;
+			SkillStrongInfo[] steps = this.State.PassiveSkills != null && this.State.PassiveSkills.TryGetValue(req.passiveSkillId, out level)
+				? this.SkillSteps(req.passiveSkillId, level, level + 1) : null;
+			if (steps == null || !this.PayForSkill(steps))
+			{
+				Console.WriteLine(this.tag + "    (passive skill " + req.passiveSkillId + " not levelled up)");
+				return;
+			}
+			this.State.PassiveSkills[req.passiveSkillId] = steps[1].level;
+			CmdPassiveSkillLevelUpRes res = new CmdPassiveSkillLevelUpRes();
+			res.passiveSkill = this.PassiveSkillOf(req.passiveSkillId, steps[1].level);
+			this.Send((ushort)CmdPassiveSkill.CmdPassiveSkill_LevelUpRes, res);
+		}
 	}
 }

@@ -99,10 +99,13 @@ namespace Program.Tests
 			this.game.Do("click " + Info + "MainBG/BtnClose");
 			this.Gm("money ticket 1", "-> 516 CmdAttrCoinNtf {ticket=");
 			this.OpenCharacterPanel();
+			const string Coins = "UIRoot/PanelRoot/uiassets(Clone)/RePostionRoot/GoldBG/Label_Value \"";
+			string before = this.game.Screen(Coins);
+			long coins = long.Parse(Regex.Match(before, Regex.Escape(Coins) + "(\\d+)").Groups[1].Value);
 			this.game.Do("click UIRoot/PanelRoot/uiassets(Clone)/RePostionRoot/GoldBG/PlusBtn");
 			this.game.Do("wait 0.6");
 			this.ClickAndWaitServer(Exchange + "Btn_OK", "<- 524 CmdAttrQuickExchangeReq {needType=3, exchangeType=1, exchangeNum=1, exchangeSrcType=1}", "-> 525 CmdAttrQuickExchangeRes");
-			this.game.Screen("UIRoot/PanelRoot/uiassets(Clone)/RePostionRoot/GoldBG/Label_Value \"1000\"");
+			this.game.Screen(Coins + (coins + 1000) + "\"");
 			this.game.Do("click " + Info + "MainBG/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
 		}
@@ -197,6 +200,38 @@ namespace Program.Tests
 			this.game.Screen(item + "Label_Info \"Reach level 60 (now 30).\"");
 			Assert.DoesNotContain("<- 7502", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Achievements + "MainBG/BtnClose");
+			this.game.Do("click " + Info + "MainBG/BtnClose");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
+		}
+
+		[Fact]
+		public void SkillPageLevelsUpASkillAndAPassiveSkillAndPutsTheSecondBarInUse()
+		{
+			const string Skills = Info + "SkillConfigureUI/";
+			const string Update = Skills + "SkillUpdate/";
+			this.Gm("level 30", "-> 501 CmdAttrBaseNtf");
+			this.Gm("money coin 10000", "-> 516 CmdAttrCoinNtf {coin=");
+			this.OpenCharacterPanel();
+			this.game.Do("click " + Info + "PagingBtn/BtnNum02_Dark");
+			string first = Skills + "InterFace_Left/Scroll View/Table/0/Skill_01/UI_SkillBG/";
+			this.game.Screen(first + "Label_SkillName \"Whirlwind\"");
+			this.ClickAndWaitServer(Update + "Btn_Update", "<- 712 CmdSkillLevelUpReq {skillId=102, level=1, targetLevel=2}", "-> 713 CmdSkillLevelUpRes {skill={skillId=102, skillLevel=2}}");
+			this.game.Screen(first + "Label_SkillLevel \"Lv.2\"");
+			// Level 3 of the skill asks level 40: the tip, and nothing sent.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Update + "Btn_Update");
+			this.game.Screen("gmtipslabel(Clone) \"Your level is too low for the next level of this skill.");
+			Assert.DoesNotContain("<- 712", this.game.Server.Output.Substring(from));
+
+			this.game.Do("click " + Update + "PassiveSkill_Dark");
+			this.game.Screen(first + "Label_SkillName \"Toughness\"");
+			this.ClickAndWaitServer(Update + "Btn_Update", "-> 7805 CmdPassiveSkillLevelUpRes {passiveSkill={passiveSkillId=11, type=0, level=2}}");
+			this.game.Screen(first + "Label_SkillLevel \"Lv.2\"");
+
+			this.game.Do("click " + Skills + "PagingBtn/BtnConfigure02_Dark");
+			this.game.Do("click " + Skills + "ConfigureBtn/2");
+			this.ClickAndWaitServer(Skills + "InterFace_Right/PlayerInfo_Main/LabelBtn_ConfigureSwitch", "<- 710 CmdSkillSaveColumnReq", "-> 716 CmdSkillReplaceColumnRes {index=2}");
+			this.game.Screen(Skills + "ConfigureBtn/2/Label \"In use\"");
 			this.game.Do("click " + Info + "MainBG/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
 		}
