@@ -60,6 +60,19 @@ namespace Program.Tests
 			string screen = this.game.Screen(Goods + "Left/Gride/240202/Label_Name \"Mana Potion\"");
 			Assert.Contains(Goods + "Left/Gride/240202/Label_Price \"30\"", screen);
 			Assert.Contains(Goods + "Left/Gride/240202/IconBG/Label_Count \"5\"", screen);
+
+			// The honour shop's goods cost 100 honour points; the role has none: a tip, and nothing is sent.
+			this.ClickAndWaitServer(Mall + "TreasureMall/PagingBtn/6", "-> 1502 CmdShopNormalRecordRes {shopId=6}");
+			this.game.Do("click " + Goods + "Left/Gride/240601");
+			this.game.Screen(Goods + "Right/ItemInfoFrame/Label_Name \"Rune Scroll\"");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Goods + "Right/UI_BuyBtn");
+			this.game.Screen("gmtipslabel(Clone) \"Not enough honour points.");
+			Assert.DoesNotContain("<- 1503", this.game.Server.Output.Substring(from));
+
+			// The ticket shop's goods are kept since the mall opened: no request.
+			this.game.Do("click " + Mall + "TreasureMall/PagingBtn/2");
+			this.game.Screen(Goods + "Left/Gride/240202/Label_Name \"Mana Potion\"");
 			this.game.Do("click " + Goods + "Left/Gride/240202");
 			this.game.Screen(Goods + "Right/ItemInfoFrame/Label_Info \"Restores 100 mana.\"");
 			this.ClickAndWaitServer(Goods + "Right/UI_BuyBtn", "-> 1504 CmdShopBuyNormalItemSucRes {id=240202, count=1}");
@@ -72,19 +85,6 @@ namespace Program.Tests
 			this.game.Do("wait 1");
 			this.ClickAndWaitServer(Mall + "PagingBtnRight/4", "-> 1506 CmdShopBlackListRes {shopId=19");
 			this.game.Screen(Mall + "RuneMall/ItemList/Left/Gride/241901/Label_Name \"Rune Scroll\"");
-
-			// The honour shop's goods cost 100 honour points; the role has none: a tip, and nothing is sent.
-			this.game.Do("wait 1");
-			this.ClickAndWaitServer(Mall + "PagingBtnRight/1", "-> 1502 CmdShopNormalRecordRes {shopId=2}");
-			this.game.Screen(Goods + "Left/Gride/240202");
-			this.game.Do("wait 1");
-			this.ClickAndWaitServer(Mall + "TreasureMall/PagingBtn/6", "-> 1502 CmdShopNormalRecordRes {shopId=6}");
-			this.game.Do("click " + Goods + "Left/Gride/240601");
-			this.game.Screen(Goods + "Right/ItemInfoFrame/Label_Name \"Rune Scroll\"");
-			int from = this.game.Server.Output.Length;
-			this.game.Do("click " + Goods + "Right/UI_BuyBtn");
-			this.game.Screen("gmtipslabel(Clone) \"Not enough honour points.");
-			Assert.DoesNotContain("<- 1503", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Mall + "Mall_MainBG/BtnClose");
 			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn2TreasureMall");
 		}
