@@ -651,13 +651,17 @@ namespace MiracleEnumType
 		Percent = 2
 	}
 
+	/// <summary>
+	/// Numbers: surface text ids of the equipment tips' attribute needs (MiracleUIEquipInfo), kept apart from the
+	/// other texts' ids (data/tables/surfacelaninfo.items.txt).
+	/// </summary>
 	public enum SurfaceStringType
 	{
-		EquipPropertyPre = 0,
-		EquipPropertyInte = 1,
-		EquipPropertyPhy = 2,
-		EquipPropertyStr = 3,
-		EquipPropertyAgt = 4
+		EquipPropertyPre = 920400010,
+		EquipPropertyInte = 920400011,
+		EquipPropertyPhy = 920400012,
+		EquipPropertyStr = 920400013,
+		EquipPropertyAgt = 920400014
 	}
 
 	/// <summary>

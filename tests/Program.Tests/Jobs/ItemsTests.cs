@@ -26,10 +26,12 @@ namespace Program.Tests
 			this.game = world.Game;
 		}
 
-		// Types the GM command into the chat, sends it and waits until the stand-in has printed the line.
+		// Types the GM command into the chat (opened from the HUD's chat strip), sends it and waits until the stand-in has
+		// printed the line.
 		void Gm(string command, string line)
 		{
-			this.game.Do("click " + Hud + "lbottom/UIChatBtn");
+			string strip = this.game.Screen(Hud + "lbottom/");
+			this.game.Do("click " + Hud + (strip.Contains(Hud + "lbottom/ChatBtn ") ? "lbottom/ChatBtn" : "lbottom/UIChatBtn"));
 			this.game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
 			this.Click(Chat + "MsgPanel/Input/Option/Btn_Send", "type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command, line);
 			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
@@ -108,6 +110,56 @@ namespace Program.Tests
 			Assert.DoesNotContain("<- 323", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Bag + "bg/BtnClose");
 			this.game.Screen(Hud + "rbottom/UI_BottomWindow/Btn_Bag");
+		}
+
+		[Fact]
+		public void MonsterAtlasListsItsMapsCardsAndActivatesACard()
+		{
+			const string Atlas = "UIRoot/PanelRoot/UI_MonsterAltas/UI_Monster/";
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_7_Atlas");
+			string screen = this.game.Screen(Atlas + "Middle_MonsterList/GameObject/Grid/List01/Label_Name \"Forest Wolf\"");
+			Assert.Contains(Atlas + "Left_PagingList/PagingPanel/Grid/Item [button] \"Meadow Town\"", screen);
+			Assert.Contains(Atlas + "Right_Info/AltasInfo/Lab_Award/Label \"Meadow Town atlas Lv.1 reward\"", screen);
+
+			// The forest's page needs level 20: a tip, and its cards are not shown.
+			this.game.Do("click " + Atlas + "Left_PagingList/PagingPanel/Grid/Item(Clone)");
+			this.game.Screen("gmtipslabel(Clone) \"Opens at level 20.");
+
+			this.game.Do("click " + Atlas + "Middle_MonsterList/GameObject/Grid/List01");
+			this.game.Screen(Atlas + "Right_Info/Strengthen/Btn/Label \"Activate\"");
+			this.Click(Atlas + "Right_Info/Strengthen/Btn", null, "<- 7601 CmdMonsterPokedexLevelUpReq {monstercardId=1}", "-> 7602 CmdMonsterPokedexLevelUpRes {monstercardId=1, killnum=0, level=1}");
+			screen = this.game.Screen(Atlas + "Middle_MonsterList/GameObject/Grid/List01/Label_Lv \"Lv.1\"");
+			Assert.Contains(Atlas + "Right_Info/Strengthen/Label_Condition/Label_Num \"0/10\"", screen);
+			Assert.Contains(Atlas + "Right_Info/Strengthen/Label01 \"Activated\"", screen);
+			this.game.Do("click UIRoot/PanelRoot/UI_MonsterAltas/MainBG/BtnClose");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_7_Atlas");
+		}
+
+		[Fact]
+		public void GodEquipmentCollectionTakesAPieceFromTheBag()
+		{
+			const string Collection = "UIRoot/PanelRoot/UIEquipCollection/";
+			this.Gm("additem 100601 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			this.game.Do("wait 0.6");
+			this.Click(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_9_Collect", null, "-> 8202 CmdGodEquipStatusRes {statusList=[{id=101", "-> 8204 CmdGodEquipDataRes");
+			string screen = this.game.Screen(Collection + "left/Label_EquipTitle \"Collection 1: Swordman\"");
+			Assert.Contains(Collection + "Right/CollectProperty/Property/Grid/Property1/Label01 \"1 pieces: Max HP +100\"", screen);
+			Assert.Contains(Collection + "left/equipment/SelectCollection/CollectionList/Grid/item0/Career1/Num \"0/30\"", screen);
+
+			// The helm's place lists the helm; OK before one is chosen shows a tip and sends nothing.
+			this.game.Do("click " + Collection + "left/equipment/Equip/UI_Icon_01");
+			Assert.DoesNotContain("UI_PutIn/LabelTips03", this.game.Screen(Collection + "UI_PutIn/UI_Btn_OK"));
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Collection + "UI_PutIn/UI_Btn_OK");
+			this.game.Screen("gmtipslabel(Clone) \"Choose a piece of equipment first.");
+			Assert.DoesNotContain("<- 8205", this.game.Server.Output.Substring(from));
+
+			this.game.Do("click " + Collection + "UI_PutIn/EquipList/Grid/item0");
+			this.Click(Collection + "UI_PutIn/UI_Btn_OK", null, "<- 8205 CmdGodEquipPutReq {id=101, itemPos=", "-> 8206 CmdGodEquipPutRes {equipItem=[{star=1, pos=0, confId=100601}], id=101, starCount=1}");
+			this.game.Screen(Collection + "left/equipment/SelectCollection/CollectionList/Grid/item0/Career1/Num \"1/30\"");
+			this.game.Do("click " + Collection + "bg/BtnClose");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_9_Collect");
 		}
 
 		[Fact]

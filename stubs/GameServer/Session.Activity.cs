@@ -1,0 +1,446 @@
+// Stand-in of the game's world and game servers: the activities, welfare, recharge and VIP states, draws, tasks, the guide and
+// the settings. The server activities it announces are its own data (Activities below), made up for this project.
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Proto;
+
+namespace GameServer
+{
+	public partial class Session
+	{
+		/// <summary>The server activities (flag 0: the open-server page; 3: the lucky round), each from an hour ago for a week.</summary>
+		private static List<ActivityComment> Activities()
+		{
+			uint now = World.Now();
+			List<ActivityComment> acts = new List<ActivityComment>();
+			Func<uint, uint, uint, string, string, ActivityComment> act = (id, template, flag, name, text) =>
+			{
+				ActivityComment a = new ActivityComment();
+				a.id = id;
+				a.actTemplate = template;
+				a.flag = flag;
+				a.name = Encoding.UTF8.GetBytes(name);
+				a.commtn = Encoding.UTF8.GetBytes(text);
+				a.begin = now - 3600;
+				a.end = now + 7 * 86400;
+				a.version = 1;
+				a.isActive = true;
+				acts.Add(a);
+				return a;
+			};
+
+			ActivityComment exchange = act(1, (uint)ActivityType.ActivityType_Exchange, 0, "Herb Exchange", "Trade two herbs for a potion, five times.");
+			ActivityItems row = new ActivityItems();
+			row.type = (uint)ActivityType.ActivityType_Exchange;
+			row.exchangeEntry = new ExChangeEntry();
+			row.exchangeEntry.sourceItemId.Add(2001);
+			row.exchangeEntry.sourceItemNum.Add(2);
+			row.exchangeEntry.destItemId.Add(1001);
+			row.exchangeEntry.destItemNum.Add(1);
+			row.exchangeEntry.maxCount = 5;
+			exchange.actItems.Add(row);
+
+			Func<uint, uint, ActivityItem> item = (id, num) =>
+			{
+				ActivityItem i = new ActivityItem();
+				i.itemId = id;
+				i.itemNum = num;
+				return i;
+			};
+			ActivityComment race = act(2, (uint)ActivityType.ActivityType_LevelRank, 0, "Level Race", "The highest levels of the server at the week's end win.");
+			race.footUpTime = now + 6 * 86400;
+			row = new ActivityItems();
+			row.type = (uint)ActivityType.ActivityType_LevelRank;
+			row.levelRankEntry = new LevelRankEntry();
+			row.levelRankEntry.minRank = 1;
+			row.levelRankEntry.maxRank = 3;
+			row.levelRankEntry.roleLevel = 10;
+			row.levelRankEntry.awardItems.Add(item(1001, 5));
+			race.actItems.Add(row);
+
+			ActivityComment charge = act(3, (uint)ActivityType.ActivityType_TotalCharge, 0, "Recharge Rewards", "Recharge 100 crystals in all for a reward.");
+			row = new ActivityItems();
+			row.type = (uint)ActivityType.ActivityType_TotalCharge;
+			row.totalChargeEntry = new TotalChargeEntry();
+			row.totalChargeEntry.maxProgress = 100;
+			row.totalChargeEntry.takeTimes = 1;
+			row.totalChargeEntry.awardItems.Add(item(1001, 3));
+			charge.actItems.Add(row);
+
+			ActivityComment consume = act(4, (uint)ActivityType.ActivityType_ConsumeRebates, 0, "Spending Rewards", "Spend 50 crystals in all for a reward.");
+			row = new ActivityItems();
+			row.type = (uint)ActivityType.ActivityType_ConsumeRebates;
+			row.consumeRebatesEntry = new ConsumeRebatesEntry();
+			row.consumeRebatesEntry.maxProgress = 50;
+			row.consumeRebatesEntry.takeTimes = 1;
+			row.consumeRebatesEntry.awardItems.Add(item(2001, 5));
+			consume.actItems.Add(row);
+
+			ActivityComment sale = act(5, (uint)ActivityType.ActivityType_SaleStore, 0, "Discount Shop", "Potions at half price, three a day.");
+			row = new ActivityItems();
+			row.type = (uint)ActivityType.ActivityType_SaleStore;
+			row.saleStoreEntry = new SaleStoreEntry();
+			row.saleStoreEntry.item = item(1001, 1);
+			row.saleStoreEntry.loadItems.Add(item(1001, 1));
+			row.saleStoreEntry.maxNum = 3;
+			row.saleStoreEntry.costItemId = 2;
+			row.saleStoreEntry.prePrice = 20;
+			row.saleStoreEntry.currPrice = 10;
+			sale.actItems.Add(row);
+
+			ActivityComment lucky = act(6, (uint)ActivityType.ActivityType_Turntable, 3, "Lucky Round", "One free spin a day.");
+			row = new ActivityItems();
+			row.type = (uint)ActivityType.ActivityType_Turntable;
+			row.turntableEntry = LuckyRound;
+			lucky.actItems.Add(row);
+			return acts;
+		}
+
+		/// <summary>The lucky round: one free spin a day, then 20 cyanite a spin (180 for ten), ten spins a day; eight prizes.</summary>
+		private static readonly TurntableEntry LuckyRound = MakeLuckyRound();
+
+		private static TurntableEntry MakeLuckyRound()
+		{
+			TurntableEntry entry = new TurntableEntry();
+			entry.isfree = 1;
+			entry.freetimes = 1;
+			entry.maxtimes = 10;
+			TurntableMustItem must = new TurntableMustItem();
+			must.itemId = 1001;
+			must.itemNum = 2;
+			must.endlvl = 999;
+			entry.item.Add(must);
+			foreach (uint[] cost in new[] { new uint[] { 20, 0 }, new uint[] { 180, 1 } })
+			{
+				TurntableDrawCost c = new TurntableDrawCost();
+				c.costid = (uint)CurrencyType.CurrencyType_Cyanite;
+				c.costnum = cost[0];
+				c.endlvl = 999;
+				(cost[1] == 0 ? entry.one : entry.ten).Add(c);
+			}
+			TurntableItemInfo prizes = new TurntableItemInfo();
+			prizes.job.AddRange(new uint[] { 1, 2, 3, 4 });
+			for (uint pos = 1; pos <= 8; pos++)
+			{
+				TurntableItemList list = new TurntableItemList();
+				list.pos = pos;
+				TurntableItem prize = new TurntableItem();
+				prize.itemId = pos % 2 == 1 ? 2001u : 1001u;
+				prize.itemNum = pos;
+				prize.endlvl = 999;
+				prize.isshow = 1;
+				list.item.Add(prize);
+				prizes.list.Add(list);
+			}
+			entry.iteminfo.Add(prizes);
+			return entry;
+		}
+
+		/// <summary>
+		/// Lucky round spins: the day's free spin first, else the cost in cyanite; the prizes go round the wheel from the
+		/// role's spins so far and into the bag. Past the day's spins or without the cyanite: nothing is spun.
+		/// </summary>
+		[Answers((int)CmdActivity.CmdActivity_TurntableDrawReq)]
+		private void LuckyRoundDraw(CmdActivityTurntableDrawReq req)
+		{
+			uint times = req.times == 10 ? 10u : 1u;
+			CmdActivityTurntableDrawRes res = new CmdActivityTurntableDrawRes();
+			bool free = times == 1 && this.State.LuckyFreeUsed < LuckyRound.freetimes;
+			uint cost = (times == 1 ? LuckyRound.one : LuckyRound.ten)[0].costnum;
+			if (this.State.LuckySpins + times > LuckyRound.maxtimes || (!free && !this.ChangeMoney((int)CurrencyType.CurrencyType_Cyanite, -(long)cost)))
+			{
+				ErrorMsg error = new ErrorMsg();
+				error.err = (int)ErrorActivity.ErrorActivity_NotHasItem;
+				this.Send((ushort)Net.ProtoDef.ErrorReq, error);
+				return;
+			}
+			if (free)
+			{
+				this.State.LuckyFreeUsed++;
+			}
+			List<TurntableItemList> wheel = LuckyRound.iteminfo[0].list;
+			for (uint i = 0; i < times; i++)
+			{
+				TurntableItemList place = wheel[(int)((this.State.LuckySpins + i) * 3 % wheel.Count)];
+				ActivityTurntableItem won = new ActivityTurntableItem();
+				won.pos = place.pos;
+				won.itemId = place.item[0].itemId;
+				won.itemNum = place.item[0].itemNum;
+				res.item.Add(won);
+				this.GiveItem((int)won.itemId, won.itemNum);
+				this.State.LuckyWon.Add(won);
+			}
+			this.State.LuckySpins += times;
+			res.freetimes = this.State.LuckyFreeUsed;
+			res.times = this.State.LuckySpins;
+			this.Send((ushort)CmdActivity.CmdActivity_TurntableDrawRes, res);
+		}
+
+		/// <summary>The lucky round's record: the role's prizes, and its free spins used.</summary>
+		[Answers((int)CmdActivity.CmdActivity_TurntableRecordReq)]
+		private void LuckyRoundRecord(CmdActivityTurntableRecordReq req)
+		{
+			CmdActivityTurntableRecordRes res = new CmdActivityTurntableRecordRes();
+			foreach (ActivityTurntableItem won in this.State.LuckyWon)
+			{
+				ActivityDrawHistroyData data = new ActivityDrawHistroyData();
+				data.RoleName = this.Role.name;
+				data.ItemId = won.itemId;
+				data.ItemNum = won.itemNum;
+				res.data.Add(data);
+			}
+			res.freetimes = this.State.LuckyFreeUsed;
+			this.Send((ushort)CmdActivity.CmdActivity_TurntableRecordRes, res);
+		}
+
+		/// <summary>The ids and versions of the activities, at world entry; the client asks for the details it lacks (6501).</summary>
+		[AtWorldEntry]
+		private void SendActivityIds()
+		{
+			CmdActivityActivityIdsNtf ids = new CmdActivityActivityIdsNtf();
+			foreach (ActivityComment a in Activities())
+			{
+				ids.id.Add(a.id);
+				ids.version.Add(a.version);
+			}
+			this.Send((ushort)CmdActivity.CmdActivity_ActivityIdsNtf, ids);
+			this.Send((ushort)CmdActivity.CmdActivity_RoleActivityDataNtf, this.RoleActivityData());
+		}
+
+		/// <summary>The details of the activities asked for.</summary>
+		[Answers((int)CmdActivity.CmdActivity_ActivityCommentReq)]
+		private void ActivityComments(CmdActivityActivityCommentReq req)
+		{
+			CmdActivityActivityCommentRes res = new CmdActivityActivityCommentRes();
+			res.acts.AddRange(Activities().FindAll((a) => req.id.Contains(a.id)));
+			this.Send((ushort)CmdActivity.CmdActivity_ActivityCommentRes, res);
+		}
+
+		/// <summary>The roles of the server by level, highest first (the level race).</summary>
+		private List<RoleBase> ByLevel()
+		{
+			List<RoleBase> roles = this.world.AllRoles();
+			roles.Sort((a, b) => b.level.CompareTo(a.level));
+			return roles;
+		}
+
+		/// <summary>The role's place in the level race and its level.</summary>
+		[Answers(6529)]
+		private void WorldRankNum(CmdActivityGetWorldRankNumReq req)
+		{
+			CmdActivityGetWorldRankNumRes res = new CmdActivityGetWorldRankNumRes();
+			res.actId = req.actId;
+			res.rankNum = (uint)this.ByLevel().FindIndex((r) => r.roleId == this.Role.roleId) + 1;
+			res.myValue = this.Role.level;
+			this.Send(6530, res);
+		}
+
+		/// <summary>The level race's list: the roles of the server by level.</summary>
+		[Answers(6527)]
+		private void WorldRankList(CmdActivityGetWorldRankListReq req)
+		{
+			CmdActivityGetWorldRankListRes res = new CmdActivityGetWorldRankListRes();
+			res.actId = req.actId;
+			res.myValue = this.Role.level;
+			foreach (RoleBase role in this.ByLevel())
+			{
+				ActWorldRankEntry entry = new ActWorldRankEntry();
+				entry.roleId = role.roleId;
+				entry.name = role.name;
+				entry.rankValue = role.level;
+				res.entryList.Add(entry);
+			}
+			this.Send(6528, res);
+		}
+
+		/// <summary>What the role took of each activity's rows.</summary>
+		private CmdActivityRoleActivityDataNtf RoleActivityData()
+		{
+			CmdActivityRoleActivityDataNtf ntf = new CmdActivityRoleActivityDataNtf();
+			ntf.lastDay = World.Now() / 86400;
+			lock (this.State)
+			{
+				foreach (KeyValuePair<uint, Dictionary<uint, uint>> taken in this.State.ActivityTaken)
+				{
+					RoleActivityCommentData data = new RoleActivityCommentData();
+					data.activityId = taken.Key;
+					foreach (KeyValuePair<uint, uint> row in taken.Value)
+					{
+						data.itemsData.Add(TakenRow(row.Key, row.Value));
+					}
+					ntf.data.Add(data);
+				}
+			}
+			return ntf;
+		}
+
+		private static RoleActivityItemsData TakenRow(uint index, uint times)
+		{
+			RoleActivityItemsData row = new RoleActivityItemsData();
+			row.type = (uint)ActivityType.ActivityType_Exchange;
+			row.exchangeData = new ExchangeData();
+			row.exchangeData.index = index;
+			row.exchangeData.echangeTimes = times;
+			return row;
+		}
+
+		/// <summary>
+		/// A row of an activity taken: an exchange takes its cost items from the bag and gives its goods, up to its most
+		/// times; the row's new count comes back (6504). Without the cost items, too many times or an unknown row: the
+		/// activity error, nothing taken.
+		/// </summary>
+		[Answers((int)CmdActivity.CmdActivity_TakeAwardReq)]
+		private void TakeActivityAward(CmdActivityTakeAwardReq req)
+		{
+			ActivityComment act = Activities().Find((a) => a.id == req.actId);
+			ExChangeEntry entry = act != null && req.index < act.actItems.Count ? act.actItems[(int)req.index].exchangeEntry : null;
+			uint times = 0;
+			lock (this.State)
+			{
+				Dictionary<uint, uint> taken;
+				if (this.State.ActivityTaken.TryGetValue(req.actId, out taken))
+				{
+					taken.TryGetValue(req.index, out times);
+				}
+			}
+			bool enough = entry != null && times < entry.maxCount;
+			for (int i = 0; enough && i < entry.sourceItemId.Count; i++)
+			{
+				enough = this.CountItem((int)entry.sourceItemId[i]) >= entry.sourceItemNum[i];
+			}
+			if (!enough)
+			{
+				ErrorMsg error = new ErrorMsg();
+				error.err = (int)ErrorActivity.ErrorActivity_NotHasItem;
+				this.Send((ushort)Net.ProtoDef.ErrorReq, error);
+				return;
+			}
+			for (int i = 0; i < entry.sourceItemId.Count; i++)
+			{
+				this.TakeItem((int)entry.sourceItemId[i], entry.sourceItemNum[i]);
+			}
+			for (int i = 0; i < entry.destItemId.Count; i++)
+			{
+				this.GiveItem((int)entry.destItemId[i], entry.destItemNum[i]);
+			}
+			lock (this.State)
+			{
+				if (!this.State.ActivityTaken.ContainsKey(req.actId))
+				{
+					this.State.ActivityTaken[req.actId] = new Dictionary<uint, uint>();
+				}
+				this.State.ActivityTaken[req.actId][req.index] = times + 1;
+			}
+			CmdActivityRoleActivityItemDataNtf ntf = new CmdActivityRoleActivityItemDataNtf();
+			ntf.actId = req.actId;
+			ntf.itemData.Add(TakenRow(req.index, times + 1));
+			this.Send((ushort)CmdActivity.CmdActivity_RoleActivityItemDataNtf, ntf);
+		}
+	
+		/// <summary>The month's sign-in rewards, one a day: two enhance stones on odd days, a healing potion on even ones.</summary>
+		private static List<SignItem> SignItems()
+		{
+			DateTime today = DateTime.Now;
+			List<SignItem> items = new List<SignItem>();
+			for (int day = 1; day <= DateTime.DaysInMonth(today.Year, today.Month); day++)
+			{
+				SignItem item = new SignItem();
+				item.itemId = day % 2 == 1 ? 2001 : 1001;
+				item.num = day % 2 == 1 ? 2u : 1u;
+				items.Add(item);
+			}
+			return items;
+		}
+
+		/// <summary>The role's sign-in of the month, at world entry and when asked (2901).</summary>
+		[AtWorldEntry]
+		[Answers(2901)]
+		private void SendSignData()
+		{
+			CmdSignDataNtf ntf = new CmdSignDataNtf();
+			ntf.sign = new SignData();
+			ntf.sign.signTimes = this.State.SignTimes;
+			ntf.sign.signTime = this.State.SignTime;
+			ntf.sign.extraTimes = this.State.SignExtraTimes;
+			ntf.sign.item.AddRange(SignItems());
+			this.Send((ushort)Net.ProtoDef.SignDataNtf, ntf);
+		}
+
+		/// <summary>
+		/// A sign-in: today's when the role has not signed in today, else a make-up one while it has make-ups left; the
+		/// next day's reward goes into the bag. Once signed in today without make-ups, or the month done: the counts as
+		/// they are, nothing given.
+		/// </summary>
+		[Answers(2903)]
+		private void SignIn()
+		{
+			List<SignItem> items = SignItems();
+			RoleState state = this.State;
+			bool today = state.SignTime / 86400 < World.Now() / 86400;
+			if (state.SignTimes < items.Count && (today || state.SignExtraTimes > 0))
+			{
+				if (today)
+				{
+					state.SignTime = World.Now();
+				}
+				else
+				{
+					state.SignExtraTimes--;
+				}
+				SignItem reward = items[(int)state.SignTimes];
+				state.SignTimes++;
+				this.GiveItem(reward.itemId, reward.num);
+			}
+			CmdSignRewardRes res = new CmdSignRewardRes();
+			res.signTimes = state.SignTimes;
+			res.signTime = state.SignTime;
+			res.extraTimes = state.SignExtraTimes;
+			this.Send((ushort)Net.ProtoDef.SignRewardRes, res);
+		}
+	
+		/// <summary>The 7-day gift: the days taken and the last day's time, counted from the role's creation (3001).</summary>
+		[AtWorldEntry]
+		private void SendSevenDayGift()
+		{
+			CmdSevenRewardDataNtf ntf = new CmdSevenRewardDataNtf();
+			ntf.openTime = this.Role.roleCreateTime;
+			ntf.receivedTime = this.State.SevenDayTime;
+			ntf.receivedTimes = this.State.SevenDayTimes;
+			this.Send((ushort)Net.ProtoDef.SevenRewardDataNtf, ntf);
+		}
+
+		/// <summary>
+		/// A day's 7-day gift taken: the next day of the gift (Day7GiftInfo) when none was taken today, its rewards for the
+		/// role's class into the bag. Another day, or a second one today: the counts as they are.
+		/// </summary>
+		[Answers(3002)]
+		private void TakeSevenDayGift(CmdSevenRewardGetReq req)
+		{
+			RoleState state = this.State;
+			Day7GiftInfo info;
+			if (req.infoId == state.SevenDayTimes + 1 && state.SevenDayTime / 86400 < World.Now() / 86400
+				&& this.world.Table<Day7GiftInfo>().TryGetValue((int)req.infoId, out info))
+			{
+				for (int i = 0; i < info.occupation.Length; i++)
+				{
+					if (Array.IndexOf(info.occupation[i].Split('#'), this.Role.occupation.ToString()) >= 0)
+					{
+						foreach (string reward in info.Reward[i].Split('|'))
+						{
+							string[] pair = reward.Split('#');
+							this.GiveItem(int.Parse(pair[0]), uint.Parse(pair[1]));
+						}
+						break;
+					}
+				}
+				state.SevenDayTimes++;
+				state.SevenDayTime = World.Now();
+			}
+			CmdSevenRewardGetRes res = new CmdSevenRewardGetRes();
+			res.receivedTime = state.SevenDayTime;
+			res.receivedTimes = state.SevenDayTimes;
+			this.Send((ushort)Net.ProtoDef.SevenRewardGetRes, res);
+		}
+	}
+}
