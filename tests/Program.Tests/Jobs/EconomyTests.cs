@@ -41,7 +41,7 @@ namespace Program.Tests
 		// Types the GM command into the chat, sends it and waits until the stand-in has printed the line.
 		void Gm(string command, string line)
 		{
-			this.game.Do("click UIRoot/PanelRoot/GameUI/lbottom/UIChatBtn");
+			this.game.Do("click UIRoot/PanelRoot/GameUI/lbottom/ChatBtn");
 			this.game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
 			int from = this.game.Server.Output.Length;
 			this.game.Do("type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command);
