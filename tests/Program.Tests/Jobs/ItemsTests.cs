@@ -173,7 +173,7 @@ namespace Program.Tests
 			Assert.Contains(Synthesis + "UISynthesisContent/GoodsInfoNode/MaterialName/Label_MaterialName1 \"Enhance Stone\"", screen);
 			Assert.Matches("UI_Material_01/Sprite/Label \"(19|20)/5\"", screen);
 			this.Click(Synthesis + "UISynthesisContent/BtnSynthesis", null, "<- 2701 CmdComposeComposeReq {infoId=1, times=1", "-> 2702 CmdComposeComposeRes {result=True, items=[{infoId=2002, count=1}]");
-			screen = this.game.Screen("Label_SynthesisRecord \"You made Greater Enhance StoneX1.\"");
+			screen = this.game.Screen("Label_SynthesisRecord \"You got Greater Enhance StoneX1.\"");
 			Assert.Matches("UI_Material_01/Sprite/Label \"(14|15)/5\"", screen);
 
 			// Five at once take more stones than the bag holds: the stone's tip, and no request.
