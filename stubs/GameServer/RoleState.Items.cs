@@ -18,6 +18,9 @@ namespace GameServer
 		/// <summary>The worn equipment by body position (BodyPosition), of the role's occupation.</summary>
 		public readonly SortedDictionary<uint, Item> Body = new SortedDictionary<uint, Item>();
 
+		/// <summary>The strengthening of each body position (BodyPosition).</summary>
+		public readonly SortedDictionary<uint, BodyPositionData> BodyData = new SortedDictionary<uint, BodyPositionData>();
+
 		/// <summary>The warehouse's pages (from 0) of 25 cells, their items by cell, and how many pages are open.</summary>
 		public readonly Dictionary<uint, SortedDictionary<uint, Item>> Depot = new Dictionary<uint, SortedDictionary<uint, Item>>();
 		public uint DepotPages = 1;
@@ -36,7 +39,8 @@ namespace GameServer
 		public readonly Dictionary<int, DB.GodEquip> GodEquips = new Dictionary<int, DB.GodEquip>();
 		public int GodEquipShown;
 
-		/// <summary>Whether the bag a new role starts with was given.</summary>
+		/// <summary>Whether the bag and the equipment a new role starts with were given.</summary>
 		public bool StartingBagGiven;
+		public bool StartingBodyGiven;
 	}
 }

@@ -12,6 +12,9 @@ namespace GameServer
 		/// <summary>The items a new role finds in its bag: item table id and count.</summary>
 		private static readonly int[,] StartingBag = { { 1001, 5 }, { 2001, 20 }, { 100401, 1 } };
 
+		/// <summary>What a new role wears: item table id and body position (BodyPosition).</summary>
+		private static readonly int[,] StartingBody = { { 100801, (int)BodyPosition.BodyPosition_Boot } };
+
 		/// <summary>The currencies by CurrencyType and the names the GM command money takes for them.</summary>
 		private static readonly Dictionary<string, int> CurrencyNames = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase)
 		{
@@ -19,18 +22,30 @@ namespace GameServer
 		};
 
 		/// <summary>
-		/// The worn equipment, with the state of each body position (CmdItemBodyList, sent at world entry).
+		/// The worn equipment, with the state of each body position (CmdItemBodyList, sent at world entry); a new role first
+		/// puts on what it starts in.
 		/// </summary>
 		private CmdItemBodyList BodyList()
 		{
 			CmdItemBodyList list = new CmdItemBodyList();
 			lock (this.State)
 			{
+				if (!this.State.StartingBodyGiven)
+				{
+					this.State.StartingBodyGiven = true;
+					for (int i = 0; i < StartingBody.GetLength(0); i++)
+					{
+						Item item = new Item();
+						item.pos = (uint)StartingBody[i, 1];
+						item.itemId = this.Role.roleId << 32 | ++this.State.LastItemId;
+						item.infoId = StartingBody[i, 0];
+						item.count = 1;
+						this.State.Body[item.pos] = item;
+					}
+				}
 				for (uint pos = 0; pos <= (uint)BodyPosition.BodyPosition_Boot; pos++)
 				{
-					BodyPositionData data = new BodyPositionData();
-					data.bodyPos = pos;
-					list.bodyPosData.Add(data);
+					list.bodyPosData.Add(this.BodyData(pos));
 				}
 				list.occEquip1 = new BodyEquipData();
 				list.occEquip1.occupation = this.Role.occupation;
@@ -39,6 +54,19 @@ namespace GameServer
 				list.occEquip2 = new BodyEquipData();
 			}
 			return list;
+		}
+
+		/// <summary>The strengthening of the body position (its enhance, append and step levels, its gems).</summary>
+		private BodyPositionData BodyData(uint pos)
+		{
+			BodyPositionData data;
+			if (!this.State.BodyData.TryGetValue(pos, out data))
+			{
+				data = new BodyPositionData();
+				data.bodyPos = pos;
+				this.State.BodyData.Add(pos, data);
+			}
+			return data;
 		}
 
 		/// <summary>
@@ -885,6 +913,61 @@ namespace GameServer
 				ntf.actAttrMaxCount = 3;
 			}
 			this.Send((ushort)CmdGodEquip.CmdGodEquip_ActAttrUpdateNtf, ntf);
+		}
+
+		/// <summary>Takes the materials and coin of the table row (EnhanceInfo); false, and nothing taken, when the role has too little.</summary>
+		private bool PayEnhance(EnhanceInfo info)
+		{
+			if (info == null || this.Money(3) < (ulong)info.coin)
+			{
+				return false;
+			}
+			for (int i = 0; i < 3; i++)
+			{
+				if (info.materialId[i] != 0 && this.CountItem(info.materialId[i]) < (uint)info.materialNum[i])
+				{
+					return false;
+				}
+			}
+			for (int i = 0; i < 3; i++)
+			{
+				if (info.materialId[i] != 0)
+				{
+					this.TakeItem(info.materialId[i], (uint)info.materialNum[i]);
+				}
+			}
+			this.ChangeMoney(3, -info.coin);
+			return true;
+		}
+
+		/// <summary>
+		/// A worn piece's next star (EnhanceInfo, enhance level * 10 + star), for its materials and coin; the answer carries the
+		/// position's enhance level and stars (ret 1: nothing was raised).
+		/// </summary>
+		[Answers((int)CmdEnhance.CmdEnhance_EnhanceReq)]
+		private void Enhance(CmdEnhanceEnhanceReq req)
+		{
+			CmdEnhanceEnhanceRes res = new CmdEnhanceEnhanceRes();
+			lock (this.State)
+			{
+				BodyPositionData data = this.BodyData(req.pos);
+				Dictionary<int, EnhanceInfo> table = this.world.Table<EnhanceInfo>();
+				EnhanceInfo next;
+				if (!table.TryGetValue((int)(data.enhancelvl * 10 + data.enhanceStep + 1), out next))
+				{
+					table.TryGetValue((int)(data.enhancelvl + 1) * 10, out next);
+				}
+				res.ret = this.State.Body.ContainsKey(req.pos) && this.PayEnhance(next) ? 0u : 1u;
+				if (res.ret == 0)
+				{
+					data.enhanceStep++;
+				}
+				res.pos = req.pos;
+				res.enhancelvel = data.enhancelvl;
+				res.enhanceStep = data.enhanceStep;
+				res.luckyValue = data.enhanceLucky;
+			}
+			this.Send((ushort)CmdEnhance.CmdEnhance_EnhanceRes, res);
 		}
 	}
 }

@@ -122,9 +122,9 @@ namespace Program.Tests
 			Assert.Contains(Atlas + "Left_PagingList/PagingPanel/Grid/Item [button] \"Meadow Town\"", screen);
 			Assert.Contains(Atlas + "Right_Info/AltasInfo/Lab_Award/Label \"Meadow Town atlas Lv.1 reward\"", screen);
 
-			// The forest's page needs level 20: a tip, and its cards are not shown.
+			// The forest's page needs level 40: a tip, and its cards are not shown.
 			this.game.Do("click " + Atlas + "Left_PagingList/PagingPanel/Grid/Item(Clone)");
-			this.game.Screen("gmtipslabel(Clone) \"Opens at level 20.");
+			this.game.Screen("gmtipslabel(Clone) \"Opens at level 40.");
 
 			this.game.Do("click " + Atlas + "Middle_MonsterList/GameObject/Grid/List01");
 			this.game.Screen(Atlas + "Right_Info/Strengthen/Btn/Label \"Activate\"");
@@ -134,6 +134,35 @@ namespace Program.Tests
 			Assert.Contains(Atlas + "Right_Info/Strengthen/Label01 \"Activated\"", screen);
 			this.game.Do("click UIRoot/PanelRoot/UI_MonsterAltas/MainBG/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_7_Atlas");
+		}
+
+		[Fact]
+		public void EnhancingTheWornBootsTakesStonesAndRaisesTheirHealth()
+		{
+			const string Enhance = "UIRoot/PanelRoot/UIPlayerInfo/EquipEnhance/";
+			this.Gm("level 30", "-> 507 CmdAttrRoleLevelNtf");
+			this.Gm("money coin 10", "-> 516 CmdAttrCoinNtf {coin=");
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
+			this.game.Screen("UIRoot/PanelRoot/UIPlayerInfo/PagingBtn/BtnNum03_Dark");
+			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/PagingBtn/BtnNum03_Dark");
+			this.game.Do("click " + Enhance + "UI_Left/Equip/UI_Icon_10");
+			string screen = this.game.Screen(Enhance + "UIEnhance/PlaceInfoFrame/BasicProperty_BG/Label \"Leather Boots\"");
+			Assert.Contains(Enhance + "UIEnhance/PlaceInfoFrame/BasicProperty_BG/Grid/BaseAttr01/val1 \"80\"", screen);
+			Assert.Matches("ItemNeed/SpriteBG01/2001/Count \"[0-9]+/2\"", screen);
+
+			this.Click(Enhance + "UIEnhance/UI_StrenghBG/UI_Btn01", null, "<- 1701 CmdEnhanceEnhanceReq {pos=9, useTicket=False}", "-> 1702 CmdEnhanceEnhanceRes {pos=9, ret=0, enhancelvel=0, enhanceStep=1");
+			screen = this.game.Screen(Enhance + "UIEnhance/PlaceInfoFrame/BasicProperty_BG/Grid/BaseAttr01/val1 \"81\"");
+			Assert.Matches("ItemNeed/SpriteBG01/2001/Count \"[0-9]+/100\"", screen);
+
+			// The second star takes a hundred stones: the stone's tip, and no request.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Enhance + "UIEnhance/UI_StrenghBG/UI_Btn01");
+			this.game.Screen(Tips + "ItemDetail/Label_ItemName \"Enhance Stone\"");
+			Assert.DoesNotContain("<- 1701", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Tips + "Sprite");
+			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/MainBG/BtnClose");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
 		}
 
 		[Fact]
