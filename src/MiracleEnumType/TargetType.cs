@@ -6,8 +6,10 @@ namespace MiracleEnumType
 	/// own, and the prefabs loaded with it (UI_ServerFrame, UINumKeyBoard) are UI prefabs. So are UI_PREFAB
 	/// (UI_ChargeItem), SEVENACHIEVE (miracle7daysaimitem), UI_MessagePrefab (UISettingEvent), PREFAB, UIIcon and
 	/// UI_SHOP (UI_ShopItem, UINumKeyBoard), UI_NUM_KEYBOARD, UIDynamicItem and POPUP (UINumKeyBoard), Common (UIFriend,
-	/// UIAssistant), PreLoad (UI_TradeRecordItem), UIGrid (UI_TradeSaleBagItem, UI_TradeSalingItem) and ASSET_UIITEM (UIItem,
-	/// the recycle panel's cell): the same path without a case of their own would name no prefab.
+	/// UIAssistant), PreLoad (UI_TradeRecordItem), UIGrid (UI_TradeSaleBagItem, UI_TradeSalingItem), UIPrefab (UIMail) and ASSET_UIITEM
+	/// (UIItem, the recycle panel's cell): the same path without a case of their own would name no prefab.
+	/// UILabMsg is CELL: the label prefab UILabMsg is loaded as a CELL elsewhere (MiracleUIGameUI, MiracleUIManager), and
+	/// MiracleInstanceTarget's load of it under UILabMsg named no prefab.
 	/// </summary>
 	public enum TargetType
 	{
@@ -30,7 +32,8 @@ namespace MiracleEnumType
 		RING = 16,
 		GUI = 17,
 		ResourcesData = 18,
-		PANEL = 19,
+		// The guild's HUD panels (UIReceptionTest, UIAllianceReception, UIAllianceTerritoryReport), UI prefabs too.
+		PANEL = UI,
 		TEXTURE = 20,
 		UIIcon = UI,
 		WEAPON = 22,
@@ -44,12 +47,13 @@ namespace MiracleEnumType
 		Movie = 30,
 		Transformer = 31,
 		config = 32,
-		UIALLIENCE = 33,
+		// UIAllienceMonsterInvInstance and UILolandCityInstance, UI prefabs loaded onto the HUD.
+		UIALLIENCE = UI,
 		Panel = 34,
-		UILolandCityInstance = 35,
+		UILolandCityInstance = UI,
 		NONE = 36,
 		uEffect = 37,
-		UILabMsg = 38,
+		UILabMsg = CELL,
 		UIVIEW = 39,
 		MATERIAL = 40,
 		Transient = 41,
@@ -90,7 +94,8 @@ namespace MiracleEnumType
 		INSTANCE_PIC = 76,
 		DUNGEON_ICON = 77,
 		UI_TALENT = 78,
-		NGUI = 79,
+		// UI_AllianceDonateItem, UI_AllianceDonateRewardItem and UINumKeyBoard, UI prefabs.
+		NGUI = UI,
 		MODEL = 80,
 		MIRACLEMANAGER = 81,
 		HIGH_PRIORITY_UI = 82,
@@ -102,7 +107,7 @@ namespace MiracleEnumType
 		UIItem = 88,
 		TEXT = 89,
 		DataTable = 90,
-		UIPrefab = 91,
+		UIPrefab = UI,
 		UI_MessagePrefab = UI,
 		UIGemPackageItem = 93,
 		GAMEOBJECT = 94,

@@ -21,5 +21,27 @@ namespace GameServer
 
 		/// <summary>How often other roles worshipped this one.</summary>
 		public int Worshipped;
+
+		/// <summary>The role's place in the arena (0 until it first looks at it), its challenges today, their day and the last defeat.</summary>
+		public uint ArenaRank;
+		public int ArenaTimes;
+		public uint ArenaLastTime;
+		public uint ArenaLastDefeat;
+
+		/// <summary>The arena challenge the role entered (ArenaInfo id and the opponent), fought when its map is loaded.</summary>
+		public int ArenaFight;
+		public ulong ArenaOpponent;
+
+		/// <summary>The role's high ladder (ELO) score, and its matches today.</summary>
+		public uint EloValue = 1000;
+		public uint EloJoinedToday;
+
+		/// <summary>The match queue the role waits in (instance type and id; 0 for none) and the PvP instance it is in.</summary>
+		public int MatchType;
+		public int MatchInstance;
+		public int PvpInstance;
+		public int PvpCamp;
+		public int PvpKills;
+		public int PvpStreak;
 	}
 }
