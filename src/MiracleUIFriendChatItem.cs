@@ -33,7 +33,9 @@ public class MiracleUIFriendChatItem : MonoBehaviour
         set
         {
             InitComponent();
-            m_textLab.text = value;
+            // The details of the linked items follow the shown text after Split1.
+            int details = value == null ? -1 : value.IndexOf(Singleton<ToolHelper>.Instance.Split1);
+            m_textLab.text = details >= 0 ? value.Substring(0, details) : value;
         }
     }
 

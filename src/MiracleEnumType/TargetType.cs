@@ -6,7 +6,8 @@ namespace MiracleEnumType
 	/// own, and the prefabs loaded with it (UI_ServerFrame, UINumKeyBoard) are UI prefabs. So are UI_PREFAB
 	/// (UI_ChargeItem), SEVENACHIEVE (miracle7daysaimitem), UI_MessagePrefab (UISettingEvent), PREFAB, UIIcon and
 	/// UI_SHOP (UI_ShopItem, UINumKeyBoard), UI_NUM_KEYBOARD, UIDynamicItem and POPUP (UINumKeyBoard), Common (UIFriend,
-	/// UIAssistant), PreLoad (UI_TradeRecordItem), UIGrid (UI_TradeSaleBagItem, UI_TradeSalingItem) and UIPrefab (UIMail): the same path
+	/// UIAssistant), PreLoad (UI_TradeRecordItem), UIGrid (UI_TradeSaleBagItem, UI_TradeSalingItem), UIPrefab (UIMail), MiscUi (UIFriend, the blacklist's
+	/// rows) and UIAutoGenerate (UILabMsg, UIFriendChatSelf, UIFriendChatFriend and their voice forms): the same path
 	/// without a case of their own would name no prefab.
 	/// </summary>
 	public enum TargetType
@@ -94,11 +95,11 @@ namespace MiracleEnumType
 		MODEL = 80,
 		MIRACLEMANAGER = 81,
 		HIGH_PRIORITY_UI = 82,
-		MiscUi = 83,
+		MiscUi = UI,
 		PROFESSION = 84,
 		SYSTEM_SLOW_Other = 85,
 		UiTargetTransferGateScene = 86,
-		UIAutoGenerate = 87,
+		UIAutoGenerate = UI,
 		UIItem = 88,
 		TEXT = 89,
 		DataTable = 90,

@@ -3,7 +3,7 @@ namespace MiracleEnumType
 	/// <summary>
 	/// Numbers: UINone is the default; ShowPanel<MiracleConfirmBox>((UIType)10) opens the prompt box that
 	/// most callers name UIPromptBox, and ShowPanel<MiracleUIItemBoxInfo>((UIType)15) the item tips
-	/// (UIItemInfo). ConfirmBox is that prompt box too: the callers that open it as ConfirmBox close it as
+	/// (UIItemInfo). ConfirmBox and UIConfirmBox are that prompt box too: the callers that open it as ConfirmBox close it as
 	/// UIPromptBox (MiracleConfirmBox.YesEvent); declared after UIPromptBox, it keeps that name for the prefab.
 	/// </summary>
 	public enum UIType
@@ -67,7 +67,7 @@ namespace MiracleEnumType
 		UIShopManger = 56,
 		UICompensation = 57,
 		UISynthesis = 58,
-		UIConfirmBox = 59,
+		UIConfirmBox = UIPromptBox,
 		EventAccount = 60,
 		UISubLineChange = 61,
 		UI_MessagePackage = 62,

@@ -71,6 +71,30 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// "whisper NAME TO TEXT": that role writes the text to the role TO (a private message, passed when TO is in the world).
+		/// </summary>
+		[Typed("whisper")]
+		private void Whisper(string line)
+		{
+			string[] parts = line.Split(new char[] { ' ' }, 3);
+			RoleBase from = this.RoleNamed(parts[0]);
+			RoleBase to = parts.Length == 3 ? this.RoleNamed(parts[1]) : null;
+			Session session = to != null ? this.SessionOf(to.roleId) : null;
+			if (from == null || session == null)
+			{
+				Console.WriteLine("[console] whisper: no role " + parts[0] + " or no " + (parts.Length > 1 ? parts[1] : "") + " in the world");
+				return;
+			}
+			CmdFriendChatNtf ntf = new CmdFriendChatNtf();
+			ntf.chat = new FriendChat();
+			ntf.chat.from = from.roleId;
+			ntf.chat.to = to.roleId;
+			ntf.chat.time = Now();
+			ntf.chat.content = Encoding.UTF8.GetBytes(parts[2]);
+			session.Send((ushort)CmdFriend.CmdFriend_ChatNtf, ntf);
+		}
+
+		/// <summary>
 		/// "accept NAME": that role says yes to the friend requests it got.
 		/// </summary>
 		[Typed("accept")]

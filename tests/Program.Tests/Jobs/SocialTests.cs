@@ -50,6 +50,74 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void FriendIsFoundAddedWrittenToViewedReportedBlockedAndRemoved()
+		{
+			const string Social = Panels + "UISociality/MessageManager/";
+			const string Add = Panels + "UIAddNewFriend/";
+			const string Cell = Social + "FriendList/Grid/uifriend(Clone)";
+			const string View = Panels + "UIMutunalBox/";
+			this.Player("Bob");
+			this.game.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/Btn_Social");
+			this.game.Screen(Panels + "UISociality/PagingBtn/1");
+			this.game.Do("click " + Panels + "UISociality/PagingBtn/1");
+			this.game.Screen(Social + "ButtonGroup/Btn02");
+			this.game.Do("click " + Social + "ButtonGroup/Btn02");
+			this.game.Screen(Social + "BtnAddFriend");
+			this.ClickAndWaitServer(Social + "BtnAddFriend", "-> 2013 CmdFriendRecommendRoleRes");
+			// A name nobody has finds nobody.
+			this.game.Do("type " + Add + "LabInput Nobody");
+			this.ClickAndWaitServer(Add + "UI_InputBG/SearchBtn", "-> 2015 CmdFriendQuerryRoleForAddRes {}");
+			this.game.Screen("gmtipslabel(Clone) \"No player of that name.");
+			this.game.Do("type " + Add + "LabInput bo");
+			this.ClickAndWaitServer(Add + "UI_InputBG/SearchBtn", "-> 2015 CmdFriendQuerryRoleForAddRes {result=[{");
+			this.game.Screen(Add + "Grid/Player01/Label_Name \"Bob\"");
+			this.ClickAndWaitServer(Add + "Grid/Player01/UI_AddBtn", "-> 2003 CmdFriendAddRes");
+			this.game.Screen("gmtipslabel(Clone) \"Friend request sent.");
+			this.Typed("accept Bob", "-> 2006 CmdFriendAddNtf {friend={roleId=");
+			this.game.Do("click " + Add + "BtnClose");
+			this.game.Screen(Social + "ButtonGroup/Btn01");
+			this.game.Do("click " + Social + "ButtonGroup/Btn01");
+			this.game.Do("click " + Social + "ButtonGroup/Btn02");
+			this.game.Screen(Cell + "/Label_Name \"Bob\"");
+			// A private message to Bob, and Bob's answer.
+			this.game.Do("click " + Cell);
+			this.game.Do("type " + Social + "MsgChat/BottomText/Input Hi Bob");
+			this.ClickAndWaitServer(Social + "MsgChat/BottomText/UI_SendBtn", "-> 2010 CmdFriendChatNtf {chat={charType=0, from=");
+			this.game.Screen(Social + "MsgChat/UI_MessageList/Grid/0/Back/Label \"Hi Bob\"");
+			this.Typed("whisper Bob Tester Hello Tester", "-> 2010 CmdFriendChatNtf");
+			this.game.Screen(Social + "MsgChat/UI_MessageList/Grid/1/Back/Label \"Hello Tester\"");
+			// The view of Bob; a report needs a reason.
+			this.game.Do("click " + Cell + "/Btn_More");
+			this.game.Screen(View + "Lab/Label_Name \"Bob\"");
+			this.game.Do("click " + View + "BtnList/Grid/BtnItem11");
+			this.game.Screen(Panels + "UIReport/Btn_OK");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Panels + "UIReport/Btn_OK");
+			this.game.Screen("gmtipslabel(Clone) \"Choose a reason first.");
+			Assert.DoesNotContain("<- 7200", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UIReport/BtnList/Grid/BtnItem02");
+			this.ClickAndWaitServer(Panels + "UIReport/Btn_OK", "<- 7200 CmdReportRoleReq {roleId=", "-> 7201 CmdReportRoleRes");
+			this.game.Screen("gmtipslabel(Clone) \"Your report was sent.");
+			// Blocked after a confirmation, then no friend any more.
+			this.game.Do("click " + Cell + "/Btn_More");
+			this.game.Screen(View + "BtnList/Grid/BtnItem09");
+			this.game.Do("click " + View + "BtnList/Grid/BtnItem09");
+			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Put this player on your blacklist? You will not see their messages.\"");
+			this.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 2027 CmdBlackListAddRes {blacklist={roleId=");
+			this.game.Screen("gmtipslabel(Clone) \"Bob is on your blacklist.");
+			this.game.Do("click " + Cell + "/Btn_More");
+			this.game.Screen(View + "BtnList/Grid/BtnItem07/Label \"Remove friend\"");
+			this.game.Do("click " + View + "BtnList/Grid/BtnItem07");
+			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Remove friend\"");
+			this.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 2008 CmdFriendRemoveRes {roleId=");
+			this.game.Do("click " + Panels + "UISociality/PagingBtn/4");
+			string screen = this.game.Screen("UISociality/BlackList/BlackList/Grid/");
+			Assert.Contains("\"Bob\"", screen.Substring(screen.IndexOf("UISociality/BlackList/", StringComparison.Ordinal)));
+			this.game.Do("click " + Panels + "UISociality/Sociality/BtnClose");
+			this.game.Screen("GameUI/rbottom/UI_BottomWindow/Btn_Social");
+		}
+
+		[Fact]
 		public void WelcomeMailIsReadItsAttachmentTakenIntoTheBagAndItIsDeleted()
 		{
 			const string Mails = Panels + "UISociality/Mails/";
@@ -76,7 +144,7 @@ namespace Program.Tests
 		public void WorldChatPassesMessagesWithEmotionsBetweenRolesWhileVoiceIsUnavailable()
 		{
 			this.Player("Alice");
-			this.game.Do("click UIRoot/PanelRoot/GameUI/lbottom/ChatBtn");
+			this.game.Do("click UIRoot/PanelRoot/GameUI/lbottom/UIChatBtn");
 			this.game.Screen("gmtipslabel(Clone) \"YunVa_Init Failed");
 			this.game.Screen(Chat + "MsgPanel/Input/UI_InputBG/Input");
 			// An empty message is not sent.
@@ -95,7 +163,7 @@ namespace Program.Tests
 			string screen = this.game.Screen(Chat + "MsgPanel/Scroll View/Grid/1/Back/Label \"[E5C997]Hi Tester[-]\"");
 			Assert.Contains(Chat + "MsgPanel/Scroll View/Grid/1/Name \"[11BA74]Alice[-]\"", screen);
 			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
-			this.game.Screen("GameUI/lbottom/ChatBtn/Label \"Alice: Hi Tester\"");
+			this.game.Screen("GameUI/lbottom/UIChatBtn/Label \"Alice: Hi Tester\"");
 		}
 	}
 }
