@@ -1,0 +1,59 @@
+// Stand-in of the game's world and game servers: what it keeps of a role's growth.
+namespace GameServer
+{
+	public partial class RoleState
+	{
+		// Stat points: those spent on strength, agility, stamina and intellect, and those still free (each level reached
+		// adds its LevelInfo.rewardPoint); whether the client spends them by itself.
+		public uint Stre;
+		public uint Dext;
+		public uint Cons;
+		public uint Inte;
+		public uint Point;
+		public uint AutoAssign;
+
+		// The experience the role holds at its level.
+		public long Exp;
+
+		// The skill bar (1 to 4) in use.
+		public uint SkillColumn = 1;
+
+		// Talent points (all the role has, and those bought with experience) and the four talent pages: the first open
+		// and in use, three trees each (the points spent in each) and the talents' levels.
+		public uint TalentPoints;
+		public uint TalentPointsBought;
+		public readonly Proto.OccupationTalent Talents = NewTalents();
+
+		public uint TalentPage
+		{
+			get { return this.Talents.curpage; }
+		}
+
+		private static Proto.OccupationTalent NewTalents()
+		{
+			Proto.OccupationTalent talents = new Proto.OccupationTalent();
+			talents.openpage = 1;
+			talents.curpage = 1;
+			for (int i = 0; i < 4; i++)
+			{
+				Proto.OccupationTalent.Talent page = new Proto.OccupationTalent.Talent();
+				page.talentclass.AddRange(new uint[] { 0, 0, 0 });
+				talents.talent.Add(page);
+			}
+			return talents;
+		}
+
+		// The battle setups (presets) the role has opened, in order, with their names and what each holds.
+		public readonly System.Collections.Generic.List<Proto.CmdAttrConfigureInfo> Presets = NewPresets(2);
+
+		private static System.Collections.Generic.List<Proto.CmdAttrConfigureInfo> NewPresets(int count)
+		{
+			System.Collections.Generic.List<Proto.CmdAttrConfigureInfo> list = new System.Collections.Generic.List<Proto.CmdAttrConfigureInfo>();
+			for (int i = 0; i < count; i++)
+			{
+				list.Add(new Proto.CmdAttrConfigureInfo());
+			}
+			return list;
+		}
+	}
+}
