@@ -144,7 +144,7 @@ namespace Program.Tests
 		public void WorldChatPassesMessagesWithEmotionsBetweenRolesWhileVoiceIsUnavailable()
 		{
 			this.Player("Alice");
-			this.game.Do("click UIRoot/PanelRoot/GameUI/lbottom/UIChatBtn");
+			this.game.Do("click UIRoot/PanelRoot/GameUI/lbottom/ChatBtn");
 			this.game.Screen("gmtipslabel(Clone) \"YunVa_Init Failed");
 			this.game.Screen(Chat + "MsgPanel/Input/UI_InputBG/Input");
 			// An empty message is not sent.
@@ -163,7 +163,7 @@ namespace Program.Tests
 			string screen = this.game.Screen(Chat + "MsgPanel/Scroll View/Grid/1/Back/Label \"[E5C997]Hi Tester[-]\"");
 			Assert.Contains(Chat + "MsgPanel/Scroll View/Grid/1/Name \"[11BA74]Alice[-]\"", screen);
 			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
-			this.game.Screen("GameUI/lbottom/UIChatBtn/Label \"Alice: Hi Tester\"");
+			this.game.Screen("GameUI/lbottom/ChatBtn/Label \"Alice: Hi Tester\"");
 		}
 	}
 }
