@@ -72,7 +72,7 @@ namespace Program.Tests
 			this.ClickAndWaitServer(Add + "UI_InputBG/SearchBtn", "-> 2015 CmdFriendQuerryRoleForAddRes {result=[{");
 			this.game.Screen(Add + "Grid/Player01/Label_Name \"Bob\"");
 			this.ClickAndWaitServer(Add + "Grid/Player01/UI_AddBtn", "-> 2003 CmdFriendAddRes");
-			this.game.Screen("gmtipslabel(Clone) \"Friend request sent.");
+			this.game.Screen("gmtipslabel(Clone) \"Request sent.");
 			this.Typed("accept Bob", "-> 2006 CmdFriendAddNtf {friend={roleId=");
 			this.game.Do("click " + Add + "BtnClose");
 			this.game.Screen(Social + "ButtonGroup/Btn01");
