@@ -74,6 +74,7 @@ namespace Program.Tests
 			this.ClickAndWaitServer(Add + "Grid/Player01/UI_AddBtn", "-> 2003 CmdFriendAddRes");
 			this.game.Screen("gmtipslabel(Clone) \"Request sent.");
 			this.Typed("accept Bob", "-> 2006 CmdFriendAddNtf {friend={roleId=");
+			this.game.Screen("gmtipslabel(Clone) \"You are now friends.");
 			this.game.Do("click " + Add + "BtnClose");
 			this.game.Screen(Social + "ButtonGroup/Btn01");
 			this.game.Do("click " + Social + "ButtonGroup/Btn01");
