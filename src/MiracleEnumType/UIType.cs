@@ -6,7 +6,7 @@ namespace MiracleEnumType
 	/// (UIItemInfo); the other numbers the code casts: 13 the chat (MiracleChatPanel), 30 the pets (MiracleUIPet), 79 the
 	/// synthesis (MiracleUISynthesis), 126 the monster atlas, 131 the head portraits, 200 the transformer. Below 8 stand
 	/// the login's panels, which MiracleUIManager.DeteteLoginUI removes once the HUD wakes (and DeteteGameUI keeps).
-	/// ConfirmBox is that prompt box too: the callers that open it as ConfirmBox close it as
+	/// ConfirmBox and UIConfirmBox are that prompt box too: the callers that open it as ConfirmBox close it as
 	/// UIPromptBox (MiracleConfirmBox.YesEvent); declared after UIPromptBox, it keeps that name for the prefab.
 	/// </summary>
 	public enum UIType
@@ -70,7 +70,7 @@ namespace MiracleEnumType
 		UIShopManger = 56,
 		UICompensation = 57,
 		UISynthesis = 79,
-		UIConfirmBox = 59,
+		UIConfirmBox = UIPromptBox,
 		EventAccount = 60,
 		UISubLineChange = 61,
 		UI_MessagePackage = 62,
