@@ -86,7 +86,8 @@ namespace MiracleEnumType
 		shop = 70,
 		miracle = 71,
 		SkillEffect = 72,
-		UIManaget_Perfab = 73,
+		// UI_AllenceDragonItem, the guild boss row, a UI prefab.
+		UIManaget_Perfab = UI,
 		Textrue = 74,
 		RewardItem = 75,
 		INSTANCE_PIC = 76,

@@ -300,6 +300,47 @@ namespace GameServer
 			this.SendToGuild(guild, (ushort)CmdGuildGuardHome.CmdGuildGuardHome_RefreshRes, res);
 		}
 
+		/// <summary>
+		/// The dragon crusade (J40): its bosses (GuildBossInfo rows of the activity), at full health, open while the stand-in's
+		/// line "guildboss" has opened it, and the boss the leader named the guild's target.
+		/// </summary>
+		[Answers((int)CmdGuildBoss.CmdGuildBoss_DataReq)]
+		private void GuildBossData(CmdGuildBossDataReq req)
+		{
+			CmdGuildBossDataRes res = new CmdGuildBossDataRes();
+			res.actId = req.actId;
+			res.opened = this.world.GuildBossOpenSince != 0;
+			res.lastOpenTime = this.world.GuildBossOpenSince;
+			res.targetInfoId = this.MyGuild == null ? 0 : this.MyGuild.BossTarget;
+			foreach (GuildBossInfo info in this.world.Table<GuildBossInfo>().Values)
+			{
+				if (info.actId == req.actId)
+				{
+					GuildBossData boss = new GuildBossData();
+					boss.infoId = info.monId;
+					boss.monsterId = info.bossId;
+					boss.maxHp = 100000;
+					boss.curHp = boss.maxHp;
+					res.bossList.Add(boss);
+				}
+			}
+			this.Send((ushort)CmdGuildBoss.CmdGuildBoss_DataRes, res);
+		}
+
+		[Answers((int)CmdGuildBoss.CmdGuildBoss_SetTargetBossReq)]
+		private void GuildBossTarget(CmdGuildBossSetTargetBossReq req)
+		{
+			if (this.MyGuild == null || this.MyGuild.Info.leaderId != this.Role.roleId)
+			{
+				return;
+			}
+			this.MyGuild.BossTarget = req.targetInfoId;
+			CmdGuildBossSetTargetBossRes res = new CmdGuildBossSetTargetBossRes();
+			res.actId = req.actId;
+			res.targetInfoId = req.targetInfoId;
+			this.SendToGuild(this.MyGuild, (ushort)CmdGuildBoss.CmdGuildBoss_SetTargetBossRes, res);
+		}
+
 		/// <summary>The level of the guild's building (GuildBuildingType).</summary>
 		private int GuildBuildingLevel(Guild guild, int building)
 		{

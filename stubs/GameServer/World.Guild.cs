@@ -18,6 +18,9 @@ namespace GameServer
 		/// <summary>The guild's guard-home task: its target (GuildGuardHomeInfo), stars, progress, start and refreshes.</summary>
 		public readonly GuildGuardHomeData GuardHome = new GuildGuardHomeData { targetId = 1, curStar = 1, totalStar = 3, totalProcess = 20 };
 
+		/// <summary>The dragon crusade's boss the leader named the guild's target.</summary>
+		public int BossTarget;
+
 		/// <summary>The level of each building (GuildBuildingType; the main hall's is the guild's level).</summary>
 		public readonly SortedDictionary<int, int> Buildings = new SortedDictionary<int, int>
 		{
@@ -61,6 +64,9 @@ namespace GameServer
 	public partial class World
 	{
 		private readonly List<Guild> guilds = new List<Guild>();
+
+		/// <summary>The dragon crusade (the guild boss) is open since that time, 0 while closed.</summary>
+		public uint GuildBossOpenSince;
 		private uint lastGuildId;
 
 		/// <summary>The guilds, in the order they were created.</summary>
@@ -94,6 +100,14 @@ namespace GameServer
 				this.guilds.Add(guild);
 				return guild;
 			}
+		}
+
+		/// <summary>"guildboss": opens the dragon crusade, as a real server does at its time; "guildboss end" closes it.</summary>
+		[Typed("guildboss")]
+		private void GuildBoss(string rest)
+		{
+			this.GuildBossOpenSince = rest == "end" ? 0 : Now();
+			Console.WriteLine("[console] dragon crusade " + (this.GuildBossOpenSince == 0 ? "closed" : "open"));
 		}
 
 		public void RemoveGuild(Guild guild)

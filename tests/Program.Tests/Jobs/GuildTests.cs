@@ -199,5 +199,30 @@ namespace Program.Tests
 			Assert.Contains(home + "BtnNode/BtnGoTo", screen);
 			this.CloseGuild();
 		}
+	
+		[Fact]
+		public void DragonCrusadeOpensOnTheStandInsLineAndTheLeaderNamesTheTarget()
+		{
+			this.InGuild();
+			int from = this.game.Server.Output.Length;
+			this.game.Server.Send("guildboss");
+			this.game.Server.WaitFor(o => o.IndexOf("[console] dragon crusade open", from, StringComparison.Ordinal) >= 0);
+			this.game.Do("click " + Info + "PagingBtn_Right/4");
+			this.game.Screen(Activity + "PageList/Gride/M_3/M_3/Label \"Dragon Crusade\"");
+			ClickAndWaitServer(this.game, Activity + "PageList/Gride/M_3/M_3", "-> 5802 CmdGuildBossDataRes {actId=1, bossList=[2], opened=True");
+			string row = Activity + "AllianceDaGuai/List/Gride/ui_allencedragonitem(Clone)/";
+			string screen = this.game.Screen(row + "Open/Label_Name \"Frost Wyrm\"");
+			Assert.Contains(row + "Open/Label_Name \"Ember Drake\"", screen);
+			Assert.Contains(row + "Open/Label_SurplusHp/Label_SurplusHpNum \"100%\"", screen);
+
+			// Going to the bosses needs level 160: the tip, nothing sent.
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + row + "Btn_Go");
+			this.game.Screen("gmtipslabel(Clone) \"Lv. 160");
+			Assert.DoesNotContain("<- ", this.game.Server.Output.Substring(from).Replace("<- 113 ", "").Replace("<- 5801 ", ""));
+
+			ClickAndWaitServer(this.game, row + "ClickBtn", "<- 5803 CmdGuildBossSetTargetBossReq {actId=1, targetInfoId=50101}", "-> 5804 CmdGuildBossSetTargetBossRes {actId=1, targetInfoId=50101}");
+			this.CloseGuild();
+		}
 	}
 }
