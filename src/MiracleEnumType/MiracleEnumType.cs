@@ -125,15 +125,19 @@ namespace MiracleEnumType
 		DiskFullTips = 3
 	}
 
+	/// <summary>
+	/// Numbers: the daily activities' types (DailyActiveDataInfo.type); Arena is the 4 that
+	/// MiracleDailyActiveData.OnClickSelect opens the arena for (CaptureMonth takes the 6 it left).
+	/// </summary>
 	public enum ActivityType
 	{
 		ClimbTower = 0,
 		PQG = 1,
 		AncientBattle = 2,
 		Decipherment = 3,
-		CaptureMonth = 4,
+		CaptureMonth = 6,
 		Practice = 5,
-		Arena = 6
+		Arena = 4
 	}
 
 	public enum ActivityTypeID
@@ -647,13 +651,17 @@ namespace MiracleEnumType
 		Percent = 2
 	}
 
+	/// <summary>
+	/// Numbers: surface text ids of the equipment tips' attribute needs (MiracleUIEquipInfo), kept apart from the
+	/// other texts' ids (data/tables/surfacelaninfo.items.txt).
+	/// </summary>
 	public enum SurfaceStringType
 	{
-		EquipPropertyPre = 0,
-		EquipPropertyInte = 1,
-		EquipPropertyPhy = 2,
-		EquipPropertyStr = 3,
-		EquipPropertyAgt = 4
+		EquipPropertyPre = 920400010,
+		EquipPropertyInte = 920400011,
+		EquipPropertyPhy = 920400012,
+		EquipPropertyStr = 920400013,
+		EquipPropertyAgt = 920400014
 	}
 
 	/// <summary>

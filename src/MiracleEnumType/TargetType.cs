@@ -6,8 +6,10 @@ namespace MiracleEnumType
 	/// own, and the prefabs loaded with it (UI_ServerFrame, UINumKeyBoard) are UI prefabs. So are UI_PREFAB
 	/// (UI_ChargeItem), SEVENACHIEVE (miracle7daysaimitem), UI_MessagePrefab (UISettingEvent), PREFAB, UIIcon and
 	/// UI_SHOP (UI_ShopItem, UINumKeyBoard), UI_NUM_KEYBOARD, UIDynamicItem and POPUP (UINumKeyBoard), Common (UIFriend,
-	/// UIAssistant), PreLoad (UI_TradeRecordItem), UIGrid (UI_TradeSaleBagItem, UI_TradeSalingItem) and ASSET_UIITEM (UIItem,
-	/// the recycle panel's cell): the same path without a case of their own would name no prefab.
+	/// UIAssistant), PreLoad (UI_TradeRecordItem), UIGrid (UI_TradeSaleBagItem, UI_TradeSalingItem), UIPrefab (UIMail) and ASSET_UIITEM
+	/// (UIItem, the recycle panel's cell): the same path without a case of their own would name no prefab.
+	/// UILabMsg is CELL: the label prefab UILabMsg is loaded as a CELL elsewhere (MiracleUIGameUI, MiracleUIManager), and
+	/// MiracleInstanceTarget's load of it under UILabMsg named no prefab.
 	/// </summary>
 	public enum TargetType
 	{
@@ -51,7 +53,7 @@ namespace MiracleEnumType
 		UILolandCityInstance = UI,
 		NONE = 36,
 		uEffect = 37,
-		UILabMsg = 38,
+		UILabMsg = CELL,
 		UIVIEW = 39,
 		MATERIAL = 40,
 		Transient = 41,
@@ -106,7 +108,7 @@ namespace MiracleEnumType
 		UIItem = 88,
 		TEXT = 89,
 		DataTable = 90,
-		UIPrefab = 91,
+		UIPrefab = UI,
 		UI_MessagePrefab = UI,
 		UIGemPackageItem = 93,
 		GAMEOBJECT = 94,
