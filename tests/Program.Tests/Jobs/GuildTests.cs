@@ -50,7 +50,10 @@ namespace Program.Tests
 		// Types the GM command into the chat, sends it and waits until the stand-in has printed the line.
 		void Gm(string command, string line)
 		{
-			this.game.Do("click " + Hud.Replace("rtop/UI_LobbyMap/", "") + "lbottom/UIChatBtn");
+			// The HUD's chat strip (ChatBtn once it has shown a line, UIChatBtn before).
+			string game = Hud.Replace("rtop/UI_LobbyMap/", "");
+			string strip = this.game.Screen(game + "lbottom/");
+			this.game.Do("click " + game + (strip.Contains(game + "lbottom/ChatBtn ") ? "lbottom/ChatBtn" : "lbottom/UIChatBtn"));
 			this.game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
 			int from = this.game.Server.Output.Length;
 			this.game.Do("type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command);
