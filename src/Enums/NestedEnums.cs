@@ -62,9 +62,13 @@ public partial class GuildManorActivityInfo
 
 public partial class DailyActiveDataInfo
 {
+	/// <summary>
+	/// Numbers: DailyActiveDataInfo ids; the territory war is 23 (MiracleAllienceData.UpdateAllenceFightingState reads row
+	/// 23, GetActiveTimeInfo times it as the manor).
+	/// </summary>
 	public enum ActionType
 	{
-		ActionType_Manor = 0
+		ActionType_Manor = 23
 	}
 }
 
