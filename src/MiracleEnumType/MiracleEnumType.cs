@@ -126,17 +126,19 @@ namespace MiracleEnumType
 	}
 
 	/// <summary>
-	/// Numbers: the daily activities' types (DailyActiveDataInfo.type); Arena is the 4 that
-	/// MiracleDailyActiveData.OnClickSelect opens the arena for (CaptureMonth takes the 6 it left).
+	/// Numbers: the daily hub's entries (DailyActiveDataInfo.type) that MiracleDailyRewardActItem.GoThisTask handles itself,
+	/// apart from the types that MiracleDailyActiveData.OnClickSelect takes (2 events and the endless trial, 3 bounty tasks,
+	/// 4 the arena, 5 the climb tower, 7, 8, 17 the world boss, 18 story instances, 19, 21, 23, 50) and 28 (the Kalima
+	/// temple); the arena's buy button (Arena) is on the arena's own entry, 4.
 	/// </summary>
 	public enum ActivityType
 	{
-		ClimbTower = 0,
-		PQG = 1,
-		AncientBattle = 2,
-		Decipherment = 3,
-		CaptureMonth = 6,
-		Practice = 5,
+		ClimbTower = 9,
+		PQG = 10,
+		AncientBattle = 11,
+		Decipherment = 12,
+		CaptureMonth = 13,
+		Practice = 14,
 		Arena = 4
 	}
 

@@ -27,5 +27,8 @@ namespace GameServer
 		/// <summary>The story instances the role has played (by row), and the star reward tier it has reached.</summary>
 		public readonly SortedDictionary<int, InstanceStory> Stories = new SortedDictionary<int, InstanceStory>();
 		public uint StoryTargetStarId;
+
+		/// <summary>The event instances the role has entered (by row): its count of the day, its last score, a reward not taken.</summary>
+		public readonly SortedDictionary<int, ActivityInstance> Activities = new SortedDictionary<int, ActivityInstance>();
 	}
 }

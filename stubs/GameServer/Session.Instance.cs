@@ -98,6 +98,9 @@ namespace GameServer
 					this.State.QuickEndAsked = true;
 					this.Send((ushort)CmdInstance.CmdInstance_QuickEndNtf, new CmdInstanceQuickEndNtf());
 					break;
+				case InstanceType.InstanceType_Activity:
+					this.EndActivity();
+					break;
 				default:
 					Console.WriteLine(this.tag + "    (not in an instance)");
 					break;
@@ -115,9 +118,15 @@ namespace GameServer
 				Console.WriteLine(this.tag + "    (not in an instance)");
 				return;
 			}
+			InstanceType kind = this.State.Instance;
 			this.State.Instance = InstanceType.InstanceType_None;
 			this.Send((ushort)CmdInstance.CmdInstance_QuitRes, new CmdInstanceQuitRes());
 			this.EnterMap(this.State.ReturnMapId, this.State.ReturnLine);
+			if (kind == InstanceType.InstanceType_Activity)
+			{
+				// The event instances' records, sent again as the role leaves one (a reward it kept shows on the HUD).
+				this.ActivityData();
+			}
 		}
 
 		// ---- Story instances (UISingleInstance) ----
@@ -305,6 +314,158 @@ namespace GameServer
 			CmdInstanceDrawInstanceStarRes res = new CmdInstanceDrawInstanceStarRes();
 			res.targetstarid = this.State.StoryTargetStarId;
 			this.Send((ushort)CmdInstance.CmdInstance_DrawInstanceStarRes, res);
+		}
+	
+		// ---- Event instances (MiracleEventInfo) ----
+
+		/// <summary>The role's event instance records, at world entry.</summary>
+		[AtWorldEntry]
+		private void ActivityData()
+		{
+			CmdActivityInstanceDataNtf ntf = new CmdActivityInstanceDataNtf();
+			ntf.activity.AddRange(this.State.Activities.Values);
+			this.Send((ushort)CmdActivityInstance.CmdActivityInstance_DataNtf, ntf);
+		}
+
+		/// <summary>The event instance's record, with its day's count begun again on a new day.</summary>
+		private ActivityInstance ActivityRecord(int infoId)
+		{
+			ActivityInstance record;
+			if (!this.State.Activities.TryGetValue(infoId, out record))
+			{
+				record = new ActivityInstance();
+				record.insInfoId = infoId;
+				this.State.Activities.Add(infoId, record);
+			}
+			if (record.lastPassTime / 86400 != World.Now() / 86400)
+			{
+				record.passTimes = 0;
+			}
+			return record;
+		}
+
+		/// <summary>
+		/// An event instance entered: its ticket (when it needs one) taken, one more count of the day, its map and the enter
+		/// reply; refused while the count of the day is used.
+		/// </summary>
+		[Answers((int)CmdActivityInstance.CmdActivityInstance_EnterReq)]
+		private void EnterActivity(CmdActivityInstanceEnterReq req)
+		{
+			MiracleEventInfo info;
+			if (!this.world.Table<MiracleEventInfo>().TryGetValue(req.insInfoId, out info))
+			{
+				return;
+			}
+			ActivityInstance record = this.ActivityRecord(info.id);
+			if (record.passTimes >= info.times || (info.ticket != 0 && !this.TakeItem(info.ticket, 1)))
+			{
+				Console.WriteLine(this.tag + "    (no count or ticket left)");
+				return;
+			}
+			if (!this.EnterInstance(InstanceType.InstanceType_Activity, info.id, (uint)info.mapId))
+			{
+				return;
+			}
+			record.passTimes++;
+			record.lastPassTime = World.Now();
+			CmdActivityInstanceEnterRes res = new CmdActivityInstanceEnterRes();
+			res.activity = record;
+			res.createTime = this.State.InstanceEnterTime;
+			this.Send((ushort)CmdActivityInstance.CmdActivityInstance_EnterRes, res);
+		}
+
+		/// <summary>
+		/// The fight of an event instance won: each target (kills#text#count, waves#text#count) reached, the last wave,
+		/// the best score, then the end with its rewards; a reward the instance keeps (isHaveReward) waits to be taken.
+		/// </summary>
+		private void EndActivity()
+		{
+			MiracleEventInfo info;
+			if (this.State.InstanceEnded || !this.world.Table<MiracleEventInfo>().TryGetValue(this.State.InstanceInfoId, out info))
+			{
+				return;
+			}
+			this.State.InstanceEnded = true;
+			int wave = 0;
+			foreach (string part in (info.target ?? "").Split('|'))
+			{
+				string[] target = part.Split('#');
+				int type, count;
+				if (target.Length == 3 && int.TryParse(target[0], out type) && int.TryParse(target[2], out count))
+				{
+					CmdInstanceTargetNtf reached = new CmdInstanceTargetNtf();
+					reached.insInfoId = info.id;
+					reached.target = type;
+					reached.process = count;
+					this.Send((ushort)CmdInstance.CmdInstance_TargetNtf, reached);
+					wave = type == 2 ? count : wave;
+				}
+			}
+			CmdActivityInstanceWaveNtf waves = new CmdActivityInstanceWaveNtf();
+			waves.wave = wave;
+			this.Send((ushort)CmdActivityInstance.CmdActivityInstance_WaveNtf, waves);
+			CmdActivityInstanceScoreNtf score = new CmdActivityInstanceScoreNtf();
+			score.infoId = info.id;
+			score.score = info.scoremax;
+			this.Send((ushort)CmdActivityInstance.CmdActivityInstance_ScoreNtf, score);
+
+			ActivityInstance record = this.ActivityRecord(info.id);
+			record.lastScore = info.scoremax;
+			record.wave = wave;
+			CmdActivityInstanceEndNtf end = new CmdActivityInstanceEndNtf();
+			end.infoId = info.id;
+			end.score = info.scoremax;
+			end.wave = wave;
+			end.winflag = 1;
+			end.pannelShowCoin = info.coin;
+			end.pannelShowExp = info.exp;
+			end.pannelShowStar = info.scoremax;
+			if (info.noramlRewardId != 0)
+			{
+				ActivityRewardItem item = new ActivityRewardItem();
+				item.infoId = info.noramlRewardId;
+				item.count = (uint)info.noramlRewardNum;
+				end.panelShowItem.Add(item);
+			}
+			if (info.isHaveReward == 1)
+			{
+				record.reward = true;
+				record.rewarditem.Clear();
+				record.rewarditem.AddRange(end.panelShowItem);
+			}
+			else
+			{
+				this.GiveActivityReward(info, end.panelShowItem);
+			}
+			this.Send((ushort)CmdActivityInstance.CmdActivityInstance_EndNtf, end);
+		}
+
+		private void GiveActivityReward(MiracleEventInfo info, List<ActivityRewardItem> items)
+		{
+			this.ChangeMoney(3, info.coin);
+			foreach (ActivityRewardItem item in items)
+			{
+				this.GiveItem(item.infoId, item.count);
+			}
+		}
+
+		/// <summary>The reward an event instance kept, taken (the compensation of unclaimed rewards).</summary>
+		[Answers((int)CmdActivityInstance.CmdActivityInstance_RewardReq)]
+		private void TakeActivityReward(CmdActivityInstanceRewardReq req)
+		{
+			MiracleEventInfo info;
+			ActivityInstance record;
+			if (!this.world.Table<MiracleEventInfo>().TryGetValue(req.infoId, out info) || !this.State.Activities.TryGetValue(req.infoId, out record) || !record.reward)
+			{
+				Console.WriteLine(this.tag + "    (no reward to take)");
+				return;
+			}
+			this.GiveActivityReward(info, record.rewarditem);
+			record.reward = false;
+			CmdActivityInstanceRewardRes res = new CmdActivityInstanceRewardRes();
+			res.infoId = info.id;
+			res.reward = false;
+			this.Send((ushort)CmdActivityInstance.CmdActivityInstance_RewardRes, res);
 		}
 	}
 }

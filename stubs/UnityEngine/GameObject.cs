@@ -410,10 +410,36 @@ namespace UnityEngine
 				{
 					return go;
 				}
-				Transform t = go.transform.FindExisting(path.Substring(slash + 1));
-				if (t != null && t.gameObject.activeInHierarchy)
+				Transform t = FindActive(go.transform, path.Substring(slash + 1).Split('/'), 0);
+				if (t != null)
 				{
 					return t.gameObject;
+				}
+			}
+			return null;
+		}
+
+		// The active object at the path below t (of several children of one name, the active one, as Unity finds only active
+		// objects).
+		private static Transform FindActive(Transform t, string[] parts, int i)
+		{
+			if (i == parts.Length)
+			{
+				return t;
+			}
+			if (parts[i].Length == 0)
+			{
+				return FindActive(t, parts, i + 1);
+			}
+			foreach (Transform child in t.m_Children)
+			{
+				if (child.name == parts[i] && !child.m_GameObject.m_Destroyed && child.m_GameObject.activeSelf)
+				{
+					Transform found = FindActive(child, parts, i + 1);
+					if (found != null)
+					{
+						return found;
+					}
 				}
 			}
 			return null;

@@ -43,20 +43,76 @@ namespace Program.Tests
 			this.game.Do("click " + Daily + activity + "/Btn_Go");
 		}
 
+		// Types the GM command into the chat, sends it and waits until the stand-in has printed the line.
+		void Gm(string command, string line)
+		{
+			const string Chat = Panels + "UI_Chat/povit/";
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "lbottom/ChatBtn");
+			this.game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command);
+			this.game.Do("click " + Chat + "MsgPanel/Input/Option/Btn_Send");
+			this.game.Server.WaitFor(o => o.IndexOf(line, from, StringComparison.Ordinal) >= 0);
+			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
+		}
+
+		[Fact]
+		public void EventInstanceShowsItsWavesAndScoreAndItsKeptRewardIsTakenAfterwards()
+		{
+			const string Targets = Hud + "InstanceAim/TeamInstance/GridTarget/uilabmsg(Clone) ";
+			const string Kept = Panels + "UICompensation/TeamPopup/UI_PopupBG/Grid/Grid/MiracleCompensationItem(Clone)/";
+			// Without its invitation the Devil Square is not entered: the tip, the invitation's details, and nothing sent.
+			int from = this.game.Server.Output.Length;
+			this.FromDailyHub(6);
+			this.game.Screen("gmtipslabel(Clone) \"You need a Devil's Invitation.");
+			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Devil's Invitation\"");
+			Assert.DoesNotContain("<- 2302", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
+			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
+
+			this.Gm("additem 3001 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			this.FromDailyHub(6);
+			this.game.Server.WaitFor(o => o.IndexOf("-> 2303 CmdActivityInstanceEnterRes {activity={insInfoId=501", from, StringComparison.Ordinal) >= 0
+				&& o.IndexOf("-> 1021 CmdInstanceStartNtf", from, StringComparison.Ordinal) >= 0);
+			string screen = this.game.Screen(Targets + "\"0/20\"");
+			Assert.Contains(Hud + "InstanceAim/TeamInstance/TitleBG/Label_EventName \"Devil Square\"", screen);
+			Assert.Contains(Targets + "\"Waves cleared\"", screen);
+
+			this.game.Server.Send("clear Tester");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 2306 CmdActivityInstanceEndNtf {infoId=501, score=100, wave=3, winflag=1", from, StringComparison.Ordinal) >= 0);
+			screen = this.game.Screen(Panels + "EventResult/RewardItem/2001/Label \"3\"");
+			Assert.Contains(Panels + "EventResult/Label_integral \"100\"", screen);
+			Assert.Contains(Targets + "\"20/20\"", screen);
+			Assert.Contains(Targets + "\"3/3\"", screen);
+			this.game.Do("click " + Panels + "EventResult/UI_Btn_Get");
+			this.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "-> 601 CmdMapRoleEnterNtf {mapId=101", "-> 2301 CmdActivityInstanceDataNtf {activity=[{insInfoId=501");
+			this.game.Screen(MapName + "\"Meadow Town\"");
+
+			// The reward the instance kept is marked on the HUD and taken from the compensation panel.
+			this.game.Screen(Hud + "LobbyTips/3/3");
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "LobbyTips/3/3");
+			this.game.Screen(Kept + "Label_EventName \"Devil Square\"");
+			this.ClickAndWaitServer(Kept + "Btn_Go", "<- 2307 CmdActivityInstanceRewardReq {infoId=501}", "-> 2308 CmdActivityInstanceRewardRes {infoId=501, reward=False}");
+			screen = this.game.Screen("gmtipslabel(Clone) \"You got 300 coins.");
+			Assert.DoesNotContain(Panels + "UICompensation/", screen);
+		}
+
 		[Fact]
 		public void StoryInstanceIsPlayedWithItsCutsceneThenItsStarsAndSweepsAreTaken()
 		{
 			const string Single = Panels + "UISingleInstance/";
 			this.FromDailyHub(18);
-			string screen = this.game.Screen(Single + "ListInstance/Table/0/Label_CiShu \"Today: [FFFFFF]0/3[-]\"");
-			Assert.Contains(Single + "ListInstance/Table/1/Tips01/Label \"Opens at level 10\"", screen);
+			string screen = this.game.Screen(Single + "ListInstance/Table/1/Label_CiShu \"Today: [FFFFFF]0/3[-]\"");
+			Assert.Contains(Single + "ListInstance/Table/2/Tips01/Label \"Opens at level 10\"", screen);
 			// A stage above the role's level is locked: its tip, and nothing sent.
 			int from = this.game.Server.Output.Length;
-			this.game.Do("click " + Single + "ListInstance/Table/1/widthMask");
+			this.game.Do("click " + Single + "ListInstance/Table/2/widthMask");
 			this.game.Screen("gmtipslabel(Clone) \"Locked");
 			Assert.DoesNotContain("<- 1001", this.game.Server.Output.Substring(from));
 
-			this.game.Do("click " + Single + "ListInstance/Table/0/width");
+			this.game.Do("click " + Single + "ListInstance/Table/1/width");
 			this.game.Screen(Single + "ListInstance/Table/ItemContent(Clone)/Label_Detail \"Drive the goblins out of the cave.\"");
 			this.ClickAndWaitServer(Single + "ListInstance/Table/ItemContent(Clone)/Grid_Btn/BtnStart", "<- 1001 CmdInstanceEnterStoryReq {insInfoId=1001}",
 				"-> 601 CmdMapRoleEnterNtf {mapId=201", "-> 1002 CmdInstanceEnterStoryRes {insInfoId=1001", "-> 1022 CmdInstanceCutSceneNtf {cutSceneId=1}");
