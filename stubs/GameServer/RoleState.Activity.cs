@@ -22,5 +22,9 @@ namespace GameServer
 		/// <summary>The 7-day gift's days taken and the time of the last.</summary>
 		public uint SevenDayTimes;
 		public uint SevenDayTime;
+
+		/// <summary>The day's activeness points and its reward boxes taken (bit i: box i).</summary>
+		public uint ActiveScore;
+		public uint ActiveTaken;
 	}
 }

@@ -442,5 +442,59 @@ namespace GameServer
 			res.receivedTimes = state.SevenDayTimes;
 			this.Send((ushort)Net.ProtoDef.SevenRewardGetRes, res);
 		}
+	
+		/// <summary>The day's activeness: its points and the reward boxes taken (a bit a box).</summary>
+		[Answers(2801)]
+		private void ActiveInfo()
+		{
+			CmdActiveInfoRes res = new CmdActiveInfoRes();
+			res.totalScore = this.State.ActiveScore;
+			res.takeData = this.State.ActiveTaken;
+			this.Send((ushort)Net.ProtoDef.ActiveInfoRes, res);
+		}
+
+		/// <summary>
+		/// An activeness reward box taken: when the role has the points it needs (DailyRewardInfo, box index + 1) and has
+		/// not taken it, its rewards go into the bag and its bit is set; the boxes taken come back either way.
+		/// </summary>
+		[Answers(2803)]
+		private void TakeActiveAward(CmdActiveTakeAwardReq req)
+		{
+			DailyRewardInfo box;
+			uint bit = req.index < 32 ? 1u << (int)req.index : 0;
+			if (bit != 0 && (this.State.ActiveTaken & bit) == 0 && this.world.Table<DailyRewardInfo>().TryGetValue((int)req.index + 1, out box)
+				&& box.needscore <= this.State.ActiveScore)
+			{
+				this.State.ActiveTaken |= bit;
+				for (int i = 0; i < box.rewarditemstr.Length; i++)
+				{
+					if (box.rewarditemstr[i] != 0)
+					{
+						this.GiveItem(box.rewarditemstr[i], (uint)box.rewardcountstr[i]);
+					}
+				}
+			}
+			CmdActiveTakeAwardRes res = new CmdActiveTakeAwardRes();
+			res.takeData = this.State.ActiveTaken;
+			this.Send((ushort)Net.ProtoDef.ActiveTakeAwardRes, res);
+		}
+
+		/// <summary>//gm active &lt;n&gt;: the role gains n activeness points (what the day's activities give), pushed (2806).</summary>
+		[Gm("active")]
+		private void GmActive(string param)
+		{
+			uint points;
+			if (!uint.TryParse(param, out points))
+			{
+				Console.WriteLine(this.tag + "    (gm active: a number of points, not \"" + param + "\")");
+				return;
+			}
+			this.State.ActiveScore += points;
+			CmdActiveScoreInfoNtf ntf = new CmdActiveScoreInfoNtf();
+			ntf.totalScore = this.State.ActiveScore;
+			ntf.takeData = this.State.ActiveTaken;
+			ntf.lastTime = World.Now();
+			this.Send((ushort)Net.ProtoDef.ActiveScoreInfoNtf, ntf);
+		}
 	}
 }

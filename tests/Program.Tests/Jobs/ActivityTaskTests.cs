@@ -10,6 +10,7 @@ namespace Program.Tests
 	{
 		const string Hud = "UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/";
 		const string Panels = "UIRoot/PanelRoot/";
+		const string Chat = "UIRoot/PanelRoot/UI_Chat/povit/";
 
 		readonly Game game;
 
@@ -40,7 +41,7 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void DailyActivitiesHubAsksForTheActivenessAndListsTheActivities()
+		public void DailyActivitiesHubListsTheActivitiesAndGivesTheActivenessBoxes()
 		{
 			// The hub reuses data fetched less than 10 s before; four heartbeats after the map load are later than that.
 			this.game.Server.WaitFor(o =>
@@ -57,6 +58,22 @@ namespace Program.Tests
 			string screen = this.game.Screen(Panels + "UIDailyActivityReward/Event/EventList1/Grid/1/Label_Name \"Bounty Tasks\"");
 			Assert.Contains(Panels + "UIDailyActivityReward/Event/EventList1/Grid/1/Label_Time \"0/20\"", screen);
 			Assert.Contains(Panels + "UIDailyActivityReward/Event/Bottom/ActivityBG/Label_Activity \"0\"", screen);
+			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
+			this.game.Screen(Hud + "TopRight2Table/BtnReward");
+
+			// 20 activeness points: the first box (20) is taken, the second (40) is not yet.
+			this.game.Do("click UIRoot/PanelRoot/GameUI/lbottom/UIChatBtn");
+			this.game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
+			this.game.Do("type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm active 20");
+			this.ClickAndWaitServer(Chat + "MsgPanel/Input/Option/Btn_Send", "-> 2806 CmdActiveScoreInfoNtf {totalScore=20");
+			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
+			this.ClickHud("TopRight2Table/BtnReward");
+			string boxes = Panels + "UIDailyActivityReward/Event/Bottom/Reward/";
+			this.game.Screen(Panels + "UIDailyActivityReward/Event/Bottom/ActivityBG/Label_Activity \"20\"");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + boxes + "2001_1");
+			this.ClickAndWaitServer(boxes + "1001_0", "<- 2803 CmdActiveTakeAwardReq {index=0}", "-> 2804 CmdActiveTakeAwardRes {takeData=1}");
+			Assert.DoesNotContain("index=1", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
 			this.game.Screen(Hud + "TopRight2Table/BtnReward");
 		}
@@ -106,12 +123,12 @@ namespace Program.Tests
 		{
 			const string Round = Panels + "UILuckyRound/";
 			this.ClickHud("UIFunctionBtn/grid3/Btn2LuckyRound");
-			this.game.Screen(Round + "TextureBG/Btn_Once/Label \"Free (1)\"");
+			this.game.Screen(Round + "TextureBG/Btn_Once/Label \"Draw (1 free)\"");
 			this.ClickAndWaitServer(Round + "TextureBG/Btn_Once", "<- 6508 CmdActivityTurntableDrawReq {times=1", "-> 6509 CmdActivityTurntableDrawRes {freetimes=1, times=1, item=[{itemId=2001, itemNum=1, pos=1}]}");
 			this.game.Screen(Round + "Panel_Results/Grid_List/Item01/Label_Name \"[11BA74]Enhance Stone[-]\"");
 			this.game.Do("click " + Round + "Panel_Results/Btn_OK");
 			string screen = this.game.Screen(Round + "RecordBG/Grid_List/Label \"Tester won [11BA74]Enhance Stone[-]");
-			Assert.Contains(Round + "TextureBG/Btn_Once/Label \"Spin once\"", screen);
+			Assert.Contains(Round + "TextureBG/Btn_Once/Label \"Draw once\"", screen);
 			// No free spin is left and the role has no cyanite: the exchange box opens and nothing is spun.
 			int from = this.game.Server.Output.Length;
 			this.game.Do("wait 1.6");
