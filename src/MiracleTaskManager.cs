@@ -496,7 +496,7 @@ public class MiracleTaskManager : MonoBehaviour
         // team tab just switches tabs.
         if (isTaskModle)
         {
-            MiracleUIManager.Instance.ShowPanel<MiracleTaskMainMenu>(MiracleEnumType.UIType.UITaskWindowXuanShang, Vector3.zero, delegate(MiracleTaskMainMenu main)
+            MiracleUIManager.Instance.ShowPanel<MiracleTaskMainMenu>(MiracleEnumType.UIType.UITaskMian, Vector3.zero, delegate(MiracleTaskMainMenu main)
             {
                 mainMenu = main;
                 mainMenu.ShowMenu();

@@ -26,5 +26,10 @@ namespace GameServer
 		/// <summary>The day's activeness points and its reward boxes taken (bit i: box i).</summary>
 		public uint ActiveScore;
 		public uint ActiveTaken;
+
+		/// <summary>The main task the role follows (0: its first), its progress, and the tasks it finished.</summary>
+		public int MainTask;
+		public int MainTaskProcess;
+		public readonly List<int> FinishedTasks = new List<int>();
 	}
 }

@@ -496,5 +496,88 @@ namespace GameServer
 			ntf.lastTime = World.Now();
 			this.Send((ushort)Net.ProtoDef.ActiveScoreInfoNtf, ntf);
 		}
+	
+		/// <summary>The role's main task now (its first from TaskInfo when it has none yet) with its progress: a talk is done once taken.</summary>
+		private OneTask MainTask()
+		{
+			Dictionary<int, TaskInfo> tasks = this.world.Table<TaskInfo>();
+			if (this.State.MainTask == 0)
+			{
+				foreach (TaskInfo info in tasks.Values)
+				{
+					if (info.taskClass == (int)MiracleEnumType.TaskClassEnum.MainlineTask && info.preTask == 0)
+					{
+						this.State.MainTask = info.id;
+						break;
+					}
+				}
+			}
+			TaskInfo task;
+			if (!tasks.TryGetValue(this.State.MainTask, out task))
+			{
+				return null;
+			}
+			OneTask one = new OneTask();
+			one.infoId = task.id;
+			one.total_process = task.totalProcess;
+			one.process = task.taskType == (int)MiracleEnumType.TaskType.Talking ? task.totalProcess : this.State.MainTaskProcess;
+			return one;
+		}
+
+		/// <summary>The role's tasks: its main task and the tasks it finished, at world entry and when asked (1332).</summary>
+		[AtWorldEntry]
+		[Answers(1332)]
+		private void SendRoleTasks()
+		{
+			RoleTasks tasks = new RoleTasks();
+			OneTask main = this.MainTask();
+			if (main != null)
+			{
+				tasks.normalTasks.Add(main);
+			}
+			tasks.finishTask.AddRange(this.State.FinishedTasks);
+			this.Send((ushort)CmdTask.CmdTask_RoleTaskInfo, tasks);
+		}
+
+		/// <summary>
+		/// A task handed in at its NPC: the main task, once its progress is full, gives its coin and the items of the role's
+		/// class, is finished (1313), and the next one is taken (1322). Any other: the task error (1303), nothing given.
+		/// </summary>
+		[Answers((int)CmdTask.CmdTask_CommitTaskReq)]
+		private void CommitTask(CommitTaskReq req)
+		{
+			OneTask main = this.MainTask();
+			TaskInfo task;
+			if (main == null || main.infoId != req.infoId || main.process < main.total_process || !this.world.Table<TaskInfo>().TryGetValue(req.infoId, out task))
+			{
+				ErrorMsg error = new ErrorMsg();
+				error.err = (int)CmdTask.CmdTask_CommitTaskReq;
+				this.Send((ushort)Net.ProtoDef.ErrorReq, error);
+				return;
+			}
+			this.ChangeMoney((int)CurrencyType.CurrencyType_Coin, task.coinAward);
+			int[] items = this.Role.occupation <= 3 ? task.swordmanAward : this.Role.occupation <= 6 ? task.archerAward : task.wizardAward;
+			int[] counts = this.Role.occupation <= 3 ? task.swordmanAwardCount : this.Role.occupation <= 6 ? task.archerAwardCount : task.wizardAwardCount;
+			for (int i = 0; i < items.Length; i++)
+			{
+				if (items[i] > 0)
+				{
+					this.GiveItem(items[i], (uint)counts[i]);
+				}
+			}
+			this.State.FinishedTasks.Add(task.id);
+			this.State.MainTask = task.nextTask;
+			this.State.MainTaskProcess = 0;
+			TaskRemovedNtf done = new TaskRemovedNtf();
+			done.infoIds.Add(task.id);
+			this.Send((ushort)CmdTask.CmdTask_CommitTaskSucRes, done);
+			OneTask next = this.MainTask();
+			if (next != null)
+			{
+				NewTaskAcceptNtf accept = new NewTaskAcceptNtf();
+				accept.all_tasks.Add(next);
+				this.Send((ushort)CmdTask.CmdTask_AcceptNewTasksNtf, accept);
+			}
+		}
 	}
 }
