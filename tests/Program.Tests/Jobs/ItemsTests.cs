@@ -131,7 +131,7 @@ namespace Program.Tests
 			this.Click(Atlas + "Right_Info/Strengthen/Btn", null, "<- 7601 CmdMonsterPokedexLevelUpReq {monstercardId=1}", "-> 7602 CmdMonsterPokedexLevelUpRes {monstercardId=1, killnum=0, level=1}");
 			screen = this.game.Screen(Atlas + "Middle_MonsterList/GameObject/Grid/List01/Label_Lv \"Lv.1\"");
 			Assert.Contains(Atlas + "Right_Info/Strengthen/Label_Condition/Label_Num \"0/10\"", screen);
-			Assert.Contains(Atlas + "Right_Info/Strengthen/Label01 \"Activated\"", screen);
+			Assert.Contains(Atlas + "Right_Info/Strengthen/Label01 \"Active\"", screen);
 			this.game.Do("click UIRoot/PanelRoot/UI_MonsterAltas/MainBG/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_7_Atlas");
 		}
