@@ -969,5 +969,31 @@ namespace GameServer
 			}
 			this.Send((ushort)CmdEnhance.CmdEnhance_EnhanceRes, res);
 		}
+
+		/// <summary>
+		/// A worn piece's next append level (AppendInfo, the level it reaches), for its material and coin; the answer carries the
+		/// position's append level (ret 1: nothing was raised).
+		/// </summary>
+		[Answers((int)CmdEnhance.CmdEnhance_PowerOnReq)]
+		private void Append(CmdEnhancePowerOnReq req)
+		{
+			CmdEnhancePowerOnRes res = new CmdEnhancePowerOnRes();
+			lock (this.State)
+			{
+				BodyPositionData data = this.BodyData(req.pos);
+				AppendInfo next;
+				res.ret = 1;
+				if (this.State.Body.ContainsKey(req.pos) && this.world.Table<AppendInfo>().TryGetValue((int)data.powerOnlvl + 1, out next)
+					&& this.Money(3) >= next.coin && this.TakeItem(next.id, (uint)next.num))
+				{
+					this.ChangeMoney(3, -(long)next.coin);
+					data.powerOnlvl++;
+					res.ret = 0;
+				}
+				res.pos = req.pos;
+				res.powerOnLvl = data.powerOnlvl;
+			}
+			this.Send((ushort)CmdEnhance.CmdEnhance_PowerOnRes, res);
+		}
 	}
 }

@@ -57,8 +57,8 @@ namespace Program.Tests
 			this.Gm("money cyanite 10", "-> 516 CmdAttrCoinNtf {cyanite=10");
 			this.game.Do("click " + Hud + "rbottom/UI_BottomWindow/Btn_Bag");
 			this.Click(Bag + "itembag/UI_AssetBG/Btn/btn_tidy", null, "<- 308 CmdItemSortReq", "-> 309 CmdItemSortRes");
-			// Sorted by kind: the cap, the enhance stones (less five when the synthesis test ran first), the potions.
-			Assert.Matches("0/1/Num_Quantity \"(20|15)\"", this.game.Screen(Cells + "0/2/Num_Quantity \"5\""));
+			// Sorted by kind: the cap, the enhance stones (fewer when other tests took some), the potions.
+			int stones = int.Parse(System.Text.RegularExpressions.Regex.Match(this.game.Screen(Cells + "0/2/Num_Quantity \"5\""), "0/1/Num_Quantity \"([0-9]+)\"").Groups[1].Value);
 
 			this.game.Do("click " + Cells + "0/2");
 			this.game.Screen(Tips + "ItemDetail/Label_ItemName \"Healing Potion\"");
@@ -72,7 +72,7 @@ namespace Program.Tests
 			this.game.Screen(Tips + "ItemShop/TotalPrice/UI_TotalPriceFrame/Label_TotalPriceNum \"5\"");
 			this.Click(Tips + "ItemShop/UI_Btn/Btn_Sell", null, "<- 315 CmdItemSellReq", "-> 516 CmdAttrCoinNtf {coin=5", "-> 316");
 			this.game.Screen("gmtipslabel(Clone) \"You got 5 coins.");
-			Assert.Matches("0/1/Num_Quantity \"(19|14)\"", this.game.Screen(Cells + "0/1/Num_Quantity"));
+			this.game.Screen(Cells + "0/1/Num_Quantity \"" + (stones - 1) + "\"");
 
 			this.game.Do("click " + Cells + "0/0");
 			this.game.Screen(Tips + "Equipment/Lab/Lab_Name \"Leather Cap\"");
@@ -137,11 +137,11 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void EnhancingTheWornBootsTakesStonesAndRaisesTheirHealth()
+		public void EnhancingAndAppendingTheWornBootsTakeStonesAndRaiseTheirHealth()
 		{
 			const string Enhance = "UIRoot/PanelRoot/UIPlayerInfo/EquipEnhance/";
 			this.Gm("level 30", "-> 507 CmdAttrRoleLevelNtf");
-			this.Gm("money coin 10", "-> 516 CmdAttrCoinNtf {coin=");
+			this.Gm("money coin 15", "-> 516 CmdAttrCoinNtf {coin=");
 			this.game.Do("wait 0.6");
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
 			this.game.Screen("UIRoot/PanelRoot/UIPlayerInfo/PagingBtn/BtnNum03_Dark");
@@ -161,6 +161,14 @@ namespace Program.Tests
 			this.game.Screen(Tips + "ItemDetail/Label_ItemName \"Enhance Stone\"");
 			Assert.DoesNotContain("<- 1701", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Tips + "Sprite");
+
+			// The append page: a stone appends a level to the boots' health.
+			this.game.Do("click " + Enhance + "PagingBtn/BtnNum02_Dark");
+			this.game.Screen(Enhance + "UIAppend/UI_StrenghBG/UI_Profress/Label \"0/10\"");
+			this.Click(Enhance + "UIAppend/UI_StrenghBG/UI_Btn01", null, "<- 1703 CmdEnhancePowerOnReq {pos=9, useTicket=False}", "-> 1704 CmdEnhancePowerOnRes {pos=9, ret=0, powerOnLvl=1}");
+			screen = this.game.Screen(Enhance + "UIAppend/PlaceInfoFrame/BasicProperty_BG/Label \"Leather Boots (appended 1)\"");
+			Assert.Contains(Enhance + "UIAppend/PlaceInfoFrame/BasicProperty_BG/AppendAttr/val1 \"20\"", screen);
+			Assert.Contains(Enhance + "UIAppend/UI_StrenghBG/UI_Profress/Label \"1/10\"", screen);
 			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/MainBG/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
 		}
@@ -200,10 +208,10 @@ namespace Program.Tests
 			this.game.Do("click " + Synthesis + "SynthesisList/SynthesisPanel/Table/1/Item");
 			string screen = this.game.Screen(Synthesis + "UISynthesisContent/GoodsInfoNode/Label_PropName \"Greater Enhance Stone\"");
 			Assert.Contains(Synthesis + "UISynthesisContent/GoodsInfoNode/MaterialName/Label_MaterialName1 \"Enhance Stone\"", screen);
-			Assert.Matches("UI_Material_01/Sprite/Label \"(19|20)/5\"", screen);
+			int stones = int.Parse(System.Text.RegularExpressions.Regex.Match(screen, "UI_Material_01/Sprite/Label \"([0-9]+)/5\"").Groups[1].Value);
 			this.Click(Synthesis + "UISynthesisContent/BtnSynthesis", null, "<- 2701 CmdComposeComposeReq {infoId=1, times=1", "-> 2702 CmdComposeComposeRes {result=True, items=[{infoId=2002, count=1}]");
 			screen = this.game.Screen("Label_SynthesisRecord \"You got Greater Enhance StoneX1.\"");
-			Assert.Matches("UI_Material_01/Sprite/Label \"(14|15)/5\"", screen);
+			Assert.Contains("UI_Material_01/Sprite/Label \"" + (stones - 5) + "/5\"", screen);
 
 			// Five at once take more stones than the bag holds: the stone's tip, and no request.
 			int from = this.game.Server.Output.Length;
