@@ -30,5 +30,8 @@ namespace GameServer
 
 		/// <summary>The event instances the role has entered (by row): its count of the day, its last score, a reward not taken.</summary>
 		public readonly SortedDictionary<int, ActivityInstance> Activities = new SortedDictionary<int, ActivityInstance>();
+
+		/// <summary>The chests of the world bosses the role fought (by boss): open to take until taken that day.</summary>
+		public readonly SortedDictionary<int, WorldBossBottomPrize> BossPrizes = new SortedDictionary<int, WorldBossBottomPrize>();
 	}
 }

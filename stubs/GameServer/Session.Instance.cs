@@ -102,7 +102,7 @@ namespace GameServer
 					this.EndActivity();
 					break;
 				default:
-					Console.WriteLine(this.tag + "    (not in an instance)");
+					this.KillWorldBoss();
 					break;
 			}
 		}
@@ -466,6 +466,177 @@ namespace GameServer
 			res.infoId = info.id;
 			res.reward = false;
 			this.Send((ushort)CmdActivityInstance.CmdActivityInstance_RewardRes, res);
+		}
+	
+		// ---- World bosses (the daily hub's boss page) ----
+
+		/// <summary>Each world boss of the WorldBossInfo table: alive, or killed with its killer; its rewards (WorldBossPrizeInfo).</summary>
+		[Answers((int)CmdWorldBoss.CmdWorldBoss_StatusReq)]
+		private void WorldBossStatus()
+		{
+			CmdWorldBossStatusRes res = new CmdWorldBossStatusRes();
+			foreach (WorldBossInfo info in this.world.Table<WorldBossInfo>().Values)
+			{
+				WorldBossData boss;
+				lock (this.world.KilledBosses)
+				{
+					if (!this.world.KilledBosses.TryGetValue(info.monsterId, out boss))
+					{
+						boss = new WorldBossData();
+						boss.infoId = info.monsterId;
+						boss.alive = true;
+						boss.prizeId = info.monsterId;
+					}
+				}
+				res.worldBoss.Add(boss);
+			}
+			this.Send((ushort)CmdWorldBoss.CmdWorldBoss_StatusRes, res);
+		}
+
+		/// <summary>The damage dealt to the boss in its last fight, by role.</summary>
+		[Answers((int)CmdWorldBoss.CmdWorldBoss_LastDmgRankReq)]
+		private void WorldBossRank(CmdWorldBossLastDmgRankReq req)
+		{
+			CmdWorldBossLastDmgRankRes res = new CmdWorldBossLastDmgRankRes();
+			res.infoId = req.infoId;
+			lock (this.world.KilledBosses)
+			{
+				List<WorldBossLastDmgRankEntry> rank;
+				if (this.world.BossRanks.TryGetValue(req.infoId, out rank))
+				{
+					res.dmgRankList.AddRange(rank);
+				}
+			}
+			this.Send((ushort)CmdWorldBoss.CmdWorldBoss_LastDmgRankRes, res);
+		}
+
+		/// <summary>A world boss alive on the map the role loaded, where it stands (WorldBossInfo posx/posy, in ten-thousandths).</summary>
+		[AfterMapLoad]
+		private void WorldBossOnMap()
+		{
+			uint map = this.MapEnter().mapId;
+			CmdMapAddObjNtf add = new CmdMapAddObjNtf();
+			foreach (WorldBossInfo info in this.world.Table<WorldBossInfo>().Values)
+			{
+				MonsterInfo monster;
+				lock (this.world.KilledBosses)
+				{
+					if (info.mapId != map || this.world.KilledBosses.ContainsKey(info.monsterId) || !this.world.Table<MonsterInfo>().TryGetValue(info.monsterId, out monster))
+					{
+						continue;
+					}
+				}
+				MapMonster boss = new MapMonster();
+				boss.monsterId = (uint)info.monsterId;
+				boss.confId = (uint)info.monsterId;
+				boss.level = monster.level;
+				boss.camp = 1;
+				boss.currhp = (uint)monster.maxHp;
+				boss.maxHp = (uint)monster.maxHp;
+				boss.posX = info.posx / 10000f;
+				boss.posY = info.posy / 10000f;
+				add.monster.Add(boss);
+			}
+			if (add.monster.Count > 0)
+			{
+				this.Send((ushort)CmdMap.CmdMap_AddObjNtf, add);
+			}
+		}
+
+		/// <summary>The chests of the world bosses the role fought, at world entry.</summary>
+		[AtWorldEntry]
+		private void WorldBossPrizes()
+		{
+			CmdWorldBossBottomPrizeListNtf ntf = new CmdWorldBossBottomPrizeListNtf();
+			ntf.prizeList.AddRange(this.State.BossPrizes.Values);
+			this.Send((ushort)CmdWorldBoss.CmdWorldBoss_BottomPrizeListNtf, ntf);
+		}
+
+		/// <summary>
+		/// The world boss alive on the role's map is killed by the role (the stand-in's clear line): its killer, the role's damage
+		/// in its rank, and its chest opened to the role.
+		/// </summary>
+		private void KillWorldBoss()
+		{
+			uint map = this.MapEnter().mapId;
+			foreach (WorldBossInfo info in this.world.Table<WorldBossInfo>().Values)
+			{
+				MonsterInfo monster;
+				WorldBossPrizeInfo prize;
+				if (info.mapId != map || !this.world.Table<MonsterInfo>().TryGetValue(info.monsterId, out monster))
+				{
+					continue;
+				}
+				lock (this.world.KilledBosses)
+				{
+					if (this.world.KilledBosses.ContainsKey(info.monsterId))
+					{
+						continue;
+					}
+					WorldBossData boss = new WorldBossData();
+					boss.infoId = info.monsterId;
+					boss.alive = false;
+					boss.prizeId = info.monsterId;
+					boss.killerName = this.Role.name;
+					boss.killerLevel = (int)this.Role.level;
+					this.world.KilledBosses.Add(info.monsterId, boss);
+					WorldBossLastDmgRankEntry entry = new WorldBossLastDmgRankEntry();
+					entry.roleId = this.Role.roleId;
+					entry.roleName = this.Role.name;
+					entry.occupation = this.Role.occupation;
+					entry.level = this.Role.level;
+					entry.dmg = (ulong)monster.maxHp;
+					this.world.BossRanks[info.monsterId] = new List<WorldBossLastDmgRankEntry> { entry };
+				}
+				Console.WriteLine(this.tag + "    (world boss " + info.monsterId + " killed)");
+				CmdMapRemoveObjNtf removed = new CmdMapRemoveObjNtf();
+				MapMonsterHandle handle = new MapMonsterHandle();
+				handle.monsterId = (uint)info.monsterId;
+				removed.monsterHandle.Add(handle);
+				foreach (Session other in this.world.InWorld())
+				{
+					if (other.MapEnter().mapId == map)
+					{
+						other.Send((ushort)CmdMap.CmdMap_RemoveObjNtf, removed);
+					}
+				}
+				if (this.world.Table<WorldBossPrizeInfo>().TryGetValue(info.monsterId, out prize) && prize.bottomPrize != 0)
+				{
+					WorldBossBottomPrize chest = new WorldBossBottomPrize();
+					chest.bossId = info.monsterId;
+					chest.bottomPrizeId = prize.bottomPrize;
+					this.State.BossPrizes[info.monsterId] = chest;
+					CmdWorldBossBottomPrizeUpdateNtf update = new CmdWorldBossBottomPrizeUpdateNtf();
+					update.prize = chest;
+					this.Send((ushort)CmdWorldBoss.CmdWorldBoss_BottomPrizeUpdateNtf, update);
+				}
+				return;
+			}
+			Console.WriteLine(this.tag + "    (not in an instance, no world boss alive here)");
+		}
+
+		/// <summary>The chest of a world boss the role fought, taken once a day: its item given.</summary>
+		[Answers((int)CmdWorldBoss.CmdWorldBoss_GetBottomPrizeReq)]
+		private void TakeWorldBossChest(CmdWorldBossGetBottomPrizeReq req)
+		{
+			WorldBossBottomPrize chest;
+			if (!this.State.BossPrizes.TryGetValue(req.infoId, out chest) || chest.bottomPrizeId == 0 || chest.lastGainPrizeTime / 86400 == World.Now() / 86400
+				|| !this.GiveItem(chest.bottomPrizeId, 1))
+			{
+				Console.WriteLine(this.tag + "    (no chest to take)");
+				return;
+			}
+			chest.lastGainPrizeTime = World.Now();
+			CmdWorldBossGetBottomPrizeRes res = new CmdWorldBossGetBottomPrizeRes();
+			res.infoId = req.infoId;
+			WorldBossItemInfo item = new WorldBossItemInfo();
+			item.infoId = chest.bottomPrizeId;
+			item.count = 1;
+			res.prizeItems.Add(item);
+			this.Send((ushort)CmdWorldBoss.CmdWorldBoss_GetBottomPrizeRes, res);
+			CmdWorldBossBottomPrizeUpdateNtf update = new CmdWorldBossBottomPrizeUpdateNtf();
+			update.prize = chest;
+			this.Send((ushort)CmdWorldBoss.CmdWorldBoss_BottomPrizeUpdateNtf, update);
 		}
 	}
 }

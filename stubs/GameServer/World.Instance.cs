@@ -1,13 +1,20 @@
 // Stand-in of the game's world and game servers: the fights of the instances, ended when typed into its standard input.
 using System;
+using System.Collections.Generic;
 using System.Text;
+using Proto;
 
 namespace GameServer
 {
 	public partial class World
 	{
+		/// <summary>The world bosses killed (by boss: its killer), and the damage of their last fight.</summary>
+		public readonly Dictionary<int, WorldBossData> KilledBosses = new Dictionary<int, WorldBossData>();
+		public readonly Dictionary<int, List<WorldBossLastDmgRankEntry>> BossRanks = new Dictionary<int, List<WorldBossLastDmgRankEntry>>();
+
 		/// <summary>
-		/// "clear NAME": the fight of the instance that role NAME is in is won (its waves, score and end pushes).
+		/// "clear NAME": the fight of the instance that role NAME is in is won (its waves, score and end pushes); on a map of
+		/// the world, the world boss there is killed by that role.
 		/// </summary>
 		[Typed("clear")]
 		private void ClearInstance(string name)

@@ -43,18 +43,70 @@ namespace Program.Tests
 			this.game.Do("click " + Daily + activity + "/Btn_Go");
 		}
 
-		// Types the GM command into the chat, sends it and waits until the stand-in has printed the line.
-		void Gm(string command, string line)
+		// Types the GM command into the chat of the player, sends it and waits until the stand-in has printed the line.
+		static void Gm(Game game, string command, string line)
 		{
 			const string Chat = Panels + "UI_Chat/povit/";
-			this.game.Do("wait 0.6");
-			this.game.Do("click " + Hud + "lbottom/ChatBtn");
-			this.game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
-			int from = this.game.Server.Output.Length;
-			this.game.Do("type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command);
-			this.game.Do("click " + Chat + "MsgPanel/Input/Option/Btn_Send");
-			this.game.Server.WaitFor(o => o.IndexOf(line, from, StringComparison.Ordinal) >= 0);
-			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
+			game.Do("wait 0.6");
+			game.Do("click " + Hud + "lbottom/ChatBtn");
+			game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
+			int from = game.Server.Output.Length;
+			game.Do("type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command);
+			game.Do("click " + Chat + "MsgPanel/Input/Option/Btn_Send");
+			game.Server.WaitFor(o => o.IndexOf(line, from, StringComparison.Ordinal) >= 0);
+			game.Do("click " + Chat + "BackGround/UI_HideBtn");
+		}
+
+		// The daily activities hub's world boss page of the player.
+		static void BossPage(Game game)
+		{
+			game.Do("wait 0.6");
+			game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			game.Screen(Panels + "UIDailyActivityReward/PagingBtn/3");
+			game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/3");
+		}
+
+		[Fact]
+		public void WorldBossIsFoundFromItsPageAndItsKillShowsTheKillerTheRankAndTheChest()
+		{
+			const string Boss = Panels + "UIDailyActivityReward/BossChanllenge/";
+			const string Bosses = Boss + "Boss/InterFace_Right/Texture/Scroll View/BossGrid/";
+			// Another player's role, whose level the other tests do not meet.
+			using (Game slayer = new Game(this.game))
+			{
+				slayer.InWorld("boss", "Slayer");
+				int from = slayer.Server.Output.Length;
+				BossPage(slayer);
+				slayer.Server.WaitFor(o => o.IndexOf("-> 3202 CmdWorldBossStatusRes {worldBoss=[{infoId=90001, alive=True", from, StringComparison.Ordinal) >= 0);
+				string screen = slayer.Screen(Bosses + "310000020/Label_State \"[51D324]Appeared[-]\"");
+				Assert.Contains(Boss + "Boss/InterFace_Left/Avatar/Label_BoosName \"Dragon King\"", screen);
+				// Its map opens at level 20: the tip, and nothing sent.
+				slayer.Do("click " + Bosses + "310000020/Btn_Go");
+				slayer.Screen("gmtipslabel(Clone) \"Lv. 20");
+				Assert.DoesNotContain("<- 607", slayer.Server.Output.Substring(from));
+				slayer.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
+
+				Gm(slayer, "level 20", "CmdAttrLevelExpNtf {level=20");
+				BossPage(slayer);
+				slayer.Screen(Bosses + "110000020/Btn_Go");
+				slayer.Do("click " + Bosses + "110000020/Btn_Go");
+				slayer.Server.WaitFor(o => o.IndexOf("-> 601 CmdMapRoleEnterNtf {mapId=204", from, StringComparison.Ordinal) >= 0);
+				slayer.Screen("HUDMonsterPool/90001/Grid/NAME \"[ff5050]Dragon King[-]\"");
+				slayer.Screen(MapName + "\"Dragon Valley\"");
+
+				slayer.Server.Send("clear Slayer");
+				slayer.Server.WaitFor(o => o.IndexOf("-> 3208 CmdWorldBossBottomPrizeUpdateNtf {prize={bossId=90001, bottomPrizeId=1001}}", from, StringComparison.Ordinal) >= 0);
+				BossPage(slayer);
+				slayer.Screen(Boss + "Boss/InterFace_Left/Label_KillerName \"Slayer\"");
+				slayer.Do("click " + Boss + "Boss/InterFace_Left/Label_Check");
+				slayer.Screen(Boss + "Ranking/UI_BG/ScrollView/Grid/0/Label_PlayerName \"Slayer\"");
+				slayer.Do("click " + Boss + "Ranking/UI_BG/Btn_Closed");
+				from = slayer.Server.Output.Length;
+				slayer.Do("click " + Boss + "Boss/InterFace_Left/Button_Treasure");
+				slayer.Server.WaitFor(o => o.IndexOf("-> 3211 CmdWorldBossGetBottomPrizeRes {infoId=90001, prizeItems=[{infoId=1001, count=1}]}", from, StringComparison.Ordinal) >= 0);
+				slayer.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
+				slayer.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			}
 		}
 
 		[Fact]
@@ -71,7 +123,7 @@ namespace Program.Tests
 			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
 			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
 
-			this.Gm("additem 3001 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			Gm(this.game, "additem 3001 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
 			this.FromDailyHub(6);
 			this.game.Server.WaitFor(o => o.IndexOf("-> 2303 CmdActivityInstanceEnterRes {activity={insInfoId=501", from, StringComparison.Ordinal) >= 0
 				&& o.IndexOf("-> 1021 CmdInstanceStartNtf", from, StringComparison.Ordinal) >= 0);
