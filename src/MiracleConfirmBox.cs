@@ -264,9 +264,21 @@ public class MiracleConfirmBox : MonoBehaviour
         m_comfrim_tip = !m_flag.activeSelf;
     }
 
+    /// <summary>
+    /// The panel type the box was opened as, its root's name (UIPromptBox, UIConfirm...).
+    /// </summary>
+    MiracleEnumType.UIType BoxType
+    {
+        get
+        {
+            MiracleEnumType.UIType type;
+            return System.Enum.TryParse(this.name, out type) ? type : MiracleEnumType.UIType.UIPromptBox;
+        }
+    }
+
     public void YesEvent(GameObject go)
     {
-        MiracleUIManager.Instance.ClosePanel(MiracleEnumType.UIType.UIPromptBox);
+        MiracleUIManager.Instance.ClosePanel(this.BoxType);
         this.guid = Guid.NewGuid();
         isOparation = true;
         if (this.YesAction != null)
@@ -300,7 +312,7 @@ public class MiracleConfirmBox : MonoBehaviour
 
     public void NotEvent(GameObject go)
     {
-        MiracleUIManager.Instance.ClosePanel(MiracleEnumType.UIType.UIPromptBox);
+        MiracleUIManager.Instance.ClosePanel(this.BoxType);
         this.guid = Guid.NewGuid();
         isOparation = true;
         if (this.NotAction != null)
@@ -316,7 +328,7 @@ public class MiracleConfirmBox : MonoBehaviour
     /// </summary>
     public void OnClickClose(GameObject go)
     {
-        MiracleUIManager.Instance.ClosePanel(MiracleEnumType.UIType.UIPromptBox);
+        MiracleUIManager.Instance.ClosePanel(this.BoxType);
         this.guid = Guid.NewGuid();
         isOparation = true;
         if (this.NotAction != null)

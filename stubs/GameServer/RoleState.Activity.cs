@@ -31,5 +31,10 @@ namespace GameServer
 		public int MainTask;
 		public int MainTaskProcess;
 		public readonly List<int> FinishedTasks = new List<int>();
+
+		/// <summary>The lotto's free draw of the day used, its draws, and the prizes drawn.</summary>
+		public bool LottoFreeUsed;
+		public uint LottoDraws;
+		public readonly List<TurntableDrawHistroyData> LottoWon = new List<TurntableDrawHistroyData>();
 	}
 }

@@ -579,5 +579,83 @@ namespace GameServer
 				this.Send((ushort)CmdTask.CmdTask_AcceptNewTasksNtf, accept);
 			}
 		}
+	
+		/// <summary>The lotto's pool: ten places, enhance stones and healing potions by turns.</summary>
+		private static List<TurntableItems> LottoPool()
+		{
+			List<TurntableItems> pool = new List<TurntableItems>();
+			for (uint index = 0; index < 10; index++)
+			{
+				TurntableItems item = new TurntableItems();
+				item.index = index;
+				item.itemId = index % 2 == 0 ? 2001u : 1001u;
+				item.count = index + 1;
+				item.IsShow = 1;
+				pool.Add(item);
+			}
+			return pool;
+		}
+
+		/// <summary>The lotto: its pool, the role's free draw of the day left, and its draws so far.</summary>
+		[Answers(8001)]
+		private void LottoInfo()
+		{
+			CmdTurntableInfoRes res = new CmdTurntableInfoRes();
+			res.FreeTimes = this.State.LottoFreeUsed ? 0u : 1u;
+			res.items.AddRange(LottoPool());
+			res.Data.AddRange(this.State.LottoWon);
+			res.LastResetTime = World.Now();
+			this.Send(8002, res);
+		}
+
+		/// <summary>The lotto's draws of the role.</summary>
+		[Answers(8007)]
+		private void LottoRecord()
+		{
+			CmdTurntableDrawRecordRes res = new CmdTurntableDrawRecordRes();
+			res.Data.AddRange(this.State.LottoWon);
+			this.Send(8008, res);
+		}
+
+		/// <summary>
+		/// Lotto draws: one is the day's free draw while it is left, else one or ten cost their tickets (ConstData 301,
+		/// 302: count#price); the prizes go round the pool from the role's draws so far and into the bag. Without the
+		/// tickets: the activity error, nothing drawn.
+		/// </summary>
+		[Answers(8003)]
+		private void LottoDraw(CmdTurntableDrawReq req)
+		{
+			uint times = req.times == 10 ? 10u : 1u;
+			bool free = times == 1 && !this.State.LottoFreeUsed;
+			ConstData price;
+			if (!free && (!this.world.Table<ConstData>().TryGetValue(times == 1 ? 301 : 302, out price)
+				|| !this.ChangeMoney((int)CurrencyType.CurrencyType_Ticket, -long.Parse(price.constdata.Split('#')[1]))))
+			{
+				ErrorMsg error = new ErrorMsg();
+				error.err = (int)ErrorActivity.ErrorActivity_NotHasItem;
+				this.Send((ushort)Net.ProtoDef.ErrorReq, error);
+				return;
+			}
+			this.State.LottoFreeUsed |= free;
+			List<TurntableItems> pool = LottoPool();
+			CmdTurntableDrawRes res = new CmdTurntableDrawRes();
+			for (uint i = 0; i < times; i++)
+			{
+				TurntableItems won = pool[(int)((this.State.LottoDraws + i) * 7 % pool.Count)];
+				res.items.Add(won);
+				this.GiveItem((int)won.itemId, won.count);
+				TurntableDrawHistroyData data = new TurntableDrawHistroyData();
+				data.RoleName = this.Role.name;
+				data.ItemId = won.itemId;
+				data.ItemNum = won.count;
+				data.time = World.Now();
+				this.State.LottoWon.Add(data);
+			}
+			this.State.LottoDraws += times;
+			res.FreeTimes = this.State.LottoFreeUsed ? 0u : 1u;
+			res.ExtraReward = this.State.LottoDraws;
+			res.LastResetTime = World.Now();
+			this.Send(8004, res);
+		}
 	}
 }

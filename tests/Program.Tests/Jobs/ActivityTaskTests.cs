@@ -108,14 +108,28 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void LottoAsksForItsPoolAndShowsItsPrices()
+		public void LottoDrawsTheDaysFreeDrawThenAsksForARecharge()
 		{
-			this.ClickAndWaitServer(Hud + "UIFunctionBtn/grid1/Btn5Lotto", "<- 8001 CmdTurntableInfoReq", "-> 8002 CmdTurntableInfoRes");
-			string screen = this.game.Screen(Panels + "UILotto/Lotto/TextureBG/Btn_Once/Label \"Draw once\"");
-			Assert.Contains(Panels + "UILotto/Lotto/TextureBG/Btn_Once/Sprite/Label \"20\"", screen);
-			Assert.Contains(Panels + "UILotto/Lotto/TextureBG/Btn_Ten/Sprite/Label \"180\"", screen);
+			const string Lotto = Panels + "UILotto/Lotto/";
+			this.ClickAndWaitServer(Hud + "UIFunctionBtn/grid1/Btn5Lotto", "<- 8001 CmdTurntableInfoReq", "-> 8002 CmdTurntableInfoRes {FreeTimes=1, items=[10]");
+			string screen = this.game.Screen(Lotto + "TextureBG/Btn_Once/Label \"Draw (1 free)\"");
+			Assert.Contains(Lotto + "TextureBG/RewardItem/Item10/Label_Num \"10\"", screen);
+			Assert.Contains(Lotto + "TextureBG/Btn_Ten/Sprite/Label \"180\"", screen);
+			this.ClickAndWaitServer(Lotto + "TextureBG/Btn_Once", "<- 8003 CmdTurntableDrawReq {times=1, pos=-1}", "-> 8004 CmdTurntableDrawRes {items=[{itemId=2001, count=1, index=0, IsShow=1}], FreeTimes=0");
+			screen = this.game.Screen(Lotto + "RecordBG/Grid_List/Label \"Tester won [11BA74]Enhance Stone[-]");
+			Assert.Contains(Lotto + "Panel_Results/Grid_List/Item01/Label_Name \"[11BA74]Enhance Stone[-]\"", screen);
+			Assert.Contains(Lotto + "TextureBG/Btn_Once/Label \"Draw once\"", screen);
+			// No free draw is left and the role has no tickets: the recharge prompt, nothing drawn.
+			this.game.Do("click " + Lotto + "Panel_Results/Btn_OK");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("wait 1.1");
+			this.game.Do("click " + Lotto + "TextureBG/Btn_Once");
+			this.game.Screen(Panels + "UIConfirm/Grid/Lab_Tips1 \"You do not have enough diamonds. Recharge now?\"");
+			this.game.Do("wait 0.5");
+			this.game.Do("click " + Panels + "UIConfirm/UI_Btn_Cancel");
 			this.game.Do("click " + Panels + "UILotto/MainBG/BtnClose");
 			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn5Lotto");
+			Assert.DoesNotContain("<- 8003", this.game.Server.Output.Substring(from));
 		}
 
 		[Fact]
