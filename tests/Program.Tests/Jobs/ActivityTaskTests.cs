@@ -29,14 +29,11 @@ namespace Program.Tests
 		// Clicks the object at the path and waits until the server stand-in has printed each of the lines.
 		string ClickAndWaitServer(string path, params string[] lines)
 		{
-			int from = this.game.Server.Output.Length;
 			if (path.StartsWith(Hud + "UIFunctionBtn/") || path == Hud + "TopRight2Table/BtnReward")
 			{
 				this.game.Do("wait 0.6");
 			}
-			this.game.Do("click " + path);
-			this.game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
-			return this.game.Server.Output.Substring(from);
+			return this.game.ClickAndWaitServer(path, lines);
 		}
 
 		[Fact]
@@ -106,12 +103,12 @@ namespace Program.Tests
 		{
 			const string Round = Panels + "UILuckyRound/";
 			this.ClickHud("UIFunctionBtn/grid3/Btn2LuckyRound");
-			this.game.Screen(Round + "TextureBG/Btn_Once/Label \"Free (1)\"");
+			this.game.Screen(Round + "TextureBG/Btn_Once/Label \"Draw (1 free)\"");
 			this.ClickAndWaitServer(Round + "TextureBG/Btn_Once", "<- 6508 CmdActivityTurntableDrawReq {times=1", "-> 6509 CmdActivityTurntableDrawRes {freetimes=1, times=1, item=[{itemId=2001, itemNum=1, pos=1}]}");
 			this.game.Screen(Round + "Panel_Results/Grid_List/Item01/Label_Name \"[11BA74]Enhance Stone[-]\"");
 			this.game.Do("click " + Round + "Panel_Results/Btn_OK");
 			string screen = this.game.Screen(Round + "RecordBG/Grid_List/Label \"Tester won [11BA74]Enhance Stone[-]");
-			Assert.Contains(Round + "TextureBG/Btn_Once/Label \"Spin once\"", screen);
+			Assert.Contains(Round + "TextureBG/Btn_Once/Label \"Draw once\"", screen);
 			// No free spin is left and the role has no cyanite: the exchange box opens and nothing is spun.
 			int from = this.game.Server.Output.Length;
 			this.game.Do("wait 1.6");
