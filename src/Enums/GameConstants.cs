@@ -231,10 +231,13 @@ public static class LANGUAGE_Enum
 	{
 		Content = 0
 	}
+	/// <summary>
+	/// Numbers: LanguageInfo ids apart from the ids the code names itself (1, 2, 3...).
+	/// </summary>
 	public enum ErrorTypeInt
 	{
-		Packitem_get = 0,
-		Open_Param_Error = 1
+		Packitem_get = 99000700,
+		Open_Param_Error = 99000701
 	}
 }
 

@@ -590,12 +590,15 @@ public enum ICONTYPE
 	petFace = 1
 }
 
+/// <summary>
+/// Numbers: LanguageInfo ids apart from the ids the code names itself (1, 2, 3...).
+/// </summary>
 public enum ITEMCOLOR
 {
-	WHITE = 0,
-	GREEN = 1,
-	BLUE = 2,
-	PURPLE = 3
+	WHITE = 99000500,
+	GREEN = 99000501,
+	BLUE = 99000502,
+	PURPLE = 99000503
 }
 
 /// <summary>
@@ -738,29 +741,33 @@ public enum Itemtype_Tag
 	atlas_petequipmnet = 1
 }
 
+/// <summary>
+/// Numbers: LanguageInfo ids apart from the ids the code names itself (1, 2, 3...).
+/// </summary>
 public enum LANGUAGE
 {
-	tempbag_empty = 0,
-	BACKPACK_DIS_SUC = 1,
-	BACKPACK_EQUIP_NOTEMPTY = 2,
-	backpack_failed_hp_max = 3,
-	backpack_failed_mp_max = 4
+	tempbag_empty = 99000400,
+	BACKPACK_DIS_SUC = 99000401,
+	BACKPACK_EQUIP_NOTEMPTY = 99000402,
+	backpack_failed_hp_max = 99000403,
+	backpack_failed_mp_max = 99000404
 }
 
 /// <summary>
-/// Numbers: language id in the name.
+/// Numbers: language id in the name; the others are LanguageInfo and SurfaceLanInfo ids apart from the ids the
+/// code names itself (1, 2, 3...).
 /// </summary>
 public enum LangType
 {
-	LANG_LIXKAL_GOIN_BATTLE_WILL_BE_AUTO_EXIT_PARTY = 0,
-	LANG_UNHAS_ALLIANCE_TIP = 1,
+	LANG_LIXKAL_GOIN_BATTLE_WILL_BE_AUTO_EXIT_PARTY = 99000200,
+	LANG_UNHAS_ALLIANCE_TIP = 99000201,
 	LANG_033014 = 33014,
-	LANG_FIRST_GABRIELREWARD_TIME_LIMIT = 2,
-	LANG_COMINGSOON = 3,
-	LANG_TIMELEFT = 4,
-	LANG_UNIONBATTLE_SPECIAL_INVITE_INTO = 5,
-	LANG_FINISH_WATI_TIM = 6,
-	LANG_FINISH = 7
+	LANG_FIRST_GABRIELREWARD_TIME_LIMIT = 99000202,
+	LANG_COMINGSOON = 99000203,
+	LANG_TIMELEFT = 99000204,
+	LANG_UNIONBATTLE_SPECIAL_INVITE_INTO = 99000205,
+	LANG_FINISH_WATI_TIM = 99000206,
+	LANG_FINISH = 99000207
 }
 
 public enum LanguageEnum
@@ -771,12 +778,15 @@ public enum LanguageEnum
 	GetAttchment = 3
 }
 
+/// <summary>
+/// Numbers: LanguageInfo ids apart from the ids the code names itself (1, 2, 3...).
+/// </summary>
 public enum LanguageIdEnum
 {
-	TIP_SURE_SINGLE_INSTANCE = 0,
-	TIPS_EVENT_TIMES_NOT_ENOUGH = 1,
-	READY = 2,
-	TIPS_HUODONGFUBEN_TICKET = 3
+	TIP_SURE_SINGLE_INSTANCE = 99000300,
+	TIPS_EVENT_TIMES_NOT_ENOUGH = 99000301,
+	READY = 99000302,
+	TIPS_HUODONGFUBEN_TICKET = 99000303
 }
 
 /// <summary>
@@ -794,20 +804,21 @@ public enum MaterialFuncType
 
 /// <summary>
 /// Numbers: ID_CmdVipDailyGiftDataNtf is the daily-gift notify that MiracleGlobal registers as
-/// ProtoDef.DailyGiftDataNtf 6407 (same handler OnCmdDailyGiftDataNtf); its request is 6406.
+/// ProtoDef.DailyGiftDataNtf 6407 (same handler OnCmdDailyGiftDataNtf); its request is 6406. The death tips' texts are
+/// LanguageInfo ids apart from the ids the code names itself (1, 2, 3...).
 /// </summary>
 public enum MessageID
 {
-	tipsScoreNotEnough = 0,
-	tipsBackToRevive = 1,
-	tipsBackTimeToRevive = 2,
-	tipsAutoBackToRevive = 3,
-	InsPos = 4,
-	InsPosTime = 5,
-	InsPosReliveTime = 6,
-	tipsKilledBy = 7,
-	tipsFreetime = 8,
-	tipsRevive = 9,
+	tipsScoreNotEnough = 99000100,
+	tipsBackToRevive = 99000101,
+	tipsBackTimeToRevive = 99000102,
+	tipsAutoBackToRevive = 99000103,
+	InsPos = 99000104,
+	InsPosTime = 99000105,
+	InsPosReliveTime = 99000106,
+	tipsKilledBy = 99000107,
+	tipsFreetime = 99000108,
+	tipsRevive = 99000109,
 	ID_CmdVipDailyGiftDataNtf = 6407,
 	ID_CmdVipDailyGiftDataReq = 6406
 }

@@ -1,10 +1,13 @@
 namespace enum2int
 {
+	/// <summary>
+	/// Numbers: LanguageInfo ids apart from the ids the code names itself (1, 2, 3...).
+	/// </summary>
 	public enum LanguageEnum
 	{
-		LeaderNotYet = 0,
-		IDS_SPORTS_RANK = 1,
-		OpenTimeLvUpShow = 2
+		LeaderNotYet = 99000600,
+		IDS_SPORTS_RANK = 99000601,
+		OpenTimeLvUpShow = 99000602
 	}
 
 	public enum EnumFunction

@@ -685,12 +685,15 @@ namespace MiracleEnumType
 		All = 2
 	}
 
+	/// <summary>
+	/// Numbers: ConstData ids; LevelWearEquip apart from the id 3 that the code names itself (the HP pool).
+	/// </summary>
 	public enum constDataEnum
 	{
 		Pandoras_Chest_Perception = 0,
 		PERSON_MAX_HP = 1,
 		PERSON_MAX_MANNA = 2,
-		LevelWearEquip = 3
+		LevelWearEquip = 99000003
 	}
 
 	/// <summary>
@@ -899,14 +902,17 @@ namespace MiracleEnumType
 		GrowRecharge6 = 6
 	}
 
+	/// <summary>
+	/// Numbers: LanguageInfo ids (the rune types SurfaceLanInfo ids) apart from the ids the code names itself (1, 2, 3...).
+	/// </summary>
 	public enum Text
 	{
-		OccNone = 0,
-		GoodsJump_None = 1,
-		RuneBaseType = 2,
-		RuneSuperType = 3,
-		RuneExcellentType = 4,
-		RuneBaseEquipInfo = 5,
-		RuneLowType = 6
+		OccNone = 99000800,
+		GoodsJump_None = 99000801,
+		RuneBaseType = 99000802,
+		RuneSuperType = 99000803,
+		RuneExcellentType = 99000804,
+		RuneBaseEquipInfo = 99000805,
+		RuneLowType = 99000806
 	}
 }
