@@ -103,6 +103,27 @@ namespace Program.Tests
 			}
 		}
 
+		// Clicks the object at the path and waits until the server stand-in has printed each of the lines; what it printed since.
+		public string ClickAndWaitServer(string path, params string[] lines)
+		{
+			int from = this.Server.Output.Length;
+			this.Do("click " + path);
+			this.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
+			return this.Server.Output.Substring(from);
+		}
+
+		// Types the GM command into the chat (opened from the HUD's chat strip), sends it, waits until the stand-in has printed
+		// the line and hides the chat.
+		public void Gm(string command, string line)
+		{
+			const string Chat = "UIRoot/PanelRoot/UI_Chat/povit/";
+			this.Do("click UIRoot/PanelRoot/GameUI/lbottom/ChatBtn");
+			this.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
+			this.Do("type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command);
+			this.ClickAndWaitServer(Chat + "MsgPanel/Input/Option/Btn_Send", line);
+			this.Do("click " + Chat + "BackGround/UI_HideBtn");
+		}
+
 		public string ToServerList(string account)
 		{
 			// The login notice (data/notice.txt) comes first; its OK goes on to the login.

@@ -23,13 +23,7 @@ namespace Program.Tests
 		}
 
 		// Clicks the object at the path and waits until the server stand-in has printed each of the lines after it.
-		string ClickAndWaitServer(string path, params string[] lines)
-		{
-			int from = this.game.Server.Output.Length;
-			this.game.Do("click " + path);
-			this.game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
-			return this.game.Server.Output.Substring(from);
-		}
+		string ClickAndWaitServer(string path, params string[] lines) => this.game.ClickAndWaitServer(path, lines);
 
 		// From the server list: the server, the start, the role chosen, into the world again.
 		void EnterAgain()

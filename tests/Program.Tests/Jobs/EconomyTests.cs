@@ -15,7 +15,6 @@ namespace Program.Tests
 	{
 		const string Hud = "UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/";
 		const string Panels = "UIRoot/PanelRoot/";
-		const string Chat = "UIRoot/PanelRoot/UI_Chat/povit/";
 
 		readonly Game game;
 
@@ -28,27 +27,15 @@ namespace Program.Tests
 		// buttons take no second click within 0.5 s of the last one.
 		string ClickAndWaitServer(string path, params string[] lines)
 		{
-			int from = this.game.Server.Output.Length;
 			if (path.StartsWith(Hud))
 			{
 				this.game.Do("wait 0.6");
 			}
-			this.game.Do("click " + path);
-			this.game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
-			return this.game.Server.Output.Substring(from);
+			return this.game.ClickAndWaitServer(path, lines);
 		}
 
 		// Types the GM command into the chat, sends it and waits until the stand-in has printed the line.
-		void Gm(string command, string line)
-		{
-			this.game.Do("click UIRoot/PanelRoot/GameUI/lbottom/ChatBtn");
-			this.game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
-			int from = this.game.Server.Output.Length;
-			this.game.Do("type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command);
-			this.game.Do("click " + Chat + "MsgPanel/Input/Option/Btn_Send");
-			this.game.Server.WaitFor(o => o.IndexOf(line, from, StringComparison.Ordinal) >= 0);
-			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
-		}
+		void Gm(string command, string line) => this.game.Gm(command, line);
 
 		[Fact]
 		public void TreasureMallSellsForTicketsAndShowsTheBlackMarketAndRuneShop()

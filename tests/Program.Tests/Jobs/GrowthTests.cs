@@ -14,7 +14,6 @@ namespace Program.Tests
 	public class GrowthTests
 	{
 		const string Hud = "UIRoot/PanelRoot/GameUI/";
-		const string Chat = "UIRoot/PanelRoot/UI_Chat/povit/";
 		const string Info = "UIRoot/PanelRoot/UIPlayerInfo/";
 		const string Setups = "UIRoot/PanelRoot/UIBattleConfigure/";
 
@@ -26,25 +25,10 @@ namespace Program.Tests
 		}
 
 		// Types the GM command into the chat, sends it and waits until the stand-in has printed the line.
-		void Gm(string command, string line)
-		{
-			this.game.Do("click " + Hud + "lbottom/ChatBtn");
-			this.game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
-			int from = this.game.Server.Output.Length;
-			this.game.Do("type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command);
-			this.game.Do("click " + Chat + "MsgPanel/Input/Option/Btn_Send");
-			this.game.Server.WaitFor(o => o.IndexOf(line, from, StringComparison.Ordinal) >= 0);
-			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
-		}
+		void Gm(string command, string line) => this.game.Gm(command, line);
 
 		// Clicks the object at the path and waits until the server stand-in has printed each of the lines.
-		string ClickAndWaitServer(string path, params string[] lines)
-		{
-			int from = this.game.Server.Output.Length;
-			this.game.Do("click " + path);
-			this.game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
-			return this.game.Server.Output.Substring(from);
-		}
+		string ClickAndWaitServer(string path, params string[] lines) => this.game.ClickAndWaitServer(path, lines);
 
 		// The character panel from the HUD's function list, on its role page.
 		void OpenCharacterPanel()

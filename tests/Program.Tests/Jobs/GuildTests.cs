@@ -18,7 +18,6 @@ namespace Program.Tests
 		const string List = Panels + "UIAlliance/UIAllianceSub/";
 		const string Info = Panels + "UINewAlliance_Info/";
 		const string Member = Panels + "UINewAlliance_Member/MemberList/";
-		const string Chat = Panels + "UI_Chat/povit/";
 		const string Donate = Panels + "UINewAlliance_Donate/";
 		const string Houses = Panels + "UINewAlliance_Build/AllianceHouse/Sprite_HouseBG/";
 		const string Upgrade = Panels + "UINewAlliance_BuildUpdate/AllianceHouseUpgrade/HouseNode/";
@@ -32,13 +31,7 @@ namespace Program.Tests
 		}
 
 		// Clicks the object at the path and waits until the server stand-in has printed each of the lines.
-		static string ClickAndWaitServer(Game game, string path, params string[] lines)
-		{
-			int from = game.Server.Output.Length;
-			game.Do("click " + path);
-			game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
-			return game.Server.Output.Substring(from);
-		}
+		static string ClickAndWaitServer(Game game, string path, params string[] lines) => game.ClickAndWaitServer(path, lines);
 
 		// The HUD's guild button (no second click of a HUD function within 0.5 s).
 		static void OpenGuild(Game game)
@@ -50,13 +43,7 @@ namespace Program.Tests
 		// Types the GM command into the chat, sends it and waits until the stand-in has printed the line.
 		void Gm(string command, string line)
 		{
-			this.game.Do("click " + Hud.Replace("rtop/UI_LobbyMap/", "") + "lbottom/UIChatBtn");
-			this.game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
-			int from = this.game.Server.Output.Length;
-			this.game.Do("type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command);
-			this.game.Do("click " + Chat + "MsgPanel/Input/Option/Btn_Send");
-			this.game.Server.WaitFor(o => o.IndexOf(line, from, StringComparison.Ordinal) >= 0);
-			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
+			this.game.Gm(command, line);
 			this.game.Screen(Hud + "TopRight2Table/FunctionList/Btn_4_Alliance");
 			this.game.Do("wait 1");
 		}

@@ -26,13 +26,7 @@ namespace Program.Tests
 		}
 
 		// Clicks the object at the path and waits until the server stand-in has printed each of the lines after it.
-		string ClickAndWaitServer(string path, params string[] lines)
-		{
-			int from = this.game.Server.Output.Length;
-			this.game.Do("click " + path);
-			this.game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
-			return this.game.Server.Output.Substring(from);
-		}
+		string ClickAndWaitServer(string path, params string[] lines) => this.game.ClickAndWaitServer(path, lines);
 
 		// The daily activities hub's entry of the activity (its Go button); the HUD's button takes no second click within 0.5 s.
 		void FromDailyHub(int activity)

@@ -14,7 +14,6 @@ namespace Program.Tests
 	public class ItemsTests
 	{
 		const string Hud = "UIRoot/PanelRoot/GameUI/";
-		const string Chat = "UIRoot/PanelRoot/UI_Chat/povit/";
 		const string Bag = "UIRoot/PanelRoot/UIWareHouse/";
 		const string Cells = Bag + "itembag/parent/ScrollView/uitable/";
 		const string Tips = "UIRoot/PanelRoot/UIItemInfo/";
@@ -28,14 +27,7 @@ namespace Program.Tests
 
 		// Types the GM command into the chat (opened from the HUD's chat strip), sends it and waits until the stand-in has
 		// printed the line.
-		void Gm(string command, string line)
-		{
-			string strip = this.game.Screen(Hud + "lbottom/");
-			this.game.Do("click " + Hud + (strip.Contains(Hud + "lbottom/ChatBtn ") ? "lbottom/ChatBtn" : "lbottom/UIChatBtn"));
-			this.game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
-			this.Click(Chat + "MsgPanel/Input/Option/Btn_Send", "type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command, line);
-			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
-		}
+		void Gm(string command, string line) => this.game.Gm(command, line);
 
 		// Does the lines (the last a click on the path) and waits until the stand-in has printed each of the lines after
 		// them; what it printed since.
@@ -131,7 +123,7 @@ namespace Program.Tests
 			this.Click(Atlas + "Right_Info/Strengthen/Btn", null, "<- 7601 CmdMonsterPokedexLevelUpReq {monstercardId=1}", "-> 7602 CmdMonsterPokedexLevelUpRes {monstercardId=1, killnum=0, level=1}");
 			screen = this.game.Screen(Atlas + "Middle_MonsterList/GameObject/Grid/List01/Label_Lv \"Lv.1\"");
 			Assert.Contains(Atlas + "Right_Info/Strengthen/Label_Condition/Label_Num \"0/10\"", screen);
-			Assert.Contains(Atlas + "Right_Info/Strengthen/Label01 \"Activated\"", screen);
+			Assert.Contains(Atlas + "Right_Info/Strengthen/Label01 \"Active\"", screen);
 			this.game.Do("click UIRoot/PanelRoot/UI_MonsterAltas/MainBG/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_7_Atlas");
 		}

@@ -23,13 +23,7 @@ namespace Program.Tests
 		}
 
 		// Clicks the object at the path and waits until the server stand-in has printed each of the lines.
-		internal static string ClickAndWaitServer(Game game, string path, params string[] lines)
-		{
-			int from = game.Server.Output.Length;
-			game.Do("click " + path);
-			game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
-			return game.Server.Output.Substring(from);
-		}
+		internal static string ClickAndWaitServer(Game game, string path, params string[] lines) => game.ClickAndWaitServer(path, lines);
 
 		string ClickAndWaitServer(string path, params string[] lines)
 		{
