@@ -6,9 +6,10 @@ namespace MiracleEnumType
 	/// own, and the prefabs loaded with it (UI_ServerFrame, UINumKeyBoard) are UI prefabs. So are UI_PREFAB
 	/// (UI_ChargeItem), SEVENACHIEVE (miracle7daysaimitem), UI_MessagePrefab (UISettingEvent), PREFAB, UIIcon and
 	/// UI_SHOP (UI_ShopItem, UINumKeyBoard), UI_NUM_KEYBOARD, UIDynamicItem and POPUP (UINumKeyBoard), Common (UIFriend,
-	/// UIAssistant), PreLoad (UI_TradeRecordItem), UIGrid (UI_TradeSaleBagItem, UI_TradeSalingItem), UIPrefab (UIMail) and ASSET_UIITEM
-	/// (UIItem, the recycle panel's cell): the same path without a case of their own would name no prefab.
-	/// UILabMsg is CELL: the label prefab UILabMsg is loaded as a CELL elsewhere (MiracleUIGameUI, MiracleUIManager), and
+	/// UIAssistant), PreLoad (UI_TradeRecordItem), UIGrid (UI_TradeSaleBagItem, UI_TradeSalingItem), UIPrefab (UIMail), MiscUi
+	/// (UIFriend, the blacklist's rows), UIAutoGenerate (UILabMsg, UIFriendChatSelf, UIFriendChatFriend and their voice
+	/// forms) and ASSET_UIITEM (UIItem, the recycle panel's cell): the same path without a case of their own would name no
+	/// prefab. UILabMsg is CELL: the label prefab UILabMsg is loaded as a CELL elsewhere (MiracleUIGameUI, MiracleUIManager), and
 	/// MiracleInstanceTarget's load of it under UILabMsg named no prefab.
 	/// </summary>
 	public enum TargetType
@@ -88,7 +89,8 @@ namespace MiracleEnumType
 		shop = 70,
 		miracle = 71,
 		SkillEffect = 72,
-		UIManaget_Perfab = 73,
+		// UI_AllenceDragonItem, the guild boss row, a UI prefab.
+		UIManaget_Perfab = UI,
 		Textrue = 74,
 		RewardItem = 75,
 		INSTANCE_PIC = 76,
@@ -99,11 +101,11 @@ namespace MiracleEnumType
 		MODEL = 80,
 		MIRACLEMANAGER = 81,
 		HIGH_PRIORITY_UI = 82,
-		MiscUi = 83,
+		MiscUi = UI,
 		PROFESSION = 84,
 		SYSTEM_SLOW_Other = 85,
 		UiTargetTransferGateScene = 86,
-		UIAutoGenerate = 87,
+		UIAutoGenerate = UI,
 		UIItem = 88,
 		TEXT = 89,
 		DataTable = 90,
