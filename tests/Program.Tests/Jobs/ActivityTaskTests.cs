@@ -10,7 +10,6 @@ namespace Program.Tests
 	{
 		const string Hud = "UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/";
 		const string Panels = "UIRoot/PanelRoot/";
-		const string Chat = "UIRoot/PanelRoot/UI_Chat/povit/";
 
 		readonly Game game;
 
@@ -30,14 +29,11 @@ namespace Program.Tests
 		// Clicks the object at the path and waits until the server stand-in has printed each of the lines.
 		string ClickAndWaitServer(string path, params string[] lines)
 		{
-			int from = this.game.Server.Output.Length;
 			if (path.StartsWith(Hud + "UIFunctionBtn/") || path == Hud + "TopRight2Table/BtnReward")
 			{
 				this.game.Do("wait 0.6");
 			}
-			this.game.Do("click " + path);
-			this.game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
-			return this.game.Server.Output.Substring(from);
+			return this.game.ClickAndWaitServer(path, lines);
 		}
 
 		[Fact]
@@ -62,11 +58,7 @@ namespace Program.Tests
 			this.game.Screen(Hud + "TopRight2Table/BtnReward");
 
 			// 20 activeness points: the first box (20) is taken, the second (40) is not yet.
-			this.game.Do("click UIRoot/PanelRoot/GameUI/lbottom/UIChatBtn");
-			this.game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
-			this.game.Do("type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm active 20");
-			this.ClickAndWaitServer(Chat + "MsgPanel/Input/Option/Btn_Send", "-> 2806 CmdActiveScoreInfoNtf {totalScore=20");
-			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
+			this.game.Gm("active 20", "-> 2806 CmdActiveScoreInfoNtf {totalScore=20");
 			this.ClickHud("TopRight2Table/BtnReward");
 			string boxes = Panels + "UIDailyActivityReward/Event/Bottom/Reward/";
 			this.game.Screen(Panels + "UIDailyActivityReward/Event/Bottom/ActivityBG/Label_Activity \"20\"");

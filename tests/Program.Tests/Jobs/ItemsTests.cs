@@ -14,7 +14,6 @@ namespace Program.Tests
 	public class ItemsTests
 	{
 		const string Hud = "UIRoot/PanelRoot/GameUI/";
-		const string Chat = "UIRoot/PanelRoot/UI_Chat/povit/";
 		const string Bag = "UIRoot/PanelRoot/UIWareHouse/";
 		const string Cells = Bag + "itembag/parent/ScrollView/uitable/";
 		const string Tips = "UIRoot/PanelRoot/UIItemInfo/";
@@ -28,27 +27,17 @@ namespace Program.Tests
 
 		// Types the GM command into the chat (opened from the HUD's chat strip), sends it and waits until the stand-in has
 		// printed the line.
-		void Gm(string command, string line)
-		{
-			string strip = this.game.Screen(Hud + "lbottom/");
-			this.game.Do("click " + Hud + (strip.Contains(Hud + "lbottom/ChatBtn ") ? "lbottom/ChatBtn" : "lbottom/UIChatBtn"));
-			this.game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
-			this.Click(Chat + "MsgPanel/Input/Option/Btn_Send", "type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command, line);
-			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
-		}
+		void Gm(string command, string line) => this.game.Gm(command, line);
 
 		// Does the lines (the last a click on the path) and waits until the stand-in has printed each of the lines after
 		// them; what it printed since.
 		string Click(string path, string before, params string[] lines)
 		{
-			int from = this.game.Server.Output.Length;
 			if (before != null)
 			{
 				this.game.Do(before);
 			}
-			this.game.Do("click " + path);
-			this.game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
-			return this.game.Server.Output.Substring(from);
+			return this.game.ClickAndWaitServer(path, lines);
 		}
 
 		[Fact]
