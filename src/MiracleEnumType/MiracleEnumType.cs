@@ -126,17 +126,19 @@ namespace MiracleEnumType
 	}
 
 	/// <summary>
-	/// Numbers: the daily activities' types (DailyActiveDataInfo.type); Arena is the 4 that
-	/// MiracleDailyActiveData.OnClickSelect opens the arena for (CaptureMonth takes the 6 it left).
+	/// Numbers: the daily hub's entries (DailyActiveDataInfo.type) that MiracleDailyRewardActItem.GoThisTask handles itself,
+	/// apart from the types that MiracleDailyActiveData.OnClickSelect takes (2 events and the endless trial, 3 bounty tasks,
+	/// 4 the arena, 5 the climb tower, 7, 8, 17 the world boss, 18 story instances, 19, 21, 23, 50) and 28 (the Kalima
+	/// temple); the arena's buy button (Arena) is on the arena's own entry, 4.
 	/// </summary>
 	public enum ActivityType
 	{
-		ClimbTower = 0,
-		PQG = 1,
-		AncientBattle = 2,
-		Decipherment = 3,
-		CaptureMonth = 6,
-		Practice = 5,
+		ClimbTower = 9,
+		PQG = 10,
+		AncientBattle = 11,
+		Decipherment = 12,
+		CaptureMonth = 13,
+		Practice = 14,
 		Arena = 4
 	}
 
@@ -685,12 +687,15 @@ namespace MiracleEnumType
 		All = 2
 	}
 
+	/// <summary>
+	/// Numbers: ConstData ids; LevelWearEquip apart from the id 3 that the code names itself (the HP pool).
+	/// </summary>
 	public enum constDataEnum
 	{
 		Pandoras_Chest_Perception = 0,
 		PERSON_MAX_HP = 1,
 		PERSON_MAX_MANNA = 2,
-		LevelWearEquip = 3
+		LevelWearEquip = 99000003
 	}
 
 	/// <summary>
@@ -904,14 +909,17 @@ namespace MiracleEnumType
 		GrowRecharge6 = 6
 	}
 
+	/// <summary>
+	/// Numbers: LanguageInfo ids (the rune types SurfaceLanInfo ids) apart from the ids the code names itself (1, 2, 3...).
+	/// </summary>
 	public enum Text
 	{
-		OccNone = 0,
-		GoodsJump_None = 1,
-		RuneBaseType = 2,
-		RuneSuperType = 3,
-		RuneExcellentType = 4,
-		RuneBaseEquipInfo = 5,
-		RuneLowType = 6
+		OccNone = 99000800,
+		GoodsJump_None = 99000801,
+		RuneBaseType = 99000802,
+		RuneSuperType = 99000803,
+		RuneExcellentType = 99000804,
+		RuneBaseEquipInfo = 99000805,
+		RuneLowType = 99000806
 	}
 }

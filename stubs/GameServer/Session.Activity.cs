@@ -442,5 +442,220 @@ namespace GameServer
 			res.receivedTimes = state.SevenDayTimes;
 			this.Send((ushort)Net.ProtoDef.SevenRewardGetRes, res);
 		}
+	
+		/// <summary>The day's activeness: its points and the reward boxes taken (a bit a box).</summary>
+		[Answers(2801)]
+		private void ActiveInfo()
+		{
+			CmdActiveInfoRes res = new CmdActiveInfoRes();
+			res.totalScore = this.State.ActiveScore;
+			res.takeData = this.State.ActiveTaken;
+			this.Send((ushort)Net.ProtoDef.ActiveInfoRes, res);
+		}
+
+		/// <summary>
+		/// An activeness reward box taken: when the role has the points it needs (DailyRewardInfo, box index + 1) and has
+		/// not taken it, its rewards go into the bag and its bit is set; the boxes taken come back either way.
+		/// </summary>
+		[Answers(2803)]
+		private void TakeActiveAward(CmdActiveTakeAwardReq req)
+		{
+			DailyRewardInfo box;
+			uint bit = req.index < 32 ? 1u << (int)req.index : 0;
+			if (bit != 0 && (this.State.ActiveTaken & bit) == 0 && this.world.Table<DailyRewardInfo>().TryGetValue((int)req.index + 1, out box)
+				&& box.needscore <= this.State.ActiveScore)
+			{
+				this.State.ActiveTaken |= bit;
+				for (int i = 0; i < box.rewarditemstr.Length; i++)
+				{
+					if (box.rewarditemstr[i] != 0)
+					{
+						this.GiveItem(box.rewarditemstr[i], (uint)box.rewardcountstr[i]);
+					}
+				}
+			}
+			CmdActiveTakeAwardRes res = new CmdActiveTakeAwardRes();
+			res.takeData = this.State.ActiveTaken;
+			this.Send((ushort)Net.ProtoDef.ActiveTakeAwardRes, res);
+		}
+
+		/// <summary>//gm active &lt;n&gt;: the role gains n activeness points (what the day's activities give), pushed (2806).</summary>
+		[Gm("active")]
+		private void GmActive(string param)
+		{
+			uint points;
+			if (!uint.TryParse(param, out points))
+			{
+				Console.WriteLine(this.tag + "    (gm active: a number of points, not \"" + param + "\")");
+				return;
+			}
+			this.State.ActiveScore += points;
+			CmdActiveScoreInfoNtf ntf = new CmdActiveScoreInfoNtf();
+			ntf.totalScore = this.State.ActiveScore;
+			ntf.takeData = this.State.ActiveTaken;
+			ntf.lastTime = World.Now();
+			this.Send((ushort)Net.ProtoDef.ActiveScoreInfoNtf, ntf);
+		}
+	
+		/// <summary>The role's main task now (its first from TaskInfo when it has none yet) with its progress: a talk is done once taken.</summary>
+		private OneTask MainTask()
+		{
+			Dictionary<int, TaskInfo> tasks = this.world.Table<TaskInfo>();
+			if (this.State.MainTask == 0)
+			{
+				foreach (TaskInfo info in tasks.Values)
+				{
+					if (info.taskClass == (int)MiracleEnumType.TaskClassEnum.MainlineTask && info.preTask == 0)
+					{
+						this.State.MainTask = info.id;
+						break;
+					}
+				}
+			}
+			TaskInfo task;
+			if (!tasks.TryGetValue(this.State.MainTask, out task))
+			{
+				return null;
+			}
+			OneTask one = new OneTask();
+			one.infoId = task.id;
+			one.total_process = task.totalProcess;
+			one.process = task.taskType == (int)MiracleEnumType.TaskType.Talking ? task.totalProcess : this.State.MainTaskProcess;
+			return one;
+		}
+
+		/// <summary>The role's tasks: its main task and the tasks it finished, at world entry and when asked (1332).</summary>
+		[AtWorldEntry]
+		[Answers(1332)]
+		private void SendRoleTasks()
+		{
+			RoleTasks tasks = new RoleTasks();
+			OneTask main = this.MainTask();
+			if (main != null)
+			{
+				tasks.normalTasks.Add(main);
+			}
+			tasks.finishTask.AddRange(this.State.FinishedTasks);
+			this.Send((ushort)CmdTask.CmdTask_RoleTaskInfo, tasks);
+		}
+
+		/// <summary>
+		/// A task handed in at its NPC: the main task, once its progress is full, gives its coin and the items of the role's
+		/// class, is finished (1313), and the next one is taken (1322). Any other: the task error (1303), nothing given.
+		/// </summary>
+		[Answers((int)CmdTask.CmdTask_CommitTaskReq)]
+		private void CommitTask(CommitTaskReq req)
+		{
+			OneTask main = this.MainTask();
+			TaskInfo task;
+			if (main == null || main.infoId != req.infoId || main.process < main.total_process || !this.world.Table<TaskInfo>().TryGetValue(req.infoId, out task))
+			{
+				ErrorMsg error = new ErrorMsg();
+				error.err = (int)CmdTask.CmdTask_CommitTaskReq;
+				this.Send((ushort)Net.ProtoDef.ErrorReq, error);
+				return;
+			}
+			this.ChangeMoney((int)CurrencyType.CurrencyType_Coin, task.coinAward);
+			int[] items = this.Role.occupation <= 3 ? task.swordmanAward : this.Role.occupation <= 6 ? task.archerAward : task.wizardAward;
+			int[] counts = this.Role.occupation <= 3 ? task.swordmanAwardCount : this.Role.occupation <= 6 ? task.archerAwardCount : task.wizardAwardCount;
+			for (int i = 0; i < items.Length; i++)
+			{
+				if (items[i] > 0)
+				{
+					this.GiveItem(items[i], (uint)counts[i]);
+				}
+			}
+			this.State.FinishedTasks.Add(task.id);
+			this.State.MainTask = task.nextTask;
+			this.State.MainTaskProcess = 0;
+			TaskRemovedNtf done = new TaskRemovedNtf();
+			done.infoIds.Add(task.id);
+			this.Send((ushort)CmdTask.CmdTask_CommitTaskSucRes, done);
+			OneTask next = this.MainTask();
+			if (next != null)
+			{
+				NewTaskAcceptNtf accept = new NewTaskAcceptNtf();
+				accept.all_tasks.Add(next);
+				this.Send((ushort)CmdTask.CmdTask_AcceptNewTasksNtf, accept);
+			}
+		}
+	
+		/// <summary>The lotto's pool: ten places, enhance stones and healing potions by turns.</summary>
+		private static List<TurntableItems> LottoPool()
+		{
+			List<TurntableItems> pool = new List<TurntableItems>();
+			for (uint index = 0; index < 10; index++)
+			{
+				TurntableItems item = new TurntableItems();
+				item.index = index;
+				item.itemId = index % 2 == 0 ? 2001u : 1001u;
+				item.count = index + 1;
+				item.IsShow = 1;
+				pool.Add(item);
+			}
+			return pool;
+		}
+
+		/// <summary>The lotto: its pool, the role's free draw of the day left, and its draws so far.</summary>
+		[Answers(8001)]
+		private void LottoInfo()
+		{
+			CmdTurntableInfoRes res = new CmdTurntableInfoRes();
+			res.FreeTimes = this.State.LottoFreeUsed ? 0u : 1u;
+			res.items.AddRange(LottoPool());
+			res.Data.AddRange(this.State.LottoWon);
+			res.LastResetTime = World.Now();
+			this.Send(8002, res);
+		}
+
+		/// <summary>The lotto's draws of the role.</summary>
+		[Answers(8007)]
+		private void LottoRecord()
+		{
+			CmdTurntableDrawRecordRes res = new CmdTurntableDrawRecordRes();
+			res.Data.AddRange(this.State.LottoWon);
+			this.Send(8008, res);
+		}
+
+		/// <summary>
+		/// Lotto draws: one is the day's free draw while it is left, else one or ten cost their tickets (ConstData 301,
+		/// 302: count#price); the prizes go round the pool from the role's draws so far and into the bag. Without the
+		/// tickets: the activity error, nothing drawn.
+		/// </summary>
+		[Answers(8003)]
+		private void LottoDraw(CmdTurntableDrawReq req)
+		{
+			uint times = req.times == 10 ? 10u : 1u;
+			bool free = times == 1 && !this.State.LottoFreeUsed;
+			ConstData price;
+			if (!free && (!this.world.Table<ConstData>().TryGetValue(times == 1 ? 301 : 302, out price)
+				|| !this.ChangeMoney((int)CurrencyType.CurrencyType_Ticket, -long.Parse(price.constdata.Split('#')[1]))))
+			{
+				ErrorMsg error = new ErrorMsg();
+				error.err = (int)ErrorActivity.ErrorActivity_NotHasItem;
+				this.Send((ushort)Net.ProtoDef.ErrorReq, error);
+				return;
+			}
+			this.State.LottoFreeUsed |= free;
+			List<TurntableItems> pool = LottoPool();
+			CmdTurntableDrawRes res = new CmdTurntableDrawRes();
+			for (uint i = 0; i < times; i++)
+			{
+				TurntableItems won = pool[(int)((this.State.LottoDraws + i) * 7 % pool.Count)];
+				res.items.Add(won);
+				this.GiveItem((int)won.itemId, won.count);
+				TurntableDrawHistroyData data = new TurntableDrawHistroyData();
+				data.RoleName = this.Role.name;
+				data.ItemId = won.itemId;
+				data.ItemNum = won.count;
+				data.time = World.Now();
+				this.State.LottoWon.Add(data);
+			}
+			this.State.LottoDraws += times;
+			res.FreeTimes = this.State.LottoFreeUsed ? 0u : 1u;
+			res.ExtraReward = this.State.LottoDraws;
+			res.LastResetTime = World.Now();
+			this.Send(8004, res);
+		}
 	}
 }

@@ -26,13 +26,7 @@ namespace Program.Tests
 		}
 
 		// Clicks the object at the path and waits until the server stand-in has printed each of the lines after it.
-		string ClickAndWaitServer(string path, params string[] lines)
-		{
-			int from = this.game.Server.Output.Length;
-			this.game.Do("click " + path);
-			this.game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
-			return this.game.Server.Output.Substring(from);
-		}
+		string ClickAndWaitServer(string path, params string[] lines) => this.game.ClickAndWaitServer(path, lines);
 
 		// The daily activities hub's entry of the activity (its Go button); the HUD's button takes no second click within 0.5 s.
 		void FromDailyHub(int activity)
@@ -43,20 +37,121 @@ namespace Program.Tests
 			this.game.Do("click " + Daily + activity + "/Btn_Go");
 		}
 
+		// Types the GM command into the chat of the player, sends it and waits until the stand-in has printed the line.
+		static void Gm(Game game, string command, string line)
+		{
+			game.Do("wait 0.6");
+			game.Gm(command, line);
+		}
+
+		// The daily activities hub's world boss page of the player.
+		static void BossPage(Game game)
+		{
+			game.Do("wait 0.6");
+			game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			game.Screen(Panels + "UIDailyActivityReward/PagingBtn/3");
+			game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/3");
+		}
+
+		[Fact]
+		public void WorldBossIsFoundFromItsPageAndItsKillShowsTheKillerTheRankAndTheChest()
+		{
+			const string Boss = Panels + "UIDailyActivityReward/BossChanllenge/";
+			const string Bosses = Boss + "Boss/InterFace_Right/Texture/Scroll View/BossGrid/";
+			// Another player's role, whose level the other tests do not meet.
+			using (Game slayer = new Game(this.game))
+			{
+				slayer.InWorld("boss", "Slayer");
+				int from = slayer.Server.Output.Length;
+				BossPage(slayer);
+				slayer.Server.WaitFor(o => o.IndexOf("-> 3202 CmdWorldBossStatusRes {worldBoss=[{infoId=90001, alive=True", from, StringComparison.Ordinal) >= 0);
+				string screen = slayer.Screen(Bosses + "310000020/Label_State \"[51D324]Appeared[-]\"");
+				Assert.Contains(Boss + "Boss/InterFace_Left/Avatar/Label_BoosName \"Dragon King\"", screen);
+				// Its map opens at level 20: the tip, and nothing sent.
+				slayer.Do("click " + Bosses + "310000020/Btn_Go");
+				slayer.Screen("gmtipslabel(Clone) \"Lv. 20");
+				Assert.DoesNotContain("<- 607", slayer.Server.Output.Substring(from));
+				slayer.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
+
+				Gm(slayer, "level 20", "CmdAttrLevelExpNtf {level=20");
+				BossPage(slayer);
+				slayer.Screen(Bosses + "110000020/Btn_Go");
+				slayer.Do("click " + Bosses + "110000020/Btn_Go");
+				slayer.Server.WaitFor(o => o.IndexOf("-> 601 CmdMapRoleEnterNtf {mapId=204", from, StringComparison.Ordinal) >= 0);
+				slayer.Screen("HUDMonsterPool/90001/Grid/NAME \"[ff5050]Dragon King[-]\"");
+				slayer.Screen(MapName + "\"Dragon Valley\"");
+
+				slayer.Server.Send("clear Slayer");
+				slayer.Server.WaitFor(o => o.IndexOf("-> 3208 CmdWorldBossBottomPrizeUpdateNtf {prize={bossId=90001, bottomPrizeId=1001}}", from, StringComparison.Ordinal) >= 0);
+				BossPage(slayer);
+				slayer.Screen(Boss + "Boss/InterFace_Left/Label_KillerName \"Slayer\"");
+				slayer.Do("click " + Boss + "Boss/InterFace_Left/Label_Check");
+				slayer.Screen(Boss + "Ranking/UI_BG/ScrollView/Grid/0/Label_PlayerName \"Slayer\"");
+				slayer.Do("click " + Boss + "Ranking/UI_BG/Btn_Closed");
+				from = slayer.Server.Output.Length;
+				slayer.Do("click " + Boss + "Boss/InterFace_Left/Button_Treasure");
+				slayer.Server.WaitFor(o => o.IndexOf("-> 3211 CmdWorldBossGetBottomPrizeRes {infoId=90001, prizeItems=[{infoId=1001, count=1}]}", from, StringComparison.Ordinal) >= 0);
+				slayer.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
+				slayer.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			}
+		}
+
+		[Fact]
+		public void EventInstanceShowsItsWavesAndScoreAndItsKeptRewardIsTakenAfterwards()
+		{
+			const string Targets = Hud + "InstanceAim/TeamInstance/GridTarget/uilabmsg(Clone) ";
+			const string Kept = Panels + "UICompensation/TeamPopup/UI_PopupBG/Grid/Grid/MiracleCompensationItem(Clone)/";
+			// Without its invitation the Devil Square is not entered: the tip, the invitation's details, and nothing sent.
+			int from = this.game.Server.Output.Length;
+			this.FromDailyHub(6);
+			this.game.Screen("gmtipslabel(Clone) \"You need a Devil's Invitation.");
+			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Devil's Invitation\"");
+			Assert.DoesNotContain("<- 2302", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
+			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
+
+			Gm(this.game, "additem 3001 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			this.FromDailyHub(6);
+			this.game.Server.WaitFor(o => o.IndexOf("-> 2303 CmdActivityInstanceEnterRes {activity={insInfoId=501", from, StringComparison.Ordinal) >= 0
+				&& o.IndexOf("-> 1021 CmdInstanceStartNtf", from, StringComparison.Ordinal) >= 0);
+			string screen = this.game.Screen(Targets + "\"0/20\"");
+			Assert.Contains(Hud + "InstanceAim/TeamInstance/TitleBG/Label_EventName \"Devil Square\"", screen);
+			Assert.Contains(Targets + "\"Waves cleared\"", screen);
+
+			this.game.Server.Send("clear Tester");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 2306 CmdActivityInstanceEndNtf {infoId=501, score=100, wave=3, winflag=1", from, StringComparison.Ordinal) >= 0);
+			screen = this.game.Screen(Panels + "EventResult/RewardItem/2001/Label \"3\"");
+			Assert.Contains(Panels + "EventResult/Label_integral \"100\"", screen);
+			Assert.Contains(Targets + "\"20/20\"", screen);
+			Assert.Contains(Targets + "\"3/3\"", screen);
+			this.game.Do("click " + Panels + "EventResult/UI_Btn_Get");
+			this.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "-> 601 CmdMapRoleEnterNtf {mapId=101", "-> 2301 CmdActivityInstanceDataNtf {activity=[{insInfoId=501");
+			this.game.Screen(MapName + "\"Meadow Town\"");
+
+			// The reward the instance kept is marked on the HUD and taken from the compensation panel.
+			this.game.Screen(Hud + "LobbyTips/3/3");
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "LobbyTips/3/3");
+			this.game.Screen(Kept + "Label_EventName \"Devil Square\"");
+			this.ClickAndWaitServer(Kept + "Btn_Go", "<- 2307 CmdActivityInstanceRewardReq {infoId=501}", "-> 2308 CmdActivityInstanceRewardRes {infoId=501, reward=False}");
+			screen = this.game.Screen("gmtipslabel(Clone) \"You got 300 coins.");
+			Assert.DoesNotContain(Panels + "UICompensation/", screen);
+		}
+
 		[Fact]
 		public void StoryInstanceIsPlayedWithItsCutsceneThenItsStarsAndSweepsAreTaken()
 		{
 			const string Single = Panels + "UISingleInstance/";
 			this.FromDailyHub(18);
-			string screen = this.game.Screen(Single + "ListInstance/Table/0/Label_CiShu \"Today: [FFFFFF]0/3[-]\"");
-			Assert.Contains(Single + "ListInstance/Table/1/Tips01/Label \"Opens at level 10\"", screen);
+			string screen = this.game.Screen(Single + "ListInstance/Table/1/Label_CiShu \"Today: [FFFFFF]0/3[-]\"");
+			Assert.Contains(Single + "ListInstance/Table/2/Tips01/Label \"Opens at level 10\"", screen);
 			// A stage above the role's level is locked: its tip, and nothing sent.
 			int from = this.game.Server.Output.Length;
-			this.game.Do("click " + Single + "ListInstance/Table/1/widthMask");
+			this.game.Do("click " + Single + "ListInstance/Table/2/widthMask");
 			this.game.Screen("gmtipslabel(Clone) \"Locked");
 			Assert.DoesNotContain("<- 1001", this.game.Server.Output.Substring(from));
 
-			this.game.Do("click " + Single + "ListInstance/Table/0/width");
+			this.game.Do("click " + Single + "ListInstance/Table/1/width");
 			this.game.Screen(Single + "ListInstance/Table/ItemContent(Clone)/Label_Detail \"Drive the goblins out of the cave.\"");
 			this.ClickAndWaitServer(Single + "ListInstance/Table/ItemContent(Clone)/Grid_Btn/BtnStart", "<- 1001 CmdInstanceEnterStoryReq {insInfoId=1001}",
 				"-> 601 CmdMapRoleEnterNtf {mapId=201", "-> 1002 CmdInstanceEnterStoryRes {insInfoId=1001", "-> 1022 CmdInstanceCutSceneNtf {cutSceneId=1}");

@@ -14,7 +14,6 @@ namespace Program.Tests
 	public class ItemsTests
 	{
 		const string Hud = "UIRoot/PanelRoot/GameUI/";
-		const string Chat = "UIRoot/PanelRoot/UI_Chat/povit/";
 		const string Bag = "UIRoot/PanelRoot/UIWareHouse/";
 		const string Cells = Bag + "itembag/parent/ScrollView/uitable/";
 		const string Tips = "UIRoot/PanelRoot/UIItemInfo/";
@@ -28,27 +27,17 @@ namespace Program.Tests
 
 		// Types the GM command into the chat (opened from the HUD's chat strip), sends it and waits until the stand-in has
 		// printed the line.
-		void Gm(string command, string line)
-		{
-			string strip = this.game.Screen(Hud + "lbottom/");
-			this.game.Do("click " + Hud + (strip.Contains(Hud + "lbottom/ChatBtn ") ? "lbottom/ChatBtn" : "lbottom/UIChatBtn"));
-			this.game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
-			this.Click(Chat + "MsgPanel/Input/Option/Btn_Send", "type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command, line);
-			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
-		}
+		void Gm(string command, string line) => this.game.Gm(command, line);
 
 		// Does the lines (the last a click on the path) and waits until the stand-in has printed each of the lines after
 		// them; what it printed since.
 		string Click(string path, string before, params string[] lines)
 		{
-			int from = this.game.Server.Output.Length;
 			if (before != null)
 			{
 				this.game.Do(before);
 			}
-			this.game.Do("click " + path);
-			this.game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
-			return this.game.Server.Output.Substring(from);
+			return this.game.ClickAndWaitServer(path, lines);
 		}
 
 		[Fact]
@@ -57,8 +46,8 @@ namespace Program.Tests
 			this.Gm("money cyanite 10", "-> 516 CmdAttrCoinNtf {cyanite=10");
 			this.game.Do("click " + Hud + "rbottom/UI_BottomWindow/Btn_Bag");
 			this.Click(Bag + "itembag/UI_AssetBG/Btn/btn_tidy", null, "<- 308 CmdItemSortReq", "-> 309 CmdItemSortRes");
-			// Sorted by kind: the cap, the enhance stones (less five when the synthesis test ran first), the potions.
-			Assert.Matches("0/1/Num_Quantity \"(20|15)\"", this.game.Screen(Cells + "0/2/Num_Quantity \"5\""));
+			// Sorted by kind: the cap, the enhance stones (fewer when other tests took some), the potions.
+			int stones = int.Parse(System.Text.RegularExpressions.Regex.Match(this.game.Screen(Cells + "0/2/Num_Quantity \"5\""), "0/1/Num_Quantity \"([0-9]+)\"").Groups[1].Value);
 
 			this.game.Do("click " + Cells + "0/2");
 			this.game.Screen(Tips + "ItemDetail/Label_ItemName \"Healing Potion\"");
@@ -72,7 +61,7 @@ namespace Program.Tests
 			this.game.Screen(Tips + "ItemShop/TotalPrice/UI_TotalPriceFrame/Label_TotalPriceNum \"5\"");
 			this.Click(Tips + "ItemShop/UI_Btn/Btn_Sell", null, "<- 315 CmdItemSellReq", "-> 516 CmdAttrCoinNtf {coin=5", "-> 316");
 			this.game.Screen("gmtipslabel(Clone) \"You got 5 coins.");
-			Assert.Matches("0/1/Num_Quantity \"(19|14)\"", this.game.Screen(Cells + "0/1/Num_Quantity"));
+			this.game.Screen(Cells + "0/1/Num_Quantity \"" + (stones - 1) + "\"");
 
 			this.game.Do("click " + Cells + "0/0");
 			this.game.Screen(Tips + "Equipment/Lab/Lab_Name \"Leather Cap\"");
@@ -122,18 +111,55 @@ namespace Program.Tests
 			Assert.Contains(Atlas + "Left_PagingList/PagingPanel/Grid/Item [button] \"Meadow Town\"", screen);
 			Assert.Contains(Atlas + "Right_Info/AltasInfo/Lab_Award/Label \"Meadow Town atlas Lv.1 reward\"", screen);
 
-			// The forest's page needs level 20: a tip, and its cards are not shown.
+			// The forest's page needs level 40: a tip, and its cards are not shown.
 			this.game.Do("click " + Atlas + "Left_PagingList/PagingPanel/Grid/Item(Clone)");
-			this.game.Screen("gmtipslabel(Clone) \"Opens at level 20.");
+			this.game.Screen("gmtipslabel(Clone) \"Opens at level 40.");
 
 			this.game.Do("click " + Atlas + "Middle_MonsterList/GameObject/Grid/List01");
 			this.game.Screen(Atlas + "Right_Info/Strengthen/Btn/Label \"Activate\"");
 			this.Click(Atlas + "Right_Info/Strengthen/Btn", null, "<- 7601 CmdMonsterPokedexLevelUpReq {monstercardId=1}", "-> 7602 CmdMonsterPokedexLevelUpRes {monstercardId=1, killnum=0, level=1}");
 			screen = this.game.Screen(Atlas + "Middle_MonsterList/GameObject/Grid/List01/Label_Lv \"Lv.1\"");
 			Assert.Contains(Atlas + "Right_Info/Strengthen/Label_Condition/Label_Num \"0/10\"", screen);
-			Assert.Contains(Atlas + "Right_Info/Strengthen/Label01 \"Activated\"", screen);
+			Assert.Contains(Atlas + "Right_Info/Strengthen/Label01 \"Active\"", screen);
 			this.game.Do("click UIRoot/PanelRoot/UI_MonsterAltas/MainBG/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_7_Atlas");
+		}
+
+		[Fact]
+		public void EnhancingAndAppendingTheWornBootsTakeStonesAndRaiseTheirHealth()
+		{
+			const string Enhance = "UIRoot/PanelRoot/UIPlayerInfo/EquipEnhance/";
+			this.Gm("level 30", "-> 507 CmdAttrRoleLevelNtf");
+			this.Gm("money coin 15", "-> 516 CmdAttrCoinNtf {coin=");
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
+			this.game.Screen("UIRoot/PanelRoot/UIPlayerInfo/PagingBtn/BtnNum03_Dark");
+			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/PagingBtn/BtnNum03_Dark");
+			this.game.Do("click " + Enhance + "UI_Left/Equip/UI_Icon_10");
+			string screen = this.game.Screen(Enhance + "UIEnhance/PlaceInfoFrame/BasicProperty_BG/Label \"Leather Boots\"");
+			Assert.Contains(Enhance + "UIEnhance/PlaceInfoFrame/BasicProperty_BG/Grid/BaseAttr01/val1 \"80\"", screen);
+			Assert.Matches("ItemNeed/SpriteBG01/2001/Count \"[0-9]+/2\"", screen);
+
+			this.Click(Enhance + "UIEnhance/UI_StrenghBG/UI_Btn01", null, "<- 1701 CmdEnhanceEnhanceReq {pos=9, useTicket=False}", "-> 1702 CmdEnhanceEnhanceRes {pos=9, ret=0, enhancelvel=0, enhanceStep=1");
+			screen = this.game.Screen(Enhance + "UIEnhance/PlaceInfoFrame/BasicProperty_BG/Grid/BaseAttr01/val1 \"81\"");
+			Assert.Matches("ItemNeed/SpriteBG01/2001/Count \"[0-9]+/100\"", screen);
+
+			// The second star takes a hundred stones: the stone's tip, and no request.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Enhance + "UIEnhance/UI_StrenghBG/UI_Btn01");
+			this.game.Screen(Tips + "ItemDetail/Label_ItemName \"Enhance Stone\"");
+			Assert.DoesNotContain("<- 1701", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Tips + "Sprite");
+
+			// The append page: a stone appends a level to the boots' health.
+			this.game.Do("click " + Enhance + "PagingBtn/BtnNum02_Dark");
+			this.game.Screen(Enhance + "UIAppend/UI_StrenghBG/UI_Profress/Label \"0/10\"");
+			this.Click(Enhance + "UIAppend/UI_StrenghBG/UI_Btn01", null, "<- 1703 CmdEnhancePowerOnReq {pos=9, useTicket=False}", "-> 1704 CmdEnhancePowerOnRes {pos=9, ret=0, powerOnLvl=1}");
+			screen = this.game.Screen(Enhance + "UIAppend/PlaceInfoFrame/BasicProperty_BG/Label \"Leather Boots (appended 1)\"");
+			Assert.Contains(Enhance + "UIAppend/PlaceInfoFrame/BasicProperty_BG/AppendAttr/val1 \"20\"", screen);
+			Assert.Contains(Enhance + "UIAppend/UI_StrenghBG/UI_Profress/Label \"1/10\"", screen);
+			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/MainBG/BtnClose");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
 		}
 
 		[Fact]
@@ -171,10 +197,10 @@ namespace Program.Tests
 			this.game.Do("click " + Synthesis + "SynthesisList/SynthesisPanel/Table/1/Item");
 			string screen = this.game.Screen(Synthesis + "UISynthesisContent/GoodsInfoNode/Label_PropName \"Greater Enhance Stone\"");
 			Assert.Contains(Synthesis + "UISynthesisContent/GoodsInfoNode/MaterialName/Label_MaterialName1 \"Enhance Stone\"", screen);
-			Assert.Matches("UI_Material_01/Sprite/Label \"(19|20)/5\"", screen);
+			int stones = int.Parse(System.Text.RegularExpressions.Regex.Match(screen, "UI_Material_01/Sprite/Label \"([0-9]+)/5\"").Groups[1].Value);
 			this.Click(Synthesis + "UISynthesisContent/BtnSynthesis", null, "<- 2701 CmdComposeComposeReq {infoId=1, times=1", "-> 2702 CmdComposeComposeRes {result=True, items=[{infoId=2002, count=1}]");
-			screen = this.game.Screen("Label_SynthesisRecord \"You made Greater Enhance StoneX1.\"");
-			Assert.Matches("UI_Material_01/Sprite/Label \"(14|15)/5\"", screen);
+			screen = this.game.Screen("Label_SynthesisRecord \"You got Greater Enhance StoneX1.\"");
+			Assert.Contains("UI_Material_01/Sprite/Label \"" + (stones - 5) + "/5\"", screen);
 
 			// Five at once take more stones than the bag holds: the stone's tip, and no request.
 			int from = this.game.Server.Output.Length;
