@@ -687,12 +687,16 @@ namespace MiracleEnumType
 		All = 2
 	}
 
+	/// <summary>
+	/// Numbers: ConstData ids. The health and mana pools' most are the constants the bag reads as 3 and 4
+	/// (MiracleUIBackPack, MiracleUIUseMoreItem); the level bands of the equipment tips take the free id 5.
+	/// </summary>
 	public enum constDataEnum
 	{
 		Pandoras_Chest_Perception = 0,
-		PERSON_MAX_HP = 1,
-		PERSON_MAX_MANNA = 2,
-		LevelWearEquip = 3
+		PERSON_MAX_HP = 3,
+		PERSON_MAX_MANNA = 4,
+		LevelWearEquip = 5
 	}
 
 	/// <summary>
