@@ -59,14 +59,19 @@ namespace GameServer
 		/// <summary>The strengthening of the body position (its enhance, append and step levels, its gems).</summary>
 		private BodyPositionData BodyData(uint pos)
 		{
-			BodyPositionData data;
-			if (!this.State.BodyData.TryGetValue(pos, out data))
+			return Entry(this.State.BodyData, pos, () => new BodyPositionData { bodyPos = pos });
+		}
+
+		/// <summary>The map's entry for the key, made (and kept) when it has none.</summary>
+		private static TValue Entry<TKey, TValue>(IDictionary<TKey, TValue> map, TKey key, Func<TValue> make)
+		{
+			TValue value;
+			if (!map.TryGetValue(key, out value))
 			{
-				data = new BodyPositionData();
-				data.bodyPos = pos;
-				this.State.BodyData.Add(pos, data);
+				value = make();
+				map.Add(key, value);
 			}
-			return data;
+			return value;
 		}
 
 		/// <summary>
@@ -507,13 +512,7 @@ namespace GameServer
 		/// <summary>The warehouse page's cells.</summary>
 		private SortedDictionary<uint, Item> DepotPage(uint page)
 		{
-			SortedDictionary<uint, Item> cells;
-			if (!this.State.Depot.TryGetValue(page, out cells))
-			{
-				cells = new SortedDictionary<uint, Item>();
-				this.State.Depot.Add(page, cells);
-			}
-			return cells;
+			return Entry(this.State.Depot, page, () => new SortedDictionary<uint, Item>());
 		}
 
 		[Answers((int)CmdItem.CmdDepot_ItemListReq)]
@@ -736,14 +735,7 @@ namespace GameServer
 		/// <summary>The atlas card of the role (level 0, no kills, until it has one).</summary>
 		private MonsterDataInfo AtlasCard(uint cardId)
 		{
-			MonsterDataInfo card;
-			if (!this.State.AtlasCards.TryGetValue(cardId, out card))
-			{
-				card = new MonsterDataInfo();
-				card.monstercardId = cardId;
-				this.State.AtlasCards.Add(cardId, card);
-			}
-			return card;
+			return Entry(this.State.AtlasCards, cardId, () => new MonsterDataInfo { monstercardId = cardId });
 		}
 
 		/// <summary>The monster atlas at world entry: each card of the atlas's table with the role's level and kills, by map.</summary>
@@ -797,13 +789,7 @@ namespace GameServer
 		/// <summary>The role's god equipment collection (empty until something is put in).</summary>
 		private DB.GodEquip GodEquip(int id)
 		{
-			DB.GodEquip equip;
-			if (!this.State.GodEquips.TryGetValue(id, out equip))
-			{
-				equip = new DB.GodEquip();
-				this.State.GodEquips.Add(id, equip);
-			}
-			return equip;
+			return Entry(this.State.GodEquips, id, () => new DB.GodEquip());
 		}
 
 		/// <summary>The stars of a collection's pieces.</summary>
