@@ -688,15 +688,15 @@ namespace MiracleEnumType
 	}
 
 	/// <summary>
-	/// Numbers: ConstData ids. The health and mana pools' most are the constants the bag reads as 3 and 4
-	/// (MiracleUIBackPack, MiracleUIUseMoreItem); the level bands of the equipment tips take the free id 5.
+	/// Numbers: ConstData ids; the health and mana pools' most are the constants the bag reads as 3 and 4 (MiracleUIBackPack,
+	/// MiracleUIUseMoreItem); LevelWearEquip apart from those.
 	/// </summary>
 	public enum constDataEnum
 	{
 		Pandoras_Chest_Perception = 0,
 		PERSON_MAX_HP = 3,
 		PERSON_MAX_MANNA = 4,
-		LevelWearEquip = 5
+		LevelWearEquip = 99000003
 	}
 
 	/// <summary>
@@ -905,14 +905,17 @@ namespace MiracleEnumType
 		GrowRecharge6 = 6
 	}
 
+	/// <summary>
+	/// Numbers: LanguageInfo ids (the rune types SurfaceLanInfo ids) apart from the ids the code names itself (1, 2, 3...).
+	/// </summary>
 	public enum Text
 	{
-		OccNone = 0,
-		GoodsJump_None = 1,
-		RuneBaseType = 2,
-		RuneSuperType = 3,
-		RuneExcellentType = 4,
-		RuneBaseEquipInfo = 5,
-		RuneLowType = 6
+		OccNone = 99000800,
+		GoodsJump_None = 99000801,
+		RuneBaseType = 99000802,
+		RuneSuperType = 99000803,
+		RuneExcellentType = 99000804,
+		RuneBaseEquipInfo = 99000805,
+		RuneLowType = 99000806
 	}
 }
