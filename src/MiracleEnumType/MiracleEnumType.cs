@@ -688,13 +688,14 @@ namespace MiracleEnumType
 	}
 
 	/// <summary>
-	/// Numbers: ConstData ids; LevelWearEquip apart from the id 3 that the code names itself (the HP pool).
+	/// Numbers: ConstData ids; the health and mana pools' most are the constants the bag reads as 3 and 4 (MiracleUIBackPack,
+	/// MiracleUIUseMoreItem); LevelWearEquip apart from those.
 	/// </summary>
 	public enum constDataEnum
 	{
 		Pandoras_Chest_Perception = 0,
-		PERSON_MAX_HP = 1,
-		PERSON_MAX_MANNA = 2,
+		PERSON_MAX_HP = 3,
+		PERSON_MAX_MANNA = 4,
 		LevelWearEquip = 99000003
 	}
 
