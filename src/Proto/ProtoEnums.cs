@@ -212,11 +212,12 @@ namespace Proto
         Ticket = 1
     }
 
+    // The market's kinds of goods: MarketInfo.marketType, MarketEntry.type and MarketTradeRecord.type read 1 as an item.
     [ProtoBuf.ProtoContract(Name=@"MarketType")]
     public enum MarketType
     {
-        [ProtoBuf.ProtoEnum(Name=@"MARKET_ITEM", Value=0)]
-        MARKET_ITEM = 0
+        [ProtoBuf.ProtoEnum(Name=@"MARKET_ITEM", Value=1)]
+        MARKET_ITEM = 1
     }
 
     [ProtoBuf.ProtoContract(Name=@"ProtoShopType")]

@@ -15,6 +15,9 @@ namespace GameServer
 		/// <summary>The black market or rune shop the role looked at last (a purchase there names no shop).</summary>
 		public int BlackShop;
 
+		/// <summary>The role's sales on the player market.</summary>
+		public readonly List<MarketTradeRecord> MarketRecords = new List<MarketTradeRecord>();
+
 		/// <summary>The roles this role worshipped on the leaderboards today, and the day (server time) they count for.</summary>
 		public readonly List<ulong> WorshipTargets = new List<ulong>();
 		public uint WorshipDay;

@@ -152,6 +152,215 @@ namespace GameServer
 			this.ShopBlackList(list);
 		}
 
+		/// <summary>The player market at world entry: the role's listings and the time the market's lists were refreshed.</summary>
+		[AtWorldEntry]
+		public void MarketRoleData()
+		{
+			CmdMarketRoleDataNtf ntf = new CmdMarketRoleDataNtf();
+			lock (this.world)
+			{
+				ntf.entry.AddRange(this.world.Listings.FindAll((e) => e.ownerId == this.Role.roleId));
+			}
+			ntf.lastUpdateTime = World.Now();
+			this.Send((ushort)CmdMarket.CmdMarket_RoleDataNtf, ntf);
+		}
+
+		/// <summary>When the market's lists were refreshed (the market opens with it): now, as they follow every listing.</summary>
+		[Answers((int)CmdMarket.CmdMarket_UpdateTimeReq)]
+		private void MarketUpdateTime(CmdMarketUpdateTimeReq req)
+		{
+			CmdMarketUpdateTimeRes res = new CmdMarketUpdateTimeRes();
+			res.lastUpdateTime = World.Now();
+			this.Send((ushort)CmdMarket.CmdMarket_UpdateTimeRes, res);
+		}
+
+		/// <summary>How many of each market goods (MarketInfo id) are listed.</summary>
+		[Answers((int)CmdMarket.CmdMarket_MarketSaleCountReq)]
+		private void MarketSaleCount(CmdMarketSaleCountReq req)
+		{
+			CmdMarketSaleCountRes res = new CmdMarketSaleCountRes();
+			res.showType = req.showType;
+			lock (this.world)
+			{
+				foreach (int goods in req.marketClass)
+				{
+					MarketItemInfo info = new MarketItemInfo();
+					info.marketClass = goods;
+					this.world.Listings.FindAll((e) => e.marketClass == goods).ForEach((e) => info.count += e.count);
+					res.marketClassInfo.Add(info);
+				}
+			}
+			this.Send((ushort)CmdMarket.CmdMarket_MarketSaleCountRes, res);
+		}
+
+		/// <summary>A page of the listings of the market goods (MarketInfo id), by price (the lowest first when upRank).</summary>
+		[Answers((int)CmdMarket.CmdMarket_ListReq)]
+		private void MarketList(CmdMarketListReq req)
+		{
+			CmdMarketListRes res = new CmdMarketListRes();
+			res.marketClass = req.marketClass;
+			res.page = req.page;
+			int size = Math.Max(1, req.pageNum);
+			lock (this.world)
+			{
+				List<MarketEntry> goods = this.world.Listings.FindAll((e) => e.marketClass == req.marketClass);
+				goods.Sort((a, b) => req.upRank ? a.price.CompareTo(b.price) : b.price.CompareTo(a.price));
+				res.maxPage = (goods.Count + size - 1) / size;
+				res.entry.AddRange(goods.GetRange(Math.Min(goods.Count, req.page * size), Math.Max(0, Math.Min(size, goods.Count - req.page * size))));
+			}
+			this.Send((ushort)CmdMarket.CmdMarket_ListRes, res);
+		}
+
+		/// <summary>The price a new listing of the market goods (MarketInfo id) starts at (its row's priceInit), with the other roles' listings of them.</summary>
+		[Answers((int)CmdMarket.CmdMarket_SalePriceReq)]
+		private void MarketSalePrice(CmdMarketSalePriceReq req)
+		{
+			MarketInfo info;
+			if (!this.world.Table<MarketInfo>().TryGetValue((int)req.marketClass, out info))
+			{
+				return;
+			}
+			CmdMarketSalePriceRes res = new CmdMarketSalePriceRes();
+			res.marketClass = req.marketClass;
+			res.price = (uint)info.priceInit;
+			lock (this.world)
+			{
+				res.showEntry.AddRange(this.world.Listings.FindAll((e) => e.marketClass == info.id && e.ownerId != this.Role.roleId));
+			}
+			this.Send((ushort)CmdMarket.CmdMarket_SalePriceRes, res);
+		}
+
+		/// <summary>
+		/// A bag item listed on the market: the fee (20 gold for each diamond of the asking price, 2000 to 100000) is paid
+		/// in gold and the items leave the bag. Nothing is listed for goods the market does not trade, a price outside
+		/// their range or too little gold.
+		/// </summary>
+		[Answers((int)CmdMarket.CmdMarket_OnSaleReq)]
+		private void MarketOnSale(CmdMarketOnSaleReq req)
+		{
+			MarketInfo info;
+			Item item = this.BagItem(req.itemPos, req.itemId);
+			if (item == null || req.count == 0 || req.count > item.count || !this.world.Table<MarketInfo>().TryGetValue(req.marketClass, out info)
+				|| info.marketInfoId != item.infoId || req.price < info.minPrice || req.price > info.maxPrice
+				|| !this.ChangeMoney(3, -Math.Min(Math.Max((long)req.price * req.count * 20, 2000), 100000)))
+			{
+				return;
+			}
+			MarketEntry entry = new MarketEntry();
+			lock (this.State)
+			{
+				entry.item = ProtoBuf.Serializer.DeepClone(item);
+				entry.item.count = req.count;
+				this.SendItems(new List<Item> { TakeFrom(this.State.Bag, item, req.count) }, false);
+			}
+			entry.onSaleTime = World.Now();
+			entry.price = req.price;
+			entry.count = req.count;
+			entry.pos = req.pos;
+			entry.ownerId = this.Role.roleId;
+			entry.marketClass = req.marketClass;
+			entry.type = (uint)MarketType.MARKET_ITEM;
+			lock (this.world)
+			{
+				entry.id = ++this.world.LastListingId;
+				this.world.Listings.Add(entry);
+			}
+			CmdMarketOnSaleRes res = new CmdMarketOnSaleRes();
+			res.entry = entry;
+			this.Send((ushort)CmdMarket.CmdMarket_OnSaleRes, res);
+		}
+
+		/// <summary>The role's listing taken off the market: its items go back into the bag (when there is room).</summary>
+		[Answers((int)CmdMarket.CmdMarket_OffSaleReq)]
+		private void MarketOffSale(CmdMarketOffSaleReq req)
+		{
+			MarketEntry entry;
+			lock (this.world)
+			{
+				entry = this.world.Listings.Find((e) => e.id == req.id && e.ownerId == this.Role.roleId);
+				if (entry == null || !this.GiveItem(entry.item.infoId, entry.count, entry.item.bound))
+				{
+					return;
+				}
+				this.world.Listings.Remove(entry);
+			}
+			CmdMarketOffSaleRes res = new CmdMarketOffSaleRes();
+			res.id = req.id;
+			this.Send((ushort)CmdMarket.CmdMarket_OffSaleRes, res);
+		}
+
+		/// <summary>
+		/// A purchase of another role's listing: the price is paid in diamonds and the items go into the bag; the seller
+		/// gets the diamonds, the sale in its records and its listings anew. The listing comes back with what is left of it.
+		/// </summary>
+		[Answers((int)CmdMarket.CmdMarket_BuyReq)]
+		private void MarketBuy(CmdMarketBuyReq req)
+		{
+			MarketEntry entry;
+			uint paid;
+			lock (this.world)
+			{
+				entry = this.world.Listings.Find((e) => e.id == req.id);
+				paid = entry != null ? entry.price * req.count : 0;
+				if (entry == null || entry.ownerId == this.Role.roleId || req.count == 0 || req.count > entry.count || !this.ChangeMoney(1, -paid))
+				{
+					return;
+				}
+				if (!this.GiveItem(entry.item.infoId, req.count, entry.item.bound))
+				{
+					this.ChangeMoney(1, paid);
+					return;
+				}
+				entry.count -= req.count;
+				entry.item.count = entry.count;
+				if (entry.count == 0)
+				{
+					this.world.Listings.Remove(entry);
+				}
+			}
+			MarketTradeRecord record = new MarketTradeRecord();
+			record.time = World.Now();
+			record.type = entry.type;
+			record.itemInfoId = (uint)entry.item.infoId;
+			record.count = req.count;
+			record.ticket = paid;
+			RoleState seller = this.world.StateOf(this.world.AllRoles().Find((r) => r.roleId == entry.ownerId));
+			Session online = this.world.InWorld().Find((s) => s.Role.roleId == entry.ownerId);
+			lock (seller)
+			{
+				seller.MarketRecords.Add(record);
+			}
+			if (online != null)
+			{
+				online.ChangeMoney(1, paid);
+				online.MarketRoleData();
+			}
+			else
+			{
+				lock (seller)
+				{
+					ulong had;
+					seller.Money.TryGetValue(1, out had);
+					seller.Money[1] = had + paid;
+				}
+			}
+			CmdMarketBuyRes res = new CmdMarketBuyRes();
+			res.entry = entry;
+			this.Send((ushort)CmdMarket.CmdMarket_BuyRes, res);
+		}
+
+		/// <summary>The role's sales on the market.</summary>
+		[Answers((int)CmdMarket.CmdMarket_SaleRecordReq)]
+		private void MarketRecords(CmdMarketSaleRecordReq req)
+		{
+			CmdMarketSaleRecordRes res = new CmdMarketSaleRecordRes();
+			lock (this.State)
+			{
+				res.saleRecord.AddRange(this.State.MarketRecords);
+			}
+			this.Send((ushort)CmdMarket.CmdMarket_SaleRecordRes, res);
+		}
+
 		/// <summary>
 		/// The role's arena (ArenaInfo infoId): its place, the
 		/// challenges it made today, and as its opponents the three roles placed nearest above it (below it when it leads).

@@ -1,5 +1,5 @@
-// Stand-in of the game's world and game servers: the match queues and the PvP instances, whose matches and ends a real
-// server starts; here they are lines typed into its standard input.
+// Stand-in of the game's world and game servers: the player market's listings; the match queues and the PvP instances,
+// whose matches and ends a real server starts; here they are lines typed into its standard input.
 using System;
 using System.Collections.Generic;
 using Proto;
@@ -8,6 +8,10 @@ namespace GameServer
 {
 	public partial class World
 	{
+		/// <summary>The player market's listings of every role (MarketEntry ownerId), and the last listing id given.</summary>
+		public readonly List<MarketEntry> Listings = new List<MarketEntry>();
+		public ulong LastListingId;
+
 		/// <summary>The links whose roles wait in the match queue of the instance.</summary>
 		public List<Session> Queued(int type, int instance)
 		{

@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Program.Tests
@@ -38,16 +39,22 @@ namespace Program.Tests
 			return this.game.Server.Output.Substring(from);
 		}
 
-		// Types the GM command into the chat, sends it and waits until the stand-in has printed the line.
-		void Gm(string command, string line)
+		// Types the GM command into the chat, sends it and waits until the stand-in has printed the line; what it printed.
+		static string Gm(Game game, string command, string line)
 		{
-			this.game.Do("click UIRoot/PanelRoot/GameUI/lbottom/ChatBtn");
-			this.game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
-			int from = this.game.Server.Output.Length;
-			this.game.Do("type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command);
-			this.game.Do("click " + Chat + "MsgPanel/Input/Option/Btn_Send");
-			this.game.Server.WaitFor(o => o.IndexOf(line, from, StringComparison.Ordinal) >= 0);
-			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
+			game.Do("click UIRoot/PanelRoot/GameUI/lbottom/ChatBtn");
+			game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
+			int from = game.Server.Output.Length;
+			game.Do("type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command);
+			game.Do("click " + Chat + "MsgPanel/Input/Option/Btn_Send");
+			game.Server.WaitFor(o => o.IndexOf(line, from, StringComparison.Ordinal) >= 0);
+			game.Do("click " + Chat + "BackGround/UI_HideBtn");
+			return game.Server.Output.Substring(from);
+		}
+
+		string Gm(string command, string line)
+		{
+			return Gm(this.game, command, line);
 		}
 
 		[Fact]
@@ -104,6 +111,61 @@ namespace Program.Tests
 			this.game.Screen(Board + "UILeaderboard_MainBG/Label \"Level Ranking\"");
 			this.game.Do("click " + Board + "UILeaderboard_MainBG/BtnClose");
 			this.game.Screen(Hud + "UIFunctionBtn/grid2/Btn1LeaderBoard");
+		}
+
+		[Fact]
+		public void PlayerMarketListsAnItemThatAnotherRoleBuys()
+		{
+			const string House = Panels + "UIAuctionHouse/";
+			const string Market = House + "Market/";
+			const string Listing = Market + "ItemList/Grid/ui_trademarektitem(Clone)";
+			string added = this.Gm("additem 24004 2", "-> 303 CmdItemUpdateNtf");
+			string cell = Regex.Match(added, @"itemId=(\d+), infoId=24004").Groups[1].Value;
+			this.Gm("money coin 2000", "-> 516 CmdAttrCoinNtf");
+
+			// The role lists one Silver Ore at the price the market starts it at; the fee is paid in gold.
+			this.ClickAndWaitServer(Hud + "UIFunctionBtn/grid1/Btn3Deal", "-> 2626 CmdMarketUpdateTimeRes");
+			this.game.Screen(Market + "Option/SubPanel/Table/M_3/M_3 [button] \"Materials\"");
+			this.game.Do("click " + House + "PagingBtn/3");
+			this.ClickAndWaitServer(House + "Sell/Interface_Right/Interface_Equipment/Grid/" + cell, "-> 2613 CmdMarketSalePriceRes {marketClass=301, price=100}");
+			this.game.Screen(House + "Sell/UIMarketItemInfo/Commission/UI_TotalPriceFrame/Label_TotalPriceNum \"2000\"");
+			this.ClickAndWaitServer(House + "Sell/UIMarketItemInfo/UI_SaleBtn", "-> 2603 CmdMarketOnSaleRes {entry={id=");
+			this.game.Screen(House + "Sell/Interface_Left/Label_title \"On sale: 1/6\"");
+
+			// Its own listing, found under its class, is not for it to buy: a tip, and nothing is sent.
+			this.game.Do("click " + House + "PagingBtn/2");
+			this.ClickAndWaitServer(Market + "Option/SubPanel/Table/M_3/M_3", "-> 2623 CmdMarketSaleCountRes {marketClassInfo=[{marketClass=301, count=1}]");
+			this.game.Do("click " + Market + "ItemParList/Grid/ui_trademarektpar(Clone)");
+			this.game.Screen(Listing + "/Label_Name \"Silver Ore\"");
+			this.game.Do("click " + Listing);
+			this.game.Screen(Market + "UIMarketItemInfo/UnitPrice/UI_UnitPriceFrame/Label_UnitPriceNum \"100\"");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Market + "UIMarketItemInfo/UI_UnSaleBtn");
+			this.game.Screen("gmtipslabel(Clone) \"This is your own listing.");
+			Assert.DoesNotContain("<- 2608", this.game.Server.Output.Substring(from));
+
+			// Another player buys it for diamonds; the seller gets them and the sale in its records.
+			using (Game buyer = new Game(this.game))
+			{
+				buyer.InWorld("marketbuyer", "Buyer");
+				Gm(buyer, "money ticket 100", "-> 516 CmdAttrCoinNtf {ticket=100");
+				buyer.Do("click " + Hud + "UIFunctionBtn/grid1/Btn3Deal");
+				buyer.Screen(Market + "Option/SubPanel/Table/M_3/M_3");
+				buyer.Do("click " + Market + "Option/SubPanel/Table/M_3/M_3");
+				buyer.Screen(Market + "ItemParList/Grid/ui_trademarektpar(Clone)/Label_Count/Count \"1\"");
+				buyer.Do("click " + Market + "ItemParList/Grid/ui_trademarektpar(Clone)");
+				buyer.Screen(Listing + "/Label_Name \"Silver Ore\"");
+				buyer.Do("click " + Listing);
+				buyer.Screen(Market + "UIMarketItemInfo/UI_UnSaleBtn");
+				// Sold out: the program asks for the page again, now empty.
+				PvpTests.ClickAndWaitServer(buyer, Market + "UIMarketItemInfo/UI_UnSaleBtn", "-> 2601 CmdMarketRoleDataNtf {lastUpdateTime=",
+					"-> 2609 CmdMarketBuyRes {entry={id=", "-> 2607 CmdMarketListRes {page=0, maxPage=0, marketClass=301}");
+			}
+			this.game.Do("click " + House + "PagingBtn/3");
+			this.ClickAndWaitServer(House + "Sell/SellRecordBtn", "-> 2615 CmdMarketSaleRecordRes");
+			this.game.Screen("sold [11BA74]Silver Ore[-] x1 for 100 diamonds (tax 0)\"");
+			this.game.Do("click " + House + "AuctionHouse_MainBG/BtnClose");
+			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn3Deal");
 		}
 	}
 }
