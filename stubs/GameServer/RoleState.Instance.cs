@@ -31,6 +31,12 @@ namespace GameServer
 		/// <summary>The event instances the role has entered (by row): its count of the day, its last score, a reward not taken.</summary>
 		public readonly SortedDictionary<int, ActivityInstance> Activities = new SortedDictionary<int, ActivityInstance>();
 
+		/// <summary>The trial tower's floor the role climbs next (chapter, level) and the highest it cleared.</summary>
+		public uint TowerMode = 1;
+		public uint TowerGate = 1;
+		public uint TowerBestMode;
+		public uint TowerBestGate;
+
 		/// <summary>The chests of the world bosses the role fought (by boss): open to take until taken that day.</summary>
 		public readonly SortedDictionary<int, WorldBossBottomPrize> BossPrizes = new SortedDictionary<int, WorldBossBottomPrize>();
 	}

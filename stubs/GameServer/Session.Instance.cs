@@ -9,6 +9,10 @@ namespace GameServer
 {
 	public partial class Session
 	{
+		// The trial tower's instances, a kind the protocol's InstanceType does not name (the client's
+		// MiracleEnumType.InstanceType.ClimbTowerInstance).
+		private const InstanceType ClimbTower = (InstanceType)11;
+
 		/// <summary>
 		/// The role enters the instance's map from the map it is on (kept to go back to), on the first line.
 		/// </summary>
@@ -100,6 +104,9 @@ namespace GameServer
 					break;
 				case InstanceType.InstanceType_Activity:
 					this.EndActivity();
+					break;
+				case ClimbTower:
+					this.EndTowerFloor();
 					break;
 				default:
 					this.KillWorldBoss();
@@ -637,6 +644,105 @@ namespace GameServer
 			CmdWorldBossBottomPrizeUpdateNtf update = new CmdWorldBossBottomPrizeUpdateNtf();
 			update.prize = chest;
 			this.Send((ushort)CmdWorldBoss.CmdWorldBoss_BottomPrizeUpdateNtf, update);
+		}
+	
+		// ---- The trial tower (UIClimbTowerInstance) ----
+
+		private ClimbTowerModeData TowerModeData()
+		{
+			ClimbTowerModeData mode = new ClimbTowerModeData();
+			mode.curMode = this.State.TowerMode;
+			mode.curTollGate = this.State.TowerGate;
+			mode.lastPassedMode = this.State.TowerBestMode;
+			mode.nextDailyPrizeTime = 0;
+			return mode;
+		}
+
+		/// <summary>The floor the role climbs next and its record, at world entry.</summary>
+		[AtWorldEntry]
+		private void TowerData()
+		{
+			CmdClimbTowerInstanceDataNtf ntf = new CmdClimbTowerInstanceDataNtf();
+			ntf.modeData = this.TowerModeData();
+			ntf.sweepData = new ClimbTowerSweepData();
+			ntf.modeRecord = this.State.TowerBestMode;
+			ntf.tollGateRecord = this.State.TowerBestGate;
+			this.Send((ushort)CmdClimbTowerInstance.CmdClimbTowerInstance_DataNtf, ntf);
+		}
+
+		/// <summary>The tower's floor (ClimbTowerInstanceInfo) of the chapter and level.</summary>
+		private ClimbTowerInstanceInfo TowerFloor(uint mode, uint gate)
+		{
+			foreach (ClimbTowerInstanceInfo info in this.world.Table<ClimbTowerInstanceInfo>().Values)
+			{
+				if (info.chapter == mode && info.level == gate)
+				{
+					return info;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>The floor the role climbs next entered: its map and the enter reply.</summary>
+		[Answers((int)CmdClimbTowerInstance.CmdClimbTowerInstance_EnterReq)]
+		private void EnterTower()
+		{
+			ClimbTowerInstanceInfo info = this.TowerFloor(this.State.TowerMode, this.State.TowerGate);
+			if (info == null || this.Role.level < info.needLevel || !this.EnterInstance(ClimbTower, info.id, (uint)info.mapId))
+			{
+				Console.WriteLine(this.tag + "    (no floor to climb)");
+				return;
+			}
+			CmdClimbTowerInstanceEnterRes res = new CmdClimbTowerInstanceEnterRes();
+			res.insInfoId = info.id;
+			this.Send((ushort)CmdClimbTowerInstance.CmdClimbTowerInstance_EnterRes, res);
+		}
+
+		/// <summary>
+		/// The floor's fight won: its first rewards given, the next floor (of the chapter, else the next chapter's first) to
+		/// climb, the end with the rewards, the role's floor and record.
+		/// </summary>
+		private void EndTowerFloor()
+		{
+			ClimbTowerInstanceInfo info;
+			if (this.State.InstanceEnded || !this.world.Table<ClimbTowerInstanceInfo>().TryGetValue(this.State.InstanceInfoId, out info))
+			{
+				return;
+			}
+			this.State.InstanceEnded = true;
+			CmdClimbTowerInstanceEndNtf end = new CmdClimbTowerInstanceEndNtf();
+			end.insInfoId = info.id;
+			end.result = true;
+			end.coin = (uint)info.firstCoin;
+			end.exp = (uint)info.firstExp;
+			this.ChangeMoney(3, info.firstCoin);
+			foreach (string part in (info.firstRewardList ?? "").Split('|'))
+			{
+				string[] pair = part.Split('#');
+				int itemId;
+				uint count;
+				if (pair.Length == 2 && int.TryParse(pair[0], out itemId) && uint.TryParse(pair[1], out count) && this.GiveItem(itemId, count))
+				{
+					ClimbTowerAwardItem item = new ClimbTowerAwardItem();
+					item.itemId = itemId;
+					item.num = count;
+					end.awardItems.Add(item);
+				}
+			}
+			this.State.TowerBestMode = (uint)info.chapter;
+			this.State.TowerBestGate = (uint)info.level;
+			ClimbTowerInstanceInfo next = this.TowerFloor((uint)info.chapter, (uint)info.level + 1) ?? this.TowerFloor((uint)info.chapter + 1, 1);
+			this.State.TowerMode = next != null ? (uint)next.chapter : (uint)info.chapter + 1;
+			this.State.TowerGate = next != null ? (uint)next.level : 1;
+			end.nextInsInfoId = next != null ? (uint)next.id : 0;
+			this.Send((ushort)CmdClimbTowerInstance.CmdClimbTowerInstance_EndNtf, end);
+			CmdClimbTowerInstanceModeDataUpdateNtf mode = new CmdClimbTowerInstanceModeDataUpdateNtf();
+			mode.modeData = this.TowerModeData();
+			this.Send((ushort)CmdClimbTowerInstance.CmdClimbTowerInstance_ModeDataUpdateNtf, mode);
+			CmdClimbTowerInstanceRecordUpdateNtf record = new CmdClimbTowerInstanceRecordUpdateNtf();
+			record.modeRecord = this.State.TowerBestMode;
+			record.tollGateRecord = this.State.TowerBestGate;
+			this.Send((ushort)CmdClimbTowerInstance.CmdClimbTowerInstance_RecordUpdateNtf, record);
 		}
 	}
 }

@@ -152,6 +152,31 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void TrialTowerFloorIsClimbedAndTheNextOneOffered()
+		{
+			const string Tower = Panels + "UIClimbTowerInstance/";
+			this.FromDailyHub(40);
+			string screen = this.game.Screen(Tower + "InterFace_Left/CheckPoint/UI_BG_CheckPoint_01/Label_Level \"Floor 1-1\"");
+			Assert.Contains(Tower + "InterFace_Right/UI_InfoBG/Panel_LevelInfo/FirstBloodReward/Item03/Label_value \"2\"", screen);
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Tower + "InterFace_Right/UI_OptionBG/UI_Btn_Challenge");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 4202 CmdClimbTowerInstanceEnterRes {insInfoId=101}", from, StringComparison.Ordinal) >= 0
+				&& o.IndexOf("-> 1021 CmdInstanceStartNtf", from, StringComparison.Ordinal) >= 0);
+			this.game.Screen(MapName + "\"Trial Tower\"");
+
+			this.game.Server.Send("clear Tester");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 4203 CmdClimbTowerInstanceEndNtf {insInfoId=101, result=True, nextInsInfoId=102", from, StringComparison.Ordinal) >= 0);
+			screen = this.game.Screen(Panels + "UITrialWin/Grid/2001/Label \"2\"");
+			Assert.Contains(Panels + "UITrialWin/Grid/3/Label \"200\"", screen);
+			this.ClickAndWaitServer(Panels + "UITrialWin/Btn_Quit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			this.game.Screen(MapName + "\"Meadow Town\"");
+			this.FromDailyHub(40);
+			this.game.Screen(Tower + "InterFace_Right/UI_Title/Label_MyLevel/Label \"Floor 1-2\"");
+			this.game.Do("click " + Tower + "MainBG/BtnClosed");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+		}
+
+		[Fact]
 		public void StoryInstanceIsPlayedWithItsCutsceneThenItsStarsAndSweepsAreTaken()
 		{
 			const string Single = Panels + "UISingleInstance/";
