@@ -22,5 +22,19 @@ namespace GameServer
 		/// <summary>The 7-day gift's days taken and the time of the last.</summary>
 		public uint SevenDayTimes;
 		public uint SevenDayTime;
+
+		/// <summary>The day's activeness points and its reward boxes taken (bit i: box i).</summary>
+		public uint ActiveScore;
+		public uint ActiveTaken;
+
+		/// <summary>The main task the role follows (0: its first), its progress, and the tasks it finished.</summary>
+		public int MainTask;
+		public int MainTaskProcess;
+		public readonly List<int> FinishedTasks = new List<int>();
+
+		/// <summary>The lotto's free draw of the day used, its draws, and the prizes drawn.</summary>
+		public bool LottoFreeUsed;
+		public uint LottoDraws;
+		public readonly List<TurntableDrawHistroyData> LottoWon = new List<TurntableDrawHistroyData>();
 	}
 }

@@ -18,7 +18,6 @@ namespace Program.Tests
 		const string List = Panels + "UIAlliance/UIAllianceSub/";
 		const string Info = Panels + "UINewAlliance_Info/";
 		const string Member = Panels + "UINewAlliance_Member/MemberList/";
-		const string Chat = Panels + "UI_Chat/povit/";
 		const string Donate = Panels + "UINewAlliance_Donate/";
 		const string Houses = Panels + "UINewAlliance_Build/AllianceHouse/Sprite_HouseBG/";
 		const string Upgrade = Panels + "UINewAlliance_BuildUpdate/AllianceHouseUpgrade/HouseNode/";
@@ -32,13 +31,7 @@ namespace Program.Tests
 		}
 
 		// Clicks the object at the path and waits until the server stand-in has printed each of the lines.
-		static string ClickAndWaitServer(Game game, string path, params string[] lines)
-		{
-			int from = game.Server.Output.Length;
-			game.Do("click " + path);
-			game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
-			return game.Server.Output.Substring(from);
-		}
+		static string ClickAndWaitServer(Game game, string path, params string[] lines) => game.ClickAndWaitServer(path, lines);
 
 		// The HUD's guild button (no second click of a HUD function within 0.5 s).
 		static void OpenGuild(Game game)
@@ -50,13 +43,7 @@ namespace Program.Tests
 		// Types the GM command into the chat, sends it and waits until the stand-in has printed the line.
 		void Gm(string command, string line)
 		{
-			this.game.Do("click " + Hud.Replace("rtop/UI_LobbyMap/", "") + "lbottom/UIChatBtn");
-			this.game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
-			int from = this.game.Server.Output.Length;
-			this.game.Do("type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command);
-			this.game.Do("click " + Chat + "MsgPanel/Input/Option/Btn_Send");
-			this.game.Server.WaitFor(o => o.IndexOf(line, from, StringComparison.Ordinal) >= 0);
-			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
+			this.game.Gm(command, line);
 			this.game.Screen(Hud + "TopRight2Table/FunctionList/Btn_4_Alliance");
 			this.game.Do("wait 1");
 		}
@@ -197,6 +184,31 @@ namespace Program.Tests
 			ClickAndWaitServer(this.game, home + "BtnNode/BtnOpen", "<- 5403 CmdGuildGuardHomeStartReq", "-> 5404 CmdGuildGuardHomeStartRes");
 			screen = this.game.Screen(home + "DataNode/Label_SurplusTime/Label_TimeNum \"00:29:");
 			Assert.Contains(home + "BtnNode/BtnGoTo", screen);
+			this.CloseGuild();
+		}
+	
+		[Fact]
+		public void DragonCrusadeOpensOnTheStandInsLineAndTheLeaderNamesTheTarget()
+		{
+			this.InGuild();
+			int from = this.game.Server.Output.Length;
+			this.game.Server.Send("guildboss");
+			this.game.Server.WaitFor(o => o.IndexOf("[console] dragon crusade open", from, StringComparison.Ordinal) >= 0);
+			this.game.Do("click " + Info + "PagingBtn_Right/4");
+			this.game.Screen(Activity + "PageList/Gride/M_3/M_3/Label \"Dragon Crusade\"");
+			ClickAndWaitServer(this.game, Activity + "PageList/Gride/M_3/M_3", "-> 5802 CmdGuildBossDataRes {actId=1, bossList=[2], opened=True");
+			string row = Activity + "AllianceDaGuai/List/Gride/ui_allencedragonitem(Clone)/";
+			string screen = this.game.Screen(row + "Open/Label_Name \"Frost Wyrm\"");
+			Assert.Contains(row + "Open/Label_Name \"Ember Drake\"", screen);
+			Assert.Contains(row + "Open/Label_SurplusHp/Label_SurplusHpNum \"100%\"", screen);
+
+			// Going to the bosses needs level 160: the tip, nothing sent.
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + row + "Btn_Go");
+			this.game.Screen("gmtipslabel(Clone) \"Lv. 160");
+			Assert.DoesNotContain("<- ", this.game.Server.Output.Substring(from).Replace("<- 113 ", "").Replace("<- 5801 ", ""));
+
+			ClickAndWaitServer(this.game, row + "ClickBtn", "<- 5803 CmdGuildBossSetTargetBossReq {actId=1, targetInfoId=50101}", "-> 5804 CmdGuildBossSetTargetBossRes {actId=1, targetInfoId=50101}");
 			this.CloseGuild();
 		}
 	}

@@ -26,13 +26,7 @@ namespace Program.Tests
 		}
 
 		// Clicks the object at the path and waits until the server stand-in has printed each of the lines after it.
-		string ClickAndWaitServer(string path, params string[] lines)
-		{
-			int from = this.game.Server.Output.Length;
-			this.game.Do("click " + path);
-			this.game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
-			return this.game.Server.Output.Substring(from);
-		}
+		string ClickAndWaitServer(string path, params string[] lines) => this.game.ClickAndWaitServer(path, lines);
 
 		// The daily activities hub's entry of the activity (its Go button); the HUD's button takes no second click within 0.5 s.
 		void FromDailyHub(int activity)
@@ -46,15 +40,8 @@ namespace Program.Tests
 		// Types the GM command into the chat of the player, sends it and waits until the stand-in has printed the line.
 		static void Gm(Game game, string command, string line)
 		{
-			const string Chat = Panels + "UI_Chat/povit/";
 			game.Do("wait 0.6");
-			game.Do("click " + Hud + "lbottom/ChatBtn");
-			game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
-			int from = game.Server.Output.Length;
-			game.Do("type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command);
-			game.Do("click " + Chat + "MsgPanel/Input/Option/Btn_Send");
-			game.Server.WaitFor(o => o.IndexOf(line, from, StringComparison.Ordinal) >= 0);
-			game.Do("click " + Chat + "BackGround/UI_HideBtn");
+			game.Gm(command, line);
 		}
 
 		// The daily activities hub's world boss page of the player.
