@@ -36,5 +36,8 @@ namespace GameServer
 		public bool LottoFreeUsed;
 		public uint LottoDraws;
 		public readonly List<TurntableDrawHistroyData> LottoWon = new List<TurntableDrawHistroyData>();
+
+		/// <summary>The VIP gifts bought (bit n: VIP n's).</summary>
+		public ulong VipGifts;
 	}
 }

@@ -657,5 +657,59 @@ namespace GameServer
 			res.LastResetTime = World.Now();
 			this.Send(8004, res);
 		}
+	
+		/// <summary>Every role's VIP level: nothing is ever paid here.</summary>
+		private const uint VipLevel = 0;
+
+		/// <summary>The role's VIP: its level, its recharge (none) and the VIP gifts it bought (a bit a level).</summary>
+		[AtWorldEntry]
+		private void SendVipData()
+		{
+			CmdVipDataNtf ntf = new CmdVipDataNtf();
+			ntf.vipLevel = VipLevel;
+			ntf.vipExp = 0;
+			ntf.vipGiftFlag = this.State.VipGifts;
+			this.Send((ushort)Net.ProtoDef.VipDataNtf, ntf);
+		}
+
+		/// <summary>
+		/// A VIP level's gift bought: the role must have that VIP level and not have bought it;
+		/// its price (VipPrivilegeInfo) is taken and its items given. Else the VIP errors (6402 the level, 6403 bought).
+		/// </summary>
+		[Answers(6403)]
+		private void BuyVipGift(CmdVipBuyGiftReq req)
+		{
+			VipPrivilegeInfo info;
+			ulong bit = 1UL << (int)Math.Min(req.vipLevel, 63u);
+			int refused = 0;
+			if (!this.world.Table<VipPrivilegeInfo>().TryGetValue((int)req.vipLevel, out info) || req.vipLevel > VipLevel)
+			{
+				refused = 6402;
+			}
+			else if ((this.State.VipGifts & bit) != 0)
+			{
+				refused = 6403;
+			}
+			else if (!this.ChangeMoney(info.buyGiftMoneyType, -info.giftrealBuyPrice))
+			{
+				refused = (int)ErrorActivity.ErrorActivity_NotHasItem;
+			}
+			if (refused != 0)
+			{
+				ErrorMsg error = new ErrorMsg();
+				error.err = refused;
+				this.Send((ushort)Net.ProtoDef.ErrorReq, error);
+				return;
+			}
+			this.State.VipGifts |= bit;
+			foreach (string gift in (info.buyGift ?? "").Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				string[] pair = gift.Split('#');
+				this.GiveItem(int.Parse(pair[0]), uint.Parse(pair[1]));
+			}
+			CmdVipBuyGiftRes res = new CmdVipBuyGiftRes();
+			res.vipGiftFlag = this.State.VipGifts;
+			this.Send((ushort)Net.ProtoDef.Vip_BuyGiftRes, res);
+		}
 	}
 }

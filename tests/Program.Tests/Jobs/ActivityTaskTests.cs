@@ -95,6 +95,32 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void VipPanelShowsTheLevelsAndSellsOnlyTheRolesGift()
+		{
+			const string Vip = Panels + "UI_VIP/Info/";
+			this.game.Do("click UIRoot/PanelRoot/GameUI/lefttop/UIHeadShow/HeadShowDeco01/UI_VipFrame");
+			string screen = this.game.Screen(Vip + "Details/Label_Title01 \"VIP 0: every adventurer\"");
+			Assert.Contains(Vip + "Top/Label_Tips01 \"Recharge 100 more crystals (100 in money) for the next VIP level\"", screen);
+			this.game.Do("click " + Vip + "VipList/scroll/grid/2");
+			screen = this.game.Screen(Vip + "Details/Label_Title01 \"VIP 2: a trusted friend\"");
+			Assert.Contains(Vip + "Details/VIPReward/DiscountPrice/Count \"200\"", screen);
+			// VIP 2's gift is above the role's VIP level: its button takes no click.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Vip + "Details/VIPReward/Btn_buy");
+			this.game.Do("click " + Vip + "VipList/scroll/grid/0");
+			this.game.Screen(Vip + "Details/Label_Title01 \"VIP 0: every adventurer\"");
+			this.game.Do("click " + Vip + "Details/VIPReward/Btn_buy");
+			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Buy the gift for 10 cyanite? (VIP 0)\"");
+			// The role has no cyanite: the stand-in refuses, nothing is paid or given.
+			string server = this.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "<- 6403 CmdVipBuyGiftReq {vipLevel=0}", "-> 11 ErrorMsg {err=6506}");
+			this.game.Screen("gmtipslabel(Clone) \"You do not have enough for this.");
+			Assert.DoesNotContain("vipLevel=2", this.game.Server.Output.Substring(from));
+			Assert.DoesNotContain("-> 6404", server);
+			this.game.Do("click " + Panels + "UI_VIP/Backgroud/BtnClose");
+			this.game.Screen(Hud + "TopRight2Table/BtnReward");
+		}
+
+		[Fact]
 		public void RechargeEndsUnpaidAtTheBillingStandIn()
 		{
 			this.ClickHud("UIFunctionBtn/grid2/Btn6Preference");
