@@ -39,5 +39,11 @@ namespace GameServer
 
 		/// <summary>The VIP gifts bought (bit n: VIP n's).</summary>
 		public ulong VipGifts;
+
+		/// <summary>The online gifts taken today and the time of the last, the seconds online before this login, and its time.</summary>
+		public uint OnlineGifts;
+		public uint OnlineGiftTime;
+		public uint OnlineStored;
+		public uint OnlineSince;
 	}
 }

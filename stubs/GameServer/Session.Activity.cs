@@ -711,5 +711,48 @@ namespace GameServer
 			res.vipGiftFlag = this.State.VipGifts;
 			this.Send((ushort)Net.ProtoDef.Vip_BuyGiftRes, res);
 		}
+	
+		/// <summary>The welfare's online gifts: the gifts taken today and the seconds online before this login, at world entry.</summary>
+		[AtWorldEntry]
+		private void SendOnlineGifts()
+		{
+			this.State.OnlineSince = World.Now();
+			CmdOnlineRewardDataNtf ntf = new CmdOnlineRewardDataNtf();
+			ntf.openTime = this.Role.roleCreateTime;
+			ntf.receivedTime = this.State.OnlineGiftTime;
+			ntf.receivedTimes = this.State.OnlineGifts;
+			ntf.storedOnlineTime = this.State.OnlineStored;
+			ntf.lastEndStoreTime = World.Now();
+			this.Send((ushort)Net.ProtoDef.ActiveDaily7_DataNtf, ntf);
+		}
+
+		/// <summary>
+		/// An online gift taken: the next one (OnlineRewardInfo), once the role has been online its time, puts its items in
+		/// the bag. Too early or another one: the counts as they are.
+		/// </summary>
+		[Answers(6202)]
+		private void TakeOnlineGift(CmdOnlineRewardGetReq req)
+		{
+			RoleState state = this.State;
+			OnlineRewardInfo info;
+			uint online = state.OnlineStored + World.Now() - state.OnlineSince;
+			if (req.infoId == state.OnlineGifts + 1 && this.world.Table<OnlineRewardInfo>().TryGetValue(req.infoId, out info) && online >= info.totalTime)
+			{
+				foreach (string gift in info.list.Split('|'))
+				{
+					string[] pair = gift.Split('#');
+					this.GiveItem(int.Parse(pair[0]), uint.Parse(pair[1]));
+				}
+				state.OnlineGifts++;
+				state.OnlineGiftTime = World.Now();
+			}
+			CmdOnlineRewardGetRes res = new CmdOnlineRewardGetRes();
+			res.infoId = (int)state.OnlineGifts;
+			res.receivedTime = state.OnlineGiftTime;
+			res.receivedTimes = state.OnlineGifts;
+			res.storedOnlineTime = state.OnlineStored;
+			res.lastEndStoreTime = state.OnlineSince;
+			this.Send((ushort)Net.ProtoDef.ActiveDaily7_GetRes, res);
+		}
 	}
 }
