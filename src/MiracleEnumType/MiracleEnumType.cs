@@ -125,15 +125,21 @@ namespace MiracleEnumType
 		DiskFullTips = 3
 	}
 
+	/// <summary>
+	/// Numbers: the daily hub's entries (DailyActiveDataInfo.type) that MiracleDailyRewardActItem.GoThisTask handles itself,
+	/// apart from the types that MiracleDailyActiveData.OnClickSelect takes (2 events and the endless trial, 3 bounty tasks,
+	/// 4 the arena, 5 the climb tower, 7, 8, 17 the world boss, 18 story instances, 19, 21, 23, 50) and 28 (the Kalima
+	/// temple); the arena's buy button (Arena) is on the arena's own entry, 4.
+	/// </summary>
 	public enum ActivityType
 	{
-		ClimbTower = 0,
-		PQG = 1,
-		AncientBattle = 2,
-		Decipherment = 3,
-		CaptureMonth = 4,
-		Practice = 5,
-		Arena = 6
+		ClimbTower = 9,
+		PQG = 10,
+		AncientBattle = 11,
+		Decipherment = 12,
+		CaptureMonth = 13,
+		Practice = 14,
+		Arena = 4
 	}
 
 	public enum ActivityTypeID
@@ -647,13 +653,17 @@ namespace MiracleEnumType
 		Percent = 2
 	}
 
+	/// <summary>
+	/// Numbers: surface text ids of the equipment tips' attribute needs (MiracleUIEquipInfo), kept apart from the
+	/// other texts' ids (data/tables/surfacelaninfo.items.txt).
+	/// </summary>
 	public enum SurfaceStringType
 	{
-		EquipPropertyPre = 0,
-		EquipPropertyInte = 1,
-		EquipPropertyPhy = 2,
-		EquipPropertyStr = 3,
-		EquipPropertyAgt = 4
+		EquipPropertyPre = 920400010,
+		EquipPropertyInte = 920400011,
+		EquipPropertyPhy = 920400012,
+		EquipPropertyStr = 920400013,
+		EquipPropertyAgt = 920400014
 	}
 
 	/// <summary>
@@ -677,12 +687,15 @@ namespace MiracleEnumType
 		All = 2
 	}
 
+	/// <summary>
+	/// Numbers: ConstData ids; LevelWearEquip apart from the id 3 that the code names itself (the HP pool).
+	/// </summary>
 	public enum constDataEnum
 	{
 		Pandoras_Chest_Perception = 0,
 		PERSON_MAX_HP = 1,
 		PERSON_MAX_MANNA = 2,
-		LevelWearEquip = 3
+		LevelWearEquip = 99000003
 	}
 
 	/// <summary>
@@ -891,14 +904,17 @@ namespace MiracleEnumType
 		GrowRecharge6 = 6
 	}
 
+	/// <summary>
+	/// Numbers: LanguageInfo ids (the rune types SurfaceLanInfo ids) apart from the ids the code names itself (1, 2, 3...).
+	/// </summary>
 	public enum Text
 	{
-		OccNone = 0,
-		GoodsJump_None = 1,
-		RuneBaseType = 2,
-		RuneSuperType = 3,
-		RuneExcellentType = 4,
-		RuneBaseEquipInfo = 5,
-		RuneLowType = 6
+		OccNone = 99000800,
+		GoodsJump_None = 99000801,
+		RuneBaseType = 99000802,
+		RuneSuperType = 99000803,
+		RuneExcellentType = 99000804,
+		RuneBaseEquipInfo = 99000805,
+		RuneLowType = 99000806
 	}
 }

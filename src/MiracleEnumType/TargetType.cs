@@ -6,8 +6,11 @@ namespace MiracleEnumType
 	/// own, and the prefabs loaded with it (UI_ServerFrame, UINumKeyBoard) are UI prefabs. So are UI_PREFAB
 	/// (UI_ChargeItem), SEVENACHIEVE (miracle7daysaimitem), UI_MessagePrefab (UISettingEvent), PREFAB, UIIcon and
 	/// UI_SHOP (UI_ShopItem, UINumKeyBoard), UI_NUM_KEYBOARD, UIDynamicItem and POPUP (UINumKeyBoard), Common (UIFriend,
-	/// UIAssistant), PreLoad (UI_TradeRecordItem), UIGrid (UI_TradeSaleBagItem, UI_TradeSalingItem) and ASSET_UIITEM (UIItem,
-	/// the recycle panel's cell): the same path without a case of their own would name no prefab.
+	/// UIAssistant), PreLoad (UI_TradeRecordItem), UIGrid (UI_TradeSaleBagItem, UI_TradeSalingItem), UIPrefab (UIMail), MiscUi
+	/// (UIFriend, the blacklist's rows), UIAutoGenerate (UILabMsg, UIFriendChatSelf, UIFriendChatFriend and their voice
+	/// forms) and ASSET_UIITEM (UIItem, the recycle panel's cell): the same path without a case of their own would name no
+	/// prefab. UILabMsg is CELL: the label prefab UILabMsg is loaded as a CELL elsewhere (MiracleUIGameUI, MiracleUIManager), and
+	/// MiracleInstanceTarget's load of it under UILabMsg named no prefab.
 	/// </summary>
 	public enum TargetType
 	{
@@ -30,7 +33,8 @@ namespace MiracleEnumType
 		RING = 16,
 		GUI = 17,
 		ResourcesData = 18,
-		PANEL = 19,
+		// The guild's HUD panels (UIReceptionTest, UIAllianceReception, UIAllianceTerritoryReport), UI prefabs too.
+		PANEL = UI,
 		TEXTURE = 20,
 		UIIcon = UI,
 		WEAPON = 22,
@@ -44,12 +48,13 @@ namespace MiracleEnumType
 		Movie = 30,
 		Transformer = 31,
 		config = 32,
-		UIALLIENCE = 33,
+		// UIAllienceMonsterInvInstance and UILolandCityInstance, UI prefabs loaded onto the HUD.
+		UIALLIENCE = UI,
 		Panel = 34,
-		UILolandCityInstance = 35,
+		UILolandCityInstance = UI,
 		NONE = 36,
 		uEffect = 37,
-		UILabMsg = 38,
+		UILabMsg = CELL,
 		UIVIEW = 39,
 		MATERIAL = 40,
 		Transient = 41,
@@ -84,25 +89,27 @@ namespace MiracleEnumType
 		shop = 70,
 		miracle = 71,
 		SkillEffect = 72,
-		UIManaget_Perfab = 73,
+		// UI_AllenceDragonItem, the guild boss row, a UI prefab.
+		UIManaget_Perfab = UI,
 		Textrue = 74,
 		RewardItem = 75,
 		INSTANCE_PIC = 76,
 		DUNGEON_ICON = 77,
 		UI_TALENT = 78,
-		NGUI = 79,
+		// UI_AllianceDonateItem, UI_AllianceDonateRewardItem and UINumKeyBoard, UI prefabs.
+		NGUI = UI,
 		MODEL = 80,
 		MIRACLEMANAGER = 81,
 		HIGH_PRIORITY_UI = 82,
-		MiscUi = 83,
+		MiscUi = UI,
 		PROFESSION = 84,
 		SYSTEM_SLOW_Other = 85,
 		UiTargetTransferGateScene = 86,
-		UIAutoGenerate = 87,
+		UIAutoGenerate = UI,
 		UIItem = 88,
 		TEXT = 89,
 		DataTable = 90,
-		UIPrefab = 91,
+		UIPrefab = UI,
 		UI_MessagePrefab = UI,
 		UIGemPackageItem = 93,
 		GAMEOBJECT = 94,

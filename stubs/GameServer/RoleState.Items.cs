@@ -18,6 +18,9 @@ namespace GameServer
 		/// <summary>The worn equipment by body position (BodyPosition), of the role's occupation.</summary>
 		public readonly SortedDictionary<uint, Item> Body = new SortedDictionary<uint, Item>();
 
+		/// <summary>The strengthening of each body position (BodyPosition).</summary>
+		public readonly SortedDictionary<uint, BodyPositionData> BodyData = new SortedDictionary<uint, BodyPositionData>();
+
 		/// <summary>The warehouse's pages (from 0) of 25 cells, their items by cell, and how many pages are open.</summary>
 		public readonly Dictionary<uint, SortedDictionary<uint, Item>> Depot = new Dictionary<uint, SortedDictionary<uint, Item>>();
 		public uint DepotPages = 1;
@@ -28,7 +31,16 @@ namespace GameServer
 		/// <summary>The last item id handed out to the role.</summary>
 		public ulong LastItemId;
 
-		/// <summary>Whether the bag a new role starts with was given.</summary>
+		/// <summary>The monster atlas's cards the role has (MonsterGuideInfo id): their level and kills.</summary>
+		public readonly SortedDictionary<uint, MonsterDataInfo> AtlasCards = new SortedDictionary<uint, MonsterDataInfo>();
+
+		/// <summary>The god equipment collections (GodEquipInfo id): the pieces put in and the attributes activated; and the
+		/// collection last shown to the role.</summary>
+		public readonly Dictionary<int, DB.GodEquip> GodEquips = new Dictionary<int, DB.GodEquip>();
+		public int GodEquipShown;
+
+		/// <summary>Whether the bag and the equipment a new role starts with were given.</summary>
 		public bool StartingBagGiven;
+		public bool StartingBodyGiven;
 	}
 }

@@ -8,6 +8,9 @@ namespace GameServer
 {
 	public partial class Session
 	{
+		// The map of the arena's fights.
+		private const uint ArenaMap = 307;
+
 		/// <summary>A normal shop's record: what the role bought there of the goods with a limit.</summary>
 		[Answers(1501)]
 		private void ShopNormalRecord(CmdShopNormalRecordReq req)
@@ -147,6 +150,216 @@ namespace GameServer
 			CmdShopBlackListReq list = new CmdShopBlackListReq();
 			list.shopId = req.shopId;
 			this.ShopBlackList(list);
+		}
+
+		/// <summary>
+		/// The role's arena (ArenaInfo infoId): its place, the
+		/// challenges it made today, and as its opponents the three roles placed nearest above it (below it when it leads).
+		/// </summary>
+		[Answers((int)CmdArenaInstance.CmdArenaInstance_ListReq)]
+		private void ArenaList(CmdArenaInstanceListReq req)
+		{
+			CmdArenaInstanceListRes res = new CmdArenaInstanceListRes();
+			res.rank = this.ArenaRank();
+			res.instance = this.ArenaInstance(req.infoId);
+			List<RoleBase> placed = this.world.AllRoles().FindAll((r) => r.roleId != this.Role.roleId && this.world.StateOf(r).ArenaRank != 0);
+			placed.Sort((a, b) => this.world.StateOf(a).ArenaRank.CompareTo(this.world.StateOf(b).ArenaRank));
+			List<RoleBase> above = placed.FindAll((r) => this.world.StateOf(r).ArenaRank < res.rank);
+			List<RoleBase> opponents = above.Count > 0 ? above.GetRange(Math.Max(0, above.Count - 3), Math.Min(3, above.Count)) : placed.GetRange(0, Math.Min(3, placed.Count));
+			foreach (RoleBase role in opponents)
+			{
+				ArenaRole opponent = new ArenaRole();
+				opponent.roleId = role.roleId;
+				opponent.name = role.name;
+				opponent.rank = this.world.StateOf(role).ArenaRank;
+				opponent.power = role.power;
+				opponent.level = role.level;
+				opponent.occupation = role.occupation;
+				res.roleList.Add(opponent);
+			}
+			this.Send((ushort)CmdArenaInstance.CmdArenaInstance_ListRes, res);
+		}
+
+		/// <summary>
+		/// A challenge in the arena: it counts as one of today's, and the role enters the arena's map (ArenaMap) for the
+		/// fight with the opponent, which ends when the map is loaded.
+		/// </summary>
+		[Answers((int)CmdArenaInstance.CmdArenaInsatnce_EnterReq)]
+		private void ArenaEnter(CmdArenaInstanceEnterReq req)
+		{
+			ArenaInstance instance = this.ArenaInstance(req.infoId);
+			this.State.ArenaTimes = instance.times + 1;
+			this.State.ArenaLastTime = World.Now();
+			this.State.ArenaFight = req.infoId;
+			this.State.ArenaOpponent = req.opponentId;
+			CmdArenaInstanceEnterRes res = new CmdArenaInstanceEnterRes();
+			res.arena = this.ArenaInstance(req.infoId);
+			res.createTime = World.Now();
+			this.Send((ushort)CmdArenaInstance.CmdArenaInsatnce_EnterRes, res);
+			this.EnterMap(ArenaMap, 1);
+		}
+
+		/// <summary>
+		/// The arena fight, once its map is loaded: the role wins over an opponent of no more power than its own and then
+		/// takes the opponent's place when that is the better one; a defeat holds back the next challenge.
+		/// </summary>
+		[AfterMapLoad]
+		private void ArenaFightEnd()
+		{
+			RoleBase opponent = this.world.AllRoles().Find((r) => r.roleId == this.State.ArenaOpponent);
+			if (this.State.ArenaFight == 0 || this.State.MapId != ArenaMap)
+			{
+				return;
+			}
+			CmdArenaInstanceEndNtf ntf = new CmdArenaInstanceEndNtf();
+			ntf.infoId = this.State.ArenaFight;
+			ntf.result = opponent == null || opponent.power <= this.Role.power;
+			this.State.ArenaFight = 0;
+			RoleState other = opponent != null ? this.world.StateOf(opponent) : null;
+			if (ntf.result && other != null && other.ArenaRank < this.State.ArenaRank)
+			{
+				uint rank = other.ArenaRank;
+				other.ArenaRank = this.State.ArenaRank;
+				this.State.ArenaRank = rank;
+			}
+			if (!ntf.result)
+			{
+				this.State.ArenaLastDefeat = World.Now();
+			}
+			ntf.rank = this.State.ArenaRank;
+			this.Send((ushort)CmdArenaInstance.CmdArenaInstance_EndNtf, ntf);
+		}
+
+		/// <summary>The role's arena at world entry (its place and today's challenges in the first arena), as a real server sends it.</summary>
+		[AtWorldEntry]
+		private void ArenaData()
+		{
+			foreach (ArenaInfo info in this.world.Table<ArenaInfo>().Values)
+			{
+				CmdArenaInstanceDataNtf ntf = new CmdArenaInstanceDataNtf();
+				ntf.rank = this.State.ArenaRank;
+				ntf.instance = this.ArenaInstance(info.id);
+				this.Send((ushort)CmdArenaInstance.CmdArenaInsatnce_DataNtf, ntf);
+				break;
+			}
+		}
+
+		/// <summary>
+		/// The role's arena place. Places are given at the first look at the arena, to every role still without one, in the
+		/// order the roles were made, after the last placed one.
+		/// </summary>
+		private uint ArenaRank()
+		{
+			lock (this.world)
+			{
+				if (this.State.ArenaRank == 0)
+				{
+					List<RoleBase> roles = this.world.AllRoles();
+					roles.Sort((a, b) => a.roleId.CompareTo(b.roleId));
+					uint last = 0;
+					foreach (RoleBase role in roles)
+					{
+						last = Math.Max(last, this.world.StateOf(role).ArenaRank);
+					}
+					foreach (RoleBase role in roles)
+					{
+						if (this.world.StateOf(role).ArenaRank == 0)
+						{
+							this.world.StateOf(role).ArenaRank = ++last;
+						}
+					}
+				}
+				return this.State.ArenaRank;
+			}
+		}
+
+		/// <summary>The role's challenges in the arena today (none on a new day).</summary>
+		private ArenaInstance ArenaInstance(int infoId)
+		{
+			if (this.State.ArenaLastTime / 86400 != World.Now() / 86400)
+			{
+				this.State.ArenaTimes = 0;
+			}
+			ArenaInstance instance = new ArenaInstance();
+			instance.insInfoId = infoId;
+			instance.times = this.State.ArenaTimes;
+			instance.lastTime = this.State.ArenaLastTime;
+			instance.lastDefeatTime = this.State.ArenaLastDefeat;
+			return instance;
+		}
+
+		/// <summary>The role's high ladder: its ELO score and today's matches.</summary>
+		[Answers((int)CmdEloMatch.CmdEloMatch_InfoReq)]
+		private void EloMatchInfo(CmdEloMatchInfoReq req)
+		{
+			CmdEloMatchInfoRes res = new CmdEloMatchInfoRes();
+			res.elovalue = this.State.EloValue;
+			res.todayJoinTime = this.State.EloJoinedToday;
+			res.dataLastTime = World.Now();
+			this.Send((ushort)CmdEloMatch.CmdEloMatch_InfoRes, res);
+		}
+
+		/// <summary>A match queue's state: how many roles wait in it.</summary>
+		[Answers((int)CmdMatchInstance.CmdMatchInstance_MatchInfoReq)]
+		private void MatchInfo(CmdMatchInstanceMatchInfoReq req)
+		{
+			CmdMatchInstanceMatchInfoRes res = new CmdMatchInstanceMatchInfoRes();
+			res.insType = req.insType;
+			res.insInfoId = req.insInfoId;
+			res.curRoleNum = (uint)this.world.Queued(req.insType, req.insInfoId).Count;
+			this.Send((ushort)CmdMatchInstance.CmdMatchInstance_MatchInfoRes, res);
+		}
+
+		/// <summary>The role joins the match queue; every role waiting there hears how many wait now.</summary>
+		[Answers((int)CmdMatchInstance.CmdMatchInstance_JoinMatchReq)]
+		private void JoinMatch(CmdMatchInstanceJoinMatchReq req)
+		{
+			this.State.MatchType = req.insType;
+			this.State.MatchInstance = req.insInfoId;
+			CmdMatchInstanceJoinMatchRes res = new CmdMatchInstanceJoinMatchRes();
+			res.insType = req.insType;
+			res.insInfoId = req.insInfoId;
+			res.createTime = World.Now();
+			this.Send((ushort)CmdMatchInstance.CmdMatchInstance_JoinMatchRes, res);
+			this.world.SendAwaitInfo(req.insType, req.insInfoId);
+		}
+
+		/// <summary>The role leaves the match queue.</summary>
+		[Answers((int)CmdMatchInstance.CmdMatchInstance_LeaveMatchReq)]
+		private void LeaveMatch(CmdMatchInstanceLeaveMatchReq req)
+		{
+			int type = this.State.MatchType;
+			int instance = this.State.MatchInstance;
+			this.State.MatchType = 0;
+			this.State.MatchInstance = 0;
+			this.Send((ushort)CmdMatchInstance.CmdMatchInstance_LeaveMatchRes, new CmdMatchInstanceLeaveMatchRes());
+			this.world.SendAwaitInfo(type, instance);
+		}
+
+		/// <summary>
+		/// The role, matched, enters the PvP instance (PVPInstanceInfo id) in the camp: the instance and every role in it,
+		/// then its map.
+		/// </summary>
+		public void EnterPvp(int instance, List<PVPRoleInfo> roles, int camp)
+		{
+			PVPInstanceInfo info;
+			if (!this.world.Table<PVPInstanceInfo>().TryGetValue(instance, out info))
+			{
+				return;
+			}
+			this.State.MatchType = 0;
+			this.State.MatchInstance = 0;
+			this.State.PvpInstance = instance;
+			this.State.PvpCamp = camp;
+			CmdPVPInstanceEnterNtf ntf = new CmdPVPInstanceEnterNtf();
+			ntf.pvpIns = new PVPInstance();
+			ntf.pvpIns.insInfoId = instance;
+			ntf.pvpIns.lastJoinTime = World.Now();
+			ntf.pvpIns.joinTimes = 1;
+			ntf.createTime = World.Now();
+			ntf.roleInfos.AddRange(roles);
+			this.Send((ushort)CmdPVPInstance.CmdPVPInstance_EnterNtf, ntf);
+			this.EnterMap((uint)info.mapId, 1, camp == 1 ? info.campAX : info.campBX, camp == 1 ? info.campARY : info.campBRY);
 		}
 
 		/// <summary>

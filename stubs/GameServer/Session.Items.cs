@@ -12,6 +12,9 @@ namespace GameServer
 		/// <summary>The items a new role finds in its bag: item table id and count.</summary>
 		private static readonly int[,] StartingBag = { { 1001, 5 }, { 2001, 20 }, { 100401, 1 } };
 
+		/// <summary>What a new role wears: item table id and body position (BodyPosition).</summary>
+		private static readonly int[,] StartingBody = { { 100801, (int)BodyPosition.BodyPosition_Boot } };
+
 		/// <summary>The currencies by CurrencyType and the names the GM command money takes for them.</summary>
 		private static readonly Dictionary<string, int> CurrencyNames = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase)
 		{
@@ -19,18 +22,30 @@ namespace GameServer
 		};
 
 		/// <summary>
-		/// The worn equipment, with the state of each body position (CmdItemBodyList, sent at world entry).
+		/// The worn equipment, with the state of each body position (CmdItemBodyList, sent at world entry); a new role first
+		/// puts on what it starts in.
 		/// </summary>
 		private CmdItemBodyList BodyList()
 		{
 			CmdItemBodyList list = new CmdItemBodyList();
 			lock (this.State)
 			{
+				if (!this.State.StartingBodyGiven)
+				{
+					this.State.StartingBodyGiven = true;
+					for (int i = 0; i < StartingBody.GetLength(0); i++)
+					{
+						Item item = new Item();
+						item.pos = (uint)StartingBody[i, 1];
+						item.itemId = this.Role.roleId << 32 | ++this.State.LastItemId;
+						item.infoId = StartingBody[i, 0];
+						item.count = 1;
+						this.State.Body[item.pos] = item;
+					}
+				}
 				for (uint pos = 0; pos <= (uint)BodyPosition.BodyPosition_Boot; pos++)
 				{
-					BodyPositionData data = new BodyPositionData();
-					data.bodyPos = pos;
-					list.bodyPosData.Add(data);
+					list.bodyPosData.Add(this.BodyData(pos));
 				}
 				list.occEquip1 = new BodyEquipData();
 				list.occEquip1.occupation = this.Role.occupation;
@@ -39,6 +54,19 @@ namespace GameServer
 				list.occEquip2 = new BodyEquipData();
 			}
 			return list;
+		}
+
+		/// <summary>The strengthening of the body position (its enhance, append and step levels, its gems).</summary>
+		private BodyPositionData BodyData(uint pos)
+		{
+			BodyPositionData data;
+			if (!this.State.BodyData.TryGetValue(pos, out data))
+			{
+				data = new BodyPositionData();
+				data.bodyPos = pos;
+				this.State.BodyData.Add(pos, data);
+			}
+			return data;
 		}
 
 		/// <summary>
@@ -703,6 +731,269 @@ namespace GameServer
 				}
 			}
 			this.Send((ushort)CmdCompose.CmdCompose_ComposeRes, res);
+		}
+
+		/// <summary>The atlas card of the role (level 0, no kills, until it has one).</summary>
+		private MonsterDataInfo AtlasCard(uint cardId)
+		{
+			MonsterDataInfo card;
+			if (!this.State.AtlasCards.TryGetValue(cardId, out card))
+			{
+				card = new MonsterDataInfo();
+				card.monstercardId = cardId;
+				this.State.AtlasCards.Add(cardId, card);
+			}
+			return card;
+		}
+
+		/// <summary>The monster atlas at world entry: each card of the atlas's table with the role's level and kills, by map.</summary>
+		[AtWorldEntry]
+		private void SendAtlas()
+		{
+			CmdMonsterPokedexDataInfoNtf ntf = new CmdMonsterPokedexDataInfoNtf();
+			lock (this.State)
+			{
+				foreach (MonsterGuideInfo info in this.world.Table<MonsterGuideInfo>().Values)
+				{
+					MonsterMapInfo map = ntf.monsterata.Find((m) => m.mapid == (uint)info.MapID);
+					if (map == null)
+					{
+						map = new MonsterMapInfo();
+						map.mapid = (uint)info.MapID;
+						ntf.monsterata.Add(map);
+						MapDataInfo level = new MapDataInfo();
+						level.mapId = map.mapid;
+						ntf.mapdata.Add(level);
+					}
+					map.monsterata.Add(ProtoBuf.Serializer.DeepClone(this.AtlasCard((uint)info.id)));
+				}
+			}
+			this.Send((ushort)MonsterPokedex.ProtoDef.MonsterPokedexDataInfoNtf, ntf);
+		}
+
+		/// <summary>
+		/// An atlas card activated or raised a level, when the role has the kills the next level of the table
+		/// (MonsterGuideLvInfo, card * 100 + level) needs; the answer carries the card's level either way.
+		/// </summary>
+		[Answers((int)CmdEnum.MM_MonsterPokedexLevelUpReq)]
+		private void AtlasCardUp(CmdMonsterPokedexLevelUpReq req)
+		{
+			CmdMonsterPokedexLevelUpRes res = new CmdMonsterPokedexLevelUpRes();
+			lock (this.State)
+			{
+				MonsterDataInfo card = this.AtlasCard(req.monstercardId);
+				MonsterGuideLvInfo next;
+				if (this.world.Table<MonsterGuideLvInfo>().TryGetValue((int)(req.monstercardId * 100 + card.level + 1), out next) && card.killnum >= next.NeedNum)
+				{
+					card.level++;
+				}
+				res.monstercardId = card.monstercardId;
+				res.killnum = card.killnum;
+				res.level = card.level;
+			}
+			this.Send((ushort)MonsterPokedex.ProtoDef.MonsterPokedexLevelUpRes, res);
+		}
+
+		/// <summary>The role's god equipment collection (empty until something is put in).</summary>
+		private DB.GodEquip GodEquip(int id)
+		{
+			DB.GodEquip equip;
+			if (!this.State.GodEquips.TryGetValue(id, out equip))
+			{
+				equip = new DB.GodEquip();
+				this.State.GodEquips.Add(id, equip);
+			}
+			return equip;
+		}
+
+		/// <summary>The stars of a collection's pieces.</summary>
+		private static uint Stars(DB.GodEquip equip)
+		{
+			uint stars = 0;
+			foreach (GodEquipItem item in equip.equipItems)
+			{
+				stars += (uint)item.star;
+			}
+			return stars;
+		}
+
+		/// <summary>Each god equipment collection of the table, with the stars of the role's pieces in it.</summary>
+		[Answers((int)CmdGodEquip.CmdGodEquip_StatusReq)]
+		private void GodEquipStatus(CmdGodEquipStatusReq req)
+		{
+			CmdGodEquipStatusRes res = new CmdGodEquipStatusRes();
+			lock (this.State)
+			{
+				foreach (GodEquipInfo info in this.world.Table<GodEquipInfo>().Values)
+				{
+					GodEquipStatus status = new GodEquipStatus();
+					status.id = info.id;
+					status.starCount = Stars(this.GodEquip(info.id));
+					res.statusList.Add(status);
+				}
+			}
+			this.Send((ushort)CmdGodEquip.CmdGodEquip_StatusRes, res);
+		}
+
+		/// <summary>A god equipment collection shown: its pieces and attributes.</summary>
+		[Answers((int)CmdGodEquip.CmdGodEquip_DataReq)]
+		private void GodEquipData(CmdGodEquipDataReq req)
+		{
+			CmdGodEquipDataRes res = new CmdGodEquipDataRes();
+			lock (this.State)
+			{
+				this.State.GodEquipShown = req.id;
+				res.id = req.id;
+				res.godEquip = ProtoBuf.Serializer.DeepClone(this.GodEquip(req.id));
+			}
+			this.Send((ushort)CmdGodEquip.CmdGodEquip_DataRes, res);
+		}
+
+		/// <summary>A bag equipment put into a god equipment collection's place (a piece there before goes back to the bag).</summary>
+		[Answers((int)CmdGodEquip.CmdGodEquip_PutReq)]
+		private void GodEquipPut(CmdGodEquipPutReq req)
+		{
+			CmdGodEquipPutRes res = new CmdGodEquipPutRes();
+			Item taken;
+			lock (this.State)
+			{
+				Item item;
+				if (!this.State.Bag.TryGetValue((uint)req.itemPos, out item) || !this.world.Table<GodEquipInfo>().ContainsKey(req.id))
+				{
+					Console.WriteLine(this.tag + "    (nothing to put in from cell " + req.itemPos + ")");
+					return;
+				}
+				DB.GodEquip equip = this.GodEquip(req.id);
+				equip.equipItems.RemoveAll((i) => i.pos == req.dstPos);
+				GodEquipItem piece = new GodEquipItem();
+				piece.pos = req.dstPos;
+				piece.confId = (uint)item.infoId;
+				piece.star = 1;
+				equip.equipItems.Add(piece);
+				taken = TakeFrom(this.State.Bag, item, item.count);
+				res.id = req.id;
+				res.equipItem.AddRange(equip.equipItems);
+				res.starCount = Stars(equip);
+			}
+			this.SendItems(new List<Item> { taken }, false);
+			this.Send((ushort)CmdGodEquip.CmdGodEquip_PutRes, res);
+		}
+
+		/// <summary>
+		/// The attributes of the god equipment collection last shown activated (GodEquipActiveAttrInfo), for the material
+		/// its table row names (activeStuff, "item#count"); nothing when the bag holds too little of it.
+		/// </summary>
+		[Answers((int)CmdGodEquip.CmdGodEquip_ActAttrReq)]
+		private void GodEquipActivate(object req)
+		{
+			GodEquipInfo info;
+			string[] stuff;
+			int item;
+			uint count;
+			if (!this.world.Table<GodEquipInfo>().TryGetValue(this.State.GodEquipShown, out info) || (stuff = info.activeStuff.Split('#')).Length < 2
+				|| !int.TryParse(stuff[0], out item) || !uint.TryParse(stuff[1], out count) || !this.TakeItem(item, count))
+			{
+				Console.WriteLine(this.tag + "    (god equipment " + this.State.GodEquipShown + " cannot be activated)");
+				return;
+			}
+			CmdGodEquipActAttrUpdateNtf ntf = new CmdGodEquipActAttrUpdateNtf();
+			lock (this.State)
+			{
+				DB.GodEquip equip = this.GodEquip(info.id);
+				equip.actAttrs.Clear();
+				foreach (GodEquipActiveAttrInfo attr in this.world.Table<GodEquipActiveAttrInfo>().Values)
+				{
+					GodEquipActivateAttr active = new GodEquipActivateAttr();
+					active.type = attr.attrType;
+					active.attrId = attr.id;
+					active.attrVal = attr.minNormalStrengh;
+					equip.actAttrs.Add(active);
+				}
+				ntf.actAttrs.AddRange(equip.actAttrs);
+				ntf.actAttrMaxCount = 3;
+			}
+			this.Send((ushort)CmdGodEquip.CmdGodEquip_ActAttrUpdateNtf, ntf);
+		}
+
+		/// <summary>Takes the materials and coin of the table row (EnhanceInfo); false, and nothing taken, when the role has too little.</summary>
+		private bool PayEnhance(EnhanceInfo info)
+		{
+			if (info == null || this.Money(3) < (ulong)info.coin)
+			{
+				return false;
+			}
+			for (int i = 0; i < 3; i++)
+			{
+				if (info.materialId[i] != 0 && this.CountItem(info.materialId[i]) < (uint)info.materialNum[i])
+				{
+					return false;
+				}
+			}
+			for (int i = 0; i < 3; i++)
+			{
+				if (info.materialId[i] != 0)
+				{
+					this.TakeItem(info.materialId[i], (uint)info.materialNum[i]);
+				}
+			}
+			this.ChangeMoney(3, -info.coin);
+			return true;
+		}
+
+		/// <summary>
+		/// A worn piece's next star (EnhanceInfo, enhance level * 10 + star), for its materials and coin; the answer carries the
+		/// position's enhance level and stars (ret 1: nothing was raised).
+		/// </summary>
+		[Answers((int)CmdEnhance.CmdEnhance_EnhanceReq)]
+		private void Enhance(CmdEnhanceEnhanceReq req)
+		{
+			CmdEnhanceEnhanceRes res = new CmdEnhanceEnhanceRes();
+			lock (this.State)
+			{
+				BodyPositionData data = this.BodyData(req.pos);
+				Dictionary<int, EnhanceInfo> table = this.world.Table<EnhanceInfo>();
+				EnhanceInfo next;
+				if (!table.TryGetValue((int)(data.enhancelvl * 10 + data.enhanceStep + 1), out next))
+				{
+					table.TryGetValue((int)(data.enhancelvl + 1) * 10, out next);
+				}
+				res.ret = this.State.Body.ContainsKey(req.pos) && this.PayEnhance(next) ? 0u : 1u;
+				if (res.ret == 0)
+				{
+					data.enhanceStep++;
+				}
+				res.pos = req.pos;
+				res.enhancelvel = data.enhancelvl;
+				res.enhanceStep = data.enhanceStep;
+				res.luckyValue = data.enhanceLucky;
+			}
+			this.Send((ushort)CmdEnhance.CmdEnhance_EnhanceRes, res);
+		}
+
+		/// <summary>
+		/// A worn piece's next append level (AppendInfo, the level it reaches), for its material and coin; the answer carries the
+		/// position's append level (ret 1: nothing was raised).
+		/// </summary>
+		[Answers((int)CmdEnhance.CmdEnhance_PowerOnReq)]
+		private void Append(CmdEnhancePowerOnReq req)
+		{
+			CmdEnhancePowerOnRes res = new CmdEnhancePowerOnRes();
+			lock (this.State)
+			{
+				BodyPositionData data = this.BodyData(req.pos);
+				AppendInfo next;
+				res.ret = 1;
+				if (this.State.Body.ContainsKey(req.pos) && this.world.Table<AppendInfo>().TryGetValue((int)data.powerOnlvl + 1, out next)
+					&& this.Money(3) >= next.coin && this.TakeItem(next.id, (uint)next.num))
+				{
+					this.ChangeMoney(3, -(long)next.coin);
+					data.powerOnlvl++;
+					res.ret = 0;
+				}
+				res.pos = req.pos;
+				res.powerOnLvl = data.powerOnlvl;
+			}
+			this.Send((ushort)CmdEnhance.CmdEnhance_PowerOnRes, res);
 		}
 	}
 }

@@ -18,10 +18,16 @@ namespace Program.Tests
 
 		public readonly Proc Server;
 		public readonly Proc Player;
-		readonly string persistent = Path.Combine(Path.GetTempPath(), "program-tests-" + Guid.NewGuid().ToString("N"));
+		public readonly string persistent = Path.Combine(Path.GetTempPath(), "program-tests-" + Guid.NewGuid().ToString("N"));
 
-		public Game()
+		// playerPrefs: lines of PlayerPrefs.txt (kind|key|value) the program finds in its persistent folder at the start.
+		public Game(string playerPrefs = null)
 		{
+			if (playerPrefs != null)
+			{
+				Directory.CreateDirectory(this.persistent);
+				File.WriteAllText(Path.Combine(this.persistent, "PlayerPrefs.txt"), playerPrefs);
+			}
 			string data = Path.Combine(Root(), "data");
 			TcpListener[] ports = { new TcpListener(IPAddress.Loopback, 0), new TcpListener(IPAddress.Loopback, 0), new TcpListener(IPAddress.Loopback, 0) };
 			foreach (TcpListener l in ports)
@@ -95,6 +101,27 @@ namespace Program.Tests
 				}
 				Thread.Sleep(300);
 			}
+		}
+
+		// Clicks the object at the path and waits until the server stand-in has printed each of the lines; what it printed since.
+		public string ClickAndWaitServer(string path, params string[] lines)
+		{
+			int from = this.Server.Output.Length;
+			this.Do("click " + path);
+			this.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
+			return this.Server.Output.Substring(from);
+		}
+
+		// Types the GM command into the chat (opened from the HUD's chat strip), sends it, waits until the stand-in has printed
+		// the line and hides the chat.
+		public void Gm(string command, string line)
+		{
+			const string Chat = "UIRoot/PanelRoot/UI_Chat/povit/";
+			this.Do("click UIRoot/PanelRoot/GameUI/lbottom/ChatBtn");
+			this.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
+			this.Do("type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command);
+			this.ClickAndWaitServer(Chat + "MsgPanel/Input/Option/Btn_Send", line);
+			this.Do("click " + Chat + "BackGround/UI_HideBtn");
 		}
 
 		public string ToServerList(string account)

@@ -23,13 +23,7 @@ namespace Program.Tests
 		}
 
 		// Clicks the object at the path and waits until the server stand-in has printed each of the lines after it.
-		string ClickAndWaitServer(string path, params string[] lines)
-		{
-			int from = this.game.Server.Output.Length;
-			this.game.Do("click " + path);
-			this.game.Server.WaitFor(o => Array.TrueForAll(lines, l => o.IndexOf(l, from, StringComparison.Ordinal) >= 0));
-			return this.game.Server.Output.Substring(from);
-		}
+		string ClickAndWaitServer(string path, params string[] lines) => this.game.ClickAndWaitServer(path, lines);
 
 		// From the server list: the server, the start, the role chosen, into the world again.
 		void EnterAgain()
@@ -106,6 +100,20 @@ namespace Program.Tests
 			this.game.Do("click UIRoot/PanelRoot/UISubLineChange/Grid/Line2");
 			this.ClickAndWaitServer("UIRoot/PanelRoot/UISubLineChange/Btn_OK", "<- 637 CmdMapChangeLineReq {line=2}", "-> 601 CmdMapRoleEnterNtf {mapId=101, posX=0, posY=0, line=2", "-> 609 CmdMapLoadOkRes");
 			this.game.Screen(Hud + "lefttop/UIHeadShow/Sub_Line/Label \"Line 2\"");
+		}
+
+		// A program of its own: the prologue comes before the login, on the in-client server.
+		[Fact]
+		public void ProloguePlaysOnTheInClientServerAndItsExitLeadsToTheLogin()
+		{
+			using (Game story = new Game("i|StorySeverSwitch|1\n"))
+			{
+				story.Screen(Hud + "rtop/UI_LobbyMap/UI_MapBG/Lab_MapName [button] \"The Fallen Gate\"");
+				story.Do("click " + Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_StoryExit");
+				story.Screen("UIRoot/PanelRoot/UISysAnnouncement/Btn_OK");
+				Assert.DoesNotContain("[game ", story.Server.Output);
+				Assert.Contains("i|ClientServer|1", System.IO.File.ReadAllText(System.IO.Path.Combine(story.persistent, "PlayerPrefs.txt")));
+			}
 		}
 
 		[Fact]

@@ -1,0 +1,642 @@
+// Stand-in of the game's world and game servers: the instances (story instances, ...): entered onto their own map, their
+// fight ended when the stand-in is told (World.Instance.cs), their results and rewards, and the way back to the map the
+// role came from.
+using System;
+using System.Collections.Generic;
+using Proto;
+
+namespace GameServer
+{
+	public partial class Session
+	{
+		/// <summary>
+		/// The role enters the instance's map from the map it is on (kept to go back to), on the first line.
+		/// </summary>
+		public bool EnterInstance(InstanceType kind, int infoId, uint mapId)
+		{
+			if (this.State.Instance != InstanceType.InstanceType_None)
+			{
+				Console.WriteLine(this.tag + "    (in an instance already)");
+				return false;
+			}
+			uint from = this.MapEnter().mapId;
+			int line = this.State.Line;
+			if (!this.EnterMap(mapId, 1))
+			{
+				return false;
+			}
+			this.State.ReturnMapId = from;
+			this.State.ReturnLine = line;
+			this.State.Instance = kind;
+			this.State.InstanceInfoId = infoId;
+			this.State.InstanceMapId = mapId;
+			this.State.InstanceEnterTime = World.Now();
+			this.State.CutscenePlayed = false;
+			this.State.InstanceEnded = false;
+			return true;
+		}
+
+		/// <summary>
+		/// After the instance's map is loaded: its cutscene (the CutSenceInfo row of the map), once, then the start of the fight.
+		/// </summary>
+		[AfterMapLoad]
+		private void InstanceMapLoaded()
+		{
+			if (this.State.Instance == InstanceType.InstanceType_None || this.State.InstanceEnded)
+			{
+				return;
+			}
+			if (this.State.QuickEndAsked)
+			{
+				// The client's answer to the quick end is a map load report (MiracleGlobal.17 sends it so).
+				this.State.QuickEndAsked = false;
+				this.EndStory();
+				return;
+			}
+			if (!this.State.CutscenePlayed)
+			{
+				this.State.CutscenePlayed = true;
+				foreach (CutSenceInfo cutscene in this.world.Table<CutSenceInfo>().Values)
+				{
+					if (cutscene.mapID == this.State.InstanceMapId)
+					{
+						CmdInstanceCutSceneNtf play = new CmdInstanceCutSceneNtf();
+						play.cutSceneId = cutscene.id;
+						this.Send((ushort)CmdInstance.CmdInstance_CutSceneNtf, play);
+						return;
+					}
+				}
+			}
+			this.Send((ushort)CmdInstance.CmdInstance_StartNtf, new CmdInstanceStartNtf());
+		}
+
+		/// <summary>
+		/// The push that the role is in its instance, as its map loads (the client counts the map an instance's by it).
+		/// </summary>
+		private void SendInstanceEntered()
+		{
+			switch (this.State.Instance)
+			{
+				case InstanceType.InstanceType_Story:
+					CmdInstanceEnterStoryRes story = new CmdInstanceEnterStoryRes();
+					story.insInfoId = this.State.InstanceInfoId;
+					story.insCreateTime = (int)this.State.InstanceEnterTime;
+					this.Send((ushort)CmdInstance.CmdInstance_EnterStoryRes, story);
+					break;
+			}
+		}
+
+		/// <summary>
+		/// The fight of the role's instance is won (the stand-in's "clear" line): a story instance is told that it may end
+		/// (the client then reports its map loaded, and it ends).
+		/// </summary>
+		public void ClearInstance()
+		{
+			switch (this.State.Instance)
+			{
+				case InstanceType.InstanceType_Story:
+					this.State.QuickEndAsked = true;
+					this.Send((ushort)CmdInstance.CmdInstance_QuickEndNtf, new CmdInstanceQuickEndNtf());
+					break;
+				case InstanceType.InstanceType_Activity:
+					this.EndActivity();
+					break;
+				default:
+					this.KillWorldBoss();
+					break;
+			}
+		}
+
+		/// <summary>
+		/// The role leaves its instance: back on the map and line it came from.
+		/// </summary>
+		[Answers((int)CmdInstance.CmdInstance_QuitReq)]
+		private void QuitInstance()
+		{
+			if (this.State.Instance == InstanceType.InstanceType_None)
+			{
+				Console.WriteLine(this.tag + "    (not in an instance)");
+				return;
+			}
+			InstanceType kind = this.State.Instance;
+			this.State.Instance = InstanceType.InstanceType_None;
+			this.Send((ushort)CmdInstance.CmdInstance_QuitRes, new CmdInstanceQuitRes());
+			this.EnterMap(this.State.ReturnMapId, this.State.ReturnLine);
+			if (kind == InstanceType.InstanceType_Activity)
+			{
+				// The event instances' records, sent again as the role leaves one (a reward it kept shows on the HUD).
+				this.ActivityData();
+			}
+		}
+
+		// ---- Story instances (UISingleInstance) ----
+
+		/// <summary>The role's story records and stars, at world entry.</summary>
+		[AtWorldEntry]
+		private void StoryData()
+		{
+			CmdInstanceStoryDataNtf ntf = new CmdInstanceStoryDataNtf();
+			ntf.story.AddRange(this.State.Stories.Values);
+			ntf.totalstar = this.StoryStars();
+			ntf.targetstarid = this.State.StoryTargetStarId;
+			this.Send((ushort)CmdInstance.CmdInstance_StoryDataNtf, ntf);
+		}
+
+		/// <summary>The stars of the role's best results (a result of S is one star, SSS three).</summary>
+		private uint StoryStars()
+		{
+			uint stars = 0;
+			foreach (InstanceStory story in this.State.Stories.Values)
+			{
+				stars += story.bestResult > 1 ? story.bestResult - 1 : 0;
+			}
+			return stars;
+		}
+
+		/// <summary>The story's record, with its day's count begun again on a new day.</summary>
+		private InstanceStory StoryRecord(int infoId)
+		{
+			InstanceStory story;
+			if (!this.State.Stories.TryGetValue(infoId, out story))
+			{
+				story = new InstanceStory();
+				story.insInfoId = infoId;
+				this.State.Stories.Add(infoId, story);
+			}
+			if (story.lastPassTime / 86400 != World.Now() / 86400)
+			{
+				story.passTimes = 0;
+			}
+			return story;
+		}
+
+		/// <summary>A story instance entered: its map, and the enter reply.</summary>
+		[Answers((int)CmdInstance.CmdInstance_EnterStoryReq)]
+		private void EnterStory(CmdInstanceEnterStoryReq req)
+		{
+			StoryInstanceInfo info;
+			if (this.world.Table<StoryInstanceInfo>().TryGetValue(req.insInfoId, out info) && this.EnterInstance(InstanceType.InstanceType_Story, info.id, (uint)info.mapId))
+			{
+				this.SendInstanceEntered();
+			}
+		}
+
+		/// <summary>
+		/// The quick end of a won story instance: the result (SSS, in the time it took, no deaths), its first or repeat
+		/// rewards given, the record updated.
+		/// </summary>
+		private void EndStory()
+		{
+			StoryInstanceInfo info;
+			if (this.State.Instance != InstanceType.InstanceType_Story || this.State.InstanceEnded
+				|| !this.world.Table<StoryInstanceInfo>().TryGetValue(this.State.InstanceInfoId, out info))
+			{
+				return;
+			}
+			this.State.InstanceEnded = true;
+			InstanceStory story = this.StoryRecord(info.id);
+			bool first = story.lastPassTime == 0;
+			CmdInstanceEndStoryNtf end = new CmdInstanceEndStoryNtf();
+			end.insInfoId = info.id;
+			end.passResult = (uint)StoryInstancePassResult.StoryInstancePassResult_SSS;
+			end.passTime = World.Now() - this.State.InstanceEnterTime;
+			end.killedTimes = 0;
+			end.coin = (uint)(first ? info.firstCion : info.awardCoin);
+			end.exp = (uint)(first ? info.firstExp : info.awardExp);
+			end.leftTime = (uint)info.exitTime;
+			end.reward.AddRange(this.StoryRewards(info));
+			story.bestResult = end.passResult;
+			story.passTimes++;
+			story.lastPassTime = World.Now();
+			end.totalstar = this.StoryStars();
+			this.ChangeMoney(3, end.coin);
+			this.Send((ushort)CmdInstance.CmdInstance_StoryEndNtf, end);
+			this.SendStory(story);
+		}
+
+		/// <summary>The story's reward items (rewardId: item#count, '|'), given to the role.</summary>
+		private List<StoryAwardItem> StoryRewards(StoryInstanceInfo info)
+		{
+			List<StoryAwardItem> items = new List<StoryAwardItem>();
+			foreach (string part in (info.rewardId ?? "").Split('|'))
+			{
+				string[] pair = part.Split('#');
+				int itemId;
+				uint count;
+				if (pair.Length == 2 && int.TryParse(pair[0], out itemId) && uint.TryParse(pair[1], out count) && this.GiveItem(itemId, count))
+				{
+					StoryAwardItem item = new StoryAwardItem();
+					item.itemId = itemId;
+					item.num = count;
+					items.Add(item);
+				}
+			}
+			return items;
+		}
+
+		private void SendStory(InstanceStory story)
+		{
+			CmdInstanceStoryDataUpdateNtf update = new CmdInstanceStoryDataUpdateNtf();
+			update.story = story;
+			this.Send((ushort)CmdInstance.CmdInstance_StoryDataUpdateNtf, update);
+		}
+
+		/// <summary>
+		/// A sweep of a story cleared with SSS that has a count left today: its repeat rewards, one more count.
+		/// </summary>
+		private bool SweepStory(StoryInstanceInfo info, List<StoryAwardItem> items, out uint coin)
+		{
+			coin = 0;
+			InstanceStory story = this.StoryRecord(info.id);
+			if (story.bestResult != (uint)StoryInstancePassResult.StoryInstancePassResult_SSS || story.passTimes >= info.dayTimes)
+			{
+				return false;
+			}
+			story.passTimes++;
+			story.lastPassTime = World.Now();
+			coin = (uint)info.awardCoin;
+			this.ChangeMoney(3, coin);
+			items.AddRange(this.StoryRewards(info));
+			this.SendStory(story);
+			return true;
+		}
+
+		[Answers((int)CmdInstance.CmdInstance_StorySweepReq)]
+		private void SweepStory(CmdInstanceStorySweepReq req)
+		{
+			StoryInstanceInfo info;
+			uint coin;
+			if (!this.world.Table<StoryInstanceInfo>().TryGetValue(req.insInfoId, out info) || !this.SweepStory(info, new List<StoryAwardItem>(), out coin))
+			{
+				return;
+			}
+			CmdInstanceStorySweepRes res = new CmdInstanceStorySweepRes();
+			res.insInfoId = info.id;
+			res.coin = coin;
+			res.exp = (uint)info.awardExp;
+			this.Send((ushort)CmdInstance.CmdInstance_StorySweepRes, res);
+		}
+
+		/// <summary>The one-button sweep: every story that may be swept, once.</summary>
+		[Answers((int)CmdInstance.CmdInstance_OneButtonSweepReq)]
+		private void SweepAllStories()
+		{
+			CmdInstanceOneButtonSweepRes res = new CmdInstanceOneButtonSweepRes();
+			foreach (StoryInstanceInfo info in this.world.Table<StoryInstanceInfo>().Values)
+			{
+				uint coin;
+				this.SweepStory(info, res.item, out coin);
+			}
+			this.Send((ushort)CmdInstance.CmdInstance_OneButtonSweepRes, res);
+		}
+
+		/// <summary>The star reward of the role's tier (StoryStarInfo), once it has the stars: given, and the next tier.</summary>
+		[Answers((int)CmdInstance.CmdInstance_DrawInstanceStarReq)]
+		private void DrawStarReward()
+		{
+			StoryStarInfo tier;
+			if (!this.world.Table<StoryStarInfo>().TryGetValue((int)this.State.StoryTargetStarId, out tier) || this.StoryStars() < tier.targetStar)
+			{
+				Console.WriteLine(this.tag + "    (not stars enough)");
+				return;
+			}
+			foreach (string part in (tier.reward ?? "").Split('|'))
+			{
+				string[] pair = part.Split('#');
+				int itemId;
+				uint count;
+				if (pair.Length == 2 && int.TryParse(pair[0], out itemId) && uint.TryParse(pair[1], out count))
+				{
+					this.GiveItem(itemId, count);
+				}
+			}
+			this.State.StoryTargetStarId++;
+			CmdInstanceDrawInstanceStarRes res = new CmdInstanceDrawInstanceStarRes();
+			res.targetstarid = this.State.StoryTargetStarId;
+			this.Send((ushort)CmdInstance.CmdInstance_DrawInstanceStarRes, res);
+		}
+	
+		// ---- Event instances (MiracleEventInfo) ----
+
+		/// <summary>The role's event instance records, at world entry.</summary>
+		[AtWorldEntry]
+		private void ActivityData()
+		{
+			CmdActivityInstanceDataNtf ntf = new CmdActivityInstanceDataNtf();
+			ntf.activity.AddRange(this.State.Activities.Values);
+			this.Send((ushort)CmdActivityInstance.CmdActivityInstance_DataNtf, ntf);
+		}
+
+		/// <summary>The event instance's record, with its day's count begun again on a new day.</summary>
+		private ActivityInstance ActivityRecord(int infoId)
+		{
+			ActivityInstance record;
+			if (!this.State.Activities.TryGetValue(infoId, out record))
+			{
+				record = new ActivityInstance();
+				record.insInfoId = infoId;
+				this.State.Activities.Add(infoId, record);
+			}
+			if (record.lastPassTime / 86400 != World.Now() / 86400)
+			{
+				record.passTimes = 0;
+			}
+			return record;
+		}
+
+		/// <summary>
+		/// An event instance entered: its ticket (when it needs one) taken, one more count of the day, its map and the enter
+		/// reply; refused while the count of the day is used.
+		/// </summary>
+		[Answers((int)CmdActivityInstance.CmdActivityInstance_EnterReq)]
+		private void EnterActivity(CmdActivityInstanceEnterReq req)
+		{
+			MiracleEventInfo info;
+			if (!this.world.Table<MiracleEventInfo>().TryGetValue(req.insInfoId, out info))
+			{
+				return;
+			}
+			ActivityInstance record = this.ActivityRecord(info.id);
+			if (record.passTimes >= info.times || (info.ticket != 0 && !this.TakeItem(info.ticket, 1)))
+			{
+				Console.WriteLine(this.tag + "    (no count or ticket left)");
+				return;
+			}
+			if (!this.EnterInstance(InstanceType.InstanceType_Activity, info.id, (uint)info.mapId))
+			{
+				return;
+			}
+			record.passTimes++;
+			record.lastPassTime = World.Now();
+			CmdActivityInstanceEnterRes res = new CmdActivityInstanceEnterRes();
+			res.activity = record;
+			res.createTime = this.State.InstanceEnterTime;
+			this.Send((ushort)CmdActivityInstance.CmdActivityInstance_EnterRes, res);
+		}
+
+		/// <summary>
+		/// The fight of an event instance won: each target (kills#text#count, waves#text#count) reached, the last wave,
+		/// the best score, then the end with its rewards; a reward the instance keeps (isHaveReward) waits to be taken.
+		/// </summary>
+		private void EndActivity()
+		{
+			MiracleEventInfo info;
+			if (this.State.InstanceEnded || !this.world.Table<MiracleEventInfo>().TryGetValue(this.State.InstanceInfoId, out info))
+			{
+				return;
+			}
+			this.State.InstanceEnded = true;
+			int wave = 0;
+			foreach (string part in (info.target ?? "").Split('|'))
+			{
+				string[] target = part.Split('#');
+				int type, count;
+				if (target.Length == 3 && int.TryParse(target[0], out type) && int.TryParse(target[2], out count))
+				{
+					CmdInstanceTargetNtf reached = new CmdInstanceTargetNtf();
+					reached.insInfoId = info.id;
+					reached.target = type;
+					reached.process = count;
+					this.Send((ushort)CmdInstance.CmdInstance_TargetNtf, reached);
+					wave = type == 2 ? count : wave;
+				}
+			}
+			CmdActivityInstanceWaveNtf waves = new CmdActivityInstanceWaveNtf();
+			waves.wave = wave;
+			this.Send((ushort)CmdActivityInstance.CmdActivityInstance_WaveNtf, waves);
+			CmdActivityInstanceScoreNtf score = new CmdActivityInstanceScoreNtf();
+			score.infoId = info.id;
+			score.score = info.scoremax;
+			this.Send((ushort)CmdActivityInstance.CmdActivityInstance_ScoreNtf, score);
+
+			ActivityInstance record = this.ActivityRecord(info.id);
+			record.lastScore = info.scoremax;
+			record.wave = wave;
+			CmdActivityInstanceEndNtf end = new CmdActivityInstanceEndNtf();
+			end.infoId = info.id;
+			end.score = info.scoremax;
+			end.wave = wave;
+			end.winflag = 1;
+			end.pannelShowCoin = info.coin;
+			end.pannelShowExp = info.exp;
+			end.pannelShowStar = info.scoremax;
+			if (info.noramlRewardId != 0)
+			{
+				ActivityRewardItem item = new ActivityRewardItem();
+				item.infoId = info.noramlRewardId;
+				item.count = (uint)info.noramlRewardNum;
+				end.panelShowItem.Add(item);
+			}
+			if (info.isHaveReward == 1)
+			{
+				record.reward = true;
+				record.rewarditem.Clear();
+				record.rewarditem.AddRange(end.panelShowItem);
+			}
+			else
+			{
+				this.GiveActivityReward(info, end.panelShowItem);
+			}
+			this.Send((ushort)CmdActivityInstance.CmdActivityInstance_EndNtf, end);
+		}
+
+		private void GiveActivityReward(MiracleEventInfo info, List<ActivityRewardItem> items)
+		{
+			this.ChangeMoney(3, info.coin);
+			foreach (ActivityRewardItem item in items)
+			{
+				this.GiveItem(item.infoId, item.count);
+			}
+		}
+
+		/// <summary>The reward an event instance kept, taken (the compensation of unclaimed rewards).</summary>
+		[Answers((int)CmdActivityInstance.CmdActivityInstance_RewardReq)]
+		private void TakeActivityReward(CmdActivityInstanceRewardReq req)
+		{
+			MiracleEventInfo info;
+			ActivityInstance record;
+			if (!this.world.Table<MiracleEventInfo>().TryGetValue(req.infoId, out info) || !this.State.Activities.TryGetValue(req.infoId, out record) || !record.reward)
+			{
+				Console.WriteLine(this.tag + "    (no reward to take)");
+				return;
+			}
+			this.GiveActivityReward(info, record.rewarditem);
+			record.reward = false;
+			CmdActivityInstanceRewardRes res = new CmdActivityInstanceRewardRes();
+			res.infoId = info.id;
+			res.reward = false;
+			this.Send((ushort)CmdActivityInstance.CmdActivityInstance_RewardRes, res);
+		}
+	
+		// ---- World bosses (the daily hub's boss page) ----
+
+		/// <summary>Each world boss of the WorldBossInfo table: alive, or killed with its killer; its rewards (WorldBossPrizeInfo).</summary>
+		[Answers((int)CmdWorldBoss.CmdWorldBoss_StatusReq)]
+		private void WorldBossStatus()
+		{
+			CmdWorldBossStatusRes res = new CmdWorldBossStatusRes();
+			foreach (WorldBossInfo info in this.world.Table<WorldBossInfo>().Values)
+			{
+				WorldBossData boss;
+				lock (this.world.KilledBosses)
+				{
+					if (!this.world.KilledBosses.TryGetValue(info.monsterId, out boss))
+					{
+						boss = new WorldBossData();
+						boss.infoId = info.monsterId;
+						boss.alive = true;
+						boss.prizeId = info.monsterId;
+					}
+				}
+				res.worldBoss.Add(boss);
+			}
+			this.Send((ushort)CmdWorldBoss.CmdWorldBoss_StatusRes, res);
+		}
+
+		/// <summary>The damage dealt to the boss in its last fight, by role.</summary>
+		[Answers((int)CmdWorldBoss.CmdWorldBoss_LastDmgRankReq)]
+		private void WorldBossRank(CmdWorldBossLastDmgRankReq req)
+		{
+			CmdWorldBossLastDmgRankRes res = new CmdWorldBossLastDmgRankRes();
+			res.infoId = req.infoId;
+			lock (this.world.KilledBosses)
+			{
+				List<WorldBossLastDmgRankEntry> rank;
+				if (this.world.BossRanks.TryGetValue(req.infoId, out rank))
+				{
+					res.dmgRankList.AddRange(rank);
+				}
+			}
+			this.Send((ushort)CmdWorldBoss.CmdWorldBoss_LastDmgRankRes, res);
+		}
+
+		/// <summary>A world boss alive on the map the role loaded, where it stands (WorldBossInfo posx/posy, in ten-thousandths).</summary>
+		[AfterMapLoad]
+		private void WorldBossOnMap()
+		{
+			uint map = this.MapEnter().mapId;
+			CmdMapAddObjNtf add = new CmdMapAddObjNtf();
+			foreach (WorldBossInfo info in this.world.Table<WorldBossInfo>().Values)
+			{
+				MonsterInfo monster;
+				lock (this.world.KilledBosses)
+				{
+					if (info.mapId != map || this.world.KilledBosses.ContainsKey(info.monsterId) || !this.world.Table<MonsterInfo>().TryGetValue(info.monsterId, out monster))
+					{
+						continue;
+					}
+				}
+				MapMonster boss = new MapMonster();
+				boss.monsterId = (uint)info.monsterId;
+				boss.confId = (uint)info.monsterId;
+				boss.level = monster.level;
+				boss.camp = 1;
+				boss.currhp = (uint)monster.maxHp;
+				boss.maxHp = (uint)monster.maxHp;
+				boss.posX = info.posx / 10000f;
+				boss.posY = info.posy / 10000f;
+				add.monster.Add(boss);
+			}
+			if (add.monster.Count > 0)
+			{
+				this.Send((ushort)CmdMap.CmdMap_AddObjNtf, add);
+			}
+		}
+
+		/// <summary>The chests of the world bosses the role fought, at world entry.</summary>
+		[AtWorldEntry]
+		private void WorldBossPrizes()
+		{
+			CmdWorldBossBottomPrizeListNtf ntf = new CmdWorldBossBottomPrizeListNtf();
+			ntf.prizeList.AddRange(this.State.BossPrizes.Values);
+			this.Send((ushort)CmdWorldBoss.CmdWorldBoss_BottomPrizeListNtf, ntf);
+		}
+
+		/// <summary>
+		/// The world boss alive on the role's map is killed by the role (the stand-in's clear line): its killer, the role's damage
+		/// in its rank, and its chest opened to the role.
+		/// </summary>
+		private void KillWorldBoss()
+		{
+			uint map = this.MapEnter().mapId;
+			foreach (WorldBossInfo info in this.world.Table<WorldBossInfo>().Values)
+			{
+				MonsterInfo monster;
+				WorldBossPrizeInfo prize;
+				if (info.mapId != map || !this.world.Table<MonsterInfo>().TryGetValue(info.monsterId, out monster))
+				{
+					continue;
+				}
+				lock (this.world.KilledBosses)
+				{
+					if (this.world.KilledBosses.ContainsKey(info.monsterId))
+					{
+						continue;
+					}
+					WorldBossData boss = new WorldBossData();
+					boss.infoId = info.monsterId;
+					boss.alive = false;
+					boss.prizeId = info.monsterId;
+					boss.killerName = this.Role.name;
+					boss.killerLevel = (int)this.Role.level;
+					this.world.KilledBosses.Add(info.monsterId, boss);
+					WorldBossLastDmgRankEntry entry = new WorldBossLastDmgRankEntry();
+					entry.roleId = this.Role.roleId;
+					entry.roleName = this.Role.name;
+					entry.occupation = this.Role.occupation;
+					entry.level = this.Role.level;
+					entry.dmg = (ulong)monster.maxHp;
+					this.world.BossRanks[info.monsterId] = new List<WorldBossLastDmgRankEntry> { entry };
+				}
+				Console.WriteLine(this.tag + "    (world boss " + info.monsterId + " killed)");
+				CmdMapRemoveObjNtf removed = new CmdMapRemoveObjNtf();
+				MapMonsterHandle handle = new MapMonsterHandle();
+				handle.monsterId = (uint)info.monsterId;
+				removed.monsterHandle.Add(handle);
+				foreach (Session other in this.world.InWorld())
+				{
+					if (other.MapEnter().mapId == map)
+					{
+						other.Send((ushort)CmdMap.CmdMap_RemoveObjNtf, removed);
+					}
+				}
+				if (this.world.Table<WorldBossPrizeInfo>().TryGetValue(info.monsterId, out prize) && prize.bottomPrize != 0)
+				{
+					WorldBossBottomPrize chest = new WorldBossBottomPrize();
+					chest.bossId = info.monsterId;
+					chest.bottomPrizeId = prize.bottomPrize;
+					this.State.BossPrizes[info.monsterId] = chest;
+					CmdWorldBossBottomPrizeUpdateNtf update = new CmdWorldBossBottomPrizeUpdateNtf();
+					update.prize = chest;
+					this.Send((ushort)CmdWorldBoss.CmdWorldBoss_BottomPrizeUpdateNtf, update);
+				}
+				return;
+			}
+			Console.WriteLine(this.tag + "    (not in an instance, no world boss alive here)");
+		}
+
+		/// <summary>The chest of a world boss the role fought, taken once a day: its item given.</summary>
+		[Answers((int)CmdWorldBoss.CmdWorldBoss_GetBottomPrizeReq)]
+		private void TakeWorldBossChest(CmdWorldBossGetBottomPrizeReq req)
+		{
+			WorldBossBottomPrize chest;
+			if (!this.State.BossPrizes.TryGetValue(req.infoId, out chest) || chest.bottomPrizeId == 0 || chest.lastGainPrizeTime / 86400 == World.Now() / 86400
+				|| !this.GiveItem(chest.bottomPrizeId, 1))
+			{
+				Console.WriteLine(this.tag + "    (no chest to take)");
+				return;
+			}
+			chest.lastGainPrizeTime = World.Now();
+			CmdWorldBossGetBottomPrizeRes res = new CmdWorldBossGetBottomPrizeRes();
+			res.infoId = req.infoId;
+			WorldBossItemInfo item = new WorldBossItemInfo();
+			item.infoId = chest.bottomPrizeId;
+			item.count = 1;
+			res.prizeItems.Add(item);
+			this.Send((ushort)CmdWorldBoss.CmdWorldBoss_GetBottomPrizeRes, res);
+			CmdWorldBossBottomPrizeUpdateNtf update = new CmdWorldBossBottomPrizeUpdateNtf();
+			update.prize = chest;
+			this.Send((ushort)CmdWorldBoss.CmdWorldBoss_BottomPrizeUpdateNtf, update);
+		}
+	}
+}
