@@ -36,5 +36,14 @@ namespace GameServer
 		public bool LottoFreeUsed;
 		public uint LottoDraws;
 		public readonly List<TurntableDrawHistroyData> LottoWon = new List<TurntableDrawHistroyData>();
+
+		/// <summary>The VIP gifts bought (bit n: VIP n's).</summary>
+		public ulong VipGifts;
+
+		/// <summary>The online gifts taken today and the time of the last, the seconds online before this login, and its time.</summary>
+		public uint OnlineGifts;
+		public uint OnlineGiftTime;
+		public uint OnlineStored;
+		public uint OnlineSince;
 	}
 }

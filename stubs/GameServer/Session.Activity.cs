@@ -657,5 +657,102 @@ namespace GameServer
 			res.LastResetTime = World.Now();
 			this.Send(8004, res);
 		}
+	
+		/// <summary>Every role's VIP level: nothing is ever paid here.</summary>
+		private const uint VipLevel = 0;
+
+		/// <summary>The role's VIP: its level, its recharge (none) and the VIP gifts it bought (a bit a level).</summary>
+		[AtWorldEntry]
+		private void SendVipData()
+		{
+			CmdVipDataNtf ntf = new CmdVipDataNtf();
+			ntf.vipLevel = VipLevel;
+			ntf.vipExp = 0;
+			ntf.vipGiftFlag = this.State.VipGifts;
+			this.Send((ushort)Net.ProtoDef.VipDataNtf, ntf);
+		}
+
+		/// <summary>
+		/// A VIP level's gift bought: the role must have that VIP level and not have bought it;
+		/// its price (VipPrivilegeInfo) is taken and its items given. Else the VIP errors (6402 the level, 6403 bought).
+		/// </summary>
+		[Answers(6403)]
+		private void BuyVipGift(CmdVipBuyGiftReq req)
+		{
+			VipPrivilegeInfo info;
+			ulong bit = 1UL << (int)Math.Min(req.vipLevel, 63u);
+			int refused = 0;
+			if (!this.world.Table<VipPrivilegeInfo>().TryGetValue((int)req.vipLevel, out info) || req.vipLevel > VipLevel)
+			{
+				refused = 6402;
+			}
+			else if ((this.State.VipGifts & bit) != 0)
+			{
+				refused = 6403;
+			}
+			else if (!this.ChangeMoney(info.buyGiftMoneyType, -info.giftrealBuyPrice))
+			{
+				refused = (int)ErrorActivity.ErrorActivity_NotHasItem;
+			}
+			if (refused != 0)
+			{
+				ErrorMsg error = new ErrorMsg();
+				error.err = refused;
+				this.Send((ushort)Net.ProtoDef.ErrorReq, error);
+				return;
+			}
+			this.State.VipGifts |= bit;
+			foreach (string gift in (info.buyGift ?? "").Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				string[] pair = gift.Split('#');
+				this.GiveItem(int.Parse(pair[0]), uint.Parse(pair[1]));
+			}
+			CmdVipBuyGiftRes res = new CmdVipBuyGiftRes();
+			res.vipGiftFlag = this.State.VipGifts;
+			this.Send((ushort)Net.ProtoDef.Vip_BuyGiftRes, res);
+		}
+	
+		/// <summary>The welfare's online gifts: the gifts taken today and the seconds online before this login, at world entry.</summary>
+		[AtWorldEntry]
+		private void SendOnlineGifts()
+		{
+			this.State.OnlineSince = World.Now();
+			CmdOnlineRewardDataNtf ntf = new CmdOnlineRewardDataNtf();
+			ntf.openTime = this.Role.roleCreateTime;
+			ntf.receivedTime = this.State.OnlineGiftTime;
+			ntf.receivedTimes = this.State.OnlineGifts;
+			ntf.storedOnlineTime = this.State.OnlineStored;
+			ntf.lastEndStoreTime = World.Now();
+			this.Send((ushort)Net.ProtoDef.ActiveDaily7_DataNtf, ntf);
+		}
+
+		/// <summary>
+		/// An online gift taken: the next one (OnlineRewardInfo), once the role has been online its time, puts its items in
+		/// the bag. Too early or another one: the counts as they are.
+		/// </summary>
+		[Answers(6202)]
+		private void TakeOnlineGift(CmdOnlineRewardGetReq req)
+		{
+			RoleState state = this.State;
+			OnlineRewardInfo info;
+			uint online = state.OnlineStored + World.Now() - state.OnlineSince;
+			if (req.infoId == state.OnlineGifts + 1 && this.world.Table<OnlineRewardInfo>().TryGetValue(req.infoId, out info) && online >= info.totalTime)
+			{
+				foreach (string gift in info.list.Split('|'))
+				{
+					string[] pair = gift.Split('#');
+					this.GiveItem(int.Parse(pair[0]), uint.Parse(pair[1]));
+				}
+				state.OnlineGifts++;
+				state.OnlineGiftTime = World.Now();
+			}
+			CmdOnlineRewardGetRes res = new CmdOnlineRewardGetRes();
+			res.infoId = (int)state.OnlineGifts;
+			res.receivedTime = state.OnlineGiftTime;
+			res.receivedTimes = state.OnlineGifts;
+			res.storedOnlineTime = state.OnlineStored;
+			res.lastEndStoreTime = state.OnlineSince;
+			this.Send((ushort)Net.ProtoDef.ActiveDaily7_GetRes, res);
+		}
 	}
 }
