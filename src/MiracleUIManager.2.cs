@@ -814,6 +814,8 @@ public class MiracleUIManager : MonoBehaviour
                 m_UIDic.Remove(keys[i]);
             }
         }
+        // The countdown of the role creation's button (SetTimeUpdata) ends with the button.
+        CancelInvoke("UpdateTimer");
         isMainPanel = IsMainPane();
         keys.Clear();
     }
