@@ -38,13 +38,8 @@ namespace Program.Tests
 		// Types the GM command into the chat, sends it and waits until the stand-in has printed the line; what it printed.
 		static string Gm(Game game, string command, string line)
 		{
-			game.Do("click UIRoot/PanelRoot/GameUI/lbottom/ChatBtn");
-			game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
 			int from = game.Server.Output.Length;
-			game.Do("type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command);
-			game.Do("click " + Chat + "MsgPanel/Input/Option/Btn_Send");
-			game.Server.WaitFor(o => o.IndexOf(line, from, StringComparison.Ordinal) >= 0);
-			game.Do("click " + Chat + "BackGround/UI_HideBtn");
+			game.Gm(command, line);
 			return game.Server.Output.Substring(from);
 		}
 
