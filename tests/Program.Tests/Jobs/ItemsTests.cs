@@ -169,8 +169,8 @@ namespace Program.Tests
 			this.Gm("additem 100601 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
 			this.game.Do("wait 0.6");
 			this.Click(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_9_Collect", null, "-> 8202 CmdGodEquipStatusRes {statusList=[{id=101", "-> 8204 CmdGodEquipDataRes");
-			string screen = this.game.Screen(Collection + "left/Label_EquipTitle \"Collection 1: Swordman\"");
-			Assert.Contains(Collection + "Right/CollectProperty/Property/Grid/Property1/Label01 \"1 pieces: Max HP +100\"", screen);
+			string screen = this.game.Screen(Collection + "Right/CollectProperty/Property/Grid/Property1/Label01 \"1 pieces: Max HP +100\"");
+			Assert.Contains(Collection + "left/Label_EquipTitle \"Collection 1: Swordman\"", screen);
 			Assert.Contains(Collection + "left/equipment/SelectCollection/CollectionList/Grid/item0/Career1/Num \"0/30\"", screen);
 
 			// The helm's place lists the helm; OK before one is chosen shows a tip and sends nothing.
