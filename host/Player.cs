@@ -74,12 +74,12 @@ namespace Host
 			load.SetActive(false);
 			loading.SetActive(true);
 
-			// The UI root: its camera, the logo, the UI pool and the panels' parent.
+			// The UI root: its camera (orthographic, as NGUI's is), the logo, the UI pool and the panels' parent.
 			GameObject root = new GameObject("UIRoot");
 			root.tag = "Root";
 			root.layer = LayerMask.NameToLayer("UI");
 			GameObject uiCamera = Child(root, "Camera");
-			uiCamera.AddComponent<Camera>();
+			uiCamera.AddComponent<Camera>().orthographic = true;
 			uiCamera.AddComponent<UICamera>();
 			Child(root, "Logo").AddComponent<UITexture>();
 			Child(root, "PoolManagerUI");

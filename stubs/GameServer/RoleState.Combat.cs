@@ -14,5 +14,15 @@ namespace GameServer
 
 		// The monsters placed on the role's map, by id, with their HP now.
 		public readonly Dictionary<uint, MapMonster> Monsters = new Dictionary<uint, MapMonster>();
+
+		// The loot lying on the role's map, by id; the last loot and buff ids given.
+		public readonly Dictionary<uint, MapItem> Loot = new Dictionary<uint, MapItem>();
+		public uint LastLoot;
+		public ulong LastBuff;
+
+		// The attack mode (AttackType: 0 peace); the revivals so far, the free ones used today.
+		public uint PkType;
+		public uint Relives;
+		public uint FreeRelivesUsed;
 	}
 }

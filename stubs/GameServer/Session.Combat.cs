@@ -122,7 +122,8 @@ namespace GameServer
 		/// <summary>
 		/// A skill cast at targets: each monster of the role's map among them loses a quarter of its max HP to a skill
 		/// (a SkillInfo row of skillType 1), an eighth to a base attack; the notice carries the damage and the HP left.
-		/// A monster left without HP dies: it leaves the map.
+		/// The caster among the targets of a skill marked isPlus 1 gets the buff of the skill's id (BuffInfo) for
+		/// BuffTime ms. A monster left without HP dies: it leaves the map and drops its loot (LootItemId) where it stood.
 		/// </summary>
 		[Answers((int)CmdSkill.CmdSkill_FightReq)]
 		private void Fight(CmdSkillFightReq req)
@@ -136,43 +137,216 @@ namespace GameServer
 			ntf.dirY = req.dirY;
 			ntf.atkerCurHp = (uint)this.State.Hp;
 			CmdMapRemoveObjNtf dead = new CmdMapRemoveObjNtf();
+			CmdMapAddObjNtf loot = new CmdMapAddObjNtf();
+			loot.newCreate = true;
+			DtoSkillTargetEffect buff = null;
 			lock (this.State)
 			{
 				foreach (DtoSkillTarget target in req.target)
 				{
 					MapMonster monster;
+					DtoSkillEffect hit = new DtoSkillEffect();
+					if (target.targetType == 1 && target.targetId == this.Role.roleId && skill != null && skill.isPlus == 1
+						&& this.world.Table<BuffInfo>().ContainsKey(skill.skillId))
+					{
+						hit.addBuffEffect = new DtoSkillAddBuffEffect();
+						hit.addBuffEffect.insId = ++this.State.LastBuff;
+						hit.addBuffEffect.buffId = (uint)skill.skillId;
+						hit.addBuffEffect.time = BuffTime;
+						buff = EffectOn(target, (uint)this.State.Hp, hit);
+						continue;
+					}
 					if (target.targetType != 2 || !this.State.Monsters.TryGetValue((uint)target.targetId, out monster))
 					{
 						continue;
 					}
 					uint damage = Math.Min(monster.currhp, (uint)Math.Ceiling(monster.maxHp / (skill != null && skill.skillType == 1 ? 4.0 : 8.0)));
 					monster.currhp -= damage;
-					DtoSkillTargetEffect effect = new DtoSkillTargetEffect();
-					effect.target = new DtoSkillTarget();
-					effect.target.targetType = 2;
-					effect.target.targetId = target.targetId;
-					effect.target.curPosX = target.curPosX;
-					effect.target.curPosY = target.curPosY;
-					effect.target.curHp = monster.currhp;
-					DtoSkillEffect hit = new DtoSkillEffect();
 					hit.phyDmgEffect = new DtoSkillPhyDmgEffect();
+					hit.phyDmgEffect.dmgType = (uint)SkillDmgType.SkillDmgType_Normal;
 					hit.phyDmgEffect.dmg = damage;
-					effect.effect.Add(hit);
-					ntf.targetEffect.Add(effect);
+					ntf.targetEffect.Add(EffectOn(target, monster.currhp, hit));
 					if (monster.currhp == 0)
 					{
 						this.State.Monsters.Remove(monster.monsterId);
 						MapMonsterHandle handle = new MapMonsterHandle();
 						handle.monsterId = monster.monsterId;
 						dead.monsterHandle.Add(handle);
+						MapItem item = new MapItem();
+						item.id = ++this.State.LastLoot;
+						item.confId = LootItemId;
+						item.num = 1;
+						item.posX = monster.posX;
+						item.posY = monster.posY;
+						item.ownerId = this.Role.roleId;
+						this.State.Loot.Add(item.id, item);
+						loot.item.Add(item);
 					}
 				}
+			}
+			if (buff != null)
+			{
+				// After the struck monsters: the client shows the first target's damage on every struck monster.
+				ntf.targetEffect.Add(buff);
 			}
 			this.Send((ushort)CmdSkill.CmdSkill_FightNtf, ntf);
 			if (dead.monsterHandle.Count > 0)
 			{
 				this.Send((ushort)CmdMap.CmdMap_RemoveObjNtf, dead);
+				this.Send((ushort)CmdMap.CmdMap_AddObjNtf, loot);
 			}
+		}
+
+		// How long a skill's buff lasts (ms); the item a dead monster leaves (ItemInfo row).
+		private const uint BuffTime = 30000;
+		private const uint LootItemId = 18001;
+
+		private static DtoSkillTargetEffect EffectOn(DtoSkillTarget target, uint hpLeft, DtoSkillEffect effect)
+		{
+			DtoSkillTargetEffect on = new DtoSkillTargetEffect();
+			on.target = new DtoSkillTarget();
+			on.target.targetType = target.targetType;
+			on.target.targetId = target.targetId;
+			on.target.curPosX = target.curPosX;
+			on.target.curPosY = target.curPosY;
+			on.target.curHp = hpLeft;
+			on.effect.Add(effect);
+			return on;
+		}
+
+		/// <summary>
+		/// The role picks up loot lying on its map: each piece goes into its bag (when the bag has room) and leaves the map;
+		/// ids no longer on the map come back as gone.
+		/// </summary>
+		[Answers((int)CmdLoot.CmdLoot_PickItemReq)]
+		private void PickLoot(CmdLootPickItemReq req)
+		{
+			CmdLootPickItemRes res = new CmdLootPickItemRes();
+			CmdMapRemoveObjNtf taken = new CmdMapRemoveObjNtf();
+			foreach (uint id in req.id)
+			{
+				MapItem item;
+				lock (this.State)
+				{
+					if (!this.State.Loot.TryGetValue(id, out item))
+					{
+						res.nullIDs.Add(id);
+						continue;
+					}
+				}
+				if (this.GiveItem((int)item.confId, item.num))
+				{
+					lock (this.State)
+					{
+						this.State.Loot.Remove(id);
+					}
+					res.id.Add(id);
+					taken.item.Add(id);
+				}
+			}
+			this.Send((ushort)CmdLoot.CmdLoot_PickItemRes, res);
+			if (taken.item.Count > 0)
+			{
+				this.Send((ushort)CmdMap.CmdMap_RemoveObjNtf, taken);
+			}
+		}
+
+		/// <summary>At world entry: the role's attack mode and its free revivals.</summary>
+		[AtWorldEntry]
+		private void PkAndRelive()
+		{
+			CmdPKInfoNtf pk = new CmdPKInfoNtf();
+			pk.pkType = this.State.PkType;
+			this.Send((ushort)CmdPK.CmdPK_InfoNtf, pk);
+			this.SendReliveData();
+		}
+
+		private void SendReliveData()
+		{
+			CmdReliveDataNtf data = new CmdReliveDataNtf();
+			data.reliveTimes = this.State.Relives;
+			data.freeReliveTimes = this.State.FreeRelivesUsed;
+			data.freeReliveTime = World.Now();
+			this.Send((ushort)CmdRelive.CmdRelive_DataNtf, data);
+		}
+
+		/// <summary>The role's attack mode (AttackType) changes; every role in the world sees it.</summary>
+		[Answers((int)CmdPK.CmdPK_ChangePKTypeReq)]
+		private void ChangePkType(CmdPKChangePKTypeReq req)
+		{
+			this.State.PkType = req.type;
+			this.Send((ushort)CmdPK.CmdPK_ChangePKTypeRes, new CmdPKChangePKTypeRes());
+			CmdPKPKTypeNtf ntf = new CmdPKPKTypeNtf();
+			ntf.roleId = this.Role.roleId;
+			ntf.type = req.type;
+			foreach (Session s in this.world.InWorld())
+			{
+				s.Send((ushort)CmdPK.CmdPK_PKTypeNtf, ntf);
+			}
+		}
+
+		/// <summary>
+		/// A monster strikes the role with its first skill (MonsterInfo.commonSkill1) for the damage; a role left without HP
+		/// dies (every role in the world is told).
+		/// </summary>
+		public void StruckBy(MapMonster monster, uint damage)
+		{
+			CmdSkillFightNtf ntf = new CmdSkillFightNtf();
+			MonsterInfo info;
+			this.world.Table<MonsterInfo>().TryGetValue((int)monster.confId, out info);
+			ntf.monsterId = monster.monsterId;
+			ntf.skillId = info != null ? (uint)info.commonSkill1 : 0;
+			ntf.atkerCurHp = monster.currhp;
+			DtoSkillTarget role = new DtoSkillTarget();
+			role.targetType = 1;
+			role.targetId = this.Role.roleId;
+			role.curPosX = this.State.PosX;
+			role.curPosY = this.State.PosY;
+			DtoSkillEffect hit = new DtoSkillEffect();
+			hit.phyDmgEffect = new DtoSkillPhyDmgEffect();
+			hit.phyDmgEffect.dmgType = (uint)SkillDmgType.SkillDmgType_Normal;
+			lock (this.State)
+			{
+				hit.phyDmgEffect.dmg = (uint)Math.Min(damage, (uint)this.State.Hp);
+				this.State.Hp -= (int)hit.phyDmgEffect.dmg;
+			}
+			ntf.targetEffect.Add(EffectOn(role, (uint)this.State.Hp, hit));
+			this.Send((ushort)CmdSkill.CmdSkill_FightNtf, ntf);
+			if (this.State.Hp == 0)
+			{
+				CmdReliveDeadNtf deadNtf = new CmdReliveDeadNtf();
+				deadNtf.roleId = (uint)this.Role.roleId;
+				foreach (Session s in this.world.InWorld())
+				{
+					s.Send((ushort)CmdRelive.CmdRelive_DeadNtf, deadNtf);
+				}
+			}
+		}
+
+		/// <summary>
+		/// A dead role comes back with full HP (the death panel's revive button asks for a free revival while the role's VIP
+		/// row leaves it some: one more is used); every role in the world sees it.
+		/// </summary>
+		[Answers((int)CmdRelive.CmdRelive_ReliveReq)]
+		private void Relive(CmdReliveReq req)
+		{
+			if (this.State.Hp > 0)
+			{
+				return;
+			}
+			if (req.reliveType == (uint)ReliveType.FreeRelive)
+			{
+				this.State.FreeRelivesUsed++;
+			}
+			this.State.Relives++;
+			this.State.Hp = this.State.MaxHp;
+			CmdReliveRes res = new CmdReliveRes();
+			res.roleId = this.Role.roleId;
+			foreach (Session s in this.world.InWorld())
+			{
+				s.Send((ushort)CmdRelive.CmdRelive_ReliveRes, res);
+			}
+			this.SendReliveData();
 		}
 	}
 }

@@ -33,5 +33,38 @@ namespace GameServer
 				s.Send((ushort)CmdMap.CmdMap_RemoveObjNtf, removed);
 			}
 		}
+	
+		/// <summary>
+		/// "strike &lt;damage&gt;": on the map of every role in the world, the first monster still standing strikes the role
+		/// for that much HP.
+		/// </summary>
+		[Typed("strike")]
+		private void Strike(string param)
+		{
+			uint damage;
+			if (!uint.TryParse(param, out damage))
+			{
+				Console.WriteLine("[console] strike <damage>");
+				return;
+			}
+			foreach (Session s in this.InWorld())
+			{
+				MapMonster first = null;
+				lock (s.State)
+				{
+					foreach (MapMonster m in s.State.Monsters.Values)
+					{
+						if (first == null || m.monsterId < first.monsterId)
+						{
+							first = m;
+						}
+					}
+				}
+				if (first != null && s.State.Hp > 0)
+				{
+					s.StruckBy(first, damage);
+				}
+			}
+		}
 	}
 }
