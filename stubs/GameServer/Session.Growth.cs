@@ -636,5 +636,33 @@ namespace GameServer
 			res.passiveSkill = this.PassiveSkillOf(req.passiveSkillId, steps[1].level);
 			this.Send((ushort)CmdPassiveSkill.CmdPassiveSkill_LevelUpRes, res);
 		}
+	
+		/// <summary>
+		/// A base class changed into its advanced class (the first its OccupationInfo row names as a transfer), when the role
+		/// has the level, the finished task and the gold coins (paid) the advanced class's row asks; every role in the world
+		/// is told; the owner first gets its worn equipment under the new class (the client builds the new class's model from it).
+		/// </summary>
+		[Answers((int)CmdAttr.CmdAttr_ChangeOccupationReq)]
+		private void ChangeOccupation(CmdAttrChangeOccupationReq req)
+		{
+			Dictionary<int, OccupationInfo> classes = this.world.Table<OccupationInfo>();
+			OccupationInfo now, target;
+			if (!classes.TryGetValue((int)this.Role.occupation, out now) || now.baseOcc != 1 || Array.IndexOf(now.transfer, req.occupation) < 0
+				|| !classes.TryGetValue(req.occupation, out target) || this.Role.level < target.needLevel
+				|| (target.needTask != 0 && !this.State.FinishedTasks.Contains(target.needTask)) || !this.ChangeMoney(3, -target.needGold))
+			{
+				Console.WriteLine(this.tag + "    (no change into class " + req.occupation + ")");
+				return;
+			}
+			this.Role.occupation = (uint)req.occupation;
+			this.Send((ushort)CmdItem.CmdItem_BodyList, this.BodyList());
+			CmdAttrChangeOccupationNtf ntf = new CmdAttrChangeOccupationNtf();
+			ntf.roleId = this.Role.roleId;
+			ntf.occupation = req.occupation;
+			foreach (Session session in this.world.InWorld())
+			{
+				session.Send((ushort)CmdAttr.CmdAttr_ChangeOccupationNtf, ntf);
+			}
+		}
 	}
 }

@@ -64,6 +64,7 @@ namespace GameServer
 			role.name = name;
 			role.occupation = occupation;
 			role.level = 1;
+			role.grade = 1;
 			role.roleCreateTime = Now();
 			role.lastOnline = role.roleCreateTime;
 			lock (this.gate)

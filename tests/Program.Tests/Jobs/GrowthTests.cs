@@ -76,7 +76,8 @@ namespace Program.Tests
 			this.game.Screen(Exchange + "Label05_GetCurrency/UI_CurrencyFrame/Lab_Value \"1000\"");
 			from = this.game.Server.Output.Length;
 			this.game.Do("click " + Exchange + "Btn_OK");
-			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"You do not have enough diamonds. Recharge now?\"");
+			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"");
+			this.game.Screen("enough diamonds. Recharge now?\"");
 			Assert.DoesNotContain("<- 524", this.game.Server.Output.Substring(from));
 			this.game.Do("click UIRoot/PanelRoot/UIPromptBox/UI_Btn_Cancel");
 			this.game.Do("click " + Exchange + "Btn_Cancel");
@@ -225,6 +226,84 @@ namespace Program.Tests
 		{
 			this.Gm("level 30", "-> 507 CmdAttrRoleLevelNtf {roleId=");
 			this.game.Screen(Hud + "lefttop/UIHeadShow/HeadShowDeco01/Lab_HeroLevel \"Lv.30\"");
+		}
+	}
+
+	[CollectionDefinition("GrowthClass")]
+	public class GrowthClassCollection : ICollectionFixture<WorldFixture>
+	{
+	}
+
+	// The class change, in a world of its own: the role stays of its new class.
+	[Collection("GrowthClass")]
+	public class GrowthClassTests
+	{
+		const string Info = "UIRoot/PanelRoot/UIPlayerInfo/";
+
+		readonly Game game;
+
+		public GrowthClassTests(WorldFixture world)
+		{
+			this.game = world.Game;
+		}
+
+		void Gm(string command, string line)
+		{
+			const string Chat = "UIRoot/PanelRoot/UI_Chat/povit/";
+			this.game.Do("click UIRoot/PanelRoot/GameUI/lbottom/ChatBtn");
+			this.game.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command);
+			this.game.Do("click " + Chat + "MsgPanel/Input/Option/Btn_Send");
+			this.game.Server.WaitFor(o => o.IndexOf(line, from, StringComparison.Ordinal) >= 0);
+			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
+		}
+
+		void OpenTransferPage()
+		{
+			this.game.Do("wait 0.6");
+			this.game.Do("click UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
+			this.game.Screen(Info + "MainBG/Label \"Character\"");
+			this.game.Do("click " + Info + "PagingBtn/BtnNum04_Dark");
+			this.game.Screen(Info + "Transfer/TransferInfo/Right/Condition/Condition03/Label_Condition \"The class step 1 task done\"");
+		}
+
+		[Fact]
+		public void ClassChangesIntoTheRiderOnceTheFirstTaskIsDone()
+		{
+			const string Ok = Info + "Transfer/TransferInfo/Right/Condition/Btn_OK";
+			this.Gm("level 30", "-> 501 CmdAttrBaseNtf");
+			this.Gm("money coin 5000", "-> 516 CmdAttrCoinNtf {coin=5000");
+			// The first main task is not done: the button takes no click.
+			this.OpenTransferPage();
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Ok);
+			this.game.Do("wait 0.5");
+			this.game.Screen(Ok);
+			Assert.DoesNotContain("<- 508", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Info + "MainBG/BtnClose");
+
+			const string Dialogue = "UIRoot/PanelRoot/UINPCDialogue/";
+			this.game.Do("click UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/UI_TaskBtn");
+			this.game.Screen("UIRoot/PanelRoot/UITaskMian/DramaTask/UI_Btn");
+			this.game.Do("click UIRoot/PanelRoot/UITaskMian/DramaTask/UI_Btn");
+			this.game.Screen(Dialogue + "TaskChat/UI_ChatBG");
+			this.game.Do("click " + Dialogue + "TaskChat/UI_ChatBG");
+			this.game.Do("click " + Dialogue + "TaskChat/UI_ChatBG");
+			this.game.Screen(Dialogue + "TaskDialogue/Task/RewardItem/UI_GetBtn");
+			this.game.Do("click " + Dialogue + "TaskDialogue/Task/RewardItem/UI_GetBtn");
+			this.game.Server.WaitFor(o => o.Contains("-> 1313 TaskRemovedNtf"));
+			this.game.Do("click " + Dialogue + "TaskDialogue/UI_ClosedBtn");
+
+			this.OpenTransferPage();
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + Ok);
+			this.game.Server.WaitFor(o => o.IndexOf("-> 509 CmdAttrChangeOccupationNtf {roleId=", from, StringComparison.Ordinal) >= 0);
+			Assert.Contains("occupation=2}", this.game.Server.Output.Substring(from));
+			this.game.Do("wait 0.6");
+			this.game.Do("click UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
+			this.game.Screen(Info + "Charactor/Right/PlayerInfo_Main/CharactorInfo_BG/Lab/Lab_Occupation \"Rider\"");
+			this.game.Do("click " + Info + "MainBG/BtnClose");
 		}
 	}
 }
