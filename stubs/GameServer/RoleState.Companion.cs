@@ -11,5 +11,9 @@ namespace GameServer
 		/// <summary>The role's wings (WingInfo id) and their levels; none until the first world entry gives the
 		/// first wing of the role's class.</summary>
 		public readonly System.Collections.Generic.Dictionary<int, uint> Wings = new System.Collections.Generic.Dictionary<int, uint>();
+
+		/// <summary>The god wing's level (0: not raised yet) and the value gained toward the next.</summary>
+		public uint GodWingLevel;
+		public uint GodWingValue;
 	}
 }

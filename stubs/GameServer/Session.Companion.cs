@@ -119,6 +119,40 @@ namespace GameServer
 			this.Send((ushort)Net.ProtoDef.WingEnhanceRes, res);
 		}
 
+		/// <summary>The god wing's level and the value gained toward the next.</summary>
+		[AtWorldEntry]
+		private void GodWingList()
+		{
+			CmdGodWingListNtf ntf = new CmdGodWingListNtf();
+			ntf.level = this.State.GodWingLevel;
+			ntf.enhancevalue = this.State.GodWingValue;
+			this.Send((ushort)Net.ProtoDef.GodWingListNtf, ntf);
+		}
+
+		/// <summary>
+		/// The god wing raised: the next level's GodWingInfo items are taken from the bag and its EnhanceValue added; a
+		/// full MaxEnhanceValue reaches that level. Without the items, or past the last row, it stays as it is.
+		/// </summary>
+		[Answers((int)CmdWing.CmdGodWing_EnhanceReq)]
+		private void GodWingEnhance(CmdGodWingEnhanceReq req)
+		{
+			GodWingInfo next;
+			if (this.world.Table<GodWingInfo>().TryGetValue((int)this.State.GodWingLevel + 1, out next)
+				&& this.TakeMaterials(new string[] { next.itemid + "#" + next.itemnum, next.itemid2 + "#" + next.itemnum2, next.itemid3 + "#" + next.itemnum3 }))
+			{
+				this.State.GodWingValue += (uint)next.EnhanceValue;
+				if (this.State.GodWingValue >= next.MaxEnhanceValue)
+				{
+					this.State.GodWingLevel++;
+					this.State.GodWingValue = 0;
+				}
+			}
+			CmdGodWingEnhanceRes res = new CmdGodWingEnhanceRes();
+			res.level = this.State.GodWingLevel;
+			res.enhancevalue = this.State.GodWingValue;
+			this.Send((ushort)Net.ProtoDef.GodWingEnhanceRes, res);
+		}
+
 		/// <summary>Takes the materials (itemId#count each) from the bag: all of them, or none when one falls short.</summary>
 		private bool TakeMaterials(string[] materials)
 		{

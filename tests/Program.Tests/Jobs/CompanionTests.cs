@@ -27,8 +27,9 @@ namespace Program.Tests
 		string ClickAndWaitServer(string path, params string[] lines) => this.game.ClickAndWaitServer(path, lines);
 
 		[Fact]
-		public void HallowShowsItsLevelAndAttributes()
+		public void HallowIsFedWithItsItems()
 		{
+			this.game.Gm("additem 2085 5", "infoId=2085, count=5");
 			this.ClickAndWaitServer(Functions + "Btn_6_Hallow", "<- 7401 CmdHolyVesselDataReq", "-> 7402 CmdHolyVesselDataRes {level=1");
 			const string hallow = Panels + "UIHallow/HallowStrengthen/";
 			string screen = this.game.Screen(hallow + "Left/TextureBG/Label_Lv \"1\"");
@@ -36,6 +37,19 @@ namespace Program.Tests
 			Assert.Contains(hallow + "Left/TextureBG/TopDeco01/Num_Score \"120\"", screen);
 			Assert.Contains(hallow + "Right/Lab/1 \"Max HP\"", screen);
 			Assert.Contains(hallow + "Right/Lab/1/AddObj/Label \"250\"", screen);
+			// The first item fed, all five: 50 experience.
+			this.game.Do("click " + hallow + "Right/Exp/UIItem01");
+			const string use = Panels + "UIItemInfo/UseItem/";
+			this.game.Screen(use + "Label_ItemName \"Hallow Shard\"");
+			this.game.Do("click " + use + "Quantity/UI_QuantityFrame/UI_Max");
+			this.ClickAndWaitServer(use + "Grid/Btn_Use", "<- 7403 CmdHolyVesselSwallowReq {swallows=[{itemId=2085, count=5}]}", "-> 7404 CmdHolyVesselSwallowRes {level=1, exp=50}");
+			this.game.Screen(hallow + "Left/TextureBG/Label_Progress \"50/100\"");
+			// None of the second in the bag: its tip with where it comes from, and nothing sent.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + hallow + "Right/Exp/UIItem02");
+			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Hallow Crystal\"");
+			Assert.DoesNotContain("<- 7403", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
 			this.game.Do("click " + Panels + "UIHallow/Mall_MainBG/BtnClose");
 			Assert.DoesNotContain(Panels + "UIHallow/", this.game.Screen(Functions + "Btn_6_Hallow"));
 		}
