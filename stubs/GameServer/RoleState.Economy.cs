@@ -18,6 +18,9 @@ namespace GameServer
 		/// <summary>The role's sales on the player market.</summary>
 		public readonly List<MarketTradeRecord> MarketRecords = new List<MarketTradeRecord>();
 
+		/// <summary>The auction house's page the role watches (null when it is not in it).</summary>
+		public CmdAuctionWatchAuctionListReq AuctionWatch;
+
 		/// <summary>The roles this role worshipped on the leaderboards today, and the day (server time) they count for.</summary>
 		public readonly List<ulong> WorshipTargets = new List<ulong>();
 		public uint WorshipDay;

@@ -324,25 +324,16 @@ namespace GameServer
 			record.itemInfoId = (uint)entry.item.infoId;
 			record.count = req.count;
 			record.ticket = paid;
-			RoleState seller = this.world.StateOf(this.world.AllRoles().Find((r) => r.roleId == entry.ownerId));
-			Session online = this.world.InWorld().Find((s) => s.Role.roleId == entry.ownerId);
+			RoleState seller = this.world.StateOf(this.world.RoleById(entry.ownerId));
+			Session online = this.world.SessionOf(entry.ownerId);
 			lock (seller)
 			{
 				seller.MarketRecords.Add(record);
 			}
+			this.world.Pay(entry.ownerId, 1, paid);
 			if (online != null)
 			{
-				online.ChangeMoney(1, paid);
 				online.MarketRoleData();
-			}
-			else
-			{
-				lock (seller)
-				{
-					ulong had;
-					seller.Money.TryGetValue(1, out had);
-					seller.Money[1] = had + paid;
-				}
 			}
 			CmdMarketBuyRes res = new CmdMarketBuyRes();
 			res.entry = entry;
@@ -359,6 +350,97 @@ namespace GameServer
 				res.saleRecord.AddRange(this.State.MarketRecords);
 			}
 			this.Send((ushort)CmdMarket.CmdMarket_SaleRecordRes, res);
+		}
+
+		/// <summary>
+		/// The lots of the guild's auction from the activity (AuctionActiveType actId); the role watches the auction house
+		/// (hears its changes) until it leaves it.
+		/// </summary>
+		[Answers((int)CmdAuction.CmdAuction_WatchAuctionListReq)]
+		public void AuctionList(CmdAuctionWatchAuctionListReq req)
+		{
+			this.State.AuctionWatch = req;
+			CmdAuctionWatchAuctionListRes res = new CmdAuctionWatchAuctionListRes();
+			res.auctionClass = req.auctionClass;
+			res.actId = req.actId;
+			lock (this.world)
+			{
+				res.auctions.AddRange(this.world.Lots.FindAll((l) => l.guildUid == this.State.GuildUid && l.guildUid != 0 && l.actId == req.actId));
+			}
+			this.Send((ushort)CmdAuction.CmdAuction_WatchAuctionListRes, res);
+		}
+
+		/// <summary>The role leaves the auction house: nothing to answer.</summary>
+		[Answers((int)CmdAuction.CmdAuction_EndAuctionListWatchReq)]
+		private void AuctionWatchEnd(CmdAuctionEndAuctionListWatchReq req)
+		{
+			this.State.AuctionWatch = null;
+		}
+
+		/// <summary>
+		/// A bid on a lot of the role's guild, at least one step (competeAddPrice ten-thousandths of the price) over the
+		/// price: the bid is held in crystal and the last bidder gets back its own.
+		/// </summary>
+		[Answers((int)CmdAuction.CmdAuction_CompeteReq)]
+		private void AuctionBid(CmdAuctionCompeteReq req)
+		{
+			lock (this.world)
+			{
+				AuctionEntry lot = this.world.Lots.Find((l) => l.id == req.id && l.guildUid == this.State.GuildUid);
+				if (lot == null || req.secretPrice < lot.competePrice + World.BidStep(lot) || !this.ChangeMoney(2, -req.secretPrice))
+				{
+					return;
+				}
+				this.world.Bid(lot, this.Role, (int)req.secretPrice);
+				CmdAuctionCompeteRes res = new CmdAuctionCompeteRes();
+				res.id = lot.id;
+				res.auctionClass = req.auctionClass;
+				res.moneyType = (uint)lot.moneyType;
+				res.competePrice = (uint)lot.competePrice;
+				res.competeRoleId = lot.competeRoleId;
+				res.competeRoleName = lot.competeRoleName;
+				this.Send((ushort)CmdAuction.CmdAuction_CompeteRes, res);
+			}
+		}
+
+		/// <summary>A lot of the role's guild bought at its fixed price in diamonds: it ends at once, won by the role.</summary>
+		[Answers((int)CmdAuction.CmdAuction_FixedReq)]
+		private void AuctionFixed(CmdAuctionFixedReq req)
+		{
+			lock (this.world)
+			{
+				AuctionEntry lot = this.world.Lots.Find((l) => l.id == req.id && l.guildUid == this.State.GuildUid);
+				if (lot == null || !this.ChangeMoney(1, -lot.fixedPrice))
+				{
+					return;
+				}
+				this.world.Pay(lot.competeRoleId, 2, (ulong)lot.competePrice);
+				lot.competeRoleId = this.Role.roleId;
+				lot.competeRoleName = this.Role.name;
+				CmdAuctionFixedRes res = new CmdAuctionFixedRes();
+				res.id = (uint)lot.id;
+				this.Send((ushort)CmdAuction.CmdAuction_FixedRes, res);
+				this.world.EndLot(lot, 0, (uint)lot.fixedPrice);
+			}
+		}
+
+		/// <summary>The guild's ended lots: what each went for and how it was paid.</summary>
+		[Answers((int)CmdAuction.CmdAuction_TradeLogReq)]
+		private void AuctionLog(CmdAuctionTradeLogReq req)
+		{
+			CmdAuctionTradeLogRes res = new CmdAuctionTradeLogRes();
+			res.auctionClass = req.auctionClass;
+			res.page = 1;
+			res.maxPage = 1;
+			lock (this.world)
+			{
+				List<AuctionTradeLog> logs;
+				if (this.world.AuctionLogs.TryGetValue(this.State.GuildUid, out logs))
+				{
+					res.logs.AddRange(logs);
+				}
+			}
+			this.Send((ushort)CmdAuction.CmdAuction_TradeLogRes, res);
 		}
 
 		/// <summary>

@@ -1,5 +1,6 @@
-// Stand-in of the game's world and game servers: the player market's listings; the match queues and the PvP instances,
-// whose matches and ends a real server starts; here they are lines typed into its standard input.
+// Stand-in of the game's world and game servers: the player market's listings; the guild auction house's lots, the match
+// queues and the PvP instances, whose lots, outbids, matches and ends a real server starts; here they are lines typed into
+// its standard input.
 using System;
 using System.Collections.Generic;
 using Proto;
@@ -11,6 +12,183 @@ namespace GameServer
 		/// <summary>The player market's listings of every role (MarketEntry ownerId), and the last listing id given.</summary>
 		public readonly List<MarketEntry> Listings = new List<MarketEntry>();
 		public ulong LastListingId;
+
+		/// <summary>
+		/// The guild auction house's open lots (AuctionEntry guildUid: the guild whose auction holds it), the last lot id
+		/// given, and each guild's ended lots.
+		/// </summary>
+		public readonly List<AuctionEntry> Lots = new List<AuctionEntry>();
+		public ulong LastLotId;
+		public readonly Dictionary<ulong, List<AuctionTradeLog>> AuctionLogs = new Dictionary<ulong, List<AuctionTradeLog>>();
+
+		/// <summary>Adds the amount to the currency of the role, in the world or not (nothing for no role).</summary>
+		public void Pay(ulong roleId, int currency, ulong amount)
+		{
+			Session online = this.SessionOf(roleId);
+			RoleBase role = this.RoleById(roleId);
+			if (online != null)
+			{
+				online.ChangeMoney(currency, (long)amount);
+			}
+			else if (role != null)
+			{
+				RoleState state = this.StateOf(role);
+				lock (state)
+				{
+					ulong had;
+					state.Money.TryGetValue(currency, out had);
+					state.Money[currency] = had + amount;
+				}
+			}
+		}
+
+		/// <summary>The least a bid must add to the lot's price: competeAddPrice ten-thousandths of it, rounded up.</summary>
+		public static int BidStep(AuctionEntry lot)
+		{
+			return (int)Math.Ceiling(lot.competeAddPrice / 10000.0 * lot.competePrice);
+		}
+
+		/// <summary>The links of the guild's members in the world.</summary>
+		private List<Session> InGuild(ulong guildUid)
+		{
+			return this.InWorld().FindAll((s) => s.State.GuildUid == guildUid);
+		}
+
+		/// <summary>
+		/// The role's bid (paid already) leads the lot: the last bidder gets its crystal back, the guild's members in the
+		/// world hear the new price and the bidder has the lot among its own.
+		/// </summary>
+		public void Bid(AuctionEntry lot, RoleBase bidder, int price)
+		{
+			this.Pay(lot.competeRoleId, 2, (ulong)lot.competePrice);
+			lot.competePrice = price;
+			lot.competeRoleId = bidder.roleId;
+			lot.competeRoleName = bidder.name;
+			CmdAuctionUpdateCompeteNtf ntf = new CmdAuctionUpdateCompeteNtf();
+			ntf.id = lot.id;
+			ntf.competePrice = price;
+			ntf.competeRoleId = bidder.roleId;
+			ntf.competeRoleName = bidder.name;
+			this.InGuild(lot.guildUid).ForEach((s) => s.Send((ushort)CmdAuction.CmdAuction_UpdateCompeteNtf, ntf));
+			Session online = this.SessionOf(bidder.roleId);
+			if (online != null)
+			{
+				CmdAuctionMyAuctionUpdateNtf mine = new CmdAuctionMyAuctionUpdateNtf();
+				mine.auctions.Add(ProtoBuf.Serializer.DeepClone(lot));
+				mine.auctions[0].secretPrice = (uint)price;
+				online.Send((ushort)CmdAuction.CmdAuction_MyAuctionUpdateNtf, mine);
+			}
+		}
+
+		/// <summary>
+		/// The lot ends, paid in the way of tradeType (0 diamonds, 1 crystal): its winner gets its item, the guild's log the
+		/// sale (2 when no one bid); the guild's members lose it from the auction and their own lots, and those watching
+		/// the auction house get its page anew.
+		/// </summary>
+		public void EndLot(AuctionEntry lot, uint tradeType, uint price)
+		{
+			this.Lots.Remove(lot);
+			AuctionTradeLog log = new AuctionTradeLog();
+			log.actId = lot.actId;
+			log.itemInfoId = (uint)lot.smpItem.infoId;
+			log.count = lot.smpItem.count;
+			log.tradeTime = Now();
+			log.tradeType = lot.competeRoleId == 0 ? 2 : tradeType;
+			log.tradePrice = price;
+			if (!this.AuctionLogs.ContainsKey(lot.guildUid))
+			{
+				this.AuctionLogs[lot.guildUid] = new List<AuctionTradeLog>();
+			}
+			this.AuctionLogs[lot.guildUid].Add(log);
+			Session winner = this.SessionOf(lot.competeRoleId);
+			if (winner != null)
+			{
+				winner.GiveItem(lot.smpItem.infoId, lot.smpItem.count);
+			}
+			CmdAuctionAuctionDelNtf gone = new CmdAuctionAuctionDelNtf();
+			gone.delIds.Add(lot.id);
+			CmdAuctionMyAuctionDelNtf mine = new CmdAuctionMyAuctionDelNtf();
+			mine.delIds.Add(lot.id);
+			foreach (Session member in this.InGuild(lot.guildUid))
+			{
+				member.Send((ushort)CmdAuction.CmdAuction_AuctionDelNtf, gone);
+				member.Send((ushort)CmdAuction.CmdAuction_MyAuctionDelNtf, mine);
+				if (member.State.AuctionWatch != null)
+				{
+					member.AuctionList(member.State.AuctionWatch);
+				}
+			}
+		}
+
+		/// <summary>
+		/// "auction ITEM PRICE": a lot of one of the item opens in the auction of every guild, from its guild boss, at the
+		/// price in crystal (bids one tenth more each), or ten times that in diamonds at once, for an hour; the guilds'
+		/// members in the world see that the auction house has new lots.
+		/// </summary>
+		[Typed("auction")]
+		private void Auction(string rest)
+		{
+			string[] parts = rest.Split(' ');
+			int item;
+			int price;
+			if (parts.Length != 2 || !int.TryParse(parts[0], out item) || !int.TryParse(parts[1], out price) || price <= 0)
+			{
+				Console.WriteLine("[console] auction: an item id and a price are needed");
+				return;
+			}
+			lock (this)
+			{
+				foreach (Guild guild in this.Guilds())
+				{
+					AuctionEntry lot = new AuctionEntry();
+					lot.id = ++this.LastLotId;
+					lot.guildUid = guild.Info.uid;
+					lot.actId = (int)AuctionActiveType.AuctionActiveType_GuildBoss;
+					lot.smpItem = new ItemBase();
+					lot.smpItem.infoId = item;
+					lot.smpItem.count = 1;
+					lot.competePrice = price;
+					lot.competeAddPrice = 1000;
+					lot.moneyType = 2;
+					lot.fixedPrice = price * 10;
+					lot.fixedMoneyType = 1;
+					lot.auctionTime = Now();
+					lot.auctionDisTime = 3600;
+					this.Lots.Add(lot);
+					CmdAuctionNewAuctionNtf ntf = new CmdAuctionNewAuctionNtf();
+					ntf.auctionClass = (int)AuctionClass.SOUL;
+					ntf.actId = lot.actId;
+					this.InGuild(guild.Info.uid).ForEach((s) => s.Send((ushort)CmdAuction.CmdAuction_NewAuctionNtf, ntf));
+				}
+			}
+			Console.WriteLine("[console] auction: " + this.Guilds().Count + " lots of " + item);
+		}
+
+		/// <summary>"outbid NAME": the role (one the stand-in holds) bids one step over the price of every open lot.</summary>
+		[Typed("outbid")]
+		private void Outbid(string name)
+		{
+			RoleBase role = this.RoleNamed(name);
+			if (role == null)
+			{
+				Console.WriteLine("[console] outbid: no role " + name);
+				return;
+			}
+			lock (this)
+			{
+				this.Lots.ForEach((l) => this.Bid(l, role, l.competePrice + BidStep(l)));
+			}
+		}
+
+		/// <summary>"auctionend": every open lot ends, won by its last bidder for its price in crystal.</summary>
+		[Typed("auctionend")]
+		private void AuctionEnd(string rest)
+		{
+			lock (this)
+			{
+				new List<AuctionEntry>(this.Lots).ForEach((l) => this.EndLot(l, 1, (uint)l.competePrice));
+			}
+		}
 
 		/// <summary>The links whose roles wait in the match queue of the instance.</summary>
 		public List<Session> Queued(int type, int instance)

@@ -167,5 +167,57 @@ namespace Program.Tests
 			this.game.Do("click " + House + "AuctionHouse_MainBG/BtnClose");
 			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn3Deal");
 		}
+
+		[Fact]
+		public void GuildAuctionTakesABidThatIsOutbidAndEnds()
+		{
+			const string Vendue = Panels + "UIVendue/";
+			const string Lot = Vendue + "Vendue/Pan/SubPan/uitable/0/";
+			const string Guild = Panels + "UIAlliance/UIAllianceSub/";
+			this.Gm("money cyanite 500", "-> 516 CmdAttrCoinNtf {cyanite=500");
+
+			// Without a guild there is no guild auction: a tip, and nothing is sent.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "UIFunctionBtn/grid1/Btn4AuctionHouse");
+			this.game.Screen("gmtipslabel(Clone) \"Join a guild to use the guild auction house.");
+			Assert.DoesNotContain("<- 6606", this.game.Server.Output.Substring(from));
+
+			this.ClickAndWaitServer(Hud + "TopRight2Table/FunctionList/Btn_4_Alliance", "-> 3302 CmdGuildListRes");
+			this.game.Screen(Guild + "PagingBtn_Right/2");
+			this.game.Do("click " + Guild + "PagingBtn_Right/2");
+			this.game.Screen(Guild + "CreateAlliance/UI_Btn");
+			this.game.Do("type " + Guild + "CreateAlliance/AllianceName/Label_Name Traders");
+			this.ClickAndWaitServer(Guild + "CreateAlliance/UI_Btn", "-> 3306 CmdGuildCreateSucRes");
+			this.game.Do("click " + Panels + "UINewAlliance_Info/Backgroud/BtnClose");
+
+			// A lot from the guild boss (the stand-in's line), bid on one step over its price in crystal.
+			this.game.Server.Send("role Rich");
+			this.game.Server.Send("auction 24003 100");
+			this.ClickAndWaitServer(Hud + "UIFunctionBtn/grid1/Btn4AuctionHouse", "-> 6607 CmdAuctionWatchAuctionListRes {actId=1, auctionClass=1, auctions=");
+			this.game.Screen(Lot + "Label_Name \"Rune Scroll\"");
+			this.game.Do("click " + Lot + "Bidding/Btn");
+			this.game.Screen(Vendue + "MyPrice/Message/Quantity/UI_QuantityFrame/Label_QuantityNum [button] \"110\"");
+			this.game.Do("click " + Vendue + "MyPrice/Message/Quantity/UI_QuantityFrame/UI_Less");
+			this.game.Screen("gmtipslabel(Clone) \"A bid must be at least one step over the current price.");
+			this.ClickAndWaitServer(Vendue + "MyPrice/UI_Btn_OK", "<- 6010 CmdAuctionCompeteReq {id=1, auctionClass=1, competePrice=100, secretPrice=110}", "cyanite=390",
+				"-> 6011 CmdAuctionCompeteRes");
+			this.game.Screen(Lot + "Bidding/Btn/Label \"Leading\"");
+
+			// Another role outbids it: the crystal comes back; then the auction ends, won by that role.
+			this.game.Server.Send("outbid Rich");
+			string screen = this.game.Screen(Lot + "Bidding/Btn/Label \"Bid\"");
+			Assert.Contains(Lot + "Bidding/Coin/Label \"121\"", screen);
+			this.game.Server.WaitFor(o => o.Contains("cyanite=500"));
+			this.game.Server.Send("auctionend");
+			screen = this.game.Screen(Vendue + "Vendue/HaveNoItemTips \"No lots at the moment.\"");
+			Assert.DoesNotContain(Lot, screen);
+			this.ClickAndWaitServer(Vendue + "BottomInfo/Btn_Record", "-> 6009 CmdAuctionTradeLogRes");
+			screen = this.game.Screen("ui_venduerecorditem(Clone)/Label_ItemName \"Rune Scrollx1\"");
+			Assert.Contains("ui_venduerecorditem(Clone)/Price/Coin/Label \"121 crystal\"", screen);
+			this.game.Do("click " + Vendue + "Record/BG/Closed");
+			this.game.Do("click " + Vendue + "UIVendueBG/BtnClose");
+			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn4AuctionHouse");
+		}
 	}
 }
