@@ -2213,6 +2213,12 @@ public class MiracleUIManager : MonoBehaviour
     UILabel uilabel;
     public void UpdateTimer()
     {
+        // The button goes with its panel (the role creation's, once the role enters the world); so does its countdown.
+        if (But == null)
+        {
+            CancelInvoke("UpdateTimer");
+            return;
+        }
         uilabel.text = m_time.ToString();
         m_time--;
         if (m_time == 0)

@@ -45,5 +45,8 @@ namespace GameServer
 		public uint OnlineGiftTime;
 		public uint OnlineStored;
 		public uint OnlineSince;
+
+		/// <summary>The missed activities won back, by RetrieveInfo id: how many times.</summary>
+		public readonly Dictionary<int, uint> Retrieved = new Dictionary<int, uint>();
 	}
 }

@@ -754,5 +754,62 @@ namespace GameServer
 			res.lastEndStoreTime = state.OnlineSince;
 			this.Send((ushort)Net.ProtoDef.ActiveDaily7_GetRes, res);
 		}
+	
+		/// <summary>The welfare's reward retrieve: the activities the role can win back (RetrieveInfo) and the times left, at world entry.</summary>
+		[AtWorldEntry]
+		private void SendRetrieveData()
+		{
+			CmdRetrieveDataNtf ntf = new CmdRetrieveDataNtf();
+			foreach (RetrieveInfo info in this.world.Table<RetrieveInfo>().Values)
+			{
+				uint taken;
+				this.State.Retrieved.TryGetValue(info.id, out taken);
+				if (taken < RetrieveTimes)
+				{
+					RetrieveData data = new RetrieveData();
+					data.infoId = info.id;
+					data.leftTimes = RetrieveTimes - taken;
+					data.costType = 1;
+					data.expbycoin = (uint)info.expByCoin;
+					data.expbycyanite = (uint)info.expByCyanite;
+					ntf.retrieveData.Add(data);
+				}
+			}
+			this.Send((ushort)Net.ProtoDef.RetrieveDataNtf, ntf);
+		}
+
+		/// <summary>How many times a day's missed activity can be won back.</summary>
+		private const uint RetrieveTimes = 2;
+
+		/// <summary>
+		/// A missed activity won back once: its coin (type 1) or cyanite (type 2) price is taken and its items given; the
+		/// times left come back. Without the currency or none left: the activity error, nothing taken.
+		/// </summary>
+		[Answers(6102)]
+		private void Retrieve(CmdRetrieveRetrieveReq req)
+		{
+			RetrieveInfo info;
+			uint taken;
+			this.State.Retrieved.TryGetValue(req.infoId, out taken);
+			bool coin = req.retrieveType == 1;
+			if (!this.world.Table<RetrieveInfo>().TryGetValue(req.infoId, out info) || taken >= RetrieveTimes
+				|| !this.ChangeMoney((int)(coin ? CurrencyType.CurrencyType_Coin : CurrencyType.CurrencyType_Cyanite), -(coin ? info.costCoin : info.costCyanite)))
+			{
+				ErrorMsg error = new ErrorMsg();
+				error.err = (int)ErrorActivity.ErrorActivity_NotHasItem;
+				this.Send((ushort)Net.ProtoDef.ErrorReq, error);
+				return;
+			}
+			foreach (string item in (coin ? info.itemByCoin : info.itemByCyanite).Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				string[] pair = item.Split('#');
+				this.GiveItem(int.Parse(pair[0]), uint.Parse(pair[1]));
+			}
+			this.State.Retrieved[req.infoId] = taken + 1;
+			CmdRetrieveRetrieveRes res = new CmdRetrieveRetrieveRes();
+			res.infoId = req.infoId;
+			res.leftTimes = RetrieveTimes - taken - 1;
+			this.Send((ushort)Net.ProtoDef.RetrieveRes, res);
+		}
 	}
 }

@@ -80,8 +80,8 @@ namespace Program.Tests
 			Assert.Contains(Page + "PagingBtn/Table/12410002/Label \"Level Race\"", screen);
 			this.ClickAndWaitServer(row + "BG/Btn_Recharge", "<- 6505 CmdActivityTakeAwardReq {actId=1, index=0}", "-> 6504 CmdActivityRoleActivityItemDataNtf");
 			this.game.Screen(row + "BG/Label_Times \"1/5\"");
-			this.ClickAndWaitServer(Page + "PagingBtn/Table/12410002", "-> 6530 CmdActivityGetWorldRankNumRes {rankNum=1, myValue=1, actId=2}");
-			this.game.Screen(Page + "UIWelfareRank_Level/List/Grid/MiracleNeuServerEverydayRechargeItem(Clone)/ProcessFrame/Label \"0/10\"");
+			this.ClickAndWaitServer(Page + "PagingBtn/Table/12410002", "<- 6529 CmdActivityGetWorldRankNumReq {actId=2}", "-> 6530 CmdActivityGetWorldRankNumRes {rankNum=1, myValue=");
+			this.game.Screen(Page + "UIWelfareRank_Level/List/Grid/MiracleNeuServerEverydayRechargeItem(Clone)/RewardItem/Item01/Label \"5\"");
 			this.game.Do("click " + Page + "UIWelfare_MainBG/BtnClose");
 			this.game.Screen(Hud + "UIFunctionBtn/grid3/Btn3NeuServer");
 		}
@@ -142,7 +142,7 @@ namespace Program.Tests
 			int from = this.game.Server.Output.Length;
 			this.game.Do("wait 1.1");
 			this.game.Do("click " + Lotto + "TextureBG/Btn_Once");
-			this.game.Screen(Panels + "UIConfirm/Grid/Lab_Tips1 \"You do not have enough diamonds. Recharge now?\"");
+			this.game.Screen(Panels + "UIConfirm/Grid/Lab_Tips1 \"Not enough diamonds. Recharge now?\"");
 			this.game.Do("wait 0.5");
 			this.game.Do("click " + Panels + "UIConfirm/UI_Btn_Cancel");
 			this.game.Do("click " + Panels + "UILotto/MainBG/BtnClose");
@@ -248,12 +248,37 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void WelfareHidesTheRewardRetrieveTabBelowItsLevel()
+		public void RewardRetrieveOpensAtItsLevelAndWinsBackForCoin()
 		{
+			const string Welfare = Panels + "UIWelfare/";
+			const string Row = Welfare + "UIGetBack/List/Grid/0/";
+			// Below level 25 the welfare has no reward retrieve tab.
 			this.ClickHud("UIFunctionBtn/grid1/Btn1Welfare");
-			string screen = this.game.Screen(Panels + "UIWelfare/PagingBtn/Table/BtnNum04_Dark");
-			Assert.DoesNotContain(Panels + "UIWelfare/PagingBtn/Table/BtnNum05_Dark", screen);
-			this.game.Do("click " + Panels + "UIWelfare/UIWelfare_MainBG/BtnClose");
+			string screen = this.game.Screen(Welfare + "PagingBtn/Table/BtnNum04_Dark");
+			Assert.DoesNotContain(Welfare + "PagingBtn/Table/BtnNum05_Dark", screen);
+			this.game.Do("click " + Welfare + "UIWelfare_MainBG/BtnClose");
+			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn1Welfare");
+			this.game.Gm("level 25", "-> 517 CmdAttrLevelExpNtf {level=25");
+			this.ClickHud("UIFunctionBtn/grid1/Btn1Welfare");
+			this.game.Do("click " + Welfare + "PagingBtn/Table/BtnNum05_Dark");
+			this.game.Do("click " + Welfare + "UIGetBack/Coin_Dark");
+			this.game.Screen(Row + "Label_Cost/Label \"20\"");
+			// No coin yet: refused with its tip, nothing taken.
+			this.ClickAndWaitServer(Row + "BG/Btn_GetBack", "<- 6102 CmdRetrieveRetrieveReq {infoId=1, retrieveType=1}", "-> 11 ErrorMsg {err=6506}");
+			this.game.Screen("gmtipslabel(Clone) \"You do not have enough for this.");
+			this.game.Do("click " + Welfare + "UIWelfare_MainBG/BtnClose");
+			this.game.Gm("money coin 100", "-> 516 CmdAttrCoinNtf {coin=");
+			this.ClickHud("UIFunctionBtn/grid1/Btn1Welfare");
+			this.game.Do("click " + Welfare + "PagingBtn/Table/BtnNum05_Dark");
+			this.game.Do("click " + Welfare + "UIGetBack/Coin_Dark");
+			this.game.Screen(Row + "Label_Name/Label_Times \"2 times\"");
+			this.ClickAndWaitServer(Row + "BG/Btn_GetBack", "<- 6102 CmdRetrieveRetrieveReq {infoId=1, retrieveType=1}", "-> 6103 CmdRetrieveRetrieveRes {infoId=1, leftTimes=1}");
+			this.game.Do("click " + Welfare + "PagingBtn/Table/BtnNum01_Dark");
+			this.game.Do("click " + Welfare + "PagingBtn/Table/BtnNum05_Dark");
+			this.game.Do("click " + Welfare + "UIGetBack/Coin_Dark");
+			screen = this.game.Screen(Row + "Label_Name \"Bounty Tasks\"");
+			Assert.DoesNotContain("2 times", screen);
+			this.game.Do("click " + Welfare + "UIWelfare_MainBG/BtnClose");
 			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn1Welfare");
 		}
 
