@@ -814,6 +814,8 @@ public class MiracleUIManager : MonoBehaviour
                 m_UIDic.Remove(keys[i]);
             }
         }
+        // The countdown of the role creation's button (SetTimeUpdata) ends with the button.
+        CancelInvoke("UpdateTimer");
         isMainPanel = IsMainPane();
         keys.Clear();
     }
@@ -2213,12 +2215,6 @@ public class MiracleUIManager : MonoBehaviour
     UILabel uilabel;
     public void UpdateTimer()
     {
-        // The button goes with its panel (the role creation's, once the role enters the world); so does its countdown.
-        if (But == null)
-        {
-            CancelInvoke("UpdateTimer");
-            return;
-        }
         uilabel.text = m_time.ToString();
         m_time--;
         if (m_time == 0)

@@ -688,13 +688,14 @@ namespace MiracleEnumType
 	}
 
 	/// <summary>
-	/// Numbers: ConstData ids; LevelWearEquip apart from the id 3 that the code names itself (the HP pool).
+	/// Numbers: ConstData ids; the health and mana pools' most are the constants the bag reads as 3 and 4 (MiracleUIBackPack,
+	/// MiracleUIUseMoreItem); LevelWearEquip apart from those.
 	/// </summary>
 	public enum constDataEnum
 	{
 		Pandoras_Chest_Perception = 0,
-		PERSON_MAX_HP = 1,
-		PERSON_MAX_MANNA = 2,
+		PERSON_MAX_HP = 3,
+		PERSON_MAX_MANNA = 4,
 		LevelWearEquip = 99000003
 	}
 
@@ -766,10 +767,15 @@ namespace MiracleEnumType
 	/// <summary>
 	/// Numbers: index into skill_darks (the two tabs).
 	/// </summary>
+	/// <summary>
+	/// Numbers: the skill page's list tabs as MiracleUISkillControl holds them (skill_darks): 0 the InitiativeSkill tab,
+	/// which lists the skills of the class (the page opens on it, as UISkillType_Passive), 1 the PassiveSkill tab, which
+	/// lists the passive skills (UISkillType_Initiative).
+	/// </summary>
 	public enum UISkillType
 	{
-		UISkillType_Initiative = 0,
-		UISkillType_Passive = 1
+		UISkillType_Initiative = 1,
+		UISkillType_Passive = 0
 	}
 
 	/// <summary>
