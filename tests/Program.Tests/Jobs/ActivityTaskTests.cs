@@ -142,7 +142,7 @@ namespace Program.Tests
 			int from = this.game.Server.Output.Length;
 			this.game.Do("wait 1.1");
 			this.game.Do("click " + Lotto + "TextureBG/Btn_Once");
-			this.game.Screen(Panels + "UIConfirm/Grid/Lab_Tips1 \"Not enough diamonds. Recharge now?\"");
+			this.game.Screen(Panels + "UIConfirm/Grid/Lab_Tips1 \"You do not have enough diamonds. Recharge now?\"");
 			this.game.Do("wait 0.5");
 			this.game.Do("click " + Panels + "UIConfirm/UI_Btn_Cancel");
 			this.game.Do("click " + Panels + "UILotto/MainBG/BtnClose");
