@@ -1111,14 +1111,14 @@ public class MiracleTeamMessage : Singleton<MiracleTeamMessage>
         //if AutoAccept then all handle
         if (Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.TeamMode != TeamModeType.TeamMode_Manual)
         {
-            // Pending invitations are answered only while not in a team. Auto mode agrees to every
-            // one; any other non-manual mode refuses every one. The list is cleared after all
+            // Pending invitations are answered only while not in a team. Auto-accept mode agrees to
+            // every one; any other non-manual mode refuses every one. The list is cleared after all
             // answers are sent.
             if (Singleton<MiracleTeamMessage>.Instance.LeaderInfo.Count <= 0)
             {
                 for (int i = 0; i < Singleton<MiracleTeamMessage>.Instance.InviteAndApplyInfo.Count; i++)
                 {
-                    SendCmdTeamResponseInviteToTeamReq(Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.TeamMode == TeamModeType.TeamMode_Auto ? MiracleEnumType.HandlePlayerType.agree : MiracleEnumType.HandlePlayerType.refuse, Singleton<MiracleTeamMessage>.Instance.InviteAndApplyInfo[i].teamId);
+                    SendCmdTeamResponseInviteToTeamReq(Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.TeamMode == TeamModeType.TeamMode_AutoAccept ? MiracleEnumType.HandlePlayerType.agree : MiracleEnumType.HandlePlayerType.refuse, Singleton<MiracleTeamMessage>.Instance.InviteAndApplyInfo[i].teamId);
                 }
                 Singleton<MiracleTeamMessage>.Instance.InviteAndApplyInfo.Clear();
             }

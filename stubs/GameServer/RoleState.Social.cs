@@ -15,5 +15,11 @@ namespace GameServer
 		public readonly List<ulong> Friends = new List<ulong>();
 		public readonly List<ulong> AskedBy = new List<ulong>();
 		public readonly List<ulong> Blocked = new List<ulong>();
+
+		/// <summary>The role's team (its members' role ids, the leader first: one list that each member's state holds; null
+		/// when it is in none), the team's id, and the teams whose leaders invited the role (not answered yet).</summary>
+		public List<ulong> Team;
+		public uint TeamId;
+		public readonly List<uint> TeamInvites = new List<uint>();
 	}
 }

@@ -1,6 +1,6 @@
 // Stand-in of the game's world and game servers: chat between the roles in the world; the role's mail (a welcome mail with
 // an attachment at its first mail list), read, its attachment taken into the bag, removed; friends (search, requests,
-// private messages) and the blacklist.
+// private messages) and the blacklist; teams (made, near players invited, joined, left).
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -437,6 +437,211 @@ namespace GameServer
 			ntf.pos = pos;
 			ntf.msg = msg;
 			return ntf;
+		}
+	
+
+		// Teams: their lists change under this lock; a team's id is its leader's number here.
+		private static readonly object teams = new object();
+		private static uint lastTeamId;
+
+		/// <summary>
+		/// A role as a team shows it (member, near player, the one who invites).
+		/// </summary>
+		private TeamMember MemberOf(RoleBase role)
+		{
+			TeamMember member = new TeamMember();
+			member.roleid = role.roleId;
+			member.name = role.name;
+			member.level = role.level;
+			member.occupation = role.occupation;
+			member.isOnline = this.world.SessionOf(role.roleId) != null;
+			RoleState state = this.world.StateOf(role);
+			member.mapId = state.MapId != 0 ? state.MapId : this.world.MapId;
+			member.headIcon = state.HeadIcon != 0 ? state.HeadIcon : (int)role.headIcon;
+			member.guildName = role.guildName;
+			return member;
+		}
+
+		/// <summary>
+		/// A new team with the role as its leader (a role in a team already makes none).
+		/// </summary>
+		[Answers((int)CmdTeam.CmdTeam_CreateTeamReq)]
+		private void CreateTeam(CmdTeamCreateTeamReq req)
+		{
+			CmdTeamCreateTeamSucRes res = new CmdTeamCreateTeamSucRes();
+			lock (teams)
+			{
+				if (this.State.Team != null)
+				{
+					return;
+				}
+				this.State.Team = new List<ulong> { this.Role.roleId };
+				this.State.TeamId = res.teamId = ++lastTeamId;
+			}
+			this.Send((ushort)CmdTeam.CmdTeam_CreateTeamSucRes, res);
+		}
+
+		/// <summary>
+		/// The roles in the world on the role's map that are in no team.
+		/// </summary>
+		[Answers((int)CmdTeam.CmdTeam_RefreshNearPlayersReq)]
+		private void NearPlayers(CmdTeamRefreshNearPlayersReq req)
+		{
+			CmdTeamRefreshNearPlayersRes res = new CmdTeamRefreshNearPlayersRes();
+			lock (teams)
+			{
+				foreach (Session other in this.world.InWorld())
+				{
+					if (other != this && other.State.MapId == this.State.MapId && other.State.Team == null)
+					{
+						res.players.Add(this.MemberOf(other.Role));
+					}
+				}
+			}
+			this.Send((ushort)CmdTeam.CmdTeam_RefreshNearPlayersRes, res);
+		}
+
+		/// <summary>
+		/// The teams whose leaders are in the world on the role's map.
+		/// </summary>
+		[Answers((int)CmdTeam.CmdTeam_RefreshNearTeamsReq)]
+		private void NearTeams(CmdTeamRefreshNearTeamsReq req)
+		{
+			CmdTeamRefreshNearTeamRes res = new CmdTeamRefreshNearTeamRes();
+			lock (teams)
+			{
+				foreach (Session leader in this.world.InWorld())
+				{
+					if (leader.State.Team != null && leader.State.Team[0] == leader.Role.roleId && leader.State.MapId == this.State.MapId)
+					{
+						NearTeam near = new NearTeam();
+						near.teamId = leader.State.TeamId;
+						near.leaderId = leader.Role.roleId;
+						near.leaderName = leader.Role.name;
+						near.leaderLevel = leader.Role.level;
+						near.leaderOccupation = (int)leader.Role.occupation;
+						near.leaderHeadIcon = (int)leader.Role.headIcon;
+						near.memberNum = (uint)leader.State.Team.Count;
+						res.teams.Add(near);
+					}
+				}
+			}
+			this.Send((ushort)CmdTeam.CmdTeam_RefreshNearTeamRes, res);
+		}
+
+		/// <summary>
+		/// The leader invites roles: each one in the world and in no team gets the invitation.
+		/// </summary>
+		[Answers((int)CmdTeam.CmdTeam_InviteToTeamReq)]
+		private void InviteToTeam(CmdTeamInviteToTeamReq req)
+		{
+			CmdTeamInviteMeToTeamNtf ntf = new CmdTeamInviteMeToTeamNtf();
+			ntf.srcRole = this.MemberOf(this.Role);
+			foreach (ulong roleId in req.targetRoleId)
+			{
+				Session invited = this.world.SessionOf(roleId);
+				lock (teams)
+				{
+					if (this.State.Team == null || invited == null || invited.State.Team != null)
+					{
+						continue;
+					}
+					ntf.teamId = this.State.TeamId;
+					invited.State.TeamInvites.Add(this.State.TeamId);
+				}
+				invited.Send((ushort)CmdTeam.CmdTeam_InviteToTeamNtf, ntf);
+			}
+		}
+
+		/// <summary>
+		/// The invited role's answer: on a yes it joins the team (it gets the team, the others the new member), on a no the
+		/// leader hears of it.
+		/// </summary>
+		[Answers((int)CmdTeam.CmdTeam_ResponseInviteToTeam)]
+		private void AnswerTeamInvite(CmdTeamResponseInviteToTeamReq req)
+		{
+			Session leader;
+			List<ulong> team;
+			lock (teams)
+			{
+				leader = this.world.InWorld().Find((s) => s.State.Team != null && s.State.TeamId == req.teamId);
+				if (!this.State.TeamInvites.Remove(req.teamId) || leader == null)
+				{
+					return;
+				}
+				team = leader.State.Team;
+				if (req.operation != 1 || this.State.Team != null || team.Count >= 4)
+				{
+					team = null;
+				}
+				else
+				{
+					team.Add(this.Role.roleId);
+					this.State.Team = team;
+					this.State.TeamId = req.teamId;
+				}
+			}
+			if (team == null)
+			{
+				CmdTeamResponseInviteToTeamNtf no = new CmdTeamResponseInviteToTeamNtf();
+				no.name = this.Role.name;
+				leader.Send((ushort)CmdTeam.CmdTeam_ResponseInviteToTeamNtf, no);
+				return;
+			}
+			OneTeam status = new OneTeam();
+			status.teamId = req.teamId;
+			status.leaderId = team[0];
+			CmdTeamSomebodyJoinTeamNtf joined = new CmdTeamSomebodyJoinTeamNtf();
+			joined.joiner.Add(this.MemberOf(this.Role));
+			foreach (ulong roleId in team.ToArray())
+			{
+				status.team_members.Add(this.MemberOf(this.world.RoleById(roleId)));
+				Session member = roleId != this.Role.roleId ? this.world.SessionOf(roleId) : null;
+				if (member != null)
+				{
+					member.Send((ushort)CmdTeam.CmdTeam_SomebodyJoinTeamNtf, joined);
+				}
+			}
+			this.Send((ushort)CmdTeam.CmdTeam_TeamStatusNtf, status);
+		}
+
+		/// <summary>
+		/// The role leaves its team: the others hear of it, and of their new leader when the leader left.
+		/// </summary>
+		[Answers((int)CmdTeam.CmdTeam_LeaveTeamReq)]
+		private void LeaveTeam(CmdTeamLeaveTeamReq req)
+		{
+			List<ulong> team = this.State.Team;
+			bool wasLeader;
+			lock (teams)
+			{
+				if (team == null)
+				{
+					return;
+				}
+				wasLeader = team[0] == this.Role.roleId;
+				team.Remove(this.Role.roleId);
+				this.State.Team = null;
+				this.State.TeamId = 0;
+			}
+			this.Send((ushort)CmdTeam.CmdTeam_LeaveTeamRes, new CmdTeamLeaveTeamRes());
+			CmdTeamOneLeaveTeamNtf left = new CmdTeamOneLeaveTeamNtf();
+			left.leaver = this.Role.roleId;
+			CmdTeamLeaderChangeNtf newLeader = new CmdTeamLeaderChangeNtf();
+			foreach (ulong roleId in team.ToArray())
+			{
+				Session member = this.world.SessionOf(roleId);
+				if (member == null)
+				{
+					continue;
+				}
+				if (wasLeader)
+				{
+					newLeader.new_leader = team[0];
+					member.Send((ushort)CmdTeam.CmdTeam_LeaderChangeNtf, newLeader);
+				}
+				member.Send((ushort)CmdTeam.CmdTeam_OneLeaveTeamNtf, left);
+			}
 		}
 	}
 }

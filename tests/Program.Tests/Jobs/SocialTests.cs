@@ -160,5 +160,43 @@ namespace Program.Tests
 			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
 			this.game.Screen("GameUI/lbottom/ChatBtn/Label \"Alice: Hi Tester\"");
 		}
+
+		[Fact]
+		public void TeamIsMadeANearPlayerInvitedWhoseProgramAcceptsAndTheLeaderLeaves()
+		{
+			const string Team = Panels + "UITeam02/";
+			const string TeamButton = "UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/UI_TeamBtn";
+			using (Game mate = new Game(this.game))
+			{
+				mate.InWorld("team2", "Mate");
+				// The task box's team button turns it to the team list, a second click opens the team panel.
+				this.game.Do("click " + TeamButton);
+				this.game.Do("click " + TeamButton);
+				this.game.Screen(Team + "Team_List/Btn_Create");
+				this.ClickAndWaitServer(Team + "Team_List/Btn_Create", "-> 1410 CmdTeamCreateTeamSucRes");
+				this.game.Screen(Team + "Team_Info/Member/Member01/Lab/Label_Name \"Tester\"");
+				// Searching for a team while in one: its tip, and nothing sent.
+				this.game.Do("click " + Team + "PagingBtnRight/1");
+				int from = this.game.Server.Output.Length;
+				this.game.Do("click " + Team + "Team_List/TeamPlatform/Btn_Match");
+				this.game.Screen("gmtipslabel(Clone) \"You are in a team already.");
+				Assert.DoesNotContain("<- 1436", this.game.Server.Output.Substring(from));
+				// The near players: the other role is invited, its program accepts (its team mode), and it joins.
+				this.game.Do("click " + Team + "PagingBtnRight/2");
+				this.ClickAndWaitServer(Team + "Team_List/NearbyTeam/PagingBtn_NearbyTeam/2", "-> 1425 CmdTeamRefreshNearPlayersRes");
+				const string Near = Team + "Team_List/List/Panel/Grid_Player/Row01/PlayerLeftItem/UIPlayerList/";
+				this.game.Screen(Near + "Label_Name \"Mate\"");
+				this.ClickAndWaitServer(Near + "Btn_Apply", "-> 1406 OneTeam {teamId=", "-> 1405 CmdTeamSomebodyJoinTeamNtf");
+				this.game.Do("click " + Team + "PagingBtnRight/3");
+				this.game.Screen(Team + "Team_Info/Member/Member02/Lab/Label_Name \"Mate\"");
+				mate.Screen("GameUI/lbottom/ChatBtn/Label \"Mate joined the team.\"");
+				// The leader leaves: the other role leads now.
+				this.game.Do("click " + Team + "Team_Info/Btn/Exit/Btn_Exit");
+				this.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 1412 CmdTeamLeaveTeamRes", "-> 1416 CmdTeamOneLeaveTeamNtf");
+				this.game.Screen("gmtipslabel(Clone) \"You left the team.");
+				mate.Screen("GameUI/lbottom/ChatBtn/Label \"Tester left the team.\"");
+				this.game.Do("click " + Team + "Team_MainBG/BtnClose");
+			}
+		}
 	}
 }
