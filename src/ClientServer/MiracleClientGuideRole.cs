@@ -65,6 +65,11 @@ namespace ClientServer
         {
             CmdSkillListNtf data = new CmdSkillListNtf();
             data.skill.AddRange(m_Skills);
+            // its skill bar: one layout of four slots, empty until the story adds the skills
+            columnInfo bar = new columnInfo();
+            bar.column.AddRange(new int[] { 0, 0, 0, 0 });
+            data.info.Add(bar);
+            data.index = 1;
             ProtoMsg msgdata = new ProtoMsg();
             NetClient.Instance.RevClientServer(msgdata.GetData<CmdSkillListNtf>(data, 705));
         }
@@ -74,8 +79,12 @@ namespace ClientServer
         private void SendBodyList()
         {
             CmdItemBodyList data = new CmdItemBodyList();
-            BodyPositionData pos = new BodyPositionData();
-            data.bodyPosData.Add(pos);
+            for (uint pos = 0; pos <= (uint)BodyPosition.BodyPosition_Boot; pos++)
+            {
+                BodyPositionData empty = new BodyPositionData();
+                empty.bodyPos = pos;
+                data.bodyPosData.Add(empty);
+            }
             data.occEquip1 = new BodyEquipData();
             data.occEquip1.occupation = m_Occupation;
             data.occEquip2 = new BodyEquipData();

@@ -263,17 +263,28 @@ namespace ClientServer
        
         }
 
+        // The first load report comes with the client's first scene, before the hero has entered the guide map: its
+        // answers wait until the hero stands there, as a server's would after the trip.
+        private IEnumerator FirstMapLoadOK()
+        {
+            while (Singleton<MiracleHero>.Instance.OnLineHeroRole == null || Singleton<MiracleHero>.Instance.OnLineHeroRole.mapId != 322)
+            {
+                yield return null;
+            }
+            SendMapLoadOKRes();
+            SendMapAddRole();
+
+            StartGuide();
+        }
+
         // 地图加载完成
         private void OnMapLoadOK()
         {
             // 客户端主角加载完成
             if (!m_FirstLoaed)
             {
-                SendMapLoadOKRes();
-                SendMapAddRole();
-
-                StartGuide();
                 m_FirstLoaed = true;
+                StartCoroutine(FirstMapLoadOK());
                 return;
             }
 

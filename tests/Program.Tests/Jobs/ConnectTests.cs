@@ -71,6 +71,16 @@ namespace Program.Tests
 			this.game.Screen(Buttons + "Btn_ChangeServer");
 			this.ClickAndWaitServer(Buttons + "Btn_ChangeServer", "<- 111 CmdRoleExitGameReq");
 			this.game.Screen(Game.Servers + "UI_Left/LeftGrid/0");
+			// The settings' account change is the SDK's (its button shows on its channel only): the start page's own
+			// leads to the account login page, where the same account logs in again.
+			this.game.Do("click " + Game.Servers + "UI_Left/LeftGrid/0");
+			this.game.Screen(Game.Servers + "UI_Right/RightGrid/1/Lab_ServerNum");
+			this.game.Do("click " + Game.Servers + "UI_Right/RightGrid/1");
+			this.game.Screen("UIRoot/PanelRoot/UIAccountState/Start/Btn_ChangeAccount");
+			this.game.Do("click UIRoot/PanelRoot/UIAccountState/Start/Btn_ChangeAccount");
+			this.game.Screen(Game.Login + "Input_Account");
+			this.game.Do("type " + Game.Login + "Input_Account jobs");
+			this.game.Do("click " + Game.Login + "Btn_Login");
 			this.EnterAgain();
 		}
 
@@ -109,6 +119,9 @@ namespace Program.Tests
 			using (Game story = new Game("i|StorySeverSwitch|1\n"))
 			{
 				story.Screen(Hud + "rtop/UI_LobbyMap/UI_MapBG/Lab_MapName [button] \"The Fallen Gate\"");
+				// The hero on the guide map as the main role, its skill bar and its empty body positions taken.
+				Assert.DoesNotContain("[Exception]", story.Player.Output);
+				Assert.DoesNotContain("LoadAction Error", story.Player.Output);
 				story.Do("click " + Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_StoryExit");
 				story.Screen("UIRoot/PanelRoot/UISysAnnouncement/Btn_OK");
 				Assert.DoesNotContain("[game ", story.Server.Output);
