@@ -54,10 +54,10 @@ namespace Proto
     [ProtoBuf.ProtoContract(Name=@"HangArea")]
     public enum HangArea
     {
-        [ProtoBuf.ProtoEnum(Name=@"HangArea_SameScreen", Value=0)]
-        HangArea_SameScreen = 0,
-        [ProtoBuf.ProtoEnum(Name=@"HangArea_SameMap", Value=1)]
-        HangArea_SameMap = 1
+        [ProtoBuf.ProtoEnum(Name=@"HangArea_SameScreen", Value=1)]
+        HangArea_SameScreen = 1,
+        [ProtoBuf.ProtoEnum(Name=@"HangArea_SameMap", Value=0)]
+        HangArea_SameMap = 0
     }
 
     /// <summary>

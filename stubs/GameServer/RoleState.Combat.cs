@@ -24,5 +24,17 @@ namespace GameServer
 		public uint PkType;
 		public uint Relives;
 		public uint FreeRelivesUsed;
+
+		// The HP and MP potion pools (ConstData 3 and 4 hold how much they take): what a new role starts with.
+		public int HpPool = 1000;
+		public int MpPool = 1000;
+
+		// The hang settings' switches: offline messages received, no disturbing.
+		public bool RecvMsg = true;
+		public bool NoDisturb;
+
+		// When the role last left the world (0: it did not), and the offline time and reward waiting to be taken.
+		public long LeftAt;
+		public uint OffSeconds;
 	}
 }

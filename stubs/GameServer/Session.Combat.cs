@@ -123,7 +123,8 @@ namespace GameServer
 		/// A skill cast at targets: each monster of the role's map among them loses a quarter of its max HP to a skill
 		/// (a SkillInfo row of skillType 1), an eighth to a base attack; the notice carries the damage and the HP left.
 		/// The caster among the targets of a skill marked isPlus 1 gets the buff of the skill's id (BuffInfo) for
-		/// BuffTime ms. A monster left without HP dies: it leaves the map and drops its loot (LootItemId) where it stood.
+		/// BuffTime ms. A monster left without HP dies: it leaves the map and drops its loot (LootItemId) where it stood; it
+		/// comes back later (Respawn).
 		/// </summary>
 		[Answers((int)CmdSkill.CmdSkill_FightReq)]
 		private void Fight(CmdSkillFightReq req)
@@ -140,6 +141,7 @@ namespace GameServer
 			CmdMapAddObjNtf loot = new CmdMapAddObjNtf();
 			loot.newCreate = true;
 			DtoSkillTargetEffect buff = null;
+			List<MapMonster> killed = new List<MapMonster>();
 			lock (this.State)
 			{
 				foreach (DtoSkillTarget target in req.target)
@@ -169,6 +171,7 @@ namespace GameServer
 					if (monster.currhp == 0)
 					{
 						this.State.Monsters.Remove(monster.monsterId);
+						killed.Add(monster);
 						MapMonsterHandle handle = new MapMonsterHandle();
 						handle.monsterId = monster.monsterId;
 						dead.monsterHandle.Add(handle);
@@ -194,7 +197,35 @@ namespace GameServer
 			{
 				this.Send((ushort)CmdMap.CmdMap_RemoveObjNtf, dead);
 				this.Send((ushort)CmdMap.CmdMap_AddObjNtf, loot);
+				foreach (MapMonster monster in killed)
+				{
+					this.Respawn(monster);
+				}
 			}
+		}
+
+		// How long a killed monster stays away (ms).
+		private const int RespawnTime = 20000;
+
+		/// <summary>
+		/// A killed monster comes back where it stood, with full HP, RespawnTime later, unless its id stands on the role's
+		/// map again by then (a new map load) or the role left the world.
+		/// </summary>
+		private async void Respawn(MapMonster monster)
+		{
+			await System.Threading.Tasks.Task.Delay(RespawnTime);
+			CmdMapAddObjNtf add = new CmdMapAddObjNtf();
+			lock (this.State)
+			{
+				if (this.State.Monsters.ContainsKey(monster.monsterId) || !this.world.InWorld().Contains(this))
+				{
+					return;
+				}
+				monster.currhp = monster.maxHp;
+				this.State.Monsters.Add(monster.monsterId, monster);
+				add.monster.Add(monster);
+			}
+			this.Send((ushort)CmdMap.CmdMap_AddObjNtf, add);
 		}
 
 		// How long a skill's buff lasts (ms); the item a dead monster leaves (ItemInfo row).
@@ -312,7 +343,11 @@ namespace GameServer
 			}
 			ntf.targetEffect.Add(EffectOn(role, (uint)this.State.Hp, hit));
 			this.Send((ushort)CmdSkill.CmdSkill_FightNtf, ntf);
-			if (this.State.Hp == 0)
+			if (this.State.Hp > 0)
+			{
+				this.HealFromPool();
+			}
+			else
 			{
 				CmdReliveDeadNtf deadNtf = new CmdReliveDeadNtf();
 				deadNtf.roleId = (uint)this.Role.roleId;
@@ -321,6 +356,142 @@ namespace GameServer
 					s.Send((ushort)CmdRelive.CmdRelive_DeadNtf, deadNtf);
 				}
 			}
+		}
+
+		/// <summary>
+		/// A wounded role drinks from its HP potion pool: the pool gives what the role lacks, as far as it holds.
+		/// </summary>
+		private void HealFromPool()
+		{
+			CmdAttrRoleHpNtf hp = new CmdAttrRoleHpNtf();
+			lock (this.State)
+			{
+				int heal = Math.Min(this.State.HpPool, this.State.MaxHp - this.State.Hp);
+				this.State.HpPool -= heal;
+				this.State.Hp += heal;
+				hp.roleId = this.Role.roleId;
+				hp.curHp = (uint)this.State.Hp;
+				hp.maxHp = (uint)this.State.MaxHp;
+			}
+			this.Send((ushort)Net.ProtoDef.RoleHpNtf, hp);
+			this.SendPools();
+		}
+
+		/// <summary>At world entry: the role's HP and MP potion pools.</summary>
+		[AtWorldEntry]
+		private void SendPools()
+		{
+			CmdMedicineDataNtf pools = new CmdMedicineDataNtf();
+			pools.hpPool = this.State.HpPool;
+			pools.mpPool = this.State.MpPool;
+			this.Send((ushort)CmdMedicine.CmdMedicine_DataNtf, pools);
+		}
+
+		/// <summary>
+		/// The role buys its HP pool (or its MP pool) full for the price ConstData 351 names (HP price # # MP price #, in
+		/// coin); nothing when its coin is short.
+		/// </summary>
+		[Answers((int)CmdMedicine.CmdMedicine_PoolBuyReq)]
+		private void BuyPool(CmdMedicinePoolBuyReq req)
+		{
+			ConstData price, size;
+			this.world.Table<ConstData>().TryGetValue(351, out price);
+			this.world.Table<ConstData>().TryGetValue(req.hpPoolBuy ? 3 : 4, out size);
+			if (price == null || size == null || !this.ChangeMoney((int)CurrencyType.CurrencyType_Coin, -long.Parse(price.constdata.Split('#')[req.hpPoolBuy ? 0 : 2])))
+			{
+				return;
+			}
+			CmdMedicineFillNtf fill = new CmdMedicineFillNtf();
+			lock (this.State)
+			{
+				int full = int.Parse(size.constdata);
+				if (req.hpPoolBuy)
+				{
+					fill.hpPoolAdd = full - this.State.HpPool;
+					this.State.HpPool = full;
+				}
+				else
+				{
+					fill.mpPoolAdd = full - this.State.MpPool;
+					this.State.MpPool = full;
+				}
+			}
+			this.Send((ushort)CmdMedicine.CmdMedicine_FillNtf, fill);
+			this.SendPools();
+		}
+
+		/// <summary>The hang settings' offline-message switches are kept for the role; the reply carries them back.</summary>
+		[Answers((int)Setting.ProtoDef.SettingOffExpSaveRes - 1)]
+		private void SaveOffExpSetting(CmdSettingOffExpSaveReq req)
+		{
+			this.State.RecvMsg = req.offExp.recvMsgFlag;
+			this.State.NoDisturb = req.offExp.noDisturbFlag;
+			CmdSettingOffExpSaveRes res = new CmdSettingOffExpSaveRes();
+			res.offExp = new SettingOffExp();
+			res.offExp.recvMsgFlag = this.State.RecvMsg;
+			res.offExp.noDisturbFlag = this.State.NoDisturb;
+			this.Send((ushort)Setting.ProtoDef.SettingOffExpSaveRes, res);
+		}
+
+		/// <summary>The role leaves the world (back to the server list or to log out): the time is kept for its offline reward.</summary>
+		[Answers((int)CmdRole.CmdRole_ExitGameReq)]
+		private void ExitGame()
+		{
+			this.State.LeftAt = World.Now();
+			this.Send((ushort)CmdRole.CmdRole_ExitGameRes, new CmdRoleExitGameRes());
+		}
+
+		// The longest offline time that counts (s), and what each second offline gives: exp and coin.
+		private const uint MaxOffTime = 8 * 3600;
+		private const uint OffExpPerSecond = 10;
+		private const uint OffCoinPerSecond = 5;
+
+		/// <summary>
+		/// At world entry, when time passed since the role left the world: the offline summary (time, exp and coin it gave,
+		/// up to MaxOffTime in all) and the reward list that opens the offline reward panel.
+		/// </summary>
+		[AtWorldEntry]
+		private void OfflineReward()
+		{
+			lock (this.State)
+			{
+				if (this.State.LeftAt == 0)
+				{
+					return;
+				}
+				this.State.OffSeconds = Math.Min(MaxOffTime, this.State.OffSeconds + Math.Max(1, World.Now() - (uint)this.State.LeftAt));
+				this.State.LeftAt = 0;
+			}
+			CmdExpPoolOffPrizeInfoNtf info = new CmdExpPoolOffPrizeInfoNtf();
+			info.totalTime = this.State.OffSeconds;
+			info.totalGainExp = this.State.OffSeconds * OffExpPerSecond;
+			info.totalGainMoney = this.State.OffSeconds * OffCoinPerSecond;
+			info.maxOffTime = MaxOffTime;
+			this.Send((ushort)CmdExpPool.CmdExpPool_OffPrizeInfoNtf, info);
+			this.Send((ushort)Net.ProtoDef.GetOfflineItemNtf, new CmdOffPrizeItemNtf());
+		}
+
+		/// <summary>The offline reward is taken: its exp and coin go to the role; nothing when none waits.</summary>
+		[Answers((int)CmdExpPool.CmdExpPool_GainOffPrizeReq)]
+		private void TakeOfflineReward(CmdExpPoolGainOffPrizeReq req)
+		{
+			uint seconds;
+			lock (this.State)
+			{
+				seconds = this.State.OffSeconds;
+				this.State.OffSeconds = 0;
+			}
+			if (seconds == 0)
+			{
+				return;
+			}
+			CmdExpPoolGainOffPrizeRes res = new CmdExpPoolGainOffPrizeRes();
+			res.gainExp = seconds * OffExpPerSecond;
+			res.gainMoney = seconds * OffCoinPerSecond;
+			this.State.Exp += (long)res.gainExp;
+			this.SendExp();
+			this.ChangeMoney((int)CurrencyType.CurrencyType_Coin, res.gainMoney);
+			this.Send((ushort)CmdExpPool.CmdExpPool_GainOffPrizeRes, res);
 		}
 
 		/// <summary>

@@ -112,6 +112,81 @@ namespace Program.Tests
 			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
 		}
 
+		[Fact]
+		public void TheHangMarkFightsOnItsOwnTheHangPageSavesAChoiceAndTheEmptyHpPoolIsBoughtFull()
+		{
+			const string Settings = "UIRoot/PanelRoot/UISetting/";
+			this.game.Screen(Monsters + "1/Grid/NAME \"[ff5050]Forest Wolf[-]\"");
+			int from = this.game.Server.Output.Length, shown = this.game.Player.Output.Length;
+			// The hang mark: the hero strikes the wolves by itself until the mark is clicked again.
+			this.game.Do("click " + Hud + "rbottom/Skill/UI_HangUpMark");
+			this.game.Server.WaitFor(o => o.IndexOf("<- 703 CmdSkillFightReq {skillId=", from, StringComparison.Ordinal) >= 0);
+			this.game.Do("click " + Hud + "rbottom/Skill/UI_HangUpMark");
+			this.game.Screen(Hud + "rbottom/Skill/UI_HangUpMark");
+			int stopped = this.game.Server.Output.Length;
+			System.Threading.Thread.Sleep(3000);
+			Assert.DoesNotContain("<- 703", this.game.Server.Output.Substring(stopped));
+
+			// The settings' hang page: "do not disturb" is kept at the stand-in, which sends it back.
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_5_Setting");
+			this.game.Screen(Settings + "PagingBtn/BtnNum03_Dark");
+			this.game.Do("click " + Settings + "PagingBtn/BtnNum03_Dark");
+			this.game.Screen(Settings + "Panel_HungUp/OffLineSetting/Label_DoNotDisturb/Switch_DoNotDisturb");
+			this.game.ClickAndWaitServer(Settings + "Panel_HungUp/OffLineSetting/Label_DoNotDisturb/Switch_DoNotDisturb",
+				"-> 5609 CmdSettingOffExpSaveRes {offExp={recvMsgFlag=True, noDisturbFlag=True}}");
+			this.game.Do("click " + Settings + "MainBG/BtnClose");
+
+			// Two bites: the HP pool heals them until it runs dry; then, with coin enough, the program buys it full.
+			this.game.Server.Send("strike 600");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 2401 CmdMedicineDataNtf {hpPool=400", from, StringComparison.Ordinal) >= 0);
+			this.game.Server.Send("strike 600");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 2401 CmdMedicineDataNtf {hpPool=0", from, StringComparison.Ordinal) >= 0);
+			this.game.Gm("money coin 50000", "-> 2406 CmdMedicineFillNtf {hpPoolAdd=100000}");
+			this.game.Screen("gmtipslabel(Clone) \"The HP pool took 100000 more.");
+			Assert.Contains("<- 2407 CmdMedicinePoolBuyReq {hpPoolBuy=True}", this.game.Server.Output.Substring(from));
+			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
+		}
+
+		[Fact]
+		public void BackInTheWorldAfterTimeAwayTheOfflineRewardIsTaken()
+		{
+			const string Reward = "UIRoot/PanelRoot/UIOfflineReward/";
+			const string Choose = "UIRoot/PanelRoot/UIChooseCharactor/RightBottom/UI_BtnEnterGame";
+			int from = this.game.Server.Output.Length;
+			// The settings' "change server" leaves the world; the same role enters it again.
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_5_Setting");
+			this.game.Screen("UIRoot/PanelRoot/UISetting/Panel_System/ButtonGroup/Btn_ChangeServer");
+			this.game.ClickAndWaitServer("UIRoot/PanelRoot/UISetting/Panel_System/ButtonGroup/Btn_ChangeServer", "-> 112 CmdRoleExitGameRes");
+			this.game.Screen(Game.Servers + "UI_Left/LeftGrid/0");
+			this.game.Do("click " + Game.Servers + "UI_Left/LeftGrid/0");
+			this.game.Screen(Game.Servers + "UI_Right/RightGrid/1/Lab_ServerNum");
+			this.game.Do("click " + Game.Servers + "UI_Right/RightGrid/1");
+			this.game.Screen("UIRoot/PanelRoot/UIAccountState/Start/UI_StartBtn");
+			this.game.Do("click UIRoot/PanelRoot/UIAccountState/Start/UI_StartBtn");
+			this.game.Screen(Choose);
+			int shown = this.game.Player.Output.Length;
+			this.game.Do("click " + Choose);
+
+			// The time away, its exp and coin on the panel.
+			this.game.Screen(Reward + "InfoGroup/Time/labHungTimeValue \"Offline for 0 h");
+			string offline = this.game.Server.Output.Substring(this.game.Server.Output.IndexOf("-> 3509 CmdExpPoolOffPrizeInfoNtf {totalTime=", from, StringComparison.Ordinal));
+			string exp = FormattableString.Invariant($"{Number(offline, "totalGainExp="):0}");
+			this.game.Screen(Reward + "InfoGroup/EXP/labExpValue \"" + exp + "\"");
+			this.game.Screen(Reward + "ElfGroup/ItemGroup/Grid/item0/Frame/Label \"" + FormattableString.Invariant($"{Number(offline, "totalGainMoney="):0}") + "\"");
+
+			// The spirit is not open: its tip, and nothing is sent.
+			int before = this.game.Server.Output.Length;
+			this.game.Do("click " + Reward + "BtnGroup/BtnActivation");
+			this.game.Screen("gmtipslabel(Clone) \"The spirit is not open yet.");
+			this.game.Do("click " + Reward + "BtnGroup/BtnGet");
+			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"Take the offline reward?\"");
+			Assert.DoesNotContain("<- 3510", this.game.Server.Output.Substring(before));
+			string taken = this.game.ClickAndWaitServer("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", "-> 3511 CmdExpPoolGainOffPrizeRes {gainExp=" + exp);
+			Assert.Contains("-> 517 CmdAttrLevelExpNtf", taken);
+			Assert.DoesNotContain(Reward, this.game.Screen(Hud + "rtop/UI_LobbyMap"));
+			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
+		}
+
 		// The joystick walks the hero in a straight line from where the stand-in last saw it (the map's start, 64 64, before
 		// any move) to the point: the stick points from the finger to its centre (up the screen is down the map) and the
 		// hero walks 5 map units a second.
