@@ -590,24 +590,24 @@ namespace MiracleEnumType
 
 	public static class ConstantID
 	{
-		public const int ENERGYEHIELD_INTERVAL = 0;
+		public const int ENERGYEHIELD_INTERVAL = 99001900;
 	}
 
 	public static class TextID
 	{
-		public const int SHIELD_CONTINUITY = 0;
-		public const int CURRENT_SHIELD_LEVEL = 1;
-		public const int SHIELD_SKILL_UPGRADE_EFFECT = 2;
-		public const int LISTEN_MAXLV = 3;
-		public const int SEND_DATA_TOO_FAST = 4;
-		public const int SHIELD_STOP = 5;
-		public const int SHIELD_ITEM_UNENOUGH = 6;
+		public const int SHIELD_CONTINUITY = 99001900;
+		public const int CURRENT_SHIELD_LEVEL = 99001901;
+		public const int SHIELD_SKILL_UPGRADE_EFFECT = 99001902;
+		public const int LISTEN_MAXLV = 99001903;
+		public const int SEND_DATA_TOO_FAST = 99001904;
+		public const int SHIELD_STOP = 99001905;
+		public const int SHIELD_ITEM_UNENOUGH = 99001906;
 	}
 
 	public static class SurID
 	{
-		public const int VIP3_OPEN = 0;
-		public const int VIP3_OPEN_PRE = 1;
+		public const int VIP3_OPEN = 99001907;
+		public const int VIP3_OPEN_PRE = 99001908;
 	}
 
 	/// <summary>

@@ -25,6 +25,9 @@ namespace GameServer
 		public readonly System.Collections.Generic.List<uint> AchievementsDrawn = new System.Collections.Generic.List<uint>();
 		public readonly System.Collections.Generic.Dictionary<int, int> AchievementPoints = new System.Collections.Generic.Dictionary<int, int>();
 
+		// The energy shield's level (ShieldInfo).
+		public uint ShieldLevel;
+
 		// The experience the role holds at its level.
 		public long Exp;
 

@@ -615,6 +615,11 @@ namespace GameServer
 			DtoPassiveSkill skill = new DtoPassiveSkill();
 			skill.passiveSkillId = id;
 			skill.type = this.world.Table<PassiveSkillInfo>().TryGetValue(id, out info) ? (uint)info.type : 0;
+			if (info != null && info.type == PassiveSkillType.PassiveSkillType_Shield)
+			{
+				// The client takes the skills of type 2 on the wire as the energy shield's.
+				skill.type = 2;
+			}
 			skill.level = (uint)level;
 			return skill;
 		}
@@ -663,6 +668,53 @@ namespace GameServer
 			{
 				session.Send((ushort)CmdAttr.CmdAttr_ChangeOccupationNtf, ntf);
 			}
+		}
+
+		/// <summary>The energy shield's level and luck.</summary>
+		[AtWorldEntry]
+		private void SendShield()
+		{
+			CmdAttrShieldDataNtf ntf = new CmdAttrShieldDataNtf();
+			ntf.shieldLevel = this.State.ShieldLevel;
+			this.Send((ushort)CmdAttr.CmdAttr_ShieldDataNtf, ntf);
+		}
+
+		/// <summary>
+		/// The energy shield one level up, for the items the next level's ShieldInfo row asks (taken from the bag); the
+		/// passive skill that level brings is given at its level. Refused (nothing taken) without the items or at the top.
+		/// </summary>
+		[Answers((int)CmdAttr.CmdAttr_ShieldLevelUpReq)]
+		private void LevelUpShield(CmdAttrShieldLevelUpReq req)
+		{
+			ShieldInfo next;
+			bool has = this.world.Table<ShieldInfo>().TryGetValue((int)this.State.ShieldLevel + 1, out next);
+			for (int i = 0; has && i < next.itemID.Length; i++)
+			{
+				has = next.itemID[i] <= 0 || this.CountItem(next.itemID[i]) >= next.itemValue[i];
+			}
+			if (!has)
+			{
+				Console.WriteLine(this.tag + "    (shield level " + (this.State.ShieldLevel + 1) + " refused)");
+				return;
+			}
+			for (int i = 0; i < next.itemID.Length; i++)
+			{
+				if (next.itemID[i] > 0)
+				{
+					this.TakeItem(next.itemID[i], (uint)next.itemValue[i]);
+				}
+			}
+			this.State.ShieldLevel = (uint)next.shieldLv;
+			if (next.passiveSkillID > 0)
+			{
+				this.State.PassiveSkills[next.passiveSkillID] = next.passiveSkillLv;
+				CmdPassiveSkillUpdateNtf skill = new CmdPassiveSkillUpdateNtf();
+				skill.passiveSkill = this.PassiveSkillOf(next.passiveSkillID, next.passiveSkillLv);
+				this.Send((ushort)CmdPassiveSkill.CmdPassiveSkill_UpdateNtf, skill);
+			}
+			CmdAttrShieldLevelUpRes res = new CmdAttrShieldLevelUpRes();
+			res.shieldLevel = this.State.ShieldLevel;
+			this.Send((ushort)CmdAttr.CmdAttr_ShieldLevelUpRes, res);
 		}
 	}
 }
