@@ -28,6 +28,9 @@ namespace GameServer
 		// The energy shield's level (ShieldInfo).
 		public uint ShieldLevel;
 
+		// The rune slots (RuneGridInfo, in order): opened or not, their level and the rune set in each.
+		public readonly System.Collections.Generic.List<Proto.RuneCell> RuneCells = new System.Collections.Generic.List<Proto.RuneCell>();
+
 		// The experience the role holds at its level.
 		public long Exp;
 

@@ -716,5 +716,67 @@ namespace GameServer
 			res.shieldLevel = this.State.ShieldLevel;
 			this.Send((ushort)CmdAttr.CmdAttr_ShieldLevelUpRes, res);
 		}
+
+		/// <summary>The rune slots (one a RuneGridInfo row; none opened yet, at level 0), first at world entry.</summary>
+		[AtWorldEntry]
+		private void SendRunes()
+		{
+			if (this.State.RuneCells.Count == 0)
+			{
+				foreach (RuneGridInfo grid in this.world.Table<RuneGridInfo>().Values)
+				{
+					this.State.RuneCells.Add(new RuneCell());
+				}
+			}
+			CmdRuneDataNtf ntf = new CmdRuneDataNtf();
+			ntf.runeCells.AddRange(this.State.RuneCells);
+			this.Send((ushort)global::Rune.ProtoDef.RuneDataNtf, ntf);
+		}
+
+		/// <summary>A rune slot opened for the items its RuneGridInfo row asks, once the role has its level.</summary>
+		[Answers((int)PacketId.PacketType.CMD_Rune_Activate_REQ)]
+		private void ActivateRune(CmdRuneActivateReq req)
+		{
+			RuneGridInfo grid;
+			string[] cost = this.world.Table<RuneGridInfo>().TryGetValue((int)req.cellPos + 1, out grid) ? grid.activeMaterial.Split('#') : null;
+			if (cost == null || req.cellPos >= this.State.RuneCells.Count || this.State.RuneCells[(int)req.cellPos].activated
+				|| this.Role.level < grid.runeGridLevel || !this.TakeItem(int.Parse(cost[0]), uint.Parse(cost[1])))
+			{
+				Console.WriteLine(this.tag + "    (rune slot " + req.cellPos + " not opened)");
+				return;
+			}
+			this.State.RuneCells[(int)req.cellPos].activated = true;
+			CmdRuneActivateNtf res = new CmdRuneActivateNtf();
+			res.cellPos = req.cellPos;
+			res.activated = true;
+			this.Send((ushort)global::Rune.ProtoDef.RuneActivateRes, res);
+		}
+
+		/// <summary>
+		/// The slots rise a level one at a time, in order: the first slot below the highest level reaches it, or, all level,
+		/// the first one goes a level higher; for the items that level's RuneLevelUpInfo row asks.
+		/// </summary>
+		[Answers(8804)]
+		private void EnhanceRune(CmdRuneEnhanceReq req)
+		{
+			List<RuneCell> cells = this.State.RuneCells;
+			int top = 0;
+			cells.ForEach((c) => top = Math.Max(top, c.level));
+			int pos = cells.FindIndex((c) => c.level < top);
+			int level = pos < 0 ? top + 1 : top;
+			pos = Math.Max(pos, 0);
+			RuneLevelUpInfo info;
+			string[] cost = this.world.Table<RuneLevelUpInfo>().TryGetValue(level, out info) ? info.needMaterial.Split('|')[0].Split('#') : null;
+			if (cells.Count == 0 || cost == null || !this.TakeItem(int.Parse(cost[0]), uint.Parse(cost[1])))
+			{
+				Console.WriteLine(this.tag + "    (rune slots not levelled up)");
+				return;
+			}
+			cells[pos].level = level;
+			CmdRuneEnhanceRes res = new CmdRuneEnhanceRes();
+			res.cellPos = (uint)pos;
+			res.cellLevel = (uint)level;
+			this.Send((ushort)global::Rune.ProtoDef.RuneEnhanceRes, res);
+		}
 	}
 }

@@ -247,6 +247,30 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void RuneSlotIsOpenedForStonesAndLevelledUpWhileALockedOneShowsItsLevel()
+		{
+			const string Rune = Info + "Rune/";
+			this.Gm("level 30", "-> 501 CmdAttrBaseNtf");
+			this.OpenCharacterPanel();
+			this.game.Do("click " + Info + "PagingBtn/BtnNum06_Dark");
+			this.game.Screen(Rune + "InterFace_Right/RuneEhance/Label01 \"Slot levels: 0\"");
+			// The third slot opens at level 80: its tip, and nothing sent.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Rune + "InterFace_Left/Rune_Group/3");
+			this.game.Screen("gmtipslabel(Clone) \"Opens at level 80");
+			Assert.DoesNotContain("<- 8802", this.game.Server.Output.Substring(from));
+
+			this.game.Do("click " + Rune + "InterFace_Left/Rune_Group/1");
+			this.game.Screen(Rune + "InterFace_Right/RuneActivePanel/RuneGridName \"Rune slot 1\"");
+			this.ClickAndWaitServer(Rune + "InterFace_Right/RuneActivePanel/UI_BtnOpen", "-> 8803 CmdRuneActivateNtf {cellPos=0, activated=True}");
+			this.ClickAndWaitServer(Rune + "InterFace_Right/RuneEhance/UI_Btn", "-> 8805 CmdRuneEnhanceRes {cellPos=0, cellLevel=1}");
+			this.game.Screen(Rune + "InterFace_Left/Rune_Group/1/runeLevel \"Lv.1\"");
+			this.game.Screen(Rune + "InterFace_Right/RuneEhance/Label01 \"Slot levels: 1\"");
+			this.game.Do("click " + Info + "MainBG/BtnClose");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
+		}
+
+		[Fact]
 		public void GmLevelRaisesTheRolesLevelOnTheHud()
 		{
 			this.Gm("level 30", "-> 507 CmdAttrRoleLevelNtf {roleId=");
