@@ -34,6 +34,9 @@ namespace GameServer
 		/// <summary>The monster atlas's cards the role has (MonsterGuideInfo id): their level and kills.</summary>
 		public readonly SortedDictionary<uint, MonsterDataInfo> AtlasCards = new SortedDictionary<uint, MonsterDataInfo>();
 
+		/// <summary>The collection cards the role has: the step it holds (CollectionCardTable id) by card (id / 100).</summary>
+		public readonly SortedDictionary<uint, uint> CollectionCards = new SortedDictionary<uint, uint>();
+
 		/// <summary>The god equipment collections (GodEquipInfo id): the pieces put in and the attributes activated; and the
 		/// collection last shown to the role.</summary>
 		public readonly Dictionary<int, DB.GodEquip> GodEquips = new Dictionary<int, DB.GodEquip>();

@@ -759,6 +759,10 @@ namespace GameServer
 					}
 					map.monsterata.Add(ProtoBuf.Serializer.DeepClone(this.AtlasCard((uint)info.id)));
 				}
+				foreach (uint card in this.State.CollectionCards.Values)
+				{
+					ntf.collectioncard.Add(new CollectionCardInfo { cardid = card });
+				}
 			}
 			this.Send((ushort)MonsterPokedex.ProtoDef.MonsterPokedexDataInfoNtf, ntf);
 		}
@@ -784,6 +788,41 @@ namespace GameServer
 				res.level = card.level;
 			}
 			this.Send((ushort)MonsterPokedex.ProtoDef.MonsterPokedexLevelUpRes, res);
+		}
+
+		/// <summary>
+		/// A collection card activated (the first step of a card the role lacks) or raised to its next step (the row's
+		/// UpCardId), for the material that the step's row (CollectionCardTable) names; the answer carries the card's step
+		/// before and after, the same when nothing changed.
+		/// </summary>
+		[Answers((int)CmdEnum.MM_CollectionCardLevelUpReq)]
+		private void CollectionCardUp(CmdCollectionCardLevelUpReq req)
+		{
+			Dictionary<int, CollectionCardTable> table = this.world.Table<CollectionCardTable>();
+			CmdCollectionCardLevelUpRes res = new CmdCollectionCardLevelUpRes();
+			CollectionCardTable card;
+			uint held;
+			bool owned;
+			lock (this.State)
+			{
+				owned = this.State.CollectionCards.TryGetValue(req.CollectioncardId / 100, out held);
+			}
+			res.OldCollectioncardId = owned ? held : req.CollectioncardId;
+			res.CollectioncardId = res.OldCollectioncardId;
+			CollectionCardTable next = null;
+			if (table.TryGetValue((int)res.OldCollectioncardId, out card))
+			{
+				next = !owned ? (card.quality == 1 ? card : null) : table.TryGetValue(card.UpCardId, out next) ? next : null;
+			}
+			if (next != null && this.TakeItem(next.needItem, (uint)next.needItemCount))
+			{
+				lock (this.State)
+				{
+					this.State.CollectionCards[(uint)next.id / 100] = (uint)next.id;
+				}
+				res.CollectioncardId = (uint)next.id;
+			}
+			this.Send((ushort)MonsterPokedex.ProtoDef.CollectionCardLevelUpRes, res);
 		}
 
 		/// <summary>The role's god equipment collection (empty until something is put in).</summary>

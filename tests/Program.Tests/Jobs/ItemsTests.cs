@@ -102,7 +102,7 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void MonsterAtlasListsItsMapsCardsAndActivatesACard()
+		public void MonsterAtlasListsItsMapsCardsAndActivatesACardAndACollectionCard()
 		{
 			const string Atlas = "UIRoot/PanelRoot/UI_MonsterAltas/UI_Monster/";
 			this.game.Do("wait 0.6");
@@ -121,6 +121,18 @@ namespace Program.Tests
 			screen = this.game.Screen(Atlas + "Middle_MonsterList/GameObject/Grid/List01/Label_Lv \"Lv.1\"");
 			Assert.Contains(Atlas + "Right_Info/Strengthen/Label_Condition/Label_Num \"0/10\"", screen);
 			Assert.Contains(Atlas + "Right_Info/Strengthen/Label01 \"Active\"", screen);
+
+			// The collection cards' page: the wolf card activated for three stones.
+			const string Cards = "UIRoot/PanelRoot/UI_MonsterAltas/UI_CollectionCard/";
+			this.game.Do("click UIRoot/PanelRoot/UI_MonsterAltas/Top_PagingBtn/2");
+			this.game.Screen(Cards + "Left_PagingList/PagingPanel/Grid/Item/Label \"Beasts\"");
+			this.game.Do("click " + Cards + "Middle_CardList/GameObject/Grid/Card1");
+			screen = this.game.Screen(Cards + "Right_Info/CardInfo/CardUpdate/LabelTitle \"Not activated\"");
+			int stones = int.Parse(System.Text.RegularExpressions.Regex.Match(screen, "Cost1/Item01/Label \"([0-9]+)/3\"").Groups[1].Value);
+			this.Click(Cards + "Right_Info/CardInfo/CardUpdate/Btn_Go", null, "<- 7607 CmdCollectionCardLevelUpReq {CollectioncardId=10101}", "-> 7608 CmdCollectionCardLevelUpRes {OldCollectioncardId=10101, CollectioncardId=10101}");
+			screen = this.game.Screen(Cards + "Right_Info/CardInfo/CardUpdate/LabelTitle \"Activated\"");
+			Assert.Contains(Cards + "Right_Info/CardInfo/CardUpdate/Cost1/Item01/Label \"" + (stones - 3) + "/100\"", screen);
+			Assert.Contains(Cards + "Right_Info/CardInfo/CardUpdate/Btn_Go/Label \"Upgrade\"", screen);
 			this.game.Do("click UIRoot/PanelRoot/UI_MonsterAltas/MainBG/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_7_Atlas");
 		}
