@@ -299,6 +299,7 @@ public class MircaleUIEquipCollection : MonoBehaviour
         speed = int.Parse(InfoMgr<ConstData>.Instance.GetInfo(130).constdata);
         UIEventListener.Get(m_closeBtn).onClick = OnClose;
         UIEventListener.Get(m_activeBtn).onClick = OnActive;
+        UIEventListener.Get(m_allPutBtn).onClick = OnAllPut;
         UIEventListener.Get(m_strenghBtn).onClick = OnStrenghBtn;
 
         // All slot icons share one handler, which recovers the slot index from the clicked object.
@@ -429,6 +430,7 @@ public class MircaleUIEquipCollection : MonoBehaviour
     { 
         EventDispatcher.Instance.AddEventListener((UInt16)OPCode.SCGodEquipDataRes, GodEquipDataCallBack);
         EventDispatcher.Instance.AddEventListener((UInt16)OPCode.GodEquipPutRes, GodEquipPutCallBack);
+        EventDispatcher.Instance.AddEventListener((UInt16)CmdGodEquip.CmdGodEquip_OneBottonPutRes, GodEquipAllPutCallBack);
         EventDispatcher.Instance.AddEventListener((UInt16)OPCode.GodEquipActAttrUpdateNtf, GodEquipActiveNtf);
         EventDispatcher.Instance.AddEventListener((UInt16)OPCode.GodEquipRefineRep, GodEquipStrenghCallBack);
         EventDispatcher.Instance.AddEventListener((UInt16)OPCode.CmdGodEquipRefineConfirmRes, GodEquipTranserCallBack);
@@ -439,6 +441,7 @@ public class MircaleUIEquipCollection : MonoBehaviour
     {
         EventDispatcher.Instance.RemoveEventListener((UInt16)OPCode.SCGodEquipDataRes, GodEquipDataCallBack);
         EventDispatcher.Instance.RemoveEventListener((UInt16)OPCode.GodEquipPutRes, GodEquipPutCallBack);
+        EventDispatcher.Instance.RemoveEventListener((UInt16)CmdGodEquip.CmdGodEquip_OneBottonPutRes, GodEquipAllPutCallBack);
         EventDispatcher.Instance.RemoveEventListener((UInt16)OPCode.GodEquipActAttrUpdateNtf, GodEquipActiveNtf);
         EventDispatcher.Instance.RemoveEventListener((UInt16)OPCode.GodEquipRefineRep, GodEquipStrenghCallBack);
         EventDispatcher.Instance.RemoveEventListener((UInt16)OPCode.CmdGodEquipRefineConfirmRes, GodEquipTranserCallBack);

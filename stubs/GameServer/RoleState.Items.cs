@@ -37,10 +37,8 @@ namespace GameServer
 		/// <summary>The collection cards the role has: the step it holds (CollectionCardTable id) by card (id / 100).</summary>
 		public readonly SortedDictionary<uint, uint> CollectionCards = new SortedDictionary<uint, uint>();
 
-		/// <summary>The god equipment collections (GodEquipInfo id): the pieces put in and the attributes activated; and the
-		/// collection last shown to the role.</summary>
+		/// <summary>The god equipment collections (GodEquipInfo id): the pieces put in and the attributes activated.</summary>
 		public readonly Dictionary<int, DB.GodEquip> GodEquips = new Dictionary<int, DB.GodEquip>();
-		public int GodEquipShown;
 
 		/// <summary>Whether the bag and the equipment a new role starts with were given.</summary>
 		public bool StartingBagGiven;

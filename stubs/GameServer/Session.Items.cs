@@ -867,7 +867,6 @@ namespace GameServer
 			CmdGodEquipDataRes res = new CmdGodEquipDataRes();
 			lock (this.State)
 			{
-				this.State.GodEquipShown = req.id;
 				res.id = req.id;
 				res.godEquip = ProtoBuf.Serializer.DeepClone(this.GodEquip(req.id));
 			}
@@ -905,20 +904,58 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The attributes of the god equipment collection last shown activated (GodEquipActiveAttrInfo), for the material
+		/// Every bag equipment that fits a god equipment collection (GodEquipInfo: its tier as the equipment's level, colour
+		/// above 5) put into the collection's empty place of its body position (EquipBaseInfo.modelpos).
+		/// </summary>
+		[Answers((int)CmdGodEquip.CmdGodEquip_OneBottonPutReq)]
+		private void GodEquipPutAll(CmdGodEquipOneBottonPutReq req)
+		{
+			CmdGodEquipOneBottonPutRes res = new CmdGodEquipOneBottonPutRes();
+			List<Item> taken = new List<Item>();
+			lock (this.State)
+			{
+				GodEquipInfo info;
+				if (!this.world.Table<GodEquipInfo>().TryGetValue(req.id, out info))
+				{
+					Console.WriteLine(this.tag + "    (no god equipment " + req.id + ")");
+					return;
+				}
+				DB.GodEquip equip = this.GodEquip(req.id);
+				foreach (Item item in new List<Item>(this.State.Bag.Values))
+				{
+					EquipBaseInfo piece;
+					ItemInfo kind;
+					if (this.world.Table<EquipBaseInfo>().TryGetValue(item.infoId, out piece) && piece.equplev == info.id % 100
+						&& this.world.Table<ItemInfo>().TryGetValue(item.infoId, out kind) && kind.color > 5
+						&& !equip.equipItems.Exists((i) => i.pos == piece.modelpos))
+					{
+						equip.equipItems.Add(new GodEquipItem { pos = piece.modelpos, confId = (uint)item.infoId, star = 1 });
+						taken.Add(TakeFrom(this.State.Bag, item, item.count));
+					}
+				}
+				res.id = req.id;
+				res.equipItems.AddRange(equip.equipItems);
+				res.starCount = Stars(equip);
+			}
+			this.SendItems(taken, false);
+			this.Send((ushort)CmdGodEquip.CmdGodEquip_OneBottonPutRes, res);
+		}
+
+		/// <summary>
+		/// The attributes of the god equipment collection activated (GodEquipActiveAttrInfo), for the material
 		/// its table row names (activeStuff, "item#count"); nothing when the bag holds too little of it.
 		/// </summary>
 		[Answers((int)CmdGodEquip.CmdGodEquip_ActAttrReq)]
-		private void GodEquipActivate(object req)
+		private void GodEquipActivate(CmdGodEquipActivateAttrReq req)
 		{
 			GodEquipInfo info;
 			string[] stuff;
 			int item;
 			uint count;
-			if (!this.world.Table<GodEquipInfo>().TryGetValue(this.State.GodEquipShown, out info) || (stuff = info.activeStuff.Split('#')).Length < 2
+			if (!this.world.Table<GodEquipInfo>().TryGetValue(req.id, out info) || (stuff = info.activeStuff.Split('#')).Length < 2
 				|| !int.TryParse(stuff[0], out item) || !uint.TryParse(stuff[1], out count) || !this.TakeItem(item, count))
 			{
-				Console.WriteLine(this.tag + "    (god equipment " + this.State.GodEquipShown + " cannot be activated)");
+				Console.WriteLine(this.tag + "    (god equipment " + req.id + " cannot be activated)");
 				return;
 			}
 			CmdGodEquipActAttrUpdateNtf ntf = new CmdGodEquipActAttrUpdateNtf();

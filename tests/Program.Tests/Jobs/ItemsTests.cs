@@ -175,10 +175,13 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void GodEquipmentCollectionTakesAPieceFromTheBag()
+		public void GodEquipmentCollectionTakesThePiecesFromTheBagAndActivatesTheSet()
 		{
 			const string Collection = "UIRoot/PanelRoot/UIEquipCollection/";
-			this.Gm("additem 100601 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			for (int piece = 100601; piece <= 100610; piece++)
+			{
+				this.Gm("additem " + piece + " 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			}
 			this.game.Do("wait 0.6");
 			this.Click(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_9_Collect", null, "-> 8202 CmdGodEquipStatusRes {statusList=[{id=101", "-> 8204 CmdGodEquipDataRes");
 			string screen = this.game.Screen(Collection + "Right/CollectProperty/Property/Grid/Property1/Label01 \"1 pieces: Max HP +100\"");
@@ -196,6 +199,13 @@ namespace Program.Tests
 			this.game.Do("click " + Collection + "UI_PutIn/EquipList/Grid/item0");
 			this.Click(Collection + "UI_PutIn/UI_Btn_OK", null, "<- 8205 CmdGodEquipPutReq {id=101, itemPos=", "-> 8206 CmdGodEquipPutRes {equipItem=[{star=1, pos=0, confId=100601}], id=101, starCount=1}");
 			this.game.Screen(Collection + "left/equipment/SelectCollection/CollectionList/Grid/item0/Career1/Num \"1/30\"");
+
+			// The other nine pieces put in at once, then the whole set's attributes activated for five stones.
+			this.Click(Collection + "Right/CollectProperty01/UI_Btn/UI_Btn02", null, "<- 8207 CmdGodEquipOneBottonPutReq {id=101}", "-> 8208 CmdGodEquipOneBottonPutRes {equipItems=[10], id=101, starCount=10}");
+			this.game.Screen(Collection + "left/equipment/SelectCollection/CollectionList/Grid/item0/Career1/Num \"10/30\"");
+			this.Click(Collection + "Right/CollectProperty01/UI_Btn/UI_Btn01", null, "<- 8209", "-> 8210 CmdGodEquipActAttrUpdateNtf {actAttrs=[{type=1, attrId=1, attrVal=10}]");
+			screen = this.game.Screen(Collection + "Right/CollectProperty02/Property/Label01 \"Max HP\"");
+			Assert.Contains(Collection + "Right/CollectProperty02/Property/Label01/PropertyExp/Exp \"+10\"", screen);
 			this.game.Do("click " + Collection + "bg/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_9_Collect");
 		}
