@@ -457,8 +457,9 @@ public partial class MiracleGlobal : MonoBehaviour
 			{
 				if (cmdHorseUpdateNtf.horse.id == horseList[i].id)
 				{
+					uint level = horseList[i].level;
 					horseList[i].Data2HeroHorse(cmdHorseUpdateNtf.horse);
-					if (horseList[i].level != cmdHorseUpdateNtf.horse.level)
+					if (level != cmdHorseUpdateNtf.horse.level)
 					{
 						MiracleEventCenter.Instance.Publish<MiracleCurrentHorseLevelUp>(null, new MiracleCurrentHorseLevelUp());
 					}

@@ -15,5 +15,12 @@ namespace GameServer
 		/// <summary>The god wing's level (0: not raised yet) and the value gained toward the next.</summary>
 		public uint GodWingLevel;
 		public uint GodWingValue;
+
+		/// <summary>The role's mount (HorseInfo id, level, experience), the first of the table given at the first world
+		/// entry; whether it is the one ridden.</summary>
+		public int HorseInfoId;
+		public uint HorseLevel = 1;
+		public uint HorseExp;
+		public bool HorseCurrent;
 	}
 }

@@ -177,11 +177,105 @@ namespace GameServer
 			return true;
 		}
 
-		/// <summary>The role's mounts: a new role has caught none (the client lists each type's first rank locked).</summary>
+		/// <summary>The role's mount, id 1: a new role has the first mount of the table (the lowest id), at level 1; the
+		/// client lists the other types' first ranks locked.</summary>
 		[AtWorldEntry]
 		private void HorseList()
 		{
-			this.Send((ushort)Horse.ProtoDef.HorseListNtf, new CmdHorseListNtf());
+			CmdHorseListNtf ntf = new CmdHorseListNtf();
+			lock (this.State)
+			{
+				if (this.State.HorseInfoId == 0)
+				{
+					foreach (int id in this.world.Table<HorseInfo>().Keys)
+					{
+						if (this.State.HorseInfoId == 0 || id < this.State.HorseInfoId)
+						{
+							this.State.HorseInfoId = id;
+						}
+					}
+				}
+				if (this.State.HorseInfoId != 0)
+				{
+					ntf.horses.Add(this.HorseData());
+					ntf.currHorseId = this.State.HorseCurrent ? 1u : 0u;
+				}
+			}
+			this.Send((ushort)Horse.ProtoDef.HorseListNtf, ntf);
+		}
+
+		private HorseData HorseData()
+		{
+			HorseData data = new HorseData();
+			data.id = 1;
+			data.infoId = this.State.HorseInfoId;
+			data.level = this.State.HorseLevel;
+			return data;
+		}
+
+		/// <summary>
+		/// The mount fed: the items are taken from the bag, each giving the experience its row names (useParamStr); the
+		/// experience past a level's (HorseLevel.experience) raises it, up to the table's last level.
+		/// </summary>
+		[Answers((int)CmdHorse.CmdHorse_UseExpItemReq)]
+		private void HorseFeed(CmdHorseUseExpItemReq req)
+		{
+			ItemInfo item;
+			int exp;
+			if (req.id != 1 || req.count == 0 || !this.world.Table<ItemInfo>().TryGetValue(req.itemInfoId, out item)
+				|| !int.TryParse(item.useParamStr, out exp) || !this.TakeItem(req.itemInfoId, req.count))
+			{
+				return;
+			}
+			uint level = this.State.HorseLevel;
+			this.State.HorseExp += (uint)exp * req.count;
+			Dictionary<int, HorseLevel> levels = this.world.Table<HorseLevel>();
+			int type = this.world.Table<HorseInfo>()[this.State.HorseInfoId].types;
+			HorseLevel row;
+			while (levels.TryGetValue(type * 10000 + (int)this.State.HorseLevel, out row) && levels.ContainsKey(type * 10000 + (int)this.State.HorseLevel + 1)
+				&& this.State.HorseExp >= row.experience)
+			{
+				this.State.HorseExp -= (uint)row.experience;
+				this.State.HorseLevel++;
+			}
+			CmdHorseLevelExpNtf ntf = new CmdHorseLevelExpNtf();
+			ntf.id = 1;
+			ntf.exp = this.State.HorseExp;
+			ntf.level = this.State.HorseLevel;
+			this.Send((ushort)Horse.ProtoDef.HorseLevelExpNtf, ntf);
+			if (this.State.HorseLevel != level)
+			{
+				CmdHorseUpdateNtf update = new CmdHorseUpdateNtf();
+				update.horse = this.HorseData();
+				this.Send((ushort)Horse.ProtoDef.HorseUpdateNtf, update);
+			}
+		}
+
+		/// <summary>The mount made the one the role rides.</summary>
+		[Answers((int)CmdHorse.CmdHorse_SetCurrHorseReq)]
+		private void HorseSetCurrent(CmdHorseSetCurrHorseReq req)
+		{
+			if (req.id != 1 || this.State.HorseInfoId == 0)
+			{
+				return;
+			}
+			this.State.HorseCurrent = true;
+			CmdHorseSetCurrHorseRes res = new CmdHorseSetCurrHorseRes();
+			res.id = 1;
+			this.Send((ushort)Horse.ProtoDef.SetCurrHorseRes, res);
+		}
+
+		/// <summary>The role gets on or off the mount it rides.</summary>
+		[Answers((int)CmdHorse.CmdHorse_MountReq)]
+		private void HorseMount(CmdHorseMountReq req)
+		{
+			if (!this.State.HorseCurrent)
+			{
+				return;
+			}
+			CmdHorseMountRes res = new CmdHorseMountRes();
+			res.mount = req.mount;
+			this.Send((ushort)Horse.ProtoDef.HorseMountRes, res);
 		}
 	}
 }

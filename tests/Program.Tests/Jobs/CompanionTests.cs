@@ -55,7 +55,7 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void WingsAreLockedBelowTheirLevel()
+		public void WingsAreRaisedOnceUnlocked()
 		{
 			this.game.Server.WaitFor(o => o.Contains("-> 1801 CmdWingListNtf {wing=[{id=101, level=0}]}"));
 			int from = this.game.Server.Output.Length;
@@ -63,6 +63,34 @@ namespace Program.Tests
 			string screen = this.game.Screen("gmtipslabel(Clone) \"This function is not unlocked yet.");
 			Assert.DoesNotContain(Panels + "UINeuWing/", screen);
 			Assert.DoesNotContain("<- 180", this.game.Server.Output.Substring(from));
+			// At level 2 the wing is raised with its feather; the next level's two feathers fall short: the feather's tip.
+			this.game.Gm("level 2", "-> 517 CmdAttrLevelExpNtf {level=2");
+			this.game.Gm("additem 2088 1", "infoId=2088, count=1");
+			this.game.Gm("additem 2091 2", "infoId=2091, count=2");
+			this.game.Do("click " + Functions + "Btn_1_Wing");
+			const string wing = Panels + "UINeuWing/WingStrengh/";
+			this.game.Screen(wing + "InterFace_Right/UI_WingStrenghBG/UI_ItemBG/ItemS/1/Label \"1/1\"");
+			this.ClickAndWaitServer(wing + "InterFace_Right/UI_WingStrenghBG/UI_Btn01", "-> 1803 CmdWingEnhanceRes {wing={id=101, level=1}}");
+			screen = this.game.Screen(wing + "InterFace_Left/UI_WingBG/Lab_WingName \"Wings of Valor+1\"");
+			Assert.Contains(wing + "InterFace_Right/WingInfoFrame/BasicProperty_BG/Lab/1/Label \"350\"", screen);
+			Assert.Contains(wing + "InterFace_Right/UI_WingStrenghBG/UI_ItemBG/ItemS/1/Label \"0/2\"", screen);
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + wing + "InterFace_Right/UI_WingStrenghBG/UI_Btn01");
+			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Wing Feather\"");
+			Assert.DoesNotContain("<- 1802", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
+			// The god wing: two raises of its plume reach its first level.
+			this.game.Do("click " + Panels + "UINeuWing/PagingBtn_Right/2");
+			const string god = Panels + "UINeuWing/WingofGod/InterFace_Right/";
+			this.game.Screen(god + "UI_WingStrenghBG/UI_BlessingFrame/Lab_Value \"0/100\"");
+			this.ClickAndWaitServer(god + "UI_WingStrenghBG/GameObject/UI_Btn01", "-> 1811 CmdGodWingEnhanceRes {level=0, enhancevalue=50}");
+			this.game.Screen(god + "UI_WingStrenghBG/UI_BlessingFrame/Lab_Value \"50/100\"");
+			this.game.Do("wait 0.6"); // the panel sends at most one raise each half second
+			this.ClickAndWaitServer(god + "UI_WingStrenghBG/GameObject/UI_Btn01", "-> 1811 CmdGodWingEnhanceRes {level=1, enhancevalue=0}");
+			screen = this.game.Screen(Panels + "UINeuWing/WingofGod/InterFace_Left/Label_state \"God Wing I\"");
+			Assert.Contains(god + "WingInfoFrame/BasicProperty_BG/Lab/1/Label \"1.0% (", screen);
+			this.game.Do("click " + Panels + "UINeuWing/MainBG/BtnClose");
+			Assert.DoesNotContain(Panels + "UINeuWing/", this.game.Screen(Functions + "Btn_1_Wing"));
 		}
 
 		[Fact]
