@@ -22,5 +22,9 @@ namespace GameServer
 		public uint HorseLevel = 1;
 		public uint HorseExp;
 		public bool HorseCurrent;
+
+		/// <summary>The spirits activated (SpiritInfo id and the end of their time); the one sent out (0: none).</summary>
+		public readonly System.Collections.Generic.Dictionary<uint, uint> Spirits = new System.Collections.Generic.Dictionary<uint, uint>();
+		public uint SpiritOut;
 	}
 }

@@ -215,7 +215,8 @@ namespace GameServer
 
 		/// <summary>
 		/// The mount fed: the items are taken from the bag, each giving the experience its row names (useParamStr); the
-		/// experience past a level's (HorseLevel.experience) raises it, up to the table's last level.
+		/// experience past a level's (HorseLevel.experience) raises it, up to the table's last level. A new level is pushed
+		/// with the mount (the tab refreshes on it) before the experience.
 		/// </summary>
 		[Answers((int)CmdHorse.CmdHorse_UseExpItemReq)]
 		private void HorseFeed(CmdHorseUseExpItemReq req)
@@ -238,17 +239,17 @@ namespace GameServer
 				this.State.HorseExp -= (uint)row.experience;
 				this.State.HorseLevel++;
 			}
-			CmdHorseLevelExpNtf ntf = new CmdHorseLevelExpNtf();
-			ntf.id = 1;
-			ntf.exp = this.State.HorseExp;
-			ntf.level = this.State.HorseLevel;
-			this.Send((ushort)Horse.ProtoDef.HorseLevelExpNtf, ntf);
 			if (this.State.HorseLevel != level)
 			{
 				CmdHorseUpdateNtf update = new CmdHorseUpdateNtf();
 				update.horse = this.HorseData();
 				this.Send((ushort)Horse.ProtoDef.HorseUpdateNtf, update);
 			}
+			CmdHorseLevelExpNtf ntf = new CmdHorseLevelExpNtf();
+			ntf.id = 1;
+			ntf.exp = this.State.HorseExp;
+			ntf.level = this.State.HorseLevel;
+			this.Send((ushort)Horse.ProtoDef.HorseLevelExpNtf, ntf);
 		}
 
 		/// <summary>The mount made the one the role rides.</summary>
@@ -276,6 +277,57 @@ namespace GameServer
 			CmdHorseMountRes res = new CmdHorseMountRes();
 			res.mount = req.mount;
 			this.Send((ushort)Horse.ProtoDef.HorseMountRes, res);
+		}
+
+		/// <summary>The role's spirits: a new role has the first of the table (the lowest id) for a day.</summary>
+		[AtWorldEntry]
+		private void SpiritList()
+		{
+			CmdSpiritInfoNtf ntf = new CmdSpiritInfoNtf();
+			lock (this.State)
+			{
+				if (this.State.Spirits.Count == 0)
+				{
+					int first = 0;
+					foreach (int id in this.world.Table<SpiritInfo>().Keys)
+					{
+						if (first == 0 || id < first)
+						{
+							first = id;
+						}
+					}
+					if (first != 0)
+					{
+						this.State.Spirits[(uint)first] = World.Now() + 86400;
+					}
+				}
+				foreach (KeyValuePair<uint, uint> spirit in this.State.Spirits)
+				{
+					ntf.ids.Add(spirit.Key);
+					ntf.endTime.Add(spirit.Value);
+				}
+				ntf.currId = this.State.SpiritOut;
+			}
+			this.Send((ushort)Net.ProtoDef.SpiritInfoNtf, ntf);
+		}
+
+		/// <summary>A spirit sent out (or called back): only one whose time has not ended.</summary>
+		[Answers((int)Net.PacketOpt.PackageType.PACKET_TYPE_PET_SPIRIT_EQUIP_ON_OFF)]
+		private void SpiritOut(CmdSpiritEquipOnOffReq req)
+		{
+			uint end;
+			CmdSpiritEquipOnOffRes res = new CmdSpiritEquipOnOffRes();
+			res.lastId = this.State.SpiritOut;
+			if (!req.onoff)
+			{
+				this.State.SpiritOut = 0;
+			}
+			else if (this.State.Spirits.TryGetValue(req.id, out end) && end > World.Now())
+			{
+				this.State.SpiritOut = req.id;
+			}
+			res.currIndex = this.State.SpiritOut;
+			this.Send((ushort)Net.ProtoDef.SpiritEquipOnOffRes, res);
 		}
 	}
 }

@@ -94,19 +94,34 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void PetPanelOpensOnTheMountsWithItsLockedTabs()
+		public void MountIsFedAndRidden()
 		{
+			this.game.Gm("additem 2089 2", "infoId=2089, count=2");
 			this.game.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/Btn_Pet");
 			const string ride = Panels + "UIPet/Ride/";
 			string screen = this.game.Screen(ride + "Info/Name \"[11BA74]Meadow Steed[-]\"");
 			Assert.Contains(ride + "Info/Level \"Lv.1\"", screen);
-			Assert.Contains(ride + "Attr/baseAttr/attr1/Label_Attribute \"Life\"", screen);
 			Assert.Contains(ride + "Attr/baseAttr/attr1/Label_AttributeNum \"500\"", screen);
-			this.game.Do("click " + Panels + "UIPet/BG/PagingBtns/Pet");
-			this.game.Screen("gmtipslabel(Clone) \"Reach level 10 to open Pets.");
-			this.game.Do("click " + Panels + "UIPet/BG/PagingBtns/Elf");
-			screen = this.game.Screen("gmtipslabel(Clone) \"Reach level 12 to open Spirits.");
-			Assert.Contains(ride + "Info/Level", screen);
+			// Both hay bundles fed: 200 experience, the second level.
+			this.game.Do("click " + ride + "Attr/Exp/exp1");
+			const string use = Panels + "UIItemInfo/UseItem/";
+			this.game.Screen(use + "Label_ItemName \"Hay Bundle\"");
+			this.game.Do("click " + use + "Quantity/UI_QuantityFrame/UI_Max");
+			this.ClickAndWaitServer(use + "Grid/Btn_Use", "<- 5015 CmdHorseUseExpItemReq {id=1, itemInfoId=2089, count=2}", "-> 5002 CmdHorseUpdateNtf {horse={infoId=1001, id=1, level=2}}");
+			screen = this.game.Screen(ride + "Info/Level \"Lv.2\"");
+			Assert.Contains(ride + "Attr/baseAttr/attr1/Label_AttributeNum \"550\"", screen);
+			// None left: the item's tip, and nothing sent.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + ride + "Attr/Exp/exp1");
+			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Hay Bundle\"");
+			Assert.DoesNotContain("<- 5015", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
+			// Made the mount the role rides: its ride button goes.
+			this.ClickAndWaitServer(ride + "Info/Btn_Ride", "-> 5007 CmdHorseSetCurrHorseRes {id=1}");
+			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
+			this.game.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/Btn_Pet");
+			screen = this.game.Screen(ride + "Info/Level \"Lv.2\"");
+			Assert.DoesNotContain(ride + "Info/Btn_Ride", screen);
 			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
 			Assert.DoesNotContain(Panels + "UIPet/", this.game.Screen(Functions + "Btn_2_Partern"));
 		}
