@@ -127,3 +127,61 @@ namespace Program.Tests
 		}
 	}
 }
+
+namespace Program.Tests
+{
+	[CollectionDefinition("CompanionLevel")]
+	public class CompanionLevelCollection : ICollectionFixture<WorldFixture>
+	{
+	}
+
+	// The companion jobs that open at a higher level (the spirits at 12), with a role of their own: the level they
+	// raise would unlock the functions that the other companion tests find locked.
+	[Collection("CompanionLevel")]
+	public class CompanionLevelTests
+	{
+		const string Panels = "UIRoot/PanelRoot/";
+
+		readonly Game game;
+
+		public CompanionLevelTests(WorldFixture world)
+		{
+			this.game = world.Game;
+		}
+
+		[Fact]
+		public void SpiritIsSentOut()
+		{
+			this.game.Do("click " + Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet");
+			this.game.Screen(Panels + "UIPet/BG/PagingBtns/Elf");
+			this.game.Do("click " + Panels + "UIPet/BG/PagingBtns/Elf");
+			this.game.Screen("gmtipslabel(Clone) \"Reach level 12 to open Spirits.");
+			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
+			this.game.Gm("level 12", "-> 517 CmdAttrLevelExpNtf {level=12");
+			this.game.Do("click " + Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet");
+			this.game.Screen(Panels + "UIPet/BG/PagingBtns/Elf");
+			this.game.Do("click " + Panels + "UIPet/BG/PagingBtns/Elf");
+			const string elf = Panels + "UIPet/Elf/";
+			string screen = this.game.Screen(elf + "Texture/Label_Title \"Glimmer\"");
+			Assert.Contains(elf + "Lab/Label_Effects/Effect01 \"Max HP  +[11BA74]5%[-]\"", screen);
+			Assert.Contains(elf + "UI_EquipBtn/Label \"Send out\"", screen);
+			// The second spirit is not activated and its contract not in the bag: the tip and the contract, nothing sent.
+			this.game.Do("click " + elf + "Scroll View/Grid/2");
+			this.game.Screen(elf + "Texture/Label_Title \"Ember\"");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + elf + "UI_EquipBtn");
+			this.game.Screen("gmtipslabel(Clone) \"This spirit is not activated: use its contract first.");
+			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Ember Contract\"");
+			Assert.DoesNotContain("<- 4601", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
+			// The first, the new role's for a day, sent out.
+			this.game.Do("click " + elf + "Scroll View/Grid/1");
+			this.game.Do("click " + elf + "UI_EquipBtn");
+			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Send out Glimmer to fight beside you?\"");
+			this.game.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 4602 CmdSpiritEquipOnOffRes {currIndex=1");
+			this.game.Screen(elf + "UI_EquipBtn/Label \"Out\"");
+			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
+			Assert.DoesNotContain(Panels + "UIPet/", this.game.Screen(Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet"));
+		}
+	}
+}
