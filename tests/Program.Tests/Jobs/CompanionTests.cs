@@ -55,7 +55,7 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void WingsAreLockedBelowTheirLevel()
+		public void WingsAreRaisedOnceUnlocked()
 		{
 			this.game.Server.WaitFor(o => o.Contains("-> 1801 CmdWingListNtf {wing=[{id=101, level=0}]}"));
 			int from = this.game.Server.Output.Length;
@@ -63,24 +63,125 @@ namespace Program.Tests
 			string screen = this.game.Screen("gmtipslabel(Clone) \"This function is not unlocked yet.");
 			Assert.DoesNotContain(Panels + "UINeuWing/", screen);
 			Assert.DoesNotContain("<- 180", this.game.Server.Output.Substring(from));
+			// At level 2 the wing is raised with its feather; the next level's two feathers fall short: the feather's tip.
+			this.game.Gm("level 2", "-> 517 CmdAttrLevelExpNtf {level=2");
+			this.game.Gm("additem 2088 1", "infoId=2088, count=1");
+			this.game.Gm("additem 2091 2", "infoId=2091, count=2");
+			this.game.Do("click " + Functions + "Btn_1_Wing");
+			const string wing = Panels + "UINeuWing/WingStrengh/";
+			this.game.Screen(wing + "InterFace_Right/UI_WingStrenghBG/UI_ItemBG/ItemS/1/Label \"1/1\"");
+			this.ClickAndWaitServer(wing + "InterFace_Right/UI_WingStrenghBG/UI_Btn01", "-> 1803 CmdWingEnhanceRes {wing={id=101, level=1}}");
+			screen = this.game.Screen(wing + "InterFace_Left/UI_WingBG/Lab_WingName \"Wings of Valor+1\"");
+			Assert.Contains(wing + "InterFace_Right/WingInfoFrame/BasicProperty_BG/Lab/1/Label \"350\"", screen);
+			Assert.Contains(wing + "InterFace_Right/UI_WingStrenghBG/UI_ItemBG/ItemS/1/Label \"0/2\"", screen);
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + wing + "InterFace_Right/UI_WingStrenghBG/UI_Btn01");
+			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Wing Feather\"");
+			Assert.DoesNotContain("<- 1802", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
+			// The god wing: two raises of its plume reach its first level.
+			this.game.Do("click " + Panels + "UINeuWing/PagingBtn_Right/2");
+			const string god = Panels + "UINeuWing/WingofGod/InterFace_Right/";
+			this.game.Screen(god + "UI_WingStrenghBG/UI_BlessingFrame/Lab_Value \"0/100\"");
+			this.ClickAndWaitServer(god + "UI_WingStrenghBG/GameObject/UI_Btn01", "-> 1811 CmdGodWingEnhanceRes {level=0, enhancevalue=50}");
+			this.game.Screen(god + "UI_WingStrenghBG/UI_BlessingFrame/Lab_Value \"50/100\"");
+			this.game.Do("wait 0.6"); // the panel sends at most one raise each half second
+			this.ClickAndWaitServer(god + "UI_WingStrenghBG/GameObject/UI_Btn01", "-> 1811 CmdGodWingEnhanceRes {level=1, enhancevalue=0}");
+			screen = this.game.Screen(Panels + "UINeuWing/WingofGod/InterFace_Left/Label_state \"God Wing I\"");
+			Assert.Contains(god + "WingInfoFrame/BasicProperty_BG/Lab/1/Label \"1.0% (", screen);
+			this.game.Do("click " + Panels + "UINeuWing/MainBG/BtnClose");
+			Assert.DoesNotContain(Panels + "UINeuWing/", this.game.Screen(Functions + "Btn_1_Wing"));
 		}
 
 		[Fact]
-		public void PetPanelOpensOnTheMountsWithItsLockedTabs()
+		public void MountIsFedAndRidden()
 		{
+			this.game.Gm("additem 2089 2", "infoId=2089, count=2");
 			this.game.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/Btn_Pet");
 			const string ride = Panels + "UIPet/Ride/";
 			string screen = this.game.Screen(ride + "Info/Name \"[11BA74]Meadow Steed[-]\"");
 			Assert.Contains(ride + "Info/Level \"Lv.1\"", screen);
-			Assert.Contains(ride + "Attr/baseAttr/attr1/Label_Attribute \"Life\"", screen);
 			Assert.Contains(ride + "Attr/baseAttr/attr1/Label_AttributeNum \"500\"", screen);
-			this.game.Do("click " + Panels + "UIPet/BG/PagingBtns/Pet");
-			this.game.Screen("gmtipslabel(Clone) \"Reach level 10 to open Pets.");
-			this.game.Do("click " + Panels + "UIPet/BG/PagingBtns/Elf");
-			screen = this.game.Screen("gmtipslabel(Clone) \"Reach level 12 to open Spirits.");
-			Assert.Contains(ride + "Info/Level", screen);
+			// Both hay bundles fed: 200 experience, the second level.
+			this.game.Do("click " + ride + "Attr/Exp/exp1");
+			const string use = Panels + "UIItemInfo/UseItem/";
+			this.game.Screen(use + "Label_ItemName \"Hay Bundle\"");
+			this.game.Do("click " + use + "Quantity/UI_QuantityFrame/UI_Max");
+			this.ClickAndWaitServer(use + "Grid/Btn_Use", "<- 5015 CmdHorseUseExpItemReq {id=1, itemInfoId=2089, count=2}", "-> 5002 CmdHorseUpdateNtf {horse={infoId=1001, id=1, level=2}}");
+			screen = this.game.Screen(ride + "Info/Level \"Lv.2\"");
+			Assert.Contains(ride + "Attr/baseAttr/attr1/Label_AttributeNum \"550\"", screen);
+			// None left: the item's tip, and nothing sent.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + ride + "Attr/Exp/exp1");
+			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Hay Bundle\"");
+			Assert.DoesNotContain("<- 5015", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
+			// Made the mount the role rides: its ride button goes.
+			this.ClickAndWaitServer(ride + "Info/Btn_Ride", "-> 5007 CmdHorseSetCurrHorseRes {id=1}");
+			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
+			this.game.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/Btn_Pet");
+			screen = this.game.Screen(ride + "Info/Level \"Lv.2\"");
+			Assert.DoesNotContain(ride + "Info/Btn_Ride", screen);
 			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
 			Assert.DoesNotContain(Panels + "UIPet/", this.game.Screen(Functions + "Btn_2_Partern"));
+		}
+	}
+}
+
+namespace Program.Tests
+{
+	[CollectionDefinition("CompanionLevel")]
+	public class CompanionLevelCollection : ICollectionFixture<WorldFixture>
+	{
+	}
+
+	// The companion jobs that open at a higher level (the spirits at 12), with a role of their own: the level they
+	// raise would unlock the functions that the other companion tests find locked.
+	[Collection("CompanionLevel")]
+	public class CompanionLevelTests
+	{
+		const string Panels = "UIRoot/PanelRoot/";
+
+		readonly Game game;
+
+		public CompanionLevelTests(WorldFixture world)
+		{
+			this.game = world.Game;
+		}
+
+		[Fact]
+		public void SpiritIsSentOut()
+		{
+			this.game.Do("click " + Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet");
+			this.game.Screen(Panels + "UIPet/BG/PagingBtns/Elf");
+			this.game.Do("click " + Panels + "UIPet/BG/PagingBtns/Elf");
+			this.game.Screen("gmtipslabel(Clone) \"Reach level 12 to open Spirits.");
+			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
+			this.game.Gm("level 12", "-> 517 CmdAttrLevelExpNtf {level=12");
+			this.game.Do("click " + Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet");
+			this.game.Screen(Panels + "UIPet/BG/PagingBtns/Elf");
+			this.game.Do("click " + Panels + "UIPet/BG/PagingBtns/Elf");
+			const string elf = Panels + "UIPet/Elf/";
+			string screen = this.game.Screen(elf + "Texture/Label_Title \"Glimmer\"");
+			Assert.Contains(elf + "Lab/Label_Effects/Effect01 \"Max HP  +[11BA74]5%[-]\"", screen);
+			Assert.Contains(elf + "UI_EquipBtn/Label \"Send out\"", screen);
+			// The second spirit is not activated and its contract not in the bag: the tip and the contract, nothing sent.
+			this.game.Do("click " + elf + "Scroll View/Grid/2");
+			this.game.Screen(elf + "Texture/Label_Title \"Ember\"");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + elf + "UI_EquipBtn");
+			this.game.Screen("gmtipslabel(Clone) \"This spirit is not activated: use its contract first.");
+			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Ember Contract\"");
+			Assert.DoesNotContain("<- 4601", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
+			// The first, the new role's for a day, sent out.
+			this.game.Do("click " + elf + "Scroll View/Grid/1");
+			this.game.Do("click " + elf + "UI_EquipBtn");
+			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Send out Glimmer to fight beside you?\"");
+			this.game.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 4602 CmdSpiritEquipOnOffRes {currIndex=1");
+			this.game.Screen(elf + "UI_EquipBtn/Label \"Out\"");
+			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
+			Assert.DoesNotContain(Panels + "UIPet/", this.game.Screen(Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet"));
 		}
 	}
 }
