@@ -97,8 +97,8 @@ namespace MiracleEnumType
 
 	public enum AllienceInstanceType
 	{
-		MonsterInvasion = 0,
-		None = 1,
+		None = 0,
+		MonsterInvasion = 1,
 		Others = 2
 	}
 

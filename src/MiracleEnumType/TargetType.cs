@@ -93,7 +93,8 @@ namespace MiracleEnumType
 		UIManaget_Perfab = UI,
 		Textrue = 74,
 		RewardItem = 75,
-		INSTANCE_PIC = 76,
+		// UI_AllenceInstanceItem, the monster invasion's row, a UI prefab.
+		INSTANCE_PIC = UI,
 		DUNGEON_ICON = 77,
 		UI_TALENT = 78,
 		// UI_AllianceDonateItem, UI_AllianceDonateRewardItem and UINumKeyBoard, UI prefabs.

@@ -23,5 +23,8 @@ namespace GameServer
 		/// <summary>The guild bonus the role's donations earned it, not yet taken; the offline-exp times it took.</summary>
 		public int GuildBonus = 0;
 		public uint GuildOffExpTaken = 0;
+
+		/// <summary>When the role last left its guild's monster invasion.</summary>
+		public readonly GuildInstanceRecord InvasionRecord = new GuildInstanceRecord { activityId = 1 };
 	}
 }

@@ -14,7 +14,7 @@ namespace GameServer
 		private const int GuildMember = 100;
 		private const int GuildLeader = 400;
 		// The operations the client sends as CmdGuildOperateReq.optType (GuildOperateType and the literal ones).
-		private const int GuildRename = 1, GuildNotice = 2, GuildLimitFlag = 3, GuildApprove = 8, GuildBuildingLevelUp = 13, GuildPublishNotice = 17;
+		private const int GuildRename = 1, GuildNotice = 2, GuildLimitFlag = 3, GuildApprove = 8, GuildOpenInstance = 12, GuildBuildingLevelUp = 13, GuildPublishNotice = 17;
 
 		private Guild MyGuild
 		{
@@ -91,6 +91,12 @@ namespace GameServer
 			this.Send((ushort)CmdGuild.CmdGuild_ContriRecNtf, records);
 			this.SendContribution(true);
 			this.SendDonationPrizes();
+			CmdGuildInstanceDataNtf instances = new CmdGuildInstanceDataNtf();
+			instances.instance.Add(guild.Invasion);
+			this.Send((ushort)CmdGuildInstance.CmdGuildInstance_DataNtf, instances);
+			CmdGuildInstanceRecordNtf records2 = new CmdGuildInstanceRecordNtf();
+			records2.records.Add(this.State.InvasionRecord);
+			this.Send((ushort)CmdGuildInstance.CmdGuildInstance_RecordNtf, records2);
 		}
 
 		private const uint Day = 24 * 3600;
@@ -620,6 +626,9 @@ namespace GameServer
 				case GuildApprove:
 					this.AnswerRequest(req.targetId, req.intVal == 1);
 					break;
+				case GuildOpenInstance:
+					this.OpenInvasion(guild, (int)req.intVal);
+					break;
 				case GuildBuildingLevelUp:
 					this.GuildBuildingUp(guild, (int)req.intVal);
 					break;
@@ -712,6 +721,281 @@ namespace GameServer
 			del.delId = roleId;
 			this.SendToGuild(guild, (ushort)CmdGuild.CmdGuild_MemberDelNtf, del);
 			this.GuildChanged(guild, guild.AddEvent(2, member.name, ""));
+		}
+	
+		// ---- The guild's monster invasion (its instance, J41/J42) ----
+
+		/// <summary>The stand-in's kind of instance for the guild's monster invasion (the client's InstanceType.MonsterInvasion).</summary>
+		public const InstanceType GuildInvasion = (InstanceType)13;
+
+		/// <summary>
+		/// The leader (or a deputy) opens the invasion at that difficulty (GuildInstInfo), once a day, when the guild's level
+		/// allows it: its monsters come now, the members see it open.
+		/// </summary>
+		private void OpenInvasion(Guild guild, int insId)
+		{
+			GuildInstInfo info;
+			GuildPowerInfo power;
+			if (guild.Invasion.lastInsId != 0 || guild.Invasion.lastTime / Day == World.Now() / Day || !this.world.Table<GuildInstInfo>().TryGetValue(insId, out info)
+				|| info.activityId != 1 || guild.Info.level < info.openLevel || !this.world.Table<GuildPowerInfo>().TryGetValue(guild.Member(this.Role.roleId).position, out power) || power.openInstance != 1)
+			{
+				return;
+			}
+			guild.Invasion.lastInsId = insId;
+			guild.Invasion.createTime = World.Now();
+			guild.Invasion.joinNum = 0;
+			this.InvasionChanged(guild);
+		}
+
+		private void InvasionChanged(Guild guild)
+		{
+			CmdGuildInstanceDataUpdateNtf update = new CmdGuildInstanceDataUpdateNtf();
+			update.instance = guild.Invasion;
+			this.SendToGuild(guild, (ushort)CmdGuildInstance.CmdGuildInstance_DataUpdateNtf, update);
+		}
+
+		/// <summary>A member goes into the guild's open invasion: onto its map, counted among those in it.</summary>
+		[Answers((int)CmdGuildInstance.CmdGuildInstance_EnterReq)]
+		private void EnterInvasion(CmdGuildInstanceEnterReq req)
+		{
+			Guild guild = this.MyGuild;
+			GuildInstInfo info;
+			if (guild == null || guild.Invasion.lastInsId == 0 || !this.world.Table<GuildInstInfo>().TryGetValue(guild.Invasion.lastInsId, out info)
+				|| !this.EnterInstance(GuildInvasion, info.insId, (uint)info.mapId))
+			{
+				return;
+			}
+			guild.Invasion.joinNum++;
+			this.InvasionChanged(guild);
+			CmdGuildInstanceEnterNtf enter = new CmdGuildInstanceEnterNtf();
+			enter.insInfoId = info.insId;
+			enter.createTime = guild.Invasion.createTime;
+			this.Send((ushort)CmdGuildInstance.CmdGuildInstance_EnterNtf, enter);
+		}
+
+		/// <summary>The step's prize of each wave held so far ("a#b#c" of the row), summed.</summary>
+		private static uint InvasionSteps(string steps, int waves)
+		{
+			uint sum = 0;
+			string[] each = steps.Split('#');
+			for (int i = 0; i < waves && i < each.Length; i++)
+			{
+				sum += uint.Parse(each[i]);
+			}
+			return sum;
+		}
+
+		/// <summary>A wave of the invasion held: the waves, the monsters beaten, the role's score and prizes so far on its HUD.</summary>
+		public void InvasionWave(Guild guild)
+		{
+			GuildInstInfo info = this.world.Table<GuildInstInfo>()[guild.Invasion.lastInsId];
+			int waves = Math.Min(guild.InvasionWaves, info.maxWave);
+			uint score;
+			guild.InvasionScores.TryGetValue(this.Role.roleId, out score);
+			guild.InvasionScores[this.Role.roleId] = score + 100;
+			CmdGuildInstanceUpdateTargetInfoNtf target = new CmdGuildInstanceUpdateTargetInfoNtf();
+			target.actId = 1;
+			target.infos.Add((uint)waves);
+			target.infos.Add((uint)(info.maxCount * waves / info.maxWave));
+			this.Send((ushort)CmdGuildInstance.CmdGuildInstance_UpdateTargetInfoNtf, target);
+			CmdGuildInstanceScoreNtf points = new CmdGuildInstanceScoreNtf();
+			points.score = score + 100;
+			this.Send((ushort)CmdGuildInstance.CmdGuildInstance_ScoreNtf, points);
+			CmdGuildInstanceStatInfoNtf stat = new CmdGuildInstanceStatInfoNtf();
+			stat.prizeExp = InvasionSteps(info.stepExp, waves);
+			stat.prizeContri = InvasionSteps(info.stepContri, waves);
+			this.Send((ushort)Inst.ProtoDef.GuildInstanceStatInfoNtf, stat);
+		}
+
+		/// <summary>
+		/// The invasion ends: won when all its waves were held. The role gets what a win (or a loss) gives and what its waves
+		/// added (exp, coin, contribution), and the result.
+		/// </summary>
+		public void EndInvasion(Guild guild)
+		{
+			GuildInstInfo info = this.world.Table<GuildInstInfo>()[guild.Invasion.lastInsId];
+			int waves = Math.Min(guild.InvasionWaves, info.maxWave);
+			bool won = waves >= info.maxWave;
+			CmdGuildInstanceEndNtf end = new CmdGuildInstanceEndNtf();
+			end.actId = 1;
+			end.insInfoId = info.insId;
+			end.result = won ? 1 : 0;
+			end.param = (uint)waves;
+			end.gainExp = (uint)(won ? info.succExp : info.failExp) + InvasionSteps(info.stepExp, waves);
+			end.gainMoney = (uint)(won ? info.succMoney : info.failMoney) + InvasionSteps(info.stepMoney, waves);
+			end.gainContri = (uint)(won ? info.succContri : info.failContri) + InvasionSteps(info.stepContri, waves);
+			this.State.Exp += end.gainExp;
+			this.SendExp();
+			this.ChangeMoney(3, end.gainMoney);
+			this.State.GuildContribution += end.gainContri;
+			guild.Member(this.Role.roleId).curContribution += (int)end.gainContri;
+			guild.Member(this.Role.roleId).totalContribution += (int)end.gainContri;
+			this.SendContribution(false);
+			this.State.InvasionRecord.lastLeaveTime = World.Now();
+			CmdGuildInstanceRecordUpdateNtf record = new CmdGuildInstanceRecordUpdateNtf();
+			record.record = this.State.InvasionRecord;
+			this.Send((ushort)CmdGuildInstance.CmdGuildInstance_RecordUpdateNtf, record);
+			this.State.InstanceEnded = true;
+			this.Send((ushort)CmdGuildInstance.CmdGuildInstance_EndNtf, end);
+		}
+
+		/// <summary>The members' scores in the invasion, the highest first.</summary>
+		[Answers((int)CmdGuildInstance.CmdGuildInstance_RankReq)]
+		private void InvasionRank(CmdGuildInstanceRankReq req)
+		{
+			Guild guild = this.MyGuild;
+			CmdGuildInstanceRankRes res = new CmdGuildInstanceRankRes();
+			res.actId = req.actId;
+			if (guild != null)
+			{
+				foreach (GuildMemberInfo member in guild.Members)
+				{
+					uint score;
+					if (guild.InvasionScores.TryGetValue(member.roleId, out score) || member.roleId == this.Role.roleId)
+					{
+						GuildInsRankEntry entry = new GuildInsRankEntry();
+						entry.name = member.name;
+						entry.value = score;
+						res.entrys.Add(entry);
+					}
+				}
+				res.entrys.Sort((a, b) => b.value.CompareTo(a.value));
+			}
+			this.Send((ushort)CmdGuildInstance.CmdGuildInstance_RankRes, res);
+		}
+	
+		// ---- The dragon hegemony (J45) ----
+
+		/// <summary>The stand-in's kind of instance for the dragon hegemony (the client's InstanceType.DragonHegemonyInstance).</summary>
+		public const InstanceType DragonHegemony = (InstanceType)14;
+		private const int DragonFightGetRankReq = 9000, DragonFightEnterReq = 9002, DragonFightGetMyRankReq = 9005;
+
+		/// <summary>A member of a guild goes into the open dragon hegemony: onto its map (DragonFightInsInfo).</summary>
+		[Answers(DragonFightEnterReq)]
+		private void EnterDragonFight(CmdDragonFightInsEnterInsReq req)
+		{
+			DragonFightInsInfo info;
+			if (this.MyGuild == null || this.world.DragonFightSince == 0 || !this.world.Table<DragonFightInsInfo>().TryGetValue((int)req.infoId, out info)
+				|| !this.EnterInstance(DragonHegemony, info.id, (uint)info.mapId))
+			{
+				return;
+			}
+			if (!this.world.DragonDamage.ContainsKey(this.Role.roleId))
+			{
+				this.world.DragonDamage[this.Role.roleId] = 0;
+			}
+			CmdDragonFightInsEnterInsRes res = new CmdDragonFightInsEnterInsRes();
+			res.infoId = req.infoId;
+			res.createTime = this.world.DragonFightSince;
+			this.Send((ushort)DragonFight.ProtoDef.FightIns_EnterIns_Res, res);
+		}
+
+		private ulong DragonTotalDamage()
+		{
+			ulong total = 0;
+			foreach (ulong damage in this.world.DragonDamage.Values)
+			{
+				total += damage;
+			}
+			return total;
+		}
+
+		/// <summary>The role's rank of damage and its guild's rank and score (1-based, 0 when not ranked).</summary>
+		private void DragonMyRanks(out uint rank, out uint guildRank, out uint guildScore)
+		{
+			rank = (uint)(this.world.DragonRanks().FindIndex((r) => r.roleId == this.Role.roleId) + 1);
+			List<KeyValuePair<Guild, uint>> guilds = this.world.DragonGuildRanks();
+			int index = guilds.FindIndex((g) => g.Key == this.MyGuild);
+			guildRank = (uint)(index + 1);
+			guildScore = index < 0 ? 0 : guilds[index].Value;
+		}
+
+		[Answers(DragonFightGetMyRankReq)]
+		private void DragonFightMyRank()
+		{
+			CmdDragonFightInsGetMyRankRes res = new CmdDragonFightInsGetMyRankRes();
+			uint rank, guildRank, guildScore;
+			this.DragonMyRanks(out rank, out guildRank, out guildScore);
+			res.myRank = rank;
+			res.myGuildRank = guildRank;
+			res.myGuildScore = guildScore;
+			ulong damage;
+			this.world.DragonDamage.TryGetValue(this.Role.roleId, out damage);
+			res.myDmg = damage;
+			res.totalDmg = this.DragonTotalDamage();
+			this.Send((ushort)DragonFight.ProtoDef.FightInsGetMyRank_Res, res);
+		}
+
+		/// <summary>The ranking of the roles and guilds in the dragon hegemony.</summary>
+		[Answers(DragonFightGetRankReq)]
+		private void DragonFightRank()
+		{
+			CmdDragonFightInsGetRankRes res = new CmdDragonFightInsGetRankRes();
+			uint rank, guildRank, guildScore;
+			this.DragonMyRanks(out rank, out guildRank, out guildScore);
+			res.myRank = rank;
+			res.myGuildRank = guildRank;
+			res.myGuildScore = guildScore;
+			ulong damage;
+			this.world.DragonDamage.TryGetValue(this.Role.roleId, out damage);
+			res.myDmg = damage;
+			res.totalDmg = this.DragonTotalDamage();
+			foreach (RoleBase role in this.world.DragonRanks())
+			{
+				CmdDragonFightInsGetRankRes.RoleRankItem item = new CmdDragonFightInsGetRankRes.RoleRankItem();
+				item.rank = (uint)res.roleRank.Count + 1;
+				item.name = role.name;
+				Guild guild = this.world.GuildByUid(this.world.StateOf(role).GuildUid);
+				item.guildName = guild == null ? null : guild.Info.name;
+				item.dmg = this.world.DragonDamage[role.roleId];
+				res.roleRank.Add(item);
+			}
+			foreach (KeyValuePair<Guild, uint> guild in this.world.DragonGuildRanks())
+			{
+				CmdDragonFightInsGetRankRes.GuildRankItem item = new CmdDragonFightInsGetRankRes.GuildRankItem();
+				item.rank = (uint)res.guildRank.Count + 1;
+				item.name = guild.Key.Info.name;
+				item.score = guild.Value;
+				res.guildRank.Add(item);
+			}
+			this.Send((ushort)DragonFight.ProtoDef.FightInsGetRank_Res, res);
+		}
+
+		/// <summary>The dragon hegemony ends: the role's ranks, the first guild, and the rewards of its rank (DragonFightPersonalRewardInfo) into its bag.</summary>
+		public void EndDragonFight()
+		{
+			CmdDragonFightInsInsResultNtf ntf = new CmdDragonFightInsInsResultNtf();
+			uint rank, guildRank, guildScore;
+			this.DragonMyRanks(out rank, out guildRank, out guildScore);
+			ntf.infoId = (uint)this.State.InstanceInfoId;
+			ntf.myRank = rank;
+			ntf.myGuildRank = guildRank;
+			List<KeyValuePair<Guild, uint>> guilds = this.world.DragonGuildRanks();
+			ntf.firstGuild = guilds.Count == 0 ? new byte[0] : guilds[0].Key.Info.name;
+			foreach (DragonFightPersonalRewardInfo reward in this.world.Table<DragonFightPersonalRewardInfo>().Values)
+			{
+				if (rank >= reward.rankLeft && rank <= reward.rankRight)
+				{
+					foreach (string part in reward.reward.Split('|'))
+					{
+						string[] item = part.Split('#');
+						CmdDragonFightInsInsResultNtf.ItemInfo info = new CmdDragonFightInsInsResultNtf.ItemInfo();
+						info.id = uint.Parse(item[0]);
+						info.count = uint.Parse(item[1]);
+						ntf.items.Add(info);
+						if (info.id == 3)
+						{
+							this.ChangeMoney(3, info.count);
+						}
+						else
+						{
+							this.GiveItem((int)info.id, info.count);
+						}
+					}
+				}
+			}
+			this.State.InstanceEnded = true;
+			this.Send((ushort)DragonFight.ProtoDef.FightIns_Result_Ntf, ntf);
 		}
 	}
 }

@@ -18,6 +18,14 @@ namespace GameServer
 		/// <summary>The guild's guard-home task: its target (GuildGuardHomeInfo), stars, progress, start and refreshes.</summary>
 		public readonly GuildGuardHomeData GuardHome = new GuildGuardHomeData { targetId = 1, curStar = 1, totalStar = 3, totalProcess = 20 };
 
+		/// <summary>
+		/// The guild's monster invasion (its instance, activity 1): the difficulty it may open, the one open (lastInsId) since
+		/// createTime, the day it last ran (lastTime), its members in it; the waves held and each member's score.
+		/// </summary>
+		public readonly GuildInstanceInfo Invasion = new GuildInstanceInfo { activityId = 1, curOpenedMode = 1, definiteMode = 1, definiteTime = 73800, curDefiniteTime = 73800 };
+		public int InvasionWaves;
+		public readonly Dictionary<ulong, uint> InvasionScores = new Dictionary<ulong, uint>();
+
 		/// <summary>The dragon crusade's boss the leader named the guild's target.</summary>
 		public int BossTarget;
 
@@ -108,6 +116,103 @@ namespace GameServer
 		{
 			this.GuildBossOpenSince = rest == "end" ? 0 : Now();
 			Console.WriteLine("[console] dragon crusade " + (this.GuildBossOpenSince == 0 ? "closed" : "open"));
+		}
+
+		/// <summary>
+		/// "invasion wave": in each guild's open monster invasion a wave is held; "invasion end": the invasion ends, won when all
+		/// its waves were held; its members in it get their result.
+		/// </summary>
+		[Typed("invasion")]
+		private void Invasion(string rest)
+		{
+			foreach (Guild guild in this.Guilds())
+			{
+				if (guild.Invasion.lastInsId == 0)
+				{
+					continue;
+				}
+				List<Session> inside = this.InWorld().FindAll((s) => s.State.GuildUid == guild.Info.uid && s.State.Instance == Session.GuildInvasion);
+				if (rest == "end")
+				{
+					inside.ForEach((s) => s.EndInvasion(guild));
+					guild.InvasionWaves = 0;
+					guild.InvasionScores.Clear();
+					guild.Invasion.lastInsId = 0;
+					guild.Invasion.createTime = 0;
+					guild.Invasion.joinNum = 0;
+					guild.Invasion.lastTime = Now();
+					CmdGuildInstanceDataUpdateNtf update = new CmdGuildInstanceDataUpdateNtf();
+					update.instance = guild.Invasion;
+					this.InWorld().FindAll((s) => s.State.GuildUid == guild.Info.uid).ForEach((s) => s.Send((ushort)CmdGuildInstance.CmdGuildInstance_DataUpdateNtf, update));
+				}
+				else
+				{
+					guild.InvasionWaves++;
+					inside.ForEach((s) => s.InvasionWave(guild));
+				}
+				Console.WriteLine("[console] invasion " + (rest == "end" ? "ended" : "wave " + guild.InvasionWaves) + " in guild " + guild.Info.id);
+			}
+		}
+
+		/// <summary>The dragon hegemony is open since that time (0 while closed); the damage each role in it dealt.</summary>
+		public uint DragonFightSince;
+		public readonly Dictionary<ulong, ulong> DragonDamage = new Dictionary<ulong, ulong>();
+
+		/// <summary>
+		/// "dragonfight": the dragon hegemony opens, as a real server does at its times; "dragonfight hit NAME DAMAGE": the role
+		/// NAME deals that damage to the dragon; "dragonfight end": it ends, each role in it gets its ranks and rewards.
+		/// </summary>
+		[Typed("dragonfight")]
+		private void DragonFight(string rest)
+		{
+			string[] words = rest.Split(' ');
+			if (words[0] == "hit" && words.Length == 3)
+			{
+				RoleBase role = this.AllRoles().Find((r) => Encoding.UTF8.GetString(r.name) == words[1]);
+				ulong damage;
+				if (role != null && ulong.TryParse(words[2], out damage) && this.DragonDamage.ContainsKey(role.roleId))
+				{
+					this.DragonDamage[role.roleId] += damage;
+				}
+			}
+			else if (words[0] == "end")
+			{
+				this.InWorld().FindAll((s) => s.State.Instance == Session.DragonHegemony).ForEach((s) => s.EndDragonFight());
+				this.DragonFightSince = 0;
+				this.DragonDamage.Clear();
+			}
+			else
+			{
+				this.DragonFightSince = Now();
+			}
+			Console.WriteLine("[console] dragon hegemony " + (this.DragonFightSince == 0 ? "closed" : "open"));
+		}
+
+		/// <summary>The roles in the dragon hegemony, the most damage first.</summary>
+		public List<RoleBase> DragonRanks()
+		{
+			List<RoleBase> roles = this.AllRoles().FindAll((r) => this.DragonDamage.ContainsKey(r.roleId));
+			roles.Sort((a, b) => this.DragonDamage[b.roleId].CompareTo(this.DragonDamage[a.roleId]));
+			return roles;
+		}
+
+		/// <summary>The guilds of the roles in the dragon hegemony with their score (the damage of their members / 100), the highest first.</summary>
+		public List<KeyValuePair<Guild, uint>> DragonGuildRanks()
+		{
+			Dictionary<Guild, uint> scores = new Dictionary<Guild, uint>();
+			foreach (RoleBase role in this.DragonRanks())
+			{
+				Guild guild = this.GuildByUid(this.StateOf(role).GuildUid);
+				if (guild != null)
+				{
+					uint score;
+					scores.TryGetValue(guild, out score);
+					scores[guild] = score + (uint)(this.DragonDamage[role.roleId] / 100);
+				}
+			}
+			List<KeyValuePair<Guild, uint>> ranks = new List<KeyValuePair<Guild, uint>>(scores);
+			ranks.Sort((a, b) => b.Value.CompareTo(a.Value));
+			return ranks;
 		}
 
 		public void RemoveGuild(Guild guild)

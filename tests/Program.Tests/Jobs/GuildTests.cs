@@ -211,5 +211,90 @@ namespace Program.Tests
 			ClickAndWaitServer(this.game, row + "ClickBtn", "<- 5803 CmdGuildBossSetTargetBossReq {actId=1, targetInfoId=50101}", "-> 5804 CmdGuildBossSetTargetBossRes {actId=1, targetInfoId=50101}");
 			this.CloseGuild();
 		}
+
+		[Fact]
+		public void MonsterInvasionOpensOnItsHudCountsItsWavesAndEndsWithTheGuildInstancesResult()
+		{
+			this.InGuild();
+			this.game.Do("click " + Info + "PagingBtn_Right/4");
+			this.game.Screen(Activity + "PageList/Gride/M_4/M_4/Label \"Monster Invasion\"");
+			this.game.Do("click " + Activity + "PageList/Gride/M_4/M_4");
+			string inva = Activity + "AllianceInva/";
+			string row = inva + "EventPar/Gride/ui_allenceinstanceitem(Clone)/";
+			string screen = this.game.Screen(row + "Label_DegreeDifficulty \"2\"");
+			Assert.Contains(row + "Label_Condition \"Guild level 2 and difficulty 1 are needed.\"", screen);
+
+			// The next day's difficulty 2 is not open to the guild yet: the tip, nothing sent.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + inva + "CommonInfo/Label_Difficult/Frame/Sprite");
+			this.game.Do("click " + inva + "CommonInfo/Label_Difficult/DifficultSetting/2");
+			this.game.Screen("gmtipslabel(Clone) \"Guild level 2 and difficulty 1 are needed.");
+			Assert.DoesNotContain("<- 3350 ", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + inva + "CommonInfo/Label_Difficult/DifficultSetting/BG");
+
+			// The leader opens difficulty 1 and goes in: the invasion's HUD counts its waves.
+			this.game.Do("click " + row + "UI_Btn_Open");
+			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Open the Monster Invasion at difficulty 1 now?\"");
+			ClickAndWaitServer(this.game, Panels + "UIPromptBox/UI_Btn_OK", "<- 3350 CmdGuildOperateReq {optType=12, targetId=0, intVal=1", "-> 3702 CmdGuildInstanceDataUpdateNtf {instance={activityId=1");
+			this.game.Screen(inva + "EventDetialNode/EventContent/Label_Participants/Label_ParticipantsNum \"0/30\"");
+			ClickAndWaitServer(this.game, inva + "EventDetialNode/EventContent/Btn_ImmediatelyGo", "<- 3703 CmdGuildInstanceEnterReq {actId=1}", "-> 601 CmdMapRoleEnterNtf {mapId=230", "-> 3704 CmdGuildInstanceEnterNtf {insInfoId=1");
+			string hud = "GameUI/uialliencemonsterinvinstance(Clone)/Trans/Grid/";
+			this.game.Screen(hud + "1/Value \"0 / 3\"");
+			from = this.game.Server.Output.Length;
+			this.game.Server.Send("invasion wave");
+			this.game.Server.WaitFor(o => o.IndexOf("[console] invasion wave 1", from, StringComparison.Ordinal) >= 0);
+			screen = this.game.Screen(hud + "1/Value \"1 / 3\"");
+			Assert.Contains(hud + "2/Value \"10 / 30\"", screen);
+			Assert.Contains(hud + "4/Value \"200\"", screen);
+
+			// The invasion ends with one wave of three held: the guild instance's result, its prizes and its ranking.
+			this.game.Server.Send("invasion end");
+			screen = this.game.Screen(Panels + "UIAllianceInstanceResult/Lab_Defense/Label \"Waves held: 1\"");
+			Assert.Contains("UIAllianceInstanceResult/RewardItem/6/Label \"30\"", screen);
+			ClickAndWaitServer(this.game, Panels + "UIAllianceInstanceResult/Btn_Check", "<- 3708 CmdGuildInstanceRankReq {actId=1}", "-> 3709 CmdGuildInstanceRankRes");
+			this.game.Screen("UIAllianceInstanceResult/UI_Ranking/UI_Ranking/Grid/");
+			this.game.Do("click " + Panels + "UIAllianceInstanceResult/Btn_OK");
+			ClickAndWaitServer(this.game, Hud + "ExitButton/Sprite_Exit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+
+			// Back in the guild (on the page it was left at, the activities'), its info page again; the invasion is done today.
+			OpenGuild(this.game);
+			this.game.Do("click " + Info + "PagingBtn_Right/1");
+			this.game.Do("click " + Info + "PagingBtn_Right/4");
+			this.game.Do("click " + Activity + "PageList/Gride/M_4/M_4");
+			this.game.Screen(row + "Label3 \"Done today\"");
+			this.game.Do("click " + Info + "PagingBtn_Right/1");
+			this.CloseGuild();
+		}
+
+		[Fact]
+		public void DragonHegemonyOpensOnTheStandInsLineAndEndsWithTheRolesRanksAndRewards()
+		{
+			this.InGuild();
+			int from = this.game.Server.Output.Length;
+			this.game.Server.Send("dragonfight");
+			this.game.Server.WaitFor(o => o.IndexOf("[console] dragon hegemony open", from, StringComparison.Ordinal) >= 0);
+			this.game.Do("click " + Info + "PagingBtn_Right/4");
+			this.game.Do("click " + Activity + "PageList/Gride/M_8/M_8");
+			string hegemony = Activity + "AllianceDragonHegemony/";
+			this.game.Do("click " + hegemony + "RewardBtn");
+			this.game.Screen(hegemony + "Panel_Reward/RewardList/Item1/Grid/RankItem(Clone)/List/Rank/Label_Rank \"Rank 1\"");
+			this.game.Do("click " + hegemony + "Panel_Reward/MainBG/ClosedBtn");
+			ClickAndWaitServer(this.game, hegemony + "Go_Btn", "<- 9002 CmdDragonFightInsEnterInsReq {infoId=1}", "-> 601 CmdMapRoleEnterNtf {mapId=232", "-> 9003 ", "<- 9005 ");
+
+			// The role's damage, as the HUD asks for it every 5 s, then the end: the role's ranks and its rewards.
+			this.game.Server.Send("dragonfight hit Tester 5000");
+			string hud = "GameUI/dragonhegemonyinstance(Clone)/";
+			string screen = this.game.Screen(hud + "PereonalInformation/Node/Grid/1/Value \"50\"");
+			Assert.Contains(hud + "PereonalInformation/Node/Grid/3/Value \"100.00%\"", screen);
+			this.game.Server.Send("dragonfight end");
+			screen = this.game.Screen(hud + "Account/Label_WinAlliance/Label \"Knights\"");
+			Assert.Contains(hud + "Account/Label_MyRank/Label \"1\"", screen);
+			Assert.Contains(hud + "Account/RewardItem/1001/Label \"2\"", screen);
+			this.game.Do("click " + hud + "Account/UI_Btn_Get");
+			ClickAndWaitServer(this.game, Hud + "ExitButton/Sprite_Exit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			OpenGuild(this.game);
+			this.game.Do("click " + Info + "PagingBtn_Right/1");
+			this.CloseGuild();
+		}
 	}
 }
