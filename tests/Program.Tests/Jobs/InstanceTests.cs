@@ -164,6 +164,38 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void EndlessTrialIsEnteredAtItsFirstLayerAndItsWavesRewardedOnceADay()
+		{
+			const string Trial = Hud + "uiendlesstrialinstance(Clone)/Account/";
+			this.FromDailyHub(33);
+			this.game.Screen(Panels + "UIEndlessTrial/LevelGo/Btn_Level1/Label \"Start at layer 1\"");
+			this.game.Do("click " + Panels + "UIEndlessTrial/LevelGo/Btn_Level1");
+			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Enter the endless trial at layer 1?\"");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Panels + "UIPromptBox/UI_Btn_OK");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 2303 CmdActivityInstanceEnterRes {activity={insInfoId=50", from, StringComparison.Ordinal) >= 0
+				&& o.IndexOf("-> 1021 CmdInstanceStartNtf", from, StringComparison.Ordinal) >= 0);
+			this.game.Screen(MapName + "\"Endless Trial\"");
+
+			this.game.Server.Send("clear Tester");
+			string screen = this.game.Screen(Trial + "Label_Count \"Waves held: 10\"");
+			Assert.Contains(Trial + "RewardList/Grid/1001/Label \"1\"", screen);
+			this.game.Do("click " + Trial + "UI_Btn_Get");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit");
+			this.game.Screen(Panels + "UIDefaultTips/Grid/Lab_Tips1 \"Leave the instance?\"");
+			this.ClickAndWaitServer(Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			this.game.Screen(MapName + "\"Meadow Town\"");
+
+			// The day's count used: the hub's entry offers no way in.
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			screen = this.game.Screen(Daily + "33/Label_Time \"1/1\"");
+			Assert.DoesNotContain(Daily + "33/Btn_Go", screen);
+			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+		}
+
+		[Fact]
 		public void StoryInstanceIsPlayedWithItsCutsceneThenItsStarsAndSweepsAreTaken()
 		{
 			const string Single = Panels + "UISingleInstance/";
