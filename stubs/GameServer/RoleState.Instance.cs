@@ -39,5 +39,9 @@ namespace GameServer
 
 		/// <summary>The chests of the world bosses the role fought (by boss): open to take until taken that day.</summary>
 		public readonly SortedDictionary<int, WorldBossBottomPrize> BossPrizes = new SortedDictionary<int, WorldBossBottomPrize>();
+
+		/// <summary>The seconds of the ancient battlefield left to the role on the day (days since 1970) it counts.</summary>
+		public uint BattlefieldLeft;
+		public uint BattlefieldDay;
 	}
 }

@@ -13,6 +13,9 @@ namespace GameServer
 		// MiracleEnumType.InstanceType.ClimbTowerInstance).
 		private const InstanceType ClimbTower = (InstanceType)11;
 
+		// The ancient battlefield, another kind the protocol does not name.
+		private const InstanceType Battlefield = (InstanceType)12;
+
 		/// <summary>
 		/// The role enters the instance's map from the map it is on (kept to go back to), on the first line.
 		/// </summary>
@@ -107,6 +110,9 @@ namespace GameServer
 					break;
 				case ClimbTower:
 					this.EndTowerFloor();
+					break;
+				case Battlefield:
+					this.EndBattlefield();
 					break;
 				default:
 					this.KillWorldBoss();
@@ -743,6 +749,48 @@ namespace GameServer
 			record.modeRecord = this.State.TowerBestMode;
 			record.tollGateRecord = this.State.TowerBestGate;
 			this.Send((ushort)CmdClimbTowerInstance.CmdClimbTowerInstance_RecordUpdateNtf, record);
+		}
+
+		// ---- The ancient battlefield (AncientBattleInfo) ----
+
+		/// <summary>The seconds of the battlefield left to the role today (the day's time of its row on a new day).</summary>
+		private uint BattlefieldLeft(AncientBattleInfo info)
+		{
+			if (this.State.BattlefieldDay != World.Now() / 86400)
+			{
+				this.State.BattlefieldDay = World.Now() / 86400;
+				this.State.BattlefieldLeft = (uint)info.dayTime;
+			}
+			return this.State.BattlefieldLeft;
+		}
+
+		/// <summary>The battlefield of the role's level entered while it has time left today: its map and the enter reply.</summary>
+		[Answers((int)CmdBattleInstance.CmdBattleInstance_EnterReq)]
+		private void EnterBattlefield(CmdBattleInstanceEnterReq req)
+		{
+			AncientBattleInfo info;
+			if (!this.world.Table<AncientBattleInfo>().TryGetValue(req.infoId, out info) || this.Role.level < info.minLv || this.Role.level > info.maxLv
+				|| this.BattlefieldLeft(info) == 0 || !this.EnterInstance(Battlefield, info.id, (uint)info.mapId))
+			{
+				Console.WriteLine(this.tag + "    (no battlefield to enter)");
+				return;
+			}
+			CmdBattleInstanceEnterRes res = new CmdBattleInstanceEnterRes();
+			res.infoId = info.id;
+			res.insLeftTime = this.State.BattlefieldLeft;
+			res.roleLeftTime = this.State.BattlefieldLeft;
+			this.Send((ushort)CmdBattleInstance.CmdBattleInstance_EnterRes, res);
+		}
+
+		/// <summary>The role's time of the battlefield used up (the stand-in's clear line): its time of the day, and the way back.</summary>
+		private void EndBattlefield()
+		{
+			this.State.BattlefieldLeft = 0;
+			CmdBattleInstanceDataNtf data = new CmdBattleInstanceDataNtf();
+			data.leftTime = 0;
+			data.time = World.Now();
+			this.Send((ushort)CmdBattleInstance.CmdBattleInstance_DataNtf, data);
+			this.QuitInstance();
 		}
 	}
 }

@@ -196,6 +196,30 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void AncientBattlefieldIsFoughtUntilTheDaysTimeIsUsed()
+		{
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			this.game.Screen(Daily + "13/Label_Time \"00:30:00\"");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Daily + "13/Btn_Go");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 5702 CmdBattleInstanceEnterRes {infoId=1, insLeftTime=1800, roleLeftTime=1800}", from, StringComparison.Ordinal) >= 0);
+			this.game.Screen(Hud + "uiancientbattlefieldinfo(Clone)/left/Num \"00:29:");
+			this.game.Screen(MapName + "\"Ancient Battlefield\"");
+
+			// The day's time used ends it: back on the map it came from, and the hub's entry offers no way in.
+			this.game.Server.Send("clear Tester");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 601 CmdMapRoleEnterNtf {mapId=101", from, StringComparison.Ordinal) >= 0);
+			this.game.Screen(MapName + "\"Meadow Town\"");
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			string screen = this.game.Screen(Daily + "13/Label_Time \"00:00:00\"");
+			Assert.DoesNotContain(Daily + "13/Btn_Go", screen);
+			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+		}
+
+		[Fact]
 		public void StoryInstanceIsPlayedWithItsCutsceneThenItsStarsAndSweepsAreTaken()
 		{
 			const string Single = Panels + "UISingleInstance/";
