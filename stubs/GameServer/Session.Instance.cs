@@ -364,8 +364,14 @@ namespace GameServer
 		[Answers((int)CmdActivityInstance.CmdActivityInstance_EnterReq)]
 		private void EnterActivity(CmdActivityInstanceEnterReq req)
 		{
+			this.EnterActivity(req.insInfoId);
+		}
+
+		/// <summary>The event instance entered (asked for, or matched: World.Instance.cs).</summary>
+		public void EnterActivity(int infoId)
+		{
 			MiracleEventInfo info;
-			if (!this.world.Table<MiracleEventInfo>().TryGetValue(req.insInfoId, out info))
+			if (!this.world.Table<MiracleEventInfo>().TryGetValue(infoId, out info))
 			{
 				return;
 			}
@@ -421,6 +427,22 @@ namespace GameServer
 			score.infoId = info.id;
 			score.score = info.scoremax;
 			this.Send((ushort)CmdActivityInstance.CmdActivityInstance_ScoreNtf, score);
+			if (info.eventid == 3)
+			{
+				// The chaos castle's best score, and its ranking of the roles in it.
+				CmdActivityInstanceMaxScoreNtf best = new CmdActivityInstanceMaxScoreNtf();
+				best.maxScore = info.scoremax;
+				this.Send((ushort)CmdActivityInstance.CmdActivityInstance_MaxScoreNtf, best);
+				CmdActivityInstanceRoleInfoNtf roles = new CmdActivityInstanceRoleInfoNtf();
+				ActivityRoleInfo role = new ActivityRoleInfo();
+				role.roleId = this.Role.roleId;
+				role.roleName = this.Role.name;
+				role.occupation = this.Role.occupation;
+				role.score = (uint)info.scoremax;
+				role.scoreTime = World.Now();
+				roles.info.Add(role);
+				this.Send((ushort)CmdActivityInstance.CmdActivityInstance_RoleInfoNtf, roles);
+			}
 
 			ActivityInstance record = this.ActivityRecord(info.id);
 			record.lastScore = info.scoremax;

@@ -27,5 +27,19 @@ namespace GameServer
 			}
 			session.ClearInstance();
 		}
+
+		/// <summary>"eventmatch": every role waiting in the match queue of an event instance enters it.</summary>
+		[Typed("eventmatch")]
+		private void MatchEvents(string rest)
+		{
+			foreach (Session session in this.InWorld().FindAll((s) => s.State.MatchType == (int)InstanceType.InstanceType_Activity && s.State.MatchInstance != 0))
+			{
+				int instance = session.State.MatchInstance;
+				session.State.MatchType = 0;
+				session.State.MatchInstance = 0;
+				Console.WriteLine("[console] eventmatch: " + Encoding.UTF8.GetString(session.Role.name ?? new byte[0]) + " in event instance " + instance);
+				session.EnterActivity(instance);
+			}
+		}
 	}
 }

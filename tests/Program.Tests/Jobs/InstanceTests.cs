@@ -103,7 +103,7 @@ namespace Program.Tests
 			const string Kept = Panels + "UICompensation/TeamPopup/UI_PopupBG/Grid/Grid/MiracleCompensationItem(Clone)/";
 			// Without its invitation the Devil Square is not entered: the tip, the invitation's details, and nothing sent.
 			int from = this.game.Server.Output.Length;
-			this.FromDailyHub(6);
+			this.FromDailyHub(34);
 			this.game.Screen("gmtipslabel(Clone) \"You need a Devil's Invitation.");
 			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Devil's Invitation\"");
 			Assert.DoesNotContain("<- 2302", this.game.Server.Output.Substring(from));
@@ -111,7 +111,7 @@ namespace Program.Tests
 			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
 
 			Gm(this.game, "additem 3001 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
-			this.FromDailyHub(6);
+			this.FromDailyHub(34);
 			this.game.Server.WaitFor(o => o.IndexOf("-> 2303 CmdActivityInstanceEnterRes {activity={insInfoId=501", from, StringComparison.Ordinal) >= 0
 				&& o.IndexOf("-> 1021 CmdInstanceStartNtf", from, StringComparison.Ordinal) >= 0);
 			string screen = this.game.Screen(Targets + "\"0/20\"");
