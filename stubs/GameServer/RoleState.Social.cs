@@ -1,5 +1,5 @@
 // Stand-in of the game's world and game servers: what it keeps of a role's social side: its mail, friends, the friend
-// requests it got and its blacklist.
+// requests it got and its blacklist, its team and its red packets.
 using System.Collections.Generic;
 using Proto;
 
@@ -21,5 +21,10 @@ namespace GameServer
 		public List<ulong> Team;
 		public uint TeamId;
 		public readonly List<uint> TeamInvites = new List<uint>();
+
+		/// <summary>The role's own red packets (null until its guild's packets are first asked for: then one of the first
+		/// RedPacketInfo row, to give out) and the packets it opened.</summary>
+		public List<SmpRedPacket> RedPackets;
+		public int RedPacketOpens;
 	}
 }

@@ -1,6 +1,7 @@
 // Stand-in of the game's world and game servers: chat between the roles in the world; the role's mail (a welcome mail with
 // an attachment at its first mail list), read, its attachment taken into the bag, removed; friends (search, requests,
-// private messages) and the blacklist; teams (made, near players invited, joined, left).
+// private messages) and the blacklist; teams (made, near players invited, joined, left); red packets given out in the
+// guild, opened by its members, and their records.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -642,6 +643,139 @@ namespace GameServer
 				}
 				member.Send((ushort)CmdTeam.CmdTeam_OneLeaveTeamNtf, left);
 			}
+		}
+
+		/// <summary>
+		/// A red packet given out in a guild: its data as the program shows it, and what each role took of it.
+		/// </summary>
+		public sealed class GivenPacket
+		{
+			public ulong Guild;
+			public RedPacketData Data;
+			public readonly Dictionary<ulong, uint> Takers = new Dictionary<ulong, uint>();
+		}
+
+		// The packets given out and the guilds' records (guild, record), under the list's lock.
+		public static readonly List<GivenPacket> GivenPackets = new List<GivenPacket>();
+		private static readonly List<KeyValuePair<ulong, RedPacketRecord>> packetRecords = new List<KeyValuePair<ulong, RedPacketRecord>>();
+		private static ulong lastPacketUid;
+
+		/// <summary>
+		/// The guild's packets and records; a role's first request gives it a packet of the first RedPacketInfo row.
+		/// </summary>
+		[Answers((int)CmdRedPacket.CmdRedPacket_DataReq)]
+		private void RedPacketData(CmdRedPacketDataReq req)
+		{
+			CmdRedPacketDataRes res = new CmdRedPacketDataRes();
+			lock (GivenPackets)
+			{
+				if (this.State.RedPackets == null)
+				{
+					this.State.RedPackets = new List<SmpRedPacket>();
+					foreach (RedPacketInfo info in this.world.Table<RedPacketInfo>().Values)
+					{
+						SmpRedPacket own = new SmpRedPacket();
+						own.uid = NewPacketUid();
+						own.state = (int)RedPacketState.RPS_CREATING;
+						own.createTime = World.Now();
+						own.infoId = info.id;
+						this.State.RedPackets.Add(own);
+						break;
+					}
+				}
+				res.redPackets.AddRange(this.State.RedPackets);
+				foreach (KeyValuePair<ulong, RedPacketRecord> record in packetRecords)
+				{
+					if (record.Key == this.State.GuildUid)
+					{
+						res.records.Add(record.Value);
+					}
+				}
+			}
+			this.Send((ushort)CmdRedPacket.CmdRedPacket_DataRes, res);
+		}
+
+		/// <summary>
+		/// The role gives out its packet in its guild: the members in the world get its record and hear of it.
+		/// </summary>
+		[Answers((int)CmdRedPacket.CmdRedPacket_GiveOutReq)]
+		private void GiveOutRedPacket(CmdRedPacketGiveOutReq req)
+		{
+			SmpRedPacket own = this.State.RedPackets != null ? this.State.RedPackets.Find((p) => p.uid == req.uid) : null;
+			RedPacketInfo info;
+			if (own == null || own.state != (int)RedPacketState.RPS_CREATING || this.State.GuildUid == 0
+				|| !this.world.Table<RedPacketInfo>().TryGetValue(own.infoId, out info))
+			{
+				return;
+			}
+			own.state = (int)RedPacketState.RPS_DOING;
+			CmdRedPacketGiveOutRes res = new CmdRedPacketGiveOutRes();
+			res.uid = own.uid;
+			res.state = own.state;
+			this.Send((ushort)CmdRedPacket.CmdRedPacket_GiveOutRes, res);
+			this.world.GiveOutPacket(this.Role, this.State.GuildUid, own, info);
+		}
+
+		/// <summary>
+		/// A given out packet as the role sees it: opened or not, what it took.
+		/// </summary>
+		[Answers((int)CmdRedPacket.CmdRedPacket_LookUpReq)]
+		private void LookUpRedPacket(CmdRedPacketLookUpReq req)
+		{
+			lock (GivenPackets)
+			{
+				GivenPacket given = GivenPackets.Find((g) => g.Data.uid == req.uid);
+				if (given == null)
+				{
+					return;
+				}
+				CmdRedPacketLookUpRes res = new CmdRedPacketLookUpRes();
+				res.opened = given.Takers.ContainsKey(this.Role.roleId);
+				res.packet = this.Seen(given);
+				this.Send((ushort)CmdRedPacket.CmdRedPacket_LookUpRes, res);
+			}
+		}
+
+		/// <summary>
+		/// The role opens a packet: its share goes to the role's currency of the packet.
+		/// </summary>
+		[Answers((int)CmdRedPacket.CmdRedPacket_OpenReq)]
+		private void OpenRedPacket(CmdRedPacketOpenReq req)
+		{
+			lock (GivenPackets)
+			{
+				GivenPacket given = GivenPackets.Find((g) => g.Data.uid == req.uid);
+				RedPacketInfo info;
+				uint share = given != null ? this.world.TakeShare(given, this.Role) : 0;
+				if (share == 0 || !this.world.Table<RedPacketInfo>().TryGetValue(given.Data.infoId, out info))
+				{
+					return;
+				}
+				this.State.RedPacketOpens++;
+				this.ChangeMoney(info.moneyType, share);
+				CmdRedPacketOpenRes res = new CmdRedPacketOpenRes();
+				res.packet = this.Seen(given);
+				this.Send((ushort)CmdRedPacket.CmdRedPacket_OpenRes, res);
+			}
+		}
+
+		public static void AddRecord(ulong guild, RedPacketRecord record)
+		{
+			packetRecords.Add(new KeyValuePair<ulong, RedPacketRecord>(guild, record));
+		}
+
+		public static ulong NewPacketUid()
+		{
+			return ++lastPacketUid;
+		}
+
+		// The packet's data with what this role took and opened today.
+		private RedPacketData Seen(GivenPacket given)
+		{
+			uint mine;
+			given.Data.myGotValue = given.Takers.TryGetValue(this.Role.roleId, out mine) ? mine : 0;
+			given.Data.myOpenCount = this.State.RedPacketOpens;
+			return given.Data;
 		}
 	}
 }

@@ -157,5 +157,148 @@ namespace GameServer
 				session.Send((ushort)Net.ProtoDef.ChatNtf, ntf);
 			}
 		}
+
+		/// <summary>
+		/// The role gives out its packet in the guild: its record, and its news to the guild's members in the world.
+		/// </summary>
+		public void GiveOutPacket(RoleBase owner, ulong guild, SmpRedPacket packet, RedPacketInfo info)
+		{
+			Session.GivenPacket given = new Session.GivenPacket();
+			given.Guild = guild;
+			given.Data = new RedPacketData();
+			given.Data.uid = packet.uid;
+			given.Data.ownerName = owner.name;
+			given.Data.ownerHeadIcon = this.StateOf(owner).HeadIcon;
+			given.Data.state = (uint)RedPacketState.RPS_DOING;
+			given.Data.totalCount = info.totalCount;
+			given.Data.totalValue = info.valueParam;
+			given.Data.createTime = packet.createTime;
+			given.Data.giveOutTime = Now();
+			given.Data.infoId = packet.infoId;
+			RedPacketRecord record = new RedPacketRecord();
+			record.time = Now();
+			record.uid = packet.uid;
+			record.type = (uint)RedPacketRecordType.RPRT_SEND_RECORD;
+			record.giveOutRec = new RedPacketRecord.GiveOutRec();
+			record.giveOutRec.ownerName = owner.name;
+			lock (Session.GivenPackets)
+			{
+				Session.GivenPackets.Add(given);
+				this.AddPacketRecord(guild, record);
+			}
+		}
+
+		// A record of the guild, pushed to its members in the world with the news of the packet.
+		private void AddPacketRecord(ulong guild, RedPacketRecord record)
+		{
+			Session.AddRecord(guild, record);
+			foreach (Session member in this.InWorld())
+			{
+				if (member.State.GuildUid == guild)
+				{
+					CmdRedPacketRecordAddNtf added = new CmdRedPacketRecordAddNtf();
+					added.record = record;
+					member.Send((ushort)CmdRedPacket.CmdRedPacket_RecordAddNtf, added);
+					if (record.type == (uint)RedPacketRecordType.RPRT_SEND_RECORD)
+					{
+						CmdRedPacketGiveOutNtf news = new CmdRedPacketGiveOutNtf();
+						news.uid = record.uid;
+						news.myOpenCount = member.State.RedPacketOpens;
+						member.Send((ushort)CmdRedPacket.CmdRedPacket_GiveOutNtf, news);
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// The role takes its share of the packet (the last share the rest); 0 when it took one already or none is left.
+		/// The last share ends the packet with its record.
+		/// </summary>
+		public uint TakeShare(Session.GivenPacket given, RoleBase role)
+		{
+			RedPacketData data = given.Data;
+			int left = data.totalCount - data.openInfos.Count;
+			if (left <= 0 || given.Takers.ContainsKey(role.roleId))
+			{
+				return 0;
+			}
+			uint taken = 0;
+			foreach (uint value in given.Takers.Values)
+			{
+				taken += value;
+			}
+			uint share = (uint)(left == 1 ? data.totalValue - taken : data.totalValue / data.totalCount);
+			given.Takers[role.roleId] = share;
+			RedPacketData.OpenInfo open = new RedPacketData.OpenInfo();
+			open.gotValue = (int)share;
+			open.headIcon = this.StateOf(role).HeadIcon;
+			open.name = role.name;
+			data.openInfos.Add(open);
+			if (left == 1)
+			{
+				data.state = (uint)RedPacketState.RPS_FINISH;
+				data.endTime = Now();
+				RedPacketRecord record = new RedPacketRecord();
+				record.time = Now();
+				record.uid = data.uid;
+				record.type = (uint)RedPacketRecordType.RPRT_GET_RECORD;
+				record.endRec = new RedPacketRecord.EndRec();
+				record.endRec.ownerName = data.ownerName;
+				record.endRec.totalValue = (uint)data.totalValue;
+				record.endRec.spendTime = (uint)(data.endTime - data.giveOutTime);
+				RedPacketData.OpenInfo best = data.openInfos[0];
+				foreach (RedPacketData.OpenInfo other in data.openInfos)
+				{
+					best = other.gotValue > best.gotValue ? other : best;
+				}
+				record.endRec.bestName = best.name;
+				this.AddPacketRecord(given.Guild, record);
+			}
+			return share;
+		}
+
+		/// <summary>
+		/// "grab NAME": that role opens the newest packet given out that is not finished.
+		/// </summary>
+		[Typed("grab")]
+		private void Grab(string name)
+		{
+			RoleBase role = this.RoleNamed(name);
+			lock (Session.GivenPackets)
+			{
+				Session.GivenPacket given = Session.GivenPackets.FindLast((g) => g.Data.state == (uint)RedPacketState.RPS_DOING);
+				uint share = role != null && given != null ? this.TakeShare(given, role) : 0;
+				Console.WriteLine("[console] grab: " + (share > 0 ? name + " took " + share : "no role " + name + " or no packet to open"));
+			}
+		}
+
+		/// <summary>
+		/// "redpacket NAME": that role gives out a packet of the first RedPacketInfo row in the guild of the first role in the
+		/// world that is in one.
+		/// </summary>
+		[Typed("redpacket")]
+		private void GiveOut(string name)
+		{
+			RoleBase role = this.RoleNamed(name);
+			Session inGuild = this.InWorld().Find((s) => s.State.GuildUid != 0);
+			if (role == null || inGuild == null)
+			{
+				Console.WriteLine("[console] redpacket: no role " + name + " or no guild in the world");
+				return;
+			}
+			foreach (RedPacketInfo info in this.Table<RedPacketInfo>().Values)
+			{
+				SmpRedPacket packet = new SmpRedPacket();
+				lock (Session.GivenPackets)
+				{
+					packet.uid = Session.NewPacketUid();
+				}
+				packet.createTime = Now();
+				packet.infoId = info.id;
+				this.GiveOutPacket(role, inGuild.State.GuildUid, packet, info);
+				Console.WriteLine("[console] " + name + " gave out packet " + packet.uid);
+				return;
+			}
+		}
 	}
 }

@@ -198,5 +198,49 @@ namespace Program.Tests
 				this.game.Do("click " + Team + "Team_MainBG/BtnClose");
 			}
 		}
+
+		[Fact]
+		public void RedPacketIsGivenOutInTheGuildGrabbedByOthersAndRecordedWhileOpensLast()
+		{
+			const string Packets = Panels + "UINewAlliance_Member/UIAllianceLaiseeRecord/";
+			const string Record = Packets + "Right/BG/LaiseeRecordList/Grid/uiallianceredpacketrecorditem(Clone)";
+			const string Packet = Packets + "RedPacket/";
+			this.Player("Bob");
+			this.Player("Carol");
+			// A guild of the role's own, its member panel and the packets' page.
+			this.game.Do("click UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_4_Alliance");
+			this.game.Screen(Panels + "UIAlliance/UIAllianceSub/PagingBtn_Right/2");
+			this.game.Do("click " + Panels + "UIAlliance/UIAllianceSub/PagingBtn_Right/2");
+			this.game.Screen(Panels + "UIAlliance/UIAllianceSub/CreateAlliance/UI_Btn");
+			this.game.Do("type " + Panels + "UIAlliance/UIAllianceSub/CreateAlliance/AllianceName/Label_Name Friends");
+			this.ClickAndWaitServer(Panels + "UIAlliance/UIAllianceSub/CreateAlliance/UI_Btn", "-> 3306 CmdGuildCreateSucRes");
+			this.game.Screen(Panels + "UINewAlliance_Info/PagingBtn_Right/2");
+			this.game.Do("click " + Panels + "UINewAlliance_Info/PagingBtn_Right/2");
+			this.game.Screen(Panels + "UINewAlliance_Member/MemberList/MemberList/Operation/Btn_RedPacket");
+			this.ClickAndWaitServer(Panels + "UINewAlliance_Member/MemberList/MemberList/Operation/Btn_RedPacket", "-> 7702 CmdRedPacketDataRes");
+			this.game.Screen(Packets + "Left/BG01/SentLaisee/Grid/uiallianceredpacketitem(Clone)/Label_Condition \"VIP 1 red packet: 30 diamonds\"");
+			// Another member's packet, opened: a share of it.
+			this.Typed("redpacket Bob", "-> 7713 CmdRedPacketGiveOutNtf");
+			this.game.Screen(Record + "/Label_Date \"");
+			this.ClickAndWaitServer(Record, "-> 7715 CmdRedPacketLookUpRes {opened=False");
+			this.ClickAndWaitServer(Packet + "Packing/UI_Deco", "-> 7717 CmdRedPacketOpenRes");
+			this.game.Screen(Packet + "Unpacking/GameObject/Grid/uiallianceredpacketdetial(Clone)/UI_Diamond/Label_Num \"15\"");
+			this.game.Screen(Packet + "Label_Name \"Bob's red packet\"");
+			this.game.Do("click " + Packet + "BtnClose");
+			// The role's own packet given out, emptied by the others: its record.
+			this.ClickAndWaitServer(Packets + "Left/BG01/SentLaisee/Grid/uiallianceredpacketitem(Clone)/UI_Btn_Secd", "-> 7712 CmdRedPacketGiveOutRes {uid=1, state=2}");
+			this.game.Screen("gmtipslabel(Clone) \"Your red packet is given out to the guild.");
+			this.Typed("grab Bob", "[console] grab: Bob took 15");
+			this.Typed("grab Carol", "-> 7706 CmdRedPacketRecordAddNtf {record={time=");
+			this.game.Screen("red packet of 30 diamonds was emptied in ");
+			// The day's one open is used: its tip, and nothing sent.
+			this.ClickAndWaitServer(Record, "-> 7715 CmdRedPacketLookUpRes {opened=False");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Packet + "Packing/UI_Deco");
+			this.game.Screen("gmtipslabel(Clone) \"You have opened all the red packets you may today.");
+			Assert.DoesNotContain("<- 7716", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Packet + "BtnClose");
+			this.game.Do("click " + Packets + "MainBG/BtnClose");
+		}
 	}
 }
