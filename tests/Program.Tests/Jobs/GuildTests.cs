@@ -70,8 +70,8 @@ namespace Program.Tests
 			this.game.Do("type " + List + "CreateAlliance/AllianceName/Label_Name Knights");
 			this.game.Do("type " + List + "CreateAlliance/AllianceDeclarationInfo/Label_Info Welcome");
 			ClickAndWaitServer(this.game, List + "CreateAlliance/UI_Btn", "<- 3305 CmdGuildCreateReq {name=\"Knights\", badgeId=0, declaration=\"Welcome\"}", "-> 3306 CmdGuildCreateSucRes");
-			screen = this.game.Screen("gmtipslabel(Clone) \"Your guild is founded.");
-			Assert.Contains(Info + "AllianceInfo/InfoNode/FlagInfoNode/Label_AllianceName \"Knights\"", screen);
+			this.game.Screen("gmtipslabel(Clone) \"Your guild is founded.");
+			screen = this.game.Screen(Info + "AllianceInfo/InfoNode/FlagInfoNode/Label_AllianceName \"Knights\"");
 			Assert.Contains(Info + "AllianceInfo/InfoNode/FlagInfoNode/Label_AlliancePosition \"Leader\"", screen);
 			Assert.Contains(Info + "AllianceInfo/InfoNode/BasicNode/Label5/Label_MemberNum \"1/30\"", screen);
 			Assert.Contains(Info + "AllianceInfo/InfoNode/AllianceNoticeNode/Label_AllianceNotice \"Welcome\"", screen);
