@@ -743,6 +743,8 @@ namespace GameServer
 			}
 			guild.Invasion.lastInsId = insId;
 			guild.Invasion.createTime = World.Now();
+			guild.InvasionWaves = 0;
+			guild.InvasionScores.Clear();
 			guild.Invasion.joinNum = 0;
 			this.InvasionChanged(guild);
 		}

@@ -120,7 +120,7 @@ namespace GameServer
 
 		/// <summary>
 		/// "invasion wave": in each guild's open monster invasion a wave is held; "invasion end": the invasion ends, won when all
-		/// its waves were held; its members in it get their result.
+		/// its waves were held; its members in it get their result (the scores stay for its ranking until the next one opens).
 		/// </summary>
 		[Typed("invasion")]
 		private void Invasion(string rest)
@@ -135,8 +135,6 @@ namespace GameServer
 				if (rest == "end")
 				{
 					inside.ForEach((s) => s.EndInvasion(guild));
-					guild.InvasionWaves = 0;
-					guild.InvasionScores.Clear();
 					guild.Invasion.lastInsId = 0;
 					guild.Invasion.createTime = 0;
 					guild.Invasion.joinNum = 0;

@@ -252,7 +252,7 @@ namespace Program.Tests
 			screen = this.game.Screen(Panels + "UIAllianceInstanceResult/Lab_Defense/Label \"Waves held: 1\"");
 			Assert.Contains("UIAllianceInstanceResult/RewardItem/6/Label \"30\"", screen);
 			ClickAndWaitServer(this.game, Panels + "UIAllianceInstanceResult/Btn_Check", "<- 3708 CmdGuildInstanceRankReq {actId=1}", "-> 3709 CmdGuildInstanceRankRes");
-			this.game.Screen("UIAllianceInstanceResult/UI_Ranking/UI_Ranking/Grid/");
+			this.game.Screen("UIAllianceInstanceResult/UI_Ranking/UI_Ranking/Grid/ui_alliencerank(Clone)/Label_Score \"100\"");
 			this.game.Do("click " + Panels + "UIAllianceInstanceResult/Btn_OK");
 			ClickAndWaitServer(this.game, Hud + "ExitButton/Sprite_Exit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
 
