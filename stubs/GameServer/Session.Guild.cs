@@ -999,5 +999,125 @@ namespace GameServer
 			this.State.InstanceEnded = true;
 			this.Send((ushort)DragonFight.ProtoDef.FightIns_Result_Ntf, ntf);
 		}
+	
+		// ---- The city siege (J44) ----
+
+		/// <summary>The stand-in's kind of instance for the city siege (the client's InstanceType.LuoLanInstance).</summary>
+		public const InstanceType CitySiege = (InstanceType)15;
+		private const int SiegeInfoId = 1, SiegeMapId = 233, SiegeKillPoints = 10, SiegeWinCoin = 1000, SiegeCoin = 500;
+
+		/// <summary>The city siege's day (today once the stand-in opened it, else the next day) and the guilds in it, each on the first battle.</summary>
+		[Answers((int)CmdLuoLanCityWar.CmdLuoLan_CityWarInfoReq)]
+		private void SiegeInfo()
+		{
+			CmdLuoLanCityWarInfoRes res = new CmdLuoLanCityWarInfoRes();
+			res.opentime = this.world.SiegeOpenTime != 0 ? this.world.SiegeOpenTime : (World.Now() / Day + 1) * Day;
+			if (this.world.SiegeOpenTime != 0)
+			{
+				foreach (Guild guild in this.world.Guilds())
+				{
+					LuoLanGuildRank rank = new LuoLanGuildRank();
+					rank.index = 1;
+					rank.svrid = 1;
+					rank.guilid = guild.Info.uid;
+					rank.guildname = guild.Info.name;
+					rank.battle = 1;
+					res.data.Add(rank);
+				}
+			}
+			this.Send((ushort)CmdLuoLanCityWar.CmdLuoLan_CityWarInfoRes, res);
+		}
+
+		/// <summary>A member of a guild goes into the open city siege: onto the city's map, with the guilds in it and its points so far.</summary>
+		[Answers((int)CmdLuoLanInstance.CmdLuoLanInstance_EnterReq)]
+		private void EnterSiege()
+		{
+			if (this.MyGuild == null || this.world.SiegeOpenTime == 0 || !this.EnterInstance(CitySiege, SiegeInfoId, SiegeMapId))
+			{
+				return;
+			}
+			int[] score;
+			if (!this.world.SiegeScores.TryGetValue(this.Role.roleId, out score))
+			{
+				this.world.SiegeScores[this.Role.roleId] = score = new int[2];
+			}
+			CmdLuoLanInstanceEnterNtf enter = new CmdLuoLanInstanceEnterNtf();
+			enter.infoId = SiegeInfoId;
+			enter.createTime = this.world.SiegeOpenTime;
+			enter.score = score[0];
+			enter.killCount = score[1];
+			foreach (Guild guild in this.world.Guilds())
+			{
+				LuoLanGuildInfo info = new LuoLanGuildInfo();
+				info.guildFlag = (uint)guild.Info.id;
+				info.guildName = guild.Info.name;
+				enter.guildInfos.Add(info);
+			}
+			this.Send((ushort)CmdLuoLanInstance.CmdLuoLanInstance_EnterNtf, enter);
+		}
+
+		/// <summary>The role kills an enemy in the siege: its points and kills.</summary>
+		public void SiegeKill()
+		{
+			int[] score = this.world.SiegeScores[this.Role.roleId];
+			score[0] += SiegeKillPoints;
+			score[1]++;
+			CmdLuoLanInstanceScoreNtf points = new CmdLuoLanInstanceScoreNtf();
+			points.score = score[0];
+			this.Send((ushort)CmdLuoLanInstance.CmdLuoLanInstance_ScoreNtf, points);
+			CmdLuoLanInstanceKillNtf kills = new CmdLuoLanInstanceKillNtf();
+			kills.killCount = score[1];
+			kills.comboKill = score[1];
+			kills.maxComboKill = score[1];
+			this.Send((ushort)CmdLuoLanInstance.CmdLuoLanInstance_KillCountNtf, kills);
+		}
+
+		/// <summary>The roles in the siege by their points, the highest first.</summary>
+		[Answers((int)CmdLuoLanInstance.CmdLuoLanInstance_RankReq)]
+		private void SiegeRank()
+		{
+			CmdLuoLanInstanceRankRes res = new CmdLuoLanInstanceRankRes();
+			foreach (RoleBase role in this.SiegeRoles())
+			{
+				Guild guild = this.world.GuildByUid(this.world.StateOf(role).GuildUid);
+				int[] score = this.world.SiegeScores[role.roleId];
+				LuoLanRankInfo info = new LuoLanRankInfo();
+				info.roleName = role.name;
+				info.guildName = guild == null ? null : guild.Info.name;
+				info.guildFlag = guild == null ? 0 : (uint)guild.Info.id;
+				info.score = (uint)score[0];
+				info.killCount = (uint)score[1];
+				info.maxComboKill = (uint)score[1];
+				res.rankInfos.Add(info);
+			}
+			this.Send((ushort)CmdLuoLanInstance.CmdLuoLanInstance_RankRes, res);
+		}
+
+		private List<RoleBase> SiegeRoles()
+		{
+			List<RoleBase> roles = this.world.AllRoles().FindAll((r) => this.world.SiegeScores.ContainsKey(r.roleId));
+			roles.Sort((a, b) => this.world.SiegeScores[b.roleId][0].CompareTo(this.world.SiegeScores[a.roleId][0]));
+			return roles;
+		}
+
+		/// <summary>The siege ends: won by the guild with the most points; the role's points, rank and its coin (more for the winners).</summary>
+		public void EndSiege()
+		{
+			List<KeyValuePair<Guild, int>> guilds = this.world.SiegeGuildRanks();
+			bool won = guilds.Count > 0 && guilds[0].Key == this.MyGuild;
+			CmdLuoLanInstanceEndNtf end = new CmdLuoLanInstanceEndNtf();
+			end.infoId = SiegeInfoId;
+			end.result = won;
+			end.winGuildName = guilds.Count == 0 ? new byte[0] : guilds[0].Key.Info.name;
+			end.score = this.world.SiegeScores[this.Role.roleId][0];
+			end.rank = (uint)(this.SiegeRoles().FindIndex((r) => r.roleId == this.Role.roleId) + 1);
+			ItemBase coin = new ItemBase();
+			coin.infoId = 3;
+			coin.count = (uint)(won ? SiegeWinCoin : SiegeCoin);
+			end.items.Add(coin);
+			this.ChangeMoney(3, coin.count);
+			this.State.InstanceEnded = true;
+			this.Send((ushort)CmdLuoLanInstance.CmdLuoLanInstance_EndNtf, end);
+		}
 	}
 }

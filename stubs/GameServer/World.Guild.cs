@@ -213,6 +213,57 @@ namespace GameServer
 			return ranks;
 		}
 
+		/// <summary>The city siege is open since that time (0 while closed); the score and kills of each role in it.</summary>
+		public uint SiegeOpenTime;
+		public readonly Dictionary<ulong, int[]> SiegeScores = new Dictionary<ulong, int[]>();
+
+		/// <summary>
+		/// "siege": the city siege opens today, every guild taking part, as a real server does at its time; "siege kill NAME":
+		/// the role NAME in it kills an enemy (10 points); "siege end": it ends, won by the guild with the most points.
+		/// </summary>
+		[Typed("siege")]
+		private void Siege(string rest)
+		{
+			string[] words = rest.Split(' ');
+			if (words[0] == "kill" && words.Length == 2)
+			{
+				Session killer = this.InWorld().Find((s) => Encoding.UTF8.GetString(s.Role.name) == words[1] && s.State.Instance == Session.CitySiege);
+				if (killer != null)
+				{
+					killer.SiegeKill();
+				}
+			}
+			else if (words[0] == "end")
+			{
+				this.InWorld().FindAll((s) => s.State.Instance == Session.CitySiege).ForEach((s) => s.EndSiege());
+				this.SiegeOpenTime = 0;
+				this.SiegeScores.Clear();
+			}
+			else
+			{
+				this.SiegeOpenTime = Now();
+			}
+			Console.WriteLine("[console] city siege " + (this.SiegeOpenTime == 0 ? "closed" : "open"));
+		}
+
+		/// <summary>The guilds in the city siege with their points (their members'), the highest first.</summary>
+		public List<KeyValuePair<Guild, int>> SiegeGuildRanks()
+		{
+			List<KeyValuePair<Guild, int>> ranks = new List<KeyValuePair<Guild, int>>();
+			foreach (Guild guild in this.Guilds())
+			{
+				int points = 0;
+				foreach (GuildMemberInfo member in guild.Members)
+				{
+					int[] score;
+					points += this.SiegeScores.TryGetValue(member.roleId, out score) ? score[0] : 0;
+				}
+				ranks.Add(new KeyValuePair<Guild, int>(guild, points));
+			}
+			ranks.Sort((a, b) => b.Value.CompareTo(a.Value));
+			return ranks;
+		}
+
 		public void RemoveGuild(Guild guild)
 		{
 			lock (this.guilds)

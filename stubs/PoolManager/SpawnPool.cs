@@ -15,9 +15,9 @@ namespace PathologicalGames
 		public List<PrefabPool> _perPrefabPoolOptions = new List<PrefabPool>();
 
 		/// <summary>
-		/// The prefabs of this pool by name.
+		/// The prefabs of this pool by name (in any case: a prefab loaded from its bundle is named after the bundle's lower-case path).
 		/// </summary>
-		public Dictionary<string, Transform> prefabs = new Dictionary<string, Transform>();
+		public Dictionary<string, Transform> prefabs = new Dictionary<string, Transform>(System.StringComparer.OrdinalIgnoreCase);
 
 		/// <summary>
 		/// The instances that are out of the pool now.

@@ -274,6 +274,7 @@ namespace Program.Tests
 			this.game.Server.Send("dragonfight");
 			this.game.Server.WaitFor(o => o.IndexOf("[console] dragon hegemony open", from, StringComparison.Ordinal) >= 0);
 			this.game.Do("click " + Info + "PagingBtn_Right/4");
+			this.game.Screen(Activity + "PageList/Gride/M_8/M_8/Label \"Dragon Hegemony\"");
 			this.game.Do("click " + Activity + "PageList/Gride/M_8/M_8");
 			string hegemony = Activity + "AllianceDragonHegemony/";
 			this.game.Do("click " + hegemony + "RewardBtn");
@@ -290,6 +291,50 @@ namespace Program.Tests
 			screen = this.game.Screen(hud + "Account/Label_WinAlliance/Label \"Knights\"");
 			Assert.Contains(hud + "Account/Label_MyRank/Label \"1\"", screen);
 			Assert.Contains(hud + "Account/RewardItem/1001/Label \"2\"", screen);
+			this.game.Do("click " + hud + "Account/UI_Btn_Get");
+			ClickAndWaitServer(this.game, Hud + "ExitButton/Sprite_Exit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			OpenGuild(this.game);
+			this.game.Do("click " + Info + "PagingBtn_Right/1");
+			this.CloseGuild();
+		}
+
+		[Fact]
+		public void CitySiegeOpensOnTheStandInsLineAndEndsWithTheRolesPointsAndTheWinningGuild()
+		{
+			this.InGuild();
+			string loland = Activity + "AllianceLoland/";
+			this.game.Do("click " + Info + "PagingBtn_Right/4");
+			this.game.Screen(Activity + "PageList/Gride/M_7/M_7/Label \"City Siege\"");
+			this.game.Do("click " + Activity + "PageList/Gride/M_7/M_7");
+
+			// Before the siege opens: the day it opens; the way in refuses with its tip and sends nothing.
+			this.game.Screen(loland + "EventInfo/InfoBG02/Label_Time \"Opens ");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + loland + "EventInfo/Go_Btn");
+			this.game.Screen("gmtipslabel(Clone) \"The city siege is not open now.");
+			Assert.DoesNotContain("<- 6803 ", this.game.Server.Output.Substring(from));
+			this.CloseGuild();
+
+			from = this.game.Server.Output.Length;
+			this.game.Server.Send("siege");
+			this.game.Server.WaitFor(o => o.IndexOf("[console] city siege open", from, StringComparison.Ordinal) >= 0);
+			OpenGuild(this.game);
+			this.game.Do("click " + Info + "PagingBtn_Right/4");
+			this.game.Screen(Activity + "PageList/Gride/M_7/M_7/Label \"City Siege\"");
+			this.game.Do("click " + Activity + "PageList/Gride/M_7/M_7");
+			this.game.Screen(loland + "EventInfo/InfoBG02/Label_Time \"Open now\"");
+			ClickAndWaitServer(this.game, loland + "EventInfo/Go_Btn", "<- 6803 CmdLuoLanInstanceEnterReq", "-> 601 CmdMapRoleEnterNtf {mapId=233", "-> 6804 CmdLuoLanInstanceEnterNtf");
+
+			// A kill on the HUD, then the end: the winning guild, the role's points and rank.
+			string hud = "GameUI/uilolandcityinstance(Clone)/";
+			this.game.Screen(hud + "PereonalInformation/Node/Label_Score/Label_ScoreNum \"0\"");
+			this.game.Server.Send("siege kill Tester");
+			string screen = this.game.Screen(hud + "PereonalInformation/Node/Label_Score/Label_ScoreNum \"10\"");
+			Assert.Contains(hud + "PereonalInformation/Node/Label_Fraction/Label_FractionNum \"1\"", screen);
+			this.game.Server.Send("siege end");
+			screen = this.game.Screen(hud + "Account/Label_WinAlliance/Label \"Knights\"");
+			Assert.Contains(hud + "Account/Label_MyScore/Label \"10\"", screen);
+			Assert.Contains(hud + "Account/Label_MyRank/Label \"1\"", screen);
 			this.game.Do("click " + hud + "Account/UI_Btn_Get");
 			ClickAndWaitServer(this.game, Hud + "ExitButton/Sprite_Exit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
 			OpenGuild(this.game);
