@@ -10,9 +10,9 @@ using UnityEngine;
 namespace Host
 {
 	/// <summary>
-	/// Builds and loads the "First" scene (the loading object with DllManager and SDKController set
-	/// for account login, the UI root, the game manager and the 3D UI root, tagged as
-	/// SDKController.InitScripts looks them up), runs frames, and plays input lines:
+	/// Builds and loads the "Loading" scene (the loading object and the resource download, which loads
+	/// the "First" scene: SDKController set for account login, the UI root, the game manager and the
+	/// 3D UI root, tagged as SDKController.InitScripts looks them up), runs frames, and plays input lines:
 	///   click &lt;path&gt;          OnClick to the active object at that path (as "show" prints it)
 	///   type &lt;path&gt; &lt;text&gt;   selects the input there, replaces its text by typing, deselects it
 	///   wait &lt;seconds&gt;       lets that much time pass before the next line
@@ -37,29 +37,27 @@ namespace Host
 		}
 
 		/// <summary>
-		/// Applies the settings, then registers and loads the "First" scene.
+		/// Applies the settings, then registers the "Loading" and "First" scenes and loads the first.
 		/// </summary>
 		public void Start()
 		{
 			this.settings.Apply();
+			string cdn = this.settings.UpdateUrl;
+			PlayerLoop.RegisterScene("Loading", () => BuildLoadingScene(cdn));
 			PlayerLoop.RegisterScene("First", BuildFirstScene);
 			this.clock.Start();
-			PlayerLoop.LoadScene("First");
+			PlayerLoop.LoadScene("Loading");
 		}
 
 		/// <summary>
-		/// The objects of the "First" scene.
+		/// The objects of the "Loading" scene: the loading object (tagged "Loading", kept into the next scenes: its camera
+		/// and the loading screen) and the resource download (MiracleDownManager, its CDN folder as the scene's value, its
+		/// panels), which hands over to the program's code and the "First" scene once the resources are up to date.
 		/// </summary>
-		public static void BuildFirstScene()
+		public static void BuildLoadingScene(string cdn)
 		{
-			// The object that came from the loading scene: the program's code handed to DllManager,
-			// which adds SDKController, set for account login since no SDK is here (a scene's values
-			// are in place before Awake); and the loading screen.
 			GameObject loading = new GameObject("Loading");
 			loading.tag = "Loading";
-			loading.SetActive(false);
-			loading.AddComponent<DllManager>().InitAssembly(typeof(SDKController).Assembly);
-			loading.GetComponent<SDKController>().UseSDKModle = false;
 			Child(loading, "UICamera").AddComponent<Camera>();
 			GameObject load = Child(loading, "Load");
 			GameObject frame = Child(load, "UI_LoadingFrame");
@@ -72,7 +70,57 @@ namespace Host
 			line.AddComponent<UISprite>();
 			Child(line, "Deco").AddComponent<UISprite>();
 			load.SetActive(false);
-			loading.SetActive(true);
+
+			GameObject down = new GameObject("UIDownLoad");
+			down.SetActive(false);
+			Child(down, "IsTestDownLoadObj").SetActive(false);
+			GameObject shire = Child(down, "ShirePanle");
+			shire.AddComponent<UIPanel>();
+			Child(shire, "GarreDexObj").AddComponent<UITexture>();
+			GameObject panel = Child(down, "DownPanle");
+			panel.AddComponent<UIPanel>();
+			Child(panel, "loadLab").AddComponent<UILabel>();
+			GameObject slider = Child(Child(panel, "Sprite"), "Slider");
+			slider.AddComponent<UISprite>();
+			slider.AddComponent<UISlider>();
+			GameObject tips = Child(panel, "UIDownTips");
+			Button(tips, "Btn");
+			Child(tips, "Label_Info01").AddComponent<UILabel>();
+			Child(tips, "Label_Info02").AddComponent<UILabel>();
+			tips.SetActive(false);
+			GameObject error = Child(panel, "ErrorDownTips");
+			GameObject grid = Child(error, "Grid");
+			grid.AddComponent<UIGrid>();
+			Button(grid, "Btn");
+			Button(grid, "RetryBtn");
+			Child(error, "Label_Info02").AddComponent<UILabel>();
+			error.SetActive(false);
+			GameObject apple = Child(Child(panel, "AppleDownTips"), "Grid");
+			Button(apple, "RetryBtn");
+			Button(apple, "Btn");
+			apple.transform.parent.gameObject.SetActive(false);
+			GameObject exit = Child(panel, "UIExitTips");
+			Button(exit, "UI_Btn_OK");
+			Button(exit, "UI_Btn_Cancel");
+			exit.SetActive(false);
+			down.AddComponent<MiracleDownManager>().cdnRoot = cdn;
+			down.SetActive(true);
+		}
+
+		private static void Button(GameObject parent, string name)
+		{
+			GameObject button = Child(parent, name);
+			button.AddComponent<UISprite>();
+			button.AddComponent<BoxCollider>();
+		}
+
+		/// <summary>
+		/// The objects of the "First" scene. The loading object came from the "Loading" scene with the program's code
+		/// (DllManager, which added SDKController); no SDK is here, so SDKController is set for account login.
+		/// </summary>
+		public static void BuildFirstScene()
+		{
+			GameObject.FindGameObjectWithTag("Loading").GetComponent<SDKController>().UseSDKModle = false;
 
 			// The UI root: its camera (orthographic, as NGUI's is), the logo, the UI pool and the panels' parent.
 			GameObject root = new GameObject("UIRoot");

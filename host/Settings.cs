@@ -68,6 +68,26 @@ namespace Host
 			Environment.SetEnvironmentVariable("UNITY_DATA_PATH", data);
 			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.GetFullPath(this.PersistentPath));
 			Environment.SetEnvironmentVariable("UNITY_PLATFORM", this.Platform);
+			this.UpdateUrl = UpdateFolder(data);
+		}
+
+		/// <summary>
+		/// The resource download's CDN folder, set by Apply: "/ftp/" on the server of the server list that
+		/// text/worldserverconfig.txt names (its first URL).
+		/// </summary>
+		public string UpdateUrl;
+
+		private static string UpdateFolder(string data)
+		{
+			foreach (string line in File.ReadAllLines(Path.Combine(data, "text", "worldserverconfig.txt")))
+			{
+				int bar = line.IndexOf('|');
+				if (!line.StartsWith("//") && bar > 0)
+				{
+					return new Uri(line.Substring(bar + 1).Trim()).GetLeftPart(UriPartial.Authority) + "/ftp/";
+				}
+			}
+			return null;
 		}
 
 		// The data folder copied under the persistent folder, its worldserverconfig.txt naming the URL under every id.

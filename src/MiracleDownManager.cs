@@ -14,6 +14,11 @@ public class MiracleDownManager : MonoBehaviour {
 
 	public static string initversion = "1.0.0";
 
+    /// <summary>
+    /// The CDN folder of the resources (the scene's value), the platform's folder below it
+    /// </summary>
+    public string cdnRoot = "http://192.168.1.245:8888/ftp/";
+
 	public static string UnZipFileName = string.Empty;
 
 	/// <summary>
@@ -219,7 +224,7 @@ public class MiracleDownManager : MonoBehaviour {
 		versionNumber = initversion;
         savepath = Application.persistentDataPath;
         PERSISTENTDATAPATH = "/storage/emulated/0/Android/data/com.talletec.mu/files";
-        if (savepath!= PERSISTENTDATAPATH)
+        if (Application.platform == RuntimePlatform.Android && savepath!= PERSISTENTDATAPATH)
         {
             savepath = PERSISTENTDATAPATH;
         }
@@ -2493,7 +2498,7 @@ public class MiracleDownManager : MonoBehaviour {
     {
         get
         {
-            return "http://192.168.1.245:8888/ftp/" + RuntimePlat+"/";
+            return cdnRoot + RuntimePlat+"/";
         }
     }
 
@@ -2501,7 +2506,7 @@ public class MiracleDownManager : MonoBehaviour {
     {
         get
         {
-            return "http://192.168.1.245:8888/ftp/" + RuntimePlat + "/";
+            return cdnRoot + RuntimePlat + "/";
         }
     }
 
@@ -2509,7 +2514,7 @@ public class MiracleDownManager : MonoBehaviour {
     {
         get
         {
-            return "http://192.168.1.245:8888/ftp/" + RuntimePlat + "/";
+            return cdnRoot + RuntimePlat + "/";
         }
     }
 
@@ -2517,7 +2522,7 @@ public class MiracleDownManager : MonoBehaviour {
     {
         get
         {
-            return "http://192.168.1.245:8888/ftp/" + RuntimePlat + "/version.txt";
+            return cdnRoot + RuntimePlat + "/version.txt";
         }
     }
 
@@ -2525,7 +2530,7 @@ public class MiracleDownManager : MonoBehaviour {
     {
         get
         {
-            return "http://192.168.1.245:8888/ftp/" + RuntimePlat + "/versionTestDownLoad.txt";
+            return cdnRoot + RuntimePlat + "/versionTestDownLoad.txt";
         }
     }
 
@@ -2533,7 +2538,7 @@ public class MiracleDownManager : MonoBehaviour {
     {
         get
         {
-            return "http://192.168.1.245:8888/ftp/" + RuntimePlat + "/version.txt";
+            return cdnRoot + RuntimePlat + "/version.txt";
         }
     }
 
@@ -2541,7 +2546,7 @@ public class MiracleDownManager : MonoBehaviour {
     {
         get
         {
-            return "http://192.168.1.245:8888/ftp/" + RuntimePlat + "/versionTestDownLoad.txt";
+            return cdnRoot + RuntimePlat + "/versionTestDownLoad.txt";
         }
     }
 
@@ -2549,7 +2554,7 @@ public class MiracleDownManager : MonoBehaviour {
     {
         get
         {
-            return "http://192.168.1.245:8888/ftp/" + RuntimePlat + "/version.txt";
+            return cdnRoot + RuntimePlat + "/version.txt";
         }
     }
 
@@ -2557,7 +2562,7 @@ public class MiracleDownManager : MonoBehaviour {
     {
         get
         {
-            return "http://192.168.1.245:8888/ftp/" + RuntimePlat + "/versionTestDownLoad.txt";
+            return cdnRoot + RuntimePlat + "/versionTestDownLoad.txt";
         }
     }
 

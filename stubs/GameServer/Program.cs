@@ -135,6 +135,10 @@ namespace GameServer
 			while (true)
 			{
 				HttpListenerContext context = http.GetContext();
+				if (Update.Serve(context))
+				{
+					continue;
+				}
 				Console.WriteLine("[http] " + context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + " -> " + Encoding.UTF8.GetString(body));
 				context.Response.ContentType = "text/plain";
 				context.Response.ContentLength64 = body.Length;

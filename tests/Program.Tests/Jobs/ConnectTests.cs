@@ -129,6 +129,40 @@ namespace Program.Tests
 			}
 		}
 
+		// A program of its own: the resource download before the login, from the server stand-in's HTTP port into the
+		// persistent folder; started again on that folder, with nothing newer, it downloads nothing.
+		[Fact]
+		public void ResourceUpdateDownloadsTheNewerFilesIntoThePersistentFolderOnce()
+		{
+			using (Game update = new Game())
+			{
+				update.Screen("UIRoot/PanelRoot/UISysAnnouncement/Btn_OK");
+				Assert.Contains("[http] GET /ftp/pc/1/0/2/updatenotes.txt -> 66 bytes", update.Server.Output);
+				Assert.Contains("The 1.0.1 update", System.IO.File.ReadAllText(System.IO.Path.Combine(update.persistent, "updatenotes.txt")));
+				Assert.Equal("1.0.1", System.IO.File.ReadAllText(System.IO.Path.Combine(update.persistent, "currentVersion.txt")));
+				update.Do("quit");
+				System.Threading.Thread.Sleep(2000);
+
+				int from = update.Server.Output.Length;
+				string list = System.Text.RegularExpressions.Regex.Match(update.Server.Output, @"server list (http://\S+/)").Groups[1].Value + "serverlist";
+				using (Proc again = new Proc("host.dll", "", p =>
+				{
+					p.Environment["UNITY_PERSISTENT_DATA_PATH"] = update.persistent;
+					p.Environment["PROGRAM_SERVER_LIST_URL"] = list;
+				}))
+				{
+					update.Server.WaitFor(o => o.IndexOf("[http] GET /ftp/pc/version.txt", from, StringComparison.Ordinal) >= 0);
+					for (int i = 0; i < 60 && !again.Output.Contains("UIRoot/PanelRoot/UISysAnnouncement/Btn_OK"); i++)
+					{
+						again.Send("show");
+						System.Threading.Thread.Sleep(1000);
+					}
+					Assert.Contains("UIRoot/PanelRoot/UISysAnnouncement/Btn_OK", again.Output);
+					Assert.DoesNotContain("/ftp/pc/1/", update.Server.Output.Substring(from));
+				}
+			}
+		}
+
 		[Fact]
 		public void LoginNoticeShowsAtTheStartAndATypedNoticeRunsInTheTicker()
 		{
