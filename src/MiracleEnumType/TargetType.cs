@@ -10,7 +10,8 @@ namespace MiracleEnumType
 	/// (UIFriend, the blacklist's rows), UIAutoGenerate (UILabMsg, UIFriendChatSelf, UIFriendChatFriend and their voice
 	/// forms) and ASSET_UIITEM (UIItem, the recycle panel's cell): the same path without a case of their own would name no
 	/// prefab. UILabMsg is CELL: the label prefab UILabMsg is loaded as a CELL elsewhere (MiracleUIGameUI, MiracleUIManager), and
-	/// MiracleInstanceTarget's load of it under UILabMsg named no prefab.
+	/// MiracleInstanceTarget's load of it under UILabMsg named no prefab. Character is NPC: MiracleSpawnerNpc loads the NPCs'
+	/// models with it, and they lie under the NPC case's path (Model/Npc/).
 	/// </summary>
 	public enum TargetType
 	{
@@ -78,7 +79,7 @@ namespace MiracleEnumType
 		SEVENACHIEVE = UI,
 		Other = 60,
 		NetPlayer = 61,
-		Character = 62,
+		Character = NPC,
 		Prefab_common = 63,
 		BuildRes = 64,
 		UIRes = 65,

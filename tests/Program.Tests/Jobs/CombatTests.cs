@@ -32,7 +32,11 @@ namespace Program.Tests
 		[Fact]
 		public void TheJoystickWalksTheHeroAndTheMapShowsWhatTheServerPlacesUntilItLeaves()
 		{
+			// The hero's name over its head, the wolves' and the NPC's.
+			this.game.Screen("HUDPlayerPool/1/Grid/NAME \"[ffffff]Tester[-]\"");
 			this.game.Screen(Monsters + "2/Grid/NAME \"[ff5050]Forest Wolf[-]\"");
+			string npc = "UIRoot/PanelRoot/HUDRoot/HUDNpcPool/" + Number(this.game.Server.Output.Substring(this.game.Server.Output.IndexOf("npc=[{npcId=", StringComparison.Ordinal)), "npcId=");
+			this.game.Screen(npc + "/Grid/NAME \"Old Ranger\"");
 			int from = this.game.Server.Output.Length, shown = this.game.Player.Output.Length;
 			// A finger on the joystick's corner of the screen, dragged up, held, lifted.
 			this.game.Do("press 200 200");
@@ -45,16 +49,18 @@ namespace Program.Tests
 			Assert.Contains("<- 605 CmdMapRoleMoveReq {clientdstPosX=", moves);
 			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
 
-			// The stand-in's line takes the second wolf off the map.
+			// The stand-in's lines take the second wolf and the NPC off the map.
 			this.game.Server.Send("despawn 2");
+			this.game.Server.Send("despawn " + npc.Substring(npc.LastIndexOf('/') + 1));
 			this.game.Server.WaitFor(o => o.Contains("-> 603 CmdMapRemoveObjNtf"));
 			DateTime end = DateTime.UtcNow.AddSeconds(30);
-			while (this.game.Screen(Hud).Contains(Monsters + "2/Grid/NAME") && DateTime.UtcNow < end)
+			while ((this.game.Screen(Hud).Contains(Monsters + "2/Grid/NAME") || this.game.Screen(Hud).Contains(npc)) && DateTime.UtcNow < end)
 			{
 				System.Threading.Thread.Sleep(300);
 			}
 			string screen = this.game.Screen(Monsters + "1/Grid/NAME \"[ff5050]Forest Wolf[-]\"");
 			Assert.DoesNotContain(Monsters + "2/Grid/NAME", screen);
+			Assert.DoesNotContain(npc, screen);
 		}
 
 		[Fact]
