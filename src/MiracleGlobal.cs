@@ -201,6 +201,8 @@ public partial class MiracleGlobal : MonoBehaviour {
             try
             {
                 QuitInstance();
+                // Marked before the hero is cleared, which leaves no role online.
+                Singleton<MiracleHero>.Instance.OnLineHeroRole.dataInit = false;
                 Singleton<MiracleHero>.Instance.Clear();
                 MiracleGlobal.Instance.Clear(true);
                 Singleton<MiracleTeamMessage>.Instance.ClearTeamInfo();
@@ -213,7 +215,6 @@ public partial class MiracleGlobal : MonoBehaviour {
                 MiracleNewGuidelManerger.Instance.mNewGuideInfoLists.Clear();
                 MiracleNewGuidelManerger.Instance.StopAllCoroutines();
                 MiracleNewGuidelManerger.Instance.Stop();
-                Singleton<MiracleHero>.Instance.OnLineHeroRole.dataInit = false;
                 if (MiracleUIAmouncement.Instance != null)
                 {
                     MiracleUIAmouncement.Instance.ClearData();

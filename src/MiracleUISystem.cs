@@ -329,6 +329,9 @@ public class MiracleUISystem : MonoBehaviour
             // OnLineHeroRole.
             QuitInstance();
 
+            // 标记需要重新下载角色信息 - 若登出后再登入，可能会升级 - 这是一个临时统一切换账号的位置
+            // (before the hero is cleared, which leaves no role online)
+            Singleton<MiracleHero>.Instance.OnLineHeroRole.dataInit = false;
             Singleton<MiracleHero>.Instance.Clear();
             MiracleGlobal.Instance.Clear(true);
             Singleton<MiracleTeamMessage>.Instance.ClearTeamInfo();
@@ -346,8 +349,6 @@ public class MiracleUISystem : MonoBehaviour
 
             //清空屏蔽列表
             Singleton<MiracleUIShieldData>.Instance.ClearNetData();
-            // 标记需要重新下载角色信息 - 若登出后再登入，可能会升级 - 这是一个临时统一切换账号的位置
-            Singleton<MiracleHero>.Instance.OnLineHeroRole.dataInit = false;
 
             // 更新公告
             if (MiracleUIAmouncement.Instance != null)
