@@ -136,6 +136,7 @@ namespace Program.Tests
 		{
 			using (Game update = new Game())
 			{
+				update.Screen("UIDownLoad/DownPanle/loadLab");
 				update.Screen("UIRoot/PanelRoot/UISysAnnouncement/Btn_OK");
 				Assert.Contains("[http] GET /ftp/pc/1/0/2/updatenotes.txt -> 66 bytes", update.Server.Output);
 				Assert.Contains("The 1.0.1 update", System.IO.File.ReadAllText(System.IO.Path.Combine(update.persistent, "updatenotes.txt")));
