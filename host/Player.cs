@@ -1,4 +1,4 @@
-// The Unity player's part for the program: the "First" scene as that scene holds it, frames in real time, and the player's input delivered the NGUI way.
+// The Unity player's part for the program: the "Loading" and "First" scenes as those scenes hold them, frames in real time, and the player's input delivered the NGUI way.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;

@@ -1,4 +1,4 @@
-// The Unity player's part for the program: settings, the "First" scene, frames in real time, input from standard input.
+// The Unity player's part for the program: settings, the "Loading" and "First" scenes, frames in real time, input from standard input.
 namespace Host
 {
 	public static class Program
