@@ -282,6 +282,44 @@ namespace GameServer
 			}
 		}
 
+		// The herb a gather point gives (ItemInfo row).
+		private const int GatheredItemId = 18002;
+
+		/// <summary>A gather point is being gathered: it takes its ProgressInfo row's time (ms); unknown rows get no answer.</summary>
+		[Answers((int)CmdProgress.CmdProgress_LoadReq)]
+		private void StartGathering(CmdProgressLoadReq req)
+		{
+			ProgressInfo info;
+			if (!this.world.Table<ProgressInfo>().TryGetValue(req.infoId, out info))
+			{
+				return;
+			}
+			CmdProgressLoadNtf ntf = new CmdProgressLoadNtf();
+			ntf.roleId = this.Role.roleId;
+			ntf.npcId = req.npcId;
+			ntf.infoId = req.infoId;
+			ntf.totalTime = info.time / 1000f;
+			ntf.leftTime = ntf.totalTime;
+			this.Send((ushort)CmdProgress.CmdProgress_LoadNtf, ntf);
+		}
+
+		/// <summary>The gathering ends: the herb goes into the bag (when it has room) and the gather point leaves the map.</summary>
+		[Answers((int)CmdProgress.CmdProgress_CompleteReq)]
+		private void FinishGathering(CmdProgressCompleteReq req)
+		{
+			CmdProgressCompleteNtf done = new CmdProgressCompleteNtf();
+			done.roleId = this.Role.roleId;
+			done.infoId = req.infoId;
+			done.npcId = req.npcId;
+			this.Send((ushort)CmdProgress.CmdProgress_CompleteNtf, done);
+			if (this.GiveItem(GatheredItemId, 1))
+			{
+				CmdMapRemoveObjNtf gone = new CmdMapRemoveObjNtf();
+				gone.npc.Add(req.npcId);
+				this.Send((ushort)CmdMap.CmdMap_RemoveObjNtf, gone);
+			}
+		}
+
 		/// <summary>At world entry: the role's attack mode and its free revivals.</summary>
 		[AtWorldEntry]
 		private void PkAndRelive()

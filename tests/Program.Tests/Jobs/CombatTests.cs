@@ -35,8 +35,8 @@ namespace Program.Tests
 			// The hero's name over its head, the wolves' and the NPC's.
 			this.game.Screen("HUDPlayerPool/1/Grid/NAME \"[ffffff]Tester[-]\"");
 			this.game.Screen(Monsters + "2/Grid/NAME \"[ff5050]Forest Wolf[-]\"");
-			string npc = "UIRoot/PanelRoot/HUDRoot/HUDNpcPool/" + Number(this.game.Server.Output.Substring(this.game.Server.Output.IndexOf("npc=[{npcId=", StringComparison.Ordinal)), "npcId=");
-			this.game.Screen(npc + "/Grid/NAME \"Old Ranger\"");
+			string npc = NpcOn(this.game.Screen("/Grid/NAME \"Old Ranger\""), "Old Ranger");
+			string herb = NpcOn(this.game.Screen("/Grid/NAME \"Herb Patch\""), "Herb Patch");
 			int from = this.game.Server.Output.Length, shown = this.game.Player.Output.Length;
 			// A finger on the joystick's corner of the screen, dragged up, held, lifted.
 			this.game.Do("press 200 200");
@@ -49,18 +49,23 @@ namespace Program.Tests
 			Assert.Contains("<- 605 CmdMapRoleMoveReq {clientdstPosX=", moves);
 			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
 
+			// A click on the herb patch gathers it: a herb into the bag, the patch gone.
+			this.game.ClickAndWaitServer("PoolManagerNpcGameObj/NpcGameObjPool/" + herb.Substring(herb.LastIndexOf('/') + 1), "-> 3802 CmdProgressLoadNtf {roleId=");
+			this.game.Server.WaitFor(o => o.IndexOf("infoId=18002, count=1", from, StringComparison.Ordinal) >= 0);
+
 			// The stand-in's lines take the second wolf and the NPC off the map.
 			this.game.Server.Send("despawn 2");
 			this.game.Server.Send("despawn " + npc.Substring(npc.LastIndexOf('/') + 1));
 			this.game.Server.WaitFor(o => o.Contains("-> 603 CmdMapRemoveObjNtf"));
 			DateTime end = DateTime.UtcNow.AddSeconds(30);
-			while ((this.game.Screen(Hud).Contains(Monsters + "2/Grid/NAME") || this.game.Screen(Hud).Contains(npc)) && DateTime.UtcNow < end)
+			while ((this.game.Screen(Hud).Contains(Monsters + "2/Grid/NAME") || this.game.Screen(Hud).Contains(npc + "/") || this.game.Screen(Hud).Contains(herb + "/")) && DateTime.UtcNow < end)
 			{
 				System.Threading.Thread.Sleep(300);
 			}
 			string screen = this.game.Screen(Monsters + "1/Grid/NAME \"[ff5050]Forest Wolf[-]\"");
 			Assert.DoesNotContain(Monsters + "2/Grid/NAME", screen);
-			Assert.DoesNotContain(npc, screen);
+			Assert.DoesNotContain(npc + "/", screen);
+			Assert.DoesNotContain(herb + "/", screen);
 		}
 
 		[Fact]
@@ -208,6 +213,13 @@ namespace Program.Tests
 			this.game.Do(FormattableString.Invariant($"drag {200 - 60 * dx / length:0} {200 - 60 * dy / length:0}"));
 			this.game.Do(FormattableString.Invariant($"wait {length / 5:0.00}"));
 			this.game.Do("release");
+		}
+
+		// The HUD entry (HUDRoot/HUDNpcPool/<npc id>) that shows the NPC's name on the screen.
+		static string NpcOn(string screen, string name)
+		{
+			string before = screen.Substring(0, screen.IndexOf("/Grid/NAME \"" + name + "\"", StringComparison.Ordinal));
+			return before.Substring(before.LastIndexOf('\n') + 1);
 		}
 
 		// The number after the name in a line the stand-in printed.
