@@ -152,6 +152,9 @@ namespace Program.Tests
 			this.game.Server.WaitFor(o => o.IndexOf("-> 2401 CmdMedicineDataNtf {hpPool=400", from, StringComparison.Ordinal) >= 0);
 			this.game.Server.Send("strike 600");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 2401 CmdMedicineDataNtf {hpPool=0", from, StringComparison.Ordinal) >= 0);
+			// Without the coin the empty pool stays empty: the program asks for nothing (it looks once a second).
+			System.Threading.Thread.Sleep(2500);
+			Assert.DoesNotContain("<- 2407", this.game.Server.Output.Substring(from));
 			this.game.Gm("money coin 50000", "-> 2406 CmdMedicineFillNtf {hpPoolAdd=100000}");
 			this.game.Screen("gmtipslabel(Clone) \"The HP pool took 100000 more.");
 			Assert.Contains("<- 2407 CmdMedicinePoolBuyReq {hpPoolBuy=True}", this.game.Server.Output.Substring(from));
