@@ -778,5 +778,33 @@ namespace GameServer
 			res.cellLevel = (uint)level;
 			this.Send((ushort)global::Rune.ProtoDef.RuneEnhanceRes, res);
 		}
+
+		/// <summary>
+		/// The rune in that bag cell set in an opened slot (a RuneInfo row; taken from the bag, and the rune the slot held
+		/// given back); the slot's rune is bound from then on.
+		/// </summary>
+		[Answers(8806)]
+		private void EquipRune(CmdRuneEquipReq req)
+		{
+			Item item;
+			this.State.Bag.TryGetValue(req.bagPos, out item);
+			RuneCell cell = req.cellPos < this.State.RuneCells.Count ? this.State.RuneCells[(int)req.cellPos] : null;
+			if (item == null || cell == null || !cell.activated || !this.world.Table<RuneInfo>().ContainsKey(item.infoId) || !this.TakeItem(item.infoId, 1))
+			{
+				Console.WriteLine(this.tag + "    (no rune set in slot " + req.cellPos + ")");
+				return;
+			}
+			if (cell.runeInfoId != 0)
+			{
+				this.GiveItem(cell.runeInfoId, 1, true);
+			}
+			cell.runeInfoId = item.infoId;
+			CmdRuneEquipRes res = new CmdRuneEquipRes();
+			res.bagPos = req.bagPos;
+			res.cellPos = req.cellPos;
+			res.bind = true;
+			res.runeInfoId = item.infoId;
+			this.Send((ushort)global::Rune.ProtoDef.RuneEquipRes, res);
+		}
 	}
 }

@@ -247,10 +247,11 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void RuneSlotIsOpenedForStonesAndLevelledUpWhileALockedOneShowsItsLevel()
+		public void RuneSlotIsOpenedLevelledUpAndGivenARuneWhileALockedOneShowsItsLevel()
 		{
 			const string Rune = Info + "Rune/";
 			this.Gm("level 30", "-> 501 CmdAttrBaseNtf");
+			this.Gm("additem 19001 1", "infoId=19001, count=1");
 			this.OpenCharacterPanel();
 			this.game.Do("click " + Info + "PagingBtn/BtnNum06_Dark");
 			this.game.Screen(Rune + "InterFace_Right/RuneEhance/Label01 \"Slot levels: 0\"");
@@ -266,6 +267,14 @@ namespace Program.Tests
 			this.ClickAndWaitServer(Rune + "InterFace_Right/RuneEhance/UI_Btn", "-> 8805 CmdRuneEnhanceRes {cellPos=0, cellLevel=1}");
 			this.game.Screen(Rune + "InterFace_Left/Rune_Group/1/runeLevel \"Lv.1\"");
 			this.game.Screen(Rune + "InterFace_Right/RuneEhance/Label01 \"Slot levels: 1\"");
+
+			// The opened slot takes the rune from the bag.
+			this.game.Do("click " + Rune + "InterFace_Left/Rune_Group/1");
+			this.game.Do("click " + Rune + "InterFace_Right/RuneSelect/Bag/RuneList/Grid/19001");
+			this.game.Screen("UIRoot/PanelRoot/UIItemInfo/Rune/Label_ItemName \"Rune of Vigour\"");
+			this.game.Do("click UIRoot/PanelRoot/UIItemInfo/Rune/UI_Btn/01UI_Equipl_Btn");
+			this.ClickAndWaitServer("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", "-> 8807 CmdRuneEquipRes {bagPos=");
+			this.game.Screen(Rune + "InterFace_Right/RuneSelect/Title02 \"Rune of Vigour\"");
 			this.game.Do("click " + Info + "MainBG/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
 		}
