@@ -119,7 +119,8 @@ namespace MiracleEnumType
 		Illustrations = 98,
 		RESOURCE = 99,
 		SOCITY = 100,
-		TargetType_UIOther = 101,
+		// The item source list's row (MiracleUISourceItem) is a UI prefab too.
+		TargetType_UIOther = UI,
 		UI_MAIN = 102,
 		UITexture = 103,
 		POPUP = UI,

@@ -222,11 +222,12 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void EnergyShieldRisesForStonesAndBringsItsSkillUntilTheStonesRunShort()
+		public void EnergyShieldRisesForCrystalsAndBringsItsSkillUntilTheyRunShortAndTheirSourceIsLocked()
 		{
 			const string Shield = Info + "EnergyShield/";
 			const string Upgrade = Shield + "InterFace_Right_Strength/UI_ES_StrenghBG/UI_Btn01";
 			this.Gm("level 30", "-> 501 CmdAttrBaseNtf");
+			this.Gm("additem 19002 4", "infoId=19002, count=4");
 			this.OpenCharacterPanel();
 			this.game.Do("click " + Info + "PagingBtn/BtnNum05_Dark");
 			this.game.Screen(Shield + "InterFace_Right_Strength/Label00 \"Shield level 0\"");
@@ -235,12 +236,14 @@ namespace Program.Tests
 			this.ClickAndWaitServer(Upgrade, "-> 7802 CmdPassiveSkillUpdateNtf {passiveSkill={passiveSkillId=21, type=2, level=1}}", "-> 554 CmdAttrShieldLevelUpRes {shieldLevel=2}");
 			this.game.Screen(Shield + "InterFace_Right_Strength/Label00 \"Shield level 2\"");
 			this.game.Screen(Shield + "InterFace_Left/ES_SkillGroup/Skill01/Skill_LvFrame/Label \"1\"");
-			// Level 3 asks 50 stones: the stone's box, and nothing sent.
+			// Level 3 asks 50 crystals: the crystal's box, and nothing sent; its only source opens at level 80: the tip.
 			this.game.Do("wait 0.3");
 			int from = this.game.Server.Output.Length;
 			this.game.Do("click " + Upgrade);
-			this.game.Screen("UIRoot/PanelRoot/UIItemInfo/ItemDetail/Label_ItemName \"Enhance Stone\"");
+			this.game.Screen("UIRoot/PanelRoot/UIItemInfo/ItemDetail/Label_ItemName \"Shield Crystal\"");
 			Assert.DoesNotContain("<- 553", this.game.Server.Output.Substring(from));
+			this.game.Do("click UIRoot/PanelRoot/UIItemInfo/ItemDetail/UI_Btn/03UI_Link_Btn");
+			this.game.Screen("gmtipslabel(Clone) \"No way to get it is open yet.");
 			this.game.Do("click UIRoot/PanelRoot/UIItemInfo/Sprite");
 			this.game.Do("click " + Info + "MainBG/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
