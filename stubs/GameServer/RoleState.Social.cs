@@ -1,5 +1,5 @@
 // Stand-in of the game's world and game servers: what it keeps of a role's social side: its mail, friends, the friend
-// requests it got and its blacklist.
+// requests it got and its blacklist, its team and its red packets.
 using System.Collections.Generic;
 using Proto;
 
@@ -15,5 +15,16 @@ namespace GameServer
 		public readonly List<ulong> Friends = new List<ulong>();
 		public readonly List<ulong> AskedBy = new List<ulong>();
 		public readonly List<ulong> Blocked = new List<ulong>();
+
+		/// <summary>The role's team (its members' role ids, the leader first: one list that each member's state holds; null
+		/// when it is in none), the team's id, and the teams whose leaders invited the role (not answered yet).</summary>
+		public List<ulong> Team;
+		public uint TeamId;
+		public readonly List<uint> TeamInvites = new List<uint>();
+
+		/// <summary>The role's own red packets (null until its guild's packets are first asked for: then one of the first
+		/// RedPacketInfo row, to give out) and the packets it opened.</summary>
+		public List<SmpRedPacket> RedPackets;
+		public int RedPacketOpens;
 	}
 }
