@@ -10,7 +10,8 @@ namespace MiracleEnumType
 	/// (UIFriend, the blacklist's rows), UIAutoGenerate (UILabMsg, UIFriendChatSelf, UIFriendChatFriend and their voice
 	/// forms) and ASSET_UIITEM (UIItem, the recycle panel's cell): the same path without a case of their own would name no
 	/// prefab. UILabMsg is CELL: the label prefab UILabMsg is loaded as a CELL elsewhere (MiracleUIGameUI, MiracleUIManager), and
-	/// MiracleInstanceTarget's load of it under UILabMsg named no prefab.
+	/// MiracleInstanceTarget's load of it under UILabMsg named no prefab. UITexture too: the lotto warehouse's cells (packitem,
+	/// UI_StoreItem) are UI prefabs.
 	/// </summary>
 	public enum TargetType
 	{
@@ -121,7 +122,7 @@ namespace MiracleEnumType
 		SOCITY = 100,
 		TargetType_UIOther = 101,
 		UI_MAIN = 102,
-		UITexture = 103,
+		UITexture = UI,
 		POPUP = UI,
 		GuiPrefab = 105,
 		TargetType_UI = 106

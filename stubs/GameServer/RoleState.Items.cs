@@ -40,6 +40,10 @@ namespace GameServer
 		/// <summary>The god equipment collections (GodEquipInfo id): the pieces put in and the attributes activated.</summary>
 		public readonly Dictionary<int, DB.GodEquip> GodEquips = new Dictionary<int, DB.GodEquip>();
 
+		/// <summary>The temporary bag (what did not go into the bag, by cell from 0), and whether a new role's was given.</summary>
+		public readonly List<TempItemBag> TempBag = new List<TempItemBag>();
+		public bool StartingTempBagGiven;
+
 		/// <summary>Whether the bag and the equipment a new role starts with were given.</summary>
 		public bool StartingBagGiven;
 		public bool StartingBodyGiven;

@@ -12,6 +12,9 @@ namespace GameServer
 		/// <summary>The items a new role finds in its bag: item table id and count.</summary>
 		private static readonly int[,] StartingBag = { { 1001, 5 }, { 2001, 20 }, { 100401, 1 } };
 
+		/// <summary>What a new role finds in its temporary bag: item table id and count.</summary>
+		private static readonly int[,] StartingTempBag = { { 2002, 1 } };
+
 		/// <summary>What a new role wears: item table id and body position (BodyPosition).</summary>
 		private static readonly int[,] StartingBody = { { 100801, (int)BodyPosition.BodyPosition_Boot } };
 
@@ -689,6 +692,99 @@ namespace GameServer
 			res.occ = (int)req.occ;
 			res.pos = req.pos;
 			this.Send((ushort)CmdItem.CmdItem_UnEquipRes, res);
+		}
+
+		/// <summary>The temporary bag; a new role first gets its starting one.</summary>
+		private List<TempItemBag> TempBag()
+		{
+			if (!this.State.StartingTempBagGiven)
+			{
+				this.State.StartingTempBagGiven = true;
+				for (int i = 0; i < StartingTempBag.GetLength(0); i++)
+				{
+					this.State.TempBag.Add(new TempItemBag { infoId = StartingTempBag[i, 0], count = (uint)StartingTempBag[i, 1], pos = (uint)i });
+				}
+			}
+			return this.State.TempBag;
+		}
+
+		/// <summary>The temporary bag listed (the lotto's warehouse asks for it when it opens).</summary>
+		[Answers((int)CmdItem.CmdItem_TempBagListReq)]
+		private void TempBagList(CmdItemTempBagListReq req)
+		{
+			CmdItemTempBagListRes res = new CmdItemTempBagListRes();
+			lock (this.State)
+			{
+				res.TempBag.AddRange(this.TempBag());
+			}
+			this.Send((ushort)CmdItem.CmdItem_TempBagListRes, res);
+		}
+
+		/// <summary>
+		/// Temporary bag items moved into the bag (those that fit, on their stacks or in free cells); what is left moves up
+		/// to the first cells and is pushed (CmdItemTempBagNtf).
+		/// </summary>
+		private void FetchTempItems(Predicate<TempItemBag> which)
+		{
+			List<TempItemBag> fetched;
+			lock (this.State)
+			{
+				fetched = this.TempBag().FindAll(which);
+			}
+			foreach (TempItemBag item in fetched)
+			{
+				if (this.GiveItem(item.infoId, item.count, item.bound))
+				{
+					lock (this.State)
+					{
+						this.State.TempBag.Remove(item);
+					}
+				}
+			}
+			CmdItemTempBagNtf ntf = new CmdItemTempBagNtf();
+			lock (this.State)
+			{
+				for (int i = 0; i < this.State.TempBag.Count; i++)
+				{
+					this.State.TempBag[i].pos = (uint)i;
+				}
+				ntf.TempBag.AddRange(this.State.TempBag);
+			}
+			this.Send((ushort)CmdItem.CmdItem_TempBagNtf, ntf);
+		}
+
+		/// <summary>Every temporary bag item that fits taken into the bag.</summary>
+		[Answers((int)CmdItem.CmdItem_TempBagBatchItemReq)]
+		private void TempBagFetchAll(CmdItemTempBagBatchItemReq req)
+		{
+			this.FetchTempItems((i) => true);
+			this.Send((ushort)CmdItem.CmdItem_TempBagBatchItemRes, new EmptyReply());
+		}
+
+		/// <summary>The temporary bag's item at the cell taken into the bag.</summary>
+		[Answers((int)CmdItem.CmdItem_TempBagSingleItemReq)]
+		private void TempBagFetch(CmdItemTempBagSingleItemReq req)
+		{
+			this.FetchTempItems((i) => i.pos == (uint)req.pos && i.infoId == req.infoId);
+			this.Send((ushort)CmdItem.CmdItem_TempBagSingleItemRes, new EmptyReply());
+		}
+
+		/// <summary>The temporary bag sorted by item id.</summary>
+		[Answers((int)CmdItem.CmdItem_TempBagSortItemReq)]
+		private void TempBagSort(CmdItemTempBagSortItemReq req)
+		{
+			CmdItemTempBagSortItemRes res = new CmdItemTempBagSortItemRes();
+			lock (this.State)
+			{
+				List<TempItemBag> bag = this.TempBag();
+				bag.Sort((a, b) => a.infoId.CompareTo(b.infoId));
+				for (int i = 0; i < bag.Count; i++)
+				{
+					bag[i].pos = (uint)i;
+				}
+				res.TempBag.AddRange(bag);
+			}
+			this.Send((ushort)CmdItem.CmdItem_TempBagSortItemRes, res);
 		}
 
 		/// <summary>

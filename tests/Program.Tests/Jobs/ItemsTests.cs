@@ -41,7 +41,7 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void BagUsesSellsSortsWearsStoresRecyclesAndExpands()
+		public void BagUsesSellsSortsWearsStoresRecyclesExpandsAndEmptiesTheTemporaryBag()
 		{
 			this.Gm("money cyanite 10", "-> 516 CmdAttrCoinNtf {cyanite=10");
 			this.game.Do("click " + Hud + "rbottom/UI_BottomWindow/Btn_Bag");
@@ -98,6 +98,19 @@ namespace Program.Tests
 			this.Click("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", null, "<- 321 CmdItemAddItemBagSizeReq", "-> 322 CmdItemAddItemBagSizeNtf {addBagSizeCount=1, currSize=30}");
 			Assert.DoesNotContain("<- 323", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Bag + "bg/BtnClose");
+
+			// The lotto's warehouse: the temporary bag's stone taken into the bag; then nothing is left: a tip, and no request.
+			const string Store = "UIRoot/PanelRoot/UILotto/WareHouse/store/";
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/UIFunctionBtn/grid1/Btn5Lotto");
+			this.game.Do("click UIRoot/PanelRoot/UILotto/PagingBtn/BtnNum02_Dark");
+			this.game.Screen(Store + "parent/ScrollView/uitable/2002/lab_Num \"1\"");
+			this.Click(Store + "storegrid/btn/extractbtn", null, "<- 371 CmdItemTempBagBatchItemReq", "-> 303 CmdItemUpdateNtf {item=[{pos=", "-> 370 CmdItemTempBagNtf {}", "-> 372");
+			Assert.DoesNotContain("uitable/2002", this.game.Screen("gmtipslabel(Clone) \"The items went into your bag."));
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + Store + "storegrid/btn/extractbtn");
+			this.game.Screen("gmtipslabel(Clone) \"The temporary bag is empty.");
+			Assert.DoesNotContain("<- 371", this.game.Server.Output.Substring(from));
+			this.game.Do("click UIRoot/PanelRoot/UILotto/MainBG/BtnClose");
 			this.game.Screen(Hud + "rbottom/UI_BottomWindow/Btn_Bag");
 		}
 
