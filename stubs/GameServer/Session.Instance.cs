@@ -13,6 +13,9 @@ namespace GameServer
 		// MiracleEnumType.InstanceType.ClimbTowerInstance).
 		private const InstanceType ClimbTower = (InstanceType)11;
 
+		// The ancient battlefield, another kind the protocol does not name.
+		private const InstanceType Battlefield = (InstanceType)12;
+
 		/// <summary>
 		/// The role enters the instance's map from the map it is on (kept to go back to), on the first line.
 		/// </summary>
@@ -107,6 +110,9 @@ namespace GameServer
 					break;
 				case ClimbTower:
 					this.EndTowerFloor();
+					break;
+				case Battlefield:
+					this.EndBattlefield();
 					break;
 				default:
 					this.KillWorldBoss();
@@ -358,8 +364,14 @@ namespace GameServer
 		[Answers((int)CmdActivityInstance.CmdActivityInstance_EnterReq)]
 		private void EnterActivity(CmdActivityInstanceEnterReq req)
 		{
+			this.EnterActivity(req.insInfoId);
+		}
+
+		/// <summary>The event instance entered (asked for, or matched: World.Instance.cs).</summary>
+		public void EnterActivity(int infoId)
+		{
 			MiracleEventInfo info;
-			if (!this.world.Table<MiracleEventInfo>().TryGetValue(req.insInfoId, out info))
+			if (!this.world.Table<MiracleEventInfo>().TryGetValue(infoId, out info))
 			{
 				return;
 			}
@@ -415,6 +427,22 @@ namespace GameServer
 			score.infoId = info.id;
 			score.score = info.scoremax;
 			this.Send((ushort)CmdActivityInstance.CmdActivityInstance_ScoreNtf, score);
+			if (info.eventid == 3)
+			{
+				// The chaos castle's best score, and its ranking of the roles in it.
+				CmdActivityInstanceMaxScoreNtf best = new CmdActivityInstanceMaxScoreNtf();
+				best.maxScore = info.scoremax;
+				this.Send((ushort)CmdActivityInstance.CmdActivityInstance_MaxScoreNtf, best);
+				CmdActivityInstanceRoleInfoNtf roles = new CmdActivityInstanceRoleInfoNtf();
+				ActivityRoleInfo role = new ActivityRoleInfo();
+				role.roleId = this.Role.roleId;
+				role.roleName = this.Role.name;
+				role.occupation = this.Role.occupation;
+				role.score = (uint)info.scoremax;
+				role.scoreTime = World.Now();
+				roles.info.Add(role);
+				this.Send((ushort)CmdActivityInstance.CmdActivityInstance_RoleInfoNtf, roles);
+			}
 
 			ActivityInstance record = this.ActivityRecord(info.id);
 			record.lastScore = info.scoremax;
@@ -743,6 +771,48 @@ namespace GameServer
 			record.modeRecord = this.State.TowerBestMode;
 			record.tollGateRecord = this.State.TowerBestGate;
 			this.Send((ushort)CmdClimbTowerInstance.CmdClimbTowerInstance_RecordUpdateNtf, record);
+		}
+
+		// ---- The ancient battlefield (AncientBattleInfo) ----
+
+		/// <summary>The seconds of the battlefield left to the role today (the day's time of its row on a new day).</summary>
+		private uint BattlefieldLeft(AncientBattleInfo info)
+		{
+			if (this.State.BattlefieldDay != World.Now() / 86400)
+			{
+				this.State.BattlefieldDay = World.Now() / 86400;
+				this.State.BattlefieldLeft = (uint)info.dayTime;
+			}
+			return this.State.BattlefieldLeft;
+		}
+
+		/// <summary>The battlefield of the role's level entered while it has time left today: its map and the enter reply.</summary>
+		[Answers((int)CmdBattleInstance.CmdBattleInstance_EnterReq)]
+		private void EnterBattlefield(CmdBattleInstanceEnterReq req)
+		{
+			AncientBattleInfo info;
+			if (!this.world.Table<AncientBattleInfo>().TryGetValue(req.infoId, out info) || this.Role.level < info.minLv || this.Role.level > info.maxLv
+				|| this.BattlefieldLeft(info) == 0 || !this.EnterInstance(Battlefield, info.id, (uint)info.mapId))
+			{
+				Console.WriteLine(this.tag + "    (no battlefield to enter)");
+				return;
+			}
+			CmdBattleInstanceEnterRes res = new CmdBattleInstanceEnterRes();
+			res.infoId = info.id;
+			res.insLeftTime = this.State.BattlefieldLeft;
+			res.roleLeftTime = this.State.BattlefieldLeft;
+			this.Send((ushort)CmdBattleInstance.CmdBattleInstance_EnterRes, res);
+		}
+
+		/// <summary>The role's time of the battlefield used up (the stand-in's clear line): its time of the day, and the way back.</summary>
+		private void EndBattlefield()
+		{
+			this.State.BattlefieldLeft = 0;
+			CmdBattleInstanceDataNtf data = new CmdBattleInstanceDataNtf();
+			data.leftTime = 0;
+			data.time = World.Now();
+			this.Send((ushort)CmdBattleInstance.CmdBattleInstance_DataNtf, data);
+			this.QuitInstance();
 		}
 	}
 }
