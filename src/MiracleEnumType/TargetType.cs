@@ -11,7 +11,8 @@ namespace MiracleEnumType
 	/// forms) and ASSET_UIITEM (UIItem, the recycle panel's cell): the same path without a case of their own would name no
 	/// prefab. UILabMsg is CELL: the label prefab UILabMsg is loaded as a CELL elsewhere (MiracleUIGameUI, MiracleUIManager), and
 	/// MiracleInstanceTarget's load of it under UILabMsg named no prefab. Character is NPC: MiracleSpawnerNpc loads the NPCs'
-	/// models with it, and they lie under the NPC case's path (Model/Npc/).
+	/// models with it, and they lie under the NPC case's path (Model/Npc/). UITexture too is UI: the lotto warehouse's cells
+	/// (packitem, UI_StoreItem) are UI prefabs.
 	/// </summary>
 	public enum TargetType
 	{
@@ -124,7 +125,7 @@ namespace MiracleEnumType
 		// The item source list's row (MiracleUISourceItem) is a UI prefab too.
 		TargetType_UIOther = UI,
 		UI_MAIN = 102,
-		UITexture = 103,
+		UITexture = UI,
 		POPUP = UI,
 		GuiPrefab = 105,
 		TargetType_UI = 106
