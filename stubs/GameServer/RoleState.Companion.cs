@@ -26,5 +26,8 @@ namespace GameServer
 		/// <summary>The spirits activated (SpiritInfo id and the end of their time); the one sent out (0: none).</summary>
 		public readonly System.Collections.Generic.Dictionary<uint, uint> Spirits = new System.Collections.Generic.Dictionary<uint, uint>();
 		public uint SpiritOut;
+
+		/// <summary>The transformation rings activated (TransformerInfo id) with their level and star.</summary>
+		public readonly System.Collections.Generic.Dictionary<uint, uint[]> Rings = new System.Collections.Generic.Dictionary<uint, uint[]>();
 	}
 }

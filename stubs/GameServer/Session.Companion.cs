@@ -329,5 +329,88 @@ namespace GameServer
 			res.currIndex = this.State.SpiritOut;
 			this.Send((ushort)Net.ProtoDef.SpiritEquipOnOffRes, res);
 		}
+
+		/// <summary>The transformation rings the role has activated (none for a new role).</summary>
+		[AtWorldEntry]
+		private void RingList()
+		{
+			CmdTransformersDataInfoNtf ntf = new CmdTransformersDataInfoNtf();
+			lock (this.State)
+			{
+				foreach (KeyValuePair<uint, uint[]> ring in this.State.Rings)
+				{
+					TransformersRing data = new TransformersRing();
+					data.ringid = ring.Key;
+					data.ringlvl = ring.Value[0];
+					data.ringstar = ring.Value[1];
+					data.curskin = (uint)this.world.Table<TransformerInfo>()[(int)ring.Key].defaultSkinId;
+					ntf.ring.Add(data);
+				}
+			}
+			this.Send((ushort)Transformers.ProtoDef.TransformersDataInfoNtf, ntf);
+		}
+
+		/// <summary>A ring activated with its TransformerInfo items, at level 1 and star 1 in its first look.</summary>
+		[Answers((int)CmdTransformers.CmdTransformers_RingActivationReq)]
+		private void RingActivate(CmdTransformersRingActivationReq req)
+		{
+			TransformerInfo info;
+			if (this.State.Rings.ContainsKey(req.ringid) || !this.world.Table<TransformerInfo>().TryGetValue((int)req.ringid, out info)
+				|| !this.TakeMaterials(new string[] { info.ActiveItemId + "#" + info.ActiveItemNum }))
+			{
+				return;
+			}
+			this.State.Rings[req.ringid] = new uint[] { 1, 1 };
+			CmdTransformersRingActivationRes res = new CmdTransformersRingActivationRes();
+			res.ringid = req.ringid;
+			res.skiinid = (uint)info.defaultSkinId;
+			this.Send((ushort)Transformers.ProtoDef.TransformersRingActivationRes, res);
+		}
+
+		/// <summary>A ring raised a level with the next level's items (TransformerRingIntensifyInfo, id ringId * 1000 + level).</summary>
+		[Answers((int)CmdTransformers.CmdTransformers_EnchanceReq)]
+		private void RingRaise(CmdTransformersEnchanceReq req)
+		{
+			uint[] ring;
+			TransformerRingIntensifyInfo next;
+			if (!this.State.Rings.TryGetValue(req.ringid, out ring)
+				|| !this.world.Table<TransformerRingIntensifyInfo>().TryGetValue((int)(req.ringid * 1000 + ring[0] + 1), out next))
+			{
+				return;
+			}
+			string[] needs = new string[next.needItemIds.Length];
+			for (int i = 0; i < needs.Length; i++)
+			{
+				needs[i] = next.needItemIds[i] + "#" + next.needItemNums[i];
+			}
+			CmdTransformersEnchanceRes res = new CmdTransformersEnchanceRes();
+			res.ringid = req.ringid;
+			if (this.TakeMaterials(needs))
+			{
+				ring[0]++;
+				res.result = 1;
+			}
+			res.lvl = ring[0];
+			this.Send((ushort)Transformers.ProtoDef.TransformersEnchanceRes, res);
+		}
+
+		/// <summary>A ring's rising star with the next star's items (TransformerRingUpStarInfo, id ringId * 1000 + star).</summary>
+		[Answers((int)CmdTransformers.CmdTransformers_RingStarReq)]
+		private void RingStar(CmdTransformersRingStarReq req)
+		{
+			uint[] ring;
+			TransformerRingUpStarInfo next;
+			if (!this.State.Rings.TryGetValue(req.ringid, out ring)
+				|| !this.world.Table<TransformerRingUpStarInfo>().TryGetValue((int)(req.ringid * 1000 + ring[1] + 1), out next)
+				|| !this.TakeMaterials(new string[] { next.needItemIds + "#" + next.needItemNums }))
+			{
+				return;
+			}
+			ring[1]++;
+			CmdTransformersRingStarRes res = new CmdTransformersRingStarRes();
+			res.ringid = req.ringid;
+			res.ringstar = ring[1];
+			this.Send((ushort)Transformers.ProtoDef.TransformersRingStarRes, res);
+		}
 	}
 }

@@ -94,6 +94,45 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void TransformationRingIsActivatedRaisedAndStarred()
+		{
+			const string right = Panels + "UITransformer/Change/InterFace_Right/";
+			const string raise = right + "Panel_Property/ActivationPropertyBG02/Exp/";
+			this.game.Do("click " + Functions + "Btn_12_Change");
+			string screen = this.game.Screen(right + "Panel_Property/RightTitleBG/Label_CharactorName \"Ring of the Golem\"");
+			Assert.Contains(raise + "Btn_Streng/Label \"Activate\"", screen);
+			Assert.Contains(raise + "UIItem01/num \"0/1\"", screen);
+			// Without its seal: the seal's tip, nothing sent.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + raise + "Btn_Streng");
+			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Golem Seal\"");
+			Assert.DoesNotContain("<- 9109", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
+			this.game.Do("click " + Panels + "UITransformer/BG/MainBG/BtnClose");
+			this.game.Gm("additem 2094 1", "infoId=2094, count=1");
+			this.game.Gm("additem 2095 2", "infoId=2095, count=2");
+			this.game.Gm("additem 2096 2", "infoId=2096, count=2");
+			this.game.Do("click " + Functions + "Btn_12_Change");
+			this.game.Screen(raise + "UIItem01/num \"1/1\"");
+			this.ClickAndWaitServer(raise + "Btn_Streng", "-> 9110 CmdTransformersRingActivationRes {ringid=1, skiinid=101}");
+			screen = this.game.Screen(right + "Panel_Property/RightTitleBG/Label_CharactorName \"Ring of the Golem+1\"");
+			Assert.Contains(raise + "Btn_Streng/Label \"Raise\"", screen);
+			this.ClickAndWaitServer(raise + "Btn_Streng", "-> 9102 CmdTransformersEnchanceRes {ringid=1, lvl=2");
+			screen = this.game.Screen(right + "Panel_Property/RightTitleBG/Label_CharactorName \"Ring of the Golem+2\"");
+			Assert.Contains(right + "Panel_Property/ActivationPropertyBG02/attr1/Label_attrNum1 \"800\"", screen);
+			// Its rising star, then the additional attributes of its look.
+			this.game.Do("click " + right + "PagingBtn/BtnRisingStar_Dark");
+			this.game.Screen(right + "Panel_Property2/ActivationPropertyBG02/UseProp/UIItem01/num \"2/2\"");
+			this.ClickAndWaitServer(right + "Panel_Property2/ActivationPropertyBG02/UseProp/Btn_RisingStar", "-> 9104 CmdTransformersRingStarRes {ringid=1, ringstar=2}");
+			this.game.Screen(right + "Panel_Property2/ActivationPropertyBG02/attr1/Label_attrNum1 \"900\"");
+			this.game.Do("click " + right + "PagingBtn/BtnAdditional_Dark");
+			screen = this.game.Screen(right + "Panel_Property3/ActivationPropertyBG02/UseProp/Label_Tipe \"The golem's stone hide.\"");
+			Assert.Contains(right + "Panel_Property3/ActivationPropertyBG02/attr1/Label_attrNum \"300\"", screen);
+			this.game.Do("click " + Panels + "UITransformer/BG/MainBG/BtnClose");
+			Assert.DoesNotContain(Panels + "UITransformer/", this.game.Screen(Functions + "Btn_12_Change"));
+		}
+
+		[Fact]
 		public void MountIsFedAndRidden()
 		{
 			this.game.Gm("additem 2089 2", "infoId=2089, count=2");
