@@ -29,5 +29,8 @@ namespace GameServer
 
 		/// <summary>The transformation rings activated (TransformerInfo id) with their level and star.</summary>
 		public readonly System.Collections.Generic.Dictionary<uint, uint[]> Rings = new System.Collections.Generic.Dictionary<uint, uint[]>();
+
+		/// <summary>The magic book's level.</summary>
+		public uint MagicBookLevel = 1;
 	}
 }

@@ -412,5 +412,37 @@ namespace GameServer
 			res.ringstar = ring[1];
 			this.Send((ushort)Transformers.ProtoDef.TransformersRingStarRes, res);
 		}
+
+		/// <summary>The magic book's level (a new role's book is at level 1), with no chapters.</summary>
+		[AtWorldEntry]
+		private void MagicBookInfo()
+		{
+			CmdMagicBookInfoNtf ntf = new CmdMagicBookInfoNtf();
+			ntf.lvl = this.State.MagicBookLevel;
+			this.Send((ushort)global::MagicBook.ProtoDef.MagicBookInfoNtf, ntf);
+		}
+
+		/// <summary>The magic book raised a level with the next level's MagicBookLevelInfo items; none past the last row.</summary>
+		[Answers((int)CMD.CMD_MAGICBOOK_LEVELUP_REQ)]
+		private void MagicBookRaise(CmdMagicBookLevelUpReq req)
+		{
+			MagicBookLevelInfo next;
+			CmdMagicBookLevelUpRes res = new CmdMagicBookLevelUpRes();
+			if (this.world.Table<MagicBookLevelInfo>().TryGetValue((int)this.State.MagicBookLevel + 1, out next))
+			{
+				string[] needs = new string[next.itemID.Length];
+				for (int i = 0; i < needs.Length; i++)
+				{
+					needs[i] = next.itemID[i] + "#" + next.itemNum[i];
+				}
+				if (this.TakeMaterials(needs))
+				{
+					this.State.MagicBookLevel++;
+					res.result = 1;
+				}
+			}
+			res.lvl = this.State.MagicBookLevel;
+			this.Send((ushort)global::MagicBook.ProtoDef.MagicBookLevelUpRes, res);
+		}
 	}
 }

@@ -133,6 +133,31 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void MagicBookIsRaised()
+		{
+			this.game.Do("click " + Functions + "Btn_10_Magic");
+			const string book = Panels + "UIMagicBook/Right/MagicBook/";
+			string screen = this.game.Screen(book + "Lab_BookName \"Tome of Dawn\"");
+			Assert.Contains(book + "Property/1/Label \"200\"", screen);
+			Assert.Contains(book + "StrenghBG/UI_ItemBG/ItemS/1/Label \"0/2\"", screen);
+			// Without the pages: the page's tip, nothing sent.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + book + "StrenghBG/UI_Btn01");
+			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Lost Page\"");
+			Assert.DoesNotContain("<- 8401", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
+			this.game.Do("click " + Panels + "UIMagicBook/BG/MainBG/BtnClose");
+			this.game.Gm("additem 2097 2", "infoId=2097, count=2");
+			this.game.Do("click " + Functions + "Btn_10_Magic");
+			this.game.Screen(book + "StrenghBG/UI_ItemBG/ItemS/1/Label \"2/2\"");
+			this.ClickAndWaitServer(book + "StrenghBG/UI_Btn01", "-> 8402 CmdMagicBookLevelUpRes {lvl=2, result=1}");
+			screen = this.game.Screen(book + "Lab_BookName \"Tome of Noon\"");
+			Assert.Contains(book + "Property/1/Label \"400\"", screen);
+			this.game.Do("click " + Panels + "UIMagicBook/BG/MainBG/BtnClose");
+			Assert.DoesNotContain(Panels + "UIMagicBook/", this.game.Screen(Functions + "Btn_10_Magic"));
+		}
+
+		[Fact]
 		public void MountIsFedAndRidden()
 		{
 			this.game.Gm("additem 2089 2", "infoId=2089, count=2");
