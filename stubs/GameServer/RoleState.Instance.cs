@@ -43,5 +43,9 @@ namespace GameServer
 		/// <summary>The seconds of the ancient battlefield left to the role on the day (days since 1970) it counts.</summary>
 		public uint BattlefieldLeft;
 		public uint BattlefieldDay;
+
+		/// <summary>The treasure wands the role has used, and the prize its last one stopped on, until taken.</summary>
+		public uint TreasureDigs;
+		public PandoraSpecialItems TreasurePrize;
 	}
 }

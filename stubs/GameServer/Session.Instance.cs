@@ -814,5 +814,60 @@ namespace GameServer
 			this.Send((ushort)CmdBattleInstance.CmdBattleInstance_DataNtf, data);
 			this.QuitInstance();
 		}
+
+		// ---- Pandora's treasure digging (UIPandoraReward) ----
+
+		/// <summary>
+		/// A treasure wand used from the bag: it is taken, and the wheel of its prizes (its ItemInfo useParamStr,
+		/// item#count, '|') stops on the role's next prize in turn, kept until it is taken.
+		/// </summary>
+		[Answers((int)CmdPandora.CmdPandora_SpecialStartReq)]
+		private void DigTreasure(CmdPandoraSpecialStartReq req)
+		{
+			Item wand;
+			ItemInfo info;
+			lock (this.State)
+			{
+				this.State.Bag.TryGetValue(req.bagPos, out wand);
+			}
+			if (wand == null || !this.world.Table<ItemInfo>().TryGetValue(wand.infoId, out info) || info.useType != 19)
+			{
+				Console.WriteLine(this.tag + "    (no treasure wand there)");
+				return;
+			}
+			CmdPandoraSpecialStartRes res = new CmdPandoraSpecialStartRes();
+			foreach (string part in (info.useParamStr ?? "").Split('|'))
+			{
+				string[] pair = part.Split('#');
+				uint itemId, count;
+				if (pair.Length == 2 && uint.TryParse(pair[0], out itemId) && uint.TryParse(pair[1], out count))
+				{
+					PandoraSpecialItems prize = new PandoraSpecialItems();
+					prize.type = 1;
+					prize.itemId = itemId;
+					prize.count = count;
+					res.items.Add(prize);
+				}
+			}
+			if (res.items.Count == 0 || !this.TakeItem(wand.infoId, 1))
+			{
+				return;
+			}
+			res.randRet = this.State.TreasureDigs++ % (uint)res.items.Count;
+			this.State.TreasurePrize = res.items[(int)res.randRet];
+			this.Send((ushort)CmdPandora.CmdPandora_SpecialStartRes, res);
+		}
+
+		/// <summary>The prize the wheel stopped on, given.</summary>
+		[Answers((int)CmdPandora.CmdPandora_TakeAwardReq)]
+		private void TakeTreasure()
+		{
+			PandoraSpecialItems prize = this.State.TreasurePrize;
+			this.State.TreasurePrize = null;
+			if (prize == null || !this.GiveItem((int)prize.itemId, prize.count))
+			{
+				Console.WriteLine(this.tag + "    (no prize to take)");
+			}
+		}
 	}
 }

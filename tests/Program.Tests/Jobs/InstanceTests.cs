@@ -219,6 +219,43 @@ namespace Program.Tests
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
 		}
 
+		// The bag's cell of the item the stand-in just gave (rows of five cells).
+		string GiveAndFindCell(int item)
+		{
+			int from = this.game.Server.Output.Length;
+			Gm(this.game, "additem " + item + " 1", "infoId=" + item);
+			int pos = int.Parse(System.Text.RegularExpressions.Regex.Match(this.game.Server.Output.Substring(from), "pos=([0-9]+), itemId=[0-9]+, infoId=" + item).Groups[1].Value);
+			return "UIRoot/PanelRoot/UIWareHouse/itembag/parent/ScrollView/uitable/" + pos / 5 + "/" + pos % 5;
+		}
+
+		[Fact]
+		public void TreasureWandDigsItsPrizeAndThePandoraWandWaitsForItsLevel()
+		{
+			const string Tips = Panels + "UIItemInfo/";
+			const string Wheel = Panels + "UIPandoraReward/";
+			string pandora = this.GiveAndFindCell(3102);
+			string treasure = this.GiveAndFindCell(3101);
+			this.game.Do("click " + Hud + "rbottom/UI_BottomWindow/Btn_Bag");
+			this.game.Screen(Panels + "UIWareHouse/itembag/UI_AssetBG/Btn/btn_tidy");
+			this.game.Do("wait 1");
+			// The Pandora wand is used from level 30: its tip, and nothing sent.
+			this.game.Do("click " + pandora);
+			this.game.Screen(Tips + "ItemDetail/Label_ItemName \"Pandora Wand\"");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Tips + "ItemDetail/UI_Btn/04UI_Use_Btn");
+			this.game.Screen("gmtipslabel(Clone) \"Your level is too low to use this item.");
+			Assert.DoesNotContain("<- 480", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Tips + "Sprite");
+
+			this.game.Do("click " + treasure);
+			this.game.Screen(Tips + "ItemDetail/Label_ItemName \"Treasure Wand\"");
+			this.ClickAndWaitServer(Tips + "ItemDetail/UI_Btn/04UI_Use_Btn", "-> 4813 CmdPandoraSpecialStartRes {randRet=0");
+			this.game.Screen(Wheel + "ScrollView/Grid/pandorarewarditem(Clone)/Sprite_ItemInformation/Label_ItemName \"5 Enhance Stone\"");
+			this.ClickAndWaitServer(Wheel + "PandoraRewardNode/Btn_Determine", "<- 4814 CmdPandoraTakeAwardReq", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			this.game.Do("wait 1");
+			Assert.DoesNotContain(Wheel, this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward"));
+		}
+
 		[Fact]
 		public void StoryInstanceIsPlayedWithItsCutsceneThenItsStarsAndSweepsAreTaken()
 		{
