@@ -47,5 +47,8 @@ namespace GameServer
 		/// <summary>The treasure wands the role has used, and the prize its last one stopped on, until taken.</summary>
 		public uint TreasureDigs;
 		public PandoraSpecialItems TreasurePrize;
+
+		/// <summary>Whether a Pandora wand has led the role to its spot, where it digs.</summary>
+		public bool PandoraLed;
 	}
 }

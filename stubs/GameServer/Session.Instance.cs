@@ -114,6 +114,9 @@ namespace GameServer
 				case Battlefield:
 					this.EndBattlefield();
 					break;
+				case InstanceType.InstanceType_Pandora:
+					this.QuitInstance();
+					break;
 				default:
 					this.KillWorldBoss();
 					break;
@@ -867,6 +870,62 @@ namespace GameServer
 			if (prize == null || !this.GiveItem((int)prize.itemId, prize.count))
 			{
 				Console.WriteLine(this.tag + "    (no prize to take)");
+			}
+		}
+
+		// ---- Pandora's secret area (UIPandoraPlace) ----
+
+		// The secret area's map, and the spot beside the role's start (in the map's units, twenty to a cell) where a Pandora
+		// wand leads it.
+		private const uint PandoraMap = 209;
+		private const float PandoraSpotX = 66 * 20, PandoraSpotY = 64 * 20;
+
+		/// <summary>A Pandora wand used from the bag: it is taken, and the spot on the role's map where it leads.</summary>
+		[Answers((int)CmdPandora.CmdPandora_NormalUseReq)]
+		private void UsePandoraWand(CmdPandoraNormalUseReq req)
+		{
+			Item wand;
+			ItemInfo info;
+			lock (this.State)
+			{
+				this.State.Bag.TryGetValue(req.bagPos, out wand);
+			}
+			if (wand == null || !this.world.Table<ItemInfo>().TryGetValue(wand.infoId, out info) || info.useType != 18 || !this.TakeItem(wand.infoId, 1))
+			{
+				Console.WriteLine(this.tag + "    (no Pandora wand there)");
+				return;
+			}
+			this.State.PandoraLed = true;
+			CmdPandoraNormalUseRes res = new CmdPandoraNormalUseRes();
+			res.mapId = (int)this.MapEnter().mapId;
+			res.posX = PandoraSpotX;
+			res.posY = PandoraSpotY;
+			this.Send((ushort)CmdPandora.CmdPandora_NormalUseRes, res);
+		}
+
+		/// <summary>The role dug where the wand led it: the box opens on the secret area, which the role enters first.</summary>
+		[Answers((int)CmdPandora.CmdPandora_NormalStartReq)]
+		private void OpenPandoraBox()
+		{
+			if (!this.State.PandoraLed)
+			{
+				Console.WriteLine(this.tag + "    (no wand led here)");
+				return;
+			}
+			this.State.PandoraLed = false;
+			this.Send((ushort)CmdPandora.CmdPandora_NormalStartRes, new CmdPandoraNormalStartRes());
+			CmdPandoraInstanceEnterNtf enter = new CmdPandoraInstanceEnterNtf();
+			enter.instanceId = PandoraMap;
+			this.Send((ushort)CmdPandora.CmdPandora_InstanceEnterNtf, enter);
+		}
+
+		/// <summary>The secret area started by the role in it: its map.</summary>
+		[Answers((int)CmdInstance.CmdInstance_ForceStartReq)]
+		private void StartPandora()
+		{
+			if (!this.EnterInstance(InstanceType.InstanceType_Pandora, (int)PandoraMap, PandoraMap))
+			{
+				Console.WriteLine(this.tag + "    (no secret area to start)");
 			}
 		}
 	}

@@ -220,11 +220,11 @@ namespace Program.Tests
 		}
 
 		// The bag's cell of the item the stand-in just gave (rows of five cells).
-		string GiveAndFindCell(int item)
+		static string GiveAndFindCell(Game game, int item)
 		{
-			int from = this.game.Server.Output.Length;
-			Gm(this.game, "additem " + item + " 1", "infoId=" + item);
-			int pos = int.Parse(System.Text.RegularExpressions.Regex.Match(this.game.Server.Output.Substring(from), "pos=([0-9]+), itemId=[0-9]+, infoId=" + item).Groups[1].Value);
+			int from = game.Server.Output.Length;
+			Gm(game, "additem " + item + " 1", "infoId=" + item);
+			int pos = int.Parse(System.Text.RegularExpressions.Regex.Match(game.Server.Output.Substring(from), "pos=([0-9]+), itemId=[0-9]+, infoId=" + item).Groups[1].Value);
 			return "UIRoot/PanelRoot/UIWareHouse/itembag/parent/ScrollView/uitable/" + pos / 5 + "/" + pos % 5;
 		}
 
@@ -233,8 +233,8 @@ namespace Program.Tests
 		{
 			const string Tips = Panels + "UIItemInfo/";
 			const string Wheel = Panels + "UIPandoraReward/";
-			string pandora = this.GiveAndFindCell(3102);
-			string treasure = this.GiveAndFindCell(3101);
+			string pandora = GiveAndFindCell(this.game, 3102);
+			string treasure = GiveAndFindCell(this.game, 3101);
 			this.game.Do("click " + Hud + "rbottom/UI_BottomWindow/Btn_Bag");
 			this.game.Screen(Panels + "UIWareHouse/itembag/UI_AssetBG/Btn/btn_tidy");
 			this.game.Do("wait 1");
@@ -254,6 +254,33 @@ namespace Program.Tests
 			this.ClickAndWaitServer(Wheel + "PandoraRewardNode/Btn_Determine", "<- 4814 CmdPandoraTakeAwardReq", "-> 303 CmdItemUpdateNtf {item=[{pos=");
 			this.game.Do("wait 1");
 			Assert.DoesNotContain(Wheel, this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward"));
+		}
+
+		[Fact]
+		public void PandoraWandLeadsToItsSecretAreaWhichIsStartedAndLeft()
+		{
+			// Another player's role, at the wand's level, which the other tests do not meet.
+			using (Game digger = new Game(this.game))
+			{
+				digger.InWorld("pandora", "Digger");
+				Gm(digger, "level 30", "CmdAttrLevelExpNtf {level=30");
+				string wand = GiveAndFindCell(digger, 3102);
+				digger.Do("click " + Hud + "rbottom/UI_BottomWindow/Btn_Bag");
+				digger.Screen(Panels + "UIWareHouse/itembag/UI_AssetBG/Btn/btn_tidy");
+				digger.Do("wait 1");
+				digger.Do("click " + wand);
+				digger.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Pandora Wand\"");
+				// The role walks to the spot the wand leads to, digs there and finds the secret area.
+				int from = digger.Server.Output.Length;
+				digger.Do("click " + Panels + "UIItemInfo/ItemDetail/UI_Btn/04UI_Use_Btn");
+				digger.Server.WaitFor(o => o.IndexOf("-> 4824 CmdPandoraInstanceEnterNtf {instanceId=209}", from, StringComparison.Ordinal) >= 0);
+				digger.Screen(Panels + "UIPandoraPlace/PandoraPlaceNode/Sprite_PlayerInformation0/Label_Lv \"30 Lv\"");
+				digger.ClickAndWaitServer(Panels + "UIPandoraPlace/PandoraPlaceNode/Btn_Start", "-> 601 CmdMapRoleEnterNtf {mapId=209", "-> 1021 CmdInstanceStartNtf");
+				digger.Screen(MapName + "\"Pandora's Secret Area\"");
+				digger.Do("click " + Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit");
+				digger.ClickAndWaitServer(Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+				digger.Screen(MapName + "\"Meadow Town\"");
+			}
 		}
 
 		[Fact]
