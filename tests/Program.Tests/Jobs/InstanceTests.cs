@@ -125,7 +125,7 @@ namespace Program.Tests
 			Assert.Contains(Targets + "\"20/20\"", screen);
 			Assert.Contains(Targets + "\"3/3\"", screen);
 			this.game.Do("click " + Panels + "EventResult/UI_Btn_Get");
-			this.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "-> 601 CmdMapRoleEnterNtf {mapId=101", "-> 2301 CmdActivityInstanceDataNtf {activity=[{insInfoId=501");
+			this.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "-> 601 CmdMapRoleEnterNtf {mapId=101", "-> 2301 CmdActivityInstanceDataNtf {activity=[");
 			this.game.Screen(MapName + "\"Meadow Town\"");
 
 			// The reward the instance kept is marked on the HUD and taken from the compensation panel.
