@@ -50,5 +50,9 @@ namespace GameServer
 
 		/// <summary>Whether a Pandora wand has led the role to its spot, where it digs.</summary>
 		public bool PandoraLed;
+
+		/// <summary>The role's entries of the team instances today (by activity), and the cards its last one offers.</summary>
+		public readonly SortedDictionary<int, TeamInstanceDayTime> TeamTimes = new SortedDictionary<int, TeamInstanceDayTime>();
+		public readonly List<int> TeamCards = new List<int>();
 	}
 }

@@ -117,6 +117,9 @@ namespace GameServer
 				case InstanceType.InstanceType_Pandora:
 					this.QuitInstance();
 					break;
+				case InstanceType.InstanceType_Team:
+					this.EndTeamInstance();
+					break;
 				default:
 					this.KillWorldBoss();
 					break;
@@ -927,6 +930,116 @@ namespace GameServer
 			{
 				Console.WriteLine(this.tag + "    (no secret area to start)");
 			}
+		}
+
+		// ---- Team instances (TeamInstanceInfo, entered by the team's leader) ----
+
+		/// <summary>The role's entries of the team instances of the activity today (begun again on a new day).</summary>
+		private TeamInstanceDayTime TeamTimes(TeamInstanceInfo info)
+		{
+			TeamInstanceDayTime times;
+			if (!this.State.TeamTimes.TryGetValue(info.activeId, out times))
+			{
+				times = new TeamInstanceDayTime();
+				times.activityId = info.activeId;
+				this.State.TeamTimes.Add(info.activeId, times);
+			}
+			if (times.lastTime / 86400 != World.Now() / 86400)
+			{
+				times.times = 0;
+				times.killCount = 0;
+			}
+			return times;
+		}
+
+		/// <summary>
+		/// A team instance entered by the team's leader: each member in the world with entries left today enters it (its map
+		/// and the enter push).
+		/// </summary>
+		[Answers((int)CmdTeamInstance.CmdTeamInstance_EnterReq)]
+		private void EnterTeamInstance(CmdTeamInstanceEnterReq req)
+		{
+			TeamInstanceInfo info;
+			List<ulong> team = this.State.Team ?? new List<ulong> { this.Role.roleId };
+			if (!this.world.Table<TeamInstanceInfo>().TryGetValue(req.infoId, out info))
+			{
+				return;
+			}
+			foreach (Session member in this.world.InWorld().FindAll((s) => team.Contains(s.Role.roleId)))
+			{
+				member.EnterTeamInstance(info);
+			}
+		}
+
+		private void EnterTeamInstance(TeamInstanceInfo info)
+		{
+			TeamInstanceDayTime times = this.TeamTimes(info);
+			if (times.times >= info.times || !this.EnterInstance(InstanceType.InstanceType_Team, info.id, (uint)info.mapId))
+			{
+				Console.WriteLine(this.tag + "    (no team instance to enter)");
+				return;
+			}
+			times.times++;
+			times.lastTime = World.Now();
+			CmdTeamInstanceEnterNtf ntf = new CmdTeamInstanceEnterNtf();
+			ntf.insInfoId = info.id;
+			ntf.createTime = this.State.InstanceEnterTime;
+			ntf.dayTimes = times;
+			ntf.initJoinMemCount = 1;
+			this.Send((ushort)CmdTeamInstance.CmdTeamInstance_EnterNtf, ntf);
+		}
+
+		/// <summary>
+		/// The team instance's fight won: its coin and experience, its fixed reward (the item rewardId) given, and the
+		/// cards to draw from (clientReward: item ids, '#').
+		/// </summary>
+		private void EndTeamInstance()
+		{
+			TeamInstanceInfo info;
+			if (this.State.InstanceEnded || !this.world.Table<TeamInstanceInfo>().TryGetValue(this.State.InstanceInfoId, out info))
+			{
+				return;
+			}
+			this.State.InstanceEnded = true;
+			CmdTeamInstanceEndNtf end = new CmdTeamInstanceEndNtf();
+			end.insInfoId = info.id;
+			end.pass = true;
+			end.passResult = (int)StoryInstancePassResult.StoryInstancePassResult_SSS;
+			end.passTime = World.Now() - this.State.InstanceEnterTime;
+			end.coin = (uint)info.coin;
+			end.exp = (uint)info.exp;
+			this.ChangeMoney(3, info.coin);
+			if (info.rewardId != 0 && this.GiveItem(info.rewardId, 1))
+			{
+				TeamInstanceItem item = new TeamInstanceItem();
+				item.infoId = info.rewardId;
+				item.count = 1;
+				end.fixedItem.Add(item);
+			}
+			int itemId;
+			this.State.TeamCards.Clear();
+			foreach (string card in (info.clientReward ?? "").Split('#'))
+			{
+				if (int.TryParse(card, out itemId))
+				{
+					end.itemInfoId.Add(itemId);
+					this.State.TeamCards.Add(itemId);
+				}
+			}
+			this.Send((ushort)CmdTeamInstance.CmdTeamInstance_EndNtf, end);
+		}
+
+		/// <summary>A card drawn after a team instance: the first of its cards given, once.</summary>
+		[Answers((int)CmdTeamInstance.CmdTeamInstance_RandRewardReq)]
+		private void DrawTeamCard(CmdTeamInstanceRandRewardReq req)
+		{
+			if (this.State.TeamCards.Count == 0 || !this.GiveItem(this.State.TeamCards[0], 1))
+			{
+				Console.WriteLine(this.tag + "    (no card to draw)");
+				return;
+			}
+			this.State.TeamCards.Clear();
+			this.Send((ushort)CmdTeamInstance.CmdTeamInstance_RandRewardRes, new CmdTeamInstanceRandRewardRes());
 		}
 	}
 }
