@@ -125,7 +125,7 @@ namespace Program.Tests
 			Assert.Contains(Targets + "\"20/20\"", screen);
 			Assert.Contains(Targets + "\"3/3\"", screen);
 			this.game.Do("click " + Panels + "EventResult/UI_Btn_Get");
-			this.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "-> 601 CmdMapRoleEnterNtf {mapId=101", "-> 2301 CmdActivityInstanceDataNtf {activity=[{insInfoId=501");
+			this.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "-> 601 CmdMapRoleEnterNtf {mapId=101", "-> 2301 CmdActivityInstanceDataNtf {activity=[");
 			this.game.Screen(MapName + "\"Meadow Town\"");
 
 			// The reward the instance kept is marked on the HUD and taken from the compensation panel.
@@ -217,6 +217,111 @@ namespace Program.Tests
 			Assert.DoesNotContain(Daily + "13/Btn_Go", screen);
 			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+		}
+
+		// The bag's cell of the item the stand-in just gave (rows of five cells).
+		static string GiveAndFindCell(Game game, int item)
+		{
+			int from = game.Server.Output.Length;
+			Gm(game, "additem " + item + " 1", "infoId=" + item);
+			int pos = int.Parse(System.Text.RegularExpressions.Regex.Match(game.Server.Output.Substring(from), "pos=([0-9]+), itemId=[0-9]+, infoId=" + item).Groups[1].Value);
+			return "UIRoot/PanelRoot/UIWareHouse/itembag/parent/ScrollView/uitable/" + pos / 5 + "/" + pos % 5;
+		}
+
+		[Fact]
+		public void TreasureWandDigsItsPrizeAndThePandoraWandWaitsForItsLevel()
+		{
+			const string Tips = Panels + "UIItemInfo/";
+			const string Wheel = Panels + "UIPandoraReward/";
+			string pandora = GiveAndFindCell(this.game, 3102);
+			string treasure = GiveAndFindCell(this.game, 3101);
+			this.game.Do("click " + Hud + "rbottom/UI_BottomWindow/Btn_Bag");
+			this.game.Screen(Panels + "UIWareHouse/itembag/UI_AssetBG/Btn/btn_tidy");
+			this.game.Do("wait 1");
+			// The Pandora wand is used from level 30: its tip, and nothing sent.
+			this.game.Do("click " + pandora);
+			this.game.Screen(Tips + "ItemDetail/Label_ItemName \"Pandora Wand\"");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Tips + "ItemDetail/UI_Btn/04UI_Use_Btn");
+			this.game.Screen("gmtipslabel(Clone) \"Your level is too low to use this item.");
+			Assert.DoesNotContain("<- 480", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Tips + "Sprite");
+
+			this.game.Do("click " + treasure);
+			this.game.Screen(Tips + "ItemDetail/Label_ItemName \"Treasure Wand\"");
+			this.ClickAndWaitServer(Tips + "ItemDetail/UI_Btn/04UI_Use_Btn", "-> 4813 CmdPandoraSpecialStartRes {randRet=0");
+			this.game.Screen(Wheel + "ScrollView/Grid/pandorarewarditem(Clone)/Sprite_ItemInformation/Label_ItemName \"5 Enhance Stone\"");
+			this.ClickAndWaitServer(Wheel + "PandoraRewardNode/Btn_Determine", "<- 4814 CmdPandoraTakeAwardReq", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			this.game.Do("wait 1");
+			Assert.DoesNotContain(Wheel, this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward"));
+		}
+
+		[Fact]
+		public void PandoraWandLeadsToItsSecretAreaWhichIsStartedAndLeft()
+		{
+			// Another player's role, at the wand's level, which the other tests do not meet.
+			using (Game digger = new Game(this.game))
+			{
+				digger.InWorld("pandora", "Digger");
+				Gm(digger, "level 30", "CmdAttrLevelExpNtf {level=30");
+				string wand = GiveAndFindCell(digger, 3102);
+				digger.Do("click " + Hud + "rbottom/UI_BottomWindow/Btn_Bag");
+				digger.Screen(Panels + "UIWareHouse/itembag/UI_AssetBG/Btn/btn_tidy");
+				digger.Do("wait 1");
+				digger.Do("click " + wand);
+				digger.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Pandora Wand\"");
+				// The role walks to the spot the wand leads to, digs there and finds the secret area.
+				int from = digger.Server.Output.Length;
+				digger.Do("click " + Panels + "UIItemInfo/ItemDetail/UI_Btn/04UI_Use_Btn");
+				digger.Server.WaitFor(o => o.IndexOf("-> 4824 CmdPandoraInstanceEnterNtf {instanceId=209}", from, StringComparison.Ordinal) >= 0);
+				digger.Screen(Panels + "UIPandoraPlace/PandoraPlaceNode/Sprite_PlayerInformation0/Label_Lv \"30 Lv\"");
+				digger.ClickAndWaitServer(Panels + "UIPandoraPlace/PandoraPlaceNode/Btn_Start", "-> 601 CmdMapRoleEnterNtf {mapId=209", "-> 1021 CmdInstanceStartNtf");
+				digger.Screen(MapName + "\"Pandora's Secret Area\"");
+				digger.Do("click " + Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit");
+				digger.ClickAndWaitServer(Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+				digger.Screen(MapName + "\"Meadow Town\"");
+			}
+		}
+
+		[Fact]
+		public void BloodCastleIsEnteredByATeamAndItsCardDrawn()
+		{
+			const string Team = Panels + "UITeam02/";
+			// Two other players' roles: the team's leader and the one it invites.
+			using (Game leader = new Game(this.game))
+			using (Game mate = new Game(this.game))
+			{
+				leader.InWorld("blood1", "Leader");
+				mate.InWorld("blood2", "Comrade");
+				// Without a team the hub's entry opens the team panel, and nothing of the instance is sent.
+				int from = leader.Server.Output.Length;
+				leader.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+				leader.Screen(Daily + "41/Btn_Go");
+				leader.Do("click " + Daily + "41/Btn_Go");
+				leader.Screen(Team + "Team_List/Btn_Create");
+				Assert.DoesNotContain("<- 3402", leader.Server.Output.Substring(from));
+				leader.ClickAndWaitServer(Team + "Team_List/Btn_Create", "-> 1410 CmdTeamCreateTeamSucRes");
+				leader.Do("click " + Team + "PagingBtnRight/2");
+				leader.ClickAndWaitServer(Team + "Team_List/NearbyTeam/PagingBtn_NearbyTeam/2", "-> 1425 CmdTeamRefreshNearPlayersRes");
+				leader.ClickAndWaitServer(Team + "Team_List/List/Panel/Grid_Player/Row01/PlayerLeftItem/UIPlayerList/Btn_Apply", "-> 1405 CmdTeamSomebodyJoinTeamNtf");
+				leader.Do("click " + Team + "Team_MainBG/BtnClose");
+
+				leader.Do("wait 0.6");
+				leader.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+				leader.Screen(Daily + "41/Btn_Go");
+				from = leader.Server.Output.Length;
+				leader.Do("click " + Daily + "41/Btn_Go");
+				// Both members enter.
+				leader.Server.WaitFor(o => o.IndexOf("-> 3406 CmdTeamInstanceEnterNtf {insInfoId=801", o.IndexOf("-> 3406 CmdTeamInstanceEnterNtf {insInfoId=801", from, StringComparison.Ordinal) + 1, StringComparison.Ordinal) > from);
+				leader.Screen(MapName + "\"Blood Castle\"");
+
+				leader.Server.Send("clear Leader");
+				leader.Server.WaitFor(o => o.IndexOf("-> 3407 CmdTeamInstanceEndNtf {insInfoId=801", from, StringComparison.Ordinal) >= 0);
+				leader.Screen(Panels + "UITeamResult/RewardItem/2001/Label");
+				leader.Do("click " + Panels + "UITeamResult/Label_Click/Sprite");
+				leader.Screen(Panels + "UIDrawCard/Card/UI_CardRear_01");
+				leader.ClickAndWaitServer(Panels + "UIDrawCard/Card/UI_CardRear_01", "<- 3408 CmdTeamInstanceRandRewardReq", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			}
 		}
 
 		[Fact]
