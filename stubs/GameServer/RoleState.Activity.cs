@@ -48,5 +48,11 @@ namespace GameServer
 
 		/// <summary>The missed activities won back, by RetrieveInfo id: how many times.</summary>
 		public readonly Dictionary<int, uint> Retrieved = new Dictionary<int, uint>();
+
+		/// <summary>The 7-day goals taken: day (from 1) * 100 + goal type.</summary>
+		public readonly HashSet<int> SevenGoalsTaken = new HashSet<int>();
+
+		/// <summary>The next-day reward taken.</summary>
+		public bool NextDayTaken;
 	}
 }

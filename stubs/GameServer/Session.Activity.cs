@@ -97,6 +97,24 @@ namespace GameServer
 			return acts;
 		}
 
+		/// <summary>The error reply to a request the stand-in refuses (its tip is the client's text for the code).</summary>
+		private void Refuse(int err)
+		{
+			ErrorMsg error = new ErrorMsg();
+			error.err = err;
+			this.Send((ushort)Net.ProtoDef.ErrorReq, error);
+		}
+
+		/// <summary>Gives the items of a table's list: itemId#count, | between items (an empty list gives nothing).</summary>
+		private void GiveItems(string list)
+		{
+			foreach (string item in (list ?? "").Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				string[] pair = item.Split('#');
+				this.GiveItem(int.Parse(pair[0]), uint.Parse(pair[1]));
+			}
+		}
+
 		/// <summary>The lucky round: one free spin a day, then 20 cyanite a spin (180 for ten), ten spins a day; eight prizes.</summary>
 		private static readonly TurntableEntry LuckyRound = MakeLuckyRound();
 
@@ -150,9 +168,7 @@ namespace GameServer
 			uint cost = (times == 1 ? LuckyRound.one : LuckyRound.ten)[0].costnum;
 			if (this.State.LuckySpins + times > LuckyRound.maxtimes || (!free && !this.ChangeMoney((int)CurrencyType.CurrencyType_Cyanite, -(long)cost)))
 			{
-				ErrorMsg error = new ErrorMsg();
-				error.err = (int)ErrorActivity.ErrorActivity_NotHasItem;
-				this.Send((ushort)Net.ProtoDef.ErrorReq, error);
+				this.Refuse((int)ErrorActivity.ErrorActivity_NotHasItem);
 				return;
 			}
 			if (free)
@@ -311,9 +327,7 @@ namespace GameServer
 			}
 			if (!enough)
 			{
-				ErrorMsg error = new ErrorMsg();
-				error.err = (int)ErrorActivity.ErrorActivity_NotHasItem;
-				this.Send((ushort)Net.ProtoDef.ErrorReq, error);
+				this.Refuse((int)ErrorActivity.ErrorActivity_NotHasItem);
 				return;
 			}
 			for (int i = 0; i < entry.sourceItemId.Count; i++)
@@ -426,11 +440,7 @@ namespace GameServer
 				{
 					if (Array.IndexOf(info.occupation[i].Split('#'), this.Role.occupation.ToString()) >= 0)
 					{
-						foreach (string reward in info.Reward[i].Split('|'))
-						{
-							string[] pair = reward.Split('#');
-							this.GiveItem(int.Parse(pair[0]), uint.Parse(pair[1]));
-						}
+						this.GiveItems(info.Reward[i]);
 						break;
 					}
 				}
@@ -550,9 +560,7 @@ namespace GameServer
 			TaskInfo task;
 			if (main == null || main.infoId != req.infoId || main.process < main.total_process || !this.world.Table<TaskInfo>().TryGetValue(req.infoId, out task))
 			{
-				ErrorMsg error = new ErrorMsg();
-				error.err = (int)CmdTask.CmdTask_CommitTaskReq;
-				this.Send((ushort)Net.ProtoDef.ErrorReq, error);
+				this.Refuse((int)CmdTask.CmdTask_CommitTaskReq);
 				return;
 			}
 			this.ChangeMoney((int)CurrencyType.CurrencyType_Coin, task.coinAward);
@@ -631,9 +639,7 @@ namespace GameServer
 			if (!free && (!this.world.Table<ConstData>().TryGetValue(times == 1 ? 301 : 302, out price)
 				|| !this.ChangeMoney((int)CurrencyType.CurrencyType_Ticket, -long.Parse(price.constdata.Split('#')[1]))))
 			{
-				ErrorMsg error = new ErrorMsg();
-				error.err = (int)ErrorActivity.ErrorActivity_NotHasItem;
-				this.Send((ushort)Net.ProtoDef.ErrorReq, error);
+				this.Refuse((int)ErrorActivity.ErrorActivity_NotHasItem);
 				return;
 			}
 			this.State.LottoFreeUsed |= free;
@@ -696,17 +702,11 @@ namespace GameServer
 			}
 			if (refused != 0)
 			{
-				ErrorMsg error = new ErrorMsg();
-				error.err = refused;
-				this.Send((ushort)Net.ProtoDef.ErrorReq, error);
+				this.Refuse(refused);
 				return;
 			}
 			this.State.VipGifts |= bit;
-			foreach (string gift in (info.buyGift ?? "").Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
-			{
-				string[] pair = gift.Split('#');
-				this.GiveItem(int.Parse(pair[0]), uint.Parse(pair[1]));
-			}
+			this.GiveItems(info.buyGift);
 			CmdVipBuyGiftRes res = new CmdVipBuyGiftRes();
 			res.vipGiftFlag = this.State.VipGifts;
 			this.Send((ushort)Net.ProtoDef.Vip_BuyGiftRes, res);
@@ -738,11 +738,7 @@ namespace GameServer
 			uint online = state.OnlineStored + World.Now() - state.OnlineSince;
 			if (req.infoId == state.OnlineGifts + 1 && this.world.Table<OnlineRewardInfo>().TryGetValue(req.infoId, out info) && online >= info.totalTime)
 			{
-				foreach (string gift in info.list.Split('|'))
-				{
-					string[] pair = gift.Split('#');
-					this.GiveItem(int.Parse(pair[0]), uint.Parse(pair[1]));
-				}
+				this.GiveItems(info.list);
 				state.OnlineGifts++;
 				state.OnlineGiftTime = World.Now();
 			}
@@ -755,6 +751,117 @@ namespace GameServer
 			this.Send((ushort)Net.ProtoDef.ActiveDaily7_GetRes, res);
 		}
 	
+		/// <summary>
+		/// The welfare's 7-day goals (SevenAchieveInfo, a row a day from the role's creation), eleven a day by type; a goal is
+		/// open where its row gives it a reward. The stand-in judges the trial tower's (type 10) by the role's best floor.
+		/// </summary>
+		private List<SevenDayAchieve> SevenDayGoals()
+		{
+			List<SevenDayAchieve> days = new List<SevenDayAchieve>();
+			for (int day = 1; day <= 7; day++)
+			{
+				SevenAchieveInfo info;
+				this.world.Table<SevenAchieveInfo>().TryGetValue(day, out info);
+				SevenDayAchieve goals = new SevenDayAchieve();
+				for (uint type = 1; type <= 11; type++)
+				{
+					SevenAchieve goal = new SevenAchieve();
+					goal.type = type;
+					if (type == 10 && info != null && !string.IsNullOrEmpty(info.ClimbTowerReward))
+					{
+						uint mode = (uint)info.ClimbTowerMode, gate = (uint)info.ClimbTowerTollGate;
+						goal.open = true;
+						goal.totalProcess = (int)gate;
+						goal.hasAchieved = this.State.TowerBestMode > mode || (this.State.TowerBestMode == mode && this.State.TowerBestGate >= gate);
+						goal.curProcess = (int)(goal.hasAchieved ? gate : (this.State.TowerBestMode == mode ? this.State.TowerBestGate : 0));
+						goal.hasGot = this.State.SevenGoalsTaken.Contains(day * 100 + (int)type);
+					}
+					goals.dayAchieve.Add(goal);
+				}
+				days.Add(goals);
+			}
+			return days;
+		}
+
+		/// <summary>The 7-day goals and their first day (the role's creation), at world entry.</summary>
+		[AtWorldEntry]
+		private void SendSevenDayGoals()
+		{
+			CmdSevenAchieveDataNtf ntf = new CmdSevenAchieveDataNtf();
+			ntf.openTime = this.Role.roleCreateTime;
+			ntf.sevenAchieve.AddRange(this.SevenDayGoals());
+			this.Send((ushort)Net.ProtoDef.Activity7Days_DataNtf, ntf);
+		}
+
+		/// <summary>The 7-day goals' progress after each map load (a floor climbed shows once the role is back).</summary>
+		[AfterMapLoad]
+		private void UpdateSevenDayGoals()
+		{
+			CmdSevenAchieveUpdateNtf ntf = new CmdSevenAchieveUpdateNtf();
+			List<SevenDayAchieve> days = this.SevenDayGoals();
+			for (int day = 0; day < days.Count; day++)
+			{
+				ntf.day.Add((uint)day);
+				ntf.dayAchieve.Add(days[day]);
+			}
+			this.Send((ushort)Net.ProtoDef.Activity7Days_UpdateNtf, ntf);
+		}
+
+		/// <summary>
+		/// A 7-day goal's reward taken (day from 0): once, when the goal is reached and its day has come; its items into the
+		/// bag. Else refused.
+		/// </summary>
+		[Answers(6302)]
+		private void TakeSevenDayGoal(CmdSevenAchieveGetReq req)
+		{
+			SevenAchieveInfo info;
+			int key = ((int)req.day + 1) * 100 + (int)req.type;
+			List<SevenDayAchieve> days = this.SevenDayGoals();
+			if (req.day >= days.Count || req.type < 1 || req.type > 11 || !days[(int)req.day].dayAchieve[(int)req.type - 1].hasAchieved
+				|| this.State.SevenGoalsTaken.Contains(key) || req.day > (World.Now() / 86400 - this.Role.roleCreateTime / 86400)
+				|| !this.world.Table<SevenAchieveInfo>().TryGetValue((int)req.day + 1, out info))
+			{
+				this.Refuse(6302);
+				return;
+			}
+			this.State.SevenGoalsTaken.Add(key);
+			this.GiveItems(info.ClimbTowerReward);
+			CmdSevenAchieveGetRes res = new CmdSevenAchieveGetRes();
+			res.day = req.day;
+			res.type = req.type;
+			this.Send((ushort)Net.ProtoDef.Activity7Days_GetRes, res);
+		}
+
+		/// <summary>The next-day reward: the role's first day (its creation) and whether it took the reward, after each map load (the
+		/// HUD's button shows it).</summary>
+		[AfterMapLoad]
+		private void SendNextDayReward()
+		{
+			CmdNextDayRewardDataNtf ntf = new CmdNextDayRewardDataNtf();
+			ntf.openTime = this.Role.roleCreateTime;
+			ntf.hasGotReward = this.State.NextDayTaken;
+			this.Send((ushort)Net.ProtoDef.NextDayReward_DataNtf, ntf);
+		}
+
+		/// <summary>
+		/// The next-day reward taken: once, from the day after the role's creation on, the items of ConstData 224 (itemId#count
+		/// first) into the bag, and the state again. Else refused.
+		/// </summary>
+		[Answers((int)CmdNextDayReward.CmdNextDayReward_GetReq)]
+		private void TakeNextDayReward(CmdNextDayRewardGetReq req)
+		{
+			ConstData reward;
+			if (this.State.NextDayTaken || World.Now() / 86400 <= this.Role.roleCreateTime / 86400 || !this.world.Table<ConstData>().TryGetValue(224, out reward))
+			{
+				this.Refuse((int)CmdNextDayReward.CmdNextDayReward_GetReq);
+				return;
+			}
+			string[] parts = reward.constdata.Split('#');
+			this.State.NextDayTaken = true;
+			this.GiveItems(parts[0] + "#" + parts[1]);
+			this.SendNextDayReward();
+		}
+
 		/// <summary>The welfare's reward retrieve: the activities the role can win back (RetrieveInfo) and the times left, at world entry.</summary>
 		[AtWorldEntry]
 		private void SendRetrieveData()
@@ -795,16 +902,10 @@ namespace GameServer
 			if (!this.world.Table<RetrieveInfo>().TryGetValue(req.infoId, out info) || taken >= RetrieveTimes
 				|| !this.ChangeMoney((int)(coin ? CurrencyType.CurrencyType_Coin : CurrencyType.CurrencyType_Cyanite), -(coin ? info.costCoin : info.costCyanite)))
 			{
-				ErrorMsg error = new ErrorMsg();
-				error.err = (int)ErrorActivity.ErrorActivity_NotHasItem;
-				this.Send((ushort)Net.ProtoDef.ErrorReq, error);
+				this.Refuse((int)ErrorActivity.ErrorActivity_NotHasItem);
 				return;
 			}
-			foreach (string item in (coin ? info.itemByCoin : info.itemByCyanite).Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
-			{
-				string[] pair = item.Split('#');
-				this.GiveItem(int.Parse(pair[0]), uint.Parse(pair[1]));
-			}
+			this.GiveItems(coin ? info.itemByCoin : info.itemByCyanite);
 			this.State.Retrieved[req.infoId] = taken + 1;
 			CmdRetrieveRetrieveRes res = new CmdRetrieveRetrieveRes();
 			res.infoId = req.infoId;

@@ -142,7 +142,7 @@ namespace Program.Tests
 			int from = this.game.Server.Output.Length;
 			this.game.Do("wait 1.1");
 			this.game.Do("click " + Lotto + "TextureBG/Btn_Once");
-			this.game.Screen(Panels + "UIConfirm/Grid/Lab_Tips1 \"Not enough diamonds. Recharge now?\"");
+			this.game.Screen(Panels + "UIConfirm/Grid/Lab_Tips1 \"You do not have enough diamonds. Recharge now?\"");
 			this.game.Do("wait 0.5");
 			this.game.Do("click " + Panels + "UIConfirm/UI_Btn_Cancel");
 			this.game.Do("click " + Panels + "UILotto/MainBG/BtnClose");
@@ -208,6 +208,76 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void OnlineGiftIsTakenOnceTheRoleHasBeenOnlineItsTime()
+		{
+			const string Row = Panels + "UIWelfare/UIOnlineGift/List/Grid/uionlinegiftitem(Clone)/";
+			// The first gift needs a minute online: twenty heartbeats (3 s each) after the map load, ten at a time.
+			Func<string, int> beats = o =>
+			{
+				int n = 0;
+				for (int i = o.IndexOf("<- 113", o.IndexOf("-> 609 CmdMapLoadOkRes", StringComparison.Ordinal), StringComparison.Ordinal); i >= 0; i = o.IndexOf("<- 113", i + 1, StringComparison.Ordinal))
+				{
+					n++;
+				}
+				return n;
+			};
+			this.game.Server.WaitFor(o => beats(o) >= 11);
+			this.game.Server.WaitFor(o => beats(o) >= 21);
+			this.ClickHud("UIFunctionBtn/grid1/Btn1Welfare");
+			this.game.Do("click " + Panels + "UIWelfare/PagingBtn/Table/BtnNum06_Dark");
+			string screen = this.game.Screen(Row + "Label_Name \"One minute online\"");
+			Assert.Contains(Row + "2001/Num \"2\"", screen);
+			this.ClickAndWaitServer(Row + "BG/Btn_GetBack", "<- 6202 CmdOnlineRewardGetReq {infoId=1}", "-> 6203 CmdOnlineRewardGetRes {receivedTime=", "receivedTimes=1");
+			// The next gift counts down its five minutes.
+			this.game.Screen(Row + "Label_Name/Num_Times \"4 min ");
+			this.game.Do("click " + Panels + "UIWelfare/UIWelfare_MainBG/BtnClose");
+			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn1Welfare");
+		}
+
+		[Fact]
+		public void SevenDayGoalIsTakenOnceTheTowerFloorIsClimbed()
+		{
+			const string Goal = Panels + "UIWelfare/UI7DaysAim/List/Grid/";
+			this.ClickHud("UIFunctionBtn/grid1/Btn1Welfare");
+			this.game.Do("click " + Panels + "UIWelfare/PagingBtn/Table/BtnNum07_Dark");
+			string screen = this.game.Screen(Goal + "29/Label_Name \"Climb the trial tower to floor 1-1\"");
+			Assert.Contains(Goal + "29/Label_Ach \"0/1\"", screen);
+			// Not reached yet: its button sends nothing.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Goal + "29/Btn");
+			this.game.Do("click " + Panels + "UIWelfare/UIWelfare_MainBG/BtnClose");
+			// The tower's first floor climbed (the stand-in's clear line), back in town.
+			this.ClickHud("TopRight2Table/BtnReward");
+			this.game.Screen(Panels + "UIDailyActivityReward/Event/EventList1/Grid/40/Btn_Go");
+			this.game.Do("click " + Panels + "UIDailyActivityReward/Event/EventList1/Grid/40/Btn_Go");
+			this.ClickAndWaitServer(Panels + "UIClimbTowerInstance/InterFace_Right/UI_OptionBG/UI_Btn_Challenge", "-> 1021 CmdInstanceStartNtf");
+			this.game.Server.Send("clear Tester");
+			this.game.Screen(Panels + "UITrialWin/Btn_Quit");
+			this.ClickAndWaitServer(Panels + "UITrialWin/Btn_Quit", "-> 601 CmdMapRoleEnterNtf {mapId=101", "-> 6304 CmdSevenAchieveUpdateNtf");
+			Assert.DoesNotContain("<- 6302", this.game.Server.Output.Substring(from));
+			this.ClickHud("UIFunctionBtn/grid1/Btn1Welfare");
+			this.game.Do("click " + Panels + "UIWelfare/PagingBtn/Table/BtnNum07_Dark");
+			this.game.Screen(Goal + "19/Label_Ach \"1/1\"");
+			this.ClickAndWaitServer(Goal + "19/Btn", "<- 6302 CmdSevenAchieveGetReq {day=0, type=10}", "-> 6303 CmdSevenAchieveGetRes {day=0, type=10}");
+			this.game.Screen(Goal + "39/Label_Ach \"1/1\"");
+			this.game.Do("click " + Panels + "UIWelfare/UIWelfare_MainBG/BtnClose");
+			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn1Welfare");
+		}
+
+		[Fact]
+		public void NextDayRewardWaitsForTheRolesSecondDay()
+		{
+			const string Panel = Panels + "UINextDayReward/";
+			this.ClickHud("UIFunctionBtn/grid3/NextDayReward");
+			// On the role's first day its button is hidden: nothing can be taken yet.
+			string screen = this.game.Screen(Panel + "Label \"Come back tomorrow to take this reward.\"");
+			Assert.DoesNotContain(Panel + "Btn_Get", screen);
+			this.game.Do("click " + Panel + "CloseSprite");
+			screen = this.game.Screen(Hud + "UIFunctionBtn/grid3/NextDayReward");
+			Assert.DoesNotContain(Panel, screen);
+		}
+
+		[Fact]
 		public void MainTaskLeadsToItsNpcAndIsHandedInThere()
 		{
 			const string Dialogue = Panels + "UINPCDialogue/";
@@ -261,11 +331,14 @@ namespace Program.Tests
 			this.game.Gm("level 25", "-> 517 CmdAttrLevelExpNtf {level=25");
 			this.ClickHud("UIFunctionBtn/grid1/Btn1Welfare");
 			this.game.Do("click " + Welfare + "PagingBtn/Table/BtnNum05_Dark");
-			this.game.Do("click " + Welfare + "UIGetBack/Coin_Dark");
-			this.game.Screen(Row + "Label_Cost/Label \"20\"");
-			// No coin yet: refused with its tip, nothing taken.
-			this.ClickAndWaitServer(Row + "BG/Btn_GetBack", "<- 6102 CmdRetrieveRetrieveReq {infoId=1, retrieveType=1}", "-> 11 ErrorMsg {err=6506}");
-			this.game.Screen("gmtipslabel(Clone) \"You do not have enough for this.");
+			this.game.Do("click " + Welfare + "UIGetBack/Crystal_Dark");
+			this.game.Screen(Row + "Label_Cost/Label \"10\"");
+			// No cyanite: the exchange box opens instead, nothing is sent.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Row + "BG/Btn_GetBack");
+			this.game.Screen(Panels + "UICurrencyFill/ExchangeBG/Btn_Closed");
+			this.game.Do("click " + Panels + "UICurrencyFill/ExchangeBG/Btn_Closed");
+			Assert.DoesNotContain("<- 6102", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Welfare + "UIWelfare_MainBG/BtnClose");
 			this.game.Gm("money coin 100", "-> 516 CmdAttrCoinNtf {coin=");
 			this.ClickHud("UIFunctionBtn/grid1/Btn1Welfare");
