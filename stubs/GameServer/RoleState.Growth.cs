@@ -25,6 +25,12 @@ namespace GameServer
 		public readonly System.Collections.Generic.List<uint> AchievementsDrawn = new System.Collections.Generic.List<uint>();
 		public readonly System.Collections.Generic.Dictionary<int, int> AchievementPoints = new System.Collections.Generic.Dictionary<int, int>();
 
+		// The energy shield's level (ShieldInfo).
+		public uint ShieldLevel;
+
+		// The rune slots (RuneGridInfo, in order): opened or not, their level and the rune set in each.
+		public readonly System.Collections.Generic.List<Proto.RuneCell> RuneCells = new System.Collections.Generic.List<Proto.RuneCell>();
+
 		// The experience the role holds at its level.
 		public long Exp;
 

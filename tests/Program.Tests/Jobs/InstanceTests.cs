@@ -103,7 +103,7 @@ namespace Program.Tests
 			const string Kept = Panels + "UICompensation/TeamPopup/UI_PopupBG/Grid/Grid/MiracleCompensationItem(Clone)/";
 			// Without its invitation the Devil Square is not entered: the tip, the invitation's details, and nothing sent.
 			int from = this.game.Server.Output.Length;
-			this.FromDailyHub(6);
+			this.FromDailyHub(34);
 			this.game.Screen("gmtipslabel(Clone) \"You need a Devil's Invitation.");
 			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Devil's Invitation\"");
 			Assert.DoesNotContain("<- 2302", this.game.Server.Output.Substring(from));
@@ -111,7 +111,7 @@ namespace Program.Tests
 			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
 
 			Gm(this.game, "additem 3001 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
-			this.FromDailyHub(6);
+			this.FromDailyHub(34);
 			this.game.Server.WaitFor(o => o.IndexOf("-> 2303 CmdActivityInstanceEnterRes {activity={insInfoId=501", from, StringComparison.Ordinal) >= 0
 				&& o.IndexOf("-> 1021 CmdInstanceStartNtf", from, StringComparison.Ordinal) >= 0);
 			string screen = this.game.Screen(Targets + "\"0/20\"");
@@ -160,6 +160,62 @@ namespace Program.Tests
 			this.FromDailyHub(40);
 			this.game.Screen(Tower + "InterFace_Right/UI_Title/Label_MyLevel/Label \"Floor 1-2\"");
 			this.game.Do("click " + Tower + "MainBG/BtnClosed");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+		}
+
+		[Fact]
+		public void EndlessTrialIsEnteredAtItsFirstLayerAndItsWavesRewardedOnceADay()
+		{
+			const string Trial = Hud + "uiendlesstrialinstance(Clone)/Account/";
+			this.FromDailyHub(33);
+			this.game.Screen(Panels + "UIEndlessTrial/LevelGo/Btn_Level1/Label \"Start at layer 1\"");
+			this.game.Do("click " + Panels + "UIEndlessTrial/LevelGo/Btn_Level1");
+			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Enter the endless trial at layer 1?\"");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Panels + "UIPromptBox/UI_Btn_OK");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 2303 CmdActivityInstanceEnterRes {activity={insInfoId=50", from, StringComparison.Ordinal) >= 0
+				&& o.IndexOf("-> 1021 CmdInstanceStartNtf", from, StringComparison.Ordinal) >= 0);
+			this.game.Screen(MapName + "\"Endless Trial\"");
+
+			this.game.Server.Send("clear Tester");
+			string screen = this.game.Screen(Trial + "Label_Count \"Waves held: 10\"");
+			Assert.Contains(Trial + "RewardList/Grid/1001/Label \"1\"", screen);
+			this.game.Do("click " + Trial + "UI_Btn_Get");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit");
+			this.game.Screen(Panels + "UIDefaultTips/Grid/Lab_Tips1 \"Leave the instance?\"");
+			this.ClickAndWaitServer(Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			this.game.Screen(MapName + "\"Meadow Town\"");
+
+			// The day's count used: the hub's entry offers no way in.
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			screen = this.game.Screen(Daily + "33/Label_Time \"1/1\"");
+			Assert.DoesNotContain(Daily + "33/Btn_Go", screen);
+			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+		}
+
+		[Fact]
+		public void AncientBattlefieldIsFoughtUntilTheDaysTimeIsUsed()
+		{
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			this.game.Screen(Daily + "13/Label_Time \"00:30:00\"");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Daily + "13/Btn_Go");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 5702 CmdBattleInstanceEnterRes {infoId=1, insLeftTime=1800, roleLeftTime=1800}", from, StringComparison.Ordinal) >= 0);
+			this.game.Screen(Hud + "uiancientbattlefieldinfo(Clone)/left/Num \"00:29:");
+			this.game.Screen(MapName + "\"Ancient Battlefield\"");
+
+			// The day's time used ends it: back on the map it came from, and the hub's entry offers no way in.
+			this.game.Server.Send("clear Tester");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 601 CmdMapRoleEnterNtf {mapId=101", from, StringComparison.Ordinal) >= 0);
+			this.game.Screen(MapName + "\"Meadow Town\"");
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			string screen = this.game.Screen(Daily + "13/Label_Time \"00:00:00\"");
+			Assert.DoesNotContain(Daily + "13/Btn_Go", screen);
+			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
 		}
 
