@@ -54,6 +54,7 @@ public class MiracleUIMessageActItem1 : MonoBehaviour
 
     public void SetData(EventStartInfo info, MiracleUIMessageAct act)
     {
+        this.InitCompont();
         MsgPanel = act;
         this.infoid = info.id;
 

@@ -712,6 +712,16 @@ namespace GameServer
 			this.Send((ushort)Net.ProtoDef.Vip_BuyGiftRes, res);
 		}
 	
+		/// <summary>
+		/// The recharge that the program sends off a phone as the GM command chongzhi (the month and lifetime cards, the
+		/// growth fund): refused like every recharge here, nothing is paid.
+		/// </summary>
+		[Gm("chongzhi")]
+		private void GmRecharge(string param)
+		{
+			this.RefuseCharge();
+		}
+
 		/// <summary>The welfare's online gifts: the gifts taken today and the seconds online before this login, at world entry.</summary>
 		[AtWorldEntry]
 		private void SendOnlineGifts()

@@ -66,6 +66,11 @@ namespace Program.Tests
 			this.game.Do("click " + boxes + "2001_1");
 			this.ClickAndWaitServer(boxes + "1001_0", "<- 2803 CmdActiveTakeAwardReq {index=0}", "-> 2804 CmdActiveTakeAwardRes {takeData=1}");
 			Assert.DoesNotContain("index=1", this.game.Server.Output.Substring(from));
+			// The calendar: the hub's entries by the time of the day.
+			this.game.Do("click " + Panels + "UIDailyActivityReward/Event/BtnCalendar");
+			screen = this.game.Screen(Panels + "UIDailyActivityReward/UICalendar/Event/List/Grid/0/Time \"12:00\"");
+			Assert.Contains(Panels + "UIDailyActivityReward/UICalendar/Event/List/Grid/1/18 [button] \"Story Instances\"", screen);
+			this.game.Do("click " + Panels + "UIDailyActivityReward/UICalendar/Backgroud/BtnClose");
 			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
 			this.game.Screen(Hud + "TopRight2Table/BtnReward");
 		}
@@ -121,6 +126,9 @@ namespace Program.Tests
 			string screen = this.game.Screen("gmtipslabel(Clone) \"The payment service is not available. Nothing was charged.");
 			Assert.DoesNotContain("-> 2102", server);
 			Assert.Contains(Panels + "UIPreference/UISupreme/LabelTips \"Not active\"", screen);
+			// The growth fund is bought, off a phone, through the GM command chongzhi: refused the same way.
+			server = this.ClickAndWaitServer(Panels + "UIPreference/UIGrowthFund/Texture_Title/Btn_Buy", "<- 201 CmdGmReq {cmd=\"chongzhi\", param=\"20\"}", "-> 11 ErrorMsg {err=2111}");
+			Assert.DoesNotContain("-> 2102", server);
 			this.game.Do("click " + Panels + "UIPreference/UIWelfare_MainBG/BtnClose");
 			this.game.Screen(Hud + "UIFunctionBtn/grid2/Btn6Preference");
 		}
