@@ -134,6 +134,8 @@ public class MiracleLevelGiftMain : MonoBehaviour
         foreach (var item in gifts)
         {
             GameObject go = NGUITools.AddChild(grid.gameObject, m_item);
+            // The template is hidden (Awake), so each copy is shown.
+            go.SetActive(true);
             if (go.collider != null)
             {
                 UnityEngine.Object.Destroy(go.collider);

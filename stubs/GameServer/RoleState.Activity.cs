@@ -54,5 +54,8 @@ namespace GameServer
 
 		/// <summary>The next-day reward taken.</summary>
 		public bool NextDayTaken;
+
+		/// <summary>The level gifts taken, by level.</summary>
+		public readonly List<int> LevelGifts = new List<int>();
 	}
 }

@@ -722,6 +722,32 @@ namespace GameServer
 			this.RefuseCharge();
 		}
 
+		/// <summary>The welfare's level gifts the role took (by level), at world entry.</summary>
+		[AtWorldEntry]
+		private void SendLevelGifts()
+		{
+			CmdLevelGiftDataNtf ntf = new CmdLevelGiftDataNtf();
+			ntf.receivedGift.AddRange(this.State.LevelGifts);
+			this.Send((ushort)CmdLevelGift.CmdLevelGift_DataNtf, ntf);
+		}
+
+		/// <summary>A level gift (LevelGiftInfo, by level) taken once the role has its level: its items into the bag. Else refused.</summary>
+		[Answers((int)CmdLevelGift.CmdLevelGift_GetReq)]
+		private void TakeLevelGift(CmdLevelGiftGetReq req)
+		{
+			LevelGiftInfo info;
+			if (!this.world.Table<LevelGiftInfo>().TryGetValue(req.infoId, out info) || this.Role.level < info.level || this.State.LevelGifts.Contains(info.level))
+			{
+				this.Refuse((int)CmdLevelGift.CmdLevelGift_GetReq);
+				return;
+			}
+			this.State.LevelGifts.Add(info.level);
+			this.GiveItems(info.reward);
+			CmdLevelGiftGetRes res = new CmdLevelGiftGetRes();
+			res.receivedGift.AddRange(this.State.LevelGifts);
+			this.Send((ushort)CmdLevelGift.CmdLevelGift_GetRes, res);
+		}
+
 		/// <summary>The welfare's online gifts: the gifts taken today and the seconds online before this login, at world entry.</summary>
 		[AtWorldEntry]
 		private void SendOnlineGifts()

@@ -286,6 +286,25 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void LevelGiftsAreTakenInTheirOrder()
+		{
+			const string Grid = Panels + "UIWelfare/UILevelGift/Panel/Grid/";
+			this.ClickHud("UIFunctionBtn/grid1/Btn1Welfare");
+			this.game.Do("click " + Panels + "UIWelfare/PagingBtn/Table/BtnNum04_Dark");
+			string screen = this.game.Screen(Grid + "LevelGiftList10/Rewards/Item0/Label_value \"5\"");
+			Assert.Contains(Grid + "LevelGiftList1/Label_Level \"1\"", screen);
+			// The level 10 gift comes after the level 1 one: its button sends nothing yet.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Grid + "LevelGiftList10/Btn_Get");
+			this.ClickAndWaitServer(Grid + "LevelGiftList1/Btn_Get", "<- 4302 CmdLevelGiftGetReq {infoId=1}", "-> 4303 CmdLevelGiftGetRes {receivedGift=[1]}");
+			Assert.DoesNotContain("CmdLevelGiftGetReq {infoId=10}", this.game.Server.Output.Substring(from));
+			screen = this.game.Screen(Grid + "LevelGiftList10/Btn_Get");
+			Assert.DoesNotContain(Grid + "LevelGiftList1/Btn_Get", screen);
+			this.game.Do("click " + Panels + "UIWelfare/UIWelfare_MainBG/BtnClose");
+			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn1Welfare");
+		}
+
+		[Fact]
 		public void MainTaskLeadsToItsNpcAndIsHandedInThere()
 		{
 			const string Dialogue = Panels + "UINPCDialogue/";
