@@ -99,7 +99,7 @@ public class MiracleUIAllenceRedPacketControl : MonoBehaviour {
             // exist.
             if (null == m_ItemPrefab) {
                 //创建列表物体
-                MiracleResourceManager.Instance.LoadUIAssetBundle("UIAllianceRedPacketDetial", MiracleEnumType.TargetType.CELL, typeof(GameObject), (UnityEngine.Object asset) => {
+                MiracleResourceManager.Instance.LoadUIAssetBundle("UIAllianceRedPacketDetial", MiracleEnumType.TargetType.UI_TALENT, typeof(GameObject), (UnityEngine.Object asset) => {
                     m_ItemPrefab = asset as GameObject;
                     SubInitRedPacketItemList();
                 });

@@ -12,7 +12,8 @@ namespace MiracleEnumType
 	/// prefab. UILabMsg is CELL: the label prefab UILabMsg is loaded as a CELL elsewhere (MiracleUIGameUI, MiracleUIManager), and
 	/// MiracleInstanceTarget's load of it under UILabMsg named no prefab. Character is NPC: MiracleSpawnerNpc loads the NPCs'
 	/// models with it, and they lie under the NPC case's path (Model/Npc/). UITexture too is UI: the lotto warehouse's cells
-	/// (packitem, UI_StoreItem) are UI prefabs.
+	/// (packitem, UI_StoreItem) are UI prefabs. UI_TALENT is CELL: the red packet's taker rows (UIAllianceRedPacketDetial) are
+	/// cells, as the packet list's rows beside them.
 	/// </summary>
 	public enum TargetType
 	{
@@ -98,7 +99,7 @@ namespace MiracleEnumType
 		// UI_AllenceInstanceItem, the monster invasion's row, a UI prefab.
 		INSTANCE_PIC = UI,
 		DUNGEON_ICON = 77,
-		UI_TALENT = 78,
+		UI_TALENT = CELL,
 		// UI_AllianceDonateItem, UI_AllianceDonateRewardItem and UINumKeyBoard, UI prefabs.
 		NGUI = UI,
 		MODEL = 80,
