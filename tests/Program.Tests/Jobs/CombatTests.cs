@@ -37,6 +37,11 @@ namespace Program.Tests
 			this.game.Screen(Monsters + "2/Grid/NAME \"[ff5050]Forest Wolf[-]\"");
 			string npc = NpcOn(this.game.Screen("/Grid/NAME \"Old Ranger\""), "Old Ranger");
 			string herb = NpcOn(this.game.Screen("/Grid/NAME \"Herb Patch\""), "Herb Patch");
+			// The next-day reward window that opens at the role's first entry covers the joystick while it is up.
+			if (this.game.Screen("GameUI/").Contains("UINextDayReward/CloseSprite"))
+			{
+				this.game.Do("click UIRoot/PanelRoot/UINextDayReward/CloseSprite");
+			}
 			int from = this.game.Server.Output.Length, shown = this.game.Player.Output.Length;
 			// A finger on the joystick's corner of the screen, dragged up, held, lifted.
 			this.game.Do("press 200 200");
