@@ -868,9 +868,21 @@ namespace GameServer
 			this.Send((ushort)Net.ProtoDef.Activity7Days_GetRes, res);
 		}
 
-		/// <summary>The next-day reward: the role's first day (its creation) and whether it took the reward, after each map load (the
-		/// HUD's button shows it).</summary>
+		// Whether this login sent the next-day reward's state yet.
+		private bool nextDaySent;
+
+		/// <summary>The next-day reward: the role's first day (its creation) and whether it took the reward, after the first map load
+		/// of the login (the HUD's button shows it) and when it is taken.</summary>
 		[AfterMapLoad]
+		private void SendNextDayRewardOnce()
+		{
+			if (!this.nextDaySent)
+			{
+				this.nextDaySent = true;
+				this.SendNextDayReward();
+			}
+		}
+
 		private void SendNextDayReward()
 		{
 			CmdNextDayRewardDataNtf ntf = new CmdNextDayRewardDataNtf();
