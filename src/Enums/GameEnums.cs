@@ -1306,9 +1306,12 @@ public enum TextForMatType
 	TextType_WanKuaiBi = 0
 }
 
+/// <summary>
+/// Numbers: compared with ItemInfo.type, where equipment is 1 (MiracleUITurntableBackPack).
+/// </summary>
 public enum UITargetType
 {
-	UIEquip = 0
+	UIEquip = 1
 }
 
 /// <summary>

@@ -680,11 +680,15 @@ namespace MiracleEnumType
 		public const int EquipAdvance = 0;
 	}
 
+	/// <summary>
+	/// Numbers: the bag tab's index and the kind it shows (MiracleUITurntableBackPack: 0 all, 1 equipment, 2 material);
+	/// equipment is ItemInfo.type 1 (MiracleUIEquipStreAdvance compares the type with Equip).
+	/// </summary>
 	public enum PackType
 	{
-		Equip = 0,
-		Item = 1,
-		All = 2
+		All = 0,
+		Equip = 1,
+		Item = 2
 	}
 
 	/// <summary>

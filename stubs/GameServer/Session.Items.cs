@@ -1153,5 +1153,42 @@ namespace GameServer
 			}
 			this.Send((ushort)CmdEnhance.CmdEnhance_PowerOnRes, res);
 		}
+
+		/// <summary>
+		/// A bag equipment stepped up (EquipBaseInfo.stepUpId) for the two bag pieces the request names and the coin of its level
+		/// (EquipRefineInfo.stepUpCostCoin): the pieces taken and the stepped-up equipment put in its cell; nothing changes when
+		/// a piece is missing or the coin is too little.
+		/// </summary>
+		[Answers((int)CmdEnhance.CmdEnhance_StepUpReq)]
+		private void StepUp(CmdEnhanceStepUpReq req)
+		{
+			List<Item> changed = new List<Item>();
+			CmdEnhanceStepUpRes res = new CmdEnhanceStepUpRes();
+			lock (this.State)
+			{
+				Item item = this.BagItem(req.pos, req.itemId);
+				Item cost1 = this.BagItem(req.costPos1, req.costItemId1);
+				Item cost2 = this.BagItem(req.costPos2, req.costItemId2);
+				EquipBaseInfo equip;
+				EquipRefineInfo refine;
+				if (item == null || cost1 == null || cost2 == null || cost1 == cost2 || cost1 == item || cost2 == item
+					|| !this.world.Table<EquipBaseInfo>().TryGetValue(item.infoId, out equip) || equip.stepUpId == 0
+					|| !this.world.Table<EquipRefineInfo>().TryGetValue(equip.equplev, out refine) || !this.ChangeMoney(3, -refine.stepUpCostCoin))
+				{
+					Console.WriteLine(this.tag + "    (item " + req.itemId + " cannot be stepped up)");
+					return;
+				}
+				changed.Add(TakeFrom(this.State.Bag, cost1, 1));
+				changed.Add(TakeFrom(this.State.Bag, cost2, 1));
+				ItemInfo info;
+				item.infoId = equip.stepUpId;
+				item.price = this.world.Table<ItemInfo>().TryGetValue(equip.stepUpId, out info) ? (uint)info.sellprice : 0;
+				changed.Add(item);
+				res.pos = item.pos;
+				res.itemId = item.itemId;
+			}
+			this.SendItems(changed, false);
+			this.Send((ushort)CmdEnhance.CmdEnhance_StepUpRes, res);
+		}
 	}
 }

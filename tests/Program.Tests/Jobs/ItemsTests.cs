@@ -151,7 +151,7 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void EnhancingAndAppendingTheWornBootsTakeStonesAndRaiseTheirHealth()
+		public void EnhancingAndAppendingTheWornBootsAndSteppingUpARing()
 		{
 			const string Enhance = "UIRoot/PanelRoot/UIPlayerInfo/EquipEnhance/";
 			this.Gm("level 30", "-> 507 CmdAttrRoleLevelNtf");
@@ -184,6 +184,36 @@ namespace Program.Tests
 			Assert.Contains(Enhance + "UIAppend/PlaceInfoFrame/BasicProperty_BG/AppendAttr/val1 \"20\"", screen);
 			Assert.Contains(Enhance + "UIAppend/UI_StrenghBG/UI_Profress/Label \"1/10\"", screen);
 			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/MainBG/BtnClose");
+
+			// The step-up page: a bronze ring chosen takes the two others with it and becomes a silver one for ten coins.
+			const string StepUp = "UIRoot/PanelRoot/UISynthesis/JinJie/JinJie/";
+			this.Gm("money coin 10", "-> 516 CmdAttrCoinNtf {coin=");
+			for (int i = 0; i < 3; i++)
+			{
+				this.Gm("additem 100701 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			}
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_3_Compound");
+			this.game.Do("click UIRoot/PanelRoot/UISynthesis/PagingBtn/2");
+			this.game.Screen(StepUp + "ItemList/Grid/2/Label_Tips \"Can step up\"");
+			this.game.Do("click " + StepUp + "ItemList/Grid/0");
+			this.game.Screen(Tips + "Equipment/Lab/Lab_Name \"Bronze Ring\"");
+			this.game.Do("click " + Tips + "Equipment/Btn/UI_Depsit_Btn");
+			screen = this.game.Screen(StepUp + "UI_CoinFrame/Lab_Value \"10\"");
+			Assert.Contains(StepUp + "MaterialFrame03/UI_DeleteBtn", screen);
+			this.game.Do("click " + StepUp + "NewEquipFrame/EquiplIcon");
+			this.game.Screen(Tips + "Equipment/Lab/Lab_Name \"Silver Ring\"");
+			this.game.Do("click " + Tips + "Sprite");
+			string sent = this.Click(StepUp + "UI_Btn01", null, "<- 1713 CmdEnhanceStepUpReq", "-> 303 CmdItemUpdateNtf {item=[3]", "-> 1714 CmdEnhanceStepUpRes");
+			Assert.DoesNotContain(StepUp + "ItemList/Grid/0", this.game.Screen(StepUp + "UI_Btn01"));
+			this.game.Do("click UIRoot/PanelRoot/UISynthesis/UISynthesisBG/BtnClose");
+
+			// The ring's bag cell now holds the silver ring.
+			int cell = int.Parse(System.Text.RegularExpressions.Regex.Match(sent, "<- 1713 CmdEnhanceStepUpReq [{]pos=([0-9]+)").Groups[1].Value);
+			this.game.Do("click " + Hud + "rbottom/UI_BottomWindow/Btn_Bag");
+			this.game.Screen(Cells + "0/1/Num_Quantity");
+			this.game.Do("click " + Cells + (cell / 5) + "/" + (cell % 5));
+			this.game.Screen(Tips + "Equipment/Lab/Lab_Name \"Silver Ring\"");
+			this.game.Do("click " + Bag + "bg/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
 		}
 
