@@ -50,7 +50,8 @@ namespace MiracleEnumType
 		config = 32,
 		// UIAllienceMonsterInvInstance and UILolandCityInstance, UI prefabs loaded onto the HUD.
 		UIALLIENCE = UI,
-		Panel = 34,
+		// UIAnabasis, a UI prefab loaded onto the HUD.
+		Panel = UI,
 		UILolandCityInstance = UI,
 		NONE = 36,
 		uEffect = 37,

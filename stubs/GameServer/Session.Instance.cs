@@ -990,7 +990,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The team instance's fight won: its coin and experience, its fixed reward (the item rewardId) given, and the
+		/// The team instance's fight won: each target (type#text#count) reached, its coin and experience, its fixed reward (the item rewardId) given, and the
 		/// cards to draw from (clientReward: item ids, '#').
 		/// </summary>
 		private void EndTeamInstance()
@@ -1001,6 +1001,19 @@ namespace GameServer
 				return;
 			}
 			this.State.InstanceEnded = true;
+			foreach (string part in (info.target ?? "").Split('|'))
+			{
+				string[] target = part.Split('#');
+				int type, goal;
+				if (target.Length == 3 && int.TryParse(target[0], out type) && int.TryParse(target[2], out goal))
+				{
+					CmdInstanceTargetNtf reached = new CmdInstanceTargetNtf();
+					reached.insInfoId = info.id;
+					reached.target = type;
+					reached.process = goal;
+					this.Send((ushort)CmdInstance.CmdInstance_TargetNtf, reached);
+				}
+			}
 			CmdTeamInstanceEndNtf end = new CmdTeamInstanceEndNtf();
 			end.insInfoId = info.id;
 			end.pass = true;

@@ -283,33 +283,38 @@ namespace Program.Tests
 			}
 		}
 
+		// The team entry of the daily hub: without a team it opens the team panel (nothing of the instance sent), where the
+		// leader makes a team and invites the near player, whose program accepts.
+		static void TeamOfTwo(Game leader, int activity)
+		{
+			const string Team = Panels + "UITeam02/";
+			int from = leader.Server.Output.Length;
+			leader.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			leader.Screen(Daily + activity + "/Btn_Go");
+			leader.Do("click " + Daily + activity + "/Btn_Go");
+			leader.Screen(Team + "Team_List/Btn_Create");
+			Assert.DoesNotContain("<- 3402", leader.Server.Output.Substring(from));
+			leader.ClickAndWaitServer(Team + "Team_List/Btn_Create", "-> 1410 CmdTeamCreateTeamSucRes");
+			leader.Do("click " + Team + "PagingBtnRight/2");
+			leader.ClickAndWaitServer(Team + "Team_List/NearbyTeam/PagingBtn_NearbyTeam/2", "-> 1425 CmdTeamRefreshNearPlayersRes");
+			leader.ClickAndWaitServer(Team + "Team_List/List/Panel/Grid_Player/Row01/PlayerLeftItem/UIPlayerList/Btn_Apply", "-> 1405 CmdTeamSomebodyJoinTeamNtf");
+			leader.Do("click " + Team + "Team_MainBG/BtnClose");
+			leader.Do("wait 0.6");
+			leader.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			leader.Screen(Daily + activity + "/Btn_Go");
+		}
+
 		[Fact]
 		public void BloodCastleIsEnteredByATeamAndItsCardDrawn()
 		{
-			const string Team = Panels + "UITeam02/";
 			// Two other players' roles: the team's leader and the one it invites.
 			using (Game leader = new Game(this.game))
 			using (Game mate = new Game(this.game))
 			{
 				leader.InWorld("blood1", "Leader");
 				mate.InWorld("blood2", "Comrade");
-				// Without a team the hub's entry opens the team panel, and nothing of the instance is sent.
+				TeamOfTwo(leader, 41);
 				int from = leader.Server.Output.Length;
-				leader.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
-				leader.Screen(Daily + "41/Btn_Go");
-				leader.Do("click " + Daily + "41/Btn_Go");
-				leader.Screen(Team + "Team_List/Btn_Create");
-				Assert.DoesNotContain("<- 3402", leader.Server.Output.Substring(from));
-				leader.ClickAndWaitServer(Team + "Team_List/Btn_Create", "-> 1410 CmdTeamCreateTeamSucRes");
-				leader.Do("click " + Team + "PagingBtnRight/2");
-				leader.ClickAndWaitServer(Team + "Team_List/NearbyTeam/PagingBtn_NearbyTeam/2", "-> 1425 CmdTeamRefreshNearPlayersRes");
-				leader.ClickAndWaitServer(Team + "Team_List/List/Panel/Grid_Player/Row01/PlayerLeftItem/UIPlayerList/Btn_Apply", "-> 1405 CmdTeamSomebodyJoinTeamNtf");
-				leader.Do("click " + Team + "Team_MainBG/BtnClose");
-
-				leader.Do("wait 0.6");
-				leader.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
-				leader.Screen(Daily + "41/Btn_Go");
-				from = leader.Server.Output.Length;
 				leader.Do("click " + Daily + "41/Btn_Go");
 				// Both members enter.
 				leader.Server.WaitFor(o => o.IndexOf("-> 3406 CmdTeamInstanceEnterNtf {insInfoId=801", o.IndexOf("-> 3406 CmdTeamInstanceEnterNtf {insInfoId=801", from, StringComparison.Ordinal) + 1, StringComparison.Ordinal) > from);
@@ -321,6 +326,26 @@ namespace Program.Tests
 				leader.Do("click " + Panels + "UITeamResult/Label_Click/Sprite");
 				leader.Screen(Panels + "UIDrawCard/Card/UI_CardRear_01");
 				leader.ClickAndWaitServer(Panels + "UIDrawCard/Card/UI_CardRear_01", "<- 3408 CmdTeamInstanceRandRewardReq", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			}
+		}
+
+		[Fact]
+		public void AnabasisIsEnteredByATeamWithItsOwnHud()
+		{
+			using (Game leader = new Game(this.game))
+			using (Game mate = new Game(this.game))
+			{
+				leader.InWorld("anabasis1", "Vanguard");
+				mate.InWorld("anabasis2", "Rearguard");
+				TeamOfTwo(leader, 42);
+				int from = leader.Server.Output.Length;
+				leader.Do("click " + Daily + "42/Btn_Go");
+				leader.Server.WaitFor(o => o.IndexOf("-> 3406 CmdTeamInstanceEnterNtf {insInfoId=802", from, StringComparison.Ordinal) >= 0);
+				leader.Screen(MapName + "\"Anabasis\"");
+				leader.Server.Send("clear Vanguard");
+				leader.Server.WaitFor(o => o.IndexOf("-> 3407 CmdTeamInstanceEndNtf {insInfoId=802", from, StringComparison.Ordinal) >= 0);
+				string screen = leader.Screen(Hud + "uianabasis(Clone)/AnabasisData/Label_EventName \"Anabasis\"");
+				Assert.Contains(Hud + "uianabasis(Clone)/AnabasisData/Label_Schedule/Label_ScheduleNum \"10/10\"", screen);
 			}
 		}
 
