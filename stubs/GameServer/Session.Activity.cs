@@ -868,9 +868,9 @@ namespace GameServer
 			this.Send((ushort)Net.ProtoDef.Activity7Days_GetRes, res);
 		}
 
-		/// <summary>The next-day reward: the role's first day (its creation) and whether it took the reward, after each map load (the
-		/// HUD's button shows it).</summary>
-		[AfterMapLoad]
+		/// <summary>The next-day reward: the role's first day (its creation) and whether it took the reward, at world entry (the HUD's
+		/// button shows it once the role is back on a town's map).</summary>
+		[AtWorldEntry]
 		private void SendNextDayReward()
 		{
 			CmdNextDayRewardDataNtf ntf = new CmdNextDayRewardDataNtf();

@@ -269,20 +269,14 @@ namespace Program.Tests
 			this.ClickAndWaitServer(Goal + "19/Btn", "<- 6302 CmdSevenAchieveGetReq {day=0, type=10}", "-> 6303 CmdSevenAchieveGetRes {day=0, type=10}");
 			this.game.Screen(Goal + "39/Label_Ach \"1/1\"");
 			this.game.Do("click " + Panels + "UIWelfare/UIWelfare_MainBG/BtnClose");
-			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn1Welfare");
-		}
 
-		[Fact]
-		public void NextDayRewardWaitsForTheRolesSecondDay()
-		{
-			const string Panel = Panels + "UINextDayReward/";
+			// Back in town the next-day reward shows on the HUD; on the role's first day its button is hidden.
 			this.ClickHud("UIFunctionBtn/grid3/NextDayReward");
-			// On the role's first day its button is hidden: nothing can be taken yet.
-			string screen = this.game.Screen(Panel + "Label \"Come back tomorrow to take this reward.\"");
-			Assert.DoesNotContain(Panel + "Btn_Get", screen);
-			this.game.Do("click " + Panel + "CloseSprite");
+			screen = this.game.Screen(Panels + "UINextDayReward/Label \"Come back tomorrow to take this reward.\"");
+			Assert.DoesNotContain(Panels + "UINextDayReward/Btn_Get", screen);
+			this.game.Do("click " + Panels + "UINextDayReward/CloseSprite");
 			screen = this.game.Screen(Hud + "UIFunctionBtn/grid3/NextDayReward");
-			Assert.DoesNotContain(Panel, screen);
+			Assert.DoesNotContain(Panels + "UINextDayReward/", screen);
 		}
 
 		[Fact]
