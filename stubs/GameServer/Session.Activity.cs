@@ -827,12 +827,22 @@ namespace GameServer
 			ntf.openTime = this.Role.roleCreateTime;
 			ntf.sevenAchieve.AddRange(this.SevenDayGoals());
 			this.Send((ushort)Net.ProtoDef.Activity7Days_DataNtf, ntf);
+			this.sevenGoalsFloor = this.State.TowerBestMode * 1000 + this.State.TowerBestGate;
 		}
 
-		/// <summary>The 7-day goals' progress after each map load (a floor climbed shows once the role is back).</summary>
+		/// <summary>The role's best tower floor when the 7-day goals were last sent.</summary>
+		private uint sevenGoalsFloor;
+
+		/// <summary>The 7-day goals' progress after a map load, when the role climbed a floor since they were last sent.</summary>
 		[AfterMapLoad]
 		private void UpdateSevenDayGoals()
 		{
+			uint floor = this.State.TowerBestMode * 1000 + this.State.TowerBestGate;
+			if (floor == this.sevenGoalsFloor)
+			{
+				return;
+			}
+			this.sevenGoalsFloor = floor;
 			CmdSevenAchieveUpdateNtf ntf = new CmdSevenAchieveUpdateNtf();
 			List<SevenDayAchieve> days = this.SevenDayGoals();
 			for (int day = 0; day < days.Count; day++)
