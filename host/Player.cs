@@ -232,13 +232,41 @@ namespace Host
 		/// </summary>
 		public bool Click(string path)
 		{
-			GameObject go = GameObject.Find("/" + path);
+			GameObject go = Find(path);
 			if (go == null)
 			{
 				return false;
 			}
 			UICamera.Notify(go, "OnClick", null);
 			return true;
+		}
+
+		/// <summary>
+		/// The active object at the path; a name written "name[text]" is the active child of that name that shows the text (in a
+		/// label of its own or inside it), as the rows of a list may share one name.
+		/// </summary>
+		private static GameObject Find(string path)
+		{
+			int open = path.IndexOf('[');
+			int close = open < 0 ? -1 : path.IndexOf(']', open);
+			if (close < 0)
+			{
+				return GameObject.Find("/" + path);
+			}
+			int cut = path.LastIndexOf('/', open);
+			GameObject parent = GameObject.Find("/" + path.Substring(0, cut));
+			string name = path.Substring(cut + 1, open - cut - 1);
+			string text = path.Substring(open + 1, close - open - 1);
+			for (int i = 0; parent != null && i < parent.transform.childCount; i++)
+			{
+				Transform row = parent.transform.GetChild(i);
+				if (row.name == name && row.gameObject.activeInHierarchy && Array.Exists(row.GetComponentsInChildren<UILabel>(), (l) => l.text == text))
+				{
+					Transform found = close + 1 < path.Length ? row.Find(path.Substring(close + 2)) : row;
+					return found != null && found.gameObject.activeInHierarchy ? found.gameObject : null;
+				}
+			}
+			return null;
 		}
 
 		/// <summary>

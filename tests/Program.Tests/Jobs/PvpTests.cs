@@ -108,4 +108,49 @@ namespace Program.Tests
 			Assert.Contains(Arena2v2 + "Account/Score/Label_Value \"1020\"", screen);
 		}
 	}
+
+	[CollectionDefinition("PvpTemple")]
+	public class PvpTempleCollection : ICollectionFixture<WorldFixture>
+	{
+	}
+
+	// The phantom temple, in a world of its own: the fight leaves the role there.
+	[Collection("PvpTemple")]
+	public class PvpTempleTests
+	{
+		const string Hud = "UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/";
+		const string Panels = "UIRoot/PanelRoot/";
+
+		readonly Game game;
+
+		public PvpTempleTests(WorldFixture world)
+		{
+			this.game = world.Game;
+		}
+
+		[Fact]
+		public void PhantomTempleIsMatchedFromTheHubAndEnds()
+		{
+			const string Row = Panels + "UIDailyActivityReward/Event/EventList2/Grid/uidailyrewarditem2(Clone)[Phantom Temple]/";
+			const string Temple = Panels + "GameUI/uiphantomtample(Clone)/";
+			this.game.Server.Send("role Foe");
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
+			this.game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
+			this.game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
+			this.game.Screen(Panels + "UIDailyActivityReward/Event/EventList2/Grid/uidailyrewarditem2(Clone)/Label_Name \"Phantom Temple\"");
+			PvpTests.ClickAndWaitServer(this.game, Row + "Btn_Go", "<- 4406 CmdMatchInstanceMatchInfoReq {insType=3, insInfoId=2}",
+				"-> 4402 CmdMatchInstanceJoinMatchRes {insType=3, insInfoId=2");
+			this.game.Screen(Panels + "GameUI/ui_match(Clone)/center/Label_PlayerNumber \"Players waiting: 1\"");
+
+			// Matched: the role enters the temple, whose HUD follows the kills, then its end.
+			int from = this.game.Server.Output.Length;
+			this.game.Server.Send("match");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 601 CmdMapRoleEnterNtf {mapId=326", from, StringComparison.Ordinal) >= 0);
+			this.game.Server.Send("pvpkill Tester Foe");
+			this.game.Screen(Temple + "PereonalInformation/Label_Killpoint/Label_KillpointNum \"1\"");
+			this.game.Server.Send("pvpend 1");
+			this.game.Screen(Temple + "Account/Label_Title \"Victory\"");
+		}
+	}
 }
