@@ -49,5 +49,8 @@ namespace GameServer
 		public int PvpCamp;
 		public int PvpKills;
 		public int PvpStreak;
+
+		/// <summary>The melee the role is in (MeleeInstanceInfo id; 0 for none).</summary>
+		public int MeleeInstance;
 	}
 }

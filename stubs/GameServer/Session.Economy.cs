@@ -650,7 +650,24 @@ namespace GameServer
 			ntf.createTime = World.Now();
 			ntf.roleInfos.AddRange(roles);
 			this.Send((ushort)CmdPVPInstance.CmdPVPInstance_EnterNtf, ntf);
-			this.EnterMap((uint)info.mapId, 1, camp == 1 ? info.campAX : info.campBX, camp == 1 ? info.campARY : info.campBRY);
+			this.EnterMap((uint)info.mapId, 1, camp % 2 == 1 ? info.campAX : info.campBX, camp % 2 == 1 ? info.campARY : info.campBRY);
+		}
+
+		/// <summary>The role, matched, enters the melee (MeleeInstanceInfo id), then its map.</summary>
+		public void EnterMelee(int instance)
+		{
+			MeleeInstanceInfo info;
+			if (!this.world.Table<MeleeInstanceInfo>().TryGetValue(instance, out info))
+			{
+				return;
+			}
+			this.State.MatchType = 0;
+			this.State.MatchInstance = 0;
+			this.State.MeleeInstance = instance;
+			CmdMeleeInstanceEnterNtf ntf = new CmdMeleeInstanceEnterNtf();
+			ntf.infoId = instance;
+			this.Send((ushort)CmdMeleeInstance.CmdMeleeInstance_EnterNtf, ntf);
+			this.EnterMap((uint)info.mapId, 1, 10, 10);
 		}
 
 		/// <summary>

@@ -209,8 +209,9 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// "match": every match queue of a PvP instance is matched; its roles enter the instance, taking the two camps in
-		/// turn.
+		/// "match": every match queue of a PvP instance or a melee is matched; its roles enter the instance, taking the two camps in
+		/// turn (1 and 2; 5 and 6 on the imprisoned island, the instances off the temple's and the 2v2 arena's maps, as the
+		/// client's HUD reads them).
 		/// </summary>
 		[Typed("match")]
 		private void Match(string rest)
@@ -219,9 +220,11 @@ namespace GameServer
 			foreach (int instance in new HashSet<int>(queued.ConvertAll((s) => s.State.MatchInstance)))
 			{
 				List<Session> players = queued.FindAll((s) => s.State.MatchInstance == instance);
+				PVPInstanceInfo info;
+				int first = this.Table<PVPInstanceInfo>().TryGetValue(instance, out info) && info.mapId != 326 && info.mapId != 340 ? 5 : 1;
 				for (int i = 0; i < players.Count; i++)
 				{
-					players[i].State.PvpCamp = i % 2 + 1;
+					players[i].State.PvpCamp = i % 2 + first;
 				}
 				List<PVPRoleInfo> roles = players.ConvertAll((s) => this.PvpRole(s.Role));
 				foreach (Session player in players)
@@ -229,6 +232,11 @@ namespace GameServer
 					player.EnterPvp(instance, roles, player.State.PvpCamp);
 				}
 				Console.WriteLine("[console] match: " + players.Count + " in PvP instance " + instance);
+			}
+			foreach (Session player in this.InWorld().FindAll((s) => s.State.MatchType == (int)InstanceType.InstanceType_Melee && s.State.MatchInstance != 0))
+			{
+				player.EnterMelee(player.State.MatchInstance);
+				Console.WriteLine("[console] match: " + player.Role.roleId + " in melee " + player.State.MeleeInstance);
 			}
 		}
 
@@ -240,7 +248,8 @@ namespace GameServer
 
 		/// <summary>
 		/// "pvpkill KILLER VICTIM": in its PvP instance the first role kills the second (a role of the stand-in's, or one
-		/// there); both, with the killer's score and kills up, go to every role there (the instance's HUD).
+		/// there); both, with the killer's score and kills up, go to every role there (the instance's HUD); in a melee, the
+		/// killer's kills.
 		/// </summary>
 		[Typed("pvpkill")]
 		private void Kill(string names)
@@ -248,12 +257,23 @@ namespace GameServer
 			string[] parts = names.Split(' ');
 			RoleBase killer = this.RoleNamed(parts[0]);
 			RoleBase victim = parts.Length > 1 ? this.RoleNamed(parts[1]) : null;
-			if (killer == null || victim == null || this.StateOf(killer).PvpInstance == 0)
+			if (killer == null || victim == null || this.StateOf(killer).PvpInstance == 0 && this.StateOf(killer).MeleeInstance == 0)
 			{
-				Console.WriteLine("[console] pvpkill: a role in a PvP instance and another role are needed");
+				Console.WriteLine("[console] pvpkill: a role in a PvP instance or a melee and another role are needed");
 				return;
 			}
 			RoleState state = this.StateOf(killer);
+			if (state.MeleeInstance != 0)
+			{
+				state.PvpKills++;
+				CmdMeleeInstanceKillNtf kill = new CmdMeleeInstanceKillNtf();
+				kill.roleId = killer.roleId;
+				kill.num = state.PvpKills;
+				kill.occupation = (int)killer.occupation;
+				kill.roleName = killer.name;
+				this.InWorld().FindAll((s) => s.State.MeleeInstance == state.MeleeInstance).ForEach((s) => s.Send((ushort)CmdMeleeInstance.CmdMeleeInstance_KillNtf, kill));
+				return;
+			}
 			state.PvpKills++;
 			state.PvpStreak++;
 			this.StateOf(victim).PvpStreak = 0;
@@ -283,8 +303,9 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// "pvpend CAMP": every PvP instance ends, won by that camp (1 or 2); each role there gets its result and, in the
-		/// ELO-matched ones, its new high ladder score (20 up for a win, 10 down for a loss).
+		/// "pvpend CAMP": every PvP instance ends, won by that camp (1 or 2; 5 or 6 on the island); each role there gets the
+		/// winning camp and, in the ELO-matched ones, its new high ladder score (20 up for a win, 10 down for a loss); every
+		/// melee ends too, each role there with a reward (item 1001) a kill.
 		/// </summary>
 		[Typed("pvpend")]
 		private void PvpEnd(string camp)
@@ -294,15 +315,26 @@ namespace GameServer
 				RoleState state = session.State;
 				CmdPVPInstanceEndNtf ntf = new CmdPVPInstanceEndNtf();
 				ntf.insInfoId = state.PvpInstance;
-				ntf.result = camp == state.PvpCamp.ToString() ? 1 : 0;
+				int won;
+				ntf.result = int.TryParse(camp, out won) ? won : 0;
 				ntf.oldEloValue = (int)state.EloValue;
-				ntf.changeElo = ntf.result == 1 ? 20 : -10;
+				ntf.changeElo = ntf.result == state.PvpCamp ? 20 : -10;
 				state.EloValue = (uint)Math.Max(0, ntf.oldEloValue + ntf.changeElo);
 				state.EloJoinedToday++;
 				state.PvpInstance = 0;
 				state.PvpKills = 0;
 				state.PvpStreak = 0;
 				session.Send((ushort)CmdPVPInstance.CmdPVPInstance_EndNtf, ntf);
+			}
+			foreach (Session session in this.InWorld().FindAll((s) => s.State.MeleeInstance != 0))
+			{
+				CmdMeleeInstanceEndNtf ntf = new CmdMeleeInstanceEndNtf();
+				ntf.killReward = new MeleeRewardItem();
+				ntf.killReward.itemId = 1001;
+				ntf.killReward.num = session.State.PvpKills;
+				session.State.MeleeInstance = 0;
+				session.State.PvpKills = 0;
+				session.Send((ushort)CmdMeleeInstance.CmdMeleeInstance_EndNtf, ntf);
 			}
 		}
 	}

@@ -153,4 +153,49 @@ namespace Program.Tests
 			this.game.Screen(Temple + "Account/Label_Title \"Victory\"");
 		}
 	}
+
+	[CollectionDefinition("PvpIsland")]
+	public class PvpIslandCollection : ICollectionFixture<WorldFixture>
+	{
+	}
+
+	// The imprisoned island, in a world of its own: the fight leaves the role there.
+	[Collection("PvpIsland")]
+	public class PvpIslandTests
+	{
+		const string Hud = "UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/";
+		const string Panels = "UIRoot/PanelRoot/";
+
+		readonly Game game;
+
+		public PvpIslandTests(WorldFixture world)
+		{
+			this.game = world.Game;
+		}
+
+		[Fact]
+		public void ImprisonedIslandIsMatchedFromTheHubAndEnds()
+		{
+			const string Row = Panels + "UIDailyActivityReward/Event/EventList2/Grid/uidailyrewarditem2(Clone)[Imprisoned Island]/";
+			const string Island = Panels + "GameUI/imprisonedisland(Clone)/";
+			this.game.Server.Send("role Foe");
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
+			this.game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
+			this.game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
+			this.game.Screen(Panels + "UIDailyActivityReward/Event/EventList2/Grid/uidailyrewarditem2(Clone)/Label_Name \"Imprisoned Island\"");
+			PvpTests.ClickAndWaitServer(this.game, Row + "Btn_Go", "<- 4406 CmdMatchInstanceMatchInfoReq {insType=3, insInfoId=3}",
+				"-> 4402 CmdMatchInstanceJoinMatchRes {insType=3, insInfoId=3");
+
+			// Matched: the role enters the island, whose HUD counts its score, then its end with the role's kills and score.
+			int from = this.game.Server.Output.Length;
+			this.game.Server.Send("match");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 601 CmdMapRoleEnterNtf {mapId=350", from, StringComparison.Ordinal) >= 0);
+			this.game.Server.Send("pvpkill Tester Foe");
+			this.game.Screen(Island + "PereonalInformation/Label_Fraction/Label_FractionNum \"10\"");
+			this.game.Server.Send("pvpend 5");
+			string screen = this.game.Screen(Island + "Account/Label_Reward/Label_VictoryReward \"Victory reward\"");
+			Assert.Contains(Island + "Account/Label_Reward/Label_Killer/Label_KillerNum \"1\"", screen);
+		}
+	}
 }
