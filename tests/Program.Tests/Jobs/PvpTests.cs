@@ -198,4 +198,47 @@ namespace Program.Tests
 			Assert.Contains(Island + "Account/Label_Reward/Label_Killer/Label_KillerNum \"1\"", screen);
 		}
 	}
+
+	[CollectionDefinition("PvpMelee")]
+	public class PvpMeleeCollection : ICollectionFixture<WorldFixture>
+	{
+	}
+
+	// The melee, in a world of its own: the fight leaves the role there.
+	[Collection("PvpMelee")]
+	public class PvpMeleeTests
+	{
+		const string Hud = "UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/";
+		const string Panels = "UIRoot/PanelRoot/";
+
+		readonly Game game;
+
+		public PvpMeleeTests(WorldFixture world)
+		{
+			this.game = world.Game;
+		}
+
+		[Fact]
+		public void MeleeIsMatchedFromTheHubAndEnds()
+		{
+			const string Row = Panels + "UIDailyActivityReward/Event/EventList2/Grid/uidailyrewarditem2(Clone)[Melee]/";
+			this.game.Server.Send("role Foe");
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
+			this.game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
+			this.game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
+			this.game.Screen(Panels + "UIDailyActivityReward/Event/EventList2/Grid/uidailyrewarditem2(Clone)/Label_Name \"Melee\"");
+			PvpTests.ClickAndWaitServer(this.game, Row + "Btn_Go", "<- 4406 CmdMatchInstanceMatchInfoReq {insType=2, insInfoId=1}",
+				"-> 4402 CmdMatchInstanceJoinMatchRes {insType=2, insInfoId=1");
+
+			// Matched: the role enters the melee, whose HUD counts its kills, then its end with the role's score.
+			int from = this.game.Server.Output.Length;
+			this.game.Server.Send("match");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 601 CmdMapRoleEnterNtf {mapId=360", from, StringComparison.Ordinal) >= 0);
+			this.game.Server.Send("pvpkill Tester Foe");
+			this.game.Screen(Panels + "UIMelee/PereonalInformation/Label_Fraction/Label_FractionNum \"1\"");
+			this.game.Server.Send("pvpend 1");
+			this.game.Screen(Panels + "UIMeleeAccount/Label_Reward/Label_IndividualScore/Label_Score \"1\"");
+		}
+	}
 }
