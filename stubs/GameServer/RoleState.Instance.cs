@@ -43,5 +43,16 @@ namespace GameServer
 		/// <summary>The seconds of the ancient battlefield left to the role on the day (days since 1970) it counts.</summary>
 		public uint BattlefieldLeft;
 		public uint BattlefieldDay;
+
+		/// <summary>The treasure wands the role has used, and the prize its last one stopped on, until taken.</summary>
+		public uint TreasureDigs;
+		public PandoraSpecialItems TreasurePrize;
+
+		/// <summary>Whether a Pandora wand has led the role to its spot, where it digs.</summary>
+		public bool PandoraLed;
+
+		/// <summary>The role's entries of the team instances today (by activity), and the cards its last one offers.</summary>
+		public readonly SortedDictionary<int, TeamInstanceDayTime> TeamTimes = new SortedDictionary<int, TeamInstanceDayTime>();
+		public readonly List<int> TeamCards = new List<int>();
 	}
 }

@@ -114,6 +114,12 @@ namespace GameServer
 				case Battlefield:
 					this.EndBattlefield();
 					break;
+				case InstanceType.InstanceType_Pandora:
+					this.QuitInstance();
+					break;
+				case InstanceType.InstanceType_Team:
+					this.EndTeamInstance();
+					break;
 				default:
 					this.KillWorldBoss();
 					break;
@@ -813,6 +819,227 @@ namespace GameServer
 			data.time = World.Now();
 			this.Send((ushort)CmdBattleInstance.CmdBattleInstance_DataNtf, data);
 			this.QuitInstance();
+		}
+
+		// ---- Pandora's treasure digging (UIPandoraReward) ----
+
+		/// <summary>
+		/// A treasure wand used from the bag: it is taken, and the wheel of its prizes (its ItemInfo useParamStr,
+		/// item#count, '|') stops on the role's next prize in turn, kept until it is taken.
+		/// </summary>
+		[Answers((int)CmdPandora.CmdPandora_SpecialStartReq)]
+		private void DigTreasure(CmdPandoraSpecialStartReq req)
+		{
+			Item wand;
+			ItemInfo info;
+			lock (this.State)
+			{
+				this.State.Bag.TryGetValue(req.bagPos, out wand);
+			}
+			if (wand == null || !this.world.Table<ItemInfo>().TryGetValue(wand.infoId, out info) || info.useType != 19)
+			{
+				Console.WriteLine(this.tag + "    (no treasure wand there)");
+				return;
+			}
+			CmdPandoraSpecialStartRes res = new CmdPandoraSpecialStartRes();
+			foreach (string part in (info.useParamStr ?? "").Split('|'))
+			{
+				string[] pair = part.Split('#');
+				uint itemId, count;
+				if (pair.Length == 2 && uint.TryParse(pair[0], out itemId) && uint.TryParse(pair[1], out count))
+				{
+					PandoraSpecialItems prize = new PandoraSpecialItems();
+					prize.type = 1;
+					prize.itemId = itemId;
+					prize.count = count;
+					res.items.Add(prize);
+				}
+			}
+			if (res.items.Count == 0 || !this.TakeItem(wand.infoId, 1))
+			{
+				return;
+			}
+			res.randRet = this.State.TreasureDigs++ % (uint)res.items.Count;
+			this.State.TreasurePrize = res.items[(int)res.randRet];
+			this.Send((ushort)CmdPandora.CmdPandora_SpecialStartRes, res);
+		}
+
+		/// <summary>The prize the wheel stopped on, given.</summary>
+		[Answers((int)CmdPandora.CmdPandora_TakeAwardReq)]
+		private void TakeTreasure()
+		{
+			PandoraSpecialItems prize = this.State.TreasurePrize;
+			this.State.TreasurePrize = null;
+			if (prize == null || !this.GiveItem((int)prize.itemId, prize.count))
+			{
+				Console.WriteLine(this.tag + "    (no prize to take)");
+			}
+		}
+
+		// ---- Pandora's secret area (UIPandoraPlace) ----
+
+		// The secret area's map, and the spot beside the role's start (in the map's units, twenty to a cell) where a Pandora
+		// wand leads it.
+		private const uint PandoraMap = 209;
+		private const float PandoraSpotX = 66 * 20, PandoraSpotY = 64 * 20;
+
+		/// <summary>A Pandora wand used from the bag: it is taken, and the spot on the role's map where it leads.</summary>
+		[Answers((int)CmdPandora.CmdPandora_NormalUseReq)]
+		private void UsePandoraWand(CmdPandoraNormalUseReq req)
+		{
+			Item wand;
+			ItemInfo info;
+			lock (this.State)
+			{
+				this.State.Bag.TryGetValue(req.bagPos, out wand);
+			}
+			if (wand == null || !this.world.Table<ItemInfo>().TryGetValue(wand.infoId, out info) || info.useType != 18 || !this.TakeItem(wand.infoId, 1))
+			{
+				Console.WriteLine(this.tag + "    (no Pandora wand there)");
+				return;
+			}
+			this.State.PandoraLed = true;
+			CmdPandoraNormalUseRes res = new CmdPandoraNormalUseRes();
+			res.mapId = (int)this.MapEnter().mapId;
+			res.posX = PandoraSpotX;
+			res.posY = PandoraSpotY;
+			this.Send((ushort)CmdPandora.CmdPandora_NormalUseRes, res);
+		}
+
+		/// <summary>The role dug where the wand led it: the box opens on the secret area, which the role enters first.</summary>
+		[Answers((int)CmdPandora.CmdPandora_NormalStartReq)]
+		private void OpenPandoraBox()
+		{
+			if (!this.State.PandoraLed)
+			{
+				Console.WriteLine(this.tag + "    (no wand led here)");
+				return;
+			}
+			this.State.PandoraLed = false;
+			this.Send((ushort)CmdPandora.CmdPandora_NormalStartRes, new CmdPandoraNormalStartRes());
+			CmdPandoraInstanceEnterNtf enter = new CmdPandoraInstanceEnterNtf();
+			enter.instanceId = PandoraMap;
+			this.Send((ushort)CmdPandora.CmdPandora_InstanceEnterNtf, enter);
+		}
+
+		/// <summary>The secret area started by the role in it: its map.</summary>
+		[Answers((int)CmdInstance.CmdInstance_ForceStartReq)]
+		private void StartPandora()
+		{
+			if (!this.EnterInstance(InstanceType.InstanceType_Pandora, (int)PandoraMap, PandoraMap))
+			{
+				Console.WriteLine(this.tag + "    (no secret area to start)");
+			}
+		}
+
+		// ---- Team instances (TeamInstanceInfo, entered by the team's leader) ----
+
+		/// <summary>The role's entries of the team instances of the activity today (begun again on a new day).</summary>
+		private TeamInstanceDayTime TeamTimes(TeamInstanceInfo info)
+		{
+			TeamInstanceDayTime times;
+			if (!this.State.TeamTimes.TryGetValue(info.activeId, out times))
+			{
+				times = new TeamInstanceDayTime();
+				times.activityId = info.activeId;
+				this.State.TeamTimes.Add(info.activeId, times);
+			}
+			if (times.lastTime / 86400 != World.Now() / 86400)
+			{
+				times.times = 0;
+				times.killCount = 0;
+			}
+			return times;
+		}
+
+		/// <summary>
+		/// A team instance entered by the team's leader: each member in the world with entries left today enters it (its map
+		/// and the enter push).
+		/// </summary>
+		[Answers((int)CmdTeamInstance.CmdTeamInstance_EnterReq)]
+		private void EnterTeamInstance(CmdTeamInstanceEnterReq req)
+		{
+			TeamInstanceInfo info;
+			List<ulong> team = this.State.Team ?? new List<ulong> { this.Role.roleId };
+			if (!this.world.Table<TeamInstanceInfo>().TryGetValue(req.infoId, out info))
+			{
+				return;
+			}
+			foreach (Session member in this.world.InWorld().FindAll((s) => team.Contains(s.Role.roleId)))
+			{
+				member.EnterTeamInstance(info);
+			}
+		}
+
+		private void EnterTeamInstance(TeamInstanceInfo info)
+		{
+			TeamInstanceDayTime times = this.TeamTimes(info);
+			if (times.times >= info.times || !this.EnterInstance(InstanceType.InstanceType_Team, info.id, (uint)info.mapId))
+			{
+				Console.WriteLine(this.tag + "    (no team instance to enter)");
+				return;
+			}
+			times.times++;
+			times.lastTime = World.Now();
+			CmdTeamInstanceEnterNtf ntf = new CmdTeamInstanceEnterNtf();
+			ntf.insInfoId = info.id;
+			ntf.createTime = this.State.InstanceEnterTime;
+			ntf.dayTimes = times;
+			ntf.initJoinMemCount = 1;
+			this.Send((ushort)CmdTeamInstance.CmdTeamInstance_EnterNtf, ntf);
+		}
+
+		/// <summary>
+		/// The team instance's fight won: its coin and experience, its fixed reward (the item rewardId) given, and the
+		/// cards to draw from (clientReward: item ids, '#').
+		/// </summary>
+		private void EndTeamInstance()
+		{
+			TeamInstanceInfo info;
+			if (this.State.InstanceEnded || !this.world.Table<TeamInstanceInfo>().TryGetValue(this.State.InstanceInfoId, out info))
+			{
+				return;
+			}
+			this.State.InstanceEnded = true;
+			CmdTeamInstanceEndNtf end = new CmdTeamInstanceEndNtf();
+			end.insInfoId = info.id;
+			end.pass = true;
+			end.passResult = (int)StoryInstancePassResult.StoryInstancePassResult_SSS;
+			end.passTime = World.Now() - this.State.InstanceEnterTime;
+			end.coin = (uint)info.coin;
+			end.exp = (uint)info.exp;
+			this.ChangeMoney(3, info.coin);
+			if (info.rewardId != 0 && this.GiveItem(info.rewardId, 1))
+			{
+				TeamInstanceItem item = new TeamInstanceItem();
+				item.infoId = info.rewardId;
+				item.count = 1;
+				end.fixedItem.Add(item);
+			}
+			int itemId;
+			this.State.TeamCards.Clear();
+			foreach (string card in (info.clientReward ?? "").Split('#'))
+			{
+				if (int.TryParse(card, out itemId))
+				{
+					end.itemInfoId.Add(itemId);
+					this.State.TeamCards.Add(itemId);
+				}
+			}
+			this.Send((ushort)CmdTeamInstance.CmdTeamInstance_EndNtf, end);
+		}
+
+		/// <summary>A card drawn after a team instance: the first of its cards given, once.</summary>
+		[Answers((int)CmdTeamInstance.CmdTeamInstance_RandRewardReq)]
+		private void DrawTeamCard(CmdTeamInstanceRandRewardReq req)
+		{
+			if (this.State.TeamCards.Count == 0 || !this.GiveItem(this.State.TeamCards[0], 1))
+			{
+				Console.WriteLine(this.tag + "    (no card to draw)");
+				return;
+			}
+			this.State.TeamCards.Clear();
+			this.Send((ushort)CmdTeamInstance.CmdTeamInstance_RandRewardRes, new CmdTeamInstanceRandRewardRes());
 		}
 	}
 }
