@@ -36,5 +36,13 @@ namespace GameServer
 		// When the role last left the world (0: it did not), and the offline time and reward waiting to be taken.
 		public long LeftAt;
 		public uint OffSeconds;
+
+		// The level seal: the level it holds at (0: the first seal row, set at world entry), the exp saved behind it, when it
+		// opens. The exp ball: what it holds still and held at first.
+		public uint SealLevel;
+		public long SealExp = 1500;
+		public uint SealTime;
+		public ulong ExpBallLeft = 4000;
+		public ulong ExpBallTotal = 5000;
 	}
 }

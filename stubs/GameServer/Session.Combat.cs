@@ -557,5 +557,98 @@ namespace GameServer
 			}
 			this.SendReliveData();
 		}
+
+		// What the exp ball adds to the exp of kills (in hundredths), and how long a level seal holds before it opens (s).
+		private const uint ExpBallRate = 200;
+		private const uint SealHolds = 2 * 86400;
+
+		/// <summary>
+		/// At world entry: the exp ball's exp and its rate, and the level seal (the first LevelInfo row with a day, for a new
+		/// role), the exp saved behind it and when it opens.
+		/// </summary>
+		[AtWorldEntry]
+		private void ExpBallAndSeal()
+		{
+			CmdAttrExpBallNtf ball = new CmdAttrExpBallNtf();
+			ball.exp = this.State.ExpBallLeft;
+			ball.expTotal = this.State.ExpBallTotal;
+			ball.per = ExpBallRate;
+			this.Send((ushort)CmdAttr.CmdAttr_ExpBallNtf, ball);
+			lock (this.State)
+			{
+				if (this.State.SealLevel == 0)
+				{
+					this.State.SealLevel = this.NextSeal(0);
+					this.State.SealTime = World.Now() + SealHolds;
+				}
+			}
+			this.SendSeal();
+		}
+
+		/// <summary>The lowest level above the given one whose LevelInfo row has a day (a level seal), 0 when none.</summary>
+		private uint NextSeal(uint above)
+		{
+			uint next = 0;
+			foreach (LevelInfo info in this.world.Table<LevelInfo>().Values)
+			{
+				if (info.day != 0 && info.id > above && (next == 0 || info.id < next))
+				{
+					next = (uint)info.id;
+				}
+			}
+			return next;
+		}
+
+		/// <summary>The role's level seal: its level, the exp saved behind it, when it opens.</summary>
+		public void SendSeal()
+		{
+			CmdAttrLevelSealDataNtf seal = new CmdAttrLevelSealDataNtf();
+			seal.lvl = this.State.SealLevel;
+			seal.exp = this.State.SealExp;
+			seal.sealtime = this.State.SealTime;
+			this.Send((ushort)CmdAttr.CmdAttr_LevelSealDataNtf, seal);
+		}
+
+		/// <summary>
+		/// The client's countdown to the seal's opening has ended: once its time has come, the seal moves to the next seal
+		/// level (open until that one's days pass); the seal as it stands. The client's clock counts whole seconds from its
+		/// last sync, so it may run up to a second ahead.
+		/// </summary>
+		[Answers((int)CmdAttr.CmdAttr_LevelSealExpInfoReq)]
+		private void SealInfo(CmdAttrLevelSealExpInfoReq req)
+		{
+			lock (this.State)
+			{
+				if (this.State.SealTime <= World.Now() + 1)
+				{
+					this.State.SealLevel = this.NextSeal(this.State.SealLevel);
+					this.State.SealTime = World.Now() + SealHolds;
+				}
+			}
+			CmdAttrLevelSealExpInfoRes res = new CmdAttrLevelSealExpInfoRes();
+			res.lvl = this.State.SealLevel;
+			res.exp = this.State.SealExp;
+			res.sealtime = this.State.SealTime;
+			this.Send((ushort)CmdAttr.CmdAttr_LevelSealExpInfoRes, res);
+		}
+
+		/// <summary>The exp saved behind the seal is taken out (the role is below the seal's level): it goes to the role.</summary>
+		[Answers((int)CmdAttr.CmdAttr_LevelSealGetExpReq)]
+		private void TakeSealExp(CmdAttrLevelSealGetExpReq req)
+		{
+			long exp;
+			lock (this.State)
+			{
+				exp = this.Role.level < this.State.SealLevel ? this.State.SealExp : 0;
+				this.State.SealExp -= exp;
+			}
+			if (exp == 0)
+			{
+				return;
+			}
+			this.State.Exp += exp;
+			this.SendExp();
+			this.SendSeal();
+		}
 	}
 }

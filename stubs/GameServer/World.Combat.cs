@@ -6,6 +6,17 @@ namespace GameServer
 {
 	public partial class World
 	{
+		/// <summary>"sealopen": the level seal of every role in the world opens in 3 s (as if its days had passed).</summary>
+		[Typed("sealopen")]
+		private void SealOpen(string param)
+		{
+			foreach (Session s in this.InWorld())
+			{
+				s.State.SealTime = World.Now() + 3;
+				s.SendSeal();
+			}
+		}
+
 		/// <summary>
 		/// "despawn &lt;id&gt;": the role, monster or NPC with that id leaves the map of every role in the world.
 		/// </summary>

@@ -206,6 +206,42 @@ namespace Program.Tests
 			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
 		}
 
+		[Fact]
+		public void TheExpBallShowsItsExpAndTheLevelSealGivesItsSavedExpOnceItOpens()
+		{
+			const string Ball = "UIRoot/PanelRoot/UIExpBall/";
+			const string Seal = "UIRoot/PanelRoot/UIExpPool/";
+			int shown = this.game.Player.Output.Length;
+			// The exp details by the head name the exp ball's rate; the ball holds what the stand-in gave.
+			this.game.Do("click " + Hud + "lefttop/UIHeadShow/UIExpDetails/Icon");
+			this.game.Screen(Hud + "lefttop/UIHeadShow/UIExpDetails/ScrollView/Grid/Exp8/Label \"Exp pool: exp x2\"");
+			this.game.Do("click " + Hud + "lefttop/UIHeadShow/BtnExp");
+			this.game.Screen(Ball + "BG/lab_exp \"4000\"");
+			this.game.Do("click " + Ball + "BtnClose");
+
+			// At the seal's level the seal holds (1500 saved exp, the second band lets half through): taking it is refused.
+			this.game.Gm("level 10", "-> 507 CmdAttrRoleLevelNtf");
+			this.game.Do("click " + Hud + "rbottom/UI_BottomWindow/UIExpLine/UI_Exp/Sprite_LvType");
+			this.game.Screen(Seal + "ExpPoolNode/UIExpLine/expLabel \"1500/4000\"");
+			this.game.Screen(Seal + "ExpPoolData/Data2/Container/LabelData2 \"1 days\"");
+			this.game.Screen(Seal + "ExpPoolData/Data3/Container/LabelData3 \"Exp x50%\"");
+			int before = this.game.Server.Output.Length;
+			this.game.Do("click " + Seal + "Btn_ExtractExp");
+			this.game.Screen("gmtipslabel(Clone) \"The level seal holds");
+
+			// The seal's days pass: once its countdown ends the client asks, and the next seal (level 20) lets the exp out.
+			this.game.Server.Send("sealopen");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 571 CmdAttrLevelSealExpInfoRes", before, StringComparison.Ordinal) >= 0);
+			Assert.DoesNotContain("<- 569", this.game.Server.Output.Substring(before));
+			this.game.Screen(Seal + "ExpPoolData/Data3/Container/LabelData3 \"Below the seal");
+			this.game.Do("click " + Seal + "Btn_ExtractExp");
+			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"Take out the exp saved behind the level seal?\"");
+			string taken = this.game.ClickAndWaitServer("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", "-> 572 CmdAttrLevelSealDataNtf");
+			Assert.Contains("-> 517 CmdAttrLevelExpNtf", taken);
+			Assert.DoesNotContain(Seal, this.game.Screen(Hud + "rtop/UI_LobbyMap"));
+			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
+		}
+
 		// The joystick walks the hero in a straight line from where the stand-in last saw it (the map's start, 64 64, before
 		// any move) to the point: the stick points from the finger to its centre (up the screen is down the map) and the
 		// hero walks 5 map units a second.
