@@ -56,6 +56,8 @@ public class MiracleUIHorseManager : MonoBehaviour
         m_levelLab = t.FindChild("Info/Level").GetComponent<UILabel>();
         m_starLab = t.FindChild("Info/Star").GetComponent<UILabel>();
         m_rideBtn = t.FindChild("Info/Btn_Ride").gameObject;
+        // The skin button opens the skin panel (UIHorseSkin) on the skin the role rides with.
+        UIEventListener.Get(t.FindChild("Info/Btn_Skin").gameObject).onClick = OnClickSkin;
 
         m_attrBtn = t.FindChild("PageBtns/Btn_Attr").gameObject;
         m_advaBtn = t.FindChild("PageBtns/Btn_Advance").gameObject;
@@ -120,6 +122,12 @@ public class MiracleUIHorseManager : MonoBehaviour
         MiracleEventCenter.Instance.Unregister<MiracleCurrentHorseLevelUp>(OnHorseLevelUp);
         MiracleEventCenter.Instance.Unregister<MiracleRefreshHorseEquip>(OnHorseEquip);
         CloseItemBox();
+    }
+
+    void OnClickSkin(GameObject go)
+    {
+        MiracleUIManager.Instance.ShowPanel<MiracleUIHorseSkin>(MiracleEnumType.UIType.UIHorseSkin, Vector3.zero,
+            (MiracleUIHorseSkin skin) => { skin.SetData(Singleton<MiracleHero>.Instance.OnLineHeroRole.CurrHorseSkinId); });
     }
 
     void OnHorseAttr(object o, MiracleUpdateCurrentHorseAttr evt) { OnBack(); }

@@ -23,6 +23,11 @@ namespace GameServer
 		public uint HorseExp;
 		public bool HorseCurrent;
 
+		/// <summary>The mount skins held (HorseSkinInfo id and the end of their time, 0: for ever), the first of the table
+		/// given at the first world entry; the skin ridden with (0: none).</summary>
+		public readonly System.Collections.Generic.Dictionary<int, uint> HorseSkins = new System.Collections.Generic.Dictionary<int, uint>();
+		public int HorseSkinOn;
+
 		/// <summary>The spirits activated (SpiritInfo id and the end of their time); the one sent out (0: none).</summary>
 		public readonly System.Collections.Generic.Dictionary<uint, uint> Spirits = new System.Collections.Generic.Dictionary<uint, uint>();
 		public uint SpiritOut;

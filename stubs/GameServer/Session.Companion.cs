@@ -200,6 +200,28 @@ namespace GameServer
 					ntf.horses.Add(this.HorseData());
 					ntf.currHorseId = this.State.HorseCurrent ? 1u : 0u;
 				}
+				if (this.State.HorseSkins.Count == 0)
+				{
+					int first = 0;
+					foreach (int id in this.world.Table<HorseSkinInfo>().Keys)
+					{
+						if (first == 0 || id < first)
+						{
+							first = id;
+						}
+					}
+					if (first != 0)
+					{
+						this.State.HorseSkins[first] = 0;
+					}
+				}
+				foreach (KeyValuePair<int, uint> skin in this.State.HorseSkins)
+				{
+					HorseSkinData data = new HorseSkinData();
+					data.id = skin.Key;
+					data.deadLine = skin.Value;
+					ntf.horseSkins.Add(data);
+				}
 			}
 			this.Send((ushort)Horse.ProtoDef.HorseListNtf, ntf);
 		}
@@ -267,6 +289,23 @@ namespace GameServer
 		}
 
 		/// <summary>The role gets on or off the mount it rides.</summary>
+		/// <summary>A held skin ridden with (or, with id 0, the skin taken off).</summary>
+		[Answers((int)CmdHorse.CmdHorse_SkinEquipReq)]
+		private void HorseSkinEquip(CmdHorseSkinEquipReq req)
+		{
+			lock (this.State)
+			{
+				if (req.skinId != 0 && !this.State.HorseSkins.ContainsKey(req.skinId))
+				{
+					return;
+				}
+				this.State.HorseSkinOn = req.skinId;
+			}
+			CmdHorseSkinEquipRes res = new CmdHorseSkinEquipRes();
+			res.skinId = req.skinId;
+			this.Send((ushort)Horse.ProtoDef.HorseSkinEquipRes, res);
+		}
+
 		[Answers((int)CmdHorse.CmdHorse_MountReq)]
 		private void HorseMount(CmdHorseMountReq req)
 		{

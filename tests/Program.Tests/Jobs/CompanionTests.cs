@@ -158,6 +158,26 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void MountSkinIsRidden()
+		{
+			this.game.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/Btn_Pet");
+			const string skin = Panels + "UIHorseSkin/";
+			this.game.Screen(Panels + "UIPet/Ride/Info/Name \"[11BA74]Meadow Steed[-]\"");
+			this.game.Do("click " + Panels + "UIPet/Ride/Info/Btn_Skin");
+			string screen = this.game.Screen(skin + "avatar/Name \"Meadow Coat\"");
+			Assert.Contains(skin + "Right/UI_Btn/UI_Btn02/Label \"Ride with\"", screen);
+			Assert.Contains(skin + "Right/Discribe/Label01 \"Permanent\"", screen);
+			this.ClickAndWaitServer(skin + "Right/UI_Btn/UI_Btn02", "<- 5032 CmdHorseSkinEquipReq {skinId=1}", "-> 5033 CmdHorseSkinEquipRes {skinId=1}");
+			this.game.Screen(skin + "Right/UI_Btn/UI_Btn02/Label \"Take off\"");
+			// A skin not held: no ride button, nothing to send.
+			this.game.Do("click " + skin + "Right/ItemList/Grid/SkinIcon01(Clone)");
+			screen = this.game.Screen(skin + "avatar/Name \"Ember Coat\"");
+			Assert.DoesNotContain(skin + "Right/UI_Btn/UI_Btn02", screen);
+			this.game.Do("click " + skin + "bg/BtnClose");
+			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
+		}
+
+		[Fact]
 		public void MountIsFedAndRidden()
 		{
 			this.game.Gm("additem 2089 2", "infoId=2089, count=2");
