@@ -56,7 +56,7 @@ public partial class GuildManorActivityInfo
 {
 	public enum ETYPE
 	{
-		NORMAL = 0
+		NORMAL = 1
 	}
 }
 

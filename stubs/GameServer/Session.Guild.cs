@@ -1119,5 +1119,209 @@ namespace GameServer
 			this.State.InstanceEnded = true;
 			this.Send((ushort)CmdLuoLanInstance.CmdLuoLanInstance_EndNtf, end);
 		}
-	}
+
+		// ---- The territory war (J43) ----
+
+		/// <summary>The stand-in's kind of instance for the territory war (the client's InstanceType.AllienceManroInstacne).</summary>
+		public const InstanceType TerritoryWar = (InstanceType)4;
+		private const int ManorKillPoints = 2, ManorMonsterHit = 500, ManorWinCoin = 1000, ManorCoin = 500;
+
+		/// <summary>The territories (GuildManorInstanceInfo) with their holders, the role's guild's held and declared one, and the war's day.</summary>
+		[Answers((int)CmdGuildManor.CmdGuildManor_DataReq)]
+		public void ManorData()
+		{
+			CmdGuildManorDataNtf ntf = new CmdGuildManorDataNtf();
+			foreach (GuildManorInstanceInfo info in this.world.Table<GuildManorInstanceInfo>().Values)
+			{
+				GuildManor manor = new GuildManor();
+				manor.infoId = info.id;
+				Guild holder = this.world.ManorHolder(info.id);
+				manor.guildUid = holder == null ? 0 : holder.Info.uid;
+				manor.guildName = holder == null ? null : holder.Info.name;
+				ntf.manors.Add(manor);
+				if (holder != null && holder == this.MyGuild)
+				{
+					ntf.holdManorId = info.id;
+				}
+			}
+			int declared;
+			ntf.declareManorId = this.MyGuild != null && this.world.ManorDeclared.TryGetValue(this.MyGuild, out declared) ? declared : 0;
+			int openDay, serverOpenDay;
+			this.ManorDays(out openDay, out serverOpenDay);
+			ntf.openDay = openDay;
+			ntf.serverOpenDay = serverOpenDay;
+			ntf.openUnlock = true;
+			this.Send((ushort)CmdGuildManor.CmdGuildManor_DataNtf, ntf);
+		}
+
+		/// <summary>The war's day: today (the server's open day is the war's) once the stand-in opened it, else the day after it.</summary>
+		private void ManorDays(out int openDay, out int serverOpenDay)
+		{
+			openDay = 1;
+			serverOpenDay = this.world.ManorOpen ? 1 : 2;
+		}
+
+		[Answers((int)CmdGuildManor.CmdGuildManor_OpenTimeInfoReq)]
+		private void ManorOpenTime()
+		{
+			CmdGuildManorOpenTimeInfoRes res = new CmdGuildManorOpenTimeInfoRes();
+			int openDay, serverOpenDay;
+			this.ManorDays(out openDay, out serverOpenDay);
+			res.openDay = openDay;
+			res.serverOpenDay = serverOpenDay;
+			this.Send((ushort)CmdGuildManor.CmdGuildManor_OpenTimeInfoRes, res);
+		}
+
+		/// <summary>A territory's holder, the guilds that declared war on it (with their power: their members' count) and the role's guild's rank among them.</summary>
+		[Answers((int)CmdGuildManor.CmdGuildManor_DetailInfoReq)]
+		private void ManorDetail(CmdGuildManorDetailInfoReq req)
+		{
+			CmdGuildManorDetailInfoRes res = new CmdGuildManorDetailInfoRes();
+			res.infoId = req.infoId;
+			Guild holder = this.world.ManorHolder(req.infoId);
+			res.guildUid = holder == null ? 0 : holder.Info.uid;
+			res.guildName = holder == null ? new byte[0] : holder.Info.name;
+			foreach (KeyValuePair<Guild, int> declared in this.world.ManorDeclared)
+			{
+				if (declared.Value == req.infoId)
+				{
+					DeclareGuildInfo info = new DeclareGuildInfo();
+					info.guildUid = declared.Key.Info.uid;
+					info.guildName = declared.Key.Info.name;
+					info.power = declared.Key.Members.Count;
+					res.declareList.Add(info);
+				}
+			}
+			res.declareGuildCount = res.declareList.Count;
+			res.myGuildRankNum = res.declareList.FindIndex((d) => this.MyGuild != null && d.guildUid == this.MyGuild.Info.uid) + 1;
+			res.myGuildWorldRankNum = this.world.Guilds().IndexOf(this.MyGuild) + 1;
+			this.Send((ushort)CmdGuildManor.CmdGuildManor_DetailInfoRes, res);
+		}
+
+		/// <summary>The role's guild declares war on the territory (its one declaration of the day); its members get the territories again.</summary>
+		[Answers((int)CmdGuildManor.CmdGuildManor_DeclareWarReq)]
+		private void ManorDeclareWar(CmdGuildManorDeclareWarReq req)
+		{
+			Guild guild = this.MyGuild;
+			if (guild == null || !this.world.ManorOpen || !this.world.Table<GuildManorInstanceInfo>().ContainsKey(req.infoId))
+			{
+				return;
+			}
+			this.world.ManorDeclared[guild] = req.infoId;
+			this.world.InWorld().FindAll((s) => s.State.GuildUid == guild.Info.uid).ForEach((s) => s.ManorData());
+			CmdGuildManorDeclareWarRes res = new CmdGuildManorDeclareWarRes();
+			res.infoId = req.infoId;
+			this.Send((ushort)CmdGuildManor.CmdGuildManor_DeclareWarRes, res);
+		}
+
+		/// <summary>A member of a guild that declared war (or holds a territory) goes into the battle for it: onto its map.</summary>
+		[Answers((int)CmdGuildManor.CmdGuildManor_JoinWarReq)]
+		private void ManorJoinWar()
+		{
+			Guild guild = this.MyGuild;
+			int infoId;
+			if (guild == null || this.world.ManorBattleStart == 0 || !this.world.ManorDeclared.TryGetValue(guild, out infoId))
+			{
+				return;
+			}
+			GuildManorInstanceInfo info = this.world.Table<GuildManorInstanceInfo>()[infoId];
+			if (!this.EnterInstance(TerritoryWar, infoId, uint.Parse(info.mapId)))
+			{
+				return;
+			}
+			if (!this.world.ManorScores.ContainsKey(this.Role.roleId))
+			{
+				this.world.ManorScores[this.Role.roleId] = new int[2];
+			}
+			CmdGuildManorInstanceEnterNtf enter = new CmdGuildManorInstanceEnterNtf();
+			enter.infoId = infoId;
+			enter.createTime = this.world.ManorBattleStart;
+			this.Send((ushort)CmdGuildManor.CmdGuildManor_InstanceEnterNtf, enter);
+		}
+
+		/// <summary>The territory's key monsters (its keyMon column, monster#hp) with their HP left and the guild that last struck them; the role's score.</summary>
+		[Answers((int)CmdGuildManor.CmdGuildManor_BattleRealTimeReq)]
+		private void ManorRealTime()
+		{
+			if (this.State.Instance != TerritoryWar)
+			{
+				return;
+			}
+			CmdGuildManorBattleRealTimeRes res = new CmdGuildManorBattleRealTimeRes();
+			foreach (string key in this.world.Table<GuildManorInstanceInfo>()[this.State.InstanceInfoId].keyMon)
+			{
+				if (key.Length > 0)
+				{
+					string[] parts = key.Split('#');
+					KeyMonRealTimeData mon = new KeyMonRealTimeData();
+					mon.infoId = int.Parse(parts[0]);
+					mon.maxHp = int.Parse(parts[1]);
+					int hit;
+					this.world.ManorMonsterHits.TryGetValue(mon.infoId, out hit);
+					mon.curHp = Math.Max(0, mon.maxHp - hit);
+					Guild striker;
+					if (this.world.ManorMonsterStriker.TryGetValue(mon.infoId, out striker))
+					{
+						mon.guildUid = striker.Info.uid;
+						mon.guildName = striker.Info.name;
+					}
+					res.keyMons.Add(mon);
+				}
+			}
+			res.myScore = this.world.ManorScores[this.Role.roleId][0];
+			this.Send((ushort)CmdGuildManor.CmdGuildManor_BattleRealTimeRes, res);
+		}
+
+		/// <summary>The role in the battle kills an enemy (its score and kills) and strikes the first key monster for its guild.</summary>
+		public void ManorKill()
+		{
+			int[] score = this.world.ManorScores[this.Role.roleId];
+			score[0] += ManorKillPoints;
+			score[1]++;
+			GuildManorInstanceInfo info = this.world.Table<GuildManorInstanceInfo>()[this.State.InstanceInfoId];
+			int monster = int.Parse(info.keyMon[0].Split('#')[0]);
+			int hit;
+			this.world.ManorMonsterHits.TryGetValue(monster, out hit);
+			this.world.ManorMonsterHits[monster] = hit + ManorMonsterHit;
+			this.world.ManorMonsterStriker[monster] = this.MyGuild;
+			CmdGuildManorComKillCountNtf kills = new CmdGuildManorComKillCountNtf();
+			kills.comKillCount = score[1];
+			this.Send((ushort)CmdGuildManor.CmdGuildManor_ComKillCountNtf, kills);
+		}
+
+		/// <summary>The battle ends: the territory goes to the guild that struck its key monster last (else stays); the role's score, kills and coin.</summary>
+		public void EndManor(Guild winner)
+		{
+			GuildManorInstanceInfo info = this.world.Table<GuildManorInstanceInfo>()[this.State.InstanceInfoId];
+			CmdGuildManorInstanceEndNtf end = new CmdGuildManorInstanceEndNtf();
+			end.infoId = info.id;
+			end.result = winner != null && winner == this.MyGuild ? 1 : 0;
+			end.winnerGuildName = winner == null ? new byte[0] : winner.Info.name;
+			foreach (KeyValuePair<int, Guild> striker in this.world.ManorMonsterStriker)
+			{
+				GuildManorKeyMon mon = new GuildManorKeyMon();
+				mon.infoId = striker.Key;
+				mon.guildUid = striker.Value.Info.uid;
+				mon.guildName = striker.Value.Info.name;
+				end.keyMons.Add(mon);
+			}
+			int[] score = this.world.ManorScores[this.Role.roleId];
+			end.myScore = score[0];
+			end.myKillCount = score[1];
+			ManorPrizeItem coin = new ManorPrizeItem();
+			coin.itemId = 3;
+			coin.num = end.result == 1 ? ManorWinCoin : ManorCoin;
+			end.prizeItems.Add(coin);
+			this.ChangeMoney(3, (uint)coin.num);
+			this.State.InstanceEnded = true;
+			this.Send((ushort)CmdGuildManor.CmdGuildManor_InstanceEndNtf, end);
+		}
+
+		/// <summary>Sets the role's clock to the server's (the territory war's hours while it runs).</summary>
+		public void SendServerTime()
+		{
+			CmdRoleServerTimeNtf time = new CmdRoleServerTimeNtf();
+			time.serverTime = (uint)(World.Now() + this.world.ManorClock);
+			this.Send((ushort)CmdRole.CmdRole_ServerTimeNtf, time);
+		}	}
 }

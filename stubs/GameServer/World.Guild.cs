@@ -264,6 +264,86 @@ namespace GameServer
 			return ranks;
 		}
 
+		/// <summary>
+		/// The territory war: its day is open (its declarations taken), the server's clock moved to its hours (s) while it is,
+		/// its battle started at that time (0 before); the guilds' declarations, the territories' holders, each role's score
+		/// and kills, the damage of each key monster and the guild that struck it last.
+		/// </summary>
+		public bool ManorOpen;
+		public long ManorClock;
+		public uint ManorBattleStart;
+		public readonly Dictionary<Guild, int> ManorDeclared = new Dictionary<Guild, int>();
+		public readonly Dictionary<int, Guild> ManorHolders = new Dictionary<int, Guild>();
+		public readonly Dictionary<ulong, int[]> ManorScores = new Dictionary<ulong, int[]>();
+		public readonly Dictionary<int, int> ManorMonsterHits = new Dictionary<int, int>();
+		public readonly Dictionary<int, Guild> ManorMonsterStriker = new Dictionary<int, Guild>();
+
+		public Guild ManorHolder(int infoId)
+		{
+			Guild guild;
+			return this.ManorHolders.TryGetValue(infoId, out guild) ? guild : null;
+		}
+
+		/// <summary>
+		/// "manor": the territory war's day opens, the server's clock at half an hour before its declarations close
+		/// (GuildManorActivityInfo 1); "manor battle": the clock at its start, its preparation over, its battle runs;
+		/// "manor kill NAME": the role NAME in it kills an enemy and strikes the territory's key monster; "manor end": the
+		/// battle ends, the territory going to the guild that struck its key monster last; the clock is the real one again.
+		/// </summary>
+		[Typed("manor")]
+		private void Manor(string rest)
+		{
+			string[] words = rest.Split(' ');
+			GuildManorActivityInfo row = this.Table<GuildManorActivityInfo>()[1];
+			if (words[0] == "kill" && words.Length == 2)
+			{
+				Session killer = this.InWorld().Find((s) => Encoding.UTF8.GetString(s.Role.name) == words[1] && s.State.Instance == Session.TerritoryWar);
+				if (killer != null)
+				{
+					killer.ManorKill();
+				}
+				return;
+			}
+			if (words[0] == "end")
+			{
+				Guild winner = null;
+				foreach (Guild striker in this.ManorMonsterStriker.Values)
+				{
+					winner = striker;
+				}
+				foreach (Session s in this.InWorld().FindAll((s) => s.State.Instance == Session.TerritoryWar))
+				{
+					if (winner != null)
+					{
+						this.ManorHolders[s.State.InstanceInfoId] = winner;
+					}
+					s.EndManor(winner);
+				}
+				this.ManorOpen = false;
+				this.ManorClock = 0;
+				this.ManorBattleStart = 0;
+				this.ManorDeclared.Clear();
+				this.ManorScores.Clear();
+				this.ManorMonsterHits.Clear();
+				this.ManorMonsterStriker.Clear();
+			}
+			else
+			{
+				bool battle = words[0] == "battle";
+				string[] time = (battle ? row.newSrvOpenDay : row.declarWarTime).Split('#');
+				long at = long.Parse(time[0]) * 3600 + long.Parse(time[1]) * 60 + (battle ? row.readyTime : -1800);
+				this.ManorOpen = true;
+				this.ManorClock = Now() / 86400 * 86400 + at - Now();
+				this.ManorBattleStart = battle ? (uint)(Now() + this.ManorClock - row.readyTime) : 0;
+			}
+			this.InWorld().ForEach((s) =>
+			{
+				s.SendServerTime();
+				s.ManorData();
+			});
+			Console.WriteLine("[console] territory war " + (!this.ManorOpen ? "closed" : this.ManorBattleStart == 0 ? "open" : "battle"));
+		}
+
 		public void RemoveGuild(Guild guild)
 		{
 			lock (this.guilds)

@@ -341,5 +341,65 @@ namespace Program.Tests
 			this.game.Do("click " + Info + "PagingBtn_Right/1");
 			this.CloseGuild();
 		}
+
+		[Fact]
+		public void TerritoryWarIsDeclaredOnItsDayAndItsBattleEndsWithTheTerritorysNewHolder()
+		{
+			this.InGuild();
+			string territory = Activity + "AllianceTerritory/";
+			this.game.Do("click " + Info + "PagingBtn_Right/4");
+			this.game.Screen(Activity + "PageList/Gride/M_6/M_6/Label \"Territory War\"");
+			this.game.Do("click " + Activity + "PageList/Gride/M_6/M_6");
+			this.game.Screen(territory + "EventInfo/InfoBG02/Label_Time \"Opens on weekday ");
+			this.CloseGuild();
+
+			// The war's day opens: the leader picks a territory, its holder and declarers; declaring needs level 30 first.
+			int from = this.game.Server.Output.Length;
+			this.game.Server.Send("manor");
+			this.game.Server.WaitFor(o => o.IndexOf("[console] territory war open", from, StringComparison.Ordinal) >= 0);
+			OpenGuild(this.game);
+			this.game.Do("click " + Info + "PagingBtn_Right/4");
+			this.game.Do("click " + Activity + "PageList/Gride/M_6/M_6");
+			this.game.Screen(territory + "TerritoryGroup/1/Label \"Unheld\"");
+			ClickAndWaitServer(this.game, territory + "TerritoryGroup/1", "<- 7116 CmdGuildManorDetailInfoReq {infoId=1}", "-> 7117 CmdGuildManorDetailInfoRes");
+			string screen = this.game.Screen(territory + "FightAim/Label01 \"Territory: Green Vale\"");
+			Assert.Contains(territory + "FightAim/Label02 \"Kind: Middle\"", screen);
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + territory + "FightAim/Btn");
+			this.game.Screen("gmtipslabel(Clone) \"Lv. 30 is needed to declare war.");
+			Assert.DoesNotContain("<- 7103 ", this.game.Server.Output.Substring(from));
+			this.CloseGuild();
+			this.game.Gm("level 30", "-> 517 CmdAttrLevelExpNtf {level=30");
+			OpenGuild(this.game);
+			this.game.Do("click " + Info + "PagingBtn_Right/4");
+			this.game.Do("click " + Activity + "PageList/Gride/M_6/M_6");
+			ClickAndWaitServer(this.game, territory + "TerritoryGroup/1", "-> 7117 CmdGuildManorDetailInfoRes");
+			this.game.Screen(territory + "FightAim/Label01 \"Territory: Green Vale\"");
+			ClickAndWaitServer(this.game, territory + "FightAim/Btn", "<- 7103 CmdGuildManorDeclareWarReq {infoId=1}", "-> 7104 CmdGuildManorDeclareWarRes");
+			this.game.Screen(territory + "EventInfo/Info_TerritoryAim/Label/Label01 \"Green Vale\"");
+
+			// Its battle starts: the member goes in, its map shows the key monster, a kill strikes it, the end gives the territory.
+			from = this.game.Server.Output.Length;
+			this.game.Server.Send("manor battle");
+			this.game.Server.WaitFor(o => o.IndexOf("[console] territory war battle", from, StringComparison.Ordinal) >= 0);
+			ClickAndWaitServer(this.game, territory + "EventInfo/Go_Btn", "<- 7105 CmdGuildManorJoinWarReq", "-> 601 CmdMapRoleEnterNtf {mapId=234", "-> 7106 CmdGuildManorInstanceEnterNtf {infoId=1");
+			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Territory Field\"");
+			ClickAndWaitServer(this.game, Hud + "Map", "<- 7111 CmdGuildManorBattleRealTimeReq", "-> 7112 CmdGuildManorBattleRealTimeRes");
+			string map = Panels + "UIAllianceTerritoryMap/Interface_Right/TerritorInfo/Right_Message/Tower01/";
+			screen = this.game.Screen(map + "Label02 \"Territory Banner\"");
+			Assert.Contains(map + "Label01 \"100%\"", screen);
+			this.game.Server.Send("manor kill Tester");
+			this.game.Screen(map + "Label01 \"75%\"");
+			this.game.Do("click " + Panels + "UIAllianceTerritoryMap/Backgroud/BtnClose");
+			this.game.Server.Send("manor end");
+			string result = Panels + "UIAllianceTerritoryResult/";
+			screen = this.game.Screen(result + "Label_Result \"Knights won the territory.\"");
+			Assert.Contains(result + "Label_Reward/Label_IndividualScore/Label_Score \"2\"", screen);
+			this.game.Do("click " + result + "Btn_OK");
+			ClickAndWaitServer(this.game, Hud + "ExitButton/Sprite_Exit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			OpenGuild(this.game);
+			this.game.Do("click " + Info + "PagingBtn_Right/1");
+			this.CloseGuild();
+		}
 	}
 }
