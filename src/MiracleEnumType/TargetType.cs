@@ -5,12 +5,15 @@ namespace MiracleEnumType
 	/// which compiles only as the constant 0. UIPanel is UI: ResourceManager's paths have no case of its
 	/// own, and the prefabs loaded with it (UI_ServerFrame, UINumKeyBoard) are UI prefabs. So are UI_PREFAB
 	/// (UI_ChargeItem), SEVENACHIEVE (miracle7daysaimitem), UI_MessagePrefab (UISettingEvent), PREFAB, UIIcon and
-	/// UI_SHOP (UI_ShopItem, UINumKeyBoard), UI_NUM_KEYBOARD, UIDynamicItem and POPUP (UINumKeyBoard), Common (UIFriend,
+	/// UI_SHOP (UI_ShopItem, UINumKeyBoard), GAMEOBJECT (UIOnlineGiftItem), UI_NUM_KEYBOARD, UIDynamicItem and POPUP (UINumKeyBoard), Common (UIFriend,
 	/// UIAssistant), PreLoad (UI_TradeRecordItem), UIGrid (UI_TradeSaleBagItem, UI_TradeSalingItem), UIPrefab (UIMail), MiscUi
 	/// (UIFriend, the blacklist's rows), UIAutoGenerate (UILabMsg, UIFriendChatSelf, UIFriendChatFriend and their voice
 	/// forms) and ASSET_UIITEM (UIItem, the recycle panel's cell): the same path without a case of their own would name no
 	/// prefab. UILabMsg is CELL: the label prefab UILabMsg is loaded as a CELL elsewhere (MiracleUIGameUI, MiracleUIManager), and
-	/// MiracleInstanceTarget's load of it under UILabMsg named no prefab.
+	/// MiracleInstanceTarget's load of it under UILabMsg named no prefab. Character is NPC: MiracleSpawnerNpc loads the NPCs'
+	/// models with it, and they lie under the NPC case's path (Model/Npc/). UITexture too is UI: the lotto warehouse's cells
+	/// (packitem, UI_StoreItem) are UI prefabs. UI_TALENT is CELL: the red packet's taker rows (UIAllianceRedPacketDetial) are
+	/// cells, as the packet list's rows beside them.
 	/// </summary>
 	public enum TargetType
 	{
@@ -78,7 +81,7 @@ namespace MiracleEnumType
 		SEVENACHIEVE = UI,
 		Other = 60,
 		NetPlayer = 61,
-		Character = 62,
+		Character = NPC,
 		Prefab_common = 63,
 		BuildRes = 64,
 		UIRes = 65,
@@ -96,7 +99,7 @@ namespace MiracleEnumType
 		// UI_AllenceInstanceItem, the monster invasion's row, a UI prefab.
 		INSTANCE_PIC = UI,
 		DUNGEON_ICON = 77,
-		UI_TALENT = 78,
+		UI_TALENT = CELL,
 		// UI_AllianceDonateItem, UI_AllianceDonateRewardItem and UINumKeyBoard, UI prefabs.
 		NGUI = UI,
 		MODEL = 80,
@@ -113,16 +116,17 @@ namespace MiracleEnumType
 		UIPrefab = UI,
 		UI_MessagePrefab = UI,
 		UIGemPackageItem = 93,
-		GAMEOBJECT = 94,
+		GAMEOBJECT = UI,
 		textureUI = 95,
 		PET = 96,
 		ASSET_UIITEM = UI,
 		Illustrations = 98,
 		RESOURCE = 99,
 		SOCITY = 100,
-		TargetType_UIOther = 101,
+		// The item source list's row (MiracleUISourceItem) is a UI prefab too.
+		TargetType_UIOther = UI,
 		UI_MAIN = 102,
-		UITexture = 103,
+		UITexture = UI,
 		POPUP = UI,
 		GuiPrefab = 105,
 		TargetType_UI = 106
