@@ -22,7 +22,7 @@ public class MiracleFunctionPushManager : Singleton<MiracleFunctionPushManager>
 	public bool ClosePush = false;
 
 	/// <summary>
-	/// 功能是否已开放：表中没有这一行的功能不受限；否则英雄等级达到该行的等级，且该行的任务（非0时）已完成
+	/// 功能是否已开放：没有在线英雄时都未开放；表中没有这一行的功能不受限；否则英雄等级达到该行的等级，且该行的任务（非0时）已完成
 	/// </summary>
 	public bool IsFuncPush(int id)
 	{
@@ -30,15 +30,15 @@ public class MiracleFunctionPushManager : Singleton<MiracleFunctionPushManager>
 		{
 			return true;
 		}
-		FunctionPushInfo info = InfoMgr<FunctionPushInfo>.Instance.GetInfo(id);
-		if (info == null)
-		{
-			return true;
-		}
 		MiracleHeroRole hero = Singleton<MiracleHero>.Instance.OnLineHeroRole;
 		if (hero == null)
 		{
 			return false;
+		}
+		FunctionPushInfo info = InfoMgr<FunctionPushInfo>.Instance.GetInfo(id);
+		if (info == null)
+		{
+			return true;
 		}
 		if (hero.level < info.level)
 		{
@@ -66,11 +66,11 @@ public class MiracleFunctionPushManager : Singleton<MiracleFunctionPushManager>
 	/// </summary>
 	public string GetCondition(int id)
 	{
-		if (this.IsFuncPush(id))
+		FunctionPushInfo info = InfoMgr<FunctionPushInfo>.Instance.GetInfo(id);
+		if (info == null || this.IsFuncPush(id))
 		{
 			return string.Empty;
 		}
-		FunctionPushInfo info = InfoMgr<FunctionPushInfo>.Instance.GetInfo(id);
 		string funcName = Singleton<MiracleLanguageManager>.Instance.GetText(info.funcNameId);
 		MiracleHeroRole hero = Singleton<MiracleHero>.Instance.OnLineHeroRole;
 		if (hero == null || hero.level < info.level)

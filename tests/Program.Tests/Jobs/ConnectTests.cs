@@ -42,6 +42,12 @@ namespace Program.Tests
 			this.game.Screen("UIRoot/PanelRoot/UIChooseCharactor/Charas/Chara1/Dark/Lab_Name \"Tester\"");
 			this.game.Do("click UIRoot/PanelRoot/UIChooseCharactor/RightBottom/UI_BtnEnterGame");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 609 CmdMapLoadOkRes", from, StringComparison.Ordinal) >= 0);
+			if (this.game.Server.Output.IndexOf("-> 3509 CmdExpPoolOffPrizeInfoNtf", from, StringComparison.Ordinal) >= 0)
+			{
+				// Back after time away: the offline reward's panel covers the HUD until it is closed.
+				this.game.Screen("UIRoot/PanelRoot/UIOfflineReward/BtnGroup/BtnClosed");
+				this.game.Do("click UIRoot/PanelRoot/UIOfflineReward/BtnGroup/BtnClosed");
+			}
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/UI_MapBG/Lab_MapName");
 		}
 
@@ -124,6 +130,9 @@ namespace Program.Tests
 				Assert.DoesNotContain("LoadAction Error", story.Player.Output);
 				story.Do("click " + Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_StoryExit");
 				story.Screen("UIRoot/PanelRoot/UISysAnnouncement/Btn_OK");
+				// The hidden HUD's shop poll (every 10 s) runs on with no role online until the server list removes the HUD.
+				System.Threading.Thread.Sleep(10500);
+				Assert.DoesNotContain("at MiracleShopData.Have_BlackShopTips", story.Player.Output);
 				Assert.DoesNotContain("[game ", story.Server.Output);
 				Assert.Contains("i|ClientServer|1", System.IO.File.ReadAllText(System.IO.Path.Combine(story.persistent, "PlayerPrefs.txt")));
 			}
