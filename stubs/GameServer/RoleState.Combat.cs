@@ -44,5 +44,10 @@ namespace GameServer
 		public uint SealTime;
 		public ulong ExpBallLeft = 4000;
 		public ulong ExpBallTotal = 5000;
+
+		// The practice: the practice exp the role holds, when its practice time ends, the practice scrolls it used.
+		public ulong PracticeExp;
+		public uint PracticeEnd;
+		public uint PracticeScrolls;
 	}
 }

@@ -650,5 +650,76 @@ namespace GameServer
 			this.SendExp();
 			this.SendSeal();
 		}
+
+		// What a practice scroll gives: its practice time (s) and practice exp.
+		private const uint PracticeTime = 1800;
+		private const ulong PracticeExp = 3000;
+
+		/// <summary>The role's practice: the practice exp it holds, when its practice time ends, the scrolls it used.</summary>
+		[Answers((int)CmdExpPool.CmdExpPool_PrizeExpReq)]
+		private void SendPractice(CmdExpPoolPrizeExpReq req)
+		{
+			CmdExpPoolPrizeExpNtf ntf = new CmdExpPoolPrizeExpNtf();
+			ntf.curPrizeExp = this.State.PracticeExp;
+			ntf.curPrizeEndTime = this.State.PracticeEnd;
+			ntf.curItemUseCount = this.State.PracticeScrolls;
+			this.Send((ushort)CmdExpPool.CmdExpPool_PrizeExpNtf, ntf);
+		}
+
+		/// <summary>
+		/// A practice scroll (ConstData 128) used: it leaves the bag and adds half an hour of practice time (from now when
+		/// none is left) and its practice exp; the reply carries what was added. Nothing without a scroll.
+		/// </summary>
+		[Answers((int)CmdExpPool.CmdExpPool_GainPrizeTimeReq)]
+		private void GainPractice(CmdExpPoolGainPrizeTimeReq req)
+		{
+			ConstData scroll;
+			if (!req.useItem || !this.world.Table<ConstData>().TryGetValue(128, out scroll) || !this.TakeItem(int.Parse(scroll.constdata), 1))
+			{
+				return;
+			}
+			CmdExpPoolGainPrizeTimeRes res = new CmdExpPoolGainPrizeTimeRes();
+			lock (this.State)
+			{
+				uint end = Math.Max(this.State.PracticeEnd, World.Now()) + PracticeTime;
+				res.addTime = end - this.State.PracticeEnd;
+				res.addExp = PracticeExp;
+				this.State.PracticeEnd = end;
+				this.State.PracticeExp += PracticeExp;
+				this.State.PracticeScrolls++;
+			}
+			this.Send((ushort)CmdExpPool.CmdExpPool_GainPrizeTimeRes, res);
+		}
+
+		/// <summary>
+		/// All the practice exp taken at once, for ConstData 311 diamonds (tickets) for each practiceExp of the role's level
+		/// (LevelInfo), rounded up: it goes to the role and the practice ends. Nothing when the diamonds are short.
+		/// </summary>
+		[Answers((int)CmdExpPool.CmdExpPool_GetPrizeExpWholeReq)]
+		private void TakeAllPractice(CmdExpPoolGetPrizeExpWholeReq req)
+		{
+			ConstData rate;
+			LevelInfo level;
+			if (this.State.PracticeExp == 0 || !this.world.Table<ConstData>().TryGetValue(311, out rate)
+				|| !this.world.Table<LevelInfo>().TryGetValue((int)this.Role.level, out level) || level.practiceExp <= 0)
+			{
+				return;
+			}
+			CmdExpPoolGetPrizeExpWholeRes res = new CmdExpPoolGetPrizeExpWholeRes();
+			res.addExp = this.State.PracticeExp;
+			res.spendTicket = (uint)Math.Ceiling(this.State.PracticeExp * double.Parse(rate.constdata, System.Globalization.CultureInfo.InvariantCulture) / level.practiceExp);
+			if (!this.ChangeMoney((int)CurrencyType.CurrencyType_Ticket, -res.spendTicket))
+			{
+				return;
+			}
+			lock (this.State)
+			{
+				this.State.Exp += (long)res.addExp;
+				this.State.PracticeExp = 0;
+				this.State.PracticeEnd = 0;
+			}
+			this.Send((ushort)CmdExpPool.CmdExpPool_GetPrizeExpWholeRes, res);
+			this.SendExp();
+		}
 	}
 }

@@ -242,6 +242,53 @@ namespace Program.Tests
 			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
 		}
 
+		[Fact]
+		public void ThePracticeFromTheDailyHubGainsPracticeTimeTakesItsExpAndWalksToItsSpot()
+		{
+			const string Practice = "UIRoot/PanelRoot/UIOnlinePracticePanel/OnlinePanel/MiddlePanel/";
+			const string Frame = Practice + "Right/Frame/";
+			// The practice exp's diamond price is set by the level (its LevelInfo row); a practice scroll and diamonds.
+			this.game.Gm("level 10", "-> 507 CmdAttrRoleLevelNtf");
+			this.game.Gm("additem 18003 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			this.game.Gm("money ticket 100", "-> 516 CmdAttrCoinNtf {");
+			int from = this.game.Server.Output.Length, shown = this.game.Player.Output.Length;
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			this.game.Screen("UIRoot/PanelRoot/UIDailyActivityReward/Event/EventList1/Grid/44/Label_Name \"Field Practice\"");
+			this.game.Do("click UIRoot/PanelRoot/UIDailyActivityReward/Event/EventList1/Grid/44/Btn_Go");
+			string screen = this.game.Screen(Practice + "LeftMonsterPanel/Grid/OnlineMonsterPointItem1/Label_Exp \"1200 exp/h\"");
+			Assert.Contains(Practice + "LeftMonsterPanel/Grid/OnlineMonsterPointItem1/Label_Name \"Forest Wolf\"", screen);
+			this.game.Screen(Frame + "lableftExp \"Practice exp: 0\"");
+			Assert.Contains("-> 3506 CmdExpPoolPrizeExpNtf {curPrizeExp=0", this.game.Server.Output.Substring(from));
+
+			// No practice exp to take: its tip, and nothing is sent.
+			int before = this.game.Server.Output.Length;
+			this.game.Do("click " + Frame + "BtnGetPracticeTime");
+			this.game.Screen("gmtipslabel(Clone) \"There is no practice exp left to take.");
+			Assert.DoesNotContain("<- 3512", this.game.Server.Output.Substring(before));
+
+			// The scroll starts half an hour of practice with its exp; all of it taken out at once costs 3000 / 1000 * 10
+			// diamonds and ends the practice.
+			this.game.Do("click " + Frame + "BtnUsePracticeTime");
+			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"Use a Practice Scroll for half an hour of practice? (2 uses left)\"");
+			this.game.ClickAndWaitServer("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", "-> 3508 CmdExpPoolGainPrizeTimeRes {addTime=");
+			screen = this.game.Screen(Frame + "lableftExp \"Practice exp: 3000\"");
+			Assert.Matches(Frame + "labGetTime \"Practice time: 0h (29|30)m\"", screen);
+			this.game.Do("click " + Frame + "BtnGetPracticeTime");
+			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"Spend 30 diamonds to take all 3000 practice exp now?\"");
+			string taken = this.game.ClickAndWaitServer("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", "-> 3513 CmdExpPoolGetPrizeExpWholeRes {addExp=3000, spendTicket=30}");
+			Assert.Contains("-> 517 CmdAttrLevelExpNtf", taken);
+			this.game.Screen(Frame + "labGetTime \"Practice time: 0h 0m\"");
+
+			// Its Go walks the hero to the spot, where it fights by itself until the hang mark stops it.
+			before = this.game.Server.Output.Length;
+			this.game.Do("click " + Practice + "BtnGo");
+			this.game.Server.WaitFor(o => o.IndexOf("<- 703 CmdSkillFightReq {skillId=", before, StringComparison.Ordinal) >= 0);
+			Assert.Contains("<- 605 CmdMapRoleMoveReq", this.game.Server.Output.Substring(before));
+			this.game.Do("click " + Hud + "rbottom/Skill/UI_HangUpMark");
+			Assert.DoesNotContain("UIOnlinePracticePanel", this.game.Screen(Hud + "rbottom/Skill/UI_HangUpMark"));
+			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
+		}
+
 		// The joystick walks the hero in a straight line from where the stand-in last saw it (the map's start, 64 64, before
 		// any move) to the point: the stick points from the finger to its centre (up the screen is down the map) and the
 		// hero walks 5 map units a second.
