@@ -32,7 +32,11 @@ public partial class MiracleGameManager : MonoBehaviour
         Singleton<ToolHelper>.Instance.GetComponentNeed<MiraclePlayerMoveController>(player);
         Singleton<ToolHelper>.Instance.GetComponentNeed<MiraclePlayerJoystickController>(player);
         Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleMainCharacterSkillController>(player);
-        Singleton<ToolHelper>.Instance.GetComponentNeed<MiraclePlayerHangController>(player);
+        // The hang controller runs only while it hangs or walks to a target (StartHang and GoToTarget enable it).
+        if (player.GetComponent<MiraclePlayerHangController>() == null)
+        {
+            player.AddComponent<MiraclePlayerHangController>().enabled = false;
+        }
         Singleton<ToolHelper>.Instance.GetComponentNeed<MiraclePlayerDectSecurityArea>(player);
         Singleton<ToolHelper>.Instance.GetComponentNeed<MiraclePlayerParticleController>(player);
         Singleton<ToolHelper>.Instance.GetComponentNeed<MiraclePlayerPetController>(player);
