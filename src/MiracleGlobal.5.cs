@@ -657,8 +657,9 @@ public partial class MiracleGlobal : MonoBehaviour {
     /// </summary>
     public void Clear( bool bClearParticle = true)
     {
-        // The map collections are emptied before any spawner is despawned.
+        // The map collections are emptied before any spawner is despawned; the map load's follow-up is dropped with them.
         ResetNextDayState();
+        CancelInvoke("CreatePlayerOkTimeToGo");
 
         mapMonsters.Clear();
         mapRoles.Clear();

@@ -145,6 +145,8 @@ namespace ClientServer
                 if(MiracleGameManager.Instance.GameUI!=null)
                 {
                     MiracleGameManager.Instance.GameUI.gameObject.SetActive(false);
+                    // The login comes next, not the server list that removes the HUD: it goes here, and its timers with it.
+                    MiracleUIManager.Instance.DeteteGameUI();
                 }
                 
                 MiracleGameManager.Instance.Clear();

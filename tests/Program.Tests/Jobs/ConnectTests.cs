@@ -128,11 +128,12 @@ namespace Program.Tests
 				// The hero on the guide map as the main role, its skill bar and its empty body positions taken.
 				Assert.DoesNotContain("[Exception]", story.Player.Output);
 				Assert.DoesNotContain("LoadAction Error", story.Player.Output);
+				// Left at once, while the story's clock still reads its first seconds (midnight to the HUD's day check) and
+				// the HUD's first timers are pending: none of them runs on with no role online.
 				story.Do("click " + Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_StoryExit");
 				story.Screen("UIRoot/PanelRoot/UISysAnnouncement/Btn_OK");
-				// The hidden HUD's shop poll (every 10 s) runs on with no role online until the server list removes the HUD.
 				System.Threading.Thread.Sleep(10500);
-				Assert.DoesNotContain("at MiracleShopData.Have_BlackShopTips", story.Player.Output);
+				Assert.DoesNotContain("[Exception]", story.Player.Output);
 				Assert.DoesNotContain("[game ", story.Server.Output);
 				Assert.Contains("i|ClientServer|1", System.IO.File.ReadAllText(System.IO.Path.Combine(story.persistent, "PlayerPrefs.txt")));
 			}
