@@ -171,12 +171,14 @@ namespace Program.Tests
 		{
 			const string Reward = "UIRoot/PanelRoot/UIOfflineReward/";
 			const string Choose = "UIRoot/PanelRoot/UIChooseCharactor/RightBottom/UI_BtnEnterGame";
-			int from = this.game.Server.Output.Length;
+			int from = this.game.Server.Output.Length, left = this.game.Player.Output.Length;
 			// The settings' "change server" leaves the world; the same role enters it again.
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_5_Setting");
 			this.game.Screen("UIRoot/PanelRoot/UISetting/Panel_System/ButtonGroup/Btn_ChangeServer");
 			this.game.ClickAndWaitServer("UIRoot/PanelRoot/UISetting/Panel_System/ButtonGroup/Btn_ChangeServer", "-> 112 CmdRoleExitGameRes");
 			this.game.Screen(Game.Servers + "UI_Left/LeftGrid/0");
+			// The hero's controllers go with the world: the hang controller, idle, reads no cleared hero.
+			Assert.DoesNotContain("at MiraclePlayerHangController.Update", this.game.Player.Output.Substring(left));
 			this.game.Do("click " + Game.Servers + "UI_Left/LeftGrid/0");
 			this.game.Screen(Game.Servers + "UI_Right/RightGrid/1/Lab_ServerNum");
 			this.game.Do("click " + Game.Servers + "UI_Right/RightGrid/1");
