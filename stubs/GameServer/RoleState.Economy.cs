@@ -50,6 +50,12 @@ namespace GameServer
 		public int PvpKills;
 		public int PvpStreak;
 
+		/// <summary>The role's entries in each PvP instance (PVPInstanceInfo id): how often and when last, counted for the day.</summary>
+		public readonly Dictionary<int, PVPInstance> PvpJoined = new Dictionary<int, PVPInstance>();
+
+		/// <summary>The reward of the role's last PvP instance's end, not yet taken.</summary>
+		public List<PVPItemInfo> PvpPrize = new List<PVPItemInfo>();
+
 		/// <summary>The melee the role is in (MeleeInstanceInfo id; 0 for none).</summary>
 		public int MeleeInstance;
 	}

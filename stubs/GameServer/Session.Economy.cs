@@ -601,10 +601,20 @@ namespace GameServer
 			this.Send((ushort)CmdMatchInstance.CmdMatchInstance_MatchInfoRes, res);
 		}
 
-		/// <summary>The role joins the match queue; every role waiting there hears how many wait now.</summary>
+		/// <summary>
+		/// The role joins the match queue; every role waiting there hears how many wait now. A PvP instance entered as often
+		/// today as its row's times is refused (ErrorPVPInstance_CheckDayTimesFailed).
+		/// </summary>
 		[Answers((int)CmdMatchInstance.CmdMatchInstance_JoinMatchReq)]
 		private void JoinMatch(CmdMatchInstanceJoinMatchReq req)
 		{
+			PVPInstanceInfo info;
+			if (req.insType == (int)InstanceType.InstanceType_PVP && this.world.Table<PVPInstanceInfo>().TryGetValue(req.insInfoId, out info)
+				&& this.PvpJoinedToday(req.insInfoId).joinTimes >= info.times)
+			{
+				this.Refuse((int)ErrorPVPInstance.ErrorPVPInstance_CheckDayTimesFailed);
+				return;
+			}
 			this.State.MatchType = req.insType;
 			this.State.MatchInstance = req.insInfoId;
 			CmdMatchInstanceJoinMatchRes res = new CmdMatchInstanceJoinMatchRes();
@@ -627,9 +637,22 @@ namespace GameServer
 			this.world.SendAwaitInfo(type, instance);
 		}
 
+		/// <summary>The role's entries today in the PvP instance (none on a new day).</summary>
+		private PVPInstance PvpJoinedToday(int instance)
+		{
+			PVPInstance joined;
+			if (!this.State.PvpJoined.TryGetValue(instance, out joined) || joined.lastJoinTime / 86400 != World.Now() / 86400)
+			{
+				joined = new PVPInstance();
+				joined.insInfoId = instance;
+				this.State.PvpJoined[instance] = joined;
+			}
+			return joined;
+		}
+
 		/// <summary>
-		/// The role, matched, enters the PvP instance (PVPInstanceInfo id) in the camp: the instance and every role in it,
-		/// then its map.
+		/// The role, matched, enters the PvP instance (PVPInstanceInfo id) in the camp, counted as one of today's entries: the
+		/// instance and every role in it with its camp, then its map at its camp's start.
 		/// </summary>
 		public void EnterPvp(int instance, List<PVPRoleInfo> roles, int camp)
 		{
@@ -643,14 +666,64 @@ namespace GameServer
 			this.State.PvpInstance = instance;
 			this.State.PvpCamp = camp;
 			CmdPVPInstanceEnterNtf ntf = new CmdPVPInstanceEnterNtf();
-			ntf.pvpIns = new PVPInstance();
-			ntf.pvpIns.insInfoId = instance;
+			ntf.pvpIns = this.PvpJoinedToday(instance);
 			ntf.pvpIns.lastJoinTime = World.Now();
-			ntf.pvpIns.joinTimes = 1;
+			ntf.pvpIns.joinTimes++;
 			ntf.createTime = World.Now();
 			ntf.roleInfos.AddRange(roles);
 			this.Send((ushort)CmdPVPInstance.CmdPVPInstance_EnterNtf, ntf);
-			this.EnterMap((uint)info.mapId, 1, camp % 2 == 1 ? info.campAX : info.campBX, camp % 2 == 1 ? info.campARY : info.campBRY);
+			foreach (PVPRoleInfo role in roles)
+			{
+				CmdAttrRoleCampNtf side = new CmdAttrRoleCampNtf();
+				side.roleId = role.roleId;
+				side.camp = role.camp;
+				this.Send((ushort)Net.ProtoDef.RoleCampNtf, side);
+			}
+			this.State.PosX = camp % 2 == 1 ? info.campAX : info.campBX;
+			this.State.PosY = camp % 2 == 1 ? info.campARY : info.campBRY;
+			this.EnterMap((uint)info.mapId, 1, this.State.PosX, this.State.PosY);
+		}
+
+		/// <summary>
+		/// After the map of a PvP instance with resource areas is loaded: the areas, their sanctums (monsters of the areas'
+		/// ids) and the camps' scores.
+		/// </summary>
+		[AfterMapLoad]
+		private void ResAreasOnMap()
+		{
+			List<PVPInsResAreaInfo> areas;
+			lock (this.world)
+			{
+				if (this.State.PvpInstance == 0 || !this.world.ResAreas.TryGetValue(this.State.PvpInstance, out areas))
+				{
+					return;
+				}
+				CmdMapAddObjNtf add = new CmdMapAddObjNtf();
+				foreach (PVPInsResAreaInfo area in areas)
+				{
+					MapMonster sanctum = new MapMonster();
+					sanctum.monsterId = area.areaMonsterId;
+					sanctum.confId = (uint)(World.Sanctum + area.resAreaId - 1);
+					sanctum.level = 1;
+					sanctum.currhp = 1;
+					sanctum.maxHp = 1;
+					sanctum.posX = area.posX;
+					sanctum.posY = area.posY;
+					add.monster.Add(sanctum);
+				}
+				this.world.SendResAreas(this.State.PvpInstance, new List<Session> { this });
+				this.Send((ushort)CmdMap.CmdMap_AddObjNtf, add);
+			}
+		}
+
+		/// <summary>The island's prize (its end's reward items, kept at the end) is taken: the items go into the bag.</summary>
+		[Answers((int)CmdPVPInstance.CmdPVPInstance_GainPrizeReq)]
+		private void GainPvpPrize(CmdPVPInstanceGainPrizeReq req)
+		{
+			List<PVPItemInfo> prize = this.State.PvpPrize;
+			this.State.PvpPrize = new List<PVPItemInfo>();
+			prize.ForEach((i) => this.GiveItem((int)i.infoId, i.num));
+			this.Send((ushort)CmdPVPInstance.CmdPVPInstance_GainPrizeRes, req);
 		}
 
 		/// <summary>The role, matched, enters the melee (MeleeInstanceInfo id), then its map.</summary>

@@ -190,6 +190,109 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>The first of the island's sanctums (MonsterInfo rows from it on: one a resource area), whose colours the client sets.</summary>
+		public const int Sanctum = 1500004;
+
+		/// <summary>The resource areas of each PvP instance on the island (PVPInstanceInfo id), and its camps' scores (5 and 6).</summary>
+		public readonly Dictionary<int, List<PVPInsResAreaInfo>> ResAreas = new Dictionary<int, List<PVPInsResAreaInfo>>();
+		public readonly Dictionary<int, uint[]> CampScores = new Dictionary<int, uint[]>();
+
+		/// <summary>
+		/// The island's resource areas for the instance, held by no camp: one for each sanctum row, from camp A's start to camp
+		/// B's, each of five steps to take.
+		/// </summary>
+		private void OpenResAreas(PVPInstanceInfo info)
+		{
+			List<PVPInsResAreaInfo> areas = new List<PVPInsResAreaInfo>();
+			for (int i = 0; this.Table<MonsterInfo>().ContainsKey(Sanctum + i); i++)
+			{
+				areas.Add(new PVPInsResAreaInfo());
+			}
+			for (int i = 0; i < areas.Count; i++)
+			{
+				float part = areas.Count > 1 ? (float)i / (areas.Count - 1) : 0f;
+				areas[i].resAreaId = i + 1;
+				areas[i].areaMonsterId = (uint)(9001 + i);
+				areas[i].posX = info.campAX + (info.campBX - info.campAX) * part;
+				areas[i].posY = info.campARY + (info.campBRY - info.campARY) * part;
+				areas[i].radius = 6f;
+				areas[i].totalProcess = 5;
+			}
+			this.ResAreas[info.id] = areas;
+			this.CampScores[info.id] = new uint[2];
+		}
+
+		/// <summary>The instance's resource areas and its camps' scores, to the links.</summary>
+		public void SendResAreas(int instance, List<Session> links)
+		{
+			CmdPVPInstanceResAreaInfoNtf ntf = new CmdPVPInstanceResAreaInfoNtf();
+			ntf.infos.AddRange(this.ResAreas[instance]);
+			CmdPVPInstanceUpdateTargetNtf scores = new CmdPVPInstanceUpdateTargetNtf();
+			scores.infos.AddRange(this.CampScores[instance]);
+			foreach (Session link in links)
+			{
+				link.Send((ushort)CmdPVPInstance.CmdPVPInstance_ResAreaInfoNtf, ntf);
+				link.Send((ushort)CmdPVPInstance.CmdPVPInstance_UpdateTargetNtf, scores);
+			}
+		}
+
+		/// <summary>
+		/// "capture": a beat of the island's resource areas. An area that roles of one camp only stand in (where their moves
+		/// took them), and that camp does not hold, goes a step further to it (a step of another camp starts anew); at its
+		/// last step the camp holds it. With both camps in it, a capture going on is broken off; with no one, it stops. Each
+		/// area a camp holds gives it 10 points. The areas and the camps' scores go to every role there.
+		/// </summary>
+		[Typed("capture")]
+		private void Capture(string rest)
+		{
+			lock (this)
+			{
+				foreach (KeyValuePair<int, List<PVPInsResAreaInfo>> pair in this.ResAreas)
+				{
+					List<Session> there = this.InPvp(pair.Key);
+					uint[] scores = this.CampScores[pair.Key];
+					foreach (PVPInsResAreaInfo area in pair.Value)
+					{
+						HashSet<int> camps = new HashSet<int>();
+						foreach (Session s in there)
+						{
+							float dx = s.State.PosX - area.posX;
+							float dy = s.State.PosY - area.posY;
+							if (dx * dx + dy * dy <= area.radius * area.radius)
+							{
+								camps.Add(s.State.PvpCamp);
+							}
+						}
+						int camp = camps.Count == 1 ? new List<int>(camps)[0] : 0;
+						area.isBreak = camps.Count > 1 && area.processCamp != 0;
+						if (camp != 0 && camp != area.belongCamp)
+						{
+							area.curProcess = area.processCamp == camp ? area.curProcess + 1 : 1;
+							area.processCamp = camp;
+							if (area.curProcess >= area.totalProcess)
+							{
+								area.belongCamp = camp;
+								area.processCamp = 0;
+								area.curProcess = 0;
+							}
+						}
+						else if (!area.isBreak)
+						{
+							area.processCamp = 0;
+							area.curProcess = 0;
+						}
+						if (area.belongCamp == 5 || area.belongCamp == 6)
+						{
+							scores[area.belongCamp - 5] += 10;
+						}
+						Console.WriteLine("[console] capture: area " + area.resAreaId + " held by camp " + area.belongCamp + ", taken by camp "
+							+ area.processCamp + " at step " + area.curProcess);
+					}
+					this.SendResAreas(pair.Key, there);
+				}
+			}
+		}
+
 		/// <summary>The links whose roles wait in the match queue of the instance.</summary>
 		public List<Session> Queued(int type, int instance)
 		{
@@ -222,6 +325,10 @@ namespace GameServer
 				List<Session> players = queued.FindAll((s) => s.State.MatchInstance == instance);
 				PVPInstanceInfo info;
 				int first = this.Table<PVPInstanceInfo>().TryGetValue(instance, out info) && info.mapId != 326 && info.mapId != 340 ? 5 : 1;
+				if (first == 5)
+				{
+					this.OpenResAreas(info);
+				}
 				for (int i = 0; i < players.Count; i++)
 				{
 					players[i].State.PvpCamp = i % 2 + first;
@@ -304,7 +411,8 @@ namespace GameServer
 
 		/// <summary>
 		/// "pvpend CAMP": every PvP instance ends, won by that camp (1 or 2; 5 or 6 on the island); each role there gets the
-		/// winning camp and, in the ELO-matched ones, its new high ladder score (20 up for a win, 10 down for a loss); every
+		/// winning camp and, in the ELO-matched ones, its new high ladder score (20 up for a win, 10 down for a loss), the winners
+		/// one of the row's win reward item (taken when the island's result is left); the island's resource areas close; every
 		/// melee ends too, each role there with a reward (item 1001) a kill.
 		/// </summary>
 		[Typed("pvpend")]
@@ -321,11 +429,23 @@ namespace GameServer
 				ntf.changeElo = ntf.result == state.PvpCamp ? 20 : -10;
 				state.EloValue = (uint)Math.Max(0, ntf.oldEloValue + ntf.changeElo);
 				state.EloJoinedToday++;
+				PVPInstanceInfo info;
+				state.PvpPrize = new List<PVPItemInfo>();
+				if (ntf.result == state.PvpCamp && this.Table<PVPInstanceInfo>().TryGetValue(state.PvpInstance, out info) && info.winReward != 0)
+				{
+					PVPItemInfo prize = new PVPItemInfo();
+					prize.infoId = (uint)info.winReward;
+					prize.num = 1;
+					ntf.items.Add(prize);
+					state.PvpPrize.Add(prize);
+				}
 				state.PvpInstance = 0;
 				state.PvpKills = 0;
 				state.PvpStreak = 0;
 				session.Send((ushort)CmdPVPInstance.CmdPVPInstance_EndNtf, ntf);
 			}
+			this.ResAreas.Clear();
+			this.CampScores.Clear();
 			foreach (Session session in this.InWorld().FindAll((s) => s.State.MeleeInstance != 0))
 			{
 				CmdMeleeInstanceEndNtf ntf = new CmdMeleeInstanceEndNtf();

@@ -161,6 +161,11 @@ namespace UnityEngine
 		{
 			get
 			{
+				// The renderer of missing art (a placeholder's) has one blank material.
+				if (m_Materials.Length == 0 && gameObject != null && gameObject.m_Placeholder)
+				{
+					sharedMaterial = new Material((Shader)null);
+				}
 				Instance();
 				return sharedMaterial;
 			}

@@ -151,6 +151,15 @@ namespace Program.Tests
 			this.game.Screen(Temple + "PereonalInformation/Label_Killpoint/Label_KillpointNum \"1\"");
 			this.game.Server.Send("pvpend 1");
 			this.game.Screen(Temple + "Account/Label_Title \"Victory\"");
+
+			// The temple once more the same day: the stand-in refuses the entry (its times of the day), with the program's tip.
+			this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
+			this.game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
+			this.game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
+			this.game.Screen(Panels + "UIDailyActivityReward/Event/EventList2/Grid/uidailyrewarditem2(Clone)/Label_Name \"Phantom Temple\"");
+			string refused = PvpTests.ClickAndWaitServer(this.game, Row + "Btn_Go", "<- 4401 CmdMatchInstanceJoinMatchReq {insType=3, insInfoId=2}", "-> 11 ErrorMsg {err=4514}");
+			Assert.DoesNotContain("-> 4402", refused);
+			this.game.Screen("gmtipslabel(Clone) \"No entries left for today.");
 		}
 	}
 
@@ -184,18 +193,34 @@ namespace Program.Tests
 			this.game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
 			this.game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
 			this.game.Screen(Panels + "UIDailyActivityReward/Event/EventList2/Grid/uidailyrewarditem2(Clone)/Label_Name \"Imprisoned Island\"");
+			// Below the island's level: the program's tip, and nothing sent.
+			int asked = this.game.Server.Output.Length;
+			this.game.Do("click " + Row + "Btn_Go");
+			this.game.Screen("gmtipslabel(Clone) \"Your level is too low.");
+			Assert.DoesNotContain("<- 4406", this.game.Server.Output.Substring(asked));
+			this.game.Gm("level 5", "-> 517 CmdAttrLevelExpNtf {level=5");
 			PvpTests.ClickAndWaitServer(this.game, Row + "Btn_Go", "<- 4406 CmdMatchInstanceMatchInfoReq {insType=3, insInfoId=3}",
 				"-> 4402 CmdMatchInstanceJoinMatchRes {insType=3, insInfoId=3");
 
-			// Matched: the role enters the island, whose HUD counts its score, then its end with the role's kills and score.
+			// Matched: the role enters the island at its camp's start, in the first resource area, which its camp takes in
+			// five beats of the stand-in, and then holds for points on the HUD.
 			int from = this.game.Server.Output.Length;
 			this.game.Server.Send("match");
-			this.game.Server.WaitFor(o => o.IndexOf("-> 601 CmdMapRoleEnterNtf {mapId=350", from, StringComparison.Ordinal) >= 0);
+			this.game.Server.WaitFor(o => o.IndexOf("-> 4510 CmdPVPInstanceResAreaInfoNtf", from, StringComparison.Ordinal) >= 0);
+			for (int beat = 0; beat < 5; beat++)
+			{
+				this.game.Server.Send("capture");
+			}
+			this.game.Server.WaitFor(o => o.IndexOf("[console] capture: area 1 held by camp 5, taken by camp 0", from, StringComparison.Ordinal) >= 0);
+			this.game.Screen(Island + "PereonalInformation/Sprite_Information/Label_EnemyInformation \"10\"");
+
+			// Its HUD counts the role's score, then its end with the role's kills and the victory reward, taken as the role leaves.
 			this.game.Server.Send("pvpkill Tester Foe");
 			this.game.Screen(Island + "PereonalInformation/Label_Fraction/Label_FractionNum \"10\"");
 			this.game.Server.Send("pvpend 5");
 			string screen = this.game.Screen(Island + "Account/Label_Reward/Label_VictoryReward \"Victory reward\"");
 			Assert.Contains(Island + "Account/Label_Reward/Label_Killer/Label_KillerNum \"1\"", screen);
+			PvpTests.ClickAndWaitServer(this.game, Island + "Account/Btn_Leave", "infoId=1001", "-> 4506");
 		}
 	}
 
@@ -222,14 +247,36 @@ namespace Program.Tests
 		public void MeleeIsMatchedFromTheHubAndEnds()
 		{
 			const string Row = Panels + "UIDailyActivityReward/Event/EventList2/Grid/uidailyrewarditem2(Clone)[Melee]/";
+			const string Team = Panels + "UITeam02/";
+			const string TeamButton = "UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/UI_TeamBtn";
 			this.game.Server.Send("role Foe");
+			// A team of the role's own (the task box's team button, twice, opens the team panel).
+			this.game.Do("click " + TeamButton);
+			this.game.Do("click " + TeamButton);
+			this.game.Screen(Team + "Team_List/Btn_Create");
+			PvpTests.ClickAndWaitServer(this.game, Team + "Team_List/Btn_Create", "-> 1410 CmdTeamCreateTeamSucRes");
+			this.game.Do("click " + Team + "Team_MainBG/BtnClose");
 			this.game.Do("wait 0.6");
 			this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
 			this.game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
 			this.game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
 			this.game.Screen(Panels + "UIDailyActivityReward/Event/EventList2/Grid/uidailyrewarditem2(Clone)/Label_Name \"Melee\"");
-			PvpTests.ClickAndWaitServer(this.game, Row + "Btn_Go", "<- 4406 CmdMatchInstanceMatchInfoReq {insType=2, insInfoId=1}",
-				"-> 4402 CmdMatchInstanceJoinMatchRes {insType=2, insInfoId=1");
+			// In a team: the program asks to leave it first; no, and nothing is sent.
+			int asked = this.game.Server.Output.Length;
+			this.game.Do("click " + Row + "Btn_Go");
+			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"You will leave your team to go in. Go on?\"");
+			this.game.Do("click " + Panels + "UIPromptBox/UI_Btn_Cancel");
+			Assert.DoesNotContain("<- 4406", this.game.Server.Output.Substring(asked));
+			// Yes: the role leaves its team and joins the melee's queue.
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
+			this.game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
+			this.game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
+			this.game.Screen(Panels + "UIDailyActivityReward/Event/EventList2/Grid/uidailyrewarditem2(Clone)/Label_Name \"Melee\"");
+			this.game.Do("click " + Row + "Btn_Go");
+			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"You will leave your team to go in. Go on?\"");
+			PvpTests.ClickAndWaitServer(this.game, Panels + "UIPromptBox/UI_Btn_OK", "-> 1412 CmdTeamLeaveTeamRes",
+				"<- 4406 CmdMatchInstanceMatchInfoReq {insType=2, insInfoId=1}", "-> 4402 CmdMatchInstanceJoinMatchRes {insType=2, insInfoId=1");
 
 			// Matched: the role enters the melee, whose HUD counts its kills, then its end with the role's score.
 			int from = this.game.Server.Output.Length;
