@@ -652,7 +652,8 @@ namespace GameServer
 
 		/// <summary>
 		/// The role, matched, enters the PvP instance (PVPInstanceInfo id) in the camp, counted as one of today's entries: the
-		/// instance and every role in it with its camp, then its map at its camp's start.
+		/// instance and every role in it with its camp, then its map (an instance's, left by the quit), standing at its camp's
+		/// start.
 		/// </summary>
 		public void EnterPvp(int instance, List<PVPRoleInfo> roles, int camp)
 		{
@@ -681,7 +682,27 @@ namespace GameServer
 			}
 			this.State.PosX = camp % 2 == 1 ? info.campAX : info.campBX;
 			this.State.PosY = camp % 2 == 1 ? info.campARY : info.campBRY;
-			this.EnterMap((uint)info.mapId, 1, this.State.PosX, this.State.PosY);
+			this.EnterMatched(InstanceType.InstanceType_PVP, instance, (uint)info.mapId);
+		}
+
+		/// <summary>
+		/// The role enters the matched instance's map; from a PvP instance or melee that ended and that it did not leave, it
+		/// goes back later where it came from before that one.
+		/// </summary>
+		private void EnterMatched(InstanceType kind, int instance, uint mapId)
+		{
+			uint back = this.State.ReturnMapId;
+			int line = this.State.ReturnLine;
+			bool stayed = this.State.Instance == InstanceType.InstanceType_PVP || this.State.Instance == InstanceType.InstanceType_Melee;
+			if (stayed)
+			{
+				this.State.Instance = InstanceType.InstanceType_None;
+			}
+			if (this.EnterInstance(kind, instance, mapId) && stayed)
+			{
+				this.State.ReturnMapId = back;
+				this.State.ReturnLine = line;
+			}
 		}
 
 		/// <summary>
@@ -726,7 +747,7 @@ namespace GameServer
 			this.Send((ushort)CmdPVPInstance.CmdPVPInstance_GainPrizeRes, req);
 		}
 
-		/// <summary>The role, matched, enters the melee (MeleeInstanceInfo id), then its map.</summary>
+		/// <summary>The role, matched, enters the melee (MeleeInstanceInfo id), then its map (an instance's, left by the quit).</summary>
 		public void EnterMelee(int instance)
 		{
 			MeleeInstanceInfo info;
@@ -740,7 +761,17 @@ namespace GameServer
 			CmdMeleeInstanceEnterNtf ntf = new CmdMeleeInstanceEnterNtf();
 			ntf.infoId = instance;
 			this.Send((ushort)CmdMeleeInstance.CmdMeleeInstance_EnterNtf, ntf);
-			this.EnterMap((uint)info.mapId, 1, 10, 10);
+			this.EnterMatched(InstanceType.InstanceType_Melee, instance, (uint)info.mapId);
+		}
+
+		/// <summary>The melee's reward (its end's, kept then) is taken: the items go into the bag.</summary>
+		[Answers((int)CmdMeleeInstance.CmdMeleeInstance_RewardGetReq)]
+		private void TakeMeleeReward(CmdMeleeInstanceRewardGetReq req)
+		{
+			List<PVPItemInfo> prize = this.State.PvpPrize;
+			this.State.PvpPrize = new List<PVPItemInfo>();
+			prize.ForEach((i) => this.GiveItem((int)i.infoId, i.num));
+			this.Send((ushort)CmdMeleeInstance.CmdMeleeInstance_RewardGetRes, new CmdMeleeInstanceRewardGetRes());
 		}
 
 		/// <summary>

@@ -413,7 +413,7 @@ namespace GameServer
 		/// "pvpend CAMP": every PvP instance ends, won by that camp (1 or 2; 5 or 6 on the island); each role there gets the
 		/// winning camp and, in the ELO-matched ones, its new high ladder score (20 up for a win, 10 down for a loss), the winners
 		/// one of the row's win reward item (taken when the island's result is left); the island's resource areas close; every
-		/// melee ends too, each role there with a reward (item 1001) a kill.
+		/// melee ends too, each role there with a reward (item 1001) a kill, taken as it leaves.
 		/// </summary>
 		[Typed("pvpend")]
 		private void PvpEnd(string camp)
@@ -452,6 +452,14 @@ namespace GameServer
 				ntf.killReward = new MeleeRewardItem();
 				ntf.killReward.itemId = 1001;
 				ntf.killReward.num = session.State.PvpKills;
+				PVPItemInfo prize = new PVPItemInfo();
+				prize.infoId = 1001;
+				prize.num = (uint)session.State.PvpKills;
+				session.State.PvpPrize = new List<PVPItemInfo>();
+				if (prize.num > 0)
+				{
+					session.State.PvpPrize.Add(prize);
+				}
 				session.State.MeleeInstance = 0;
 				session.State.PvpKills = 0;
 				session.Send((ushort)CmdMeleeInstance.CmdMeleeInstance_EndNtf, ntf);

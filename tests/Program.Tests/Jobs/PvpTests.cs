@@ -214,13 +214,14 @@ namespace Program.Tests
 			this.game.Server.WaitFor(o => o.IndexOf("[console] capture: area 1 held by camp 5, taken by camp 0", from, StringComparison.Ordinal) >= 0);
 			this.game.Screen(Island + "PereonalInformation/Sprite_Information/Label_EnemyInformation \"10\"");
 
-			// Its HUD counts the role's score, then its end with the role's kills and the victory reward, taken as the role leaves.
+			// Its HUD counts the role's score, then its end with the role's kills and the victory reward, taken as the role
+			// leaves for its map.
 			this.game.Server.Send("pvpkill Tester Foe");
 			this.game.Screen(Island + "PereonalInformation/Label_Fraction/Label_FractionNum \"10\"");
 			this.game.Server.Send("pvpend 5");
 			string screen = this.game.Screen(Island + "Account/Label_Reward/Label_VictoryReward \"Victory reward\"");
 			Assert.Contains(Island + "Account/Label_Reward/Label_Killer/Label_KillerNum \"1\"", screen);
-			PvpTests.ClickAndWaitServer(this.game, Island + "Account/Btn_Leave", "infoId=1001", "-> 4506");
+			PvpTests.ClickAndWaitServer(this.game, Island + "Account/Btn_Leave", "infoId=1001", "-> 4506", "-> 601 CmdMapRoleEnterNtf {mapId=101");
 		}
 	}
 
@@ -286,6 +287,9 @@ namespace Program.Tests
 			this.game.Screen(Panels + "UIMelee/PereonalInformation/Label_Fraction/Label_FractionNum \"1\"");
 			this.game.Server.Send("pvpend 1");
 			this.game.Screen(Panels + "UIMeleeAccount/Label_Reward/Label_IndividualScore/Label_Score \"1\"");
+			// Left: the reward taken, the role back on its map.
+			PvpTests.ClickAndWaitServer(this.game, Panels + "UIMeleeAccount/Btn_Leave", "infoId=1001", "-> 5906 CmdMeleeInstanceRewardGetRes",
+				"-> 601 CmdMapRoleEnterNtf {mapId=101");
 		}
 	}
 }
