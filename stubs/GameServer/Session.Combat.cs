@@ -307,6 +307,10 @@ namespace GameServer
 		[Answers((int)CmdProgress.CmdProgress_CompleteReq)]
 		private void FinishGathering(CmdProgressCompleteReq req)
 		{
+			if (this.CatchMount(req))
+			{
+				return;
+			}
 			CmdProgressCompleteNtf done = new CmdProgressCompleteNtf();
 			done.roleId = this.Role.roleId;
 			done.infoId = req.infoId;

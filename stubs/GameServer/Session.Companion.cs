@@ -200,6 +200,7 @@ namespace GameServer
 					ntf.horses.Add(this.HorseData());
 					ntf.currHorseId = this.State.HorseCurrent ? 1u : 0u;
 				}
+				this.AddCaughtMounts(ntf);
 				if (this.State.HorseSkins.Count == 0)
 				{
 					int first = 0;

@@ -1,0 +1,18 @@
+// Stand-in of the game's world and game servers: what it keeps of a role's mount captures.
+using System.Collections.Generic;
+
+namespace GameServer
+{
+	public partial class RoleState
+	{
+		/// <summary>The mounts caught (HorseInfo id and the mount's id, from 2: the first mount is 1).</summary>
+		public readonly Dictionary<int, uint> CaughtMounts = new Dictionary<int, uint>();
+
+		/// <summary>The mounts caught on the day MountCatchDay (days since 1970).</summary>
+		public uint MountCatches;
+		public uint MountCatchDay;
+
+		/// <summary>The wild mounts (NpcInfo id) caught on the map since it was loaded last.</summary>
+		public readonly List<int> WildMountsCaught = new List<int>();
+	}
+}

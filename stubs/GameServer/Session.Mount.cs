@@ -1,0 +1,120 @@
+// Stand-in of the game's world and game servers: the mount capture (the capture panel's maps and the wild mounts caught there),
+// answered from the role's state (RoleState.Mount.cs).
+using System.Collections.Generic;
+using Proto;
+
+namespace GameServer
+{
+	public partial class Session
+	{
+		/// <summary>
+		/// The capture panel's maps (CaptureMountsInfo rows): each counted wild mount the stand-in places on the map after its
+		/// load (one), less those the role caught since it loaded the map it is on.
+		/// </summary>
+		[Answers((int)GameProto.CmdMapDragonLandInfoReq)]
+		private void CaptureMaps(CmdMapDragonLandInfoReq req)
+		{
+			CmdMapDragonLandInfoRes res = new CmdMapDragonLandInfoRes();
+			uint map = this.State.MapId != 0 ? this.State.MapId : this.world.MapId;
+			foreach (CaptureMountsInfo row in this.world.Table<CaptureMountsInfo>().Values)
+			{
+				DragonLandInfo land = new DragonLandInfo();
+				land.mapId = (uint)row.MapID;
+				foreach (int npc in new int[] { row.NpcId01, row.NpcId02 })
+				{
+					if (npc != 0)
+					{
+						land.npcInfoId.Add(npc);
+						land.npcNum.Add(row.MapID == map ? 1 - this.State.WildMountsCaught.FindAll(n => n == npc).Count : 1);
+					}
+				}
+				res.infos.Add(land);
+			}
+			this.Send((ushort)Net.ProtoDef.DragonLandInfoRes, res);
+		}
+
+		[AfterMapLoad]
+		private void WildMountsBack()
+		{
+			this.State.WildMountsCaught.Clear();
+		}
+
+		/// <summary>
+		/// The catching of a wild mount ends (the gathering of an NpcInfo row whose HorseInfo row of rank 1 has its model):
+		/// below the catches of a day (ConstData 365) the mount leaves the map and the role gets that mount (a new one when it
+		/// holds none of its type), then the catches of the day. False for other gatherings.
+		/// </summary>
+		private bool CatchMount(CmdProgressCompleteReq req)
+		{
+			HorseInfo horse = null;
+			NpcInfo wild = null;
+			foreach (NpcInfo npc in this.world.Table<NpcInfo>().Values)
+			{
+				foreach (HorseInfo row in this.world.Table<HorseInfo>().Values)
+				{
+					if (npc.progressId == req.infoId && npc.npcType == MiracleEnumType.NpcType.HorseRide && row.rank == 1 && row.model == npc.model)
+					{
+						wild = npc;
+						horse = row;
+					}
+				}
+			}
+			if (horse == null)
+			{
+				return false;
+			}
+			CmdProgressCompleteNtf done = new CmdProgressCompleteNtf();
+			done.roleId = this.Role.roleId;
+			done.infoId = req.infoId;
+			done.npcId = req.npcId;
+			this.Send((ushort)CmdProgress.CmdProgress_CompleteNtf, done);
+			lock (this.State)
+			{
+				if (this.State.MountCatchDay != World.Now() / 86400)
+				{
+					this.State.MountCatchDay = World.Now() / 86400;
+					this.State.MountCatches = 0;
+				}
+				if (this.State.MountCatches < uint.Parse(this.world.Table<ConstData>()[365].constdata))
+				{
+					this.State.MountCatches++;
+					this.State.WildMountsCaught.Add(wild.id);
+					CmdMapRemoveObjNtf gone = new CmdMapRemoveObjNtf();
+					gone.npc.Add(req.npcId);
+					this.Send((ushort)CmdMap.CmdMap_RemoveObjNtf, gone);
+					if (!this.State.CaughtMounts.ContainsKey(horse.id) && horse.types * 1000 + 1 != this.State.HorseInfoId)
+					{
+						this.State.CaughtMounts[horse.id] = (uint)this.State.CaughtMounts.Count + 2;
+						CmdHorseAddHorseNtf add = new CmdHorseAddHorseNtf();
+						add.horse = CaughtMount(horse.id, this.State.CaughtMounts[horse.id]);
+						this.Send((ushort)Horse.ProtoDef.AddHorseNtf, add);
+					}
+				}
+			}
+			CmdHorseCollectDayTimesNtf times = new CmdHorseCollectDayTimesNtf();
+			times.collectDayTimes = this.State.MountCatches;
+			times.lastCollectDayTime = World.Now();
+			this.Send((ushort)Horse.ProtoDef.CollectDayTimesNtf, times);
+			return true;
+		}
+
+		private static HorseData CaughtMount(int infoId, uint id)
+		{
+			HorseData data = new HorseData();
+			data.id = id;
+			data.infoId = infoId;
+			data.level = 1;
+			return data;
+		}
+
+		/// <summary>The mounts caught and the catches of the day, in the mount list of the world entry.</summary>
+		private void AddCaughtMounts(CmdHorseListNtf ntf)
+		{
+			foreach (KeyValuePair<int, uint> mount in this.State.CaughtMounts)
+			{
+				ntf.horses.Add(CaughtMount(mount.Key, mount.Value));
+			}
+			ntf.collectDayTimes = this.State.MountCatchDay == World.Now() / 86400 ? this.State.MountCatches : 0;
+		}
+	}
+}
