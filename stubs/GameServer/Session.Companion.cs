@@ -459,6 +459,7 @@ namespace GameServer
 		{
 			CmdMagicBookInfoNtf ntf = new CmdMagicBookInfoNtf();
 			ntf.lvl = this.State.MagicBookLevel;
+			this.AddBookChapters(ntf);
 			this.Send((ushort)global::MagicBook.ProtoDef.MagicBookInfoNtf, ntf);
 		}
 

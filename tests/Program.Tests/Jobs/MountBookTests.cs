@@ -8,8 +8,8 @@ namespace Program.Tests
 	{
 	}
 
-	// The mount capture, from the HUD of the role in the world, the way a player reaches it; every test closes what it
-	// opened.
+	// The mount capture and the magic book's chapters, each from the HUD of the role in the world, the way a player
+	// reaches it; every test closes what it opened.
 	[Collection("MountBook")]
 	public class MountBookTests
 	{
@@ -60,6 +60,40 @@ namespace Program.Tests
 			Assert.Contains(ride + "Info/Btn_Ride", screen);
 			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
 			Assert.DoesNotContain(Panels + "UIPet/", this.game.Screen(Hud + "TopRight2Table/BtnReward"));
+		}
+
+		[Fact]
+		public void ChapterIsPutInTheMagicBook()
+		{
+			this.game.Server.WaitFor(o => o.Contains("-> 8400 CmdMagicBookInfoNtf {lvl=1, info=[5]}"));
+			this.game.Do("click " + Hud + "TopRight2Table/FunctionList/Btn_10_Magic");
+			const string book = Panels + "UIMagicBook/";
+			this.game.Screen(book + "Left/TopDeco01/Num_Score \"100\"");
+			// The chapter bag, on the book's first page: the new role's two chapters.
+			this.game.Do("click " + book + "Left/btnview");
+			const string bag = book + "Right/ChapterSelect/";
+			string screen = this.game.Screen(bag + "Bag/ChapterList/Grid/10101/Num_Count \"1\"");
+			Assert.Contains(bag + "Bag/ChapterList/Grid/10201/Num_Count \"1\"", screen);
+			// The chapter of frost does not fit the first page: the tip, and nothing sent.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + bag + "Bag/ChapterList/Grid/10201");
+			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Chapter of Frost\"");
+			this.game.Do("click " + Panels + "UIItemInfo/ItemDetail/UI_Btn/07UI_Chapter_Btn");
+			this.game.Screen("gmtipslabel(Clone) \"This chapter does not fit this page.");
+			Assert.DoesNotContain("<- 8403", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
+			// The chapter of flame put in the first page: it leaves the bag, the page shows it, the book's score grows.
+			this.game.Do("click " + bag + "Bag/ChapterList/Grid/10101");
+			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Chapter of Flame\"");
+			this.game.ClickAndWaitServer(Panels + "UIItemInfo/ItemDetail/UI_Btn/07UI_Chapter_Btn", "<- 8403 CmdMagicBookInlayChapterReq {infoId=10101, bagpos=0, bodypos=1}",
+				"-> 8412 CmdMagicBooChapterBagUpdateNtf {chapterbag=[{infoId=10101, count=0, pos=0}]}");
+			screen = this.game.Screen(book + "Left/TopDeco01/Num_Score \"150\"");
+			Assert.Contains(bag + "ChapterIn/ChapterMessage/Label_Name \"Chapter of Flame\"", screen);
+			Assert.Contains(bag + "ChapterIn/ChapterMessage/Label_Info \"Max HP +150\"", screen);
+			this.game.Screen("gmtipslabel(Clone) \"The chapter is in the book.");
+			this.game.Do("click " + bag + "BG/UI_Btn_Close");
+			this.game.Do("click " + book + "BG/MainBG/BtnClose");
+			Assert.DoesNotContain(book, this.game.Screen(Hud + "TopRight2Table/BtnReward"));
 		}
 	}
 }
