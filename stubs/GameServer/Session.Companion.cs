@@ -200,6 +200,7 @@ namespace GameServer
 					ntf.horses.Add(this.HorseData());
 					ntf.currHorseId = this.State.HorseCurrent ? 1u : 0u;
 				}
+				this.AddCaughtMounts(ntf);
 				if (this.State.HorseSkins.Count == 0)
 				{
 					int first = 0;
@@ -458,6 +459,7 @@ namespace GameServer
 		{
 			CmdMagicBookInfoNtf ntf = new CmdMagicBookInfoNtf();
 			ntf.lvl = this.State.MagicBookLevel;
+			this.AddBookChapters(ntf);
 			this.Send((ushort)global::MagicBook.ProtoDef.MagicBookInfoNtf, ntf);
 		}
 
