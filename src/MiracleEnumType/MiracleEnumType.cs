@@ -212,7 +212,8 @@ namespace MiracleEnumType
 	}
 
 	/// <summary>
-	/// Numbers: ItemInfo.type 1 is equipment.
+	/// Numbers: ItemInfo.type 1 is equipment; Gem 7 and Jewel 8 as ItemType's gem and rune (a bag gem's change refreshes
+	/// the gem pages).
 	/// </summary>
 	public enum itemType
 	{
@@ -223,8 +224,8 @@ namespace MiracleEnumType
 		Story = 4,
 		Gift = 5,
 		Fuction = 6,
-		Jewel = 7,
-		Gem = 8
+		Jewel = 8,
+		Gem = 7
 	}
 
 	/// <summary>

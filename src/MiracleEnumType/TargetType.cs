@@ -12,8 +12,9 @@ namespace MiracleEnumType
 	/// prefab. UILabMsg is CELL: the label prefab UILabMsg is loaded as a CELL elsewhere (MiracleUIGameUI, MiracleUIManager), and
 	/// MiracleInstanceTarget's load of it under UILabMsg named no prefab. Character is NPC: MiracleSpawnerNpc loads the NPCs'
 	/// models with it, and they lie under the NPC case's path (Model/Npc/). UITexture too is UI: the lotto warehouse's cells
-	/// (packitem, UI_StoreItem) are UI prefabs. UI_TALENT is CELL: the red packet's taker rows (UIAllianceRedPacketDetial) are
-	/// cells, as the packet list's rows beside them.
+	/// (packitem, UI_StoreItem) are UI prefabs, and so are UIGemPackageItem's packitemgem (the gem page's bag row)
+	/// and UIItem's GemCompItem (the gem compound's row).
+	/// UI_TALENT is CELL: the red packet's taker rows (UIAllianceRedPacketDetial) are cells, as the packet list's rows beside them.
 	/// </summary>
 	public enum TargetType
 	{
@@ -111,12 +112,12 @@ namespace MiracleEnumType
 		SYSTEM_SLOW_Other = 85,
 		UiTargetTransferGateScene = 86,
 		UIAutoGenerate = UI,
-		UIItem = 88,
+		UIItem = UI,
 		TEXT = 89,
 		DataTable = 90,
 		UIPrefab = UI,
 		UI_MessagePrefab = UI,
-		UIGemPackageItem = 93,
+		UIGemPackageItem = UI,
 		GAMEOBJECT = UI,
 		textureUI = 95,
 		PET = 96,

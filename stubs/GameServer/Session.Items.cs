@@ -1190,5 +1190,85 @@ namespace GameServer
 			this.SendItems(changed, false);
 			this.Send((ushort)CmdEnhance.CmdEnhance_StepUpRes, res);
 		}
+
+		/// <summary>
+		/// A bag gem inlaid in the worn piece at the body position: taken from its cell and added to the position's gems; the
+		/// answer carries the position's gems. Nothing changes when the cell does not hold the gem or nothing is worn there.
+		/// </summary>
+		[Answers((int)CmdItem.CmdItem_GemEquipReq)]
+		private void GemEquip(CmdItemGemEquipReq req)
+		{
+			Item changed;
+			CmdItemGemEquipRes res = new CmdItemGemEquipRes();
+			lock (this.State)
+			{
+				Item gem = this.BagItem(req.bagPos, req.itemId);
+				if (gem == null || !this.State.Body.ContainsKey(req.bodyPos))
+				{
+					Console.WriteLine(this.tag + "    (no gem in cell " + req.bagPos + " or nothing worn at " + req.bodyPos + ")");
+					return;
+				}
+				BodyPositionData data = this.BodyData(req.bodyPos);
+				data.gemInfoId.Add((uint)gem.infoId);
+				changed = TakeFrom(this.State.Bag, gem, 1);
+				res.bodyPos = req.bodyPos;
+				res.itemInfoId.AddRange(data.gemInfoId);
+			}
+			this.SendItems(new List<Item> { changed }, false);
+			this.Send((ushort)CmdItem.CmdItem_GemEquipRes, res);
+		}
+
+		/// <summary>
+		/// A gem (item table id) taken off the worn piece at the body position back into the bag; the answer carries the
+		/// position's gems. Nothing changes when the position holds no such gem or the bag has no room.
+		/// </summary>
+		[Answers((int)CmdItem.CmdItem_GemUnEquipReq)]
+		private void GemUnEquip(CmdItemGemUnEquipReq req)
+		{
+			CmdItemGemUnEquipRes res = new CmdItemGemUnEquipRes();
+			lock (this.State)
+			{
+				BodyPositionData data = this.BodyData(req.bodyPos);
+				if (!data.gemInfoId.Contains(req.gemInfoId) || !this.GiveItem((int)req.gemInfoId, 1))
+				{
+					Console.WriteLine(this.tag + "    (gem " + req.gemInfoId + " not taken off " + req.bodyPos + ")");
+					return;
+				}
+				data.gemInfoId.Remove(req.gemInfoId);
+				res.bodyPos = req.bodyPos;
+				res.itemInfoId.AddRange(data.gemInfoId);
+			}
+			this.Send((ushort)CmdItem.CmdItem_GemUnEquipRes, res);
+		}
+
+		/// <summary>
+		/// num gems of the target (item table id) merged from three of the level below each (the gem id before it), for the
+		/// merge cost of that gem (GemCostInfo); the empty answer comes first. Nothing changes when the bag holds too few gems
+		/// or the currency is too little.
+		/// </summary>
+		[Answers((int)CmdItem.CmdItem_GemMergeReq)]
+		private void GemMerge(CmdItemGemMergeReq req)
+		{
+			int from = (int)req.targetItemId - 1;
+			GemCostInfo cost;
+			if (!this.world.Table<GemCostInfo>().TryGetValue(from, out cost))
+			{
+				cost = new GemCostInfo();
+			}
+			long price = (long)cost.mergeCostNum * req.num;
+			if (req.num == 0 || this.CountItem(from) < req.num * 3 || (price > 0 && this.Money(cost.mergeCostId) < (ulong)price))
+			{
+				Console.WriteLine(this.tag + "    (too few gems " + from + " or too little currency)");
+				return;
+			}
+			// The answer comes before the bag's changes: the compound window waits for those after it.
+			this.Send((ushort)CmdItem.CmdItem_GemMergeRes, new EmptyReply());
+			this.TakeItem(from, req.num * 3);
+			if (price > 0)
+			{
+				this.ChangeMoney(cost.mergeCostId, -price);
+			}
+			this.GiveItem((int)req.targetItemId, req.num);
+		}
 	}
 }

@@ -218,6 +218,55 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void InlayingTakingOffAndComposingGemsOnTheWornBoots()
+		{
+			const string Enhance = "UIRoot/PanelRoot/UIPlayerInfo/EquipEnhance/";
+			const string Mosaic = Enhance + "UIMosaic/";
+			const string Compound = "UIRoot/PanelRoot/UIGemCompound/";
+			this.Gm("level 30", "-> 507 CmdAttrRoleLevelNtf");
+			this.Gm("money coin 5", "-> 516 CmdAttrCoinNtf {coin=");
+			this.Gm("additem 1201 4", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
+			this.game.Screen("UIRoot/PanelRoot/UIPlayerInfo/PagingBtn/BtnNum03_Dark");
+			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/PagingBtn/BtnNum03_Dark");
+			this.game.Do("click " + Enhance + "UI_Left/Equip/UI_Icon_10");
+			this.game.Do("click " + Enhance + "PagingBtn/BtnNum03_Dark");
+			this.game.Screen(Mosaic + "Label_Tips \"This place takes Ruby gems.\"");
+
+			// A bag gem inlaid in the boots, then taken off again.
+			this.game.Do("click " + Mosaic + "GemBag/Grid/0/0");
+			this.game.Screen(Tips + "ItemDetail/UI_Btn/05UI_Gem_Btn/Label \"Inlay\"");
+			this.Click(Tips + "ItemDetail/UI_Btn/05UI_Gem_Btn", null, "<- 362 CmdItemGemEquipReq {bagPos=", "-> 363 CmdItemGemEquipRes {bodyPos=9");
+			string screen = this.game.Screen(Mosaic + "MosaicList/Grid/GemItem01/Label_Name \"I Ruby\"");
+			Assert.Contains(Mosaic + "MosaicList/Grid/GemItem01/Label_Num \"+50\"", screen);
+			Assert.Contains(Mosaic + "GemBag/Grid/0/0/Num_Quantity \"3\"", screen);
+			this.Click(Mosaic + "MosaicList/Grid/GemItem01", null, "<- 366 CmdItemGemUnEquipReq {bodyPos=9, gemInfoId=1201}", "-> 367");
+			this.game.Screen(Mosaic + "MosaicList/Grid/GemItem01/Label_Name \"Empty\"");
+
+			// Three of the four make a level 2 gem for five coins; the one left is too few: its tip, and no request.
+			this.game.Do("click " + Mosaic + "UI_GemBG/UI_Btn01");
+			this.game.Screen(Compound + "MyGemList/Grid/gemcompitem(Clone)/Lab_Num \"4\"");
+			this.game.Do("click " + Compound + "MyGemList/Grid/gemcompitem(Clone)[I Ruby]");
+			screen = this.game.Screen(Compound + "CompoundOption/MaterialGem/Label_Num \"4/3\"");
+			Assert.Contains(Compound + "CompoundOption/NewGem/Label_Name \"II Ruby\"", screen);
+			Assert.Contains(Compound + "CompoundOption/CoinFrame/Label_Num \"5\"", screen);
+			this.Click(Compound + "CompoundOption/CompoundBtn/UI_Btn", null, "<- 360 CmdItemGemMergeReq {num=1, targetItemId=1202", "-> 361", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			screen = this.game.Screen("gmtipslabel(Clone) \"You made 1 of [43B4F5]II Ruby[-].");
+			Assert.Contains(Compound + "MyGemList/Grid/gemcompitem(Clone)/Lab_Name \"II Ruby\"", screen);
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Compound + "MyGemList/Grid/gemcompitem(Clone)[I Ruby]");
+			this.game.Screen(Compound + "CompoundOption/MaterialGem/Label_Num \"1/3\"");
+			this.game.Do("click " + Compound + "CompoundOption/CompoundBtn/UI_Btn");
+			this.game.Screen(Tips + "ItemDetail/Label_ItemName \"I Ruby\"");
+			Assert.DoesNotContain("<- 360", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Tips + "Sprite");
+			this.game.Do("click " + Compound + "Backgroud/BtnClose");
+			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/MainBG/BtnClose");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
+		}
+
+		[Fact]
 		public void GodEquipmentCollectionTakesThePiecesFromTheBagAndActivatesTheSet()
 		{
 			const string Collection = "UIRoot/PanelRoot/UIEquipCollection/";
