@@ -44,6 +44,9 @@ namespace GameServer
 		public readonly List<TempItemBag> TempBag = new List<TempItemBag>();
 		public bool StartingTempBagGiven;
 
+		/// <summary>How many re-attributes the role made (each gives the next ReAttrDesExInfo row).</summary>
+		public uint ReAttrRolls;
+
 		/// <summary>Whether the bag and the equipment a new role starts with were given.</summary>
 		public bool StartingBagGiven;
 		public bool StartingBodyGiven;

@@ -1270,5 +1270,58 @@ namespace GameServer
 			}
 			this.GiveItem((int)req.targetItemId, req.num);
 		}
+
+		/// <summary>
+		/// A re-attribute of the worn piece at the position for one of the stone the request names: the piece's waiting
+		/// attribute is the next row of ReAttrDesExInfo (its level its place among the rows of its attribute), pushed with the
+		/// piece (CmdItemBodyEquipNtf). Nothing changes when nothing is worn there or the bag holds no such stone.
+		/// </summary>
+		[Answers((int)CmdItem.CmdItem_UseReGemReq)]
+		private void ReAttr(CmdItemUseReGemReq req)
+		{
+			Item worn;
+			lock (this.State)
+			{
+				List<ReAttrDesExInfo> rows = new List<ReAttrDesExInfo>(this.world.Table<ReAttrDesExInfo>().Values);
+				rows.Sort((a, b) => a.id.CompareTo(b.id));
+				if (!this.State.Body.TryGetValue(req.pos, out worn) || rows.Count == 0 || !this.TakeItem((int)req.reGemId, 1))
+				{
+					Console.WriteLine(this.tag + "    (nothing worn at " + req.pos + " or no stone " + req.reGemId + ")");
+					return;
+				}
+				ReAttrDesExInfo row = rows[(int)(this.State.ReAttrRolls++ % rows.Count)];
+				worn.reAttrCache.Clear();
+				worn.reAttrCache.Add(new ItemAttr { attrId = (uint)row.attrId, attrValue = (uint)row.attrValue, attrLevle = (uint)rows.FindAll((r) => r.attrId == row.attrId).IndexOf(row) });
+			}
+			this.SendWorn(req.pos, worn);
+		}
+
+		/// <summary>The worn piece's waiting attributes taken for its own, pushed with the piece; nothing when none wait.</summary>
+		[Answers((int)CmdItem.CmdItem_ReAttrConfirmReq)]
+		private void ReAttrConfirm(CmdItemReAttrConfirmReq req)
+		{
+			Item worn;
+			lock (this.State)
+			{
+				if (!this.State.Body.TryGetValue(req.pos, out worn) || worn.reAttrCache.Count == 0)
+				{
+					return;
+				}
+				worn.reAttr.Clear();
+				worn.reAttr.AddRange(worn.reAttrCache);
+				worn.reAttrCache.Clear();
+			}
+			this.SendWorn(req.pos, worn);
+		}
+
+		/// <summary>Pushes the worn piece at the body position (CmdItemBodyEquipNtf).</summary>
+		private void SendWorn(uint pos, Item worn)
+		{
+			CmdItemBodyEquipNtf ntf = new CmdItemBodyEquipNtf();
+			ntf.items = worn;
+			ntf.occupation = (uint)this.Role.occupation;
+			ntf.pos = pos;
+			this.Send((ushort)Net.ProtoDef.ItemBodyEquipNtfMsg, ntf);
+		}
 	}
 }

@@ -218,7 +218,7 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void InlayingTakingOffAndComposingGemsOnTheWornBoots()
+		public void InlayingAndComposingGemsAndReAttributingTheWornBoots()
 		{
 			const string Enhance = "UIRoot/PanelRoot/UIPlayerInfo/EquipEnhance/";
 			const string Mosaic = Enhance + "UIMosaic/";
@@ -226,6 +226,7 @@ namespace Program.Tests
 			this.Gm("level 30", "-> 507 CmdAttrRoleLevelNtf");
 			this.Gm("money coin 5", "-> 516 CmdAttrCoinNtf {coin=");
 			this.Gm("additem 1201 4", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			this.Gm("additem 2003 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
 			this.game.Do("wait 0.6");
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
 			this.game.Screen("UIRoot/PanelRoot/UIPlayerInfo/PagingBtn/BtnNum03_Dark");
@@ -262,6 +263,24 @@ namespace Program.Tests
 			Assert.DoesNotContain("<- 360", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Tips + "Sprite");
 			this.game.Do("click " + Compound + "Backgroud/BtnClose");
+
+			// The re-attribute page: a stone gives the boots a new attribute, taken for their own; with no stone left its tip,
+			// and no request.
+			const string ReAttr = Enhance + "UIRegeneration/";
+			this.game.Do("click " + Enhance + "PagingBtn/BtnNum04_Dark");
+			this.game.Screen(ReAttr + "UI_UP/PlaceInfoFrame/BasicProperty_BG/LabelNull \"No extra attributes yet.\"");
+			this.game.Do("click " + ReAttr + "UI_StartRegeneration/UI_Btn01");
+			this.game.Screen(ReAttr + "PlaceInfoFrame1/ItemNeed/SpriteBG01/Sprite01/Count \"1/1\"");
+			this.Click(ReAttr + "PlaceInfoFrame1/UI_Btn02", null, "<- 380 CmdItemUseReGemReq {occ=1, pos=9, reGemId=2003}", "-> 325 CmdItemBodyEquipNtf");
+			this.game.Screen(ReAttr + "PlaceInfoFrame1/BasicProperty_BG/Grid/BaseAttr01/val1 \"[0EFD13]+30[-]\"");
+			this.Click(ReAttr + "PlaceInfoFrame1/UI_Btn01", null, "<- 381 CmdItemReAttrConfirmReq {occ=1, pos=9}", "-> 325 CmdItemBodyEquipNtf");
+			screen = this.game.Screen(ReAttr + "UI_UP/PlaceInfoFrame/BasicProperty_BG/Grid/BaseAttr01/val1 \"[0EFD13]+30[-]\"");
+			Assert.Contains(ReAttr + "UI_UP/Label01/Label_CombatValue \"10\"", screen);
+			Assert.Contains(ReAttr + "PlaceInfoFrame1/ItemNeed/SpriteBG01/Sprite01/Count \"0/1\"", screen);
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + ReAttr + "PlaceInfoFrame1/UI_Btn02");
+			this.game.Screen("gmtipslabel(Clone) \"Not enough");
+			Assert.DoesNotContain("<- 380", this.game.Server.Output.Substring(from));
 			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/MainBG/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
 		}
