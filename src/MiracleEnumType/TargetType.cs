@@ -118,7 +118,8 @@ namespace MiracleEnumType
 		UI_MessagePrefab = UI,
 		UIGemPackageItem = 93,
 		GAMEOBJECT = UI,
-		textureUI = 95,
+		// UI_PetItem, the pet list's row (MiracleUIPetControler), a UI prefab.
+		textureUI = UI,
 		PET = 96,
 		ASSET_UIITEM = UI,
 		Illustrations = 98,

@@ -35,6 +35,11 @@ namespace GameServer
 		/// <summary>The transformation rings activated (TransformerInfo id) with their level and star.</summary>
 		public readonly System.Collections.Generic.Dictionary<uint, uint[]> Rings = new System.Collections.Generic.Dictionary<uint, uint[]>();
 
+		/// <summary>The pets held (the first of the table given at the first world entry), by PetInfo id; the one out
+		/// fighting (0: none).</summary>
+		public readonly System.Collections.Generic.Dictionary<uint, Proto.PetData> Pets = new System.Collections.Generic.Dictionary<uint, Proto.PetData>();
+		public uint PetOut;
+
 		/// <summary>The magic book's level.</summary>
 		public uint MagicBookLevel = 1;
 	}

@@ -483,5 +483,128 @@ namespace GameServer
 			res.lvl = this.State.MagicBookLevel;
 			this.Send((ushort)global::MagicBook.ProtoDef.MagicBookLevelUpRes, res);
 		}
+
+		/// <summary>The role's pets: a new role has the first of the table (the lowest id), at level 1; the one out (0: none) heads the
+		/// first group.</summary>
+		[AtWorldEntry]
+		private void PetList()
+		{
+			CmdPetDataNtf ntf = new CmdPetDataNtf();
+			lock (this.State)
+			{
+				if (this.State.Pets.Count == 0)
+				{
+					int first = 0;
+					foreach (int id in this.world.Table<PetInfo>().Keys)
+					{
+						if (first == 0 || id < first)
+						{
+							first = id;
+						}
+					}
+					if (first != 0)
+					{
+						this.State.Pets[(uint)first] = this.NewPet((uint)first);
+					}
+				}
+				foreach (PetData pet in this.State.Pets.Values)
+				{
+					ntf.pets.Add(pet);
+				}
+				ntf.petGroup1.Add(this.State.PetOut);
+				ntf.currPetId = this.State.PetOut;
+			}
+			this.Send((ushort)Net.ProtoDef.PetDataNtf, ntf);
+		}
+
+		private PetData NewPet(uint infoId)
+		{
+			PetInfo info = this.world.Table<PetInfo>()[(int)infoId];
+			PetData pet = new PetData();
+			pet.id = infoId;
+			pet.infoId = infoId;
+			pet.level = 1;
+			pet.stre = (uint)info.str;
+			pet.dext = (uint)info.dex;
+			pet.cons = (uint)info.phy;
+			pet.inte = (uint)info.inte;
+			pet.power = (uint)(info.str + info.dex + info.phy + info.inte);
+			pet.currPotential = new PetPotential();
+			pet.currPotential.color = 1;
+			return pet;
+		}
+
+		/// <summary>A pet activated with the items its PetInfo row names, at level 1.</summary>
+		[Answers((int)CmdPet.CmdPet_ActiveReq)]
+		private void PetActivate(CmdPetActiveReq req)
+		{
+			PetInfo info;
+			if (this.State.Pets.ContainsKey(req.petInfoId) || !this.world.Table<PetInfo>().TryGetValue((int)req.petInfoId, out info)
+				|| !this.TakeMaterials(new string[] { info.activeItemId + "#" + info.activeItemnNum }))
+			{
+				return;
+			}
+			CmdPetAddPetNtf ntf = new CmdPetAddPetNtf();
+			ntf.pet = this.State.Pets[req.petInfoId] = this.NewPet(req.petInfoId);
+			ntf.newGet = true;
+			this.Send((ushort)Net.ProtoDef.PetAddNtf, ntf);
+		}
+
+		/// <summary>A held pet sent out to fight, or called back to rest when it is the one out.</summary>
+		[Answers((int)CmdPet.CmdPet_SetCurrentPetReq)]
+		private void PetOut(CmdPetSetCurrentPetReq req)
+		{
+			if (!this.State.Pets.ContainsKey(req.infoId))
+			{
+				return;
+			}
+			this.State.PetOut = this.State.PetOut == req.infoId ? 0 : req.infoId;
+			CmdPetCurrentPetNtf ntf = new CmdPetCurrentPetNtf();
+			ntf.roleId = this.Role.roleId;
+			ntf.infoId = req.infoId;
+			ntf.currPet = this.State.PetOut;
+			this.Send((ushort)Net.ProtoDef.PetCurrentPetNtf, ntf);
+		}
+
+		/// <summary>
+		/// A pet fed: the items are taken from the bag, each giving the experience its row names (useParamStr); the
+		/// experience of the pet's next level (PetLevelUpNewInfo) raises it, up to the role's level.
+		/// </summary>
+		[Answers((int)CmdPet.CmdPet_UseExpItemReq)]
+		private void PetFeed(CmdPetUseExpItemReq req)
+		{
+			PetData pet;
+			ItemInfo item;
+			int exp;
+			if (req.count == 0 || !this.State.Pets.TryGetValue(req.petId, out pet) || !this.world.Table<ItemInfo>().TryGetValue((int)req.itemId, out item)
+				|| !int.TryParse(item.useParamStr, out exp) || !this.TakeItem((int)req.itemId, req.count))
+			{
+				return;
+			}
+			pet.exp += (ulong)exp * req.count;
+			PetLevelUpNewInfo next;
+			while (pet.level < this.Role.level && (next = this.PetLevel(pet.infoId, pet.level + 1)) != null && pet.exp >= (ulong)next.exp)
+			{
+				pet.exp -= (ulong)next.exp;
+				pet.level++;
+			}
+			CmdPetUpdateLevelNtf ntf = new CmdPetUpdateLevelNtf();
+			ntf.id = pet.infoId;
+			ntf.exp = pet.exp;
+			ntf.level = pet.level;
+			this.Send((ushort)Net.ProtoDef.PetUpdateLevelNtf, ntf);
+		}
+
+		private PetLevelUpNewInfo PetLevel(uint petId, uint level)
+		{
+			foreach (PetLevelUpNewInfo row in this.world.Table<PetLevelUpNewInfo>().Values)
+			{
+				if (row.petId == petId && row.level == level)
+				{
+					return row;
+				}
+			}
+			return null;
+		}
 	}
 }

@@ -219,7 +219,7 @@ namespace Program.Tests
 	{
 	}
 
-	// The companion jobs that open at a higher level (the spirits at 12), with a role of their own: the level they
+	// The companion jobs that open at a higher level (the pets at 10, the spirits at 12), with a role of their own: the level they
 	// raise would unlock the functions that the other companion tests find locked.
 	[Collection("CompanionLevel")]
 	public class CompanionLevelTests
@@ -264,6 +264,60 @@ namespace Program.Tests
 			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Send out Glimmer to fight beside you?\"");
 			this.game.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 4602 CmdSpiritEquipOnOffRes {currIndex=1");
 			this.game.Screen(elf + "UI_EquipBtn/Label \"Out\"");
+			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
+			Assert.DoesNotContain(Panels + "UIPet/", this.game.Screen(Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet"));
+		}
+
+		[Fact]
+		public void PetIsSentOutFedAndActivated()
+		{
+			// Pets open at level 10 (the spirits, at 12, stay locked).
+			this.game.Gm("level 10", "-> 517 CmdAttrLevelExpNtf {level=10");
+			this.game.Gm("additem 2110 3", "infoId=2110, count=3");
+			this.game.Do("click " + Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet");
+			this.game.Screen(Panels + "UIPet/BG/PagingBtns/Pet");
+			this.game.Do("click " + Panels + "UIPet/BG/PagingBtns/Pet");
+			const string pet = Panels + "UIPet/Pet/";
+			const string fight = pet + "InterFace_Left/UI_BattleBtn";
+			string screen = this.game.Screen(pet + "InterFace_Left/Avatar/Label_CharactorName \"[FFFFFF]Meadow Fox[-]\"");
+			Assert.Contains(pet + "PetList/Scroll View/Grid/90001/Level \"Lv.1\"", screen);
+			Assert.Contains(pet + "PetList/Scroll View/Grid/90002/Name \"Ember Cat\"", screen);
+			Assert.Contains(fight + "/Label \"Fight\"", screen);
+			// Sent out, then called back to rest.
+			this.game.ClickAndWaitServer(fight, "-> 2203 CmdPetCurrentPetNtf {currPet=90001");
+			this.game.Screen(fight + "/Label \"Rest\"");
+			this.game.Do("wait 0.4"); // the button sends at most once each 0.3 s
+			this.game.ClickAndWaitServer(fight, "-> 2203 CmdPetCurrentPetNtf {currPet=0");
+			this.game.Screen(fight + "/Label \"Fight\"");
+			// The three biscuits fed: 300 experience, the third level.
+			const string exp = pet + "InterFace_Right/Panel_Property/ActivationPropertyBG02/PetExp/";
+			this.game.Screen(exp + "Exp \"0/100\"");
+			this.game.Do("click " + exp + "UIItem01");
+			const string use = Panels + "UIItemInfo/UseItem/";
+			this.game.Screen(use + "Label_ItemName \"Pet Biscuit\"");
+			this.game.Do("click " + use + "Quantity/UI_QuantityFrame/UI_Max");
+			this.game.ClickAndWaitServer(use + "Grid/Btn_Use", "<- 2227 CmdPetUseExpItemReq {itemPos=0, itemId=2110, petId=90001, count=3}", "-> 2213 CmdPetUpdateLevelNtf {id=90001, exp=0, level=3}");
+			screen = this.game.Screen(exp + "Lev \"Lv.3\"");
+			Assert.Contains(pet + "PetList/Scroll View/Grid/90001/Level \"Lv.3\"", screen);
+			// The cat is not held and its contract not in the bag: the contract's tip, nothing sent.
+			this.game.Do("click " + pet + "PetList/Scroll View/Grid/90002");
+			const string locked = pet + "InterFace_Right/Panel_Property/UNActivationPropertyBG02/";
+			this.game.Screen(locked + "PetLock/UIItem/num \"0/1\"");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + locked + "PetLock/Btn");
+			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Pet Contract\"");
+			Assert.DoesNotContain("<- 2235", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
+			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
+			// With the contract the cat is activated: held, at level 1.
+			this.game.Gm("additem 2113 1", "infoId=2113, count=1");
+			this.game.Do("click " + Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet");
+			this.game.Screen(Panels + "UIPet/BG/PagingBtns/Pet");
+			this.game.Do("click " + Panels + "UIPet/BG/PagingBtns/Pet");
+			this.game.Do("click " + pet + "PetList/Scroll View/Grid/90002");
+			this.game.Screen(locked + "PetLock/UIItem/num \"1/1\"");
+			this.game.ClickAndWaitServer(locked + "PetLock/Btn", "-> 2208 CmdPetAddPetNtf {pet={id=90002, infoId=90002, level=1");
+			this.game.Screen(pet + "PetList/Scroll View/Grid/90002/Level \"Lv.1\"");
 			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
 			Assert.DoesNotContain(Panels + "UIPet/", this.game.Screen(Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet"));
 		}
