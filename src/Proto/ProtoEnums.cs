@@ -113,13 +113,17 @@ namespace Proto
         RoleTransportType_Fly = 5
     }
 
+    /// <summary>
+    /// Numbers: the team instances' activity ids (TeamInstanceInfo.activeId) that KalimaTempleData reads for them (6 Kalima,
+    /// 7 the temple); MiracleUIKalimaItem looks its card's instance up by them.
+    /// </summary>
     [ProtoBuf.ProtoContract(Name=@"SceneState")]
     public enum SceneState
     {
-        [ProtoBuf.ProtoEnum(Name=@"SceneState_INSTANCE_KALIMA", Value=0)]
-        SceneState_INSTANCE_KALIMA = 0,
-        [ProtoBuf.ProtoEnum(Name=@"SceneState_INSTANCE_CASTLE", Value=1)]
-        SceneState_INSTANCE_CASTLE = 1
+        [ProtoBuf.ProtoEnum(Name=@"SceneState_INSTANCE_KALIMA", Value=6)]
+        SceneState_INSTANCE_KALIMA = 6,
+        [ProtoBuf.ProtoEnum(Name=@"SceneState_INSTANCE_CASTLE", Value=7)]
+        SceneState_INSTANCE_CASTLE = 7
     }
 
     /// <summary>

@@ -953,6 +953,25 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// The bosses of a team instance (the Kalima temple) left to the role today and their number (killMonsterNum), as the
+		/// client reads them from the instance's info push.
+		/// </summary>
+		[Answers((int)CmdTeamInstance.CmdTeamInstance_BossCountReq)]
+		private void TeamBossCount(CmdTeamInstanceBossCountReq req)
+		{
+			TeamInstanceInfo info;
+			if (!this.world.Table<TeamInstanceInfo>().TryGetValue(req.infoId, out info))
+			{
+				return;
+			}
+			CmdTeamInstanceInfoUpdateNtf ntf = new CmdTeamInstanceInfoUpdateNtf();
+			ntf.insInfoId = info.id;
+			ntf.totalBossCount = info.killMonsterNum;
+			ntf.remainBossCount = Math.Max(0, info.killMonsterNum - this.TeamTimes(info).killCount);
+			this.Send((ushort)CmdTeamInstance.CmdTeamInstance_InfoUpdateNtf, ntf);
+		}
+
+		/// <summary>
 		/// A team instance entered by the team's leader: each member in the world with entries left today enters it (its map
 		/// and the enter push).
 		/// </summary>
@@ -990,8 +1009,9 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The team instance's fight won: each target (type#text#count) reached, its coin and experience, its fixed reward (the item rewardId) given, and the
-		/// cards to draw from (clientReward: item ids, '#').
+		/// The team instance's fight won: each target (type#text#count) reached, its bosses of the day slain (dailyKillCount), its
+		/// coin and experience, its fixed reward (the item rewardId) given, and the cards to draw from (clientReward: item ids,
+		/// '#'); an instance with its own HUD (targetType 1) has its last step's result there instead.
 		/// </summary>
 		private void EndTeamInstance()
 		{
@@ -1014,6 +1034,39 @@ namespace GameServer
 					this.Send((ushort)CmdInstance.CmdInstance_TargetNtf, reached);
 				}
 			}
+			if (info.dailyKillCount > 0)
+			{
+				// Its bosses (Kalima's) slain: the role's kills of the day, on its HUD.
+				TeamInstanceDayTime times = this.TeamTimes(info);
+				times.killCount = info.dailyKillCount;
+				times.lastTime = World.Now();
+				CmdTeamInstanceInfoUpdateNtf kills = new CmdTeamInstanceInfoUpdateNtf();
+				kills.insInfoId = info.id;
+				kills.killCount = info.dailyKillCount;
+				this.Send((ushort)CmdTeamInstance.CmdTeamInstance_InfoUpdateNtf, kills);
+			}
+			List<TeamInstanceItem> fixedItems = new List<TeamInstanceItem>();
+			this.ChangeMoney(3, info.coin);
+			if (info.rewardId != 0 && this.GiveItem(info.rewardId, 1))
+			{
+				TeamInstanceItem item = new TeamInstanceItem();
+				item.infoId = info.rewardId;
+				item.count = 1;
+				fixedItems.Add(item);
+			}
+			if (info.targetType == 1)
+			{
+				// An instance with its own HUD (the Anabasis): its last step won, its result on that HUD.
+				CmdTeamInstanceStepEndNtf step = new CmdTeamInstanceStepEndNtf();
+				step.insInfoId = info.id;
+				step.result = true;
+				step.hasNext = false;
+				step.coin = (uint)info.coin;
+				step.exp = (uint)info.exp;
+				step.items.AddRange(fixedItems);
+				this.Send((ushort)CmdTeamInstance.CmdTeamInstance_StepEndNtf, step);
+				return;
+			}
 			CmdTeamInstanceEndNtf end = new CmdTeamInstanceEndNtf();
 			end.insInfoId = info.id;
 			end.pass = true;
@@ -1021,14 +1074,7 @@ namespace GameServer
 			end.passTime = World.Now() - this.State.InstanceEnterTime;
 			end.coin = (uint)info.coin;
 			end.exp = (uint)info.exp;
-			this.ChangeMoney(3, info.coin);
-			if (info.rewardId != 0 && this.GiveItem(info.rewardId, 1))
-			{
-				TeamInstanceItem item = new TeamInstanceItem();
-				item.infoId = info.rewardId;
-				item.count = 1;
-				end.fixedItem.Add(item);
-			}
+			end.fixedItem.AddRange(fixedItems);
 			int itemId;
 			this.State.TeamCards.Clear();
 			foreach (string card in (info.clientReward ?? "").Split('#'))

@@ -28,6 +28,26 @@ namespace GameServer
 			session.ClearInstance();
 		}
 
+		/// <summary>
+		/// "kalima": the Kalima instances' hour comes (TeamInstanceInfo activeId 6, startTime H#M), as a real server's clock
+		/// reaches it: the server's clock (pushed to the roles) a minute after its start; "kalima end": the real clock again.
+		/// </summary>
+		[Typed("kalima")]
+		private void KalimaHour(string rest)
+		{
+			this.ManorClock = 0;
+			foreach (TeamInstanceInfo info in this.Table<TeamInstanceInfo>().Values)
+			{
+				if (info.activeId == 6 && rest != "end")
+				{
+					string[] time = info.startTime.Split('#');
+					this.ManorClock = Now() / 86400 * 86400 + long.Parse(time[0]) * 3600 + long.Parse(time[1]) * 60 + 60 - Now();
+				}
+			}
+			this.InWorld().ForEach((s) => s.SendServerTime());
+			Console.WriteLine("[console] kalima " + (this.ManorClock == 0 ? "closed" : "open"));
+		}
+
 		/// <summary>"eventmatch": every role waiting in the match queue of an event instance enters it.</summary>
 		[Typed("eventmatch")]
 		private void MatchEvents(string rest)

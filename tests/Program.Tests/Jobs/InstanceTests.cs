@@ -139,6 +139,43 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void ChaosCastleIsMatchedFromTheHubsSecondPageAndRanksTheRole()
+		{
+			const string Rows = Panels + "UIDailyActivityReward/Event/EventList2/Grid/uidailyrewarditem2(Clone)";
+			const string Castle = Hud + "uichaoscastle(Clone)/AnabasisData/";
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			this.game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
+			this.game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
+			this.game.Screen(Rows + "/Label_Name \"Chaos Castle\"");
+			this.ClickAndWaitServer(Rows + "[Chaos Castle]/Btn_Go", "-> 4402 CmdMatchInstanceJoinMatchRes {insType=1, insInfoId=503");
+			int from = this.game.Server.Output.Length;
+			this.game.Server.Send("eventmatch");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 1021 CmdInstanceStartNtf", from, StringComparison.Ordinal) >= 0);
+			this.game.Screen(MapName + "\"Chaos Castle\"");
+
+			this.game.Server.Send("clear Tester");
+			string screen = this.game.Screen(Panels + "EventResult/Label_integral \"50\"");
+			Assert.Contains(Castle + "Label_HighScore/Label_HighScoreNum \"50/50\"", screen);
+			this.game.Do("click " + Castle + "Label_MyRank/Sprite");
+			this.game.Screen(Castle + "RankingList/rankScroll/rankGrid/RankingNode(Clone)/Label_RankingName \"Tester\"");
+			this.game.Do("click " + Castle + "RankingList/Btn_Close");
+			this.game.Do("click " + Panels + "EventResult/UI_Btn_Get");
+			this.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			this.game.Screen(MapName + "\"Meadow Town\"");
+
+			// The day's count used: the row offers no way in.
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			this.game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
+			this.game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
+			screen = this.game.Screen(Rows + "/Label_Time \"1/1\"");
+			Assert.Contains(Rows + " [button] \"Chaos Castle\"", screen);
+			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+		}
+
+		[Fact]
 		public void TrialTowerFloorIsClimbedAndTheNextOneOffered()
 		{
 			const string Tower = Panels + "UIClimbTowerInstance/";
@@ -285,7 +322,7 @@ namespace Program.Tests
 
 		// The team entry of the daily hub: without a team it opens the team panel (nothing of the instance sent), where the
 		// leader makes a team and invites the near player, whose program accepts.
-		static void TeamOfTwo(Game leader, int activity)
+		static void TeamOfTwo(Game leader, int activity, string mate)
 		{
 			const string Team = Panels + "UITeam02/";
 			int from = leader.Server.Output.Length;
@@ -297,7 +334,10 @@ namespace Program.Tests
 			leader.ClickAndWaitServer(Team + "Team_List/Btn_Create", "-> 1410 CmdTeamCreateTeamSucRes");
 			leader.Do("click " + Team + "PagingBtnRight/2");
 			leader.ClickAndWaitServer(Team + "Team_List/NearbyTeam/PagingBtn_NearbyTeam/2", "-> 1425 CmdTeamRefreshNearPlayersRes");
-			leader.ClickAndWaitServer(Team + "Team_List/List/Panel/Grid_Player/Row01/PlayerLeftItem/UIPlayerList/Btn_Apply", "-> 1405 CmdTeamSomebodyJoinTeamNtf");
+			// The mate's cell of the near players (the role of the other tests stays out of the team).
+			string row = Team + "Team_List/List/Panel/Grid_Player/Row01/";
+			string side = System.Text.RegularExpressions.Regex.IsMatch(leader.Screen("\"" + mate + "\""), "PlayerRightItem/UIPlayerList/\\S+ \"" + mate + "\"") ? "PlayerRightItem" : "PlayerLeftItem";
+			leader.ClickAndWaitServer(row + side + "/UIPlayerList/Btn_Apply", "-> 1405 CmdTeamSomebodyJoinTeamNtf");
 			leader.Do("click " + Team + "Team_MainBG/BtnClose");
 			leader.Do("wait 0.6");
 			leader.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
@@ -313,7 +353,7 @@ namespace Program.Tests
 			{
 				leader.InWorld("blood1", "Leader");
 				mate.InWorld("blood2", "Comrade");
-				TeamOfTwo(leader, 41);
+				TeamOfTwo(leader, 41, "Comrade");
 				int from = leader.Server.Output.Length;
 				leader.Do("click " + Daily + "41/Btn_Go");
 				// Both members enter.
@@ -330,22 +370,31 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void AnabasisIsEnteredByATeamWithItsOwnHud()
+		public void AnabasisIsEnteredByATeamWithItsOwnHudWhichShowsItsResult()
 		{
+			const string Anabasis = Hud + "uianabasis(Clone)/";
 			using (Game leader = new Game(this.game))
 			using (Game mate = new Game(this.game))
 			{
 				leader.InWorld("anabasis1", "Vanguard");
 				mate.InWorld("anabasis2", "Rearguard");
-				TeamOfTwo(leader, 42);
+				TeamOfTwo(leader, 42, "Rearguard");
 				int from = leader.Server.Output.Length;
 				leader.Do("click " + Daily + "42/Btn_Go");
 				leader.Server.WaitFor(o => o.IndexOf("-> 3406 CmdTeamInstanceEnterNtf {insInfoId=802", from, StringComparison.Ordinal) >= 0);
 				leader.Screen(MapName + "\"Anabasis\"");
 				leader.Server.Send("clear Vanguard");
-				leader.Server.WaitFor(o => o.IndexOf("-> 3407 CmdTeamInstanceEndNtf {insInfoId=802", from, StringComparison.Ordinal) >= 0);
-				string screen = leader.Screen(Hud + "uianabasis(Clone)/AnabasisData/Label_EventName \"Anabasis\"");
-				Assert.Contains(Hud + "uianabasis(Clone)/AnabasisData/Label_Schedule/Label_ScheduleNum \"10/10\"", screen);
+				leader.Server.WaitFor(o => o.IndexOf("-> 3411 CmdTeamInstanceStepEndNtf {insInfoId=802, result=True, hasNext=False", from, StringComparison.Ordinal) >= 0);
+				// Its result on its own HUD: the rewards, and the way out.
+				string screen = leader.Screen(Anabasis + "AnabasisSettlement/Table/Item02/Label_value \"200\"");
+				Assert.Contains(Anabasis + "AnabasisSettlement/Btn_Leave/Label \"Leave\"", screen);
+				Assert.Contains(Anabasis + "AnabasisData/Label_Schedule/Label_ScheduleNum \"10/10\"", screen);
+				Assert.Contains(Anabasis + "AnabasisData/Label_EventName \"Anabasis\"", screen);
+				leader.Do("click " + Anabasis + "AnabasisSettlement/Btn_Leave");
+				leader.Do("click " + Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit");
+				leader.ClickAndWaitServer(Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+				screen = leader.Screen(MapName + "\"Meadow Town\"");
+				Assert.DoesNotContain(Anabasis + "AnabasisSettlement/", screen);
 			}
 		}
 
