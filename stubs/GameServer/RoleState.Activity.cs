@@ -57,5 +57,8 @@ namespace GameServer
 
 		/// <summary>The level gifts taken, by level.</summary>
 		public readonly List<int> LevelGifts = new List<int>();
+
+		/// <summary>The guide's steps finished.</summary>
+		public readonly HashSet<uint> GuideSteps = new HashSet<uint>();
 	}
 }

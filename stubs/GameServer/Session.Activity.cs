@@ -958,5 +958,30 @@ namespace GameServer
 			res.leftTimes = RetrieveTimes - taken - 1;
 			this.Send((ushort)Net.ProtoDef.RetrieveRes, res);
 		}
+
+		/// <summary>The guide's steps the role finished (3602), at world entry: the client's guide starts once it has them.</summary>
+		[AtWorldEntry]
+		private void SendGuideSteps()
+		{
+			CmdNewGuideFinishedGuideRes res = new CmdNewGuideFinishedGuideRes();
+			lock (this.State)
+			{
+				res.guideList.AddRange(this.State.GuideSteps);
+			}
+			this.Send((ushort)Charge.ProtoDef.GetGuideSaveListRes, res);
+		}
+
+		/// <summary>A guide step finished: kept for the role's next entry, and confirmed (3604).</summary>
+		[Answers((int)CmdNewGuide.CmdNewGuide_FinishGuideReq)]
+		private void FinishGuideStep(CmdNewGuideFinishGuideReq req)
+		{
+			lock (this.State)
+			{
+				this.State.GuideSteps.Add(req.guideId);
+			}
+			CmdNewGuideFinishGuideSucRes res = new CmdNewGuideFinishGuideSucRes();
+			res.guideId = req.guideId;
+			this.Send((ushort)Charge.ProtoDef.FinishGuideRes, res);
+		}
 	}
 }

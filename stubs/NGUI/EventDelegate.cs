@@ -49,8 +49,8 @@ public class EventDelegate
 		}
 	}
 
-	MonoBehaviour mTarget;
-	string mMethodName;
+	[SerializeField] MonoBehaviour mTarget;
+	[SerializeField] string mMethodName;
 	Parameter[] mParameters;
 	Callback mCachedCallback;
 	MethodInfo mMethod;
@@ -116,6 +116,8 @@ public class EventDelegate
 			mCachedCallback();
 			return true;
 		}
+		// A copy (Instantiate) keeps only the target and the method's name.
+		if (mMethod == null && mTarget != null) Set(mTarget, mMethodName);
 		if (mMethod == null || mTarget == null) return false;
 
 		object[] args = null;

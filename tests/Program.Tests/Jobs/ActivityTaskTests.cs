@@ -319,6 +319,47 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void NewArchersGuideLeadsToItsTaskAndShowsTheRetrieveOpeningAtItsLevel()
+		{
+			const string Guide = Panels + "NewGuild/";
+			// The guide's rows are the archer's (NewGuideInfo occ 4): a new archer of another account; the Tester has none.
+			using (Game archer = new Game(this.game))
+			{
+				archer.ToRoleCreation("guide");
+				archer.Do("click " + Game.Create + "ChooseCareer/Archer/dark");
+				archer.Do("type " + Game.Create + "name/Lab_Name Bowman");
+				archer.Do("click " + Game.Create + "desc/UI_BtnCreate");
+				string screen = archer.Screen(Guide + "CopyVessel/UI_TaskBtn [button]");
+				Assert.Contains(Guide + "Tips/Label \"Tap the task button to see your task.\"", screen);
+				// The step waits for its button: a click on its mask sends nothing.
+				int from = archer.Server.Output.Length;
+				archer.Do("click " + Guide + "Mask");
+				archer.ClickAndWaitServer(Guide + "CopyVessel/UI_TaskBtn", "<- 3603 CmdNewGuideFinishGuideReq {guideId=101}", "-> 3604 CmdNewGuideFinishGuideSucRes {guideId=101}");
+				Assert.Equal(archer.Server.Output.IndexOf("<- 3603", from, StringComparison.Ordinal), archer.Server.Output.IndexOf("<- 3603 CmdNewGuideFinishGuideReq {guideId=101}", from, StringComparison.Ordinal));
+				screen = archer.Screen(Guide + "CopyVessel/UI_Btn [button]");
+				Assert.Contains(Guide + "Tips/Label \"Tap Go: your hero walks to the one who gave the task.\"", screen);
+				archer.ClickAndWaitServer(Guide + "CopyVessel/UI_Btn", "<- 3603 CmdNewGuideFinishGuideReq {guideId=102}");
+				screen = archer.Screen(Panels + "UINPCDialogue/TaskChat/Label \"Welcome, traveller. Wolves roam the meadow.\"");
+				Assert.True(!screen.Contains(Guide + "Mask"), screen);
+				archer.Do("click " + Panels + "UINPCDialogue/TaskChat/UI_ChatBG");
+				archer.Do("click " + Panels + "UINPCDialogue/TaskChat/UI_ChatBG");
+				archer.Do("click " + Panels + "UINPCDialogue/TaskDialogue/UI_ClosedBtn");
+
+				// At level 25 the reward retrieve opens: its card flies to the welfare, whose tab is there.
+				archer.Gm("level 25", "<- 3603 CmdNewGuideFinishGuideReq {guideId=201}");
+				screen = archer.Screen(Guide + "IconCard/Function/UI_BottomWindowFunction/Label_Tips \"Reward Retrieve\"");
+				Assert.Contains(Guide + "IconCard/Function/UI_BottomWindowFunction/Label_Desc \"Win back the rewards of the activities you missed, in the welfare.\"", screen);
+				// The card takes a click 1.5 s after it shows.
+				archer.Do("wait 1.6");
+				archer.Do("click " + Guide + "IconCard");
+				archer.Do("wait 1");
+				archer.Do("click " + Hud + "UIFunctionBtn/grid1/Btn1Welfare");
+				screen = archer.Screen(Panels + "UIWelfare/PagingBtn/Table/BtnNum05_Dark");
+				Assert.True(!screen.Contains(Guide + "IconCard"), screen);
+			}
+		}
+
+		[Fact]
 		public void TaskTrackerAsksForTheDaysBountyRefreshOnce()
 		{
 			this.game.Screen("GameUI/UITaskManager/UIWidge/UITask/TaskBox/UI_TaskBtn");
