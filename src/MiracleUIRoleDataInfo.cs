@@ -5,7 +5,7 @@ using UnityEngine;
 /// Role page of the character panel (UIPlayerInfo/Charactor): name, level, occupation, guild and
 /// power; the pages of stat points (0, UIPageType.Point), attributes (1) and point reset (2); the
 /// honour rank (title 1, promoted with CmdAttrPromoteHonorReq) and the title list (title 2); links
-/// to achievements and head portraits; the rename box. m_points are the red dots of the title,
+/// to achievements, head portraits and the wardrobe (UIFashion); the rename box. m_points are the red dots of the title,
 /// point and head buttons.
 /// </summary>
 public class MiracleUIRoleDataInfo : MonoBehaviour
@@ -22,6 +22,7 @@ public class MiracleUIRoleDataInfo : MonoBehaviour
     private GameObject m_titleBtn;
     private GameObject m_headBtn;
     private GameObject m_reNameBtn;
+    private GameObject m_fashionBtn;
     private GameObject m_career;
 
     private GameObject[] m_pageToggles;
@@ -71,6 +72,7 @@ public class MiracleUIRoleDataInfo : MonoBehaviour
         m_titleBtn = main.FindChild("Btn_Title").gameObject;
         m_headBtn = main.FindChild("Btn_Head").gameObject;
         m_reNameBtn = main.FindChild("Btn_ReName").gameObject;
+        m_fashionBtn = main.FindChild("Btn_Fashion").gameObject;
 
         m_pageToggles = new GameObject[3];
         m_pages = new GameObject[3];
@@ -129,6 +131,7 @@ public class MiracleUIRoleDataInfo : MonoBehaviour
         UIEventListener.Get(m_promoteBtn).onClick = OnClickPromoteHonor;
         UIEventListener.Get(m_headBtn).onClick = OnClickHead;
         UIEventListener.Get(m_reNameBtn).onClick = ReName;
+        UIEventListener.Get(m_fashionBtn).onClick = OnClickFashion;
         UIEventListener.Get(t.FindChild("ReName/Btn_Cancel").gameObject).onClick = ReNameCancel;
         for (int i = 0; i < m_pageToggles.Length; i++)
         {
@@ -437,6 +440,15 @@ public class MiracleUIRoleDataInfo : MonoBehaviour
         MiracleUIManager.Instance.ShowPanel<MiracleUIHeadPortrait>(MiracleEnumType.UIType.UIHeadPortrait, Vector3.zero, (head) =>
         {
             head.OpenUI();
+        });
+    }
+
+    // The wardrobe: fashions and the charm (the charm dress counts in this page's red dot).
+    void OnClickFashion(GameObject go)
+    {
+        MiracleUIManager.Instance.ShowPanel<MiracleUIFashion>(MiracleEnumType.UIType.UIFashion, Vector3.zero, (fashion) =>
+        {
+            fashion.SetData(false);
         });
     }
 

@@ -40,6 +40,12 @@ namespace GameServer
 		public readonly System.Collections.Generic.Dictionary<uint, Proto.PetData> Pets = new System.Collections.Generic.Dictionary<uint, Proto.PetData>();
 		public uint PetOut;
 
+		/// <summary>The fashions held (FashionDress faionDressId and its row, the first of the table given at the first
+		/// world entry), the one worn (0: none), the charm rank reached (FashionDressCharm id, 0: none).</summary>
+		public readonly System.Collections.Generic.Dictionary<uint, uint> Fashions = new System.Collections.Generic.Dictionary<uint, uint>();
+		public uint FashionOn;
+		public uint CharmId;
+
 		/// <summary>The magic book's level.</summary>
 		public uint MagicBookLevel = 1;
 	}

@@ -1,5 +1,5 @@
 // Stand-in of the game's world and game servers: the requests of the companion and look jobs (hallow, wings, pets,
-// mounts, spirit, fashion, transformer, magic book), answered from the role's state (RoleState.Companion.cs).
+// mounts, spirit, fashion and charm, transformer, magic book), answered from the role's state (RoleState.Companion.cs).
 using System.Collections.Generic;
 using Proto;
 
@@ -605,6 +605,113 @@ namespace GameServer
 				}
 			}
 			return null;
+		}
+
+		/// <summary>The fashions held, the charm (the sum of the held fashions' activityAttr) and the one worn: a new role
+		/// holds the first fashion of the table (the lowest id) for ever.</summary>
+		[AtWorldEntry]
+		private void FashionList()
+		{
+			CmdFashionFashionListNtf ntf = new CmdFashionFashionListNtf();
+			lock (this.State)
+			{
+				if (this.State.Fashions.Count == 0)
+				{
+					int first = 0;
+					foreach (int id in this.world.Table<FashionDress>().Keys)
+					{
+						if (first == 0 || id < first)
+						{
+							first = id;
+						}
+					}
+					if (first != 0)
+					{
+						this.State.Fashions[(uint)this.world.Table<FashionDress>()[first].faionDressId] = (uint)first;
+					}
+				}
+				foreach (KeyValuePair<uint, uint> fashion in this.State.Fashions)
+				{
+					ntf.items.Add(this.FashionItem(fashion.Key));
+				}
+				ntf.charmValue = this.Charm();
+				ntf.charmId = this.State.CharmId;
+				ntf.equipid = this.State.FashionOn;
+			}
+			this.Send((ushort)Fashion.ProtoDef.FashionListNtf, ntf);
+		}
+
+		private FashionItem FashionItem(uint fashionId)
+		{
+			FashionItem item = new FashionItem();
+			item.fashionid = fashionId;
+			item.cfgId = this.State.Fashions[fashionId];
+			return item;
+		}
+
+		private uint Charm()
+		{
+			uint charm = 0;
+			foreach (uint cfgId in this.State.Fashions.Values)
+			{
+				charm += (uint)this.world.Table<FashionDress>()[(int)cfgId].activityAttr;
+			}
+			return charm;
+		}
+
+		/// <summary>A held fashion put on (or, with id 0, the one worn taken off).</summary>
+		[Answers((int)CmdFashion.CmdFashion_EquipReq)]
+		private void FashionWear(CmdFashionEquipReq req)
+		{
+			if (req.fashionId != 0 && !this.State.Fashions.ContainsKey(req.fashionId))
+			{
+				return;
+			}
+			this.State.FashionOn = req.fashionId;
+			CmdFashionEquipRes res = new CmdFashionEquipRes();
+			res.fashionId = req.fashionId;
+			this.Send((ushort)Fashion.ProtoDef.CmdFashionEquipRes, res);
+		}
+
+		/// <summary>A fashion activated with the items of its FashionDress row (argv, itemId#count|...): held for ever,
+		/// its charm added.</summary>
+		[Answers((int)CmdFashion.CmdFashion_ActiveReq)]
+		private void FashionActivate(CmdFashionActiveReq req)
+		{
+			FashionDress row;
+			if (!this.world.Table<FashionDress>().TryGetValue((int)req.id, out row) || this.State.Fashions.ContainsKey((uint)row.faionDressId)
+				|| !this.TakeMaterials((row.argv ?? "").Split('|')))
+			{
+				return;
+			}
+			this.State.Fashions[(uint)row.faionDressId] = req.id;
+			CmdFashionFashionUpdateNtf ntf = new CmdFashionFashionUpdateNtf();
+			ntf.actType = (uint)FashionType.FashionType_Add;
+			ntf.item = this.FashionItem((uint)row.faionDressId);
+			this.Send((ushort)Fashion.ProtoDef.FashionUpdateNtf, ntf);
+			CmdFashionCharmValueNtf charm = new CmdFashionCharmValueNtf();
+			charm.value = this.Charm();
+			charm.nowId = this.State.CharmId;
+			this.Send((ushort)Fashion.ProtoDef.CmdFashionCharmValueNtf, charm);
+			CmdFashionActiveRes res = new CmdFashionActiveRes();
+			res.id = req.id;
+			this.Send((ushort)Fashion.ProtoDef.CmdFashionActiveRes, res);
+		}
+
+		/// <summary>The charm raised a rank: the next FashionDressCharm row's charm reached and its items (upgradeNeed)
+		/// taken from the bag.</summary>
+		[Answers((int)CmdFashion.CmdFashion_CharmLvlUpReq)]
+		private void CharmRaise(CmdFashionCharmLvlUpReq req)
+		{
+			FashionDressCharm next;
+			if (this.world.Table<FashionDressCharm>().TryGetValue((int)this.State.CharmId + 1, out next) && this.Charm() >= next.upgradeNeedCharm
+				&& this.TakeMaterials((next.upgradeNeed ?? "").Split('|')))
+			{
+				this.State.CharmId++;
+			}
+			CmdFashionCharmLvlUpRes res = new CmdFashionCharmLvlUpRes();
+			res.nowCharmId = this.State.CharmId;
+			this.Send((ushort)Fashion.ProtoDef.CmdFashionCharmLvlUpRes, res);
 		}
 	}
 }

@@ -158,6 +158,42 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void FashionIsWornAndCharmRaised()
+		{
+			this.game.Gm("additem 2114 1", "infoId=2114, count=1");
+			// The wardrobe, from the role page of the character panel.
+			const string role = Panels + "UIPlayerInfo/Charactor/Right/PlayerInfo_Main/Btn_Fashion";
+			this.game.Do("click " + Functions + "Btn_8_Hero");
+			this.game.Screen(role);
+			this.game.Do("click " + role);
+			const string fashion = Panels + "UIFashion/";
+			const string dress = fashion + "Right/Right01/";
+			string screen = this.game.Screen(dress + "Message/Label_FashionName \"Traveller's Coat\"");
+			Assert.Contains(dress + "Message/Lab01 \"Charm +10\"", screen);
+			Assert.Contains(fashion + "Left/Charm/Label/Num \"Charm 10/10\"", screen);
+			this.ClickAndWaitServer(dress + "Message01/Condition03/UI_Btn01", "-> 9207 CmdFashionEquipRes {fashionId=501}");
+			this.game.Screen(dress + "Message01/Condition03/UI_Btn01/Lab_Advance \"Take off\"");
+			// The charm's first rank; the second needs more charm than is held: its tip, nothing sent.
+			this.game.Do("click " + fashion + "Left/Charm/Btn_Charm");
+			this.game.Screen(fashion + "CharmLvUp/Property01/Grid/Lab01(Clone)/UpNUM \"200\"");
+			this.ClickAndWaitServer(fashion + "CharmLvUp/Btn_OK", "-> 9203 CmdFashionCharmLvlUpRes {nowCharmId=1}");
+			this.game.Screen(fashion + "CharmLvUp/CharmTitle/CharmTitle02/Num \"Charm 10/30\"");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + fashion + "CharmLvUp/Btn_OK");
+			this.game.Screen("gmtipslabel(Clone) \"Not enough charm.");
+			Assert.DoesNotContain("<- 9202", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + fashion + "CharmLvUp/MainBG/Btn_Closed");
+			// The robe activated with its cloth: its charm added.
+			this.game.Do("click " + dress + "ItemList/Grid/0BG01(Clone)/Grid/SkinIcon01(Clone)[Can be activated]");
+			this.game.Screen(dress + "Message/Label_FashionName \"Festival Robe\"");
+			this.ClickAndWaitServer(dress + "Message01/Condition02/UI_Btn01", "-> 9212 CmdFashionCharmValueNtf {value=30, nowId=1}");
+			this.game.Screen(fashion + "Left/Charm/Label/Num \"Charm 30/30\"");
+			this.game.Do("click " + fashion + "MainBG/RedBtn/BtnClose");
+			this.game.Do("click " + Panels + "UIPlayerInfo/MainBG/BtnClose");
+			Assert.DoesNotContain(Panels + "UIFashion/", this.game.Screen(Functions + "Btn_8_Hero"));
+		}
+
+		[Fact]
 		public void MountSkinIsRidden()
 		{
 			this.game.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/Btn_Pet");
