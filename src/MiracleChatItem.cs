@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 /// <summary>
@@ -6,7 +8,8 @@ using UnityEngine;
 /// message on a background whose height the panel stacks by, and for a voice message the play
 /// button with its wave animation, unread tip and length. A voice clip is saved under
 /// savepath_voice; one without text is sent to speech recognition and waits in
-/// MiracleChatPanel.dic for MiracleChatPanel.UpdateaVoiceLab to fill Text.
+/// MiracleChatPanel.dic for MiracleChatPanel.UpdateaVoiceLab to fill Text. An equipment link (#infoId#, its details after
+/// Split1) shows the item's name, and Back/Link opens its tip (MiracleUIFriendChatBindEquip).
 /// </summary>
 public class MiracleChatItem : MonoBehaviour
 {
@@ -20,6 +23,7 @@ public class MiracleChatItem : MonoBehaviour
     public GameObject v1 = null;
     public GameObject v2 = null;
     public UILabel m_voiceTimeLab = null;
+    public UILabel m_linkLab = null;
 
     /// <summary>
     /// Path of the voice clip this row plays.
@@ -60,6 +64,7 @@ public class MiracleChatItem : MonoBehaviour
         v2 = root.FindChild("Voice/V2").gameObject;
         m_voiceTimeLab = root.FindChild("Voice/Time").GetComponent<UILabel>();
         voiceTip = root.FindChild("VoiceTip").gameObject;
+        m_linkLab = root.FindChild("Back/Link").GetComponent<UILabel>();
         Voice_Anim.enabled = false;
     }
 
@@ -98,7 +103,22 @@ public class MiracleChatItem : MonoBehaviour
         }
         // The details of the linked items follow the shown text after Split1.
         int details = data.message == null ? -1 : data.message.IndexOf(Singleton<ToolHelper>.Instance.Split1);
-        Text = details >= 0 ? data.message.Substring(0, details) : data.message;
+        string shown = details >= 0 ? data.message.Substring(0, details) : data.message;
+        Match link = shown == null ? Match.Empty : Regex.Match(shown, Singleton<ToolHelper>.Instance.pattern_euqip);
+        ItemInfo linked = link.Success ? InfoMgr<ItemInfo>.Instance.GetInfo(int.Parse(link.Value.Trim('#'))) : null;
+        m_linkLab.gameObject.SetActive(linked != null);
+        if (linked != null)
+        {
+            List<Dictionary<int, List<int>>> equips = new List<Dictionary<int, List<int>>>();
+            Singleton<ToolHelper>.Instance.PareseDetailData(data.message.Substring(details + Singleton<ToolHelper>.Instance.Split1.Length), equips,
+                new List<Dictionary<int, List<string>>>(), new List<MiracleHeroHorse.HeroHorse>(), new List<uint>());
+            MiracleUIFriendChatBindEquip bind = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIFriendChatBindEquip>(m_linkLab.gameObject);
+            bind.m_infoId = linked.itemId;
+            bind.datas = equips.Count > 0 ? equips[0] : null;
+            m_linkLab.text = "[" + Singleton<MiracleLanguageManager>.Instance.GetText(linked.nameID) + "]";
+            shown = shown.Replace(link.Value, m_linkLab.text);
+        }
+        Text = shown;
 
         m_voiceobj.SetActive(data.isvoice);
         if (data.isvoice)

@@ -1122,6 +1122,10 @@ public class MiracleChatPanel : MonoBehaviour
                     EquipOnBodylist.AddRange(itemOccBodyBagData[i].Values);
                 }
                 EquipOnBodylist.AddRange(itembag.Values);
+                foreach (Dictionary<uint, MiracleItemInfo> shared in Singleton<MiracleTradeData>.Instance.OccBodyItemDic.Values)
+                {
+                    EquipOnBodylist.AddRange(shared.Values);
+                }
                 foreach (Match m in match)
                 {
                     // The match minus its first and last character must parse as a ulong, or the

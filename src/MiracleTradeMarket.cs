@@ -157,6 +157,7 @@ public class MiracleTradeMarket : MonoBehaviour
         BuyItemBtn = BuyItemObj.transform.Find("UI_UnSaleBtn").GetComponent<UISprite>();
         UIEventListener.Get(BuyItemBtn.gameObject).onClick = ClickBuyItem;
         UIEventListener.Get(BuyItemObj.transform.Find("Bg").gameObject).onClick = CloseBuyItemPetObj;
+        UIEventListener.Get(BuyItemObj.transform.Find("UI_ShareBtn").gameObject).onClick = (go) => trans.Find("Share").GetComponent<MiracleTradeShare>().OpenShare(wantBuyItem, go.transform.localPosition);
         BuyItemSpr = BuyItemObj.transform.Find("UI_IconFrame/UI_Icon").GetComponent<UISprite>();
         RuneLockSpr = BuyItemObj.transform.Find("UI_IconFrame/UI_Icon/UI_RuneLock").GetComponent<UISprite>();
         ItemBgSpr = BuyItemObj.transform.Find("UI_IconFrame/UI_Quality").GetComponent<UISprite>();

@@ -159,6 +159,44 @@ namespace Program.Tests
 			Assert.Contains(Chat + "MsgPanel/Scroll View/Grid/1/Name \"[11BA74]Alice[-]\"", screen);
 			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
 			this.game.Screen("GameUI/lbottom/ChatBtn/Label \"Alice: Hi Tester\"");
+
+			// An item link: the role's own cap listed on the player market, shared from its details into the world chat;
+			// the other player's chat shows its name, whose click opens the cap's tip.
+			const string Market = Panels + "UIAuctionHouse/Market/";
+			const string Hud = "UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/";
+			using (Game other = new Game(this.game))
+			{
+				// (The world channel's 5 s wait between messages passes meanwhile.)
+				other.InWorld("chat2", "Reader");
+				this.game.Gm("level 10", "-> 517 CmdAttrLevelExpNtf {level=10");
+				this.game.Gm("money coin 2000", "-> 516 CmdAttrCoinNtf");
+				this.game.Gm("additem 100402 1", "-> 303 CmdItemUpdateNtf");
+				string cell = System.Text.RegularExpressions.Regex.Match(this.game.Server.Output, @"itemId=(\d+), infoId=100402").Groups[1].Value;
+				this.game.Do("wait 0.6");
+				this.ClickAndWaitServer(Hud + "UIFunctionBtn/grid1/Btn3Deal", "-> 2626 CmdMarketUpdateTimeRes");
+				this.game.Screen(Market + "Option/SubPanel/Table/M_2/M_2 [button] \"Equipment\"");
+				this.game.Do("click " + Panels + "UIAuctionHouse/PagingBtn/3");
+				this.ClickAndWaitServer(Panels + "UIAuctionHouse/Sell/Interface_Right/Interface_Equipment/Grid/" + cell, "-> 2613 CmdMarketSalePriceRes {marketClass=201");
+				this.game.Screen(Panels + "UIAuctionHouse/Sell/UIMarketEquipInfo/Commission/UI_TotalPriceFrame/Label_TotalPriceNum \"2000\"");
+				this.ClickAndWaitServer(Panels + "UIAuctionHouse/Sell/UIMarketEquipInfo/UI_Btn", "-> 2603 CmdMarketOnSaleRes {entry={id=");
+				this.game.Do("click " + Panels + "UIAuctionHouse/PagingBtn/2");
+				this.ClickAndWaitServer(Market + "Option/SubPanel/Table/M_2/M_2", "-> 2623 CmdMarketSaleCountRes");
+				this.game.Do("click " + Market + "ItemParList/Grid/ui_trademarektpar(Clone)");
+				this.game.Screen(Market + "ItemList/Grid/ui_trademarektitem(Clone)/Label_Name \"Road Cap\"");
+				this.game.Do("click " + Market + "ItemList/Grid/ui_trademarektitem(Clone)");
+				this.game.Do("click " + Market + "UIMarketItemInfo/UI_ShareBtn");
+				this.game.Do("click " + Market + "Share/2");
+				// The link follows what the input held (the last GM command), which the player deletes.
+				this.game.Screen(Chat + "MsgPanel/Input/UI_InputBG/Input [input] \"//gm additem 100402 1[Road Cap]\"");
+				this.game.Do("type " + Chat + "MsgPanel/Input/UI_InputBG/Input [Road Cap]");
+				this.ClickAndWaitServer(Chat + "MsgPanel/Input/Option/Btn_Send", "<- 1202 CmdChatReq {pos=32, msg=\"#100402#@b#h%&0|0&");
+				this.game.Screen("/Back/Link \"[Road Cap]\"");
+				other.Do("click UIRoot/PanelRoot/GameUI/lbottom/ChatBtn");
+				screen = other.Screen(Chat + "MsgPanel/Scroll View/Grid/0/Back/Label \"[E5C997][Road Cap][-]\"");
+				other.Do("click " + Chat + "MsgPanel/Scroll View/Grid/0/Back/Link");
+				other.Screen(Panels + "UIItemInfo/Equipment/Lab/Lab_Name \"Road Cap\"");
+			}
+			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
 		}
 
 		[Fact]
