@@ -59,7 +59,8 @@ namespace MiracleEnumType
 		NONE = 36,
 		uEffect = 37,
 		UILabMsg = CELL,
-		UIVIEW = 39,
+		// UIKunDumRob, a UI prefab loaded into the Kundun boss' panel.
+		UIVIEW = UI,
 		MATERIAL = 40,
 		Transient = 41,
 		LEVEL_ALL = 42,

@@ -54,5 +54,14 @@ namespace GameServer
 		/// <summary>The role's entries of the team instances today (by activity), and the cards its last one offers.</summary>
 		public readonly SortedDictionary<int, TeamInstanceDayTime> TeamTimes = new SortedDictionary<int, TeamInstanceDayTime>();
 		public readonly List<int> TeamCards = new List<int>();
+
+		/// <summary>
+		/// The Kundun boss: since when it stands for the role, the role's score, when its next challenge may come, and whether
+		/// its fight ended on the way back.
+		/// </summary>
+		public uint KundunSince;
+		public uint KundunScore;
+		public uint KundunCdEnd;
+		public bool KundunFought;
 	}
 }

@@ -120,6 +120,9 @@ namespace GameServer
 				case InstanceType.InstanceType_Team:
 					this.EndTeamInstance();
 					break;
+				case KundunFight:
+					this.EndKundunFight();
+					break;
 				default:
 					this.KillWorldBoss();
 					break;
@@ -1099,6 +1102,110 @@ namespace GameServer
 			}
 			this.State.TeamCards.Clear();
 			this.Send((ushort)CmdTeamInstance.CmdTeamInstance_RandRewardRes, new CmdTeamInstanceRandRewardRes());
+		}
+
+		// ---- The Kundun boss (UIKunDum, the daily hub's second page) ----
+
+		// The Kundun boss' fight, a kind the protocol does not name (the client's MiracleEnumType.InstanceType.KDBossInstance).
+		private const InstanceType KundunFight = (InstanceType)14;
+
+		/// <summary>The role's rank entry in the Kundun boss' ranking (first, once it has a score).</summary>
+		private CmdRankRole KundunRank()
+		{
+			CmdRankRole rank = new CmdRankRole();
+			rank.roleId = this.Role.roleId;
+			rank.roleName = this.Role.name;
+			rank.occ = this.Role.occupation;
+			rank.score = this.State.KundunScore;
+			rank.rank = 1;
+			return rank;
+		}
+
+		/// <summary>
+		/// The Kundun boss: since when it stands (the role's first look at it), the role's score, rank and the time its next
+		/// challenge waits for, the ranking, its own three channel lines (none yet).
+		/// </summary>
+		[Answers((int)CmdKDBoss.CmdKDBoss_InfoReq)]
+		private void KundunInfo()
+		{
+			if (this.State.KundunSince == 0)
+			{
+				this.State.KundunSince = World.Now();
+			}
+			CmdKDBossInfoRes res = new CmdKDBossInfoRes();
+			res.bossCreateTime = this.State.KundunSince;
+			res.myScore = this.State.KundunScore;
+			res.myRank = this.State.KundunScore > 0 ? 1u : 0u;
+			res.attackBossCdEnd = this.State.KundunCdEnd;
+			if (this.State.KundunScore > 0)
+			{
+				res.rankRoles.Add(this.KundunRank());
+			}
+			for (int i = 0; i < 3; i++)
+			{
+				res.selfChannel.Add(new AttackInfo());
+			}
+			this.Send((ushort)CmdKDBoss.CmdKDBoss_InfoRes, res);
+		}
+
+		/// <summary>The ranking asked for again while the panel is open (personal: the role once it has a score).</summary>
+		[Answers((int)CmdKDBoss.CmdKDBoss_RankInfoReq)]
+		private void KundunRanking(CmdKDBossRankInfoReq req)
+		{
+			CmdKDBossRankInfoRes res = new CmdKDBossRankInfoRes();
+			res.type = req.type;
+			res.myrank = this.State.KundunScore > 0 ? 1u : 0u;
+			if (req.type == 1 && this.State.KundunScore > 0)
+			{
+				res.rankRoles.Add(this.KundunRank());
+			}
+			this.Send((ushort)CmdKDBoss.CmdKDBoss_RankInfoRes, res);
+		}
+
+		/// <summary>
+		/// The boss challenged (roleId 0): the role enters its fight (KDBossInstanceInfo 1, its map), the next challenge
+		/// waits a minute; one more attendance of the day.
+		/// </summary>
+		[Answers((int)CmdKDBoss.CmdKDBoss_AttackReq)]
+		private void ChallengeKundun(CmdKDBossAttackReq req)
+		{
+			KDBossInstanceInfo info;
+			if (req.roleId != 0 || this.State.KundunCdEnd >= World.Now() || !this.world.Table<KDBossInstanceInfo>().TryGetValue(1, out info)
+				|| !this.EnterInstance(KundunFight, info.id, (uint)info.mapId))
+			{
+				Console.WriteLine(this.tag + "    (no boss to challenge)");
+				return;
+			}
+			this.State.KundunCdEnd = World.Now() + 60;
+			CmdKDBossAttackRes res = new CmdKDBossAttackRes();
+			res.type = 1;
+			res.attackCdEnd = this.State.KundunCdEnd;
+			res.createTime = this.State.InstanceEnterTime;
+			this.Send((ushort)CmdKDBoss.CmdKDBoss_AttackRes, res);
+		}
+
+		/// <summary>The boss' fight over (the stand-in's clear line): back on the map, where the score it won (100) is told.</summary>
+		private void EndKundunFight()
+		{
+			this.State.KundunScore += 100;
+			this.State.KundunFought = true;
+			this.QuitInstance();
+		}
+
+		[AfterMapLoad]
+		private void KundunFightEnded()
+		{
+			if (!this.State.KundunFought)
+			{
+				return;
+			}
+			this.State.KundunFought = false;
+			CmdKDBossAttackEndNtf end = new CmdKDBossAttackEndNtf();
+			end.ret = 1;
+			end.score = this.State.KundunScore;
+			end.rank = 1;
+			end.leftTime = 60;
+			this.Send((ushort)CmdKDBoss.CmdKDBoss_AttackEndNtf, end);
 		}
 	}
 }

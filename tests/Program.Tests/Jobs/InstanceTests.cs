@@ -176,6 +176,36 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void KalimaIsEnteredInItsHourAndTheTempleWaitsForItsVipLevel()
+		{
+			const string Cards = Panels + "UIKalimaTemple/ListInstance/";
+			int from = this.game.Server.Output.Length;
+			this.game.Server.Send("kalima");
+			this.game.Server.WaitFor(o => o.IndexOf("[console] kalima open", from, StringComparison.Ordinal) >= 0);
+			this.FromDailyHub(43);
+			string screen = this.game.Screen(Cards + "1/Lab_Mark \"Open now\"");
+			Assert.Contains(Cards + "1/Lab_Tips \"Kalima bosses slain today: 0/3\"", screen);
+			Assert.Contains(Cards + "5/Data/Title02/Lab01 \"Bosses left:5/5\"", screen);
+			// The temple opens at VIP 1: its tip, and nothing sent.
+			this.game.Do("click " + Cards + "4");
+			this.game.Do("click " + Cards + "5/Data/Title03/Grid_Btn/BtnMopup");
+			this.game.Screen("gmtipslabel(Clone) \"The Kalima Temple needs a higher VIP level.");
+			Assert.DoesNotContain("<- 3402", this.game.Server.Output.Substring(from));
+
+			this.game.Do("wait 0.4");
+			this.game.Do("click " + Cards + "1");
+			this.ClickAndWaitServer(Cards + "2/Data/Title03/Grid_Btn/BtnMopup", "<- 3402 CmdTeamInstanceEnterReq {infoId=601}", "-> 1021 CmdInstanceStartNtf");
+			this.game.Screen(MapName + "\"Kalima\"");
+			this.game.Screen(Hud + "InstanceAim/TeamInstance/GridTarget/uilabmsg(Clone) \"0/3\"");
+			this.game.Server.Send("clear Tester");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 3424 CmdTeamInstanceInfoUpdateNtf {insInfoId=601, killCount=3}", from, StringComparison.Ordinal) >= 0);
+			this.game.Screen(Panels + "UITeamResult/RewardItem/2001/Label \"1\"");
+			this.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			this.game.Screen(MapName + "\"Meadow Town\"");
+			this.game.Server.Send("kalima end");
+		}
+
+		[Fact]
 		public void TrialTowerFloorIsClimbedAndTheNextOneOffered()
 		{
 			const string Tower = Panels + "UIClimbTowerInstance/";
