@@ -57,11 +57,11 @@ namespace GameServer
 
 		/// <summary>
 		/// The Kundun boss: since when it stands for the role, the role's score, when its next challenge may come, and whether
-		/// its fight ended on the way back.
+		/// the award of its time waits to be taken.
 		/// </summary>
 		public uint KundunSince;
 		public uint KundunScore;
 		public uint KundunCdEnd;
-		public bool KundunFought;
+		public bool KundunAward;
 	}
 }

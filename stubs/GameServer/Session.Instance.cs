@@ -1184,28 +1184,58 @@ namespace GameServer
 			this.Send((ushort)CmdKDBoss.CmdKDBoss_AttackRes, res);
 		}
 
-		/// <summary>The boss' fight over (the stand-in's clear line): back on the map, where the score it won (100) is told.</summary>
+		/// <summary>
+		/// The boss' fight over (the stand-in's clear line): the score it won (100), told in the fight, which the role then
+		/// leaves.
+		/// </summary>
 		private void EndKundunFight()
 		{
-			this.State.KundunScore += 100;
-			this.State.KundunFought = true;
-			this.QuitInstance();
-		}
-
-		[AfterMapLoad]
-		private void KundunFightEnded()
-		{
-			if (!this.State.KundunFought)
+			if (this.State.InstanceEnded)
 			{
 				return;
 			}
-			this.State.KundunFought = false;
+			this.State.InstanceEnded = true;
+			this.State.KundunScore += 100;
 			CmdKDBossAttackEndNtf end = new CmdKDBossAttackEndNtf();
 			end.ret = 1;
 			end.score = this.State.KundunScore;
 			end.rank = 1;
 			end.leftTime = 60;
 			this.Send((ushort)CmdKDBoss.CmdKDBoss_AttackEndNtf, end);
+		}
+
+		/// <summary>The Kundun boss' time over (the stand-in's "kundun end" line): the role's rank, score and award (an item 1001).</summary>
+		public void EndKundun()
+		{
+			if (this.State.KundunScore == 0)
+			{
+				return;
+			}
+			CmdKDBossEndNtf end = new CmdKDBossEndNtf();
+			end.rank = 1;
+			end.score = this.State.KundunScore;
+			end.roles.Add(this.KundunRank());
+			CmdKDBossAwardItem award = new CmdKDBossAwardItem();
+			award.itemId = 1001;
+			award.itemNum = 1;
+			end.myAward.Add(award);
+			this.State.KundunScore = 0;
+			this.State.KundunSince = 0;
+			this.State.KundunAward = true;
+			this.Send((ushort)CmdKDBoss.CmdKDBoss_EndNtf, end);
+		}
+
+		/// <summary>The award of the Kundun boss' time taken, once.</summary>
+		[Answers((int)CmdKDBoss.CmdKDBoss_TakeAwardReq)]
+		private void TakeKundunAward()
+		{
+			if (!this.State.KundunAward || !this.GiveItem(1001, 1))
+			{
+				Console.WriteLine(this.tag + "    (no award to take)");
+				return;
+			}
+			this.State.KundunAward = false;
+			this.Send((ushort)CmdKDBoss.CmdKDBoss_TakeAwardRes, new CmdKDBossTakeAwardRes());
 		}
 	}
 }

@@ -48,6 +48,13 @@ namespace GameServer
 			Console.WriteLine("[console] kalima " + (this.ManorClock == 0 ? "closed" : "open"));
 		}
 
+		/// <summary>"kundun end": the Kundun boss' time is over: each role in the world that scored gets its result and award.</summary>
+		[Typed("kundun")]
+		private void KundunEnd(string rest)
+		{
+			this.InWorld().ForEach((s) => s.EndKundun());
+		}
+
 		/// <summary>"eventmatch": every role waiting in the match queue of an event instance enters it.</summary>
 		[Typed("eventmatch")]
 		private void MatchEvents(string rest)

@@ -206,6 +206,49 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void KundunIsChallengedFromTheHubsSecondPageAndScoresTheRole()
+		{
+			const string Kundun = Panels + "UIKunDum/active/";
+			this.KundunPanel();
+			string screen = this.game.Screen(Kundun + "BtnNode/BtnDekaronKunDum/Label \"Challenge\"");
+			Assert.Contains(Kundun + "Label_Integral/Label_IntegralNum \"0\"", screen);
+			this.ClickAndWaitServer(Kundun + "BtnNode/BtnDekaronKunDum", "-> 5311 CmdKDBossAttackRes {type=1", "-> 1021 CmdInstanceStartNtf");
+			this.game.Screen(MapName + "\"Kundun's Lair\"");
+
+			// The fight's score, then back on the map it came from.
+			this.game.Server.Send("clear Tester");
+			this.game.Screen(Panels + "UIKunDum/uikundumrob(Clone)/KunDumSettlement/DataNode/Label_FractionSettlement \"You struck Kundun for 100 points.\"");
+			this.ClickAndWaitServer(Panels + "UIKunDum/uikundumrob(Clone)/KunDumSettlement/DataNode/BtnDetermine", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			this.game.Screen(MapName + "\"Meadow Town\"");
+			this.KundunPanel();
+			screen = this.game.Screen(Kundun + "FractionRankingNode/RankingListNode/List/Grid/0/Label_Name \"Tester\"");
+			Assert.Contains(Kundun + "Label_Integral/Label_IntegralNum \"100\"", screen);
+			// The next challenge waits: the button counts down, and nothing is sent.
+			Assert.DoesNotContain(Kundun + "BtnNode/BtnDekaronKunDum/Label \"Challenge\"", screen);
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Kundun + "BtnNode/BtnDekaronKunDum");
+			this.game.Do("click " + Kundun + "BtnNode/BtnClose");
+			this.game.Screen(MapName + "\"Meadow Town\"");
+			Assert.DoesNotContain("<- 5310", this.game.Server.Output.Substring(from));
+
+			// Its time over: the result and its award, taken.
+			this.game.Server.Send("kundun end");
+			this.game.Screen(Panels + "UIKunDumSettlement/SettlementNode/Label_Reward/Label_IndividualScore/Label_Score \"100\"");
+			this.ClickAndWaitServer(Panels + "UIKunDumSettlement/SettlementNode/Btn_Leave", "<- 5314 CmdKDBossTakeAwardReq", "-> 5315 CmdKDBossTakeAwardRes");
+		}
+
+		// The Kundun boss' panel, from its row on the daily hub's second page.
+		void KundunPanel()
+		{
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			this.game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
+			this.game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
+			this.game.Screen("uidailyrewarditem2(Clone)/Label_Name \"Kundun\"");
+			this.ClickAndWaitServer(Panels + "UIDailyActivityReward/Event/EventList2/Grid/uidailyrewarditem2(Clone)[Kundun]/Btn_Go", "-> 5301 CmdKDBossInfoRes");
+		}
+
+		[Fact]
 		public void TrialTowerFloorIsClimbedAndTheNextOneOffered()
 		{
 			const string Tower = Panels + "UIClimbTowerInstance/";
