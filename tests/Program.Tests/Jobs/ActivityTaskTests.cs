@@ -292,6 +292,8 @@ namespace Program.Tests
 			this.game.Do("click " + Grid + "LevelGiftList10/Btn_Get");
 			this.ClickAndWaitServer(Grid + "LevelGiftList1/Btn_Get", "<- 4302 CmdLevelGiftGetReq {infoId=1}", "-> 4303 CmdLevelGiftGetRes {receivedGift=[1]}");
 			Assert.DoesNotContain("CmdLevelGiftGetReq {infoId=10}", this.game.Server.Output.Substring(from));
+			// The reply is handled in the program's next frames.
+			this.game.Do("wait 0.5");
 			screen = this.game.Screen(Grid + "LevelGiftList10/Btn_Get");
 			Assert.DoesNotContain(Grid + "LevelGiftList1/Btn_Get", screen);
 			this.game.Do("click " + Panels + "UIWelfare/UIWelfare_MainBG/BtnClose");
