@@ -8,6 +8,9 @@ namespace GameServer
 		/// <summary>The mounts caught (HorseInfo id and the mount's id, from 2: the first mount is 1).</summary>
 		public readonly Dictionary<int, uint> CaughtMounts = new Dictionary<int, uint>();
 
+		/// <summary>The mount ridden (its id) when one is.</summary>
+		public uint RiddenMount = 1;
+
 		/// <summary>The mounts caught on the day MountCatchDay (days since 1970).</summary>
 		public uint MountCatches;
 		public uint MountCatchDay;

@@ -198,7 +198,7 @@ namespace GameServer
 				if (this.State.HorseInfoId != 0)
 				{
 					ntf.horses.Add(this.HorseData());
-					ntf.currHorseId = this.State.HorseCurrent ? 1u : 0u;
+					ntf.currHorseId = this.State.HorseCurrent ? this.State.RiddenMount : 0u;
 				}
 				this.AddCaughtMounts(ntf);
 				if (this.State.HorseSkins.Count == 0)
@@ -279,13 +279,14 @@ namespace GameServer
 		[Answers((int)CmdHorse.CmdHorse_SetCurrHorseReq)]
 		private void HorseSetCurrent(CmdHorseSetCurrHorseReq req)
 		{
-			if (req.id != 1 || this.State.HorseInfoId == 0)
+			if ((req.id != 1 && !this.State.CaughtMounts.ContainsValue(req.id)) || this.State.HorseInfoId == 0)
 			{
 				return;
 			}
 			this.State.HorseCurrent = true;
+			this.State.RiddenMount = req.id;
 			CmdHorseSetCurrHorseRes res = new CmdHorseSetCurrHorseRes();
-			res.id = 1;
+			res.id = req.id;
 			this.Send((ushort)Horse.ProtoDef.SetCurrHorseRes, res);
 		}
 

@@ -50,14 +50,14 @@ namespace Program.Tests
 			this.game.Server.WaitFor(o => o.Contains("CmdHorseCollectDayTimesNtf {collectDayTimes=1"));
 			Assert.Contains("CmdHorseAddHorseNtf {horse={infoId=2001, id=2, level=1}}", this.game.Server.Output);
 			this.game.Screen("gmtipslabel(Clone) \"Mounts caught today: 1/3");
-			// The Mounts tab lists it, no longer locked: it may be ridden.
+			// The Mounts tab lists it, no longer locked: it is made the mount the role rides.
 			this.game.Do("click " + Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet");
 			const string ride = Panels + "UIPet/Ride/";
 			this.game.Screen(ride + "HorseList/Grid/Horse1");
 			this.game.Do("click " + ride + "HorseList/Grid/Horse1");
 			screen = this.game.Screen(ride + "Info/Name \"[");
 			Assert.Contains("Plains Runner[-]\"", screen);
-			Assert.Contains(ride + "Info/Btn_Ride", screen);
+			this.game.ClickAndWaitServer(ride + "Info/Btn_Ride", "-> 5007 CmdHorseSetCurrHorseRes {id=2}");
 			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
 			Assert.DoesNotContain(Panels + "UIPet/", this.game.Screen(Hud + "TopRight2Table/BtnReward"));
 		}
