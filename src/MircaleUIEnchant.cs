@@ -696,7 +696,7 @@ public class MircaleUIEnchant : MonoBehaviour {
 		// itemId 0 means the slot name did not parse, so no info box opens.
 		if (mItem.itemId != 0)
 		{
-			MiracleUIManager.Instance.ShowPanel<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.ItemBoxInfo, Vector3.zero, (m_BoxInfo) => 
+			MiracleUIManager.Instance.ShowPanel<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.UIItemInfo, Vector3.zero, (m_BoxInfo) => 
 			                                                         {
 				ItemInfo itemInfo = InfoMgr<ItemInfo>.Instance.GetInfo(mItem.itemId);
 				m_BoxInfo.consumInfoBox.ShowBagConsumInfo(itemInfo, Vector3.zero);

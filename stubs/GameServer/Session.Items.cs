@@ -1323,5 +1323,40 @@ namespace GameServer
 			ntf.pos = pos;
 			this.Send((ushort)Net.ProtoDef.ItemBodyEquipNtfMsg, ntf);
 		}
+
+		/// <summary>
+		/// The worn piece at the body position enchanted at the level asked (EnchantInfo of the position and the role's
+		/// occupation) for that level's cost, until its lastTime has passed; the answer carries the level and the end. Nothing
+		/// changes when nothing is worn there or the bag holds too little.
+		/// </summary>
+		[Answers((int)CmdItem.CmdItem_EquipEnchanceReq)]
+		private void Enchant(CmdItemEquipEnchanceReq req)
+		{
+			EnchantInfo info = null;
+			foreach (EnchantInfo row in this.world.Table<EnchantInfo>().Values)
+			{
+				if (row.equipPos == req.bodyPos && row.occId == this.Role.occupation)
+				{
+					info = row;
+				}
+			}
+			string[] cost = info != null && req.lvl >= 1 && req.lvl <= info.cost.Length ? info.cost[req.lvl - 1].Split('#') : null;
+			CmdItemEquipEnchanceRes res = new CmdItemEquipEnchanceRes();
+			lock (this.State)
+			{
+				if (cost == null || cost.Length < 2 || !this.State.Body.ContainsKey(req.bodyPos) || !this.TakeItem(int.Parse(cost[0]), uint.Parse(cost[1])))
+				{
+					Console.WriteLine(this.tag + "    (no enchant " + req.lvl + " at " + req.bodyPos + " or too little)");
+					return;
+				}
+				BodyPositionData data = this.BodyData(req.bodyPos);
+				data.attrlvl = req.lvl;
+				data.endtime = World.Now() + (uint)info.lastTime;
+				res.bodyPos = req.bodyPos;
+				res.lvl = data.attrlvl;
+				res.endtime = data.endtime;
+			}
+			this.Send((ushort)CmdItem.CmdItem_EquipEnchanceRes, res);
+		}
 	}
 }

@@ -286,6 +286,38 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void EnchantingTheWornBootsOnTheSuitTab()
+		{
+			const string Enchant = "UIRoot/PanelRoot/UIPlayerInfo/Suit/EquipEnchant/";
+			this.Gm("level 30", "-> 507 CmdAttrRoleLevelNtf");
+			this.Gm("additem 2004 3", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
+			this.game.Screen("UIRoot/PanelRoot/UIPlayerInfo/PagingBtn/BtnNum07_Dark");
+			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/PagingBtn/BtnNum07_Dark");
+			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/Suit/UI_Left/Equip/UI_Icon_10");
+			this.game.Screen(Enchant + "UI_StartEnchant/Grid/2004#2/Count \"3/2\"");
+
+			// The enchant button before a material is chosen: its tip, and no request.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Enchant + "UI_StartEnchant/UI_Btn01");
+			this.game.Screen("gmtipslabel(Clone) \"Choose an enchant material first.");
+			Assert.DoesNotContain("<- 391", this.game.Server.Output.Substring(from));
+
+			// The second level's two scrolls chosen: its preview, then the boots enchanted with it.
+			this.game.Do("click " + Enchant + "UI_StartEnchant/Grid/2004#2");
+			this.game.Screen(Tips + "ItemDetail/Label_ItemName \"Enchant Scroll\"");
+			this.game.Do("click " + Tips + "Sprite");
+			this.game.Screen(Enchant + "PreviewProperty/BasicProperty_BG/Enchant01 \"Swift Enchant II\"");
+			this.Click(Enchant + "UI_StartEnchant/UI_Btn01", null, "<- 391 CmdItemEquipEnchanceReq {bodyPos=9, lvl=2}", "-> 392 CmdItemEquipEnchanceRes {bodyPos=9, lvl=2");
+			string screen = this.game.Screen(Enchant + "CurProperty/BasicProperty_BG/Enchant01 \"Swift Enchant II\"");
+			Assert.Contains(Enchant + "CurProperty/BasicProperty_BG/Grid/BaseAttr01/Value \"200\"", screen);
+			Assert.Contains("AdditionEffect/UI_Addition_01/Label \"1 pieces enchanted\nLv.2\"", screen);
+			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/MainBG/BtnClose");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
+		}
+
+		[Fact]
 		public void GodEquipmentCollectionTakesThePiecesFromTheBagAndActivatesTheSet()
 		{
 			const string Collection = "UIRoot/PanelRoot/UIEquipCollection/";
