@@ -108,8 +108,8 @@ public static class MiracleLanguageType
 	public const int Type_GameMessageBox_Alert_5011 = 5011;
 	public const int Type_GameMessageBox_Alert_5012 = 5012;
 	public const int Type_GameMessageBox_Alert_5115 = 5115;
-	public const int Type_MsgBox_SoldOut = 1;
-	public const int Type_DaWeiDu_worldtime = 2;
+	public const int Type_MsgBox_SoldOut = 92360011;
+	public const int Type_DaWeiDu_worldtime = 92360012;
 	public const int Type_DailyTxt_7003_2 = 3;
 }
 

@@ -35,7 +35,8 @@ namespace MiracleEnumType
 		Horse = 15,
 		RING = 16,
 		GUI = 17,
-		ResourcesData = 18,
+		// UI_AllenceCarItem, the guild caravan's goods row, a UI prefab.
+		ResourcesData = UI,
 		// The guild's HUD panels (UIReceptionTest, UIAllianceReception, UIAllianceTerritoryReport), UI prefabs too.
 		PANEL = UI,
 		TEXTURE = 20,
@@ -105,7 +106,8 @@ namespace MiracleEnumType
 		NGUI = UI,
 		MODEL = 80,
 		MIRACLEMANAGER = 81,
-		HIGH_PRIORITY_UI = 82,
+		// UI_AllianceTechnologyItem, the guild technology's row, a UI prefab.
+		HIGH_PRIORITY_UI = UI,
 		MiscUi = UI,
 		PROFESSION = 84,
 		SYSTEM_SLOW_Other = 85,

@@ -24,6 +24,16 @@ namespace GameServer
 		public int GuildBonus = 0;
 		public uint GuildOffExpTaken = 0;
 
+		/// <summary>The guild skills the role learned (GuildPassiveSkillInfo id) and their levels.</summary>
+		public readonly Dictionary<uint, uint> GuildSkills = new Dictionary<uint, uint>();
+
+		/// <summary>The guild caravan the role accepted (its goods, GuildCaravanTagInfo), and when it last arrived.</summary>
+		public readonly List<GuildCaravanTarget> Caravan = new List<GuildCaravanTarget>();
+		public uint CaravanArrived = 0;
+
+		/// <summary>How many of each guild mall goods (ShopItenInfo id) the role bought.</summary>
+		public readonly Dictionary<int, int> GuildMallBought = new Dictionary<int, int>();
+
 		/// <summary>When the role last left its guild's monster invasion.</summary>
 		public readonly GuildInstanceRecord InvasionRecord = new GuildInstanceRecord { activityId = 1 };
 	}

@@ -91,6 +91,12 @@ namespace GameServer
 			this.Send((ushort)CmdGuild.CmdGuild_ContriRecNtf, records);
 			this.SendContribution(true);
 			this.SendDonationPrizes();
+			CmdGuildSkillDataNtf skills = new CmdGuildSkillDataNtf();
+			foreach (KeyValuePair<uint, uint> skill in this.State.GuildSkills)
+			{
+				skills.skills.Add(new GuildSkillEntry { skillId = skill.Key, level = skill.Value });
+			}
+			this.Send((ushort)CmdGuildSkill.CmdGuildSkill_DataNtf, skills);
 			CmdGuildInstanceDataNtf instances = new CmdGuildInstanceDataNtf();
 			instances.instance.Add(guild.Invasion);
 			this.Send((ushort)CmdGuildInstance.CmdGuildInstance_DataNtf, instances);
@@ -189,6 +195,124 @@ namespace GameServer
 			res.conID = req.conID;
 			res.count = 1;
 			this.Send((ushort)CmdGuild.CmdGuild_ContributeSucRes, res);
+		}
+
+		/// <summary>
+		/// A guild skill's next level (GuildSkillLevelInfo of the skill and level), learned for its contribution and coin.
+		/// </summary>
+		[Answers((int)CmdGuildSkill.CmdGuildSkill_LevelUpReq)]
+		private void GuildSkillLevelUp(CmdGuildSkillLevelUpReq req)
+		{
+			uint level;
+			this.State.GuildSkills.TryGetValue(req.skillId, out level);
+			GuildSkillLevelInfo next = null;
+			foreach (GuildSkillLevelInfo row in this.world.Table<GuildSkillLevelInfo>().Values)
+			{
+				if (row.subSkillID == req.skillId && row.lv == level + 1)
+				{
+					next = row;
+				}
+			}
+			if (this.MyGuild == null || next == null || this.State.GuildContribution < next.contri || !this.ChangeMoney(3, -next.coinNum))
+			{
+				return;
+			}
+			this.State.GuildContribution -= (uint)next.contri;
+			this.State.GuildSkills[req.skillId] = level + 1;
+			this.SendContribution(false);
+			CmdGuildSkillUpdateNtf update = new CmdGuildSkillUpdateNtf();
+			update.skill = new GuildSkillEntry { skillId = req.skillId, level = level + 1 };
+			this.Send((ushort)CmdGuildSkill.CmdGuildSkill_UpdateNtf, update);
+			CmdGuildSkillLevelUpRes res = new CmdGuildSkillLevelUpRes();
+			res.skillId = req.skillId;
+			res.spendContri = (uint)next.contri;
+			this.Send((ushort)CmdGuildSkill.CmdGuildSkill_LevelUpRes, res);
+		}
+
+		/// <summary>Goods of the guild mall (ShopItenInfo id) bought for guild contribution (priceMin each), up to its numlim.</summary>
+		[Answers(1512)]
+		private void GuildMallBuy(CmdShopGuildBuyReq req)
+		{
+			ShopItenInfo goods;
+			int bought;
+			this.State.GuildMallBought.TryGetValue(req.itemId, out bought);
+			if (this.MyGuild == null || req.count <= 0 || !this.world.Table<ShopItenInfo>().TryGetValue(req.itemId, out goods) || bought + req.count > goods.numlim
+				|| this.State.GuildContribution < goods.priceMin * req.count || !this.GiveItem(goods.itemID, (uint)req.count, false))
+			{
+				return;
+			}
+			this.State.GuildMallBought[req.itemId] = bought + req.count;
+			this.State.GuildContribution -= (uint)(goods.priceMin * req.count);
+			this.SendContribution(false);
+			CmdShopGuildBuyRes res = new CmdShopGuildBuyRes();
+			res.itemId = req.itemId;
+			res.count = req.count;
+			this.Send(1513, res);
+		}
+
+		/// <summary>The guild caravan accepted, once a day: every goods row of GuildCaravanTagInfo to deliver.</summary>
+		[Answers((int)CmdGuildCaravan.CmdGuildCaravan_AcceptReq)]
+		private void GuildCaravanAccept(CmdGuildCaravanAcceptReq req)
+		{
+			if (this.MyGuild == null || this.State.Caravan.Count > 0 || this.State.CaravanArrived / Day == World.Now() / Day)
+			{
+				return;
+			}
+			foreach (GuildCaravanTagInfo goods in this.world.Table<GuildCaravanTagInfo>().Values)
+			{
+				this.State.Caravan.Add(new GuildCaravanTarget { tagId = goods.tagId, totalProgress = goods.progress });
+			}
+			CmdGuildCaravanAcceptRes res = new CmdGuildCaravanAcceptRes();
+			res.acceptFlag = true;
+			res.lastAcceptTime = World.Now();
+			res.targets.AddRange(this.State.Caravan);
+			this.Send((ushort)CmdGuildCaravan.CmdGuildCaravan_AcceptRes, res);
+		}
+
+		/// <summary>A caravan's goods delivered from the bag: their contribution (expBase).</summary>
+		[Answers((int)CmdGuildCaravan.CmdGuildCaravan_CommitReq)]
+		private void GuildCaravanCommit(CmdGuildCaravanCommitReq req)
+		{
+			GuildCaravanTarget target = this.State.Caravan.Find((t) => t.tagId == req.tagId && !t.isCommit);
+			GuildCaravanTagInfo goods;
+			if (target == null || !this.world.Table<GuildCaravanTagInfo>().TryGetValue(req.tagId, out goods) || !this.TakeItem(goods.param1, (uint)goods.progress))
+			{
+				return;
+			}
+			target.curProgress = target.totalProgress;
+			target.isCommit = true;
+			this.State.GuildContribution += (uint)goods.expBase;
+			this.SendContribution(false);
+			CmdGuildCaravanTargetNtf ntf = new CmdGuildCaravanTargetNtf();
+			ntf.target = target;
+			this.Send((ushort)CmdGuildCaravan.CmdGuildCaravan_TargetNtf, ntf);
+			CmdGuildCaravanCommitRes res = new CmdGuildCaravanCommitRes();
+			res.bonus = goods.expBase;
+			this.Send((ushort)CmdGuildCaravan.CmdGuildCaravan_CommitRes, res);
+		}
+
+		/// <summary>The caravan sent off: it arrives with as much contribution again as its delivered goods gave.</summary>
+		[Answers((int)CmdGuildCaravan.CmdGuildCaravan_FinishReq)]
+		private void GuildCaravanFinish(CmdGuildCaravanFinishReq req)
+		{
+			if (this.State.Caravan.Count == 0)
+			{
+				return;
+			}
+			int bonus = 0;
+			foreach (GuildCaravanTarget target in this.State.Caravan.FindAll((t) => t.isCommit))
+			{
+				bonus += this.world.Table<GuildCaravanTagInfo>()[target.tagId].expBase;
+			}
+			this.State.Caravan.Clear();
+			this.State.CaravanArrived = World.Now();
+			this.State.GuildContribution += (uint)bonus;
+			this.SendContribution(false);
+			CmdGuildCaravanFinishRes res = new CmdGuildCaravanFinishRes();
+			res.finishFlag = true;
+			res.lastFinishTime = World.Now();
+			res.bonus = bonus;
+			this.Send((ushort)CmdGuildCaravan.CmdGuildCaravan_FinishRes, res);
 		}
 
 		/// <summary>A prize of the day's donations (GuildMoneyStoreInfo.dailyDonate "score$item#count$...|..."), once its score is reached.</summary>

@@ -119,9 +119,10 @@ namespace Program.Tests
 		}
 	
 		[Fact]
-		public void DonationsRaiseTheGuildsFundsPayPrizesAndBonusAndBuildTheMainHall()
+		public void DonationsRaiseTheGuildsFundsPayPrizesMallGoodsASkillAndBonusAndBuildTheMainHall()
 		{
 			this.Gm("money cyanite 300", "<- 201 CmdGmReq {cmd=\"money\", param=\"cyanite 300\"}");
+			this.Gm("money coin 100", "<- 201 CmdGmReq {cmd=\"money\", param=\"coin 100\"}");
 			this.InGuild();
 			this.game.Do("click " + Info + "PagingBtn_Right/3");
 
@@ -136,21 +137,57 @@ namespace Program.Tests
 			this.game.Do("click " + Panels + "UINewAlliance_BuildUpdate/Backgroud/BtnClose");
 
 			this.game.Do("click " + Houses + "UI_HouseBtn2");
-			// Three cyanite donations (50, 100 and 150): 300 to the guild's funds and the day's score.
+			// Three cyanite donations (50, 100 and 150): 300 to the guild's funds and the day's score, 150 to the role's
+			// contribution (the caravan may have given it some before).
+			string label = Donate + "DonateNode/ContributionNode/Label_ContributionNum \"";
+			string before = this.game.Screen(label);
+			int had = int.Parse(System.Text.RegularExpressions.Regex.Match(before, System.Text.RegularExpressions.Regex.Escape(label) + "(\\d+)").Groups[1].Value);
 			for (int price = 50; price <= 150; price += 50)
 			{
 				this.game.Screen(Donate + "DonateNode/DonateCrystalNode/UI_Btn_DonateCrystal/Label8/Label_CrystalNum \"" + price + "\"");
 				ClickAndWaitServer(this.game, Donate + "DonateNode/DonateCrystalNode/UI_Btn_DonateCrystal", "-> 3310 CmdGuildContributeSucRes {conID=2, count=1}");
 			}
 			string screen = this.game.Screen(Donate + "DonateProcessNode/ScoreBG/Label \"300\"");
-			Assert.Contains(Donate + "DonateNode/ContributionNode/Label_ContributionNum \"150\"", screen);
+			Assert.Contains(label + (had + 150) + "\"", screen);
 			Assert.Contains(Donate + "DonateNode/DonateCrystalNode/BG12/Label_CrystalNum \"3/4\"", screen);
 			Assert.Contains("/Label_DonateContent \"donated crystal x1, guild funds +100\"", screen);
 			ClickAndWaitServer(this.game, Donate + "DonateProcessNode/ItemList/0", "-> 303 CmdItemUpdateNtf {item=[{pos=0, itemId=", "-> 3314 CmdGuildContriPrizeGainRes {index=0}");
 			this.game.Screen(Donate + "DonateProcessNode/ItemList/InfoBrightBG/BG/Label \"Healing PotionX1");
 
-			// The funds raise the main hall, and the guild's level with it.
 			this.game.Do("click " + Donate + "Backgroud/BtnClose");
+
+			// The contribution buys the mall's two potions; sold out, a third is refused with its tip and nothing sent.
+			string mall = Panels + "UINewAlliance_Mall/";
+			this.game.Do("click " + Houses + "UI_HouseBtn3");
+			this.game.Screen(mall + "CommodityList/Gride/240901/Label_CurrencyNum \"10\"");
+			this.game.Do("click " + mall + "CommodityList/Gride/240901");
+			this.game.Do("click " + mall + "Right/Quantity/UI_Increase");
+			this.game.Screen(mall + "Right/UnitPrice/UI_UnitPriceFrame/Label_UnitPriceNum \"20\"");
+			ClickAndWaitServer(this.game, mall + "Right/UI_BuyBtn", "<- 1512 ", "-> 1513 CmdShopGuildBuyRes {itemId=240901, count=2}");
+			this.game.Screen(mall + "CommodityList/Gride/240901/Label_SoldOut \"Sold out\"");
+			this.game.Do("click " + mall + "CommodityList/Gride/240901");
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + mall + "Right/UI_BuyBtn");
+			this.game.Screen("gmtipslabel(Clone) \"Choose something to buy.");
+			Assert.DoesNotContain("<- 1512", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + mall + "Backgroud/BtnClose");
+
+			// The technology teaches a guild skill for coin; its next level wants 1000 contribution: the tip, nothing sent.
+			string science = Panels + "UINewAlliance_Science/ChildBG/Texture_Center02/";
+			this.game.Do("click " + Houses + "UI_HouseBtn7");
+			screen = this.game.Screen(science + "Level_Lab \"0/2\"");
+			Assert.Contains(Panels + "UINewAlliance_Science/TechList/Grid/ui_alliancetechnologyitem(Clone)/Label_Name \"Guild Wisdom\"", screen);
+			ClickAndWaitServer(this.game, science + "UI_Btn", "<- 6703 CmdGuildSkillLevelUpReq {skillId=1", "-> 6702 CmdGuildSkillUpdateNtf {skill={level=1, skillId=1}}", "-> 6704 CmdGuildSkillLevelUpRes");
+			this.game.Screen("gmtipslabel(Clone) \"Guild skill learned.");
+			screen = this.game.Screen(science + "Label_Price/Label \"1000\"");
+			Assert.Contains(science + "Level_Lab \"1/2\"", screen);
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + science + "UI_Btn");
+			this.game.Screen("gmtipslabel(Clone) \"Not enough guild contribution.");
+			Assert.DoesNotContain("<- 6703", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UINewAlliance_Science/Backgroud/BtnClose");
+
+			// The funds raise the main hall, and the guild's level with it.
 			this.game.Do("click " + Houses + "UI_HouseBtn6");
 			this.game.Do("click " + Upgrade + "1");
 			this.game.Screen(Upgrade + "HouseInformationNode/Label_Have/Label_HaveNum \"300\"");
@@ -170,6 +207,31 @@ namespace Program.Tests
 			this.CloseGuild();
 		}
 	
+		[Fact]
+		public void CaravanSetsOutDeliversItsGoodsAndArrivesOnceADay()
+		{
+			string caravan = Panels + "UINewAlliance_Caravan/";
+			string goods = caravan + "OpenNode/List/Grid/ui_allencecaritem(Clone)/";
+			this.Gm("additem 2001 2", "-> 303 CmdItemUpdateNtf");
+			this.InGuild();
+			this.game.Do("click " + Info + "PagingBtn_Right/3");
+			this.game.Do("click " + Houses + "UI_HouseBtn9");
+			this.game.Screen(caravan + "NoOpenNode/DataNode/Sprite_TimeBg/Label_Time \"The caravan may set out.\"");
+			ClickAndWaitServer(this.game, caravan + "NoOpenNode/DataNode/BtnLoading", "<- 5503 CmdGuildCaravanAcceptReq", "-> 5504 CmdGuildCaravanAcceptRes {targets=[{tagId=1, totalProgress=2}], acceptFlag=True");
+			string screen = this.game.Screen(goods + "Label_GoodsName \"Enhance Stone\"");
+			Assert.Contains(caravan + "OpenNode/DataNode/Label_Contribution/Label_ContributionNum \"20\"", screen);
+			ClickAndWaitServer(this.game, goods + "BtnNode/BtnPay", "<- 5505 CmdGuildCaravanCommitReq {tagId=1}", "-> 5502 CmdGuildCaravanTargetNtf {target={tagId=1, curProgress=2, totalProgress=2, isCommit=True}}", "-> 5506 CmdGuildCaravanCommitRes {bonus=20}");
+			this.game.Screen("gmtipslabel(Clone) \"Goods delivered.");
+			ClickAndWaitServer(this.game, caravan + "OpenNode/DataNode/BtnGoTo", "<- 5513 CmdGuildCaravanFinishReq", "-> 5514 CmdGuildCaravanFinishRes {finishFlag=True");
+			this.game.Screen("gmtipslabel(Clone) \"The caravan arrived: contribution +20");
+			// It sets out again tomorrow: the time left until then, and no start button.
+			screen = this.game.Screen(caravan + "NoOpenNode/DataNode/Sprite_TimeBg/Label_Time \"");
+			Assert.DoesNotContain(caravan + "NoOpenNode/DataNode/BtnLoading", screen);
+			this.game.Do("click " + caravan + "Backgroud/BtnClose");
+			this.game.Do("click " + Panels + "UINewAlliance_Build/Backgroud/BtnClose");
+			this.CloseGuild();
+		}
+
 		[Fact]
 		public void GuardHomeOpensFromTheGuildsActivityPageAndRunsItsTime()
 		{
