@@ -30,6 +30,7 @@ namespace GameServer
 		/// <summary>The guild caravan the role accepted (its goods, GuildCaravanTagInfo), and when it last arrived.</summary>
 		public readonly List<GuildCaravanTarget> Caravan = new List<GuildCaravanTarget>();
 		public uint CaravanArrived = 0;
+		public int CaravanSeekHelps = 0;
 
 		/// <summary>How many of each guild mall goods (ShopItenInfo id) the role bought.</summary>
 		public readonly Dictionary<int, int> GuildMallBought = new Dictionary<int, int>();

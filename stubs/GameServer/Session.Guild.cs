@@ -291,6 +291,25 @@ namespace GameServer
 			this.Send((ushort)CmdGuildCaravan.CmdGuildCaravan_CommitRes, res);
 		}
 
+		/// <summary>The guild asked to help with a caravan's goods, three times at most: the goods marked as asked for.</summary>
+		[Answers((int)CmdGuildCaravan.CmdGuildCaravan_SeekHelpReq)]
+		private void GuildCaravanSeekHelp(CmdGuildCaravanSeekHelpReq req)
+		{
+			GuildCaravanTarget target = this.State.Caravan.Find((t) => t.tagId == req.tagId && !t.isCommit && !t.seekHelpFlag);
+			if (target == null || this.State.CaravanSeekHelps >= 3)
+			{
+				return;
+			}
+			target.seekHelpFlag = true;
+			this.State.CaravanSeekHelps++;
+			CmdGuildCaravanTargetNtf ntf = new CmdGuildCaravanTargetNtf();
+			ntf.target = target;
+			this.Send((ushort)CmdGuildCaravan.CmdGuildCaravan_TargetNtf, ntf);
+			CmdGuildCaravanSeekHelpRes res = new CmdGuildCaravanSeekHelpRes();
+			res.seekHelpCount = this.State.CaravanSeekHelps;
+			this.Send((ushort)CmdGuildCaravan.CmdGuildCaravan_SeekHelpRes, res);
+		}
+
 		/// <summary>The caravan sent off: it arrives with as much contribution again as its delivered goods gave.</summary>
 		[Answers((int)CmdGuildCaravan.CmdGuildCaravan_FinishReq)]
 		private void GuildCaravanFinish(CmdGuildCaravanFinishReq req)

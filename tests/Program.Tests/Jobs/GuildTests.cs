@@ -208,7 +208,7 @@ namespace Program.Tests
 		}
 	
 		[Fact]
-		public void CaravanSetsOutDeliversItsGoodsAndArrivesOnceADay()
+		public void CaravanSetsOutAsksHelpDeliversItsGoodsAndArrivesOnceADay()
 		{
 			string caravan = Panels + "UINewAlliance_Caravan/";
 			string goods = caravan + "OpenNode/List/Grid/ui_allencecaritem(Clone)/";
@@ -220,7 +220,13 @@ namespace Program.Tests
 			ClickAndWaitServer(this.game, caravan + "NoOpenNode/DataNode/BtnLoading", "<- 5503 CmdGuildCaravanAcceptReq", "-> 5504 CmdGuildCaravanAcceptRes {targets=[{tagId=1, totalProgress=2}], acceptFlag=True");
 			string screen = this.game.Screen(goods + "Label_GoodsName \"Enhance Stone\"");
 			Assert.Contains(caravan + "OpenNode/DataNode/Label_Contribution/Label_ContributionNum \"20\"", screen);
-			ClickAndWaitServer(this.game, goods + "BtnNode/BtnPay", "<- 5505 CmdGuildCaravanCommitReq {tagId=1}", "-> 5502 CmdGuildCaravanTargetNtf {target={tagId=1, curProgress=2, totalProgress=2, isCommit=True}}", "-> 5506 CmdGuildCaravanCommitRes {bonus=20}");
+			// The guild is asked to help with the goods: one of the day's three asks.
+			this.game.Do("click " + goods + "BtnNode/BtnSeekHelp");
+			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Ask the guild for help with these goods?\"");
+			ClickAndWaitServer(this.game, Panels + "UIPromptBox/UI_Btn_OK", "<- 5507 CmdGuildCaravanSeekHelpReq {tagId=1}", "-> 5508 CmdGuildCaravanSeekHelpRes {seekHelpCount=1}");
+			screen = this.game.Screen(caravan + "OpenNode/DataNode/Label_SeekHelp/Label_SeekHelpNum \"1/3\"");
+			Assert.Contains(goods + "BtnNode/Label_SeekHelp \"Help asked for\"", screen);
+			ClickAndWaitServer(this.game, goods + "BtnNode/BtnPay", "<- 5505 CmdGuildCaravanCommitReq {tagId=1}", "-> 5502 CmdGuildCaravanTargetNtf {target={tagId=1, curProgress=2, totalProgress=2, isCommit=True", "-> 5506 CmdGuildCaravanCommitRes {bonus=20}");
 			this.game.Screen("gmtipslabel(Clone) \"Goods delivered.");
 			ClickAndWaitServer(this.game, caravan + "OpenNode/DataNode/BtnGoTo", "<- 5513 CmdGuildCaravanFinishReq", "-> 5514 CmdGuildCaravanFinishRes {finishFlag=True");
 			this.game.Screen("gmtipslabel(Clone) \"The caravan arrived: contribution +20");
