@@ -337,7 +337,7 @@ namespace Host
 
 		/// <summary>
 		/// The UI on screen: each active widget, button or input under a scene root, with its path
-		/// and text; objects moved off the screen (as hidden panels are) are left out.
+		/// and text; objects moved off the screen (as hidden panels are) are left out, a grid's rows kept.
 		/// </summary>
 		public string Show()
 		{
@@ -361,8 +361,10 @@ namespace Host
 
 		private static void ShowTree(Transform t, string path, StringBuilder sb)
 		{
+			// A grid's rows lie where its layout puts them, however long the list (the player scrolls to them).
 			Vector3 p = t.localPosition;
-			if (Mathf.Abs(p.x) >= 2000f || Mathf.Abs(p.y) >= 2000f)
+			bool row = t.parent != null && First<UIGrid>(t.parent) != null;
+			if (!row && (Mathf.Abs(p.x) >= 2000f || Mathf.Abs(p.y) >= 2000f))
 			{
 				return;
 			}
