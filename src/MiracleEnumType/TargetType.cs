@@ -85,7 +85,8 @@ namespace MiracleEnumType
 		Character = NPC,
 		Prefab_common = 63,
 		BuildRes = 64,
-		UIRes = 65,
+		// UITaskWindowItem, the task tracker's row: a UI prefab.
+		UIRes = UI,
 		Common = UI,
 		PreLoad = UI,
 		UIDynamicItem = UI,

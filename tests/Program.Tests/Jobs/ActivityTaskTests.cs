@@ -304,10 +304,11 @@ namespace Program.Tests
 		public void MainTaskLeadsToItsNpcAndIsHandedInThere()
 		{
 			const string Dialogue = Panels + "UINPCDialogue/";
-			this.game.Do("click UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/UI_TaskBtn");
-			this.game.Screen(Panels + "UITaskMian/DramaTask/UI_TaskAimsBG/Label \"Go to Old Ranger in Meadow Town\"");
-			// The hero walks to the Old Ranger, who speaks the task's closing lines.
-			this.game.Do("click " + Panels + "UITaskMian/DramaTask/UI_Btn");
+			const string Tracker = "UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/DragPlanPar/1";
+			// The HUD's task tracker shows the main task; its row walks the hero to the Old Ranger, who speaks the task's closing lines.
+			string screen = this.game.Screen(Tracker + "/Label_MainTask/Label_MainTask1 \"Go to Old Ranger in Meadow Town\"");
+			Assert.Contains(Tracker + "/Label_TaskType \"[Story]\"", screen);
+			this.game.Do("click " + Tracker);
 			this.game.Screen(Dialogue + "TaskChat/Label \"Welcome, traveller. Wolves roam the meadow.\"");
 			this.game.Do("click " + Dialogue + "TaskChat/UI_ChatBG");
 			this.game.Screen(Dialogue + "TaskChat/Label \"I will deal with them.\"");
@@ -316,8 +317,7 @@ namespace Program.Tests
 			this.ClickAndWaitServer(Dialogue + "TaskDialogue/Task/RewardItem/UI_GetBtn", "<- 1303", "-> 1313 TaskRemovedNtf", "-> 1322 NewTaskAcceptNtf {all_tasks=[{infoId=10002, process=0, total_process=2}]}");
 			this.game.Screen(Dialogue + "TaskDialogue/Task/Label_TaskDialogue \"Slay two Forest Wolves near the town.\"");
 			this.game.Do("click " + Dialogue + "TaskDialogue/UI_ClosedBtn");
-			string screen = this.game.Screen(Hud + "TopRight2Table/BtnReward");
-			Assert.DoesNotContain(Panels + "UITaskMian/", screen);
+			this.game.Screen(Tracker + "/Label_MainTask \"Wolf Hunt\"");
 		}
 
 		[Fact]
