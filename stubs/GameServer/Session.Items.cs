@@ -1358,5 +1358,66 @@ namespace GameServer
 			}
 			this.Send((ushort)CmdItem.CmdItem_EquipEnchanceRes, res);
 		}
+
+		/// <summary>
+		/// The worn piece at the position identified for the materials of its EquipBaseInfo.identityMaterial ("item#count|..."):
+		/// it waits with the first suit of its canGetSuitAttr ("suit#...|...") that it does not have; the answer carries that
+		/// suit. Nothing changes when nothing is worn there, it takes no suit or the bag holds too little.
+		/// </summary>
+		[Answers((int)CmdItem.CmdItem_IdentifySuitItemReq)]
+		private void IdentifySuit(CmdItemIdentifySuitItemReq req)
+		{
+			Item worn;
+			EquipBaseInfo equip = null;
+			lock (this.State)
+			{
+				if (!this.State.Body.TryGetValue(req.pos, out worn) || !this.world.Table<EquipBaseInfo>().TryGetValue(worn.infoId, out equip)
+					|| string.IsNullOrEmpty(equip.canGetSuitAttr) || string.IsNullOrEmpty(equip.identityMaterial))
+				{
+					Console.WriteLine(this.tag + "    (nothing to identify at " + req.pos + ")");
+					return;
+				}
+			}
+			string[] materials = equip.identityMaterial.Split('|');
+			if (!Array.TrueForAll(materials, (m) => this.CountItem(int.Parse(m.Split('#')[0])) >= uint.Parse(m.Split('#')[1])))
+			{
+				Console.WriteLine(this.tag + "    (too few materials to identify)");
+				return;
+			}
+			foreach (string m in materials)
+			{
+				this.TakeItem(int.Parse(m.Split('#')[0]), uint.Parse(m.Split('#')[1]));
+			}
+			string[] suits = equip.canGetSuitAttr.Split('|');
+			CmdItemIdentifySuitItemRes res = new CmdItemIdentifySuitItemRes();
+			lock (this.State)
+			{
+				string suit = Array.Find(suits, (x) => uint.Parse(x.Split('#')[0]) != worn.suitid) ?? suits[0];
+				worn.savesuitid = uint.Parse(suit.Split('#')[0]);
+				res.pos = req.pos;
+				res.suitid = worn.savesuitid;
+			}
+			this.Send((ushort)CmdItem.CmdItem_IdentifySuitItemRes, res);
+		}
+
+		/// <summary>The worn piece's waiting suit taken for its own; the answer carries it. Nothing when none waits.</summary>
+		[Answers((int)CmdItem.CmdItem_ReplaceSuitItemReq)]
+		private void ReplaceSuit(CmdItemReplaceSuitItemReq req)
+		{
+			Item worn;
+			CmdItemReplaceSuitItemRes res = new CmdItemReplaceSuitItemRes();
+			lock (this.State)
+			{
+				if (!this.State.Body.TryGetValue(req.pos, out worn) || worn.savesuitid == 0)
+				{
+					return;
+				}
+				worn.suitid = worn.savesuitid;
+				worn.savesuitid = 0;
+				res.pos = req.pos;
+				res.suitid = worn.suitid;
+			}
+			this.Send((ushort)CmdItem.CmdItem_ReplaceSuitItemRes, res);
+		}
 	}
 }

@@ -286,17 +286,18 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void EnchantingTheWornBootsOnTheSuitTab()
+		public void EnchantingTheWornBootsAndIdentifyingTheirSuit()
 		{
 			const string Enchant = "UIRoot/PanelRoot/UIPlayerInfo/Suit/EquipEnchant/";
 			this.Gm("level 30", "-> 507 CmdAttrRoleLevelNtf");
-			this.Gm("additem 2004 3", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			this.Gm("additem 2004 2", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			this.Gm("additem 2005 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
 			this.game.Do("wait 0.6");
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
 			this.game.Screen("UIRoot/PanelRoot/UIPlayerInfo/PagingBtn/BtnNum07_Dark");
 			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/PagingBtn/BtnNum07_Dark");
 			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/Suit/UI_Left/Equip/UI_Icon_10");
-			this.game.Screen(Enchant + "UI_StartEnchant/Grid/2004#2/Count \"3/2\"");
+			this.game.Screen(Enchant + "UI_StartEnchant/Grid/2004#2/Count \"2/2\"");
 
 			// The enchant button before a material is chosen: its tip, and no request.
 			int from = this.game.Server.Output.Length;
@@ -313,6 +314,22 @@ namespace Program.Tests
 			string screen = this.game.Screen(Enchant + "CurProperty/BasicProperty_BG/Enchant01 \"Swift Enchant II\"");
 			Assert.Contains(Enchant + "CurProperty/BasicProperty_BG/Grid/BaseAttr01/Value \"200\"", screen);
 			Assert.Contains("AdditionEffect/UI_Addition_01/Label \"1 pieces enchanted\nLv.2\"", screen);
+
+			// The suit page: a stone identifies the boots' suit, taken for their own; with no stone left its tip, and no request.
+			const string Suit = "UIRoot/PanelRoot/UIPlayerInfo/Suit/UISuit/";
+			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/Suit/PagingBtn/BtnNum01_Dark");
+			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/Suit/UI_Left/Equip/UI_Icon_10");
+			this.game.Screen(Suit + "PlaceInfoFrame1/ItemNeed/SpriteBG01/2005/Count \"1/1\"");
+			this.Click(Suit + "PlaceInfoFrame1/UI_Btn02", null, "<- 387 CmdItemIdentifySuitItemReq {pos=9, occ=1}", "-> 388 CmdItemIdentifySuitItemRes {pos=9, suitid=1}");
+			this.game.Screen(Suit + "UI_UP/PlaceInfoFrame/BasicProperty_BG/Suit01 \"Wanderer Set (0/2)\"");
+			this.Click(Suit + "PlaceInfoFrame1/UI_Btn01", null, "<- 389 CmdItemReplaceSuitItemReq {pos=9, occ=1}", "-> 390 CmdItemReplaceSuitItemRes {pos=9, suitid=1}");
+			screen = this.game.Screen(Suit + "UI_UP/PlaceInfoFrame/BasicProperty_BG/Suit01 \"Wanderer Set (1/2)\"");
+			Assert.Contains(Suit + "UI_UP/PlaceInfoFrame/BasicProperty_BG/Grid/BaseAttr01 \"[11BA74]1 pieces: Max HP +100[-]", screen);
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + Suit + "PlaceInfoFrame1/UI_Btn02");
+			this.game.Screen("gmtipslabel(Clone) \"Not enough identify materials.");
+			Assert.DoesNotContain("<- 387", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Tips + "Sprite");
 			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/MainBG/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
 		}
