@@ -143,109 +143,117 @@ namespace Program.Tests
 		{
 			const string Rows = Panels + "UIDailyActivityReward/Event/EventList2/Grid/uidailyrewarditem2(Clone)";
 			const string Castle = Hud + "uichaoscastle(Clone)/AnabasisData/";
-			this.game.Do("wait 0.6");
-			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
-			this.game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
-			this.game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
-			this.game.Screen(Rows + "/Label_Name \"Chaos Castle\"");
-			this.ClickAndWaitServer(Rows + "[Chaos Castle]/Btn_Go", "-> 4402 CmdMatchInstanceJoinMatchRes {insType=1, insInfoId=503");
-			int from = this.game.Server.Output.Length;
-			this.game.Server.Send("eventmatch");
-			this.game.Server.WaitFor(o => o.IndexOf("-> 1021 CmdInstanceStartNtf", from, StringComparison.Ordinal) >= 0);
-			this.game.Screen(MapName + "\"Chaos Castle\"");
+			// Another player's role, whose panels the other tests do not meet.
+			using Game game = new Game(this.game);
+			game.InWorld("chaos", "Knight");
+			game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
+			game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
+			game.Screen(Rows + "/Label_Name \"Chaos Castle\"");
+			game.ClickAndWaitServer(Rows + "[Chaos Castle]/Btn_Go", "-> 4402 CmdMatchInstanceJoinMatchRes {insType=1, insInfoId=503");
+			int from = game.Server.Output.Length;
+			game.Server.Send("eventmatch");
+			game.Server.WaitFor(o => o.IndexOf("-> 1021 CmdInstanceStartNtf", from, StringComparison.Ordinal) >= 0);
+			game.Screen(MapName + "\"Chaos Castle\"");
 
-			this.game.Server.Send("clear Tester");
-			string screen = this.game.Screen(Panels + "EventResult/Label_integral \"50\"");
+			game.Server.Send("clear Knight");
+			string screen = game.Screen(Panels + "EventResult/Label_integral \"50\"");
 			Assert.Contains(Castle + "Label_HighScore/Label_HighScoreNum \"50/50\"", screen);
-			this.game.Do("click " + Castle + "Label_MyRank/Sprite");
-			this.game.Screen(Castle + "RankingList/rankScroll/rankGrid/RankingNode(Clone)/Label_RankingName \"Tester\"");
-			this.game.Do("click " + Castle + "RankingList/Btn_Close");
-			this.game.Do("click " + Panels + "EventResult/UI_Btn_Get");
-			this.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "-> 601 CmdMapRoleEnterNtf {mapId=101");
-			this.game.Screen(MapName + "\"Meadow Town\"");
+			game.Do("click " + Castle + "Label_MyRank/Sprite");
+			game.Screen(Castle + "RankingList/rankScroll/rankGrid/RankingNode(Clone)/Label_RankingName \"Knight\"");
+			game.Do("click " + Castle + "RankingList/Btn_Close");
+			game.Do("click " + Panels + "EventResult/UI_Btn_Get");
+			game.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			game.Screen(MapName + "\"Meadow Town\"");
 
 			// The day's count used: the row offers no way in.
-			this.game.Do("wait 0.6");
-			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
-			this.game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
-			this.game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
-			screen = this.game.Screen(Rows + "/Label_Time \"1/1\"");
+			game.Do("wait 0.6");
+			game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
+			game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
+			screen = game.Screen(Rows + "/Label_Time \"1/1\"");
 			Assert.Contains(Rows + " [button] \"Chaos Castle\"", screen);
-			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
-			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
 		}
 
 		[Fact]
 		public void KalimaIsEnteredInItsHourAndTheTempleWaitsForItsVipLevel()
 		{
 			const string Cards = Panels + "UIKalimaTemple/ListInstance/";
-			int from = this.game.Server.Output.Length;
-			this.game.Server.Send("kalima");
-			this.game.Server.WaitFor(o => o.IndexOf("[console] kalima open", from, StringComparison.Ordinal) >= 0);
-			this.FromDailyHub(43);
-			string screen = this.game.Screen(Cards + "1/Lab_Mark \"Open now\"");
+			// Another player's role, whose panels the other tests do not meet.
+			using Game game = new Game(this.game);
+			game.InWorld("kalima", "Seeker");
+			int from = game.Server.Output.Length;
+			game.Server.Send("kalima");
+			game.Server.WaitFor(o => o.IndexOf("[console] kalima open", from, StringComparison.Ordinal) >= 0);
+			game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			game.Screen(Daily + "43/Btn_Go");
+			game.Do("click " + Daily + "43/Btn_Go");
+			string screen = game.Screen(Cards + "1/Lab_Mark \"Open now\"");
 			Assert.Contains(Cards + "1/Lab_Tips \"Kalima bosses slain today: 0/3\"", screen);
 			Assert.Contains(Cards + "5/Data/Title02/Lab01 \"Bosses left:5/5\"", screen);
 			// The temple opens at VIP 1: its tip, and nothing sent.
-			this.game.Do("click " + Cards + "4");
-			this.game.Do("click " + Cards + "5/Data/Title03/Grid_Btn/BtnMopup");
-			this.game.Screen("gmtipslabel(Clone) \"The Kalima Temple needs a higher VIP level.");
-			Assert.DoesNotContain("<- 3402", this.game.Server.Output.Substring(from));
+			game.Do("click " + Cards + "4");
+			game.Do("click " + Cards + "5/Data/Title03/Grid_Btn/BtnMopup");
+			game.Screen("gmtipslabel(Clone) \"The Kalima Temple needs a higher VIP level.");
+			Assert.DoesNotContain("<- 3402", game.Server.Output.Substring(from));
 
-			this.game.Do("wait 0.4");
-			this.game.Do("click " + Cards + "1");
-			this.ClickAndWaitServer(Cards + "2/Data/Title03/Grid_Btn/BtnMopup", "<- 3402 CmdTeamInstanceEnterReq {infoId=601}", "-> 1021 CmdInstanceStartNtf");
-			this.game.Screen(MapName + "\"Kalima\"");
-			this.game.Screen(Hud + "InstanceAim/TeamInstance/GridTarget/uilabmsg(Clone) \"0/3\"");
-			this.game.Server.Send("clear Tester");
-			this.game.Server.WaitFor(o => o.IndexOf("-> 3424 CmdTeamInstanceInfoUpdateNtf {insInfoId=601, killCount=3}", from, StringComparison.Ordinal) >= 0);
-			this.game.Screen(Panels + "UITeamResult/RewardItem/2001/Label \"1\"");
-			this.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
-			this.game.Screen(MapName + "\"Meadow Town\"");
-			this.game.Server.Send("kalima end");
+			game.Do("wait 0.4");
+			game.Do("click " + Cards + "1");
+			game.ClickAndWaitServer(Cards + "2/Data/Title03/Grid_Btn/BtnMopup", "<- 3402 CmdTeamInstanceEnterReq {infoId=601}", "-> 1021 CmdInstanceStartNtf");
+			game.Screen(MapName + "\"Kalima\"");
+			game.Screen(Hud + "InstanceAim/TeamInstance/GridTarget/uilabmsg(Clone) \"0/3\"");
+			game.Server.Send("clear Seeker");
+			game.Server.WaitFor(o => o.IndexOf("-> 3424 CmdTeamInstanceInfoUpdateNtf {insInfoId=601, killCount=3}", from, StringComparison.Ordinal) >= 0);
+			game.Screen(Panels + "UITeamResult/RewardItem/2001/Label \"1\"");
+			game.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			game.Screen(MapName + "\"Meadow Town\"");
+			game.Server.Send("kalima end");
 		}
 
 		[Fact]
 		public void KundunIsChallengedFromTheHubsSecondPageAndScoresTheRole()
 		{
 			const string Kundun = Panels + "UIKunDum/active/";
-			this.KundunPanel();
-			string screen = this.game.Screen(Kundun + "BtnNode/BtnDekaronKunDum/Label \"Challenge\"");
+			// Another player's role, whose panels the other tests do not meet.
+			using Game game = new Game(this.game);
+			game.InWorld("kundun", "Challenger");
+			KundunPanel(game);
+			string screen = game.Screen(Kundun + "BtnNode/BtnDekaronKunDum/Label \"Challenge\"");
 			Assert.Contains(Kundun + "Label_Integral/Label_IntegralNum \"0\"", screen);
-			this.ClickAndWaitServer(Kundun + "BtnNode/BtnDekaronKunDum", "-> 5311 CmdKDBossAttackRes {type=1", "-> 1021 CmdInstanceStartNtf");
-			this.game.Screen(MapName + "\"Kundun's Lair\"");
+			game.ClickAndWaitServer(Kundun + "BtnNode/BtnDekaronKunDum", "-> 5311 CmdKDBossAttackRes {type=1", "-> 1021 CmdInstanceStartNtf");
+			game.Screen(MapName + "\"Kundun's Lair\"");
 
 			// The fight's score, then back on the map it came from.
-			this.game.Server.Send("clear Tester");
-			this.game.Screen(Panels + "UIKunDum/uikundumrob(Clone)/KunDumSettlement/DataNode/Label_FractionSettlement \"You struck Kundun for 100 points.\"");
-			this.ClickAndWaitServer(Panels + "UIKunDum/uikundumrob(Clone)/KunDumSettlement/DataNode/BtnDetermine", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
-			this.game.Screen(MapName + "\"Meadow Town\"");
-			this.KundunPanel();
-			screen = this.game.Screen(Kundun + "FractionRankingNode/RankingListNode/List/Grid/0/Label_Name \"Tester\"");
+			game.Server.Send("clear Challenger");
+			game.Screen(Panels + "UIKunDum/uikundumrob(Clone)/KunDumSettlement/DataNode/Label_FractionSettlement \"You struck Kundun for 100 points.\"");
+			game.ClickAndWaitServer(Panels + "UIKunDum/uikundumrob(Clone)/KunDumSettlement/DataNode/BtnDetermine", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			game.Screen(MapName + "\"Meadow Town\"");
+			KundunPanel(game);
+			screen = game.Screen(Kundun + "FractionRankingNode/RankingListNode/List/Grid/0/Label_Name \"Challenger\"");
 			Assert.Contains(Kundun + "Label_Integral/Label_IntegralNum \"100\"", screen);
 			// The next challenge waits: the button counts down, and nothing is sent.
 			Assert.DoesNotContain(Kundun + "BtnNode/BtnDekaronKunDum/Label \"Challenge\"", screen);
-			int from = this.game.Server.Output.Length;
-			this.game.Do("click " + Kundun + "BtnNode/BtnDekaronKunDum");
-			this.game.Do("click " + Kundun + "BtnNode/BtnClose");
-			this.game.Screen(MapName + "\"Meadow Town\"");
-			Assert.DoesNotContain("<- 5310", this.game.Server.Output.Substring(from));
+			int from = game.Server.Output.Length;
+			game.Do("click " + Kundun + "BtnNode/BtnDekaronKunDum");
+			game.Do("click " + Kundun + "BtnNode/BtnClose");
+			game.Screen(MapName + "\"Meadow Town\"");
+			Assert.DoesNotContain("<- 5310", game.Server.Output.Substring(from));
 
 			// Its time over: the result and its award, taken.
-			this.game.Server.Send("kundun end");
-			this.game.Screen(Panels + "UIKunDumSettlement/SettlementNode/Label_Reward/Label_IndividualScore/Label_Score \"100\"");
-			this.ClickAndWaitServer(Panels + "UIKunDumSettlement/SettlementNode/Btn_Leave", "<- 5314 CmdKDBossTakeAwardReq", "-> 5315 CmdKDBossTakeAwardRes");
+			game.Server.Send("kundun end");
+			game.Screen(Panels + "UIKunDumSettlement/SettlementNode/Label_Reward/Label_IndividualScore/Label_Score \"100\"");
+			game.ClickAndWaitServer(Panels + "UIKunDumSettlement/SettlementNode/Btn_Leave", "<- 5314 CmdKDBossTakeAwardReq", "-> 5315 CmdKDBossTakeAwardRes");
 		}
 
 		// The Kundun boss' panel, from its row on the daily hub's second page.
-		void KundunPanel()
+		static void KundunPanel(Game game)
 		{
-			this.game.Do("wait 0.6");
-			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
-			this.game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
-			this.game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
-			this.game.Screen("uidailyrewarditem2(Clone)/Label_Name \"Kundun\"");
-			this.ClickAndWaitServer(Panels + "UIDailyActivityReward/Event/EventList2/Grid/uidailyrewarditem2(Clone)[Kundun]/Btn_Go", "-> 5301 CmdKDBossInfoRes");
+			game.Do("wait 0.6");
+			game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
+			game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
+			game.Screen("uidailyrewarditem2(Clone)/Label_Name \"Kundun\"");
+			game.ClickAndWaitServer(Panels + "UIDailyActivityReward/Event/EventList2/Grid/uidailyrewarditem2(Clone)[Kundun]/Btn_Go", "-> 5301 CmdKDBossInfoRes");
 		}
 
 		[Fact]
