@@ -283,7 +283,7 @@ public enum EnterInteractionUIType
 
 public enum EnumOperateCode
 {
-	Petassisthelp = 0
+	Petassisthelp = 560001000
 }
 
 /// <summary>

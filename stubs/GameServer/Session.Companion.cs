@@ -487,8 +487,8 @@ namespace GameServer
 			this.Send((ushort)global::MagicBook.ProtoDef.MagicBookLevelUpRes, res);
 		}
 
-		/// <summary>The role's pets: a new role has the first of the table (the lowest id), at level 1; the one out (0: none) heads the
-		/// first group.</summary>
+		/// <summary>The role's pets: a new role has the first of the table (the lowest id), at level 1; the three groups, the one out
+		/// (0: none) heading the group in use.</summary>
 		[AtWorldEntry]
 		private void PetList()
 		{
@@ -514,7 +514,10 @@ namespace GameServer
 				{
 					ntf.pets.Add(pet);
 				}
-				ntf.petGroup1.Add(this.State.PetOut);
+				ntf.petGroup1.AddRange(this.State.PetGroups[0]);
+				ntf.petGroup2.AddRange(this.State.PetGroups[1]);
+				ntf.petGroup3.AddRange(this.State.PetGroups[2]);
+				ntf.currGroup = this.State.PetGroup;
 				ntf.currPetId = this.State.PetOut;
 			}
 			this.Send((ushort)Net.ProtoDef.PetDataNtf, ntf);
@@ -562,6 +565,7 @@ namespace GameServer
 				return;
 			}
 			this.State.PetOut = this.State.PetOut == req.infoId ? 0 : req.infoId;
+			this.PetOutHeadsGroup();
 			CmdPetCurrentPetNtf ntf = new CmdPetCurrentPetNtf();
 			ntf.roleId = this.Role.roleId;
 			ntf.infoId = req.infoId;

@@ -1,0 +1,78 @@
+using Xunit;
+
+namespace Program.Tests
+{
+	[CollectionDefinition("Pet")]
+	public class PetCollection : ICollectionFixture<WorldFixture>
+	{
+	}
+
+	// The pets' combination panel (J20), opened by the Pet tab's exile button, with a role of its own: its three pets and
+	// their groups.
+	[Collection("Pet")]
+	public class PetTests
+	{
+		const string Panels = "UIRoot/PanelRoot/";
+		const string Pet = Panels + "UIPet/Pet/";
+		const string Combination = Pet + "PetCombination/";
+		const string Checks = Combination + "PetList/Scroll View/Grid2/";
+
+		readonly Game game;
+
+		public PetTests(WorldFixture world)
+		{
+			this.game = world.Game;
+		}
+
+		[Fact]
+		public void PetGroupsAreSetAndChanged()
+		{
+			// At level 10 the pets open with one assist place; the cat and the owl activated with their contracts.
+			this.game.Gm("level 10", "-> 517 CmdAttrLevelExpNtf {level=10");
+			this.game.Gm("additem 2113 2", "infoId=2113, count=2");
+			this.game.Do("click " + Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet");
+			this.game.Screen(Panels + "UIPet/BG/PagingBtns/Pet");
+			this.game.Do("click " + Panels + "UIPet/BG/PagingBtns/Pet");
+			const string lockBtn = Pet + "InterFace_Right/Panel_Property/UNActivationPropertyBG02/PetLock/Btn";
+			foreach (string id in new[] { "90002", "90003" })
+			{
+				this.game.Do("click " + Pet + "PetList/Scroll View/Grid/" + id);
+				this.game.Screen(lockBtn);
+				this.game.ClickAndWaitServer(lockBtn, "-> 2208 CmdPetAddPetNtf {pet={id=" + id);
+				this.game.Screen(Pet + "InterFace_Left/UI_ExileBtn");
+				this.game.Do("wait 1"); // the list is built again
+			}
+			// The fox out, the cat its assist: the group's attributes; the owl finds no open place, its tip.
+			this.game.Do("click " + Pet + "InterFace_Left/UI_ExileBtn");
+			this.game.Screen(Combination + "Pet_Assist/Assist02/NonePet/Label \"Opens at level 30 or VIP 3\"");
+			this.game.Do("click " + Checks + "90001");
+			this.game.Screen(Combination + "Pet_Battle/Label/Label \"25\"");
+			this.game.Do("click " + Checks + "90002");
+			this.game.Screen(Combination + "Lab/Num_Life \"500\"");
+			this.game.Do("click " + Checks + "90003");
+			this.game.Screen("gmtipslabel(Clone) \"Every open assist place is taken.");
+			Assert.Contains(Combination + "Lab/Num_Life \"500\"", this.game.Screen(Checks + "90003"));
+			// Closed: the group sent, the fox out.
+			this.game.ClickAndWaitServer(Combination + "BG/Btn_Closed", "<- 2236 CmdPetSetGroupNewReq {groupIndex=0, petInfoIds=[2]}", "-> 2237 CmdPetSetGroupNewRes {groupIndex=0");
+			this.game.Do("click " + Pet + "PetList/Scroll View/Grid/90001");
+			this.game.Screen(Pet + "InterFace_Left/UI_BattleBtn/Label \"Rest\"");
+			// The second group, the owl out, put in use.
+			this.game.Do("click " + Pet + "InterFace_Left/UI_ExileBtn");
+			this.game.Screen(Combination + "PagingBtn/1");
+			this.game.Do("click " + Combination + "PagingBtn/1");
+			this.game.Screen(Combination + "Btn");
+			this.game.Do("click " + Checks + "90003");
+			this.game.Screen(Combination + "Pet_Battle/Label/Label \"40\"");
+			this.game.ClickAndWaitServer(Combination + "Btn", "-> 2232 CmdPetChangeGroupRes {groupIndex=1}");
+			Assert.DoesNotContain(Combination + "Btn ", this.game.Screen(Combination + "Lab/Num_Life \"200\""));
+			this.game.ClickAndWaitServer(Combination + "BG/Btn_Closed", "-> 2237 CmdPetSetGroupNewRes {groupIndex=1, petInfoIds=[1]}");
+			this.game.Do("click " + Pet + "PetList/Scroll View/Grid/90003");
+			this.game.Screen(Pet + "InterFace_Left/Avatar/Label_CharactorName \"[FFFFFF]Frost Owl[-]\"");
+			this.game.Screen(Pet + "InterFace_Left/UI_BattleBtn/Label \"Rest\"");
+			this.game.Do("click " + Pet + "PetList/Scroll View/Grid/90001");
+			this.game.Screen(Pet + "InterFace_Left/UI_BattleBtn/Label \"Fight\"");
+			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
+			Assert.DoesNotContain(Panels + "UIPet/", this.game.Screen(Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet"));
+		}
+	}
+}
