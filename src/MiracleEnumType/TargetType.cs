@@ -15,6 +15,7 @@ namespace MiracleEnumType
 	/// (packitem, UI_StoreItem) are UI prefabs, and so are UIGemPackageItem's packitemgem (the gem page's bag row)
 	/// and UIItem's GemCompItem (the gem compound's row).
 	/// UI_TALENT is CELL: the red packet's taker rows (UIAllianceRedPacketDetial) are cells, as the packet list's rows beside them.
+	/// LEVEL_ALL is UI: its one load, MessagePackage_Event (the HUD's event list's row), is a UI prefab.
 	/// </summary>
 	public enum TargetType
 	{
@@ -65,7 +66,7 @@ namespace MiracleEnumType
 		UIVIEW = UI,
 		MATERIAL = 40,
 		Transient = 41,
-		LEVEL_ALL = 42,
+		LEVEL_ALL = UI,
 		TargetType_Material = 43,
 		Effects = 44,
 		Effect = 45,

@@ -200,11 +200,11 @@ namespace Program.Tests
 			const string Welfare = Panels + "UIWelfare/";
 			string day = Welfare + "UISignIn/ListBG/DateList/Date01/Sign_";
 			this.ClickHud("UIFunctionBtn/grid1/Btn1Welfare");
-			string screen = this.game.Screen(Welfare + "UISignIn/BGText/Label_Date \"Signed in 0 days, 0 made up\"");
+			string screen = this.game.Screen(Welfare + "UISignIn/BGText/Label_Date \"Signed in 0 days, 0 make-ups left\"");
 			Assert.Contains(Welfare + "UISignIn/BGText/Label_Title \"Sign-in for month " + DateTime.Now.Month + "\"", screen);
 			Assert.Contains(day + "1001_2/Label_Date \"Day 2\"", screen);
 			this.ClickAndWaitServer(day + "2001_1/UI_ItemFrame", "<- 2903 CmdSignRewardReq", "-> 2904 CmdSignRewardRes {extraTimes=0, signTime=");
-			this.game.Screen(Welfare + "UISignIn/BGText/Label_Date \"Signed in 1 days, 0 made up\"");
+			this.game.Screen(Welfare + "UISignIn/BGText/Label_Date \"Signed in 1 days, 0 make-ups left\"");
 			// The next day's reward is not signed for on the same day: nothing is sent.
 			int from = this.game.Server.Output.Length;
 			this.game.Do("click " + day + "1001_2/UI_ItemFrame");
