@@ -24,7 +24,7 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void EventPushListShowsTheOpenEventAndGoesToIt()
+		public void EventPushListAndHubEntriesGoToTheirActivities()
 		{
 			const string Row = Panels + "UI_MessagePackage/ScrollView/Grid/messagepackage_event(Clone)/";
 			// The all-day event of EventStartInfo is open: the HUD's event notice counts it.
@@ -35,7 +35,12 @@ namespace Program.Tests
 			this.game.ClickAndWaitServer(Row + "Btn_Go", "<- 3201 CmdWorldBossStatusReq", "-> 3202 CmdWorldBossStatusRes");
 			screen = this.game.Screen(Panels + "UIDailyActivityReward/BossChanllenge/Boss/InterFace_Left/Avatar/Label_BoosName \"Dragon King\"");
 			Assert.DoesNotContain(Panels + "UI_MessagePackage/", screen);
-			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
+			// The hub's bounty tasks go to the task window's bounty page.
+			this.game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/1");
+			this.game.Do("click " + Panels + "UIDailyActivityReward/Event/EventList1/Grid/1/Btn_Go");
+			screen = this.game.Screen(Panels + "UITaskMian/SubPanel/Table/M_1/M_1 [button] \"Bounty\"");
+			Assert.DoesNotContain(Panels + "UIDailyActivityReward/", screen);
+			this.game.Do("click " + Panels + "UITaskMian/Task_MainBG/BtnClose");
 			this.game.Screen(Hud + "TopRight2Table/BtnReward");
 		}
 
