@@ -310,6 +310,7 @@ public partial class MiracleGlobal : MonoBehaviour
         EventDispatcher.Instance.AddEventListener((int)ProtoDef.EnhanceNtf, EnhanceNtf);
         EventDispatcher.Instance.AddEventListener((int)ProtoDef.EnhanceLevelUpRes, EnhanceLevelUpRes);
         EventDispatcher.Instance.AddEventListener((int)ProtoDef.EnhanceStepUpRes, EnhanceStepUpRes);
+        EventDispatcher.Instance.AddEventListener((int)ProtoDef.EnhanceExtAttrRefineRes, EnhanceExtAttrRefineRes);
         EventDispatcher.Instance.AddEventListener((int)ProtoDef.ArchangelAdvanceRes, ArchangelAdvanceRes);
         // Wing codes are qualified with Net.ProtoDef. The handlers insert an underscore after
         // "Wing", except GodWingListNtf.

@@ -176,6 +176,20 @@ public partial class MiracleGlobal : MonoBehaviour
 
 
 
+	// The excellent attributes' refine: its new values go to the refine panel when the synthesis screen is active.
+	private void EnhanceExtAttrRefineRes(NetMsg msg)
+	{
+		using (MemoryStream memStream = new MemoryStream(msg.data))
+		{
+			CmdEnhanceExtAttrRefineRes res = Serializer.Deserialize<CmdEnhanceExtAttrRefineRes>(memStream);
+			if (MiracleUIManager.Instance.UIIsActive(MiracleEnumType.UIType.UISynthesis))
+			{
+				MiracleUIEquipItemStrengthManager uiEquipRoot = MiracleUIManager.Instance.GetUIRoot<MiracleUIEquipItemStrengthManager>(MiracleEnumType.UIType.UISynthesis);
+				uiEquipRoot.advanceControl.cultureControl.RefineSuc(res);
+			}
+		}
+	}
+
     #endregion
 
 

@@ -308,6 +308,7 @@ public partial class MiracleGlobal : MonoBehaviour {
         global::Net.EventDispatcher.Instance.RemoveEventListener(1707, EnhanceNtf);
         global::Net.EventDispatcher.Instance.RemoveEventListener(1720, EnhanceLevelUpRes);
         global::Net.EventDispatcher.Instance.RemoveEventListener(1714, EnhanceStepUpRes);
+        global::Net.EventDispatcher.Instance.RemoveEventListener(1710, EnhanceExtAttrRefineRes);
         global::Net.EventDispatcher.Instance.RemoveEventListener(1733, ArchangelAdvanceRes);
         //Wing
         global::Net.EventDispatcher.Instance.RemoveEventListener(1801, Wing_ListNtf);

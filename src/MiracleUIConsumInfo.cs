@@ -1268,6 +1268,10 @@ public class MiracleUIConsumInfo : MonoBehaviour
 		{
 			enhanceInfo.CurPage = 2;
 			enhanceInfo.UpdateByPage(0);
+			if (page == 2)
+			{
+				enhanceInfo.advanceControl.ShowCulture();
+			}
 		});
 	}
 

@@ -158,6 +158,8 @@ public class MiracleUIEquipStreAdvance : MonoBehaviour
         angleStreControl = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIEquipAngleStreAdvance>(tran.Find("JinJieAngel").gameObject);
         runeStreControl = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIEquipRuneStreAdvance>(tran.Find("JinJieRune").gameObject);
         equipStreControl = tran.Find("JinJie").gameObject;
+        cultureControl = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIEquipStreCulture>(tran.Find("JingLian").gameObject);
+        cultureControl.Init();
 
         btnStr = new GameObject[3];
         // Tab buttons must stay named "1", "2" and "3"; OnClickSelectPage parses the name as the
@@ -1134,6 +1136,7 @@ public class MiracleUIEquipStreAdvance : MonoBehaviour
             runeStreControl.ShowMenu();
         }
 
+        ControlGameObjShow(cultureControl.gameObject, false);
         ControlGameObjShow(equipStreControl, showPageEnable[0]);
         ControlGameObjShow(angleStreControl.gameObject, showPageEnable[1]);
         ControlGameObjShow(runeStreControl.gameObject, showPageEnable[2]);
@@ -1145,6 +1148,20 @@ public class MiracleUIEquipStreAdvance : MonoBehaviour
     #region 天使
     public MiracleUIEquipAngleStreAdvance angleStreControl;
     public MiracleUIEquipRuneStreAdvance runeStreControl;
+    #endregion
+
+    #region 卓越属性精炼
+    /// <summary>The excellent attributes' refine, shown in place of the pages (Link_ExrRefine).</summary>
+    public MiracleUIEquipStreCulture cultureControl;
+
+    public void ShowCulture()
+    {
+        ControlGameObjShow(equipStreControl, false);
+        ControlGameObjShow(angleStreControl.gameObject, false);
+        ControlGameObjShow(runeStreControl.gameObject, false);
+        ControlGameObjShow(cultureControl.gameObject, true);
+        cultureControl.ShowMenu();
+    }
     #endregion
 
     #region 装备进阶

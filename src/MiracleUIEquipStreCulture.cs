@@ -400,6 +400,7 @@ public class MiracleUIEquipStreCulture : MonoBehaviour
 
                     ItemList.Add(item);
                 }
+                ItemList[i].InitItem(ItemData[i], GetSelectData, 0, false);
             }
             int oddNum = ItemList.Count - ItemData.Count;
 
@@ -600,6 +601,33 @@ public class MiracleUIEquipStreCulture : MonoBehaviour
             if (!cancaleSelectObjStr[1].activeInHierarchy)
             {
                 cancaleSelectObjStr[1].SetActive(true);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The refine's answer: its attributes' new values become the main item's, the sacrifice is gone, and each attribute's
+    /// row shows what it gained.
+    /// </summary>
+    public void RefineSuc(CmdEnhanceExtAttrRefineRes res)
+    {
+        if (selectItem == null)
+            return;
+        for (int i = 0; i < res.attrId.Count && i < res.attrValue.Count; i++)
+        {
+            selectItem.extAttrs[res.attrId[i]] = res.attrValue[i];
+        }
+        selectSacrificeItem = null;
+        UpdateCancleBtn();
+        UpdateItemDataInfo();
+        UpdateItemList();
+        ResetAddDataPos();
+        for (int i = 0; i < res.attrId.Count && i < res.attrAddValue.Count; i++)
+        {
+            for (int k = 0; k < 3; k++)
+            {
+                if (nameDataLabStr[k].name == res.attrId[i].ToString())
+                    addDataLabStr[k].text = "+" + Singleton<ToolHelper>.Instance.GetAttrTypeValue((AttrType)((int)res.attrId[i]), (int)res.attrAddValue[i]);
             }
         }
     }

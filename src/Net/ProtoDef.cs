@@ -193,6 +193,7 @@ namespace Net
 		EnhanceRes = 1702,
 		PowerOnRes = 1704,
 		EnhanceNtf = 1707,
+		EnhanceExtAttrRefineRes = 1710,
 		EnhanceStepUpRes = 1714,
 		EnhanceLevelUpRes = 1720,
 		ArchangelAdvanceRes = 1733,

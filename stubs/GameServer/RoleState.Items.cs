@@ -47,6 +47,9 @@ namespace GameServer
 		/// <summary>How many re-attributes the role made (each gives the next ReAttrDesExInfo row).</summary>
 		public uint ReAttrRolls;
 
+		/// <summary>The excellent attributes' values that refines raised, by item id (type -> value).</summary>
+		public readonly Dictionary<ulong, SortedDictionary<uint, uint>> ExtAttrs = new Dictionary<ulong, SortedDictionary<uint, uint>>();
+
 		/// <summary>Whether the bag and the equipment a new role starts with were given.</summary>
 		public bool StartingBagGiven;
 		public bool StartingBodyGiven;

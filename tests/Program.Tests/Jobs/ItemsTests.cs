@@ -335,6 +335,50 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void RefiningTheGlovesExcellentAttributesWithTheRefineStoneUsedFromTheBag()
+		{
+			const string Refine = "UIRoot/PanelRoot/UISynthesis/JinJie/JingLian/";
+			this.Gm("money coin 5", "-> 516 CmdAttrCoinNtf {coin=");
+			int from = this.game.Server.Output.Length;
+			this.Gm("additem 100807 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			this.Gm("additem 2006 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			System.Text.RegularExpressions.MatchCollection given = System.Text.RegularExpressions.Regex.Matches(this.game.Server.Output.Substring(from), "CmdItemUpdateNtf [{]item=\\[[{]pos=([0-9]+)");
+			int stone = int.Parse(given[1].Groups[1].Value);
+
+			// The stone used from the bag opens the refine; its bag page lists the gloves, chosen with the stone beside them.
+			this.game.Do("click " + Hud + "rbottom/UI_BottomWindow/Btn_Bag");
+			this.game.Screen(Cells + "0/1/Num_Quantity");
+			this.game.Do("click " + Cells + (stone / 5) + "/" + (stone % 5));
+			this.game.Screen(Tips + "ItemDetail/Label_ItemName \"Refine Stone\"");
+			this.game.Do("click " + Tips + "ItemDetail/UI_Btn/04UI_Use_Btn");
+			this.game.Screen(Refine + "ChangPageBtn/2");
+			this.game.Do("click " + Refine + "ChangPageBtn/2");
+			this.game.Screen(Refine + "ItemList/Grid/ui_equipenhancestreitem(Clone)");
+			this.game.Do("click " + Refine + "ItemList/Grid/ui_equipenhancestreitem(Clone)");
+			this.game.Screen(Tips + "Equipment/Lab/Lab_Name \"Hunter Gloves\"");
+			this.game.Do("click " + Tips + "Equipment/Btn/UI_Depsit_Btn");
+			string screen = this.game.Screen(Refine + "Lab/1/Label_Value \"10\"");
+			Assert.Contains(Refine + "Lab/1/Label_MaxValue \"30\"", screen);
+			Assert.Contains(Refine + "UI_CoinFrame/Lab_Value \"5\"", screen);
+			Assert.Contains(Refine + "MaterialFrame02/UI_DeleteBtn", screen);
+
+			this.Click(Refine + "UI_Btn01", null, "<- 1709 CmdEnhanceExtAttrRefineReq {occupation=1, pos=" + given[0].Groups[1].Value, "isBodyItem=0, costPos=" + stone, "-> 1710 CmdEnhanceExtAttrRefineRes");
+			screen = this.game.Screen(Refine + "Lab/1/Label_Value \"20\"");
+			Assert.Contains(Refine + "Lab/1/Label_GetValue \"+10\"", screen);
+			Assert.Contains(Refine + "Lab/4/Label_Value \"10\"", screen);
+			Assert.Contains(Refine + "Lab/4/Label_GetValue \"+5\"", screen);
+
+			// The stone is gone: the refine shows the stone's tip, and sends nothing.
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + Refine + "UI_Btn01");
+			this.game.Screen(Tips + "ItemDetail/Label_ItemName \"Refine Stone\"");
+			Assert.DoesNotContain("<- 1709", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Tips + "Sprite");
+			this.game.Do("click UIRoot/PanelRoot/UISynthesis/UISynthesisBG/BtnClose");
+			this.game.Screen(Hud + "rbottom/UI_BottomWindow/Btn_Bag");
+		}
+
+		[Fact]
 		public void GodEquipmentCollectionTakesThePiecesFromTheBagAndActivatesTheSet()
 		{
 			const string Collection = "UIRoot/PanelRoot/UIEquipCollection/";
