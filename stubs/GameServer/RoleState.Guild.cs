@@ -20,9 +20,13 @@ namespace GameServer
 		public uint GuildDonatedDay = 0;
 		public uint GuildPrizeFlags = 0;
 
-		/// <summary>The guild bonus the role's donations earned it, not yet taken; the offline-exp times it took.</summary>
+		/// <summary>The guild bonus the role's donations earned it, not yet taken; the offline-exp times it took on the day it last took one.</summary>
 		public int GuildBonus = 0;
 		public uint GuildOffExpTaken = 0;
+		public uint GuildOffExpTime = 0;
+
+		/// <summary>The blessing of each make of the guild's workshops (GuildEquipMakingInfo id).</summary>
+		public readonly Dictionary<int, int> GuildMakeBless = new Dictionary<int, int>();
 
 		/// <summary>The guild skills the role learned (GuildPassiveSkillInfo id) and their levels.</summary>
 		public readonly Dictionary<uint, uint> GuildSkills = new Dictionary<uint, uint>();

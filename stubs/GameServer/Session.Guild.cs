@@ -250,6 +250,49 @@ namespace GameServer
 			this.Send(1513, res);
 		}
 
+		/// <summary>
+		/// A make of a guild workshop (GuildEquipMakingInfo id) once its workshop's level opens it, for its coin and guild
+		/// contribution: each make adds one to the make's blessing and gives its first item; a full blessing gives its last one
+		/// and starts anew.
+		/// </summary>
+		[Answers((int)CmdGuildBuilding.CmdGuildBuilding_EquipMakeReq)]
+		private void GuildEquipMake(CmdGuildBuildingEquipMakeReq req)
+		{
+			GuildEquipMakingInfo make;
+			if (this.MyGuild == null || !this.world.Table<GuildEquipMakingInfo>().TryGetValue(req.id, out make) || this.GuildBuildingLevel(this.MyGuild, make.buildingId) < make.openBuildingLevel
+				|| this.Role.level < make.canbuildLv || this.State.GuildContribution < make.consumContri || this.Money(3) < (ulong)make.consumMoney)
+			{
+				return;
+			}
+			int bless;
+			this.State.GuildMakeBless.TryGetValue(req.id, out bless);
+			int slot = bless + 1 >= make.maxbless ? 3 : 0;
+			if (!this.GiveItem(make.itemid[slot], 1, make.cansell[slot] == 1))
+			{
+				return;
+			}
+			this.State.GuildMakeBless[req.id] = slot == 3 ? 0 : bless + 1;
+			this.ChangeMoney(3, -make.consumMoney);
+			this.State.GuildContribution -= (uint)make.consumContri;
+			this.SendContribution(false);
+			CmdGuildBuildingEquipMakeRes res = new CmdGuildBuildingEquipMakeRes();
+			res.infoId = req.id;
+			res.blessValue = this.State.GuildMakeBless[req.id];
+			this.Send((ushort)CmdGuildBuilding.CmdGuildBuilding_EquipMakeRes, res);
+		}
+
+		/// <summary>The blessing of each make of the workshops.</summary>
+		[Answers((int)CmdGuildBuilding.CmdGuildBuilding_EquipMakeDataReq)]
+		private void GuildEquipMakeData()
+		{
+			CmdGuildBuildingEquipMakeDataNtf data = new CmdGuildBuildingEquipMakeDataNtf();
+			foreach (KeyValuePair<int, int> bless in this.State.GuildMakeBless)
+			{
+				data.blessList.Add(new GuildEquipMakeBless { infoId = bless.Key, blessValue = bless.Value });
+			}
+			this.Send((ushort)Net.ProtoDef.AllenceBuildingEquipMakeDataNtf, data);
+		}
+
 		/// <summary>The guild caravan accepted, once a day: every goods row of GuildCaravanTagInfo to deliver.</summary>
 		[Answers((int)CmdGuildCaravan.CmdGuildCaravan_AcceptReq)]
 		private void GuildCaravanAccept(CmdGuildCaravanAcceptReq req)
@@ -365,7 +408,7 @@ namespace GameServer
 			this.Send((ushort)CmdGuild.CmdGuild_ContriPrizeGainRes, res);
 		}
 
-		/// <summary>The guild's welfare for the role: the bonus its donations earned, the offline-exp times it took.</summary>
+		/// <summary>The guild's welfare for the role: the bonus its donations earned, the offline-exp times it took today.</summary>
 		[Answers((int)CmdGuildWelfare.CmdGuildWelfare_DataReq)]
 		private void GuildWelfare()
 		{
@@ -373,8 +416,15 @@ namespace GameServer
 			res.myBonus = this.State.GuildBonus;
 			res.remainBonus = this.MyGuild == null ? 0 : this.MyGuild.Info.bonus;
 			res.nextGiftRefreshTime = (World.Now() / Day + 1) * Day;
-			res.offExpGainCount = this.State.GuildOffExpTaken;
+			res.offExpGainCount = this.GuildOffExpToday();
+			res.lastOffExpTimeGainTime = this.State.GuildOffExpTime;
 			this.Send((ushort)CmdGuildWelfare.CmdGuildWelfare_DataRes, res);
+		}
+
+		/// <summary>The offline-exp times the role took today (UTC, as the client counts).</summary>
+		private uint GuildOffExpToday()
+		{
+			return this.State.GuildOffExpTime / Day == World.Now() / Day ? this.State.GuildOffExpTaken : 0;
 		}
 
 		/// <summary>The role's bonus, paid in coin.</summary>
@@ -394,18 +444,20 @@ namespace GameServer
 			this.GuildChanged(this.MyGuild, null);
 		}
 
-		/// <summary>A time of the guild's offline exp, counted.</summary>
+		/// <summary>A time of the guild's offline exp, counted, up to the day's times (constant 334).</summary>
 		[Answers((int)CmdGuildWelfare.CmdGuildWelfare_GetOffExpTimReq)]
 		private void GuildWelfareOffExp()
 		{
-			if (this.MyGuild == null)
+			ConstData times;
+			if (this.MyGuild == null || !this.world.Table<ConstData>().TryGetValue(334, out times) || this.GuildOffExpToday() >= uint.Parse(times.constdata))
 			{
 				return;
 			}
-			this.State.GuildOffExpTaken++;
+			this.State.GuildOffExpTaken = this.GuildOffExpToday() + 1;
+			this.State.GuildOffExpTime = World.Now();
 			CmdGuildWelfareGetOffExpTimRes res = new CmdGuildWelfareGetOffExpTimRes();
 			res.offExpGainCount = this.State.GuildOffExpTaken;
-			res.lastOffExpTimeGainTime = World.Now();
+			res.lastOffExpTimeGainTime = this.State.GuildOffExpTime;
 			this.Send((ushort)CmdGuildWelfare.CmdGuildWelfare_GetOffExpTimRes, res);
 		}
 
