@@ -480,6 +480,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
         LoadData<EventStartInfo>(file);
         LoadData<FashionDress>(file);
         LoadData<FashionDressCharm>(file);
+        LoadData<FirstChargeInfo>(file);
         LoadData<FirstName>(file);
         LoadData<FunctionPushInfo>(file);
         LoadData<GemCostInfo>(file);

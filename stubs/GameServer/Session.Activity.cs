@@ -94,6 +94,7 @@ namespace GameServer
 			row.type = (uint)ActivityType.ActivityType_Turntable;
 			row.turntableEntry = LuckyRound;
 			lucky.actItems.Add(row);
+			ServerActivities(acts, act);
 			return acts;
 		}
 
@@ -248,7 +249,7 @@ namespace GameServer
 			CmdActivityGetWorldRankNumRes res = new CmdActivityGetWorldRankNumRes();
 			res.actId = req.actId;
 			res.rankNum = (uint)this.ByLevel().FindIndex((r) => r.roleId == this.Role.roleId) + 1;
-			res.myValue = this.Role.level;
+			res.myValue = RaceValue(req.actId, this.Role);
 			this.Send(6530, res);
 		}
 
@@ -258,13 +259,13 @@ namespace GameServer
 		{
 			CmdActivityGetWorldRankListRes res = new CmdActivityGetWorldRankListRes();
 			res.actId = req.actId;
-			res.myValue = this.Role.level;
+			res.myValue = RaceValue(req.actId, this.Role);
 			foreach (RoleBase role in this.ByLevel())
 			{
 				ActWorldRankEntry entry = new ActWorldRankEntry();
 				entry.roleId = role.roleId;
 				entry.name = role.name;
-				entry.rankValue = role.level;
+				entry.rankValue = RaceValue(req.actId, role);
 				res.entryList.Add(entry);
 			}
 			this.Send(6528, res);

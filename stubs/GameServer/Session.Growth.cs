@@ -32,6 +32,7 @@ namespace GameServer
 			this.SendExp();
 			this.SendPoints();
 			this.SendAchievements();
+			this.OfferTimeLimitGift();
 		}
 
 		/// <summary>The spent stat points (CmdAttrPkNtf), then the free ones and the honour rank (CmdAttrBaseNtf).</summary>
