@@ -121,12 +121,16 @@ namespace Program.Tests
 		public void RechargeEndsUnpaidAtTheBillingStandIn()
 		{
 			this.ClickHud("UIFunctionBtn/grid2/Btn6Preference");
+			this.game.Screen(Panels + "UIPreference/UIRechargeCard/List/Grid/MonthCard/Buy/Btn_BuyMonthCard [button] \"Buy\"");
+			this.game.Do("click " + Panels + "UIPreference/PagingBtn/Table/BtnN04_Dark");
 			this.game.Screen(Panels + "UIPreference/UISupreme/LabelTips \"Not active\"");
 			string server = this.ClickAndWaitServer(Panels + "UIPreference/UISupreme/UI_Btn", "<- 2101 CmdChargeChargeReq {saleId=30}", "-> 11 ErrorMsg {err=2111}");
 			string screen = this.game.Screen("gmtipslabel(Clone) \"The payment service is not available. Nothing was charged.");
 			Assert.DoesNotContain("-> 2102", server);
 			Assert.Contains(Panels + "UIPreference/UISupreme/LabelTips \"Not active\"", screen);
-			// The growth fund is bought, off a phone, through the GM command chongzhi: refused the same way.
+			// The growth fund (its rewards by level) is bought, off a phone, through the GM command chongzhi: refused the same way.
+			this.game.Do("click " + Panels + "UIPreference/PagingBtn/Table/BtnN03_Dark");
+			this.game.Screen(Panels + "UIPreference/UIGrowthFund/List/Grid/1/Label_Condition \"At level 20\"");
 			server = this.ClickAndWaitServer(Panels + "UIPreference/UIGrowthFund/Texture_Title/Btn_Buy", "<- 201 CmdGmReq {cmd=\"chongzhi\", param=\"20\"}", "-> 11 ErrorMsg {err=2111}");
 			Assert.DoesNotContain("-> 2102", server);
 			this.game.Do("click " + Panels + "UIPreference/UIWelfare_MainBG/BtnClose");
