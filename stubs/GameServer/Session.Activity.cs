@@ -310,6 +310,10 @@ namespace GameServer
 		[Answers((int)CmdActivity.CmdActivity_TakeAwardReq)]
 		private void TakeActivityAward(CmdActivityTakeAwardReq req)
 		{
+			if (this.BuySaleRow(req))
+			{
+				return;
+			}
 			ActivityComment act = Activities().Find((a) => a.id == req.actId);
 			ExChangeEntry entry = act != null && req.index < act.actItems.Count ? act.actItems[(int)req.index].exchangeEntry : null;
 			uint times = 0;

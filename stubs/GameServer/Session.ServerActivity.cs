@@ -101,6 +101,54 @@ namespace GameServer
 			this.Send(6520, res);
 		}
 
+		/// <summary>
+		/// A discount shop row bought (req.num of it, at least one): its price in its currency taken and its item given, up
+		/// to its most a role may buy; the row's new count comes back (6504). Too little of the currency or too many: the
+		/// activity error, nothing taken. False when the row is no discount shop row.
+		/// </summary>
+		private bool BuySaleRow(CmdActivityTakeAwardReq req)
+		{
+			ActivityComment act = Activities().Find((a) => a.id == req.actId);
+			SaleStoreEntry sale = act != null && req.index < act.actItems.Count ? act.actItems[(int)req.index].saleStoreEntry : null;
+			if (sale == null)
+			{
+				return false;
+			}
+			uint num = Math.Max(req.num, 1u), bought = 0;
+			lock (this.State)
+			{
+				Dictionary<uint, uint> taken;
+				if (this.State.ActivityTaken.TryGetValue(req.actId, out taken))
+				{
+					taken.TryGetValue(req.index, out bought);
+				}
+			}
+			if (bought + num > sale.maxNum || !this.ChangeMoney((int)sale.costItemId, -(long)(sale.currPrice * num)))
+			{
+				this.Refuse((int)ErrorActivity.ErrorActivity_NotHasItem);
+				return true;
+			}
+			this.GiveItem((int)sale.item.itemId, sale.item.itemNum * num);
+			lock (this.State)
+			{
+				if (!this.State.ActivityTaken.ContainsKey(req.actId))
+				{
+					this.State.ActivityTaken[req.actId] = new Dictionary<uint, uint>();
+				}
+				this.State.ActivityTaken[req.actId][req.index] = bought + num;
+			}
+			CmdActivityRoleActivityItemDataNtf ntf = new CmdActivityRoleActivityItemDataNtf();
+			ntf.actId = req.actId;
+			RoleActivityItemsData row = new RoleActivityItemsData();
+			row.type = (uint)ActivityType.ActivityType_SaleStore;
+			row.saleStoreEntry = new SaleStoreData();
+			row.saleStoreEntry.index = req.index;
+			row.saleStoreEntry.maxNum = bought + num;
+			ntf.itemData.Add(row);
+			this.Send((ushort)CmdActivity.CmdActivity_RoleActivityItemDataNtf, ntf);
+			return true;
+		}
+
 		/// <summary>The Monster Nian's damage ranking: nobody has struck it.</summary>
 		[Answers(6517)]
 		private void NianRanking(CmdActivityGetMonsterYearInfoReq req)

@@ -83,7 +83,18 @@ namespace Program.Tests
 			this.game.Do("click " + Recall + "BG/Btn_Recharge");
 			this.game.Do("wait 1");
 			Assert.DoesNotContain("<- 6505", this.game.Server.Output.Substring(from));
-			this.game.Do("click " + Page + "UIWelfare_MainBG/BtnClose");
+			// The discount shop's potion, bought without the cyanite: the tip and the exchange box (whose close leaves the
+			// HUD), nothing sent.
+			const string Sale = Page + "UINeuServerDiscount/List/Grid/MiracleNeuServerDiscountItem(Clone)";
+			this.game.Do("click " + Tabs + "10310005");
+			this.game.Screen(Sale + "/Label_Count \"3 left today\"");
+			this.game.Do("click " + Sale);
+			this.game.Screen(Panels + "UIItemInfo/ItemShop/UI_Btn/Btn_Buy");
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + Panels + "UIItemInfo/ItemShop/UI_Btn/Btn_Buy");
+			this.game.Screen("gmtipslabel(Clone) \"Not enough cyanite.");
+			Assert.DoesNotContain("<- 6505", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UICurrencyFill/ExchangeBG/Btn_Closed");
 			this.game.Screen(Hud + "UIFunctionBtn/grid3/Btn3NeuServer");
 		}
 	}
