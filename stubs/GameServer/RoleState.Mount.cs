@@ -8,6 +8,10 @@ namespace GameServer
 		/// <summary>The mounts caught (HorseInfo id and the mount's id, from 2: the first mount is 1).</summary>
 		public readonly Dictionary<int, uint> CaughtMounts = new Dictionary<int, uint>();
 
+		/// <summary>The caught mounts' levels and experience (by the mount's id) once they are fed.</summary>
+		public readonly Dictionary<uint, uint> CaughtMountLevels = new Dictionary<uint, uint>();
+		public readonly Dictionary<uint, uint> CaughtMountExp = new Dictionary<uint, uint>();
+
 		/// <summary>The mount ridden (its id) when one is.</summary>
 		public uint RiddenMount = 1;
 

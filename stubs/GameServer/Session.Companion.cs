@@ -237,41 +237,43 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The mount fed: the items are taken from the bag, each giving the experience its row names (useParamStr); the
-		/// experience past a level's (HorseLevel.experience) raises it, up to the table's last level. A new level is pushed
-		/// with the mount (the tab refreshes on it) before the experience.
+		/// The mount fed (the first or a caught one): the items are taken from the bag, each giving the experience its row names
+		/// (useParamStr); the experience past a level's (HorseLevel.experience) raises it, up to the table's last level. A new level
+		/// is pushed with the mount (the tab refreshes on it) before the experience.
 		/// </summary>
 		[Answers((int)CmdHorse.CmdHorse_UseExpItemReq)]
 		private void HorseFeed(CmdHorseUseExpItemReq req)
 		{
 			ItemInfo item;
-			int exp;
-			if (req.id != 1 || req.count == 0 || !this.world.Table<ItemInfo>().TryGetValue(req.itemInfoId, out item)
+			int exp, infoId;
+			uint level, had;
+			if (!this.MountOf(req.id, out infoId, out level, out had) || req.count == 0 || !this.world.Table<ItemInfo>().TryGetValue(req.itemInfoId, out item)
 				|| !int.TryParse(item.useParamStr, out exp) || !this.TakeItem(req.itemInfoId, req.count))
 			{
 				return;
 			}
-			uint level = this.State.HorseLevel;
-			this.State.HorseExp += (uint)exp * req.count;
+			uint was = level;
+			had += (uint)exp * req.count;
 			Dictionary<int, HorseLevel> levels = this.world.Table<HorseLevel>();
-			int type = this.world.Table<HorseInfo>()[this.State.HorseInfoId].types;
+			int type = this.world.Table<HorseInfo>()[infoId].types;
 			HorseLevel row;
-			while (levels.TryGetValue(type * 10000 + (int)this.State.HorseLevel, out row) && levels.ContainsKey(type * 10000 + (int)this.State.HorseLevel + 1)
-				&& this.State.HorseExp >= row.experience)
+			while (levels.TryGetValue(type * 10000 + (int)level, out row) && levels.ContainsKey(type * 10000 + (int)level + 1)
+				&& had >= row.experience)
 			{
-				this.State.HorseExp -= (uint)row.experience;
-				this.State.HorseLevel++;
+				had -= (uint)row.experience;
+				level++;
 			}
-			if (this.State.HorseLevel != level)
+			HorseData fed = this.SetMount(req.id, infoId, level, had);
+			if (level != was)
 			{
 				CmdHorseUpdateNtf update = new CmdHorseUpdateNtf();
-				update.horse = this.HorseData();
+				update.horse = fed;
 				this.Send((ushort)Horse.ProtoDef.HorseUpdateNtf, update);
 			}
 			CmdHorseLevelExpNtf ntf = new CmdHorseLevelExpNtf();
-			ntf.id = 1;
-			ntf.exp = this.State.HorseExp;
-			ntf.level = this.State.HorseLevel;
+			ntf.id = req.id;
+			ntf.exp = had;
+			ntf.level = level;
 			this.Send((ushort)Horse.ProtoDef.HorseLevelExpNtf, ntf);
 		}
 

@@ -1,5 +1,5 @@
-// Stand-in of the game's world and game servers: the magic book's chapters (the chapter bag, the chapters put in its pages),
-// answered from the role's state (RoleState.MagicBook.cs).
+// Stand-in of the game's world and game servers: the magic book's chapters (the chapter bag, the chapters put in its pages,
+// taken out, raised, broken up for elements, the bag sorted), answered from the role's state (RoleState.MagicBook.cs).
 using System.Collections.Generic;
 using Proto;
 
@@ -89,6 +89,127 @@ namespace GameServer
 			CmdMagicBooChapterBagUpdateNtf bag = new CmdMagicBooChapterBagUpdateNtf();
 			bag.chapterbag.Add(BagChapter(req.bagpos, (int)req.infoId, 0));
 			this.Send((ushort)global::MagicBook.ProtoDef.MagicBookChapterBagUpdataNtf, bag);
+		}
+
+		/// <summary>
+		/// The chapter of a page taken out, back into the bag's first free place (pushed with it); nothing when the page does
+		/// not hold that chapter.
+		/// </summary>
+		[Answers((int)CMD.CMD_MAGICBOOK_UNLOADCHAPTER_REQ)]
+		private void UnloadChapter(CmdMagicBookUnloadChapterReq req)
+		{
+			uint chapter, pos = 0;
+			lock (this.State)
+			{
+				if (!this.State.BookChapters.TryGetValue(req.bodyPos, out chapter) || chapter != req.infoId)
+				{
+					return;
+				}
+				while (this.State.ChapterBag.ContainsKey(pos))
+				{
+					pos++;
+				}
+				this.State.BookChapters.Remove(req.bodyPos);
+				this.State.ChapterBag[pos] = (int)chapter;
+			}
+			CmdMagicBookUnloadChapterRes res = new CmdMagicBookUnloadChapterRes();
+			res.infoId = chapter;
+			res.bodyPos = req.bodyPos;
+			this.Send((ushort)global::MagicBook.ProtoDef.MagicBookUnloadChapterRes, res);
+			CmdMagicBooChapterBagUpdateNtf bag = new CmdMagicBooChapterBagUpdateNtf();
+			bag.chapterbag.Add(BagChapter(pos, (int)chapter, 1));
+			this.Send((ushort)global::MagicBook.ProtoDef.MagicBookChapterBagUpdataNtf, bag);
+		}
+
+		/// <summary>
+		/// The chapter of a page raised a level: the next level's MagicChapterInfo row (the chapter's id plus one) takes its
+		/// elements (ItemNum) and a book at its level. Otherwise nothing changes and no answer is sent.
+		/// </summary>
+		[Answers((int)CMD.CMD_MAGICBOOK_CHAPTERLEVELUP_REQ)]
+		private void RaiseChapter(CmdMagicBookChapterLevelUpReq req)
+		{
+			uint chapter;
+			MagicChapterInfo next;
+			lock (this.State)
+			{
+				if (!this.State.BookChapters.TryGetValue(req.bodyPos, out chapter) || chapter != req.infoId
+					|| !this.world.Table<MagicChapterInfo>().TryGetValue((int)chapter + 1, out next)
+					|| next.MagicBookLvl > this.State.MagicBookLevel || !this.ChangeMoney(Elements, -next.ItemNum))
+				{
+					return;
+				}
+				this.State.BookChapters[req.bodyPos] = chapter + 1;
+			}
+			CmdMagicBookChapterLevelUpRes res = new CmdMagicBookChapterLevelUpRes();
+			res.infoId = chapter + 1;
+			res.bodyPos = req.bodyPos;
+			this.Send((ushort)global::MagicBook.ProtoDef.MagicBookChapterLevelUpRes, res);
+		}
+
+		// The currency that chapters are raised with and broken up for (CurrencyType element).
+		private const int Elements = 12;
+
+		/// <summary>
+		/// The chapters picked in the bag broken up: each held one leaves the bag (its place pushed empty) for the elements its
+		/// MagicChapterInfo row gives (DecomposingItemNum).
+		/// </summary>
+		[Answers((int)CMD.CMD_MAGICBOOK_CHAPTERDECOMPOSE_REQ)]
+		private void BreakChapters(CmdMagicBookChapterDecomposeReq req)
+		{
+			long elements = 0;
+			CmdMagicBooChapterBagUpdateNtf bag = new CmdMagicBooChapterBagUpdateNtf();
+			lock (this.State)
+			{
+				foreach (ChapterItem picked in req.info)
+				{
+					int held;
+					MagicChapterInfo chapter;
+					if (this.State.ChapterBag.TryGetValue(picked.Pos, out held) && held == picked.infoId
+						&& this.world.Table<MagicChapterInfo>().TryGetValue(held, out chapter))
+					{
+						this.State.ChapterBag.Remove(picked.Pos);
+						elements += chapter.DecomposingItemNum;
+						bag.chapterbag.Add(BagChapter(picked.Pos, held, 0));
+					}
+				}
+			}
+			this.Send((ushort)global::MagicBook.ProtoDef.MagicBookChapterDecomposeRes, new CmdMagicBookChapterDecomposeRes());
+			if (bag.chapterbag.Count > 0)
+			{
+				this.ChangeMoney(Elements, elements);
+				this.Send((ushort)global::MagicBook.ProtoDef.MagicBookChapterBagUpdataNtf, bag);
+			}
+		}
+
+		/// <summary>
+		/// The chapter bag sorted: its chapters from the first place on, in their items' order (ItemInfo sortId, then id); the
+		/// places left free are sent empty.
+		/// </summary>
+		[Answers((int)CMD.CMD_MAGICBOOK_SORTCHAPTERBAG_REQ)]
+		private void SortChapterBag(CmdMagicBookSortChapterBagReq req)
+		{
+			CmdMagicBookSortChapterBagRes res = new CmdMagicBookSortChapterBagRes();
+			lock (this.State)
+			{
+				Dictionary<int, ItemInfo> items = this.world.Table<ItemInfo>();
+				List<int> held = new List<int>(this.State.ChapterBag.Values);
+				held.Sort((a, b) => a == b ? 0 : items[a].sortId != items[b].sortId ? items[a].sortId.CompareTo(items[b].sortId) : a.CompareTo(b));
+				uint end = 0;
+				foreach (uint pos in this.State.ChapterBag.Keys)
+				{
+					end = pos + 1;
+				}
+				this.State.ChapterBag.Clear();
+				for (uint pos = 0; pos < end; pos++)
+				{
+					if (pos < held.Count)
+					{
+						this.State.ChapterBag[pos] = held[(int)pos];
+					}
+					res.chapterbag.Add(BagChapter(pos, pos < held.Count ? held[(int)pos] : 0, pos < held.Count ? 1u : 0u));
+				}
+			}
+			this.Send((ushort)global::MagicBook.ProtoDef.MagicBookSortChapterBagRes, res);
 		}
 	}
 }

@@ -98,13 +98,42 @@ namespace GameServer
 			return true;
 		}
 
-		private static HorseData CaughtMount(int infoId, uint id)
+		private HorseData CaughtMount(int infoId, uint id)
 		{
+			uint level;
 			HorseData data = new HorseData();
 			data.id = id;
 			data.infoId = infoId;
-			data.level = 1;
+			data.level = this.State.CaughtMountLevels.TryGetValue(id, out level) ? level : 1;
 			return data;
+		}
+
+		/// <summary>The role's mount of that id (1: its first, the others caught): its HorseInfo row, level and experience.</summary>
+		private bool MountOf(uint id, out int infoId, out uint level, out uint exp)
+		{
+			infoId = id == 1 ? this.State.HorseInfoId : 0;
+			foreach (KeyValuePair<int, uint> mount in this.State.CaughtMounts)
+			{
+				infoId = mount.Value == id ? mount.Key : infoId;
+			}
+			level = id == 1 ? this.State.HorseLevel : this.CaughtMount(infoId, id).level;
+			this.State.CaughtMountExp.TryGetValue(id, out exp);
+			exp = id == 1 ? this.State.HorseExp : exp;
+			return infoId != 0;
+		}
+
+		/// <summary>The mount of that id at its new level and experience, as the mount list shows it.</summary>
+		private HorseData SetMount(uint id, int infoId, uint level, uint exp)
+		{
+			if (id == 1)
+			{
+				this.State.HorseLevel = level;
+				this.State.HorseExp = exp;
+				return this.HorseData();
+			}
+			this.State.CaughtMountLevels[id] = level;
+			this.State.CaughtMountExp[id] = exp;
+			return this.CaughtMount(infoId, id);
 		}
 
 		/// <summary>The mounts caught and the catches of the day, in the mount list of the world entry.</summary>

@@ -8,8 +8,8 @@ namespace Program.Tests
 	{
 	}
 
-	// The mount capture and the magic book's chapters, each from the HUD of the role in the world, the way a player
-	// reaches it; every test closes what it opened.
+	// The mount capture (the mount caught fed and ridden) and the magic book's chapters, each from the HUD of the role in the
+	// world, the way a player reaches it; every test closes what it opened.
 	[Collection("MountBook")]
 	public class MountBookTests
 	{
@@ -24,39 +24,44 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void WildMountIsCaught()
+		public void WildMountIsCaughtFedAndRidden()
 		{
 			const string row = Panels + "UIDailyActivityReward/Event/EventList1/Grid/16/";
+			this.game.Gm("additem 2089 2", "infoId=2089, count=2");
+			// The wild mount stands close, but the town is no capture map: no catch button.
+			Assert.DoesNotContain(Panels + "GameUI/UI_Catch", this.game.Screen("/Grid/NAME \"Wild Runner\""));
 			this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
 			string screen = this.game.Screen(row + "Label_Name \"Mount Capture\"");
 			Assert.Contains(row + "Label_Time \"0/3\"", screen);
-			// The capture panel: the map's wild mounts.
-			this.game.ClickAndWaitServer(row + "Btn_Go", "-> 644 CmdMapDragonLandInfoRes {infos=[{mapId=101");
+			// The capture panel: the capture map's wild mounts; it takes the role there.
+			this.game.ClickAndWaitServer(row + "Btn_Go", "-> 644 CmdMapDragonLandInfoRes {infos=[{mapId=103");
 			const string map = Panels + "UICaptureMounts/CaptureMounts_Situation/List/Grid/List01/";
 			screen = this.game.Screen(map + "Label_Mounts01 \"Wild Runner : 1\"");
-			Assert.Contains(map + "Label_Map \"Meadow Town\"", screen);
-			// The role is on that map already: the tip, and nothing sent.
-			int from = this.game.Server.Output.Length;
+			Assert.Contains(map + "Label_Map \"Wild Pasture\"", screen);
 			this.game.Do("click " + map + "Btn_Go");
-			this.game.Screen("gmtipslabel(Clone) \"You are on this map already.");
-			Assert.DoesNotContain("<- ", this.game.Server.Output.Substring(from).Replace("<- 113", ""));
-			this.game.Do("click " + Panels + "UICaptureMounts/MainBG/BtnClose");
+			this.game.Screen(Panels + "UIConfirm/Grid/Lab_Tips1 \"Mounts caught today: 0/3. Go there now?\"");
+			this.game.ClickAndWaitServer(Panels + "UIConfirm/UI_Btn_OK", "<- 607 CmdMapRoleChgMapReq {mapId=103}", "-> 609 CmdMapLoadOkRes");
+			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Wild Pasture\"");
 			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
-			// A click on the wild mount catches it: the mount of its type, the catches of the day.
-			screen = this.game.Screen("/Grid/NAME \"Wild Runner\"");
-			string before = screen.Substring(0, screen.IndexOf("/Grid/NAME \"Wild Runner\"", StringComparison.Ordinal));
-			string wild = before.Substring(before.LastIndexOf('/') + 1);
-			this.game.ClickAndWaitServer("PoolManagerNpcGameObj/NpcGameObjPool/" + wild, "-> 3802 CmdProgressLoadNtf {roleId=");
-			this.game.Server.WaitFor(o => o.Contains("CmdHorseCollectDayTimesNtf {collectDayTimes=1"));
+			// The catch button catches the wild mount near the role: the mount of its type, the catches of the day.
+			this.game.Screen(Panels + "GameUI/UI_Catch [button]");
+			this.game.ClickAndWaitServer(Panels + "GameUI/UI_Catch", "-> 3802 CmdProgressLoadNtf {roleId=", "CmdHorseCollectDayTimesNtf {collectDayTimes=1");
 			Assert.Contains("CmdHorseAddHorseNtf {horse={infoId=2001, id=2, level=1}}", this.game.Server.Output);
 			this.game.Screen("gmtipslabel(Clone) \"Mounts caught today: 1/3");
-			// The Mounts tab lists it, no longer locked: it is made the mount the role rides.
+			// The Mounts tab lists it, no longer locked: fed with both hay bundles, it reaches the second level, and it is
+			// made the mount the role rides.
 			this.game.Do("click " + Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet");
 			const string ride = Panels + "UIPet/Ride/";
 			this.game.Screen(ride + "HorseList/Grid/Horse1");
 			this.game.Do("click " + ride + "HorseList/Grid/Horse1");
 			screen = this.game.Screen(ride + "Info/Name \"[");
 			Assert.Contains("Plains Runner[-]\"", screen);
+			this.game.Do("click " + ride + "Attr/Exp/exp1");
+			const string use = Panels + "UIItemInfo/UseItem/";
+			this.game.Screen(use + "Label_ItemName \"Hay Bundle\"");
+			this.game.Do("click " + use + "Quantity/UI_QuantityFrame/UI_Max");
+			this.game.ClickAndWaitServer(use + "Grid/Btn_Use", "<- 5015 CmdHorseUseExpItemReq {id=2, itemInfoId=2089, count=2}", "-> 5002 CmdHorseUpdateNtf {horse={infoId=2001, id=2, level=2}}");
+			this.game.Screen(ride + "Info/Level \"Lv.2\"");
 			this.game.ClickAndWaitServer(ride + "Info/Btn_Ride", "-> 5007 CmdHorseSetCurrHorseRes {id=2}");
 			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
 			Assert.DoesNotContain(Panels + "UIPet/", this.game.Screen(Hud + "TopRight2Table/BtnReward"));
@@ -66,6 +71,7 @@ namespace Program.Tests
 		public void ChapterIsPutInTheMagicBook()
 		{
 			this.game.Server.WaitFor(o => o.Contains("-> 8400 CmdMagicBookInfoNtf {lvl=1, info=[5]}"));
+			this.game.Gm("money element 20", "CmdAttrElementNtf {element=20");
 			this.game.Do("click " + Hud + "TopRight2Table/FunctionList/Btn_10_Magic");
 			const string book = Panels + "UIMagicBook/";
 			this.game.Screen(book + "Left/TopDeco01/Num_Score \"100\"");
@@ -91,6 +97,31 @@ namespace Program.Tests
 			Assert.Contains(bag + "ChapterIn/ChapterMessage/Label_Name \"Chapter of Flame\"", screen);
 			Assert.Contains(bag + "ChapterIn/ChapterMessage/Label_Info \"Max HP +150\"", screen);
 			this.game.Screen("gmtipslabel(Clone) \"The chapter is in the book.");
+			this.game.Do("click " + bag + "BG/UI_Btn_Close");
+			// Raised with the elements (20) that the next level takes: its attribute and the book's score grow.
+			const string raise = book + "Right/ChapterStrong/";
+			this.game.Do("click " + book + "BG/PagingBtns/2");
+			this.game.Screen(raise + "StrongMessage/Label01/Num \"20\"");
+			this.game.ClickAndWaitServer(raise + "StrongMessage/UI_Btn01", "<- 8407 CmdMagicBookChapterLevelUpReq {infoId=10101, bodyPos=1}", "-> 8408 CmdMagicBookChapterLevelUpRes {infoId=10102, bodyPos=1}");
+			screen = this.game.Screen(raise + "Property/1/Label \"300\"");
+			Assert.Contains(book + "Left/TopDeco01/Num_Score \"180\"", screen);
+			// Taken out again, back into the bag: the score of the book alone.
+			this.game.Do("click " + book + "BG/PagingBtns/1");
+			this.game.Do("click " + book + "Left/btnview");
+			this.game.ClickAndWaitServer(bag + "ChapterIn/ChapterMessage/UI_Btn_Close", "-> 8406 CmdMagicBookUnloadChapterRes {infoId=10102, bodyPos=1}",
+				"-> 8412 CmdMagicBooChapterBagUpdateNtf {chapterbag=[{infoId=10102, count=1, pos=0}]}");
+			this.game.Screen(book + "Left/TopDeco01/Num_Score \"100\"");
+			// The bag sorted (the chapter of frost first), then the chapter of frost broken up for its elements.
+			this.game.ClickAndWaitServer(bag + "UI_Btn_Cancel", "-> 8414 CmdMagicBookSortChapterBagRes");
+			this.game.Do("wait 2");
+			this.game.Do("click " + bag + "UI_Btn_OK");
+			this.game.Do("click " + bag + "Bag/ChapterList/Grid/10201");
+			this.game.Do("click " + bag + "UI_Btn_Resolve");
+			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Break up 1 chapters for 5 elements?\"");
+			this.game.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "<- 8409 CmdMagicBookChapterDecomposeReq {info=[{infoId=10201, Pos=0}]}",
+				"-> 8412 CmdMagicBooChapterBagUpdateNtf {chapterbag=[{infoId=10201, count=0, pos=0}]}");
+			screen = this.game.Screen(book + "Left/Message/Label_ElementNum \"5\"");
+			Assert.DoesNotContain(bag + "Bag/ChapterList/Grid/10201", screen);
 			this.game.Do("click " + bag + "BG/UI_Btn_Close");
 			this.game.Do("click " + book + "BG/MainBG/BtnClose");
 			Assert.DoesNotContain(book, this.game.Screen(Hud + "TopRight2Table/BtnReward"));
