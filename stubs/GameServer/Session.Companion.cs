@@ -292,7 +292,6 @@ namespace GameServer
 			this.Send((ushort)Horse.ProtoDef.SetCurrHorseRes, res);
 		}
 
-		/// <summary>The role gets on or off the mount it rides.</summary>
 		/// <summary>A held skin ridden with (or, with id 0, the skin taken off).</summary>
 		[Answers((int)CmdHorse.CmdHorse_SkinEquipReq)]
 		private void HorseSkinEquip(CmdHorseSkinEquipReq req)
@@ -310,6 +309,7 @@ namespace GameServer
 			this.Send((ushort)Horse.ProtoDef.HorseSkinEquipRes, res);
 		}
 
+		/// <summary>The role gets on or off the mount it rides (the roles in the world see it).</summary>
 		[Answers((int)CmdHorse.CmdHorse_MountReq)]
 		private void HorseMount(CmdHorseMountReq req)
 		{
@@ -320,6 +320,7 @@ namespace GameServer
 			CmdHorseMountRes res = new CmdHorseMountRes();
 			res.mount = req.mount;
 			this.Send((ushort)Horse.ProtoDef.HorseMountRes, res);
+			this.ShowRiding(req.mount);
 		}
 
 		/// <summary>The role's spirits: a new role has the first of the table (the lowest id) for a day.</summary>

@@ -145,5 +145,23 @@ namespace GameServer
 			}
 			ntf.collectDayTimes = this.State.MountCatchDay == World.Now() / 86400 ? this.State.MountCatches : 0;
 		}
+
+		/// <summary>The role on the mount it rides (with its skin), or off it: every role in the world sees it.</summary>
+		private void ShowRiding(bool mount)
+		{
+			int infoId;
+			uint level, exp;
+			CmdMapHorseChangeNtf ntf = new CmdMapHorseChangeNtf();
+			ntf.roleId = this.Role.roleId;
+			if (mount && this.MountOf(this.State.RiddenMount, out infoId, out level, out exp))
+			{
+				ntf.horseInfoId = infoId;
+				ntf.skinId = this.State.HorseSkinOn;
+			}
+			foreach (Session s in this.world.InWorld())
+			{
+				s.Send((ushort)Net.ProtoDef.HorseChangeNtf, ntf);
+			}
+		}
 	}
 }

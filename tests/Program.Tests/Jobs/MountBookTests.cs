@@ -65,6 +65,15 @@ namespace Program.Tests
 			this.game.ClickAndWaitServer(ride + "Info/Btn_Ride", "-> 5007 CmdHorseSetCurrHorseRes {id=2}");
 			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
 			Assert.DoesNotContain(Panels + "UIPet/", this.game.Screen(Hud + "TopRight2Table/BtnReward"));
+			// Where the role arrived is a safe place: once it takes a step there, the HUD's mount button gets it on the mount
+			// (the map shows it riding) and off again.
+			this.game.Do("press 200 200");
+			this.game.Do("drag 200 230");
+			this.game.Do("wait 1");
+			this.game.Do("release");
+			this.game.Screen(Panels + "GameUI/UI_Mount [button]");
+			this.game.ClickAndWaitServer(Panels + "GameUI/UI_Mount", "-> 5014 CmdHorseMountRes {mount=True}", "horseInfoId=2001, skinId=0}");
+			this.game.ClickAndWaitServer(Panels + "GameUI/UI_Mount", "<- 5013 CmdHorseMountReq {mount=False}", "-> 5014 CmdHorseMountRes {mount=False}");
 		}
 
 		[Fact]
