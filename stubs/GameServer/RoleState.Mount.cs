@@ -1,4 +1,4 @@
-// Stand-in of the game's world and game servers: what it keeps of a role's mount captures.
+// Stand-in of the game's world and game servers: what it keeps of a role's mount captures and caught mounts.
 using System.Collections.Generic;
 
 namespace GameServer

@@ -1,5 +1,5 @@
 // Stand-in of the game's world and game servers: the mount capture (the capture panel's maps and the wild mounts caught there),
-// answered from the role's state (RoleState.Mount.cs).
+// the caught mounts' levels, the riding shown to the world, answered from the role's state (RoleState.Mount.cs).
 using System.Collections.Generic;
 using Proto;
 
