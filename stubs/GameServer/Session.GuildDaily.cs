@@ -1,6 +1,7 @@
 // Stand-in of the game's world and game servers: the guild's daily activities (J39) beside the caravan of Session.Guild.cs:
-// another member's caravan helped with its goods.
+// another member's caravan helped with its goods; the guild's scene, its party with the quiz and the toasts.
 using System;
+using System.Collections.Generic;
 using Proto;
 
 namespace GameServer
@@ -122,6 +123,177 @@ namespace GameServer
 			res.helpCount = this.State.CaravanHelps;
 			res.lastHelpTime = World.Now();
 			this.Send((ushort)CmdGuildCaravan.CmdGuildCaravan_HelpRes, res);
+		}
+
+		// ---- The guild's scene and its party (the quiz, the toasts) ----
+
+		/// <summary>The stand-in's kind of instance for the guild's scene (the client's InstanceType.GuildGatherInstance), and its map.</summary>
+		public const InstanceType GuildHall = (InstanceType)16;
+		private const uint GuildHallMap = 235;
+
+		/// <summary>A member goes into its guild's scene: onto its map.</summary>
+		[Answers((int)CmdGuildInstance.CmdGuildInstance_EnterSceneReq)]
+		private void EnterGuildHall()
+		{
+			if (this.MyGuild == null || !this.EnterInstance(GuildHall, 0, GuildHallMap))
+			{
+				return;
+			}
+			this.Send((ushort)CmdGuildInstance.CmdGuildInstance_EnterSceneNtf, new CmdGuildInstanceEnterSceneNtf());
+		}
+
+		/// <summary>The guild's scene loaded: the server's clock (the party's hours while it runs) and the party as the role is in it.</summary>
+		[AfterMapLoad]
+		private void GuildHallLoaded()
+		{
+			if (this.State.Instance != GuildHall)
+			{
+				return;
+			}
+			this.SendPartyClock();
+			this.PartyNewDay();
+			CmdGuildPartyEnterNtf enter = new CmdGuildPartyEnterNtf();
+			enter.data = this.world.Party;
+			enter.quizCount = (uint)this.world.QuizCount;
+			enter.quizeId = (uint)this.world.QuizId;
+			enter.lastQuizeTime = this.world.QuizTime;
+			enter.myQuizOkNum = this.State.QuizOk;
+			enter.myQuizProgress = (uint)this.State.QuizProgress;
+			enter.myQuizTotalExp = this.State.QuizExp;
+			enter.myLastQuizAnswer = this.State.QuizAnswer;
+			enter.myLastQuizOk = this.State.QuizAnswerOk;
+			enter.myToastCount = this.State.Toasts;
+			foreach (Session member in this.InGuildHall(this.MyGuild))
+			{
+				enter.members.Add(new GuildPartyMember { roleId = member.Role.roleId, roleName = member.Role.name, quizeOkNum = member.State.QuizOk });
+			}
+			this.Send((ushort)CmdGuildParty.CmdGuildParty_EnterNtf, enter);
+		}
+
+		/// <summary>The members of the guild in its scene.</summary>
+		private List<Session> InGuildHall(Guild guild)
+		{
+			return this.world.InWorld().FindAll((s) => s.State.Instance == GuildHall && guild != null && s.State.GuildUid == guild.Info.uid);
+		}
+
+		public void SendPartyClock()
+		{
+			CmdRoleServerTimeNtf time = new CmdRoleServerTimeNtf();
+			time.serverTime = (uint)(World.Now() + this.world.PartyClock);
+			this.Send((ushort)CmdRole.CmdRole_ServerTimeNtf, time);
+		}
+
+		/// <summary>A new party (its start) starts the role's answers and toasts anew.</summary>
+		private void PartyNewDay()
+		{
+			if (this.State.PartyStart != this.world.Party.startTime)
+			{
+				this.State.PartyStart = this.world.Party.startTime;
+				this.State.QuizOk = 0;
+				this.State.QuizProgress = 0;
+				this.State.QuizExp = 0;
+				this.State.QuizAnswer = 0;
+				this.State.QuizAnswerOk = false;
+				this.State.Toasts = 0;
+			}
+		}
+
+		/// <summary>The party's state (World.GuildDaily.cs "party" line) to a member of a guild; in the guild's scene the quiz's.</summary>
+		public void PartyChanged(bool quizEnded)
+		{
+			this.SendPartyClock();
+			this.PartyNewDay();
+			CmdGuildPartyDataNtf data = new CmdGuildPartyDataNtf();
+			data.data = this.world.Party;
+			if (this.State.Instance != GuildHall)
+			{
+				this.Send((ushort)CmdGuildParty.CmdGuildParty_DataNtf, data);
+				return;
+			}
+			if (quizEnded)
+			{
+				// The quiz over: its prize is the exp of the right answers (counted as they came).
+				this.Send((ushort)CmdGuildParty.CmdGuildParty_QuizEndNtf, new CmdGuildPartyQuizEndNtf());
+			}
+			this.Send((ushort)CmdGuildParty.CmdGuildParty_DataNtf, data);
+			if (this.world.Party.state == 3)
+			{
+				CmdGuildPartyQuizeUpdateNtf update = new CmdGuildPartyQuizeUpdateNtf();
+				update.quizeCount = this.world.QuizCount;
+				update.lastQuizeTime = this.world.QuizTime;
+				update.remainQuizeTime = QuizSeconds;
+				this.Send((ushort)CmdGuildParty.CmdGuildParty_QuizeUpdateNtf, update);
+				CmdGuildPartyQuizNtf quiz = new CmdGuildPartyQuizNtf();
+				quiz.quizId = this.world.QuizId;
+				this.Send((ushort)CmdGuildParty.CmdGuildParty_QuizNtf, quiz);
+			}
+		}
+
+		private const int Crystal = 5;
+
+		/// <summary>The time to answer a question, in s.</summary>
+		private const uint QuizSeconds = 30;
+
+		/// <summary>
+		/// The role's answer to the party's question (its 1-based choice), once a question: right when it is the row's result;
+		/// a right answer gives the exp standard of the role's level (LevelInfo).
+		/// </summary>
+		[Answers((int)CmdGuildParty.CmdGuildParty_QuizAnswerReq)]
+		private void PartyQuizAnswer(CmdGuildPartyQuizAnswerReq req)
+		{
+			GuildPartyQuizInfo quiz;
+			this.PartyNewDay();
+			if (this.State.Instance != GuildHall || this.world.Party.state != 3 || this.State.QuizProgress >= this.world.QuizCount
+				|| !this.world.Table<GuildPartyQuizInfo>().TryGetValue(this.world.QuizId, out quiz))
+			{
+				return;
+			}
+			this.State.QuizProgress = this.world.QuizCount;
+			this.State.QuizAnswer = req.result;
+			this.State.QuizAnswerOk = req.result == quiz.result;
+			LevelInfo level;
+			if (this.State.QuizAnswerOk)
+			{
+				this.State.QuizOk++;
+				this.State.QuizExp += this.world.Table<LevelInfo>().TryGetValue((int)this.Role.level, out level) ? (uint)level.expStandard : 0;
+			}
+			CmdGuildPartyQuizAnswerRes res = new CmdGuildPartyQuizAnswerRes();
+			res.isOk = this.State.QuizAnswerOk;
+			res.myQuizOkNum = this.State.QuizOk;
+			res.myQuizTotalExp = this.State.QuizExp;
+			res.myQuizProgress = (uint)this.State.QuizProgress;
+			res.myLastQuizAnswer = req.result;
+			this.Send((ushort)CmdGuildParty.CmdGuildParty_QuizAnswerRes, res);
+		}
+
+		/// <summary>
+		/// A toast at the party once its quiz ended (GuildPartyToastInfo of the kind: its price in moneyType, its drop given as
+		/// one item, its crystal), a few times (constant 183).
+		/// </summary>
+		[Answers((int)CmdGuildParty.CmdGuildParty_ToastReq)]
+		private void PartyToast(CmdGuildPartyToastReq req)
+		{
+			GuildPartyToastInfo toast;
+			this.PartyNewDay();
+			if (this.State.Instance != GuildHall || this.world.Party.state != 1 || this.State.Toasts >= int.Parse(this.world.Table<ConstData>()[183].constdata)
+				|| !this.world.Table<GuildPartyToastInfo>().TryGetValue(req.toastType, out toast) || !this.ChangeMoney(toast.moneyType, -toast.moneyValue))
+			{
+				return;
+			}
+			this.State.Toasts++;
+			CmdGuildPartyToastRes res = new CmdGuildPartyToastRes();
+			res.toastType = req.toastType;
+			res.myToastCount = this.State.Toasts;
+			if (toast.dropId != 0 && this.GiveItem(toast.dropId, 1))
+			{
+				res.prizeItems.Add(new GuildPartyItem { infoId = (uint)toast.dropId, num = 1 });
+			}
+			if (toast.prizeMoneyValue > 0 && this.ChangeMoney(Crystal, toast.prizeMoneyValue))
+			{
+				res.addMoneyType = Crystal;
+				res.addMoneyValue = (uint)toast.prizeMoneyValue;
+			}
+			this.Send((ushort)CmdGuildParty.CmdGuildParty_ToastRes, res);
 		}
 	}
 }

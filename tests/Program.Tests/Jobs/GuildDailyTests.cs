@@ -80,5 +80,40 @@ namespace Program.Tests
 			Assert.DoesNotContain(help + "SeekHelpBG", screen);
 			this.CloseGuild();
 		}
+
+		[Fact]
+		public void GuildPartyIsEnteredFromTheGuildsInfoItsQuizAnsweredAndAToastDrunk()
+		{
+			const string Reception = "UIRoot/PanelRoot/GameUI/uialliancereception(Clone)/";
+			const string Quiz = "UIRoot/PanelRoot/GameUI/uireceptiontest(Clone)/AnserObj/";
+			this.game.Gm("money coin 200", "-> 516 CmdAttrCoinNtf {coin=");
+			this.OpenGuild();
+			this.game.ClickAndWaitServer(Info + "AllianceInfo/BtnNode/UI_Btn_Return", "<- 3713 CmdGuildInstanceEnterSceneReq", "-> 601 CmdMapRoleEnterNtf {mapId=235",
+				"-> 3714 CmdGuildInstanceEnterSceneNtf", "-> 5202 CmdGuildPartyEnterNtf");
+			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Guild Hall\"");
+			this.Typed("party", "[console] guild party 2");
+			this.Typed("party quiz", "-> 5204 CmdGuildPartyQuizNtf {quizId=1}");
+			string screen = this.game.Screen(Quiz + "Background/Label_Question \"Question 1/10: Which building raises the guild's level?\"");
+			Assert.Contains(Quiz + "2/Label_Answer \"The main hall\"", screen);
+			this.game.ClickAndWaitServer(Quiz + "2", "<- 5205 CmdGuildPartyQuizAnswerReq {result=2}", "-> 5206 CmdGuildPartyQuizAnswerRes {isOk=True, myQuizOkNum=1");
+			this.game.Screen(Quiz + "Background/Label_Accurate/Label \"1/10\"");
+
+			// The quiz over: its prize, then the toasts.
+			this.Typed("party end", "-> 5208 CmdGuildPartyQuizEndNtf");
+			this.game.Screen(Reception + "GoToReception/UI_Btn_Get");
+			this.game.Do("click " + Reception + "GoToReception/UI_Btn_Get");
+			this.game.Screen(Reception + "Option/BG/Label_Tips02/Time \"3/3\"");
+			// The advanced toast without its diamonds: the recharge prompt, nothing sent.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Reception + "Option/Option_Advanced/2");
+			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"You do not have enough diamonds.");
+			Assert.DoesNotContain("5209", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UIPromptBox/UI_Btn_Cancel");
+			this.game.Do("wait 0.6");
+			this.game.ClickAndWaitServer(Reception + "Option/Option_Common/1", "<- 5209 CmdGuildPartyToastReq {toastType=1}", "-> 5210 CmdGuildPartyToastRes {toastType=1, prizeItems=[{infoId=2001, num=1}], myToastCount=1");
+			this.game.Screen(Reception + "Option/BG/Label_Tips02/Time \"2/3\"");
+			this.Typed("party close", "[console] guild party 0");
+			this.game.ClickAndWaitServer(Hud + "ExitButton/Sprite_Exit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+		}
 	}
 }
