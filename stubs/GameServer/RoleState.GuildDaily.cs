@@ -1,5 +1,6 @@
 // Stand-in of the game's world and game servers: what it keeps of a role's daily guild activities (J39) beside
-// RoleState.Guild.cs: the helps it gave to other members' caravans, its answers and toasts at the guild's party.
+// RoleState.Guild.cs: the helps it gave to other members' caravans, its answers and toasts at the
+// guild's party, its guild tasks.
 namespace GameServer
 {
 	public partial class RoleState
@@ -17,5 +18,9 @@ namespace GameServer
 		public int QuizAnswer = 0;
 		public bool QuizAnswerOk = false;
 		public int Toasts = 0;
+
+		/// <summary>The guild tasks the role handed in on that day.</summary>
+		public int GuildTasksDone = 0;
+		public uint GuildTaskDay = 0;
 	}
 }

@@ -295,5 +295,82 @@ namespace GameServer
 			}
 			this.Send((ushort)CmdGuildParty.CmdGuildParty_ToastRes, res);
 		}
+
+		// ---- The guild's tasks ----
+
+		/// <summary>
+		/// The role's guild task of the day (at world entry, and on a new day: World.GuildDaily.cs "guildtasks"): the first
+		/// GuildTaskInfo row of class 1 that it has not handed in that day, none when it handed them all in.
+		/// </summary>
+		public void SendGuildTask(bool newDay)
+		{
+			if (this.MyGuild == null)
+			{
+				return;
+			}
+			if (newDay || this.State.GuildTaskDay != World.Now() / Day)
+			{
+				this.State.GuildTaskDay = World.Now() / Day;
+				this.State.GuildTasksDone = 0;
+			}
+			CmdGuildTaskDataNtf ntf = new CmdGuildTaskDataNtf();
+			ntf.buildTask = this.GuildTask();
+			this.Send((ushort)CmdGuildTask.CmdGuildTask_DataNtf, ntf);
+		}
+
+		private GuildBuildTask GuildTask()
+		{
+			GuildBuildTask task = new GuildBuildTask { task = new GuildBuildTask.Task(), ring = this.State.GuildTasksDone + 1 };
+			GuildTaskInfo info = this.GuildTaskRow();
+			if (info != null)
+			{
+				task.task.taskId = info.id;
+				task.task.totalProcess = info.totalProcess;
+			}
+			return task;
+		}
+
+		private GuildTaskInfo GuildTaskRow()
+		{
+			List<GuildTaskInfo> rows = new List<GuildTaskInfo>(this.world.Table<GuildTaskInfo>().Values).FindAll((t) => t.taskClass == 1);
+			return this.State.GuildTasksDone < rows.Count ? rows[this.State.GuildTasksDone] : null;
+		}
+
+		[AtWorldEntry]
+		private void GuildTaskAtWorldEntry()
+		{
+			this.SendGuildTask(false);
+		}
+
+		/// <summary>
+		/// The guild task handed in at its NPC (a talk task is done once it is spoken to): its coin, contribution, the guild's
+		/// funds and the role's bonus, and the next task of the day.
+		/// </summary>
+		[Answers((int)CmdGuildTask.CmdGuildTask_TalkReq)]
+		private void GuildTaskTalk(CmdGuildTaskTalkReq req)
+		{
+			GuildTaskInfo info = this.MyGuild == null ? null : this.GuildTaskRow();
+			if (info == null || info.id != req.taskId || info.target != 1)
+			{
+				return;
+			}
+			this.State.GuildTasksDone++;
+			this.ChangeMoney(3, info.coin);
+			this.State.GuildContribution += (uint)info.contribution;
+			this.SendContribution(false);
+			this.MyGuild.Info.money += info.money;
+			this.State.GuildBonus += info.bonus;
+			CmdGuildTaskTalkRes res = new CmdGuildTaskTalkRes();
+			res.taskId = req.taskId;
+			this.Send((ushort)CmdGuildTask.CmdGuildTask_TalkRes, res);
+			CmdGuildTaskRewardNtf reward = new CmdGuildTaskRewardNtf();
+			reward.bonus = info.bonus;
+			reward.money = (uint)info.money;
+			this.Send((ushort)CmdGuildTask.CmdGuildTask_RewardNtf, reward);
+			CmdGuildTaskBuildTaskNtf next = new CmdGuildTaskBuildTaskNtf();
+			next.buildTask = this.GuildTask();
+			this.Send((ushort)CmdGuildTask.CmdGuildTask_BuildTaskNtf, next);
+			this.GuildChanged(this.MyGuild, null);
+		}
 	}
 }

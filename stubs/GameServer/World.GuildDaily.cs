@@ -79,5 +79,13 @@ namespace GameServer
 			this.InWorld().FindAll((s) => s.State.GuildUid != 0).ForEach((s) => s.PartyChanged(ended));
 			Console.WriteLine("[console] guild party " + this.Party.state + (this.QuizCount > 0 ? " question " + this.QuizCount : ""));
 		}
+
+		/// <summary>"guildtasks": a new day's guild tasks, as a real server gives them at the day's start, to the roles in a guild.</summary>
+		[Typed("guildtasks")]
+		private void GuildTasks(string rest)
+		{
+			this.InWorld().ForEach((s) => s.SendGuildTask(true));
+			Console.WriteLine("[console] guild tasks given");
+		}
 	}
 }

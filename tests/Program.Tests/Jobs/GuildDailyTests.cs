@@ -115,5 +115,17 @@ namespace Program.Tests
 			this.Typed("party close", "[console] guild party 0");
 			this.game.ClickAndWaitServer(Hud + "ExitButton/Sprite_Exit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
 		}
+
+		[Fact]
+		public void GuildTaskOfTheDayAndTheCaravanShowInTheTaskTracker()
+		{
+			const string Grid = "UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/DragPlanPar/DragPlan/Grid/";
+			this.OpenGuild();
+			this.CloseGuild();
+			this.Typed("guildtasks", "[console] guild tasks given");
+			string screen = this.game.Screen(Grid + "1/Label_MainTask \"Guild Task (round 1)\"");
+			Assert.Contains(Grid + "1/Label_TaskType \"[Guild]\"", screen);
+			Assert.Contains(Grid + "7/Label_MainTask/Label_MainTask1 \"Load the caravan's goods\"", screen);
+		}
 	}
 }
