@@ -302,6 +302,7 @@ namespace GameServer
 			}
 			target.seekHelpFlag = true;
 			this.State.CaravanSeekHelps++;
+			this.CaravanHelpAsked(this.MyGuild, this.Role.roleId, true);
 			CmdGuildCaravanTargetNtf ntf = new CmdGuildCaravanTargetNtf();
 			ntf.target = target;
 			this.Send((ushort)CmdGuildCaravan.CmdGuildCaravan_TargetNtf, ntf);
