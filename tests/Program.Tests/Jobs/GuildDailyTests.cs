@@ -117,7 +117,7 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void GuildTaskOfTheDayAndTheCaravanShowInTheTaskTracker()
+		public void GuildTaskOfTheDayAndTheCaravanShowInTheTaskTrackerAndWindow()
 		{
 			const string Grid = "UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/DragPlanPar/DragPlan/Grid/";
 			this.OpenGuild();
@@ -126,6 +126,15 @@ namespace Program.Tests
 			string screen = this.game.Screen(Grid + "1/Label_MainTask \"Guild Task (round 1)\"");
 			Assert.Contains(Grid + "1/Label_TaskType \"[Guild]\"", screen);
 			Assert.Contains(Grid + "7/Label_MainTask/Label_MainTask1 \"Load the caravan's goods\"", screen);
+			// The task window's guild page: the task, its rewards and the day's round.
+			const string Window = "UIRoot/PanelRoot/UITaskMian/";
+			this.game.Do("click UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/UI_TaskBtn");
+			this.game.Screen(Window + "SubPanel/Table/M_5/M_5 [button] \"Guild\"");
+			this.game.Do("click " + Window + "SubPanel/Table/M_5/M_5");
+			screen = this.game.Screen(Window + "BuildingTask/TaskDataData/Label_TaskName \"Guild Errand\"");
+			Assert.Contains(Window + "BuildingTask/TaskDataData/Rewards/UI_TaskContriBG/Label \"10\"", screen);
+			Assert.Contains(Window + "BuildingTask/TaskDataData/Label_Process/Label_Process \"1/5\"", screen);
+			this.game.Do("click " + Window + "Task_MainBG/BtnClose");
 		}
 	}
 }
