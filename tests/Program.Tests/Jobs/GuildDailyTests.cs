@@ -1,0 +1,140 @@
+using System;
+using Xunit;
+
+namespace Program.Tests
+{
+	[CollectionDefinition("GuildDaily")]
+	public class GuildDailyCollection : ICollectionFixture<WorldFixture>
+	{
+	}
+
+	// The guild's daily activities (J39) beside the caravan of GuildTests, from the HUD of the role in the world; the role
+	// founds its guild "Carters" once, and other players' roles are those the stand-in holds.
+	[Collection("GuildDaily")]
+	public class GuildDailyTests
+	{
+		const string Hud = "UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/";
+		const string Panels = "UIRoot/PanelRoot/";
+		const string Info = Panels + "UINewAlliance_Info/";
+		const string Member = Panels + "UINewAlliance_Member/";
+
+		readonly Game game;
+
+		public GuildDailyTests(WorldFixture world)
+		{
+			this.game = world.Game;
+		}
+
+		// Types the line into the stand-in and waits until it has printed the answer.
+		void Typed(string line, string answer)
+		{
+			int from = this.game.Server.Output.Length;
+			this.game.Server.Send(line);
+			this.game.Server.WaitFor(o => o.IndexOf(answer, from, StringComparison.Ordinal) >= 0);
+		}
+
+		// The guild's info page from the HUD's guild button; the guild is founded from the guild list the first time.
+		void OpenGuild()
+		{
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "TopRight2Table/FunctionList/Btn_4_Alliance");
+			if (this.game.Screen("PagingBtn_Right/").Contains(Info))
+			{
+				return;
+			}
+			string list = Panels + "UIAlliance/UIAllianceSub/";
+			this.game.Do("click " + list + "PagingBtn_Right/2");
+			this.game.Do("type " + list + "CreateAlliance/AllianceName/Label_Name Carters");
+			this.game.ClickAndWaitServer(list + "CreateAlliance/UI_Btn", "-> 3306 CmdGuildCreateSucRes");
+			this.game.Screen(Info + "AllianceInfo/InfoNode/FlagInfoNode/Label_AllianceName \"Carters\"");
+		}
+
+		void CloseGuild()
+		{
+			this.game.Do("click " + Info + "Backgroud/BtnClose");
+			this.game.Screen(Hud + "TopRight2Table/FunctionList/Btn_4_Alliance");
+		}
+
+		[Fact]
+		public void AnotherMembersCaravanIsHelpedWithItsGoodsFromTheMemberList()
+		{
+			this.OpenGuild();
+			this.Typed("role Porter", "[console] role Porter is");
+			this.Typed("seekhelp Porter", "[console] Porter asks the guild for help with its caravan");
+			this.game.Do("click " + Info + "PagingBtn_Right/2");
+			string row = Member + "MemberList/MemberList/ListDetails/Grid/2/Item/";
+			this.game.Screen(row + "Label_Name \"Porter\"");
+			string help = Member + "UIAllianceSeekHelp/";
+			string goods = help + "SeekHelpContent/SeekHelpList/Grid/ui_allenceotherhelpitem(Clone)/";
+			this.game.ClickAndWaitServer(row + "BtnSeekHelp", "<- 5509 CmdGuildCaravanHelpLookReq", "-> 5510 CmdGuildCaravanHelpLookRes {roleId=", "seekHelps=[1]");
+			string screen = this.game.Screen(goods + "Label_SeekHelpNum \"20/2\"");
+			Assert.Contains(help + "SeekHelpBG/BG1/Label_SeekHelpName \"Porter asks the guild for help with its caravan's goods\"", screen);
+			Assert.Contains(goods + "Btn_SeekHelp/Label \"10 diamonds\"", screen);
+			this.game.Do("click " + goods + "Btn_Pay");
+			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Hand in 2 Enhance Stone for");
+			this.game.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "<- 5511 CmdGuildCaravanHelpReq {roleId=", "tagId=1, useTicket=False}",
+				"-> 3324 CmdGuildMemberUpdateNtf {memId=", "attrId=10, intVal=0", "-> 5512 CmdGuildCaravanHelpRes {helpCount=1");
+			this.game.Screen("gmtipslabel(Clone) \"Goods delivered.");
+			screen = this.game.Screen(row + "Label_Name \"Porter\"");
+			Assert.DoesNotContain(row + "BtnSeekHelp", screen);
+			Assert.DoesNotContain(help + "SeekHelpBG", screen);
+			this.CloseGuild();
+		}
+
+		[Fact]
+		public void GuildPartyIsEnteredFromTheGuildsInfoItsQuizAnsweredAndAToastDrunk()
+		{
+			const string Reception = "UIRoot/PanelRoot/GameUI/uialliancereception(Clone)/";
+			const string Quiz = "UIRoot/PanelRoot/GameUI/uireceptiontest(Clone)/AnserObj/";
+			this.game.Gm("money coin 200", "-> 516 CmdAttrCoinNtf {coin=");
+			this.OpenGuild();
+			this.game.ClickAndWaitServer(Info + "AllianceInfo/BtnNode/UI_Btn_Return", "<- 3713 CmdGuildInstanceEnterSceneReq", "-> 601 CmdMapRoleEnterNtf {mapId=235",
+				"-> 3714 CmdGuildInstanceEnterSceneNtf", "-> 5202 CmdGuildPartyEnterNtf");
+			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Guild Hall\"");
+			this.Typed("party", "[console] guild party 2");
+			this.Typed("party quiz", "-> 5204 CmdGuildPartyQuizNtf {quizId=1}");
+			string screen = this.game.Screen(Quiz + "Background/Label_Question \"Question 1/10: Which building raises the guild's level?\"");
+			Assert.Contains(Quiz + "2/Label_Answer \"The main hall\"", screen);
+			this.game.ClickAndWaitServer(Quiz + "2", "<- 5205 CmdGuildPartyQuizAnswerReq {result=2}", "-> 5206 CmdGuildPartyQuizAnswerRes {isOk=True, myQuizOkNum=1");
+			this.game.Screen(Quiz + "Background/Label_Accurate/Label \"1/10\"");
+
+			// The quiz over: its prize, then the toasts.
+			this.Typed("party end", "-> 5208 CmdGuildPartyQuizEndNtf");
+			this.game.Screen(Reception + "GoToReception/UI_Btn_Get");
+			this.game.Do("click " + Reception + "GoToReception/UI_Btn_Get");
+			this.game.Screen(Reception + "Option/BG/Label_Tips02/Time \"3/3\"");
+			// The advanced toast without its diamonds: the recharge prompt, nothing sent.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Reception + "Option/Option_Advanced/2");
+			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"You do not have enough diamonds.");
+			Assert.DoesNotContain("5209", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UIPromptBox/UI_Btn_Cancel");
+			this.game.Do("wait 0.6");
+			this.game.ClickAndWaitServer(Reception + "Option/Option_Common/1", "<- 5209 CmdGuildPartyToastReq {toastType=1}", "-> 5210 CmdGuildPartyToastRes {toastType=1, prizeItems=[{infoId=2001, num=1}], myToastCount=1");
+			this.game.Screen(Reception + "Option/BG/Label_Tips02/Time \"2/3\"");
+			this.Typed("party close", "[console] guild party 0");
+			this.game.ClickAndWaitServer(Hud + "ExitButton/Sprite_Exit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+		}
+
+		[Fact]
+		public void GuildTaskOfTheDayAndTheCaravanShowInTheTaskTrackerAndWindow()
+		{
+			const string Grid = "UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/DragPlanPar/DragPlan/Grid/";
+			this.OpenGuild();
+			this.CloseGuild();
+			this.Typed("guildtasks", "[console] guild tasks given");
+			string screen = this.game.Screen(Grid + "1/Label_MainTask \"Guild Task (round 1)\"");
+			Assert.Contains(Grid + "1/Label_TaskType \"[Guild]\"", screen);
+			Assert.Contains(Grid + "7/Label_MainTask/Label_MainTask1 \"Load the caravan's goods\"", screen);
+			// The task window's guild page: the task, its rewards and the day's round.
+			const string Window = "UIRoot/PanelRoot/UITaskMian/";
+			this.game.Do("click UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/UI_TaskBtn");
+			this.game.Screen(Window + "SubPanel/Table/M_5/M_5 [button] \"Guild\"");
+			this.game.Do("click " + Window + "SubPanel/Table/M_5/M_5");
+			screen = this.game.Screen(Window + "BuildingTask/TaskDataData/Label_TaskName \"Guild Errand\"");
+			Assert.Contains(Window + "BuildingTask/TaskDataData/Rewards/UI_TaskContriBG/Label \"10\"", screen);
+			Assert.Contains(Window + "BuildingTask/TaskDataData/Label_Process/Label_Process \"1/5\"", screen);
+			this.game.Do("click " + Window + "Task_MainBG/BtnClose");
+		}
+	}
+}
