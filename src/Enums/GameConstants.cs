@@ -58,15 +58,18 @@ public static class IconLoadType
 	public const int boardPath = 0;
 }
 
+/// <summary>
+/// Numbers: the bounty page's LanguageInfo texts (MiracleTaskMainMenu).
+/// </summary>
 public static class LangTypeId
 {
-	public const int DoneXuanshang = 0;
-	public const int LangRewardFinishConfirm = 1;
-	public const int GetTicket = 2;
-	public const int LangAllCompleteRefresh = 3;
-	public const int gold = 4;
-	public const int bangdingCoin = 5;
-	public const int LangRefreshConfirm = 6;
+	public const int DoneXuanshang = 927420;
+	public const int LangRewardFinishConfirm = 927421;
+	public const int GetTicket = 927422;
+	public const int LangAllCompleteRefresh = 927423;
+	public const int gold = 927424;
+	public const int bangdingCoin = 927425;
+	public const int LangRefreshConfirm = 927426;
 }
 
 /// <summary>

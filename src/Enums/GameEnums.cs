@@ -1197,18 +1197,20 @@ public enum TalentOpType
 
 /// <summary>
 /// Numbers: TaskInfo.taskClass as TaskClassEnum: 1 the main/normal task, 2 the reward scroll
-/// (OfferReward), 4 occupation, 5 guide; guild tasks are looked up as class 1 in the guild data.
+/// (OfferReward), 3 guide, 4 occupation, 5 branch (the level-up entry 2 opens the task window's class 5 on the
+/// branch task, MiracleTaskLevelUpGride; GetTaskContent's NormalTask is the class 5 of its showTask5); guild tasks
+/// are looked up as class 1 in the guild data.
 /// </summary>
 public enum TaskClass
 {
 	Task_Class_Normal = 1,
-	Task_Class_Branch = 0,
+	Task_Class_Branch = 5,
 	Task_Class_Occupation = 4,
 	Task_Class_ScrollTasktk = 2,
 	Task_Class_allience_task = 6,
 	Task_Class_Main_Story = 1,
-	Task_Class_powerlevling = 5,
-	Task_Class_NormalTask = 3,
+	Task_Class_powerlevling = 3,
+	Task_Class_NormalTask = 5,
 	Task_Class_AMagicalanimal = 7
 }
 

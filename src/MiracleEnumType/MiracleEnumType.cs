@@ -78,20 +78,22 @@ namespace MiracleEnumType
 
 	/// <summary>
 	/// Numbers: TaskInfo.taskClass: 1 main line (MiracleGlobal.30), 2 reward/offer (completed class-2 opens
-	/// the reward page), 4 class change (isShow), 5 guide; the rest follow.
+	/// the reward page), 4 class change (isShow); 3 guide, 5 branch, 6 guild, 7 caravan as the task window names them
+	/// (MiracleTaskMainMenu.SelectTagBtn) and the level-up entries open them; the rest follow. Bounty is the reward
+	/// task (the bounty page takes the accepted one of class 2, MiracleTaskMainMenu.UpdateXuanShang).
 	/// </summary>
 	public enum TaskClassEnum
 	{
 		NromalTask = 0,
 		AllienceTask = 6,
-		BranchTask = 3,
+		BranchTask = 5,
 		RewardTask = 2,
 		MainlineTask = 1,
 		ClassChange = 4,
 		AllienceCaravan = 7,
 		TractTask = 8,
-		Bounty = 9,
-		Guide = 5,
+		Bounty = 2,
+		Guide = 3,
 		AllienceGuradHome = 10
 	}
 
@@ -272,12 +274,17 @@ namespace MiracleEnumType
 		Normal = 1
 	}
 
+	/// <summary>
+	/// Numbers: TaskInfo.taskClass as MiracleGlobal.InitRoleMiracleTask files it: Main's case keeps the accepted
+	/// reward task (curRewardTaskID) and offers the others, so it is the reward class 2; 5 branch (TaskClassEnum),
+	/// 1 main line and 0 one task of their class each; 4 class change.
+	/// </summary>
 	public enum TaskForce
 	{
-		Main = 0,
-		Branch = 1,
-		Daily = 2,
-		Mystic = 3,
+		Main = 2,
+		Branch = 5,
+		Daily = 0,
+		Mystic = 1,
 		Legend = 4
 	}
 

@@ -86,7 +86,8 @@ namespace MiracleEnumType
 		Other = 60,
 		NetPlayer = 61,
 		Character = NPC,
-		Prefab_common = 63,
+		// TaskLevelUpGridItem, the level-up entries' row (MiracleTaskLevelUpGride): a UI prefab.
+		Prefab_common = UI,
 		BuildRes = 64,
 		// UITaskWindowItem, the task tracker's row: a UI prefab.
 		UIRes = UI,

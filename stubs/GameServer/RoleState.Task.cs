@@ -7,5 +7,13 @@ namespace GameServer
 	{
 		/// <summary>The event reminders the role keeps on (the settings' push page), by EventStartInfo id.</summary>
 		public readonly List<int> MsgPush = new List<int>();
+
+		/// <summary>The bounties offered (TaskInfo ids; empty: not dealt yet), the one accepted (0: none) and those handed in.</summary>
+		public readonly List<int> Bounties = new List<int>();
+		public int BountyAccepted;
+		public readonly HashSet<int> BountiesDone = new HashSet<int>();
+
+		/// <summary>The branch task the role holds (0: its first, -1: none left).</summary>
+		public int BranchTask;
 	}
 }

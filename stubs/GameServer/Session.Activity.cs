@@ -546,16 +546,22 @@ namespace GameServer
 				tasks.normalTasks.Add(main);
 			}
 			tasks.finishTask.AddRange(this.State.FinishedTasks);
+			this.AddSideTasks(tasks);
 			this.Send((ushort)CmdTask.CmdTask_RoleTaskInfo, tasks);
 		}
 
 		/// <summary>
 		/// A task handed in at its NPC: the main task, once its progress is full, gives its coin and the items of the role's
-		/// class, is finished (1313), and the next one is taken (1322). Any other: the task error (1303), nothing given.
+		/// class, is finished (1313), and the next one is taken (1322); a bounty or branch task: Session.Task. Any other: the
+		/// task error (1303), nothing given.
 		/// </summary>
 		[Answers((int)CmdTask.CmdTask_CommitTaskReq)]
 		private void CommitTask(CommitTaskReq req)
 		{
+			if (this.CommitSideTask(req))
+			{
+				return;
+			}
 			OneTask main = this.MainTask();
 			TaskInfo task;
 			if (main == null || main.infoId != req.infoId || main.process < main.total_process || !this.world.Table<TaskInfo>().TryGetValue(req.infoId, out task))
@@ -563,17 +569,7 @@ namespace GameServer
 				this.Refuse((int)CmdTask.CmdTask_CommitTaskReq);
 				return;
 			}
-			this.ChangeMoney((int)CurrencyType.CurrencyType_Coin, task.coinAward);
-			int[] items = this.Role.occupation <= 3 ? task.swordmanAward : this.Role.occupation <= 6 ? task.archerAward : task.wizardAward;
-			int[] counts = this.Role.occupation <= 3 ? task.swordmanAwardCount : this.Role.occupation <= 6 ? task.archerAwardCount : task.wizardAwardCount;
-			for (int i = 0; i < items.Length; i++)
-			{
-				if (items[i] > 0)
-				{
-					this.GiveItem(items[i], (uint)counts[i]);
-				}
-			}
-			this.State.FinishedTasks.Add(task.id);
+			this.GiveTaskAward(task);
 			this.State.MainTask = task.nextTask;
 			this.State.MainTaskProcess = 0;
 			TaskRemovedNtf done = new TaskRemovedNtf();

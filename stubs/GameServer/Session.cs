@@ -295,11 +295,12 @@ namespace GameServer
 
 		/// <summary>
 		/// A refresh of the bounty tasks: the refresh (a forced one or a player's) is recorded now;
-		/// no tasks come with it, since the stand-in has no task table.
+		/// the bounties offered come with it (Session.Task).
 		/// </summary>
 		private void RefreshRewardTasks(CmdTaskRefreshRewardTaskReq req)
 		{
 			CmdTaskRefreshRewardTasksNtf res = new CmdTaskRefreshRewardTasksNtf();
+			this.OfferBounties(res);
 			if (req.refreshRewardTaskType == (int)RefreshRewardTaskType.RefreshRewardTaskType_Force)
 			{
 				res.last_force_refresh_time = (int)World.Now();

@@ -374,7 +374,7 @@ namespace Program.Tests
 				}
 				return n;
 			};
-			this.game.Server.WaitFor(o => o.Contains("-> 1324 CmdTaskRefreshRewardTasksNtf {last_force_refresh_time="));
+			this.game.Server.WaitFor(o => o.Contains("-> 1324 CmdTaskRefreshRewardTasksNtf {rewardTasks=[5]"));
 			// The tracker asks every second until the day's refresh is recorded; two heartbeats later it still asked once.
 			int from = this.game.Server.Output.Length;
 			this.game.Server.WaitFor(o => o.IndexOf("<- 113", o.IndexOf("<- 113", from, StringComparison.Ordinal) + 1, StringComparison.Ordinal) > 0);

@@ -78,5 +78,46 @@ namespace Program.Tests
 			Assert.Contains("i|" + role + "_quality|0\n", prefs);
 			Assert.Contains("i|" + role + "_showworldtext|0\n", prefs);
 		}
+
+		[Fact]
+		public void BountyAndBranchTasksAreHandedInAndTheLevelUpEntriesLeadToTheBounties()
+		{
+			const string Tracker = "UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/DragPlanPar/DragPlan/Grid/";
+			const string Bounty = Panels + "UITaskMian/BountyTask/";
+			const string Dialogue = Panels + "UINPCDialogue/";
+			// The tracker's bounty row opens the task window's Bounty page: five bounties offered; one accepted is done at once.
+			this.game.Screen(Tracker + "20/Label_MainTask \"Bounties 0/20\"");
+			this.game.Do("click " + Tracker + "20");
+			string screen = this.game.Screen(Bounty + "Task_Left/Task/Task_Bright_05/Label");
+			Assert.Contains("/Label \"Lost Letter\"", screen);
+			this.game.Do("click " + Bounty + "Task_Left/Task/Task_Bright_02");
+			this.game.ClickAndWaitServer(Bounty + "Task_Right/ReceiveBtn", "-> 1322 NewTaskAcceptNtf {all_tasks=[{infoId=2000", "process=1, total_process=1}]}");
+			this.game.Screen(Bounty + "Task_Right/UI_TaskAimsBG/Label \"Done: hand it in\"");
+			// The page's buttons take no second click within 0.3 s.
+			this.game.Do("wait 0.4");
+			this.game.ClickAndWaitServer(Bounty + "Task_Right/CommitBtn", "-> 1313 TaskRemovedNtf", "-> 1327 CmdTaskUpdateRewardDayTimesNtf");
+			this.game.Screen(Bounty + "Task_Right/Label_Progress/Label_ProgressNum \"1/20\"");
+			this.game.Screen("0 coins.");
+			// The Side page: the branch task, walked to and handed in at the Old Ranger; its next waits for level 10.
+			this.game.Do("click " + Panels + "UITaskMian/SubPanel/Table/M_4/M_4");
+			this.game.Screen(Panels + "UITaskMian/DramaTask/Label_Drama \"The Old Ranger needs herbs for his wounds.\"");
+			this.game.Do("click " + Panels + "UITaskMian/DramaTask/UI_Btn");
+			this.game.Screen(Dialogue + "TaskChat/Label \"Thank you, these will heal me.\"");
+			this.game.Do("click " + Dialogue + "TaskChat/UI_ChatBG");
+			this.game.Screen(Dialogue + "TaskDialogue/Task/RewardItem/UI_GetBtn");
+			this.game.ClickAndWaitServer(Dialogue + "TaskDialogue/Task/RewardItem/UI_GetBtn", "-> 1313 TaskRemovedNtf", "-> 1322 NewTaskAcceptNtf {all_tasks=[{infoId=30002");
+			this.game.Screen(Tracker + "5/Label_MainTask \"The Ranger's Second Errand\"");
+			// Its row opens it on the Side page; its Go tells the level and shows the level-up entries; the bounties' entry
+			// opens the Bounty page.
+			this.game.Do("click " + Tracker + "5");
+			this.game.Screen(Panels + "UITaskMian/DramaTask/Label_Drama \"The Old Ranger has more work for you at level 10.\"");
+			this.game.Do("click " + Panels + "UITaskMian/DramaTask/UI_Btn");
+			this.game.Screen("gmtipslabel(Clone) \"Your level is too low for this task: level up first.");
+			this.game.Screen("HotKey/DragPlan/Grid/4 [button] \"Bounty Tasks\"");
+			this.game.Do("click UIRoot/PanelRoot/GameUI/HotKey/DragPlan/Grid/4");
+			this.game.Screen(Bounty + "Task_Right/Label_Progress/Label_ProgressNum \"1/20\"");
+			this.game.Do("click " + Panels + "UITaskMian/Task_MainBG/BtnClose");
+			this.game.Screen(Tracker + "20/Label_MainTask \"Bounties 1/20\"");
+		}
 	}
 }
