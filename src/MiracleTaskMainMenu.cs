@@ -500,6 +500,11 @@ public class MiracleTaskMainMenu : MonoBehaviour
                     }
                 }
             }
+            else
+            {
+                // A completed task (a talk task always is) walks to its end NPC, who takes it in.
+                MiracleTaskManager.Instance.AllienceTaskMove(taskId);
+            }
         }
 
         HidenMenu();

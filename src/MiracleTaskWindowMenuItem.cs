@@ -584,7 +584,11 @@ public class MiracleTaskWindowMenuItem : MonoBehaviour
             GuildTaskInfo taskinfo = InfoMgr<GuildTaskInfo>.Instance.GetInfo(taskId);
             if (taskinfo == null) return;
             if (Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.CurTaskDic[taskId].state == MiracleEnumType.TaskState.Completed)
+            {
+                // A completed task (a talk task always is) walks to its end NPC, who takes it in.
+                MiracleTaskManager.Instance.AllienceTaskMove(taskId);
                 return;
+            }
             if (Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.CurTaskDic[taskId].state == MiracleEnumType.TaskState.OnGoing)
             {
                 // Guild tasks whose target is kill-monster or 5 teleport through the server. Other
