@@ -253,6 +253,10 @@ namespace Program.Tests
 			screen = this.game.Screen(home + "DataNode/Label_SurplusTime/Label_TimeNum \"00:29:");
 			Assert.Contains(home + "BtnNode/BtnGoTo", screen);
 			this.CloseGuild();
+			// While it runs, the HUD's event notice lists it by its name.
+			this.game.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/UI_EventNotice/UI_EventNoticeFrame");
+			this.game.Screen(Panels + "UI_MessagePackage/ScrollView/Grid/messagepackage_event(Clone)/Label_EventName \"Guard Home\"");
+			this.game.Do("click " + Panels + "UI_MessagePackage/UI_PopupBG/UI_BtnClosed");
 		}
 	
 		[Fact]
