@@ -19,6 +19,7 @@ namespace Host
 	///   press &lt;x&gt; &lt;y&gt;        a finger touches the screen there (pixels from the lower left), as on the joystick
 	///   drag &lt;x&gt; &lt;y&gt;         the finger moves there
 	///   release              the finger leaves the screen
+	///   swipe &lt;path&gt; &lt;dx&gt; &lt;dy&gt;  a finger presses the active object at that path, drags it by dx, dy pixels and lets go (a list's scroll)
 	///   show                 prints the UI on screen: each active widget's path with its text
 	///   quit                 quits the player (Application.Quit)
 	/// </summary>
@@ -266,13 +267,29 @@ namespace Host
 				case "release":
 					Input.ReleaseTouch(0);
 					return null;
+				case "swipe":
+					string[] by = parts.Length > 2 ? parts[2].Split(' ') : new string[0];
+					GameObject swiped = parts.Length > 1 ? Find(parts[1]) : null;
+					if (by.Length != 2 || !float.TryParse(by[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out x)
+						|| !float.TryParse(by[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out y))
+					{
+						break;
+					}
+					if (swiped == null)
+					{
+						return "no active object " + parts[1] + "\n";
+					}
+					UICamera.Notify(swiped, "OnPress", true);
+					UICamera.Notify(swiped, "OnDrag", new Vector2(x, y));
+					UICamera.Notify(swiped, "OnPress", false);
+					return null;
 				case "show":
 					return this.Show();
 				case "quit":
 					Application.Quit();
 					return null;
 			}
-			return "unknown input: " + line + " (click <path>, type <path> <text>, wait <seconds>, press <x> <y>, drag <x> <y>, release, show, quit)\n";
+			return "unknown input: " + line + " (click <path>, type <path> <text>, wait <seconds>, press <x> <y>, drag <x> <y>, release, swipe <path> <dx> <dy>, show, quit)\n";
 		}
 
 		/// <summary>

@@ -1,6 +1,6 @@
 // Stand-in of the game's world and game servers: what it keeps of a role's daily guild activities (J39) beside
 // RoleState.Guild.cs: the helps it gave to other members' caravans, its answers and toasts at the
-// guild's party, its guild tasks.
+// guild's party, its guild tasks, its kills for the guard home.
 namespace GameServer
 {
 	public partial class RoleState
@@ -22,5 +22,9 @@ namespace GameServer
 		/// <summary>The guild tasks the role handed in on that day.</summary>
 		public int GuildTasksDone = 0;
 		public uint GuildTaskDay = 0;
+
+		/// <summary>The role's kills of its guild's guard-home target in the run that started then.</summary>
+		public uint GuardHomeJoins = 0;
+		public uint GuardHomeRun = 0;
 	}
 }

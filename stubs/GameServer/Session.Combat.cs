@@ -199,6 +199,7 @@ namespace GameServer
 				this.Send((ushort)CmdMap.CmdMap_AddObjNtf, loot);
 				foreach (MapMonster monster in killed)
 				{
+					this.GuardHomeKill(monster);
 					this.Respawn(monster);
 				}
 			}

@@ -103,6 +103,7 @@ namespace GameServer
 			CmdGuildInstanceRecordNtf records2 = new CmdGuildInstanceRecordNtf();
 			records2.records.Add(this.State.InvasionRecord);
 			this.Send((ushort)CmdGuildInstance.CmdGuildInstance_RecordNtf, records2);
+			this.Send((ushort)CmdGuildGuardHome.CmdGuildGuardHome_DefiniteTimeNtf, GuardHomeTimes(guild));
 		}
 
 		private const uint Day = 24 * 3600;
@@ -462,16 +463,18 @@ namespace GameServer
 			this.Send((ushort)CmdGuildWelfare.CmdGuildWelfare_GetOffExpTimRes, res);
 		}
 
-		/// <summary>The guild's guard-home task (J39).</summary>
+		/// <summary>The guild's guard-home task (J39), with the role's own kills in its run.</summary>
 		[Answers((int)CmdGuildGuardHome.CmdGuildGuardHome_DataReq)]
 		private void GuildGuardHome()
 		{
+			Guild guild = this.MyGuild;
 			CmdGuildGuardHomeDataRes res = new CmdGuildGuardHomeDataRes();
-			res.data = this.MyGuild == null ? new GuildGuardHomeData() : this.MyGuild.GuardHome;
+			res.data = guild == null ? new GuildGuardHomeData() : ProtoBuf.Serializer.DeepClone(this.GuardHomeNewDay(guild));
+			res.data.joinTimes = guild != null && this.State.GuardHomeRun == guild.GuardHome.lastStartTime ? this.State.GuardHomeJoins : 0;
 			this.Send((ushort)CmdGuildGuardHome.CmdGuildGuardHome_DataRes, res);
 		}
 
-		/// <summary>The guard home opened by its leader or a deputy: the task starts now.</summary>
+		/// <summary>The guard home opened by its leader or a deputy: the task starts now, from its first star.</summary>
 		[Answers((int)CmdGuildGuardHome.CmdGuildGuardHome_StartReq)]
 		private void GuildGuardHomeStart()
 		{
@@ -481,12 +484,17 @@ namespace GameServer
 				return;
 			}
 			guild.GuardHome.lastStartTime = World.Now();
+			guild.GuardHome.curStar = 1;
+			guild.GuardHome.curProcess = 0;
 			CmdGuildGuardHomeStartRes res = new CmdGuildGuardHomeStartRes();
 			res.data = guild.GuardHome;
 			this.SendToGuild(guild, (ushort)CmdGuildGuardHome.CmdGuildGuardHome_StartRes, res);
 		}
 
-		/// <summary>A new target for the guard home, one more star, paid from the guild's funds (constant 156).</summary>
+		/// <summary>
+		/// A new target for the guard home, one more star, paid from the guild's funds (constant 156), at most constant 155 times
+		/// a day.
+		/// </summary>
 		[Answers((int)CmdGuildGuardHome.CmdGuildGuardHome_RefreshReq)]
 		private void GuildGuardHomeRefresh()
 		{
@@ -495,11 +503,76 @@ namespace GameServer
 			{
 				return;
 			}
+			int cost = int.Parse(this.world.Table<ConstData>()[156].constdata);
+			if (this.GuardHomeNewDay(guild).refreshTimes >= int.Parse(this.world.Table<ConstData>()[155].constdata) || guild.Info.money < cost)
+			{
+				return;
+			}
+			guild.Info.money -= cost;
+			this.GuildChanged(guild, null);
 			guild.GuardHome.refreshTimes++;
 			guild.GuardHome.totalStar = Math.Min(5, guild.GuardHome.totalStar + 1);
 			CmdGuildGuardHomeRefreshRes res = new CmdGuildGuardHomeRefreshRes();
 			res.data = guild.GuardHome;
 			this.SendToGuild(guild, (ushort)CmdGuildGuardHome.CmdGuildGuardHome_RefreshRes, res);
+		}
+
+		/// <summary>The guild's guard home, its refreshes counted from 0 again on a new day.</summary>
+		private GuildGuardHomeData GuardHomeNewDay(Guild guild)
+		{
+			if (guild.GuardHomeDay != World.Now() / Day)
+			{
+				guild.GuardHomeDay = World.Now() / Day;
+				guild.GuardHome.refreshTimes = 0;
+			}
+			return guild.GuardHome;
+		}
+
+		/// <summary>The guard home's start time today and the next day's.</summary>
+		private static CmdGuildGuardHomeDefiniteTimeNtf GuardHomeTimes(Guild guild)
+		{
+			CmdGuildGuardHomeDefiniteTimeNtf times = new CmdGuildGuardHomeDefiniteTimeNtf();
+			times.definiteTime = guild.GuardHomeTime;
+			times.curDefiniteTime = World.Now() / Day > guild.GuardHomeTimeDay ? guild.GuardHomeTime : guild.GuardHomeTimeBefore;
+			return times;
+		}
+
+		/// <summary>The time the guard home starts from the next day on, set by its leader or a deputy: to every member.</summary>
+		[Answers((int)CmdGuildGuardHome.CmdGuildGuardHome_SetDefiniteTimeReq)]
+		private void GuildGuardHomeSetTime(CmdGuildGuardHomeSetDefiniteTimeReq req)
+		{
+			Guild guild = this.MyGuild;
+			if (guild == null)
+			{
+				return;
+			}
+			guild.GuardHomeTimeBefore = GuardHomeTimes(guild).curDefiniteTime;
+			guild.GuardHomeTime = req.definiteTime;
+			guild.GuardHomeTimeDay = World.Now() / Day;
+			this.SendToGuild(guild, (ushort)CmdGuildGuardHome.CmdGuildGuardHome_DefiniteTimeNtf, GuardHomeTimes(guild));
+		}
+
+		/// <summary>
+		/// A monster the role killed: while its guild's guard home runs, a kill of its target (GuildGuardHomeInfo type 1: the
+		/// monster, on its map) is one of the star's kills (totalProcess a star, then the next star) and one of the role's.
+		/// </summary>
+		public void GuardHomeKill(MapMonster monster)
+		{
+			Guild guild = this.MyGuild;
+			GuildGuardHomeInfo info;
+			if (guild == null || !this.world.Table<GuildGuardHomeInfo>().TryGetValue(guild.GuardHome.targetId, out info) || info.targetType != 1
+				|| monster.confId != info.targetParam[0] || this.State.MapId != info.targetParam[1] || World.Now() >= guild.GuardHome.lastStartTime + info.time
+				|| guild.GuardHome.curProcess >= guild.GuardHome.totalProcess)
+			{
+				return;
+			}
+			if (++guild.GuardHome.curProcess == guild.GuardHome.totalProcess && guild.GuardHome.curStar < guild.GuardHome.totalStar)
+			{
+				guild.GuardHome.curStar++;
+				guild.GuardHome.curProcess = 0;
+			}
+			this.State.GuardHomeJoins = this.State.GuardHomeRun == guild.GuardHome.lastStartTime ? this.State.GuardHomeJoins + 1 : 1;
+			this.State.GuardHomeRun = guild.GuardHome.lastStartTime;
 		}
 
 		/// <summary>
@@ -942,6 +1015,20 @@ namespace GameServer
 			guild.InvasionWaves = 0;
 			guild.InvasionScores.Clear();
 			guild.Invasion.joinNum = 0;
+			this.InvasionChanged(guild);
+		}
+
+		/// <summary>The time (s after midnight) and difficulty of the invasion from the next day on, set by its leader or a deputy.</summary>
+		[Answers((int)CmdGuildInstance.CmdGuildInstance_SetDefiniteTimeReq)]
+		private void SetInvasionTime(CmdGuildInstanceSetDefiniteTimeReq req)
+		{
+			Guild guild = this.MyGuild;
+			if (guild == null)
+			{
+				return;
+			}
+			guild.Invasion.definiteTime = req.definiteTime;
+			guild.Invasion.definiteMode = req.definiteMode;
 			this.InvasionChanged(guild);
 		}
 

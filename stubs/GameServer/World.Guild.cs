@@ -19,6 +19,12 @@ namespace GameServer
 		public readonly GuildGuardHomeData GuardHome = new GuildGuardHomeData { targetId = 1, curStar = 1, totalStar = 3, totalProcess = 20 };
 
 		/// <summary>
+		/// The guard home's start time (s after midnight) that its leader set last, on day GuardHomeTimeDay, and the one before,
+		/// which holds on that day; the day its refreshes (GuardHome.refreshTimes) count for.
+		/// </summary>
+		public uint GuardHomeTime = 73800, GuardHomeTimeBefore = 73800, GuardHomeTimeDay, GuardHomeDay;
+
+		/// <summary>
 		/// The guild's monster invasion (its instance, activity 1): the difficulty it may open, the one open (lastInsId) since
 		/// createTime, the day it last ran (lastTime), its members in it; the waves held and each member's score.
 		/// </summary>

@@ -234,8 +234,18 @@ static public class NGUITools
 		return FindInParents<T>(go.transform);
 	}
 
+	/// <summary>
+	/// The component on the object or its nearest parent that holds one; where none holds one, the object's own as
+	/// GetComponent gives it (a placeholder makes one up).
+	/// </summary>
+
 	static public T FindInParents<T> (Transform trans) where T : Component
 	{
+		for (Transform t = trans; t != null; t = t.parent)
+		{
+			T[] held = t.GetComponents<T>();
+			if (held.Length > 0) return held[0];
+		}
 		while (trans != null)
 		{
 			T comp = trans.GetComponent<T>();

@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Program.Tests
@@ -238,6 +239,24 @@ namespace Program.Tests
 			this.CloseGuild();
 		}
 
+		// The next-day time picker (its time shown under the labels' node): its hours scrolled up, the hour it stops at shown
+		// with the minutes; the picker closed. Answers the time shown ("hour:minute").
+		string PickNextDayTime(string picker, string labels)
+		{
+			string next = labels + "Label_NextDayTime/Label_TimeNum \"";
+			string before = Regex.Match(this.game.Screen(next), Regex.Escape(next) + "([0-9:]+)").Groups[1].Value, time = before;
+			this.game.Do("click " + labels + "Label_NextDayTime/Frame/Sprite");
+			this.game.Screen(picker + "lHour/Grid/3 \"3\"");
+			this.game.Do("swipe " + picker + "lHour/Grid/3 0 80");
+			for (DateTime end = DateTime.UtcNow.AddSeconds(20); time == before && DateTime.UtcNow < end; )
+			{
+				time = Regex.Match(this.game.Screen(next), Regex.Escape(next) + "([0-9:]+)").Groups[1].Value;
+			}
+			Assert.True(int.Parse(time.Split(':')[0]) > 12, "the hours scrolled up stop at " + time);
+			this.game.Do("click " + picker + "BG");
+			return time;
+		}
+
 		[Fact]
 		public void GuardHomeOpensFromTheGuildsActivityPageAndRunsItsTime()
 		{
@@ -247,12 +266,26 @@ namespace Program.Tests
 			ClickAndWaitServer(this.game, Activity + "PageList/Gride/M_2/M_2", "-> 5402 CmdGuildGuardHomeDataRes");
 			string home = Activity + "AllianceGuardHome/TaskData/";
 			string screen = this.game.Screen(home + "DataNode/Label_Stage \"Star 1\"");
+			Assert.Contains(home + "DataNode/Label_TaskDescribe \"Kill Forest Wolf: 0/20\"", screen);
 			Assert.Contains(home + "DataNode/Label_Stage/Label_Bankroll/Label_BankrollNum \"500\"", screen);
+			Assert.Contains(home + "DataNode/Label_StartTime/Label_TimeNum \"20:30\"", screen);
 			Assert.DoesNotContain(home + "DataNode/Label_SurplusTime", screen);
+
+			// The next day's time, sent and shown.
+			string time = this.PickNextDayTime(Activity + "AllianceGuardHome/NextDayTimeSetting/", home + "DataNode/");
+			uint seconds = uint.Parse(time.Split(':')[0]) * 3600 + uint.Parse(time.Split(':')[1]) * 60;
+			ClickAndWaitServer(this.game, home + "DataNode/Label_NextDayTime/Btn", "<- 5407 CmdGuildGuardHomeSetDefiniteTimeReq {definiteTime=" + seconds + "}",
+				"-> 5408 CmdGuildGuardHomeDefiniteTimeNtf {definiteTime=" + seconds + ", curDefiniteTime=73800}");
+			this.game.Screen("gmtipslabel(Clone) \"The new time holds from tomorrow on.");
+			this.game.Screen(home + "DataNode/Label_NextDayTime/Label_TimeNum \"" + time + "\"");
+
 			ClickAndWaitServer(this.game, home + "BtnNode/BtnOpen", "<- 5403 CmdGuildGuardHomeStartReq", "-> 5404 CmdGuildGuardHomeStartRes");
 			screen = this.game.Screen(home + "DataNode/Label_SurplusTime/Label_TimeNum \"00:29:");
-			Assert.Contains(home + "BtnNode/BtnGoTo", screen);
-			this.CloseGuild();
+			// Go flies the role to the wolves' map, where it fights on its own: its kills are the star's.
+			int from = this.game.Server.Output.Length;
+			ClickAndWaitServer(this.game, home + "BtnNode/BtnGoTo", "<- 632 CmdMapRoleTransportReq {mapId=102, ", "transType=4}", "-> 609 CmdMapLoadOkRes");
+			this.game.Server.WaitFor(o => Regex.IsMatch(o.Substring(from), "-> 5402 CmdGuildGuardHomeDataRes .*curProcess=[1-9]"));
+			this.game.Do("click UIRoot/PanelRoot/GameUI/rbottom/Skill/UI_HangUpMark");
 			// While it runs, the HUD's event notice lists it by its name.
 			this.game.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/UI_EventNotice/UI_EventNoticeFrame");
 			this.game.Screen(Panels + "UI_MessagePackage/ScrollView/Grid/messagepackage_event(Clone)/Label_EventName \"Guard Home\"");
@@ -303,6 +336,12 @@ namespace Program.Tests
 			this.game.Screen("gmtipslabel(Clone) \"Guild level 2 and difficulty 1 are needed.");
 			Assert.DoesNotContain("<- 3350 ", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + inva + "CommonInfo/Label_Difficult/DifficultSetting/BG");
+			// The next day's time, sent with the difficulty.
+			string time = this.PickNextDayTime(inva + "CommonInfo/NextDayTimeSetting/", inva + "CommonInfo/");
+			uint seconds = uint.Parse(time.Split(':')[0]) * 3600 + uint.Parse(time.Split(':')[1]) * 60;
+			ClickAndWaitServer(this.game, inva + "CommonInfo/Label_NextDayTime/Btn", "<- 3716 CmdGuildInstanceSetDefiniteTimeReq {actId=1, definiteTime=" + seconds + ", definiteMode=1}",
+				"-> 3702 CmdGuildInstanceDataUpdateNtf {instance={activityId=1, ");
+			this.game.Screen(inva + "CommonInfo/Label_NextDayTime/Label_TimeNum \"" + time + "\"");
 
 			// The leader opens difficulty 1 and goes in: the invasion's HUD counts its waves.
 			this.game.Do("click " + row + "UI_Btn_Open");
