@@ -1078,9 +1078,12 @@ public enum SameMapHangType
 	SameMapHangType_ChaseBack = 2
 }
 
+/// <summary>
+/// Types of SDKController.ChargeDic's entries: 1 the plain diamond packs of the recharge page.
+/// </summary>
 public enum SdkChargeType
 {
-	Charge = 0
+	Charge = 1
 }
 
 public enum SelectTargetType

@@ -5,7 +5,7 @@ namespace MiracleEnumType
 	/// which compiles only as the constant 0. UIPanel is UI: ResourceManager's paths have no case of its
 	/// own, and the prefabs loaded with it (UI_ServerFrame, UINumKeyBoard) are UI prefabs. So are UI_PREFAB
 	/// (UI_ChargeItem), SEVENACHIEVE (miracle7daysaimitem), UI_MessagePrefab (UISettingEvent), PREFAB, UIIcon and
-	/// UI_SHOP (UI_ShopItem, UINumKeyBoard), GAMEOBJECT (UIOnlineGiftItem), UI_NUM_KEYBOARD, UIDynamicItem and POPUP (UINumKeyBoard), Common (UIFriend,
+	/// UI_SHOP and shop (UI_ShopItem), UI_SHOP and miracle (UINumKeyBoard), GAMEOBJECT (UIOnlineGiftItem), UI_NUM_KEYBOARD, UIDynamicItem and POPUP (UINumKeyBoard), Common (UIFriend,
 	/// UIAssistant), PreLoad (UI_TradeRecordItem), UIGrid (UI_TradeSaleBagItem, UI_TradeSalingItem), UIPrefab (UIMail), MiscUi
 	/// (UIFriend, the blacklist's rows), UIAutoGenerate (UILabMsg, UIFriendChatSelf, UIFriendChatFriend and their voice
 	/// forms) and ASSET_UIITEM (UIItem, the recycle panel's cell): the same path without a case of their own would name no
@@ -96,8 +96,8 @@ namespace MiracleEnumType
 		PreLoad = UI,
 		UIDynamicItem = UI,
 		UIGrid = UI,
-		shop = 70,
-		miracle = 71,
+		shop = UI,
+		miracle = UI,
 		SkillEffect = 72,
 		// UI_AllenceDragonItem, the guild boss row, a UI prefab.
 		UIManaget_Perfab = UI,

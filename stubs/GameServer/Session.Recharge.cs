@@ -17,6 +17,13 @@ namespace GameServer
 			this.Send((ushort)Net.ProtoDef.ChargeDataNtf, ntf);
 		}
 
+		/// <summary>A growth fund reward taken: no fund is ever bought here (they are sold for a recharge), so it is refused.</summary>
+		[Answers((int)CmdCharge.CmdCharge_TakeGrowAwardReq)]
+		private void TakeGrowAward(CmdChargeTakeGrowAwardReq req)
+		{
+			this.Refuse((int)ErrorCharge.ErrorCharge_NotBuy);
+		}
+
 		/// <summary>The VIP daily gifts the role bought today (none can be: they are sold for a recharge).</summary>
 		[Answers(6406)]
 		private void SendDailyGifts()

@@ -121,9 +121,14 @@ namespace GameServer
 			this.Send((ushort)CmdTask.CmdTask_AcceptNewTasksNtf, accept);
 		}
 
-		/// <summary>The task's coin and the items of the role's class; the task is finished.</summary>
+		/// <summary>The task's exp, its coin and the items of the role's class; the task is finished.</summary>
 		private void GiveTaskAward(TaskInfo task)
 		{
+			if (task.expAward > 0)
+			{
+				this.State.Exp += task.expAward;
+				this.SendExp();
+			}
 			this.ChangeMoney((int)CurrencyType.CurrencyType_Coin, task.coinAward);
 			int[] items = this.Role.occupation <= 3 ? task.swordmanAward : this.Role.occupation <= 6 ? task.archerAward : task.wizardAward;
 			int[] counts = this.Role.occupation <= 3 ? task.swordmanAwardCount : this.Role.occupation <= 6 ? task.archerAwardCount : task.wizardAwardCount;

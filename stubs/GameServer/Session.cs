@@ -261,10 +261,11 @@ namespace GameServer
 			this.Send((ushort)CmdSkill.CmdSkill_ListNtf, new CmdSkillListNtf());
 			this.Send((ushort)CmdItem.CmdItem_BodyList, this.BodyList());
 
-			// The role's growth plans as a new role has them: none bought (the client reads the third
-			// plan's buy time from the list's first entry).
+			// The role's growth plans as a new role has them: none bought, none taken (the client reads the
+			// third plan's buy time and taken rewards from the lists' first entries).
 			CmdChargeGrowDataNtf grow = new CmdChargeGrowDataNtf();
 			grow.growBuyTime3n.Add(0);
+			grow.takeInfo3n.Add(0);
 			this.Send((ushort)Net.ProtoDef.ChargeGrowDataNtf, grow);
 
 			foreach (System.Reflection.MethodInfo push in Hooks.AtWorldEntry)

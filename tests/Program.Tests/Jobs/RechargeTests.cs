@@ -60,6 +60,62 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void RechargePacksAndTheGrowthFundsBiggestTierEndUnpaid()
+		{
+			// The VIP panel's mark leads to the mall's recharge page: its six diamond packs; one bought ends unpaid.
+			this.game.Do("click UIRoot/PanelRoot/GameUI/lefttop/UIHeadShow/HeadShowDeco01/UI_VipFrame");
+			this.game.Screen(Panels + "UI_VIP/Info/Top/UI_VipMark");
+			this.game.Do("click " + Panels + "UI_VIP/Info/Top/UI_VipMark");
+			const string Packs = Panels + "UITreasureMall/Recharge/RechargeOptions/Gride/ui_chargeitem(Clone)/";
+			string screen = this.game.Screen(Packs + "1/Charge/UI_Dimond/Label_Num \"80 diamonds\"");
+			Assert.Contains(Packs + "6/Charge/Num_Price \"Price 1,999,000\"", screen);
+			string server = this.game.ClickAndWaitServer(Packs + "1", "<- 2101 CmdChargeChargeReq {saleId=1}", "-> 11 ErrorMsg {err=2111}");
+			Assert.DoesNotContain("-> 2102", server);
+			this.game.Do("click " + Panels + "UITreasureMall/Mall_MainBG/BtnClose");
+			// The growth fund's biggest tier: its reward at level 10, taken before the fund is bought: refused.
+			const string Fund = Panels + "UIPreference/UIGrowthFund/";
+			this.ClickHud("UIFunctionBtn/grid2/Btn6Preference");
+			this.game.Screen(Panels + "UIPreference/PagingBtn/Table/BtnN03_Dark");
+			this.game.Do("click " + Panels + "UIPreference/PagingBtn/Table/BtnN03_Dark");
+			this.game.Do("click " + Fund + "UI_Select/Btn_Big");
+			this.game.Screen(Fund + "List/Grid/0/Reward01/Label_Num \"30\"");
+			this.game.ClickAndWaitServer(Fund + "List/Grid/0/BG/Btn_GetBack", "<- 2116 CmdChargeTakeGrowAwardReq {takeId=91}", "-> 11 ErrorMsg {err=2115}");
+			this.game.Screen("gmtipslabel(Clone) \"Buy the growth fund first.");
+			this.game.Do("click " + Panels + "UIPreference/UIWelfare_MainBG/BtnClose");
+			this.game.Screen(Hud + "UIFunctionBtn/grid2/Btn6Preference");
+		}
+
+		[Fact]
+		public void LottoExchangeAsksForPointsAndTheLuckyRoundSpinsTenForCyanite()
+		{
+			// The lotto's exchange tab: its goods for lotto points; the role has none: the tip, nothing bought.
+			const string Goods = Panels + "UILotto/Exchange/ItemList/";
+			this.ClickHud("UIFunctionBtn/grid1/Btn5Lotto");
+			this.game.Screen(Panels + "UILotto/PagingBtn/BtnNum03_Dark");
+			this.game.Do("click " + Panels + "UILotto/PagingBtn/BtnNum03_Dark");
+			this.game.Screen(Goods + "Left/Gride/10001/Label_Name \"Enhance Stone\"");
+			this.game.Do("click " + Goods + "Left/Gride/10001");
+			this.game.Screen(Goods + "Right/UnitPrice/UI_UnitPriceFrame/Label_UnitPriceNum \"10\"");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Goods + "Right/UI_BuyBtn");
+			this.game.Screen("gmtipslabel(Clone) \"Not enough lotto points.");
+			Assert.DoesNotContain("<- 1503", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UILotto/MainBG/BtnClose");
+			// Ten spins of the lucky round for their cyanite: asked first, then the ten prizes.
+			const string Round = Panels + "UILuckyRound/";
+			this.game.Gm("money cyanite 180", "-> 516 CmdAttrCoinNtf {cyanite=");
+			this.ClickHud("UIFunctionBtn/grid3/Btn2LuckyRound");
+			this.game.Screen(Round + "TextureBG/Btn_Ten [button] \"180\"");
+			this.game.Do("click " + Round + "TextureBG/Btn_Ten");
+			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Spin ten times for 180 cyanite?\"");
+			this.game.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "<- 6508 CmdActivityTurntableDrawReq {times=10", "-> 6509 CmdActivityTurntableDrawRes");
+			this.game.Screen(Round + "Panel_Results/Grid_List/Item10/Label_Name");
+			this.game.Do("click " + Round + "Panel_Results/Btn_OK");
+			this.game.Do("click " + Round + "UI_MainBG/BtnClose");
+			this.game.Screen(Hud + "UIFunctionBtn/grid3/Btn2LuckyRound");
+		}
+
+		[Fact]
 		public void ServerActivitiesShowTheRacesTheMonsterNianAndTheRecallGift()
 		{
 			const string Page = Panels + "UIWelfare_NeuServer/";

@@ -39,6 +39,11 @@ namespace Program.Tests
 			string screen = this.OpenSettings();
 			string role = Regex.Match(screen, "Label_ID/Label_Name \"(\\d+)\"").Groups[1].Value;
 			Assert.Contains(Setting + "Panel_System/SoundSetting/Contral_Music/Label \"70%\"", screen);
+			// The role's details copied; the hang page is locked below its VIP level.
+			this.game.Do("click " + Setting + "Panel_System/ButtonGroup/Btn_CopyMessage");
+			this.game.Screen("gmtipslabel(Clone) \"Your role's details are copied.");
+			this.game.Do("click " + Setting + "PagingBtn/BtnNum05_Dark");
+			this.game.Screen("gmtipslabel(Clone) \"The hang tasks open at level 1 with VIP 2.");
 			// System page: the music off, the graphics low; game page: the world channel's text off; push page: a reminder on.
 			this.game.Do("click " + Setting + "Panel_System/SoundSetting/Label_Music/Switch_Music");
 			this.game.Screen(Setting + "Panel_System/SoundSetting/Contral_Music/Label \"0%\"");
@@ -95,7 +100,7 @@ namespace Program.Tests
 			this.game.Screen(Bounty + "Task_Right/UI_TaskAimsBG/Label \"Done: hand it in\"");
 			// The page's buttons take no second click within 0.3 s.
 			this.game.Do("wait 0.4");
-			this.game.ClickAndWaitServer(Bounty + "Task_Right/CommitBtn", "-> 1313 TaskRemovedNtf", "-> 1327 CmdTaskUpdateRewardDayTimesNtf");
+			this.game.ClickAndWaitServer(Bounty + "Task_Right/CommitBtn", "-> 517 CmdAttrLevelExpNtf {level=1, exp=", "-> 1313 TaskRemovedNtf", "-> 1327 CmdTaskUpdateRewardDayTimesNtf");
 			this.game.Screen(Bounty + "Task_Right/Label_Progress/Label_ProgressNum \"1/20\"");
 			this.game.Screen("0 coins.");
 			// The Side page: the branch task, walked to and handed in at the Old Ranger; its next waits for level 10.
