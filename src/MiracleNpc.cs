@@ -469,7 +469,7 @@ public class MiracleNpc : MonoBehaviour
 				}
 				else if (MiracleTaskMoveControl.Instance.IsShowNPCDialogue(info)) {
 					Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.ExitHang();
-					MiracleUIManager.Instance.ShowPanel<MiracleNpcDialogueManager>(MiracleEnumType.UIType.NpcDialogue, Vector3.zero, (npcDialogueManager) => {
+					MiracleUIManager.Instance.ShowPanel<MiracleNpcDialogueManager>(MiracleEnumType.UIType.UINPCDialogue, Vector3.zero, (npcDialogueManager) => {
 						MiracleTaskMoveControl.Instance.npcDialogueManager = npcDialogueManager;
 						MiracleTaskMoveControl.Instance.npcDialogueManager.Init();
 						if (!MiracleTaskMoveControl.Instance.TaskPathFinding) {

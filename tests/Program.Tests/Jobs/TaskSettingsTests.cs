@@ -85,6 +85,27 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void OldRangersClickOpensHisDialogueWhereTheStoryTaskIsHandedIn()
+		{
+			const string Dialogue = Panels + "UINPCDialogue/";
+			const string Ranger = "PoolManagerNpcGameObj/NpcGameObjPool/3/ranger001";
+			// The hero stands within the Old Ranger's reach (at the start, or back from an errand): a click on him opens his
+			// dialogue, with the story task to hand in.
+			this.game.Screen(Ranger);
+			this.game.Do("click " + Ranger);
+			this.game.Screen(Dialogue + "TaskDialogue/SpecialDialogue/Label_TaskBtn [button] \"[Story] Meet the Ranger\"");
+			this.game.Do("click " + Dialogue + "TaskDialogue/SpecialDialogue/Label_TaskBtn");
+			this.game.Screen(Dialogue + "TaskChat/Label \"Welcome, traveller. Wolves roam the meadow.\"");
+			this.game.Do("click " + Dialogue + "TaskChat/UI_ChatBG");
+			this.game.Screen(Dialogue + "TaskChat/Label \"I will deal with them.\"");
+			this.game.Do("click " + Dialogue + "TaskChat/UI_ChatBG");
+			this.game.Screen(Dialogue + "TaskDialogue/Task/RewardItem/UI_GetBtn");
+			this.game.ClickAndWaitServer(Dialogue + "TaskDialogue/Task/RewardItem/UI_GetBtn", "<- 1303", "-> 1313 TaskRemovedNtf {infoIds=[1]}");
+			this.game.Do("click " + Dialogue + "TaskDialogue/UI_ClosedBtn");
+			this.game.Screen("UITaskManager/UIWidge/UITask/TaskBox/DragPlanPar/1/Label_MainTask \"Wolf Hunt\"");
+		}
+
+		[Fact]
 		public void BountyAndBranchTasksAreHandedInAndTheLevelUpEntriesLeadToTheBounties()
 		{
 			const string Tracker = "UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/DragPlanPar/DragPlan/Grid/";
