@@ -124,6 +124,10 @@ namespace Program.Tests
 			this.game.Screen(Tabs + "12510007 [button] \"Enhance Race\"");
 			this.game.ClickAndWaitServer(Tabs + "12510007", "<- 6529 CmdActivityGetWorldRankNumReq {actId=7}", "-> 6530 CmdActivityGetWorldRankNumRes {rankNum=1, myValue=0");
 			this.game.Screen(Page + "UIWelfareRank_Equip/List/Grid/MiracleNeuServerEverydayRechargeItem(Clone)/RewardItem/Item01/Label \"5\"");
+			// The level race's row counts the role's level (at least 1) towards its 10.
+			this.game.ClickAndWaitServer(Tabs + "12410002", "-> 6530 CmdActivityGetWorldRankNumRes {rankNum=1");
+			string race = Page + "UIWelfareRank_Level/List/Grid/MiracleNeuServerEverydayRechargeItem(Clone)/ProcessFrame/Label \"";
+			Assert.DoesNotContain(race + "0/10\"", this.game.Screen(race));
 			// The Monster Nian: its award for taking part, its ranking (nobody has struck it).
 			const string Nian = Page + "UINeuServerMonsterChallenge/";
 			this.game.ClickAndWaitServer(Tabs + "11410012", "<- 6519 CmdActivityGetMonsterYearRewardInfoReq {actId=12}", "-> 6520 CmdActivityGetMonsterYearRewardInfoRes {index=1}");
