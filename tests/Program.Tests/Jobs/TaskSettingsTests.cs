@@ -39,6 +39,11 @@ namespace Program.Tests
 			string screen = this.OpenSettings();
 			string role = Regex.Match(screen, "Label_ID/Label_Name \"(\\d+)\"").Groups[1].Value;
 			Assert.Contains(Setting + "Panel_System/SoundSetting/Contral_Music/Label \"70%\"", screen);
+			// The role's details copied; the hang page is locked below its VIP level.
+			this.game.Do("click " + Setting + "Panel_System/ButtonGroup/Btn_CopyMessage");
+			this.game.Screen("gmtipslabel(Clone) \"Your role's details are copied.");
+			this.game.Do("click " + Setting + "PagingBtn/BtnNum05_Dark");
+			this.game.Screen("gmtipslabel(Clone) \"The hang tasks open at level 1 with VIP 2.");
 			// System page: the music off, the graphics low; game page: the world channel's text off; push page: a reminder on.
 			this.game.Do("click " + Setting + "Panel_System/SoundSetting/Label_Music/Switch_Music");
 			this.game.Screen(Setting + "Panel_System/SoundSetting/Contral_Music/Label \"0%\"");
@@ -80,6 +85,27 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void OldRangersClickOpensHisDialogueWhereTheStoryTaskIsHandedIn()
+		{
+			const string Dialogue = Panels + "UINPCDialogue/";
+			const string Ranger = "PoolManagerNpcGameObj/NpcGameObjPool/3/ranger001";
+			// The hero stands within the Old Ranger's reach (at the start, or back from an errand): a click on him opens his
+			// dialogue, with the story task to hand in.
+			this.game.Screen(Ranger);
+			this.game.Do("click " + Ranger);
+			this.game.Screen(Dialogue + "TaskDialogue/SpecialDialogue/Label_TaskBtn [button] \"[Story] Meet the Ranger\"");
+			this.game.Do("click " + Dialogue + "TaskDialogue/SpecialDialogue/Label_TaskBtn");
+			this.game.Screen(Dialogue + "TaskChat/Label \"Welcome, traveller. Wolves roam the meadow.\"");
+			this.game.Do("click " + Dialogue + "TaskChat/UI_ChatBG");
+			this.game.Screen(Dialogue + "TaskChat/Label \"I will deal with them.\"");
+			this.game.Do("click " + Dialogue + "TaskChat/UI_ChatBG");
+			this.game.Screen(Dialogue + "TaskDialogue/Task/RewardItem/UI_GetBtn");
+			this.game.ClickAndWaitServer(Dialogue + "TaskDialogue/Task/RewardItem/UI_GetBtn", "<- 1303", "-> 1313 TaskRemovedNtf {infoIds=[1]}");
+			this.game.Do("click " + Dialogue + "TaskDialogue/UI_ClosedBtn");
+			this.game.Screen("UITaskManager/UIWidge/UITask/TaskBox/DragPlanPar/1/Label_MainTask \"Wolf Hunt\"");
+		}
+
+		[Fact]
 		public void BountyAndBranchTasksAreHandedInAndTheLevelUpEntriesLeadToTheBounties()
 		{
 			const string Tracker = "UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/DragPlanPar/DragPlan/Grid/";
@@ -95,7 +121,7 @@ namespace Program.Tests
 			this.game.Screen(Bounty + "Task_Right/UI_TaskAimsBG/Label \"Done: hand it in\"");
 			// The page's buttons take no second click within 0.3 s.
 			this.game.Do("wait 0.4");
-			this.game.ClickAndWaitServer(Bounty + "Task_Right/CommitBtn", "-> 1313 TaskRemovedNtf", "-> 1327 CmdTaskUpdateRewardDayTimesNtf");
+			this.game.ClickAndWaitServer(Bounty + "Task_Right/CommitBtn", "-> 517 CmdAttrLevelExpNtf {level=1, exp=", "-> 1313 TaskRemovedNtf", "-> 1327 CmdTaskUpdateRewardDayTimesNtf");
 			this.game.Screen(Bounty + "Task_Right/Label_Progress/Label_ProgressNum \"1/20\"");
 			this.game.Screen("0 coins.");
 			// The Side page: the branch task, walked to and handed in at the Old Ranger; its next waits for level 10.
