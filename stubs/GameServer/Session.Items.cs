@@ -1073,28 +1073,51 @@ namespace GameServer
 			this.Send((ushort)CmdGodEquip.CmdGodEquip_ActAttrUpdateNtf, ntf);
 		}
 
-		/// <summary>Takes the materials and coin of the table row (EnhanceInfo); false, and nothing taken, when the role has too little.</summary>
-		private bool PayEnhance(EnhanceInfo info)
+		/// <summary>
+		/// Takes the materials and coin of the table row (EnhanceInfo), with tickets the missing materials paid in diamonds (their
+		/// sum in ticket); false, and nothing taken, when the role has too little.
+		/// </summary>
+		private bool PayEnhance(EnhanceInfo info, bool useTicket, ref uint ticket)
 		{
 			if (info == null || this.Money(3) < (ulong)info.coin)
 			{
 				return false;
 			}
+			uint[] taken = new uint[3];
 			for (int i = 0; i < 3; i++)
 			{
-				if (info.materialId[i] != 0 && this.CountItem(info.materialId[i]) < (uint)info.materialNum[i])
+				if (info.materialId[i] == 0)
 				{
-					return false;
+					continue;
 				}
+				taken[i] = Math.Min(this.CountItem(info.materialId[i]), (uint)info.materialNum[i]);
+				if (taken[i] < (uint)info.materialNum[i])
+				{
+					// With tickets the missing pieces are bought at the item's diamond charge (per 10000, as the gem compound counts it).
+					ItemInfo item;
+					if (!useTicket || !this.world.Table<ItemInfo>().TryGetValue(info.materialId[i], out item))
+					{
+						return false;
+					}
+					ticket += (uint)Math.Ceiling(((uint)info.materialNum[i] - taken[i]) * (long)item.dimondCharge / 10000.0);
+				}
+			}
+			if (this.Money(1) < ticket)
+			{
+				return false;
 			}
 			for (int i = 0; i < 3; i++)
 			{
-				if (info.materialId[i] != 0)
+				if (taken[i] != 0)
 				{
-					this.TakeItem(info.materialId[i], (uint)info.materialNum[i]);
+					this.TakeItem(info.materialId[i], taken[i]);
 				}
 			}
 			this.ChangeMoney(3, -info.coin);
+			if (ticket != 0)
+			{
+				this.ChangeMoney(1, -(long)ticket);
+			}
 			return true;
 		}
 
@@ -1115,7 +1138,14 @@ namespace GameServer
 				{
 					table.TryGetValue((int)(data.enhancelvl + 1) * 10, out next);
 				}
-				res.ret = this.State.Body.ContainsKey(req.pos) && this.PayEnhance(next) ? 0u : 1u;
+				uint ticket = 0;
+				res.ret = this.State.Body.ContainsKey(req.pos) && this.PayEnhance(next, req.useTicket, ref ticket) ? 0u : 1u;
+				if (res.ret != 0 && req.useTicket)
+				{
+					// Too few diamonds for the missing pieces: the error, no star tried (an auto run stops).
+					this.Refuse((int)ErrorAttr.ErrorAttr_TicketNotEnough);
+					return;
+				}
 				if (res.ret == 0)
 				{
 					data.enhanceStep++;
@@ -1124,8 +1154,33 @@ namespace GameServer
 				res.enhancelvel = data.enhancelvl;
 				res.enhanceStep = data.enhanceStep;
 				res.luckyValue = data.enhanceLucky;
+				res.costTicket = ticket;
 			}
 			this.Send((ushort)CmdEnhance.CmdEnhance_EnhanceRes, res);
+		}
+
+		/// <summary>
+		/// A worn piece whose five stars are full goes up an enhance level, its stars from none again; the answer carries the
+		/// position's enhance level and stars (unchanged when its stars are not full).
+		/// </summary>
+		[Answers((int)CmdEnhance.CmdEnhance_EnhanceLeveUpReq)]
+		private void EnhanceLevelUp(CmdEnhanceEnhanceLeveUpReq req)
+		{
+			CmdEnhanceEnhanceLeveUpRes res = new CmdEnhanceEnhanceLeveUpRes();
+			lock (this.State)
+			{
+				BodyPositionData data = this.BodyData(req.pos);
+				if (this.State.Body.ContainsKey(req.pos) && data.enhanceStep >= 5)
+				{
+					data.enhancelvl++;
+					data.enhanceStep = 0;
+				}
+				res.pos = req.pos;
+				res.enhancelvel = data.enhancelvl;
+				res.enhanceStep = data.enhanceStep;
+				res.enhanceLucky = data.enhanceLucky;
+			}
+			this.Send((ushort)CmdEnhance.CmdEnhance_EnhanceLeveUpRes, res);
 		}
 
 		/// <summary>

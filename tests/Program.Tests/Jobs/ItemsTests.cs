@@ -183,7 +183,29 @@ namespace Program.Tests
 			screen = this.game.Screen(Enhance + "UIAppend/PlaceInfoFrame/BasicProperty_BG/Label \"Leather Boots (appended 1)\"");
 			Assert.Contains(Enhance + "UIAppend/PlaceInfoFrame/BasicProperty_BG/AppendAttr/val1 \"20\"", screen);
 			Assert.Contains(Enhance + "UIAppend/UI_StrenghBG/UI_Profress/Label \"1/10\"", screen);
+
+			// Auto raise with diamonds: without them its error stops the run; with them the missing stones are bought, the
+			// five stars filled and the boots raised to +1.
+			const string Auto = Enhance + "UIEnhance/UI_StrenghBG/AutoBuy/";
+			this.game.Do("click " + Enhance + "PagingBtn/BtnNum01_Dark");
+			Assert.Contains("UIPlayerInfo/MainBG/Label \"Equipment Enhance\"", this.game.Screen(Auto + "AutoTicket"));
+			this.game.Do("click " + Auto + "AutoTicket");
+			this.Click(Auto + "UI_Btn", null, "<- 1701 CmdEnhanceEnhanceReq {pos=9, useTicket=True}", "-> 11 ErrorMsg {err=502}");
+			this.game.Screen("gmtipslabel(Clone) \"Not enough diamonds.");
+			this.game.Do("click " + Auto + "UI_Btn");
 			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/MainBG/BtnClose");
+			this.Gm("money ticket 200", "-> 516 CmdAttrCoinNtf {ticket=");
+			this.Gm("money coin 40", "-> 516 CmdAttrCoinNtf {coin=");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
+			this.game.Screen("UIRoot/PanelRoot/UIPlayerInfo/PagingBtn/BtnNum03_Dark");
+			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/PagingBtn/BtnNum03_Dark");
+			this.game.Do("click " + Enhance + "UI_Left/Equip/UI_Icon_10");
+			this.game.Do("click " + Auto + "AutoTicket");
+			this.Click(Auto + "UI_Btn", null, "-> 1720 CmdEnhanceEnhanceLeveUpRes {pos=9, enhancelvel=1, enhanceStep=0");
+			this.game.Screen(Enhance + "UIEnhance/PlaceInfoFrame/BasicProperty_BG/Label \"Leather Boots+1");
+			this.game.Screen("diamonds paid for the missing materials.");
+			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/MainBG/BtnClose");
+			this.Gm("additem 2001 20", "infoId=2001, count=20"); // the stones used up, for the other tests
 
 			// The step-up page: a bronze ring chosen takes the two others with it and becomes a silver one for ten coins.
 			const string StepUp = "UIRoot/PanelRoot/UISynthesis/JinJie/JinJie/";
