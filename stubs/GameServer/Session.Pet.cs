@@ -1,5 +1,5 @@
-// Stand-in of the game's world and game servers: the pet groups of the combination panel (J20), answered from the
-// role's state (RoleState.Pet.cs).
+// Stand-in of the game's world and game servers: the pet groups of the combination panel and a pet's new name (J20),
+// answered from the role's state (RoleState.Pet.cs).
 using Proto;
 
 namespace GameServer
@@ -32,6 +32,22 @@ namespace GameServer
 				this.State.PetOut = res.petInfoIds[0];
 			}
 			this.Send((ushort)global::MiracleProtoMessage.V_CmdPetSetGroupNewRes, res);
+		}
+
+		/// <summary>A held pet named: the name kept with the pet (sent again at world entry) and answered.</summary>
+		[Answers((int)CmdPet.CmdPet_ChangeNameReq)]
+		private void PetRename(CmdPetChangeNameReq req)
+		{
+			PetData pet;
+			if (!this.State.Pets.TryGetValue(req.id, out pet))
+			{
+				return;
+			}
+			pet.name = req.name;
+			CmdPetChangeNameRes res = new CmdPetChangeNameRes();
+			res.id = req.id;
+			res.name = req.name;
+			this.Send((ushort)CmdPet.CmdPet_ChangeNameRes, res);
 		}
 
 		/// <summary>Another group put in use: its first is the one out.</summary>

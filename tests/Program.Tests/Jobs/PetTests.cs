@@ -71,6 +71,14 @@ namespace Program.Tests
 			this.game.Screen(Pet + "InterFace_Left/UI_BattleBtn/Label \"Rest\"");
 			this.game.Do("click " + Pet + "PetList/Scroll View/Grid/90001");
 			this.game.Screen(Pet + "InterFace_Left/UI_BattleBtn/Label \"Fight\"");
+			// The fox renamed: with no name its tip, and nothing sent; then its new name.
+			const string rename = Pet + "InterFace_Left/ChangeName/UI_ChangeName/";
+			this.game.Do("click " + Pet + "InterFace_Left/Avatar/UI_ChangeNameBtn");
+			this.game.Do("click " + rename + "UI_OKBtn");
+			this.game.Screen("gmtipslabel(Clone) \"Enter a name for the pet.");
+			this.game.Do("type " + rename + "UI_InputFrame Swift");
+			this.game.ClickAndWaitServer(rename + "UI_OKBtn", "-> 2210 CmdPetChangeNameRes {id=90001");
+			this.game.Screen(Pet + "InterFace_Left/Avatar/Label_CharactorName \"[FFFFFF]Swift[-]\"");
 			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
 			Assert.DoesNotContain(Panels + "UIPet/", this.game.Screen(Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet"));
 		}
