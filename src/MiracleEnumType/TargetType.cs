@@ -127,7 +127,8 @@ namespace MiracleEnumType
 		GAMEOBJECT = UI,
 		// UI_PetItem, the pet list's row (MiracleUIPetControler), a UI prefab.
 		textureUI = UI,
-		PET = 96,
+		// UI_PetItem again, the row of the pet qualification's refine list (MiracleUIPetQualificationPanel).
+		PET = UI,
 		ASSET_UIITEM = UI,
 		Illustrations = 98,
 		RESOURCE = 99,

@@ -1,4 +1,4 @@
-// Stand-in of the game's world and game servers: what it keeps of a role's pet groups (J20, Session.Pet.cs).
+// Stand-in of the game's world and game servers: what it keeps of a role's pet groups and refines (J20, Session.Pet.cs).
 using System.Collections.Generic;
 
 namespace GameServer
@@ -9,5 +9,8 @@ namespace GameServer
 		/// use; the one out of the group in use is PetOut.</summary>
 		public readonly List<uint>[] PetGroups = { new List<uint> { 0 }, new List<uint> { 0 }, new List<uint> { 0 } };
 		public uint PetGroup;
+
+		/// <summary>The refined qualifications not yet taken, by PetInfo id (Session.Pet.cs).</summary>
+		public readonly Dictionary<uint, Proto.PetPotential> PetRefines = new Dictionary<uint, Proto.PetPotential>();
 	}
 }

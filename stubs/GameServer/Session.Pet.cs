@@ -1,5 +1,6 @@
-// Stand-in of the game's world and game servers: the pet groups of the combination panel and a pet's new name (J20),
-// answered from the role's state (RoleState.Pet.cs).
+// Stand-in of the game's world and game servers: the pet groups of the combination panel, a pet's new name and its
+// qualification refined (J20), answered from the role's state (RoleState.Pet.cs).
+using System;
 using Proto;
 
 namespace GameServer
@@ -48,6 +49,64 @@ namespace GameServer
 			res.id = req.id;
 			res.name = req.name;
 			this.Send((ushort)CmdPet.CmdPet_ChangeNameRes, res);
+		}
+
+		/// <summary>
+		/// A held pet's qualification refined for the reset stones its PetInfo row names: each rate a fifth of its most (the
+		/// row's str, dex, phy, inte) higher, up to it; kept until it is taken or dropped.
+		/// </summary>
+		[Answers((int)CmdPet.CmdPet_RefinePetReq)]
+		private void PetRefine(CmdPetRefinePetReq req)
+		{
+			PetData pet;
+			PetInfo info;
+			if (!this.State.Pets.TryGetValue(req.petId, out pet) || !this.world.Table<PetInfo>().TryGetValue((int)req.petId, out info)
+				|| !this.TakeMaterials(new string[] { info.resetItemId + "#" + info.resetItemNum }))
+			{
+				return;
+			}
+			PetPotential now = pet.currPotential;
+			PetPotential next = new PetPotential();
+			next.color = now.color;
+			next.growRate = now.growRate;
+			next.skills.AddRange(now.skills);
+			next.streRate = Math.Min((uint)info.str, now.streRate + (uint)Math.Max(1, info.str / 5));
+			next.dextRate = Math.Min((uint)info.dex, now.dextRate + (uint)Math.Max(1, info.dex / 5));
+			next.consRate = Math.Min((uint)info.phy, now.consRate + (uint)Math.Max(1, info.phy / 5));
+			next.inteRate = Math.Min((uint)info.inte, now.inteRate + (uint)Math.Max(1, info.inte / 5));
+			this.State.PetRefines[req.petId] = next;
+			CmdPetRefinePetRes res = new CmdPetRefinePetRes();
+			res.petId = req.petId;
+			res.refinePotential = next;
+			res.power = pet.power + next.streRate + next.dextRate + next.consRate + next.inteRate - now.streRate - now.dextRate - now.consRate - now.inteRate;
+			this.Send((ushort)CmdPet.CmdPet_RefinePetRes, res);
+		}
+
+		/// <summary>The refined qualification taken (use 1) for the pet's own, or dropped.</summary>
+		[Answers((int)CmdPet.CmdPet_ApplyRefineReq)]
+		private void PetRefineApply(CmdPetApplyRefineReq req)
+		{
+			PetData pet;
+			PetPotential next;
+			if (!this.State.Pets.TryGetValue(req.petId, out pet) || !this.State.PetRefines.TryGetValue(req.petId, out next))
+			{
+				return;
+			}
+			this.State.PetRefines.Remove(req.petId);
+			CmdPetApplyRefineRes res = new CmdPetApplyRefineRes();
+			res.petId = req.petId;
+			res.use = req.use;
+			if (req.use == 1)
+			{
+				pet.power += next.streRate + next.dextRate + next.consRate + next.inteRate - pet.currPotential.streRate - pet.currPotential.dextRate - pet.currPotential.consRate - pet.currPotential.inteRate;
+				pet.currPotential = next;
+			}
+			res.stre = pet.stre;
+			res.dext = pet.dext;
+			res.cons = pet.cons;
+			res.inte = pet.inte;
+			res.currPotential = pet.currPotential;
+			this.Send((ushort)CmdPet.CmdPet_ApplyRefineRes, res);
 		}
 
 		/// <summary>Another group put in use: its first is the one out.</summary>

@@ -79,6 +79,27 @@ namespace Program.Tests
 			this.game.Do("type " + rename + "UI_InputFrame Swift");
 			this.game.ClickAndWaitServer(rename + "UI_OKBtn", "-> 2210 CmdPetChangeNameRes {id=90001");
 			this.game.Screen(Pet + "InterFace_Left/Avatar/Label_CharactorName \"[FFFFFF]Swift[-]\"");
+			// Its qualification refined with a reset stone and the refine taken; with no stone left the stone's tip, and
+			// nothing sent.
+			const string refine = Pet + "InterFace_Right/Panel_Qualification/SAVEQualification/";
+			this.game.Gm("additem 2115 1", "infoId=2115, count=1");
+			this.game.Do("click " + Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet");
+			this.game.Do("click " + Panels + "UIPet/BG/PagingBtns/Pet");
+			this.game.Do("click " + Pet + "PetList/Scroll View/Grid/90001");
+			this.game.Do("click " + Pet + "InterFace_Right/PagingBtn/BtnSkill_Dark");
+			this.game.Do("click " + Pet + "InterFace_Right/Panel_Qualification/UI_ResetBG/UI_ResetBtn");
+			this.game.Screen(refine + "UI_ResetBG/Num_Item \"1/1\"");
+			this.game.ClickAndWaitServer(refine + "Btn_Reset", "-> 2224 CmdPetRefinePetRes {petId=90001");
+			Assert.Contains(refine + "Lab01/Num_Power \"0/20\"", this.game.Screen(refine + "Lab02/Num_Power \"4/20\""));
+			this.game.ClickAndWaitServer(refine + "Btn_Save", "-> 2226 CmdPetApplyRefineRes {petId=90001, use=1");
+			this.game.Screen(refine + "Lab01/Num_Power \"4/20\"");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("wait 0.6"); // the button takes one click in half a second
+			this.game.Do("click " + refine + "Btn_Reset");
+			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Pet Reset Stone\"");
+			Assert.DoesNotContain("<- 2204", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
+			this.game.Do("click " + refine + "BG/Btn_Closed");
 			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
 			Assert.DoesNotContain(Panels + "UIPet/", this.game.Screen(Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet"));
 		}
