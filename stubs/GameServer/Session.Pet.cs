@@ -1,5 +1,5 @@
-// Stand-in of the game's world and game servers: the pet groups of the combination panel, a pet's new name and its
-// qualification refined (J20), answered from the role's state (RoleState.Pet.cs).
+// Stand-in of the game's world and game servers: the pet groups of the combination panel, a pet's new name, its
+// qualification refined and its steps (J20), answered from the role's state (RoleState.Pet.cs).
 using System;
 using Proto;
 
@@ -80,6 +80,23 @@ namespace GameServer
 			res.refinePotential = next;
 			res.power = pet.power + next.streRate + next.dextRate + next.consRate + next.inteRate - now.streRate - now.dextRate - now.consRate - now.inteRate;
 			this.Send((ushort)CmdPet.CmdPet_RefinePetRes, res);
+		}
+
+		/// <summary>A held pet's next step (of five), for the contracts its PetInfo row's StepItemNum names; the pet answered.</summary>
+		[Answers((int)CmdPet.CmdPet_StepUpReq)]
+		private void PetStepUp(CmdPetStepUpReq req)
+		{
+			PetData pet;
+			PetInfo info;
+			if (!this.State.Pets.TryGetValue(req.petInfoId, out pet) || !this.world.Table<PetInfo>().TryGetValue((int)req.petInfoId, out info)
+				|| pet.step >= info.StepItemNum.Length || !this.TakeMaterials(new string[] { info.activeItemId + "#" + info.StepItemNum[pet.step] }))
+			{
+				return;
+			}
+			pet.step++;
+			CmdPetStepUpRes res = new CmdPetStepUpRes();
+			res.pet = pet;
+			this.Send((ushort)CmdPet.CmdPet_StepUpRes, res);
 		}
 
 		/// <summary>The refined qualification taken (use 1) for the pet's own, or dropped.</summary>

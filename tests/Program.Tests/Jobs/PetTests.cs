@@ -100,6 +100,22 @@ namespace Program.Tests
 			Assert.DoesNotContain("<- 2204", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
 			this.game.Do("click " + refine + "BG/Btn_Closed");
+			// Its first step for a contract; with none left the contract's tip, and nothing sent.
+			const string step = Pet + "InterFace_Right/Panel_StepUp/";
+			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
+			this.game.Gm("additem 2113 1", "infoId=2113, count=1");
+			this.game.Do("click " + Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet");
+			this.game.Do("click " + Panels + "UIPet/BG/PagingBtns/Pet");
+			this.game.Do("click " + Pet + "PetList/Scroll View/Grid/90001");
+			this.game.Do("click " + Pet + "InterFace_Right/PagingBtn/BtnQualification_Dark");
+			this.game.Screen(step + "Cost/Num \"1[-]/1\"");
+			this.game.ClickAndWaitServer(step + "Btn_StepUp", "-> 2234 CmdPetStepUpRes {pet={id=90001", "step=1}}");
+			this.game.Screen(step + "Cost/Num \"[AF3339]0[-]/1\"");
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + step + "Btn_StepUp");
+			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Pet Contract");
+			Assert.DoesNotContain("<- 2233", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
 			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
 			Assert.DoesNotContain(Panels + "UIPet/", this.game.Screen(Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet"));
 		}
