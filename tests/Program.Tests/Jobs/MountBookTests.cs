@@ -132,6 +132,10 @@ namespace Program.Tests
 			screen = this.game.Screen(book + "Left/Message/Label_ElementNum \"5\"");
 			Assert.DoesNotContain(bag + "Bag/ChapterList/Grid/10201", screen);
 			this.game.Do("click " + bag + "BG/UI_Btn_Close");
+			// The enchant page with no chapter in the book's page: its tip.
+			this.game.Do("click " + book + "BG/PagingBtns/3");
+			this.game.Do("click " + book + "Right/ChapterEhance/UI_Btn01");
+			this.game.Screen("gmtipslabel(Clone) \"Put a chapter in this page first.");
 			this.game.Do("click " + book + "BG/MainBG/BtnClose");
 			Assert.DoesNotContain(book, this.game.Screen(Hud + "TopRight2Table/BtnReward"));
 		}

@@ -116,6 +116,9 @@ namespace Program.Tests
 			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Pet Contract");
 			Assert.DoesNotContain("<- 2233", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
+			// The breakthrough view: the pets' stage and level.
+			this.game.Do("click " + Pet + "InterFace_Left/btnview");
+			this.game.Screen(Pet + "InterFace_Right/Panel_All/ScoreAttr1/attr1/Label_AttributeNum \"Stage 0, level 0\"");
 			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
 			Assert.DoesNotContain(Panels + "UIPet/", this.game.Screen(Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet"));
 		}
