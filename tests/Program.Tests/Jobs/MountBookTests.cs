@@ -114,6 +114,9 @@ namespace Program.Tests
 			this.game.ClickAndWaitServer(raise + "StrongMessage/UI_Btn01", "<- 8407 CmdMagicBookChapterLevelUpReq {infoId=10101, bodyPos=1}", "-> 8408 CmdMagicBookChapterLevelUpRes {infoId=10102, bodyPos=1}");
 			screen = this.game.Screen(raise + "Property/1/Label \"300\"");
 			Assert.Contains(book + "Left/TopDeco01/Num_Score \"180\"", screen);
+			// The enchant page: the attribute an enchant of the page raises, none of it yet.
+			this.game.Do("click " + book + "BG/PagingBtns/3");
+			this.game.Screen(book + "Right/ChapterEhance/UI_Property01/Line/Lab_Value \"0/100\"");
 			// Taken out again, back into the bag: the score of the book alone.
 			this.game.Do("click " + book + "BG/PagingBtns/1");
 			this.game.Do("click " + book + "Left/btnview");
