@@ -11,5 +11,9 @@ namespace GameServer
 
 		/// <summary>The chapters in the book's pages (page 1-5 and chapter item id).</summary>
 		public readonly Dictionary<uint, uint> BookChapters = new Dictionary<uint, uint>();
+
+		/// <summary>Each page's enchanted attribute values (kept) and an enchant not yet kept, by page.</summary>
+		public readonly Dictionary<uint, List<uint>> PageEnchants = new Dictionary<uint, List<uint>>();
+		public readonly Dictionary<uint, List<uint>> PageEnchantRolls = new Dictionary<uint, List<uint>>();
 	}
 }

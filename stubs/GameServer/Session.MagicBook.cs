@@ -1,5 +1,5 @@
 // Stand-in of the game's world and game servers: the magic book's chapters (the chapter bag, the chapters put in its pages,
-// taken out, raised, broken up for elements, the bag sorted), answered from the role's state (RoleState.MagicBook.cs).
+// taken out, raised, broken up for elements, the bag sorted, a page enchanted), answered from the role's state (RoleState.MagicBook.cs).
 using System.Collections.Generic;
 using Proto;
 
@@ -52,7 +52,77 @@ namespace GameServer
 				unit.pos = page;
 				unit.chapterid = this.State.BookChapters.TryGetValue(page, out chapter) ? chapter : 0;
 				ntf.info.Add(unit);
+				ntf.enchant.Add(this.PageEnchant(page, this.State.PageEnchants));
 			}
+		}
+
+		/// <summary>A page's enchanted attribute values (a page never enchanted: 0 for each attribute the book's level names for it).</summary>
+		private ChapterEnchantUnit PageEnchant(uint page, Dictionary<uint, List<uint>> values)
+		{
+			ChapterEnchantUnit unit = new ChapterEnchantUnit();
+			unit.pos = page;
+			List<uint> list;
+			MagicBookLevelInfo book;
+			if (values.TryGetValue(page, out list))
+			{
+				unit.vaule.AddRange(list);
+			}
+			else if (this.world.Table<MagicBookLevelInfo>().TryGetValue((int)System.Math.Max(1, this.State.MagicBookLevel), out book)
+				&& !string.IsNullOrEmpty(book.EnchantAttrId[page - 1]))
+			{
+				unit.vaule.AddRange(new uint[book.EnchantAttrId[page - 1].Split('#').Length]);
+			}
+			return unit;
+		}
+
+		/// <summary>
+		/// A page with a chapter enchanted with one of the stones of MagicChapterEnchantConsume row 1 (the request's type, 1-3):
+		/// each attribute the book's level names for the page (MagicBookLevelInfo EnchantAttrId/EnchantAttrVaule) a tenth of its
+		/// most per the stone's type higher than kept, up to it; answered, kept only when saved.
+		/// </summary>
+		[Answers((int)CMD.CMD_MAGICBOOK_CHAPTERENCHANT_REQ)]
+		private void PageEnchantRoll(CmdMagicBookChapterEnchantReq req)
+		{
+			MagicChapterEnchantConsume stones;
+			MagicBookLevelInfo book;
+			if (!this.State.BookChapters.ContainsKey(req.pos) || req.pos < 1 || req.pos > 5 || req.type < 1 || req.type > 3
+				|| !this.world.Table<MagicChapterEnchantConsume>().TryGetValue(1, out stones)
+				|| !this.world.Table<MagicBookLevelInfo>().TryGetValue((int)System.Math.Max(1, this.State.MagicBookLevel), out book)
+				|| !this.TakeMaterials(new string[] { stones.itemId[req.type - 1] + "#" + stones.itemNum[req.type - 1] }))
+			{
+				return;
+			}
+			string[] most = (book.EnchantAttrVaule[req.pos - 1] ?? "").Split('#');
+			List<uint> kept;
+			this.State.PageEnchants.TryGetValue(req.pos, out kept);
+			List<uint> roll = new List<uint>();
+			for (int i = 0; i < most.Length; i++)
+			{
+				uint max;
+				uint.TryParse(most[i], out max);
+				uint now = kept != null && i < kept.Count ? kept[i] : 0;
+				roll.Add(System.Math.Min(max, now + max * req.type / 10));
+			}
+			this.State.PageEnchantRolls[req.pos] = roll;
+			CmdMagicBookChapterEnchantRes res = new CmdMagicBookChapterEnchantRes();
+			res.enchant = this.PageEnchant(req.pos, this.State.PageEnchantRolls);
+			this.Send((ushort)global::MagicBook.ProtoDef.MagicBookChapterEnhanceBagRes, res);
+		}
+
+		/// <summary>A page's last enchant kept as its attribute values.</summary>
+		[Answers((int)CMD.CMD_MAGICBOOK_CHAPTERSAVEATTR_REQ)]
+		private void PageEnchantKeep(CmdMagicBookChapterSaveAttrReq req)
+		{
+			List<uint> roll;
+			if (!this.State.PageEnchantRolls.TryGetValue(req.pos, out roll))
+			{
+				return;
+			}
+			this.State.PageEnchantRolls.Remove(req.pos);
+			this.State.PageEnchants[req.pos] = roll;
+			CmdMagicBookChapterSaveAttrRes res = new CmdMagicBookChapterSaveAttrRes();
+			res.enchant = this.PageEnchant(req.pos, this.State.PageEnchants);
+			this.Send((ushort)global::MagicBook.ProtoDef.MagicBookChapterSaveAttrBagRes, res);
 		}
 
 		/// <summary>

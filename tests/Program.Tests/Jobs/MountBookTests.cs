@@ -79,8 +79,9 @@ namespace Program.Tests
 		[Fact]
 		public void ChapterIsPutInTheMagicBook()
 		{
-			this.game.Server.WaitFor(o => o.Contains("-> 8400 CmdMagicBookInfoNtf {lvl=1, info=[5]}"));
+			this.game.Server.WaitFor(o => o.Contains("-> 8400 CmdMagicBookInfoNtf {lvl=1, info=[5], enchant=[5]}"));
 			this.game.Gm("money element 20", "CmdAttrElementNtf {element=20");
+			this.game.Gm("additem 2098 1", "infoId=2098, count=1");
 			this.game.Do("click " + Hud + "TopRight2Table/FunctionList/Btn_10_Magic");
 			const string book = Panels + "UIMagicBook/";
 			this.game.Screen(book + "Left/TopDeco01/Num_Score \"100\"");
@@ -114,9 +115,21 @@ namespace Program.Tests
 			this.game.ClickAndWaitServer(raise + "StrongMessage/UI_Btn01", "<- 8407 CmdMagicBookChapterLevelUpReq {infoId=10101, bodyPos=1}", "-> 8408 CmdMagicBookChapterLevelUpRes {infoId=10102, bodyPos=1}");
 			screen = this.game.Screen(raise + "Property/1/Label \"300\"");
 			Assert.Contains(book + "Left/TopDeco01/Num_Score \"180\"", screen);
-			// The enchant page: the attribute an enchant of the page raises, none of it yet.
+			// The enchant page: the attribute an enchant of the page raises, none of it yet. Enchanted with a stone (none
+			// chosen: its tip) and kept.
+			const string enchant = book + "Right/ChapterEhance/";
 			this.game.Do("click " + book + "BG/PagingBtns/3");
-			this.game.Screen(book + "Right/ChapterEhance/UI_Property01/Line/Lab_Value \"0/100\"");
+			this.game.Screen(enchant + "UI_Property01/Line/Lab_Value \"0/100\"");
+			this.game.Do("click " + enchant + "UI_Btn01");
+			this.game.Do("click " + enchant + "SAVEQualification/Btn_Reset");
+			this.game.Screen("gmtipslabel(Clone) \"Choose an enchant stone first.");
+			this.game.Do("click " + enchant + "SAVEQualification/Lab01/UI_ResetBG/RewardItem/Item01");
+			this.game.Do("click " + enchant + "SAVEQualification/SelectEhance/Select/1/BG");
+			this.game.ClickAndWaitServer(enchant + "SAVEQualification/Btn_Reset", "<- 8415 CmdMagicBookChapterEnchantReq {pos=1, type=1}", "-> 8416");
+			this.game.Screen(enchant + "SAVEQualification/Lab02/Grid/1/Line/Num_Label \"10/100\"");
+			this.game.ClickAndWaitServer(enchant + "SAVEQualification/Btn_Save", "-> 8418");
+			this.game.Screen(enchant + "UI_Property01/Line/Lab_Value \"10/100\"");
+			this.game.Do("click " + enchant + "SAVEQualification/BG/Btn_Closed");
 			// Taken out again, back into the bag: the score of the book alone.
 			this.game.Do("click " + book + "BG/PagingBtns/1");
 			this.game.Do("click " + book + "Left/btnview");
