@@ -256,6 +256,9 @@ namespace Program.Tests
 			this.game.Do("click " + Enhance + "UI_Left/Equip/UI_Icon_10");
 			this.game.Do("click " + Enhance + "PagingBtn/BtnNum03_Dark");
 			this.game.Screen(Mosaic + "Label_Tips \"This place takes Ruby gems.\"");
+			// The boots hold two gems: the third place's lock tells so.
+			this.game.Do("click " + Mosaic + "MosaicList/Grid/GemItem03/GemFrame/LockMark");
+			this.game.Screen("gmtipslabel(Clone) \"This piece has no third gem slot.");
 
 			// A bag gem inlaid in the boots, then taken off again.
 			this.game.Do("click " + Mosaic + "GemBag/Grid/0/0");
@@ -319,7 +322,7 @@ namespace Program.Tests
 			this.game.Screen("UIRoot/PanelRoot/UIPlayerInfo/PagingBtn/BtnNum07_Dark");
 			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/PagingBtn/BtnNum07_Dark");
 			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/Suit/UI_Left/Equip/UI_Icon_10");
-			this.game.Screen(Enchant + "UI_StartEnchant/Grid/2004#2/Count \"2/2\"");
+			Assert.Contains("UIPlayerInfo/MainBG/Label \"Suits\"", this.game.Screen(Enchant + "UI_StartEnchant/Grid/2004#2/Count \"2/2\""));
 
 			// The enchant button before a material is chosen: its tip, and no request.
 			int from = this.game.Server.Output.Length;
