@@ -71,6 +71,54 @@ namespace Program.Tests
 			this.game.Screen(Pet + "InterFace_Left/UI_BattleBtn/Label \"Rest\"");
 			this.game.Do("click " + Pet + "PetList/Scroll View/Grid/90001");
 			this.game.Screen(Pet + "InterFace_Left/UI_BattleBtn/Label \"Fight\"");
+			// The fox renamed: with no name its tip, and nothing sent; then its new name.
+			const string rename = Pet + "InterFace_Left/ChangeName/UI_ChangeName/";
+			this.game.Do("click " + Pet + "InterFace_Left/Avatar/UI_ChangeNameBtn");
+			this.game.Do("click " + rename + "UI_OKBtn");
+			this.game.Screen("gmtipslabel(Clone) \"Enter a name for the pet.");
+			this.game.Do("type " + rename + "UI_InputFrame Swift");
+			this.game.ClickAndWaitServer(rename + "UI_OKBtn", "-> 2210 CmdPetChangeNameRes {id=90001");
+			this.game.Screen(Pet + "InterFace_Left/Avatar/Label_CharactorName \"[FFFFFF]Swift[-]\"");
+			// Its qualification refined with a reset stone and the refine taken; with no stone left the stone's tip, and
+			// nothing sent.
+			const string refine = Pet + "InterFace_Right/Panel_Qualification/SAVEQualification/";
+			this.game.Gm("additem 2115 1", "infoId=2115, count=1");
+			this.game.Do("click " + Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet");
+			this.game.Do("click " + Panels + "UIPet/BG/PagingBtns/Pet");
+			this.game.Do("click " + Pet + "PetList/Scroll View/Grid/90001");
+			this.game.Do("click " + Pet + "InterFace_Right/PagingBtn/BtnSkill_Dark");
+			this.game.Do("click " + Pet + "InterFace_Right/Panel_Qualification/UI_ResetBG/UI_ResetBtn");
+			this.game.Screen(refine + "UI_ResetBG/Num_Item \"1/1\"");
+			this.game.ClickAndWaitServer(refine + "Btn_Reset", "-> 2224 CmdPetRefinePetRes {petId=90001");
+			Assert.Contains(refine + "Lab01/Num_Power \"0/20\"", this.game.Screen(refine + "Lab02/Num_Power \"4/20\""));
+			this.game.ClickAndWaitServer(refine + "Btn_Save", "-> 2226 CmdPetApplyRefineRes {petId=90001, use=1");
+			this.game.Screen(refine + "Lab01/Num_Power \"4/20\"");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("wait 0.6"); // the button takes one click in half a second
+			this.game.Do("click " + refine + "Btn_Reset");
+			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Pet Reset Stone\"");
+			Assert.DoesNotContain("<- 2204", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
+			this.game.Do("click " + refine + "BG/Btn_Closed");
+			// Its first step for a contract; with none left the contract's tip, and nothing sent.
+			const string step = Pet + "InterFace_Right/Panel_StepUp/";
+			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
+			this.game.Gm("additem 2113 1", "infoId=2113, count=1");
+			this.game.Do("click " + Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet");
+			this.game.Do("click " + Panels + "UIPet/BG/PagingBtns/Pet");
+			this.game.Do("click " + Pet + "PetList/Scroll View/Grid/90001");
+			this.game.Do("click " + Pet + "InterFace_Right/PagingBtn/BtnQualification_Dark");
+			this.game.Screen(step + "Cost/Num \"1[-]/1\"");
+			this.game.ClickAndWaitServer(step + "Btn_StepUp", "-> 2234 CmdPetStepUpRes {pet={id=90001", "step=1}}");
+			this.game.Screen(step + "Cost/Num \"[AF3339]0[-]/1\"");
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + step + "Btn_StepUp");
+			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Pet Contract");
+			Assert.DoesNotContain("<- 2233", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
+			// The breakthrough view: the pets' stage and level.
+			this.game.Do("click " + Pet + "InterFace_Left/btnview");
+			this.game.Screen(Pet + "InterFace_Right/Panel_All/ScoreAttr1/attr1/Label_AttributeNum \"Stage 0, level 0\"");
 			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
 			Assert.DoesNotContain(Panels + "UIPet/", this.game.Screen(Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet"));
 		}
