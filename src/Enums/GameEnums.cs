@@ -1305,7 +1305,8 @@ public enum TeamModeType
 
 public enum TextForMatType
 {
-	TextType_WanKuaiBi = 0
+	// A SurfaceLanInfo id: the unit after an amount counted in ten thousands (ToolHelper.ComMaxCoinExp).
+	TextType_WanKuaiBi = 92300
 }
 
 /// <summary>
@@ -1326,7 +1327,9 @@ public enum UnLockStepNum
 
 public enum WelfareIndex
 {
-	SERVER_ACTIVITY = 0
+	// The welfare's tab of the seven-day login gift (MiracleWelfareMain.sp_Change[1], shown by FunctionPushType.SevenLogin),
+	// which the HUD's seven-day login button opens (MiracleUIFunction.OpenServerLoginPanel).
+	SERVER_ACTIVITY = 1
 }
 
 /// <summary>

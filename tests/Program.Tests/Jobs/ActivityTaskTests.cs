@@ -54,6 +54,14 @@ namespace Program.Tests
 			string screen = this.game.Screen(Panels + "UIDailyActivityReward/Event/EventList1/Grid/1/Label_Name \"Bounty Tasks\"");
 			Assert.Contains(Panels + "UIDailyActivityReward/Event/EventList1/Grid/1/Label_Time \"0/20\"", screen);
 			Assert.Contains(Panels + "UIDailyActivityReward/Event/Bottom/ActivityBG/Label_Activity \"0\"", screen);
+			// A row's details: its kind, time, level and what it is.
+			string details = Panels + "UIDailyActivityReward/Event/UIDailyInfo/";
+			this.game.Do("click " + Panels + "UIDailyActivityReward/Event/EventList1/Grid/1");
+			screen = this.game.Screen(details + "EventInfo/Label03/Label_Info \"Take bounty tasks from the task window and hand them in for rewards.\"");
+			Assert.Contains(details + "EventFrame/Label_Lv \"Opens at Lv. 1\"", screen);
+			Assert.Contains(details + "EventInfo/Label01/Label_Info \"Solo\"", screen);
+			Assert.Contains(details + "EventInfo/Label02/Label_Info \"All day\"", screen);
+			this.game.Do("click " + details + "BG/Btn_Closed");
 			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
 			this.game.Screen(Hud + "TopRight2Table/BtnReward");
 
@@ -207,14 +215,23 @@ namespace Program.Tests
 			string screen = this.game.Screen(Welfare + "UISignIn/BGText/Label_Date \"Signed in 0 days, 0 make-ups left\"");
 			Assert.Contains(Welfare + "UISignIn/BGText/Label_Title \"Sign-in for month " + DateTime.Now.Month + "\"", screen);
 			Assert.Contains(day + "1001_2/Label_Date \"Day 2\"", screen);
+			// Each tab shows its own page only.
+			Assert.DoesNotContain(Welfare + "UI7DaysGiftNew/", screen);
 			this.ClickAndWaitServer(day + "2001_1/UI_ItemFrame", "<- 2903 CmdSignRewardReq", "-> 2904 CmdSignRewardRes {extraTimes=0, signTime=");
 			this.game.Screen(Welfare + "UISignIn/BGText/Label_Date \"Signed in 1 days, 0 make-ups left\"");
 			// The next day's reward is not signed for on the same day: nothing is sent.
 			int from = this.game.Server.Output.Length;
 			this.game.Do("click " + day + "1001_2/UI_ItemFrame");
 			this.game.Do("click " + Welfare + "PagingBtn/Table/BtnNum02_Dark");
+			screen = this.game.Screen(Welfare + "UI7DaysGiftNew/UI7DaysGift/Details/Btn_Get");
+			Assert.DoesNotContain(Welfare + "UISignIn/", screen);
 			this.ClickAndWaitServer(Welfare + "UI7DaysGiftNew/UI7DaysGift/Details/Btn_Get", "<- 3002 CmdSevenRewardGetReq {infoId=1}", "receivedTimes=1}");
 			Assert.DoesNotContain("<- 2903", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Welfare + "UIWelfare_MainBG/BtnClose");
+			// The HUD's seven-day login button opens the welfare on the 7-day gift.
+			this.ClickHud("UIFunctionBtn/grid2/SevenLogin");
+			screen = this.game.Screen(Welfare + "UI7DaysGiftNew/UI7DaysGift/Details/Btn_Get");
+			Assert.DoesNotContain(Welfare + "UISignIn/", screen);
 			this.game.Do("click " + Welfare + "UIWelfare_MainBG/BtnClose");
 			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn1Welfare");
 		}

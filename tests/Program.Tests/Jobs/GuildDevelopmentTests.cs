@@ -46,7 +46,9 @@ namespace Program.Tests
 			this.game.Screen(list + "CreateAlliance/UI_Btn");
 			this.game.Do("type " + list + "CreateAlliance/AllianceName/Label_Name Smiths");
 			this.game.ClickAndWaitServer(list + "CreateAlliance/UI_Btn", "-> 3306 CmdGuildCreateSucRes");
-			this.game.Screen(Info + "AllianceInfo/InfoNode/FlagInfoNode/Label_AllianceName \"Smiths\"");
+			string screen = this.game.Screen(Info + "AllianceInfo/InfoNode/FlagInfoNode/Label_AllianceName \"Smiths\"");
+			// The funds' cap (100000) in ten thousands, with its unit.
+			Assert.Contains(Info + "AllianceInfo/InfoNode/BasicNode/Label7/Label_Capital \"0/100k\"", screen);
 			this.game.Do("click " + Info + "PagingBtn_Right/3");
 			this.game.Screen(Houses + "UI_HouseBtn2");
 			this.game.Do("click " + Houses + "UI_HouseBtn2");
@@ -57,7 +59,7 @@ namespace Program.Tests
 			// The weapon workshop: a make for the role's class and stage costs 50 coin and 20 of the donation's 50 contribution;
 			// the first gives the first sword and half the blessing, the second (the blessing full) the last sword.
 			this.game.Do("click " + Houses + "UI_HouseBtn4");
-			string screen = this.game.Screen(weapons + "WeaponsList/Gride/1/Label_WeaponsName \"Guild Sword\"");
+			screen = this.game.Screen(weapons + "WeaponsList/Gride/1/Label_WeaponsName \"Guild Sword\"");
 			Assert.Contains(weapons + "WeaponsList/Gride/1/Label_State \"Swordman, Lv. 1-149\"", screen);
 			Assert.Contains(make + "4/Label_ForgingNum \"Rare\"", screen);
 			Assert.Contains(make + "ConsumeNode2/Label_ConsumeNum2 \"50/20\"", screen);
@@ -73,7 +75,12 @@ namespace Program.Tests
 			this.game.Do("click " + make + "UI_Btn_Make");
 			this.game.Screen("gmtipslabel(Clone) \"Not enough coin or guild contribution to make it.");
 			Assert.DoesNotContain("<- 4903", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + make + "StateSelect/State");
+			this.game.Do("click " + make + "StateSelect/State/UI_BG/4");
+			this.game.Screen(make + "StateSelect/State/Label \"Lv. 150-199\"");
+			// Closed, the workshop gives the guild's buildings back.
 			this.game.Do("click " + weapons + "Backgroud/BtnClose");
+			this.game.Screen(Houses + "UI_HouseBtn5");
 
 			// The armour and rune workshops list their makes.
 			this.game.Do("click " + Houses + "UI_HouseBtn5");
@@ -84,17 +91,8 @@ namespace Program.Tests
 			Assert.Contains(Panels + "UINewAlliance_RuneStore/WeaponsList/Gride/3/Label_State \"Basic rune\"", screen);
 			this.game.Do("click " + Panels + "UINewAlliance_RuneStore/Backgroud/BtnClose");
 
-			// The welfare's offline exp on the guild's info page (closing a workshop may have closed the guild's pages), once a
-			// day: taken, it stays taken when the guild is opened again.
-			this.game.Do("wait 1");
-			if (!this.game.Screen(Hud).Contains(Info + "PagingBtn_Right/1"))
-			{
-				this.OpenGuild(Info + "PagingBtn_Right/1");
-			}
-			if (!this.game.Screen(Info + "PagingBtn_Right/1").Contains(Info + "AllianceInfo/BtnNode/UI_Btn_GetReward"))
-			{
-				this.game.Do("click " + Info + "PagingBtn_Right/1");
-			}
+			// The welfare's offline exp on the guild's info page, once a day: taken, it stays taken when the guild is opened again.
+			this.game.Do("click " + Info + "PagingBtn_Right/1");
 			this.game.Screen(Info + "AllianceInfo/BtnNode/UI_Btn_GetReward");
 			this.game.ClickAndWaitServer(Info + "AllianceInfo/BtnNode/UI_Btn_GetReward", "-> 5108 CmdGuildWelfareGetOffExpTimRes {offExpGainCount=1");
 			this.game.Screen("gmtipslabel(Clone) \"You took a time of the guild's offline experience.");
