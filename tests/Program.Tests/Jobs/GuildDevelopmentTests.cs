@@ -54,6 +54,12 @@ namespace Program.Tests
 			this.game.Do("click " + Houses + "UI_HouseBtn2");
 			this.game.Screen(Panels + "UINewAlliance_Donate/DonateNode/DonateCrystalNode/UI_Btn_DonateCrystal/Label8/Label_CrystalNum \"50\"");
 			this.game.ClickAndWaitServer(Panels + "UINewAlliance_Donate/DonateNode/DonateCrystalNode/UI_Btn_DonateCrystal", "-> 3310 CmdGuildContributeSucRes");
+			// No diamonds: the recharge prompt, nothing donated.
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Panels + "UINewAlliance_Donate/DonateNode/DonateDiamondNode/UI_Btn_DonateDiamond");
+			this.game.Screen(Panels + "UIPromptBox/UI_Btn_OK/Label \"OK\"");
+			Assert.DoesNotContain("<- 3309", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UIPromptBox/UI_Btn_Cancel");
 			this.game.Do("click " + Panels + "UINewAlliance_Donate/Backgroud/BtnClose");
 
 			// The weapon workshop: a make for the role's class and stage costs 50 coin and 20 of the donation's 50 contribution;
@@ -71,7 +77,7 @@ namespace Program.Tests
 			this.game.ClickAndWaitServer(make + "UI_Btn_Make", "infoId=55104, count=1", "-> 4904 CmdGuildBuildingEquipMakeRes {infoId=1, blessValue=0}");
 			this.game.Screen(make + "ConsumeNode2/Label_ConsumeNum2 \"10/20\"");
 			this.game.Do("wait 0.6");
-			int from = this.game.Server.Output.Length;
+			from = this.game.Server.Output.Length;
 			this.game.Do("click " + make + "UI_Btn_Make");
 			this.game.Screen("gmtipslabel(Clone) \"Not enough coin or guild contribution to make it.");
 			Assert.DoesNotContain("<- 4903", this.game.Server.Output.Substring(from));
