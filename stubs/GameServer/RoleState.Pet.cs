@@ -1,4 +1,4 @@
-// Stand-in of the game's world and game servers: what it keeps of a role's pet groups and refines (J20, Session.Pet.cs).
+// Stand-in of the game's world and game servers: what it keeps of a role's pet groups, refines and breakthrough (J20, Session.Pet.cs).
 using System.Collections.Generic;
 
 namespace GameServer
@@ -12,5 +12,9 @@ namespace GameServer
 
 		/// <summary>The refined qualifications not yet taken, by PetInfo id (Session.Pet.cs).</summary>
 		public readonly Dictionary<uint, Proto.PetPotential> PetRefines = new Dictionary<uint, Proto.PetPotential>();
+
+		/// <summary>The pets' breakthrough stage and level (PetTotalInfo id stage * 100 + level, Session.Pet.cs).</summary>
+		public uint PetTotalStep;
+		public uint PetTotalLevel;
 	}
 }

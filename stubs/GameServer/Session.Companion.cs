@@ -491,7 +491,7 @@ namespace GameServer
 		}
 
 		/// <summary>The role's pets: a new role has the first of the table (the lowest id), at level 1; the three groups, the one out
-		/// (0: none) heading the group in use.</summary>
+		/// (0: none) heading the group in use; the breakthrough's totals.</summary>
 		[AtWorldEntry]
 		private void PetList()
 		{
@@ -522,6 +522,9 @@ namespace GameServer
 				ntf.petGroup3.AddRange(this.State.PetGroups[2]);
 				ntf.currGroup = this.State.PetGroup;
 				ntf.currPetId = this.State.PetOut;
+				ntf.totalScore = (uint)this.PetTotalScore();
+				ntf.totalStep = this.State.PetTotalStep;
+				ntf.totalLevel = this.State.PetTotalLevel;
 			}
 			this.Send((ushort)Net.ProtoDef.PetDataNtf, ntf);
 		}

@@ -1,5 +1,5 @@
 // Stand-in of the game's world and game servers: the pet groups of the combination panel, a pet's new name, its
-// qualification refined and its steps (J20), answered from the role's state (RoleState.Pet.cs).
+// qualification refined, its steps and the pets' breakthrough (J20), answered from the role's state (RoleState.Pet.cs).
 using System;
 using Proto;
 
@@ -139,6 +139,38 @@ namespace GameServer
 			CmdPetChangeGroupRes res = new CmdPetChangeGroupRes();
 			res.groupIndex = req.groupIndex;
 			this.Send((ushort)Net.ProtoDef.ChangePetGroupRes, res);
+		}
+
+		/// <summary>The pets' breakthrough: the next level (after level 10 the next stage's first) taken when the pets' total
+		/// score (the held pets' power) reaches the score of its PetTotalInfo row (stage * 100 + level); the totals answered.</summary>
+		[Answers((int)CmdPet.CmdPet_TotalStepUpReq)]
+		private void PetBreakThrough(CmdPetTotalStepUpReq req)
+		{
+			uint step = this.State.PetTotalLevel == 10 ? this.State.PetTotalStep + 1 : this.State.PetTotalStep;
+			uint level = this.State.PetTotalLevel == 10 ? 1 : this.State.PetTotalLevel + 1;
+			PetTotalInfo next;
+			if (!this.world.Table<PetTotalInfo>().TryGetValue((int)(step * 100 + level), out next) || this.PetTotalScore() < next.score)
+			{
+				return;
+			}
+			this.State.PetTotalStep = step;
+			this.State.PetTotalLevel = level;
+			CmdPetTotalScoreNtf ntf = new CmdPetTotalScoreNtf();
+			ntf.totalScore = (uint)this.PetTotalScore();
+			ntf.totalStep = step;
+			ntf.totalLevel = level;
+			this.Send((ushort)Net.ProtoDef.PetTotalScoreNtf, ntf);
+		}
+
+		/// <summary>The pets' total score: the held pets' power.</summary>
+		private long PetTotalScore()
+		{
+			long score = 0;
+			foreach (PetData pet in this.State.Pets.Values)
+			{
+				score += pet.power;
+			}
+			return score;
 		}
 
 		/// <summary>The pet out (or 0) heads the group in use in the place of the one before, leaving its place among the

@@ -116,9 +116,18 @@ namespace Program.Tests
 			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Pet Contract");
 			Assert.DoesNotContain("<- 2233", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
-			// The breakthrough view: the pets' stage and level.
+			// The breakthrough view: the pets' stage and level, the fox's score at entry past the next level's; broken
+			// through, the three pets' score toward the level after; short of it, nothing sent.
+			const string view = Pet + "InterFace_Right/Panel_All/";
 			this.game.Do("click " + Pet + "InterFace_Left/btnview");
-			this.game.Screen(Pet + "InterFace_Right/Panel_All/ScoreAttr1/attr1/Label_AttributeNum \"Stage 0, level 0\"");
+			this.game.Screen(view + "ScoreAttr1/attr1/Label_AttributeNum \"Stage 0, level 0\"");
+			Assert.Contains(view + "ScoreProcess/ProcessFrame/Label_AttributeNum \"75/60\"", this.game.Screen(view + "NextAttr2/attr1/Label_AttributeNum \"500\""));
+			this.game.ClickAndWaitServer(view + "UI_Btn", "-> 2240 CmdPetTotalScoreNtf {totalScore=260, totalStep=0, totalLevel=1}");
+			Assert.Contains(view + "ScoreProcess/ProcessFrame/Label_AttributeNum \"260/500\"", this.game.Screen(view + "ScoreAttr1/attr1/Label_AttributeNum \"Stage 0, level 1\""));
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + view + "UI_Btn");
+			this.game.Do("wait 0.5");
+			Assert.DoesNotContain("<- 2241", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
 			Assert.DoesNotContain(Panels + "UIPet/", this.game.Screen(Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet"));
 		}
