@@ -1235,15 +1235,75 @@ namespace GameServer
 				}
 				changed.Add(TakeFrom(this.State.Bag, cost1, 1));
 				changed.Add(TakeFrom(this.State.Bag, cost2, 1));
-				ItemInfo info;
-				item.infoId = equip.stepUpId;
-				item.price = this.world.Table<ItemInfo>().TryGetValue(equip.stepUpId, out info) ? (uint)info.sellprice : 0;
-				changed.Add(item);
+				changed.Add(this.Become(item, equip.stepUpId));
 				res.pos = item.pos;
 				res.itemId = item.itemId;
 			}
 			this.SendItems(changed, false);
 			this.Send((ushort)CmdEnhance.CmdEnhance_StepUpRes, res);
+		}
+
+		/// <summary>The item made into another (item table id), with that one's sell price; the item.</summary>
+		private Item Become(Item item, int infoId)
+		{
+			ItemInfo info;
+			item.infoId = infoId;
+			item.price = this.world.Table<ItemInfo>().TryGetValue(infoId, out info) ? (uint)info.sellprice : 0;
+			return item;
+		}
+
+		/// <summary>
+		/// A bag angel equipment advanced (AngleEquipInfo.stepUpId) for its count of Angel Stones (item 114, the one the
+		/// client counts); nothing changes when the stones are too few.
+		/// </summary>
+		[Answers((int)CmdEnhance.CmdEnhance_ArchangelAdvanceReq)]
+		private void ArchangelAdvance(CmdArchangelAdvanceReq req)
+		{
+			Item item;
+			lock (this.State)
+			{
+				item = this.BagItem(req.pos, req.itemId);
+				AngleEquipInfo angel;
+				if (item == null || !this.world.Table<AngleEquipInfo>().TryGetValue(item.infoId, out angel) || angel.stepUpId == 0
+					|| !this.TakeItem(114, (uint)angel.strItemCount[0]))
+				{
+					Console.WriteLine(this.tag + "    (item " + req.itemId + " cannot be advanced)");
+					return;
+				}
+				this.Become(item, angel.stepUpId);
+			}
+			this.SendItems(new List<Item> { item }, false);
+			this.Send((ushort)CmdEnhance.CmdEnhance_ArchangelAdvanceRes, new CmdArchangelAdvanceRes());
+		}
+
+		/// <summary>
+		/// A bag rune stepped up (RuneInfo.stepUpId) for the two other bag runes the request names, each one of its
+		/// RuneInfo.stepUpCostId: the two taken and the rune made the new one; nothing changes when one is missing.
+		/// </summary>
+		[Answers((int)CmdRune.CmdRune_StepUpReq)]
+		private void RuneStepUp(CmdRuneStepUpReq req)
+		{
+			List<Item> changed = new List<Item>();
+			lock (this.State)
+			{
+				Item item = this.BagItem(req.pos, req.itemId);
+				Item cost1 = this.BagItem(req.costPos1, req.costItemId1);
+				Item cost2 = this.BagItem(req.costPos2, req.costItemId2);
+				RuneInfo rune;
+				if (item == null || cost1 == null || cost2 == null || cost1 == cost2 || cost1 == item || cost2 == item
+					|| !this.world.Table<RuneInfo>().TryGetValue(item.infoId, out rune) || rune.stepUpId == 0
+					|| Array.IndexOf(rune.stepUpCostId.Split('#'), cost1.infoId.ToString()) < 0
+					|| Array.IndexOf(rune.stepUpCostId.Split('#'), cost2.infoId.ToString()) < 0)
+				{
+					Console.WriteLine(this.tag + "    (rune " + req.itemId + " cannot be stepped up)");
+					return;
+				}
+				changed.Add(TakeFrom(this.State.Bag, cost1, 1));
+				changed.Add(TakeFrom(this.State.Bag, cost2, 1));
+				changed.Add(this.Become(item, rune.stepUpId));
+			}
+			this.SendItems(changed, false);
+			this.Send((ushort)CmdRune.CmdRune_StepUpRes, new CmdRuneStepUpRes());
 		}
 
 		/// <summary>

@@ -213,7 +213,10 @@ namespace Program.Tests
 			for (int i = 0; i < 3; i++)
 			{
 				this.Gm("additem 100701 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+				this.Gm("additem 100901 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
 			}
+			this.Gm("additem 100711 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			this.Gm("additem 114 2", "-> 303 CmdItemUpdateNtf {item=[{pos=");
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_3_Compound");
 			this.game.Do("click UIRoot/PanelRoot/UISynthesis/PagingBtn/2");
 			this.game.Screen(StepUp + "ItemList/Grid/2/Label_Tips \"Can step up\"");
@@ -227,14 +230,38 @@ namespace Program.Tests
 			this.game.Do("click " + Tips + "Sprite");
 			string sent = this.Click(StepUp + "UI_Btn01", null, "<- 1713 CmdEnhanceStepUpReq", "-> 303 CmdItemUpdateNtf {item=[3]", "-> 1714 CmdEnhanceStepUpRes");
 			Assert.DoesNotContain(StepUp + "ItemList/Grid/0", this.game.Screen(StepUp + "UI_Btn01"));
+
+			// The angel page: the angel ring advances for its two Angel Stones. The rune page: a purple rune chosen takes
+			// the two others with it.
+			const string Angel = "UIRoot/PanelRoot/UISynthesis/JinJie/JinJieAngel/";
+			const string Rune = "UIRoot/PanelRoot/UISynthesis/JinJie/JinJieRune/";
+			this.game.Do("click UIRoot/PanelRoot/UISynthesis/JinJie/2");
+			this.game.Do("click " + Angel + "ItemList/Grid/0");
+			this.game.Do("click " + Tips + "Equipment/Btn/UI_Depsit_Btn");
+			this.game.Screen(Angel + "MaterialFrame02/ItemCount \"2/2\"");
+			string angel = this.Click(Angel + "UI_Btn01", null, "<- 1732 CmdArchangelAdvanceReq", "-> 1733 CmdArchangelAdvanceRes");
+			this.game.Do("wait 1"); // the reply handled
+			Assert.DoesNotContain(Angel + "ItemList/Grid/0", this.game.Screen(Angel + "UI_Btn01"));
+			this.game.Do("click UIRoot/PanelRoot/UISynthesis/JinJie/3");
+			this.game.Do("click " + Rune + "ItemList/Grid/0");
+			this.game.Do("click " + Tips + "ItemDetail/UI_Btn/08UI_RunPutIn_Btn");
+			this.game.Screen(Rune + "MaterialFrame03/UI_DeleteBtn");
+			string rune = this.Click(Rune + "UI_Btn01", null, "<- 8810 CmdRuneStepUpReq", "-> 303 CmdItemUpdateNtf {item=[3]", "-> 8811 CmdRuneStepUpRes");
+			this.game.Do("wait 1"); // the reply handled
+			Assert.DoesNotContain(Rune + "ItemList/Grid/0", this.game.Screen(Rune + "UI_Btn01"));
 			this.game.Do("click UIRoot/PanelRoot/UISynthesis/UISynthesisBG/BtnClose");
 
-			// The ring's bag cell now holds the silver ring.
-			int cell = int.Parse(System.Text.RegularExpressions.Regex.Match(sent, "<- 1713 CmdEnhanceStepUpReq [{]pos=([0-9]+)").Groups[1].Value);
+			// The bag cells now hold the silver ring, the archangel ring and the greater rune.
 			this.game.Do("click " + Hud + "rbottom/UI_BottomWindow/Btn_Bag");
 			this.game.Screen(Cells + "0/1/Num_Quantity");
-			this.game.Do("click " + Cells + (cell / 5) + "/" + (cell % 5));
-			this.game.Screen(Tips + "Equipment/Lab/Lab_Name \"Silver Ring\"");
+			foreach (var (reply, name) in new[] { (sent, "Equipment/Lab/Lab_Name \"Silver Ring\""),
+				(angel, "Equipment/Lab/Lab_Name \"Archangel Ring\""), (rune, "ItemDetail/Label_ItemName \"Greater Rune of Might\"") })
+			{
+				int cell = int.Parse(System.Text.RegularExpressions.Regex.Match(reply, "(StepUp|ArchangelAdvance)Req [{](itemId=[0-9]+, )?pos=([0-9]+)").Groups[3].Value);
+				this.game.Do("click " + Cells + (cell / 5) + "/" + (cell % 5));
+				this.game.Screen(Tips + name);
+				this.game.Do("click " + Tips + "Sprite");
+			}
 			this.game.Do("click " + Bag + "bg/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
 		}
