@@ -1,4 +1,4 @@
-// Stand-in of the game's world and game servers: what it keeps of a role's mount captures and caught mounts.
+// Stand-in of the game's world and game servers: what it keeps of a role's mount captures and caught mounts and their equipment.
 using System.Collections.Generic;
 
 namespace GameServer
@@ -11,6 +11,11 @@ namespace GameServer
 		/// <summary>The caught mounts' levels and experience (by the mount's id) once they are fed.</summary>
 		public readonly Dictionary<uint, uint> CaughtMountLevels = new Dictionary<uint, uint>();
 		public readonly Dictionary<uint, uint> CaughtMountExp = new Dictionary<uint, uint>();
+
+		/// <summary>The mounts' equipment (by the mount's id): its step when stepped up (else 1) and the pieces of that step
+		/// activated (a bit for each slot).</summary>
+		public readonly Dictionary<uint, uint> MountEquipSteps = new Dictionary<uint, uint>();
+		public readonly Dictionary<uint, uint> MountEquipOn = new Dictionary<uint, uint>();
 
 		/// <summary>The mount ridden (its id) when one is.</summary>
 		public uint RiddenMount = 1;

@@ -1,5 +1,6 @@
 // Stand-in of the game's world and game servers: the mount capture (the capture panel's maps and the wild mounts caught there),
-// the caught mounts' levels, the riding shown to the world, answered from the role's state (RoleState.Mount.cs).
+// the caught mounts' levels, the riding shown to the world, the mounts' equipment (pieces activated, steps), answered from
+// the role's state (RoleState.Mount.cs).
 using System.Collections.Generic;
 using Proto;
 
@@ -105,7 +106,7 @@ namespace GameServer
 			data.id = id;
 			data.infoId = infoId;
 			data.level = this.State.CaughtMountLevels.TryGetValue(id, out level) ? level : 1;
-			return data;
+			return this.Equipped(data);
 		}
 
 		/// <summary>The role's mount of that id (1: its first, the others caught): its HorseInfo row, level and experience.</summary>
@@ -129,7 +130,7 @@ namespace GameServer
 			{
 				this.State.HorseLevel = level;
 				this.State.HorseExp = exp;
-				return this.HorseData();
+				return this.Equipped(this.HorseData());
 			}
 			this.State.CaughtMountLevels[id] = level;
 			this.State.CaughtMountExp[id] = exp;
@@ -139,6 +140,7 @@ namespace GameServer
 		/// <summary>The mounts caught and the catches of the day, in the mount list of the world entry.</summary>
 		private void AddCaughtMounts(CmdHorseListNtf ntf)
 		{
+			ntf.horses.ForEach(h => this.Equipped(h));
 			foreach (KeyValuePair<int, uint> mount in this.State.CaughtMounts)
 			{
 				ntf.horses.Add(CaughtMount(mount.Key, mount.Value));
@@ -162,6 +164,110 @@ namespace GameServer
 			{
 				s.Send((ushort)Net.ProtoDef.HorseChangeNtf, ntf);
 			}
+		}
+
+		/// <summary>The mount's equipment: its step (from 1) and which of its three pieces of that step are activated.</summary>
+		private HorseData Equipped(HorseData data)
+		{
+			uint step, on;
+			data.equipStep = this.State.MountEquipSteps.TryGetValue(data.id, out step) ? step : 1;
+			this.State.MountEquipOn.TryGetValue(data.id, out on);
+			data.equipPosActive.Clear();
+			for (int pos = 0; pos < 3; pos++)
+			{
+				data.equipPosActive.Add((on & (1u << pos)) != 0);
+			}
+			return data;
+		}
+
+		private HorseData MountData(uint id, int infoId)
+		{
+			return id == 1 ? this.Equipped(this.HorseData()) : this.CaughtMount(infoId, id);
+		}
+
+		/// <summary>
+		/// A piece of the mount's equipment activated: the HorseEquipInfo row of the mount's type, step and slot, when the
+		/// mount has its star and level, for its costs (a currency below id 12, else items). The mount, then the answer.
+		/// </summary>
+		[Answers((int)CmdHorse.CmdHorse_EquipPosActiveReq)]
+		private void MountEquipActivate(CmdHorseEquipPosActiveReq req)
+		{
+			int infoId;
+			uint level, exp;
+			if (!this.MountOf(req.horseId, out infoId, out level, out exp) || req.equipPos > 2)
+			{
+				return;
+			}
+			HorseInfo horse = this.world.Table<HorseInfo>()[infoId];
+			HorseData data = this.MountData(req.horseId, infoId);
+			foreach (HorseEquipInfo row in this.world.Table<HorseEquipInfo>().Values)
+			{
+				if (row.horseType == horse.types && row.equipOrder == data.equipStep && row.horseEquipType == req.equipPos
+					&& !data.equipPosActive[(int)req.equipPos] && horse.rank >= row.horseStar && level >= row.horseLevel
+					&& this.PayEquip(row.costItemID, row.costItemNum))
+				{
+					this.State.MountEquipOn[req.horseId] = this.State.MountEquipOn.GetValueOrDefault(req.horseId) | 1u << (int)req.equipPos;
+					this.MountEquipChanged(req.horseId, infoId, (ushort)Horse.ProtoDef.EquipPosActiveResNtf, new CmdHorseEquipPosActiveRes { horseId = req.horseId });
+					return;
+				}
+			}
+		}
+
+		/// <summary>
+		/// The mount's equipment stepped up, its three pieces activated: to the next HorseEquipStepUp row of its type, when
+		/// the mount has its star and level, for its costs; the pieces of the new step are not activated yet.
+		/// </summary>
+		[Answers((int)CmdHorse.CmdHorse_EquipStepUpReq)]
+		private void MountEquipStepUp(CmdHorseEquipStepUpReq req)
+		{
+			int infoId;
+			uint level, exp;
+			if (!this.MountOf(req.horseId, out infoId, out level, out exp))
+			{
+				return;
+			}
+			HorseInfo horse = this.world.Table<HorseInfo>()[infoId];
+			HorseData data = this.MountData(req.horseId, infoId);
+			foreach (HorseEquipStepUp row in this.world.Table<HorseEquipStepUp>().Values)
+			{
+				if (row.horseType == horse.types && row.equipOrder == data.equipStep + 1 && !data.equipPosActive.Contains(false)
+					&& horse.rank >= row.horseStar && level >= row.horseLevel && this.PayEquip(row.costItemID, row.costItemNum))
+				{
+					this.State.MountEquipSteps[req.horseId] = data.equipStep + 1;
+					this.State.MountEquipOn[req.horseId] = 0;
+					this.MountEquipChanged(req.horseId, infoId, (ushort)Horse.ProtoDef.EquipStepUpResNtf, new CmdHorseEquipStepUpRes { horseId = req.horseId });
+					return;
+				}
+			}
+		}
+
+		/// <summary>The mount with its new equipment (the tab reads it), then the answer that refreshes the tab.</summary>
+		private void MountEquipChanged(uint id, int infoId, ushort answerId, object answer)
+		{
+			CmdHorseUpdateNtf update = new CmdHorseUpdateNtf();
+			update.horse = this.MountData(id, infoId);
+			this.Send((ushort)Horse.ProtoDef.HorseUpdateNtf, update);
+			this.Send(answerId, answer);
+		}
+
+		/// <summary>Takes the costs (ids below 12: currencies, the others items): all of them, or none when one falls short.</summary>
+		private bool PayEquip(int[] ids, int[] nums)
+		{
+			for (int i = 0; i < ids.Length; i++)
+			{
+				if (ids[i] > 0 && nums[i] > 0 && (ids[i] < 12 ? this.Money(ids[i]) : this.CountItem(ids[i])) < (ulong)nums[i])
+				{
+					return false;
+				}
+			}
+			for (int i = 0; i < ids.Length; i++)
+			{
+				if (ids[i] > 0 && nums[i] > 0 && !(ids[i] < 12 ? this.ChangeMoney(ids[i], -nums[i]) : this.TakeItem(ids[i], (uint)nums[i])))
+				{
+					return false;
+				}
+			}
+			return true;
 		}
 	}
 }

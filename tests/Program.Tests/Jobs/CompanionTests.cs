@@ -227,7 +227,7 @@ namespace Program.Tests
 			const string use = Panels + "UIItemInfo/UseItem/";
 			this.game.Screen(use + "Label_ItemName \"Hay Bundle\"");
 			this.game.Do("click " + use + "Quantity/UI_QuantityFrame/UI_Max");
-			this.ClickAndWaitServer(use + "Grid/Btn_Use", "<- 5015 CmdHorseUseExpItemReq {id=1, itemInfoId=2089, count=2}", "-> 5002 CmdHorseUpdateNtf {horse={infoId=1001, id=1, level=2}}");
+			this.ClickAndWaitServer(use + "Grid/Btn_Use", "<- 5015 CmdHorseUseExpItemReq {id=1, itemInfoId=2089, count=2}", "-> 5002 CmdHorseUpdateNtf {horse={infoId=1001, id=1, level=2,");
 			screen = this.game.Screen(ride + "Info/Level \"Lv.2\"");
 			Assert.Contains(ride + "Attr/baseAttr/attr1/Label_AttributeNum \"550\"", screen);
 			// None left: the item's tip, and nothing sent.

@@ -8,7 +8,7 @@ namespace Program.Tests
 	{
 	}
 
-	// The mount capture (the mount caught fed and ridden) and the magic book's chapters, each from the HUD of the role in the
+	// The mount capture (the mount caught fed, equipped and ridden) and the magic book's chapters, each from the HUD of the role in the
 	// world, the way a player reaches it; every test closes what it opened.
 	[Collection("MountBook")]
 	public class MountBookTests
@@ -28,6 +28,7 @@ namespace Program.Tests
 		{
 			const string row = Panels + "UIDailyActivityReward/Event/EventList1/Grid/16/";
 			this.game.Gm("additem 2089 2", "infoId=2089, count=2");
+			this.game.Gm("money coin 400", "CmdAttrCoinNtf {coin=400");
 			// The wild mount stands close, but the town is no capture map: no catch button.
 			Assert.DoesNotContain(Panels + "GameUI/UI_Catch", this.game.Screen("/Grid/NAME \"Wild Runner\""));
 			this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
@@ -46,7 +47,7 @@ namespace Program.Tests
 			// The catch button catches the wild mount near the role: the mount of its type, the catches of the day.
 			this.game.Screen(Panels + "GameUI/UI_Catch [button]");
 			this.game.ClickAndWaitServer(Panels + "GameUI/UI_Catch", "-> 3802 CmdProgressLoadNtf {roleId=", "CmdHorseCollectDayTimesNtf {collectDayTimes=1");
-			Assert.Contains("CmdHorseAddHorseNtf {horse={infoId=2001, id=2, level=1}}", this.game.Server.Output);
+			Assert.Contains("CmdHorseAddHorseNtf {horse={infoId=2001, id=2, level=1, equipStep=1", this.game.Server.Output);
 			this.game.Screen("gmtipslabel(Clone) \"Mounts caught today: 1/3");
 			// The Mounts tab lists it, no longer locked: fed with both hay bundles, it reaches the second level, and it is
 			// made the mount the role rides.
@@ -60,8 +61,25 @@ namespace Program.Tests
 			const string use = Panels + "UIItemInfo/UseItem/";
 			this.game.Screen(use + "Label_ItemName \"Hay Bundle\"");
 			this.game.Do("click " + use + "Quantity/UI_QuantityFrame/UI_Max");
-			this.game.ClickAndWaitServer(use + "Grid/Btn_Use", "<- 5015 CmdHorseUseExpItemReq {id=2, itemInfoId=2089, count=2}", "-> 5002 CmdHorseUpdateNtf {horse={infoId=2001, id=2, level=2}}");
+			this.game.ClickAndWaitServer(use + "Grid/Btn_Use", "<- 5015 CmdHorseUseExpItemReq {id=2, itemInfoId=2089, count=2}", "-> 5002 CmdHorseUpdateNtf {horse={infoId=2001, id=2, level=2,");
 			this.game.Screen(ride + "Info/Level \"Lv.2\"");
+			// Its equipment: each piece of the first step chosen and activated for 100 coin; the three on, the equipment is
+			// stepped up to its last step, the attributes of that step.
+			this.game.Do("click " + ride + "PageBtns/Btn_Equip");
+			const string equip = ride + "Equip/";
+			this.game.Screen(equip + "Base/baseAttr/Label_tips \"Activate all three pieces first\"");
+			for (int pos = 0; pos < 3; pos++)
+			{
+				this.game.Do("click " + equip + "Equip/Equip0" + (pos + 1) + "/Frame_02");
+				this.game.ClickAndWaitServer(equip + "EquipCompound/Btn_Compound", "<- 5024 CmdHorseEquipPosActiveReq {horseId=2, equipPos=" + pos + "}", "-> 5025 CmdHorseEquipPosActiveRes {horseId=2}");
+				this.game.Screen(equip + "EquipCompound/Btn_Enhance");
+			}
+			screen = this.game.Screen(equip + "EquipCompound/UIItem01/num \"100/100\"");
+			Assert.DoesNotContain("/Frame_02", screen);
+			Assert.DoesNotContain(equip + "Base/baseAttr/Label_tips", screen);
+			this.game.ClickAndWaitServer(equip + "EquipCompound/Btn_Enhance", "<- 5026 CmdHorseEquipStepUpReq {horseId=2}", "-> 5027 CmdHorseEquipStepUpRes {horseId=2}");
+			screen = this.game.Screen(equip + "Base/baseAttr/attr1/Label_AttributeNum \"500\"");
+			Assert.DoesNotContain("Btn_Enhance", screen);
 			this.game.ClickAndWaitServer(ride + "Info/Btn_Ride", "-> 5007 CmdHorseSetCurrHorseRes {id=2}");
 			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
 			Assert.DoesNotContain(Panels + "UIPet/", this.game.Screen(Hud + "TopRight2Table/BtnReward"));
