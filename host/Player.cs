@@ -192,8 +192,17 @@ namespace Host
 
 			while (true)
 			{
-				string line;
-				if (this.clock.Elapsed.TotalSeconds >= this.waitUntil && lines.TryDequeue(out line))
+				// A line is played after the frame that follows its coming, which has handled what the program received before it.
+				string line = null;
+				if (this.clock.Elapsed.TotalSeconds >= this.waitUntil)
+				{
+					lines.TryDequeue(out line);
+				}
+				if (!this.RunFrame())
+				{
+					return;
+				}
+				if (line != null)
 				{
 					string shown = this.Do(line);
 					if (shown != null)
@@ -201,10 +210,6 @@ namespace Host
 						output.Write(shown);
 						output.Flush();
 					}
-				}
-				if (!this.RunFrame())
-				{
-					return;
 				}
 				double rest = FrameTime - (this.clock.Elapsed.TotalSeconds - this.lastFrame);
 				if (rest > 0)

@@ -77,9 +77,28 @@ namespace Program.Tests
 			return dir.FullName;
 		}
 
+		// Plays the input line. A click is played again until its object is there to take it (the host answers "no active
+		// object" to a click on nothing), as a player clicks a button once it is on the screen.
 		public void Do(string line)
 		{
-			this.Player.Send(line);
+			DateTime end = DateTime.UtcNow.AddSeconds(60);
+			while (true)
+			{
+				int from = this.Player.Output.Length;
+				this.Player.Send(line);
+				if (!line.StartsWith("click ", StringComparison.Ordinal))
+				{
+					return;
+				}
+				this.Player.Send("show");
+				this.Player.WaitFor(o => o.IndexOf("--- end ---", from, StringComparison.Ordinal) >= 0);
+				if (this.Player.Output.IndexOf("no active object " + line.Substring(6), from, StringComparison.Ordinal) < 0)
+				{
+					return;
+				}
+				Assert.True(DateTime.UtcNow < end, "no active object " + line.Substring(6));
+				Thread.Sleep(300);
+			}
 		}
 
 		// The screen as "show" prints it, asked again until it holds the text.
@@ -113,7 +132,7 @@ namespace Program.Tests
 		}
 
 		// Types the GM command into the chat (opened from the HUD's chat strip), sends it, waits until the stand-in has printed
-		// the line and hides the chat.
+		// the line and hides the chat (unless what the command brought, such as a new function's guide, closed it).
 		public void Gm(string command, string line)
 		{
 			const string Chat = "UIRoot/PanelRoot/UI_Chat/povit/";
@@ -121,7 +140,10 @@ namespace Program.Tests
 			this.Screen(Chat + "MsgPanel/Input/Option/Btn_Send");
 			this.Do("type " + Chat + "MsgPanel/Input/UI_InputBG/Input //gm " + command);
 			this.ClickAndWaitServer(Chat + "MsgPanel/Input/Option/Btn_Send", line);
-			this.Do("click " + Chat + "BackGround/UI_HideBtn");
+			if (this.Screen("--- screen ---").Contains(Chat + "BackGround/UI_HideBtn"))
+			{
+				this.Do("click " + Chat + "BackGround/UI_HideBtn");
+			}
 		}
 
 		public string ToServerList(string account)

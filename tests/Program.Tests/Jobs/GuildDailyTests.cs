@@ -134,18 +134,17 @@ namespace Program.Tests
 			screen = this.game.Screen(Window + "BuildingTask/TaskDataData/Label_TaskName \"Guild Errand\"");
 			Assert.Contains(Window + "BuildingTask/TaskDataData/Rewards/UI_TaskContriBG/Label \"10\"", screen);
 			Assert.Contains(Window + "BuildingTask/TaskDataData/Label_Process/Label_Process \"1/5\"", screen);
-			// Its Go walks the hero to the task's NPC (a talk task is done at once), whose Get hands it in: the next task follows.
+			// Its Go walks the hero to the task's NPC (a talk task is done at once), whose words, once read, hand it in: the next
+			// task follows.
 			const string Dialogue = Panels + "UINPCDialogue/";
 			this.game.Do("click " + Window + "BuildingTask/TaskDataData/BtnGoTo");
 			this.game.Screen(Dialogue + "TaskChat/Label \"The guild sends its greetings? Tell them the road is safe.\"");
-			this.game.Do("click " + Dialogue + "TaskChat/UI_ChatBG");
-			this.game.ClickAndWaitServer(Dialogue + "TaskDialogue/Task/RewardItem/UI_GetBtn", "<- 4703", "-> 4705", "-> 4702");
+			this.game.ClickAndWaitServer(Dialogue + "TaskChat/UI_ChatBG", "<- 4703", "-> 4705", "-> 4702");
 			this.game.Screen(Grid + "1/Label_MainTask \"Guild Task (round 2)\"");
 			// The tracker's row of the next task leads to the NPC too.
 			this.game.Do("click " + Grid + "1");
 			this.game.Screen(Dialogue + "TaskChat/Label \"The guild sends its greetings? Tell them the road is safe.\"");
-			this.game.Do("click " + Dialogue + "TaskChat/UI_ChatBG");
-			this.game.Do("click " + Dialogue + "TaskDialogue/UI_ClosedBtn");
+			this.game.ClickAndWaitServer(Dialogue + "TaskChat/UI_ChatBG", "<- 4703");
 		}
 	}
 }

@@ -235,7 +235,6 @@ namespace Program.Tests
 			screen = this.game.Screen(caravan + "NoOpenNode/DataNode/Sprite_TimeBg/Label_Time \"");
 			Assert.DoesNotContain(caravan + "NoOpenNode/DataNode/BtnLoading", screen);
 			this.game.Do("click " + caravan + "Backgroud/BtnClose");
-			this.game.Do("click " + Panels + "UINewAlliance_Build/Backgroud/BtnClose");
 			this.CloseGuild();
 		}
 
@@ -252,8 +251,10 @@ namespace Program.Tests
 			{
 				time = Regex.Match(this.game.Screen(next), Regex.Escape(next) + "([0-9:]+)").Groups[1].Value;
 			}
-			Assert.True(int.Parse(time.Split(':')[0]) > 12, "the hours scrolled up stop at " + time);
+			// The label follows the cells that pass the middle while the list springs; closing the picker fixes it.
 			this.game.Do("click " + picker + "BG");
+			time = Regex.Match(this.game.Screen(next), Regex.Escape(next) + "([0-9:]+)").Groups[1].Value;
+			Assert.True(int.Parse(time.Split(':')[0]) > 12, "the hours scrolled up stop at " + time);
 			return time;
 		}
 
@@ -402,7 +403,7 @@ namespace Program.Tests
 			screen = this.game.Screen(hud + "Account/Label_WinAlliance/Label \"Knights\"");
 			Assert.Contains(hud + "Account/Label_MyRank/Label \"1\"", screen);
 			Assert.Contains(hud + "Account/RewardItem/1001/Label \"2\"", screen);
-			this.game.Do("click " + hud + "Account/UI_Btn_Get");
+			this.game.Do("click " + Panels + hud + "Account/UI_Btn_Get");
 			ClickAndWaitServer(this.game, Hud + "ExitButton/Sprite_Exit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
 			OpenGuild(this.game);
 			this.game.Do("click " + Info + "PagingBtn_Right/1");
@@ -446,7 +447,7 @@ namespace Program.Tests
 			screen = this.game.Screen(hud + "Account/Label_WinAlliance/Label \"Knights\"");
 			Assert.Contains(hud + "Account/Label_MyScore/Label \"10\"", screen);
 			Assert.Contains(hud + "Account/Label_MyRank/Label \"1\"", screen);
-			this.game.Do("click " + hud + "Account/UI_Btn_Get");
+			this.game.Do("click " + Panels + hud + "Account/UI_Btn_Get");
 			ClickAndWaitServer(this.game, Hud + "ExitButton/Sprite_Exit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
 			OpenGuild(this.game);
 			this.game.Do("click " + Info + "PagingBtn_Right/1");

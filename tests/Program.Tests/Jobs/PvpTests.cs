@@ -147,6 +147,7 @@ namespace Program.Tests
 			int from = this.game.Server.Output.Length;
 			this.game.Server.Send("match");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 601 CmdMapRoleEnterNtf {mapId=326", from, StringComparison.Ordinal) >= 0);
+			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Phantom Temple\"");
 			this.game.Server.Send("pvpkill Tester Foe");
 			this.game.Screen(Temple + "PereonalInformation/Label_Killpoint/Label_KillpointNum \"1\"");
 			this.game.Server.Send("pvpend 1");
@@ -283,6 +284,7 @@ namespace Program.Tests
 			int from = this.game.Server.Output.Length;
 			this.game.Server.Send("match");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 601 CmdMapRoleEnterNtf {mapId=360", from, StringComparison.Ordinal) >= 0);
+			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Melee Field\"");
 			this.game.Server.Send("pvpkill Tester Foe");
 			this.game.Screen(Panels + "UIMelee/PereonalInformation/Label_Fraction/Label_FractionNum \"1\"");
 			this.game.Server.Send("pvpend 1");

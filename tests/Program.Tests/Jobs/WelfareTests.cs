@@ -75,6 +75,8 @@ namespace Program.Tests
 			this.game.Screen(Welfare + "UISignIn/BGText/Label_Date \"Signed in 1 days, 0 make-ups left\"");
 			int from = this.game.Server.Output.Length;
 			this.game.Do("click " + Day + "1001_2/UI_ItemFrame");
+			// The screen, asked for after the click, comes once the click is played.
+			this.game.Screen(Welfare + "UISignIn/BGText/Label_Date \"Signed in 1 days, 0 make-ups left\"");
 			// A day later yesterday was missed: one make-up, taken on the next card.
 			this.game.Server.Send("nextday Tester");
 			this.game.Screen(Welfare + "UISignIn/BGText/Label_Date \"Signed in 1 days, 1 make-ups left\"");
