@@ -759,6 +759,12 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>The packets' page closed: the role stops watching them; the real server answers nothing.</summary>
+		[Answers((int)CmdRedPacket.CmdRedPacket_DataUnWhatchReq)]
+		private void UnwatchRedPackets(CmdRedPacketDataUnWhatchReq req)
+		{
+		}
+
 		public static void AddRecord(ulong guild, RedPacketRecord record)
 		{
 			packetRecords.Add(new KeyValuePair<ulong, RedPacketRecord>(guild, record));

@@ -278,7 +278,13 @@ namespace Program.Tests
 			this.game.Screen("gmtipslabel(Clone) \"You have opened all the red packets you may today.");
 			Assert.DoesNotContain("<- 7716", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Packet + "BtnClose");
-			this.game.Do("click " + Packets + "MainBG/BtnClose");
+			// Closing the page stops the watch, which gets no answer.
+			from = this.game.Server.Output.Length;
+			int seen = this.game.Player.Output.Length;
+			this.ClickAndWaitServer(Packets + "MainBG/BtnClose", "<- 7703 CmdRedPacketDataUnWhatchReq");
+			this.game.Screen(Panels + "UINewAlliance_Member/MemberList/MemberList/Operation/Btn_RedPacket");
+			Assert.DoesNotContain("-> 7704", this.game.Server.Output.Substring(from));
+			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(seen));
 		}
 	}
 }
