@@ -15,6 +15,8 @@ namespace GameServer
 		public readonly List<ulong> Friends = new List<ulong>();
 		public readonly List<ulong> AskedBy = new List<ulong>();
 		public readonly List<ulong> Blocked = new List<ulong>();
+		/// <summary>The roles the role has private chats with (its recent chats).</summary>
+		public readonly List<ulong> ChatRoles = new List<ulong>();
 
 		/// <summary>The role's team (its members' role ids, the leader first: one list that each member's state holds; null
 		/// when it is in none), the team's id, and the teams whose leaders invited the role (not answered yet).</summary>

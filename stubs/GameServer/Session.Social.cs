@@ -160,6 +160,15 @@ namespace GameServer
 						ntf.listData.Add(this.world.FriendDataOf(friend));
 					}
 				}
+				foreach (ulong id in this.State.ChatRoles)
+				{
+					RoleBase other = this.world.RoleById(id);
+					ntf.chatlist.Add(id);
+					if (other != null && !this.State.Friends.Contains(id))
+					{
+						ntf.listData.Add(this.world.FriendDataOf(other));
+					}
+				}
 				foreach (ulong id in this.State.AskedBy)
 				{
 					RoleBase asker = this.world.RoleById(id);
@@ -365,9 +374,27 @@ namespace GameServer
 				}
 				if (!blocked)
 				{
+					session.AddChatRole(this.Role);
 					session.Send((ushort)CmdFriend.CmdFriend_ChatNtf, ntf);
 				}
 			}
+		}
+
+		/// <summary>The role in the role's recent chats (kept), pushed when new there.</summary>
+		public void AddChatRole(RoleBase role, bool again = false)
+		{
+			lock (this.State)
+			{
+				if (this.State.ChatRoles.Contains(role.roleId) && !again)
+				{
+					return;
+				}
+				this.State.ChatRoles.Remove(role.roleId);
+				this.State.ChatRoles.Add(role.roleId);
+			}
+			CmdFriendAddChatRoleNtf ntf = new CmdFriendAddChatRoleNtf();
+			ntf.role = this.world.FriendDataOf(role);
+			this.Send((ushort)CmdFriend.CmdFriend_AddChatRoleNtf, ntf);
 		}
 
 		/// <summary>
@@ -381,9 +408,7 @@ namespace GameServer
 			{
 				return;
 			}
-			CmdFriendAddChatRoleNtf ntf = new CmdFriendAddChatRoleNtf();
-			ntf.role = this.world.FriendDataOf(role);
-			this.Send((ushort)CmdFriend.CmdFriend_AddChatRoleNtf, ntf);
+			this.AddChatRole(role, true);
 			CmdFriendDataRes res = new CmdFriendDataRes();
 			res.roleId = req.roleId;
 			this.Send((ushort)CmdFriend.CmdFriend_DataRes, res);

@@ -91,6 +91,7 @@ namespace GameServer
 			ntf.chat.to = to.roleId;
 			ntf.chat.time = Now();
 			ntf.chat.content = Encoding.UTF8.GetBytes(parts[2]);
+			session.AddChatRole(from);
 			session.Send((ushort)CmdFriend.CmdFriend_ChatNtf, ntf);
 		}
 

@@ -113,6 +113,25 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void StrangersPrivateMessageShowsItsRowInTheRecentChats()
+		{
+			const string Social = Panels + "UISociality/MessageManager/";
+			this.Player("Dave");
+			this.Typed("whisper Dave Tester Hi from Dave", "-> 2010 CmdFriendChatNtf");
+			Assert.Contains("-> 2019 CmdFriendAddChatRoleNtf {role={roleId=", this.game.Server.Output);
+			this.game.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/Btn_Social");
+			this.game.Screen(Panels + "UISociality/PagingBtn/1");
+			this.game.Do("click " + Panels + "UISociality/PagingBtn/1");
+			this.game.Screen(Social + "ButtonGroup/Btn01");
+			this.game.Do("click " + Social + "ButtonGroup/Btn01");
+			this.game.Screen(Social + "FriendList/Grid/uifriend(Clone)/Label_Name \"Dave\"");
+			this.game.Do("click " + Social + "FriendList/Grid/uifriend(Clone)[Dave]");
+			this.game.Screen(Social + "MsgChat/UI_MessageList/Grid/0/Back/Label \"Hi from Dave\"");
+			this.game.Do("click " + Panels + "UISociality/Sociality/BtnClose");
+			this.game.Screen("GameUI/rbottom/UI_BottomWindow/Btn_Social");
+		}
+
+		[Fact]
 		public void WelcomeMailIsReadItsAttachmentTakenIntoTheBagAndItIsDeleted()
 		{
 			const string Mails = Panels + "UISociality/Mails/";
