@@ -337,7 +337,8 @@ namespace GameServer
 
 		/// <summary>
 		/// A talent point bought with experience: the TalentCostInfo row of the point's number names the price, the
-		/// LevelInfo row of the role's level how many may be bought. Refused past that or without the experience.
+		/// LevelInfo row of the role's level how many may be bought. Paid with the experience and the level seal's saved
+		/// experience together, as the client counts them (the experience first). Refused past that or without them.
 		/// </summary>
 		[Answers((int)CmdTalent.CmdTalent_BuyTalentPointReq)]
 		private void BuyTalentPoint(CmdTalentBuyTalentPointReq req)
@@ -353,17 +354,19 @@ namespace GameServer
 			}
 			LevelInfo level;
 			if (cost == null || !this.world.Table<LevelInfo>().TryGetValue((int)this.Role.level, out level) || number > level.maxTalentPoint
-				|| cost.needexp > this.State.Exp)
+				|| cost.needexp > this.State.Exp + this.State.SealExp)
 			{
 				Console.WriteLine(this.tag + "    (no talent point to buy, or too little experience)");
 				return;
 			}
-			this.State.Exp -= cost.needexp;
+			long fromExp = Math.Min(cost.needexp, this.State.Exp);
+			this.State.Exp -= fromExp;
+			this.State.SealExp -= cost.needexp - fromExp;
 			this.State.TalentPointsBought = number;
 			this.State.TalentPoints++;
 			CmdTalentRoleExpUpdateNtf exp = new CmdTalentRoleExpUpdateNtf();
 			exp.exp = this.State.Exp;
-			exp.sealexp = 0;
+			exp.sealexp = this.State.SealExp;
 			this.Send((ushort)CmdTalent.CmdTalent_RoleExpUpdateNtf, exp);
 			CmdTalentTalentPointNtf points = new CmdTalentTalentPointNtf();
 			points.totalpoint = this.State.TalentPoints;

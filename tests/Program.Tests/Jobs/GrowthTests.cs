@@ -114,11 +114,17 @@ namespace Program.Tests
 			this.ClickAndWaitServer(Tree + "TalentExchange/Btn_OK", "-> 8910 CmdTalentTalentPointNtf");
 			this.game.Do("click " + Tree + "TalentExchange/Btn_Cancel");
 			this.game.Screen(Tree + "Talent/TalentMessage/Label_Last \"Points left: 1\"");
+			// The experience is spent: the next point is paid with the level seal's saved experience.
+			this.game.Do("click " + Tree + "Talent/TalentMessage/Label_Last/Sprite");
+			this.game.Screen(Tree + "TalentExchange/Label03_HaveCurrency/UI_CurrencyFrame/Lab_Value \"1500\"");
+			this.ClickAndWaitServer(Tree + "TalentExchange/Btn_OK", "-> 8911 CmdTalentRoleExpUpdateNtf", "sealexp=1400", "-> 8910 CmdTalentTalentPointNtf");
+			this.game.Do("click " + Tree + "TalentExchange/Btn_Cancel");
+			this.game.Screen(Tree + "Talent/TalentMessage/Label_Last \"Points left: 2\"");
 			this.game.Do("click " + Tree + "Talent/TalentTree1/List/Grid/11/ICON");
 			this.game.Screen(Tree + "TalentTips/Title/Label \"Keen Edge\"");
 			this.ClickAndWaitServer(Tree + "TalentTips/UI_Btn01", "-> 8906 CmdTalentOperateRes {point=1, talentclass=1, pointclass=1, unit={talentid=101, talentlvl=1}, page=1}");
 			this.game.Screen(Tree + "Talent/TalentTree1/Title/Label \"Blade : 1\"");
-			this.game.Screen(Tree + "Talent/TalentMessage/Label_Last \"Points left: 0\"");
+			this.game.Screen(Tree + "Talent/TalentMessage/Label_Last \"Points left: 1\"");
 
 			this.game.Do("click " + Tree + "TalentTips/BtnClose");
 			this.game.Do("click " + Tree + "Talent/TalentMessage/Btn_Reset");
