@@ -1062,15 +1062,125 @@ namespace GameServer
 				foreach (GodEquipActiveAttrInfo attr in this.world.Table<GodEquipActiveAttrInfo>().Values)
 				{
 					GodEquipActivateAttr active = new GodEquipActivateAttr();
-					active.type = attr.attrType;
 					active.attrId = attr.id;
 					active.attrVal = attr.minNormalStrengh;
+					active.score = active.attrVal;
 					equip.actAttrs.Add(active);
 				}
 				ntf.actAttrs.AddRange(equip.actAttrs);
 				ntf.actAttrMaxCount = 3;
 			}
 			this.Send((ushort)CmdGodEquip.CmdGodEquip_ActAttrUpdateNtf, ntf);
+		}
+
+		private static readonly Random refineDice = new Random();
+
+		/// <summary>
+		/// A refine of the activated attributes (type 0 normal, 1 advanced): its material (normal/advancedStrenghStuff) and
+		/// that of the locked ones (lockOne/Two/ThiredNeedStuff) taken; each unlocked attribute drawn again (GodEquipActiveAttrInfo
+		/// by attrWeight, its value in the type's range), kept aside until confirmed.
+		/// </summary>
+		[Answers((int)CmdGodEquip.CmdGodEquip_RefineReq)]
+		private void GodEquipRefine(CmdGodEquipRefineReq req)
+		{
+			GodEquipInfo info;
+			DB.GodEquip equip;
+			lock (this.State)
+			{
+				equip = this.world.Table<GodEquipInfo>().TryGetValue(req.id, out info) ? this.GodEquip(req.id) : null;
+			}
+			if (equip == null || equip.actAttrs.Count == 0)
+			{
+				return;
+			}
+			int locked = equip.actAttrs.FindAll((a) => a.type == 1).Count;
+			string stuff = (req.type == 1 ? info.advancedStrenghStuff : info.normalStrenghStuff) + "|"
+				+ (locked == 1 ? info.lockOneNeedStuff : locked == 2 ? info.lockTwoNeedStuff : locked == 3 ? info.lockThiredNeedStuff : "");
+			Dictionary<int, uint> need = new Dictionary<int, uint>();
+			foreach (string part in stuff.Split('|'))
+			{
+				string[] pair = part.Split('#');
+				int item;
+				uint count;
+				if (pair.Length == 2 && int.TryParse(pair[0], out item) && uint.TryParse(pair[1], out count))
+				{
+					need[item] = (need.ContainsKey(item) ? need[item] : 0) + count;
+				}
+			}
+			foreach (KeyValuePair<int, uint> item in need)
+			{
+				if (this.CountItem(item.Key) < item.Value)
+				{
+					Console.WriteLine(this.tag + "    (too little material to refine)");
+					return;
+				}
+			}
+			foreach (KeyValuePair<int, uint> item in need)
+			{
+				this.TakeItem(item.Key, item.Value);
+			}
+			List<GodEquipActiveAttrInfo> rows = new List<GodEquipActiveAttrInfo>(this.world.Table<GodEquipActiveAttrInfo>().Values);
+			int weights = 0;
+			rows.ForEach((r) => weights += r.attrWeight);
+			CmdGodEquipRefineRes res = new CmdGodEquipRefineRes();
+			lock (this.State)
+			{
+				equip.backupAttrs.Clear();
+				foreach (GodEquipActivateAttr now in equip.actAttrs)
+				{
+					GodEquipActivateAttr next = ProtoBuf.Serializer.DeepClone(now);
+					if (now.type != 1)
+					{
+						int roll = refineDice.Next(Math.Max(weights, 1));
+						GodEquipActiveAttrInfo row = rows.Find((r) => (roll -= r.attrWeight) < 0) ?? rows[0];
+						next.attrId = row.id;
+						next.attrVal = req.type == 1 ? refineDice.Next(row.minAdvancedStrengh, row.maxAdvancedStrengh + 1) : refineDice.Next(row.minNormalStrengh, row.maxNormalStrengh + 1);
+						next.score = next.attrVal;
+					}
+					equip.backupAttrs.Add(next);
+				}
+				res.backupAttrs.AddRange(equip.backupAttrs);
+			}
+			this.Send((ushort)CmdGodEquip.CmdGodEquip_RefineRes, res);
+		}
+
+		/// <summary>The refined attributes kept: they replace the activated ones.</summary>
+		[Answers((int)CmdGodEquip.CmdGodEquip_RefineConfirmReq)]
+		private void GodEquipRefineConfirm(CmdGodEquipRefineConfirmReq req)
+		{
+			CmdGodEquipRefineConfirmRes res = new CmdGodEquipRefineConfirmRes();
+			lock (this.State)
+			{
+				DB.GodEquip equip = this.GodEquip(req.id);
+				if (equip.backupAttrs.Count == 0)
+				{
+					return;
+				}
+				equip.actAttrs.Clear();
+				equip.actAttrs.AddRange(equip.backupAttrs);
+				equip.backupAttrs.Clear();
+				res.actAttrs.AddRange(equip.actAttrs);
+			}
+			this.Send((ushort)CmdGodEquip.CmdGodEquip_RefineConfirmRes, res);
+		}
+
+		/// <summary>An activated attribute locked (type 1) or unlocked (0): a refine leaves a locked one as it is.</summary>
+		[Answers((int)CmdGodEquip.CmdGodEquip_ChangeLockAttrReq)]
+		private void GodEquipLock(CmdGodEquipChangeLockAttrReq req)
+		{
+			lock (this.State)
+			{
+				DB.GodEquip equip = this.GodEquip(req.id);
+				if (req.pos >= equip.actAttrs.Count)
+				{
+					return;
+				}
+				equip.actAttrs[(int)req.pos].type = (int)req.type;
+			}
+			CmdGodEquipChangeLockAttrRes res = new CmdGodEquipChangeLockAttrRes();
+			res.pos = (int)req.pos;
+			res.type = req.type;
+			this.Send((ushort)CmdGodEquip.CmdGodEquip_ChangeLockAttrRes, res);
 		}
 
 		/// <summary>

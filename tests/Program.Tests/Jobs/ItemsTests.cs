@@ -438,6 +438,7 @@ namespace Program.Tests
 			{
 				this.Gm("additem " + piece + " 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
 			}
+			this.Gm("additem 2001 8", "-> 303 CmdItemUpdateNtf {item=[{pos=");
 			this.game.Do("wait 0.6");
 			this.Click(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_9_Collect", null, "-> 8202 CmdGodEquipStatusRes {statusList=[{id=101", "-> 8204 CmdGodEquipDataRes");
 			string screen = this.game.Screen(Collection + "Right/CollectProperty/Property/Grid/Property1/Label01 \"1 pieces: Max HP +100\"");
@@ -459,9 +460,29 @@ namespace Program.Tests
 			// The other nine pieces put in at once, then the whole set's attributes activated for five stones.
 			this.Click(Collection + "Right/CollectProperty01/UI_Btn/UI_Btn02", null, "<- 8207 CmdGodEquipOneBottonPutReq {id=101}", "-> 8208 CmdGodEquipOneBottonPutRes {equipItems=[10], id=101, starCount=10}");
 			this.game.Screen(Collection + "left/equipment/SelectCollection/CollectionList/Grid/item0/Career1/Num \"10/30\"");
-			this.Click(Collection + "Right/CollectProperty01/UI_Btn/UI_Btn01", null, "<- 8209", "-> 8210 CmdGodEquipActAttrUpdateNtf {actAttrs=[{type=1, attrId=1, attrVal=10}]");
+			this.Click(Collection + "Right/CollectProperty01/UI_Btn/UI_Btn01", null, "<- 8209", "-> 8210 CmdGodEquipActAttrUpdateNtf {actAttrs=[{attrId=1, attrVal=10, score=10}]");
 			screen = this.game.Screen(Collection + "Right/CollectProperty02/Property/Label01 \"Max HP\"");
 			Assert.Contains(Collection + "Right/CollectProperty02/Property/Label01/PropertyExp/Exp \"+10\"", screen);
+
+			// The refine: the attribute locked (after its tip) and unlocked, drawn again for a stone, the new value kept,
+			// then an advanced refine for two stones.
+			const string Refine = Collection + "SAVEQualification/";
+			this.game.Do("click " + Collection + "Right/CollectProperty02/UI_Btn/UI_Btn01");
+			this.game.Screen(Refine + "Lab01/Grid/Property01/Num_Label \"+10\"");
+			this.game.Do("click " + Refine + "Lab01/Grid/Property01/Lock");
+			this.game.Screen("UIPromptBox/Grid/Lab_Tips1 \"Lock this attribute? A refine leaves it as it is, for more material.\"");
+			this.Click("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", null, "<- 9215 CmdGodEquipChangeLockAttrReq {id=101, pos=0, type=1}", "-> 9214 CmdGodEquipChangeLockAttrRes {pos=0, type=1}");
+			this.Click(Refine + "Lab01/Grid/Property01/Lock", null, "-> 9214 CmdGodEquipChangeLockAttrRes {pos=0, type=0}");
+			string server = this.Click(Refine + "Btn_Reset", null, "<- 8211 CmdGodEquipRefineReq {id=101", "-> 8212 CmdGodEquipRefineRes {backupAttrs=[{type=0, attrId=1, attrVal=");
+			Assert.Contains("-> 303 CmdItemUpdateNtf", server);
+			string value = System.Text.RegularExpressions.Regex.Match(server, "8212 CmdGodEquipRefineRes \\{backupAttrs=\\[\\{type=0, attrId=1, attrVal=(\\d+)").Groups[1].Value;
+			this.game.Screen(Refine + "Lab02/Grid/Property01/Num_Label \"+" + value + "\"");
+			this.Click(Refine + "Btn_Save", null, "<- 8213 CmdGodEquipRefineConfirmReq {id=101}", "-> 8214 CmdGodEquipRefineConfirmRes {actAttrs=[{type=0, attrId=1, attrVal=" + value);
+			this.game.Screen(Refine + "Lab01/Grid/Property01/Num_Label \"+" + value + "\"");
+			this.game.Do("click " + Refine + "RightBtn/Btn02");
+			this.Click(Refine + "Btn_Reset", null, "<- 8211 CmdGodEquipRefineReq {id=101, type=1}", "-> 8212 CmdGodEquipRefineRes {backupAttrs=[{type=0, attrId=1, attrVal=");
+			this.game.Screen(Refine + "Lab02/Grid/Property01/Num_Label");
+			this.game.Do("click " + Refine + "BG/Btn_Closed");
 			this.game.Do("click " + Collection + "bg/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_9_Collect");
 		}
