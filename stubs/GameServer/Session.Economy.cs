@@ -11,6 +11,9 @@ namespace GameServer
 		// The map of the arena's fights.
 		private const uint ArenaMap = 307;
 
+		// The arena's challenges, an instance kind the protocol does not name (the client's MiracleEnumType.InstanceType.ArenaInstance).
+		private const InstanceType ArenaChallenge = (InstanceType)10;
+
 		/// <summary>A normal shop's record: what the role bought there of the goods with a limit.</summary>
 		[Answers(1501)]
 		private void ShopNormalRecord(CmdShopNormalRecordReq req)
@@ -472,8 +475,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A challenge in the arena: it counts as one of today's, and the role enters the arena's map (ArenaMap) for the
-		/// fight with the opponent, which ends when the map is loaded.
+		/// A challenge in the arena: it counts as one of today's, and the role enters the arena's map (ArenaMap), an instance
+		/// left by its result's button, for the fight with the opponent, which ends when the map is loaded.
 		/// </summary>
 		[Answers((int)CmdArenaInstance.CmdArenaInsatnce_EnterReq)]
 		private void ArenaEnter(CmdArenaInstanceEnterReq req)
@@ -487,7 +490,11 @@ namespace GameServer
 			res.arena = this.ArenaInstance(req.infoId);
 			res.createTime = World.Now();
 			this.Send((ushort)CmdArenaInstance.CmdArenaInsatnce_EnterRes, res);
-			this.EnterMap(ArenaMap, 1);
+			if (this.EnterInstance(ArenaChallenge, req.infoId, ArenaMap))
+			{
+				// Its fight is the one below, with no instance start of its own.
+				this.State.InstanceEnded = true;
+			}
 		}
 
 		/// <summary>

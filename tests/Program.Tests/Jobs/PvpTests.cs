@@ -48,6 +48,22 @@ namespace Program.Tests
 			this.ClickAndWaitServer(Arena + "ChallengePlayer1/0", "<- 3906 CmdArenaInstanceEnterReq {infoId=1, opponentRank=2, opponentId=", "-> 601 CmdMapRoleEnterNtf {mapId=307",
 				"-> 3908 CmdArenaInstanceEndNtf {infoId=1, result=True, rank=1}");
 			this.game.Screen(Panels + "ArenaAccount/Label_Rank \"Your rank: 1\"");
+			// The result's button leaves the arena's map, back to the arena; the day's other four challenges, then its limit's tip.
+			for (int left = 4; ; left--)
+			{
+				this.ClickAndWaitServer(Panels + "ArenaAccount/Btn", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101", "-> 3903 CmdArenaInstanceListRes {rank=1");
+				this.game.Screen(Arena + "PlayerInfo/Label_Times/Label \"" + left + "\"");
+				if (left == 0)
+				{
+					break;
+				}
+				this.ClickAndWaitServer(Arena + "ChallengePlayer1/0", "-> 601 CmdMapRoleEnterNtf {mapId=307", "-> 3908 CmdArenaInstanceEndNtf {infoId=1, result=True");
+				this.game.Screen(Panels + "ArenaAccount/Label_Rank \"Your rank: 1\"");
+			}
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Arena + "ChallengePlayer1/0");
+			this.game.Screen("gmtipslabel(Clone) \"No challenges left today.");
+			Assert.DoesNotContain("<- 3906", this.game.Server.Output.Substring(from));
 		}
 	}
 
