@@ -73,9 +73,18 @@ namespace GameServer
 			System.Collections.Generic.List<Proto.CmdAttrConfigureInfo> list = new System.Collections.Generic.List<Proto.CmdAttrConfigureInfo>();
 			for (int i = 0; i < count; i++)
 			{
-				list.Add(new Proto.CmdAttrConfigureInfo());
+				list.Add(NewPreset());
 			}
 			return list;
+		}
+
+		// A new setup holds what a new role has: the first skill bar and talent page (the client reads bar 0 as none and fails).
+		public static Proto.CmdAttrConfigureInfo NewPreset()
+		{
+			Proto.CmdAttrConfigureInfo preset = new Proto.CmdAttrConfigureInfo();
+			preset.skillgroup = 1;
+			preset.talentpage = 1;
+			return preset;
 		}
 	}
 }

@@ -277,16 +277,16 @@ namespace GameServer
 			this.Send((ushort)Horse.ProtoDef.HorseLevelExpNtf, ntf);
 		}
 
-		/// <summary>The mount made the one the role rides.</summary>
+		/// <summary>The mount made the one the role rides (id 0, a battle preset's: none).</summary>
 		[Answers((int)CmdHorse.CmdHorse_SetCurrHorseReq)]
 		private void HorseSetCurrent(CmdHorseSetCurrHorseReq req)
 		{
-			if ((req.id != 1 && !this.State.CaughtMounts.ContainsValue(req.id)) || this.State.HorseInfoId == 0)
+			if ((req.id > 1 && !this.State.CaughtMounts.ContainsValue(req.id)) || this.State.HorseInfoId == 0)
 			{
 				return;
 			}
-			this.State.HorseCurrent = true;
-			this.State.RiddenMount = req.id;
+			this.State.HorseCurrent = req.id != 0;
+			this.State.RiddenMount = req.id != 0 ? req.id : this.State.RiddenMount;
 			CmdHorseSetCurrHorseRes res = new CmdHorseSetCurrHorseRes();
 			res.id = req.id;
 			this.Send((ushort)Horse.ProtoDef.SetCurrHorseRes, res);

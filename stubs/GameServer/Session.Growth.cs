@@ -189,7 +189,7 @@ namespace GameServer
 				return;
 			}
 			CmdAttrBattleConfigureBuyRes res = new CmdAttrBattleConfigureBuyRes();
-			res.info = new CmdAttrConfigureInfo();
+			res.info = RoleState.NewPreset();
 			this.State.Presets.Add(res.info);
 			res.index = (uint)this.State.Presets.Count;
 			this.Send((ushort)Net.ProtoDef.BattleConfigureBuyRes, res);

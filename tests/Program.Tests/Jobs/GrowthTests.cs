@@ -68,6 +68,14 @@ namespace Program.Tests
 			Assert.DoesNotContain("<- 579", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Setups + "ChangeName/UI_BG/UI_Btn_Close");
 			this.game.Do("click " + Setups + "MainBG/BtnClose");
+			// The second setup used: its skill bar, mount (none), pets, talent page, ring and fashion, each answered.
+			this.game.Do("click " + Hud + "lefttop/UIHeadShow/HeadShowDeco01/UI_Configure");
+			this.game.Do("click " + Hud + "UICongfigureChoice/Node/2");
+			this.game.Do("click " + Hud + "UICongfigureChoice/Btn/BtnUse");
+			this.ClickAndWaitServer("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", "-> 5007 CmdHorseSetCurrHorseRes {id=0}", "-> 9207 CmdFashionEquipRes");
+			this.game.Do("click " + Hud + "lefttop/UIHeadShow/HeadShowDeco01/UI_Configure");
+			this.game.Screen(Hud + "UICongfigureChoice/Node/2/Sprite1/Label \"Setup 2\"");
+			this.game.Do("click " + Hud + "UICongfigureChoice/Btn/BtnClosed");
 
 			// The currency bar over the panel: coins for diamonds; without diamonds the prompt to recharge, nothing sent.
 			const string Exchange = "UIRoot/PanelRoot/UICurrencyExchange/";
