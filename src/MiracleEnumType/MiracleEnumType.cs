@@ -667,7 +667,7 @@ namespace MiracleEnumType
 	/// </summary>
 	public enum SurfaceStringType
 	{
-		EquipPropertyPre = 920400010,
+		EquipPropertyPre = 1000,
 		EquipPropertyInte = 920400011,
 		EquipPropertyPhy = 920400012,
 		EquipPropertyStr = 920400013,

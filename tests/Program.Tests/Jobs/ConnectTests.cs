@@ -63,7 +63,8 @@ namespace Program.Tests
 			this.game.Server.Send("kick 1");
 			this.game.Screen("UIRoot/PanelRoot/UIReconnection/Btn_02/Text \"Your account has logged in elsewhere.\"");
 			this.game.Do("click UIRoot/PanelRoot/UIReconnection/Btn_02");
-			this.game.Screen(Game.Servers + "UI_Left/LeftGrid/0");
+			this.game.Screen(Game.Servers + "UI_Left/LeftGrid/0/Label \"Recommended\"");
+			this.game.Screen(Game.Servers + "UI_Left/LeftGrid/2/Label \"1-10 servers\"");
 			this.EnterAgain();
 
 			const string Buttons = "UIRoot/PanelRoot/UISetting/Panel_System/ButtonGroup/";

@@ -69,6 +69,7 @@ namespace Program.Tests
 			this.game.Screen(Bag + "left/equipment/Equip/UI_Icon_01");
 			this.game.Do("click " + Bag + "left/equipment/Equip/UI_Icon_01");
 			this.game.Screen(Tips + "Equipment/Lab/occp/Label \"Every class\"");
+			this.game.Screen(Tips + "Equipment/ScrollView/Grid/10BaseProp/Prop \"Max HP\"");
 			this.Click(Tips + "Equipment/Btn/UI_TakeOff_Btn", null, "<- 313 CmdItemUnEquip {pos=0", "-> 314 CmdItemUnEquipRes");
 
 			this.Click(Bag + "pageBtns/btn02", null, "<- 331 CmdDepotItemListReq {page=0}", "-> 332 CmdDepotItemListRes");
