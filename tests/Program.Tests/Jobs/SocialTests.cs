@@ -98,8 +98,10 @@ namespace Program.Tests
 			this.game.Screen(View + "BtnList/Grid/BtnItem09");
 			this.game.Do("click " + View + "BtnList/Grid/BtnItem09");
 			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Put this player on your blacklist? You will not see their messages.\"");
+			int log = this.game.Player.Output.Length;
 			this.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 2027 CmdBlackListAddRes {blacklist={roleId=");
 			this.game.Screen("gmtipslabel(Clone) \"Bob is on your blacklist.");
+			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(log));
 			this.game.Do("click " + Cell + "/Btn_More");
 			this.game.Screen(View + "BtnList/Grid/BtnItem07/Label \"Remove friend\"");
 			this.game.Do("click " + View + "BtnList/Grid/BtnItem07");
