@@ -165,6 +165,8 @@ namespace Program.Tests
 			this.game.Screen(Panels + "UIConfirm/Grid/Lab_Tips1 \"You do not have enough diamonds. Recharge now?\"");
 			this.game.Do("wait 0.5");
 			this.game.Do("click " + Panels + "UIConfirm/UI_Btn_Cancel");
+			// The lotto stays under the prompt and is there after it.
+			this.game.Screen(Lotto + "TextureBG/Btn_Once/Label \"Draw once\"");
 			this.game.Do("click " + Panels + "UILotto/MainBG/BtnClose");
 			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn5Lotto");
 			Assert.DoesNotContain("<- 8003", this.game.Server.Output.Substring(from));
