@@ -319,8 +319,13 @@ namespace Program.Tests
 			this.game.Do("wait 0.6");
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
 			this.game.Screen(Daily + "13/Label_Time \"00:30:00\"");
+			// Its detail offers its one Go (no team instance: no single and team entries).
+			this.game.Do("click " + Daily + "13");
+			const string Detail = Panels + "UIDailyActivityReward/Event/UIDailyInfo/";
+			string screen = this.game.Screen(Detail + "Btn_Go01");
+			Assert.DoesNotContain(Detail + "Btn_Go02", screen);
 			int from = this.game.Server.Output.Length;
-			this.game.Do("click " + Daily + "13/Btn_Go");
+			this.game.Do("click " + Detail + "Btn_Go01");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 5702 CmdBattleInstanceEnterRes {infoId=1, insLeftTime=1800, roleLeftTime=1800}", from, StringComparison.Ordinal) >= 0);
 			this.game.Screen(Hud + "uiancientbattlefieldinfo(Clone)/left/Num \"00:29:");
 			this.game.Screen(MapName + "\"Ancient Battlefield\"");
@@ -331,7 +336,7 @@ namespace Program.Tests
 			this.game.Screen(MapName + "\"Meadow Town\"");
 			this.game.Do("wait 0.6");
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
-			string screen = this.game.Screen(Daily + "13/Label_Time \"00:00:00\"");
+			screen = this.game.Screen(Daily + "13/Label_Time \"00:00:00\"");
 			Assert.DoesNotContain(Daily + "13/Btn_Go", screen);
 			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
