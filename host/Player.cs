@@ -20,6 +20,7 @@ namespace Host
 	///   drag &lt;x&gt; &lt;y&gt;         the finger moves there
 	///   release              the finger leaves the screen
 	///   swipe &lt;path&gt; &lt;dx&gt; &lt;dy&gt;  a finger presses the active object at that path, drags it by dx, dy pixels and lets go (a list's scroll)
+	///   hold &lt;path&gt; &lt;seconds&gt;  a finger presses the active object at that path, holds it while frames run that long, lets go
 	///   show                 prints the UI on screen: each active widget's path with its text
 	///   quit                 quits the player (Application.Quit)
 	/// </summary>
@@ -31,6 +32,7 @@ namespace Host
 		private readonly Stopwatch clock = new Stopwatch();
 		private double lastFrame;
 		private double waitUntil;
+		private GameObject held;
 
 		public Player(Settings settings)
 		{
@@ -196,6 +198,11 @@ namespace Host
 				string line = null;
 				if (this.clock.Elapsed.TotalSeconds >= this.waitUntil)
 				{
+					if (this.held != null)
+					{
+						UICamera.Notify(this.held, "OnPress", false);
+						this.held = null;
+					}
 					lines.TryDequeue(out line);
 				}
 				if (!this.RunFrame())
@@ -288,13 +295,27 @@ namespace Host
 					UICamera.Notify(swiped, "OnDrag", new Vector2(x, y));
 					UICamera.Notify(swiped, "OnPress", false);
 					return null;
+				case "hold":
+					GameObject pressed = parts.Length > 2 ? Find(parts[1]) : null;
+					if (parts.Length < 3 || !float.TryParse(parts[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds))
+					{
+						break;
+					}
+					if (pressed == null)
+					{
+						return "no active object " + parts[1] + "\n";
+					}
+					UICamera.Notify(pressed, "OnPress", true);
+					this.held = pressed;
+					this.waitUntil = this.clock.Elapsed.TotalSeconds + seconds;
+					return null;
 				case "show":
 					return this.Show();
 				case "quit":
 					Application.Quit();
 					return null;
 			}
-			return "unknown input: " + line + " (click <path>, type <path> <text>, wait <seconds>, press <x> <y>, drag <x> <y>, release, swipe <path> <dx> <dy>, show, quit)\n";
+			return "unknown input: " + line + " (click <path>, type <path> <text>, wait <seconds>, press <x> <y>, drag <x> <y>, release, swipe <path> <dx> <dy>, hold <path> <seconds>, show, quit)\n";
 		}
 
 		/// <summary>

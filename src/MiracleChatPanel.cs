@@ -1742,7 +1742,6 @@ public class MiracleChatPanel : MonoBehaviour
     {
         if (!chatLab.friend)
         {
-            string pathname = ToolHelper.Instance.ConvertByteToString(chatLab.chat.voiceName);
             // dic maps a voice path to the cell waiting for its text. The entry is used once and
             // removed, and OnBack empties the whole map.
             if (dic.ContainsKey(chatLab.path))
