@@ -90,6 +90,31 @@ namespace Program.Tests
 			this.EnterAgain();
 		}
 
+		// Each class the creation screen offers enters the world with no exception and puts a chapter in its magic book.
+		[Theory]
+		[InlineData("Archer", "archer1", "Arrow")]
+		[InlineData("Magician", "wizard1", "Spell")]
+		public void EachClassEntersTheWorldAndReachesTheMagicBook(string career, string account, string role)
+		{
+			using (Game other = new Game(this.game))
+			{
+				other.ToRoleCreation(account);
+				other.Do("click " + Game.Create + "ChooseCareer/" + career + "/dark");
+				other.Do("type " + Game.Create + "name/Lab_Name " + role);
+				int from = this.game.Server.Output.Length;
+				other.Do("click " + Game.Create + "desc/UI_BtnCreate");
+				this.game.Server.WaitFor(o => o.IndexOf("-> 8400 CmdMagicBookInfoNtf", from, StringComparison.Ordinal) >= 0);
+				Assert.Matches("-> 106 CmdRoleCreateRes {role={[^}]*name=\"" + role + "\"[^}]*occupation=" + (career == "Archer" ? 4 : 7), this.game.Server.Output.Substring(from));
+				const string Book = "UIRoot/PanelRoot/UIMagicBook/";
+				other.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_10_Magic");
+				other.Do("click " + Book + "Left/btnview");
+				other.Do("click " + Book + "Right/ChapterSelect/Bag/ChapterList/Grid/10101");
+				other.ClickAndWaitServer("UIRoot/PanelRoot/UIItemInfo/ItemDetail/UI_Btn/07UI_Chapter_Btn", "-> 8404 CmdMagicBookInlayChapterRes {infoId=10101, bodypos=1}");
+				other.Screen(Book + "Left/TopDeco01/Num_Score \"150\"");
+				Assert.DoesNotContain("[Exception]", other.Player.Output);
+			}
+		}
+
 		[Fact]
 		public void WorldMapTakesTheRoleToAnotherMapAndTheLineChanges()
 		{
