@@ -116,7 +116,8 @@ namespace MiracleEnumType
 		MiscUi = UI,
 		PROFESSION = 84,
 		SYSTEM_SLOW_Other = 85,
-		UiTargetTransferGateScene = 86,
+		// UINumKeyBoard, the role delete's keypad (MiracleUIDelCharator), a UI prefab.
+		UiTargetTransferGateScene = UI,
 		UIAutoGenerate = UI,
 		UIItem = UI,
 		TEXT = 89,

@@ -91,6 +91,66 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void ARoleIsDeletedWithTheCodeTypedOnTheKeypad()
+		{
+			const string Roles = "UIRoot/PanelRoot/UIChooseCharactor/";
+			const string Delete = "UIRoot/PanelRoot/UI_DeleteRole/";
+			const string Keys = Delete + "KeyBoard/";
+			using (Game game = new Game())
+			{
+				// Two roles of the account, the second the one played last.
+				game.InWorld("roledelete", "Keeper");
+				foreach (string role in new[] { "Goner", null })
+				{
+					game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_5_Setting");
+					game.ClickAndWaitServer("UIRoot/PanelRoot/UISetting/Panel_System/ButtonGroup/Btn_ChangeRole", "-> 104 CmdRoleListRes");
+					if (role != null)
+					{
+						game.Do("click " + Roles + "Charas/Chara2");
+						game.Screen(Game.Create + "desc/UI_BtnCreate");
+						game.Do("type " + Game.Create + "name/Lab_Name " + role);
+						game.ClickAndWaitServer(Game.Create + "desc/UI_BtnCreate", "-> 106 CmdRoleCreateRes", "-> 609 CmdMapLoadOkRes");
+						game.Screen(Hud + "rtop/UI_LobbyMap/UI_MapBG/Lab_MapName");
+					}
+				}
+				game.Screen(Roles + "Charas/Chara2/Dark/Lab_Name \"Keeper\"");
+				game.Do("click " + Roles + "UI_BtnDeleteRole");
+				string screen = game.Screen(Delete + "Lab_Role/Role_Name \"Goner\"");
+				// No code typed, then a wrong one: each its tip, and nothing is sent.
+				int from = game.Server.Output.Length;
+				game.Do("click " + Delete + "UI/BlackBG/Btn_OK");
+				game.Screen("gmtipslabel(Clone) \"Type the code shown on the keypad first.");
+				string code = System.Text.RegularExpressions.Regex.Match(game.Screen(Delete + "UI/UI_InputBG/UI_CodeBG/Label_Code"), "Label_Code \"(\\d+)\"").Groups[1].Value;
+				game.Do("click " + Delete + "UI/UI_InputBG/UI_InputFrame");
+				foreach (char digit in code == "1000" ? "1001" : "1000")
+				{
+					game.Do("click " + Keys + "UI_Btn_Num" + digit);
+				}
+				game.Do("click " + Keys + "UI_Btn_OK");
+				game.Do("click " + Delete + "UI/BlackBG/Btn_OK");
+				game.Screen("gmtipslabel(Clone) \"[FF0000]Wrong code. Type the new code shown.");
+				Assert.DoesNotContain("<- 107", game.Server.Output.Substring(from));
+
+				code = System.Text.RegularExpressions.Regex.Match(game.Screen(Delete + "UI/UI_InputBG/UI_CodeBG/Label_Code"), "Label_Code \"(\\d+)\"").Groups[1].Value;
+				game.Do("click " + Delete + "UI/UI_InputBG/UI_InputFrame");
+				foreach (char digit in code)
+				{
+					game.Do("click " + Keys + "UI_Btn_Num" + digit);
+				}
+				game.Do("click " + Keys + "UI_Btn_OK");
+				game.Screen(Delete + "UI/UI_InputBG/UI_InputFrame/Label \"" + code + "\"");
+				game.ClickAndWaitServer(Delete + "UI/BlackBG/Btn_OK", "<- 107 CmdRoleRemoveReq", "-> 108 CmdRoleRemoveRes");
+				screen = game.Screen(Roles + "Charas/Chara1/Dark/Lab_Name \"Keeper\"");
+				Assert.DoesNotContain("Goner", screen);
+				// The stand-in forgot it: the role list it sends next holds the other role only.
+				game.Do("click " + Roles + "UI_BtnComeBack");
+				game.ClickAndWaitServer("UIRoot/PanelRoot/UIAccountState/Start/UI_StartBtn", "-> 104 CmdRoleListRes");
+				screen = game.Screen(Roles + "Charas/Chara1/Dark/Lab_Name \"Keeper\"");
+				Assert.DoesNotContain("Goner", screen);
+			}
+		}
+
+		[Fact]
 		public void WorldMapTakesTheRoleToAnotherMapAndTheLineChanges()
 		{
 			const string Map = "UIRoot/PanelRoot/UIMap/";
