@@ -671,6 +671,46 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>
+		/// An advanced class one step up (CmdAttrOccupationUpgradeReq's grade, the step after the role's), when the role has
+		/// the level, the finished task and the gold coins (paid) its OccupationStageInfo row asks: the owner gets its new
+		/// step, every role in the world the step and the role's worn equipment (the client rebuilds its model from them).
+		/// </summary>
+		[Answers((int)CmdAttr.CmdAttr_OccupationUpgradeReq)]
+		private void UpgradeOccupation(CmdAttrOccupationUpgradeReq req)
+		{
+			OccupationStageInfo stage = null;
+			foreach (OccupationStageInfo row in this.world.Table<OccupationStageInfo>().Values)
+			{
+				stage = row.occupation == this.Role.occupation && row.stage == req.grade ? row : stage;
+			}
+			if (stage == null || req.grade != this.Role.grade + 1 || this.Role.level < stage.needLevel
+				|| (stage.needTask != 0 && !this.State.FinishedTasks.Contains(stage.needTask)) || !this.ChangeMoney(3, -stage.needGold))
+			{
+				Console.WriteLine(this.tag + "    (no class step " + req.grade + ")");
+				return;
+			}
+			this.Role.grade = req.grade;
+			CmdAttrOccupationUpgradeRes res = new CmdAttrOccupationUpgradeRes();
+			res.grade = req.grade;
+			this.Send((ushort)CmdAttr.CmdAttr_OccupationUpgradeRes, res);
+			CmdAttrOccupationUpgradeNtf ntf = new CmdAttrOccupationUpgradeNtf();
+			ntf.roleId = this.Role.roleId;
+			ntf.grade = req.grade;
+			lock (this.State)
+			{
+				foreach (Item item in this.State.Body.Values)
+				{
+					ntf.pos.Add(item.pos);
+					ntf.infoId.Add((uint)item.infoId);
+				}
+			}
+			foreach (Session session in this.world.InWorld())
+			{
+				session.Send((ushort)CmdAttr.CmdAttr_OccupationUpgradeNtf, ntf);
+			}
+		}
+
 		/// <summary>The energy shield's level and luck.</summary>
 		[AtWorldEntry]
 		private void SendShield()

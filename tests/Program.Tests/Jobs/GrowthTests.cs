@@ -364,6 +364,27 @@ namespace Program.Tests
 			this.game.Do("wait 0.6");
 			this.game.Do("click UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
 			this.game.Screen(Info + "Charactor/Right/PlayerInfo_Main/CharactorInfo_BG/Lab/Lab_Occupation \"Rider\"");
+
+			// The class advance: the Rider's page opens on its step 2, the other branch names its class.
+			const string Transfer = Info + "Transfer/";
+			this.game.Do("click " + Info + "PagingBtn/BtnNum04_Dark");
+			this.game.Screen(Transfer + "TransferInfo/Right/Condition/Condition03/Label_Condition \"The class step 2 task done\"");
+			this.game.Screen(Transfer + "TransferInfo/Right/Condition/Condition02/Label_Condition \"2000 gold coins\"");
+			this.game.Do("click " + Transfer + "PagingBtn/Trick02");
+			this.game.Screen(Transfer + "TransferInfo/Right/Condition/Label_TransTips \"Changes into Demon Blade\"");
+			this.game.Do("click " + Transfer + "PagingBtn/Trick01");
+			this.game.ClickAndWaitServer(Ok, "<- 531 CmdAttrOccupationUpgradeReq {grade=2}", "-> 532 CmdAttrOccupationUpgradeRes {grade=2}",
+				"-> 539 CmdAttrOccupationUpgradeNtf {roleId=", "-> 516 CmdAttrCoinNtf {coin=");
+			this.game.Do("wait 0.6");
+			this.game.Do("click UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
+			this.game.Do("click " + Info + "PagingBtn/BtnNum04_Dark");
+			// Now on step 3, whose level the role lacks: the button takes no click.
+			this.game.Screen(Transfer + "TransferInfo/Right/Condition/Condition01/Label_Condition \"Level 50\"");
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + Ok);
+			this.game.Do("wait 0.5");
+			this.game.Screen(Ok);
+			Assert.DoesNotContain("<- 531", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Info + "MainBG/BtnClose");
 		}
 	}
