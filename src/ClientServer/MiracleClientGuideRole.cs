@@ -29,6 +29,8 @@ namespace ClientServer
             m_MapRole.level = m_Level;
             m_MapRole.hp = 10000;
             m_MapRole.maxHp = 10000;
+            // its base attack from the start (the skill server's 20101); the story adds the others
+            m_Skills.Add(new DtoSkill { skillId = 20101, skillLevel = 1 });
         }
 
         public void RevClientMsg(ushort msgId)

@@ -422,8 +422,8 @@ namespace ClientServer
             poly02.pointNum = 4;
             poly02.posList.Add(new Vector2(17.337f, 12.61f));
             poly02.posList.Add(new Vector2(17.337f, 12.052f));
-            poly02.posList.Add(new Vector2(18.444f, 11.897f));
             poly02.posList.Add(new Vector2(18.341f, 11.542f));
+            poly02.posList.Add(new Vector2(18.444f, 11.897f));
             poly02.action = GuideMoveArea02Event;
 
             m_ListEvents.Add(poly02);

@@ -894,10 +894,13 @@ public enum MonsterType
 	FriendshipMonster = 10
 }
 
+/// <summary>
+/// Numbers: the states the in-client server (src/ClientServer) sends a story guide: 1 shown, 2 done.
+/// </summary>
 public enum NTFGuideState
 {
-	NTF_GUIDE_REGISTERED = 0,
-	NTF_GUIDE_FINISHED = 1
+	NTF_GUIDE_REGISTERED = 1,
+	NTF_GUIDE_FINISHED = 2
 }
 
 public enum NewGuideConditionType

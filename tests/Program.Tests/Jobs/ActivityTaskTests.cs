@@ -454,5 +454,61 @@ namespace Program.Tests
 			this.game.Do("click " + Panels + "UISetting/MainBG/BtnClose");
 			this.game.Screen(Hud + "TopRight2Table/FunctionList/Btn_5_Setting");
 		}
+
+		// A program of its own: the prologue's story guide (J75), its hints shown and hidden by the in-client server as the
+		// hero walks down the road to the lights and fights.
+		[Fact]
+		public void PrologueStoryGuideShowsItsHintsAsTheHeroWalksAndFights()
+		{
+			const string Ui = "UIRoot/PanelRoot/GameUI/", Guide = "storyguide_dialog(Clone)/DesLabel \"", Pool = "PoolManagerMonsterGameObj/MonsterGameObjPool/";
+			using (Game story = new Game("i|StorySeverSwitch|1\n"))
+			{
+				story.Screen(Ui + "rtop/" + Guide + "The gate has fallen. Follow the light down the road.\"");
+				story.Screen(Ui + "lbottom/" + Guide + "Drag the joystick to walk.\"");
+				// Down the road through the three lights: the first hides the start's hints, the third brings the soldiers.
+				WalkTo(story, 18.1f, 10.2f, 0.3f);
+				string screen = story.Screen(Ui + "rbottom/" + Guide + "Soldiers! Tap the attack button to strike them.\"");
+				Assert.DoesNotContain("Drag the joystick", screen);
+				// The hero fights on its own (its base attack) until the soldiers fall: the hint goes, the next light comes.
+				story.Do("click " + Ui + "rbottom/Skill/UI_HangUpMark");
+				story.Screen(Pool + "14 ");
+				story.Do("click " + Ui + "rbottom/Skill/UI_HangUpMark");
+				story.Do("wait 0.5");
+				Assert.DoesNotContain("Soldiers!", story.Screen(Pool + "14 "));
+				Assert.DoesNotContain("[Exception]", story.Player.Output);
+			}
+		}
+
+		// Walks the hero with the joystick (up the screen is the map's -y, right its -x) until its position, as the HUD's map
+		// shows it in tenths rounded up, is that near the point; a walk is never shorter than the frames it takes (about 0.5).
+		static void WalkTo(Game g, float x, float y, float near)
+		{
+			System.Globalization.CultureInfo c = System.Globalization.CultureInfo.InvariantCulture;
+			for (int i = 0; i < 40; i++)
+			{
+				System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(g.Screen("UI_LobbyMap/PosLabel \""), "PosLabel \"(\\d+):(\\d+)\"");
+				float dx = x - (int.Parse(m.Groups[1].Value) - 0.5f) / 10f, dy = y - (int.Parse(m.Groups[2].Value) - 0.5f) / 10f;
+				float d = (float)Math.Sqrt(dx * dx + dy * dy);
+				if (d <= near)
+				{
+					return;
+				}
+				float ux = dx / d, uy = dy / d, wait = (d - 0.5f) / 5f;
+				if (d < 0.3f)
+				{
+					// Too near for a walk: a step aside first.
+					(ux, uy) = (-uy, ux);
+				}
+				g.Do("press 200 200");
+				g.Do("drag " + (200 - 60 * ux).ToString(c) + " " + (200 - 60 * uy).ToString(c));
+				if (wait > 0.02f)
+				{
+					g.Do("wait " + wait.ToString(c));
+				}
+				g.Do("release");
+				g.Do("wait 0.3");
+			}
+			Assert.Fail("the hero is not near " + x + ":" + y);
+		}
 	}
 }
