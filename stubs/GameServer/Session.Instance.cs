@@ -1080,9 +1080,11 @@ namespace GameServer
 			end.fixedItem.AddRange(fixedItems);
 			int itemId;
 			this.State.TeamCards.Clear();
-			foreach (string card in (info.clientReward ?? "").Split('#'))
+			string[] cards = (info.clientReward ?? "").Split('#');
+			// The drawn card and three decoys (MiracleUIDrawCard.SetUICard reads four), in turn from the row's cards.
+			for (int i = 0; i < 4; i++)
 			{
-				if (int.TryParse(card, out itemId))
+				if (int.TryParse(cards[i % cards.Length], out itemId))
 				{
 					end.itemInfoId.Add(itemId);
 					this.State.TeamCards.Add(itemId);

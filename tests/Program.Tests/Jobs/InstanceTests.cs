@@ -445,8 +445,11 @@ namespace Program.Tests
 				leader.Server.WaitFor(o => o.IndexOf("-> 3407 CmdTeamInstanceEndNtf {insInfoId=801", from, StringComparison.Ordinal) >= 0);
 				leader.Screen(Panels + "UITeamResult/RewardItem/2001/Label");
 				leader.Do("click " + Panels + "UITeamResult/Label_Click/Sprite");
-				leader.Screen(Panels + "UIDrawCard/Card/UI_CardRear_01");
-				leader.ClickAndWaitServer(Panels + "UIDrawCard/Card/UI_CardRear_01", "<- 3408 CmdTeamInstanceRandRewardReq", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+				// The four cards (the reward and three decoys) take a click while the pick's countdown runs.
+				Assert.Matches("-> 3407 CmdTeamInstanceEndNtf \\{insInfoId=801, [^\\n]*itemInfoId=\\[4\\]", leader.Server.Output.Substring(from));
+				leader.Screen(Panels + "UIDrawCard/Label_ChooseCountDown \"Pick a card: ");
+				leader.ClickAndWaitServer(Panels + "UIDrawCard/Card/UI_CardRear_02", "<- 3408 CmdTeamInstanceRandRewardReq", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+				leader.Screen(Panels + "UIDrawCard/Label_ExitCountDown \"Leaving in ");
 			}
 		}
 
