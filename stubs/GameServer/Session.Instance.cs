@@ -720,15 +720,31 @@ namespace GameServer
 			return null;
 		}
 
-		/// <summary>The floor the role climbs next entered: its map and the enter reply.</summary>
+		/// <summary>
+		/// The floor the role climbs next entered: its map and the enter reply; from a floor won (the win's Next), the way back
+		/// stays the one from before the tower.
+		/// </summary>
 		[Answers((int)CmdClimbTowerInstance.CmdClimbTowerInstance_EnterReq)]
 		private void EnterTower()
 		{
 			ClimbTowerInstanceInfo info = this.TowerFloor(this.State.TowerMode, this.State.TowerGate);
+			bool climbing = this.State.Instance == ClimbTower && this.State.InstanceEnded;
+			uint returnMap = this.State.ReturnMapId;
+			int returnLine = this.State.ReturnLine;
+			if (climbing)
+			{
+				this.State.Instance = InstanceType.InstanceType_None;
+			}
 			if (info == null || this.Role.level < info.needLevel || !this.EnterInstance(ClimbTower, info.id, (uint)info.mapId))
 			{
+				this.State.Instance = climbing ? ClimbTower : this.State.Instance;
 				Console.WriteLine(this.tag + "    (no floor to climb)");
 				return;
+			}
+			if (climbing)
+			{
+				this.State.ReturnMapId = returnMap;
+				this.State.ReturnLine = returnLine;
 			}
 			CmdClimbTowerInstanceEnterRes res = new CmdClimbTowerInstanceEnterRes();
 			res.insInfoId = info.id;

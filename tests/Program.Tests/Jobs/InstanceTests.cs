@@ -273,10 +273,16 @@ namespace Program.Tests
 			this.game.Server.WaitFor(o => o.IndexOf("-> 4203 CmdClimbTowerInstanceEndNtf {insInfoId=101, result=True, nextInsInfoId=102", from, StringComparison.Ordinal) >= 0);
 			screen = this.game.Screen(Panels + "UITrialWin/Grid/2001/Label \"2\"");
 			Assert.Contains(Panels + "UITrialWin/Grid/3/Label \"200\"", screen);
+			// The win's Next climbs to the next floor from inside the tower.
+			this.ClickAndWaitServer(Panels + "UITrialWin/Btn_Next", "<- 4201 CmdClimbTowerInstanceEnterReq", "-> 4202 CmdClimbTowerInstanceEnterRes {insInfoId=102}");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 1021 CmdInstanceStartNtf", o.IndexOf("-> 4202 CmdClimbTowerInstanceEnterRes {insInfoId=102}", from, StringComparison.Ordinal), StringComparison.Ordinal) >= 0);
+			this.game.Server.Send("clear Tester");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 4203 CmdClimbTowerInstanceEndNtf {insInfoId=102, result=True", from, StringComparison.Ordinal) >= 0);
+			this.game.Screen(Panels + "UITrialWin/Grid/3/Label \"300\"");
 			this.ClickAndWaitServer(Panels + "UITrialWin/Btn_Quit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
 			this.game.Screen(MapName + "\"Meadow Town\"");
 			this.FromDailyHub(40);
-			this.game.Screen(Tower + "InterFace_Right/UI_Title/Label_MyLevel/Label \"Floor 1-2\"");
+			this.game.Screen(Tower + "InterFace_Left/Lab/Label_MyRecord/Label \"Floor 1-2\"");
 			this.game.Do("click " + Tower + "MainBG/BtnClosed");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
 		}
