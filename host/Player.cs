@@ -307,7 +307,8 @@ namespace Host
 					}
 					UICamera.Notify(pressed, "OnPress", true);
 					this.held = pressed;
-					this.waitUntil = this.clock.Elapsed.TotalSeconds + seconds;
+					// Counted on the frames' clock, from the frame the press came in.
+					this.waitUntil = this.lastFrame + seconds;
 					return null;
 				case "show":
 					return this.Show();

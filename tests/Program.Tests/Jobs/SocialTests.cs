@@ -203,64 +203,54 @@ namespace Program.Tests
 		{
 			const string Social = Panels + "UISociality/MessageManager/";
 			const string Add = Panels + "UIAddNewFriend/";
-			const string Cell = Social + "FriendList/Grid/uifriend(Clone)";
-			this.Player("Vera");
-			this.game.Do("click UIRoot/PanelRoot/GameUI/lbottom/ChatBtn");
-			this.game.Screen(Chat + "MsgPanel/Input/Option/MicBtn");
-			// The world channel's wait between messages (from an earlier message) passes first.
-			for (DateTime end = DateTime.UtcNow.AddSeconds(30); this.game.Screen("--- screen ---").Contains("Btn_Send/Label_Cooldown") && DateTime.UtcNow < end;)
-			{
-				System.Threading.Thread.Sleep(500);
-			}
+			// A world of its own, so that its chat and friend leave the other tests' as they are.
+			using Game game = new Game();
+			game.InWorld("voices", "Vocal");
+			game.Server.Send("role Vera");
+			game.Do("click UIRoot/PanelRoot/GameUI/lbottom/ChatBtn");
+			game.Screen(Chat + "MsgPanel/Input/Option/MicBtn");
 			// A press under 2 s sends nothing; 3 s sends the voice, passed on to the world.
-			int from = this.game.Server.Output.Length;
-			this.game.Do("hold " + Chat + "MsgPanel/Input/Option/MicBtn 1");
-			this.game.Do("hold " + Chat + "MsgPanel/Input/Option/MicBtn 3");
-			this.game.Server.WaitFor(o => o.IndexOf("-> 1203 CmdChatNtf {roleId=", from, StringComparison.Ordinal) >= 0);
-			string server = this.game.Server.Output.Substring(from);
+			int from = game.Server.Output.Length;
+			game.Do("hold " + Chat + "MsgPanel/Input/Option/MicBtn 1");
+			game.Do("hold " + Chat + "MsgPanel/Input/Option/MicBtn 3");
+			game.Server.WaitFor(o => o.IndexOf("-> 1203 CmdChatNtf {roleId=", from, StringComparison.Ordinal) >= 0);
+			string server = game.Server.Output.Substring(from);
 			Assert.Equal(2, server.Split("<- 1202 ").Length);
 			Assert.Contains("<- 1202 CmdChatReq {pos=32, field=[{voice={", server);
 			Assert.Contains("pos=32, field=[{voice={", server.Substring(server.IndexOf("-> 1203 ", StringComparison.Ordinal)));
-			string screen = this.game.Screen("/Voice/Time \"3'\"");
-			string voice = System.Text.RegularExpressions.Regex.Match(screen, @"(\S+Scroll View/Grid/\d+/Voice)/Time ""3'""").Groups[1].Value;
-			int played = this.game.Player.Output.Length;
-			this.game.Do("click " + voice);
-			this.game.Player.WaitFor(o => o.IndexOf("YunVa: played ", played, StringComparison.Ordinal) >= 0);
-			Assert.Contains("YunVa: playing ", this.game.Player.Output.Substring(played));
-			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
+			game.Screen(Chat + "MsgPanel/Scroll View/Grid/0/Voice/Time \"3'\"");
+			int played = game.Player.Output.Length;
+			game.Do("click " + Chat + "MsgPanel/Scroll View/Grid/0/Voice");
+			game.Player.WaitFor(o => o.IndexOf("YunVa: played ", played, StringComparison.Ordinal) >= 0);
+			Assert.Contains("YunVa: playing ", game.Player.Output.Substring(played));
+			game.Do("click " + Chat + "BackGround/UI_HideBtn");
 
 			// A friend's private chat: Vera made a friend, then a voice to her, shown and played.
-			this.game.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/Btn_Social");
-			this.game.Screen(Panels + "UISociality/PagingBtn/1");
-			this.game.Do("click " + Panels + "UISociality/PagingBtn/1");
-			this.game.Do("click " + Social + "ButtonGroup/Btn02");
-			this.ClickAndWaitServer(Social + "BtnAddFriend", "-> 2013 CmdFriendRecommendRoleRes");
-			this.game.Do("type " + Add + "LabInput Vera");
-			this.ClickAndWaitServer(Add + "UI_InputBG/SearchBtn", "-> 2015 CmdFriendQuerryRoleForAddRes {result=[{");
-			this.game.Screen(Add + "Grid/Player01/Label_Name \"Vera\"");
-			this.ClickAndWaitServer(Add + "Grid/Player01/UI_AddBtn", "-> 2003 CmdFriendAddRes");
-			this.Typed("accept Vera", "-> 2006 CmdFriendAddNtf {friend={roleId=");
-			this.game.Do("click " + Add + "BtnClose");
-			this.game.Do("click " + Social + "ButtonGroup/Btn01");
-			this.game.Do("click " + Social + "ButtonGroup/Btn02");
-			this.game.Screen(Cell + "/Label_Name \"Vera\"");
-			this.game.Do("click " + Cell);
-			this.game.Screen(Social + "MsgChat/BottomText/UI_KB");
-			from = this.game.Server.Output.Length;
-			this.game.Do("hold " + Social + "MsgChat/BottomText/UI_KB 3");
-			this.game.Server.WaitFor(o => o.IndexOf("-> 2010 CmdFriendChatNtf {chat={voiceName=", from, StringComparison.Ordinal) >= 0);
-			Assert.Contains("<- 2009 CmdFriendChatReq {chat={voiceName=", this.game.Server.Output.Substring(from));
-			this.game.Screen(Social + "MsgChat/UI_MessageList/Grid/0/Back/Time \"3'\"");
-			played = this.game.Player.Output.Length;
-			this.game.Do("click " + Social + "MsgChat/UI_MessageList/Grid/0/Back");
-			this.game.Player.WaitFor(o => o.IndexOf("YunVa: played ", played, StringComparison.Ordinal) >= 0);
-			// Vera is no friend any more, as before.
-			this.game.Do("click " + Cell + "/Btn_More");
-			this.game.Screen(Panels + "UIMutunalBox/BtnList/Grid/BtnItem07");
-			this.game.Do("click " + Panels + "UIMutunalBox/BtnList/Grid/BtnItem07");
-			this.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 2008 CmdFriendRemoveRes {roleId=");
-			this.game.Do("click " + Panels + "UISociality/Sociality/BtnClose");
-			this.game.Screen("GameUI/rbottom/UI_BottomWindow/Btn_Social");
+			game.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/Btn_Social");
+			game.Screen(Panels + "UISociality/PagingBtn/1");
+			game.Do("click " + Panels + "UISociality/PagingBtn/1");
+			game.Do("click " + Social + "ButtonGroup/Btn02");
+			game.ClickAndWaitServer(Social + "BtnAddFriend", "-> 2013 CmdFriendRecommendRoleRes");
+			game.Do("type " + Add + "LabInput Vera");
+			game.ClickAndWaitServer(Add + "UI_InputBG/SearchBtn", "-> 2015 CmdFriendQuerryRoleForAddRes {result=[{");
+			game.Screen(Add + "Grid/Player01/Label_Name \"Vera\"");
+			game.ClickAndWaitServer(Add + "Grid/Player01/UI_AddBtn", "-> 2003 CmdFriendAddRes");
+			game.Server.Send("accept Vera");
+			game.Server.WaitFor(o => o.Contains("-> 2006 CmdFriendAddNtf {friend={roleId="));
+			game.Do("click " + Add + "BtnClose");
+			game.Do("click " + Social + "ButtonGroup/Btn01");
+			game.Do("click " + Social + "ButtonGroup/Btn02");
+			game.Screen(Social + "FriendList/Grid/uifriend(Clone)/Label_Name \"Vera\"");
+			game.Do("click " + Social + "FriendList/Grid/uifriend(Clone)");
+			game.Screen(Social + "MsgChat/BottomText/UI_KB");
+			from = game.Server.Output.Length;
+			game.Do("hold " + Social + "MsgChat/BottomText/UI_KB 3");
+			game.Server.WaitFor(o => o.IndexOf("-> 2010 CmdFriendChatNtf {chat={voiceName=", from, StringComparison.Ordinal) >= 0);
+			Assert.Contains("<- 2009 CmdFriendChatReq {chat={voiceName=", game.Server.Output.Substring(from));
+			game.Screen(Social + "MsgChat/UI_MessageList/Grid/0/Back/Time \"3'\"");
+			played = game.Player.Output.Length;
+			game.Do("click " + Social + "MsgChat/UI_MessageList/Grid/0/Back");
+			game.Player.WaitFor(o => o.IndexOf("YunVa: played ", played, StringComparison.Ordinal) >= 0);
 		}
 
 		[Fact]
