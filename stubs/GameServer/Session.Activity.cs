@@ -242,7 +242,8 @@ namespace GameServer
 			return roles;
 		}
 
-		/// <summary>The role's place in the level race and its level (for the level race, first its level on the race's row).</summary>
+		/// <summary>The role's place in the level race and its level (for the level race, then its level on the race's row: the client's
+		/// row reads the place).</summary>
 		[Answers(6529)]
 		private void WorldRankNum(CmdActivityGetWorldRankNumReq req)
 		{
@@ -250,6 +251,7 @@ namespace GameServer
 			res.actId = req.actId;
 			res.rankNum = (uint)this.ByLevel().FindIndex((r) => r.roleId == this.Role.roleId) + 1;
 			res.myValue = RaceValue(req.actId, this.Role);
+			this.Send(6530, res);
 			if (res.myValue > 0)
 			{
 				CmdActivityRoleActivityItemDataNtf row = new CmdActivityRoleActivityItemDataNtf();
@@ -257,7 +259,6 @@ namespace GameServer
 				row.itemData.Add(new RoleActivityItemsData { type = (uint)ActivityType.ActivityType_LevelRank, levelRankData = new LevelRankItemData { index = 0, roleLevel = res.myValue } });
 				this.Send((ushort)CmdActivity.CmdActivity_RoleActivityItemDataNtf, row);
 			}
-			this.Send(6530, res);
 		}
 
 		/// <summary>The level race's list: the roles of the server by level.</summary>

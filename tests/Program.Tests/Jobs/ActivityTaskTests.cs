@@ -93,8 +93,12 @@ namespace Program.Tests
 			Assert.Contains(Page + "PagingBtn/Table/12410002/Label \"Level Race\"", screen);
 			this.ClickAndWaitServer(row + "BG/Btn_Recharge", "<- 6505 CmdActivityTakeAwardReq {actId=1, index=0}", "-> 6504 CmdActivityRoleActivityItemDataNtf");
 			this.game.Screen(row + "BG/Label_Times \"1/5\"");
-			this.ClickAndWaitServer(Page + "PagingBtn/Table/12410002", "<- 6529 CmdActivityGetWorldRankNumReq {actId=2}", "-> 6530 CmdActivityGetWorldRankNumRes {rankNum=1, myValue=");
+			int shown = this.game.Player.Output.Length;
+			this.ClickAndWaitServer(Page + "PagingBtn/Table/12410002", "<- 6529 CmdActivityGetWorldRankNumReq {actId=2}", "-> 6530 CmdActivityGetWorldRankNumRes {rankNum=1, myValue=", "-> 6504");
 			this.game.Screen(Page + "UIWelfareRank_Level/List/Grid/MiracleNeuServerEverydayRechargeItem(Clone)/RewardItem/Item01/Label \"5\"");
+			// The role's place, then its level on the race's row: the row reads the place.
+			this.game.Screen(Page + "UIWelfareRank_Level/RankTitle/Title01/Label \"1\"");
+			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
 			this.game.Do("click " + Page + "UIWelfare_MainBG/BtnClose");
 			this.game.Screen(Hud + "UIFunctionBtn/grid3/Btn3NeuServer");
 		}
