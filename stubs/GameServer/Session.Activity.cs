@@ -158,7 +158,8 @@ namespace GameServer
 
 		/// <summary>
 		/// Lucky round spins: the day's free spin first, else the cost in cyanite; the prizes go round the wheel from the
-		/// role's spins so far and into the bag. Past the day's spins or without the cyanite: nothing is spun.
+		/// role's spins so far and into the bag. Once the day's spins are reached (the client's rule: a draw may start below
+		/// them) or without the cyanite: nothing is spun.
 		/// </summary>
 		[Answers((int)CmdActivity.CmdActivity_TurntableDrawReq)]
 		private void LuckyRoundDraw(CmdActivityTurntableDrawReq req)
@@ -167,7 +168,12 @@ namespace GameServer
 			CmdActivityTurntableDrawRes res = new CmdActivityTurntableDrawRes();
 			bool free = times == 1 && this.State.LuckyFreeUsed < LuckyRound.freetimes;
 			uint cost = (times == 1 ? LuckyRound.one : LuckyRound.ten)[0].costnum;
-			if (this.State.LuckySpins + times > LuckyRound.maxtimes || (!free && !this.ChangeMoney((int)CurrencyType.CurrencyType_Cyanite, -(long)cost)))
+			if (this.State.LuckySpins >= LuckyRound.maxtimes)
+			{
+				this.Refuse((int)ErrorActivity.ErrorActivity_TurntableMaxTimes);
+				return;
+			}
+			if (!free && !this.ChangeMoney((int)CurrencyType.CurrencyType_Cyanite, -(long)cost))
 			{
 				this.Refuse((int)ErrorActivity.ErrorActivity_NotHasItem);
 				return;
@@ -194,7 +200,7 @@ namespace GameServer
 			this.Send((ushort)CmdActivity.CmdActivity_TurntableDrawRes, res);
 		}
 
-		/// <summary>The lucky round's record: the role's prizes, and its free spins used.</summary>
+		/// <summary>The lucky round's record: the role's prizes, its free spins used and its spins (the client's count for the day's cap).</summary>
 		[Answers((int)CmdActivity.CmdActivity_TurntableRecordReq)]
 		private void LuckyRoundRecord(CmdActivityTurntableRecordReq req)
 		{
@@ -208,6 +214,7 @@ namespace GameServer
 				res.data.Add(data);
 			}
 			res.freetimes = this.State.LuckyFreeUsed;
+			res.times = this.State.LuckySpins;
 			this.Send((ushort)CmdActivity.CmdActivity_TurntableRecordRes, res);
 		}
 

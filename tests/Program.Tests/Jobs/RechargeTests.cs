@@ -106,11 +106,23 @@ namespace Program.Tests
 			this.game.Gm("money cyanite 180", "-> 516 CmdAttrCoinNtf {cyanite=");
 			this.ClickHud("UIFunctionBtn/grid3/Btn2LuckyRound");
 			this.game.Screen(Round + "TextureBG/Btn_Ten [button] \"180\"");
+			// The day's free spin first, then ten: the day's 10 spins are reached only by the ten's start.
+			this.game.ClickAndWaitServer(Round + "TextureBG/Btn_Once", "-> 6509 CmdActivityTurntableDrawRes {freetimes=1, times=1,");
+			this.game.Screen(Round + "Panel_Results/Grid_List/Item01/Label_Name");
+			this.game.Do("click " + Round + "Panel_Results/Btn_OK");
+			this.game.Do("wait 1.6");
 			this.game.Do("click " + Round + "TextureBG/Btn_Ten");
 			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Spin ten times for 180 cyanite?\"");
-			this.game.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "<- 6508 CmdActivityTurntableDrawReq {times=10", "-> 6509 CmdActivityTurntableDrawRes");
+			this.game.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "<- 6508 CmdActivityTurntableDrawReq {times=10", "-> 6509 CmdActivityTurntableDrawRes {freetimes=1, times=11,");
 			this.game.Screen(Round + "Panel_Results/Grid_List/Item10/Label_Name");
 			this.game.Do("click " + Round + "Panel_Results/Btn_OK");
+			// Past the day's spins (also after the record, polled): the tip, nothing sent.
+			this.game.Server.WaitFor(o => o.LastIndexOf("-> 6507 CmdActivityTurntableRecordRes") > o.LastIndexOf("-> 6509"));
+			this.game.Do("wait 1.6");
+			int spun = this.game.Server.Output.Length;
+			this.game.Do("click " + Round + "TextureBG/Btn_Once");
+			this.game.Screen("gmtipslabel(Clone) \"You have spun 10 times today: come back tomorrow.");
+			Assert.DoesNotContain("<- 6508", this.game.Server.Output.Substring(spun));
 			this.game.Do("click " + Round + "UI_MainBG/BtnClose");
 			this.game.Screen(Hud + "UIFunctionBtn/grid3/Btn2LuckyRound");
 		}
