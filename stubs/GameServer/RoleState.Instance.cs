@@ -17,6 +17,9 @@ namespace GameServer
 		public bool CutscenePlayed;
 		public bool InstanceEnded;
 
+		/// <summary>The endless trial's layer the role started at.</summary>
+		public uint TrainLayer;
+
 		/// <summary>Whether the story instance's quick end was pushed, and the client's answer is awaited.</summary>
 		public bool QuickEndAsked;
 

@@ -373,7 +373,34 @@ namespace GameServer
 		[Answers((int)CmdActivityInstance.CmdActivityInstance_EnterReq)]
 		private void EnterActivity(CmdActivityInstanceEnterReq req)
 		{
+			this.State.TrainLayer = (uint)Math.Max(1, req.layer);
 			this.EnterActivity(req.insInfoId);
+		}
+
+		/// <summary>
+		/// The endless trial's (eventid 5) layer, trial coin (its score) and monsters alive of those placed, for its HUD: once
+		/// its map is loaded, and after its waves and score.
+		/// </summary>
+		[AfterMapLoad]
+		private void TrainData()
+		{
+			MiracleEventInfo info;
+			if (this.State.Instance != InstanceType.InstanceType_Activity || !this.world.Table<MiracleEventInfo>().TryGetValue(this.State.InstanceInfoId, out info)
+				|| info.eventid != 5)
+			{
+				return;
+			}
+			CmdActivityInstanceTrainInstanceDataNtf ntf = new CmdActivityInstanceTrainInstanceDataNtf();
+			ntf.infoId = (uint)info.id;
+			ntf.layer = this.State.TrainLayer;
+			ntf.maxmonsternum = (uint)this.State.Monsters.Count;
+			ntf.monsternum = this.State.InstanceEnded ? 0 : ntf.maxmonsternum;
+			if (this.State.InstanceEnded)
+			{
+				ntf.layer += (uint)Math.Max(0, this.ActivityRecord(info.id).wave - 1);
+				ntf.trainscore = (uint)info.scoremax;
+			}
+			this.Send((ushort)Net.ProtoDef.ActivityInstanceTrainInstanceDataNtf, ntf);
 		}
 
 		/// <summary>The event instance entered (asked for, or matched: World.Instance.cs).</summary>
@@ -456,6 +483,7 @@ namespace GameServer
 			ActivityInstance record = this.ActivityRecord(info.id);
 			record.lastScore = info.scoremax;
 			record.wave = wave;
+			this.TrainData();
 			CmdActivityInstanceEndNtf end = new CmdActivityInstanceEndNtf();
 			end.infoId = info.id;
 			end.score = info.scoremax;

@@ -294,9 +294,16 @@ namespace Program.Tests
 			this.game.Server.WaitFor(o => o.IndexOf("-> 2303 CmdActivityInstanceEnterRes {activity={insInfoId=50", from, StringComparison.Ordinal) >= 0
 				&& o.IndexOf("-> 1021 CmdInstanceStartNtf", from, StringComparison.Ordinal) >= 0);
 			this.game.Screen(MapName + "\"Endless Trial\"");
+			// The HUD's layer, monsters alive of those placed and trial coin, at the start and after the waves and score.
+			const string Info = Hud + "uiendlesstrialinstance(Clone)/PereonalInformation/Node/Grid/";
+			this.game.Screen(Info + "1/Value \"1\"");
+			this.game.Screen(Info + "2/Value \"2/2\"");
 
 			this.game.Server.Send("clear Tester");
 			string screen = this.game.Screen(Trial + "Label_Count \"Waves held: 10\"");
+			Assert.Contains(Info + "1/Value \"10\"", screen);
+			Assert.Contains(Info + "2/Value \"0/2\"", screen);
+			Assert.Contains(Info + "3/Value \"10\"", screen);
 			Assert.Contains(Trial + "RewardList/Grid/1001/Label \"1\"", screen);
 			this.game.Do("click " + Trial + "UI_Btn_Get");
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit");
