@@ -705,6 +705,16 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>After the map of the 2v2 arena is loaded: its camps' scores.</summary>
+		[AfterMapLoad]
+		private void ArenaScoresOnMap()
+		{
+			if (this.State.PvpInstance != 0)
+			{
+				this.world.SendArenaScores(this.State.PvpInstance, new List<Session> { this });
+			}
+		}
+
 		/// <summary>
 		/// After the map of a PvP instance with resource areas is loaded: the areas, their sanctums (monsters of the areas'
 		/// ids) and the camps' scores.

@@ -391,6 +391,32 @@ namespace GameServer
 			{
 				session.Send((ushort)CmdPVPInstance.CmdPVPInstance_UpdateRoleInfoNtf, ntf);
 			}
+			this.SendArenaScores(state.PvpInstance, this.InPvp(state.PvpInstance));
+		}
+
+		/// <summary>
+		/// In the 2v2 arena (the instance on map 340, whose HUD reads them): its camps' scores (1 and 2, their roles' scores
+		/// summed) and the score they play to (100, the stand-in's own: no table names one), to the links.
+		/// </summary>
+		public void SendArenaScores(int instance, List<Session> links)
+		{
+			PVPInstanceInfo info;
+			if (!this.Table<PVPInstanceInfo>().TryGetValue(instance, out info) || info.mapId != 340)
+			{
+				return;
+			}
+			uint[] camps = new uint[2];
+			foreach (Session session in this.InPvp(instance))
+			{
+				if (session.State.PvpCamp == 1 || session.State.PvpCamp == 2)
+				{
+					camps[session.State.PvpCamp - 1] += (uint)this.PvpRole(session.Role).score;
+				}
+			}
+			CmdPVPInstanceUpdateTargetNtf scores = new CmdPVPInstanceUpdateTargetNtf();
+			scores.infos.AddRange(camps);
+			scores.infos.Add(100);
+			links.ForEach((s) => s.Send((ushort)CmdPVPInstance.CmdPVPInstance_UpdateTargetNtf, scores));
 		}
 
 		/// <summary>A role as its PvP instance shows it: camp, score (10 a kill), kills and streak.</summary>

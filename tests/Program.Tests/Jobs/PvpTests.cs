@@ -101,11 +101,16 @@ namespace Program.Tests
 			this.game.Server.Send("match");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 601 CmdMapRoleEnterNtf {mapId=340", from, StringComparison.Ordinal) >= 0);
 			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"2v2 Arena\"");
+			// The camps' scores, out of the score they play to: the role's camp (blue) up by its kill.
+			const string Camps = Arena2v2 + "PereonalInformation/Sprite_Information/";
+			this.game.Screen(Camps + "Label_BlueInformation \"0/100\"");
 			this.game.Server.Send("pvpkill Tester Foe");
 			this.game.Screen(Arena2v2 + "PereonalInformation/Label_Killpoint/Label_KillpointNum \"1\"");
+			this.game.Screen(Camps + "Label_BlueInformation \"10/100\"");
 			this.game.Server.Send("pvpend 1");
 			string screen = this.game.Screen(Arena2v2 + "Account/Label_Title \"Victory\"");
 			Assert.Contains(Arena2v2 + "Account/Score/Label_Value \"1020\"", screen);
+			Assert.Contains(Camps + "Label_RedInformation \"0/100\"", screen);
 		}
 	}
 
