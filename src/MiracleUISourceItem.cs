@@ -461,7 +461,7 @@ public class MiracleUISourceItem : MonoBehaviour {
 		if (eventID == (int)MiracleUIStronger.LinkUIType.UI_WorldBoss) {
 			Singleton<MiracleShopData>.Instance.SendWorldBossMsg(false);
 		} else {
-			MiracleUIManager.Instance.ShowPanel<MiracleDailyRewardManager>(MiracleEnumType.UIType.UITodayTouring, Vector3.zero,delegate(MiracleDailyRewardManager daily) {
+			MiracleUIManager.Instance.ShowPanel<MiracleDailyRewardManager>(MiracleEnumType.UIType.UIDailyActivityReward, Vector3.zero,delegate(MiracleDailyRewardManager daily) {
 				daily.ShowPanle (1, delegate() {
 					// An eventID of 0 opens the daily panel on page 1 with nothing selected. Any
 					// other id is selected only after ShowPanle finishes, through its callback.
@@ -946,7 +946,7 @@ public class MiracleUISourceItem : MonoBehaviour {
 		if (MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.SingleInstance)) {
 			Close();
 			MiracleUIManager.Instance.ShowPanel<MiracleUISingleInstance>
-			(MiracleEnumType.UIType.UIdankeInstance ,Vector3.zero,delegate (MiracleUISingleInstance instance){
+			(MiracleEnumType.UIType.UISingleInstance ,Vector3.zero,delegate (MiracleUISingleInstance instance){
 
 				// Synthesis is hidden again inside the callback, after the instance panel is
 				// shown. Close has already hidden it once before.

@@ -145,6 +145,11 @@ namespace Program.Tests
 			Assert.DoesNotContain(Stronger, screen);
 			this.game.Do("click " + Info + "Charactor/Title1/Btn_Close");
 			this.game.Do("click " + Info + "MainBG/BtnClose");
+			// The enhance row leads to the equipment enhance page.
+			this.game.Do("click " + Hud + "lefttop/UIHeadShow/BtnStrong");
+			this.game.Do("click " + Stronger + "MainUI/RightPanel/Scroll View/Grid/uistrongitemexp[Enhance]/Btn_Go");
+			this.game.Screen(Info + "MainBG/Label \"Equipment Enhance\"");
+			this.game.Do("click " + Info + "MainBG/BtnClose");
 			this.game.Screen(Hud + "lefttop/UIHeadShow/BtnStrong");
 		}
 

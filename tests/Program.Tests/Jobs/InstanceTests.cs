@@ -107,8 +107,11 @@ namespace Program.Tests
 			this.game.Screen("gmtipslabel(Clone) \"You need a Devil's Invitation.");
 			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Devil's Invitation\"");
 			Assert.DoesNotContain("<- 2302", this.game.Server.Output.Substring(from));
-			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
-			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
+			// Its source, the story instances: the link opens their panel.
+			this.game.Do("click " + Panels + "UIItemInfo/ItemDetail/UI_Btn/03UI_Link_Btn");
+			this.game.Do("click " + Panels + "UIItemInfo/UISource/Scroll View/Grid/miracleuisourceitem(Clone)[Story instances]/Label_Tips");
+			this.game.Screen(Panels + "UISingleInstance/ListInstance/Table/1/Label_InstanceName \"Goblin Cave\"");
+			this.game.Do("click " + Panels + "UISingleInstance/BGNode/BtnClose");
 
 			Gm(this.game, "additem 3001 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
 			this.FromDailyHub(34);
