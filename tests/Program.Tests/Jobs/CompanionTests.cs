@@ -72,6 +72,7 @@ namespace Program.Tests
 			this.game.Screen(wing + "InterFace_Right/UI_WingStrenghBG/UI_ItemBG/ItemS/1/Label \"1/1\"");
 			this.ClickAndWaitServer(wing + "InterFace_Right/UI_WingStrenghBG/UI_Btn01", "-> 1803 CmdWingEnhanceRes {wing={id=101, level=1}}");
 			screen = this.game.Screen(wing + "InterFace_Left/UI_WingBG/Lab_WingName \"Wings of Valor+1\"");
+			this.game.Screen("gmtipslabel(Clone) \"The wing rises a level!");
 			Assert.Contains(wing + "InterFace_Right/WingInfoFrame/BasicProperty_BG/Lab/1/Label \"350\"", screen);
 			Assert.Contains(wing + "InterFace_Right/UI_WingStrenghBG/UI_ItemBG/ItemS/1/Label \"0/2\"", screen);
 			from = this.game.Server.Output.Length;

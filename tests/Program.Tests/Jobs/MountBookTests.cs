@@ -164,6 +164,7 @@ namespace Program.Tests
 			this.game.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "<- 8409 CmdMagicBookChapterDecomposeReq {info=[{infoId=10201, Pos=0}]}",
 				"-> 8412 CmdMagicBooChapterBagUpdateNtf {chapterbag=[{infoId=10201, count=0, pos=0}]}");
 			screen = this.game.Screen(book + "Left/Message/Label_ElementNum \"5\"");
+			this.game.Screen("gmtipslabel(Clone) \"Elements +5");
 			Assert.DoesNotContain(bag + "Bag/ChapterList/Grid/10201", screen);
 			this.game.Do("click " + bag + "BG/UI_Btn_Close");
 			// The enchant page with no chapter in the book's page: its tip.
