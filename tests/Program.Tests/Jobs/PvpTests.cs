@@ -103,6 +103,8 @@ namespace Program.Tests
 			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"2v2 Arena\"");
 			this.game.Server.Send("pvpkill Tester Foe");
 			this.game.Screen(Arena2v2 + "PereonalInformation/Label_Killpoint/Label_KillpointNum \"1\"");
+			this.game.Screen("gmtipslabel(Clone) \"Tester made the first kill!");
+			this.game.Screen("\"Fighter\"");
 			this.game.Server.Send("pvpend 1");
 			string screen = this.game.Screen(Arena2v2 + "Account/Label_Title \"Victory\"");
 			Assert.Contains(Arena2v2 + "Account/Score/Label_Value \"1020\"", screen);
