@@ -134,13 +134,14 @@ namespace Host
 			Child(root, "PoolManagerUI");
 			Child(root, "PanelRoot").AddComponent<UIPanel>();
 
-			// The game manager: the base model, the models' parent, the main and top cameras.
+			// The game manager: the base model, the models' parent, the main (tagged as Unity tags it: Camera.main) and top cameras.
 			GameObject gameManager = new GameObject("GameManager");
 			gameManager.tag = "GameManager";
 			Child(gameManager, "BaseModel");
 			Child(gameManager, "Parent");
 			GameObject cameras = Child(gameManager, "Camera");
 			GameObject mainCamera = Child(cameras, "Main Camera");
+			mainCamera.tag = "MainCamera";
 			mainCamera.AddComponent<Camera>();
 			mainCamera.AddComponent<AudioListener>();
 			Child(cameras, "TopCamera").AddComponent<Camera>();

@@ -243,6 +243,8 @@ public class MiracleUISystem : MonoBehaviour
 
             Proto.CmdRoleListRes roleListRes = ProtoBuf.Serializer.Deserialize<Proto.CmdRoleListRes>(ms);
             Singleton<MiracleHero>.Instance.Clear();
+            // The HUD goes with the role (as the server list's and the role list's Awake remove it): its timers end with it.
+            MiracleUIManager.Instance.DeteteGameUI();
             MiracleGlobal.Instance.Clear(true);
             Singleton<MiracleTeamMessage>.Instance.ClearTeamInfo();
             MiracleGameManager.Instance.Clear();
@@ -333,6 +335,8 @@ public class MiracleUISystem : MonoBehaviour
             // (before the hero is cleared, which leaves no role online)
             Singleton<MiracleHero>.Instance.OnLineHeroRole.dataInit = false;
             Singleton<MiracleHero>.Instance.Clear();
+            // The HUD goes with the role (as the server list's and the role list's Awake remove it): its timers end with it.
+            MiracleUIManager.Instance.DeteteGameUI();
             MiracleGlobal.Instance.Clear(true);
             Singleton<MiracleTeamMessage>.Instance.ClearTeamInfo();
             MiracleGameManager.Instance.Clear();

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xunit;
 
 namespace Program.Tests
@@ -51,6 +52,19 @@ namespace Program.Tests
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/UI_MapBG/Lab_MapName");
 		}
 
+		// Back in the world after leaving it: nothing of the left world threw, and the monsters' and NPCs' names show again.
+		void NoExceptionAndNamesShow(int fromPlayer)
+		{
+			this.game.Screen("HUDRoot/HUDMonsterPool/");
+			string screen = this.game.Screen("/Grid/NAME \"Old Ranger\"");
+			Assert.Contains("HUDRoot/HUDMonsterPool/", screen);
+			// The HUD goes at the end of the frame that cleared the role; the exp pool's 1-second timer may fall due in that
+			// one frame (as in Unity): one such throw at most, no other.
+			string[] thrown = System.Text.RegularExpressions.Regex.Matches(this.game.Player.Output.Substring(fromPlayer), @"\[Exception\][^\n]*\n\s*at ([^(]*)")
+				.Select(m => m.Groups[1].Value).ToArray();
+			Assert.True(thrown.Length == 0 || (thrown.Length == 1 && thrown[0] == "MiracleUIExpPool.ShowHaveTime"), string.Join(", ", thrown));
+		}
+
 		[Fact]
 		public void DroppedLinkReconnectsAndKickAndSettingsLeadBackIntoTheWorld()
 		{
@@ -62,19 +76,24 @@ namespace Program.Tests
 
 			this.game.Server.Send("kick 1");
 			this.game.Screen("UIRoot/PanelRoot/UIReconnection/Btn_02/Text \"Your account has logged in elsewhere.\"");
+			int fromPlayer = this.game.Player.Output.Length;
 			this.game.Do("click UIRoot/PanelRoot/UIReconnection/Btn_02");
 			this.game.Screen(Game.Servers + "UI_Left/LeftGrid/0");
 			this.EnterAgain();
+			this.NoExceptionAndNamesShow(fromPlayer);
 
 			const string Buttons = "UIRoot/PanelRoot/UISetting/Panel_System/ButtonGroup/";
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_5_Setting");
 			this.game.Screen(Buttons + "Btn_ChangeRole");
 			from = this.game.Server.Output.Length;
+			fromPlayer = this.game.Player.Output.Length;
 			this.ClickAndWaitServer(Buttons + "Btn_ChangeRole", "<- 117 CmdRoleReturnLobbyReq", "-> 104 CmdRoleListRes");
 			this.ToWorldFromRoles(from);
+			this.NoExceptionAndNamesShow(fromPlayer);
 
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_5_Setting");
 			this.game.Screen(Buttons + "Btn_ChangeServer");
+			fromPlayer = this.game.Player.Output.Length;
 			this.ClickAndWaitServer(Buttons + "Btn_ChangeServer", "<- 111 CmdRoleExitGameReq");
 			this.game.Screen(Game.Servers + "UI_Left/LeftGrid/0");
 			// The settings' account change is the SDK's (its button shows on its channel only): the start page's own
@@ -88,6 +107,7 @@ namespace Program.Tests
 			this.game.Do("type " + Game.Login + "Input_Account jobs");
 			this.game.Do("click " + Game.Login + "Btn_Login");
 			this.EnterAgain();
+			this.NoExceptionAndNamesShow(fromPlayer);
 		}
 
 		// Each class the creation screen offers enters the world with no exception and puts a chapter in its magic book.
