@@ -475,6 +475,26 @@ namespace Program.Tests
 				story.Do("click " + Ui + "rbottom/Skill/UI_HangUpMark");
 				story.Do("wait 0.5");
 				Assert.DoesNotContain("Soldiers!", story.Screen(Pool + "14 "));
+				// Two more lights: the second wave's cutscene, the hero's first skill and its hint.
+				WalkTo(story, 16.907f, 9.733f, 0.13f);
+				story.Screen(Pool + "15 ");
+				WalkTo(story, 15.164f, 9.74f, 0.13f);
+				story.Screen(Ui + "rbottom/" + Guide + "A new skill is yours: use it on the soldiers.\"");
+				// The skill, cast again as it cools down, fells the wave: its hint goes, the fallen knight lies by the road.
+				for (int i = 0; i < 20 && !story.Screen("--- screen ---").Contains("NpcGameObjPool/2110 "); i++)
+				{
+					story.Do("click " + Ui + "rbottom/Skill/UISkill/UI_Skill_Btn01");
+					story.Do("wait 4.1");
+				}
+				story.Do("wait 0.5");
+				Assert.DoesNotContain("A new skill", story.Screen(Pool + "16 "));
+				WalkTo(story, 14.49f, 9.73f, 0.13f);
+				WalkTo(story, 13.3f, 9.75f, 0.3f);
+				story.Screen(Ui + "rtop/" + Guide + "Search the fallen knight beside the road.\"");
+				// Searched (a progress bar), he gives his sword: its cutscene, the hero's other skills; the hint goes.
+				story.Do("click PoolManagerNpcGameObj/NpcGameObjPool/2110");
+				story.Screen(Ui + "rbottom/Skill/UISkill/UI_Skill_Btn04");
+				Assert.DoesNotContain("Search the fallen knight", story.Screen(Pool + "17 "));
 				Assert.DoesNotContain("[Exception]", story.Player.Output);
 			}
 		}
