@@ -251,6 +251,17 @@ namespace Program.Tests
 			this.game.Screen("gmtipslabel(Clone) \"No way to get it is open yet.");
 			this.game.Do("click UIRoot/PanelRoot/UIItemInfo/Sprite");
 			this.game.Do("click " + Info + "MainBG/BtnClose");
+			// From level 80 the forge is open: its link leads to the guild's forge, for a role without a guild the guild list.
+			this.Gm("level 80", "-> 501 CmdAttrBaseNtf");
+			this.OpenCharacterPanel();
+			this.game.Do("click " + Info + "PagingBtn/BtnNum05_Dark");
+			this.game.Do("wait 0.3");
+			this.game.Do("click " + Upgrade);
+			this.game.Do("click UIRoot/PanelRoot/UIItemInfo/ItemDetail/UI_Btn/03UI_Link_Btn");
+			this.game.Do("click UIRoot/PanelRoot/UIItemInfo/UISource/Scroll View/Grid/miracleuisourceitem(Clone)[Shield forge]/Label_Tips");
+			this.game.Screen("UIRoot/PanelRoot/UIAlliance/UIAllianceSub/AllianceList/UI_Search_btn");
+			this.game.Do("click UIRoot/PanelRoot/UIAlliance/UIAllianceSub/Backgroud/BtnClose");
+			this.Gm("level 30", "-> 501 CmdAttrBaseNtf");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
 		}
 
