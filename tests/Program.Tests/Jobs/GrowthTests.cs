@@ -161,7 +161,9 @@ namespace Program.Tests
 			this.game.Do("click " + Info + "MainBG/BtnClose");
 			// The enhance row leads to the equipment enhance page.
 			this.game.Do("click " + Hud + "lefttop/UIHeadShow/BtnStrong");
-			this.game.Do("click " + Stronger + "MainUI/RightPanel/Scroll View/Grid/uistrongitemexp[Enhance]/Btn_Go");
+			screen = this.game.Screen("/Label_Name \"Enhance\"");
+			row = Regex.Match(screen, "(" + Regex.Escape(Stronger) + "MainUI/RightPanel/Scroll View/Grid/[^/]+)/Label_Name \"Enhance\"");
+			this.game.Do("click " + row.Groups[1].Value + "[Enhance]/Btn_Go");
 			this.game.Screen(Info + "MainBG/Label \"Equipment Enhance\"");
 			this.game.Do("click " + Info + "MainBG/BtnClose");
 			this.game.Screen(Hud + "lefttop/UIHeadShow/BtnStrong");

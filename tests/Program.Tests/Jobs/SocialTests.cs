@@ -102,7 +102,9 @@ namespace Program.Tests
 			this.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 2027 CmdBlackListAddRes {blacklist={roleId=");
 			this.game.Screen("gmtipslabel(Clone) \"Bob is on your blacklist.");
 			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(log));
-			this.game.Do("click " + Cell + "/Btn_More");
+			// The blacklisting refreshes the list as the recent chats (without Bob): back to the friends.
+			this.game.Do("click " + Social + "ButtonGroup/Btn02");
+			this.game.Do("click " + Cell + "[Bob]/Btn_More");
 			this.game.Screen(View + "BtnList/Grid/BtnItem07/Label \"Remove friend\"");
 			this.game.Do("click " + View + "BtnList/Grid/BtnItem07");
 			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Remove friend\"");
