@@ -286,8 +286,8 @@ namespace Program.Tests
 			Assert.Contains("UIRoot/PanelRoot/UISysAnnouncement/Scrollview/Label_Info \"Welcome to the test realm!", this.game.Player.Output);
 			this.game.Server.Send("notice Server restarts at 22:00");
 			this.game.Server.WaitFor(o => o.Contains("-> 1201 CmdChatSysTipNtf {msgId=90017001"));
-			string screen = this.game.Screen("ui_announcementbg(Clone)/Panel/Label \"Server restarts at 22:00\"");
-			Assert.Contains("gmtipslabel(Clone) \"Server restarts at 22:00", screen);
+			this.game.Screen("gmtipslabel(Clone) \"Server restarts at 22:00");
+			this.game.Screen("ui_announcementbg(Clone)/Panel/Label \"Server restarts at 22:00\"");
 		}
 	}
 }
