@@ -323,7 +323,7 @@ namespace UnityEngine
 				foreach (MonoBehaviour mb in batch)
 				{
 					mb.m_StartQueued = false;
-					if (mb.m_Destroyed || mb.m_Started)
+					if (mb.m_Destroyed || mb.m_Started || DestroyDue(mb))
 					{
 						continue;
 					}
@@ -335,6 +335,14 @@ namespace UnityEngine
 					CallMessage(mb, ScriptMethods.StartName);
 				}
 			}
+		}
+
+		// A script whose object is destroyed in the frame it would start in never starts, as in Unity.
+		private static bool DestroyDue(MonoBehaviour mb)
+		{
+			float now = Time.time;
+			return s_DestroyQueue.Exists(p => p.Value <= now && (ReferenceEquals(p.Key, mb)
+				|| (p.Key is GameObject && mb.transform.IsChildOf(((GameObject)p.Key).transform))));
 		}
 
 		private static void CallAll(string name)

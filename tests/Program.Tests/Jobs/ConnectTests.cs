@@ -196,6 +196,22 @@ namespace Program.Tests
 			}
 		}
 
+		// Back from role creation after the hidden server list has asked for the list again (every 30 s, constant 455):
+		// the toggles it made while hidden go with the list's refresh and never start; the pages show, nothing throws.
+		[Fact]
+		public void BackFromRoleCreationAfterTheHiddenServerListRefreshed()
+		{
+			using (Game other = new Game(this.game))
+			{
+				int from = this.game.Server.Output.Length;
+				other.ToRoleCreation("backlater");
+				this.game.Server.WaitFor(o => System.Text.RegularExpressions.Regex.Matches(o.Substring(from), "userId=\"backlater\"").Count >= 2);
+				other.Do("click " + Game.Create + "ChooseCareer/btnback");
+				other.Screen(Game.Servers + "UI_Left/LeftGrid/0/Label \"Recommended\"");
+				Assert.DoesNotContain("[Exception]", other.Player.Output);
+			}
+		}
+
 		[Fact]
 		public void WorldMapTakesTheRoleToAnotherMapAndTheLineChanges()
 		{
