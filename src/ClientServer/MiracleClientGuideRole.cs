@@ -24,7 +24,6 @@ namespace ClientServer
         void Awake()
         {
             m_MapRole.roleId = m_RoleId;
-            m_MapRole.name = new byte[0];
             m_MapRole.occupation = m_Occupation;
             m_MapRole.level = m_Level;
             m_MapRole.hp = 10000;
@@ -52,6 +51,8 @@ namespace ClientServer
         // 角色建立
         private void SendRoleCreate()
         {
+            // the story hero, made before any role, is named by its class (the name above its head)
+            m_MapRole.name = ToolHelper.Instance.ConvertStringToByte(ToolHelper.Instance.GetOccName((OccupationType)m_Occupation));
             CmdRoleCreateRes data = new CmdRoleCreateRes();
             data.role = new RoleBase();
             data.role.roleId = m_RoleId;

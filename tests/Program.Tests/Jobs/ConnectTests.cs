@@ -231,6 +231,9 @@ namespace Program.Tests
 			using (Game story = new Game("i|StorySeverSwitch|1\n"))
 			{
 				story.Screen(Hud + "rtop/UI_LobbyMap/UI_MapBG/Lab_MapName [button] \"The Fallen Gate\"");
+				// The story hero, made before any role, bears its class's name; the in-client server puts it on line 0.
+				story.Screen("HUDRoot/HUDPlayerPool/1/Grid/NAME \"[ffffff]Rider[-]\"");
+				story.Screen(Hud + "lefttop/UIHeadShow/Sub_Line/Label \"Line 0\"");
 				// The hero on the guide map as the main role, its skill bar and its empty body positions taken.
 				Assert.DoesNotContain("[Exception]", story.Player.Output);
 				Assert.DoesNotContain("LoadAction Error", story.Player.Output);
