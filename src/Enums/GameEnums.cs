@@ -1150,7 +1150,8 @@ public enum SkillTriggerType
 /// Skill1..Skill8 and the animator Skill parameter is the value minus 35; Attack1..5, Atk1..5, Jump1..8
 /// and stateTrans_6_skill_1..8 must each be contiguous (the code adds offsets to the first); the skills of the
 /// bar that MiracleSkillLogic lists as stateTrans_6_skill_1..8 are those same states Skill1..Skill8, the
-/// mercenary's skill state the one before them; the other blocks have no number shown.
+/// mercenary's skill state the one before them; the other blocks have no number shown. Skill1..Skill8 each have
+/// their name (StateTransInfo's fields): MiracleAnimatorController names the animator's skill states after them.
 /// </summary>
 public enum StateTransType
 {
@@ -1161,6 +1162,12 @@ public enum StateTransType
 	Attack4 = 4,
 	Attack5 = 5,
 	Skill1 = 36,
+	Skill2 = 37,
+	Skill3 = 38,
+	Skill4 = 39,
+	Skill5 = 40,
+	Skill6 = 41,
+	Skill7 = 42,
 	Skill8 = 43,
 	Jump1 = 21,
 	Jump8 = 28,

@@ -168,7 +168,9 @@ namespace UnityEngine
 
 	/// <summary>
 	/// Keeps the parameters set on it and the state last played per layer; the state's clock runs with the frames.
-	/// Without clip data a state lasts one second.
+	/// Without clip data a state lasts one second. With no controller asset the transitions are those the names the
+	/// program hashes give: an int parameter P set to N enters the state P+N (a sub-state machine's first state named),
+	/// which runs its clip and goes back to the state it left.
 	/// </summary>
 	public sealed class Animator : Behaviour
 	{
@@ -177,10 +179,13 @@ namespace UnityEngine
 			public int NameHash;
 			public float Time;
 			public float Length = 1f;
+			public int? Back;
 		}
 
 		private static readonly HashSet<Animator> s_Live = new HashSet<Animator>();
 		private static bool s_TaskAdded;
+		private static readonly Dictionary<int, string> s_Names = new Dictionary<int, string>();
+		private static readonly List<string> s_States = new List<string>();
 		private readonly Dictionary<int, object> m_Parameters = new Dictionary<int, object>();
 		private readonly Dictionary<int, LayerState> m_Layers = new Dictionary<int, LayerState>();
 		private RuntimeAnimatorController m_Controller;
@@ -219,6 +224,10 @@ namespace UnityEngine
 					crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320u : crc >> 1;
 				}
 			}
+			if (s_Names.TryAdd((int)~crc, name))
+			{
+				s_States.Add(name);
+			}
 			return (int)~crc;
 		}
 
@@ -226,7 +235,21 @@ namespace UnityEngine
 
 		public void SetBool(string name, bool value) { m_Parameters[StringToHash(name)] = value; }
 		public void SetBool(int id, bool value) { m_Parameters[id] = value; }
-		public void SetInteger(int id, int value) { m_Parameters[id] = value; }
+		public void SetInteger(int id, int value)
+		{
+			m_Parameters[id] = value;
+			string p, state = null;
+			if (value != 0 && s_Names.TryGetValue(id, out p))
+			{
+				state = s_States.Find(n => n == p + value || n.StartsWith(p + value + ".", StringComparison.Ordinal));
+			}
+			if (state != null)
+			{
+				int back = Layer(0).Back ?? Layer(0).NameHash;
+				Enter(0, StringToHash(state), float.NegativeInfinity);
+				Layer(0).Back = back;
+			}
+		}
 
 		public int GetInteger(int id)
 		{
@@ -278,6 +301,7 @@ namespace UnityEngine
 			LayerState s = Layer(layer);
 			bool same = s.NameHash == nameHash;
 			s.NameHash = nameHash;
+			s.Back = null;
 			if (!float.IsNegativeInfinity(normalizedTime))
 			{
 				s.Time = normalizedTime * s.Length;
@@ -321,6 +345,12 @@ namespace UnityEngine
 			foreach (LayerState s in m_Layers.Values)
 			{
 				s.Time += deltaTime * speed;
+				if (s.Back != null && s.Time >= s.Length)
+				{
+					s.NameHash = s.Back.Value;
+					s.Time = 0f;
+					s.Back = null;
+				}
 			}
 		}
 

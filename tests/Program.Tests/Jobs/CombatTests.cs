@@ -167,6 +167,26 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void AfterASkillTheHangStrikesWithTheBaseAttackAgain()
+		{
+			this.game.Screen(Monsters + "1/Grid/NAME \"[ff5050]Forest Wolf[-]\"");
+			int from = this.game.Server.Output.Length, shown = this.game.Player.Output.Length;
+			// The first skill (clicked again while it cools down from an earlier cast), then the hang mark: its base attack.
+			for (int i = 0; i < 8 && this.game.Server.Output.IndexOf("<- 703 CmdSkillFightReq {skillId=102", from, StringComparison.Ordinal) < 0; i++)
+			{
+				this.game.Do("click " + Hud + "rbottom/Skill/UISkill/UI_Skill_Btn01");
+				this.game.Do("wait 1");
+				this.game.Screen(Hud + "rbottom/Skill/UI_HangUpMark");
+			}
+			int cast = this.game.Server.Output.IndexOf("<- 703 CmdSkillFightReq {skillId=102", from, StringComparison.Ordinal);
+			Assert.True(cast >= 0);
+			this.game.Do("click " + Hud + "rbottom/Skill/UI_HangUpMark");
+			this.game.Server.WaitFor(o => o.IndexOf("<- 703 CmdSkillFightReq {skillId=101", cast, StringComparison.Ordinal) >= 0);
+			this.game.Do("click " + Hud + "rbottom/Skill/UI_HangUpMark");
+			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
+		}
+
+		[Fact]
 		public void BackInTheWorldAfterTimeAwayTheOfflineRewardIsTaken()
 		{
 			const string Reward = "UIRoot/PanelRoot/UIOfflineReward/";
