@@ -111,7 +111,8 @@ namespace Program.Tests
 			this.NoExceptionAndNamesShow(fromPlayer);
 		}
 
-		// Each class the creation screen offers enters the world with no exception and puts a chapter in its magic book.
+		// Each class the creation screen offers enters the world with no exception and puts a chapter in its magic book; the
+		// fourth class, not open, takes no click.
 		[Theory]
 		[InlineData("Archer", "archer1", "Arrow")]
 		[InlineData("Magician", "wizard1", "Spell")]
@@ -121,6 +122,7 @@ namespace Program.Tests
 			{
 				other.ToRoleCreation(account);
 				other.Do("click " + Game.Create + "ChooseCareer/" + career + "/dark");
+				other.Do("click " + Game.Create + "ChooseCareer/Mysterious/dark");
 				other.Do("type " + Game.Create + "name/Lab_Name " + role);
 				int from = this.game.Server.Output.Length;
 				other.Do("click " + Game.Create + "desc/UI_BtnCreate");
