@@ -649,7 +649,8 @@ namespace GameServer
 		/// <summary>
 		/// A base class changed into its advanced class (the first its OccupationInfo row names as a transfer), when the role
 		/// has the level, the finished task and the gold coins (paid) the advanced class's row asks; every role in the world
-		/// is told; the owner first gets its worn equipment under the new class (the client builds the new class's model from it).
+		/// is told; the owner first gets its worn equipment under the new class (the client builds the new class's model from it),
+		/// last the skills of the new class that its level opens (SkillInfo rows), as skills learned.
 		/// </summary>
 		[Answers((int)CmdAttr.CmdAttr_ChangeOccupationReq)]
 		private void ChangeOccupation(CmdAttrChangeOccupationReq req)
@@ -672,6 +673,15 @@ namespace GameServer
 			{
 				session.Send((ushort)CmdAttr.CmdAttr_ChangeOccupationNtf, ntf);
 			}
+			CmdSkillAddNtf learned = new CmdSkillAddNtf();
+			foreach (SkillInfo info in this.world.Table<SkillInfo>().Values)
+			{
+				if (info.profession == req.occupation && info.openLev <= this.Role.level)
+				{
+					learned.skill.Add(new DtoSkill { skillId = (uint)info.skillId, skillLevel = 1 });
+				}
+			}
+			this.Send((ushort)CmdSkill.CmdSkill_AddNtf, learned);
 		}
 
 		/// <summary>

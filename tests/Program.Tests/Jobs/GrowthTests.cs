@@ -393,9 +393,15 @@ namespace Program.Tests
 			this.game.Do("click " + Ok);
 			this.game.Server.WaitFor(o => o.IndexOf("-> 509 CmdAttrChangeOccupationNtf {roleId=", from, StringComparison.Ordinal) >= 0);
 			Assert.Contains("occupation=2}", this.game.Server.Output.Substring(from));
+			this.game.Server.WaitFor(o => o.IndexOf("-> 707 CmdSkillAddNtf {skill=[5]}", from, StringComparison.Ordinal) >= 0);
 			this.game.Do("wait 0.6");
 			this.game.Do("click UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
 			this.game.Screen(Info + "Charactor/Right/PlayerInfo_Main/CharactorInfo_BG/Lab/Lab_Occupation \"Rider\"");
+			// The Rider's own skills, learned with the change, on its skill page.
+			int log = this.game.Player.Output.Length;
+			this.game.Do("click " + Info + "PagingBtn/BtnNum02_Dark");
+			this.game.Screen(Info + "SkillConfigureUI/InterFace_Left/Scroll View/Table/0/Skill_01/UI_SkillBG/Label_SkillName \"Whirlwind\"");
+			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(log));
 
 			// The class advance: the Rider's page opens on its step 2, the other branch names its class.
 			const string Transfer = Info + "Transfer/";
@@ -418,6 +424,47 @@ namespace Program.Tests
 			this.game.Screen(Ok);
 			Assert.DoesNotContain("<- 531", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Info + "MainBG/BtnClose");
+		}
+
+		// The archer's class change (a new archer of another account): the Expert learns its own class's skills, shown on its
+		// skill page, and the role that sees it keeps running.
+		[Fact]
+		public void ArcherChangesIntoTheExpertAndLearnsItsClasssSkills()
+		{
+			const string Guide = "UIRoot/PanelRoot/NewGuild/", Dialogue = "UIRoot/PanelRoot/UINPCDialogue/";
+			int log = this.game.Player.Output.Length;
+			using (Game archer = new Game(this.game))
+			{
+				archer.ToRoleCreation("expert1");
+				archer.Do("click " + Game.Create + "ChooseCareer/Archer/dark");
+				archer.Do("type " + Game.Create + "name/Lab_Name Expertly");
+				archer.Do("click " + Game.Create + "desc/UI_BtnCreate");
+				// Its guide leads to the first task, done with the Old Ranger.
+				archer.ClickAndWaitServer(Guide + "CopyVessel/UI_TaskBtn", "-> 3604 CmdNewGuideFinishGuideSucRes {guideId=101}");
+				archer.ClickAndWaitServer(Guide + "CopyVessel/UI_Btn", "-> 3604 CmdNewGuideFinishGuideSucRes {guideId=102}");
+				archer.Do("click " + Dialogue + "TaskChat/UI_ChatBG");
+				archer.Do("click " + Dialogue + "TaskChat/UI_ChatBG");
+				archer.ClickAndWaitServer(Dialogue + "TaskDialogue/Task/RewardItem/UI_GetBtn", "-> 1313 TaskRemovedNtf");
+				archer.Do("click " + Dialogue + "TaskDialogue/UI_ClosedBtn");
+				archer.Gm("money coin 5000", "-> 516 CmdAttrCoinNtf {coin=5050");
+				archer.Gm("level 30", "<- 3603 CmdNewGuideFinishGuideReq {guideId=201}");
+				archer.Do("wait 1.6");
+				archer.Do("click " + Guide + "IconCard");
+				archer.Do("wait 1");
+				archer.Do("click UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
+				archer.Do("click " + Info + "PagingBtn/BtnNum04_Dark");
+				archer.Screen(Info + "Transfer/TransferInfo/Right/Condition/Condition01/Label_Condition \"Level 20\"");
+				archer.ClickAndWaitServer(Info + "Transfer/TransferInfo/Right/Condition/Btn_OK", "<- 508 CmdAttrChangeOccupationReq {occupation=5}",
+					"-> 509 CmdAttrChangeOccupationNtf {roleId=", "-> 707 CmdSkillAddNtf {skill=[5]}");
+				archer.Do("wait 0.6");
+				archer.Do("click UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
+				archer.Screen(Info + "Charactor/Right/PlayerInfo_Main/CharactorInfo_BG/Lab/Lab_Occupation \"Expert\"");
+				archer.Do("click " + Info + "PagingBtn/BtnNum02_Dark");
+				archer.Screen(Info + "SkillConfigureUI/InterFace_Left/Scroll View/Table/0/Skill_01/UI_SkillBG/Label_SkillName \"Whirlwind\"");
+				archer.Do("wait 0.5");
+				Assert.DoesNotContain("[Exception]", archer.Player.Output);
+			}
+			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(log));
 		}
 	}
 }
