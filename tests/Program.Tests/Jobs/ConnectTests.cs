@@ -154,6 +154,7 @@ namespace Program.Tests
 					game.ClickAndWaitServer("UIRoot/PanelRoot/UISetting/Panel_System/ButtonGroup/Btn_ChangeRole", "-> 104 CmdRoleListRes");
 					if (role != null)
 					{
+						game.Screen(Roles + "Charas/Chara1/Dark/Lab_Name \"Keeper\"");
 						game.Do("click " + Roles + "Charas/Chara2");
 						game.Screen(Game.Create + "desc/UI_BtnCreate");
 						game.Do("type " + Game.Create + "name/Lab_Name " + role);
