@@ -99,6 +99,16 @@ namespace Program.Tests
 			// The role's place, then its level on the race's row: the row reads the place.
 			this.game.Screen(Page + "UIWelfareRank_Level/RankTitle/Title01/Label \"1\"");
 			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
+			// The race's rank list, with roles of other players: the places after the third are written out.
+			foreach (string name in new[] { "Ada", "Bo", "Cy" })
+			{
+				this.game.Server.Send("role " + name);
+				this.game.Server.WaitFor(o => o.Contains("[console] role " + name + " is "));
+			}
+			this.ClickAndWaitServer(Page + "UIWelfareRank_Level/Btn_Recharge", "-> 6528 CmdActivityGetWorldRankListRes");
+			string list = this.game.Screen(Page + "UIWelfareRank_Level/Panel_Reward/parent/Item1/Grid/3/RankNum \"No. 4\"");
+			Assert.DoesNotContain("Not fount key", list);
+			this.game.Do("click " + Page + "UIWelfareRank_Level/Panel_Reward/MainBG/ClosedBtn");
 			this.game.Do("click " + Page + "UIWelfare_MainBG/BtnClose");
 			this.game.Screen(Hud + "UIFunctionBtn/grid3/Btn3NeuServer");
 		}
@@ -166,7 +176,9 @@ namespace Program.Tests
 			int from = this.game.Server.Output.Length;
 			this.game.Do("wait 1.1");
 			this.game.Do("click " + Lotto + "TextureBG/Btn_Once");
-			this.game.Screen(Panels + "UIConfirm/Grid/Lab_Tips1 \"You do not have enough diamonds. Recharge now?\"");
+			screen = this.game.Screen(Panels + "UIConfirm/Grid/Lab_Tips1 \"You do not have enough diamonds. Recharge now?\"");
+			// The prompt's OK has its text from the first prompt on.
+			Assert.Contains(Panels + "UIConfirm/UI_Btn_OK/Label \"OK\"", screen);
 			this.game.Do("wait 0.5");
 			this.game.Do("click " + Panels + "UIConfirm/UI_Btn_Cancel");
 			// The lotto stays under the prompt and is there after it.
@@ -174,6 +186,16 @@ namespace Program.Tests
 			this.game.Do("click " + Panels + "UILotto/MainBG/BtnClose");
 			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn5Lotto");
 			Assert.DoesNotContain("<- 8003", this.game.Server.Output.Substring(from));
+			// With the tickets of ten draws: the ten-draw's prompt with its price, and its OK draws ten.
+			this.game.Gm("money ticket 180", "-> 516 CmdAttrCoinNtf {ticket=180");
+			this.ClickAndWaitServer(Hud + "UIFunctionBtn/grid1/Btn5Lotto", "-> 8002 CmdTurntableInfoRes");
+			this.game.Do("click " + Lotto + "TextureBG/Btn_Ten");
+			this.game.Screen(Panels + "UIConfirm/Grid/Lab_Tips1 \"Spin ten times for 180 tickets?\"");
+			this.ClickAndWaitServer(Panels + "UIConfirm/UI_Btn_OK", "<- 8003 CmdTurntableDrawReq {times=10", "-> 8004 CmdTurntableDrawRes {items=[10]");
+			this.game.Screen(Lotto + "Panel_Results/Grid_List/Item10/Label_Name");
+			this.game.Do("click " + Lotto + "Panel_Results/Btn_OK");
+			this.game.Do("click " + Panels + "UILotto/MainBG/BtnClose");
+			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn5Lotto");
 		}
 
 		[Fact]
