@@ -793,23 +793,30 @@ namespace GameServer
 
 		/// <summary>
 		/// A leaderboard page: the roles the stand-in holds, by level (on every page of roles; the pet, guild, wing and horse
-		/// pages have none), each with how often it was worshipped.
+		/// pages have none), each with how often it was worshipped; on the arena's page the roles placed in the arena, by
+		/// their places (ArenaRank), with their power.
 		/// </summary>
 		[Answers((int)CmdWorldRank.CmdWorldRank_RankListReq)]
 		private void RankList(CmdWorldRankRankListReq req)
 		{
 			CmdWorldRankRankListRes res = new CmdWorldRankRankListRes();
 			res.rankType = req.rankType;
-			if (req.rankType < 100)
+			bool arena = req.rankType == (uint)WorldRankType.WorldRankType_ArenaRank;
+			if (req.rankType < 100 || arena)
 			{
 				List<RoleBase> roles = this.world.AllRoles();
 				roles.Sort((a, b) => b.level != a.level ? b.level.CompareTo(a.level) : a.roleId.CompareTo(b.roleId));
+				if (arena)
+				{
+					roles = roles.FindAll((r) => this.world.StateOf(r).ArenaRank != 0);
+					roles.Sort((a, b) => this.world.StateOf(a).ArenaRank.CompareTo(this.world.StateOf(b).ArenaRank));
+				}
 				foreach (RoleBase role in roles)
 				{
 					WorldRankData data = new WorldRankData();
-					data.number = (uint)res.rankList.Count + 1;
+					data.number = arena ? this.world.StateOf(role).ArenaRank : (uint)res.rankList.Count + 1;
 					data.rankKey = role.roleId;
-					data.rankValue = req.rankType == (uint)WorldRankType.WorldRankType_RolePower ? role.power : role.level;
+					data.rankValue = req.rankType == (uint)WorldRankType.WorldRankType_RolePower || arena ? role.power : role.level;
 					data.roleInfo = new RankRoleInfo();
 					data.roleInfo.occupation = (int)role.occupation;
 					data.roleInfo.name = role.name;
