@@ -712,13 +712,13 @@ namespace GameServer
 			}
 		}
 
-		/// <summary>After the map of the 2v2 arena is loaded: its camps' scores.</summary>
+		/// <summary>After the map of the 2v2 arena is loaded: its camps' scores (those of an instance with resource areas come with its areas).</summary>
 		[AfterMapLoad]
 		private void ArenaScoresOnMap()
 		{
-			if (this.State.PvpInstance != 0)
+			if (this.State.PvpInstance != 0 && !this.world.ResAreas.ContainsKey(this.State.PvpInstance))
 			{
-				this.world.SendArenaScores(this.State.PvpInstance, new List<Session> { this });
+				this.world.SendCampScores(this.State.PvpInstance, new List<Session> { this });
 			}
 		}
 

@@ -193,12 +193,15 @@ namespace GameServer
 		/// <summary>The first of the island's sanctums (MonsterInfo rows from it on: one a resource area), whose colours the client sets.</summary>
 		public const int Sanctum = 1500004;
 
-		/// <summary>The resource areas of each PvP instance on the island (PVPInstanceInfo id), and its camps' scores (5 and 6).</summary>
+		/// <summary>
+		/// The resource areas of each PvP instance on the island or in the temple (PVPInstanceInfo id: the temple's strongholds),
+		/// and the points its camps (5 and 6; 1 and 2 in the temple) have from them.
+		/// </summary>
 		public readonly Dictionary<int, List<PVPInsResAreaInfo>> ResAreas = new Dictionary<int, List<PVPInsResAreaInfo>>();
 		public readonly Dictionary<int, uint[]> CampScores = new Dictionary<int, uint[]>();
 
 		/// <summary>
-		/// The island's resource areas for the instance, held by no camp: one for each sanctum row, from camp A's start to camp
+		/// The island's (or the temple's) resource areas for the instance, held by no camp: one for each sanctum row, from camp A's start to camp
 		/// B's, each of five steps to take.
 		/// </summary>
 		private void OpenResAreas(PVPInstanceInfo info)
@@ -227,20 +230,15 @@ namespace GameServer
 		{
 			CmdPVPInstanceResAreaInfoNtf ntf = new CmdPVPInstanceResAreaInfoNtf();
 			ntf.infos.AddRange(this.ResAreas[instance]);
-			CmdPVPInstanceUpdateTargetNtf scores = new CmdPVPInstanceUpdateTargetNtf();
-			scores.infos.AddRange(this.CampScores[instance]);
-			foreach (Session link in links)
-			{
-				link.Send((ushort)CmdPVPInstance.CmdPVPInstance_ResAreaInfoNtf, ntf);
-				link.Send((ushort)CmdPVPInstance.CmdPVPInstance_UpdateTargetNtf, scores);
-			}
+			links.ForEach((s) => s.Send((ushort)CmdPVPInstance.CmdPVPInstance_ResAreaInfoNtf, ntf));
+			this.SendCampScores(instance, links);
 		}
 
 		/// <summary>
-		/// "capture": a beat of the island's resource areas. An area that roles of one camp only stand in (where their moves
-		/// took them), and that camp does not hold, goes a step further to it (a step of another camp starts anew); at its
-		/// last step the camp holds it. With both camps in it, a capture going on is broken off; with no one, it stops. Each
-		/// area a camp holds gives it 10 points. The areas and the camps' scores go to every role there.
+		/// "capture": a beat of the island's and the temple's resource areas. An area that roles of one camp only stand in (where
+		/// their moves took them), and that camp does not hold, goes a step further to it (a step of another camp starts anew);
+		/// at its last step the camp holds it. With both camps in it, a capture going on is broken off; with no one, it stops.
+		/// Each area a camp holds gives it 10 points. The areas and the camps' scores go to every role there.
 		/// </summary>
 		[Typed("capture")]
 		private void Capture(string rest)
@@ -281,9 +279,9 @@ namespace GameServer
 							area.processCamp = 0;
 							area.curProcess = 0;
 						}
-						if (area.belongCamp == 5 || area.belongCamp == 6)
+						if (area.belongCamp != 0)
 						{
-							scores[area.belongCamp - 5] += 10;
+							scores[(area.belongCamp + 1) % 2] += 10;
 						}
 						Console.WriteLine("[console] capture: area " + area.resAreaId + " held by camp " + area.belongCamp + ", taken by camp "
 							+ area.processCamp + " at step " + area.curProcess);
@@ -314,7 +312,7 @@ namespace GameServer
 		/// <summary>
 		/// "match": every match queue of a PvP instance or a melee is matched; its roles enter the instance, taking the two camps in
 		/// turn (1 and 2; 5 and 6 on the imprisoned island, the instances off the temple's and the 2v2 arena's maps, as the
-		/// client's HUD reads them).
+		/// client's HUD reads them); the island and the temple open their resource areas.
 		/// </summary>
 		[Typed("match")]
 		private void Match(string rest)
@@ -325,7 +323,7 @@ namespace GameServer
 				List<Session> players = queued.FindAll((s) => s.State.MatchInstance == instance);
 				PVPInstanceInfo info;
 				int first = this.Table<PVPInstanceInfo>().TryGetValue(instance, out info) && info.mapId != 326 && info.mapId != 340 ? 5 : 1;
-				if (first == 5)
+				if (info != null && info.mapId != 340)
 				{
 					this.OpenResAreas(info);
 				}
@@ -391,31 +389,45 @@ namespace GameServer
 			{
 				session.Send((ushort)CmdPVPInstance.CmdPVPInstance_UpdateRoleInfoNtf, ntf);
 			}
-			this.SendArenaScores(state.PvpInstance, this.InPvp(state.PvpInstance));
+			this.SendCampScores(state.PvpInstance, this.InPvp(state.PvpInstance));
 		}
 
 		/// <summary>
-		/// In the 2v2 arena (the instance on map 340, whose HUD reads them): its camps' scores (1 and 2, their roles' scores
-		/// summed) and the score they play to (100, the stand-in's own: no table names one), to the links.
+		/// A PvP instance's camps' scores, as its HUD reads them (CmdPVPInstanceUpdateTargetNtf), to the links: on the island the
+		/// points of the areas each camp (5, 6) holds, to which its HUD adds its roles' scores; in the 2v2 arena (map 340) and
+		/// the temple (326) each camp's (1, 2) roles' scores summed, in the temple with its strongholds' points, and the score
+		/// they play to (100, the stand-in's own: no table names one); in the temple then the strongholds each camp holds and
+		/// their number.
 		/// </summary>
-		public void SendArenaScores(int instance, List<Session> links)
+		public void SendCampScores(int instance, List<Session> links)
 		{
 			PVPInstanceInfo info;
-			if (!this.Table<PVPInstanceInfo>().TryGetValue(instance, out info) || info.mapId != 340)
+			if (!this.Table<PVPInstanceInfo>().TryGetValue(instance, out info) || info.mapId != 340 && !this.ResAreas.ContainsKey(instance))
 			{
 				return;
 			}
-			uint[] camps = new uint[2];
-			foreach (Session session in this.InPvp(instance))
+			CmdPVPInstanceUpdateTargetNtf scores = new CmdPVPInstanceUpdateTargetNtf();
+			uint[] camps = this.CampScores.ContainsKey(instance) ? (uint[])this.CampScores[instance].Clone() : new uint[2];
+			bool island = info.mapId != 340 && info.mapId != 326;
+			foreach (Session session in island ? new List<Session>() : this.InPvp(instance))
 			{
 				if (session.State.PvpCamp == 1 || session.State.PvpCamp == 2)
 				{
 					camps[session.State.PvpCamp - 1] += (uint)this.PvpRole(session.Role).score;
 				}
 			}
-			CmdPVPInstanceUpdateTargetNtf scores = new CmdPVPInstanceUpdateTargetNtf();
 			scores.infos.AddRange(camps);
-			scores.infos.Add(100);
+			if (!island)
+			{
+				scores.infos.Add(100);
+			}
+			if (info.mapId == 326)
+			{
+				List<PVPInsResAreaInfo> areas = this.ResAreas[instance];
+				scores.infos.Add((uint)areas.FindAll((a) => a.belongCamp == 1).Count);
+				scores.infos.Add((uint)areas.FindAll((a) => a.belongCamp == 2).Count);
+				scores.infos.Add((uint)areas.Count);
+			}
 			links.ForEach((s) => s.Send((ushort)CmdPVPInstance.CmdPVPInstance_UpdateTargetNtf, scores));
 		}
 
@@ -438,7 +450,7 @@ namespace GameServer
 		/// <summary>
 		/// "pvpend CAMP": every PvP instance ends, won by that camp (1 or 2; 5 or 6 on the island); each role there gets the
 		/// winning camp and, in the ELO-matched ones, its new high ladder score (20 up for a win, 10 down for a loss), the winners
-		/// one of the row's win reward item (taken when the island's result is left); the island's resource areas close; every
+		/// one of the row's win reward item (taken when the island's result is left); the resource areas close; every
 		/// melee ends too, each role there with a reward (item 1001) a kill, taken as it leaves.
 		/// </summary>
 		[Typed("pvpend")]

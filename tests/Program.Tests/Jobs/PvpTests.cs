@@ -176,8 +176,19 @@ namespace Program.Tests
 			this.game.Server.Send("match");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 601 CmdMapRoleEnterNtf {mapId=326", from, StringComparison.Ordinal) >= 0);
 			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Phantom Temple\"");
+			// Its camps' scores, out of 100, and the strongholds the role's camp holds, of the temple's three.
+			const string Info = Temple + "PereonalInformation/";
+			this.game.Screen(Info + "Label_Stronghold/Label_StrongholdNum \"0/3\"");
 			this.game.Server.Send("pvpkill Tester Foe");
 			this.game.Screen(Temple + "PereonalInformation/Label_Killpoint/Label_KillpointNum \"1\"");
+			this.game.Screen(Info + "Sprite_Information/Label_BlueInformation \"10/100\"");
+			// The role stands in the stronghold at its camp's start: five beats of the stand-in take it, 10 points more.
+			for (int beat = 0; beat < 5; beat++)
+			{
+				this.game.Server.Send("capture");
+			}
+			string held = this.game.Screen(Info + "Label_Stronghold/Label_StrongholdNum \"1/3\"");
+			Assert.Contains(Info + "Sprite_Information/Label_BlueInformation \"20/100\"", held);
 			this.game.Server.Send("pvpend 1");
 			this.game.Screen(Temple + "Account/Label_Title \"Victory\"");
 
