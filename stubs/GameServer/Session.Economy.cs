@@ -712,6 +712,26 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>
+		/// The PvP instance (PVPInstanceInfo id) has ended: its row's quitTime seconds later, when the client's result has
+		/// counted down (it asks nothing then), a role still on its map is taken back where it came from.
+		/// </summary>
+		public async void LeaveEndedPvp(int instance)
+		{
+			PVPInstanceInfo info;
+			if (!this.world.Table<PVPInstanceInfo>().TryGetValue(instance, out info))
+			{
+				return;
+			}
+			await System.Threading.Tasks.Task.Delay(info.quitTime * 1000);
+			if (this.State.Instance == InstanceType.InstanceType_PVP && this.State.InstanceInfoId == instance && this.State.PvpInstance == 0
+				&& this.world.InWorld().Contains(this))
+			{
+				this.State.Instance = InstanceType.InstanceType_None;
+				this.EnterMap(this.State.ReturnMapId, this.State.ReturnLine);
+			}
+		}
+
 		/// <summary>After the map of the 2v2 arena is loaded: its camps' scores.</summary>
 		[AfterMapLoad]
 		private void ArenaScoresOnMap()

@@ -142,6 +142,10 @@ namespace GameServer
 			}
 			InstanceType kind = this.State.Instance;
 			this.State.Instance = InstanceType.InstanceType_None;
+			// A PvP instance left during its fight: its kills and end go no more to the role.
+			this.State.PvpInstance = 0;
+			this.State.PvpKills = 0;
+			this.State.PvpStreak = 0;
 			this.Send((ushort)CmdInstance.CmdInstance_QuitRes, new CmdInstanceQuitRes());
 			this.EnterMap(this.State.ReturnMapId, this.State.ReturnLine);
 			if (kind == InstanceType.InstanceType_Activity)

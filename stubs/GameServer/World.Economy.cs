@@ -438,8 +438,9 @@ namespace GameServer
 		/// <summary>
 		/// "pvpend CAMP": every PvP instance ends, won by that camp (1 or 2; 5 or 6 on the island); each role there gets the
 		/// winning camp and, in the ELO-matched ones, its new high ladder score (20 up for a win, 10 down for a loss), the winners
-		/// one of the row's win reward item (taken when the island's result is left); the island's resource areas close; every
-		/// melee ends too, each role there with a reward (item 1001) a kill, taken as it leaves.
+		/// one of the row's win reward item (taken when the island's result is left), and goes back after the row's quit time
+		/// unless it left; the island's resource areas close; every melee ends too, each role there with a reward (item 1001) a
+		/// kill, taken as it leaves.
 		/// </summary>
 		[Typed("pvpend")]
 		private void PvpEnd(string camp)
@@ -469,6 +470,7 @@ namespace GameServer
 				state.PvpKills = 0;
 				state.PvpStreak = 0;
 				session.Send((ushort)CmdPVPInstance.CmdPVPInstance_EndNtf, ntf);
+				session.LeaveEndedPvp(ntf.insInfoId);
 			}
 			this.ResAreas.Clear();
 			this.CampScores.Clear();
