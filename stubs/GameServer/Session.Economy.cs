@@ -784,7 +784,10 @@ namespace GameServer
 			this.Send((ushort)CmdPVPInstance.CmdPVPInstance_GainPrizeRes, req);
 		}
 
-		/// <summary>The role, matched, enters the melee (MeleeInstanceInfo id), then its map (an instance's, left by the quit).</summary>
+		/// <summary>
+		/// The role, matched, enters the melee (MeleeInstanceInfo id): the match's result (matched: its queue is over, as the
+		/// client reads it, whose melee entry leaves the queue's state standing), then its map (an instance's, left by the quit).
+		/// </summary>
 		public void EnterMelee(int instance)
 		{
 			MeleeInstanceInfo info;
@@ -792,6 +795,11 @@ namespace GameServer
 			{
 				return;
 			}
+			CmdMatchInstanceMatchResultNtf matched = new CmdMatchInstanceMatchResultNtf();
+			matched.result = 1;
+			matched.insType = this.State.MatchType;
+			matched.insInfoId = instance;
+			this.Send((ushort)CmdMatchInstance.CmdMatchInstance_MatchResultNtf, matched);
 			this.State.MatchType = 0;
 			this.State.MatchInstance = 0;
 			this.State.MeleeInstance = instance;

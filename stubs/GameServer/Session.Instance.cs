@@ -142,8 +142,9 @@ namespace GameServer
 			}
 			InstanceType kind = this.State.Instance;
 			this.State.Instance = InstanceType.InstanceType_None;
-			// A PvP instance left during its fight: its kills and end go no more to the role.
+			// A PvP instance or melee left during its fight: its kills and end go no more to the role.
 			this.State.PvpInstance = 0;
+			this.State.MeleeInstance = 0;
 			this.State.PvpKills = 0;
 			this.State.PvpStreak = 0;
 			this.Send((ushort)CmdInstance.CmdInstance_QuitRes, new CmdInstanceQuitRes());

@@ -195,7 +195,7 @@ namespace GameServer
 
 		/// <summary>
 		/// The resource areas of each PvP instance on the island or in the temple (PVPInstanceInfo id: the temple's strongholds),
-		/// and the points its camps (5 and 6; 1 and 2 in the temple) have from them.
+		/// and the points its camps (5 and 6) have from them.
 		/// </summary>
 		public readonly Dictionary<int, List<PVPInsResAreaInfo>> ResAreas = new Dictionary<int, List<PVPInsResAreaInfo>>();
 		public readonly Dictionary<int, uint[]> CampScores = new Dictionary<int, uint[]>();
@@ -311,8 +311,8 @@ namespace GameServer
 
 		/// <summary>
 		/// "match": every match queue of a PvP instance or a melee is matched; its roles enter the instance, taking the two camps in
-		/// turn (1 and 2; 5 and 6 on the imprisoned island, the instances off the temple's and the 2v2 arena's maps, as the
-		/// client's HUD reads them); the island and the temple open their resource areas.
+		/// turn (5 and 6, as the client's HUDs, name colours and camera read them; 1 and 2 in the 2v2 arena, map 340); the island and
+		/// the temple open their resource areas.
 		/// </summary>
 		[Typed("match")]
 		private void Match(string rest)
@@ -322,7 +322,7 @@ namespace GameServer
 			{
 				List<Session> players = queued.FindAll((s) => s.State.MatchInstance == instance);
 				PVPInstanceInfo info;
-				int first = this.Table<PVPInstanceInfo>().TryGetValue(instance, out info) && info.mapId != 326 && info.mapId != 340 ? 5 : 1;
+				int first = this.Table<PVPInstanceInfo>().TryGetValue(instance, out info) && info.mapId != 340 ? 5 : 1;
 				if (info != null && info.mapId != 340)
 				{
 					this.OpenResAreas(info);
@@ -394,8 +394,8 @@ namespace GameServer
 
 		/// <summary>
 		/// A PvP instance's camps' scores, as its HUD reads them (CmdPVPInstanceUpdateTargetNtf), to the links: on the island the
-		/// points of the areas each camp (5, 6) holds, to which its HUD adds its roles' scores; in the 2v2 arena (map 340) and
-		/// the temple (326) each camp's (1, 2) roles' scores summed, in the temple with its strongholds' points, and the score
+		/// points of the areas each camp (5, 6) holds, to which its HUD adds its roles' scores; in the 2v2 arena (map 340; camps 1,
+		/// 2) and the temple (326; 5, 6) each camp's roles' scores summed, in the temple with its strongholds' points, and the score
 		/// they play to (100, the stand-in's own: no table names one); in the temple then the strongholds each camp holds and
 		/// their number.
 		/// </summary>
@@ -411,9 +411,9 @@ namespace GameServer
 			bool island = info.mapId != 340 && info.mapId != 326;
 			foreach (Session session in island ? new List<Session>() : this.InPvp(instance))
 			{
-				if (session.State.PvpCamp == 1 || session.State.PvpCamp == 2)
+				if (session.State.PvpCamp != 0)
 				{
-					camps[session.State.PvpCamp - 1] += (uint)this.PvpRole(session.Role).score;
+					camps[(session.State.PvpCamp + 1) % 2] += (uint)this.PvpRole(session.Role).score;
 				}
 			}
 			scores.infos.AddRange(camps);
@@ -424,8 +424,8 @@ namespace GameServer
 			if (info.mapId == 326)
 			{
 				List<PVPInsResAreaInfo> areas = this.ResAreas[instance];
-				scores.infos.Add((uint)areas.FindAll((a) => a.belongCamp == 1).Count);
-				scores.infos.Add((uint)areas.FindAll((a) => a.belongCamp == 2).Count);
+				scores.infos.Add((uint)areas.FindAll((a) => a.belongCamp == 5).Count);
+				scores.infos.Add((uint)areas.FindAll((a) => a.belongCamp == 6).Count);
 				scores.infos.Add((uint)areas.Count);
 			}
 			links.ForEach((s) => s.Send((ushort)CmdPVPInstance.CmdPVPInstance_UpdateTargetNtf, scores));
@@ -448,7 +448,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// "pvpend CAMP": every PvP instance ends, won by that camp (1 or 2; 5 or 6 on the island); each role there gets the
+		/// "pvpend CAMP": every PvP instance ends, won by that camp (5 or 6; 1 or 2 in the 2v2 arena); each role there gets the
 		/// winning camp and, in the ELO-matched ones, its new high ladder score (20 up for a win, 10 down for a loss), the winners
 		/// one of the row's win reward item (taken when the island's result is left), and goes back after the row's quit time
 		/// unless it left; the resource areas close; every melee ends too, each role there with a reward (item 1001) a

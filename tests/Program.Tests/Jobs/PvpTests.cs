@@ -190,18 +190,33 @@ namespace Program.Tests
 			PvpTests.ClickAndWaitServer(this.game, Row + "Btn_Go", "<- 4406 CmdMatchInstanceMatchInfoReq {insType=3, insInfoId=2}",
 				"-> 4402 CmdMatchInstanceJoinMatchRes {insType=3, insInfoId=2");
 			this.game.Screen(Panels + "GameUI/ui_match(Clone)/center/Label_PlayerNumber \"Players waiting: 1\"");
+			// Another player's role joins too.
+			using Game other = new Game(this.game);
+			other.InWorld("templar", "Templar");
+			other.Do("click " + Hud + "TopRight2Table/BtnReward");
+			other.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
+			other.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
+			PvpTests.ClickAndWaitServer(other, Row + "Btn_Go", "-> 4403 CmdMatchInstanceAwaitInfoNtf {curRoleNum=2}");
 
-			// Matched: the role enters the temple, whose HUD follows the kills, then its end.
+			// Matched: the roles enter the temple in its two camps (5 and 6), whose HUD follows the kills, then its end.
 			int from = this.game.Server.Output.Length;
 			this.game.Server.Send("match");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 601 CmdMapRoleEnterNtf {mapId=326", from, StringComparison.Ordinal) >= 0);
 			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Phantom Temple\"");
-			// Its camps' scores, out of 100, and the strongholds the role's camp holds, of the temple's three.
+			// Its camps' scores, out of 100 (each role's own camp's first), and the strongholds the role's camp holds, of three.
 			const string Info = Temple + "PereonalInformation/";
 			this.game.Screen(Info + "Label_Stronghold/Label_StrongholdNum \"0/3\"");
+			other.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Phantom Temple\"");
 			this.game.Server.Send("pvpkill Tester Foe");
 			this.game.Screen(Temple + "PereonalInformation/Label_Killpoint/Label_KillpointNum \"1\"");
 			this.game.Screen(Info + "Sprite_Information/Label_BlueInformation \"10/100\"");
+			string theirs = other.Screen(Info + "Sprite_Information/Label_RedInformation \"10/100\"");
+			Assert.Contains(Info + "Sprite_Information/Label_BlueInformation \"0/100\"", theirs);
+			// The other leaves during the fight by the HUD's exit, after the map's quit text, by the instance quit.
+			other.Do("click " + Hud + "ExitButton/Sprite_Exit");
+			other.Screen(Panels + "UIDefaultTips/Grid/Lab_Tips1 \"Leave the phantom temple?\"");
+			PvpTests.ClickAndWaitServer(other, Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			other.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Meadow Town\"");
 			// The role stands in the stronghold at its camp's start: five beats of the stand-in take it, 10 points more.
 			for (int beat = 0; beat < 5; beat++)
 			{
@@ -209,7 +224,7 @@ namespace Program.Tests
 			}
 			string held = this.game.Screen(Info + "Label_Stronghold/Label_StrongholdNum \"1/3\"");
 			Assert.Contains(Info + "Sprite_Information/Label_BlueInformation \"20/100\"", held);
-			this.game.Server.Send("pvpend 1");
+			this.game.Server.Send("pvpend 5");
 			this.game.Screen(Temple + "Account/Label_Title \"Victory\"");
 
 			// The temple once more the same day: the stand-in refuses the entry (its times of the day), with the program's tip.
@@ -282,6 +297,20 @@ namespace Program.Tests
 			string screen = this.game.Screen(Island + "Account/Label_Reward/Label_VictoryReward \"Victory reward\"");
 			Assert.Contains(Island + "Account/Label_Reward/Label_Killer/Label_KillerNum \"1\"", screen);
 			PvpTests.ClickAndWaitServer(this.game, Island + "Account/Btn_Leave", "infoId=1001", "-> 4506", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+
+			// Matched again: the HUD's exit leaves the island during its fight, after the map's quit text, by the instance quit.
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
+			this.game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
+			this.game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
+			PvpTests.ClickAndWaitServer(this.game, Row + "Btn_Go", "-> 4402 CmdMatchInstanceJoinMatchRes {insType=3, insInfoId=3");
+			from = this.game.Server.Output.Length;
+			this.game.Server.Send("match");
+			this.game.Server.WaitFor(o => o.IndexOf("<- 608 CmdMapLoadOkReq", from, StringComparison.Ordinal) >= 0);
+			this.game.Do("click " + Hud + "ExitButton/Sprite_Exit");
+			this.game.Screen(Panels + "UIDefaultTips/Grid/Lab_Tips1 \"Leave the imprisoned island?\"");
+			PvpTests.ClickAndWaitServer(this.game, Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Meadow Town\"");
 		}
 	}
 
@@ -351,6 +380,20 @@ namespace Program.Tests
 			// Left: the reward taken, the role back on its map.
 			PvpTests.ClickAndWaitServer(this.game, Panels + "UIMeleeAccount/Btn_Leave", "infoId=1001", "-> 5906 CmdMeleeInstanceRewardGetRes",
 				"-> 601 CmdMapRoleEnterNtf {mapId=101");
+
+			// Matched again: the HUD's exit leaves the melee during its fight, after the map's quit text, by the instance quit.
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
+			this.game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
+			this.game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
+			PvpTests.ClickAndWaitServer(this.game, Row + "Btn_Go", "-> 4402 CmdMatchInstanceJoinMatchRes {insType=2, insInfoId=1");
+			from = this.game.Server.Output.Length;
+			this.game.Server.Send("match");
+			this.game.Server.WaitFor(o => o.IndexOf("<- 608 CmdMapLoadOkReq", from, StringComparison.Ordinal) >= 0);
+			this.game.Do("click " + Hud + "ExitButton/Sprite_Exit");
+			this.game.Screen(Panels + "UIDefaultTips/Grid/Lab_Tips1 \"Leave the melee?\"");
+			PvpTests.ClickAndWaitServer(this.game, Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Meadow Town\"");
 		}
 	}
 }
