@@ -311,8 +311,7 @@ namespace GameServer
 
 		/// <summary>
 		/// "match": every match queue of a PvP instance or a melee is matched; its roles enter the instance, taking the two camps in
-		/// turn (5 and 6, as the client's HUDs, name colours and camera read them; 1 and 2 in the 2v2 arena, map 340); the island and
-		/// the temple open their resource areas.
+		/// turn (5 and 6, as the client's HUDs, name colours and camera read them); the island and the temple open their resource areas.
 		/// </summary>
 		[Typed("match")]
 		private void Match(string rest)
@@ -322,14 +321,13 @@ namespace GameServer
 			{
 				List<Session> players = queued.FindAll((s) => s.State.MatchInstance == instance);
 				PVPInstanceInfo info;
-				int first = this.Table<PVPInstanceInfo>().TryGetValue(instance, out info) && info.mapId != 340 ? 5 : 1;
-				if (info != null && info.mapId != 340)
+				if (this.Table<PVPInstanceInfo>().TryGetValue(instance, out info) && info.mapId != 340)
 				{
 					this.OpenResAreas(info);
 				}
 				for (int i = 0; i < players.Count; i++)
 				{
-					players[i].State.PvpCamp = i % 2 + first;
+					players[i].State.PvpCamp = i % 2 + 5;
 				}
 				List<PVPRoleInfo> roles = players.ConvertAll((s) => this.PvpRole(s.Role));
 				foreach (Session player in players)
@@ -394,8 +392,8 @@ namespace GameServer
 
 		/// <summary>
 		/// A PvP instance's camps' scores, as its HUD reads them (CmdPVPInstanceUpdateTargetNtf), to the links: on the island the
-		/// points of the areas each camp (5, 6) holds, to which its HUD adds its roles' scores; in the 2v2 arena (map 340; camps 1,
-		/// 2) and the temple (326; 5, 6) each camp's roles' scores summed, in the temple with its strongholds' points, and the score
+		/// points of the areas each camp (5, 6) holds, to which its HUD adds its roles' scores; in the 2v2 arena (map 340) and
+		/// the temple (326) each camp's roles' scores summed, in the temple with its strongholds' points, and the score
 		/// they play to (100, the stand-in's own: no table names one); in the temple then the strongholds each camp holds and
 		/// their number.
 		/// </summary>
@@ -448,7 +446,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// "pvpend CAMP": every PvP instance ends, won by that camp (5 or 6; 1 or 2 in the 2v2 arena); each role there gets the
+		/// "pvpend CAMP": every PvP instance ends, won by that camp (5 or 6); each role there gets the
 		/// winning camp and, in the ELO-matched ones, its new high ladder score (20 up for a win, 10 down for a loss), the winners
 		/// one of the row's win reward item (taken when the island's result is left), and goes back after the row's quit time
 		/// unless it left; the resource areas close; every melee ends too, each role there with a reward (item 1001) a

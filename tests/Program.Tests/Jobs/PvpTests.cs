@@ -130,7 +130,7 @@ namespace Program.Tests
 			this.game.Screen(Camps + "Label_BlueInformation \"10/100\"");
 			this.game.Screen("gmtipslabel(Clone) \"Tester made the first kill!");
 			this.game.Screen("\"Fighter\"");
-			this.game.Server.Send("pvpend 1");
+			this.game.Server.Send("pvpend 5");
 			string screen = this.game.Screen(Arena2v2 + "Account/Label_Title \"Victory\"");
 			Assert.Contains(Arena2v2 + "Account/Score/Label_Value \"1020\"", screen);
 			Assert.Contains(Camps + "Label_RedInformation \"0/100\"", screen);
