@@ -44,7 +44,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// After the instance's map is loaded: its cutscene (the CutSenceInfo row of the map), once, then the start of the fight.
+		/// After the instance's map is loaded: its cutscene (the CutSenceInfo row of the map), once, then the start of the fight (and
+		/// its first target).
 		/// </summary>
 		[AfterMapLoad]
 		private void InstanceMapLoaded()
@@ -74,7 +75,37 @@ namespace GameServer
 					}
 				}
 			}
+			this.StartTarget();
 			this.Send((ushort)CmdInstance.CmdInstance_StartNtf, new CmdInstanceStartNtf());
+		}
+
+		/// <summary>
+		/// The first target of the event or team instance's row (type#text#count|...) at progress 0, as its fight starts: the HUDs
+		/// that show the target (the copy target's, the Anabasis') show this instance's, not the one the role played before.
+		/// </summary>
+		private void StartTarget()
+		{
+			string targets = null;
+			MiracleEventInfo activity;
+			TeamInstanceInfo team;
+			if (this.State.Instance == InstanceType.InstanceType_Activity && this.world.Table<MiracleEventInfo>().TryGetValue(this.State.InstanceInfoId, out activity))
+			{
+				targets = activity.target;
+			}
+			else if (this.State.Instance == InstanceType.InstanceType_Team && this.world.Table<TeamInstanceInfo>().TryGetValue(this.State.InstanceInfoId, out team))
+			{
+				targets = team.target;
+			}
+			string[] target = (targets ?? "").Split('|')[0].Split('#');
+			int type;
+			if (target.Length == 3 && int.TryParse(target[0], out type))
+			{
+				CmdInstanceTargetNtf start = new CmdInstanceTargetNtf();
+				start.insInfoId = this.State.InstanceInfoId;
+				start.target = type;
+				start.process = 0;
+				this.Send((ushort)CmdInstance.CmdInstance_TargetNtf, start);
+			}
 		}
 
 		/// <summary>

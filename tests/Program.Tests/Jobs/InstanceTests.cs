@@ -488,10 +488,14 @@ namespace Program.Tests
 				leader.Do("click " + Daily + "42/Btn_Go");
 				leader.Server.WaitFor(o => o.IndexOf("-> 3406 CmdTeamInstanceEnterNtf {insInfoId=802", from, StringComparison.Ordinal) >= 0);
 				leader.Screen(MapName + "\"Anabasis\"");
+				// Its own target from the start, none slain yet (not the target of an instance before it, nor none).
+				string screen = leader.Screen(Anabasis + "AnabasisData/Label_Schedule/Label_ScheduleNum \"0/10\"");
+				Assert.Contains(Anabasis + "AnabasisData/Label_Target/Label_TargetName \"Monsters slain\"", screen);
+				Assert.Contains(Anabasis + "AnabasisData/Label_EventName \"Anabasis\"", screen);
 				leader.Server.Send("clear Vanguard");
 				leader.Server.WaitFor(o => o.IndexOf("-> 3411 CmdTeamInstanceStepEndNtf {insInfoId=802, result=True, hasNext=False", from, StringComparison.Ordinal) >= 0);
 				// Its result on its own HUD: the rewards, and the way out.
-				string screen = leader.Screen(Anabasis + "AnabasisSettlement/Table/Item02/Label_value \"200\"");
+				screen = leader.Screen(Anabasis + "AnabasisSettlement/Table/Item02/Label_value \"200\"");
 				Assert.Contains(Anabasis + "AnabasisSettlement/Btn_Leave/Label \"Leave\"", screen);
 				Assert.Contains(Anabasis + "AnabasisData/Label_Schedule/Label_ScheduleNum \"10/10\"", screen);
 				Assert.Contains(Anabasis + "AnabasisData/Label_EventName \"Anabasis\"", screen);
