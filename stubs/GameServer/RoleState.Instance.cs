@@ -31,7 +31,10 @@ namespace GameServer
 		public readonly SortedDictionary<int, InstanceStory> Stories = new SortedDictionary<int, InstanceStory>();
 		public uint StoryTargetStarId;
 
-		/// <summary>The event instances the role has entered (by row): its count of the day, its last score, a reward not taken.</summary>
+		/// <summary>
+		/// The event instances the role has entered (by row): its count of the day, its last score, a reward not taken, the endless
+		/// trial's best layer.
+		/// </summary>
 		public readonly SortedDictionary<int, ActivityInstance> Activities = new SortedDictionary<int, ActivityInstance>();
 
 		/// <summary>The trial tower's floor the role climbs next (chapter, level) and the highest it cleared.</summary>

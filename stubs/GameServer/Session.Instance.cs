@@ -377,7 +377,37 @@ namespace GameServer
 		{
 			CmdActivityInstanceDataNtf ntf = new CmdActivityInstanceDataNtf();
 			ntf.activity.AddRange(this.State.Activities.Values);
+			lock (this.world)
+			{
+				ntf.serverlayer = this.world.TrainServerLayer;
+			}
 			this.Send((ushort)CmdActivityInstance.CmdActivityInstance_DataNtf, ntf);
+		}
+
+		/// <summary>
+		/// The endless trial's (eventid 5) best layers, the server's (of any role) and the role's (its record's maxlayer), which
+		/// its entry panel shows: at world entry and after a run.
+		/// </summary>
+		[AtWorldEntry]
+		private void TrainLayers()
+		{
+			CmdActivityInstanceTrainInstanceServerLayerNtf server = new CmdActivityInstanceTrainInstanceServerLayerNtf();
+			lock (this.world)
+			{
+				server.serverlayer = this.world.TrainServerLayer;
+			}
+			this.Send((ushort)Net.ProtoDef.ActivityInstanceTrainInstanceServerLayerNtf, server);
+			foreach (MiracleEventInfo info in this.world.Table<MiracleEventInfo>().Values)
+			{
+				if (info.eventid == 5)
+				{
+					ActivityInstance record;
+					CmdActivityInstanceTrainInstanceMaxLayerNtf mine = new CmdActivityInstanceTrainInstanceMaxLayerNtf();
+					mine.infoId = (uint)info.id;
+					mine.maxlayer = this.State.Activities.TryGetValue(info.id, out record) ? record.maxlayer : 0;
+					this.Send((ushort)Net.ProtoDef.ActivityInstanceTrainInstanceMaxLayerNtf, mine);
+				}
+			}
 		}
 
 		/// <summary>The event instance's record, with its day's count begun again on a new day.</summary>
@@ -515,6 +545,17 @@ namespace GameServer
 			record.lastScore = info.scoremax;
 			record.wave = wave;
 			this.TrainData();
+			if (info.eventid == 5)
+			{
+				// The endless trial's layer reached (as TrainData counts it): the role's best and the server's.
+				uint layer = this.State.TrainLayer + (uint)Math.Max(0, wave - 1);
+				record.maxlayer = Math.Max(record.maxlayer, layer);
+				lock (this.world)
+				{
+					this.world.TrainServerLayer = Math.Max(this.world.TrainServerLayer, layer);
+				}
+				this.TrainLayers();
+			}
 			CmdActivityInstanceEndNtf end = new CmdActivityInstanceEndNtf();
 			end.infoId = info.id;
 			end.score = info.scoremax;

@@ -12,6 +12,9 @@ namespace GameServer
 		public readonly Dictionary<int, WorldBossData> KilledBosses = new Dictionary<int, WorldBossData>();
 		public readonly Dictionary<int, List<WorldBossLastDmgRankEntry>> BossRanks = new Dictionary<int, List<WorldBossLastDmgRankEntry>>();
 
+		/// <summary>The endless trial's best layer reached on the server, by any role.</summary>
+		public uint TrainServerLayer;
+
 		/// <summary>
 		/// "clear NAME": the fight of the instance that role NAME is in is won (its waves, score and end pushes); on a map of
 		/// the world, the world boss there is killed by that role.

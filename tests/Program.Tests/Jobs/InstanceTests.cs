@@ -128,7 +128,7 @@ namespace Program.Tests
 			Assert.Contains(Targets + "\"20/20\"", screen);
 			Assert.Contains(Targets + "\"3/3\"", screen);
 			this.game.Do("click " + Panels + "EventResult/UI_Btn_Get");
-			this.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "-> 601 CmdMapRoleEnterNtf {mapId=101", "-> 2301 CmdActivityInstanceDataNtf {activity=[");
+			this.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "-> 601 CmdMapRoleEnterNtf {mapId=101", "-> 2301 CmdActivityInstanceDataNtf {serverlayer=");
 			this.game.Screen(MapName + "\"Meadow Town\"");
 
 			// The reward the instance kept is marked on the HUD and taken from the compensation panel.
@@ -325,7 +325,13 @@ namespace Program.Tests
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
 			screen = this.game.Screen(Daily + "33/Label_Time \"1/1\"");
 			Assert.DoesNotContain(Daily + "33/Btn_Go", screen);
-			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
+			// Its entry panel, from the row's detail: the layer reached is the role's record and the server's.
+			this.game.Do("click " + Daily + "33");
+			this.game.Screen(Panels + "UIDailyActivityReward/Event/UIDailyInfo/Btn_Go01");
+			this.game.Do("click " + Panels + "UIDailyActivityReward/Event/UIDailyInfo/Btn_Go01");
+			screen = this.game.Screen(Panels + "UIEndlessTrial/RecordTips/Record02/Num \"Layer 10\"");
+			Assert.Contains(Panels + "UIEndlessTrial/RecordTips/Record01/Num \"Layer 10\"", screen);
+			this.game.Do("click " + Panels + "UIEndlessTrial/UI_Btn_Close");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
 		}
 
