@@ -44,7 +44,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// After the instance's map is loaded: its cutscene (the CutSenceInfo row of the map), once, then the start of the fight.
+		/// After the instance's map is loaded: its cutscene (the CutSenceInfo row of the map), once, then the start of the fight (and
+		/// its first target).
 		/// </summary>
 		[AfterMapLoad]
 		private void InstanceMapLoaded()
@@ -74,7 +75,37 @@ namespace GameServer
 					}
 				}
 			}
+			this.StartTarget();
 			this.Send((ushort)CmdInstance.CmdInstance_StartNtf, new CmdInstanceStartNtf());
+		}
+
+		/// <summary>
+		/// The first target of the event or team instance's row (type#text#count|...) at progress 0, as its fight starts: the HUDs
+		/// that show the target (the copy target's, the Anabasis') show this instance's, not the one the role played before.
+		/// </summary>
+		private void StartTarget()
+		{
+			string targets = null;
+			MiracleEventInfo activity;
+			TeamInstanceInfo team;
+			if (this.State.Instance == InstanceType.InstanceType_Activity && this.world.Table<MiracleEventInfo>().TryGetValue(this.State.InstanceInfoId, out activity))
+			{
+				targets = activity.target;
+			}
+			else if (this.State.Instance == InstanceType.InstanceType_Team && this.world.Table<TeamInstanceInfo>().TryGetValue(this.State.InstanceInfoId, out team))
+			{
+				targets = team.target;
+			}
+			string[] target = (targets ?? "").Split('|')[0].Split('#');
+			int type;
+			if (target.Length == 3 && int.TryParse(target[0], out type))
+			{
+				CmdInstanceTargetNtf start = new CmdInstanceTargetNtf();
+				start.insInfoId = this.State.InstanceInfoId;
+				start.target = type;
+				start.process = 0;
+				this.Send((ushort)CmdInstance.CmdInstance_TargetNtf, start);
+			}
 		}
 
 		/// <summary>
@@ -351,7 +382,37 @@ namespace GameServer
 		{
 			CmdActivityInstanceDataNtf ntf = new CmdActivityInstanceDataNtf();
 			ntf.activity.AddRange(this.State.Activities.Values);
+			lock (this.world)
+			{
+				ntf.serverlayer = this.world.TrainServerLayer;
+			}
 			this.Send((ushort)CmdActivityInstance.CmdActivityInstance_DataNtf, ntf);
+		}
+
+		/// <summary>
+		/// The endless trial's (eventid 5) best layers, the server's (of any role) and the role's (its record's maxlayer), which
+		/// its entry panel shows: at world entry and after a run.
+		/// </summary>
+		[AtWorldEntry]
+		private void TrainLayers()
+		{
+			CmdActivityInstanceTrainInstanceServerLayerNtf server = new CmdActivityInstanceTrainInstanceServerLayerNtf();
+			lock (this.world)
+			{
+				server.serverlayer = this.world.TrainServerLayer;
+			}
+			this.Send((ushort)Net.ProtoDef.ActivityInstanceTrainInstanceServerLayerNtf, server);
+			foreach (MiracleEventInfo info in this.world.Table<MiracleEventInfo>().Values)
+			{
+				if (info.eventid == 5)
+				{
+					ActivityInstance record;
+					CmdActivityInstanceTrainInstanceMaxLayerNtf mine = new CmdActivityInstanceTrainInstanceMaxLayerNtf();
+					mine.infoId = (uint)info.id;
+					mine.maxlayer = this.State.Activities.TryGetValue(info.id, out record) ? record.maxlayer : 0;
+					this.Send((ushort)Net.ProtoDef.ActivityInstanceTrainInstanceMaxLayerNtf, mine);
+				}
+			}
 		}
 
 		/// <summary>The event instance's record, with its day's count begun again on a new day.</summary>
@@ -489,6 +550,17 @@ namespace GameServer
 			record.lastScore = info.scoremax;
 			record.wave = wave;
 			this.TrainData();
+			if (info.eventid == 5)
+			{
+				// The endless trial's layer reached (as TrainData counts it): the role's best and the server's.
+				uint layer = this.State.TrainLayer + (uint)Math.Max(0, wave - 1);
+				record.maxlayer = Math.Max(record.maxlayer, layer);
+				lock (this.world)
+				{
+					this.world.TrainServerLayer = Math.Max(this.world.TrainServerLayer, layer);
+				}
+				this.TrainLayers();
+			}
 			CmdActivityInstanceEndNtf end = new CmdActivityInstanceEndNtf();
 			end.infoId = info.id;
 			end.score = info.scoremax;
