@@ -614,21 +614,76 @@ namespace GameServer
 				leader.Send((ushort)CmdTeam.CmdTeam_ResponseInviteToTeamNtf, no);
 				return;
 			}
-			OneTeam status = new OneTeam();
-			status.teamId = req.teamId;
-			status.leaderId = team[0];
 			CmdTeamSomebodyJoinTeamNtf joined = new CmdTeamSomebodyJoinTeamNtf();
 			joined.joiner.Add(this.MemberOf(this.Role));
 			foreach (ulong roleId in team.ToArray())
 			{
-				status.team_members.Add(this.MemberOf(this.world.RoleById(roleId)));
 				Session member = roleId != this.Role.roleId ? this.world.SessionOf(roleId) : null;
 				if (member != null)
 				{
 					member.Send((ushort)CmdTeam.CmdTeam_SomebodyJoinTeamNtf, joined);
 				}
 			}
-			this.Send((ushort)CmdTeam.CmdTeam_TeamStatusNtf, status);
+			this.Send((ushort)CmdTeam.CmdTeam_TeamStatusNtf, this.TeamStatus());
+		}
+
+		/// <summary>
+		/// The role's team as it is now: its members (the ones whose links ended offline) and its leader.
+		/// </summary>
+		private OneTeam TeamStatus()
+		{
+			OneTeam status = new OneTeam();
+			status.teamId = this.State.TeamId;
+			List<ulong> team = this.State.Team;
+			lock (teams)
+			{
+				status.leaderId = team[0];
+				foreach (ulong roleId in team)
+				{
+					status.team_members.Add(this.MemberOf(this.world.RoleById(roleId)));
+				}
+			}
+			return status;
+		}
+
+		/// <summary>
+		/// The role's link ended (its program quit, the link dropped, the role was kicked) or the role is back: it stays in
+		/// its team, and the other members in the world hear that it is offline or online again
+		/// (CmdTeamUpdateTeamMemStatusNtf). A link that ended while another link holds the role tells nothing.
+		/// </summary>
+		public void TellTeam(bool online)
+		{
+			List<ulong> team = this.Role != null ? this.State.Team : null;
+			if (team == null || (!online && this.world.SessionOf(this.Role.roleId) != null))
+			{
+				return;
+			}
+			CmdTeamUpdateTeamMemStatusNtf ntf = new CmdTeamUpdateTeamMemStatusNtf();
+			ntf.mem = new TeamMember();
+			ntf.mem.roleid = this.Role.roleId;
+			ntf.mem.isOnline = online;
+			foreach (ulong roleId in team.ToArray())
+			{
+				Session member = roleId != this.Role.roleId ? this.world.SessionOf(roleId) : null;
+				if (member != null)
+				{
+					member.Send((ushort)CmdTeam.CmdTeam_UpdateTeamMemStatusNtf, ntf);
+				}
+			}
+		}
+
+		/// <summary>
+		/// A role back in the world (its world entry, its reconnect, after which the client forgets its team) in the team it
+		/// was kept in: its team as it is now, and the others hear it is online.
+		/// </summary>
+		[AtWorldEntry]
+		public void TeamBack()
+		{
+			if (this.Role != null && this.State.Team != null)
+			{
+				this.Send((ushort)CmdTeam.CmdTeam_TeamStatusNtf, this.TeamStatus());
+				this.TellTeam(true);
+			}
 		}
 
 		/// <summary>

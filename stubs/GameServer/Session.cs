@@ -83,6 +83,14 @@ namespace GameServer
 			Console.WriteLine(this.tag + " closed");
 			this.world.Remove(this);
 			this.socket.Close();
+			try
+			{
+				this.TellTeam(false);
+			}
+			catch (Exception e)
+			{
+				Console.WriteLine(this.tag + " " + e.GetType().Name + ": " + e.Message);
+			}
 		}
 
 		/// <summary>
@@ -292,6 +300,7 @@ namespace GameServer
 				res.ret = 1;
 			}
 			this.Send((ushort)CmdRole.CmdRole_ReconnectRes, res);
+			this.TeamBack();
 		}
 
 		/// <summary>

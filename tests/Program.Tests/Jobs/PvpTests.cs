@@ -97,7 +97,38 @@ namespace Program.Tests
 			const string Hub = Panels + "UIDailyActivityReward/";
 			const string Ladder = Panels + "UIHighLadder/MainUI/";
 			const string Arena2v2 = Panels + "GameUI/uiarena_2v2(Clone)/";
+			const string Team = Panels + "UITeam02/";
+			const string TeamButton = "UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/UI_TeamBtn";
 			this.game.Server.Send("role Foe");
+			// A team with another player's role, whose program then quits: the team keeps it, offline.
+			int quit = this.game.Server.Output.Length;
+			using (Game ally = new Game(this.game))
+			{
+				ally.InWorld("ladder2", "Ally");
+				this.game.Do("click " + TeamButton);
+				this.game.Do("click " + TeamButton);
+				this.ClickAndWaitServer(Team + "Team_List/Btn_Create", "-> 1410 CmdTeamCreateTeamSucRes");
+				this.game.Do("click " + Team + "PagingBtnRight/2");
+				this.ClickAndWaitServer(Team + "Team_List/NearbyTeam/PagingBtn_NearbyTeam/2", "-> 1425 CmdTeamRefreshNearPlayersRes");
+				this.ClickAndWaitServer(Team + "Team_List/List/Panel/Grid_Player/Row01/PlayerLeftItem/UIPlayerList/Btn_Apply", "-> 1405 CmdTeamSomebodyJoinTeamNtf");
+				this.game.Do("click " + Team + "Team_MainBG/BtnClose");
+			}
+			this.game.Server.WaitFor(o => o.IndexOf("-> 1426 CmdTeamUpdateTeamMemStatusNtf {mem={roleid=", quit, StringComparison.Ordinal) >= 0);
+			Assert.Contains("isOnline=False}}", this.game.Server.Output.Substring(quit));
+			// The team's match with a member offline: its tip, and nothing sent; then the role leaves the team.
+			this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
+			this.game.Screen(Hub + "PagingBtn/2");
+			this.game.Do("click " + Hub + "PagingBtn/2");
+			this.ClickAndWaitServer(Hub + "Event/EventList2/Grid/uidailyrewarditem2(Clone)[High Ladder]/Btn_Go", "-> 8501 CmdEloMatchInfoRes");
+			int asked = this.game.Server.Output.Length;
+			this.game.Do("click " + Ladder + "FunctionBtn/StartBtn");
+			this.game.Screen("gmtipslabel(Clone) \"Ally cannot join the match now.");
+			Assert.DoesNotContain("<- 1450", this.game.Server.Output.Substring(asked));
+			this.game.Do("click " + Ladder + "MainBG/BtnClose");
+			this.game.Do("click " + TeamButton);
+			this.game.Do("click " + Team + "Team_Info/Btn/Exit/Btn_Exit");
+			this.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 1412 CmdTeamLeaveTeamRes");
+			this.game.Do("click " + Team + "Team_MainBG/BtnClose");
 			this.game.Do("wait 0.6");
 			this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
 			this.game.Screen(Hub + "PagingBtn/2");
