@@ -30,6 +30,24 @@ namespace Program.Tests
 			return ClickAndWaitServer(this.game, path, lines);
 		}
 
+		// Matched again from the hub's row: the HUD's exit leaves the instance during its fight, after the map's quit text, by
+		// the instance quit, back on the role's map.
+		internal static void LeaveByTheHudExit(Game game, string row, string joined, string quitText)
+		{
+			game.Do("wait 0.6");
+			game.Do("click " + Hud + "TopRight2Table/BtnReward");
+			game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
+			game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
+			game.ClickAndWaitServer(row + "Btn_Go", "-> 4402 CmdMatchInstanceJoinMatchRes {" + joined);
+			int from = game.Server.Output.Length;
+			game.Server.Send("match");
+			game.Server.WaitFor(o => o.IndexOf("<- 608 CmdMapLoadOkReq", from, StringComparison.Ordinal) >= 0);
+			game.Do("click " + Hud + "ExitButton/Sprite_Exit");
+			game.Screen(Panels + "UIDefaultTips/Grid/Lab_Tips1 \"" + quitText + "\"");
+			game.ClickAndWaitServer(Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Meadow Town\"");
+		}
+
 		[Fact]
 		public void ArenaListsTheOpponentsAndFightsAChallenge()
 		{
@@ -329,19 +347,7 @@ namespace Program.Tests
 			Assert.Contains(Island + "Account/Label_Reward/Label_Killer/Label_KillerNum \"1\"", screen);
 			PvpTests.ClickAndWaitServer(this.game, Island + "Account/Btn_Leave", "infoId=1001", "-> 4506", "-> 601 CmdMapRoleEnterNtf {mapId=101");
 
-			// Matched again: the HUD's exit leaves the island during its fight, after the map's quit text, by the instance quit.
-			this.game.Do("wait 0.6");
-			this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
-			this.game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
-			this.game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
-			PvpTests.ClickAndWaitServer(this.game, Row + "Btn_Go", "-> 4402 CmdMatchInstanceJoinMatchRes {insType=3, insInfoId=3");
-			from = this.game.Server.Output.Length;
-			this.game.Server.Send("match");
-			this.game.Server.WaitFor(o => o.IndexOf("<- 608 CmdMapLoadOkReq", from, StringComparison.Ordinal) >= 0);
-			this.game.Do("click " + Hud + "ExitButton/Sprite_Exit");
-			this.game.Screen(Panels + "UIDefaultTips/Grid/Lab_Tips1 \"Leave the imprisoned island?\"");
-			PvpTests.ClickAndWaitServer(this.game, Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
-			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Meadow Town\"");
+			PvpTests.LeaveByTheHudExit(this.game, Row, "insType=3, insInfoId=3", "Leave the imprisoned island?");
 		}
 	}
 
@@ -412,19 +418,7 @@ namespace Program.Tests
 			PvpTests.ClickAndWaitServer(this.game, Panels + "UIMeleeAccount/Btn_Leave", "infoId=1001", "-> 5906 CmdMeleeInstanceRewardGetRes",
 				"-> 601 CmdMapRoleEnterNtf {mapId=101");
 
-			// Matched again: the HUD's exit leaves the melee during its fight, after the map's quit text, by the instance quit.
-			this.game.Do("wait 0.6");
-			this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
-			this.game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
-			this.game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
-			PvpTests.ClickAndWaitServer(this.game, Row + "Btn_Go", "-> 4402 CmdMatchInstanceJoinMatchRes {insType=2, insInfoId=1");
-			from = this.game.Server.Output.Length;
-			this.game.Server.Send("match");
-			this.game.Server.WaitFor(o => o.IndexOf("<- 608 CmdMapLoadOkReq", from, StringComparison.Ordinal) >= 0);
-			this.game.Do("click " + Hud + "ExitButton/Sprite_Exit");
-			this.game.Screen(Panels + "UIDefaultTips/Grid/Lab_Tips1 \"Leave the melee?\"");
-			PvpTests.ClickAndWaitServer(this.game, Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
-			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Meadow Town\"");
+			PvpTests.LeaveByTheHudExit(this.game, Row, "insType=2, insInfoId=1", "Leave the melee?");
 		}
 	}
 }
