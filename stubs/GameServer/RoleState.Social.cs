@@ -24,6 +24,11 @@ namespace GameServer
 		public uint TeamId;
 		public readonly List<uint> TeamInvites = new List<uint>();
 
+		/// <summary>The event the role, leading its team, asked the members to agree to (null when none is asked) and the
+		/// members who agreed (the leader first).</summary>
+		public CmdTeamReqEventReq TeamEvent;
+		public readonly List<ulong> TeamAgreed = new List<ulong>();
+
 		/// <summary>The role's own red packets (null until its guild's packets are first asked for: then one of the first
 		/// RedPacketInfo row, to give out) and the packets it opened.</summary>
 		public List<SmpRedPacket> RedPackets;

@@ -726,6 +726,108 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// The leader asks its team to agree to an event (ETeamEvent_JoinMatchInstacne from the high ladder: params a kind
+		/// and the PVPInstanceInfo id): each member in the world is asked (CmdTeamReqEventAgreeNtf with the leader's id; the
+		/// leader's client counts the leader as agreed and shows the members' answers). A team of the leader alone joins at once.
+		/// </summary>
+		[Answers((int)CmdTeam.CmdTeam_ReqEventReq)]
+		private void AskTeamEvent(CmdTeamReqEventReq req)
+		{
+			this.Send((ushort)CmdTeam.CmdTeam_ReqEventRes, new CmdTeamReqEventRes());
+			List<ulong> team = this.State.Team;
+			bool alone;
+			lock (teams)
+			{
+				if (team == null || team[0] != this.Role.roleId)
+				{
+					return;
+				}
+				alone = team.Count == 1;
+				this.State.TeamEvent = alone ? null : req;
+				this.State.TeamAgreed.Clear();
+				this.State.TeamAgreed.Add(this.Role.roleId);
+			}
+			CmdTeamReqEventAgreeNtf ntf = new CmdTeamReqEventAgreeNtf();
+			ntf.eventID = req.eventID;
+			ntf.leadID = this.Role.roleId;
+			ntf.@params.AddRange(req.@params);
+			this.TellMembers(team, (ushort)CmdTeam.CmdTeam_ReqEventAgreeNtf, ntf);
+			if (alone)
+			{
+				this.JoinTeamMatch(team, req);
+			}
+		}
+
+		/// <summary>
+		/// A member's answer to its leader's event: the team hears it (CmdTeamMemberAgreeInfoNtf). A refusal ends the event;
+		/// once every member agreed, the team joins the match queue.
+		/// </summary>
+		[Answers((int)CmdTeam.CmdTeam_ReqEventAgreeRpt)]
+		private void AnswerTeamEvent(CmdTeamReqEventAgreeRpt rpt)
+		{
+			List<ulong> team = this.State.Team;
+			CmdTeamReqEventReq asked;
+			bool all;
+			lock (teams)
+			{
+				RoleState leader = team != null ? this.world.StateOf(this.world.RoleById(team[0])) : null;
+				asked = leader != null ? leader.TeamEvent : null;
+				if (asked == null || asked.eventID != rpt.eventID || leader.TeamAgreed.Contains(this.Role.roleId))
+				{
+					return;
+				}
+				if (rpt.bAgree)
+				{
+					leader.TeamAgreed.Add(this.Role.roleId);
+				}
+				all = team.TrueForAll(leader.TeamAgreed.Contains);
+				if (!rpt.bAgree || all)
+				{
+					leader.TeamEvent = null;
+				}
+			}
+			CmdTeamMemberAgreeInfoNtf ntf = new CmdTeamMemberAgreeInfoNtf();
+			ntf.eventID = rpt.eventID;
+			ntf.bAgree = rpt.bAgree;
+			ntf.roleName = this.Role.name;
+			ntf.roleID = this.Role.roleId;
+			this.TellMembers(team, (ushort)CmdTeam.CmdTeam_MemberAgreeInfoNtf, ntf);
+			if (all)
+			{
+				this.JoinTeamMatch(team, asked);
+			}
+		}
+
+		/// <summary>The team, all agreed, joins the match queue of the event's PvP instance (each member as its own join).</summary>
+		private void JoinTeamMatch(List<ulong> team, CmdTeamReqEventReq asked)
+		{
+			CmdMatchInstanceJoinMatchReq join = new CmdMatchInstanceJoinMatchReq();
+			join.insType = (int)InstanceType.InstanceType_PVP;
+			join.insInfoId = (int)asked.@params[1];
+			foreach (ulong roleId in team.ToArray())
+			{
+				Session member = this.world.SessionOf(roleId);
+				if (member != null)
+				{
+					member.JoinMatch(join);
+				}
+			}
+		}
+
+		/// <summary>Each member of the team in the world gets the message.</summary>
+		private void TellMembers(List<ulong> team, ushort id, object message)
+		{
+			foreach (ulong roleId in team.ToArray())
+			{
+				Session member = this.world.SessionOf(roleId);
+				if (member != null)
+				{
+					member.Send(id, message);
+				}
+			}
+		}
+
+		/// <summary>
 		/// A red packet given out in a guild: its data as the program shows it, and what each role took of it.
 		/// </summary>
 		public sealed class GivenPacket

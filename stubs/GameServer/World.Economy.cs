@@ -311,7 +311,8 @@ namespace GameServer
 
 		/// <summary>
 		/// "match": every match queue of a PvP instance or a melee is matched; its roles enter the instance, taking the two camps in
-		/// turn (5 and 6, as the client's HUDs, name colours and camera read them); the island and the temple open their resource areas.
+		/// turn (5 and 6, as the client's HUDs, name colours and camera read them), a team's members (queued by its agreement) in
+		/// one camp; the island and the temple open their resource areas.
 		/// </summary>
 		[Typed("match")]
 		private void Match(string rest)
@@ -325,9 +326,15 @@ namespace GameServer
 				{
 					this.OpenResAreas(info);
 				}
-				for (int i = 0; i < players.Count; i++)
+				Dictionary<object, int> camps = new Dictionary<object, int>();
+				foreach (Session player in players)
 				{
-					players[i].State.PvpCamp = i % 2 + 5;
+					object side = (object)player.State.Team ?? player;
+					if (!camps.ContainsKey(side))
+					{
+						camps[side] = camps.Count % 2 + 5;
+					}
+					player.State.PvpCamp = camps[side];
 				}
 				List<PVPRoleInfo> roles = players.ConvertAll((s) => this.PvpRole(s.Role));
 				foreach (Session player in players)

@@ -105,7 +105,9 @@ namespace Program.Tests
 			const string Team = Panels + "UITeam02/";
 			const string TeamButton = "UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/UI_TeamBtn";
 			this.game.Server.Send("role Foe");
-			// A team with another player's role, whose program then quits: the team keeps it, offline.
+			// A team with another player's role. The leader's match: the member agrees on its panel, the team joins the queue
+			// and is matched into the 2v2 arena, both in one camp; the leader leaves it. Then the member's program quits: the
+			// team keeps it, offline.
 			int quit = this.game.Server.Output.Length;
 			using (Game ally = new Game(this.game))
 			{
@@ -117,6 +119,31 @@ namespace Program.Tests
 				this.ClickAndWaitServer(Team + "Team_List/NearbyTeam/PagingBtn_NearbyTeam/2", "-> 1425 CmdTeamRefreshNearPlayersRes");
 				this.ClickAndWaitServer(Team + "Team_List/List/Panel/Grid_Player/Row01/PlayerLeftItem/UIPlayerList/Btn_Apply", "-> 1405 CmdTeamSomebodyJoinTeamNtf");
 				this.game.Do("click " + Team + "Team_MainBG/BtnClose");
+				this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
+				this.game.Screen(Hub + "PagingBtn/2");
+				this.game.Do("click " + Hub + "PagingBtn/2");
+				this.ClickAndWaitServer(Hub + "Event/EventList2/Grid/uidailyrewarditem2(Clone)[High Ladder]/Btn_Go", "-> 8501 CmdEloMatchInfoRes");
+				// The member refuses first: the leader's tip, and nothing queued.
+				this.ClickAndWaitServer(Ladder + "FunctionBtn/StartBtn", "-> 1448 CmdTeamReqEventAgreeNtf {eventID=ETeamEvent_JoinMatchInstacne");
+				int refusal = this.game.Server.Output.Length;
+				PvpTests.ClickAndWaitServer(ally, Panels + "UITeamEnterCheck/Btn_Cancel", "-> 1452 CmdTeamMemberAgreeInfoNtf {eventID=ETeamEvent_JoinMatchInstacne, bAgree=False");
+				this.game.Screen("gmtipslabel(Clone) \"Ally refused to join.");
+				Assert.DoesNotContain("-> 4402", this.game.Server.Output.Substring(refusal));
+				this.game.Do("click " + Panels + "UITeamEnterCheck/MainBG/BtnClose");
+				this.ClickAndWaitServer(Ladder + "FunctionBtn/StartBtn", "-> 1448 CmdTeamReqEventAgreeNtf {eventID=ETeamEvent_JoinMatchInstacne");
+				ally.Screen(Panels + "UITeamEnterCheck/TitleBG/Label \"2v2 Arena\"");
+				string joined = PvpTests.ClickAndWaitServer(ally, Panels + "UITeamEnterCheck/Btn_OK", "<- 1449 CmdTeamReqEventAgreeRpt {eventID=ETeamEvent_JoinMatchInstacne, bAgree=True}",
+					"-> 4403 CmdMatchInstanceAwaitInfoNtf {curRoleNum=2}");
+				Assert.Equal(2, joined.Split("-> 4402 CmdMatchInstanceJoinMatchRes {insType=3, insInfoId=1").Length - 1);
+				this.game.Screen("gmtipslabel(Clone) \"Ally agreed to join.");
+				this.game.Do("click " + Ladder + "MainBG/BtnClose");
+				int matched = this.game.Server.Output.Length;
+				this.game.Server.Send("match");
+				this.game.Server.WaitFor(o => o.IndexOf("[console] match: 2 in PvP instance 1", matched, StringComparison.Ordinal) >= 0);
+				Assert.DoesNotContain("camp=6", this.game.Server.Output.Substring(matched));
+				this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"2v2 Arena\"");
+				this.game.Do("click " + Hud + "ExitButton/Sprite_Exit");
+				this.ClickAndWaitServer(Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
 			}
 			this.game.Server.WaitFor(o => o.IndexOf("-> 1426 CmdTeamUpdateTeamMemStatusNtf {mem={roleid=", quit, StringComparison.Ordinal) >= 0);
 			Assert.Contains("isOnline=False}}", this.game.Server.Output.Substring(quit));
