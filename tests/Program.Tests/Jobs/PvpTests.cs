@@ -160,8 +160,11 @@ namespace Program.Tests
 				this.game.Server.WaitFor(o => o.IndexOf("[console] match: 2 in PvP instance 1", matched, StringComparison.Ordinal) >= 0);
 				Assert.DoesNotContain("camp=6", this.game.Server.Output.Substring(matched));
 				this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"2v2 Arena\"");
+				// The HUD's exit during the fight, after the map's quit text, by the instance quit.
 				this.game.Do("click " + Hud + "ExitButton/Sprite_Exit");
+				this.game.Screen(Panels + "UIDefaultTips/Grid/Lab_Tips1 \"Leave the 2v2 arena?\"");
 				this.ClickAndWaitServer(Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+				this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Meadow Town\"");
 			}
 			this.game.Server.WaitFor(o => o.IndexOf("-> 1426 CmdTeamUpdateTeamMemStatusNtf {mem={roleid=", quit, StringComparison.Ordinal) >= 0);
 			Assert.Contains("isOnline=False}}", this.game.Server.Output.Substring(quit));
@@ -212,23 +215,6 @@ namespace Program.Tests
 			Assert.Contains(Camps + "Label_RedInformation \"0/100\"", screen);
 			// The result counts down the instance's quit time, then the stand-in takes the role back to its map.
 			this.game.Server.WaitFor(o => o.IndexOf("-> 601 CmdMapRoleEnterNtf {mapId=101", from, StringComparison.Ordinal) >= 0);
-			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Meadow Town\"");
-
-			// Matched again: the HUD's exit leaves the arena during its fight, after the map's quit text, by the instance quit.
-			this.game.Do("wait 0.6");
-			this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
-			this.game.Screen(Hub + "PagingBtn/2");
-			this.game.Do("click " + Hub + "PagingBtn/2");
-			this.ClickAndWaitServer(Hub + "Event/EventList2/Grid/uidailyrewarditem2(Clone)[High Ladder]/Btn_Go", "-> 8501 CmdEloMatchInfoRes {elovalue=1020");
-			this.ClickAndWaitServer(Ladder + "FunctionBtn/StartBtn", "-> 4402 CmdMatchInstanceJoinMatchRes {insType=3, insInfoId=1");
-			this.game.Do("click " + Ladder + "MainBG/BtnClose");
-			from = this.game.Server.Output.Length;
-			this.game.Server.Send("match");
-			this.game.Server.WaitFor(o => o.IndexOf("<- 608 CmdMapLoadOkReq", from, StringComparison.Ordinal) >= 0);
-			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"2v2 Arena\"");
-			this.game.Do("click " + Hud + "ExitButton/Sprite_Exit");
-			this.game.Screen(Panels + "UIDefaultTips/Grid/Lab_Tips1 \"Leave the 2v2 arena?\"");
-			this.ClickAndWaitServer(Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
 			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Meadow Town\"");
 		}
 	}
