@@ -33,5 +33,8 @@ namespace GameServer
 		/// RedPacketInfo row, to give out) and the packets it opened.</summary>
 		public List<SmpRedPacket> RedPackets;
 		public int RedPacketOpens;
+
+		/// <summary>The role's search for a team (its targets; null when it searches for none).</summary>
+		public CmdTeamStartSearchReq TeamSearch;
 	}
 }

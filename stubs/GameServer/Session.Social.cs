@@ -614,17 +614,7 @@ namespace GameServer
 				leader.Send((ushort)CmdTeam.CmdTeam_ResponseInviteToTeamNtf, no);
 				return;
 			}
-			CmdTeamSomebodyJoinTeamNtf joined = new CmdTeamSomebodyJoinTeamNtf();
-			joined.joiner.Add(this.MemberOf(this.Role));
-			foreach (ulong roleId in team.ToArray())
-			{
-				Session member = roleId != this.Role.roleId ? this.world.SessionOf(roleId) : null;
-				if (member != null)
-				{
-					member.Send((ushort)CmdTeam.CmdTeam_SomebodyJoinTeamNtf, joined);
-				}
-			}
-			this.Send((ushort)CmdTeam.CmdTeam_TeamStatusNtf, this.TeamStatus());
+			this.TellJoined(team);
 		}
 
 		/// <summary>
@@ -638,6 +628,7 @@ namespace GameServer
 			lock (teams)
 			{
 				status.leaderId = team[0];
+				SetTarget(status);
 				foreach (ulong roleId in team)
 				{
 					status.team_members.Add(this.MemberOf(this.world.RoleById(roleId)));
@@ -964,6 +955,162 @@ namespace GameServer
 			given.Data.myGotValue = given.Takers.TryGetValue(this.Role.roleId, out mine) ? mine : 0;
 			given.Data.myOpenCount = this.State.RedPacketOpens;
 			return given.Data;
+		}
+
+		// The teams' targets (their leaders' last CmdTeamChangeTeamInfoReq) and the teams whose leaders search for members,
+		// by team id, under the teams' lock.
+		private static readonly Dictionary<uint, CmdTeamChangeTeamInfoReq> teamTargets = new Dictionary<uint, CmdTeamChangeTeamInfoReq>();
+		private static readonly List<uint> searchingTeams = new List<uint>();
+
+		/// <summary>
+		/// The role joined the team: the other members in the world get the new member, the role its team.
+		/// </summary>
+		private void TellJoined(List<ulong> team)
+		{
+			CmdTeamSomebodyJoinTeamNtf joined = new CmdTeamSomebodyJoinTeamNtf();
+			joined.joiner.Add(this.MemberOf(this.Role));
+			foreach (ulong roleId in team.ToArray())
+			{
+				Session member = roleId != this.Role.roleId ? this.world.SessionOf(roleId) : null;
+				if (member != null)
+				{
+					member.Send((ushort)CmdTeam.CmdTeam_SomebodyJoinTeamNtf, joined);
+				}
+			}
+			this.Send((ushort)CmdTeam.CmdTeam_TeamStatusNtf, this.TeamStatus());
+		}
+
+		/// <summary>The team's target and level range in its status, when its leader set one.</summary>
+		private static void SetTarget(OneTeam status)
+		{
+			CmdTeamChangeTeamInfoReq target;
+			if (teamTargets.TryGetValue(status.teamId, out target))
+			{
+				status.target = target.target;
+				status.lowlvl = target.lowlvl;
+				status.highlvl = target.highlvl;
+			}
+		}
+
+		/// <summary>
+		/// The leader sets the team's target (a TeamInstanceInfo id, 0 none) and level range: each member in the world gets
+		/// them.
+		/// </summary>
+		[Answers((int)CmdTeam.CmdTeam_ChangeTeamInfoReq)]
+		private void ChangeTeamTarget(CmdTeamChangeTeamInfoReq req)
+		{
+			List<ulong> team = this.State.Team;
+			lock (teams)
+			{
+				if (team == null || team[0] != this.Role.roleId)
+				{
+					return;
+				}
+				teamTargets[this.State.TeamId] = req;
+			}
+			CmdTeamChangeTeamInfoNtf ntf = new CmdTeamChangeTeamInfoNtf();
+			ntf.target = req.target;
+			ntf.lowlvl = req.lowlvl;
+			ntf.highlvl = req.highlvl;
+			this.TellMembers(team, (ushort)CmdTeam.CmdTeam_ChangeTeamInfoNtf, ntf);
+		}
+
+		/// <summary>
+		/// The leader of a team with a target searches for members: the roles in the world that search for a team of that
+		/// target join it, while it has room.
+		/// </summary>
+		[Answers((int)CmdTeam.CmdTeam_LeaderStartSearchReq)]
+		private void LeaderSearch(CmdTeamLeaderStartSearchReq req)
+		{
+			CmdTeamChangeTeamInfoReq target;
+			lock (teams)
+			{
+				if (this.State.Team == null || this.State.Team[0] != this.Role.roleId
+					|| !teamTargets.TryGetValue(this.State.TeamId, out target) || target.target == 0)
+				{
+					return;
+				}
+				if (!searchingTeams.Contains(this.State.TeamId))
+				{
+					searchingTeams.Add(this.State.TeamId);
+				}
+			}
+			this.Send((ushort)CmdTeam.CmdTeam_LeaderStartSearchRes, new CmdTeamLeaderStartSearchRes());
+			foreach (Session role in this.world.InWorld())
+			{
+				role.MatchTeam();
+			}
+		}
+
+		/// <summary>
+		/// A role in no team searches for a team of the targets it chose (op 1: of any target) and joins one that searches.
+		/// </summary>
+		[Answers((int)CmdTeam.CmdTeam_StartSearchReq)]
+		private void StartSearch(CmdTeamStartSearchReq req)
+		{
+			lock (teams)
+			{
+				if (this.State.Team != null)
+				{
+					return;
+				}
+				this.State.TeamSearch = req;
+			}
+			this.Send((ushort)CmdTeam.CmdTeam_StartSearchRes, new CmdTeamStartSearchRes());
+			this.MatchTeam();
+		}
+
+		/// <summary>
+		/// The role, searching for a team, joins the first team whose leader in the world searches with one of its targets
+		/// and that has room; it searches no more.
+		/// </summary>
+		private void MatchTeam()
+		{
+			List<ulong> team = null;
+			lock (teams)
+			{
+				CmdTeamStartSearchReq search = this.State.TeamSearch;
+				if (search == null || this.State.Team != null)
+				{
+					return;
+				}
+				foreach (Session leader in this.world.InWorld())
+				{
+					RoleState state = leader.State;
+					CmdTeamChangeTeamInfoReq target;
+					if (state.Team != null && state.Team[0] == leader.Role.roleId && state.Team.Count < 4 && searchingTeams.Contains(state.TeamId)
+						&& teamTargets.TryGetValue(state.TeamId, out target) && (search.op == 1 || search.target.Contains(target.target)))
+					{
+						team = state.Team;
+						team.Add(this.Role.roleId);
+						this.State.Team = team;
+						this.State.TeamId = state.TeamId;
+						this.State.TeamSearch = null;
+						break;
+					}
+				}
+			}
+			if (team != null)
+			{
+				this.TellJoined(team);
+			}
+		}
+
+		/// <summary>
+		/// The role stops searching for a team, or, leading one, for members.
+		/// </summary>
+		[Answers((int)CmdTeam.CmdTeam_CancelSearchReq)]
+		private void CancelSearch(CmdTeamCancelSearchReq req)
+		{
+			lock (teams)
+			{
+				this.State.TeamSearch = null;
+				if (this.State.Team != null && this.State.Team[0] == this.Role.roleId)
+				{
+					searchingTeams.Remove(this.State.TeamId);
+				}
+			}
+			this.Send((ushort)CmdTeam.CmdTeam_CancelSearchRes, new CmdTeamCancelSearchRes());
 		}
 	}
 }

@@ -363,5 +363,45 @@ namespace Program.Tests
 			Assert.DoesNotContain("-> 7704", this.game.Server.Output.Substring(from));
 			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(seen));
 		}
+
+		[Fact]
+		public void TeamsTargetIsChosenItsLeaderSearchesAndARoleSearchingForThatTargetIsPutInTheTeam()
+		{
+			const string Team = Panels + "UITeam02/";
+			const string TeamButton = "UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/UI_TeamBtn";
+			const string Match = Team + "Team_List/TeamPlatform/Team_Match/";
+			using (Game seeker = new Game(this.game))
+			{
+				seeker.InWorld("team3", "Seeker");
+				this.game.Do("click " + TeamButton);
+				this.game.Do("click " + TeamButton);
+				this.ClickAndWaitServer(Team + "Team_List/Btn_Create", "-> 1410 CmdTeamCreateTeamSucRes");
+				// The target picker: the Blood Castle, the search switched on.
+				this.game.Do("click " + Team + "Team_Info/Aims/AimBG/Btn");
+				this.game.Do("click " + Team + "ChangeAims/Right/LevelList/Grid/Level01(Clone)[Blood Castle (Difficulty 1)]");
+				this.ClickAndWaitServer(Team + "ChangeAims/BG/Btn_OK", "-> 1429 CmdTeamChangeTeamInfoNtf {target=801", "-> 1439 CmdTeamLeaderStartSearchRes");
+				this.game.Screen(Team + "Team_Info/Aims/AimBG/Label01 \"Blood Castle(1-400)\"");
+				this.game.Screen(Team + "Team_Info/Btn/Match/Btn_Match/Label \"Stop matching\"");
+				// The other role searches for a team: with no target chosen its tip, and nothing sent; then for the Blood Castle.
+				seeker.Do("click " + TeamButton);
+				seeker.Do("click " + TeamButton);
+				seeker.Do("click " + Team + "Team_List/TeamPlatform/Btn_Match");
+				int from = this.game.Server.Output.Length;
+				seeker.Do("click " + Match + "BG/Btn_Match");
+				seeker.Screen("gmtipslabel(Clone) \"Choose a target to search for.");
+				Assert.DoesNotContain("<- 1431", this.game.Server.Output.Substring(from));
+				// The button takes no click for a second after one.
+				seeker.Do("wait 1");
+				seeker.Do("click " + Team + "Team_List/TeamPlatform/Btn_Match");
+				seeker.Do("click " + Match + "Right/LevelList/Grid/Event01(Clone)[Blood Castle (Difficulty 1)]");
+				seeker.ClickAndWaitServer(Match + "BG/Btn_Match", "-> 1440 CmdTeamStartSearchRes", "-> 1405 CmdTeamSomebodyJoinTeamNtf", "-> 1406 OneTeam {teamId=");
+				seeker.Screen(Team + "Team_Info/Member/Member01/Lab/Label_Name \"Tester\"");
+				seeker.Screen(Team + "Team_Info/Aims/AimBG/Label01 \"Blood Castle(1-400)\"");
+				this.game.Screen(Team + "Team_Info/Member/Member02/Lab/Label_Name \"Seeker\"");
+				this.game.Do("click " + Team + "Team_Info/Btn/Exit/Btn_Exit");
+				this.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 1412 CmdTeamLeaveTeamRes");
+				this.game.Do("click " + Team + "Team_MainBG/BtnClose");
+			}
+		}
 	}
 }
