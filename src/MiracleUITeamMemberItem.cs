@@ -120,7 +120,7 @@ public class MiracleUITeamMemberItem : MonoBehaviour
         {
             if (roid != Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID)
             {
-                MiracleUIManager.Instance.ShowPanel<MiracleUINeuInteraction>(MiracleEnumType.UIType.MiracleUINeuInterAction, new Vector3(117.0f, 0, 0), delegate(MiracleUINeuInteraction interaction)
+                MiracleUIManager.Instance.ShowPanel<MiracleUINeuInteraction>(MiracleEnumType.UIType.UINeuInteraction, new Vector3(117.0f, 0, 0), delegate(MiracleUINeuInteraction interaction)
                 {
                     interaction.SetDataFromTeam(roid);
                 });

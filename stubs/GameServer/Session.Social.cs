@@ -965,5 +965,54 @@ namespace GameServer
 			given.Data.myOpenCount = this.State.RedPacketOpens;
 			return given.Data;
 		}
+
+		/// <summary>
+		/// The leader hands the lead to a member: the member goes first in the team's list, and the team hears of its new
+		/// leader (CmdTeamLeaderChangeNtf, the only answer the client reads).
+		/// </summary>
+		[Answers((int)CmdTeam.CmdTeam_TransLeaderReq)]
+		private void HandTeamLead(CmdTeamTransLeaderReq req)
+		{
+			List<ulong> team = this.State.Team;
+			lock (teams)
+			{
+				if (team == null || team[0] != this.Role.roleId || !team.Remove(req.toRoleId))
+				{
+					return;
+				}
+				team.Insert(0, req.toRoleId);
+			}
+			CmdTeamLeaderChangeNtf ntf = new CmdTeamLeaderChangeNtf();
+			ntf.new_leader = req.toRoleId;
+			this.TellMembers(team, (ushort)CmdTeam.CmdTeam_LeaderChangeNtf, ntf);
+		}
+
+		/// <summary>
+		/// The leader kicks a member out of the team: the member hears it is out (CmdTeamKickedFromTeamNtf, whose body the
+		/// client does not read), the others that it left (CmdTeamOneLeaveTeamNtf).
+		/// </summary>
+		[Answers((int)CmdTeam.CmdTeam_KickUserFromTeamReq)]
+		private void KickFromTeam(CmdTeamKickUserFromTeamReq req)
+		{
+			List<ulong> team = this.State.Team;
+			lock (teams)
+			{
+				if (team == null || team[0] != this.Role.roleId || req.role_id == this.Role.roleId || !team.Remove(req.role_id))
+				{
+					return;
+				}
+				RoleState kicked = this.world.StateOf(this.world.RoleById(req.role_id));
+				kicked.Team = null;
+				kicked.TeamId = 0;
+			}
+			Session session = this.world.SessionOf(req.role_id);
+			if (session != null)
+			{
+				session.Send((ushort)CmdTeam.CmdTeam_KickedFromTeamNtf, new EmptyReply());
+			}
+			CmdTeamOneLeaveTeamNtf left = new CmdTeamOneLeaveTeamNtf();
+			left.leaver = req.role_id;
+			this.TellMembers(team, (ushort)CmdTeam.CmdTeam_OneLeaveTeamNtf, left);
+		}
 	}
 }

@@ -277,7 +277,7 @@ namespace Program.Tests
 		}
 
 		[Fact]
-		public void TeamIsMadeANearPlayerInvitedWhoseProgramAcceptsAndTheLeaderLeaves()
+		public void TeamIsMadeANearPlayerInvitedWhoLeadsItOnceHandedKicksTheLeaderOutAndLeaves()
 		{
 			const string Team = Panels + "UITeam02/";
 			const string TeamButton = "UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/UI_TeamBtn";
@@ -305,11 +305,35 @@ namespace Program.Tests
 				this.game.Do("click " + Team + "PagingBtnRight/3");
 				this.game.Screen(Team + "Team_Info/Member/Member02/Lab/Label_Name \"Mate\"");
 				mate.Screen("GameUI/lbottom/ChatBtn/Label \"Mate joined the team.\"");
-				// The leader leaves: the other role leads now.
-				this.game.Do("click " + Team + "Team_Info/Btn/Exit/Btn_Exit");
-				this.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 1412 CmdTeamLeaveTeamRes", "-> 1416 CmdTeamOneLeaveTeamNtf");
-				this.game.Screen("gmtipslabel(Clone) \"You left the team.");
+				// The member's head opens the interaction panel beside the page; its background closes it.
+				const string Interaction = Panels + "UINeuInteraction/";
+				this.game.Do("click " + Team + "Team_Info/Member/Member02/HeadShow03");
+				this.game.Do("click " + Interaction + "BG/CloseBg");
+				Assert.DoesNotContain(Interaction, this.game.Screen(Team + "Team_Info/Member/Member02/HeadShow03"));
+				// The lead handed to the other role: both pages show it first.
+				this.game.Do("click " + Team + "Team_Info/Member/Member02/HeadShow03");
+				this.ClickAndWaitServer(Interaction + "BtnList/Grid/BtnItem06", "-> 1417 CmdTeamLeaderChangeNtf");
+				this.game.Screen(Team + "Team_Info/Member/Member01/Lab/Label_Name \"Mate\"");
+				this.game.Screen("gmtipslabel(Clone) \"Mate leads the team now.");
+				mate.Do("click " + TeamButton);
+				mate.Do("click " + TeamButton);
+				mate.Do("click " + Team + "PagingBtnRight/3");
+				mate.Screen(Team + "Team_Info/Member/Member01/Lab/Label_Name \"Mate\"");
+				mate.Do("click " + Team + "Team_MainBG/BtnClose");
+				// The new leader kicks the role out from the HUD's team box: gone from its list, the role in no team.
+				const string Partner = "UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/UITeanItemGrid/UI_PartnerItemBG(Clone)[Tester]/obj_PartnerItem/";
+				mate.Do("click " + Partner + "UI_Headshow/GameObject/PartnerItemBG");
+				mate.Do("click " + Partner + "Btn/Btn01");
+				mate.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Kick Tester out of the team?\"");
+				mate.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 1418", "-> 1416 CmdTeamOneLeaveTeamNtf {leaver=");
 				mate.Screen("GameUI/lbottom/ChatBtn/Label \"Tester left the team.\"");
+				Assert.DoesNotContain("Lab_Name \"Tester\"", mate.Screen("UITeanItemGrid/UI_PartnerItemBG(Clone)/obj_PartnerItem/UI_Headshow/GameObject/Lab_Name \"Mate\""));
+				this.game.Screen(Team + "Team_List/Btn_Create");
+				// The leader, alone now, leaves.
+				mate.Do("click " + TeamButton);
+				mate.Do("click " + Team + "Team_Info/Btn/Exit/Btn_Exit");
+				mate.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 1412 CmdTeamLeaveTeamRes");
+				mate.Screen("gmtipslabel(Clone) \"You left the team.");
 				this.game.Do("click " + Team + "Team_MainBG/BtnClose");
 			}
 		}
