@@ -186,11 +186,13 @@ namespace Program.Tests
 			this.game.Do("click " + Panels + "UILotto/MainBG/BtnClose");
 			this.game.Screen(Hud + "UIFunctionBtn/grid1/Btn5Lotto");
 			Assert.DoesNotContain("<- 8003", this.game.Server.Output.Substring(from));
-			// With the tickets of ten draws: the ten-draw's prompt with its price, and its OK draws ten.
+			// With the tickets of ten draws: the ten-draw's prompt with its price and the label of its tick box, and its OK
+			// draws ten.
 			this.game.Gm("money ticket 180", "-> 516 CmdAttrCoinNtf {ticket=180");
 			this.ClickAndWaitServer(Hud + "UIFunctionBtn/grid1/Btn5Lotto", "-> 8002 CmdTurntableInfoRes");
 			this.game.Do("click " + Lotto + "TextureBG/Btn_Ten");
 			this.game.Screen(Panels + "UIConfirm/Grid/Lab_Tips1 \"Spin ten times for 180 tickets?\"");
+			this.game.Screen(Panels + "UIConfirm/Grid/Lab_Tips2 \"Don't ask again this session\"");
 			this.ClickAndWaitServer(Panels + "UIConfirm/UI_Btn_OK", "<- 8003 CmdTurntableDrawReq {times=10", "-> 8004 CmdTurntableDrawRes {items=[10]");
 			this.game.Screen(Lotto + "Panel_Results/Grid_List/Item10/Label_Name");
 			this.game.Do("click " + Lotto + "Panel_Results/Btn_OK");

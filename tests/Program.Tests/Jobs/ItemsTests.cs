@@ -465,8 +465,9 @@ namespace Program.Tests
 			screen = this.game.Screen(Collection + "Right/CollectProperty02/Property/Label01 \"Max HP\"");
 			Assert.Contains(Collection + "Right/CollectProperty02/Property/Label01/PropertyExp/Exp \"+10\"", screen);
 
-			// The refine: the attribute locked (after its tip) and unlocked, drawn again for a stone, the new value kept,
-			// then an advanced refine for two stones.
+			// The refine: the attribute locked (after its tip) and unlocked, an advanced refine for two stones (at least
+			// 50 against the 10 held), whose better score the next refine asks to keep first: its OK keeps it; then
+			// drawn again for a stone, the new value kept.
 			const string Refine = Collection + "SAVEQualification/";
 			this.game.Do("click " + Collection + "Right/CollectProperty02/UI_Btn/UI_Btn01");
 			this.game.Screen(Refine + "Lab01/Grid/Property01/Num_Label \"+10\"");
@@ -474,15 +475,20 @@ namespace Program.Tests
 			this.game.Screen("UIPromptBox/Grid/Lab_Tips1 \"Lock this attribute? A refine leaves it as it is, for more material.\"");
 			this.Click("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", null, "<- 9215 CmdGodEquipChangeLockAttrReq {id=101, pos=0, type=1}", "-> 9214 CmdGodEquipChangeLockAttrRes {pos=0, type=1}");
 			this.Click(Refine + "Lab01/Grid/Property01/Lock", null, "-> 9214 CmdGodEquipChangeLockAttrRes {pos=0, type=0}");
-			string server = this.Click(Refine + "Btn_Reset", null, "<- 8211 CmdGodEquipRefineReq {id=101", "-> 8212 CmdGodEquipRefineRes {backupAttrs=[{type=0, attrId=1, attrVal=");
+			const string Refined = "8212 CmdGodEquipRefineRes \\{backupAttrs=\\[\\{type=0, attrId=1, attrVal=(\\d+)";
+			string server = this.Click(Refine + "Btn_Reset", "click " + Refine + "RightBtn/Btn02", "<- 8211 CmdGodEquipRefineReq {id=101, type=1}", "-> 8212 CmdGodEquipRefineRes {backupAttrs=[{type=0, attrId=1, attrVal=");
 			Assert.Contains("-> 303 CmdItemUpdateNtf", server);
-			string value = System.Text.RegularExpressions.Regex.Match(server, "8212 CmdGodEquipRefineRes \\{backupAttrs=\\[\\{type=0, attrId=1, attrVal=(\\d+)").Groups[1].Value;
+			string value = System.Text.RegularExpressions.Regex.Match(server, Refined).Groups[1].Value;
+			this.game.Screen(Refine + "Lab02/Grid/Property01/Num_Label \"+" + value + "\"");
+			this.game.Do("click " + Refine + "Btn_Reset");
+			this.game.Screen("UIPromptBox/Grid/Lab_Tips1 \"The new attributes score higher than the current ones. OK keeps them; Cancel refines again and drops them.\"");
+			this.Click("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", null, "<- 8213 CmdGodEquipRefineConfirmReq {id=101}", "-> 8214 CmdGodEquipRefineConfirmRes {actAttrs=[{type=0, attrId=1, attrVal=" + value);
+			this.game.Screen(Refine + "Lab01/Grid/Property01/Num_Label \"+" + value + "\"");
+			server = this.Click(Refine + "Btn_Reset", "click " + Refine + "RightBtn/Btn01", "<- 8211 CmdGodEquipRefineReq {id=101, type=0}", "-> 8212 CmdGodEquipRefineRes {backupAttrs=[{type=0, attrId=1, attrVal=");
+			value = System.Text.RegularExpressions.Regex.Match(server, Refined).Groups[1].Value;
 			this.game.Screen(Refine + "Lab02/Grid/Property01/Num_Label \"+" + value + "\"");
 			this.Click(Refine + "Btn_Save", null, "<- 8213 CmdGodEquipRefineConfirmReq {id=101}", "-> 8214 CmdGodEquipRefineConfirmRes {actAttrs=[{type=0, attrId=1, attrVal=" + value);
 			this.game.Screen(Refine + "Lab01/Grid/Property01/Num_Label \"+" + value + "\"");
-			this.game.Do("click " + Refine + "RightBtn/Btn02");
-			this.Click(Refine + "Btn_Reset", null, "<- 8211 CmdGodEquipRefineReq {id=101, type=1}", "-> 8212 CmdGodEquipRefineRes {backupAttrs=[{type=0, attrId=1, attrVal=");
-			this.game.Screen(Refine + "Lab02/Grid/Property01/Num_Label");
 			this.game.Do("click " + Refine + "BG/Btn_Closed");
 			this.game.Do("click " + Collection + "bg/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_9_Collect");
