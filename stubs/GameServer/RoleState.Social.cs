@@ -33,5 +33,8 @@ namespace GameServer
 		/// RedPacketInfo row, to give out) and the packets it opened.</summary>
 		public List<SmpRedPacket> RedPackets;
 		public int RedPacketOpens;
+
+		/// <summary>The roles that asked to join the team the role leads (not answered yet).</summary>
+		public readonly List<ulong> TeamAsks = new List<ulong>();
 	}
 }

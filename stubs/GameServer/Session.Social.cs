@@ -614,17 +614,7 @@ namespace GameServer
 				leader.Send((ushort)CmdTeam.CmdTeam_ResponseInviteToTeamNtf, no);
 				return;
 			}
-			CmdTeamSomebodyJoinTeamNtf joined = new CmdTeamSomebodyJoinTeamNtf();
-			joined.joiner.Add(this.MemberOf(this.Role));
-			foreach (ulong roleId in team.ToArray())
-			{
-				Session member = roleId != this.Role.roleId ? this.world.SessionOf(roleId) : null;
-				if (member != null)
-				{
-					member.Send((ushort)CmdTeam.CmdTeam_SomebodyJoinTeamNtf, joined);
-				}
-			}
-			this.Send((ushort)CmdTeam.CmdTeam_TeamStatusNtf, this.TeamStatus());
+			this.JoinedTeam(team);
 		}
 
 		/// <summary>
@@ -964,6 +954,104 @@ namespace GameServer
 			given.Data.myGotValue = given.Takers.TryGetValue(this.Role.roleId, out mine) ? mine : 0;
 			given.Data.myOpenCount = this.State.RedPacketOpens;
 			return given.Data;
+		}
+
+		/// <summary>
+		/// The role asks to join a team: its leader in the world hears of it (CmdTeamSomebodyAskJoinTeamNtf).
+		/// </summary>
+		[Answers((int)CmdTeam.CmdTeam_AskJoinTeamReq)]
+		private void AskJoinTeam(CmdTeamAskJoinTeamReq req)
+		{
+			this.AskJoinTeams(new List<uint> { req.teamId });
+		}
+
+		/// <summary>
+		/// The role asks to join each of the near teams (the team list's join all).
+		/// </summary>
+		[Answers((int)CmdTeam.CmdTeam_BatchAskJoinReq)]
+		private void BatchAskJoinTeam(CmdTeamBatchAskJoinReq req)
+		{
+			this.AskJoinTeams(req.teamId);
+		}
+
+		// Each team's leader in the world, while the role is in no team and the team has room, gets the role's
+		// application and keeps it until it answers.
+		private void AskJoinTeams(List<uint> teamIds)
+		{
+			CmdTeamSomebodyAskJoinTeamNtf ntf = new CmdTeamSomebodyAskJoinTeamNtf();
+			ntf.asker = this.MemberOf(this.Role);
+			foreach (uint teamId in teamIds)
+			{
+				Session leader;
+				lock (teams)
+				{
+					leader = this.world.InWorld().Find((s) => s.State.Team != null && s.State.TeamId == teamId && s.State.Team[0] == s.Role.roleId);
+					if (leader == null || this.State.Team != null || leader.State.Team.Count >= 4)
+					{
+						continue;
+					}
+					if (!leader.State.TeamAsks.Contains(this.Role.roleId))
+					{
+						leader.State.TeamAsks.Add(this.Role.roleId);
+					}
+				}
+				leader.Send((ushort)CmdTeam.CmdTeam_SomebodyAskJoinTeamNtf, ntf);
+			}
+		}
+
+		/// <summary>
+		/// The leader's answer to an application: on a yes the asker joins the team (as an accepted invitation), on a
+		/// no (or when it cannot join any more) the asker hears of it (CmdTeamResSomebodyAskJoinTeamNtf).
+		/// </summary>
+		[Answers((int)CmdTeam.CmdTeam_ResSomebodyAskJoinTeamReq)]
+		private void AnswerTeamAsk(CmdTeamResSomebodyAskJoinTeamReq req)
+		{
+			Session asker = this.world.SessionOf(req.asker);
+			List<ulong> team;
+			lock (teams)
+			{
+				team = this.State.Team;
+				if (!this.State.TeamAsks.Remove(req.asker) || asker == null || team == null)
+				{
+					return;
+				}
+				if (req.operate != 1 || team[0] != this.Role.roleId || asker.State.Team != null || team.Count >= 4)
+				{
+					team = null;
+				}
+				else
+				{
+					team.Add(req.asker);
+					asker.State.Team = team;
+					asker.State.TeamId = this.State.TeamId;
+				}
+			}
+			if (team == null)
+			{
+				CmdTeamResSomebodyAskJoinTeamNtf no = new CmdTeamResSomebodyAskJoinTeamNtf();
+				no.teamId = this.State.TeamId;
+				asker.Send((ushort)CmdTeam.CmdTeam_ResSomebodyAskJoinTeamNtf, no);
+				return;
+			}
+			asker.JoinedTeam(team);
+		}
+
+		/// <summary>
+		/// The role has joined the team: the other members in the world get the new member, the role its team.
+		/// </summary>
+		private void JoinedTeam(List<ulong> team)
+		{
+			CmdTeamSomebodyJoinTeamNtf joined = new CmdTeamSomebodyJoinTeamNtf();
+			joined.joiner.Add(this.MemberOf(this.Role));
+			foreach (ulong roleId in team.ToArray())
+			{
+				Session member = roleId != this.Role.roleId ? this.world.SessionOf(roleId) : null;
+				if (member != null)
+				{
+					member.Send((ushort)CmdTeam.CmdTeam_SomebodyJoinTeamNtf, joined);
+				}
+			}
+			this.Send((ushort)CmdTeam.CmdTeam_TeamStatusNtf, this.TeamStatus());
 		}
 	}
 }
