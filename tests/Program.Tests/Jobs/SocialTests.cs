@@ -315,6 +315,57 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void NearTeamIsAppliedToAndRefusedThenAllAreAppliedToAndOneAccepts()
+		{
+			const string Team = Panels + "UITeam02/";
+			const string TeamButton = "UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/UI_TeamBtn";
+			const string Rows = Team + "Team_List/List/Panel/Grid/";
+			const string Asker = Panels + "UITeamWindow/TeamPopup/UI_PopupBG/Grid/Grid/UIWindowsInfo/";
+			using (Game first = new Game(this.game))
+			using (Game second = new Game(this.game))
+			{
+				first.InWorld("apply1", "Lead1");
+				second.InWorld("apply2", "Lead2");
+				foreach (Game leader in new[] { first, second })
+				{
+					leader.Do("click " + TeamButton);
+					leader.Do("click " + TeamButton);
+					leader.ClickAndWaitServer(Team + "Team_List/Btn_Create", "-> 1410 CmdTeamCreateTeamSucRes");
+				}
+				this.game.Do("click " + TeamButton);
+				this.game.Do("click " + TeamButton);
+				// The near tab opens on the near teams (when last left on the near players, its first tab turns to them).
+				this.game.Do("click " + Team + "PagingBtnRight/2");
+				this.game.Do("click " + Team + "Team_List/NearbyTeam/PagingBtn_NearbyTeam/1");
+				this.game.Screen(Rows + "Row02/UITeamList/Label_Name \"Lead2\"");
+				// The first team's leader gets the application in its list and refuses it: the role hears of it.
+				this.game.Screen(Rows + "Row01/UITeamList/Label_Name \"Lead1\"");
+				this.ClickAndWaitServer(Rows + "Row01/UITeamList/Btn_Apply", "-> 1414 CmdTeamSomebodyAskJoinTeamNtf");
+				this.game.Screen(Rows + "Row01/UITeamList/UI_ApplyMark/Label \"Applied\"");
+				first.Do("click " + Team + "Team_Info/Btn/Apply/Btn_Apply");
+				first.Screen(Asker + "Label_Leader \"Tester\"");
+				first.ClickAndWaitServer(Asker + "Btn_Cancel", "-> 1441 CmdTeamResSomebodyAskJoinTeamNtf");
+				// Joining all: each leader gets the application; the second accepts it, and the role is in its team.
+				int from = this.game.Server.Output.Length;
+				this.game.Do("click " + Team + "Team_List/NearbyTeam/Btn_AllInviteBtn");
+				this.game.Server.WaitFor(o => o.IndexOf("-> 1414", o.IndexOf("-> 1414", from, StringComparison.Ordinal) + 1, StringComparison.Ordinal) > 0);
+				foreach (Game leader in new[] { first, second })
+				{
+					leader.Do("click " + Team + "Team_Info/Btn/Apply/Btn_Apply");
+					leader.Screen(Asker + "Label_Leader \"Tester\"");
+				}
+				second.ClickAndWaitServer(Asker + "Btn_OK", "-> 1406 OneTeam {teamId=", "-> 1405 CmdTeamSomebodyJoinTeamNtf");
+				second.Screen("GameUI/lbottom/ChatBtn/Label \"Tester joined the team.\"");
+				this.game.Do("click " + Team + "PagingBtnRight/3");
+				this.game.Screen(Team + "Team_Info/Member/Member01/Lab/Label_Name \"Lead2\"");
+				this.game.Screen(Team + "Team_Info/Member/Member02/Lab/Label_Name \"Tester\"");
+				this.game.Do("click " + Team + "Team_Info/Btn/Exit/Btn_Exit");
+				this.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 1412 CmdTeamLeaveTeamRes");
+				this.game.Do("click " + Team + "Team_MainBG/BtnClose");
+			}
+		}
+
+		[Fact]
 		public void RedPacketIsGivenOutInTheGuildGrabbedByOthersAndRecordedWhileOpensLast()
 		{
 			const string Packets = Panels + "UINewAlliance_Member/UIAllianceLaiseeRecord/";
