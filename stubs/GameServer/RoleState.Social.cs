@@ -36,5 +36,8 @@ namespace GameServer
 
 		/// <summary>The role's search for a team (its targets; null when it searches for none).</summary>
 		public CmdTeamStartSearchReq TeamSearch;
+
+		/// <summary>The roles that asked to join the team the role leads (not answered yet).</summary>
+		public readonly List<ulong> TeamAsks = new List<ulong>();
 	}
 }
