@@ -713,22 +713,24 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The PvP instance (PVPInstanceInfo id) has ended: its row's quitTime seconds later, when the client's result has
-		/// counted down (it asks nothing then), a role still on its map is taken back where it came from.
+		/// The role's instance of the kind (a PvP, team or event instance, its row's id) has ended: its row's quitTime seconds
+		/// later, when the client's result has counted down (it asks nothing then), a role still on its map, in that run, is
+		/// taken back where it came from.
 		/// </summary>
-		public async void LeaveEndedPvp(int instance)
+		public async void LeaveEnded(InstanceType kind, int instance, int quitTime)
 		{
-			PVPInstanceInfo info;
-			if (!this.world.Table<PVPInstanceInfo>().TryGetValue(instance, out info))
-			{
-				return;
-			}
-			await System.Threading.Tasks.Task.Delay(info.quitTime * 1000);
-			if (this.State.Instance == InstanceType.InstanceType_PVP && this.State.InstanceInfoId == instance && this.State.PvpInstance == 0
+			uint entered = this.State.InstanceEnterTime;
+			await System.Threading.Tasks.Task.Delay(quitTime * 1000);
+			if (this.State.Instance == kind && this.State.InstanceInfoId == instance && this.State.InstanceEnterTime == entered && this.State.PvpInstance == 0
 				&& this.world.InWorld().Contains(this))
 			{
 				this.State.Instance = InstanceType.InstanceType_None;
 				this.EnterMap(this.State.ReturnMapId, this.State.ReturnLine);
+				if (kind == InstanceType.InstanceType_Activity)
+				{
+					// As when it quits: the event instances' records (a reward it kept shows on the HUD).
+					this.ActivityData();
+				}
 			}
 		}
 

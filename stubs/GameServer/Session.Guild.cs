@@ -1551,7 +1551,9 @@ namespace GameServer
 					res.keyMons.Add(mon);
 				}
 			}
-			res.myScore = this.world.ManorScores[this.Role.roleId][0];
+			// After the battle's end (its scores cleared) the role, still on its map, has none.
+			int[] score;
+			res.myScore = this.world.ManorScores.TryGetValue(this.Role.roleId, out score) ? score[0] : 0;
 			this.Send((ushort)CmdGuildManor.CmdGuildManor_BattleRealTimeRes, res);
 		}
 

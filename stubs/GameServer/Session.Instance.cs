@@ -507,6 +507,7 @@ namespace GameServer
 				return;
 			}
 			this.State.InstanceEnded = true;
+			this.LeaveEnded(InstanceType.InstanceType_Activity, info.id, info.quitTime);
 			int wave = 0;
 			foreach (string part in (info.target ?? "").Split('|'))
 			{
@@ -1145,6 +1146,7 @@ namespace GameServer
 				return;
 			}
 			this.State.InstanceEnded = true;
+			this.LeaveEnded(InstanceType.InstanceType_Team, info.id, info.quitTime);
 			foreach (string part in (info.target ?? "").Split('|'))
 			{
 				string[] target = part.Split('#');

@@ -487,7 +487,10 @@ namespace GameServer
 				state.PvpKills = 0;
 				state.PvpStreak = 0;
 				session.Send((ushort)CmdPVPInstance.CmdPVPInstance_EndNtf, ntf);
-				session.LeaveEndedPvp(ntf.insInfoId);
+				if (this.Table<PVPInstanceInfo>().TryGetValue(ntf.insInfoId, out info))
+				{
+					session.LeaveEnded(InstanceType.InstanceType_PVP, ntf.insInfoId, info.quitTime);
+				}
 			}
 			this.ResAreas.Clear();
 			this.CampScores.Clear();

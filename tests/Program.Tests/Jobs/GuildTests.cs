@@ -502,13 +502,24 @@ namespace Program.Tests
 			Assert.Contains(map + "Label01 \"100%\"", screen);
 			this.game.Server.Send("manor kill Tester");
 			this.game.Screen(map + "Label01 \"75%\"");
-			this.game.Do("click " + Panels + "UIAllianceTerritoryMap/Backgroud/BtnClose");
+			// The end with the map open: its next ask is answered, the link stays up, the role leaves once.
+			from = this.game.Server.Output.Length;
 			this.game.Server.Send("manor end");
 			string result = Panels + "UIAllianceTerritoryResult/";
 			screen = this.game.Screen(result + "Label_Result \"Knights won the territory.\"");
 			Assert.Contains(result + "Label_Reward/Label_IndividualScore/Label_Score \"2\"", screen);
+			this.game.Server.WaitFor(o =>
+			{
+				int end = o.IndexOf("-> 7107 ", from, StringComparison.Ordinal);
+				return end >= 0 && o.IndexOf("-> 7112 ", end, StringComparison.Ordinal) >= 0;
+			});
+			this.game.Do("click " + Panels + "UIAllianceTerritoryMap/Backgroud/BtnClose");
 			this.game.Do("click " + result + "Btn_OK");
 			ClickAndWaitServer(this.game, Hud + "ExitButton/Sprite_Exit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			string after = this.game.Server.Output.Substring(from);
+			Assert.DoesNotContain("Exception", after);
+			Assert.DoesNotContain("CmdRoleReconnectReq", after);
+			Assert.Single(Regex.Matches(after, "<- 1004 "));
 			OpenGuild(this.game);
 			this.game.Do("click " + Info + "PagingBtn_Right/1");
 			this.CloseGuild();

@@ -477,6 +477,13 @@ namespace Program.Tests
 				leader.Screen(Panels + "UIDrawCard/Label_ChooseCountDown \"Pick a card: ");
 				leader.ClickAndWaitServer(Panels + "UIDrawCard/Card/UI_CardRear_02", "<- 3408 CmdTeamInstanceRandRewardReq", "-> 303 CmdItemUpdateNtf {item=[{pos=");
 				leader.Screen(Panels + "UIDrawCard/Label_ExitCountDown \"Leaving in ");
+				// The countdown ends (the draw asks nothing): the stand-in takes the role back to town.
+				int drawn = leader.Server.Output.Length;
+				int shown = leader.Player.Output.Length;
+				leader.Screen(MapName + "\"Meadow Town\"");
+				Assert.DoesNotContain("<- 1004 ", leader.Server.Output.Substring(drawn));
+				Assert.DoesNotContain("Exception", leader.Server.Output.Substring(drawn));
+				Assert.DoesNotContain("[Exception]", leader.Player.Output.Substring(shown));
 			}
 		}
 
