@@ -201,6 +201,9 @@ namespace Program.Tests
 			this.game.Server.Send("match");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 601 CmdMapRoleEnterNtf {mapId=340", from, StringComparison.Ordinal) >= 0);
 			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"2v2 Arena\"");
+			// The role's name above its head, in its camp's colour (blue), while the fight goes on.
+			const string Name = "/Grid/NAME \"[50a0ff]Tester[-]\"";
+			this.game.Screen(Name);
 			// The camps' scores, out of the score they play to: the role's camp (blue) up by its kill.
 			const string Camps = Arena2v2 + "PereonalInformation/Sprite_Information/";
 			this.game.Screen(Camps + "Label_BlueInformation \"0/100\"");
@@ -208,7 +211,7 @@ namespace Program.Tests
 			this.game.Screen(Arena2v2 + "PereonalInformation/Label_Killpoint/Label_KillpointNum \"1\"");
 			this.game.Screen(Camps + "Label_BlueInformation \"10/100\"");
 			this.game.Screen("gmtipslabel(Clone) \"Tester made the first kill!");
-			this.game.Screen("\"Fighter\"");
+			Assert.Contains(Name, this.game.Screen("\"Fighter\""));
 			this.game.Server.Send("pvpend 5");
 			string screen = this.game.Screen(Arena2v2 + "Account/Label_Title \"Victory\"");
 			Assert.Contains(Arena2v2 + "Account/Score/Label_Value \"1020\"", screen);
@@ -269,6 +272,8 @@ namespace Program.Tests
 			const string Info = Temple + "PereonalInformation/";
 			this.game.Screen(Info + "Label_Stronghold/Label_StrongholdNum \"0/3\"");
 			other.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Phantom Temple\"");
+			// The other's name above its head in its camp's colour (red).
+			other.Screen("/Grid/NAME \"[ff5050]Templar[-]\"");
 			this.game.Server.Send("pvpkill Tester Foe");
 			this.game.Screen(Temple + "PereonalInformation/Label_Killpoint/Label_KillpointNum \"1\"");
 			this.game.Screen(Info + "Sprite_Information/Label_BlueInformation \"10/100\"");
