@@ -657,6 +657,18 @@ namespace GameServer
 			return joined;
 		}
 
+		/// <summary>The role's entries today in each PvP instance, as the match panel and the hub count them (at world entry, after an entry).</summary>
+		[AtWorldEntry]
+		private void PvpData()
+		{
+			CmdPVPInstanceDataNtf ntf = new CmdPVPInstanceDataNtf();
+			foreach (int instance in this.world.Table<PVPInstanceInfo>().Keys)
+			{
+				ntf.pvpInsList.Add(this.PvpJoinedToday(instance));
+			}
+			this.Send((ushort)CmdPVPInstance.CmdPVPInstance_DataNtf, ntf);
+		}
+
 		/// <summary>
 		/// The role, matched, enters the PvP instance (PVPInstanceInfo id) in the camp, counted as one of today's entries: the
 		/// instance and every role in it with its camp, then its map (an instance's, left by the quit), standing at its camp's
@@ -680,6 +692,7 @@ namespace GameServer
 			ntf.createTime = World.Now();
 			ntf.roleInfos.AddRange(roles);
 			this.Send((ushort)CmdPVPInstance.CmdPVPInstance_EnterNtf, ntf);
+			this.PvpData();
 			foreach (PVPRoleInfo role in roles)
 			{
 				CmdAttrRoleCampNtf side = new CmdAttrRoleCampNtf();

@@ -194,7 +194,9 @@ namespace Program.Tests
 			this.ClickAndWaitServer(Ladder + "FunctionBtn/StartBtn", "<- 4406 CmdMatchInstanceMatchInfoReq {insType=3, insInfoId=1}",
 				"-> 4402 CmdMatchInstanceJoinMatchRes {insType=3, insInfoId=1", "-> 4403 CmdMatchInstanceAwaitInfoNtf {curRoleNum=1}");
 			this.game.Do("click " + Ladder + "MainBG/BtnClose");
-			this.game.Screen(Panels + "GameUI/ui_match(Clone)/center/Label_PlayerNumber \"Players waiting: 1\"");
+			string queue = this.game.Screen(Panels + "GameUI/ui_match(Clone)/center/Label_PlayerNumber \"Players waiting: 1\"");
+			// Its entries left today: one of five taken by the team's match.
+			Assert.Contains(Panels + "GameUI/ui_match(Clone)/center/Label_Times/Label_Times \"4/5\"", queue);
 
 			// Matched (a line typed into the stand-in): the role enters the 2v2 arena, whose HUD follows the kills.
 			int from = this.game.Server.Output.Length;
@@ -254,7 +256,9 @@ namespace Program.Tests
 			this.game.Screen(Panels + "UIDailyActivityReward/Event/EventList2/Grid/uidailyrewarditem2(Clone)/Label_Name \"Phantom Temple\"");
 			PvpTests.ClickAndWaitServer(this.game, Row + "Btn_Go", "<- 4406 CmdMatchInstanceMatchInfoReq {insType=3, insInfoId=2}",
 				"-> 4402 CmdMatchInstanceJoinMatchRes {insType=3, insInfoId=2");
-			this.game.Screen(Panels + "GameUI/ui_match(Clone)/center/Label_PlayerNumber \"Players waiting: 1\"");
+			string queue = this.game.Screen(Panels + "GameUI/ui_match(Clone)/center/Label_PlayerNumber \"Players waiting: 1\"");
+			// Its entries left today, of one a day: the stand-in refuses the second below.
+			Assert.Contains(Panels + "GameUI/ui_match(Clone)/center/Label_Times/Label_Times \"1/1\"", queue);
 			// Another player's role joins too.
 			using Game other = new Game(this.game);
 			other.InWorld("templar", "Templar");
