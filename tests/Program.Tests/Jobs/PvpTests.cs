@@ -194,13 +194,18 @@ namespace Program.Tests
 			this.ClickAndWaitServer(Ladder + "FunctionBtn/StartBtn", "<- 4406 CmdMatchInstanceMatchInfoReq {insType=3, insInfoId=1}",
 				"-> 4402 CmdMatchInstanceJoinMatchRes {insType=3, insInfoId=1", "-> 4403 CmdMatchInstanceAwaitInfoNtf {curRoleNum=1}");
 			this.game.Do("click " + Ladder + "MainBG/BtnClose");
-			this.game.Screen(Panels + "GameUI/ui_match(Clone)/center/Label_PlayerNumber \"Players waiting: 1\"");
+			string queue = this.game.Screen(Panels + "GameUI/ui_match(Clone)/center/Label_PlayerNumber \"Players waiting: 1\"");
+			// Its entries left today: one of five taken by the team's match.
+			Assert.Contains(Panels + "GameUI/ui_match(Clone)/center/Label_Times/Label_Times \"4/5\"", queue);
 
 			// Matched (a line typed into the stand-in): the role enters the 2v2 arena, whose HUD follows the kills.
 			int from = this.game.Server.Output.Length;
 			this.game.Server.Send("match");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 601 CmdMapRoleEnterNtf {mapId=340", from, StringComparison.Ordinal) >= 0);
 			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"2v2 Arena\"");
+			// The role's name above its head, in its camp's colour (blue), while the fight goes on.
+			const string Name = "/Grid/NAME \"[50a0ff]Tester[-]\"";
+			this.game.Screen(Name);
 			// The camps' scores, out of the score they play to: the role's camp (blue) up by its kill.
 			const string Camps = Arena2v2 + "PereonalInformation/Sprite_Information/";
 			this.game.Screen(Camps + "Label_BlueInformation \"0/100\"");
@@ -208,7 +213,7 @@ namespace Program.Tests
 			this.game.Screen(Arena2v2 + "PereonalInformation/Label_Killpoint/Label_KillpointNum \"1\"");
 			this.game.Screen(Camps + "Label_BlueInformation \"10/100\"");
 			this.game.Screen("gmtipslabel(Clone) \"Tester made the first kill!");
-			this.game.Screen("\"Fighter\"");
+			Assert.Contains(Name, this.game.Screen("\"Fighter\""));
 			this.game.Server.Send("pvpend 5");
 			string screen = this.game.Screen(Arena2v2 + "Account/Label_Title \"Victory\"");
 			Assert.Contains(Arena2v2 + "Account/Score/Label_Value \"1020\"", screen);
@@ -251,7 +256,9 @@ namespace Program.Tests
 			this.game.Screen(Panels + "UIDailyActivityReward/Event/EventList2/Grid/uidailyrewarditem2(Clone)/Label_Name \"Phantom Temple\"");
 			PvpTests.ClickAndWaitServer(this.game, Row + "Btn_Go", "<- 4406 CmdMatchInstanceMatchInfoReq {insType=3, insInfoId=2}",
 				"-> 4402 CmdMatchInstanceJoinMatchRes {insType=3, insInfoId=2");
-			this.game.Screen(Panels + "GameUI/ui_match(Clone)/center/Label_PlayerNumber \"Players waiting: 1\"");
+			string queue = this.game.Screen(Panels + "GameUI/ui_match(Clone)/center/Label_PlayerNumber \"Players waiting: 1\"");
+			// Its entries left today, of one a day: the stand-in refuses the second below.
+			Assert.Contains(Panels + "GameUI/ui_match(Clone)/center/Label_Times/Label_Times \"1/1\"", queue);
 			// Another player's role joins too.
 			using Game other = new Game(this.game);
 			other.InWorld("templar", "Templar");
@@ -269,6 +276,8 @@ namespace Program.Tests
 			const string Info = Temple + "PereonalInformation/";
 			this.game.Screen(Info + "Label_Stronghold/Label_StrongholdNum \"0/3\"");
 			other.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Phantom Temple\"");
+			// The other's name above its head in its camp's colour (red).
+			other.Screen("/Grid/NAME \"[ff5050]Templar[-]\"");
 			this.game.Server.Send("pvpkill Tester Foe");
 			this.game.Screen(Temple + "PereonalInformation/Label_Killpoint/Label_KillpointNum \"1\"");
 			this.game.Screen(Info + "Sprite_Information/Label_BlueInformation \"10/100\"");
