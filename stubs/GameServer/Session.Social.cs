@@ -540,15 +540,7 @@ namespace GameServer
 				{
 					if (leader.State.Team != null && leader.State.Team[0] == leader.Role.roleId && leader.State.MapId == this.State.MapId)
 					{
-						NearTeam near = new NearTeam();
-						near.teamId = leader.State.TeamId;
-						near.leaderId = leader.Role.roleId;
-						near.leaderName = leader.Role.name;
-						near.leaderLevel = leader.Role.level;
-						near.leaderOccupation = (int)leader.Role.occupation;
-						near.leaderHeadIcon = (int)leader.Role.headIcon;
-						near.memberNum = (uint)leader.State.Team.Count;
-						res.teams.Add(near);
+						res.teams.Add(this.NearTeamOf(leader));
 					}
 				}
 			}
@@ -1240,6 +1232,70 @@ namespace GameServer
 			CmdTeamOneLeaveTeamNtf left = new CmdTeamOneLeaveTeamNtf();
 			left.leaver = req.role_id;
 			this.TellMembers(team, (ushort)CmdTeam.CmdTeam_OneLeaveTeamNtf, left);
+		}
+
+		/// <summary>
+		/// The leader's team as a row of the team lists shows it: its leader, target and level range, and its other members.
+		/// </summary>
+		private NearTeam NearTeamOf(Session leader)
+		{
+			NearTeam near = new NearTeam();
+			TeamMember head = this.MemberOf(leader.Role);
+			near.teamId = leader.State.TeamId;
+			near.leaderId = head.roleid;
+			near.leaderName = head.name;
+			near.leaderLevel = head.level;
+			near.leaderOccupation = (int)head.occupation;
+			near.leaderHeadIcon = head.headIcon;
+			near.leaderPower = leader.Role.power;
+			near.memberNum = (uint)leader.State.Team.Count;
+			CmdTeamChangeTeamInfoReq target;
+			if (teamTargets.TryGetValue(near.teamId, out target))
+			{
+				near.target = target.target;
+				near.lowlvl = target.lowlvl;
+				near.highlvl = target.highlvl;
+			}
+			for (int i = 1; i < leader.State.Team.Count; i++)
+			{
+				TeamMember member = this.MemberOf(this.world.RoleById(leader.State.Team[i]));
+				NearTeamMem mem = new NearTeamMem();
+				mem.roleId = member.roleid;
+				mem.name = member.name;
+				mem.level = member.level;
+				mem.occ = (int)member.occupation;
+				mem.headIcon = member.headIcon;
+				near.mems.Add(mem);
+			}
+			return near;
+		}
+
+		/// <summary>
+		/// The team platform's list: the teams whose leaders are in the world with the asked target (a TeamInstanceInfo id;
+		/// with op, any instance of its activity; 0 all teams).
+		/// </summary>
+		[Answers((int)CmdTeam.CmdTeam_DetailTeamsReq)]
+		private void TargetTeams(CmdTeamDetailTeamsReq req)
+		{
+			CmdTeamDetailTeamsRes res = new CmdTeamDetailTeamsRes();
+			res.target = req.target;
+			res.op = req.op;
+			Dictionary<int, TeamInstanceInfo> instances = this.world.Table<TeamInstanceInfo>();
+			TeamInstanceInfo asked, its;
+			lock (teams)
+			{
+				foreach (Session leader in this.world.InWorld())
+				{
+					CmdTeamChangeTeamInfoReq target;
+					if (leader.State.Team != null && leader.State.Team[0] == leader.Role.roleId
+						&& (req.target == 0 || (teamTargets.TryGetValue(leader.State.TeamId, out target) && (target.target == req.target
+						|| (req.op && instances.TryGetValue((int)req.target, out asked) && instances.TryGetValue((int)target.target, out its) && asked.activeId == its.activeId)))))
+					{
+						res.teams.Add(this.NearTeamOf(leader));
+					}
+				}
+			}
+			this.Send((ushort)CmdTeam.CmdTeam_DetailTeamsRes, res);
 		}
 	}
 }
