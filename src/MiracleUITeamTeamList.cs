@@ -1082,7 +1082,7 @@ public class MiracleUITeamTeamList : MonoBehaviour
 
 	public void Select_Team_Btn_Event(GameObject go)
 	{
-		this.uiTeam.ShowChangeAims(TeamFilterType.SeachTeamFilter);
+		this.uiTeam.ShowChangeAims(TeamFilterType.NONE);
 	}
 
 	public void Team_Match_Close_Event(GameObject go)

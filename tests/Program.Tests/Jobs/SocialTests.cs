@@ -457,9 +457,15 @@ namespace Program.Tests
 				this.ClickAndWaitServer(Team + "ChangeAims/BG/Btn_OK", "-> 1429 CmdTeamChangeTeamInfoNtf {target=801", "-> 1439 CmdTeamLeaderStartSearchRes");
 				this.game.Screen(Team + "Team_Info/Aims/AimBG/Label01 \"Blood Castle(1-400)\"");
 				this.game.Screen(Team + "Team_Info/Btn/Match/Btn_Match/Label \"Stop matching\"");
+				// On the other role's team platform, the teams of a target: the team, its level range.
+				seeker.Do("click " + TeamButton);
+				seeker.Do("click " + TeamButton);
+				seeker.Do("click " + Team + "Team_List/TeamPlatform/Aims_Search/AimBG/Btn");
+				seeker.Do("click " + Team + "ChangeAims/Right/LevelList/Grid/Level01(Clone)[Blood Castle (Difficulty 1)]");
+				seeker.ClickAndWaitServer(Team + "ChangeAims/BG/Btn_OK", "-> 1436 CmdTeamDetailTeamsRes {target=801");
+				seeker.Screen(Team + "Team_List/List/Panel/Grid/Row01/UITeamList/Label_Name \"Tester\"");
+				seeker.Screen(Team + "Team_List/List/Panel/Grid/Row01/UITeamList/Label_needLevel/Label_Value \"Lv. 1-400\"");
 				// The other role searches for a team: with no target chosen its tip, and nothing sent; then for the Blood Castle.
-				seeker.Do("click " + TeamButton);
-				seeker.Do("click " + TeamButton);
 				seeker.Do("click " + Team + "Team_List/TeamPlatform/Btn_Match");
 				int from = this.game.Server.Output.Length;
 				seeker.Do("click " + Match + "BG/Btn_Match");
