@@ -129,7 +129,9 @@ namespace Program.Tests
 			this.game.Do("click " + Vip + "VipList/scroll/grid/0");
 			this.game.Screen(Vip + "Details/Label_Title01 \"VIP 0: every adventurer\"");
 			this.game.Do("click " + Vip + "Details/VIPReward/Btn_buy");
-			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Buy the gift for 10 cyanite? (VIP 0)\"");
+			screen = this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Buy the gift for 10 cyanite? (VIP 0)\"");
+			Assert.Contains(Panels + "UIPromptBox/UI_Btn_OK/Label \"OK\"", screen);
+			Assert.Contains(Panels + "UIPromptBox/Grid/Lab_Tips2 \"Don't ask again this session\"", screen);
 			// The role has no cyanite: the stand-in refuses, nothing is paid or given.
 			string server = this.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "<- 6403 CmdVipBuyGiftReq {vipLevel=0}", "-> 11 ErrorMsg {err=6506}");
 			this.game.Screen("gmtipslabel(Clone) \"You do not have enough for this.");

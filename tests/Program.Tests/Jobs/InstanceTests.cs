@@ -316,7 +316,10 @@ namespace Program.Tests
 			Assert.Contains(Trial + "RewardList/Grid/1001/Label \"1\"", screen);
 			this.game.Do("click " + Trial + "UI_Btn_Get");
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit");
-			this.game.Screen(Panels + "UIDefaultTips/Grid/Lab_Tips1 \"Leave the instance?\"");
+			// The exit's prompt: its OK and its tick box read as text (the prefab's).
+			screen = this.game.Screen(Panels + "UIDefaultTips/Grid/Lab_Tips1 \"Leave the instance?\"");
+			Assert.Contains(Panels + "UIDefaultTips/UI_Btn_OK/Label \"OK\"", screen);
+			Assert.Contains(Panels + "UIDefaultTips/Grid/Lab_Tips2 \"Don't ask again this session\"", screen);
 			this.ClickAndWaitServer(Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
 			this.game.Screen(MapName + "\"Meadow Town\"");
 
