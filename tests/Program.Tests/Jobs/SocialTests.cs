@@ -453,7 +453,14 @@ namespace Program.Tests
 				this.ClickAndWaitServer(Team + "Team_List/Btn_Create", "-> 1410 CmdTeamCreateTeamSucRes");
 				// The target picker: the Blood Castle, the search switched on.
 				this.game.Do("click " + Team + "Team_Info/Aims/AimBG/Btn");
-				this.game.Do("click " + Team + "ChangeAims/Right/LevelList/Grid/Level01(Clone)[Blood Castle (Difficulty 1)]");
+				// Each left category shows its rows on the right, and its level range.
+				const string Aims = Team + "ChangeAims/";
+				this.game.Do("click " + Aims + "Left/EventBG/Grid/UI_CommonLeftParBtn(Clone)[Anabasis]/Item");
+				this.game.Screen(Aims + "Right/LevelList/Grid/Level01(Clone)/Label_EventName \"Anabasis (Difficulty 1)\"");
+				this.game.Screen(Aims + "Bottom/Label_Level \"1-400 Lv.\"");
+				this.game.Do("click " + Aims + "Left/EventBG/Grid/UI_CommonLeftParBtn(Clone)[Blood Castle]/Item");
+				this.game.Screen(Aims + "Right/LevelList/Grid/Level01(Clone)/Label_EventName \"Blood Castle (Difficulty 1)\"");
+				this.game.Do("click " + Aims + "Right/LevelList/Grid/Level01(Clone)[Blood Castle (Difficulty 1)]");
 				this.ClickAndWaitServer(Team + "ChangeAims/BG/Btn_OK", "-> 1429 CmdTeamChangeTeamInfoNtf {target=801", "-> 1439 CmdTeamLeaderStartSearchRes");
 				this.game.Screen(Team + "Team_Info/Aims/AimBG/Label01 \"Blood Castle(1-400)\"");
 				this.game.Screen(Team + "Team_Info/Btn/Match/Btn_Match/Label \"Stop matching\"");
