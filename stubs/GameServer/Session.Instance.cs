@@ -1097,6 +1097,32 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// The runs of a team instance (the team's target) left today to each member of the role's team in the world (the
+		/// row's times less its entries today), and its bosses slain today, for the team page's member rows.
+		/// </summary>
+		[Answers((int)CmdTeamInstance.CmdTeam_InstanceDayTimesReq)]
+		private void TeamDayTimes(CmdTeamInstanceDayTimesReq req)
+		{
+			TeamInstanceInfo info;
+			List<ulong> team = this.State.Team ?? new List<ulong> { this.Role.roleId };
+			CmdTeamInstanceDayTimesRes res = new CmdTeamInstanceDayTimesRes();
+			res.target = req.target;
+			if (this.world.Table<TeamInstanceInfo>().TryGetValue((int)req.target, out info))
+			{
+				foreach (Session member in this.world.InWorld().FindAll((s) => team.Contains(s.Role.roleId)))
+				{
+					TeamInstanceDayTime times = member.TeamTimes(info);
+					Member row = new Member();
+					row.roleid = member.Role.roleId;
+					row.times = (uint)Math.Max(0, info.times - times.times);
+					row.killcount = (uint)times.killCount;
+					res.team_members.Add(row);
+				}
+			}
+			this.Send((ushort)CmdTeamInstance.CmdTeam_InstanceDayTimesRes, res);
+		}
+
+		/// <summary>
 		/// A team instance entered by the team's leader: each member in the world with entries left today enters it (its map
 		/// and the enter push).
 		/// </summary>

@@ -489,12 +489,18 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A new team with the role as its leader (a role in a team already makes none).
+		/// A new team with the role as its leader (a role in a team already makes none), with no target and the level range
+		/// the client's target picker gives a team with none: the leader's level less and plus 20, within 1 and the highest
+		/// level (ConstData 471).
 		/// </summary>
 		[Answers((int)CmdTeam.CmdTeam_CreateTeamReq)]
 		private void CreateTeam(CmdTeamCreateTeamReq req)
 		{
 			CmdTeamCreateTeamSucRes res = new CmdTeamCreateTeamSucRes();
+			CmdTeamChangeTeamInfoReq range = new CmdTeamChangeTeamInfoReq();
+			uint top = uint.Parse(this.world.Table<ConstData>()[471].constdata);
+			range.lowlvl = this.Role.level > 20 ? this.Role.level - 20 : 1;
+			range.highlvl = this.Role.level + 20 < top ? this.Role.level + 20 : top;
 			lock (teams)
 			{
 				if (this.State.Team != null)
@@ -503,6 +509,7 @@ namespace GameServer
 				}
 				this.State.Team = new List<ulong> { this.Role.roleId };
 				this.State.TeamId = res.teamId = ++lastTeamId;
+				teamTargets[res.teamId] = range;
 			}
 			this.Send((ushort)CmdTeam.CmdTeam_CreateTeamSucRes, res);
 		}
