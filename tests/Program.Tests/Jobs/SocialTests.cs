@@ -344,7 +344,8 @@ namespace Program.Tests
 			const string Team = Panels + "UITeam02/";
 			const string TeamButton = "UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/UI_TeamBtn";
 			const string Rows = Team + "Team_List/List/Panel/Grid/";
-			const string Asker = Panels + "UITeamWindow/TeamPopup/UI_PopupBG/Grid/Grid/UIWindowsInfo/";
+			const string Window = Panels + "UITeamWindow/TeamPopup/UI_PopupBG/";
+			const string Asker = Window + "Grid/Grid/UIWindowsInfo/";
 			using (Game first = new Game(this.game))
 			using (Game second = new Game(this.game))
 			{
@@ -356,18 +357,33 @@ namespace Program.Tests
 					leader.Do("click " + TeamButton);
 					leader.ClickAndWaitServer(Team + "Team_List/Btn_Create", "-> 1410 CmdTeamCreateTeamSucRes");
 				}
+				// A leader applying to the other near team, and joining all: their tips, and nothing sent.
+				first.Do("click " + Team + "PagingBtnRight/2");
+				first.Do("click " + Team + "Team_List/NearbyTeam/PagingBtn_NearbyTeam/1");
+				first.Screen(Rows + "Row01/UITeamList/Label_Name \"Lead2\"");
+				int asked = this.game.Server.Output.Length;
+				first.Do("click " + Rows + "Row01/UITeamList/Btn_Apply");
+				first.Screen("gmtipslabel(Clone) \"Leave your team before you apply to another.");
+				first.Do("click " + Team + "Team_List/NearbyTeam/Btn_AllInviteBtn");
+				first.Screen("gmtipslabel(Clone) \"No team near you can be joined.");
+				Assert.DoesNotContain("<- 1413", this.game.Server.Output.Substring(asked));
+				Assert.DoesNotContain("<- 1445", this.game.Server.Output.Substring(asked));
+				first.Do("click " + Team + "PagingBtnRight/3");
 				this.game.Do("click " + TeamButton);
 				this.game.Do("click " + TeamButton);
 				// The near tab opens on the near teams (when last left on the near players, its first tab turns to them).
 				this.game.Do("click " + Team + "PagingBtnRight/2");
 				this.game.Do("click " + Team + "Team_List/NearbyTeam/PagingBtn_NearbyTeam/1");
 				this.game.Screen(Rows + "Row02/UITeamList/Label_Name \"Lead2\"");
+				// A new team's level range: its leader's level and 20 more.
+				this.game.Screen(Rows + "Row02/UITeamList/Label_needLevel/Label_Value \"Lv. 1-21\"");
 				// The first team's leader gets the application in its list and refuses it: the role hears of it.
 				this.game.Screen(Rows + "Row01/UITeamList/Label_Name \"Lead1\"");
 				this.ClickAndWaitServer(Rows + "Row01/UITeamList/Btn_Apply", "-> 1414 CmdTeamSomebodyAskJoinTeamNtf");
 				this.game.Screen(Rows + "Row01/UITeamList/UI_ApplyMark/Label \"Applied\"");
 				first.Do("click " + Team + "Team_Info/Btn/Apply/Btn_Apply");
 				first.Screen(Asker + "Label_Leader \"Tester\"");
+				first.Screen(Window + "TitleBG/Label \"Team requests\"");
 				first.ClickAndWaitServer(Asker + "Btn_Cancel", "-> 1441 CmdTeamResSomebodyAskJoinTeamNtf");
 				// Joining all: each leader gets the application; the second accepts it, and the role is in its team.
 				int from = this.game.Server.Output.Length;
@@ -377,6 +393,7 @@ namespace Program.Tests
 				{
 					leader.Do("click " + Team + "Team_Info/Btn/Apply/Btn_Apply");
 					leader.Screen(Asker + "Label_Leader \"Tester\"");
+					leader.Screen(Window + "TitleBG/Label \"Team requests\"");
 				}
 				second.ClickAndWaitServer(Asker + "Btn_OK", "-> 1406 OneTeam {teamId=", "-> 1405 CmdTeamSomebodyJoinTeamNtf");
 				second.Screen("GameUI/lbottom/ChatBtn/Label \"Tester joined the team.\"");
@@ -479,6 +496,11 @@ namespace Program.Tests
 				seeker.Screen(Team + "Team_Info/Member/Member01/Lab/Label_Name \"Tester\"");
 				seeker.Screen(Team + "Team_Info/Aims/AimBG/Label01 \"Blood Castle(1-400)\"");
 				this.game.Screen(Team + "Team_Info/Member/Member02/Lab/Label_Name \"Seeker\"");
+				// The page opened again asks each member's runs left of the target today.
+				this.game.Do("click " + Team + "Team_MainBG/BtnClose");
+				this.ClickAndWaitServer(TeamButton, "-> 3421 CmdTeamInstanceDayTimesRes {target=801, team_members=[2]}");
+				this.game.Screen(Team + "Team_Info/Member/Member01/Lab/Label_Times \"Runs left: 2\"");
+				this.game.Screen(Team + "Team_Info/Member/Member02/Lab/Label_Times \"Runs left: 2\"");
 				this.game.Do("click " + Team + "Team_Info/Btn/Exit/Btn_Exit");
 				this.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 1412 CmdTeamLeaveTeamRes");
 				this.game.Do("click " + Team + "Team_MainBG/BtnClose");
