@@ -404,36 +404,39 @@ public class MiracleDeathTips : MonoBehaviour
     public void UpdateTimer()
     {
         string str = "";
-        MiracleEnumType.ReliveType type = MiracleEnumType.ReliveType.None;
+        // The countdown's revival is sent as the protocol's ReliveType (BackRelive 3...), as the exit sends it; the client's
+        // own MiracleEnumType.ReliveType numbers them apart (BackRelive 1, the protocol's NoSynthesisRelive). With no mode
+        // listed it sends 0, as before.
+        ReliveType type = ReliveType.FreeRelive;
         if (this.mapinfo.reliveType.IndexOf(((int)ReliveType.BackRelive).ToString()) != -1)
         {
             str = Singleton<MiracleLanguageManager>.Instance.GetText((int)MessageID.tipsAutoBackToRevive);
             m_TimeLabel.text = Singleton<MiracleLanguageManager>.Instance.GetText((int)MessageID.tipsRevive, time);
-            type = MiracleEnumType.ReliveType.BackRelive;
+            type = ReliveType.BackRelive;
         }
         else if (this.mapinfo.reliveType.IndexOf(((int)ReliveType.BattleRelive).ToString()) != -1)
         {
             str = Singleton<MiracleLanguageManager>.Instance.GetText((int)MessageID.InsPos);
             m_TimeLabel.text = Singleton<MiracleLanguageManager>.Instance.GetText((int)MessageID.InsPosReliveTime, time);
-            type = MiracleEnumType.ReliveType.BattleRelive;
+            type = ReliveType.BattleRelive;
         }
         else if (this.mapinfo.reliveType.IndexOf(((int)ReliveType.InsPos).ToString()) != -1)
         {
             str = Singleton<MiracleLanguageManager>.Instance.GetText((int)MessageID.InsPos);
             m_TimeLabel.text = Singleton<MiracleLanguageManager>.Instance.GetText((int)MessageID.InsPosTime, time);
-            type = MiracleEnumType.ReliveType.InsPos;
+            type = ReliveType.InsPos;
         }
         else if (this.mapinfo.reliveType.IndexOf(((int)ReliveType.LuoLanPos).ToString()) != -1)
         {
             str = Singleton<MiracleLanguageManager>.Instance.GetText((int)MessageID.InsPos);
             m_TimeLabel.text = Singleton<MiracleLanguageManager>.Instance.GetText((int)MessageID.InsPosTime, time);
-            type = MiracleEnumType.ReliveType.LuoLanPos;
+            type = ReliveType.LuoLanPos;
         }
         else if (this.mapinfo.reliveType.IndexOf(((int)ReliveType.TimeRelive).ToString()) != -1)
         {
             str = Singleton<MiracleLanguageManager>.Instance.GetText((int)MessageID.tipsBackToRevive);
             m_TimeLabel.text = Singleton<MiracleLanguageManager>.Instance.GetText((int)MessageID.tipsBackTimeToRevive, time);
-            type = MiracleEnumType.ReliveType.TimeRelive;
+            type = ReliveType.TimeRelive;
         }
 
         // The grey sprite colour marks the locked back button. Unlocking runs only once, because

@@ -639,17 +639,19 @@ public partial class MiracleGlobal : MonoBehaviour
         {
             yield break;
         }
-        // Only the own hero gets the death panel.
+        // Only the own hero gets the death panel. It opens through ShowDeathTips, as at a reconnect, whose ShowBox gives it
+        // its map's revive modes (BigMapInfo.reliveType), which its exit and countdown read; the dead notice names no killer.
         if (roleId == Singleton<MiracleHero>.Instance.onLineRoleID)
         {
+            BigMapInfo mapInfo = InfoMgr<BigMapInfo>.Instance.GetInfo(Singleton<MiracleHero>.Instance.OnLineHeroRole.mapId);
             if (Singleton<MiracleHero>.Instance.OnLineHeroRole.freeReliveTimes > 0)
             {//还有免费的复活次数
-                MiracleUIManager.Instance.OpenPanel(MiracleEnumType.UIType.UIDeathTips);
+                ShowDeathTips(mapInfo, string.Empty);
                 yield break;
             }
             else
             {
-                MiracleUIManager.Instance.OpenPanel(MiracleEnumType.UIType.UIDeathTips);
+                ShowDeathTips(mapInfo, string.Empty);
             }
         }
     }

@@ -539,7 +539,8 @@ namespace GameServer
 
 		/// <summary>
 		/// A dead role comes back with full HP (the death panel's revive button asks for a free revival while the role's VIP
-		/// row leaves it some: one more is used); every role in the world sees it.
+		/// row leaves it some: one more is used); every role in the world sees it. Back to town (the panel's exit, or its
+		/// countdown, on a map whose reliveType lists it) takes a role in an instance out, to the map it came from.
 		/// </summary>
 		[Answers((int)CmdRelive.CmdRelive_ReliveReq)]
 		private void Relive(CmdReliveReq req)
@@ -561,6 +562,11 @@ namespace GameServer
 				s.Send((ushort)CmdRelive.CmdRelive_ReliveRes, res);
 			}
 			this.SendReliveData();
+			if (req.reliveType == (uint)ReliveType.BackRelive && this.State.Instance != InstanceType.InstanceType_None)
+			{
+				this.State.Instance = InstanceType.InstanceType_None;
+				this.EnterMap(this.State.ReturnMapId, this.State.ReturnLine);
+			}
 		}
 
 		// What the exp ball adds to the exp of kills (in hundredths), and how long a level seal holds before it opens (s).

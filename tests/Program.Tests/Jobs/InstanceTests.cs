@@ -468,6 +468,26 @@ namespace Program.Tests
 				leader.Server.WaitFor(o => o.IndexOf("-> 3406 CmdTeamInstanceEnterNtf {insInfoId=801", o.IndexOf("-> 3406 CmdTeamInstanceEnterNtf {insInfoId=801", from, StringComparison.Ordinal) + 1, StringComparison.Ordinal) > from);
 				leader.Screen(MapName + "\"Blood Castle\"");
 
+				// A bite kills every role in the world. The leader's death panel: its exit, locked for the map's first seconds,
+				// takes it back to town (its map's reliveType 3), out of the castle; the mate's and Tester's countdowns revive
+				// them the same way (the mate out of the castle too). Then the leader enters again with the mate.
+				int dead = leader.Server.Output.Length, died = leader.Player.Output.Length;
+				leader.Server.Send("strike 99999999");
+				string screen = leader.Screen(Panels + "UIDeathTips/Grid/UI_Btn_Exit/Label \"Back to Town\"");
+				Assert.Contains(Panels + "UIDeathTips/Grid/UI_Ink_CountDown/Label \"Back to town in ", screen);
+				leader.ClickAndWaitServer(Panels + "UIDeathTips/Grid/UI_Btn_Exit", "<- 901 CmdReliveReq {reliveType=3}", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+				Assert.DoesNotContain("UIDeathTips", leader.Screen(MapName + "\"Meadow Town\""));
+				leader.Server.WaitFor(o => System.Text.RegularExpressions.Regex.Matches(o.Substring(dead), "<- 901 CmdReliveReq \\{reliveType=3\\}").Count == 3);
+				mate.Screen(MapName + "\"Meadow Town\"");
+				Assert.DoesNotContain("[Exception]", leader.Player.Output.Substring(died));
+				leader.Do("wait 0.6");
+				leader.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+				leader.Screen(Daily + "41/Btn_Go");
+				from = leader.Server.Output.Length;
+				leader.Do("click " + Daily + "41/Btn_Go");
+				leader.Server.WaitFor(o => o.IndexOf("-> 3406 CmdTeamInstanceEnterNtf {insInfoId=801", o.IndexOf("-> 3406 CmdTeamInstanceEnterNtf {insInfoId=801", from, StringComparison.Ordinal) + 1, StringComparison.Ordinal) > from);
+				leader.Screen(MapName + "\"Blood Castle\"");
+
 				leader.Server.Send("clear Leader");
 				leader.Server.WaitFor(o => o.IndexOf("-> 3407 CmdTeamInstanceEndNtf {insInfoId=801", from, StringComparison.Ordinal) >= 0);
 				leader.Screen(Panels + "UITeamResult/RewardItem/2001/Label");
