@@ -1103,11 +1103,27 @@ namespace GameServer
 		[Answers((int)CmdTeamInstance.CmdTeam_InstanceDayTimesReq)]
 		private void TeamDayTimes(CmdTeamInstanceDayTimesReq req)
 		{
-			TeamInstanceInfo info;
-			List<ulong> team = this.State.Team ?? new List<ulong> { this.Role.roleId };
 			CmdTeamInstanceDayTimesRes res = new CmdTeamInstanceDayTimesRes();
 			res.target = req.target;
-			if (this.world.Table<TeamInstanceInfo>().TryGetValue((int)req.target, out info))
+			res.team_members.AddRange(this.TeamDayTimesOf(req.target));
+			this.Send((ushort)CmdTeamInstance.CmdTeam_InstanceDayTimesRes, res);
+		}
+
+		/// <summary>The same runs left, pushed to each member of the team when its target changes or a role joins it.</summary>
+		private void TellTeamDayTimes(uint target)
+		{
+			CmdTeamInstanceDayTimesNtf ntf = new CmdTeamInstanceDayTimesNtf();
+			ntf.target = target;
+			ntf.team_members.AddRange(this.TeamDayTimesOf(target));
+			this.TellMembers(this.State.Team ?? new List<ulong> { this.Role.roleId }, (ushort)CmdTeamInstance.CmdTeam_InstanceDayTimesNtf, ntf);
+		}
+
+		private List<Member> TeamDayTimesOf(uint target)
+		{
+			TeamInstanceInfo info;
+			List<ulong> team = this.State.Team ?? new List<ulong> { this.Role.roleId };
+			List<Member> rows = new List<Member>();
+			if (this.world.Table<TeamInstanceInfo>().TryGetValue((int)target, out info))
 			{
 				foreach (Session member in this.world.InWorld().FindAll((s) => team.Contains(s.Role.roleId)))
 				{
@@ -1116,10 +1132,10 @@ namespace GameServer
 					row.roleid = member.Role.roleId;
 					row.times = (uint)Math.Max(0, info.times - times.times);
 					row.killcount = (uint)times.killCount;
-					res.team_members.Add(row);
+					rows.Add(row);
 				}
 			}
-			this.Send((ushort)CmdTeamInstance.CmdTeam_InstanceDayTimesRes, res);
+			return rows;
 		}
 
 		/// <summary>

@@ -1042,7 +1042,8 @@ namespace GameServer
 		private static readonly List<uint> searchingTeams = new List<uint>();
 
 		/// <summary>
-		/// The role joined the team: the other members in the world get the new member, the role its team.
+		/// The role joined the team: the other members in the world get the new member, the role its team, all of them its
+		/// target's runs left.
 		/// </summary>
 		private void TellJoined(List<ulong> team)
 		{
@@ -1057,6 +1058,11 @@ namespace GameServer
 				}
 			}
 			this.Send((ushort)CmdTeam.CmdTeam_TeamStatusNtf, this.TeamStatus());
+			CmdTeamChangeTeamInfoReq target;
+			if (teamTargets.TryGetValue(this.State.TeamId, out target) && target.target != 0)
+			{
+				this.TellTeamDayTimes(target.target);
+			}
 		}
 
 		/// <summary>The team's target and level range in its status, when its leader set one.</summary>
@@ -1092,6 +1098,7 @@ namespace GameServer
 			ntf.lowlvl = req.lowlvl;
 			ntf.highlvl = req.highlvl;
 			this.TellMembers(team, (ushort)CmdTeam.CmdTeam_ChangeTeamInfoNtf, ntf);
+			this.TellTeamDayTimes(req.target);
 		}
 
 		/// <summary>

@@ -503,7 +503,8 @@ namespace Program.Tests
 				seeker.Screen(Team + "Team_Info/Member/Member01/Lab/Label_Name \"Tester\"");
 				seeker.Screen(Team + "Team_Info/Aims/AimBG/Label01 \"Blood Castle(1-400)\"");
 				this.game.Screen(Team + "Team_Info/Member/Member02/Lab/Label_Name \"Seeker\"");
-				// The page opened again asks each member's runs left of the target today.
+				// Each member's runs left of the target today come to the open page as a role joins, and when it opens again.
+				this.game.Screen(Team + "Team_Info/Member/Member02/Lab/Label_Times \"Runs left: 2\"");
 				this.game.Do("click " + Team + "Team_MainBG/BtnClose");
 				this.ClickAndWaitServer(TeamButton, "-> 3421 CmdTeamInstanceDayTimesRes {target=801, team_members=[2]}");
 				this.game.Screen(Team + "Team_Info/Member/Member01/Lab/Label_Times \"Runs left: 2\"");
