@@ -1522,11 +1522,15 @@ namespace GameServer
 			this.Send((ushort)CmdGuildManor.CmdGuildManor_InstanceEnterNtf, enter);
 		}
 
-		/// <summary>The territory's key monsters (its keyMon column, monster#hp) with their HP left and the guild that last struck them; the role's score.</summary>
+		/// <summary>
+		/// The territory's key monsters (its keyMon column, monster#hp) with their HP left and the guild that last struck them;
+		/// the role's score. Once the role's battle has ended there is nothing to tell: no answer (the end cleared the hits, so an
+		/// answer showed the key monsters unhit again, and it opened the map again over the result).
+		/// </summary>
 		[Answers((int)CmdGuildManor.CmdGuildManor_BattleRealTimeReq)]
 		private void ManorRealTime()
 		{
-			if (this.State.Instance != TerritoryWar)
+			if (this.State.Instance != TerritoryWar || this.State.InstanceEnded)
 			{
 				return;
 			}
@@ -1551,7 +1555,6 @@ namespace GameServer
 					res.keyMons.Add(mon);
 				}
 			}
-			// After the battle's end (its scores cleared) the role, still on its map, has none.
 			int[] score;
 			res.myScore = this.world.ManorScores.TryGetValue(this.Role.roleId, out score) ? score[0] : 0;
 			this.Send((ushort)CmdGuildManor.CmdGuildManor_BattleRealTimeRes, res);

@@ -502,19 +502,20 @@ namespace Program.Tests
 			Assert.Contains(map + "Label01 \"100%\"", screen);
 			this.game.Server.Send("manor kill Tester");
 			this.game.Screen(map + "Label01 \"75%\"");
-			// The end with the map open: its next ask is answered, the link stays up, the role leaves once.
+			// The end with the map open: the result over it stays past the map's next asks (unanswered, the war is over, the
+			// link stays up) until its OK; the map is left as the war ended; the role leaves once.
 			from = this.game.Server.Output.Length;
 			this.game.Server.Send("manor end");
 			string result = Panels + "UIAllianceTerritoryResult/";
 			screen = this.game.Screen(result + "Label_Result \"Knights won the territory.\"");
 			Assert.Contains(result + "Label_Reward/Label_IndividualScore/Label_Score \"2\"", screen);
-			this.game.Server.WaitFor(o =>
-			{
-				int end = o.IndexOf("-> 7107 ", from, StringComparison.Ordinal);
-				return end >= 0 && o.IndexOf("-> 7112 ", end, StringComparison.Ordinal) >= 0;
-			});
-			this.game.Do("click " + Panels + "UIAllianceTerritoryMap/Backgroud/BtnClose");
+			this.game.Server.WaitFor(o => Regex.Matches(o.Substring(o.IndexOf("-> 7107 ", from, StringComparison.Ordinal)), "<- 7111 ").Count >= 3);
+			screen = this.game.Screen(result + "Btn_OK [button]");
+			Assert.Contains(map + "Label01 \"75%\"", screen);
 			this.game.Do("click " + result + "Btn_OK");
+			screen = this.game.Screen(map + "Label01 \"75%\"");
+			Assert.DoesNotContain(result, screen);
+			this.game.Do("click " + Panels + "UIAllianceTerritoryMap/Backgroud/BtnClose");
 			ClickAndWaitServer(this.game, Hud + "ExitButton/Sprite_Exit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
 			string after = this.game.Server.Output.Substring(from);
 			Assert.DoesNotContain("Exception", after);
