@@ -510,7 +510,7 @@ namespace Program.Tests
 			screen = this.game.Screen(result + "Label_Result \"Knights won the territory.\"");
 			Assert.Contains(result + "Label_Reward/Label_IndividualScore/Label_Score \"2\"", screen);
 			this.game.Server.WaitFor(o => Regex.Matches(o.Substring(o.IndexOf("-> 7107 ", from, StringComparison.Ordinal)), "<- 7111 ").Count >= 3);
-			screen = this.game.Screen(result + "Btn_OK [button]");
+			screen = this.game.Screen(result + "Btn_OK [button] \"OK\"");
 			Assert.Contains(map + "Label01 \"75%\"", screen);
 			this.game.Do("click " + result + "Btn_OK");
 			screen = this.game.Screen(map + "Label01 \"75%\"");
