@@ -28,9 +28,9 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// After each map load: the role itself (the client builds its hero from it), the other roles in the world, two
+		/// After each map load: the role itself (the client builds its hero from it), the other roles on its map and line, two
 		/// monsters (of camp 1: foes of the role) of each normal MonsterInfo row and one NPC of each NpcInfo row, placed a few steps from the role; the
-		/// role is shown to the others too.
+		/// role is shown to those others too.
 		/// </summary>
 		[AfterMapLoad]
 		private void PlaceOnMap()
@@ -42,7 +42,7 @@ namespace GameServer
 			shown.role.Add(MapRoleOf(this.Role, state));
 			foreach (Session other in this.world.InWorld())
 			{
-				if (other != this)
+				if (other != this && this.SamePlace(other))
 				{
 					add.role.Add(MapRoleOf(other.Role, other.State));
 					other.Send((ushort)CmdMap.CmdMap_AddObjNtf, shown);
@@ -80,6 +80,31 @@ namespace GameServer
 				}
 			}
 			this.Send((ushort)CmdMap.CmdMap_AddObjNtf, add);
+		}
+
+		/// <summary>
+		/// Whether the other role is on this role's map and line (the stand-in keeps no ids of an instance's runs: one map's
+		/// instances are one place to it).
+		/// </summary>
+		private bool SamePlace(Session other)
+		{
+			return other.MapEnter().mapId == this.MapEnter().mapId && other.State.Line == this.State.Line;
+		}
+
+		/// <summary>
+		/// The role leaves its map and line for another: the other roles there see it go.
+		/// </summary>
+		public void LeaveView()
+		{
+			CmdMapRemoveObjNtf gone = new CmdMapRemoveObjNtf();
+			gone.role.Add(this.Role.roleId);
+			foreach (Session other in this.world.InWorld())
+			{
+				if (other != this && this.SamePlace(other))
+				{
+					other.Send((ushort)CmdMap.CmdMap_RemoveObjNtf, gone);
+				}
+			}
 		}
 
 		/// <summary>

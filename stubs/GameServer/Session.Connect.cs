@@ -26,7 +26,7 @@ namespace GameServer
 
 		/// <summary>
 		/// The role moves to the map and line (a map of the BigMapInfo table, a line up to Lines), pushed as it enters
-		/// there; false for a map or line that is not there.
+		/// there, gone from the view of the roles where it was; false for a map or line that is not there.
 		/// </summary>
 		public bool EnterMap(uint mapId, int line, float posX = 0, float posY = 0)
 		{
@@ -35,6 +35,7 @@ namespace GameServer
 				System.Console.WriteLine("    (no map " + mapId + " line " + line + ")");
 				return false;
 			}
+			this.LeaveView();
 			this.State.MapId = mapId;
 			this.State.Line = line;
 			CmdMapRoleEnterNtf enter = this.MapEnter();

@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Program.Tests
@@ -369,7 +370,38 @@ namespace Program.Tests
 			Assert.Contains(Island + "Account/Label_Reward/Label_Killer/Label_KillerNum \"1\"", screen);
 			PvpTests.ClickAndWaitServer(this.game, Island + "Account/Btn_Leave", "infoId=1001", "-> 4506", "-> 601 CmdMapRoleEnterNtf {mapId=101");
 
-			PvpTests.LeaveByTheHudExit(this.game, Row, "insType=3, insInfoId=3", "Leave the imprisoned island?");
+			// Matched again with another player's role: each sees the other on the island. The role leaves by the HUD's exit
+			// during the fight: gone from the view of the other, still there, and in town it does not see the other; once
+			// the other is back in town too, both see each other.
+			using Game other = new Game(this.game);
+			other.InWorld("islander", "Islander");
+			other.Gm("level 5", "-> 517 CmdAttrLevelExpNtf {level=5");
+			foreach (Game g in new[] { this.game, other })
+			{
+				g.Do("wait 0.6");
+				g.Do("click " + Hud + "TopRight2Table/BtnReward");
+				g.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
+				g.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
+				g.ClickAndWaitServer(Row + "Btn_Go", "-> 4402 CmdMatchInstanceJoinMatchRes {insType=3, insInfoId=3");
+			}
+			from = this.game.Server.Output.Length;
+			this.game.Server.Send("match");
+			this.game.Server.WaitFor(o => o.IndexOf("[console] match: 2 in PvP instance 3", from, StringComparison.Ordinal) >= 0);
+			string tester = "NetPlayerGameObjPool/" + Regex.Match(this.game.Server.Output, "roleId=(\\d+), name=\"Tester\"").Groups[1].Value + " ";
+			string islander = "NetPlayerGameObjPool/" + Regex.Match(this.game.Server.Output, "roleId=(\\d+), name=\"Islander\"").Groups[1].Value + " ";
+			other.Screen(tester);
+			this.game.Screen(islander);
+			this.game.Do("click " + Hud + "ExitButton/Sprite_Exit");
+			this.game.Screen(Panels + "UIDefaultTips/Grid/Lab_Tips1 \"Leave the imprisoned island?\"");
+			PvpTests.ClickAndWaitServer(this.game, Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101", "-> 609 CmdMapLoadOkRes");
+			this.game.Do("wait 1");
+			Assert.DoesNotContain(islander, this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Meadow Town\""));
+			other.Do("wait 1");
+			Assert.DoesNotContain(tester, other.Screen(Island + "PereonalInformation"));
+			this.game.Server.Send("pvpend 6");
+			PvpTests.ClickAndWaitServer(other, Island + "Account/Btn_Leave", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			this.game.Screen(islander);
+			other.Screen(tester);
 		}
 	}
 
