@@ -85,7 +85,10 @@ namespace MiracleEnumType
 		UI_NUM_KEYBOARD = UI,
 		SEVENACHIEVE = UI,
 		Other = 60,
-		NetPlayer = 61,
+		// MiracleSpawnerNetPlayer's models of the other players' roles (NetSwordman...) are role models (Model/Role/,
+		// where MiracleGameManager.InitPlayerBaseModel preloads them as ROLE): with no path case of its own their load
+		// named no bundle, so the other role's model load never called back and its name above its head was never set.
+		NetPlayer = ROLE,
 		Character = NPC,
 		// TaskLevelUpGridItem, the level-up entries' row (MiracleTaskLevelUpGride): a UI prefab.
 		Prefab_common = UI,

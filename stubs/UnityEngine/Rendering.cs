@@ -137,9 +137,15 @@ namespace UnityEngine
 
 		public bool enabled { get; set; } = true;
 
+		// The renderer of missing art (a placeholder's) has one blank material, shared or its own copy (the other
+		// roles' head plates take a copy of the shared one).
 		public Material sharedMaterial
 		{
-			get { return m_Materials.Length > 0 ? m_Materials[0] : null; }
+			get
+			{
+				Blank();
+				return m_Materials.Length > 0 ? m_Materials[0] : null;
+			}
 			set
 			{
 				if (m_Materials.Length == 0)
@@ -161,11 +167,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				// The renderer of missing art (a placeholder's) has one blank material.
-				if (m_Materials.Length == 0 && gameObject != null && gameObject.m_Placeholder)
-				{
-					sharedMaterial = new Material((Shader)null);
-				}
+				Blank();
 				Instance();
 				return sharedMaterial;
 			}
@@ -187,6 +189,14 @@ namespace UnityEngine
 			{
 				sharedMaterials = value;
 				m_Instanced = true;
+			}
+		}
+
+		private void Blank()
+		{
+			if (m_Materials.Length == 0 && gameObject != null && gameObject.m_Placeholder)
+			{
+				m_Materials = new Material[] { new Material((Shader)null) };
 			}
 		}
 

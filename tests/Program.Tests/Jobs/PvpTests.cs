@@ -160,6 +160,9 @@ namespace Program.Tests
 				this.game.Server.WaitFor(o => o.IndexOf("[console] match: 2 in PvP instance 1", matched, StringComparison.Ordinal) >= 0);
 				Assert.DoesNotContain("camp=6", this.game.Server.Output.Substring(matched));
 				this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"2v2 Arena\"");
+				// Each sees the other's name above its head, in their camp's colour (blue).
+				this.game.Screen("/Grid/NAME \"[50a0ff]Ally[-]\"");
+				ally.Screen("/Grid/NAME \"[50a0ff]Tester[-]\"");
 				// The HUD's exit during the fight, after the map's quit text, by the instance quit.
 				this.game.Do("click " + Hud + "ExitButton/Sprite_Exit");
 				this.game.Screen(Panels + "UIDefaultTips/Grid/Lab_Tips1 \"Leave the 2v2 arena?\"");
@@ -276,8 +279,9 @@ namespace Program.Tests
 			const string Info = Temple + "PereonalInformation/";
 			this.game.Screen(Info + "Label_Stronghold/Label_StrongholdNum \"0/3\"");
 			other.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Phantom Temple\"");
-			// The other's name above its head in its camp's colour (red).
+			// The other's name above its head in its camp's colour (red), in its program and in the role's.
 			other.Screen("/Grid/NAME \"[ff5050]Templar[-]\"");
+			this.game.Screen("/Grid/NAME \"[ff5050]Templar[-]\"");
 			this.game.Server.Send("pvpkill Tester Foe");
 			this.game.Screen(Temple + "PereonalInformation/Label_Killpoint/Label_KillpointNum \"1\"");
 			this.game.Screen(Info + "Sprite_Information/Label_BlueInformation \"10/100\"");

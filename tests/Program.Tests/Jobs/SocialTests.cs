@@ -190,6 +190,9 @@ namespace Program.Tests
 			{
 				// (The world channel's 5 s wait between messages passes meanwhile.)
 				other.InWorld("chat2", "Reader");
+				// The two roles in town see each other's names above their heads.
+				this.game.Screen("/Grid/NAME \"[ffffff]Reader[-]\"");
+				other.Screen("/Grid/NAME \"[ffffff]Tester[-]\"");
 				this.game.Gm("level 10", "-> 517 CmdAttrLevelExpNtf {level=10");
 				this.game.Gm("money coin 2000", "-> 516 CmdAttrCoinNtf");
 				this.game.Gm("additem 100402 1", "-> 303 CmdItemUpdateNtf");
