@@ -85,9 +85,10 @@ namespace Program.Tests
 			Assert.DoesNotContain("<- 3906", this.game.Server.Output.Substring(from));
 			// The arena's ranking (the leaderboard's arena page): the arena's roles by their places, the role's own place.
 			this.ClickAndWaitServer(Arena + "FunctionBtn/RankingBtn", "<- 4101 CmdWorldRankRankListReq {rankType=301}", "-> 4102 CmdWorldRankRankListRes {rankType=301, rankList=[");
-			screen = this.game.Screen(Panels + "UILeaderboard/PersonalInfoBG/Label_Ranking02 \"1\"");
+			// (its rows may come a frame after its own place)
+			screen = this.game.Screen("/Label_Name \"Rival\"");
 			Assert.Contains(Panels + "UILeaderboard/UILeaderboard_MainBG/Label \"Arena Ranking\"", screen);
-			Assert.Contains("/Label_Name \"Rival\"", screen);
+			Assert.Contains(Panels + "UILeaderboard/PersonalInfoBG/Label_Ranking02 \"1\"", screen);
 		}
 	}
 
