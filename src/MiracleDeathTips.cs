@@ -173,7 +173,7 @@ public class MiracleDeathTips : MonoBehaviour
             {
                 MiracleUIAmouncement.Instance.ChangeDepth(m_panel.depth + 2);
             }
-            MiracleUIManager.Instance.ShowPanel<MiracleShopManager>(MiracleEnumType.UIType.UIShop, Vector3.zero, shopmanger =>
+            MiracleUIManager.Instance.ShowPanel<MiracleShopManager>(MiracleEnumType.UIType.UITreasureMall, Vector3.zero, shopmanger =>
             {
                 shopmanger.ShowMainMail(3);
                 shopmanger.m_recharge.ChangeDepth(m_panel.depth + 1, 0);

@@ -62,16 +62,37 @@ namespace Program.Tests
 		[Fact]
 		public void RechargePacksAndTheGrowthFundsBiggestTierEndUnpaid()
 		{
-			// The VIP panel's mark leads to the mall's recharge page: its six diamond packs; one bought ends unpaid.
+			// The VIP panel's mark leads to the mall's recharge page: its VIP progress, its six diamond packs; one bought ends unpaid.
+			int shown = this.game.Player.Output.Length;
 			this.game.Do("click UIRoot/PanelRoot/GameUI/lefttop/UIHeadShow/HeadShowDeco01/UI_VipFrame");
 			this.game.Screen(Panels + "UI_VIP/Info/Top/UI_VipMark");
 			this.game.Do("click " + Panels + "UI_VIP/Info/Top/UI_VipMark");
 			const string Packs = Panels + "UITreasureMall/Recharge/RechargeOptions/Gride/ui_chargeitem(Clone)/";
+			const string Tips = Panels + "UITreasureMall/Recharge/Label_Tips01 \"Recharge 100 more crystals (1,000 in money) for the next VIP level\"";
 			string screen = this.game.Screen(Packs + "1/Charge/UI_Dimond/Label_Num \"80 diamonds\"");
 			Assert.Contains(Packs + "6/Charge/Num_Price \"Price 1,999,000\"", screen);
+			Assert.Contains(Tips, screen);
+			Assert.Contains(Panels + "UITreasureMall/Recharge/Label_Tips02/UI_Vip01 \"1\"", screen);
+			Assert.DoesNotContain("Exception", this.game.Player.Output.Substring(shown));
 			string server = this.game.ClickAndWaitServer(Packs + "1", "<- 2101 CmdChargeChargeReq {saleId=1}", "-> 11 ErrorMsg {err=2111}");
 			Assert.DoesNotContain("-> 2102", server);
 			this.game.Do("click " + Panels + "UITreasureMall/Mall_MainBG/BtnClose");
+			// The day's three free revivals used, a paid one without the diamonds leads to the mall's recharge page.
+			for (int death = 1; death <= 4; death++)
+			{
+				int from = this.game.Server.Output.Length;
+				this.game.Server.Send("strike 99999999");
+				this.game.Server.WaitFor(o => o.IndexOf("-> 903 CmdReliveDeadNtf", from, StringComparison.Ordinal) >= 0);
+				this.game.Do("click " + Panels + "UIDeathTips/Grid/UI_Btn_Revival");
+				if (death == 4)
+				{
+					this.game.Do("click " + Panels + "UIPromptBox/UI_Btn_OK");
+					this.game.Screen(Tips);
+					this.game.Do("click " + Panels + "UITreasureMall/Mall_MainBG/BtnClose");
+				}
+				this.game.Server.WaitFor(o => o.IndexOf("-> 902 CmdReliveRes", from, StringComparison.Ordinal) >= 0);
+			}
+			Assert.DoesNotContain("Exception", this.game.Player.Output.Substring(shown));
 			// The growth fund's biggest tier: its reward at level 10, taken before the fund is bought: refused.
 			const string Fund = Panels + "UIPreference/UIGrowthFund/";
 			this.ClickHud("UIFunctionBtn/grid2/Btn6Preference");
