@@ -61,6 +61,9 @@ namespace GameServer
 		public readonly SortedDictionary<int, TeamInstanceDayTime> TeamTimes = new SortedDictionary<int, TeamInstanceDayTime>();
 		public readonly List<int> TeamCards = new List<int>();
 
+		/// <summary>The guild mates the role hired for team instances on day HiresDay, and until when it rests once hired itself.</summary>
+		public uint Hires, HiresDay, HiredUntil;
+
 		/// <summary>
 		/// The Kundun boss: since when it stands for the role, the role's score, when its next challenge may come, and whether
 		/// the award of its time waits to be taken.

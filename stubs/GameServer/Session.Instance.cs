@@ -1140,21 +1140,86 @@ namespace GameServer
 
 		/// <summary>
 		/// A team instance entered by the team's leader: each member in the world with entries left today enters it (its map
-		/// and the enter push).
+		/// and the enter push). The guild mates it hired (roleid) go in with it: each must be a member of its guild not resting
+		/// and within its hires left today (ConstData 543); each hire is counted (the push of its hires) and the mate rests
+		/// ConstData 544 seconds.
 		/// </summary>
 		[Answers((int)CmdTeamInstance.CmdTeamInstance_EnterReq)]
 		private void EnterTeamInstance(CmdTeamInstanceEnterReq req)
 		{
 			TeamInstanceInfo info;
 			List<ulong> team = this.State.Team ?? new List<ulong> { this.Role.roleId };
+			Guild guild = this.MyGuild;
+			List<RoleBase> hired = req.roleid.ConvertAll((id) => this.world.RoleById(id)).FindAll((r) => r != null && guild != null && guild.Member(r.roleId) != null && this.world.StateOf(r).HiredUntil <= World.Now());
 			if (!this.world.Table<TeamInstanceInfo>().TryGetValue(req.infoId, out info))
 			{
 				return;
+			}
+			if (hired.Count < req.roleid.Count || this.HiresToday() + hired.Count > uint.Parse(this.world.Table<ConstData>()[543].constdata))
+			{
+				Console.WriteLine(this.tag + "    (a guild mate that cannot be hired)");
+				return;
+			}
+			foreach (RoleBase mate in hired)
+			{
+				this.State.Hires++;
+				this.world.StateOf(mate).HiredUntil = World.Now() + uint.Parse(this.world.Table<ConstData>()[544].constdata);
+			}
+			if (hired.Count > 0)
+			{
+				this.TellHires();
 			}
 			foreach (Session member in this.world.InWorld().FindAll((s) => team.Contains(s.Role.roleId)))
 			{
 				member.EnterTeamInstance(info);
 			}
+		}
+
+		/// <summary>
+		/// The guild mates the role may hire for a team instance: the other members of its guild, each with the seconds it still
+		/// rests after its last hire.
+		/// </summary>
+		[Answers((int)CmdTeamInstance.CmdTeamInstance_MercenaryDataReq)]
+		private void GuildMates(CmdTeamInstanceMercenaryDataReq req)
+		{
+			CmdTeamInstanceMercenaryDataRes res = new CmdTeamInstanceMercenaryDataRes();
+			Guild guild = this.MyGuild;
+			foreach (GuildMemberInfo member in guild == null ? new List<GuildMemberInfo>() : guild.Members)
+			{
+				RoleBase role = this.world.RoleById(member.roleId);
+				if (role != null && role.roleId != this.Role.roleId)
+				{
+					MercenaryData mate = new MercenaryData();
+					mate.roleid = role.roleId;
+					mate.name = role.name;
+					mate.level = (int)role.level;
+					mate.occupation = (int)role.occupation;
+					mate.power = (int)role.power;
+					mate.behelptime = Math.Max(this.world.StateOf(role).HiredUntil, World.Now()) - World.Now();
+					res.mercenary.Add(mate);
+				}
+			}
+			this.Send((ushort)CmdTeamInstance.CmdTeamInstance_MercenaryDataRes, res);
+		}
+
+		/// <summary>The guild mates the role has hired today, and when that count starts again: at world entry and after a hire.</summary>
+		[AtWorldEntry]
+		private void TellHires()
+		{
+			CmdTeamInstanceMercenaryDataNtf ntf = new CmdTeamInstanceMercenaryDataNtf();
+			ntf.helptimes = this.HiresToday();
+			ntf.helpfreshtime = (World.Now() / 86400 + 1) * 86400;
+			this.Send((ushort)CmdTeamInstance.CmdTeamInstance_MercenaryDataNtf, ntf);
+		}
+
+		private uint HiresToday()
+		{
+			if (this.State.HiresDay != World.Now() / 86400)
+			{
+				this.State.HiresDay = World.Now() / 86400;
+				this.State.Hires = 0;
+			}
+			return this.State.Hires;
 		}
 
 		private void EnterTeamInstance(TeamInstanceInfo info)

@@ -171,7 +171,7 @@ namespace Program.Tests
 			int from = this.game.Server.Output.Length;
 			this.game.Do("wait 0.6");
 			this.game.Do("click " + Hud + "UIFunctionBtn/grid1/Btn4AuctionHouse");
-			this.game.Screen("gmtipslabel(Clone) \"Join a guild to use the guild auction house.");
+			this.game.Screen("gmtipslabel(Clone) \"Join a guild first.");
 			Assert.DoesNotContain("<- 6606", this.game.Server.Output.Substring(from));
 
 			this.ClickAndWaitServer(Hud + "TopRight2Table/FunctionList/Btn_4_Alliance", "-> 3302 CmdGuildListRes");
