@@ -473,7 +473,8 @@ namespace Program.Tests
 
 				// A bite kills every role in the world. The leader's death panel: its exit, locked for the map's first seconds,
 				// takes it back to town (its map's reliveType 3), out of the castle; the mate's and Tester's countdowns revive
-				// them the same way (the mate out of the castle too). Then the leader enters again with the mate.
+				// them the same way (the mate out of the castle too). Then the leader enters again with the mate and a guild mate
+				// hired from the team page.
 				int dead = leader.Server.Output.Length, died = leader.Player.Output.Length;
 				leader.Server.Send("strike 99999999");
 				string screen = leader.Screen(Panels + "UIDeathTips/Grid/UI_Btn_Exit/Label \"Back to Town\"");
@@ -483,11 +484,31 @@ namespace Program.Tests
 				leader.Server.WaitFor(o => System.Text.RegularExpressions.Regex.Matches(o.Substring(dead), "<- 901 CmdReliveReq \\{reliveType=3\\}").Count == 3);
 				mate.Screen(MapName + "\"Meadow Town\"");
 				Assert.DoesNotContain("[Exception]", leader.Player.Output.Substring(died));
+				// A guild of the leader's own, which Aide joins; the team page's helpers list Aide and the hires left today.
+				const string Helps = Panels + "UITeam02/AllianceHelpsData/";
 				leader.Do("wait 0.6");
-				leader.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
-				leader.Screen(Daily + "41/Btn_Go");
+				leader.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_4_Alliance");
+				leader.Do("click " + Panels + "UIAlliance/UIAllianceSub/PagingBtn_Right/2");
+				leader.Do("type " + Panels + "UIAlliance/UIAllianceSub/CreateAlliance/AllianceName/Label_Name Castle");
+				leader.ClickAndWaitServer(Panels + "UIAlliance/UIAllianceSub/CreateAlliance/UI_Btn", "-> 3306 CmdGuildCreateSucRes");
+				leader.Do("click " + Panels + "UINewAlliance_Info/Backgroud/BtnClose");
+				leader.Server.Send("role Aide");
+				leader.Server.Send("seekhelp Aide");
+				leader.Server.WaitFor(o => o.Contains("[console] Aide asks the guild"));
+				leader.Do("click UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/UI_TeamBtn");
+				leader.Do("click UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/UI_TeamBtn");
+				leader.ClickAndWaitServer(Panels + "UITeam02/Team_Info/Btn/AllianceHelps/AllianceHelps_Go", "-> 3430 CmdTeamInstanceMercenaryDataRes {mercenary=[{roleid=");
+				screen = leader.Screen(Helps + "Scroll View/HelpsList/0/Name/Label \"Aide\"");
+				Assert.Contains(Helps + "HelpsNum/Label2 \"3\"", screen);
+				// Go with none chosen: its tip, and nothing sent; one chosen, Go asks first.
 				from = leader.Server.Output.Length;
-				leader.Do("click " + Daily + "41/Btn_Go");
+				leader.Do("click " + Helps + "Go/Btn_Go_Dark");
+				leader.Screen("gmtipslabel(Clone) \"Choose a guild mate to hire first.");
+				leader.Do("click " + Helps + "Scroll View/HelpsList/0/Helps/Helps1");
+				leader.Do("click " + Helps + "Go/Btn_Go");
+				leader.Screen(Panels + "UIModeTipBox/Grid/Lab_Tips1 \"Go in with the guild mates you hired?");
+				Assert.DoesNotContain("<- 3402", leader.Server.Output.Substring(from));
+				leader.ClickAndWaitServer(Panels + "UIModeTipBox/UI_Btn_OK", "<- 3402 CmdTeamInstanceEnterReq {infoId=801, roleid=[", "-> 3428 CmdTeamInstanceMercenaryDataNtf {helptimes=1");
 				leader.Server.WaitFor(o => o.IndexOf("-> 3406 CmdTeamInstanceEnterNtf {insInfoId=801", o.IndexOf("-> 3406 CmdTeamInstanceEnterNtf {insInfoId=801", from, StringComparison.Ordinal) + 1, StringComparison.Ordinal) > from);
 				leader.Screen(MapName + "\"Blood Castle\"");
 
