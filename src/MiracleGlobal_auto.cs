@@ -800,7 +800,7 @@ public partial class MiracleGlobal : MonoBehaviour {
         global::Net.EventDispatcher.Instance.RemoveEventListener(6814, LuoLanInstanceMarkRes);
         global::Net.EventDispatcher.Instance.RemoveEventListener(6816, LuoLanInstanceMiniInfoRes);
 
-        global::Net.EventDispatcher.Instance.RemoveEventListener(7002, OnEnemyDataRes);
+        global::Net.EventDispatcher.Instance.RemoveEventListener(7006, OnEnemyDataRes);
 
         //罗兰-联盟山庄战
         global::Net.EventDispatcher.Instance.RemoveEventListener(7102, AllenceManorDataNtf);

@@ -136,7 +136,8 @@ namespace MiracleEnumType
 		ASSET_UIITEM = UI,
 		Illustrations = 98,
 		RESOURCE = 99,
-		SOCITY = 100,
+		// UIEnemyItem, the row of the social panel's enemies tab (MiracleUISocialEnemyManager), a UI prefab.
+		SOCITY = UI,
 		// The item source list's row (MiracleUISourceItem) is a UI prefab too.
 		TargetType_UIOther = UI,
 		UI_MAIN = 102,

@@ -423,7 +423,7 @@ namespace Net
 		AllienceSkillDataNtf = 6701,
 		AllienceSkillUpdateNtf = 6702,
 		AllienceSkillLevelUpRes = 6704,
-		EnemyDataRes = 7002,
+		EnemyDataRes = 7006,
 		ManorDeclareWarNoteNtf = 7113,
 		ManorOpenTimeInfoRes = 7115,
 		HolyVessel_DataRes = 7402,

@@ -1,5 +1,5 @@
 // Stand-in of the game's world and game servers: what it keeps of a role's social side: its mail, friends, the friend
-// requests it got and its blacklist, its team and its red packets.
+// requests it got and its blacklist, its team, its red packets and its enemies.
 using System.Collections.Generic;
 using Proto;
 
@@ -39,5 +39,8 @@ namespace GameServer
 
 		/// <summary>The roles that asked to join the team the role leads (not answered yet).</summary>
 		public readonly List<ulong> TeamAsks = new List<ulong>();
+
+		/// <summary>The role's enemies, the roles that killed it in the world (each one's kills of it and the time of the last).</summary>
+		public readonly List<EnemyData> Enemies = new List<EnemyData>();
 	}
 }

@@ -417,13 +417,46 @@ namespace GameServer
 			}
 			else
 			{
-				CmdReliveDeadNtf deadNtf = new CmdReliveDeadNtf();
-				deadNtf.roleId = (uint)this.Role.roleId;
-				foreach (Session s in this.world.InWorld())
-				{
-					s.Send((ushort)CmdRelive.CmdRelive_DeadNtf, deadNtf);
-				}
+				this.Die();
 			}
+		}
+
+		/// <summary>The role, left without HP, dies: every role in the world hears it (its own program opens the death panel).</summary>
+		private void Die()
+		{
+			CmdReliveDeadNtf deadNtf = new CmdReliveDeadNtf();
+			deadNtf.roleId = (uint)this.Role.roleId;
+			foreach (Session s in this.world.InWorld())
+			{
+				s.Send((ushort)CmdRelive.CmdRelive_DeadNtf, deadNtf);
+			}
+		}
+
+		/// <summary>
+		/// The role is killed by another role: its HP gone, it dies, and the killer is its enemy (its kills of the role, the
+		/// time of the last one).
+		/// </summary>
+		public void KilledBy(RoleBase killer)
+		{
+			CmdAttrRoleHpNtf hp = new CmdAttrRoleHpNtf();
+			lock (this.State)
+			{
+				this.State.Hp = 0;
+				hp.roleId = this.Role.roleId;
+				hp.curHp = 0;
+				hp.maxHp = (uint)this.State.MaxHp;
+				EnemyData enemy = this.State.Enemies.Find((e) => e.roleId == killer.roleId);
+				if (enemy == null)
+				{
+					enemy = new EnemyData();
+					enemy.roleId = killer.roleId;
+					this.State.Enemies.Add(enemy);
+				}
+				enemy.EnemyValue++;
+				enemy.time = World.Now();
+			}
+			this.Send((ushort)Net.ProtoDef.RoleHpNtf, hp);
+			this.Die();
 		}
 
 		/// <summary>

@@ -1,7 +1,8 @@
 // Stand-in of the game's world and game servers: chat between the roles in the world; the role's mail (a welcome mail with
 // an attachment at its first mail list), read, its attachment taken into the bag, removed; friends (search, requests,
 // private messages) and the blacklist; teams (made, near players invited, joined, left); red packets given out in the
-// guild, opened by its members, and their records.
+// guild, opened by its members, and their records; the enemies (the roles that killed the role in the world), located,
+// travelled to and removed.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -449,6 +450,109 @@ namespace GameServer
 			this.Send((ushort)CmdFriend.CmdBlackList_RemoveRes, res);
 		}
 
+		// The ticket cost of a travel to an enemy: ConstData 374's second field (# between them).
+		private const int EnemyTravelCost = 374;
+
+		/// <summary>
+		/// The role's enemies as its enemies tab shows them: each killer as it is now (level, guild, class, head, in the world
+		/// or not) with its kills of the role and the time of the last.
+		/// </summary>
+		private List<EnemyData> Enemies()
+		{
+			List<EnemyData> kept;
+			lock (this.State)
+			{
+				kept = new List<EnemyData>(this.State.Enemies);
+			}
+			List<EnemyData> enemies = new List<EnemyData>();
+			foreach (EnemyData e in kept)
+			{
+				RoleBase role = this.world.RoleById(e.roleId);
+				RoleState state = this.world.StateOf(role);
+				EnemyData enemy = new EnemyData();
+				enemy.roleId = role.roleId;
+				enemy.name = role.name;
+				enemy.level = role.level;
+				enemy.occ = role.occupation;
+				enemy.headIcon = state.HeadIcon != 0 ? state.HeadIcon : (int)role.headIcon;
+				enemy.guildName = role.guildName;
+				enemy.online = this.world.SessionOf(role.roleId) != null ? 1u : 0u;
+				enemy.EnemyValue = e.EnemyValue;
+				enemy.time = e.time;
+				enemies.Add(enemy);
+			}
+			return enemies;
+		}
+
+		[Answers((int)CmdEnemy.CmdEnemy_DataReq)]
+		private void EnemyList(CmdEnemyDataReq req)
+		{
+			CmdEnemyDataRes res = new CmdEnemyDataRes();
+			res.Data.AddRange(this.Enemies());
+			this.Send((ushort)CmdEnemy.CmdEnemy_DataRes, res);
+		}
+
+		/// <summary>The session of the role's enemy of that id in the world (null when it is no enemy or not there).</summary>
+		private Session EnemyInWorld(ulong roleId)
+		{
+			lock (this.State)
+			{
+				if (!this.State.Enemies.Exists((e) => e.roleId == roleId))
+				{
+					return null;
+				}
+			}
+			return this.world.SessionOf(roleId);
+		}
+
+		/// <summary>Where an enemy in the world stands: its map and line (the travel prompt).</summary>
+		[Answers((int)CmdEnemy.CmdEnemy_DataInfoReq)]
+		private void EnemyPlace(CmdEnemyDataInfoReq req)
+		{
+			Session enemy = this.EnemyInWorld(req.roleId);
+			if (enemy == null)
+			{
+				return;
+			}
+			CmdMapRoleEnterNtf place = enemy.MapEnter();
+			CmdEnemyDataInfoRes res = new CmdEnemyDataInfoRes();
+			res.mapid = place.mapId;
+			res.line = (uint)place.line;
+			this.Send((ushort)CmdEnemy.CmdEnemy_DataInfoRes, res);
+		}
+
+		/// <summary>
+		/// The travel to an enemy in the world, for the tickets ConstData 374 names: the role enters the enemy's map and line
+		/// where it stands; nothing when the tickets are short.
+		/// </summary>
+		[Answers((int)CmdEnemy.CmdEnemy_TransferReq)]
+		private void EnemyTravel(CmdEnemyTransferReq req)
+		{
+			Session enemy = this.EnemyInWorld(req.roleId);
+			ConstData cost;
+			this.world.Table<ConstData>().TryGetValue(EnemyTravelCost, out cost);
+			if (enemy == null || cost == null || !this.ChangeMoney((int)CurrencyType.CurrencyType_Ticket, -long.Parse(cost.constdata.Split('#')[1])))
+			{
+				return;
+			}
+			this.Send((ushort)CmdEnemy.CmdEnemy_TransferRes, new CmdEnemyTransferRes());
+			CmdMapRoleEnterNtf place = enemy.MapEnter();
+			this.EnterMap(place.mapId, place.line, enemy.State.PosX, enemy.State.PosY);
+		}
+
+		/// <summary>The enemy leaves the role's list: the list left.</summary>
+		[Answers((int)CmdEnemy.CmdEnemy_RemoveReq)]
+		private void EnemyRemove(CmdEnemyRemoveReq req)
+		{
+			lock (this.State)
+			{
+				this.State.Enemies.RemoveAll((e) => e.roleId == req.roleId);
+			}
+			CmdEnemyRemoveRes res = new CmdEnemyRemoveRes();
+			res.Data.AddRange(this.Enemies());
+			this.Send((ushort)CmdEnemy.CmdEnemy_RemoveRes, res);
+		}
+
 		/// <summary>
 		/// The channel's push of a message of the role.
 		/// </summary>
@@ -525,7 +629,7 @@ namespace GameServer
 			{
 				foreach (Session other in this.world.InWorld())
 				{
-					if (other != this && other.State.MapId == this.State.MapId && other.State.Team == null)
+					if (other != this && other.MapEnter().mapId == this.MapEnter().mapId && other.State.Team == null)
 					{
 						res.players.Add(this.MemberOf(other.Role));
 					}

@@ -77,5 +77,24 @@ namespace GameServer
 				}
 			}
 		}
+
+		/// <summary>
+		/// "kill KILLER VICTIM": in the world the first role (a role of the stand-in's, or one in the world) kills the second, one
+		/// in the world still standing: the victim dies and has the killer among its enemies.
+		/// </summary>
+		[Typed("kill")]
+		private void KillInWorld(string names)
+		{
+			string[] parts = names.Split(' ');
+			RoleBase killer = this.RoleNamed(parts[0]);
+			RoleBase victim = parts.Length > 1 ? this.RoleNamed(parts[1]) : null;
+			Session session = victim != null && victim != killer ? this.SessionOf(victim.roleId) : null;
+			if (killer == null || session == null || session.State.Hp <= 0)
+			{
+				Console.WriteLine("[console] kill: a role and another role in the world, standing, are needed");
+				return;
+			}
+			session.KilledBy(killer);
+		}
 	}
 }

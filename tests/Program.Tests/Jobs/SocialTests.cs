@@ -114,6 +114,30 @@ namespace Program.Tests
 			Assert.Contains("\"Bob\"", screen.Substring(screen.IndexOf("UISociality/BlackList/", StringComparison.Ordinal)));
 			this.game.Do("click " + Panels + "UISociality/Sociality/BtnClose");
 			this.game.Screen("GameUI/rbottom/UI_BottomWindow/Btn_Social");
+
+			// Kurt, another player in the world, kills the tester: Kurt in the enemies tab, located (the travel there for
+			// diamonds) and removed.
+			using (Game other = new Game(this.game))
+			{
+				other.InWorld("enemies", "Kurt");
+				this.Typed("kill Kurt Tester", "-> 903 CmdReliveDeadNtf");
+				this.game.Do("click " + Panels + "UIDeathTips/Grid/UI_Btn_Revival");
+				this.game.Gm("money ticket 10", "-> 516 CmdAttrCoinNtf");
+				this.game.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/Btn_Social");
+				this.game.Do("click " + Panels + "UISociality/PagingBtn/3");
+				string row = Panels + "UISociality/Enemy/Scroll View/Grid/" + System.Text.RegularExpressions.Regex.Match(this.game.Screen("/Label_Name \"Kurt\""), "Grid/(\\d+)/Label_Name \"Kurt\"").Groups[1].Value;
+				this.ClickAndWaitServer(row + "/Btn_Revenge", "-> 7002 CmdEnemyDataInfoRes {mapid=101, line=1}");
+				this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Your enemy is in Meadow Town, line 1. Travel there for 10 diamonds?\"");
+				this.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 7004 CmdEnemyTransferRes", "-> 609 CmdMapLoadOkRes");
+				this.game.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/Btn_Social");
+				this.game.Do("click " + Panels + "UISociality/PagingBtn/3");
+				this.game.Do("click " + row + "/Btn_Delete");
+				this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Remove this player from your enemies?\"");
+				this.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 7008 CmdEnemyRemoveRes {}");
+				this.game.Screen(Panels + "UISociality/Enemy/Label \"No one has defeated you yet.\"");
+				Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(log));
+				this.game.Do("click " + Panels + "UISociality/Sociality/BtnClose");
+			}
 		}
 
 		[Fact]
