@@ -450,7 +450,7 @@ namespace GameServer
 			this.Send((ushort)CmdFriend.CmdBlackList_RemoveRes, res);
 		}
 
-		// The ticket cost of a travel to an enemy: ConstData 374's second field (# between them).
+		// The ConstData row of a travel to an enemy: its second '#'-separated field is the price in diamonds (tickets).
 		private const int EnemyTravelCost = 374;
 
 		/// <summary>
@@ -468,6 +468,10 @@ namespace GameServer
 			foreach (EnemyData e in kept)
 			{
 				RoleBase role = this.world.RoleById(e.roleId);
+				if (role == null)
+				{
+					continue;
+				}
 				RoleState state = this.world.StateOf(role);
 				EnemyData enemy = new EnemyData();
 				enemy.roleId = role.roleId;
@@ -484,6 +488,7 @@ namespace GameServer
 			return enemies;
 		}
 
+		/// <summary>The role's enemies (its enemies tab, asked for when the social panel opens).</summary>
 		[Answers((int)CmdEnemy.CmdEnemy_DataReq)]
 		private void EnemyList(CmdEnemyDataReq req)
 		{
@@ -540,7 +545,7 @@ namespace GameServer
 			this.EnterMap(place.mapId, place.line, enemy.State.PosX, enemy.State.PosY);
 		}
 
-		/// <summary>The enemy leaves the role's list: the list left.</summary>
+		/// <summary>The enemy leaves the role's list: the list as it is left.</summary>
 		[Answers((int)CmdEnemy.CmdEnemy_RemoveReq)]
 		private void EnemyRemove(CmdEnemyRemoveReq req)
 		{
