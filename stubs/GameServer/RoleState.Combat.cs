@@ -20,10 +20,11 @@ namespace GameServer
 		public uint LastLoot;
 		public ulong LastBuff;
 
-		// The attack mode (AttackType: 0 peace); the revivals so far, the free ones used today.
+		// The attack mode (AttackType: 0 peace); the revivals so far, the free ones used on the day of FreeReliveTime.
 		public uint PkType;
 		public uint Relives;
 		public uint FreeRelivesUsed;
+		public uint FreeReliveTime;
 
 		// The HP and MP potion pools (ConstData 3 and 4 hold how much they take): what a new role starts with.
 		public int HpPool = 1000;

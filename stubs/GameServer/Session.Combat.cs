@@ -365,7 +365,7 @@ namespace GameServer
 			CmdReliveDataNtf data = new CmdReliveDataNtf();
 			data.reliveTimes = this.State.Relives;
 			data.freeReliveTimes = this.State.FreeRelivesUsed;
-			data.freeReliveTime = World.Now();
+			data.freeReliveTime = this.State.FreeReliveTime;
 			this.Send((ushort)CmdRelive.CmdRelive_DataNtf, data);
 		}
 
@@ -564,15 +564,22 @@ namespace GameServer
 
 		/// <summary>
 		/// A dead role comes back with full HP (the death panel's revive button asks for a free revival while the role's VIP
-		/// row leaves it some: one more is used); every role in the world sees it. Back to town (the panel's exit, or its
-		/// countdown, on a map whose reliveType lists it) takes a role in an instance out, to the map it came from.
+		/// row leaves it some: one more is used, the count starting again on a new day as the client's does; past them a paid
+		/// revival costs the diamonds the panel shows, the revival's price by the revivals so far, and nothing comes back when
+		/// they are short); every role in the world sees it. Back to town (the panel's exit, or its countdown, on a map whose
+		/// reliveType lists it) takes a role in an instance out, to the map it came from, and one on another world map to town.
 		/// </summary>
 		[Answers((int)CmdRelive.CmdRelive_ReliveReq)]
 		private void Relive(CmdReliveReq req)
 		{
-			if (this.State.Hp > 0)
+			if (this.State.Hp > 0 || req.reliveType == (uint)ReliveType.NoneCondticionRelive && !this.ChangeMoney((int)CurrencyType.CurrencyType_Ticket, -this.RelivePrice()))
 			{
 				return;
+			}
+			if (World.Now() / 86400 != this.State.FreeReliveTime / 86400)
+			{
+				this.State.FreeRelivesUsed = 0;
+				this.State.FreeReliveTime = World.Now();
 			}
 			if (req.reliveType == (uint)ReliveType.FreeRelive)
 			{
@@ -592,6 +599,20 @@ namespace GameServer
 				this.State.Instance = InstanceType.InstanceType_None;
 				this.EnterMap(this.State.ReturnMapId, this.State.ReturnLine);
 			}
+			else if (req.reliveType == (uint)ReliveType.BackRelive && this.MapEnter().mapId != this.world.MapId)
+			{
+				this.EnterMap(this.world.MapId, this.State.Line);
+			}
+		}
+
+		/// <summary>
+		/// The paid revival's price in diamonds, as the death panel shows it: ConstData's prices ('#'-separated) by the revivals
+		/// so far, the last for all after.
+		/// </summary>
+		private long RelivePrice()
+		{
+			string[] prices = this.world.Table<ConstData>()[(int)ConstDefineId.PayforReliveOutBattle].constdata.Split('#');
+			return long.Parse(prices[Math.Min((int)this.State.Relives, prices.Length - 1)]);
 		}
 
 		// What the exp ball adds to the exp of kills (in hundredths), and how long a level seal holds before it opens (s).
