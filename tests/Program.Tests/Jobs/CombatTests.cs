@@ -78,6 +78,8 @@ namespace Program.Tests
 		{
 			const string Skills = Hud + "rbottom/Skill/UISkill/";
 			const string Head = Hud + "lefttop/UIHeadShow/";
+			const string Death = "UIRoot/PanelRoot/UIDeathTips/";
+			const string MapName = Hud + "rtop/UI_LobbyMap/UI_MapBG/Lab_MapName";
 			this.game.Screen(Monsters + "1/Grid/NAME \"[ff5050]Forest Wolf[-]\"");
 			int from = this.game.Server.Output.Length, shown = this.game.Player.Output.Length;
 			// A wolf's bite takes all the hero's HP; the death panel's revive button brings it back.
@@ -124,6 +126,41 @@ namespace Program.Tests
 			this.game.Do("click " + Head + "HeadShowDeco01/UI_AttackMode");
 			this.game.Do("click " + Head + "AttackMode/UI_Peace");
 			this.game.Screen(Head + "HeadShowDeco01/UI_AttackMode/Label \"Peace\"");
+
+			// Two more deaths take the day's free revivals; then a revival costs the price by the revivals so far (3: 50).
+			for (int i = 0; i < 2; i++)
+			{
+				this.game.Server.Send("strike 1000");
+				this.game.ClickAndWaitServer(Death + "Grid/UI_Btn_Revival", "-> 902 CmdReliveRes");
+			}
+			// Diamonds another test left (the last ticket push) are taken first.
+			System.Text.RegularExpressions.MatchCollection coins = System.Text.RegularExpressions.Regex.Matches(this.game.Server.Output, "CmdAttrCoinNtf \\{ticket=(\\d+)");
+			if (coins.Count > 0 && coins[coins.Count - 1].Groups[1].Value != "0")
+			{
+				this.game.Gm("money ticket -" + coins[coins.Count - 1].Groups[1].Value, "-> 516 CmdAttrCoinNtf {ticket=0");
+			}
+			this.game.Server.Send("strike 1000");
+			this.game.Screen(Death + "Grid/Lab_VIP \"[ecd7c3]Revive for [ff0000]50[ecd7c3] diamonds\"");
+			int paid = this.game.Server.Output.Length;
+			this.game.Do("click " + Death + "Grid/UI_Btn_Revival");
+			this.game.Do("click UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK");
+			this.game.Screen("gmtipslabel(Clone) \"Not enough diamonds to revive. Recharge for more.");
+			Assert.DoesNotContain("<- 901", this.game.Server.Output.Substring(paid));
+			this.game.Do("click UIRoot/PanelRoot/UIShop/Mall_MainBG/BtnClose");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 902 CmdReliveRes", paid, StringComparison.Ordinal) >= 0);
+			this.game.Gm("money ticket 50", "-> 516 CmdAttrCoinNtf {ticket=50");
+			this.game.Server.Send("strike 1000");
+			this.game.Do("click " + Death + "Grid/UI_Btn_Revival");
+			this.game.ClickAndWaitServer("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", "<- 901 CmdReliveReq {reliveType=2}", "-> 516 CmdAttrCoinNtf {ticket=0", "-> 902 CmdReliveRes");
+
+			// Back to Town on another world map (Misty Forest) takes the hero to town.
+			this.game.Do("click " + MapName);
+			this.game.ClickAndWaitServer("UIRoot/PanelRoot/UIMap/WorldMap/Area/Area_02", "-> 609 CmdMapLoadOkRes");
+			this.game.Screen(MapName + " [button] \"Misty Forest\"");
+			this.game.Server.Send("strike 1000");
+			this.game.Screen(Death + "Grid/UI_Btn_Exit [button] \"Back to Town\"");
+			this.game.ClickAndWaitServer(Death + "Grid/UI_Btn_Exit", "<- 901 CmdReliveReq {reliveType=3}", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			this.game.Screen(MapName + " [button] \"Meadow Town\"");
 
 			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
 		}
