@@ -127,7 +127,9 @@ namespace Program.Tests
 			this.game.Do("click " + Head + "AttackMode/UI_Peace");
 			this.game.Screen(Head + "HeadShowDeco01/UI_AttackMode/Label \"Peace\"");
 
-			// Two more deaths take the day's free revivals; then a revival costs the price by the revivals so far (3: 50).
+			// Two more deaths (by a wolf standing again) take the day's free revivals; then a revival costs the price by the
+			// revivals so far (3: 50).
+			this.game.Screen("/Grid/NAME \"[ff5050]Forest Wolf[-]\"");
 			for (int i = 0; i < 2; i++)
 			{
 				this.game.Server.Send("strike 1000");
