@@ -148,7 +148,7 @@ namespace Program.Tests
 			this.game.Do("click UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK");
 			this.game.Screen("gmtipslabel(Clone) \"Not enough diamonds to revive. Recharge for more.");
 			Assert.DoesNotContain("<- 901", this.game.Server.Output.Substring(paid));
-			this.game.Do("click UIRoot/PanelRoot/UIShop/Mall_MainBG/BtnClose");
+			this.game.Do("click UIRoot/PanelRoot/UITreasureMall/Mall_MainBG/BtnClose");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 902 CmdReliveRes", paid, StringComparison.Ordinal) >= 0);
 			this.game.Gm("money ticket 50", "-> 516 CmdAttrCoinNtf {ticket=50");
 			this.game.Server.Send("strike 1000");
