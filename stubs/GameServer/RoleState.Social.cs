@@ -19,10 +19,11 @@ namespace GameServer
 		public readonly List<ulong> ChatRoles = new List<ulong>();
 
 		/// <summary>The role's team (its members' role ids, the leader first: one list that each member's state holds; null
-		/// when it is in none), the team's id, and the teams whose leaders invited the role (not answered yet).</summary>
+		/// when it is in none), the team's id, and the teams that invited the role (not answered yet), each with the role
+		/// that sent the invitation.</summary>
 		public List<ulong> Team;
 		public uint TeamId;
-		public readonly List<uint> TeamInvites = new List<uint>();
+		public readonly Dictionary<uint, ulong> TeamInvites = new Dictionary<uint, ulong>();
 
 		/// <summary>The event the role, leading its team, asked the members to agree to (null when none is asked) and the
 		/// members who agreed (the leader first).</summary>

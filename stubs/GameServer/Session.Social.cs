@@ -535,7 +535,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The teams whose leaders are in the world on the role's map.
+		/// The teams whose leaders are in the world on the role's map, but the role's own.
 		/// </summary>
 		[Answers((int)CmdTeam.CmdTeam_RefreshNearTeamsReq)]
 		private void NearTeams(CmdTeamRefreshNearTeamsReq req)
@@ -545,7 +545,7 @@ namespace GameServer
 			{
 				foreach (Session leader in this.world.InWorld())
 				{
-					if (leader.State.Team != null && leader.State.Team[0] == leader.Role.roleId && leader.State.MapId == this.State.MapId)
+					if (leader.State.Team != null && leader.State.Team[0] == leader.Role.roleId && leader.State.MapId == this.State.MapId && leader.State.Team != this.State.Team)
 					{
 						res.teams.Add(this.NearTeamOf(leader));
 					}
@@ -572,7 +572,7 @@ namespace GameServer
 						continue;
 					}
 					ntf.teamId = this.State.TeamId;
-					invited.State.TeamInvites.Add(this.State.TeamId);
+					invited.State.TeamInvites[this.State.TeamId] = this.Role.roleId;
 				}
 				invited.Send((ushort)CmdTeam.CmdTeam_InviteToTeamNtf, ntf);
 			}
@@ -580,21 +580,22 @@ namespace GameServer
 
 		/// <summary>
 		/// The invited role's answer: on a yes it joins the team (it gets the team, the others the new member), on a no the
-		/// leader hears of it.
+		/// role that invited it hears of it.
 		/// </summary>
 		[Answers((int)CmdTeam.CmdTeam_ResponseInviteToTeam)]
 		private void AnswerTeamInvite(CmdTeamResponseInviteToTeamReq req)
 		{
-			Session leader;
+			Session member;
+			ulong inviter;
 			List<ulong> team;
 			lock (teams)
 			{
-				leader = this.world.InWorld().Find((s) => s.State.Team != null && s.State.TeamId == req.teamId);
-				if (!this.State.TeamInvites.Remove(req.teamId) || leader == null)
+				member = this.world.InWorld().Find((s) => s.State.Team != null && s.State.TeamId == req.teamId);
+				if (!this.State.TeamInvites.Remove(req.teamId, out inviter) || member == null)
 				{
 					return;
 				}
-				team = leader.State.Team;
+				team = member.State.Team;
 				if (req.operation != 1 || this.State.Team != null || team.Count >= 4)
 				{
 					team = null;
@@ -610,7 +611,11 @@ namespace GameServer
 			{
 				CmdTeamResponseInviteToTeamNtf no = new CmdTeamResponseInviteToTeamNtf();
 				no.name = this.Role.name;
-				leader.Send((ushort)CmdTeam.CmdTeam_ResponseInviteToTeamNtf, no);
+				Session inviting = this.world.SessionOf(inviter);
+				if (inviting != null)
+				{
+					inviting.Send((ushort)CmdTeam.CmdTeam_ResponseInviteToTeamNtf, no);
+				}
 				return;
 			}
 			this.TellJoined(team);
