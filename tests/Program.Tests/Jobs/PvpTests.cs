@@ -253,14 +253,26 @@ namespace Program.Tests
 		{
 			const string Row = Panels + "UIDailyActivityReward/Event/EventList2/Grid/uidailyrewarditem2(Clone)[Phantom Temple]/";
 			const string Temple = Panels + "GameUI/uiphantomtample(Clone)/";
+			const string Team = Panels + "UITeam02/";
+			const string TeamButton = "UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/UI_TeamBtn";
 			this.game.Server.Send("role Foe");
+			// A team of the role's own.
+			this.game.Do("click " + TeamButton);
+			this.game.Do("click " + TeamButton);
+			PvpTests.ClickAndWaitServer(this.game, Team + "Team_List/Btn_Create", "-> 1410 CmdTeamCreateTeamSucRes");
+			this.game.Do("click " + Team + "Team_MainBG/BtnClose");
 			this.game.Do("wait 0.6");
 			this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
 			this.game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
 			this.game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
 			this.game.Screen(Panels + "UIDailyActivityReward/Event/EventList2/Grid/uidailyrewarditem2(Clone)/Label_Name \"Phantom Temple\"");
-			PvpTests.ClickAndWaitServer(this.game, Row + "Btn_Go", "<- 4406 CmdMatchInstanceMatchInfoReq {insType=3, insInfoId=2}",
-				"-> 4402 CmdMatchInstanceJoinMatchRes {insType=3, insInfoId=2");
+			// In a team: the box asks to leave it first, with its OK, tick label and title at its first showing.
+			PvpTests.ClickAndWaitServer(this.game, Row + "Btn_Go", "<- 4406 CmdMatchInstanceMatchInfoReq {insType=3, insInfoId=2}");
+			string box = this.game.Screen(Panels + "UICommonBox/Grid/Lab_Tips1 \"You will leave your team to go in. Go on?\"");
+			Assert.Contains(Panels + "UICommonBox/UI_Btn_OK/Label \"OK\"", box);
+			Assert.Contains(Panels + "UICommonBox/Grid/Lab_Tips2 \"Don't ask again this session\"", box);
+			Assert.Contains(Panels + "UICommonBox/UI_TipsFrame/Label \"Tip\"", box);
+			PvpTests.ClickAndWaitServer(this.game, Panels + "UICommonBox/UI_Btn_OK", "-> 1412 CmdTeamLeaveTeamRes", "-> 4402 CmdMatchInstanceJoinMatchRes {insType=3, insInfoId=2");
 			string queue = this.game.Screen(Panels + "GameUI/ui_match(Clone)/center/Label_PlayerNumber \"Players waiting: 1\"");
 			// Its entries left today, of one a day: the stand-in refuses the second below.
 			Assert.Contains(Panels + "GameUI/ui_match(Clone)/center/Label_Times/Label_Times \"1/1\"", queue);

@@ -322,6 +322,25 @@ namespace Program.Tests
 				mate.Do("click " + TeamButton);
 				mate.Do("click " + Team + "PagingBtnRight/3");
 				mate.Screen(Team + "Team_Info/Member/Member01/Lab/Label_Name \"Mate\"");
+				// The member's near teams offer no team: not its own.
+				this.ClickAndWaitServer(Team + "PagingBtnRight/2", "-> 1424 CmdTeamRefreshNearTeamRes");
+				this.game.Screen(Team + "Team_List/NearbyTeam/Label \"No team is near you.\"");
+				this.game.Do("click " + Team + "PagingBtnRight/3");
+				// A third role in manual team mode turns down the new leader's invitation: the leader hears of it.
+				using (Game loner = new Game(this.game))
+				{
+					loner.InWorld("team4", "Loner");
+					loner.Do("click UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_5_Setting");
+					loner.Do("click " + Panels + "UISetting/PagingBtn/BtnNum02_Dark");
+					loner.Do("click " + Panels + "UISetting/Panel_Game/SocialSetting/Label_Manual/Switch_Manual");
+					loner.Do("click " + Panels + "UISetting/MainBG/BtnClose");
+					mate.Do("click " + Team + "PagingBtnRight/2");
+					mate.ClickAndWaitServer(Team + "Team_List/NearbyTeam/PagingBtn_NearbyTeam/2", "-> 1425 CmdTeamRefreshNearPlayersRes");
+					mate.ClickAndWaitServer(Near + "Btn_Apply", "-> 1403 CmdTeamInviteMeToTeamNtf {srcRole={roleid=");
+					loner.Screen(Panels + "UITeamWindow/TeamPopup/UI_PopupBG/Grid/Grid/UIWindowsInfo/Label_Leader \"Mate\"");
+					loner.ClickAndWaitServer(Panels + "UITeamWindow/TeamPopup/UI_PopupBG/Grid/Grid/UIWindowsInfo/Btn_Cancel", "-> 1427 CmdTeamResponseInviteToTeamNtf {name=\"Loner\"}");
+					mate.Screen("gmtipslabel(Clone) \"Loner turned down your invitation.");
+				}
 				mate.Do("click " + Team + "Team_MainBG/BtnClose");
 				// The new leader kicks the role out from the HUD's team box: gone from its list, the role in no team.
 				const string Partner = "UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/UITeanItemGrid/UI_PartnerItemBG(Clone)[Tester]/obj_PartnerItem/";
