@@ -654,7 +654,7 @@ namespace GameServer
 			{
 				foreach (Session leader in this.world.InWorld())
 				{
-					if (leader.State.Team != null && leader.State.Team[0] == leader.Role.roleId && leader.State.MapId == this.State.MapId && leader.State.Team != this.State.Team)
+					if (leader.State.Team != null && leader.State.Team[0] == leader.Role.roleId && leader.MapEnter().mapId == this.MapEnter().mapId && leader.State.Team != this.State.Team)
 					{
 						res.teams.Add(this.NearTeamOf(leader));
 					}
