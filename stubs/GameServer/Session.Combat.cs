@@ -27,6 +27,10 @@ namespace GameServer
 			this.Send((ushort)CmdSkill.CmdSkill_ListNtf, list);
 		}
 
+		// Whether the role's client has its map loaded (from its load, or its reconnect, until it leaves that map or the world):
+		// only such a role is shown the others on its map and shown to them.
+		private bool onMap;
+
 		/// <summary>
 		/// After each map load: the role itself (the client builds its hero from it), the other roles on its map and line, two
 		/// monsters (of camp 1: foes of the role) of each normal MonsterInfo row and one NPC of each NpcInfo row, placed a few steps from the role; the
@@ -38,16 +42,14 @@ namespace GameServer
 			RoleState state = this.State;
 			CmdMapAddObjNtf add = new CmdMapAddObjNtf();
 			add.role.Add(MapRoleOf(this.Role, state));
-			CmdMapAddObjNtf shown = new CmdMapAddObjNtf();
-			shown.role.Add(MapRoleOf(this.Role, state));
 			foreach (Session other in this.world.InWorld())
 			{
-				if (other != this && this.SamePlace(other))
+				if (other != this && other.onMap && this.SamePlace(other))
 				{
 					add.role.Add(MapRoleOf(other.Role, other.State));
-					other.Send((ushort)CmdMap.CmdMap_AddObjNtf, shown);
 				}
 			}
+			this.ShowToOthers();
 			lock (state)
 			{
 				state.Monsters.Clear();
@@ -83,6 +85,23 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// The role is on its map (loaded, or back on it by a reconnect): the other roles there see it.
+		/// </summary>
+		private void ShowToOthers()
+		{
+			this.onMap = true;
+			CmdMapAddObjNtf shown = new CmdMapAddObjNtf();
+			shown.role.Add(MapRoleOf(this.Role, this.State));
+			foreach (Session other in this.world.InWorld())
+			{
+				if (other != this && other.onMap && this.SamePlace(other))
+				{
+					other.Send((ushort)CmdMap.CmdMap_AddObjNtf, shown);
+				}
+			}
+		}
+
+		/// <summary>
 		/// Whether the other role is on this role's map and line (the stand-in keeps no ids of an instance's runs: one map's
 		/// instances are one place to it).
 		/// </summary>
@@ -92,15 +111,20 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The role leaves its map and line for another: the other roles there see it go.
+		/// The role leaves its map and line for another, or the world: the other roles there see it go.
 		/// </summary>
 		public void LeaveView()
 		{
+			if (!this.onMap)
+			{
+				return;
+			}
+			this.onMap = false;
 			CmdMapRemoveObjNtf gone = new CmdMapRemoveObjNtf();
 			gone.role.Add(this.Role.roleId);
 			foreach (Session other in this.world.InWorld())
 			{
-				if (other != this && this.SamePlace(other))
+				if (other != this && other.onMap && this.SamePlace(other))
 				{
 					other.Send((ushort)CmdMap.CmdMap_RemoveObjNtf, gone);
 				}
@@ -108,7 +132,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A role as the map shows it: its name, class, level, HP and where it stands.
+		/// A role as the map shows it: its name, class, level, HP, where it stands and the title it wears.
 		/// </summary>
 		private static MapRole MapRoleOf(RoleBase role, RoleState state)
 		{
@@ -121,6 +145,7 @@ namespace GameServer
 			r.maxHp = (uint)state.MaxHp;
 			r.posX = state.PosX;
 			r.posY = state.PosY;
+			r.title = (uint)state.TitleId;
 			return r;
 		}
 

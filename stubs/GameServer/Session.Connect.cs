@@ -46,6 +46,16 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// The settings' change of role: the role leaves the world (the roles on its map see it go), and its client the role list.
+		/// </summary>
+		[Answers((int)CmdRole.CmdRole_ReturnLobbyReq)]
+		private void ReturnLobby()
+		{
+			this.LeaveView();
+			this.Send((ushort)CmdRole.CmdRole_ReturnLobbyRes, new CmdRoleReturnLobbyRes());
+		}
+
+		/// <summary>
 		/// The world map's change of map: the role enters that map on the first line.
 		/// </summary>
 		[Answers((int)CmdMap.CmdMap_RoleChgMapReq)]

@@ -86,6 +86,7 @@ namespace GameServer
 			try
 			{
 				this.TellTeam(false);
+				this.LeaveView();
 			}
 			catch (Exception e)
 			{
@@ -294,6 +295,7 @@ namespace GameServer
 				this.Role = this.world.FindRole(owner, req.roleId);
 				res.ret = 0;
 				res.alive = true;
+				this.ShowToOthers();
 			}
 			else
 			{
