@@ -89,6 +89,11 @@ namespace Program.Tests
 			from = this.game.Server.Output.Length;
 			fromPlayer = this.game.Player.Output.Length;
 			this.ClickAndWaitServer(Buttons + "Btn_ChangeRole", "<- 117 CmdRoleReturnLobbyReq", "-> 104 CmdRoleListRes");
+			// Another role enters the town meanwhile: the role list is not shown it (no exception follows).
+			using (Game other = new Game(this.game))
+			{
+				other.InWorld("passer", "Passer");
+			}
 			this.ToWorldFromRoles(from);
 			this.NoExceptionAndNamesShow(fromPlayer);
 

@@ -190,9 +190,11 @@ namespace Program.Tests
 			{
 				// (The world channel's 5 s wait between messages passes meanwhile.)
 				other.InWorld("chat2", "Reader");
-				// The two roles in town see each other's names above their heads.
-				this.game.Screen("/Grid/NAME \"[ffffff]Reader[-]\"");
-				other.Screen("/Grid/NAME \"[ffffff]Tester[-]\"");
+				// The two roles in town see each other's names and titles above their heads.
+				Func<Game, string, string> idOf = (g, name) => System.Text.RegularExpressions.Regex.Match(g.Screen("/Grid/NAME \"[ffffff]" + name + "[-]\""), @"HUDPlayerPool/(\d+)/Grid/NAME ""\[ffffff\]" + name).Groups[1].Value;
+				string reader = idOf(this.game, "Reader");
+				this.game.Screen("HUDPlayerPool/" + reader + "/Grid/TITLE \"Newcomer\"");
+				other.Screen("HUDPlayerPool/" + idOf(other, "Tester") + "/Grid/TITLE \"Newcomer\"");
 				this.game.Gm("level 10", "-> 517 CmdAttrLevelExpNtf {level=10");
 				this.game.Gm("money coin 2000", "-> 516 CmdAttrCoinNtf");
 				this.game.Gm("additem 100402 1", "-> 303 CmdItemUpdateNtf");
@@ -220,6 +222,13 @@ namespace Program.Tests
 				screen = other.Screen(Chat + "MsgPanel/Scroll View/Grid/0/Back/Label \"[E5C997][Road Cap][-]\"");
 				other.Do("click " + Chat + "MsgPanel/Scroll View/Grid/0/Back/Link");
 				other.Screen(Panels + "UIItemInfo/Equipment/Lab/Lab_Name \"Road Cap\"");
+				// Reader goes back to the role list (the settings' Change Role): it leaves Tester's screen.
+				other.Do("click " + Hud + "TopRight2Table/FunctionList/Btn_5_Setting");
+				other.ClickAndWaitServer(Panels + "UISetting/Panel_System/ButtonGroup/Btn_ChangeRole", "-> 603 CmdMapRemoveObjNtf", "-> 104 CmdRoleListRes");
+				this.game.Do("wait 1");
+				screen = this.game.Screen("--- screen ---");
+				Assert.DoesNotContain("HUDPlayerPool/" + reader + "/", screen);
+				Assert.DoesNotContain("NetPlayerGameObjPool/" + reader + " ", screen);
 			}
 			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
 		}
