@@ -726,7 +726,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The role's instance of the kind (a PvP, team or event instance, its row's id) has ended: its row's quitTime seconds
+		/// The role's instance of the kind (a PvP, team, event or story instance, its row's id) has ended: its row's quitTime seconds
 		/// later, when the client's result has counted down (it asks nothing then), a role still on its map, in that run, is
 		/// taken back where it came from.
 		/// </summary>

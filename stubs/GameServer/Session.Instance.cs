@@ -241,7 +241,7 @@ namespace GameServer
 
 		/// <summary>
 		/// The quick end of a won story instance: the result (SSS, in the time it took, no deaths), its first or repeat
-		/// rewards given, the record updated.
+		/// rewards given, the record updated; the role goes back when the result has counted down (exitTime).
 		/// </summary>
 		private void EndStory()
 		{
@@ -252,6 +252,7 @@ namespace GameServer
 				return;
 			}
 			this.State.InstanceEnded = true;
+			this.LeaveEnded(InstanceType.InstanceType_Story, info.id, info.exitTime);
 			InstanceStory story = this.StoryRecord(info.id);
 			bool first = story.lastPassTime == 0;
 			CmdInstanceEndStoryNtf end = new CmdInstanceEndStoryNtf();
