@@ -115,6 +115,10 @@ namespace Program.Tests
 				this.game.Screen(details + "BtnHoldAPost/UI_BG/3");
 				ClickAndWaitServer(this.game, details + "BtnHoldAPost/UI_BG/3", "<- 3350 CmdGuildOperateReq {optType=10, targetId=2, intVal=300", "-> 3326 CmdGuildEventAddNtf {eventInfo={eventId=4, operatorName=\"Squire\", strParam=\"Deputy\"");
 				this.game.Screen(Member + "MemberList/ListDetails/Grid/2/Item/Label_MemberPosition \"Deputy\"");
+				// The info panel's page buttons stay beside the members page: the first gives the info page back.
+				this.game.Do("click " + Info + "PagingBtn_Right/1");
+				screen = this.game.Screen(Info + "AllianceInfo/InfoNode/FlagInfoNode/Label_AllianceName \"Knights\"");
+				Assert.DoesNotContain(Panels + "UINewAlliance_Member/", screen);
 				this.CloseGuild();
 			}
 		}
@@ -375,6 +379,7 @@ namespace Program.Tests
 			this.game.Do("click " + Activity + "PageList/Gride/M_4/M_4");
 			this.game.Screen(row + "Label3 \"Done today\"");
 			this.game.Do("click " + Info + "PagingBtn_Right/1");
+			this.game.Screen(Info + "AllianceInfo/InfoNode/FlagInfoNode/Label_AllianceName \"Knights\"");
 			this.CloseGuild();
 		}
 

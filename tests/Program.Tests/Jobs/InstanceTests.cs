@@ -266,6 +266,8 @@ namespace Program.Tests
 			this.FromDailyHub(40);
 			string screen = this.game.Screen(Tower + "InterFace_Left/CheckPoint/UI_BG_CheckPoint_01/Label_Level \"Floor 1-1\"");
 			Assert.Contains(Tower + "InterFace_Right/UI_InfoBG/Panel_LevelInfo/FirstBloodReward/Item03/Label_value \"2\"", screen);
+			// The reward box's detail shows only from the box's click, with a prize to take.
+			Assert.DoesNotContain(Tower + "InterFace_Left/UI_RewardBox/RewardDetail", screen);
 			int from = this.game.Server.Output.Length;
 			this.game.Do("click " + Tower + "InterFace_Right/UI_OptionBG/UI_Btn_Challenge");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 4202 CmdClimbTowerInstanceEnterRes {insInfoId=101}", from, StringComparison.Ordinal) >= 0
@@ -296,6 +298,11 @@ namespace Program.Tests
 			const string Trial = Hud + "uiendlesstrialinstance(Clone)/Account/";
 			this.FromDailyHub(33);
 			this.game.Screen(Panels + "UIEndlessTrial/LevelGo/Btn_Level1/Label \"Start at layer 1\"");
+			this.game.Do("click " + Panels + "UIEndlessTrial/LevelGo/Btn_Level1");
+			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Enter the endless trial at layer 1?\"");
+			// Its Cancel leaves the trial's page open; the layer chosen again asks again.
+			this.game.Do("click " + Panels + "UIPromptBox/UI_Btn_Cancel");
+			this.game.Screen(Panels + "UIEndlessTrial/LevelGo/Btn_Level1");
 			this.game.Do("click " + Panels + "UIEndlessTrial/LevelGo/Btn_Level1");
 			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Enter the endless trial at layer 1?\"");
 			int from = this.game.Server.Output.Length;
@@ -571,8 +578,9 @@ namespace Program.Tests
 			this.game.Server.WaitFor(o => o.IndexOf("-> 1003 CmdInstanceEndStoryNtf {passResult=4", from, StringComparison.Ordinal) >= 0);
 			screen = this.game.Screen(Panels + "UISingleInstanceAccount/RewardItem/1001/Label \"2\"");
 			Assert.Contains(Panels + "UISingleInstanceAccount/RewardItem/3/Label \"500\"", screen);
-			this.game.Do("click " + Panels + "UISingleInstanceAccount/Label_Click/Sprite");
-			this.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "<- 1004 CmdInstanceQuitReq", "-> 1005 CmdInstanceQuitRes", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			Assert.Contains(Panels + "UISingleInstanceAccount/Label_CountDown \"Leaving in ", screen);
+			// The result counts down the instance's exit time, then the stand-in takes the role back to its map.
+			this.game.Server.WaitFor(o => o.IndexOf("-> 601 CmdMapRoleEnterNtf {mapId=101", o.IndexOf("-> 1003 CmdInstanceEndStoryNtf", from, StringComparison.Ordinal), StringComparison.Ordinal) >= 0);
 			screen = this.game.Screen(MapName + "\"Meadow Town\"");
 			Assert.DoesNotContain(Hud + "InstanceAim/", screen);
 

@@ -41,9 +41,16 @@ namespace Program.Tests
 			Assert.Contains(map + "Label_Map \"Wild Pasture\"", screen);
 			this.game.Do("click " + map + "Btn_Go");
 			this.game.Screen(Panels + "UIConfirm/Grid/Lab_Tips1 \"Mounts caught today: 0/3. Go there now?\"");
+			// Its Cancel leaves the capture's page open; its Go asks again.
+			this.game.Do("click " + Panels + "UIConfirm/UI_Btn_Cancel");
+			this.game.Screen(map + "Btn_Go");
+			this.game.Do("click " + map + "Btn_Go");
+			this.game.Screen(Panels + "UIConfirm/Grid/Lab_Tips1 \"Mounts caught today: 0/3. Go there now?\"");
 			this.game.ClickAndWaitServer(Panels + "UIConfirm/UI_Btn_OK", "<- 607 CmdMapRoleChgMapReq {mapId=103}", "-> 609 CmdMapLoadOkRes");
-			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Wild Pasture\"");
+			// The daily hub the capture's page hid is there again: closed, the HUD shows the capture's map.
+			this.game.Screen(Panels + "UIDailyActivityReward/Backgroud/BtnClose");
 			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
+			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Wild Pasture\"");
 			// The catch button catches the wild mount near the role: the mount of its type, the catches of the day.
 			this.game.Screen(Panels + "GameUI/UI_Catch [button]");
 			this.game.ClickAndWaitServer(Panels + "GameUI/UI_Catch", "-> 3802 CmdProgressLoadNtf {roleId=", "CmdHorseCollectDayTimesNtf {collectDayTimes=1");
