@@ -80,6 +80,8 @@ public class MiracleUIEnterEndlessTrial : MonoBehaviour
         {
             return;
         }
+        // The panel closes before the attempt checks, so it is already gone if those checks fail.
+        MiracleUIManager.Instance.ClosePanel(MiracleEnumType.UIType.UIEndlessTrial);
         DailyActiveDataInfo info = InfoMgr<DailyActiveDataInfo>.Instance.GetInfo(33);
         if (info == null)
         {
@@ -101,8 +103,6 @@ public class MiracleUIEnterEndlessTrial : MonoBehaviour
             });
             box.ShowBox(surfaceText, delegate ()
             {
-                // The panel closes on the prompt's OK; its Cancel leaves the panel as it was.
-                MiracleUIManager.Instance.ClosePanel(MiracleEnumType.UIType.UIEndlessTrial);
                 // The leave prompt appears only for a party member who has not already left
                 // temporarily. Everyone else enters directly.
                 if (Singleton<MiracleTeamMessage>.Instance.IsHaveTeam && !Singleton<MiracleTeamMessage>.Instance.IsTeamMemberTempLeave(Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID))

@@ -3641,12 +3641,6 @@ public class MiracleUIManager : MonoBehaviour
             case MiracleEnumType.UIType.UITransformer:
                 relative = info1.UITransformer;
                 break;
-            case MiracleEnumType.UIType.UIEndlessTrial:
-                relative = info1.UIEndlessTrial;
-                break;
-            case MiracleEnumType.UIType.UICaptureMounts:
-                relative = info1.UICaptureMounts;
-                break;
             case MiracleEnumType.UIType.UIFashion:
                 relative = info1.UIFashion;
                 break;

@@ -266,15 +266,11 @@ public class SurfaceInfo:IInfo
     public int UIFightConfig;
 
     public int UITransformer;
-
-    public int UIEndlessTrial;
-
-    public int UICaptureMounts;
     #endregion
 
 
     /// <summary>
-    /// Reads one row as 128 consecutive Int32 values, 128 × 4 = 512 bytes, with no strings or
+    /// Reads one row as 126 consecutive Int32 values, 126 × 4 = 504 bytes, with no strings or
     /// length prefixes, so every row has the same size. The read order alone decides which column
     /// lands in which field; the order of the declarations above has no effect. Dropping, adding or
     /// swapping one read shifts every field after it. The shifted values still look like ordinary
@@ -282,7 +278,7 @@ public class SurfaceInfo:IInfo
     /// </summary>
     public void Load (BinaryReader reader)
 	{
-		// ReadInt32 throws EndOfStreamException if the stream ends before all 512 bytes of the row
+		// ReadInt32 throws EndOfStreamException if the stream ends before all 504 bytes of the row
 		// are read.
 		ID = reader.ReadInt32 ();
 		backSupport = reader.ReadInt32 ();
@@ -397,7 +393,7 @@ public class SurfaceInfo:IInfo
 		UIHeadPortrait = reader.ReadInt32 ();
 		UILuckyRound = reader.ReadInt32 ();
         // When the table gains a column, add the field and insert its read at that column's
-        // position. Columns added at the end of the table are read after UICaptureMounts.
+        // position. Columns added at the end of the table are read after UITransformer.
         UIPreference = reader.ReadInt32();
         UIKalimaTemple = reader.ReadInt32();
         UIHorseSkin = reader.ReadInt32();
@@ -412,8 +408,6 @@ public class SurfaceInfo:IInfo
         UIFashion = reader.ReadInt32();
         UIFightConfig = reader.ReadInt32();
         UITransformer = reader.ReadInt32();
-        UIEndlessTrial = reader.ReadInt32();
-        UICaptureMounts = reader.ReadInt32();
     }
 
 	/// <summary>

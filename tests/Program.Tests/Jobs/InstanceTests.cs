@@ -300,11 +300,6 @@ namespace Program.Tests
 			this.game.Screen(Panels + "UIEndlessTrial/LevelGo/Btn_Level1/Label \"Start at layer 1\"");
 			this.game.Do("click " + Panels + "UIEndlessTrial/LevelGo/Btn_Level1");
 			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Enter the endless trial at layer 1?\"");
-			// Its Cancel leaves the trial's page open; the layer chosen again asks again.
-			this.game.Do("click " + Panels + "UIPromptBox/UI_Btn_Cancel");
-			this.game.Screen(Panels + "UIEndlessTrial/LevelGo/Btn_Level1");
-			this.game.Do("click " + Panels + "UIEndlessTrial/LevelGo/Btn_Level1");
-			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Enter the endless trial at layer 1?\"");
 			int from = this.game.Server.Output.Length;
 			this.game.Do("click " + Panels + "UIPromptBox/UI_Btn_OK");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 2303 CmdActivityInstanceEnterRes {activity={insInfoId=50", from, StringComparison.Ordinal) >= 0

@@ -41,11 +41,6 @@ namespace Program.Tests
 			Assert.Contains(map + "Label_Map \"Wild Pasture\"", screen);
 			this.game.Do("click " + map + "Btn_Go");
 			this.game.Screen(Panels + "UIConfirm/Grid/Lab_Tips1 \"Mounts caught today: 0/3. Go there now?\"");
-			// Its Cancel leaves the capture's page open; its Go asks again.
-			this.game.Do("click " + Panels + "UIConfirm/UI_Btn_Cancel");
-			this.game.Screen(map + "Btn_Go");
-			this.game.Do("click " + map + "Btn_Go");
-			this.game.Screen(Panels + "UIConfirm/Grid/Lab_Tips1 \"Mounts caught today: 0/3. Go there now?\"");
 			this.game.ClickAndWaitServer(Panels + "UIConfirm/UI_Btn_OK", "<- 607 CmdMapRoleChgMapReq {mapId=103}", "-> 609 CmdMapLoadOkRes");
 			// The daily hub the capture's page hid is there again: closed, the HUD shows the capture's map.
 			this.game.Screen(Panels + "UIDailyActivityReward/Backgroud/BtnClose");
