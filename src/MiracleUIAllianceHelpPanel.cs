@@ -141,18 +141,18 @@ public class MiracleUIAllianceHelpPanel :MonoBehaviour
                 }
             }
         }
-        // 是否选择好beCalled 的玩家
-        if (employeeRoleIds.Count == 0)
-        {
-            MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(560001037), true);
-            return;
-        }
-        // Both go buttons share this handler; with a mate chosen only the one named Btn_Go
-        // continues, and the dark one only logs.
+        // Both go buttons share this handler; only the one named Btn_Go continues, and the dark
+        // one only logs.
         if (string.Compare(go.name, "Btn_Go", StringComparison.Ordinal) == 0)
         {
             DebugUtil.LogError("进入活动");
 
+            // 是否选择好beCalled 的玩家
+            if (employeeRoleIds.Count == 0)
+            {
+                MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(560001037), true);
+                return;
+            }
             // Remaining uses must cover every selected helper: a maximum of 5 with 3 used leaves
             // 2, so 3 selected helpers are refused.
             int leftHelpTimes = MaxHelpedTimes -(int) Singleton<MiracleHero>.Instance.OnLineHeroRole.employeeHelpUseTimes;

@@ -502,10 +502,9 @@ namespace Program.Tests
 				leader.ClickAndWaitServer(Panels + "UITeam02/Team_Info/Btn/AllianceHelps/AllianceHelps_Go", "-> 3430 CmdTeamInstanceMercenaryDataRes {mercenary=[{roleid=");
 				screen = leader.Screen(Helps + "Scroll View/HelpsList/0/Name/Label \"Aide\"");
 				Assert.Contains(Helps + "HelpsNum/Label2 \"3\"", screen);
-				// Go with none chosen: its tip, and nothing sent; one chosen, Go asks first.
+				// Go is dark with none chosen and sends nothing; one chosen, Go asks first.
 				from = leader.Server.Output.Length;
 				leader.Do("click " + Helps + "Go/Btn_Go_Dark");
-				leader.Screen("gmtipslabel(Clone) \"Choose a guild mate to hire first.");
 				leader.Do("click " + Helps + "Scroll View/HelpsList/0/Helps/Helps1");
 				leader.Do("click " + Helps + "Go/Btn_Go");
 				leader.Screen(Panels + "UIModeTipBox/Grid/Lab_Tips1 \"Go in with the guild mates you hired?");
