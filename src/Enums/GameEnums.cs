@@ -182,7 +182,7 @@ public enum ConstDefineId
 
 public enum ConstType
 {
-	CONST_TYPE_RMB_TO_DIAMOND = 2,
+	CONST_TYPE_RMB_TO_DIAMOND = 473,
 	C_GM_TIME = 1
 }
 

@@ -28,8 +28,10 @@ namespace GameServer
 		}
 
 		// Whether the role's client has its map loaded (from its load, or its reconnect, until it leaves that map or the world):
-		// only such a role is shown the others on its map and shown to them.
+		// only such a role is shown the others on its map and shown to them. Each session runs on its own thread, so the roles'
+		// comings and goings are taken one at a time (ViewGate): two roles loading one map at once both see each other.
 		private bool onMap;
+		private static readonly object ViewGate = new object();
 
 		/// <summary>
 		/// After each map load: the role itself (the client builds its hero from it), the other roles on its map and line, two
@@ -39,49 +41,52 @@ namespace GameServer
 		[AfterMapLoad]
 		private void PlaceOnMap()
 		{
-			RoleState state = this.State;
-			CmdMapAddObjNtf add = new CmdMapAddObjNtf();
-			add.role.Add(MapRoleOf(this.Role, state));
-			foreach (Session other in this.world.InWorld())
+			lock (ViewGate)
 			{
-				if (other != this && other.onMap && this.SamePlace(other))
+				RoleState state = this.State;
+				CmdMapAddObjNtf add = new CmdMapAddObjNtf();
+				add.role.Add(MapRoleOf(this.Role, state));
+				foreach (Session other in this.world.InWorld())
 				{
-					add.role.Add(MapRoleOf(other.Role, other.State));
-				}
-			}
-			this.ShowToOthers();
-			lock (state)
-			{
-				state.Monsters.Clear();
-				uint id = 1;
-				foreach (MonsterInfo info in this.world.Table<MonsterInfo>().Values)
-				{
-					for (int n = 0; n < 2 && info.type == (int)MonsterType.MonsterType_Monster; n++)
+					if (other != this && other.onMap && this.SamePlace(other))
 					{
-						MapMonster monster = new MapMonster();
-						monster.monsterId = id++;
-						monster.confId = (uint)info.monsterId;
-						monster.level = info.level;
-						monster.camp = 1;
-						monster.currhp = (uint)info.maxHp;
-						monster.maxHp = (uint)info.maxHp;
-						monster.posX = state.PosX + 4f + 8f * n;
-						monster.posY = state.PosY + 3f;
-						state.Monsters.Add(monster.monsterId, monster);
-						add.monster.Add(monster);
+						add.role.Add(MapRoleOf(other.Role, other.State));
 					}
 				}
-				foreach (NpcInfo info in this.world.Table<NpcInfo>().Values)
+				this.ShowToOthers();
+				lock (state)
 				{
-					MapNpc npc = new MapNpc();
-					npc.npcId = id++;
-					npc.confId = (uint)info.id;
-					npc.posX = state.PosX - 3f;
-					npc.posY = state.PosY + 3f;
-					add.npc.Add(npc);
+					state.Monsters.Clear();
+					uint id = 1;
+					foreach (MonsterInfo info in this.world.Table<MonsterInfo>().Values)
+					{
+						for (int n = 0; n < 2 && info.type == (int)MonsterType.MonsterType_Monster; n++)
+						{
+							MapMonster monster = new MapMonster();
+							monster.monsterId = id++;
+							monster.confId = (uint)info.monsterId;
+							monster.level = info.level;
+							monster.camp = 1;
+							monster.currhp = (uint)info.maxHp;
+							monster.maxHp = (uint)info.maxHp;
+							monster.posX = state.PosX + 4f + 8f * n;
+							monster.posY = state.PosY + 3f;
+							state.Monsters.Add(monster.monsterId, monster);
+							add.monster.Add(monster);
+						}
+					}
+					foreach (NpcInfo info in this.world.Table<NpcInfo>().Values)
+					{
+						MapNpc npc = new MapNpc();
+						npc.npcId = id++;
+						npc.confId = (uint)info.id;
+						npc.posX = state.PosX - 3f;
+						npc.posY = state.PosY + 3f;
+						add.npc.Add(npc);
+					}
 				}
+				this.Send((ushort)CmdMap.CmdMap_AddObjNtf, add);
 			}
-			this.Send((ushort)CmdMap.CmdMap_AddObjNtf, add);
 		}
 
 		/// <summary>
@@ -89,14 +94,17 @@ namespace GameServer
 		/// </summary>
 		private void ShowToOthers()
 		{
-			this.onMap = true;
-			CmdMapAddObjNtf shown = new CmdMapAddObjNtf();
-			shown.role.Add(MapRoleOf(this.Role, this.State));
-			foreach (Session other in this.world.InWorld())
+			lock (ViewGate)
 			{
-				if (other != this && other.onMap && this.SamePlace(other))
+				this.onMap = true;
+				CmdMapAddObjNtf shown = new CmdMapAddObjNtf();
+				shown.role.Add(MapRoleOf(this.Role, this.State));
+				foreach (Session other in this.world.InWorld())
 				{
-					other.Send((ushort)CmdMap.CmdMap_AddObjNtf, shown);
+					if (other != this && other.onMap && this.SamePlace(other))
+					{
+						other.Send((ushort)CmdMap.CmdMap_AddObjNtf, shown);
+					}
 				}
 			}
 		}
@@ -115,18 +123,21 @@ namespace GameServer
 		/// </summary>
 		public void LeaveView()
 		{
-			if (!this.onMap)
+			lock (ViewGate)
 			{
-				return;
-			}
-			this.onMap = false;
-			CmdMapRemoveObjNtf gone = new CmdMapRemoveObjNtf();
-			gone.role.Add(this.Role.roleId);
-			foreach (Session other in this.world.InWorld())
-			{
-				if (other != this && other.onMap && this.SamePlace(other))
+				if (!this.onMap)
 				{
-					other.Send((ushort)CmdMap.CmdMap_RemoveObjNtf, gone);
+					return;
+				}
+				this.onMap = false;
+				CmdMapRemoveObjNtf gone = new CmdMapRemoveObjNtf();
+				gone.role.Add(this.Role.roleId);
+				foreach (Session other in this.world.InWorld())
+				{
+					if (other != this && other.onMap && this.SamePlace(other))
+					{
+						other.Send((ushort)CmdMap.CmdMap_RemoveObjNtf, gone);
+					}
 				}
 			}
 		}

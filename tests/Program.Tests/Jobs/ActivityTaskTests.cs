@@ -119,7 +119,7 @@ namespace Program.Tests
 			const string Vip = Panels + "UI_VIP/Info/";
 			this.game.Do("click UIRoot/PanelRoot/GameUI/lefttop/UIHeadShow/HeadShowDeco01/UI_VipFrame");
 			string screen = this.game.Screen(Vip + "Details/Label_Title01 \"VIP 0: every adventurer\"");
-			Assert.Contains(Vip + "Top/Label_Tips01 \"Recharge 100 more crystals (100 in money) for the next VIP level\"", screen);
+			Assert.Contains(Vip + "Top/Label_Tips01 \"Recharge 100 more crystals (1,000 in money) for the next VIP level\"", screen);
 			this.game.Do("click " + Vip + "VipList/scroll/grid/2");
 			screen = this.game.Screen(Vip + "Details/Label_Title01 \"VIP 2: a trusted friend\"");
 			Assert.Contains(Vip + "Details/VIPReward/DiscountPrice/Count \"200\"", screen);

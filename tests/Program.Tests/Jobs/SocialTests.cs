@@ -253,8 +253,17 @@ namespace Program.Tests
 				screen = this.game.Screen("--- screen ---");
 				Assert.DoesNotContain("HUDPlayerPool/" + reader + "/", screen);
 				Assert.DoesNotContain("NetPlayerGameObjPool/" + reader + " ", screen);
+				// Tester goes back to the role list too, and both enter the town at once: each sees the other.
+				this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
+				this.game.Do("click " + Hud + "TopRight2Table/FunctionList/Btn_5_Setting");
+				this.ClickAndWaitServer(Panels + "UISetting/Panel_System/ButtonGroup/Btn_ChangeRole", "-> 104 CmdRoleListRes");
+				from = this.game.Server.Output.Length;
+				other.Do("click " + Panels + "UIChooseCharactor/RightBottom/UI_BtnEnterGame");
+				this.game.Do("click " + Panels + "UIChooseCharactor/RightBottom/UI_BtnEnterGame");
+				this.game.Server.WaitFor(o => o.Substring(from).Split("-> 609 CmdMapLoadOkRes").Length == 3);
+				this.game.Screen("/Grid/NAME \"[ffffff]Reader[-]\"");
+				other.Screen("/Grid/NAME \"[ffffff]Tester[-]\"");
 			}
-			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
 		}
 
 		[Fact]
