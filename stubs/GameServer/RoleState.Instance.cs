@@ -43,6 +43,9 @@ namespace GameServer
 		public uint TowerBestMode;
 		public uint TowerBestGate;
 
+		/// <summary>When the trial tower's daily prize is due again (0: due now).</summary>
+		public uint TowerPrizeTime;
+
 		/// <summary>The chests of the world bosses the role fought (by boss): open to take until taken that day.</summary>
 		public readonly SortedDictionary<int, WorldBossBottomPrize> BossPrizes = new SortedDictionary<int, WorldBossBottomPrize>();
 

@@ -798,7 +798,7 @@ namespace GameServer
 			mode.curMode = this.State.TowerMode;
 			mode.curTollGate = this.State.TowerGate;
 			mode.lastPassedMode = this.State.TowerBestMode;
-			mode.nextDailyPrizeTime = 0;
+			mode.nextDailyPrizeTime = this.State.TowerPrizeTime;
 			return mode;
 		}
 
@@ -903,6 +903,39 @@ namespace GameServer
 			record.modeRecord = this.State.TowerBestMode;
 			record.tollGateRecord = this.State.TowerBestGate;
 			this.Send((ushort)CmdClimbTowerInstance.CmdClimbTowerInstance_RecordUpdateNtf, record);
+		}
+
+		/// <summary>
+		/// The daily prize of the highest chapter cleared (ClimbTowerRewardInfo), while due: its items into the bag, the reply, and
+		/// the mode data with the prize due again at the next day's start.
+		/// </summary>
+		[Answers((int)CmdClimbTowerInstance.CmdClimbTowerInstance_GetDailyPrizeReq)]
+		private void TowerDailyPrize()
+		{
+			ClimbTowerRewardInfo info;
+			if (this.State.TowerMode < 2 || World.Now() < this.State.TowerPrizeTime
+				|| !this.world.Table<ClimbTowerRewardInfo>().TryGetValue((int)this.State.TowerMode - 1, out info))
+			{
+				Console.WriteLine(this.tag + "    (no daily prize due)");
+				return;
+			}
+			this.State.TowerPrizeTime = (World.Now() / 86400 + 1) * 86400;
+			CmdClimbTowerInstanceGetDailyPrizeRes res = new CmdClimbTowerInstanceGetDailyPrizeRes();
+			foreach (string part in info.Reward.Split('|'))
+			{
+				string[] pair = part.Split('#');
+				ClimbTowerAwardItem item = new ClimbTowerAwardItem();
+				item.itemId = int.Parse(pair[0]);
+				item.num = uint.Parse(pair[1]);
+				if (this.GiveItem(item.itemId, item.num))
+				{
+					res.prizeItems.Add(item);
+				}
+			}
+			this.Send((ushort)CmdClimbTowerInstance.CmdClimbTowerInstance_GetDailyPrizeRes, res);
+			CmdClimbTowerInstanceModeDataUpdateNtf mode = new CmdClimbTowerInstanceModeDataUpdateNtf();
+			mode.modeData = this.TowerModeData();
+			this.Send((ushort)CmdClimbTowerInstance.CmdClimbTowerInstance_ModeDataUpdateNtf, mode);
 		}
 
 		// ---- The ancient battlefield (AncientBattleInfo) ----

@@ -266,7 +266,9 @@ namespace Program.Tests
 			this.FromDailyHub(40);
 			string screen = this.game.Screen(Tower + "InterFace_Left/CheckPoint/UI_BG_CheckPoint_01/Label_Level \"Floor 1-1\"");
 			Assert.Contains(Tower + "InterFace_Right/UI_InfoBG/Panel_LevelInfo/FirstBloodReward/Item03/Label_value \"2\"", screen);
-			// The reward box's detail shows only from the box's click, with a prize to take.
+			// The reward box's detail shows only from the box's click, with a prize to take: none before chapter 2.
+			this.game.Do("click " + Tower + "InterFace_Left/UI_RewardBox");
+			screen = this.game.Screen(Tower + "InterFace_Left/UI_RewardBox [button]");
 			Assert.DoesNotContain(Tower + "InterFace_Left/UI_RewardBox/RewardDetail", screen);
 			int from = this.game.Server.Output.Length;
 			this.game.Do("click " + Tower + "InterFace_Right/UI_OptionBG/UI_Btn_Challenge");
@@ -288,6 +290,18 @@ namespace Program.Tests
 			this.game.Screen(MapName + "\"Meadow Town\"");
 			this.FromDailyHub(40);
 			this.game.Screen(Tower + "InterFace_Left/Lab/Label_MyRecord/Label \"Floor 1-2\"");
+			// Chapter 1 cleared: its daily prize, taken into the bag; the box is dark until the next day.
+			const string Detail = Tower + "InterFace_Left/UI_RewardBox/RewardDetail/BlackMask/";
+			this.game.Do("click " + Tower + "InterFace_Left/UI_RewardBox");
+			screen = this.game.Screen(Detail + "UI_Deco/Label_Title \"Daily prize of chapter 1\"");
+			Assert.Contains(Detail + "Grid/Item01(Clone)/Label_value \"5\"", screen);
+			this.ClickAndWaitServer(Detail + "UI_Btn", "<- 4216 CmdClimbTowerInstanceGetDailyPrizeReq", "infoId=2001, count=",
+				"-> 4217 CmdClimbTowerInstanceGetDailyPrizeRes {prizeItems=[2]}", "-> 4211 CmdClimbTowerInstanceModeDataUpdateNtf {modeData={curMode=2, curTollGate=1, lastPassedMode=1, nextDailyPrizeTime=");
+			int got = this.game.Server.Output.Length;
+			this.game.Do("click " + Tower + "InterFace_Left/UI_RewardBox");
+			screen = this.game.Screen(Tower + "InterFace_Left/UI_RewardBox [button]");
+			Assert.DoesNotContain(Detail, screen);
+			Assert.DoesNotContain("<- 4216", this.game.Server.Output.Substring(got));
 			this.game.Do("click " + Tower + "MainBG/BtnClosed");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
 		}
