@@ -433,6 +433,18 @@ namespace Program.Tests
 			}
 		}
 
+		// On the team page, the leader invites the near player named mate (its program accepts).
+		static void Invite(Game leader, string mate)
+		{
+			const string Team = Panels + "UITeam02/";
+			leader.Do("click " + Team + "PagingBtnRight/2");
+			leader.ClickAndWaitServer(Team + "Team_List/NearbyTeam/PagingBtn_NearbyTeam/2", "-> 1425 CmdTeamRefreshNearPlayersRes");
+			// The mate's cell of the near players (the role of the other tests stays out of the team).
+			string row = Team + "Team_List/List/Panel/Grid_Player/Row01/";
+			string side = System.Text.RegularExpressions.Regex.IsMatch(leader.Screen("\"" + mate + "\""), "PlayerRightItem/UIPlayerList/\\S+ \"" + mate + "\"") ? "PlayerRightItem" : "PlayerLeftItem";
+			leader.ClickAndWaitServer(row + side + "/UIPlayerList/Btn_Apply", "-> 1405 CmdTeamSomebodyJoinTeamNtf");
+		}
+
 		// The team entry of the daily hub: without a team it opens the team panel (nothing of the instance sent), where the
 		// leader makes a team and invites the near player, whose program accepts.
 		static void TeamOfTwo(Game leader, int activity, string mate)
@@ -445,12 +457,7 @@ namespace Program.Tests
 			leader.Screen(Team + "Team_List/Btn_Create");
 			Assert.DoesNotContain("<- 3402", leader.Server.Output.Substring(from));
 			leader.ClickAndWaitServer(Team + "Team_List/Btn_Create", "-> 1410 CmdTeamCreateTeamSucRes");
-			leader.Do("click " + Team + "PagingBtnRight/2");
-			leader.ClickAndWaitServer(Team + "Team_List/NearbyTeam/PagingBtn_NearbyTeam/2", "-> 1425 CmdTeamRefreshNearPlayersRes");
-			// The mate's cell of the near players (the role of the other tests stays out of the team).
-			string row = Team + "Team_List/List/Panel/Grid_Player/Row01/";
-			string side = System.Text.RegularExpressions.Regex.IsMatch(leader.Screen("\"" + mate + "\""), "PlayerRightItem/UIPlayerList/\\S+ \"" + mate + "\"") ? "PlayerRightItem" : "PlayerLeftItem";
-			leader.ClickAndWaitServer(row + side + "/UIPlayerList/Btn_Apply", "-> 1405 CmdTeamSomebodyJoinTeamNtf");
+			Invite(leader, mate);
 			leader.Do("click " + Team + "Team_MainBG/BtnClose");
 			leader.Do("wait 0.6");
 			leader.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
@@ -460,31 +467,78 @@ namespace Program.Tests
 		[Fact]
 		public void BloodCastleIsEnteredByATeamAndItsCardDrawn()
 		{
-			// Two other players' roles: the team's leader and the one it invites.
+			// Four other players' roles: the team's leader, the one it invites and two that search for its target.
+			const string Team = Panels + "UITeam02/";
+			const string TeamButton = "UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/UI_TeamBtn";
+			const string Match = Team + "Team_List/TeamPlatform/Team_Match/";
 			using (Game leader = new Game(this.game))
 			using (Game mate = new Game(this.game))
+			using (Game third = new Game(this.game))
+			using (Game fourth = new Game(this.game))
 			{
+				// A member leaves its team (its team page open).
+				Action<Game> leave = (Game member) =>
+				{
+					member.Do("click " + Team + "Team_Info/Btn/Exit/Btn_Exit");
+					member.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 1412 CmdTeamLeaveTeamRes");
+				};
 				leader.InWorld("blood1", "Leader");
 				mate.InWorld("blood2", "Comrade");
 				TeamOfTwo(leader, 41, "Comrade");
-				int from = leader.Server.Output.Length;
-				leader.Do("click " + Daily + "41/Btn_Go");
-				// Both members enter.
-				leader.Server.WaitFor(o => o.IndexOf("-> 3406 CmdTeamInstanceEnterNtf {insInfoId=801", o.IndexOf("-> 3406 CmdTeamInstanceEnterNtf {insInfoId=801", from, StringComparison.Ordinal) + 1, StringComparison.Ordinal) > from);
+				// The team's target becomes the Blood Castle (the team page's picker) and its leader searches for members: two
+				// roles searching for it fill the team to four, and the leader is asked to go in, its OK counting down.
+				leader.Do("click " + TeamButton);
+				leader.Do("click " + TeamButton);
+				leader.Do("click " + Team + "Team_Info/Aims/AimBG/Btn");
+				leader.Do("click " + Team + "ChangeAims/Left/EventBG/Grid/UI_CommonLeftParBtn(Clone)[Blood Castle]/Item");
+				leader.Do("click " + Team + "ChangeAims/Right/LevelList/Grid/Level01(Clone)[Blood Castle (Difficulty 1)]");
+				leader.ClickAndWaitServer(Team + "ChangeAims/BG/Btn_OK", "-> 1429 CmdTeamChangeTeamInfoNtf {target=801", "-> 1439 CmdTeamLeaderStartSearchRes");
+				int from = leader.Server.Output.Length, shown = leader.Player.Output.Length;
+				third.InWorld("blood3", "Squire");
+				fourth.InWorld("blood4", "Sentinel");
+				foreach (Game member in new Game[] { third, fourth })
+				{
+					member.Do("click " + TeamButton);
+					member.Do("click " + TeamButton);
+					member.Do("click " + Team + "Team_List/TeamPlatform/Btn_Match");
+					member.Do("click " + Match + "Right/LevelList/Grid/Event01(Clone)[Blood Castle (Difficulty 1)]");
+					member.ClickAndWaitServer(Match + "BG/Btn_Match", "-> 1440 CmdTeamStartSearchRes", "-> 1406 OneTeam {teamId=");
+				}
+				string screen = leader.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Your team is full. Go in now?\"");
+				Assert.Contains(Panels + "UIPromptBox/UI_Btn_Cancel/Label \"Cancel\"", screen);
+				Assert.Matches("UIPromptBox/UI_Btn_OK/Label \"OK \\([1-9]\\)\"", screen);
+				// Its Cancel sends nothing; a member leaves and is invited back, and its OK takes the four into the team's target.
+				leader.Do("click " + Panels + "UIPromptBox/UI_Btn_Cancel");
+				leave(fourth);
+				Invite(leader, "Sentinel");
+				leader.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Your team is full. Go in now?\"");
+				Assert.DoesNotContain("<- 3402", leader.Server.Output.Substring(from));
+				leader.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "<- 3402 CmdTeamInstanceEnterReq {infoId=801");
+				leader.Server.WaitFor(o => System.Text.RegularExpressions.Regex.Matches(o.Substring(from), "-> 3406 CmdTeamInstanceEnterNtf \\{insInfoId=801").Count == 4);
 				leader.Screen(MapName + "\"Blood Castle\"");
+				fourth.Screen(MapName + "\"Blood Castle\"");
+				Assert.DoesNotContain("[Exception]", leader.Player.Output.Substring(shown));
+				Assert.DoesNotContain("Not fount key", leader.Player.Output.Substring(shown));
 
 				// A bite kills every role in the world. The leader's death panel: its exit, locked for the map's first seconds,
-				// takes it back to town (its map's reliveType 3), out of the castle; the mate's and Tester's countdowns revive
-				// them the same way (the mate out of the castle too). Then the leader enters again with the mate and a guild mate
-				// hired from the team page.
+				// takes it back to town (its map's reliveType 3), out of the castle; the other members' and Tester's countdowns
+				// revive them the same way (the members out of the castle too). The two that searched leave the team; then the
+				// leader enters again with the mate and a guild mate hired from the team page.
 				int dead = leader.Server.Output.Length, died = leader.Player.Output.Length;
 				leader.Server.Send("strike 99999999");
-				string screen = leader.Screen(Panels + "UIDeathTips/Grid/UI_Btn_Exit/Label \"Back to Town\"");
+				screen = leader.Screen(Panels + "UIDeathTips/Grid/UI_Btn_Exit/Label \"Back to Town\"");
 				Assert.Contains(Panels + "UIDeathTips/Grid/UI_Ink_CountDown/Label \"Back to town in ", screen);
 				leader.ClickAndWaitServer(Panels + "UIDeathTips/Grid/UI_Btn_Exit", "<- 901 CmdReliveReq {reliveType=3}", "-> 601 CmdMapRoleEnterNtf {mapId=101");
 				Assert.DoesNotContain("UIDeathTips", leader.Screen(MapName + "\"Meadow Town\""));
-				leader.Server.WaitFor(o => System.Text.RegularExpressions.Regex.Matches(o.Substring(dead), "<- 901 CmdReliveReq \\{reliveType=3\\}").Count == 3);
+				leader.Server.WaitFor(o => System.Text.RegularExpressions.Regex.Matches(o.Substring(dead), "<- 901 CmdReliveReq \\{reliveType=3\\}").Count == 5);
 				mate.Screen(MapName + "\"Meadow Town\"");
+				foreach (Game member in new Game[] { third, fourth })
+				{
+					member.Screen(MapName + "\"Meadow Town\"");
+					member.Do("click " + TeamButton);
+					member.Do("click " + TeamButton);
+					leave(member);
+				}
 				Assert.DoesNotContain("[Exception]", leader.Player.Output.Substring(died));
 				// A guild of the leader's own, which Aide joins; the team page's helpers list Aide and the hires left today.
 				const string Helps = Panels + "UITeam02/AllianceHelpsData/";
@@ -524,7 +578,7 @@ namespace Program.Tests
 				leader.Screen(Panels + "UIDrawCard/Label_ExitCountDown \"Leaving in ");
 				// The countdown ends (the draw asks nothing): the stand-in takes the role back to town.
 				int drawn = leader.Server.Output.Length;
-				int shown = leader.Player.Output.Length;
+				shown = leader.Player.Output.Length;
 				leader.Screen(MapName + "\"Meadow Town\"");
 				Assert.DoesNotContain("<- 1004 ", leader.Server.Output.Substring(drawn));
 				Assert.DoesNotContain("Exception", leader.Server.Output.Substring(drawn));
