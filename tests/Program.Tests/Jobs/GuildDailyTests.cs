@@ -87,6 +87,8 @@ namespace Program.Tests
 			const string Reception = "UIRoot/PanelRoot/GameUI/uialliancereception(Clone)/";
 			const string Quiz = "UIRoot/PanelRoot/GameUI/uireceptiontest(Clone)/AnserObj/";
 			this.game.Gm("money coin 200", "-> 516 CmdAttrCoinNtf {coin=");
+			this.game.Gm("level 80", "-> 517 CmdAttrLevelExpNtf {level=80,");
+			int shown = this.game.Player.Output.Length;
 			this.OpenGuild();
 			this.game.ClickAndWaitServer(Info + "AllianceInfo/BtnNode/UI_Btn_Return", "<- 3713 CmdGuildInstanceEnterSceneReq", "-> 601 CmdMapRoleEnterNtf {mapId=235",
 				"-> 3714 CmdGuildInstanceEnterSceneNtf", "-> 5202 CmdGuildPartyEnterNtf");
@@ -102,7 +104,11 @@ namespace Program.Tests
 			this.Typed("party end", "-> 5208 CmdGuildPartyQuizEndNtf");
 			this.game.Screen(Reception + "GoToReception/UI_Btn_Get");
 			this.game.Do("click " + Reception + "GoToReception/UI_Btn_Get");
-			this.game.Screen(Reception + "Option/BG/Label_Tips02/Time \"3/3\"");
+			screen = this.game.Screen(Reception + "Option/BG/Label_Tips02/Time \"3/3\"");
+			// At level 80 (its LevelInfo row) the toasts give its exp standard 80000 once and three times, and no exception.
+			Assert.Contains(Reception + "Option/Option_Common/RewardFrame/Label \"80000\"", screen);
+			Assert.Contains(Reception + "Option/Option_Advanced/RewardFrame/Label \"240k\"", screen);
+			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
 			// The advanced toast without its diamonds: the recharge prompt, nothing sent.
 			int from = this.game.Server.Output.Length;
 			this.game.Do("click " + Reception + "Option/Option_Advanced/2");
@@ -113,6 +119,7 @@ namespace Program.Tests
 			this.game.ClickAndWaitServer(Reception + "Option/Option_Common/1", "<- 5209 CmdGuildPartyToastReq {toastType=1}", "-> 5210 CmdGuildPartyToastRes {toastType=1, prizeItems=[{infoId=2001, num=1}], myToastCount=1");
 			this.game.Screen(Reception + "Option/BG/Label_Tips02/Time \"2/3\"");
 			this.Typed("party close", "[console] guild party 0");
+			this.game.Gm("level 1", "-> 517 CmdAttrLevelExpNtf {level=1,");
 			this.game.ClickAndWaitServer(Hud + "ExitButton/Sprite_Exit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
 		}
 

@@ -265,12 +265,17 @@ namespace Program.Tests
 		[Fact]
 		public void GuardHomeOpensFromTheGuildsActivityPageAndRunsItsTime()
 		{
+			// At level 40 (its LevelInfo row): the role's exp is the level's standard 40000 x 0.5 x 0.3, and no exception.
+			this.game.Gm("level 40", "-> 517 CmdAttrLevelExpNtf {level=40,");
+			int shown = this.game.Player.Output.Length;
 			this.InGuild();
 			this.game.Do("click " + Info + "PagingBtn_Right/4");
 			this.game.Screen(Activity + "PageList/Gride/M_2/M_2/Label \"Guard Home\"");
 			ClickAndWaitServer(this.game, Activity + "PageList/Gride/M_2/M_2", "-> 5402 CmdGuildGuardHomeDataRes");
 			string home = Activity + "AllianceGuardHome/TaskData/";
 			string screen = this.game.Screen(home + "DataNode/Label_Stage \"Star 1\"");
+			Assert.Contains(home + "DataNode/Label_Reward/Label_RoleExp/Label_RoleExpNum \"6000\"", screen);
+			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
 			Assert.Contains(home + "DataNode/Label_TaskDescribe \"Kill Forest Wolf: 0/20\"", screen);
 			Assert.Contains(home + "DataNode/Label_Stage/Label_Bankroll/Label_BankrollNum \"500\"", screen);
 			Assert.Contains(home + "DataNode/Label_StartTime/Label_TimeNum \"20:30\"", screen);
@@ -295,6 +300,8 @@ namespace Program.Tests
 			this.game.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/UI_EventNotice/UI_EventNoticeFrame");
 			this.game.Screen(Panels + "UI_MessagePackage/ScrollView/Grid/messagepackage_event(Clone)/Label_EventName \"Guard Home\"");
 			this.game.Do("click " + Panels + "UI_MessagePackage/UI_PopupBG/UI_BtnClosed");
+			// Back to a new role's level, below the territory war's 30.
+			this.game.Gm("level 1", "-> 517 CmdAttrLevelExpNtf {level=1,");
 		}
 	
 		[Fact]
