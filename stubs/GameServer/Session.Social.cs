@@ -618,6 +618,8 @@ namespace GameServer
 				}
 				this.State.Team = new List<ulong> { this.Role.roleId };
 				this.State.TeamId = res.teamId = ++lastTeamId;
+				// A role in a team (made, joined by invitation, application or search) searches for one no more.
+				this.State.TeamSearch = null;
 				teamTargets[res.teamId] = range;
 			}
 			this.Send((ushort)CmdTeam.CmdTeam_CreateTeamSucRes, res);
@@ -714,6 +716,7 @@ namespace GameServer
 					team.Add(this.Role.roleId);
 					this.State.Team = team;
 					this.State.TeamId = req.teamId;
+					this.State.TeamSearch = null;
 				}
 			}
 			if (team == null)
@@ -1138,6 +1141,7 @@ namespace GameServer
 					team.Add(req.asker);
 					asker.State.Team = team;
 					asker.State.TeamId = this.State.TeamId;
+					asker.State.TeamSearch = null;
 				}
 			}
 			if (team == null)
