@@ -42,6 +42,10 @@ namespace GameServer
 		public uint EloValue = 1000;
 		public uint EloJoinedToday;
 
+		/// <summary>The high ladder score at the end of the last season, and whether its season reward waits to be taken.</summary>
+		public uint EloLastSeason;
+		public bool EloSeasonRewardDue;
+
 		/// <summary>The match queue the role waits in (instance type and id; 0 for none) and the PvP instance it is in.</summary>
 		public int MatchType;
 		public int MatchInstance;

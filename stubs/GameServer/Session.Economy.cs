@@ -594,7 +594,42 @@ namespace GameServer
 			res.elovalue = this.State.EloValue;
 			res.todayJoinTime = this.State.EloJoinedToday;
 			res.dataLastTime = World.Now();
+			res.lastSeasonEloValue = this.State.EloLastSeason;
+			res.bGetLastSeasonReward = !this.State.EloSeasonRewardDue;
 			this.Send((ushort)CmdEloMatch.CmdEloMatch_InfoRes, res);
+		}
+
+		/// <summary>
+		/// The last season's reward taken from the ladder's season box: the SeasonReward of the grade of the role's last season
+		/// score (the highest whose ScoreLowerLimit it reaches), a currency's amount to it and the items into the bag; once a
+		/// season (bOk false when none waits).
+		/// </summary>
+		[Answers((int)CmdEloMatch.CmdEloMatch_GetSeasonRewardReq)]
+		private void EloMatchSeasonReward(CmdEloMatchGetSeasonRewardReq req)
+		{
+			CmdEloMatchGetSeasonRewardRes res = new CmdEloMatchGetSeasonRewardRes();
+			HighLadderInfo grade = null;
+			foreach (HighLadderInfo info in this.world.Table<HighLadderInfo>().Values)
+			{
+				if (info.ScoreLowerLimit <= this.State.EloLastSeason && (grade == null || info.ScoreLowerLimit > grade.ScoreLowerLimit))
+				{
+					grade = info;
+				}
+			}
+			if (this.State.EloSeasonRewardDue && grade != null)
+			{
+				this.State.EloSeasonRewardDue = false;
+				foreach (string item in (grade.SeasonReward ?? "").Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+				{
+					string[] pair = item.Split('#');
+					if (!this.ChangeMoney(int.Parse(pair[0]), long.Parse(pair[1])))
+					{
+						this.GiveItem(int.Parse(pair[0]), uint.Parse(pair[1]));
+					}
+				}
+				res.bOk = true;
+			}
+			this.Send((ushort)CmdEloMatch.CmdEloMatch_GetSeasonRewardRes, res);
 		}
 
 		/// <summary>A match queue's state: how many roles wait in it.</summary>

@@ -513,5 +513,24 @@ namespace GameServer
 				session.Send((ushort)CmdMeleeInstance.CmdMeleeInstance_EndNtf, ntf);
 			}
 		}
+
+		/// <summary>
+		/// "season": the high ladder's season ends, as a real server ends it at its time (Monday, 0:00): each role the stand-in
+		/// holds keeps its score as the last season's, and the season reward of that score's grade (HighLadderInfo SeasonReward)
+		/// waits for it in the ladder's season box.
+		/// </summary>
+		[Typed("season")]
+		private void SeasonEnd(string arg)
+		{
+			lock (this.gate)
+			{
+				foreach (RoleState state in this.states.Values)
+				{
+					state.EloLastSeason = state.EloValue;
+					state.EloSeasonRewardDue = true;
+				}
+				Console.WriteLine("[console] season: the season rewards of " + this.states.Count + " roles wait");
+			}
+		}
 	}
 }

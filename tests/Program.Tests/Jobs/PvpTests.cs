@@ -195,6 +195,37 @@ namespace Program.Tests
 			this.ClickAndWaitServer(Hub + "Event/EventList2/Grid/uidailyrewarditem2(Clone)/Btn_Go", "-> 8501 CmdEloMatchInfoRes {elovalue=1000");
 			this.game.Screen(Ladder + "Reward/Label \"3 more matches today for the box\"");
 
+			// The season rewards page: each grade's rewards (the highest first) and the time to the season's end; an item's tip;
+			// its close takes the tip with it.
+			const string Rewards = Panels + "UIHighLadder/ChallengeReward/";
+			const string Grade = Rewards + "Scroll View/Grid/RankRewardItem(Clone)";
+			this.game.Do("click " + Ladder + "FunctionBtn/RewardBtn");
+			string page = this.game.Screen(Rewards + "MainBG/Label_Tips \"Season rewards are given in ");
+			Assert.Matches("Label_Tips \"Season rewards are given in \\d+ (days|hours|minutes)\"", page);
+			Assert.Contains(Grade + "/RewardItem/RewardList/3/Label \"8000\"\n" + Grade + "/RewardItem/RewardList/24003 [button] \"3\"", page);
+			Assert.Contains(Grade + "/RewardItem/RewardList/3/Label \"2000\"\n" + Grade + "/RewardItem/RewardList/24001 [button] \"5\"", page);
+			this.game.Do("click " + Grade + "[8000]/RewardItem/RewardList/24003");
+			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Rune Scroll\"");
+			this.game.Do("click " + Rewards + "MainBG/ClosedBtn");
+			string closed = this.game.Screen(Ladder + "FunctionBtn/RewardBtn");
+			Assert.DoesNotContain("ChallengeReward", closed);
+			Assert.DoesNotContain("UIItemInfo", closed);
+			// The season ends (a line typed into the stand-in): the ladder's season box offers the rewards of the role's grade,
+			// which its OK takes.
+			this.game.Server.Send("season");
+			this.game.Server.WaitFor(o => o.Contains("[console] season: "));
+			this.game.Do("click " + Ladder + "MainBG/BtnClose");
+			this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
+			this.game.Screen(Hub + "PagingBtn/2");
+			this.game.Do("click " + Hub + "PagingBtn/2");
+			this.ClickAndWaitServer(Hub + "Event/EventList2/Grid/uidailyrewarditem2(Clone)/Btn_Go", "-> 8501 CmdEloMatchInfoRes {elovalue=1000");
+			string box = this.game.Screen(Panels + "UIHighLadder/RewardBox/Reward/Grid/3/Label \"2000\"");
+			Assert.Contains(Panels + "UIHighLadder/RewardBox/Reward/Grid/24001/Label \"5\"", box);
+			string taken = this.ClickAndWaitServer(Panels + "UIHighLadder/RewardBox/UI_Btn_OK", "-> 8505 CmdEloMatchGetSeasonRewardRes {bOk=True}");
+			Assert.Contains("infoId=24001, count=5", taken);
+			this.game.Screen("gmtipslabel(Clone) \"You got 2000 coins.");
+			this.game.Do("click " + Panels + "UIPromptBox/UI_Btn_Cancel");
+
 			// The match queue of the 2v2 arena (the ELO match open today), on the HUD once the ladder is closed.
 			this.ClickAndWaitServer(Ladder + "FunctionBtn/StartBtn", "<- 4406 CmdMatchInstanceMatchInfoReq {insType=3, insInfoId=1}",
 				"-> 4402 CmdMatchInstanceJoinMatchRes {insType=3, insInfoId=1", "-> 4403 CmdMatchInstanceAwaitInfoNtf {curRoleNum=1}");
