@@ -802,16 +802,33 @@ namespace GameServer
 			return mode;
 		}
 
-		/// <summary>The floor the role climbs next and its record, at world entry.</summary>
+		/// <summary>The floor the role climbs next and the server's record, at world entry.</summary>
 		[AtWorldEntry]
 		private void TowerData()
 		{
 			CmdClimbTowerInstanceDataNtf ntf = new CmdClimbTowerInstanceDataNtf();
 			ntf.modeData = this.TowerModeData();
 			ntf.sweepData = new ClimbTowerSweepData();
-			ntf.modeRecord = this.State.TowerBestMode;
-			ntf.tollGateRecord = this.State.TowerBestGate;
+			CmdClimbTowerInstanceRecordUpdateNtf record = this.TowerServerRecord();
+			ntf.modeRecord = record.modeRecord;
+			ntf.tollGateRecord = record.tollGateRecord;
 			this.Send((ushort)CmdClimbTowerInstance.CmdClimbTowerInstance_DataNtf, ntf);
+		}
+
+		/// <summary>The tower's server record: the best floor of all the stand-in's roles.</summary>
+		private CmdClimbTowerInstanceRecordUpdateNtf TowerServerRecord()
+		{
+			CmdClimbTowerInstanceRecordUpdateNtf record = new CmdClimbTowerInstanceRecordUpdateNtf();
+			foreach (RoleBase role in this.world.AllRoles())
+			{
+				RoleState state = this.world.StateOf(role);
+				if (state.TowerBestMode * 1000 + state.TowerBestGate > record.modeRecord * 1000 + record.tollGateRecord)
+				{
+					record.modeRecord = state.TowerBestMode;
+					record.tollGateRecord = state.TowerBestGate;
+				}
+			}
+			return record;
 		}
 
 		/// <summary>The tower's floor (ClimbTowerInstanceInfo) of the chapter and level.</summary>
@@ -860,7 +877,8 @@ namespace GameServer
 
 		/// <summary>
 		/// The floor's fight won: its first rewards given, the next floor (of the chapter, else the next chapter's first) to
-		/// climb, the end with the rewards, the role's floor and record.
+		/// climb, the end with the rewards, the role's floor, and the server's record (the best of all roles) to every role in
+		/// the world.
 		/// </summary>
 		private void EndTowerFloor()
 		{
@@ -899,10 +917,11 @@ namespace GameServer
 			CmdClimbTowerInstanceModeDataUpdateNtf mode = new CmdClimbTowerInstanceModeDataUpdateNtf();
 			mode.modeData = this.TowerModeData();
 			this.Send((ushort)CmdClimbTowerInstance.CmdClimbTowerInstance_ModeDataUpdateNtf, mode);
-			CmdClimbTowerInstanceRecordUpdateNtf record = new CmdClimbTowerInstanceRecordUpdateNtf();
-			record.modeRecord = this.State.TowerBestMode;
-			record.tollGateRecord = this.State.TowerBestGate;
-			this.Send((ushort)CmdClimbTowerInstance.CmdClimbTowerInstance_RecordUpdateNtf, record);
+			CmdClimbTowerInstanceRecordUpdateNtf record = this.TowerServerRecord();
+			foreach (Session session in this.world.InWorld())
+			{
+				session.Send((ushort)CmdClimbTowerInstance.CmdClimbTowerInstance_RecordUpdateNtf, record);
+			}
 		}
 
 		/// <summary>
@@ -1176,7 +1195,8 @@ namespace GameServer
 		/// A team instance entered by the team's leader: each member in the world with entries left today enters it (its map
 		/// and the enter push). The guild mates it hired (roleid) go in with it: each must be a member of its guild not resting
 		/// and within its hires left today (ConstData 543); each hire is counted (the push of its hires) and the mate rests
-		/// ConstData 544 seconds.
+		/// ConstData 544 seconds. A leader whose runs of the day are used gets the day-times error (3410: its tip, its go-in
+		/// cleared), and none goes in.
 		/// </summary>
 		[Answers((int)CmdTeamInstance.CmdTeamInstance_EnterReq)]
 		private void EnterTeamInstance(CmdTeamInstanceEnterReq req)
@@ -1187,6 +1207,12 @@ namespace GameServer
 			List<RoleBase> hired = req.roleid.ConvertAll((id) => this.world.RoleById(id)).FindAll((r) => r != null && guild != null && guild.Member(r.roleId) != null && this.world.StateOf(r).HiredUntil <= World.Now());
 			if (!this.world.Table<TeamInstanceInfo>().TryGetValue(req.infoId, out info))
 			{
+				return;
+			}
+			if (this.TeamTimes(info).times >= info.times)
+			{
+				Console.WriteLine(this.tag + "    (no runs of the team instance left today)");
+				this.Refuse(3410);
 				return;
 			}
 			if (hired.Count < req.roleid.Count || this.HiresToday() + hired.Count > uint.Parse(this.world.Table<ConstData>()[543].constdata))

@@ -66,7 +66,7 @@ namespace Program.Tests
 				BossPage(slayer);
 				slayer.Server.WaitFor(o => o.IndexOf("-> 3202 CmdWorldBossStatusRes {worldBoss=[{infoId=90001, alive=True", from, StringComparison.Ordinal) >= 0);
 				string screen = slayer.Screen(Bosses + "310000020/Label_State \"[51D324]Appeared[-]\"");
-				Assert.Contains(Boss + "Boss/InterFace_Left/Avatar/Label_BoosName \"Dragon King\"", screen);
+				slayer.Screen(Boss + "Boss/InterFace_Left/Avatar/Label_BoosName \"Dragon King\"");
 				// Its map opens at level 20: the tip, and nothing sent.
 				slayer.Do("click " + Bosses + "310000020/Btn_Go");
 				slayer.Screen("gmtipslabel(Clone) \"Lv. 20");
@@ -118,15 +118,15 @@ namespace Program.Tests
 			this.game.Server.WaitFor(o => o.IndexOf("-> 2303 CmdActivityInstanceEnterRes {activity={insInfoId=501", from, StringComparison.Ordinal) >= 0
 				&& o.IndexOf("-> 1021 CmdInstanceStartNtf", from, StringComparison.Ordinal) >= 0);
 			string screen = this.game.Screen(Targets + "\"0/20\"");
-			Assert.Contains(Hud + "InstanceAim/TeamInstance/TitleBG/Label_EventName \"Devil Square\"", screen);
-			Assert.Contains(Targets + "\"Waves cleared\"", screen);
+			this.game.Screen(Hud + "InstanceAim/TeamInstance/TitleBG/Label_EventName \"Devil Square\"");
+			this.game.Screen(Targets + "\"Waves cleared\"");
 
 			this.game.Server.Send("clear Tester");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 2306 CmdActivityInstanceEndNtf {infoId=501, score=100, wave=3, winflag=1", from, StringComparison.Ordinal) >= 0);
 			screen = this.game.Screen(Panels + "EventResult/RewardItem/2001/Label \"3\"");
-			Assert.Contains(Panels + "EventResult/Label_integral \"100\"", screen);
-			Assert.Contains(Targets + "\"20/20\"", screen);
-			Assert.Contains(Targets + "\"3/3\"", screen);
+			this.game.Screen(Panels + "EventResult/Label_integral \"100\"");
+			this.game.Screen(Targets + "\"20/20\"");
+			this.game.Screen(Targets + "\"3/3\"");
 			this.game.Do("click " + Panels + "EventResult/UI_Btn_Get");
 			this.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "-> 601 CmdMapRoleEnterNtf {mapId=101", "-> 2301 CmdActivityInstanceDataNtf {serverlayer=");
 			this.game.Screen(MapName + "\"Meadow Town\"");
@@ -161,7 +161,7 @@ namespace Program.Tests
 
 			game.Server.Send("clear Knight");
 			string screen = game.Screen(Panels + "EventResult/Label_integral \"50\"");
-			Assert.Contains(Castle + "Label_HighScore/Label_HighScoreNum \"50/50\"", screen);
+			game.Screen(Castle + "Label_HighScore/Label_HighScoreNum \"50/50\"");
 			game.Do("click " + Castle + "Label_MyRank/Sprite");
 			game.Screen(Castle + "RankingList/rankScroll/rankGrid/RankingNode(Clone)/Label_RankingName \"Knight\"");
 			game.Do("click " + Castle + "RankingList/Btn_Close");
@@ -175,7 +175,7 @@ namespace Program.Tests
 			game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
 			game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
 			screen = game.Screen(Rows + "/Label_Time \"1/1\"");
-			Assert.Contains(Rows + " [button] \"Chaos Castle\"", screen);
+			game.Screen(Rows + " [button] \"Chaos Castle\"");
 		}
 
 		[Fact]
@@ -192,8 +192,8 @@ namespace Program.Tests
 			game.Screen(Daily + "43/Btn_Go");
 			game.Do("click " + Daily + "43/Btn_Go");
 			string screen = game.Screen(Cards + "1/Lab_Mark \"Open now\"");
-			Assert.Contains(Cards + "1/Lab_Tips \"Kalima bosses slain today: 0/3\"", screen);
-			Assert.Contains(Cards + "5/Data/Title02/Lab01 \"Bosses left:5/5\"", screen);
+			game.Screen(Cards + "1/Lab_Tips \"Kalima bosses slain today: 0/3\"");
+			game.Screen(Cards + "5/Data/Title02/Lab01 \"Bosses left:5/5\"");
 			// The temple opens at VIP 1: its tip, and nothing sent.
 			game.Do("click " + Cards + "4");
 			game.Do("click " + Cards + "5/Data/Title03/Grid_Btn/BtnMopup");
@@ -222,7 +222,7 @@ namespace Program.Tests
 			game.InWorld("kundun", "Challenger");
 			KundunPanel(game);
 			string screen = game.Screen(Kundun + "BtnNode/BtnDekaronKunDum/Label \"Challenge\"");
-			Assert.Contains(Kundun + "Label_Integral/Label_IntegralNum \"0\"", screen);
+			game.Screen(Kundun + "Label_Integral/Label_IntegralNum \"0\"");
 			game.ClickAndWaitServer(Kundun + "BtnNode/BtnDekaronKunDum", "-> 5311 CmdKDBossAttackRes {type=1", "-> 1021 CmdInstanceStartNtf");
 			game.Screen(MapName + "\"Kundun's Lair\"");
 
@@ -233,7 +233,7 @@ namespace Program.Tests
 			game.Screen(MapName + "\"Meadow Town\"");
 			KundunPanel(game);
 			screen = game.Screen(Kundun + "FractionRankingNode/RankingListNode/List/Grid/0/Label_Name \"Challenger\"");
-			Assert.Contains(Kundun + "Label_Integral/Label_IntegralNum \"100\"", screen);
+			game.Screen(Kundun + "Label_Integral/Label_IntegralNum \"100\"");
 			// The next challenge waits: the button counts down, and nothing is sent.
 			Assert.DoesNotContain(Kundun + "BtnNode/BtnDekaronKunDum/Label \"Challenge\"", screen);
 			int from = game.Server.Output.Length;
@@ -265,7 +265,7 @@ namespace Program.Tests
 			const string Tower = Panels + "UIClimbTowerInstance/";
 			this.FromDailyHub(40);
 			string screen = this.game.Screen(Tower + "InterFace_Left/CheckPoint/UI_BG_CheckPoint_01/Label_Level \"Floor 1-1\"");
-			Assert.Contains(Tower + "InterFace_Right/UI_InfoBG/Panel_LevelInfo/FirstBloodReward/Item03/Label_value \"2\"", screen);
+			this.game.Screen(Tower + "InterFace_Right/UI_InfoBG/Panel_LevelInfo/FirstBloodReward/Item03/Label_value \"2\"");
 			// The reward box's detail shows only from the box's click, with a prize to take: none before chapter 2.
 			this.game.Do("click " + Tower + "InterFace_Left/UI_RewardBox");
 			screen = this.game.Screen(Tower + "InterFace_Left/UI_RewardBox [button]");
@@ -279,13 +279,22 @@ namespace Program.Tests
 			this.game.Server.Send("clear Tester");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 4203 CmdClimbTowerInstanceEndNtf {insInfoId=101, result=True, nextInsInfoId=102", from, StringComparison.Ordinal) >= 0);
 			screen = this.game.Screen(Panels + "UITrialWin/Grid/2001/Label \"2\"");
-			Assert.Contains(Panels + "UITrialWin/Grid/3/Label \"200\"", screen);
+			this.game.Screen(Panels + "UITrialWin/Grid/3/Label \"200\"");
+			// Another player's role reads the server's record, the best floor of all roles: at its entry, and pushed as it rises.
+			const string Record = Tower + "InterFace_Left/Lab/Label_SeverRecord/Label \"Floor ";
+			using Game other = new Game(this.game);
+			other.InWorld("tower", "Climber");
+			other.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			other.Screen(Daily + "40/Btn_Go");
+			other.Do("click " + Daily + "40/Btn_Go");
+			other.Screen(Record + "1-1\"");
 			// The win's Next climbs to the next floor from inside the tower.
 			this.ClickAndWaitServer(Panels + "UITrialWin/Btn_Next", "<- 4201 CmdClimbTowerInstanceEnterReq", "-> 4202 CmdClimbTowerInstanceEnterRes {insInfoId=102}");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 1021 CmdInstanceStartNtf", o.IndexOf("-> 4202 CmdClimbTowerInstanceEnterRes {insInfoId=102}", from, StringComparison.Ordinal), StringComparison.Ordinal) >= 0);
 			this.game.Server.Send("clear Tester");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 4203 CmdClimbTowerInstanceEndNtf {insInfoId=102, result=True", from, StringComparison.Ordinal) >= 0);
 			this.game.Screen(Panels + "UITrialWin/Grid/3/Label \"300\"");
+			other.Screen(Record + "1-2\"");
 			this.ClickAndWaitServer(Panels + "UITrialWin/Btn_Quit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
 			this.game.Screen(MapName + "\"Meadow Town\"");
 			this.FromDailyHub(40);
@@ -294,7 +303,7 @@ namespace Program.Tests
 			const string Detail = Tower + "InterFace_Left/UI_RewardBox/RewardDetail/BlackMask/";
 			this.game.Do("click " + Tower + "InterFace_Left/UI_RewardBox");
 			screen = this.game.Screen(Detail + "UI_Deco/Label_Title \"Daily prize of chapter 1\"");
-			Assert.Contains(Detail + "Grid/Item01(Clone)/Label_value \"5\"", screen);
+			this.game.Screen(Detail + "Grid/Item01(Clone)/Label_value \"5\"");
 			this.ClickAndWaitServer(Detail + "UI_Btn", "<- 4216 CmdClimbTowerInstanceGetDailyPrizeReq", "infoId=2001, count=",
 				"-> 4217 CmdClimbTowerInstanceGetDailyPrizeRes {prizeItems=[2]}", "-> 4211 CmdClimbTowerInstanceModeDataUpdateNtf {modeData={curMode=2, curTollGate=1, lastPassedMode=1, nextDailyPrizeTime=");
 			int got = this.game.Server.Output.Length;
@@ -326,16 +335,16 @@ namespace Program.Tests
 
 			this.game.Server.Send("clear Tester");
 			string screen = this.game.Screen(Trial + "Label_Count \"Waves held: 10\"");
-			Assert.Contains(Info + "1/Value \"10\"", screen);
-			Assert.Contains(Info + "2/Value \"0/2\"", screen);
-			Assert.Contains(Info + "3/Value \"10\"", screen);
-			Assert.Contains(Trial + "RewardList/Grid/1001/Label \"1\"", screen);
+			this.game.Screen(Info + "1/Value \"10\"");
+			this.game.Screen(Info + "2/Value \"0/2\"");
+			this.game.Screen(Info + "3/Value \"10\"");
+			this.game.Screen(Trial + "RewardList/Grid/1001/Label \"1\"");
 			this.game.Do("click " + Trial + "UI_Btn_Get");
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit");
 			// The exit's prompt: its OK and its tick box read as text (the prefab's).
 			screen = this.game.Screen(Panels + "UIDefaultTips/Grid/Lab_Tips1 \"Leave the instance?\"");
-			Assert.Contains(Panels + "UIDefaultTips/UI_Btn_OK/Label \"OK\"", screen);
-			Assert.Contains(Panels + "UIDefaultTips/Grid/Lab_Tips2 \"Don't ask again this session\"", screen);
+			this.game.Screen(Panels + "UIDefaultTips/UI_Btn_OK/Label \"OK\"");
+			this.game.Screen(Panels + "UIDefaultTips/Grid/Lab_Tips2 \"Don't ask again this session\"");
 			this.ClickAndWaitServer(Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
 			this.game.Screen(MapName + "\"Meadow Town\"");
 
@@ -349,7 +358,7 @@ namespace Program.Tests
 			this.game.Screen(Panels + "UIDailyActivityReward/Event/UIDailyInfo/Btn_Go01");
 			this.game.Do("click " + Panels + "UIDailyActivityReward/Event/UIDailyInfo/Btn_Go01");
 			screen = this.game.Screen(Panels + "UIEndlessTrial/RecordTips/Record02/Num \"Layer 10\"");
-			Assert.Contains(Panels + "UIEndlessTrial/RecordTips/Record01/Num \"Layer 10\"", screen);
+			this.game.Screen(Panels + "UIEndlessTrial/RecordTips/Record01/Num \"Layer 10\"");
 			this.game.Do("click " + Panels + "UIEndlessTrial/UI_Btn_Close");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
 		}
@@ -519,8 +528,8 @@ namespace Program.Tests
 					member.ClickAndWaitServer(Match + "BG/Btn_Match", "-> 1440 CmdTeamStartSearchRes", "-> 1406 OneTeam {teamId=");
 				}
 				string screen = leader.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Your team is full. Go in now?\"");
-				Assert.Contains(Panels + "UIPromptBox/UI_Btn_Cancel/Label \"Cancel\"", screen);
-				Assert.Matches("UIPromptBox/UI_Btn_OK/Label \"OK \\([1-9]\\)\"", screen);
+				leader.Screen(Panels + "UIPromptBox/UI_Btn_Cancel/Label \"Cancel\"");
+				Assert.Matches("UIPromptBox/UI_Btn_OK/Label \"OK \\([1-9]\\)\"", leader.Screen(Panels + "UIPromptBox/UI_Btn_OK/Label \"OK ("));
 				// Its Cancel sends nothing; a member leaves and is invited back, and its OK takes the four into the team's target.
 				leader.Do("click " + Panels + "UIPromptBox/UI_Btn_Cancel");
 				leave(fourth);
@@ -541,7 +550,7 @@ namespace Program.Tests
 				int dead = leader.Server.Output.Length, died = leader.Player.Output.Length;
 				leader.Server.Send("strike 99999999");
 				screen = leader.Screen(Panels + "UIDeathTips/Grid/UI_Btn_Exit/Label \"Back to Town\"");
-				Assert.Contains(Panels + "UIDeathTips/Grid/UI_Ink_CountDown/Label \"Back to town in ", screen);
+				leader.Screen(Panels + "UIDeathTips/Grid/UI_Ink_CountDown/Label \"Back to town in ");
 				leader.ClickAndWaitServer(Panels + "UIDeathTips/Grid/UI_Btn_Exit", "<- 901 CmdReliveReq {reliveType=3}", "-> 601 CmdMapRoleEnterNtf {mapId=101");
 				Assert.DoesNotContain("UIDeathTips", leader.Screen(MapName + "\"Meadow Town\""));
 				leader.Server.WaitFor(o => System.Text.RegularExpressions.Regex.Matches(o.Substring(dead), "<- 901 CmdReliveReq \\{reliveType=3\\}").Count == 5);
@@ -569,7 +578,7 @@ namespace Program.Tests
 				leader.Do("click UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/UI_TeamBtn");
 				leader.ClickAndWaitServer(Panels + "UITeam02/Team_Info/Btn/AllianceHelps/AllianceHelps_Go", "-> 3430 CmdTeamInstanceMercenaryDataRes {mercenary=[{roleid=");
 				screen = leader.Screen(Helps + "Scroll View/HelpsList/0/Name/Label \"Aide\"");
-				Assert.Contains(Helps + "HelpsNum/Label2 \"3\"", screen);
+				leader.Screen(Helps + "HelpsNum/Label2 \"3\"");
 				// Go is dark with none chosen and sends nothing; one chosen, Go asks first.
 				from = leader.Server.Output.Length;
 				leader.Do("click " + Helps + "Go/Btn_Go_Dark");
@@ -597,6 +606,18 @@ namespace Program.Tests
 				Assert.DoesNotContain("<- 1004 ", leader.Server.Output.Substring(drawn));
 				Assert.DoesNotContain("Exception", leader.Server.Output.Substring(drawn));
 				Assert.DoesNotContain("[Exception]", leader.Player.Output.Substring(shown));
+
+				// The day's two runs used: the team page's Go gets the stand-in's day-times error, its tip, and waits no more (a
+				// second click is taken); none goes in.
+				from = leader.Server.Output.Length;
+				leader.Do("click " + TeamButton);
+				leader.Do("click " + TeamButton);
+				leader.ClickAndWaitServer(Team + "Team_Info/Btn/Go/Btn_Go", "<- 3402 CmdTeamInstanceEnterReq {infoId=801", "-> 11 ErrorMsg {err=3410}");
+				leader.Screen("gmtipslabel(Clone) \"Your team instance has no runs left today.");
+				leader.Screen(Team + "Team_Info/Btn/Go/Btn_Go/Label \"Go\"");
+				leader.Do("click " + Team + "Team_Info/Btn/Go/Btn_Go");
+				leader.Server.WaitFor(o => o.IndexOf("-> 11 ErrorMsg {err=3410}", o.IndexOf("-> 11 ErrorMsg {err=3410}", from, StringComparison.Ordinal) + 1, StringComparison.Ordinal) > from);
+				Assert.DoesNotContain("-> 3406", leader.Server.Output.Substring(from));
 			}
 		}
 
@@ -616,15 +637,15 @@ namespace Program.Tests
 				leader.Screen(MapName + "\"Anabasis\"");
 				// Its own target from the start, none slain yet (not the target of an instance before it, nor none).
 				string screen = leader.Screen(Anabasis + "AnabasisData/Label_Schedule/Label_ScheduleNum \"0/10\"");
-				Assert.Contains(Anabasis + "AnabasisData/Label_Target/Label_TargetName \"Monsters slain\"", screen);
-				Assert.Contains(Anabasis + "AnabasisData/Label_EventName \"Anabasis\"", screen);
+				leader.Screen(Anabasis + "AnabasisData/Label_Target/Label_TargetName \"Monsters slain\"");
+				leader.Screen(Anabasis + "AnabasisData/Label_EventName \"Anabasis\"");
 				leader.Server.Send("clear Vanguard");
 				leader.Server.WaitFor(o => o.IndexOf("-> 3411 CmdTeamInstanceStepEndNtf {insInfoId=802, result=True, hasNext=False", from, StringComparison.Ordinal) >= 0);
 				// Its result on its own HUD: the rewards, and the way out.
 				screen = leader.Screen(Anabasis + "AnabasisSettlement/Table/Item02/Label_value \"200\"");
-				Assert.Contains(Anabasis + "AnabasisSettlement/Btn_Leave/Label \"Leave\"", screen);
-				Assert.Contains(Anabasis + "AnabasisData/Label_Schedule/Label_ScheduleNum \"10/10\"", screen);
-				Assert.Contains(Anabasis + "AnabasisData/Label_EventName \"Anabasis\"", screen);
+				leader.Screen(Anabasis + "AnabasisSettlement/Btn_Leave/Label \"Leave\"");
+				leader.Screen(Anabasis + "AnabasisData/Label_Schedule/Label_ScheduleNum \"10/10\"");
+				leader.Screen(Anabasis + "AnabasisData/Label_EventName \"Anabasis\"");
 				leader.Do("click " + Anabasis + "AnabasisSettlement/Btn_Leave");
 				leader.Do("click " + Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit");
 				leader.ClickAndWaitServer(Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
@@ -639,7 +660,7 @@ namespace Program.Tests
 			const string Single = Panels + "UISingleInstance/";
 			this.FromDailyHub(18);
 			string screen = this.game.Screen(Single + "ListInstance/Table/1/Label_CiShu \"Today: [FFFFFF]0/3[-]\"");
-			Assert.Contains(Single + "ListInstance/Table/2/Tips01/Label \"Opens at level 10\"", screen);
+			this.game.Screen(Single + "ListInstance/Table/2/Tips01/Label \"Opens at level 10\"");
 			// A stage above the role's level is locked: its tip, and nothing sent.
 			int from = this.game.Server.Output.Length;
 			this.game.Do("click " + Single + "ListInstance/Table/2/widthMask");
@@ -654,14 +675,14 @@ namespace Program.Tests
 			// The cutscene ends by itself; the map load reported again starts the fight.
 			this.game.Server.WaitFor(o => o.IndexOf("-> 1021 CmdInstanceStartNtf", from, StringComparison.Ordinal) >= 0);
 			screen = this.game.Screen(Hud + "InstanceAim/SingleInstance/TitleBG/Label_EventName \"Goblin Cave\"");
-			Assert.Contains(Hud + "InstanceAim/SingleInstance/UI_AimBG01/Label \"Clear within 120 s\"", screen);
-			Assert.Contains(MapName + "\"Goblin Cave\"", screen);
+			this.game.Screen(Hud + "InstanceAim/SingleInstance/UI_AimBG01/Label \"Clear within 120 s\"");
+			this.game.Screen(MapName + "\"Goblin Cave\"");
 
 			this.game.Server.Send("clear Tester");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 1003 CmdInstanceEndStoryNtf {passResult=4", from, StringComparison.Ordinal) >= 0);
 			screen = this.game.Screen(Panels + "UISingleInstanceAccount/RewardItem/1001/Label \"2\"");
-			Assert.Contains(Panels + "UISingleInstanceAccount/RewardItem/3/Label \"500\"", screen);
-			Assert.Contains(Panels + "UISingleInstanceAccount/Label_CountDown \"Leaving in ", screen);
+			this.game.Screen(Panels + "UISingleInstanceAccount/RewardItem/3/Label \"500\"");
+			this.game.Screen(Panels + "UISingleInstanceAccount/Label_CountDown \"Leaving in ");
 			// The result counts down the instance's exit time, then the stand-in takes the role back to its map.
 			this.game.Server.WaitFor(o => o.IndexOf("-> 601 CmdMapRoleEnterNtf {mapId=101", o.IndexOf("-> 1003 CmdInstanceEndStoryNtf", from, StringComparison.Ordinal), StringComparison.Ordinal) >= 0);
 			screen = this.game.Screen(MapName + "\"Meadow Town\"");
