@@ -230,6 +230,18 @@ namespace GameServer
 			this.Send((ushort)CmdGuildSkill.CmdGuildSkill_LevelUpRes, res);
 		}
 
+		/// <summary>What the role bought of the guild mall's goods (ShopItenInfo id and count), asked at each guild info opening.</summary>
+		[Answers(1510)]
+		private void GuildMallRecord(CmdShopGuildRecordReq req)
+		{
+			CmdShopGuildRecordRes res = new CmdShopGuildRecordRes();
+			foreach (KeyValuePair<int, int> bought in this.State.GuildMallBought)
+			{
+				res.item.Add(new GuildShopItem { id = bought.Key, count = bought.Value });
+			}
+			this.Send(1511, res);
+		}
+
 		/// <summary>Goods of the guild mall (ShopItenInfo id) bought for guild contribution (priceMin each), up to its numlim.</summary>
 		[Answers(1512)]
 		private void GuildMallBuy(CmdShopGuildBuyReq req)
