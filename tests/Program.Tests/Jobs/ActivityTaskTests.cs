@@ -255,8 +255,19 @@ namespace Program.Tests
 			int from = this.game.Server.Output.Length;
 			this.game.Do("click " + day + "1001_2/UI_ItemFrame");
 			this.game.Do("click " + Welfare + "PagingBtn/Table/BtnNum02_Dark");
-			screen = this.game.Screen(Welfare + "UI7DaysGiftNew/UI7DaysGift/Details/Btn_Get");
+			// Each day shows its two rewards (Day7GiftInfo): enhance stones and a potion.
+			const string Gift = Welfare + "UI7DaysGiftNew/UI7DaysGift/";
+			screen = this.game.Screen(Gift + "Details/Reward/Item01/Label_value \"2\"");
+			Assert.Contains(Gift + "Details/Reward/Item02/Label_value \"1\"", screen);
 			Assert.DoesNotContain(Welfare + "UISignIn/", screen);
+			this.game.Do("click " + Gift + "Date/Day3/Texture");
+			screen = this.game.Screen(Gift + "Details/Reward/Item01/Label_value \"6\"");
+			Assert.Contains(Gift + "Details/Label_Title \"Day 3\"", screen);
+			this.game.Do("click " + Gift + "Details/Reward/Item02/UI_ICON");
+			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Healing Potion\"");
+			this.game.Do("click " + Panels + "UIItemInfo/Sprite");
+			this.game.Do("click " + Gift + "Date/Day1/Texture");
+			this.game.Screen(Gift + "Details/Reward/Item01/Label_value \"2\"");
 			this.ClickAndWaitServer(Welfare + "UI7DaysGiftNew/UI7DaysGift/Details/Btn_Get", "<- 3002 CmdSevenRewardGetReq {infoId=1}", "receivedTimes=1}");
 			Assert.DoesNotContain("<- 2903", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Welfare + "UIWelfare_MainBG/BtnClose");

@@ -210,6 +210,29 @@ namespace Program.Tests
 			ClickAndWaitServer(this.game, Info + "AllianceInfo/BtnNode/UI_Btn_GetAbouns", "-> 5104 CmdGuildWelfareGetBonusRes {bonus=0}");
 			this.game.Screen(Info + "AllianceInfo/InfoNode/BasicNode/Label8/Label_Bonus \"0\"");
 			this.CloseGuild();
+
+			// A new login (the program started again, the same account; this one waits at the role list meanwhile): the
+			// guild info asks what the role bought, and the mall shows the potions sold out.
+			this.game.Do("click " + Hud + "TopRight2Table/FunctionList/Btn_5_Setting");
+			ClickAndWaitServer(this.game, Panels + "UISetting/Panel_System/ButtonGroup/Btn_ChangeRole", "-> 104 CmdRoleListRes");
+			using (Game again = new Game(this.game))
+			{
+				again.ToServerList("jobs");
+				again.Do("click " + Game.Servers + "UI_Right/RightGrid/1");
+				again.Do("click UIRoot/PanelRoot/UIAccountState/Start/UI_StartBtn");
+				again.Screen("UIRoot/PanelRoot/UIChooseCharactor/Charas/Chara1/Dark/Lab_Name \"Tester\"");
+				again.Do("click UIRoot/PanelRoot/UIChooseCharactor/RightBottom/UI_BtnEnterGame");
+				again.Screen(Hud + "TopRight2Table/FunctionList/Btn_4_Alliance");
+				again.Do("wait 0.6");
+				ClickAndWaitServer(again, Hud + "TopRight2Table/FunctionList/Btn_4_Alliance", "<- 1510 ", "-> 1511 CmdShopGuildRecordRes {item=[{id=240901, count=2}]}");
+				again.Do("click " + Info + "PagingBtn_Right/3");
+				again.Do("click " + Houses + "UI_HouseBtn3");
+				again.Screen(mall + "CommodityList/Gride/240901/Label_SoldOut \"Sold out\"");
+			}
+			from = this.game.Server.Output.Length;
+			this.game.Do("click UIRoot/PanelRoot/UIChooseCharactor/RightBottom/UI_BtnEnterGame");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 609 CmdMapLoadOkRes", from, StringComparison.Ordinal) >= 0);
+			this.game.Screen(Hud + "TopRight2Table/FunctionList/Btn_4_Alliance");
 		}
 	
 		[Fact]
