@@ -231,7 +231,12 @@ namespace Program.Tests
 			}
 			from = this.game.Server.Output.Length;
 			this.game.Do("click UIRoot/PanelRoot/UIChooseCharactor/RightBottom/UI_BtnEnterGame");
-			this.game.Server.WaitFor(o => o.IndexOf("-> 609 CmdMapLoadOkRes", from, StringComparison.Ordinal) >= 0);
+			// The HUD asks for the guild's territory and city war 1.5 s after the entry: in before the next test.
+			this.game.Server.WaitFor(o =>
+			{
+				int entered = o.IndexOf("-> 609 CmdMapLoadOkRes", from, StringComparison.Ordinal);
+				return entered >= 0 && o.IndexOf("<- 8703 ", entered, StringComparison.Ordinal) >= 0;
+			});
 			this.game.Screen(Hud + "TopRight2Table/FunctionList/Btn_4_Alliance");
 		}
 	
