@@ -1287,7 +1287,7 @@ namespace GameServer
 
 		/// <summary>The stand-in's kind of instance for the city siege (the client's InstanceType.LuoLanInstance).</summary>
 		public const InstanceType CitySiege = (InstanceType)15;
-		private const int SiegeInfoId = 1, SiegeMapId = 233, SiegeKillPoints = 10, SiegeWinCoin = 1000, SiegeCoin = 500;
+		private const int SiegeInfoId = 1, SiegeMapId = 344, SiegeKillPoints = 10, SiegeWinCoin = 1000, SiegeCoin = 500;
 
 		/// <summary>The city siege's day (today once the stand-in opened it, else the next day) and the guilds in it, each on the first battle.</summary>
 		[Answers((int)CmdLuoLanCityWar.CmdLuoLan_CityWarInfoReq)]
@@ -1336,7 +1336,28 @@ namespace GameServer
 				info.guildName = guild.Info.name;
 				enter.guildInfos.Add(info);
 			}
+			for (int i = 0; i < this.world.SiegeStatues.Length; i++)
+			{
+				enter.statueInfos.Add(this.SiegeStatue(i + 1));
+			}
 			this.Send((ushort)CmdLuoLanInstance.CmdLuoLanInstance_EnterNtf, enter);
+		}
+
+		/// <summary>Statue n (1, 2; 3 the crown) of the siege and the flag of the guild holding it (0: unheld).</summary>
+		private LuoLanStatueBelongInfo SiegeStatue(int n)
+		{
+			LuoLanStatueBelongInfo statue = new LuoLanStatueBelongInfo();
+			statue.type = (uint)n;
+			statue.guildFlag = this.world.SiegeStatues[n - 1];
+			return statue;
+		}
+
+		/// <summary>Statue n of the siege has a new holder: told to the role in the siege.</summary>
+		public void SiegeStatueTaken(int n)
+		{
+			CmdLuoLanInstanceStatueBelongNtf ntf = new CmdLuoLanInstanceStatueBelongNtf();
+			ntf.infos.Add(this.SiegeStatue(n));
+			this.Send((ushort)CmdLuoLanInstance.CmdLuoLanInstance_StatueBelongNtf, ntf);
 		}
 
 		/// <summary>The role kills an enemy in the siege: its points and kills.</summary>

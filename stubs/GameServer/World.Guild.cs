@@ -222,10 +222,13 @@ namespace GameServer
 		/// <summary>The city siege is open since that time (0 while closed); the score and kills of each role in it.</summary>
 		public uint SiegeOpenTime;
 		public readonly Dictionary<ulong, int[]> SiegeScores = new Dictionary<ulong, int[]>();
+		/// <summary>The flag of the guild holding each of the siege's statues (1, 2; 3 the crown), 0 while unheld.</summary>
+		public readonly long[] SiegeStatues = new long[3];
 
 		/// <summary>
 		/// "siege": the city siege opens today, every guild taking part, as a real server does at its time; "siege kill NAME":
-		/// the role NAME in it kills an enemy (10 points); "siege end": it ends, won by the guild with the most points.
+		/// the role NAME in it kills an enemy (10 points); "siege statue NAME N": the role NAME in it takes statue N (3 the
+		/// crown) for its guild; "siege end": it ends, won by the guild with the most points.
 		/// </summary>
 		[Typed("siege")]
 		private void Siege(string rest)
@@ -239,11 +242,23 @@ namespace GameServer
 					killer.SiegeKill();
 				}
 			}
+			else if (words[0] == "statue" && words.Length == 3)
+			{
+				Session taker = this.InWorld().Find((s) => Encoding.UTF8.GetString(s.Role.name) == words[1] && s.State.Instance == Session.CitySiege);
+				int statue;
+				Guild guild = taker == null ? null : this.GuildByUid(taker.State.GuildUid);
+				if (guild != null && int.TryParse(words[2], out statue) && statue >= 1 && statue <= 3)
+				{
+					this.SiegeStatues[statue - 1] = guild.Info.id;
+					this.InWorld().FindAll((s) => s.State.Instance == Session.CitySiege).ForEach((s) => s.SiegeStatueTaken(statue));
+				}
+			}
 			else if (words[0] == "end")
 			{
 				this.InWorld().FindAll((s) => s.State.Instance == Session.CitySiege).ForEach((s) => s.EndSiege());
 				this.SiegeOpenTime = 0;
 				this.SiegeScores.Clear();
+				Array.Clear(this.SiegeStatues, 0, this.SiegeStatues.Length);
 			}
 			else
 			{

@@ -447,13 +447,29 @@ namespace Program.Tests
 			this.game.Screen(Activity + "PageList/Gride/M_7/M_7/Label \"City Siege\"");
 			this.game.Do("click " + Activity + "PageList/Gride/M_7/M_7");
 			this.game.Screen(loland + "EventInfo/InfoBG02/Label_Time \"Open now\"");
-			ClickAndWaitServer(this.game, loland + "EventInfo/Go_Btn", "<- 6803 CmdLuoLanInstanceEnterReq", "-> 601 CmdMapRoleEnterNtf {mapId=233", "-> 6804 CmdLuoLanInstanceEnterNtf");
+			ClickAndWaitServer(this.game, loland + "EventInfo/Go_Btn", "<- 6803 CmdLuoLanInstanceEnterReq", "-> 601 CmdMapRoleEnterNtf {mapId=344", "-> 6804 CmdLuoLanInstanceEnterNtf");
+
+			// The statues unheld; the HUD's instance button opens the situation; a statue taken shows its guild there and on the map.
+			string hud = "GameUI/uilolandcityinstance(Clone)/";
+			string screen = this.game.Screen(hud + "Belong/Node/Statue1/Tips \"Unheld\"");
+			Assert.Contains(hud + "Belong/Node/Crown/Tips \"Unheld\"", screen);
+			this.game.Do("click " + Hud + "BtnInstance/CheckBtn");
+			this.game.Screen(hud + "Situation/Node/Btn_Closed");
+			this.game.Server.Send("siege statue Tester 1");
+			screen = this.game.Screen(hud + "Belong/Node/Statue1/Name \"Knights\"");
+			Assert.Contains(hud + "Belong/Node/Statue2/Tips \"Unheld\"", screen);
+			this.game.Screen(hud + "Situation/Node/BG_Map/map/mapCenter/UI_Statue/Point_Statue1/Label \"Held\"");
+			this.game.Do("click " + Panels + hud + "Situation/Node/Btn_Closed");
+			ClickAndWaitServer(this.game, Hud + "Map", "<- 6815 CmdLuoLanInstanceMiniInfoReq");
+			screen = this.game.Screen("UILolandCityMap/Interface_Left/Texture_Map/UI_Statue/Point_Statue1/Label \"Held\"");
+			Assert.DoesNotContain("UI_Statue/Point_Statue2", screen);
+			Assert.DoesNotContain("UI_Statue/Point_Crown", screen);
+			this.game.Do("click " + Panels + "UILolandCityMap/Backgroud/BtnClose");
 
 			// A kill on the HUD, then the end: the winning guild, the role's points and rank.
-			string hud = "GameUI/uilolandcityinstance(Clone)/";
 			this.game.Screen(hud + "PereonalInformation/Node/Label_Score/Label_ScoreNum \"0\"");
 			this.game.Server.Send("siege kill Tester");
-			string screen = this.game.Screen(hud + "PereonalInformation/Node/Label_Score/Label_ScoreNum \"10\"");
+			screen = this.game.Screen(hud + "PereonalInformation/Node/Label_Score/Label_ScoreNum \"10\"");
 			Assert.Contains(hud + "PereonalInformation/Node/Label_Fraction/Label_FractionNum \"1\"", screen);
 			this.game.Server.Send("siege end");
 			screen = this.game.Screen(hud + "Account/Label_WinAlliance/Label \"Knights\"");
