@@ -184,8 +184,8 @@ namespace GameServer
 		/// A skill cast at targets: each monster of the role's map among them loses a quarter of its max HP to a skill
 		/// (a SkillInfo row of skillType 1), an eighth to a base attack; the notice carries the damage and the HP left.
 		/// The caster among the targets of a skill marked isPlus 1 gets the buff of the skill's id (BuffInfo) for
-		/// BuffTime ms. A monster left without HP dies: it leaves the map and drops its loot (LootItemId) where it stood; it
-		/// comes back later (Respawn).
+		/// BuffTime ms. A monster left without HP dies: it leaves the map and drops its loot (LootItemId) where it stood, the role
+		/// gains its exp (KillExp a level of the monster); it comes back later (Respawn).
 		/// </summary>
 		[Answers((int)CmdSkill.CmdSkill_FightReq)]
 		private void Fight(CmdSkillFightReq req)
@@ -233,6 +233,7 @@ namespace GameServer
 					{
 						this.State.Monsters.Remove(monster.monsterId);
 						killed.Add(monster);
+						this.State.Exp += KillExp * monster.level;
 						MapMonsterHandle handle = new MapMonsterHandle();
 						handle.monsterId = monster.monsterId;
 						dead.monsterHandle.Add(handle);
@@ -258,6 +259,7 @@ namespace GameServer
 			{
 				this.Send((ushort)CmdMap.CmdMap_RemoveObjNtf, dead);
 				this.Send((ushort)CmdMap.CmdMap_AddObjNtf, loot);
+				this.SendExp();
 				foreach (MapMonster monster in killed)
 				{
 					this.GuardHomeKill(monster);
@@ -265,6 +267,9 @@ namespace GameServer
 				}
 			}
 		}
+
+		// The exp a killed monster gives, a level of it.
+		private const long KillExp = 20;
 
 		// How long a killed monster stays away (ms).
 		private const int RespawnTime = 20000;
