@@ -108,6 +108,11 @@ namespace Program.Tests
 			}
 			this.game.Server.WaitFor(o => o.IndexOf("-> 602 CmdMapAddObjNtf {item=[{id=", from, StringComparison.Ordinal) >= 0);
 			Assert.Contains("-> 603 CmdMapRemoveObjNtf {monsterHandle=[{monsterId=1}]}", this.game.Server.Output.Substring(from));
+			// The wolf's exp: the HUD's exp line shows the role's exp against the next level's need (1000 a level).
+			int killed = this.game.Server.Output.IndexOf("-> 602 CmdMapAddObjNtf {item=[{id=", from, StringComparison.Ordinal);
+			this.game.Server.WaitFor(o => o.IndexOf("-> 517 CmdAttrLevelExpNtf {level=", killed, StringComparison.Ordinal) >= 0);
+			string exp = this.game.Server.Output.Substring(this.game.Server.Output.IndexOf("-> 517 CmdAttrLevelExpNtf {level=", killed, StringComparison.Ordinal));
+			this.game.Screen(Hud + "rbottom/UI_BottomWindow/UIExpLine/expLabel \"" + Number(exp, "exp=") + "/" + (Number(exp, "level=") + 1) * 1000 + "\"");
 			DateTime end = DateTime.UtcNow.AddSeconds(30);
 			while (this.game.Screen(Hud).Contains(Monsters + "1/Grid/NAME") && DateTime.UtcNow < end)
 			{
@@ -230,6 +235,8 @@ namespace Program.Tests
 		{
 			const string Reward = "UIRoot/PanelRoot/UIOfflineReward/";
 			const string Choose = "UIRoot/PanelRoot/UIChooseCharactor/RightBottom/UI_BtnEnterGame";
+			// Below the spirit's level (FunctionPushInfo 260, level 12), which another test may have passed.
+			this.game.Gm("level 10", "-> 507 CmdAttrRoleLevelNtf");
 			int from = this.game.Server.Output.Length, left = this.game.Player.Output.Length;
 			// The settings' "change server" leaves the world; the same role enters it again.
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_5_Setting");
@@ -282,6 +289,12 @@ namespace Program.Tests
 
 			// At the seal's level the seal holds (1500 saved exp, the second band lets half through): taking it is refused.
 			this.game.Gm("level 10", "-> 507 CmdAttrRoleLevelNtf");
+			// The HUD's exp line: the role's exp against the next level's need (LevelInfo 11 levelExp), and its percent.
+			const string Line = Hud + "rbottom/UI_BottomWindow/UIExpLine/";
+			this.game.Screen(Line + "expLabel \"0/11000\"");
+			this.game.Gm("exp 1100", "-> 517 CmdAttrLevelExpNtf {level=10, exp=1100");
+			this.game.Screen(Line + "expLabel \"1100/11000\"");
+			this.game.Screen(Line + "Label \"10.00 %\"");
 			this.game.Do("click " + Hud + "rbottom/UI_BottomWindow/UIExpLine/UI_Exp/Sprite_LvType");
 			this.game.Screen(Seal + "ExpPoolNode/UIExpLine/expLabel \"1500/4000\"");
 			this.game.Screen(Seal + "ExpPoolData/Data2/Container/LabelData2 \"1 days\"");
@@ -299,6 +312,7 @@ namespace Program.Tests
 			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"Take out the exp saved behind the level seal?\"");
 			string taken = this.game.ClickAndWaitServer("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", "-> 572 CmdAttrLevelSealDataNtf");
 			Assert.Contains("-> 517 CmdAttrLevelExpNtf", taken);
+			this.game.Screen(Line + "expLabel \"2600/11000\"");
 			Assert.DoesNotContain(Seal, this.game.Screen(Hud + "rtop/UI_LobbyMap"));
 			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
 		}
@@ -308,9 +322,9 @@ namespace Program.Tests
 		{
 			const string Practice = "UIRoot/PanelRoot/UIOnlinePracticePanel/OnlinePanel/MiddlePanel/";
 			const string Frame = Practice + "Right/Frame/";
-			// The practice exp's diamond price is set by the level (its LevelInfo row); a practice scroll and diamonds.
+			// The practice exp's diamond price is set by the level (its LevelInfo row); two practice scrolls and diamonds.
 			this.game.Gm("level 10", "-> 507 CmdAttrRoleLevelNtf");
-			this.game.Gm("additem 18003 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			this.game.Gm("additem 18003 2", "-> 303 CmdItemUpdateNtf {item=[{pos=");
 			this.game.Gm("money ticket 100", "-> 516 CmdAttrCoinNtf {");
 			int from = this.game.Server.Output.Length, shown = this.game.Player.Output.Length;
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
@@ -339,6 +353,19 @@ namespace Program.Tests
 			string taken = this.game.ClickAndWaitServer("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", "-> 3513 CmdExpPoolGetPrizeExpWholeRes {addExp=3000, spendTicket=30}");
 			Assert.Contains("-> 517 CmdAttrLevelExpNtf", taken);
 			this.game.Screen(Frame + "labGetTime \"Practice time: 0h 0m\"");
+
+			// At level 25 the same exp costs 3000 / 2500 * 10 diamonds (12, rounded up), at level 30 3000 / 3000 * 10.
+			this.game.Do("click " + Frame + "BtnUsePracticeTime");
+			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"Use a Practice Scroll");
+			this.game.ClickAndWaitServer("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", "-> 3508 CmdExpPoolGainPrizeTimeRes {addTime=");
+			this.game.Gm("level 25", "-> 507 CmdAttrRoleLevelNtf");
+			this.game.Do("click " + Frame + "BtnGetPracticeTime");
+			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"Spend 12 diamonds to take all 3000 practice exp now?\"");
+			this.game.Do("click UIRoot/PanelRoot/UIPromptBox/UI_Btn_Cancel");
+			this.game.Gm("level 30", "-> 507 CmdAttrRoleLevelNtf");
+			this.game.Do("click " + Frame + "BtnGetPracticeTime");
+			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"Spend 10 diamonds to take all 3000 practice exp now?\"");
+			this.game.ClickAndWaitServer("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", "-> 3513 CmdExpPoolGetPrizeExpWholeRes {addExp=3000, spendTicket=10}");
 
 			// Its Go walks the hero to the spot, where it fights by itself until the hang mark stops it.
 			before = this.game.Server.Output.Length;
