@@ -41,6 +41,9 @@ namespace GameServer
 		/// <summary>The roles that asked to join the team the role leads (not answered yet).</summary>
 		public readonly List<ulong> TeamAsks = new List<ulong>();
 
+		/// <summary>When the role's next recruiting notice may go out, to the world and to its guild (CmdTeamAnnounceInveite).</summary>
+		public uint TeamAnnounceEnd, TeamGuildAnnounceEnd;
+
 		/// <summary>The role's enemies, the roles that killed it in the world (each one's kills of it and the time of the last).</summary>
 		public readonly List<EnemyData> Enemies = new List<EnemyData>();
 	}

@@ -12,9 +12,9 @@ namespace GameServer
 {
 	public partial class Session
 	{
-		// The chat channels (CmdChatReq.pos) passed on to every role in the world: world and cross realm; the others go to
-		// the speaker's team (ChatTeam) or to the speaker alone.
-		private const int ChatWorld = 32, ChatTeam = 64, ChatCrossRealm = 1024;
+		// The chat channels (CmdChatReq.pos) passed on to every role in the world: world and cross realm; the team's and the
+		// guild's go to the speaker's team (ChatTeam) or guild (ChatGuild), the others to the speaker alone.
+		private const int ChatWorld = 32, ChatTeam = 64, ChatGuild = 128, ChatCrossRealm = 1024;
 
 		/// <summary>
 		/// A chat message: the channel's push with the speaker, to every role on the channel.
@@ -26,7 +26,9 @@ namespace GameServer
 			ntf.field.AddRange(req.field);
 			foreach (Session session in this.world.InWorld())
 			{
-				if ((req.pos & (ChatWorld | ChatCrossRealm)) != 0 || session.Role.roleId == this.Role.roleId)
+				if ((req.pos & (ChatWorld | ChatCrossRealm)) != 0 || session.Role.roleId == this.Role.roleId
+					|| (req.pos & ChatTeam) != 0 && this.State.Team != null && this.State.Team.Contains(session.Role.roleId)
+					|| (req.pos & ChatGuild) != 0 && this.State.GuildUid != 0 && session.State.GuildUid == this.State.GuildUid)
 				{
 					session.Send((ushort)Net.ProtoDef.ChatNtf, ntf);
 				}
@@ -1114,6 +1116,60 @@ namespace GameServer
 				}
 				leader.Send((ushort)CmdTeam.CmdTeam_SomebodyAskJoinTeamNtf, ntf);
 			}
+		}
+
+		// The seconds a leader waits after a recruiting notice before the next one on the same channel.
+		private const uint TeamAnnounceWait = 30;
+
+		/// <summary>
+		/// The leader of a team with a target recruits (flag 0 in the world's chat, 1 in its guild's): the notice with the team's
+		/// target and levels to every role in the world (or the guild), and to the leader when the next notice may go out
+		/// (CmdTeamAnnounceInveiteCDEndNtf). A team without a target, or one still waiting, recruits nothing.
+		/// </summary>
+		[Answers((int)CmdTeam.CmdTeam_AnnounceInveiteReq)]
+		private void AnnounceTeam(CmdTeamAnnounceInveite req)
+		{
+			CmdTeamAnnounceInveiteNtf ntf = new CmdTeamAnnounceInveiteNtf();
+			CmdTeamAnnounceInveiteCDEndNtf cd = new CmdTeamAnnounceInveiteCDEndNtf();
+			uint now = World.Now();
+			lock (teams)
+			{
+				CmdTeamChangeTeamInfoReq target;
+				bool guild = req.flag == 1;
+				if (this.State.Team == null || this.State.Team[0] != this.Role.roleId || !teamTargets.TryGetValue(this.State.TeamId, out target)
+					|| target.target == 0 || (guild ? this.State.GuildUid == 0 || this.State.TeamGuildAnnounceEnd > now : this.State.TeamAnnounceEnd > now))
+				{
+					return;
+				}
+				if (guild)
+				{
+					this.State.TeamGuildAnnounceEnd = now + TeamAnnounceWait;
+				}
+				else
+				{
+					this.State.TeamAnnounceEnd = now + TeamAnnounceWait;
+				}
+				cd.endTime = this.State.TeamAnnounceEnd;
+				cd.endGuildTime = this.State.TeamGuildAnnounceEnd;
+				ntf.teamId = this.State.TeamId;
+				ntf.targetId = target.target;
+				ntf.lowlvl = target.lowlvl;
+				ntf.highlvl = target.highlvl;
+			}
+			ntf.flag = req.flag;
+			ntf.leaderId = this.Role.roleId;
+			ntf.leaderName = this.Role.name;
+			ntf.leaderOcc = this.Role.occupation;
+			ntf.leaderLevel = this.Role.level;
+			ntf.leaderHeadIcon = this.Role.headIcon;
+			foreach (Session session in this.world.InWorld())
+			{
+				if (req.flag != 1 || session.State.GuildUid == this.State.GuildUid)
+				{
+					session.Send((ushort)CmdTeam.CmdTeam_AnnounceInveiteNtf, ntf);
+				}
+			}
+			this.Send((ushort)CmdTeam.CmdTeam_AnnounceInveiteCDEndNtf, cd);
 		}
 
 		/// <summary>
