@@ -1114,6 +1114,15 @@ namespace GameServer
 						leader.State.TeamAsks.Add(this.Role.roleId);
 					}
 				}
+				// The asker's runs left today of the team's target (the leader's application window shows them).
+				CmdTeamChangeTeamInfoReq target;
+				TeamInstanceInfo info;
+				lock (teams)
+				{
+					teamTargets.TryGetValue(teamId, out target);
+				}
+				ntf.asker.times = target != null && this.world.Table<TeamInstanceInfo>().TryGetValue((int)target.target, out info)
+					? (uint)Math.Max(0, info.times - this.TeamTimes(info).times) : 0;
 				leader.Send((ushort)CmdTeam.CmdTeam_SomebodyAskJoinTeamNtf, ntf);
 			}
 		}

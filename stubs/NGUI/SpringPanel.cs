@@ -14,6 +14,8 @@ public class SpringPanel : MonoBehaviour
 	UIPanel mPanel;
 	Transform mTrans;
 	UIScrollView mDrag;
+	// Set by Begin: a spring that a placeholder made up for a GetComponent (NGUI's would find none) stays still.
+	bool mBegun;
 
 	void Start ()
 	{
@@ -24,6 +26,11 @@ public class SpringPanel : MonoBehaviour
 
 	void Update ()
 	{
+		if (!mBegun)
+		{
+			enabled = false;
+			return;
+		}
 		AdvanceTowardsPosition();
 	}
 
@@ -73,6 +80,7 @@ public class SpringPanel : MonoBehaviour
 		sp.strength = strength;
 		sp.onFinished = null;
 		sp.enabled = true;
+		sp.mBegun = true;
 		return sp;
 	}
 }

@@ -24,9 +24,10 @@ public class UIWidget : UIRect
 	}
 
 	protected Color mColor = Color.white;
-	protected Pivot mPivot = Pivot.Center;
-	protected int mWidth = 100;
-	protected int mHeight = 100;
+	// Serialized as NGUI's are: a copy (Instantiate) keeps its pivot and size.
+	[SerializeField] protected Pivot mPivot = Pivot.Center;
+	[SerializeField] protected int mWidth = 100;
+	[SerializeField] protected int mHeight = 100;
 	protected int mDepth = 0;
 	protected bool mChanged = true;
 

@@ -350,6 +350,28 @@ namespace Program.Tests
 				this.game.Do("click " + Team + "PagingBtnRight/3");
 				this.game.Screen(Team + "Team_Info/Member/Member02/Lab/Label_Name \"Mate\"");
 				mate.Screen("GameUI/lbottom/ChatBtn/Label \"Mate joined the team.\"");
+				// The role's place shared in the team's chat (its position button, which then counts down and sends nothing): the
+				// mate, walked off, follows the row's link back there.
+				mate.Do("press 200 200");
+				mate.Do("drag 200 260");
+				mate.Do("wait 1");
+				mate.Do("release");
+				this.game.Do("click UIRoot/PanelRoot/GameUI/lbottom/ChatBtn");
+				this.game.Do("click " + Chat + "MsgPanel/PagingBtn/BtnNum03_Dark");
+				this.ClickAndWaitServer(Chat + "MsgPanel/Input/Option/GPSBtn", "<- 1202 CmdChatReq {pos=64, msg=\"[url=mlink:mapid:101:");
+				this.game.Screen(Chat + "MsgPanel/Input/Option/GPSBtn/Label_Cooldown \"");
+				int shared = this.game.Server.Output.Length;
+				this.game.Do("click " + Chat + "MsgPanel/Input/Option/GPSBtn");
+				mate.Do("click UIRoot/PanelRoot/GameUI/lbottom/ChatBtn");
+				mate.Do("click " + Chat + "MsgPanel/PagingBtn/BtnNum03_Dark");
+				string place = System.Text.RegularExpressions.Regex.Match(mate.Screen("\"[E5C997][url=mlink:mapid:101:"), @"Grid/(\d)/Back/Label (?:\[button\] )?""\[E5C997\]\[url=mlink:mapid:101:[^]]*\]I am at Meadow Town \(Line 1\)").Groups[1].Value;
+				mate.ClickAndWaitServer(Chat + "MsgPanel/Scroll View/Grid/" + place + "/Back/Label", "<- 605 CmdMapRoleMoveReq");
+				Assert.DoesNotContain("<- 1202", this.game.Server.Output.Substring(shared));
+				mate.Do("click " + Chat + "BackGround/UI_HideBtn");
+				this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
+				this.game.Do("click " + TeamButton);
+				this.game.Do("click " + TeamButton);
+				this.game.Do("click " + Team + "PagingBtnRight/3");
 				// The member's head opens the interaction panel beside the page; its background closes it.
 				const string Interaction = Panels + "UINeuInteraction/";
 				this.game.Do("click " + Team + "Team_Info/Member/Member02/HeadShow03");
@@ -467,6 +489,47 @@ namespace Program.Tests
 				this.game.Do("click " + Team + "Team_Info/Btn/Exit/Btn_Exit");
 				this.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 1412 CmdTeamLeaveTeamRes");
 				this.game.Do("click " + Team + "Team_MainBG/BtnClose");
+				// A leader recruits in the world's chat for its target from level 5 (the low level wheel turned four rows up): the
+				// row shows in the others' chat, and the button counts down and sends nothing.
+				const string Aims = Team + "ChangeAims/";
+				first.Do("click " + Window + "UI_BtnClosed");
+				first.Do("click " + TeamButton);
+				first.Do("click " + TeamButton);
+				first.Do("click " + Team + "PagingBtnRight/3");
+				first.Do("click " + Team + "Team_Info/Aims/AimBG/Btn");
+				first.Do("click " + Aims + "Left/EventBG/Grid/UI_CommonLeftParBtn(Clone)[Blood Castle]/Item");
+				first.Do("click " + Aims + "Right/LevelList/Grid/Level01(Clone)[Blood Castle (Difficulty 1)]");
+				first.Do("click " + Aims + "Bottom");
+				first.Do("wait 0.5");
+				first.Do("swipe " + Aims + "Bottom/Filter/Low/Grid/Item04 0 200");
+				first.Screen(Aims + "Bottom/Label_Level \"5-400 Lv.\"");
+				first.Do("click " + Aims + "Bottom/Filter/Panel/Bg");
+				first.ClickAndWaitServer(Aims + "BG/Btn_OK", "-> 1429 CmdTeamChangeTeamInfoNtf {target=801, lowlvl=5, highlvl=400}");
+				int recruited = this.game.Server.Output.Length;
+				first.ClickAndWaitServer(Team + "Team_Info/Btn/Broad/Btn_Broad", "-> 1443 CmdTeamAnnounceInveiteCDEndNtf");
+				first.Screen(Team + "Team_Info/Btn/Broad/Btn_Broad/Label \"2");
+				first.Do("click " + Team + "Team_Info/Btn/Broad/Btn_Broad");
+				// A role out of its levels (level 1, out of its team) gets the tip from the row's link, and nothing is sent; at
+				// level 10 its application comes to the leader.
+				second.Do("click " + Team + "Team_Info/Btn/Exit/Btn_Exit");
+				second.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 1412 CmdTeamLeaveTeamRes");
+				second.Do("click " + Team + "Team_MainBG/BtnClose");
+				second.Do("click UIRoot/PanelRoot/GameUI/lbottom/ChatBtn");
+				second.Do("click " + Chat + "MsgPanel/PagingBtn/BtnNum01_Dark");
+				string row = Chat + "MsgPanel/Scroll View/Grid/" + System.Text.RegularExpressions.Regex.Match(second.Screen("]Join[/u][/url] the team for Blood Castle (Lv. 5-400)"),
+					@"Grid/(\d)/Back/Label (?:\[button\] )?""\[E5C997\]\[url=mlink:teamid:").Groups[1].Value + "/Back/Label";
+				second.Do("click " + row);
+				second.Screen("gmtipslabel(Clone) \"No team near you can be joined.");
+				Assert.DoesNotContain("<- 1413", this.game.Server.Output.Substring(recruited));
+				second.Do("click " + Chat + "BackGround/UI_HideBtn");
+				second.Gm("level 10", "-> 517 CmdAttrLevelExpNtf {level=10");
+				second.Do("click UIRoot/PanelRoot/GameUI/lbottom/ChatBtn");
+				second.Do("click " + Chat + "MsgPanel/PagingBtn/BtnNum01_Dark");
+				second.ClickAndWaitServer(row, "-> 1414 CmdTeamSomebodyAskJoinTeamNtf {asker={roleid=");
+				first.Do("click " + Team + "Team_Info/Btn/Apply/Btn_Apply");
+				first.Screen(Asker + "Label_Leader \"Lead2\"");
+				first.Screen(Asker + "Label_TeamAim \"Blood Castle: 2 runs left\"");
+				Assert.Equal(2, this.game.Server.Output.Substring(recruited).Split("<- 1433 ").Length);
 			}
 		}
 
