@@ -347,6 +347,7 @@ namespace GameServer
 			target.seekHelpFlag = true;
 			this.State.CaravanSeekHelps++;
 			this.CaravanHelpAsked(this.MyGuild, this.Role.roleId, true);
+			this.CaravanHelpNotice(this.MyGuild, this.Role, req.tagId);
 			CmdGuildCaravanTargetNtf ntf = new CmdGuildCaravanTargetNtf();
 			ntf.target = target;
 			this.Send((ushort)CmdGuildCaravan.CmdGuildCaravan_TargetNtf, ntf);

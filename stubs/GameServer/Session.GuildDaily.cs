@@ -35,9 +35,27 @@ namespace GameServer
 			{
 				target.seekHelpFlag = true;
 				state.CaravanSeekHelps++;
+				this.CaravanHelpNotice(guild, role, target.tagId);
 			}
 			this.CaravanHelpAsked(guild, role.roleId, true);
 			return true;
+		}
+
+		// The LanguageInfo row of a caravan's call for help in the guild's chat (pos 128; "{0}": the member's name).
+		private const int CaravanHelpText = 90017002;
+
+		/// <summary>
+		/// The member's call for help with one of its caravan's goods, a row in the guild's chat: its seekHelp field makes the
+		/// row's link, whose click (5515) opens those goods to help with.
+		/// </summary>
+		private void CaravanHelpNotice(Guild guild, RoleBase role, int tagId)
+		{
+			CmdChatSysTipNtf notice = new CmdChatSysTipNtf();
+			notice.msgId = CaravanHelpText;
+			notice.field.Add(new ChatField { roleName = new ChatFieldRoleName { name = role.name, roleId = role.roleId } });
+			notice.field.Add(new ChatField { seekHelp = new ChatFieldGuildSeekHelp { roleId = role.roleId, guildUid = guild.Info.uid, tagId = tagId } });
+			notice.time = World.Now();
+			this.SendToGuild(guild, (ushort)CmdChat.CmdChat_SysTipNtf, notice);
 		}
 
 		/// <summary>The member's help button (its seekHelpFlag, member attribute 10) shown or hidden to the guild.</summary>
@@ -80,6 +98,20 @@ namespace GameServer
 				res.seekHelps.Add(target.tagId);
 			}
 			this.Send((ushort)CmdGuildCaravan.CmdGuildCaravan_HelpLookRes, res);
+		}
+
+		/// <summary>
+		/// A click on the link of a member's call for help (its goods' tagId): the member's goods still asking for help, as the
+		/// member list's help button gets them; nothing once those goods are delivered.
+		/// </summary>
+		[Answers((int)CmdGuildCaravan.CmdGuildCaravan_TestHelpLookReq)]
+		private void CaravanTestHelpLook(CmdGuildCaravanTestHelpLookReq req)
+		{
+			RoleState state = this.CaravanOf(req.roleId);
+			if (state != null && state.Caravan.Exists((t) => t.tagId == req.tagId && t.seekHelpFlag && !t.isCommit))
+			{
+				this.CaravanHelpLook(new CmdGuildCaravanHelpLookReq { roleId = req.roleId });
+			}
 		}
 
 		/// <summary>
