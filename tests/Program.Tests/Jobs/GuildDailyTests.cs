@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Program.Tests
@@ -70,6 +71,15 @@ namespace Program.Tests
 			string screen = this.game.Screen(goods + "Label_SeekHelpNum \"20/2\"");
 			Assert.Contains(help + "SeekHelpBG/BG1/Label_SeekHelpName \"Porter asks the guild for help with its caravan's goods\"", screen);
 			Assert.Contains(goods + "Btn_SeekHelp/Label \"10 diamonds\"", screen);
+			// The call for help is a row of the guild's chat too, whose link opens the goods there.
+			this.CloseGuild();
+			const string Chat = Panels + "UI_Chat/povit/MsgPanel/";
+			this.game.Do("click UIRoot/PanelRoot/GameUI/lbottom/ChatBtn");
+			this.game.Do("click " + Chat + "PagingBtn/BtnNum02_Dark");
+			screen = this.game.Screen("]Porter's caravan asks the guild for help with its goods. Help it![/url]");
+			string call = Regex.Match(screen, Regex.Escape(Chat + "Scroll View/Grid/") + "[0-9]+/Back/Label(?= \"[^\"]*Porter's caravan)").Value;
+			this.game.ClickAndWaitServer(call, "<- 5515 CmdGuildCaravanTestHelpLookReq {roleId=", "tagId=1}", "-> 5510 CmdGuildCaravanHelpLookRes {roleId=", "seekHelps=[1]");
+			this.game.Screen(goods + "Label_SeekHelpNum \"20/2\"");
 			this.game.Do("click " + goods + "Btn_Pay");
 			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Hand in 2 Enhance Stone for");
 			this.game.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "<- 5511 CmdGuildCaravanHelpReq {roleId=", "tagId=1, useTicket=False}",
