@@ -187,6 +187,8 @@ namespace Program.Tests
 		{
 			this.Player("Alice");
 			this.game.Do("click UIRoot/PanelRoot/GameUI/lbottom/ChatBtn");
+			// The world's tab (the chat opens on the tab it was left on).
+			this.game.Do("click " + Chat + "MsgPanel/PagingBtn/BtnNum01_Dark");
 			this.game.Screen(Chat + "MsgPanel/Input/UI_InputBG/Input");
 			// An empty message is not sent.
 			int from = this.game.Server.Output.Length;
@@ -199,10 +201,11 @@ namespace Program.Tests
 			string server = this.game.Server.Output.Substring(from);
 			Assert.Equal(2, server.Split("<- 1202 ").Length);
 			Assert.Contains("<- 1202 CmdChatReq {pos=32, msg=\"Hello all{1}@b#h%", server);
-			this.game.Screen(Chat + "MsgPanel/Scroll View/Grid/0/Back/Label \"[E5C997]Hello all{1}[-]\"");
+			// The rows follow the world's earlier rows (another test's team recruiting).
+			this.game.Screen("/Back/Label \"[E5C997]Hello all{1}[-]\"");
 			this.Typed("say Alice Hi Tester", "CmdChatNtf {roleId=");
-			string screen = this.game.Screen(Chat + "MsgPanel/Scroll View/Grid/1/Back/Label \"[E5C997]Hi Tester[-]\"");
-			Assert.Contains(Chat + "MsgPanel/Scroll View/Grid/1/Name \"[11BA74]Alice[-]\"", screen);
+			string screen = this.game.Screen("/Back/Label \"[E5C997]Hi Tester[-]\"");
+			Assert.Contains("/Name \"[11BA74]Alice[-]\"", screen);
 			this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
 			this.game.Screen("GameUI/lbottom/ChatBtn/Label \"Alice: Hi Tester\"");
 
