@@ -54,8 +54,9 @@ namespace Program.Tests
 			Assert.Contains("<- 605 CmdMapRoleMoveReq {clientdstPosX=", moves);
 			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
 
-			// A click on the herb patch gathers it: a herb into the bag, the patch gone.
+			// A click on the herb patch gathers it (the catch button's label while it does): a herb into the bag, the patch gone.
 			this.game.ClickAndWaitServer("PoolManagerNpcGameObj/NpcGameObjPool/" + herb.Substring(herb.LastIndexOf('/') + 1), "-> 3802 CmdProgressLoadNtf {roleId=");
+			this.game.Screen("UIRoot/PanelRoot/GameUI/UI_Catch/TextBG/Label \"Gathering herbs...\"");
 			this.game.Server.WaitFor(o => o.IndexOf("infoId=18002, count=1", from, StringComparison.Ordinal) >= 0);
 
 			// The stand-in's lines take the second wolf and the NPC off the map.

@@ -46,9 +46,12 @@ namespace Program.Tests
 			this.game.Screen(Panels + "UIDailyActivityReward/Backgroud/BtnClose");
 			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
 			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Wild Pasture\"");
-			// The catch button catches the wild mount near the role: the mount of its type, the catches of the day.
+			// The catch button catches the wild mount near the role (its label while it does): the mount of its type, the
+			// catches of the day.
 			this.game.Screen(Panels + "GameUI/UI_Catch [button]");
-			this.game.ClickAndWaitServer(Panels + "GameUI/UI_Catch", "-> 3802 CmdProgressLoadNtf {roleId=", "CmdHorseCollectDayTimesNtf {collectDayTimes=1");
+			this.game.ClickAndWaitServer(Panels + "GameUI/UI_Catch", "-> 3802 CmdProgressLoadNtf {roleId=");
+			this.game.Screen(Panels + "GameUI/UI_Catch/TextBG/Label \"Catching the mount...\"");
+			this.game.Server.WaitFor(o => o.Contains("CmdHorseCollectDayTimesNtf {collectDayTimes=1"));
 			Assert.Contains("CmdHorseAddHorseNtf {horse={infoId=2001, id=2, level=1, equipStep=1", this.game.Server.Output);
 			this.game.Screen("gmtipslabel(Clone) \"Mounts caught today: 1/3");
 			// The Mounts tab lists it, no longer locked: fed with both hay bundles, it reaches the second level, and it is
@@ -65,6 +68,10 @@ namespace Program.Tests
 			this.game.Do("click " + use + "Quantity/UI_QuantityFrame/UI_Max");
 			this.game.ClickAndWaitServer(use + "Grid/Btn_Use", "<- 5015 CmdHorseUseExpItemReq {id=2, itemInfoId=2089, count=2}", "-> 5002 CmdHorseUpdateNtf {horse={infoId=2001, id=2, level=2,");
 			this.game.Screen(ride + "Info/Level \"Lv.2\"");
+			// Its next star's cost, none of it held.
+			this.game.Do("click " + ride + "PageBtns/Btn_Advance");
+			screen = this.game.Screen(ride + "Advance/Item1/count \"0/2\"");
+			Assert.Contains(ride + "Advance/Star \"1/5\"", screen);
 			// Its equipment: each piece of the first step chosen and activated for 100 coin; the three on, the equipment is
 			// stepped up to its last step, the attributes of that step.
 			this.game.Do("click " + ride + "PageBtns/Btn_Equip");
@@ -100,15 +107,27 @@ namespace Program.Tests
 		public void ChapterIsPutInTheMagicBook()
 		{
 			this.game.Server.WaitFor(o => o.Contains("-> 8400 CmdMagicBookInfoNtf {lvl=1, info=[5], enchant=[5]}"));
-			this.game.Gm("money element 20", "CmdAttrElementNtf {element=20");
+			this.game.Gm("money element 60", "CmdAttrElementNtf {element=60");
 			this.game.Gm("additem 2098 1", "infoId=2098, count=1");
+			this.game.Gm("additem 2097 2", "infoId=2097, count=2");
 			this.game.Do("click " + Hud + "TopRight2Table/FunctionList/Btn_10_Magic");
 			const string book = Panels + "UIMagicBook/";
 			this.game.Screen(book + "Left/TopDeco01/Num_Score \"100\"");
+			// With no chapter in the book: its suit box shows the first suits to reach, greyed, and its chapters' attributes none.
+			this.game.Do("click " + book + "Left/Step/StepLV");
+			string screen = this.game.Screen(book + "MagicBookInfo/Title01/03BaseProperty_Title \"Green Suit Lv.5\"");
+			Assert.Contains(book + "MagicBookInfo/SuitInfo/1 \"Max HP : 300\"", screen);
+			Assert.Contains(book + "MagicBookInfo/SuitInfo/4 \"All five chapters Green or better, Lv.5\"", screen);
+			Assert.Contains(book + "MagicBookInfo/SuitInfo/8 \"All five chapters Blue or better, Lv.5\"", screen);
+			Assert.Contains(book + "MagicBookInfo/SuitInfo/12 \"All five chapters Green or better, Lv.10\"", screen);
+			this.game.Do("click " + book + "MagicBookInfo/UI_EquipBG/UI_Btn_Close");
+			this.game.Do("click " + book + "Left/ChildBG/avatar/AvatarTexture");
+			this.game.Screen(book + "MagicBookInfo1/SuitInfo/1 \"No chapter attributes yet.\"");
+			this.game.Do("click " + book + "MagicBookInfo1/UI_Btn_Close");
 			// The chapter bag, on the book's first page: the new role's two chapters.
 			this.game.Do("click " + book + "Left/btnview");
 			const string bag = book + "Right/ChapterSelect/";
-			string screen = this.game.Screen(bag + "Bag/ChapterList/Grid/10101/Num_Count \"1\"");
+			screen = this.game.Screen(bag + "Bag/ChapterList/Grid/10101/Num_Count \"1\"");
 			Assert.Contains(bag + "Bag/ChapterList/Grid/10201/Num_Count \"1\"", screen);
 			// The chapter of frost does not fit the first page: the tip, and nothing sent.
 			int from = this.game.Server.Output.Length;
@@ -128,13 +147,25 @@ namespace Program.Tests
 			Assert.Contains(bag + "ChapterIn/ChapterMessage/Label_Info \"Max HP +150\"", screen);
 			this.game.Screen("gmtipslabel(Clone) \"The chapter is in the book.");
 			this.game.Do("click " + bag + "BG/UI_Btn_Close");
-			// Raised with the elements (20) that the next level takes: its attribute and the book's score grow.
+			// The page's chapter: its page and its next level.
+			const string chapter = book + "ChapterInfo/";
+			this.game.Do("click " + book + "Left/ChildBG/BookPut/1/Sprite");
+			screen = this.game.Screen(chapter + "Property02/2 \"Next level: Max HP +300\"");
+			Assert.Contains(chapter + "Property01/2/2 \"Page 1\"", screen);
+			this.game.Do("click " + chapter + "UI_EquipBG/Sprite1");
+			// Raised with the elements (20) that the next level takes: its attribute and the book's score grow. The level after
+			// takes a book of level 2: the tip, and nothing sent.
 			const string raise = book + "Right/ChapterStrong/";
 			this.game.Do("click " + book + "BG/PagingBtns/2");
 			this.game.Screen(raise + "StrongMessage/Label01/Num \"20\"");
 			this.game.ClickAndWaitServer(raise + "StrongMessage/UI_Btn01", "<- 8407 CmdMagicBookChapterLevelUpReq {infoId=10101, bodyPos=1}", "-> 8408 CmdMagicBookChapterLevelUpRes {infoId=10102, bodyPos=1}");
 			screen = this.game.Screen(raise + "Property/1/Label \"300\"");
 			Assert.Contains(book + "Left/TopDeco01/Num_Score \"180\"", screen);
+			from = this.game.Server.Output.Length;
+			this.game.Do("wait 0.6"); // the button takes one click in half a second
+			this.game.Do("click " + raise + "StrongMessage/UI_Btn01");
+			this.game.Screen("gmtipslabel(Clone) \"The book's level is too low for this chapter's next level.");
+			Assert.DoesNotContain("<- 8407", this.game.Server.Output.Substring(from));
 			// The enchant page: the attribute an enchant of the page raises, none of it yet. Enchanted with a stone (none
 			// chosen: its tip) and kept.
 			const string enchant = book + "Right/ChapterEhance/";
@@ -146,16 +177,39 @@ namespace Program.Tests
 			this.game.Do("click " + enchant + "SAVEQualification/Lab01/UI_ResetBG/RewardItem/Item01");
 			this.game.Do("click " + enchant + "SAVEQualification/SelectEhance/Select/1/BG");
 			this.game.ClickAndWaitServer(enchant + "SAVEQualification/Btn_Reset", "<- 8415 CmdMagicBookChapterEnchantReq {pos=1, type=1}", "-> 8416");
-			this.game.Screen(enchant + "SAVEQualification/Lab02/Grid/1/Line/Num_Label \"10/100\"");
+			screen = this.game.Screen(enchant + "SAVEQualification/Lab02/Grid/1/Line/Num_Label \"10/100\"");
+			Assert.Contains(enchant + "SAVEQualification/BG/TopDeco01/Num_Score \"0\"", screen);
+			Assert.Contains(enchant + "SAVEQualification/BG/TopDeco02/Num_Score \"10\"", screen);
 			this.game.ClickAndWaitServer(enchant + "SAVEQualification/Btn_Save", "-> 8418");
-			this.game.Screen(enchant + "UI_Property01/Line/Lab_Value \"10/100\"");
+			screen = this.game.Screen(enchant + "UI_Property01/Line/Lab_Value \"10/100\"");
+			Assert.Contains(enchant + "SAVEQualification/BG/TopDeco01/Num_Score \"10\"", screen);
+			Assert.Contains(book + "Left/TopDeco01/Num_Score \"190\"", screen);
 			this.game.Do("click " + enchant + "SAVEQualification/BG/Btn_Closed");
-			// Taken out again, back into the bag: the score of the book alone.
+			// The book raised to its top level (2) with its pages; the chapter raised with the elements (40) its third level
+			// takes: the page's next level, the fourth, takes a book of level 3: the tip, and nothing sent.
 			this.game.Do("click " + book + "BG/PagingBtns/1");
+			this.game.ClickAndWaitServer(book + "Right/MagicBook/StrenghBG/UI_Btn01", "-> 8402 CmdMagicBookLevelUpRes {lvl=2, result=1}");
+			this.game.Screen(book + "Left/TopDeco01/Num_Score \"290\"");
+			this.game.Do("click " + book + "BG/PagingBtns/2");
+			this.game.Screen(raise + "StrongMessage/Label01/Num \"40\"");
+			this.game.ClickAndWaitServer(raise + "StrongMessage/UI_Btn01", "-> 8408 CmdMagicBookChapterLevelUpRes {infoId=10103, bodyPos=1}");
+			screen = this.game.Screen(raise + "Property/1/Label \"450\"");
+			Assert.Contains(book + "Left/TopDeco01/Num_Score \"320\"", screen);
+			from = this.game.Server.Output.Length;
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + raise + "StrongMessage/UI_Btn01");
+			this.game.Screen("gmtipslabel(Clone) \"The book's level is too low for this chapter's next level.");
+			Assert.DoesNotContain("<- 8407", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + book + "BG/PagingBtns/1");
+			this.game.Do("click " + book + "Left/ChildBG/BookPut/1/Sprite");
+			screen = this.game.Screen(chapter + "Property02/2 \"Next level: Max HP +600\"");
+			Assert.Contains(chapter + "Lab/Lab_Combat/Num_Combat \"110\"", screen);
+			this.game.Do("click " + chapter + "UI_EquipBG/Sprite1");
+			// Taken out again, back into the bag: the score of the book and of its page's enchant, which the page keeps.
 			this.game.Do("click " + book + "Left/btnview");
-			this.game.ClickAndWaitServer(bag + "ChapterIn/ChapterMessage/UI_Btn_Close", "-> 8406 CmdMagicBookUnloadChapterRes {infoId=10102, bodyPos=1}",
-				"-> 8412 CmdMagicBooChapterBagUpdateNtf {chapterbag=[{infoId=10102, count=1, pos=0}]}");
-			this.game.Screen(book + "Left/TopDeco01/Num_Score \"100\"");
+			this.game.ClickAndWaitServer(bag + "ChapterIn/ChapterMessage/UI_Btn_Close", "-> 8406 CmdMagicBookUnloadChapterRes {infoId=10103, bodyPos=1}",
+				"-> 8412 CmdMagicBooChapterBagUpdateNtf {chapterbag=[{infoId=10103, count=1, pos=0}]}");
+			this.game.Screen(book + "Left/TopDeco01/Num_Score \"210\"");
 			// The bag sorted (the chapter of frost first), then the chapter of frost broken up for its elements.
 			this.game.ClickAndWaitServer(bag + "UI_Btn_Cancel", "-> 8414 CmdMagicBookSortChapterBagRes");
 			this.game.Do("wait 2");
