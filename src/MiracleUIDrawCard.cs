@@ -208,8 +208,10 @@ public class MiracleUIDrawCard : MonoBehaviour {
     public void Close()
     {
         m_IsUpdate = false;
-        gameObject.SetActive(false);
+        // Hidden through the manager while still on screen, so its surface stack gives the HUD back;
+        // HidePanel ignores a panel that is already inactive.
         MiracleUIManager.Instance.HidePanel(MiracleEnumType.UIType.UIDrawCard);
+        gameObject.SetActive(false);
     }
     /// <summary>
     /// 点击宝箱发送给服务器消息

@@ -21,6 +21,7 @@ namespace GameServer
 				}
 			}
 			this.Role.level = level;
+			this.TellTeamLevel();
 			CmdAttrRoleLevelNtf ntf = new CmdAttrRoleLevelNtf();
 			ntf.roleId = this.Role.roleId;
 			ntf.level = level;
@@ -93,7 +94,9 @@ namespace GameServer
 			this.SendPoints();
 		}
 
-		/// <summary>The role's level and the experience it holds at it.</summary>
+		/// <summary>The role's level and the experience it holds at it (at world entry too, with the role's other values: the
+		/// client keeps the role's exp from this push only).</summary>
+		[AtWorldEntry]
 		private void SendExp()
 		{
 			CmdAttrLevelExpNtf exp = new CmdAttrLevelExpNtf();

@@ -595,7 +595,8 @@ namespace GameServer
 			RoleState state = this.world.StateOf(role);
 			member.mapId = state.MapId != 0 ? state.MapId : this.world.MapId;
 			member.headIcon = state.HeadIcon != 0 ? state.HeadIcon : (int)role.headIcon;
-			member.guildName = role.guildName;
+			Guild guild = this.world.GuildByUid(state.GuildUid);
+			member.guildName = guild != null ? guild.Info.name : role.guildName;
 			return member;
 		}
 
@@ -774,6 +775,31 @@ namespace GameServer
 			foreach (ulong roleId in team.ToArray())
 			{
 				Session member = roleId != this.Role.roleId ? this.world.SessionOf(roleId) : null;
+				if (member != null)
+				{
+					member.Send((ushort)CmdTeam.CmdTeam_UpdateTeamMemStatusNtf, ntf);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The role's new level to every member of its team in the world, itself too (CmdTeamUpdateTeamMemStatusNtf: the team page
+		/// and the leader's level check read the members' levels from it).
+		/// </summary>
+		private void TellTeamLevel()
+		{
+			List<ulong> team = this.State.Team;
+			if (team == null)
+			{
+				return;
+			}
+			CmdTeamUpdateTeamMemStatusNtf ntf = new CmdTeamUpdateTeamMemStatusNtf();
+			ntf.mem = new TeamMember();
+			ntf.mem.roleid = this.Role.roleId;
+			ntf.mem.level = this.Role.level;
+			foreach (ulong roleId in team.ToArray())
+			{
+				Session member = this.world.SessionOf(roleId);
 				if (member != null)
 				{
 					member.Send((ushort)CmdTeam.CmdTeam_UpdateTeamMemStatusNtf, ntf);

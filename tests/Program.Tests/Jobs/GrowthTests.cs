@@ -109,6 +109,13 @@ namespace Program.Tests
 			const string Tree = "UIRoot/PanelRoot/UITalentTree/";
 			this.Gm("level 30", "-> 501 CmdAttrBaseNtf");
 			this.Gm("exp 100", "-> 517 CmdAttrLevelExpNtf");
+			// The settings' role change and the same role in the world again: the HUD's exp line shows the exp it holds.
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_5_Setting");
+			this.ClickAndWaitServer("UIRoot/PanelRoot/UISetting/Panel_System/ButtonGroup/Btn_ChangeRole", "-> 104 CmdRoleListRes");
+			this.game.Screen("UIRoot/PanelRoot/UIChooseCharactor/Charas/Chara1/Dark/Lab_Name \"Tester\"");
+			this.ClickAndWaitServer("UIRoot/PanelRoot/UIChooseCharactor/RightBottom/UI_BtnEnterGame", "-> 110 ");
+			this.game.Screen(Hud + "rbottom/UI_BottomWindow/UIExpLine/expLabel \"100/31000\"");
 			this.game.Do("wait 0.6");
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_11_Talent");
 			this.game.Screen(Tree + "Talent/TalentMessage/Label_Career \"Class: Swordman\"");
@@ -118,7 +125,9 @@ namespace Program.Tests
 			this.game.Screen("gmtipslabel(Clone) \"No talent points are spent on this page.");
 			Assert.DoesNotContain("<- 8908", this.game.Server.Output.Substring(from));
 
+			// The exchange counts the exp held (100) and the level seal's saved exp (1500).
 			this.game.Do("click " + Tree + "Talent/TalentMessage/Label_Last/Sprite");
+			this.game.Screen(Tree + "TalentExchange/Label03_HaveCurrency/UI_CurrencyFrame/Lab_Value \"1600\"");
 			this.ClickAndWaitServer(Tree + "TalentExchange/Btn_OK", "-> 8910 CmdTalentTalentPointNtf");
 			this.game.Do("click " + Tree + "TalentExchange/Btn_Cancel");
 			this.game.Screen(Tree + "Talent/TalentMessage/Label_Last \"Points left: 1\"");

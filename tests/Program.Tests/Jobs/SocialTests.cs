@@ -639,6 +639,56 @@ namespace Program.Tests
 				this.ClickAndWaitServer(TeamButton, "-> 3421 CmdTeamInstanceDayTimesRes {target=801, team_members=[2]}");
 				this.game.Screen(Team + "Team_Info/Member/Member01/Lab/Label_Times \"Runs left: 2\"");
 				this.game.Screen(Team + "Team_Info/Member/Member02/Lab/Label_Times \"Runs left: 2\"");
+				// The target from level 5 (the low level wheel turned four rows up): the member at level 1 stops the leader's Go
+				// with its tip, and nothing is sent.
+				this.game.Do("click " + Team + "Team_Info/Aims/AimBG/Btn");
+				this.game.Do("click " + Aims + "Left/EventBG/Grid/UI_CommonLeftParBtn(Clone)[Blood Castle]/Item");
+				this.game.Do("click " + Aims + "Right/LevelList/Grid/Level01(Clone)[Blood Castle (Difficulty 1)]");
+				this.game.Do("click " + Aims + "Bottom");
+				this.game.Do("wait 0.5");
+				this.game.Do("swipe " + Aims + "Bottom/Filter/Low/Grid/Item04 0 200");
+				this.game.Screen(Aims + "Bottom/Label_Level \"5-400 Lv.\"");
+				this.game.Do("click " + Aims + "Bottom/Filter/Panel/Bg");
+				this.ClickAndWaitServer(Aims + "BG/Btn_OK", "-> 1429 CmdTeamChangeTeamInfoNtf {target=801, lowlvl=5, highlvl=400}");
+				from = this.game.Server.Output.Length;
+				this.game.Do("click " + Team + "Team_Info/Btn/Go/Btn_Go");
+				this.game.Screen("gmtipslabel(Clone) \"A team member's level is too low for this target.");
+				Assert.DoesNotContain("<- 3402", this.game.Server.Output.Substring(from));
+				// The member's new level comes to the leader's open page, and the Go goes in. Two runs, each won ("clear") and
+				// its card drawn (the leader picks one, the member's pick runs out): back in town, the HUD is there after each.
+				seeker.Do("click " + Team + "Team_MainBG/BtnClose");
+				seeker.Gm("level 10", "-> 1426 CmdTeamUpdateTeamMemStatusNtf {mem={roleid=");
+				this.game.Screen(Team + "Team_Info/Member/Member02/Lab/Label_Level \"Lv.10\"");
+				const string MapName = "UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/UI_MapBG/Lab_MapName [button] ";
+				for (int run = 1; run <= 2; run++)
+				{
+					from = this.game.Server.Output.Length;
+					int shown = this.game.Player.Output.Length;
+					if (run == 2)
+					{
+						this.game.Do("wait 0.6");
+						this.game.Do("click " + TeamButton);
+						this.game.Do("click " + TeamButton);
+					}
+					this.ClickAndWaitServer(Team + "Team_Info/Btn/Go/Btn_Go", "<- 3402 CmdTeamInstanceEnterReq {infoId=801");
+					this.game.Server.WaitFor(o => System.Text.RegularExpressions.Regex.Matches(o.Substring(from), "-> 3406 CmdTeamInstanceEnterNtf \\{insInfoId=801").Count == 2);
+					this.game.Screen(MapName + "\"Blood Castle\"");
+					seeker.Screen(MapName + "\"Blood Castle\"");
+					this.game.Server.Send("clear Tester");
+					this.game.Server.Send("clear Seeker");
+					this.game.Server.WaitFor(o => System.Text.RegularExpressions.Regex.Matches(o.Substring(from), "-> 3407 CmdTeamInstanceEndNtf \\{insInfoId=801").Count == 2);
+					// The result gives way to the card draw by itself.
+					this.game.Screen(Panels + "UITeamResult/RewardItem/2001/Label");
+					this.game.Screen(Panels + "UIDrawCard/Label_ChooseCountDown \"Pick a card: ");
+					this.ClickAndWaitServer(Panels + "UIDrawCard/Card/UI_CardRear_02", "<- 3408 CmdTeamInstanceRandRewardReq");
+					this.game.Server.WaitFor(o => System.Text.RegularExpressions.Regex.Matches(o.Substring(from), "-> 601 CmdMapRoleEnterNtf \\{mapId=101").Count == 2);
+					this.game.Screen(MapName + "\"Meadow Town\"");
+					seeker.Screen(MapName + "\"Meadow Town\"");
+					Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
+				}
+				this.game.Do("wait 0.6");
+				this.game.Do("click " + TeamButton);
+				this.game.Do("click " + TeamButton);
 				this.game.Do("click " + Team + "Team_Info/Btn/Exit/Btn_Exit");
 				this.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 1412 CmdTeamLeaveTeamRes");
 				this.game.Do("click " + Team + "Team_MainBG/BtnClose");
