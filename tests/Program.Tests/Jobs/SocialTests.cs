@@ -615,6 +615,9 @@ namespace Program.Tests
 				seeker.Do("click " + TeamButton);
 				seeker.Do("click " + TeamButton);
 				seeker.Do("click " + Team + "Team_List/TeamPlatform/Aims_Search/AimBG/Btn");
+				// The picker's Blood Castle: its every-level row beside its difficulty.
+				seeker.Do("click " + Team + "ChangeAims/Left/EventBG/Grid/UI_CommonLeftParBtn(Clone)[Blood Castle]/Item");
+				seeker.Screen(Team + "ChangeAims/Right/LevelList/Grid/Level01(Clone)/Label_EventName \"Blood Castle(all levels)\"");
 				seeker.Do("click " + Team + "ChangeAims/Right/LevelList/Grid/Level01(Clone)[Blood Castle (Difficulty 1)]");
 				seeker.ClickAndWaitServer(Team + "ChangeAims/BG/Btn_OK", "-> 1436 CmdTeamDetailTeamsRes {target=801");
 				seeker.Screen(Team + "Team_List/List/Panel/Grid/Row01/UITeamList/Label_Name \"Tester\"");
