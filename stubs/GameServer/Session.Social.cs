@@ -2,7 +2,7 @@
 // an attachment at its first mail list), read, its attachment taken into the bag, removed; friends (search, requests,
 // private messages) and the blacklist; teams (made, near players invited, joined, left); red packets given out in the
 // guild, opened by its members, and their records; the enemies (the roles that killed the role in the world), located,
-// travelled to and removed.
+// travelled to and removed; another player's details (its view).
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -1493,6 +1493,57 @@ namespace GameServer
 				}
 			}
 			this.Send((ushort)CmdTeam.CmdTeam_DetailTeamsRes, res);
+		}
+
+		// The body positions of a role's view (MiracleUIPreview: UI_Icon_01 to UI_Icon_13).
+		private const uint OtherBodyPositions = 13;
+
+		/// <summary>
+		/// The details of another player's role (its view, MiracleUIPreview, from a friend's row or the like): its name, guild,
+		/// occupation, level and power, whether it is in the world, and what it wears (each body position's item, its wing).
+		/// </summary>
+		[Answers((int)CmdMap.CmdMap_OtherInfoReq)]
+		private void OtherInfo(CmdMapOtherInfoReq req)
+		{
+			CmdMapOtherInfoRes res = new CmdMapOtherInfoRes();
+			res.roleId = req.roleId;
+			RoleBase role = this.world.RoleById(req.roleId);
+			if (role != null)
+			{
+				res.roleName = role.name;
+				res.guildName = role.guildName;
+				res.online = this.world.SessionOf(role.roleId) != null;
+				res.occ = role.occupation;
+				res.attr = new OtherRoleAttr();
+				res.attr.occupation = (int)role.occupation;
+				res.attr.level = role.level;
+				res.attr.power = role.power;
+				// The wing it shows (id 0: none).
+				res.wing = new OtherRoleWingData();
+				if (role.wing != null)
+				{
+					res.wing.id = role.wing.infoId;
+					res.wing.level = (uint)role.wing.level;
+				}
+				RoleState other = this.world.StateOf(role);
+				lock (other)
+				{
+					// Every body position in order (the view reads the list by position), with the item worn there.
+					for (uint pos = 0; pos < OtherBodyPositions; pos++)
+					{
+						OtherRoleBody body = new OtherRoleBody();
+						body.bodyPos = pos;
+						Item worn;
+						if (other.Body.TryGetValue(pos, out worn))
+						{
+							body.equip = new OtherRoleItem();
+							body.equip.infoId = worn.infoId;
+						}
+						res.body.Add(body);
+					}
+				}
+			}
+			this.Send((ushort)CmdMap.CmdMap_OtherInfoRes, res);
 		}
 	}
 }

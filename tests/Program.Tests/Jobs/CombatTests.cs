@@ -153,6 +153,10 @@ namespace Program.Tests
 			this.game.Do("click UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK");
 			this.game.Screen("gmtipslabel(Clone) \"Not enough diamonds to revive. Recharge for more.");
 			Assert.DoesNotContain("<- 901", this.game.Server.Output.Substring(paid));
+			// The recharge tab's VIP button while still dead: its tip, no VIP panel.
+			this.game.Do("click UIRoot/PanelRoot/UITreasureMall/Recharge/UI_CheckBtn");
+			this.game.Screen("gmtipslabel(Clone) \"You cannot view VIP privileges while dead.");
+			Assert.DoesNotContain("UIRoot/PanelRoot/UI_VIP/", this.game.Screen("--- screen ---"));
 			this.game.Do("click UIRoot/PanelRoot/UITreasureMall/Mall_MainBG/BtnClose");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 902 CmdReliveRes", paid, StringComparison.Ordinal) >= 0);
 			this.game.Gm("money ticket 50", "-> 516 CmdAttrCoinNtf {ticket=50");
@@ -207,6 +211,16 @@ namespace Program.Tests
 			this.game.Gm("money coin 50000", "-> 2406 CmdMedicineFillNtf {hpPoolAdd=100000}");
 			this.game.Screen("gmtipslabel(Clone) \"The HP pool took 100000 more.");
 			Assert.Contains("<- 2407 CmdMedicinePoolBuyReq {hpPoolBuy=True}", this.game.Server.Output.Substring(from));
+			// The bag's potion page: the full pool's plus button only tells so.
+			const string Bag = "UIRoot/PanelRoot/UIWareHouse/";
+			this.game.Do("click " + Hud + "rbottom/UI_BottomWindow/Btn_Bag");
+			this.game.Do("click " + Bag + "pageBtns/btn03");
+			this.game.Screen(Bag + "left/Drug/HP/BG/Line/Label \"100000/100000\"");
+			this.game.Do("click " + Bag + "left/Drug/HP/BG/PlusBtn");
+			this.game.Screen("gmtipslabel(Clone) \"Your HP pool is full.");
+			this.game.Do("click " + Bag + "pageBtns/btn01");
+			this.game.Do("click " + Bag + "bg/BtnClose");
+			this.game.Screen(Hud + "rbottom/UI_BottomWindow/Btn_Bag");
 			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
 		}
 

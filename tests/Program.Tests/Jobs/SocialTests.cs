@@ -76,6 +76,10 @@ namespace Program.Tests
 			this.game.Screen(Cell + "/Label_Name \"Bob\"");
 			// A private message to Bob, and Bob's answer.
 			this.game.Do("click " + Cell);
+			// A message over the input's limit (ConstData 151, 60 characters): its tip, and the input keeps the first 60.
+			this.game.Do("type " + Social + "MsgChat/BottomText/Input " + new string('a', 61));
+			this.game.Screen("gmtipslabel(Clone) \"Your message is too long.");
+			this.game.Screen(Social + "MsgChat/BottomText/Input [input] \"" + new string('a', 60) + "\"");
 			this.game.Do("type " + Social + "MsgChat/BottomText/Input Hi Bob");
 			this.ClickAndWaitServer(Social + "MsgChat/BottomText/UI_SendBtn", "-> 2010 CmdFriendChatNtf {chat={charType=0, from=");
 			this.game.Screen(Social + "MsgChat/UI_MessageList/Grid/0/Back/Label \"Hi Bob\"");
