@@ -189,6 +189,22 @@ namespace Program.Tests
 			Assert.DoesNotContain("<- 6505", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Panels + "UICurrencyFill/ExchangeBG/Btn_Closed");
 			this.game.Screen(Hud + "UIFunctionBtn/grid3/Btn3NeuServer");
+			// With the cyanite, the day's three are bought; the row sold out only tells so, and sends nothing.
+			this.game.Gm("money cyanite 30", "-> 516 CmdAttrCoinNtf {cyanite=");
+			this.ClickHud("UIFunctionBtn/grid3/Btn3NeuServer");
+			this.game.Do("click " + Tabs + "10310005");
+			foreach (string left in new[] { "2 left today", "1 left today", "Sold out" })
+			{
+				this.game.Do("click " + Sale);
+				this.game.ClickAndWaitServer(Panels + "UIItemInfo/ItemShop/UI_Btn/Btn_Buy", "<- 6505 CmdActivityTakeAwardReq {actId=", "-> 6504 CmdActivityRoleActivityItemDataNtf");
+				this.game.Screen(Sale + "/Label_Count \"" + left + "\"");
+			}
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + Sale);
+			this.game.Screen("gmtipslabel(Clone) \"Sold out for today.");
+			Assert.DoesNotContain("<- 6505", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Page + "UIWelfare_MainBG/BtnClose");
+			this.game.Screen(Hud + "UIFunctionBtn/grid3/Btn3NeuServer");
 		}
 	}
 }
