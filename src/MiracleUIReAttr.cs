@@ -976,7 +976,7 @@ public class MiracleUIReAttr : MonoBehaviour {
                 var isCurrentAttrLock = attrLockDic.ContainsKey(currentPosTemp) && attrLockDic[currentPosTemp].Contains(attrId);
                 if (!isCurrentAttrLock) {
                     if (!Singleton<MiracleData>.Instance.twiceTipsHashSet.Contains("MiracleUIReAttrLock")) {
-                        Singleton<MiracleUIManager>.Instance.ShowPanel<MiracleConfirmBox>(MiracleEnumType.UIType.ConfirmBox, new Vector3(0f, 0f, -800), (MiracleConfirmBox box) => {
+                        MiracleUIManager.Instance.ShowPanel<MiracleConfirmBox>(MiracleEnumType.UIType.ConfirmBox, new Vector3(0f, 0f, -800), (MiracleConfirmBox box) => {
                             string str = Singleton<MiracleLanguageManager>.Instance.GetText(13007);
                             box.ShowBox(str, () => {
                                 ConfirmLock(true, currentPosTemp, attrId);

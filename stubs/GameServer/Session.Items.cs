@@ -632,12 +632,16 @@ namespace GameServer
 			this.Send((ushort)CmdItem.CmdDepot_NumNtf, ntf);
 		}
 
-		/// <summary>A bag item put on at the body position; what was worn there goes into its bag cell.</summary>
+		/// <summary>
+		/// A bag item put on at the body position; what was worn there goes into its bag cell, or, asked to be recycled
+		/// (autoRecover, the white piece's prompt 1077), is recycled for its price in coin.
+		/// </summary>
 		[Answers((int)CmdItem.CmdItem_Equip)]
 		private void Equip(CmdItemEquip req)
 		{
 			Item item;
 			Item cell;
+			ulong recycled = 0;
 			lock (this.State)
 			{
 				if (!this.State.Bag.TryGetValue(req.bagPos, out item) || req.occ != this.Role.occupation)
@@ -647,7 +651,14 @@ namespace GameServer
 				}
 				this.State.Bag.Remove(req.bagPos);
 				Item worn;
-				if (this.State.Body.TryGetValue(req.bodyPos, out worn))
+				if (this.State.Body.TryGetValue(req.bodyPos, out worn) && req.autoRecover)
+				{
+					recycled = (ulong)worn.price * Math.Max(worn.count, 1);
+					this.State.Money[3] = this.Money(3) + recycled;
+					cell = ProtoBuf.Serializer.DeepClone(item);
+					cell.count = 0;
+				}
+				else if (worn != null)
 				{
 					worn.pos = req.bagPos;
 					this.State.Bag.Add(req.bagPos, worn);
@@ -668,6 +679,10 @@ namespace GameServer
 			res.bodyPos = req.bodyPos;
 			this.Send((ushort)CmdItem.CmdItem_EquipRes, res);
 			this.SendItems(new List<Item> { cell }, false);
+			if (recycled > 0)
+			{
+				this.SendMoney(3, true);
+			}
 		}
 
 		/// <summary>The item worn at the body position taken off into the first free bag cell.</summary>

@@ -82,6 +82,13 @@ namespace Program.Tests
 			this.game.Screen(Tips + "ItemWareHouse/01UI_Sell_Btn/Label \"Take out\"");
 			this.Click(Tips + "ItemWareHouse/01UI_Sell_Btn", null, "<- 336 CmdDepotItemOutReq {depotPos=0", "-> 337 CmdDepotItemOutRes");
 			this.game.Screen(Cells + "0/2/Num_Quantity \"4\"");
+			// A locked warehouse page offers itself for its price (ItemBagUnlockInfo); cancelled, nothing is sent.
+			int locked = this.game.Server.Output.Length;
+			this.game.Do("click " + Bag + "left/store/storegrid/btn/gridbtn");
+			this.game.Do("click " + Bag + "left/store/pagebtn/btn02");
+			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"Unlock this warehouse page for 100 diamonds?");
+			this.game.Do("click UIRoot/PanelRoot/UIPromptBox/UI_Btn_Cancel");
+			Assert.DoesNotContain("<- 340", this.game.Server.Output.Substring(locked));
 
 			this.game.Do("click " + Bag + "pageBtns/btn01");
 			this.game.Do("click " + Bag + "itembag/UI_AssetBG/Btn/btn_back");
@@ -98,6 +105,53 @@ namespace Program.Tests
 			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"Open 5 more bag cells for 10 cyanite?\"");
 			this.Click("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", null, "<- 321 CmdItemAddItemBagSizeReq", "-> 322 CmdItemAddItemBagSizeNtf {addBagSizeCount=1, currSize=30}");
 			Assert.DoesNotContain("<- 323", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Bag + "bg/BtnClose");
+
+			// The ladder's and the guild mall's potion and the pets' feed fill their cells with their tips; the potion used
+			// tells nothing of entry times (text 1162); the worn boots' empty gem sockets.
+			from = this.game.Server.Output.Length;
+			int shown = this.game.Player.Output.Length;
+			this.Gm("additem 24001 1", "infoId=24001, count=1");
+			this.Gm("additem 2110 1", "infoId=2110, count=1");
+			System.Func<int, string> cell = (id) =>
+			{
+				int pos = int.Parse(System.Text.RegularExpressions.Regex.Match(this.game.Server.Output.Substring(from), "[{]pos=([0-9]+), itemId=[0-9]+, infoId=" + id + ",").Groups[1].Value);
+				return Cells + (pos / 5) + "/" + (pos % 5);
+			};
+			this.game.Do("click " + Hud + "rbottom/UI_BottomWindow/Btn_Bag");
+			this.game.Screen(Cells + "0/1/Num_Quantity");
+			this.game.Do("click " + cell(2110));
+			string tip = this.game.Screen(Tips + "ItemDetail/Label_ItemName \"Pet Biscuit\"");
+			Assert.Contains(Tips + "ItemDetail/scroll/Label_ItemInfo \"Gives a pet experience.\"", tip);
+			this.game.Do("click " + Tips + "Sprite");
+			this.game.Do("click " + cell(24001));
+			tip = this.game.Screen(Tips + "ItemDetail/Label_ItemName \"Healing Potion\"");
+			Assert.Contains(Tips + "ItemDetail/scroll/Label_ItemInfo \"Restores 100 health.\"", tip);
+			this.Click(Tips + "ItemDetail/UI_Btn/04UI_Use_Btn", null, "<- 306 CmdItemUseReq", "-> 307 CmdItemUseRes {itemId=", "infoId=24001}");
+			this.game.Do("wait 0.5"); // the reply handled
+			this.game.Do("click " + Bag + "left/equipment/Equip/UI_Icon_10");
+			this.game.Screen(Tips + "Equipment/ScrollView/Grid/16Gem/Gem01/name \"Empty socket\"");
+			this.game.Do("click " + Tips + "Sprite");
+
+			// The set bonuses: each button shows the next tier's bonus and what it still needs.
+			const string Set = Bag + "left/equipment/SetAttributes/";
+			this.Click(Bag + "left/equipment/AdditionEffect/UI_Addition_01", null, "<- 351 CmdItemSuitClickReq {lvl=0, type=1}", "-> 352");
+			string bonus = this.game.Screen(Set + "Attributes_Left/Label_FinalTips \"6 more pieces to strengthen\"");
+			Assert.Contains(Set + "BG/Label_Tips \"Raise: next set bonus at +5 (0/6 pieces)\"", bonus);
+			Assert.Contains(Set + "Attributes_Right/Label_Attributes01/Label \"200\"", bonus);
+			this.Click(Bag + "left/equipment/AdditionEffect/UI_Addition_02", null, "<- 351 CmdItemSuitClickReq {lvl=0, type=2}", "-> 352");
+			bonus = this.game.Screen(Set + "Attributes_Right/Label_level \"Enhance +1\"");
+			Assert.Matches("Label_Tips \"Enhance: next set bonus at \\+1 \\([01]/10 pieces\\)\"", bonus);
+			Assert.Contains(Set + "Attributes_Left/Label_level \"Enhance +0\"", bonus);
+			this.Click(Bag + "left/equipment/AdditionEffect/UI_Addition_03", null, "<- 351 CmdItemSuitClickReq {type=3}", "-> 352");
+			bonus = this.game.Screen(Set + "Attributes_Right/Label_level \"Equipment Lv.10 (10 stars)\"");
+			Assert.Matches("Attributes_Left/Label_FinalTips \"[0-9]+ more orange pieces needed\"", bonus);
+			this.Click(Bag + "left/equipment/AdditionEffect/UI_Addition_04", null, "<- 351 CmdItemSuitClickReq {type=4}", "-> 352");
+			bonus = this.game.Screen(Set + "Attributes_Right/Label_level \"6 gems of Lv.1\"");
+			Assert.Matches("Attributes_Left/Label_FinalTips \"[0-9]+ more gems to inlay\"", bonus);
+			string player = this.game.Player.Output.Substring(shown);
+			Assert.DoesNotContain("Not fount key", player);
+			Assert.DoesNotContain("Exception", player);
 			this.game.Do("click " + Bag + "bg/BtnClose");
 
 			// The lotto's warehouse: the temporary bag's stone taken into the bag; then nothing is left: a tip, and no request.
@@ -244,6 +298,11 @@ namespace Program.Tests
 			this.game.Do("wait 1"); // the reply handled
 			Assert.DoesNotContain(Angel + "ItemList/Grid/0", this.game.Screen(Angel + "UI_Btn01"));
 			this.game.Do("click UIRoot/PanelRoot/UISynthesis/JinJie/3");
+			// No rune chosen yet: its tip, and no request.
+			int none = this.game.Server.Output.Length;
+			this.game.Do("click " + Rune + "UI_Btn01");
+			this.game.Screen("gmtipslabel(Clone) \"Choose a rune first.");
+			Assert.DoesNotContain("<- 8810", this.game.Server.Output.Substring(none));
 			this.game.Do("click " + Rune + "ItemList/Grid/0");
 			this.game.Do("click " + Tips + "ItemDetail/UI_Btn/08UI_RunPutIn_Btn");
 			this.game.Screen(Rune + "MaterialFrame03/UI_DeleteBtn");
@@ -330,6 +389,10 @@ namespace Program.Tests
 			screen = this.game.Screen(ReAttr + "UI_UP/PlaceInfoFrame/BasicProperty_BG/Grid/BaseAttr01/val1 \"[0EFD13]+30[-]\"");
 			Assert.Contains(ReAttr + "UI_UP/Label01/Label_CombatValue \"10\"", screen);
 			Assert.Contains(ReAttr + "PlaceInfoFrame1/ItemNeed/SpriteBG01/Sprite01/Count \"0/1\"", screen);
+			// The new attribute's lock asks first what a lock costs; cancelled, it stays open.
+			this.game.Do("click " + ReAttr + "UI_UP/PlaceInfoFrame/BasicProperty_BG/Grid/BaseAttr01/1");
+			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"A locked attribute costs more at each re-attribution. Lock it?\"");
+			this.game.Do("click UIRoot/PanelRoot/UIPromptBox/UI_Btn_Cancel");
 			from = this.game.Server.Output.Length;
 			this.game.Do("click " + ReAttr + "PlaceInfoFrame1/UI_Btn02");
 			this.game.Screen("gmtipslabel(Clone) \"Not enough");
