@@ -424,6 +424,12 @@ namespace Program.Tests
 			this.game.Screen(Ok);
 			Assert.DoesNotContain("<- 531", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Info + "MainBG/BtnClose");
+
+			// Advanced, the bag's equipment names the class whose pieces it shows.
+			this.game.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/Btn_Bag");
+			this.game.Screen("UIRoot/PanelRoot/UIWareHouse/left/equipment/ChangeOccEquipBtn/Label \"This class\"");
+			this.game.Do("click UIRoot/PanelRoot/UIWareHouse/bg/BtnClose");
+			this.game.Screen("UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/Btn_Bag");
 		}
 
 		// The archer's class change (a new archer of another account): the Expert learns its own class's skills, shown on its

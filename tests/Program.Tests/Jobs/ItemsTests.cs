@@ -389,10 +389,14 @@ namespace Program.Tests
 			screen = this.game.Screen(ReAttr + "UI_UP/PlaceInfoFrame/BasicProperty_BG/Grid/BaseAttr01/val1 \"[0EFD13]+30[-]\"");
 			Assert.Contains(ReAttr + "UI_UP/Label01/Label_CombatValue \"10\"", screen);
 			Assert.Contains(ReAttr + "PlaceInfoFrame1/ItemNeed/SpriteBG01/Sprite01/Count \"0/1\"", screen);
-			// The new attribute's lock asks first what a lock costs; cancelled, it stays open.
+			// The new attribute's lock asks first; locked, the next re-attribution costs five stones more (the boots'
+			// lockReValueCost). Nothing is sent: the lock is the page's own until the next re-attribution.
+			int locking = this.game.Server.Output.Length;
 			this.game.Do("click " + ReAttr + "UI_UP/PlaceInfoFrame/BasicProperty_BG/Grid/BaseAttr01/1");
 			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"A locked attribute costs more at each re-attribution. Lock it?\"");
-			this.game.Do("click UIRoot/PanelRoot/UIPromptBox/UI_Btn_Cancel");
+			this.game.Do("click UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK");
+			Assert.Matches("ItemNeed/SpriteBG02/Sprite02/Count \"[0-9]+/5\"", this.game.Screen(ReAttr + "PlaceInfoFrame1/ItemNeed/SpriteBG02/Sprite02/Count"));
+			Assert.DoesNotContain("<- 38", this.game.Server.Output.Substring(locking));
 			from = this.game.Server.Output.Length;
 			this.game.Do("click " + ReAttr + "PlaceInfoFrame1/UI_Btn02");
 			this.game.Screen("gmtipslabel(Clone) \"Not enough");
