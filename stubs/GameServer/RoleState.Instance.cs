@@ -20,6 +20,10 @@ namespace GameServer
 		/// <summary>The endless trial's layer the role started at.</summary>
 		public uint TrainLayer;
 
+		/// <summary>The endless trial's coin spent in its store this run, and its goods bought (EndlessTrialShopInfo id: count).</summary>
+		public uint TrainCoinSpent;
+		public readonly Dictionary<int, uint> TrainBought = new Dictionary<int, uint>();
+
 		/// <summary>Whether the story instance's quick end was pushed, and the client's answer is awaited.</summary>
 		public bool QuickEndAsked;
 

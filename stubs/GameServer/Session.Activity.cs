@@ -480,7 +480,77 @@ namespace GameServer
 			CmdActiveInfoRes res = new CmdActiveInfoRes();
 			res.totalScore = this.State.ActiveScore;
 			res.takeData = this.State.ActiveTaken;
+			this.ActiveTimes(res.id, res.activeData);
 			this.Send((ushort)Net.ProtoDef.ActiveInfoRes, res);
+		}
+
+		/// <summary>
+		/// The day's times of the daily hub's activities (DailyActiveRewardInfo rows, by their ID) that the role did and the
+		/// stand-in keeps: an event instance's entries and the arena's challenges, up to the row's maxtimes.
+		/// </summary>
+		private void ActiveTimes(List<uint> ids, List<uint> times)
+		{
+			foreach (DailyActiveRewardInfo reward in this.world.Table<DailyActiveRewardInfo>().Values)
+			{
+				uint done = Math.Min(this.ActivityTimes(reward.activeID), (uint)reward.maxtimes);
+				if (done > 0)
+				{
+					ids.Add((uint)reward.ID);
+					times.Add(done);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The role's times today of the daily hub's activity (DailyActiveDataInfo ID): the arena's (type 4) challenges, an event
+		/// instance's (type 2 or 10, typeID its MiracleEventInfo row) entries; 0 for the others.
+		/// </summary>
+		private uint ActivityTimes(int activityId)
+		{
+			DailyActiveDataInfo activity;
+			if (!this.world.Table<DailyActiveDataInfo>().TryGetValue(activityId, out activity))
+			{
+				return 0;
+			}
+			uint today = World.Now() / 86400;
+			if (activity.type == 4)
+			{
+				return this.State.ArenaLastTime / 86400 == today ? (uint)this.State.ArenaTimes : 0;
+			}
+			ActivityInstance record;
+			if ((activity.type == 2 || activity.type == 10) && activity.typeID != 0 && this.State.Activities.TryGetValue(activity.typeID, out record)
+				&& record.lastPassTime / 86400 == today)
+			{
+				return (uint)record.passTimes;
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// The daily hub's activities (DailyActiveDataInfo rows) that the predicate picks done once more: each row within its
+		/// maxtimes gives its points (singlescore) to the day's activeness, pushed with its times (2805).
+		/// </summary>
+		private void ActivityDone(Func<DailyActiveDataInfo, bool> done)
+		{
+			foreach (DailyActiveRewardInfo reward in this.world.Table<DailyActiveRewardInfo>().Values)
+			{
+				DailyActiveDataInfo activity;
+				if (!this.world.Table<DailyActiveDataInfo>().TryGetValue(reward.activeID, out activity) || !done(activity))
+				{
+					continue;
+				}
+				uint times = this.ActivityTimes(activity.ID);
+				if (times == 0 || times > reward.maxtimes)
+				{
+					continue;
+				}
+				this.State.ActiveScore += (uint)reward.singlescore;
+				CmdActiveScoreUpdateNtf ntf = new CmdActiveScoreUpdateNtf();
+				ntf.totalScore = this.State.ActiveScore;
+				ntf.id = (uint)reward.ID;
+				ntf.activeData = times;
+				this.Send((ushort)Net.ProtoDef.ActiveScoreUpdateNtf, ntf);
+			}
 		}
 
 		/// <summary>
@@ -524,6 +594,7 @@ namespace GameServer
 			ntf.totalScore = this.State.ActiveScore;
 			ntf.takeData = this.State.ActiveTaken;
 			ntf.lastTime = World.Now();
+			this.ActiveTimes(ntf.id, ntf.activeData);
 			this.Send((ushort)Net.ProtoDef.ActiveScoreInfoNtf, ntf);
 		}
 	

@@ -490,6 +490,7 @@ namespace GameServer
 			res.arena = this.ArenaInstance(req.infoId);
 			res.createTime = World.Now();
 			this.Send((ushort)CmdArenaInstance.CmdArenaInsatnce_EnterRes, res);
+			this.ActivityDone(activity => activity.type == 4);
 			if (this.EnterInstance(ArenaChallenge, req.infoId, ArenaMap))
 			{
 				// Its fight is the one below, with no instance start of its own.
@@ -899,6 +900,15 @@ namespace GameServer
 					data.roleInfo.occupation = (int)role.occupation;
 					data.roleInfo.name = role.name;
 					data.roleInfo.worshipCount = this.world.StateOf(role).Worshipped;
+					// What the high ladder's, the trial tower's and the endless trial's pages show of it.
+					RoleState state = this.world.StateOf(role);
+					data.roleInfo.elovalue = state.EloValue;
+					data.roleInfo.climbTowerMode = state.TowerBestMode;
+					data.roleInfo.climbTowerTollGate = state.TowerBestGate;
+					foreach (ActivityInstance record in state.Activities.Values)
+					{
+						data.roleInfo.layer = Math.Max(data.roleInfo.layer, record.maxlayer);
+					}
 					res.rankList.Add(data);
 				}
 			}

@@ -441,7 +441,56 @@ namespace GameServer
 		private void EnterActivity(CmdActivityInstanceEnterReq req)
 		{
 			this.State.TrainLayer = (uint)Math.Max(1, req.layer);
+			this.State.TrainCoinSpent = 0;
+			this.State.TrainBought.Clear();
 			this.EnterActivity(req.insInfoId);
+		}
+
+		/// <summary>
+		/// The endless trial's store (EndlessTrialShopInfo): a good bought in the trial with its coin, while the role has its cost
+		/// and has not bought it its times yet: the coin is spent, the reply names it and the trial's data follows with the coin
+		/// left and the goods bought; else refused (ErrorActivityInstance_TrainShopScoreNOtEnough, _TrainShopNotCanBuy).
+		/// </summary>
+		[Answers((int)CmdActivityInstance.CmdActivityInstance_TrainShopBuyItemReq)]
+		private void TrainShopBuy(CmdActivityInstanceTrainShopBuyItemReq req)
+		{
+			EndlessTrialShopInfo good;
+			if (!this.world.Table<EndlessTrialShopInfo>().TryGetValue(req.id, out good))
+			{
+				this.Refuse((int)ErrorActivityInstance.ErrorActivityInstance_TrainShopIdError);
+				return;
+			}
+			uint bought;
+			this.State.TrainBought.TryGetValue(good.id, out bought);
+			if (bought >= good.timesLimit)
+			{
+				this.Refuse((int)ErrorActivityInstance.ErrorActivityInstance_TrainShopNotCanBuy);
+				return;
+			}
+			if (this.TrainCoin() < good.cost)
+			{
+				this.Refuse((int)ErrorActivityInstance.ErrorActivityInstance_TrainShopScoreNOtEnough);
+				return;
+			}
+			this.State.TrainCoinSpent += (uint)good.cost;
+			this.State.TrainBought[good.id] = bought + 1;
+			CmdActivityInstanceTrainShopBuyItemRes res = new CmdActivityInstanceTrainShopBuyItemRes();
+			res.id = good.id;
+			this.Send((ushort)Net.ProtoDef.ActivityInstanceTrainShopBuyItemRes, res);
+			this.TrainData();
+		}
+
+		/// <summary>The endless trial's coin the role has: its score (once its fight is won) less what it spent in the store.</summary>
+		private uint TrainCoin()
+		{
+			MiracleEventInfo info;
+			if (this.State.Instance != InstanceType.InstanceType_Activity || !this.world.Table<MiracleEventInfo>().TryGetValue(this.State.InstanceInfoId, out info)
+				|| info.eventid != 5)
+			{
+				return 0;
+			}
+			uint earned = this.State.InstanceEnded ? (uint)info.scoremax : 0;
+			return earned > this.State.TrainCoinSpent ? earned - this.State.TrainCoinSpent : 0;
 		}
 
 		/// <summary>
@@ -465,7 +514,14 @@ namespace GameServer
 			if (this.State.InstanceEnded)
 			{
 				ntf.layer += (uint)Math.Max(0, this.ActivityRecord(info.id).wave - 1);
-				ntf.trainscore = (uint)info.scoremax;
+			}
+			ntf.trainscore = this.TrainCoin();
+			foreach (KeyValuePair<int, uint> bought in this.State.TrainBought)
+			{
+				ActivityTrainShopInfo shop = new ActivityTrainShopInfo();
+				shop.itemid = (uint)bought.Key;
+				shop.count = bought.Value;
+				ntf.shopinfo.Add(shop);
 			}
 			this.Send((ushort)Net.ProtoDef.ActivityInstanceTrainInstanceDataNtf, ntf);
 		}
@@ -494,6 +550,7 @@ namespace GameServer
 			res.activity = record;
 			res.createTime = this.State.InstanceEnterTime;
 			this.Send((ushort)CmdActivityInstance.CmdActivityInstance_EnterRes, res);
+			this.ActivityDone(activity => (activity.type == 2 || activity.type == 10) && activity.typeID == info.id);
 		}
 
 		/// <summary>

@@ -53,6 +53,8 @@ namespace Program.Tests
 			this.ClickAndWaitServer(Hud + "TopRight2Table/BtnReward", "<- 2801 CmdActiveInfoReq", "-> 2802 CmdActiveInfoRes");
 			string screen = this.game.Screen(Panels + "UIDailyActivityReward/Event/EventList1/Grid/1/Label_Name \"Bounty Tasks\"");
 			Assert.Contains(Panels + "UIDailyActivityReward/Event/EventList1/Grid/1/Label_Time \"0/20\"", screen);
+			// Its activeness: 2 points a task, for up to 5.
+			this.game.Screen(Panels + "UIDailyActivityReward/Event/EventList1/Grid/1/Label_Activity \"0/10\"");
 			Assert.Contains(Panels + "UIDailyActivityReward/Event/Bottom/ActivityBG/Label_Activity \"0\"", screen);
 			// A row's details: its kind, time, level and what it is.
 			string details = Panels + "UIDailyActivityReward/Event/UIDailyInfo/";

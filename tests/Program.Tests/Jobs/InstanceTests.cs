@@ -164,6 +164,9 @@ namespace Program.Tests
 			game.Screen(Castle + "Label_HighScore/Label_HighScoreNum \"50/50\"");
 			game.Do("click " + Castle + "Label_MyRank/Sprite");
 			game.Screen(Castle + "RankingList/rankScroll/rankGrid/RankingNode(Clone)/Label_RankingName \"Knight\"");
+			// The first place's rewards.
+			game.Screen(Castle + "RankingList/rankScroll/rankGrid/RankingNode(Clone)/RewardItemGrid/3/Label_Num \"3000\"");
+			game.Screen(Castle + "RankingList/rankScroll/rankGrid/RankingNode(Clone)/RewardItemGrid/2001/Label_Num \"3\"");
 			game.Do("click " + Castle + "RankingList/Btn_Close");
 			game.Do("click " + Panels + "EventResult/UI_Btn_Get");
 			game.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "-> 601 CmdMapRoleEnterNtf {mapId=101");
@@ -176,6 +179,7 @@ namespace Program.Tests
 			game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
 			screen = game.Screen(Rows + "/Label_Time \"1/1\"");
 			game.Screen(Rows + " [button] \"Chaos Castle\"");
+			game.Screen(Rows + "/Label_Activity \"10/10\"");
 		}
 
 		[Fact]
@@ -205,6 +209,10 @@ namespace Program.Tests
 			game.ClickAndWaitServer(Cards + "2/Data/Title03/Grid_Btn/BtnMopup", "<- 3402 CmdTeamInstanceEnterReq {infoId=601}", "-> 1021 CmdInstanceStartNtf");
 			game.Screen(MapName + "\"Kalima\"");
 			game.Screen(Hud + "InstanceAim/TeamInstance/GridTarget/uilabmsg(Clone) \"0/3\"");
+			// Its exit before the bosses of the day are slain: the prompt says so; cancelled.
+			game.Do("click " + Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit");
+			game.Screen(Panels + "UIDefaultTips/Grid/Lab_Tips1 \"Today's Kalima bosses are not all slain yet. Leave anyway?\"");
+			game.Do("click " + Panels + "UIDefaultTips/UI_Btn_Cancel");
 			game.Server.Send("clear Seeker");
 			game.Server.WaitFor(o => o.IndexOf("-> 3424 CmdTeamInstanceInfoUpdateNtf {insInfoId=601, killCount=3}", from, StringComparison.Ordinal) >= 0);
 			game.Screen(Panels + "UITeamResult/RewardItem/2001/Label \"1\"");
@@ -332,12 +340,27 @@ namespace Program.Tests
 			const string Info = Hud + "uiendlesstrialinstance(Clone)/PereonalInformation/Node/Grid/";
 			this.game.Screen(Info + "1/Value \"1\"");
 			this.game.Screen(Info + "2/Value \"2/2\"");
+			// Its store: the goods, their costs and buys left; with no trial coin yet a buy is refused.
+			const string Store = Hud + "uiendlesstrialinstance(Clone)/Store/BG/";
+			this.game.Do("click " + Hud + "uiendlesstrialinstance(Clone)/Botton/Btn_Store");
+			this.game.Screen(Store + "SkillList/Grid/1/Label01 \"Fury\"");
+			this.game.Screen(Store + "SkillList/Grid/1/Label02 \"Cost: 5 trial coins\"");
+			this.game.Screen(Store + "SkillList/Grid/1/SkillIcon/Num \"2\"");
+			this.game.Screen(Store + "SkillList/Grid/2/Label03 \"Defence +20% for 60 seconds.\"");
+			this.ClickAndWaitServer(Store + "SkillList/Grid/1", "<- 2321 CmdActivityInstanceTrainShopBuyItemReq {id=1}", "-> 11 ErrorMsg {err=2323}");
+			this.game.Screen("gmtipslabel(Clone) \"Not enough trial coins.");
 
 			this.game.Server.Send("clear Tester");
 			string screen = this.game.Screen(Trial + "Label_Count \"Waves held: 10\"");
 			this.game.Screen(Info + "1/Value \"10\"");
 			this.game.Screen(Info + "2/Value \"0/2\"");
 			this.game.Screen(Info + "3/Value \"10\"");
+			// The trial coin buys a good: its notice, one buy fewer left, the coin less its cost.
+			this.ClickAndWaitServer(Store + "SkillList/Grid/1", "-> 2322 CmdActivityInstanceTrainShopBuyItemRes {id=1}");
+			this.game.Screen("gmtipslabel(Clone) \"Fury bought: your attack rises for 60 seconds.");
+			this.game.Screen(Store + "SkillList/Grid/1/SkillIcon/Num \"1\"");
+			this.game.Screen(Info + "3/Value \"5\"");
+			this.game.Do("click " + Store + "UI_Btn_Close");
 			this.game.Screen(Trial + "RewardList/Grid/1001/Label \"1\"");
 			this.game.Do("click " + Trial + "UI_Btn_Get");
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit");
@@ -353,6 +376,7 @@ namespace Program.Tests
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
 			screen = this.game.Screen(Daily + "33/Label_Time \"1/1\"");
 			Assert.DoesNotContain(Daily + "33/Btn_Go", screen);
+			this.game.Screen(Daily + "33/Label_Activity \"10/10\"");
 			// Its entry panel, from the row's detail: the layer reached is the role's record and the server's.
 			this.game.Do("click " + Daily + "33");
 			this.game.Screen(Panels + "UIDailyActivityReward/Event/UIDailyInfo/Btn_Go01");
@@ -448,6 +472,13 @@ namespace Program.Tests
 				digger.Do("click " + Panels + "UIItemInfo/ItemDetail/UI_Btn/04UI_Use_Btn");
 				digger.Server.WaitFor(o => o.IndexOf("-> 4824 CmdPandoraInstanceEnterNtf {instanceId=209}", from, StringComparison.Ordinal) >= 0);
 				digger.Screen(Panels + "UIPandoraPlace/PandoraPlaceNode/Sprite_PlayerInformation0/Label_Lv \"30 Lv\"");
+				// Its friends and the world invited; the world's invitation again within 10 s waits.
+				digger.ClickAndWaitServer(Panels + "UIPandoraPlace/PandoraPlaceNode/Btn_FriendsLnvitation", "<- 4820 CmdPandoraInstanceInviteReq {type=1}");
+				digger.Screen("gmtipslabel(Clone) \"Invitation sent to your friends.");
+				digger.ClickAndWaitServer(Panels + "UIPandoraPlace/PandoraPlaceNode/Btn_WorldLnvitation", "<- 4820 CmdPandoraInstanceInviteReq {type=3}");
+				digger.Screen("gmtipslabel(Clone) \"Invitation sent to the world channel.");
+				digger.Do("click " + Panels + "UIPandoraPlace/PandoraPlaceNode/Btn_WorldLnvitation");
+				digger.Screen("gmtipslabel(Clone) \"Please wait a moment before inviting again.");
 				digger.ClickAndWaitServer(Panels + "UIPandoraPlace/PandoraPlaceNode/Btn_Start", "-> 601 CmdMapRoleEnterNtf {mapId=209", "-> 1021 CmdInstanceStartNtf");
 				digger.Screen(MapName + "\"Pandora's Secret Area\"");
 				digger.Do("click " + Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit");

@@ -59,6 +59,8 @@ namespace Program.Tests
 			this.game.Do("wait 0.6");
 			this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
 			this.game.Screen(Panels + "UIDailyActivityReward/Event/EventList1/Grid/3/Label_Name \"Arena\"");
+			// Its activeness: 2 points a challenge, for up to 5.
+			this.game.Screen(Panels + "UIDailyActivityReward/Event/EventList1/Grid/3/Label_Activity \"0/10\"");
 			this.ClickAndWaitServer(Panels + "UIDailyActivityReward/Event/EventList1/Grid/3/Btn_Go", "<- 3902 CmdArenaInstanceListReq {infoId=1}", "-> 3903 CmdArenaInstanceListRes {rank=1");
 			string screen = this.game.Screen(Arena + "ChallengePlayer1/Name \"Rival\"");
 			Assert.Contains(Arena + "ChallengePlayer1/RankBG/RankNum \"2\"", screen);
@@ -83,12 +85,35 @@ namespace Program.Tests
 			this.game.Do("click " + Arena + "ChallengePlayer1/0");
 			this.game.Screen("gmtipslabel(Clone) \"No challenges left today.");
 			Assert.DoesNotContain("<- 3906", this.game.Server.Output.Substring(from));
+			// The rewards of the ranks, each day's and those of a best rank first reached.
+			const string Rewards = Arena + "ChallengeReward/";
+			const string Row = Rewards + "Scroll View/Grid/ArenaRewardItem(Clone)/List/";
+			this.game.Do("click " + Arena + "FunctionBtn/RewardBtn");
+			this.game.Screen(Rewards + "MainBG/Label_Tips \"Rewards of your arena rank, given each day.\"");
+			this.game.Screen(Row + "Rank/Label \"Rank 1\"");
+			this.game.Screen(Row + "Rank/Label \"Rank 11~100\"");
+			this.game.Screen(Row + "Reward/Reward01/Label_value \"5000\"");
+			this.game.Do("click " + Rewards + "MainBG/ClosedBtn");
+			this.game.Do("click " + Arena + "FunctionBtn/RecordBtn");
+			this.game.Screen(Rewards + "MainBG/Label_Tips \"Reach a best rank for the first time to receive its rewards, once.\"");
+			this.game.Screen(Row + "Rank/Label \"Rank 2~10\"");
+			this.game.Screen(Row + "Reward/Reward01/Label_value \"100\"");
+			this.game.Do("click " + Rewards + "MainBG/ClosedBtn");
 			// The arena's ranking (the leaderboard's arena page): the arena's roles by their places, the role's own place.
 			this.ClickAndWaitServer(Arena + "FunctionBtn/RankingBtn", "<- 4101 CmdWorldRankRankListReq {rankType=301}", "-> 4102 CmdWorldRankRankListRes {rankType=301, rankList=[");
 			// (its rows may come a frame after its own place)
 			screen = this.game.Screen("/Label_Name \"Rival\"");
 			Assert.Contains(Panels + "UILeaderboard/UILeaderboard_MainBG/Label \"Arena Ranking\"", screen);
 			Assert.Contains(Panels + "UILeaderboard/PersonalInfoBG/Label_Ranking02 \"1\"", screen);
+			// The day's five challenges in the daily hub: the arena's points, all of the day's activeness.
+			this.game.Do("click " + Panels + "UILeaderboard/UILeaderboard_MainBG/BtnClose");
+			this.game.Do("click " + Arena + "MainBG/BtnClose");
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
+			this.game.Screen(Panels + "UIDailyActivityReward/Event/EventList1/Grid/3/Label_Activity \"10/10\"");
+			this.game.Screen(Panels + "UIDailyActivityReward/Event/Bottom/ActivityBG/Label_Activity \"10\"");
+			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
+			this.game.Screen(Hud + "TopRight2Table/BtnReward");
 		}
 	}
 
