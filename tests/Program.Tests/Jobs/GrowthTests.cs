@@ -188,6 +188,7 @@ namespace Program.Tests
 			this.game.Screen(Heads + "Right_Message/Label_using \"In use\"");
 			this.game.Do("click " + Heads + "HeadList/Grid/headitem(Clone)/2");
 			this.game.Screen(Heads + "Right_Message/UI_Btn_AtyOrChange/Label \"Unlock\"");
+			this.game.Screen(Heads + "Right_Message/ConditionActivator/Label_Condition \"Level 30/30\"");
 			this.ClickAndWaitServer(Heads + "Right_Message/UI_Btn_AtyOrChange", "-> 563 CmdAttrHeadIconAddNtf {newHeadIcon=2}");
 			this.game.Screen(Heads + "Right_Message/UI_Btn_AtyOrChange/Label \"Use\"");
 			this.ClickAndWaitServer(Heads + "Right_Message/UI_Btn_AtyOrChange", "-> 565 CmdAttrHeadIconChangeNtf {currHeadIcon=2,");
