@@ -105,7 +105,8 @@ namespace MiracleEnumType
 		// UI_AllenceDragonItem, the guild boss row, a UI prefab.
 		UIManaget_Perfab = UI,
 		Textrue = 74,
-		RewardItem = 75,
+		// TerritoryAllianceRewardList and TerritoryPersonalRewardList, the territory war's reward rows, UI prefabs.
+		RewardItem = UI,
 		// UI_AllenceInstanceItem, the monster invasion's row, a UI prefab.
 		INSTANCE_PIC = UI,
 		DUNGEON_ICON = 77,
@@ -144,6 +145,7 @@ namespace MiracleEnumType
 		UITexture = UI,
 		POPUP = UI,
 		GuiPrefab = 105,
-		TargetType_UI = 106
+		// LolandRewardList, the city siege's reward row, a UI prefab.
+		TargetType_UI = UI
 	}
 }

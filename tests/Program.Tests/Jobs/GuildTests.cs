@@ -355,6 +355,39 @@ namespace Program.Tests
 
 			ClickAndWaitServer(this.game, row + "ClickBtn", "<- 5803 CmdGuildBossSetTargetBossReq {actId=1, targetInfoId=50101}", "-> 5804 CmdGuildBossSetTargetBossRes {actId=1, targetInfoId=50101}");
 			this.CloseGuild();
+
+			// At level 160 the first boss's Go closes the guild's windows and walks the role to it on Dragon Ridge (map 150),
+			// where the crusade's bosses stand (ResourceRefreshInfo 50101: 72, 76).
+			this.game.Gm("level 160", "-> 517 CmdAttrLevelExpNtf {level=160,");
+			OpenGuild(this.game);
+			this.game.Do("click " + Info + "PagingBtn_Right/4");
+			ClickAndWaitServer(this.game, Activity + "PageList/Gride/M_3/M_3", "-> 5802 CmdGuildBossDataRes {actId=1");
+			this.game.Screen(row + "Open/Label_Name \"Ember Drake\"");
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + row + "Btn_Go");
+			string screen2 = this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Dragon Ridge\"");
+			Assert.DoesNotContain(Activity, screen2);
+			this.game.Screen("PoolManagerMonsterGameObj/MonsterGameObjPool/50101 [button]");
+			this.game.Server.WaitFor(o =>
+			{
+				MatchCollection moves = Regex.Matches(o.Substring(from), "<- 605 CmdMapRoleMoveReq \\{clientdstPosX=([0-9.]+), clientdstPosY=([0-9.]+)\\}");
+				if (moves.Count == 0)
+				{
+					return false;
+				}
+				Match last = moves[moves.Count - 1];
+				double x = double.Parse(last.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture), y = double.Parse(last.Groups[2].Value, System.Globalization.CultureInfo.InvariantCulture);
+				return Math.Abs(x - 72) < 3 && Math.Abs(y - 76) < 3;
+			});
+
+			// Back to town by the world map, at a new role's level; the guild's info page again.
+			this.game.Do("click " + Hud + "UI_MapBG/Lab_MapName");
+			ClickAndWaitServer(this.game, Panels + "UIMap/WorldMap/Area/Area_01", "-> 601 CmdMapRoleEnterNtf {mapId=101", "-> 609 CmdMapLoadOkRes");
+			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Meadow Town\"");
+			this.game.Gm("level 1", "-> 517 CmdAttrLevelExpNtf {level=1,");
+			OpenGuild(this.game);
+			this.game.Do("click " + Info + "PagingBtn_Right/1");
+			this.CloseGuild();
 		}
 
 		[Fact]
@@ -465,6 +498,12 @@ namespace Program.Tests
 			this.game.Do("click " + loland + "EventInfo/Go_Btn");
 			this.game.Screen("gmtipslabel(Clone) \"The city siege is not open now.");
 			Assert.DoesNotContain("<- 6803 ", this.game.Server.Output.Substring(from));
+			// Its rewards by rank (LuoLanRewardInfo, the server level 0 in their band).
+			this.game.Do("click " + loland + "EventInfo/RewardBtn");
+			string rewards = this.game.Screen(loland + "Panel_Reward/Item1/Grid/1/List/Rank/Label_Name1 \"Rank 1\"");
+			Assert.Contains(loland + "Panel_Reward/Item1/Grid/1/List/Reward/0/Label_count \"2000\"", rewards);
+			Assert.Contains(loland + "Panel_Reward/Item1/Grid/2/List/Rank/Label_Name1 \"Rank 2-10\"", rewards);
+			this.game.Do("click " + loland + "Panel_Reward/MainBG/ClosedBtn");
 			this.CloseGuild();
 
 			from = this.game.Server.Output.Length;
@@ -475,6 +514,11 @@ namespace Program.Tests
 			this.game.Screen(Activity + "PageList/Gride/M_7/M_7/Label \"City Siege\"");
 			this.game.Do("click " + Activity + "PageList/Gride/M_7/M_7");
 			this.game.Screen(loland + "EventInfo/InfoBG02/Label_Time \"Open now\"");
+			// The guilds in it, the role's own marked.
+			this.game.Do("click " + loland + "EventInfo/AddBtn");
+			this.game.Screen(loland + "FightAim/Label_Alliance/Label_Alliance0");
+			this.game.Screen(": Knights (your guild), battle 1\"");
+			this.game.Do("click " + loland + "FightAim/BG/BtnClose");
 			ClickAndWaitServer(this.game, loland + "EventInfo/Go_Btn", "<- 6803 CmdLuoLanInstanceEnterReq", "-> 601 CmdMapRoleEnterNtf {mapId=344", "-> 6804 CmdLuoLanInstanceEnterNtf");
 
 			// The statues unheld; the HUD's instance button opens the situation; a statue taken shows its guild there and on the map.
@@ -519,6 +563,16 @@ namespace Program.Tests
 			this.game.Screen(Activity + "PageList/Gride/M_6/M_6/Label \"Territory War\"");
 			this.game.Do("click " + Activity + "PageList/Gride/M_6/M_6");
 			this.game.Screen(territory + "EventInfo/InfoBG02/Label_Time \"Opens on weekday ");
+			// The rewards: what each territory gives its guild (GuildManorTypeInfo), what a role's score gives it (GuildManorPrizeInfo).
+			this.game.Do("click " + territory + "EventInfo/RewardBtn");
+			string rewards = this.game.Screen(territory + "Panel_Reward/Item1/Grid/1/List/Rank/Label_Name \"Green Vale\"");
+			Assert.Contains(territory + "Panel_Reward/Item1/Grid/1/List/Reward/1/Label_count \"5000\"", rewards);
+			Assert.Contains(territory + "Panel_Reward/Item1/Grid/2/List/Rank/Label_Name \"Stone Keep\"", rewards);
+			this.game.Do("click " + territory + "Panel_Reward/PagingBtn_Top/2");
+			rewards = this.game.Screen(territory + "Panel_Reward/Item2/Grid/2/List/Rank/Label_Score \"Score 10\"");
+			Assert.Contains(territory + "Panel_Reward/Item2/Grid/2/List/Reward/2/Label_count \"2\"", rewards);
+			Assert.Contains(territory + "Panel_Reward/Item2/Grid/1/List/Rank/Label_Score \"Score 2\"", rewards);
+			this.game.Do("click " + territory + "Panel_Reward/MainBG/ClosedBtn");
 			this.CloseGuild();
 
 			// The war's day opens: the leader picks a territory, its holder and declarers; declaring needs level 30 first.
@@ -557,6 +611,21 @@ namespace Program.Tests
 			screen = this.game.Screen(map + "Label02 \"Territory Banner\"");
 			Assert.Contains(map + "Label01 \"100%\"", screen);
 			this.game.Server.Send("manor kill Tester");
+			this.game.Screen(map + "Label01 \"75%\"");
+			// The HUD's battle report (under the map, which hides the HUD): the guild ahead, the role's score, the reward tier it
+			// reached and the next; then the map again.
+			this.game.Do("click " + Panels + "UIAllianceTerritoryMap/Backgroud/BtnClose");
+			string report = "GameUI/uiallianceterritoryreport(Clone)/";
+			this.game.Screen(report + "Btn_OK [button]");
+			ClickAndWaitServer(this.game, Panels + report + "Btn_OK", "<- 7108 CmdGuildManorBattleInfoReq", "-> 7109 CmdGuildManorBattleInfoRes {infoId=1, ", "myKillCount=1, myScore=2}");
+			screen = this.game.Screen(report + "ReportObj/Alliance/lab02/lab02 \"Knights\"");
+			Assert.Contains(report + "ReportObj/Alliance/lab01/lab01 \"Green Vale\"", screen);
+			Assert.Contains(report + "ReportObj/PersonalScore/lab03/Label \"2\"", screen);
+			Assert.Contains(report + "ReportObj/PersonalScore/lab01 \"Score 2\"", screen);
+			Assert.Contains(report + "ReportObj/PersonalScore/lab02 \"Score 10\"", screen);
+			Assert.Contains(report + "ReportObj/PersonalScore/UI_ItemBG2/1/Label \"500\"", screen);
+			this.game.Do("click " + Panels + report + "ReportObj/CloseSprite");
+			ClickAndWaitServer(this.game, Hud + "Map", "<- 7111 CmdGuildManorBattleRealTimeReq", "-> 7112 CmdGuildManorBattleRealTimeRes");
 			this.game.Screen(map + "Label01 \"75%\"");
 			// The end with the map open: the result over it stays past the map's next asks (unanswered, the war is over, the
 			// link stays up) until its OK; the map is left as the war ended; the role leaves once.
