@@ -2,7 +2,7 @@
 // an attachment at its first mail list), read, its attachment taken into the bag, removed; friends (search, requests,
 // private messages) and the blacklist; teams (made, near players invited, joined, left); red packets given out in the
 // guild, opened by its members, and their records; the enemies (the roles that killed the role in the world), located,
-// travelled to and removed.
+// travelled to and removed; another player's details (its view).
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -595,7 +595,8 @@ namespace GameServer
 			RoleState state = this.world.StateOf(role);
 			member.mapId = state.MapId != 0 ? state.MapId : this.world.MapId;
 			member.headIcon = state.HeadIcon != 0 ? state.HeadIcon : (int)role.headIcon;
-			member.guildName = role.guildName;
+			Guild guild = this.world.GuildByUid(state.GuildUid);
+			member.guildName = guild != null ? guild.Info.name : role.guildName;
 			return member;
 		}
 
@@ -774,6 +775,31 @@ namespace GameServer
 			foreach (ulong roleId in team.ToArray())
 			{
 				Session member = roleId != this.Role.roleId ? this.world.SessionOf(roleId) : null;
+				if (member != null)
+				{
+					member.Send((ushort)CmdTeam.CmdTeam_UpdateTeamMemStatusNtf, ntf);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The role's new level to every member of its team in the world, itself too (CmdTeamUpdateTeamMemStatusNtf: the team page
+		/// and the leader's level check read the members' levels from it).
+		/// </summary>
+		private void TellTeamLevel()
+		{
+			List<ulong> team = this.State.Team;
+			if (team == null)
+			{
+				return;
+			}
+			CmdTeamUpdateTeamMemStatusNtf ntf = new CmdTeamUpdateTeamMemStatusNtf();
+			ntf.mem = new TeamMember();
+			ntf.mem.roleid = this.Role.roleId;
+			ntf.mem.level = this.Role.level;
+			foreach (ulong roleId in team.ToArray())
+			{
+				Session member = this.world.SessionOf(roleId);
 				if (member != null)
 				{
 					member.Send((ushort)CmdTeam.CmdTeam_UpdateTeamMemStatusNtf, ntf);
@@ -1493,6 +1519,57 @@ namespace GameServer
 				}
 			}
 			this.Send((ushort)CmdTeam.CmdTeam_DetailTeamsRes, res);
+		}
+
+		// The body positions of a role's view (MiracleUIPreview: UI_Icon_01 to UI_Icon_13).
+		private const uint OtherBodyPositions = 13;
+
+		/// <summary>
+		/// The details of another player's role (its view, MiracleUIPreview, from a friend's row or the like): its name, guild,
+		/// occupation, level and power, whether it is in the world, and what it wears (each body position's item, its wing).
+		/// </summary>
+		[Answers((int)CmdMap.CmdMap_OtherInfoReq)]
+		private void OtherInfo(CmdMapOtherInfoReq req)
+		{
+			CmdMapOtherInfoRes res = new CmdMapOtherInfoRes();
+			res.roleId = req.roleId;
+			RoleBase role = this.world.RoleById(req.roleId);
+			if (role != null)
+			{
+				res.roleName = role.name;
+				res.guildName = role.guildName;
+				res.online = this.world.SessionOf(role.roleId) != null;
+				res.occ = role.occupation;
+				res.attr = new OtherRoleAttr();
+				res.attr.occupation = (int)role.occupation;
+				res.attr.level = role.level;
+				res.attr.power = role.power;
+				// The wing it shows (id 0: none).
+				res.wing = new OtherRoleWingData();
+				if (role.wing != null)
+				{
+					res.wing.id = role.wing.infoId;
+					res.wing.level = (uint)role.wing.level;
+				}
+				RoleState other = this.world.StateOf(role);
+				lock (other)
+				{
+					// Every body position in order (the view reads the list by position), with the item worn there.
+					for (uint pos = 0; pos < OtherBodyPositions; pos++)
+					{
+						OtherRoleBody body = new OtherRoleBody();
+						body.bodyPos = pos;
+						Item worn;
+						if (other.Body.TryGetValue(pos, out worn))
+						{
+							body.equip = new OtherRoleItem();
+							body.equip.infoId = worn.infoId;
+						}
+						res.body.Add(body);
+					}
+				}
+			}
+			this.Send((ushort)CmdMap.CmdMap_OtherInfoRes, res);
 		}
 	}
 }
