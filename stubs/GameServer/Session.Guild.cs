@@ -325,7 +325,7 @@ namespace GameServer
 			this.Send((ushort)CmdGuildCaravan.CmdGuildCaravan_AcceptRes, res);
 		}
 
-		/// <summary>A caravan's goods delivered from the bag: their contribution (expBase).</summary>
+		/// <summary>A caravan's goods delivered from the bag: their contribution (CaravanGoodsContribution).</summary>
 		[Answers((int)CmdGuildCaravan.CmdGuildCaravan_CommitReq)]
 		private void GuildCaravanCommit(CmdGuildCaravanCommitReq req)
 		{
@@ -337,13 +337,13 @@ namespace GameServer
 			}
 			target.curProgress = target.totalProgress;
 			target.isCommit = true;
-			this.State.GuildContribution += (uint)goods.expBase;
-			this.SendContribution(false);
+			int given = this.CaravanGoodsContribution(goods);
+			this.GainCaravanContribution(given);
 			CmdGuildCaravanTargetNtf ntf = new CmdGuildCaravanTargetNtf();
 			ntf.target = target;
 			this.Send((ushort)CmdGuildCaravan.CmdGuildCaravan_TargetNtf, ntf);
 			CmdGuildCaravanCommitRes res = new CmdGuildCaravanCommitRes();
-			res.bonus = goods.expBase;
+			res.bonus = given;
 			this.Send((ushort)CmdGuildCaravan.CmdGuildCaravan_CommitRes, res);
 		}
 
@@ -368,7 +368,7 @@ namespace GameServer
 			this.Send((ushort)CmdGuildCaravan.CmdGuildCaravan_SeekHelpRes, res);
 		}
 
-		/// <summary>The caravan sent off: it arrives with as much contribution again as its delivered goods gave.</summary>
+		/// <summary>The caravan sent off: it arrives with the contribution its page promised (CaravanArrivalContribution).</summary>
 		[Answers((int)CmdGuildCaravan.CmdGuildCaravan_FinishReq)]
 		private void GuildCaravanFinish(CmdGuildCaravanFinishReq req)
 		{
@@ -376,15 +376,10 @@ namespace GameServer
 			{
 				return;
 			}
-			int bonus = 0;
-			foreach (GuildCaravanTarget target in this.State.Caravan.FindAll((t) => t.isCommit))
-			{
-				bonus += this.world.Table<GuildCaravanTagInfo>()[target.tagId].expBase;
-			}
+			int bonus = this.CaravanArrivalContribution(this.State.Caravan.Count);
 			this.State.Caravan.Clear();
 			this.State.CaravanArrived = World.Now();
-			this.State.GuildContribution += (uint)bonus;
-			this.SendContribution(false);
+			this.GainCaravanContribution(bonus);
 			CmdGuildCaravanFinishRes res = new CmdGuildCaravanFinishRes();
 			res.finishFlag = true;
 			res.lastFinishTime = World.Now();

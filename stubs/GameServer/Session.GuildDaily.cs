@@ -74,6 +74,63 @@ namespace GameServer
 			this.SendToGuild(guild, (ushort)CmdGuild.CmdGuild_MemberUpdateNtf, update);
 		}
 
+		/// <summary>
+		/// The contribution a caravan's goods give the role delivering them, as the goods' page promises it (MiracleAllience.cs
+		/// SubInit): expBase in ten-thousandths of the role's LevelInfo expStandard, rounded up.
+		/// </summary>
+		private int CaravanGoodsContribution(GuildCaravanTagInfo goods)
+		{
+			LevelInfo level;
+			long standard = this.world.Table<LevelInfo>().TryGetValue((int)this.Role.level, out level) ? level.expStandard : 0;
+			return (int)Math.Ceiling(goods.expBase / 10000.0f * standard);
+		}
+
+		/// <summary>
+		/// The contribution a caravan of that many goods gives when it arrives, as its page shows it (MiracleHeroAllience.cs
+		/// CaravanCanGetContribution): the GuildCaravanFinishInfo row of the role's level, its progress of the goods count, the
+		/// part before a '|'.
+		/// </summary>
+		private int CaravanArrivalContribution(int goodsCount)
+		{
+			foreach (GuildCaravanFinishInfo band in this.world.Table<GuildCaravanFinishInfo>().Values)
+			{
+				if (this.Role.level >= band.minLevel && this.Role.level <= band.maxLevel)
+				{
+					int value;
+					return int.TryParse(band.progress[Math.Min(goodsCount - 1, band.progress.Length - 1)].Split('|')[0], out value) ? value : 0;
+				}
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// Contribution a caravan gave the role: its own, and its member row's current and total contribution (member attributes
+		/// 6 and 7), which the guild's member list shows.
+		/// </summary>
+		private void GainCaravanContribution(int amount)
+		{
+			this.State.GuildContribution += (uint)amount;
+			this.SendContribution(false);
+			Guild guild = this.MyGuild;
+			GuildMemberInfo member = guild == null ? null : guild.Member(this.Role.roleId);
+			if (member == null)
+			{
+				return;
+			}
+			member.curContribution += amount;
+			member.totalContribution += amount;
+			CmdGuildMemberUpdateNtf current = new CmdGuildMemberUpdateNtf();
+			current.memId = member.roleId;
+			current.attrId = 6;
+			current.intVal = (ulong)member.curContribution;
+			this.SendToGuild(guild, (ushort)CmdGuild.CmdGuild_MemberUpdateNtf, current);
+			CmdGuildMemberUpdateNtf total = new CmdGuildMemberUpdateNtf();
+			total.memId = member.roleId;
+			total.attrId = 7;
+			total.intVal = (ulong)member.totalContribution;
+			this.SendToGuild(guild, (ushort)CmdGuild.CmdGuild_MemberUpdateNtf, total);
+		}
+
 		/// <summary>What the stand-in keeps of a member of the role's guild (its caravan), null for one not in it.</summary>
 		private RoleState CaravanOf(ulong roleId)
 		{
@@ -116,7 +173,7 @@ namespace GameServer
 
 		/// <summary>
 		/// The role delivers another member's goods, from its own bag or for their diamonds (spendTicket), a few times a day
-		/// (constant 194): the goods are delivered for their owner, the helper gets their contribution (expBase).
+		/// (constant 194): the goods are delivered for their owner, the helper gets their contribution (CaravanGoodsContribution).
 		/// </summary>
 		[Answers((int)CmdGuildCaravan.CmdGuildCaravan_HelpReq)]
 		private void CaravanHelp(CmdGuildCaravanHelpReq req)
@@ -138,8 +195,7 @@ namespace GameServer
 			target.isCommit = true;
 			this.State.CaravanHelps++;
 			this.State.CaravanHelpTime = World.Now();
-			this.State.GuildContribution += (uint)goods.expBase;
-			this.SendContribution(false);
+			this.GainCaravanContribution(this.CaravanGoodsContribution(goods));
 			Session owner = this.GuildMemberSession(req.roleId);
 			if (owner != null)
 			{

@@ -65,6 +65,20 @@ namespace Program.Tests
 			Assert.True(thrown.Length == 0 || (thrown.Length == 1 && thrown[0] == "MiracleUIExpPool.ShowHaveTime"), string.Join(", ", thrown));
 		}
 
+		// The role's own objects read the role 2 s after they start (MiraclePlayerPetController.CreateSprite), and a role left
+		// in that frame (the world's objects go at its end) leaves them none, as in Unity: the world is left only once the
+		// role's name shows over it and two of the program's heartbeats (3 s apart) are answered after that.
+		void InTheWorldAWhile()
+		{
+			this.game.Screen("/Grid/NAME \"[ffffff]Tester[-]\"");
+			int from = this.game.Server.Output.Length;
+			this.game.Server.WaitFor(o =>
+			{
+				int first = o.IndexOf("-> 114 CmdRoleHeartBeatRes", from, StringComparison.Ordinal);
+				return first >= 0 && o.IndexOf("-> 114 CmdRoleHeartBeatRes", first + 1, StringComparison.Ordinal) >= 0;
+			});
+		}
+
 		[Fact]
 		public void DroppedLinkReconnectsAndKickAndSettingsLeadBackIntoTheWorld()
 		{
@@ -74,6 +88,7 @@ namespace Program.Tests
 			from = this.game.Server.Output.Length;
 			this.game.Server.WaitFor(o => o.IndexOf("-> 114 CmdRoleHeartBeatRes", from, StringComparison.Ordinal) >= 0);
 
+			this.InTheWorldAWhile();
 			this.game.Server.Send("kick 1");
 			this.game.Screen("UIRoot/PanelRoot/UIReconnection/Btn_02/Text \"Your account has logged in elsewhere.\"");
 			int fromPlayer = this.game.Player.Output.Length;
@@ -83,6 +98,7 @@ namespace Program.Tests
 			this.EnterAgain();
 			this.NoExceptionAndNamesShow(fromPlayer);
 
+			this.InTheWorldAWhile();
 			const string Buttons = "UIRoot/PanelRoot/UISetting/Panel_System/ButtonGroup/";
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_5_Setting");
 			this.game.Screen(Buttons + "Btn_ChangeRole");
@@ -97,6 +113,7 @@ namespace Program.Tests
 			this.ToWorldFromRoles(from);
 			this.NoExceptionAndNamesShow(fromPlayer);
 
+			this.InTheWorldAWhile();
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_5_Setting");
 			this.game.Screen(Buttons + "Btn_ChangeServer");
 			fromPlayer = this.game.Player.Output.Length;

@@ -67,8 +67,11 @@ namespace Program.Tests
 			this.game.Screen(row + "Label_Name \"Porter\"");
 			string help = Member + "UIAllianceSeekHelp/";
 			string goods = help + "SeekHelpContent/SeekHelpList/Grid/ui_allenceotherhelpitem(Clone)/";
+			string screen = this.game.Screen(Member + "MemberList/MemberList/ListDetails/Grid/");
+			string mine = Regex.Match(screen, Regex.Escape(Member + "MemberList/MemberList/ListDetails/Grid/") + "[0-9]+/Item/(?=Label_Name \"Tester\")").Value;
+			int total = int.Parse(Regex.Match(screen, Regex.Escape(mine + "Label_Contribution_Total \"") + "([0-9]+)").Groups[1].Value);
 			this.game.ClickAndWaitServer(row + "BtnSeekHelp", "<- 5509 CmdGuildCaravanHelpLookReq", "-> 5510 CmdGuildCaravanHelpLookRes {roleId=", "seekHelps=[1]");
-			string screen = this.game.Screen(goods + "Label_SeekHelpNum \"20/2\"");
+			screen = this.game.Screen(goods + "Label_SeekHelpNum \"20/2\"");
 			Assert.Contains(help + "SeekHelpBG/BG1/Label_SeekHelpName \"Porter asks the guild for help with its caravan's goods\"", screen);
 			Assert.Contains(goods + "Btn_SeekHelp/Label \"10 diamonds\"", screen);
 			// The call for help is a row of the guild's chat too, whose link opens the goods there.
@@ -81,10 +84,16 @@ namespace Program.Tests
 			this.game.ClickAndWaitServer(call, "<- 5515 CmdGuildCaravanTestHelpLookReq {roleId=", "tagId=1}", "-> 5510 CmdGuildCaravanHelpLookRes {roleId=", "seekHelps=[1]");
 			this.game.Screen(goods + "Label_SeekHelpNum \"20/2\"");
 			this.game.Do("click " + goods + "Btn_Pay");
-			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Hand in 2 Enhance Stone for");
+			screen = this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Hand in 2 Enhance Stone for");
+			// The contribution the prompt promises is the one given, and the member list counts it.
+			string promised = Regex.Match(screen, "Hand in 2 Enhance Stone for ([0-9]+) contribution\\?").Groups[1].Value;
+			Assert.NotEqual("", promised);
 			this.game.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "<- 5511 CmdGuildCaravanHelpReq {roleId=", "tagId=1, useTicket=False}",
+				"-> 3324 CmdGuildMemberUpdateNtf {memId=", "attrId=7, intVal=" + (total + int.Parse(promised)) + "}",
 				"-> 3324 CmdGuildMemberUpdateNtf {memId=", "attrId=10, intVal=0", "-> 5512 CmdGuildCaravanHelpRes {helpCount=1");
+			this.game.Screen("gmtipslabel(Clone) \"Contribution +" + promised);
 			this.game.Screen("gmtipslabel(Clone) \"Goods delivered.");
+			this.game.Screen(mine + "Label_Contribution_Total \"" + (total + int.Parse(promised)) + "\"");
 			screen = this.game.Screen(row + "Label_Name \"Porter\"");
 			Assert.DoesNotContain(row + "BtnSeekHelp", screen);
 			Assert.DoesNotContain(help + "SeekHelpBG", screen);

@@ -111,6 +111,13 @@ namespace Program.Tests
 				// The leader makes the new member a deputy from the member's details.
 				string details = Member + "MemberList/ListDetails/Grid/2/Tween/UI_DetailsBG/UI_DetailsBG/";
 				this.game.Do("click " + Member + "MemberList/ListDetails/Grid/2/Item");
+				// Its own position picked: the tip, nothing sent.
+				this.game.Do("click " + details + "BtnHoldAPost/OCC");
+				this.game.Screen(details + "BtnHoldAPost/UI_BG/1");
+				int sent = this.game.Server.Output.Length;
+				this.game.Do("click " + details + "BtnHoldAPost/UI_BG/1");
+				this.game.Screen("gmtipslabel(Clone) \"The member holds this position already.");
+				Assert.DoesNotContain("<- 3350", this.game.Server.Output.Substring(sent));
 				this.game.Do("click " + details + "BtnHoldAPost/OCC");
 				this.game.Screen(details + "BtnHoldAPost/UI_BG/3");
 				ClickAndWaitServer(this.game, details + "BtnHoldAPost/UI_BG/3", "<- 3350 CmdGuildOperateReq {optType=10, targetId=2, intVal=300", "-> 3326 CmdGuildEventAddNtf {eventInfo={eventId=4, operatorName=\"Squire\", strParam=\"Deputy\"");
@@ -247,6 +254,7 @@ namespace Program.Tests
 			string goods = caravan + "OpenNode/List/Grid/ui_allencecaritem(Clone)/";
 			this.Gm("additem 2001 2", "-> 303 CmdItemUpdateNtf");
 			this.InGuild();
+			int total = this.TotalContribution();
 			this.game.Do("click " + Info + "PagingBtn_Right/3");
 			this.game.Do("click " + Houses + "UI_HouseBtn9");
 			this.game.Screen(caravan + "NoOpenNode/DataNode/Sprite_TimeBg/Label_Time \"The caravan may set out.\"");
@@ -259,7 +267,9 @@ namespace Program.Tests
 			ClickAndWaitServer(this.game, Panels + "UIPromptBox/UI_Btn_OK", "<- 5507 CmdGuildCaravanSeekHelpReq {tagId=1}", "-> 5508 CmdGuildCaravanSeekHelpRes {seekHelpCount=1}");
 			screen = this.game.Screen(caravan + "OpenNode/DataNode/Label_SeekHelp/Label_SeekHelpNum \"1/3\"");
 			Assert.Contains(goods + "BtnNode/Label_SeekHelp \"Help asked for\"", screen);
-			ClickAndWaitServer(this.game, goods + "BtnNode/BtnPay", "<- 5505 CmdGuildCaravanCommitReq {tagId=1}", "-> 5502 CmdGuildCaravanTargetNtf {target={tagId=1, curProgress=2, totalProgress=2, isCommit=True", "-> 5506 CmdGuildCaravanCommitRes {bonus=20}");
+			ClickAndWaitServer(this.game, goods + "BtnNode/BtnPay", "<- 5505 CmdGuildCaravanCommitReq {tagId=1}", "-> 5502 CmdGuildCaravanTargetNtf {target={tagId=1, curProgress=2, totalProgress=2, isCommit=True", "-> 5506 CmdGuildCaravanCommitRes {bonus=1}");
+			// At level 1 the goods give their expBase 20 in ten-thousandths of the level's exp standard 100, rounded up: 1.
+			this.game.Screen("gmtipslabel(Clone) \"Contribution +1");
 			this.game.Screen("gmtipslabel(Clone) \"Goods delivered.");
 			ClickAndWaitServer(this.game, caravan + "OpenNode/DataNode/BtnGoTo", "<- 5513 CmdGuildCaravanFinishReq", "-> 5514 CmdGuildCaravanFinishRes {finishFlag=True");
 			this.game.Screen("gmtipslabel(Clone) \"The caravan arrived: contribution +20");
@@ -267,7 +277,24 @@ namespace Program.Tests
 			screen = this.game.Screen(caravan + "NoOpenNode/DataNode/Sprite_TimeBg/Label_Time \"");
 			Assert.DoesNotContain(caravan + "NoOpenNode/DataNode/BtnLoading", screen);
 			this.game.Do("click " + caravan + "Backgroud/BtnClose");
+			// The member list counts what the goods and the arrival gave.
+			Assert.Equal(total + 21, this.TotalContribution(total + 21));
 			this.CloseGuild();
+		}
+
+		// The member page's total contribution of the role (its row found by its name), once it shows the number expected if
+		// one is given; back on the info page after.
+		int TotalContribution(int expected = -1)
+		{
+			this.game.Do("click " + Info + "PagingBtn_Right/2");
+			string screen = this.game.Screen(Member + "MemberList/ListDetails/Grid/");
+			string row = System.Text.RegularExpressions.Regex.Match(screen, System.Text.RegularExpressions.Regex.Escape(Member + "MemberList/ListDetails/Grid/") + "[0-9]+/Item/(?=Label_Name \"Tester\")").Value;
+			Assert.NotEqual("", row);
+			screen = this.game.Screen(row + "Label_Contribution_Total \"" + (expected >= 0 ? expected + "\"" : ""));
+			int total = int.Parse(System.Text.RegularExpressions.Regex.Match(screen, System.Text.RegularExpressions.Regex.Escape(row + "Label_Contribution_Total \"") + "([0-9]+)").Groups[1].Value);
+			this.game.Do("click " + Info + "PagingBtn_Right/1");
+			this.game.Screen(Info + "AllianceInfo/InfoNode/FlagInfoNode/Label_AllianceName");
+			return total;
 		}
 
 		// The next-day time picker (its time shown under the labels' node): its hours scrolled up, the hour it stops at shown
