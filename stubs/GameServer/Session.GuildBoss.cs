@@ -30,16 +30,7 @@ namespace GameServer
 				{
 					continue;
 				}
-				MapMonster boss = new MapMonster();
-				boss.monsterId = (uint)info.bossId;
-				boss.confId = (uint)info.bossId;
-				boss.level = monster.level;
-				boss.camp = 1;
-				boss.currhp = (uint)monster.maxHp;
-				boss.maxHp = (uint)monster.maxHp;
-				boss.posX = place.posx / 10000f;
-				boss.posY = place.posy / 10000f;
-				add.monster.Add(boss);
+				add.monster.Add(BossAt(info.bossId, monster, place.posx, place.posy));
 			}
 			if (add.monster.Count > 0)
 			{

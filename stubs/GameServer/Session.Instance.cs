@@ -734,21 +734,27 @@ namespace GameServer
 						continue;
 					}
 				}
-				MapMonster boss = new MapMonster();
-				boss.monsterId = (uint)info.monsterId;
-				boss.confId = (uint)info.monsterId;
-				boss.level = monster.level;
-				boss.camp = 1;
-				boss.currhp = (uint)monster.maxHp;
-				boss.maxHp = (uint)monster.maxHp;
-				boss.posX = info.posx / 10000f;
-				boss.posY = info.posy / 10000f;
-				add.monster.Add(boss);
+				add.monster.Add(BossAt(info.monsterId, monster, info.posx, info.posy));
 			}
 			if (add.monster.Count > 0)
 			{
 				this.Send((ushort)CmdMap.CmdMap_AddObjNtf, add);
 			}
+		}
+
+		/// <summary>A boss (its MonsterInfo row) at full health where it stands (posx/posy in ten-thousandths).</summary>
+		private static MapMonster BossAt(int monsterId, MonsterInfo monster, int posx, int posy)
+		{
+			MapMonster boss = new MapMonster();
+			boss.monsterId = (uint)monsterId;
+			boss.confId = (uint)monsterId;
+			boss.level = monster.level;
+			boss.camp = 1;
+			boss.currhp = (uint)monster.maxHp;
+			boss.maxHp = (uint)monster.maxHp;
+			boss.posX = posx / 10000f;
+			boss.posY = posy / 10000f;
+			return boss;
 		}
 
 		/// <summary>The chests of the world bosses the role fought, at world entry.</summary>
