@@ -67,10 +67,16 @@ namespace GameServer
 				return;
 			}
 			member.seekHelpFlag = asked;
+			this.TellMember(guild, roleId, 10, asked ? 1u : 0u);
+		}
+
+		/// <summary>A member's changed value (its member attribute) to the guild: the member list shows it.</summary>
+		private void TellMember(Guild guild, ulong roleId, int attrId, ulong value)
+		{
 			CmdGuildMemberUpdateNtf update = new CmdGuildMemberUpdateNtf();
 			update.memId = roleId;
-			update.attrId = 10;
-			update.intVal = asked ? 1u : 0u;
+			update.attrId = attrId;
+			update.intVal = value;
 			this.SendToGuild(guild, (ushort)CmdGuild.CmdGuild_MemberUpdateNtf, update);
 		}
 
@@ -119,16 +125,8 @@ namespace GameServer
 			}
 			member.curContribution += amount;
 			member.totalContribution += amount;
-			CmdGuildMemberUpdateNtf current = new CmdGuildMemberUpdateNtf();
-			current.memId = member.roleId;
-			current.attrId = 6;
-			current.intVal = (ulong)member.curContribution;
-			this.SendToGuild(guild, (ushort)CmdGuild.CmdGuild_MemberUpdateNtf, current);
-			CmdGuildMemberUpdateNtf total = new CmdGuildMemberUpdateNtf();
-			total.memId = member.roleId;
-			total.attrId = 7;
-			total.intVal = (ulong)member.totalContribution;
-			this.SendToGuild(guild, (ushort)CmdGuild.CmdGuild_MemberUpdateNtf, total);
+			this.TellMember(guild, member.roleId, 6, (ulong)member.curContribution);
+			this.TellMember(guild, member.roleId, 7, (ulong)member.totalContribution);
 		}
 
 		/// <summary>What the stand-in keeps of a member of the role's guild (its caravan), null for one not in it.</summary>

@@ -768,18 +768,10 @@ namespace GameServer
 			{
 				return;
 			}
-			CmdTeamUpdateTeamMemStatusNtf ntf = new CmdTeamUpdateTeamMemStatusNtf();
-			ntf.mem = new TeamMember();
-			ntf.mem.roleid = this.Role.roleId;
-			ntf.mem.isOnline = online;
-			foreach (ulong roleId in team.ToArray())
-			{
-				Session member = roleId != this.Role.roleId ? this.world.SessionOf(roleId) : null;
-				if (member != null)
-				{
-					member.Send((ushort)CmdTeam.CmdTeam_UpdateTeamMemStatusNtf, ntf);
-				}
-			}
+			TeamMember mem = new TeamMember();
+			mem.roleid = this.Role.roleId;
+			mem.isOnline = online;
+			this.TellTeamMembers(team, mem, false);
 		}
 
 		/// <summary>
@@ -793,13 +785,20 @@ namespace GameServer
 			{
 				return;
 			}
+			TeamMember mem = new TeamMember();
+			mem.roleid = this.Role.roleId;
+			mem.level = this.Role.level;
+			this.TellTeamMembers(team, mem, true);
+		}
+
+		/// <summary>The role's changed values (CmdTeamUpdateTeamMemStatusNtf) to the members of its team in the world, itself too or not.</summary>
+		private void TellTeamMembers(List<ulong> team, TeamMember mem, bool self)
+		{
 			CmdTeamUpdateTeamMemStatusNtf ntf = new CmdTeamUpdateTeamMemStatusNtf();
-			ntf.mem = new TeamMember();
-			ntf.mem.roleid = this.Role.roleId;
-			ntf.mem.level = this.Role.level;
+			ntf.mem = mem;
 			foreach (ulong roleId in team.ToArray())
 			{
-				Session member = this.world.SessionOf(roleId);
+				Session member = self || roleId != this.Role.roleId ? this.world.SessionOf(roleId) : null;
 				if (member != null)
 				{
 					member.Send((ushort)CmdTeam.CmdTeam_UpdateTeamMemStatusNtf, ntf);
