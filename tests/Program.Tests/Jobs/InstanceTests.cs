@@ -167,6 +167,10 @@ namespace Program.Tests
 			// The first place's rewards.
 			game.Screen(Castle + "RankingList/rankScroll/rankGrid/RankingNode(Clone)/RewardItemGrid/3/Label_Num \"3000\"");
 			game.Screen(Castle + "RankingList/rankScroll/rankGrid/RankingNode(Clone)/RewardItemGrid/2001/Label_Num \"3\"");
+			// A currency's tip names it.
+			game.Do("click " + Castle + "RankingList/rankScroll/rankGrid/RankingNode(Clone)/RewardItemGrid/3");
+			game.Screen(Panels + "UIItemInfo/ItemDetail/scroll/Label_ItemInfo \"Coin, the everyday currency: it buys the shops' goods and pays for upgrades.\"");
+			game.Do("click " + Panels + "UIItemInfo/Sprite");
 			game.Do("click " + Castle + "RankingList/Btn_Close");
 			game.Do("click " + Panels + "EventResult/UI_Btn_Get");
 			game.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "-> 601 CmdMapRoleEnterNtf {mapId=101");

@@ -54,6 +54,12 @@ namespace Program.Tests
 			this.Click(Tips + "ItemDetail/UI_Btn/04UI_Use_Btn", null, "<- 306 CmdItemUseReq", "-> 307 CmdItemUseRes");
 			this.game.Screen(Cells + "0/2/Num_Quantity \"4\"");
 			this.game.Do("click " + Tips + "Sprite");
+			// The potion page: the pools' labels tell what a drink restores at the role's level (LevelInfo).
+			this.game.Do("click " + Bag + "pageBtns/btn03");
+			string pools = this.game.Screen(Bag + "left/Drug/HP/Label_tips \"Restores up to ");
+			Assert.Matches("Drug/HP/Label_tips \"Restores up to [0-9]+ HP at a time at your level\"", pools);
+			Assert.Matches("Drug/MP/Label_tips \"Restores up to [0-9]+ MP at a time at your level\"", pools);
+			this.game.Do("click " + Bag + "pageBtns/btn01");
 
 			this.game.Do("click " + Cells + "0/1");
 			this.game.Screen(Tips + "ItemDetail/Label_ItemName \"Enhance Stone\"");
