@@ -210,23 +210,44 @@ namespace Program.Tests
 			this.game.ClickAndWaitServer(bag + "ChapterIn/ChapterMessage/UI_Btn_Close", "-> 8406 CmdMagicBookUnloadChapterRes {infoId=10103, bodyPos=1}",
 				"-> 8412 CmdMagicBooChapterBagUpdateNtf {chapterbag=[{infoId=10103, count=1, pos=0}]}");
 			this.game.Screen(book + "Left/TopDeco01/Num_Score \"210\"");
-			// The bag sorted (the chapter of frost first), then the chapter of frost broken up for its elements.
+			// The bag sorted (the chapter of frost first), then the chapter of flame broken up for its elements (the bag's rows
+			// keep the names they were made with: the first shows the chapters that fit the chosen page first).
 			this.game.ClickAndWaitServer(bag + "UI_Btn_Cancel", "-> 8414 CmdMagicBookSortChapterBagRes");
 			this.game.Do("wait 2");
 			this.game.Do("click " + bag + "UI_Btn_OK");
-			this.game.Do("click " + bag + "Bag/ChapterList/Grid/10201");
+			this.game.Do("click " + bag + "Bag/ChapterList/Grid/10101");
 			this.game.Do("click " + bag + "UI_Btn_Resolve");
-			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Break up 1 chapters for 5 elements?\"");
-			this.game.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "<- 8409 CmdMagicBookChapterDecomposeReq {info=[{infoId=10201, Pos=0}]}",
-				"-> 8412 CmdMagicBooChapterBagUpdateNtf {chapterbag=[{infoId=10201, count=0, pos=0}]}");
-			screen = this.game.Screen(book + "Left/Message/Label_ElementNum \"5\"");
-			this.game.Screen("gmtipslabel(Clone) \"Elements +5");
+			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Break up 1 chapters for 20 elements?\"");
+			this.game.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "<- 8409 CmdMagicBookChapterDecomposeReq {info=[{infoId=10103, Pos=1}]}",
+				"-> 8412 CmdMagicBooChapterBagUpdateNtf {chapterbag=[{infoId=10103, count=0, pos=1}]}");
+			screen = this.game.Screen(book + "Left/Message/Label_ElementNum \"20\"");
+			this.game.Screen("gmtipslabel(Clone) \"Elements +20");
 			Assert.DoesNotContain(bag + "Bag/ChapterList/Grid/10201", screen);
 			this.game.Do("click " + bag + "BG/UI_Btn_Close");
 			// The enchant page with no chapter in the book's page: its tip.
 			this.game.Do("click " + book + "BG/PagingBtns/3");
 			this.game.Do("click " + book + "Right/ChapterEhance/UI_Btn01");
 			this.game.Screen("gmtipslabel(Clone) \"Put a chapter in this page first.");
+			// The chapter of frost put in the second page: its page and its next level, raised to it with those elements.
+			this.game.Do("click " + book + "BG/PagingBtns/1");
+			this.game.Do("click " + book + "Left/btnview");
+			this.game.Do("click " + book + "Left/ChildBG/BookPut/2/Sprite");
+			this.game.Do("click " + bag + "Bag/ChapterList/Grid/10101");
+			this.game.Screen(Panels + "UIItemInfo/ItemDetail/Label_ItemName \"Chapter of Frost\"");
+			this.game.ClickAndWaitServer(Panels + "UIItemInfo/ItemDetail/UI_Btn/07UI_Chapter_Btn", "<- 8403 CmdMagicBookInlayChapterReq {infoId=10201, bagpos=0, bodypos=2}", "-> 8412");
+			this.game.Screen(book + "Left/TopDeco01/Num_Score \"270\"");
+			this.game.Do("click " + bag + "BG/UI_Btn_Close");
+			this.game.Do("click " + book + "Left/ChildBG/BookPut/2/Sprite");
+			screen = this.game.Screen(chapter + "Property02/2 \"Next level: Min attack +30\"");
+			Assert.Contains(chapter + "Property01/2/2 \"Page 2\"", screen);
+			this.game.Do("click " + chapter + "UI_EquipBG/Sprite1");
+			this.game.Do("click " + book + "BG/PagingBtns/2");
+			this.game.Do("click " + book + "Left/ChildBG/BookPut/2/Sprite");
+			this.game.Screen(raise + "StrongMessage/Label01/Num \"20\"");
+			this.game.ClickAndWaitServer(raise + "StrongMessage/UI_Btn01", "<- 8407 CmdMagicBookChapterLevelUpReq {infoId=10201, bodyPos=2}", "-> 8408 CmdMagicBookChapterLevelUpRes {infoId=10202, bodyPos=2}");
+			screen = this.game.Screen(raise + "Property/1/Label \"30\"");
+			Assert.Contains(book + "Left/TopDeco01/Num_Score \"300\"", screen);
+			Assert.Contains(raise + "StrongMessage/Label01/Num \"40\"", screen);
 			this.game.Do("click " + book + "BG/MainBG/BtnClose");
 			Assert.DoesNotContain(book, this.game.Screen(Hud + "TopRight2Table/BtnReward"));
 		}
