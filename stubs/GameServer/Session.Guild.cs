@@ -1238,8 +1238,7 @@ namespace GameServer
 				CmdDragonFightInsGetRankRes.RoleRankItem item = new CmdDragonFightInsGetRankRes.RoleRankItem();
 				item.rank = (uint)res.roleRank.Count + 1;
 				item.name = role.name;
-				Guild guild = this.world.GuildByUid(this.world.StateOf(role).GuildUid);
-				item.guildName = guild == null ? null : guild.Info.name;
+				item.guildName = this.world.GuildNameOf(role);
 				item.dmg = this.world.DragonDamage[role.roleId];
 				res.roleRank.Add(item);
 			}

@@ -222,7 +222,7 @@ namespace GameServer
 			r.level = role.level;
 			r.occupation = role.occupation;
 			r.headicon = (int)role.headIcon;
-			r.guildName = role.guildName;
+			r.guildName = this.world.GuildNameOf(role);
 			RoleState other = this.world.StateOf(role);
 			lock (other)
 			{
@@ -481,7 +481,7 @@ namespace GameServer
 				enemy.level = role.level;
 				enemy.occ = role.occupation;
 				enemy.headIcon = state.HeadIcon != 0 ? state.HeadIcon : (int)role.headIcon;
-				enemy.guildName = role.guildName;
+				enemy.guildName = this.world.GuildNameOf(role);
 				enemy.online = this.world.SessionOf(role.roleId) != null ? 1u : 0u;
 				enemy.EnemyValue = e.EnemyValue;
 				enemy.time = e.time;
@@ -595,8 +595,7 @@ namespace GameServer
 			RoleState state = this.world.StateOf(role);
 			member.mapId = state.MapId != 0 ? state.MapId : this.world.MapId;
 			member.headIcon = state.HeadIcon != 0 ? state.HeadIcon : (int)role.headIcon;
-			Guild guild = this.world.GuildByUid(state.GuildUid);
-			member.guildName = guild != null ? guild.Info.name : role.guildName;
+			member.guildName = this.world.GuildNameOf(role);
 			return member;
 		}
 
@@ -1536,23 +1535,23 @@ namespace GameServer
 			if (role != null)
 			{
 				res.roleName = role.name;
-				res.guildName = role.guildName;
+				res.guildName = this.world.GuildNameOf(role);
 				res.online = this.world.SessionOf(role.roleId) != null;
 				res.occ = role.occupation;
 				res.attr = new OtherRoleAttr();
 				res.attr.occupation = (int)role.occupation;
 				res.attr.level = role.level;
 				res.attr.power = role.power;
-				// The wing it shows (id 0: none).
+				// The wing it shows (id 0: none): the one it has (the first of its class, given at its first world entry).
 				res.wing = new OtherRoleWingData();
-				if (role.wing != null)
-				{
-					res.wing.id = role.wing.infoId;
-					res.wing.level = (uint)role.wing.level;
-				}
 				RoleState other = this.world.StateOf(role);
 				lock (other)
 				{
+					foreach (KeyValuePair<int, uint> wing in other.Wings)
+					{
+						res.wing.id = wing.Key;
+						res.wing.level = wing.Value;
+					}
 					// Every body position in order (the view reads the list by position), with the item worn there.
 					for (uint pos = 0; pos < OtherBodyPositions; pos++)
 					{

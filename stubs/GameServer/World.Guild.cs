@@ -97,6 +97,13 @@ namespace GameServer
 			return uid == 0 ? null : this.Guilds().Find((g) => g.Info.uid == uid);
 		}
 
+		/// <summary>The name of the guild the role is in (its rows in others' teams, friends and enemies, its details).</summary>
+		public byte[] GuildNameOf(RoleBase role)
+		{
+			Guild guild = this.GuildByUid(this.StateOf(role).GuildUid);
+			return guild != null ? guild.Info.name : role.guildName;
+		}
+
 		/// <summary>A new guild of that name led by the role.</summary>
 		public Guild CreateGuild(RoleBase leader, byte[] name, byte[] declaration)
 		{

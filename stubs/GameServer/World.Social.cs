@@ -66,7 +66,7 @@ namespace GameServer
 			data.level = role.level;
 			data.occupation = role.occupation;
 			data.headIcon = (int)role.headIcon;
-			data.guildName = role.guildName;
+			data.guildName = this.GuildNameOf(role);
 			return data;
 		}
 
