@@ -124,12 +124,40 @@ namespace Program.Tests
 			using (Game other = new Game(this.game))
 			{
 				other.InWorld("enemies", "Kurt");
+				// Kurt founds the guild "Knights" and is befriended: his guild on his rows, and in his details with his wing.
+				other.Do("click UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_4_Alliance");
+				other.Do("click " + Panels + "UIAlliance/UIAllianceSub/PagingBtn_Right/2");
+				other.Screen(Panels + "UIAlliance/UIAllianceSub/CreateAlliance/UI_Btn");
+				other.Do("type " + Panels + "UIAlliance/UIAllianceSub/CreateAlliance/AllianceName/Label_Name Knights");
+				other.ClickAndWaitServer(Panels + "UIAlliance/UIAllianceSub/CreateAlliance/UI_Btn", "-> 3306 CmdGuildCreateSucRes");
+				this.game.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/Btn_Social");
+				this.game.Do("click " + Panels + "UISociality/PagingBtn/1");
+				this.game.Do("click " + Social + "ButtonGroup/Btn02");
+				this.game.Do("click " + Social + "BtnAddFriend");
+				this.game.Screen(Add + "LabInput");
+				this.game.Do("type " + Add + "LabInput Kurt");
+				this.game.Do("click " + Add + "UI_InputBG/SearchBtn");
+				this.game.Screen(Add + "Grid/Player01/Label_Alliance \"Knights\"");
+				this.ClickAndWaitServer(Add + "Grid/Player01/UI_AddBtn", "-> 2003 CmdFriendAddRes");
+				this.Typed("accept Kurt", "-> 2006 CmdFriendAddNtf {friend={roleId=");
+				this.game.Do("click " + Add + "BtnClose");
+				this.game.Do("click " + Social + "ButtonGroup/Btn01");
+				this.game.Do("click " + Social + "ButtonGroup/Btn02");
+				this.game.Do("click " + Cell + "[Kurt]/Btn_More");
+				this.game.Screen(View + "Lab/Label_Alliance/Label \"Knights\"");
+				this.ClickAndWaitServer(View + "BtnList/Grid/BtnItem01", "-> 631 CmdMapOtherInfoRes");
+				this.game.Screen(Panels + "UIPreview/PreviewPlayer/Preview_PlayerInfo/AllianceFrame/Label_Name \"Knights\"");
+				this.game.Screen(Panels + "UIPreview/PreviewPlayer/Preview_Equipment/Equip/UI_Icon_11 [button]");
+				this.game.Do("click " + Panels + "UIPreview/PreviewPlayer/Texture_MainBG/BtnClose");
+				this.game.Do("click " + Panels + "UISociality/Sociality/BtnClose");
+				this.game.Screen("GameUI/rbottom/UI_BottomWindow/Btn_Social");
 				this.Typed("kill Kurt Tester", "-> 903 CmdReliveDeadNtf");
 				this.game.Do("click " + Panels + "UIDeathTips/Grid/UI_Btn_Revival");
 				this.game.Gm("money ticket 10", "-> 516 CmdAttrCoinNtf");
 				this.game.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/Btn_Social");
 				this.game.Do("click " + Panels + "UISociality/PagingBtn/3");
 				string row = Panels + "UISociality/Enemy/Scroll View/Grid/" + System.Text.RegularExpressions.Regex.Match(this.game.Screen("/Label_Name \"Kurt\""), "Grid/(\\d+)/Label_Name \"Kurt\"").Groups[1].Value;
+				this.game.Screen(row + "/Label_Alliance \"Knights\"");
 				this.ClickAndWaitServer(row + "/Btn_Revenge", "-> 7002 CmdEnemyDataInfoRes {mapid=101, line=1}");
 				this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Your enemy is in Meadow Town, line 1. Travel there for 10 diamonds?\"");
 				this.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "-> 7004 CmdEnemyTransferRes", "-> 609 CmdMapLoadOkRes");
