@@ -321,6 +321,7 @@ namespace GameServer
 			CmdGuildCaravanAcceptRes res = new CmdGuildCaravanAcceptRes();
 			res.acceptFlag = true;
 			res.lastAcceptTime = World.Now();
+			res.helpCount = (uint)this.State.CaravanHelps;
 			res.targets.AddRange(this.State.Caravan);
 			this.Send((ushort)CmdGuildCaravan.CmdGuildCaravan_AcceptRes, res);
 		}

@@ -184,8 +184,17 @@ namespace GameServer
 				this.State.CaravanHelps = 0;
 			}
 			if (target == null || req.roleId == this.Role.roleId || !this.world.Table<GuildCaravanTagInfo>().TryGetValue(req.tagId, out goods)
-				|| this.State.CaravanHelps >= int.Parse(this.world.Table<ConstData>()[194].constdata)
-				|| !(req.useTicket ? this.ChangeMoney(1, -goods.spendTicket) : this.TakeItem(goods.param1, (uint)goods.progress)))
+				|| this.State.CaravanHelps >= int.Parse(this.world.Table<ConstData>()[194].constdata))
+			{
+				return;
+			}
+			if (req.useTicket && !this.ChangeMoney(1, -goods.spendTicket))
+			{
+				// Too few diamonds: the error, nothing delivered.
+				this.Refuse((int)ErrorAttr.ErrorAttr_TicketNotEnough);
+				return;
+			}
+			if (!req.useTicket && !this.TakeItem(goods.param1, (uint)goods.progress))
 			{
 				return;
 			}

@@ -83,6 +83,11 @@ namespace Program.Tests
 			string call = Regex.Match(screen, Regex.Escape(Chat + "Scroll View/Grid/") + "[0-9]+/Back/Label(?= \"[^\"]*Porter's caravan)").Value;
 			this.game.ClickAndWaitServer(call, "<- 5515 CmdGuildCaravanTestHelpLookReq {roleId=", "tagId=1}", "-> 5510 CmdGuildCaravanHelpLookRes {roleId=", "seekHelps=[1]");
 			this.game.Screen(goods + "Label_SeekHelpNum \"20/2\"");
+			// For diamonds the role has not: refused, the tip tells why.
+			this.game.Do("click " + goods + "Btn_SeekHelp");
+			this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Hand in 10 diamonds for");
+			this.game.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "tagId=1, useTicket=True}", "-> 11 ErrorMsg {err=502}");
+			this.game.Screen("gmtipslabel(Clone) \"Not enough diamonds.");
 			this.game.Do("click " + goods + "Btn_Pay");
 			screen = this.game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Hand in 2 Enhance Stone for");
 			// The contribution the prompt promises is the one given, and the member list counts it.
@@ -97,6 +102,13 @@ namespace Program.Tests
 			screen = this.game.Screen(row + "Label_Name \"Porter\"");
 			Assert.DoesNotContain(row + "BtnSeekHelp", screen);
 			Assert.DoesNotContain(help + "SeekHelpBG", screen);
+			// The role's own caravan, set out after, counts the day's help.
+			const string Caravan = Panels + "UINewAlliance_Caravan/";
+			this.game.Do("click " + Info + "PagingBtn_Right/3");
+			this.game.Do("click " + Panels + "UINewAlliance_Build/AllianceHouse/Sprite_HouseBG/UI_HouseBtn9");
+			this.game.ClickAndWaitServer(Caravan + "NoOpenNode/DataNode/BtnLoading", "-> 5504 CmdGuildCaravanAcceptRes {", "helpCount=1}");
+			this.game.Screen(Caravan + "OpenNode/DataNode/Label_Schedule/Label_ScheduleNum \"1/5\"");
+			this.game.Do("click " + Caravan + "Backgroud/BtnClose");
 			this.CloseGuild();
 		}
 
