@@ -35,8 +35,8 @@ namespace GameServer
 
 		/// <summary>
 		/// After each map load: the role itself (the client builds its hero from it), the other roles on its map and line, two
-		/// monsters (of camp 1: foes of the role) of each normal MonsterInfo row and one NPC of each NpcInfo row, placed a few steps from the role; the
-		/// role is shown to those others too.
+		/// monsters (of camp 1: foes of the role) of each normal MonsterInfo row, placed a few steps from the role, and the NPCs
+		/// that map.xml stands on its map, each at its place; the role is shown to those others too.
 		/// </summary>
 		[AfterMapLoad]
 		private void PlaceOnMap()
@@ -75,13 +75,9 @@ namespace GameServer
 							add.monster.Add(monster);
 						}
 					}
-					foreach (NpcInfo info in this.world.Table<NpcInfo>().Values)
+					foreach (MapNpc npc in this.world.NpcsOn(this.MapEnter().mapId))
 					{
-						MapNpc npc = new MapNpc();
 						npc.npcId = id++;
-						npc.confId = (uint)info.id;
-						npc.posX = state.PosX - 3f;
-						npc.posY = state.PosY + 3f;
 						add.npc.Add(npc);
 					}
 				}

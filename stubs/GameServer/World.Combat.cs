@@ -1,5 +1,8 @@
 // Stand-in of the game's world and game servers: lines typed into its standard input about what stands on the maps.
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml;
 using Proto;
 
 namespace GameServer
@@ -15,6 +18,33 @@ namespace GameServer
 				s.State.SealTime = World.Now() + 3;
 				s.SendSeal();
 			}
+		}
+
+		/// <summary>
+		/// The NPCs that map.xml stands on the map (its npc elements: the NpcInfo row and its place in the scene), each at its
+		/// place on the server's map (the scene's place and half the map's size, which the client's Server2ClientLocation takes off).
+		/// </summary>
+		public List<MapNpc> NpcsOn(uint mapId)
+		{
+			List<MapNpc> npcs = new List<MapNpc>();
+			XmlDocument doc = new XmlDocument();
+			doc.XmlResolver = null;
+			doc.Load(Path.Combine(this.DataPath, "text", "map.xml"));
+			foreach (XmlElement map in doc.DocumentElement.GetElementsByTagName("map"))
+			{
+				if (map.GetAttribute("id") == mapId.ToString())
+				{
+					foreach (XmlElement place in map.GetElementsByTagName("npc"))
+					{
+						MapNpc npc = new MapNpc();
+						npc.confId = uint.Parse(place.GetAttribute("id"));
+						npc.posX = float.Parse(place.GetAttribute("posX")) + float.Parse(map.GetAttribute("width")) / 2f;
+						npc.posY = float.Parse(place.GetAttribute("posY")) + float.Parse(map.GetAttribute("height")) / 2f;
+						npcs.Add(npc);
+					}
+				}
+			}
+			return npcs;
 		}
 
 		/// <summary>

@@ -29,10 +29,17 @@ namespace Program.Tests
 			const string row = Panels + "UIDailyActivityReward/Event/EventList1/Grid/16/";
 			this.game.Gm("additem 2089 2", "infoId=2089, count=2");
 			this.game.Gm("money coin 400", "CmdAttrCoinNtf {coin=400");
-			// The wild mount stands close, but the town is no capture map: no catch button.
-			Assert.DoesNotContain(Panels + "GameUI/UI_Catch", this.game.Screen("/Grid/NAME \"Wild Runner\""));
+			// The town holds the herb patch, not the wild mount nor the prologue's knight, and is no capture map: no catch button.
+			// A click on the herb patch gathers a herb.
+			string screen = this.game.Screen("/Grid/NAME \"Herb Patch\"");
+			Assert.DoesNotContain("\"Wild Runner\"", screen);
+			Assert.DoesNotContain("\"Fallen Knight\"", screen);
+			Assert.DoesNotContain(Panels + "GameUI/UI_Catch", screen);
+			string herb = screen.Substring(0, screen.IndexOf("/Grid/NAME \"Herb Patch\"", StringComparison.Ordinal));
+			this.game.Do("click PoolManagerNpcGameObj/NpcGameObjPool/" + herb.Substring(herb.LastIndexOf('/') + 1));
+			this.game.Server.WaitFor(o => o.Contains("infoId=18002, count=1"));
 			this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
-			string screen = this.game.Screen(row + "Label_Name \"Mount Capture\"");
+			screen = this.game.Screen(row + "Label_Name \"Mount Capture\"");
 			Assert.Contains(row + "Label_Time \"0/3\"", screen);
 			// The capture panel: the capture map's wild mounts; it takes the role there.
 			this.game.ClickAndWaitServer(row + "Btn_Go", "-> 644 CmdMapDragonLandInfoRes {infos=[{mapId=103");
@@ -46,13 +53,17 @@ namespace Program.Tests
 			this.game.Screen(Panels + "UIDailyActivityReward/Backgroud/BtnClose");
 			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
 			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Wild Pasture\"");
-			// The catch button catches the wild mount near the role (its label while it does): the mount of its type, the
-			// catches of the day.
+			// The catch button catches the wild mount near the role, the one NPC there (its label while it does): the mount of
+			// its type, the catches of the day; no herb.
 			this.game.Screen(Panels + "GameUI/UI_Catch [button]");
-			this.game.ClickAndWaitServer(Panels + "GameUI/UI_Catch", "-> 3802 CmdProgressLoadNtf {roleId=");
+			screen = this.game.Screen("/Grid/NAME \"Wild Runner\"");
+			Assert.DoesNotContain("\"Herb Patch\"", screen);
+			Assert.DoesNotContain("\"Fallen Knight\"", screen);
+			this.game.ClickAndWaitServer(Panels + "GameUI/UI_Catch", "-> 3802 CmdProgressLoadNtf {roleId=", "infoId=1802}");
 			this.game.Screen(Panels + "GameUI/UI_Catch/TextBG/Label \"Catching the mount...\"");
 			this.game.Server.WaitFor(o => o.Contains("CmdHorseCollectDayTimesNtf {collectDayTimes=1"));
 			Assert.Contains("CmdHorseAddHorseNtf {horse={infoId=2001, id=2, level=1, equipStep=1", this.game.Server.Output);
+			Assert.DoesNotContain("infoId=18002, count=2", this.game.Server.Output);
 			this.game.Screen("gmtipslabel(Clone) \"Mounts caught today: 1/3");
 			// The Mounts tab lists it, no longer locked: fed with both hay bundles, it reaches the second level, and it is
 			// made the mount the role rides.
