@@ -787,7 +787,7 @@ public class MiracleTaskLevelUpGride : MonoBehaviour
         }
         else
         {
-            MiracleUIManager.Instance.ShowPanel<MiracleUITeam>(MiracleEnumType.UIType.UITeam, Vector3.zero,
+            MiracleUIManager.Instance.ShowPanel<MiracleUITeam>(MiracleEnumType.UIType.UITeam02, Vector3.zero,
                 delegate (MiracleUITeam team)
                 {
                     team.OpenPanel(1, activityID);

@@ -286,7 +286,7 @@ public class MiracleUIKalimaItem : MonoBehaviour {
             // member, show an error. As leader, run the checks and send.
             if (!Singleton<MiracleTeamMessage>.Instance.IsHaveTeam)
             {
-                MiracleUIManager.Instance.ShowPanel<MiracleUITeam>(MiracleEnumType.UIType.UITeam, Vector3.zero, delegate(MiracleUITeam teamPanel)
+                MiracleUIManager.Instance.ShowPanel<MiracleUITeam>(MiracleEnumType.UIType.UITeam02, Vector3.zero, delegate(MiracleUITeam teamPanel)
                 {
                     teamPanel.TurnToSearchTeamSpecificActivity(info.id);
                 });
