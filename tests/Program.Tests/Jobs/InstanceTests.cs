@@ -204,7 +204,16 @@ namespace Program.Tests
 			game.Screen("gmtipslabel(Clone) \"The Kalima Temple needs a higher VIP level.");
 			Assert.DoesNotContain("<- 3402", game.Server.Output.Substring(from));
 
+			// With no team its team button opens the team page, searching for Kalima's teams; closed, the HUD is back.
 			game.Do("wait 0.4");
+			game.Do("click " + Cards + "1");
+			int shown = game.Player.Output.Length;
+			game.ClickAndWaitServer(Cards + "2/Data/Title03/Grid_Btn/BtnStart", "<- 1435 CmdTeamDetailTeamsReq {target=601");
+			game.Screen(Panels + "UITeam02/Team_List/TeamPlatform/Aims_Search/AimBG/Label01 \"Kalima (Difficulty 1)\"");
+			game.Do("click " + Panels + "UITeam02/Team_MainBG/BtnClose");
+			game.Screen(MapName + "\"Meadow Town\"");
+			Assert.DoesNotContain("[Exception]", game.Player.Output.Substring(shown));
+			game.Do("click " + Daily + "43/Btn_Go");
 			game.Do("click " + Cards + "1");
 			game.ClickAndWaitServer(Cards + "2/Data/Title03/Grid_Btn/BtnMopup", "<- 3402 CmdTeamInstanceEnterReq {infoId=601}", "-> 1021 CmdInstanceStartNtf");
 			game.Screen(MapName + "\"Kalima\"");
