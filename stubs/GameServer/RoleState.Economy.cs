@@ -38,6 +38,9 @@ namespace GameServer
 		public int ArenaFight;
 		public ulong ArenaOpponent;
 
+		/// <summary>The arena challenges the role made or was challenged in (its challenge record).</summary>
+		public readonly List<DB.ArenaRecord> ArenaRecords = new List<DB.ArenaRecord>();
+
 		/// <summary>The role's high ladder (ELO) score, and its matches today.</summary>
 		public uint EloValue = 1000;
 		public uint EloJoinedToday;

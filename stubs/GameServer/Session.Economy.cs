@@ -456,6 +456,7 @@ namespace GameServer
 			CmdArenaInstanceListRes res = new CmdArenaInstanceListRes();
 			res.rank = this.ArenaRank();
 			res.instance = this.ArenaInstance(req.infoId);
+			res.record.AddRange(this.State.ArenaRecords);
 			List<RoleBase> placed = this.world.AllRoles().FindAll((r) => r.roleId != this.Role.roleId && this.world.StateOf(r).ArenaRank != 0);
 			placed.Sort((a, b) => this.world.StateOf(a).ArenaRank.CompareTo(this.world.StateOf(b).ArenaRank));
 			List<RoleBase> above = placed.FindAll((r) => this.world.StateOf(r).ArenaRank < res.rank);
@@ -515,7 +516,8 @@ namespace GameServer
 			ntf.result = opponent == null || opponent.power <= this.Role.power;
 			this.State.ArenaFight = 0;
 			RoleState other = opponent != null ? this.world.StateOf(opponent) : null;
-			if (ntf.result && other != null && other.ArenaRank < this.State.ArenaRank)
+			bool swapped = ntf.result && other != null && other.ArenaRank < this.State.ArenaRank;
+			if (swapped)
 			{
 				uint rank = other.ArenaRank;
 				other.ArenaRank = this.State.ArenaRank;
@@ -527,6 +529,40 @@ namespace GameServer
 			}
 			ntf.rank = this.State.ArenaRank;
 			this.Send((ushort)CmdArenaInstance.CmdArenaInstance_EndNtf, ntf);
+			this.ArenaRecord(this.Role, this.State, true, ntf.result, swapped, opponent);
+			if (opponent != null)
+			{
+				this.ArenaRecord(opponent, other, false, ntf.result, swapped, this.Role);
+			}
+		}
+
+		/// <summary>
+		/// The challenge in the record of one of its roles (the challenger's or the challenged's): its result (the challenger's),
+		/// the role's new place when it changed and the other role; sent to the role when it is in the world.
+		/// </summary>
+		private void ArenaRecord(RoleBase role, RoleState state, bool challenge, bool result, bool swapped, RoleBase other)
+		{
+			DB.ArenaRecord record = new DB.ArenaRecord();
+			record.challenge = challenge;
+			record.result = result;
+			record.rankChanged = swapped;
+			record.rankChange = state.ArenaRank;
+			record.opponent = new DB.AreanUID();
+			record.opponent.roleId = other != null ? other.roleId : 0;
+			record.opponent.rank = other != null ? this.world.StateOf(other).ArenaRank : 0;
+			record.opponentName = other != null ? other.name : new byte[0];
+			record.time = World.Now();
+			lock (state)
+			{
+				state.ArenaRecords.Add(record);
+			}
+			CmdArenaInstanceAddRecordNtf ntf = new CmdArenaInstanceAddRecordNtf();
+			ntf.newRecord = record;
+			Session online = this.world.SessionOf(role.roleId);
+			if (online != null)
+			{
+				online.Send((ushort)CmdArenaInstance.CmdArenaInstance_AddRecordNtf, ntf);
+			}
 		}
 
 		/// <summary>The role's arena at world entry (its place and today's challenges in the first arena), as a real server sends it.</summary>
@@ -538,6 +574,7 @@ namespace GameServer
 				CmdArenaInstanceDataNtf ntf = new CmdArenaInstanceDataNtf();
 				ntf.rank = this.State.ArenaRank;
 				ntf.instance = this.ArenaInstance(info.id);
+				ntf.record.AddRange(this.State.ArenaRecords);
 				this.Send((ushort)CmdArenaInstance.CmdArenaInsatnce_DataNtf, ntf);
 				break;
 			}
