@@ -85,6 +85,11 @@ namespace Program.Tests
 			this.game.Do("click " + Arena + "ChallengePlayer1/0");
 			this.game.Screen("gmtipslabel(Clone) \"No challenges left today.");
 			Assert.DoesNotContain("<- 3906", this.game.Server.Output.Substring(from));
+			// The challenge record: the day's five challenges, each a row.
+			this.game.Do("click " + Arena + "FunctionBtn/ReportBtn");
+			screen = this.game.Screen(Arena + "ChallengeRecord/Scroll View/Grid/ArenaRecordItem(Clone)/List/Label \"You challenged Rival and won.\"");
+			Assert.Equal(5, Regex.Matches(screen, "/List/Label \"You challenged Rival and won.\"").Count);
+			this.game.Do("click " + Arena + "ChallengeRecord/MainBG/ClosedBtn");
 			// The rewards of the ranks, each day's and those of a best rank first reached.
 			const string Rewards = Arena + "ChallengeReward/";
 			const string Row = Rewards + "Scroll View/Grid/ArenaRewardItem(Clone)/List/";
