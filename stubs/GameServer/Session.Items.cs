@@ -38,10 +38,9 @@ namespace GameServer
 					this.State.StartingBodyGiven = true;
 					for (int i = 0; i < StartingBody.GetLength(0); i++)
 					{
-						Item item = new Item();
+						Item item = this.Become(new Item(), StartingBody[i, 0]);
 						item.pos = (uint)StartingBody[i, 1];
 						item.itemId = this.Role.roleId << 32 | ++this.State.LastItemId;
-						item.infoId = StartingBody[i, 0];
 						item.count = 1;
 						this.State.Body[item.pos] = item;
 					}
@@ -1512,26 +1511,47 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A re-attribute of the worn piece at the position for one of the stone the request names: the piece's waiting
-		/// attribute is the next row of ReAttrDesExInfo (its level its place among the rows of its attribute), pushed with the
-		/// piece (CmdItemBodyEquipNtf). Nothing changes when nothing is worn there or the bag holds no such stone.
+		/// A re-attribute of the worn piece at the position for one of the stone the request names and, with attributes
+		/// locked (lockAttrs, attribute ids), the lock's cost that the page shows (EquipBaseInfo.lockReValueCost, "0#item#count",
+		/// its first entry for one lock, its second for two): the piece's waiting attributes are its locked ones as they are
+		/// and, for each other one (one for a piece without), the next row of ReAttrDesExInfo (its level its place among the
+		/// rows of its attribute), pushed with the piece (CmdItemBodyEquipNtf). Nothing changes when nothing is worn there or
+		/// the bag holds too few stones.
 		/// </summary>
 		[Answers((int)CmdItem.CmdItem_UseReGemReq)]
 		private void ReAttr(CmdItemUseReGemReq req)
 		{
 			Item worn;
+			EquipBaseInfo equip;
 			lock (this.State)
 			{
 				List<ReAttrDesExInfo> rows = new List<ReAttrDesExInfo>(this.world.Table<ReAttrDesExInfo>().Values);
 				rows.Sort((a, b) => a.id.CompareTo(b.id));
-				if (!this.State.Body.TryGetValue(req.pos, out worn) || rows.Count == 0 || !this.TakeItem((int)req.reGemId, 1))
+				List<string> cost = new List<string> { req.reGemId + "#1" };
+				if (req.lockAttrs.Count > 0 && this.State.Body.TryGetValue(req.pos, out worn) && this.world.Table<EquipBaseInfo>().TryGetValue(worn.infoId, out equip))
 				{
-					Console.WriteLine(this.tag + "    (nothing worn at " + req.pos + " or no stone " + req.reGemId + ")");
+					string[] costs = (equip.lockReValueCost ?? "").Split('|');
+					string lockCost = costs[Math.Min(req.lockAttrs.Count, costs.Length) - 1];
+					cost.Add(lockCost.Substring(lockCost.IndexOf('#') + 1));
+				}
+				if (!this.State.Body.TryGetValue(req.pos, out worn) || rows.Count == 0 || !this.TakeMaterials(cost.ToArray()))
+				{
+					Console.WriteLine(this.tag + "    (nothing worn at " + req.pos + " or too few stones: " + string.Join(", ", cost) + ")");
 					return;
 				}
-				ReAttrDesExInfo row = rows[(int)(this.State.ReAttrRolls++ % rows.Count)];
+				List<ItemAttr> rolled = new List<ItemAttr>();
+				foreach (ItemAttr attr in worn.reAttr.Count > 0 ? worn.reAttr : new List<ItemAttr> { null })
+				{
+					if (attr != null && req.lockAttrs.Contains(attr.attrId))
+					{
+						rolled.Add(ProtoBuf.Serializer.DeepClone(attr));
+						continue;
+					}
+					ReAttrDesExInfo row = rows[(int)(this.State.ReAttrRolls++ % rows.Count)];
+					rolled.Add(new ItemAttr { attrId = (uint)row.attrId, attrValue = (uint)row.attrValue, attrLevle = (uint)rows.FindAll((r) => r.attrId == row.attrId).IndexOf(row) });
+				}
 				worn.reAttrCache.Clear();
-				worn.reAttrCache.Add(new ItemAttr { attrId = (uint)row.attrId, attrValue = (uint)row.attrValue, attrLevle = (uint)rows.FindAll((r) => r.attrId == row.attrId).IndexOf(row) });
+				worn.reAttrCache.AddRange(rolled);
 			}
 			this.SendWorn(req.pos, worn);
 		}
