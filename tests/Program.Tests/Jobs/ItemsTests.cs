@@ -167,6 +167,29 @@ namespace Program.Tests
 			Assert.DoesNotContain("<- 371", this.game.Server.Output.Substring(from));
 			this.game.Do("click UIRoot/PanelRoot/UILotto/MainBG/BtnClose");
 			this.game.Screen(Hud + "rbottom/UI_BottomWindow/Btn_Bag");
+
+			// The starting boots recycled for their price when the Divine Boots are worn over them (its prompt); the Divine
+			// Boots then taken off and sold, and new Leather Boots worn, as the other tests want them.
+			from = this.game.Server.Output.Length;
+			this.Gm("additem 100801 1", "infoId=100801, count=1");
+			this.Gm("additem 100610 1", "infoId=100610, count=1");
+			string leather = cell(100801);
+			this.game.Do("click " + Hud + "rbottom/UI_BottomWindow/Btn_Bag");
+			this.game.Do("click " + cell(100610));
+			this.game.Do("click " + Tips + "Equipment/Btn/UI_Wear_Btn");
+			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"Recycle the white equipment you take off?\"");
+			this.Click("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", null, "bodyPos=9, occ=1, autoRecover=True}", "-> 516 CmdAttrCoinNtf {coin=");
+			this.game.Screen("gmtipslabel(Clone) \"You got 50 coins.");
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + Bag + "left/equipment/Equip/UI_Icon_10");
+			this.Click(Tips + "Equipment/Btn/UI_TakeOff_Btn", null, "<- 313 CmdItemUnEquip {pos=9", "-> 314");
+			this.game.Do("click " + cell(100610));
+			this.game.Do("click " + Tips + "Equipment/Grid/UI_Recover_Btn");
+			this.Click(Tips + "ItemShop/UI_Btn/Btn_Sell", null, "<- 315 CmdItemSellReq", "-> 516 CmdAttrCoinNtf");
+			this.game.Do("click " + leather);
+			this.Click(Tips + "Equipment/Btn/UI_Wear_Btn", null, "bodyPos=9, occ=1, autoRecover=False}", "-> 312");
+			this.game.Do("click " + Bag + "bg/BtnClose");
+			this.game.Screen(Hud + "rbottom/UI_BottomWindow/Btn_Bag");
 		}
 
 		[Fact]
@@ -335,7 +358,7 @@ namespace Program.Tests
 			this.Gm("level 30", "-> 507 CmdAttrRoleLevelNtf");
 			this.Gm("money coin 5", "-> 516 CmdAttrCoinNtf {coin=");
 			this.Gm("additem 1201 4", "-> 303 CmdItemUpdateNtf {item=[{pos=");
-			this.Gm("additem 2003 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			this.Gm("additem 2003 2", "-> 303 CmdItemUpdateNtf {item=[{pos=");
 			this.game.Do("wait 0.6");
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
 			this.game.Screen("UIRoot/PanelRoot/UIPlayerInfo/PagingBtn/BtnNum03_Dark");
@@ -388,15 +411,20 @@ namespace Program.Tests
 			this.Click(ReAttr + "PlaceInfoFrame1/UI_Btn01", null, "<- 381 CmdItemReAttrConfirmReq {occ=1, pos=9}", "-> 325 CmdItemBodyEquipNtf");
 			screen = this.game.Screen(ReAttr + "UI_UP/PlaceInfoFrame/BasicProperty_BG/Grid/BaseAttr01/val1 \"[0EFD13]+30[-]\"");
 			Assert.Contains(ReAttr + "UI_UP/Label01/Label_CombatValue \"10\"", screen);
-			Assert.Contains(ReAttr + "PlaceInfoFrame1/ItemNeed/SpriteBG01/Sprite01/Count \"0/1\"", screen);
+			Assert.Contains(ReAttr + "PlaceInfoFrame1/ItemNeed/SpriteBG01/Sprite01/Count \"1/1\"", screen);
 			// The new attribute's lock asks first; locked, the next re-attribution costs five stones more (the boots'
 			// lockReValueCost). Nothing is sent: the lock is the page's own until the next re-attribution.
 			int locking = this.game.Server.Output.Length;
 			this.game.Do("click " + ReAttr + "UI_UP/PlaceInfoFrame/BasicProperty_BG/Grid/BaseAttr01/1");
 			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"A locked attribute costs more at each re-attribution. Lock it?\"");
 			this.game.Do("click UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK");
-			Assert.Matches("ItemNeed/SpriteBG02/Sprite02/Count \"[0-9]+/5\"", this.game.Screen(ReAttr + "PlaceInfoFrame1/ItemNeed/SpriteBG02/Sprite02/Count"));
+			int lockStones = int.Parse(System.Text.RegularExpressions.Regex.Match(this.game.Screen(ReAttr + "PlaceInfoFrame1/ItemNeed/SpriteBG02/Sprite02/Count"), "Sprite02/Count \"([0-9]+)/5\"").Groups[1].Value);
 			Assert.DoesNotContain("<- 38", this.game.Server.Output.Substring(locking));
+			// The re-attribution takes its stone and the lock's five; the locked attribute waits as it is.
+			this.Click(ReAttr + "PlaceInfoFrame1/UI_Btn02", null, "<- 380 CmdItemUseReGemReq {occ=1, pos=9, reGemId=2003, lockAttrs=[1]}", "-> 325 CmdItemBodyEquipNtf");
+			screen = this.game.Screen(ReAttr + "PlaceInfoFrame1/ItemNeed/SpriteBG02/Sprite02/Count \"" + (lockStones - 5) + "/5\"");
+			Assert.Contains(ReAttr + "PlaceInfoFrame1/BasicProperty_BG/Grid/BaseAttr01/val1 \"[0EFD13]+30[-]\"", screen);
+			Assert.Contains(ReAttr + "PlaceInfoFrame1/ItemNeed/SpriteBG01/Sprite01/Count \"0/1\"", screen);
 			from = this.game.Server.Output.Length;
 			this.game.Do("click " + ReAttr + "PlaceInfoFrame1/UI_Btn02");
 			this.game.Screen("gmtipslabel(Clone) \"Not enough");
