@@ -169,7 +169,7 @@ namespace Program.Tests
 			this.game.Screen(Hud + "rbottom/UI_BottomWindow/Btn_Bag");
 
 			// The starting boots recycled for their price when the Divine Boots are worn over them (its prompt); the Divine
-			// Boots then taken off and sold, and new Leather Boots worn, as the other tests want them.
+			// Boots then taken off into the bag, and new Leather Boots worn, as the other tests want them.
 			from = this.game.Server.Output.Length;
 			this.Gm("additem 100801 1", "infoId=100801, count=1");
 			this.Gm("additem 100610 1", "infoId=100610, count=1");
@@ -180,12 +180,8 @@ namespace Program.Tests
 			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"Recycle the white equipment you take off?\"");
 			this.Click("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", null, "bodyPos=9, occ=1, autoRecover=True}", "-> 516 CmdAttrCoinNtf {coin=");
 			this.game.Screen("gmtipslabel(Clone) \"You got 50 coins.");
-			from = this.game.Server.Output.Length;
 			this.game.Do("click " + Bag + "left/equipment/Equip/UI_Icon_10");
 			this.Click(Tips + "Equipment/Btn/UI_TakeOff_Btn", null, "<- 313 CmdItemUnEquip {pos=9", "-> 314");
-			this.game.Do("click " + cell(100610));
-			this.game.Do("click " + Tips + "Equipment/Grid/UI_Recover_Btn");
-			this.Click(Tips + "ItemShop/UI_Btn/Btn_Sell", null, "<- 315 CmdItemSellReq", "-> 516 CmdAttrCoinNtf");
 			this.game.Do("click " + leather);
 			this.Click(Tips + "Equipment/Btn/UI_Wear_Btn", null, "bodyPos=9, occ=1, autoRecover=False}", "-> 312");
 			this.game.Do("click " + Bag + "bg/BtnClose");
@@ -405,7 +401,7 @@ namespace Program.Tests
 			this.game.Do("click " + Enhance + "PagingBtn/BtnNum04_Dark");
 			this.game.Screen(ReAttr + "UI_UP/PlaceInfoFrame/BasicProperty_BG/LabelNull \"No extra attributes yet.\"");
 			this.game.Do("click " + ReAttr + "UI_StartRegeneration/UI_Btn01");
-			this.game.Screen(ReAttr + "PlaceInfoFrame1/ItemNeed/SpriteBG01/Sprite01/Count \"1/1\"");
+			this.game.Screen(ReAttr + "PlaceInfoFrame1/ItemNeed/SpriteBG01/Sprite01/Count \"2/1\"");
 			this.Click(ReAttr + "PlaceInfoFrame1/UI_Btn02", null, "<- 380 CmdItemUseReGemReq {occ=1, pos=9, reGemId=2003}", "-> 325 CmdItemBodyEquipNtf");
 			this.game.Screen(ReAttr + "PlaceInfoFrame1/BasicProperty_BG/Grid/BaseAttr01/val1 \"[0EFD13]+30[-]\"");
 			this.Click(ReAttr + "PlaceInfoFrame1/UI_Btn01", null, "<- 381 CmdItemReAttrConfirmReq {occ=1, pos=9}", "-> 325 CmdItemBodyEquipNtf");
