@@ -314,6 +314,7 @@ namespace GameServer
 			{
 				return;
 			}
+			this.State.CaravanSeekHelps = 0;
 			foreach (GuildCaravanTagInfo goods in this.world.Table<GuildCaravanTagInfo>().Values)
 			{
 				this.State.Caravan.Add(new GuildCaravanTarget { tagId = goods.tagId, totalProgress = goods.progress });
@@ -321,7 +322,7 @@ namespace GameServer
 			CmdGuildCaravanAcceptRes res = new CmdGuildCaravanAcceptRes();
 			res.acceptFlag = true;
 			res.lastAcceptTime = World.Now();
-			res.helpCount = (uint)this.State.CaravanHelps;
+			res.helpCount = (uint)this.CaravanHelpsToday();
 			res.targets.AddRange(this.State.Caravan);
 			this.Send((ushort)CmdGuildCaravan.CmdGuildCaravan_AcceptRes, res);
 		}

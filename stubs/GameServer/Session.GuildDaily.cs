@@ -26,6 +26,7 @@ namespace GameServer
 			}
 			if (state.Caravan.Count == 0)
 			{
+				state.CaravanSeekHelps = 0;
 				foreach (GuildCaravanTagInfo goods in this.world.Table<GuildCaravanTagInfo>().Values)
 				{
 					state.Caravan.Add(new GuildCaravanTarget { tagId = goods.tagId, totalProgress = goods.progress });
@@ -179,12 +180,8 @@ namespace GameServer
 			RoleState state = this.CaravanOf(req.roleId);
 			GuildCaravanTarget target = state == null ? null : state.Caravan.Find((t) => t.tagId == req.tagId && t.seekHelpFlag && !t.isCommit);
 			GuildCaravanTagInfo goods;
-			if (this.State.CaravanHelpTime / Day != World.Now() / Day)
-			{
-				this.State.CaravanHelps = 0;
-			}
 			if (target == null || req.roleId == this.Role.roleId || !this.world.Table<GuildCaravanTagInfo>().TryGetValue(req.tagId, out goods)
-				|| this.State.CaravanHelps >= int.Parse(this.world.Table<ConstData>()[194].constdata))
+				|| this.CaravanHelpsToday() >= int.Parse(this.world.Table<ConstData>()[194].constdata))
 			{
 				return;
 			}
@@ -218,6 +215,38 @@ namespace GameServer
 			res.helpCount = this.State.CaravanHelps;
 			res.lastHelpTime = World.Now();
 			this.Send((ushort)CmdGuildCaravan.CmdGuildCaravan_HelpRes, res);
+		}
+
+		/// <summary>The helps the role gave other members' caravans today: none once its last help was on an earlier day.</summary>
+		private int CaravanHelpsToday()
+		{
+			if (this.State.CaravanHelpTime / Day != World.Now() / Day)
+			{
+				this.State.CaravanHelps = 0;
+			}
+			return this.State.CaravanHelps;
+		}
+
+		/// <summary>
+		/// The role's caravan at world entry (after its guild): its goods while it is out, its arrival today, its calls for help,
+		/// and the helps it gave today with the time of the last, without which the caravan's page counts none.
+		/// </summary>
+		[AtWorldEntry]
+		private void GuildCaravanAtWorldEntry()
+		{
+			if (this.MyGuild == null)
+			{
+				return;
+			}
+			CmdGuildCaravanDataNtf ntf = new CmdGuildCaravanDataNtf();
+			ntf.acceptFlag = this.State.Caravan.Count > 0;
+			ntf.finishFlag = this.State.CaravanArrived / Day == World.Now() / Day;
+			ntf.lastFinishTime = this.State.CaravanArrived;
+			ntf.seekHelpCount = this.State.CaravanSeekHelps;
+			ntf.helpCount = this.CaravanHelpsToday();
+			ntf.lastHelpTime = this.State.CaravanHelpTime;
+			ntf.targets.AddRange(this.State.Caravan);
+			this.Send((ushort)CmdGuildCaravan.CmdGuildCaravan_DataNtf, ntf);
 		}
 
 		// ---- The guild's scene and its party (the quiz, the toasts) ----

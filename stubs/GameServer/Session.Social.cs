@@ -200,10 +200,11 @@ namespace GameServer
 			req.level = role.level;
 			req.occupation = role.occupation;
 			req.headIcon = (int)role.headIcon;
+			req.guildName = this.world.GuildNameOf(role);
 			return req;
 		}
 
-		private static BlackListData BlackListDataOf(RoleBase role)
+		private BlackListData BlackListDataOf(RoleBase role)
 		{
 			BlackListData data = new BlackListData();
 			data.roleId = role.roleId;
@@ -211,6 +212,7 @@ namespace GameServer
 			data.level = role.level;
 			data.occupation = role.occupation;
 			data.headIcon = (int)role.headIcon;
+			data.guildName = this.world.GuildNameOf(role);
 			return data;
 		}
 

@@ -102,6 +102,15 @@ namespace Program.Tests
 			screen = this.game.Screen(row + "Label_Name \"Porter\"");
 			Assert.DoesNotContain(row + "BtnSeekHelp", screen);
 			Assert.DoesNotContain(help + "SeekHelpBG", screen);
+			// Out of the world to the role list and back in: the caravan's data (its day's help) comes at world entry.
+			this.CloseGuild();
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "TopRight2Table/FunctionList/Btn_5_Setting");
+			this.game.ClickAndWaitServer(Panels + "UISetting/Panel_System/ButtonGroup/Btn_ChangeRole", "-> 104 CmdRoleListRes");
+			this.game.Screen("UIRoot/PanelRoot/UIChooseCharactor/Charas/Chara1/Dark/Lab_Name \"Tester\"");
+			this.game.ClickAndWaitServer("UIRoot/PanelRoot/UIChooseCharactor/RightBottom/UI_BtnEnterGame", "-> 5501 CmdGuildCaravanDataNtf {", "helpCount=1, lastHelpTime=", "-> 609 CmdMapLoadOkRes");
+			this.game.Screen(Hud + "TopRight2Table/FunctionList/Btn_4_Alliance");
+			this.OpenGuild();
 			// The role's own caravan, set out after, counts the day's help.
 			const string Caravan = Panels + "UINewAlliance_Caravan/";
 			this.game.Do("click " + Info + "PagingBtn_Right/3");
