@@ -287,6 +287,43 @@ namespace Program.Tests
 			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/MainBG/BtnClose");
 			this.Gm("additem 2001 20", "infoId=2001, count=20"); // the stones used up, for the other tests
 
+			// The Divine Boots worn over them (the white boots recycled): the enhance, append and re-attribute pages show their
+			// attributes; then they are taken off into the bag and new Leather Boots worn, as the other tests want them.
+			from = this.game.Server.Output.Length;
+			this.Gm("additem 100801 1", "infoId=100801, count=1");
+			this.Gm("additem 100610 1", "infoId=100610, count=1");
+			System.Func<int, string> bagCell = (id) =>
+			{
+				int pos = int.Parse(System.Text.RegularExpressions.Regex.Match(this.game.Server.Output.Substring(from), "[{]pos=([0-9]+), itemId=[0-9]+, infoId=" + id + ",").Groups[1].Value);
+				return Cells + (pos / 5) + "/" + (pos % 5);
+			};
+			string leather = bagCell(100801);
+			this.game.Do("click " + Hud + "rbottom/UI_BottomWindow/Btn_Bag");
+			this.game.Do("click " + bagCell(100610));
+			this.game.Do("click " + Tips + "Equipment/Btn/UI_Wear_Btn");
+			this.Click("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", null, "bodyPos=9, occ=1, autoRecover=True}", "-> 516 CmdAttrCoinNtf {coin=");
+			this.game.Do("click " + Bag + "bg/BtnClose");
+			int shown = this.game.Player.Output.Length;
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
+			this.game.Screen("UIRoot/PanelRoot/UIPlayerInfo/PagingBtn/BtnNum03_Dark");
+			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/PagingBtn/BtnNum03_Dark");
+			this.game.Do("click " + Enhance + "UI_Left/Equip/UI_Icon_10");
+			screen = this.game.Screen(Enhance + "UIEnhance/PlaceInfoFrame/BasicProperty_BG/Label \"Divine Boots");
+			Assert.Matches("UIEnhance/PlaceInfoFrame/BasicProperty_BG/Grid/BaseAttr01/val1 \"4[0-9][0-9]\"", screen);
+			this.game.Do("click " + Enhance + "PagingBtn/BtnNum02_Dark");
+			this.game.Screen(Enhance + "UIAppend/PlaceInfoFrame/BasicProperty_BG/AppendAttr \"Max HP\"");
+			this.game.Do("click " + Enhance + "PagingBtn/BtnNum04_Dark");
+			this.game.Screen(Enhance + "UIRegeneration/UI_UP/PlaceInfoFrame/BasicProperty_BG/LabelNull \"No extra attributes yet.\"");
+			Assert.DoesNotContain("Exception", this.game.Player.Output.Substring(shown));
+			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/MainBG/BtnClose");
+			this.game.Do("click " + Hud + "rbottom/UI_BottomWindow/Btn_Bag");
+			this.game.Do("click " + Bag + "left/equipment/Equip/UI_Icon_10");
+			this.Click(Tips + "Equipment/Btn/UI_TakeOff_Btn", null, "<- 313 CmdItemUnEquip {pos=9", "-> 314");
+			this.game.Do("click " + leather);
+			this.Click(Tips + "Equipment/Btn/UI_Wear_Btn", null, "bodyPos=9, occ=1, autoRecover=False}", "-> 312");
+			this.game.Do("click " + Bag + "bg/BtnClose");
+			this.game.Screen(Hud + "rbottom/UI_BottomWindow/Btn_Bag");
+
 			// The step-up page: a bronze ring chosen takes the two others with it and becomes a silver one for ten coins.
 			const string StepUp = "UIRoot/PanelRoot/UISynthesis/JinJie/JinJie/";
 			this.Gm("money coin 10", "-> 516 CmdAttrCoinNtf {coin=");
