@@ -633,13 +633,15 @@ namespace GameServer
 
 		/// <summary>
 		/// A bag item put on at the body position; what was worn there goes into its bag cell, or, asked to be recycled
-		/// (autoRecover, the white piece's prompt 1077), is recycled for its price in coin.
+		/// (autoRecover, the white piece's prompt 1077), is recycled for its price in coin. The cell's update empties it
+		/// first (count 0), so that the client, whose worn piece is the cell's object, takes the old piece as a new object.
 		/// </summary>
 		[Answers((int)CmdItem.CmdItem_Equip)]
 		private void Equip(CmdItemEquip req)
 		{
 			Item item;
 			Item cell;
+			List<Item> cells = new List<Item>();
 			ulong recycled = 0;
 			lock (this.State)
 			{
@@ -650,23 +652,19 @@ namespace GameServer
 				}
 				this.State.Bag.Remove(req.bagPos);
 				Item worn;
+				cell = ProtoBuf.Serializer.DeepClone(item);
+				cell.count = 0;
+				cells.Add(cell);
 				if (this.State.Body.TryGetValue(req.bodyPos, out worn) && req.autoRecover)
 				{
 					recycled = (ulong)worn.price * Math.Max(worn.count, 1);
 					this.State.Money[3] = this.Money(3) + recycled;
-					cell = ProtoBuf.Serializer.DeepClone(item);
-					cell.count = 0;
 				}
 				else if (worn != null)
 				{
 					worn.pos = req.bagPos;
 					this.State.Bag.Add(req.bagPos, worn);
-					cell = worn;
-				}
-				else
-				{
-					cell = ProtoBuf.Serializer.DeepClone(item);
-					cell.count = 0;
+					cells.Add(worn);
 				}
 				item.pos = req.bodyPos;
 				this.State.Body[req.bodyPos] = item;
@@ -677,7 +675,7 @@ namespace GameServer
 			res.occ = (int)req.occ;
 			res.bodyPos = req.bodyPos;
 			this.Send((ushort)CmdItem.CmdItem_EquipRes, res);
-			this.SendItems(new List<Item> { cell }, false);
+			this.SendItems(cells, false);
 			if (recycled > 0)
 			{
 				this.SendMoney(3, true);

@@ -174,8 +174,8 @@ namespace Program.Tests
 			this.game.Do("click UIRoot/PanelRoot/UILotto/MainBG/BtnClose");
 			this.game.Screen(Hud + "rbottom/UI_BottomWindow/Btn_Bag");
 
-			// The starting boots recycled for their price when the Divine Boots are worn over them (its prompt); the Divine
-			// Boots then taken off into the bag, and new Leather Boots worn, as the other tests want them.
+			// The starting boots recycled for their price when the Divine Boots are worn over them (its prompt); new Leather
+			// Boots then worn over the Divine Boots, which go into their cell, as the other tests want them.
 			from = this.game.Server.Output.Length;
 			this.Gm("additem 100801 1", "infoId=100801, count=1");
 			this.Gm("additem 100610 1", "infoId=100610, count=1");
@@ -186,10 +186,15 @@ namespace Program.Tests
 			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"Recycle the white equipment you take off?\"");
 			this.Click("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", null, "bodyPos=9, occ=1, autoRecover=True}", "-> 516 CmdAttrCoinNtf {coin=");
 			this.game.Screen("gmtipslabel(Clone) \"You got 50 coins.");
-			this.game.Do("click " + Bag + "left/equipment/Equip/UI_Icon_10");
-			this.Click(Tips + "Equipment/Btn/UI_TakeOff_Btn", null, "<- 313 CmdItemUnEquip {pos=9", "-> 314");
 			this.game.Do("click " + leather);
-			this.Click(Tips + "Equipment/Btn/UI_Wear_Btn", null, "bodyPos=9, occ=1, autoRecover=False}", "-> 312");
+			this.Click(Tips + "Equipment/Btn/UI_Wear_Btn", null, "bodyPos=9, occ=1, autoRecover=False}", "-> 312", "-> 303 CmdItemUpdateNtf");
+			this.game.Do("wait 0.5"); // the replies handled
+			this.game.Do("click " + Bag + "left/equipment/Equip/UI_Icon_10");
+			this.game.Screen(Tips + "Equipment/Lab/Lab_Name \"Leather Boots\"");
+			this.game.Do("click " + Tips + "Sprite");
+			this.game.Do("click " + leather);
+			this.game.Screen(Tips + "Equipment/Lab/Lab_Name \"Divine Boots\"");
+			this.game.Do("click " + Tips + "Sprite");
 			this.game.Do("click " + Bag + "bg/BtnClose");
 			this.game.Screen(Hud + "rbottom/UI_BottomWindow/Btn_Bag");
 		}
