@@ -403,6 +403,17 @@ namespace Program.Tests
 			this.Gm("money coin 5", "-> 516 CmdAttrCoinNtf {coin=");
 			this.Gm("additem 1201 4", "-> 303 CmdItemUpdateNtf {item=[{pos=");
 			this.Gm("additem 2003 2", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			// The Divine Armour worn too (the body's armour place, 2), left worn.
+			int added = this.game.Server.Output.Length;
+			this.Gm("additem 100603 1", "infoId=100603, count=1");
+			int armour = int.Parse(System.Text.RegularExpressions.Regex.Match(this.game.Server.Output.Substring(added), "[{]pos=([0-9]+), itemId=[0-9]+, infoId=100603,").Groups[1].Value);
+			this.game.Do("click " + Hud + "rbottom/UI_BottomWindow/Btn_Bag");
+			this.game.Screen(Cells + "0/");
+			this.game.Do("click " + Cells + (armour / 5) + "/" + (armour % 5));
+			this.game.Screen(Tips + "Equipment/Lab/Lab_Name \"Divine Armour\"");
+			this.Click(Tips + "Equipment/Btn/UI_Wear_Btn", null, "bodyPos=2, occ=1, autoRecover=False}", "-> 312");
+			this.game.Do("wait 0.5"); // the reply handled
+			this.game.Do("click " + Bag + "bg/BtnClose");
 			this.game.Do("wait 0.6");
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
 			this.game.Screen("UIRoot/PanelRoot/UIPlayerInfo/PagingBtn/BtnNum03_Dark");
@@ -410,6 +421,10 @@ namespace Program.Tests
 			this.game.Do("click " + Enhance + "UI_Left/Equip/UI_Icon_10");
 			this.game.Do("click " + Enhance + "PagingBtn/BtnNum03_Dark");
 			this.game.Screen(Mosaic + "Label_Tips \"This place takes Ruby gems.\"");
+			// The armour's gem page names the gems its place takes (GemPosBodyInfo), as the boots' does.
+			this.game.Do("click " + Enhance + "UI_Left/Equip/UI_Icon_03");
+			this.game.Screen(Mosaic + "Label_Tips \"This place takes Ruby gems.\"");
+			this.game.Do("click " + Enhance + "UI_Left/Equip/UI_Icon_10");
 			// The boots hold two gems: the third place's lock tells so.
 			this.game.Do("click " + Mosaic + "MosaicList/Grid/GemItem03/GemFrame/LockMark");
 			this.game.Screen("gmtipslabel(Clone) \"This piece has no third gem slot.");
