@@ -312,7 +312,7 @@ public class MiracleOfflineRewardPanel : MonoBehaviour
                 {
                     if (Singleton<MiracleHero>.Instance.OnLineHeroRole.cyanite < needMoney)
                     {
-                        MiracleUIManager.Instance.ShowPanel<MiracleUICurrencyExChange>(MiracleEnumType.UIType.UICurrencyExChange, Vector3.zero, (exchange) =>
+                        MiracleUIManager.Instance.ShowPanel<MiracleUICurrencyExChange>(MiracleEnumType.UIType.UICurrencyFill, Vector3.zero, (exchange) =>
                         {
                             // Only the shortfall in cyanite is passed to the exchange box. YAction
                             // is handed over as the callback and always sends a doubled request.

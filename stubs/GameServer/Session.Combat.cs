@@ -609,7 +609,11 @@ namespace GameServer
 			this.Send((ushort)Net.ProtoDef.GetOfflineItemNtf, new CmdOffPrizeItemNtf());
 		}
 
-		/// <summary>The offline reward is taken: its exp and coin go to the role; nothing when none waits.</summary>
+		/// <summary>
+		/// The offline reward is taken: its exp and coin go to the role; nothing when none waits. The double take costs the
+		/// cyanite ConstData 433 names ('#', field 1) for each started half hour offline and gives the exp times ConstData 442
+		/// (ten-thousandths); when the cyanite is short nothing is taken and the reward waits.
+		/// </summary>
 		[Answers((int)CmdExpPool.CmdExpPool_GainOffPrizeReq)]
 		private void TakeOfflineReward(CmdExpPoolGainOffPrizeReq req)
 		{
@@ -626,6 +630,20 @@ namespace GameServer
 			CmdExpPoolGainOffPrizeRes res = new CmdExpPoolGainOffPrizeRes();
 			res.gainExp = seconds * OffExpPerSecond;
 			res.gainMoney = seconds * OffCoinPerSecond;
+			if (req.isdouble)
+			{
+				ConstData price, factor;
+				if (!this.world.Table<ConstData>().TryGetValue(433, out price) || !this.world.Table<ConstData>().TryGetValue(442, out factor)
+					|| !this.ChangeMoney((int)CurrencyType.CurrencyType_Cyanite, -(long)Math.Ceiling(seconds / 1800.0) * long.Parse(price.constdata.Split('#')[1])))
+				{
+					lock (this.State)
+					{
+						this.State.OffSeconds += seconds;
+					}
+					return;
+				}
+				res.gainExp = res.gainExp * ulong.Parse(factor.constdata) / 10000;
+			}
 			this.State.Exp += (long)res.gainExp;
 			this.SendExp();
 			this.ChangeMoney((int)CurrencyType.CurrencyType_Coin, res.gainMoney);

@@ -252,29 +252,34 @@ namespace Program.Tests
 			const string Choose = "UIRoot/PanelRoot/UIChooseCharactor/RightBottom/UI_BtnEnterGame";
 			// Below the spirit's level (FunctionPushInfo 260, level 12), which another test may have passed.
 			this.game.Gm("level 10", "-> 507 CmdAttrRoleLevelNtf");
-			int from = this.game.Server.Output.Length, left = this.game.Player.Output.Length;
-			// The settings' "change server" leaves the world; the same role enters it again.
-			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_5_Setting");
-			this.game.Screen("UIRoot/PanelRoot/UISetting/Panel_System/ButtonGroup/Btn_ChangeServer");
-			this.game.ClickAndWaitServer("UIRoot/PanelRoot/UISetting/Panel_System/ButtonGroup/Btn_ChangeServer", "-> 112 CmdRoleExitGameRes");
-			this.game.Screen(Game.Servers + "UI_Left/LeftGrid/0");
-			// The hero's controllers go with the world: the hang controller, idle, reads no cleared hero.
-			Assert.DoesNotContain("at MiraclePlayerHangController.Update", this.game.Player.Output.Substring(left));
-			this.game.Do("click " + Game.Servers + "UI_Left/LeftGrid/0");
-			this.game.Screen(Game.Servers + "UI_Right/RightGrid/1/Lab_ServerNum");
-			this.game.Do("click " + Game.Servers + "UI_Right/RightGrid/1");
-			this.game.Screen("UIRoot/PanelRoot/UIAccountState/Start/UI_StartBtn");
-			this.game.Do("click UIRoot/PanelRoot/UIAccountState/Start/UI_StartBtn");
-			this.game.Screen(Choose);
-			int shown = this.game.Player.Output.Length;
-			this.game.Do("click " + Choose);
-
-			// The time away, its exp and coin on the panel.
-			this.game.Screen(Reward + "InfoGroup/Time/labHungTimeValue \"Offline for 0 h");
-			string offline = this.game.Server.Output.Substring(this.game.Server.Output.IndexOf("-> 3509 CmdExpPoolOffPrizeInfoNtf {totalTime=", from, StringComparison.Ordinal));
-			string exp = FormattableString.Invariant($"{Number(offline, "totalGainExp="):0}");
-			this.game.Screen(Reward + "InfoGroup/EXP/labExpValue \"" + exp + "\"");
-			this.game.Screen(Reward + "ElfGroup/ItemGroup/Grid/item0/Frame/Label \"" + FormattableString.Invariant($"{Number(offline, "totalGainMoney="):0}") + "\"");
+			int shown = 0;
+			// The settings' "change server" leaves the world; the same role enters it again: the time away, its exp and coin on
+			// the panel (the exp is returned).
+			string Away()
+			{
+				int from = this.game.Server.Output.Length, left = this.game.Player.Output.Length;
+				this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_5_Setting");
+				this.game.Screen("UIRoot/PanelRoot/UISetting/Panel_System/ButtonGroup/Btn_ChangeServer");
+				this.game.ClickAndWaitServer("UIRoot/PanelRoot/UISetting/Panel_System/ButtonGroup/Btn_ChangeServer", "-> 112 CmdRoleExitGameRes");
+				this.game.Screen(Game.Servers + "UI_Left/LeftGrid/0");
+				// The hero's controllers go with the world: the hang controller, idle, reads no cleared hero.
+				Assert.DoesNotContain("at MiraclePlayerHangController.Update", this.game.Player.Output.Substring(left));
+				this.game.Do("click " + Game.Servers + "UI_Left/LeftGrid/0");
+				this.game.Screen(Game.Servers + "UI_Right/RightGrid/1/Lab_ServerNum");
+				this.game.Do("click " + Game.Servers + "UI_Right/RightGrid/1");
+				this.game.Screen("UIRoot/PanelRoot/UIAccountState/Start/UI_StartBtn");
+				this.game.Do("click UIRoot/PanelRoot/UIAccountState/Start/UI_StartBtn");
+				this.game.Screen(Choose);
+				shown = this.game.Player.Output.Length;
+				this.game.Do("click " + Choose);
+				this.game.Screen(Reward + "InfoGroup/Time/labHungTimeValue \"Offline for 0 h");
+				string offline = this.game.Server.Output.Substring(this.game.Server.Output.IndexOf("-> 3509 CmdExpPoolOffPrizeInfoNtf {totalTime=", from, StringComparison.Ordinal));
+				string gained = FormattableString.Invariant($"{Number(offline, "totalGainExp="):0}");
+				this.game.Screen(Reward + "InfoGroup/EXP/labExpValue \"" + gained + "\"");
+				this.game.Screen(Reward + "ElfGroup/ItemGroup/Grid/item0/Frame/Label \"" + FormattableString.Invariant($"{Number(offline, "totalGainMoney="):0}") + "\"");
+				return gained;
+			}
+			string exp = Away();
 
 			// The spirit is not open: its tip, and nothing is sent.
 			int before = this.game.Server.Output.Length;
@@ -285,6 +290,29 @@ namespace Program.Tests
 			Assert.DoesNotContain("<- 3510", this.game.Server.Output.Substring(before));
 			string taken = this.game.ClickAndWaitServer("UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK", "-> 3511 CmdExpPoolGainOffPrizeRes {gainExp=" + exp);
 			Assert.Contains("-> 517 CmdAttrLevelExpNtf", taken);
+			Assert.DoesNotContain(Reward, this.game.Screen(Hud + "rtop/UI_LobbyMap"));
+			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
+
+			// The double take: no cyanite (what another test left is taken first), a diamond to exchange.
+			System.Text.RegularExpressions.MatchCollection cyanite = System.Text.RegularExpressions.Regex.Matches(this.game.Server.Output, "CmdAttrCoinNtf \\{cyanite=(\\d+)");
+			if (cyanite.Count > 0 && cyanite[cyanite.Count - 1].Groups[1].Value != "0")
+			{
+				this.game.Gm("money cyanite -" + cyanite[cyanite.Count - 1].Groups[1].Value, "-> 516 CmdAttrCoinNtf {cyanite=0");
+			}
+			this.game.Gm("money ticket 1", "-> 516 CmdAttrCoinNtf {ticket=");
+			string doubled = (2 * int.Parse(Away())).ToString();
+			// Its prompt: the price of each started half hour (ConstData 433) and the exp times ConstData 442.
+			this.game.Screen(Reward + "BtnGroup/BtnDoubleGet/Label \"Take x2\"");
+			this.game.Do("click " + Reward + "BtnGroup/BtnDoubleGet");
+			this.game.Screen("UIRoot/PanelRoot/UIPromptBox/Grid/Lab_Tips1 \"Pay 5 cyanite to take the offline exp x2 (" + doubled + " exp)?\"");
+			// Too little cyanite: the exchange box's tip, and nothing is sent; its diamond exchange pays, then the double is taken.
+			before = this.game.Server.Output.Length;
+			this.game.Do("click UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK");
+			this.game.Screen("UIRoot/PanelRoot/UICurrencyFill/Label01 \"Not enough crystal.\"");
+			Assert.DoesNotContain("<- 3510", this.game.Server.Output.Substring(before));
+			taken = this.game.ClickAndWaitServer("UIRoot/PanelRoot/UICurrencyFill/Label04/Sprite", "-> 3511 CmdExpPoolGainOffPrizeRes {gainExp=" + doubled + ",");
+			Assert.Contains("<- 3510 CmdExpPoolGainOffPrizeReq {isvipbuy=False, isdouble=True}", taken);
+			Assert.Contains("-> 516 CmdAttrCoinNtf {cyanite=5,", taken);
 			Assert.DoesNotContain(Reward, this.game.Screen(Hud + "rtop/UI_LobbyMap"));
 			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
 		}
