@@ -13,6 +13,9 @@ namespace GameServer
 		public int BountyAccepted;
 		public readonly HashSet<int> BountiesDone = new HashSet<int>();
 
+		/// <summary>The bounties of the day finished for diamonds (the task window's finish-all), counted beside those handed in.</summary>
+		public int BountiesBought;
+
 		/// <summary>The branch task the role holds (0: its first, -1: none left).</summary>
 		public int BranchTask;
 	}

@@ -88,7 +88,7 @@ namespace GameServer
 			}
 			tasks.activeRewardTaskId = this.State.BountyAccepted;
 			tasks.rewardDayTime = World.Now();
-			tasks.rewardDayTimes = (uint)this.State.BountiesDone.Count;
+			tasks.rewardDayTimes = (uint)(this.State.BountiesDone.Count + this.State.BountiesBought);
 			TaskInfo branch;
 			if (infos.TryGetValue(this.State.BranchTask, out branch))
 			{
@@ -164,7 +164,7 @@ namespace GameServer
 				this.State.BountiesDone.Add(task.id);
 				CmdTaskUpdateRewardDayTimesNtf day = new CmdTaskUpdateRewardDayTimesNtf();
 				day.rewardDayTime = World.Now();
-				day.rewardDayTimes = (uint)this.State.BountiesDone.Count;
+				day.rewardDayTimes = (uint)(this.State.BountiesDone.Count + this.State.BountiesBought);
 				this.Send((ushort)CmdTask.CmdTask_UpdateRewardDayTimesNtf, day);
 				return true;
 			}
@@ -177,6 +177,38 @@ namespace GameServer
 				this.Send((ushort)CmdTask.CmdTask_AcceptNewTasksNtf, accept);
 			}
 			return true;
+		}
+
+		/// <summary>
+		/// The bounties left of the day finished at once (1333), for ConstData 406's diamonds each (the day's bounties are ConstData
+		/// 431): the accepted one is finished (1313), those offered are done and the day's count is full (1327); short of
+		/// diamonds, or none left, the error and nothing else.
+		/// </summary>
+		[Answers((int)CmdTask.CmdTask_OneKeyFinishRewardReq)]
+		private void FinishAllBounties(CmdTaskOneKeyFinishRewardReq req)
+		{
+			Dictionary<int, ConstData> constants = this.world.Table<ConstData>();
+			int total = int.Parse(constants[431].constdata);
+			int left = total - this.State.BountiesDone.Count - this.State.BountiesBought;
+			if (left <= 0 || !this.ChangeMoney((int)CurrencyType.CurrencyType_Ticket, -left * long.Parse(constants[406].constdata.Split('#')[1])))
+			{
+				this.Refuse((int)ErrorAttr.ErrorAttr_TicketNotEnough);
+				return;
+			}
+			if (this.State.BountyAccepted != 0)
+			{
+				TaskRemovedNtf done = new TaskRemovedNtf();
+				done.infoIds.Add(this.State.BountyAccepted);
+				this.Send((ushort)CmdTask.CmdTask_CommitTaskSucRes, done);
+				this.State.BountyAccepted = 0;
+			}
+			this.State.BountiesDone.UnionWith(this.State.Bounties);
+			this.State.BountiesBought = total - this.State.BountiesDone.Count;
+			CmdTaskUpdateRewardDayTimesNtf day = new CmdTaskUpdateRewardDayTimesNtf();
+			day.rewardDayTime = World.Now();
+			day.rewardDayTimes = (uint)total;
+			this.Send((ushort)CmdTask.CmdTask_UpdateRewardDayTimesNtf, day);
+			this.Send((ushort)CmdTask.CmdTask_OneKeyFinishRewardRes, new CmdTaskOneKeyFinishRewardRes());
 		}
 	}
 }

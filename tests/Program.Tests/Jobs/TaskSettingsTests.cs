@@ -144,6 +144,27 @@ namespace Program.Tests
 			this.game.Screen(Bounty + "Task_Right/Label_Progress/Label_ProgressNum \"1/20\"");
 			this.game.Do("click " + Panels + "UITaskMian/Task_MainBG/BtnClose");
 			this.game.Screen(Tracker + "20/Label_MainTask \"Bounties 1/20\"");
+			// The finish-all prices the 19 bounties left (ConstData 406); short of diamonds its OK offers more and sends nothing;
+			// with them it finishes the day's bounties and the tracker's row goes.
+			const string Prompt = Panels + "UIPromptBox/";
+			this.game.Do("click " + Tracker + "20");
+			this.game.Do("click " + Bounty + "Task_Left/Refresh/UI_Completed_Btn");
+			this.game.Screen(Prompt + "Grid/Lab_Tips1 \"Finish the 19 bounties left for 190 diamonds?\"");
+			int from = this.game.Server.Output.Length;
+			this.game.Do("click " + Prompt + "UI_Btn_OK");
+			this.game.Screen(Prompt + "Grid/Lab_Tips1 \"Not enough tickets. Get more?\"");
+			this.game.Do("click " + Prompt + "UI_Btn_Cancel");
+			Assert.DoesNotContain("<- 1333", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Panels + "UITaskMian/Task_MainBG/BtnClose");
+			this.game.Gm("money ticket 190", "-> 516 CmdAttrCoinNtf {ticket=190");
+			this.game.Do("click " + Tracker + "20");
+			this.game.Do("click " + Bounty + "Task_Left/Refresh/UI_Completed_Btn");
+			this.game.Screen(Prompt + "Grid/Lab_Tips1 \"Finish the 19 bounties left for 190 diamonds?\"");
+			this.game.ClickAndWaitServer(Prompt + "UI_Btn_OK", "-> 516 CmdAttrCoinNtf {ticket=0", "rewardDayTimes=20}", "-> 1334 CmdTaskOneKeyFinishRewardRes");
+			this.game.Screen(Bounty + "Task_Right/Label_Progress/Label_ProgressNum \"20/20\"");
+			this.game.Do("click " + Panels + "UITaskMian/Task_MainBG/BtnClose");
+			screen = this.game.Screen(Tracker + "5/Label_MainTask");
+			Assert.DoesNotContain(Tracker + "20/", screen);
 		}
 	}
 }
