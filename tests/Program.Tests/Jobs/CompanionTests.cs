@@ -66,7 +66,7 @@ namespace Program.Tests
 			// At level 2 the wing is raised with its feather; the next level's two feathers fall short: the feather's tip.
 			this.game.Gm("level 2", "-> 517 CmdAttrLevelExpNtf {level=2");
 			this.game.Gm("additem 2088 1", "infoId=2088, count=1");
-			this.game.Gm("additem 2091 2", "infoId=2091, count=2");
+			this.game.Gm("additem 2091 6", "infoId=2091, count=6");
 			this.game.Do("click " + Functions + "Btn_1_Wing");
 			const string wing = Panels + "UINeuWing/WingStrengh/";
 			this.game.Screen(wing + "InterFace_Right/UI_WingStrenghBG/UI_ItemBG/ItemS/1/Label \"1/1\"");
@@ -90,6 +90,10 @@ namespace Program.Tests
 			this.ClickAndWaitServer(god + "UI_WingStrenghBG/GameObject/UI_Btn01", "-> 1811 CmdGodWingEnhanceRes {level=1, enhancevalue=0}");
 			screen = this.game.Screen(Panels + "UINeuWing/WingofGod/InterFace_Left/Label_state \"God Wing I\"");
 			Assert.Contains(god + "WingInfoFrame/BasicProperty_BG/Lab/1/Label \"1.0% (", screen);
+			// The auto raise goes on by itself, a raise each 1.5 s (ConstData 434), to its target, the next level.
+			this.game.Do("wait 0.6");
+			this.ClickAndWaitServer(god + "UI_WingStrenghBG/GameObject/UI_Btn02", "-> 1811 CmdGodWingEnhanceRes {level=1, enhancevalue=50}", "-> 1811 CmdGodWingEnhanceRes {level=2, enhancevalue=0}");
+			this.game.Screen(Panels + "UINeuWing/WingofGod/InterFace_Left/Label_state \"God Wing II\"");
 			this.game.Do("click " + Panels + "UINeuWing/MainBG/BtnClose");
 			Assert.DoesNotContain(Panels + "UINeuWing/", this.game.Screen(Functions + "Btn_1_Wing"));
 		}

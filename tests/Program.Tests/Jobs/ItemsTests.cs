@@ -138,6 +138,11 @@ namespace Program.Tests
 			this.game.Do("click " + Bag + "left/equipment/Equip/UI_Icon_10");
 			this.game.Screen(Tips + "Equipment/ScrollView/Grid/16Gem/Gem01/name \"Empty socket\"");
 			this.game.Do("click " + Tips + "Sprite");
+			// The wing's slot: its detail over the bag, whose close gives the bag back.
+			this.game.Do("click " + Bag + "left/equipment/Equip/UI_Icon_11");
+			Assert.Contains(Bag + "bg/BtnClose", this.game.Screen("UIRoot/PanelRoot/UIWingInfo/Lab/Lab_Name \"Wings of Valor"));
+			this.game.Do("click UIRoot/PanelRoot/UIWingInfo/Sprite");
+			Assert.DoesNotContain("UIRoot/PanelRoot/UIWingInfo/", this.game.Screen(Bag + "bg/BtnClose"));
 
 			// The set bonuses: each button shows the next tier's bonus and what it still needs.
 			const string Set = Bag + "left/equipment/SetAttributes/";

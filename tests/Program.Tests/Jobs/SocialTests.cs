@@ -148,6 +148,11 @@ namespace Program.Tests
 				this.ClickAndWaitServer(View + "BtnList/Grid/BtnItem01", "-> 631 CmdMapOtherInfoRes");
 				this.game.Screen(Panels + "UIPreview/PreviewPlayer/Preview_PlayerInfo/AllianceFrame/Label_Name \"Knights\"");
 				this.game.Screen(Panels + "UIPreview/PreviewPlayer/Preview_Equipment/Equip/UI_Icon_11 [button]");
+				// His wing's detail over his details, whose close gives them back.
+				this.game.Do("click " + Panels + "UIPreview/PreviewPlayer/Preview_Equipment/Equip/UI_Icon_11");
+				Assert.Contains(Panels + "UIPreview/PreviewPlayer/Texture_MainBG/BtnClose", this.game.Screen(Panels + "UIWingInfo/Lab/Lab_Name \"Wings of Valor"));
+				this.game.Do("click " + Panels + "UIWingInfo/Sprite");
+				Assert.DoesNotContain(Panels + "UIWingInfo/", this.game.Screen(Panels + "UIPreview/PreviewPlayer/Texture_MainBG/BtnClose"));
 				this.game.Do("click " + Panels + "UIPreview/PreviewPlayer/Texture_MainBG/BtnClose");
 				this.game.Do("click " + Panels + "UISociality/Sociality/BtnClose");
 				this.game.Screen("GameUI/rbottom/UI_BottomWindow/Btn_Social");
