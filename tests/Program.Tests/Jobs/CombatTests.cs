@@ -43,21 +43,26 @@ namespace Program.Tests
 				this.game.Do("click UIRoot/PanelRoot/UINextDayReward/CloseSprite");
 			}
 			int from = this.game.Server.Output.Length, shown = this.game.Player.Output.Length;
-			// A finger on the joystick's corner of the screen, dragged up, held, lifted.
+			// A finger on the joystick's corner of the screen, dragged up, held (out of the herb patch's reach), lifted.
 			this.game.Do("press 200 200");
 			this.game.Do("wait 0.2");
 			this.game.Do("drag 200 260");
-			this.game.Do("wait 1");
+			this.game.Do("wait 2");
 			this.game.Do("release");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 606 CmdMapRoleMoveRes {roleId=", from, StringComparison.Ordinal) >= 0);
 			string moves = this.game.Server.Output.Substring(from);
 			Assert.Contains("<- 605 CmdMapRoleMoveReq {clientdstPosX=", moves);
 			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
 
+			// A minute after the last touch of the joystick (ConstData 192) a walk to a target would mount the hero: the walk to
+			// the herb patch, away from it now, still gets there.
+			System.Threading.Thread.Sleep(60000);
 			// A click on the herb patch gathers it (the catch button's label while it does): a herb into the bag, the patch gone.
-			this.game.ClickAndWaitServer("PoolManagerNpcGameObj/NpcGameObjPool/" + herb.Substring(herb.LastIndexOf('/') + 1), "-> 3802 CmdProgressLoadNtf {roleId=");
+			string walk = this.game.ClickAndWaitServer("PoolManagerNpcGameObj/NpcGameObjPool/" + herb.Substring(herb.LastIndexOf('/') + 1), "-> 3802 CmdProgressLoadNtf {roleId=");
+			Assert.Contains("<- 605 CmdMapRoleMoveReq", walk);
 			this.game.Screen("UIRoot/PanelRoot/GameUI/UI_Catch/TextBG/Label \"Gathering herbs...\"");
 			this.game.Server.WaitFor(o => o.IndexOf("infoId=18002, count=1", from, StringComparison.Ordinal) >= 0);
+			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
 
 			// The stand-in's lines take the second wolf and the NPC off the map.
 			this.game.Server.Send("despawn 2");
