@@ -323,7 +323,20 @@ namespace Program.Tests
 			// Sent out, then called back to rest.
 			this.game.ClickAndWaitServer(fight, "-> 2203 CmdPetCurrentPetNtf {currPet=90001");
 			this.game.Screen(fight + "/Label \"Rest\"");
-			this.game.Do("wait 0.4"); // the button sends at most once each 0.3 s
+			// Out, it bites the wolf the hero strikes, again after its bite's second, while the hit's leave (3 s) lasts.
+			this.game.Do("click " + Panels + "UIPet/BG/PlayerInfo_MainBG/BtnClose");
+			int hit = this.game.Server.Output.Length;
+			this.game.ClickAndWaitServer(Panels + "GameUI/rbottom/Skill/UISkill/UI_Skill_Btn01", "-> 704 CmdSkillFightNtf {roleId=");
+			const string bite = "<- 2220 CmdPetFightReq {skillId=9001, target=[{targetType=2,";
+			this.game.Server.WaitFor(o =>
+			{
+				int first = o.IndexOf(bite, hit, StringComparison.Ordinal);
+				return first >= 0 && o.IndexOf(bite, first + 1, StringComparison.Ordinal) >= 0;
+			});
+			this.game.Do("click " + Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet");
+			this.game.Screen(Panels + "UIPet/BG/PagingBtns/Pet");
+			this.game.Do("click " + Panels + "UIPet/BG/PagingBtns/Pet");
+			this.game.Screen(fight + "/Label \"Rest\"");
 			this.game.ClickAndWaitServer(fight, "-> 2203 CmdPetCurrentPetNtf {currPet=0");
 			this.game.Screen(fight + "/Label \"Fight\"");
 			// The three biscuits fed: 300 experience, the third level.
