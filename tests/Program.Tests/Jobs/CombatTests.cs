@@ -315,6 +315,12 @@ namespace Program.Tests
 			this.game.Do("click UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK");
 			this.game.Screen("UIRoot/PanelRoot/UICurrencyFill/Label01 \"Not enough crystal.\"");
 			Assert.DoesNotContain("<- 3510", this.game.Server.Output.Substring(before));
+			// Closed, the box gives the offline panel back; opened again, it exchanges.
+			this.game.Do("click UIRoot/PanelRoot/UICurrencyFill/ExchangeBG/Btn_Closed");
+			Assert.DoesNotContain("UIRoot/PanelRoot/UICurrencyFill/", this.game.Screen(Reward + "BtnGroup/BtnDoubleGet"));
+			this.game.Do("click " + Reward + "BtnGroup/BtnDoubleGet");
+			this.game.Do("click UIRoot/PanelRoot/UIPromptBox/UI_Btn_OK");
+			this.game.Screen("UIRoot/PanelRoot/UICurrencyFill/Label01 \"Not enough crystal.\"");
 			taken = this.game.ClickAndWaitServer("UIRoot/PanelRoot/UICurrencyFill/Label04/Sprite", "-> 3511 CmdExpPoolGainOffPrizeRes {gainExp=" + doubled + ",");
 			Assert.Contains("<- 3510 CmdExpPoolGainOffPrizeReq {isvipbuy=False, isdouble=True}", taken);
 			Assert.Contains("-> 516 CmdAttrCoinNtf {cyanite=5,", taken);

@@ -153,7 +153,9 @@ namespace Program.Tests
 				Assert.Contains(Panels + "UIPreview/PreviewPlayer/Texture_MainBG/BtnClose", this.game.Screen(Panels + "UIWingInfo/Lab/Lab_Name \"Wings of Valor"));
 				this.game.Do("click " + Panels + "UIWingInfo/Sprite");
 				Assert.DoesNotContain(Panels + "UIWingInfo/", this.game.Screen(Panels + "UIPreview/PreviewPlayer/Texture_MainBG/BtnClose"));
+				// Their close gives the social page back.
 				this.game.Do("click " + Panels + "UIPreview/PreviewPlayer/Texture_MainBG/BtnClose");
+				Assert.DoesNotContain(Panels + "UIPreview/", this.game.Screen(Cell + "/Label_Name \"Kurt\""));
 				this.game.Do("click " + Panels + "UISociality/Sociality/BtnClose");
 				this.game.Screen("GameUI/rbottom/UI_BottomWindow/Btn_Social");
 				this.Typed("kill Kurt Tester", "-> 903 CmdReliveDeadNtf");
