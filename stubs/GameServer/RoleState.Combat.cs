@@ -6,9 +6,10 @@ namespace GameServer
 {
 	public partial class RoleState
 	{
-		// Where the role stands on its map and its HP.
-		public float PosX = 64f;
-		public float PosY = 64f;
+		// Where a new role starts (x and y, by the town's Old Ranger); where the role stands on its map and its HP.
+		public const float Start = 64f;
+		public float PosX = Start;
+		public float PosY = Start;
 		public int Hp = 1000;
 		public int MaxHp = 1000;
 

@@ -25,8 +25,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The role moves to the map and line (a map of the BigMapInfo table, a line up to Lines), pushed as it enters
-		/// there, gone from the view of the roles where it was; false for a map or line that is not there.
+		/// The role moves to the map and line (a map of the BigMapInfo table, a line up to Lines), at the place when one is
+		/// named, pushed as it enters there, gone from the view of the roles where it was; false for a map or line that is not there.
 		/// </summary>
 		public bool EnterMap(uint mapId, int line, float posX = 0, float posY = 0)
 		{
@@ -38,6 +38,11 @@ namespace GameServer
 			this.LeaveView();
 			this.State.MapId = mapId;
 			this.State.Line = line;
+			if (posX != 0 || posY != 0)
+			{
+				this.State.PosX = posX;
+				this.State.PosY = posY;
+			}
 			CmdMapRoleEnterNtf enter = this.MapEnter();
 			enter.posX = posX;
 			enter.posY = posY;
@@ -56,12 +61,13 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The world map's change of map: the role enters that map on the first line.
+		/// The world map's change of map: the role enters that map on the first line, at its entry.
 		/// </summary>
 		[Answers((int)CmdMap.CmdMap_RoleChgMapReq)]
 		private void ChangeMap(CmdMapRoleChgMapReq req)
 		{
-			this.EnterMap(req.mapId, 1);
+			float[] entry = this.world.EntryOf(req.mapId);
+			this.EnterMap(req.mapId, 1, entry[0], entry[1]);
 		}
 
 		/// <summary>

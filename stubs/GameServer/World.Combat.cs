@@ -48,6 +48,27 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// Where a role enters the map by a change of map: the middle of its first safe area in map.xml (a secut element, placed
+		/// as its npcs are), where the pasture's arrivals stand by the wild mount; on a map with none, where a new role starts.
+		/// </summary>
+		public float[] EntryOf(uint mapId)
+		{
+			XmlDocument doc = new XmlDocument();
+			doc.XmlResolver = null;
+			doc.Load(Path.Combine(this.DataPath, "text", "map.xml"));
+			foreach (XmlElement map in doc.DocumentElement.GetElementsByTagName("map"))
+			{
+				XmlElement safe = (XmlElement)map.GetElementsByTagName("secut")[0];
+				if (map.GetAttribute("id") == mapId.ToString() && safe != null)
+				{
+					return new float[] { float.Parse(safe.GetAttribute("posX")) + float.Parse(map.GetAttribute("width")) / 2f,
+						float.Parse(safe.GetAttribute("posY")) + float.Parse(map.GetAttribute("height")) / 2f };
+				}
+			}
+			return new float[] { RoleState.Start, RoleState.Start };
+		}
+
+		/// <summary>
 		/// "despawn &lt;id&gt;": the role, monster or NPC with that id leaves the map of every role in the world.
 		/// </summary>
 		[Typed("despawn")]

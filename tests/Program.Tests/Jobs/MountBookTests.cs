@@ -38,6 +38,13 @@ namespace Program.Tests
 			string herb = screen.Substring(0, screen.IndexOf("/Grid/NAME \"Herb Patch\"", StringComparison.Ordinal));
 			this.game.Do("click PoolManagerNpcGameObj/NpcGameObjPool/" + herb.Substring(herb.LastIndexOf('/') + 1));
 			this.game.Server.WaitFor(o => o.Contains("infoId=18002, count=1"));
+			// A walk far up the town with the joystick: the change of map below still puts the role at the pasture's entry.
+			int walked = this.game.Server.Output.Length;
+			this.game.Do("press 200 200");
+			this.game.Do("drag 200 260");
+			this.game.Do("wait 8");
+			this.game.Do("release");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 606 CmdMapRoleMoveRes {roleId=", walked, StringComparison.Ordinal) >= 0);
 			this.game.Do("click " + Hud + "TopRight2Table/BtnReward");
 			screen = this.game.Screen(row + "Label_Name \"Mount Capture\"");
 			Assert.Contains(row + "Label_Time \"0/3\"", screen);
