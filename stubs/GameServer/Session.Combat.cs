@@ -219,30 +219,10 @@ namespace GameServer
 					{
 						continue;
 					}
-					uint damage = Math.Min(monster.currhp, (uint)Math.Ceiling(monster.maxHp / (skill != null && skill.skillType == 1 ? 4.0 : 8.0)));
-					monster.currhp -= damage;
 					hit.phyDmgEffect = new DtoSkillPhyDmgEffect();
 					hit.phyDmgEffect.dmgType = (uint)SkillDmgType.SkillDmgType_Normal;
-					hit.phyDmgEffect.dmg = damage;
+					hit.phyDmgEffect.dmg = this.Strike(monster, skill != null && skill.skillType == 1 ? 4.0 : BaseAttackShare, dead, loot, killed);
 					ntf.targetEffect.Add(EffectOn(target, monster.currhp, hit));
-					if (monster.currhp == 0)
-					{
-						this.State.Monsters.Remove(monster.monsterId);
-						killed.Add(monster);
-						this.State.Exp += KillExp * monster.level;
-						MapMonsterHandle handle = new MapMonsterHandle();
-						handle.monsterId = monster.monsterId;
-						dead.monsterHandle.Add(handle);
-						MapItem item = new MapItem();
-						item.id = ++this.State.LastLoot;
-						item.confId = LootItemId;
-						item.num = 1;
-						item.posX = monster.posX;
-						item.posY = monster.posY;
-						item.ownerId = this.Role.roleId;
-						this.State.Loot.Add(item.id, item);
-						loot.item.Add(item);
-					}
 				}
 			}
 			if (buff != null)
@@ -251,6 +231,49 @@ namespace GameServer
 				ntf.targetEffect.Add(buff);
 			}
 			this.Send((ushort)CmdSkill.CmdSkill_FightNtf, ntf);
+			this.SendKills(dead, loot, killed);
+		}
+
+		// A base attack takes this part of a monster's max HP (one over it).
+		private const double BaseAttackShare = 8.0;
+
+		/// <summary>
+		/// A monster of the role's map struck for its max HP over share (rounded up, no more than it has left): the damage.
+		/// A monster left without HP dies: it leaves the map (its handle into dead, itself into killed) and drops its loot
+		/// (LootItemId, into loot) where it stood, the role gains its exp (KillExp a level of the monster). Called under the
+		/// State's lock; SendKills tells the kills.
+		/// </summary>
+		private uint Strike(MapMonster monster, double share, CmdMapRemoveObjNtf dead, CmdMapAddObjNtf loot, List<MapMonster> killed)
+		{
+			uint damage = Math.Min(monster.currhp, (uint)Math.Ceiling(monster.maxHp / share));
+			monster.currhp -= damage;
+			if (monster.currhp == 0)
+			{
+				this.State.Monsters.Remove(monster.monsterId);
+				killed.Add(monster);
+				this.State.Exp += KillExp * monster.level;
+				MapMonsterHandle handle = new MapMonsterHandle();
+				handle.monsterId = monster.monsterId;
+				dead.monsterHandle.Add(handle);
+				MapItem item = new MapItem();
+				item.id = ++this.State.LastLoot;
+				item.confId = LootItemId;
+				item.num = 1;
+				item.posX = monster.posX;
+				item.posY = monster.posY;
+				item.ownerId = this.Role.roleId;
+				this.State.Loot.Add(item.id, item);
+				loot.item.Add(item);
+			}
+			return damage;
+		}
+
+		/// <summary>
+		/// The kills of a strike (Strike), after its notice: the dead leave the map, their loot lies there, the role's exp;
+		/// each comes back later (Respawn).
+		/// </summary>
+		private void SendKills(CmdMapRemoveObjNtf dead, CmdMapAddObjNtf loot, List<MapMonster> killed)
+		{
 			if (dead.monsterHandle.Count > 0)
 			{
 				this.Send((ushort)CmdMap.CmdMap_RemoveObjNtf, dead);

@@ -1,5 +1,6 @@
 // Stand-in of the game's world and game servers: the pet groups of the combination panel, a pet's new name, its
-// qualification refined, its steps and the pets' breakthrough (J20), answered from the role's state (RoleState.Pet.cs).
+// qualification refined, its steps, the pets' breakthrough and the bites of the pet out (J20), answered from the role's
+// state (RoleState.Pet.cs).
 using System;
 using Proto;
 
@@ -186,6 +187,48 @@ namespace GameServer
 				}
 			}
 			group[0] = this.State.PetOut;
+		}
+
+		/// <summary>
+		/// The pet out bites: each monster of the role's map among its targets is struck as by the hero's base attack (an
+		/// eighth of its max HP, Strike) and dies as under the hero's hit (SendKills); the notice carries the owner, each
+		/// target's damage and its HP left. Nothing when no target stands on the map.
+		/// </summary>
+		[Answers((int)CmdPet.CmdPet_FightReq)]
+		private void PetFight(CmdPetFightReq req)
+		{
+			CmdPetFightNtf ntf = new CmdPetFightNtf();
+			ntf.owenerId = this.Role.roleId;
+			ntf.skillId = req.skillId;
+			CmdMapRemoveObjNtf dead = new CmdMapRemoveObjNtf();
+			CmdMapAddObjNtf loot = new CmdMapAddObjNtf();
+			loot.newCreate = true;
+			System.Collections.Generic.List<MapMonster> killed = new System.Collections.Generic.List<MapMonster>();
+			lock (this.State)
+			{
+				foreach (PetSkillTarget target in req.target)
+				{
+					MapMonster monster;
+					if (target.targetType != 2 || !this.State.Monsters.TryGetValue((uint)target.targetId, out monster))
+					{
+						continue;
+					}
+					PetSkillTargetEffect on = new PetSkillTargetEffect();
+					on.phyEffect = new PetSkillPhyEffect();
+					on.phyEffect.dmg = this.Strike(monster, BaseAttackShare, dead, loot, killed);
+					on.target = new PetSkillTarget();
+					on.target.targetType = target.targetType;
+					on.target.targetId = target.targetId;
+					on.target.curHp = monster.currhp;
+					ntf.targetEffect.Add(on);
+				}
+			}
+			if (ntf.targetEffect.Count == 0)
+			{
+				return;
+			}
+			this.Send((ushort)CmdPet.CmdPet_FightNtf, ntf);
+			this.SendKills(dead, loot, killed);
 		}
 	}
 }

@@ -337,6 +337,8 @@ namespace Program.Tests
 				int first = o.IndexOf(bite, hit, StringComparison.Ordinal);
 				return first >= 0 && o.IndexOf(bite, first + 1, StringComparison.Ordinal) >= 0;
 			});
+			// Each bite is answered with its effect on the wolf (its damage, the HP left).
+			this.game.Server.WaitFor(o => o.IndexOf("skillId=9001, targetEffect=[{target={...}, phyEffect={...}}]}", hit, StringComparison.Ordinal) >= 0);
 			this.game.Do("click " + Panels + "GameUI/rbottom/UI_BottomWindow/Btn_Pet");
 			this.game.Screen(Panels + "UIPet/BG/PagingBtns/Pet");
 			this.game.Do("click " + Panels + "UIPet/BG/PagingBtns/Pet");
