@@ -540,6 +540,13 @@ namespace Program.Tests
 				story.Do("click PoolManagerNpcGameObj/NpcGameObjPool/2110");
 				story.Screen(Ui + "rbottom/Skill/UISkill/UI_Skill_Btn04");
 				Assert.DoesNotContain("Search the fallen knight", story.Screen(Pool + "17 "));
+				// The story's exit leads to the world, where the Old Ranger stands on the root the knight left: a direct click
+				// on him opens his dialogue.
+				story.Do("click " + Ui + "rtop/UI_LobbyMap/ExitButton/Sprite_StoryExit");
+				story.InWorld("prologue", "Rider");
+				story.Screen("PoolManagerNpcGameObj/NpcGameObjPool/3/ranger001");
+				story.Do("click PoolManagerNpcGameObj/NpcGameObjPool/3/ranger001");
+				story.Screen("UIRoot/PanelRoot/UINPCDialogue/TaskDialogue/SpecialDialogue/Label_TaskBtn [button] \"[Story] Meet the Ranger\"");
 				Assert.DoesNotContain("[Exception]", story.Player.Output);
 			}
 		}

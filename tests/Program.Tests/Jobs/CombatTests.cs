@@ -58,6 +58,12 @@ namespace Program.Tests
 			this.game.ClickAndWaitServer("PoolManagerNpcGameObj/NpcGameObjPool/" + herb.Substring(herb.LastIndexOf('/') + 1), "-> 3802 CmdProgressLoadNtf {roleId=");
 			this.game.Screen("UIRoot/PanelRoot/GameUI/UI_Catch/TextBG/Label \"Gathering herbs...\"");
 			this.game.Server.WaitFor(o => o.IndexOf("infoId=18002, count=1", from, StringComparison.Ordinal) >= 0);
+			// Gathered from inside the patch's area, the patch leaves it: the catch button goes.
+			for (int i = 0; i < 20 && this.game.Screen(Hud).Contains(Hud + "UI_Catch"); i++)
+			{
+				System.Threading.Thread.Sleep(300);
+			}
+			Assert.DoesNotContain(Hud + "UI_Catch", this.game.Screen(Hud));
 
 			// The stand-in's lines take the second wolf and the NPC off the map.
 			this.game.Server.Send("despawn 2");

@@ -318,6 +318,11 @@ namespace Program.Tests
 			other.Screen(Record + "1-2\"");
 			this.ClickAndWaitServer(Panels + "UITrialWin/Btn_Quit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
 			this.game.Screen(MapName + "\"Meadow Town\"");
+			// Back in the town, the Old Ranger stands on a root the pool hands on: a direct click on him opens his dialogue.
+			this.game.Screen("PoolManagerNpcGameObj/NpcGameObjPool/3/ranger001");
+			this.game.Do("click PoolManagerNpcGameObj/NpcGameObjPool/3/ranger001");
+			this.game.Screen(Panels + "UINPCDialogue/NPCPanel/NPCpics/Label_NPCName \"Old Ranger\"");
+			this.game.Do("click " + Panels + "UINPCDialogue/TaskDialogue/UI_ClosedBtn");
 			this.FromDailyHub(40);
 			this.game.Screen(Tower + "InterFace_Left/Lab/Label_MyRecord/Label \"Floor 1-2\"");
 			// Chapter 1 cleared: its daily prize, taken into the bag; the box is dark until the next day.
