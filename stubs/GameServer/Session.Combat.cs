@@ -106,6 +106,33 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// The role's guild changed (founded, joined, left): the other roles on its map see its guild and position over its head.
+		/// </summary>
+		private void ShowGuildToOthers()
+		{
+			Guild guild = this.world.GuildByUid(this.State.GuildUid);
+			GuildMemberInfo member = guild == null ? null : guild.Member(this.Role.roleId);
+			CmdAttrRoleGuildNtf changed = new CmdAttrRoleGuildNtf();
+			changed.roleId = this.Role.roleId;
+			changed.guildUid = this.State.GuildUid;
+			changed.guildName = this.world.GuildNameOf(this.Role);
+			CmdAttrRoleGuildJobNtf job = new CmdAttrRoleGuildJobNtf();
+			job.roleId = this.Role.roleId;
+			job.guildJob = member == null ? 0 : (uint)member.position;
+			lock (ViewGate)
+			{
+				foreach (Session other in this.world.InWorld())
+				{
+					if (other != this && other.onMap && this.SamePlace(other))
+					{
+						other.Send((ushort)CmdAttr.CmdAttr_RoleGuildNtf, changed);
+						other.Send((ushort)CmdAttr.CmdAttr_RoleGuildJobNtf, job);
+					}
+				}
+			}
+		}
+
+		/// <summary>
 		/// Whether the other role is on this role's map and line (the stand-in keeps no ids of an instance's runs: one map's
 		/// instances are one place to it).
 		/// </summary>
@@ -139,10 +166,13 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A role as the map shows it: its name, class, level, HP, where it stands and the title it wears.
+		/// A role as the map shows it: its name, class, level, HP, where it stands, the title it wears and its guild (the line
+		/// over its head).
 		/// </summary>
-		private static MapRole MapRoleOf(RoleBase role, RoleState state)
+		private MapRole MapRoleOf(RoleBase role, RoleState state)
 		{
+			Guild guild = this.world.GuildByUid(state.GuildUid);
+			GuildMemberInfo member = guild == null ? null : guild.Member(role.roleId);
 			MapRole r = new MapRole();
 			r.roleId = role.roleId;
 			r.name = role.name;
@@ -153,6 +183,9 @@ namespace GameServer
 			r.posX = state.PosX;
 			r.posY = state.PosY;
 			r.title = (uint)state.TitleId;
+			r.guildUid = state.GuildUid;
+			r.guildName = this.world.GuildNameOf(role);
+			r.guildJob = member == null ? 0 : (uint)member.position;
 			return r;
 		}
 

@@ -739,6 +739,7 @@ namespace GameServer
 			this.State.GuildUid = guild.Info.uid;
 			this.SendGuild(guild);
 			this.Send((ushort)CmdGuild.CmdGuild_CreateSucRes, new CmdGuildCreateSucRes());
+			this.ShowGuildToOthers();
 		}
 
 		/// <summary>
@@ -833,6 +834,7 @@ namespace GameServer
 				CmdGuildJoinGuildNtf ntf = new CmdGuildJoinGuildNtf();
 				ntf.guildUid = guild.Info.uid;
 				joined.Send((ushort)CmdGuild.CmdGuild_JoinGuildNtf, ntf);
+				joined.ShowGuildToOthers();
 			}
 		}
 
@@ -976,6 +978,7 @@ namespace GameServer
 				job.roleId = member.roleId;
 				job.guildJob = (uint)position;
 				session.Send((ushort)CmdAttr.CmdAttr_RoleGuildJobNtf, job);
+				session.ShowGuildToOthers();
 			}
 		}
 
@@ -995,6 +998,7 @@ namespace GameServer
 				CmdGuildLeaveGuildNtf left = new CmdGuildLeaveGuildNtf();
 				left.guildUid = guild.Info.uid;
 				session.Send((ushort)CmdGuild.CmdGuild_LeaveGuildNtf, left);
+				session.ShowGuildToOthers();
 			}
 			CmdGuildMemberDelNtf del = new CmdGuildMemberDelNtf();
 			del.delId = roleId;

@@ -102,6 +102,8 @@ namespace Program.Tests
 				ClickAndWaitServer(this.game, Member + "ApplicationList/ListDetails/Grid/2/Item/Btn_Agree", "<- 3350 CmdGuildOperateReq {optType=8, targetId=2, intVal=1", "-> 3334 CmdGuildJoinGuildNtf {guildUid=1000}");
 
 				squire.Screen("gmtipslabel(Clone) \"You joined the guild Knights.");
+				// The map shows guild names: the guild's line, with the position, over the new member's head.
+				Assert.Matches(Head("Squire", "Knights Member"), squire.Screen("/Grid/UNION \"[50c8ff]Knights Member[-]\""));
 				string screen = squire.Screen(Info + "AllianceInfo/InfoNode/FlagInfoNode/Label_AlliancePosition \"Member\"");
 				Assert.Contains(Info + "AllianceInfo/InfoNode/BasicNode/Label5/Label_MemberNum \"2/", screen);
 				this.game.Do("click " + Member + "ApplicationList/Btn_ComeBack");
@@ -127,8 +129,13 @@ namespace Program.Tests
 				screen = this.game.Screen(Info + "AllianceInfo/InfoNode/FlagInfoNode/Label_AllianceName \"Knights\"");
 				Assert.DoesNotContain(Panels + "UINewAlliance_Member/", screen);
 				this.CloseGuild();
+				// And over the leader's.
+				Assert.Matches(Head("Tester", "Knights Leader"), this.game.Screen("/Grid/UNION \"[50c8ff]Knights Leader[-]\""));
 			}
 		}
+
+		// The role's name over its head, and the guild's line (its colour, ConstData 52) under it.
+		static string Head(string role, string guild) => @"HUDPlayerPool/(\d+)/Grid/NAME ""\[\w+\]" + role + @"\[-\]""\s+\S+HUDPlayerPool/\1/Grid/UNION ""\[50c8ff\]" + guild + @"\[-\]""";
 	
 		[Fact]
 		public void DonationsRaiseTheGuildsFundsPayPrizesMallGoodsASkillAndBonusAndBuildTheMainHall()
