@@ -622,6 +622,8 @@ public partial class MiracleGameManager : MonoBehaviour
         IsUseJoyStick = true;       
         //删除护身符计时器
         DestroySecurity();
+        // The HUD goes only at the frame's end, after the timers' turn: the exp pool's countdown, which reads the role, ends here.
+        GameUI.m_ExpPool.CancelInvoke("ShowHaveTime");
     }
 
     public void SetAtkModeInfo()

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using Xunit;
 
 namespace Program.Tests
@@ -58,11 +57,8 @@ namespace Program.Tests
 			this.game.Screen("HUDRoot/HUDMonsterPool/");
 			string screen = this.game.Screen("/Grid/NAME \"Old Ranger\"");
 			Assert.Contains("HUDRoot/HUDMonsterPool/", screen);
-			// The HUD goes at the end of the frame that cleared the role; the exp pool's 1-second timer may fall due in that
-			// one frame (as in Unity): one such throw at most, no other.
-			string[] thrown = System.Text.RegularExpressions.Regex.Matches(this.game.Player.Output.Substring(fromPlayer), @"\[Exception\][^\n]*\n\s*at ([^(]*)")
-				.Select(m => m.Groups[1].Value).ToArray();
-			Assert.True(thrown.Length == 0 || (thrown.Length == 1 && thrown[0] == "MiracleUIExpPool.ShowHaveTime"), string.Join(", ", thrown));
+			// The HUD goes at the end of the frame that cleared the role, but the exp pool's 1-second timer ends with the role.
+			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(fromPlayer));
 		}
 
 		// The role's own objects read the role 2 s after they start (MiraclePlayerPetController.CreateSprite), and a role left
