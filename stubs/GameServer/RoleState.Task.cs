@@ -16,6 +16,9 @@ namespace GameServer
 		/// <summary>The bounties of the day finished for diamonds (the task window's finish-all), counted beside those handed in.</summary>
 		public int BountiesBought;
 
+		/// <summary>The day's bounties finished: handed in and bought.</summary>
+		public int BountiesOfDay { get { return this.BountiesDone.Count + this.BountiesBought; } }
+
 		/// <summary>The branch task the role holds (0: its first, -1: none left).</summary>
 		public int BranchTask;
 	}

@@ -88,7 +88,7 @@ namespace GameServer
 			}
 			tasks.activeRewardTaskId = this.State.BountyAccepted;
 			tasks.rewardDayTime = World.Now();
-			tasks.rewardDayTimes = (uint)(this.State.BountiesDone.Count + this.State.BountiesBought);
+			tasks.rewardDayTimes = (uint)this.State.BountiesOfDay;
 			TaskInfo branch;
 			if (infos.TryGetValue(this.State.BranchTask, out branch))
 			{
@@ -164,7 +164,7 @@ namespace GameServer
 				this.State.BountiesDone.Add(task.id);
 				CmdTaskUpdateRewardDayTimesNtf day = new CmdTaskUpdateRewardDayTimesNtf();
 				day.rewardDayTime = World.Now();
-				day.rewardDayTimes = (uint)(this.State.BountiesDone.Count + this.State.BountiesBought);
+				day.rewardDayTimes = (uint)this.State.BountiesOfDay;
 				this.Send((ushort)CmdTask.CmdTask_UpdateRewardDayTimesNtf, day);
 				return true;
 			}
@@ -189,7 +189,7 @@ namespace GameServer
 		{
 			Dictionary<int, ConstData> constants = this.world.Table<ConstData>();
 			int total = int.Parse(constants[431].constdata);
-			int left = total - this.State.BountiesDone.Count - this.State.BountiesBought;
+			int left = total - this.State.BountiesOfDay;
 			if (left <= 0 || !this.ChangeMoney((int)CurrencyType.CurrencyType_Ticket, -left * long.Parse(constants[406].constdata.Split('#')[1])))
 			{
 				this.Refuse((int)ErrorAttr.ErrorAttr_TicketNotEnough);
