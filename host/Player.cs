@@ -14,6 +14,7 @@ namespace Host
 	/// the "First" scene: SDKController set for account login, the UI root, the game manager and the
 	/// 3D UI root, tagged as SDKController.InitScripts looks them up), runs frames, and plays input lines:
 	///   click &lt;path&gt;          OnClick to the active object at that path (as "show" prints it)
+	///   click &lt;path&gt; @ &lt;x&gt; &lt;y&gt;  the same, tapped at that screen point (pixels from the lower left): Input.mousePosition reads it
 	///   type &lt;path&gt; &lt;text&gt;   selects the input there, replaces its text by typing, deselects it
 	///   wait &lt;seconds&gt;       lets that much time pass before the next line
 	///   press &lt;x&gt; &lt;y&gt;        a finger touches the screen there (pixels from the lower left), as on the joystick
@@ -244,7 +245,22 @@ namespace Host
 					{
 						break;
 					}
-					return this.Click(line.Trim().Substring(5).Trim()) ? null : "no active object " + line.Trim().Substring(5).Trim() + "\n";
+					// "<path> @ <x> <y>": the point on the screen (pixels from the lower left) that the click taps, a form no path holds.
+					string clicked = line.Trim().Substring(5).Trim();
+					int at = clicked.LastIndexOf(" @ ");
+					float x = 0, y = 0;
+					if (at >= 0)
+					{
+						string[] point = clicked.Substring(at + 3).Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+						if (point.Length != 2 || !float.TryParse(point[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out x)
+							|| !float.TryParse(point[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out y))
+						{
+							break;
+						}
+						Input.Tap(new Vector2(x, y));
+						clicked = clicked.Substring(0, at).Trim();
+					}
+					return this.Click(clicked) ? null : "no active object " + clicked + "\n";
 				case "type":
 					if (parts.Length < 2)
 					{
@@ -261,7 +277,6 @@ namespace Host
 					return null;
 				case "press":
 				case "drag":
-					float x, y;
 					string[] xy = parts.Length > 2 ? (parts[1] + " " + parts[2]).Split(' ') : new string[0];
 					if (xy.Length != 2 || !float.TryParse(xy[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out x)
 						|| !float.TryParse(xy[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out y))
@@ -317,7 +332,7 @@ namespace Host
 					Application.Quit();
 					return null;
 			}
-			return "unknown input: " + line + " (click <path>, type <path> <text>, wait <seconds>, press <x> <y>, drag <x> <y>, release, swipe <path> <dx> <dy>, hold <path> <seconds>, show, quit)\n";
+			return "unknown input: " + line + " (click <path> [@ <x> <y>], type <path> <text>, wait <seconds>, press <x> <y>, drag <x> <y>, release, swipe <path> <dx> <dy>, hold <path> <seconds>, show, quit)\n";
 		}
 
 		/// <summary>

@@ -45,12 +45,14 @@ namespace UnityEngine
 
 	// No keyboard or mouse is attached; the touch screen has the fingers that the host presses, drags and lifts. A touch
 	// is Began in the first frame after it is pressed, Moved in the first frame after a drag, Stationary otherwise, and
-	// Ended in the first frame after it is lifted; it is gone after that frame.
+	// Ended in the first frame after it is lifted; it is gone after that frame. As on Unity's touch screens, mousePosition
+	// is the point of the last touch (kept after it lifts), or of the last tap that the UI took (Tap).
 	public sealed class Input
 	{
 		private static readonly System.Collections.Generic.List<Touch> s_Touches = new System.Collections.Generic.List<Touch>();
+		private static Vector3 s_Pointer = Vector3.zero;
 
-		public static Vector3 mousePosition { get { return Vector3.zero; } }
+		public static Vector3 mousePosition { get { return s_Pointer; } }
 		public static int touchCount { get { return s_Touches.Count; } }
 		public static Touch[] touches { get { return s_Touches.ToArray(); } }
 
@@ -70,6 +72,7 @@ namespace UnityEngine
 		/// <summary>A finger touches the screen at the point (pixels from the lower left).</summary>
 		public static void PressTouch(int fingerId, Vector2 position)
 		{
+			s_Pointer = position;
 			s_Touches.RemoveAll((t) => t.fingerId == fingerId);
 			s_Touches.Add(new Touch { fingerId = fingerId, position = position, phase = TouchPhase.Began });
 		}
@@ -80,6 +83,7 @@ namespace UnityEngine
 			int i = s_Touches.FindIndex((t) => t.fingerId == fingerId && t.phase != TouchPhase.Ended);
 			if (i >= 0)
 			{
+				s_Pointer = position;
 				s_Touches[i] = new Touch { fingerId = fingerId, position = position, phase = s_Touches[i].phase == TouchPhase.Began ? TouchPhase.Began : TouchPhase.Moved };
 			}
 		}
@@ -92,6 +96,13 @@ namespace UnityEngine
 			{
 				s_Touches[i] = new Touch { fingerId = fingerId, position = s_Touches[i].position, phase = TouchPhase.Ended };
 			}
+		}
+
+		/// <summary>A finger taps the point on a widget, which NGUI's UICamera takes (the host sends its click): the touch
+		/// goes to the UI only, and the pointer is left there.</summary>
+		public static void Tap(Vector2 position)
+		{
+			s_Pointer = position;
 		}
 
 		// At the end of a frame: ended touches are gone, the others stand still until they move again.
