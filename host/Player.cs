@@ -260,7 +260,7 @@ namespace Host
 						Input.Tap(new Vector2(x, y));
 						clicked = clicked.Substring(0, at).Trim();
 					}
-					return this.Click(clicked) ? null : "no active object " + clicked + "\n";
+					return this.Click(clicked) ? null : "no active object " + line.Trim().Substring(5).Trim() + "\n";
 				case "type":
 					if (parts.Length < 2)
 					{

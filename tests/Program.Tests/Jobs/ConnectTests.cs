@@ -247,6 +247,19 @@ namespace Program.Tests
 			Assert.DoesNotContain("<- 607", this.game.Server.Output.Substring(from));
 			this.ClickAndWaitServer(Map + "Backgroud/UI_CutoverBtn", "-> 642 CmdMapLiteMapDataRes");
 			this.game.Screen(Map + "DistrictMap/Label_MapName \"Meadow Town\"");
+			// A click on the district map walks the hero to its point: the pixel (745, 465), 105 right of and above the map's
+			// centre on the 1280 by 720 screen, is the town's (-58.4, -58.4) by the herb patch, the stand-in's (69.6, 69.6).
+			from = this.game.Server.Output.Length;
+			int logged = this.game.Player.Output.Length;
+			this.game.Do("click " + Map + "DistrictMap/Interface_Left/Texture_Map @ 745 465");
+			this.game.Player.WaitFor(o => o.IndexOf("Want go to game pos (-58.4, 0.0, -58.4)", logged, StringComparison.Ordinal) >= 0);
+			this.game.Server.WaitFor(o =>
+			{
+				var moves = System.Text.RegularExpressions.Regex.Matches(o.Substring(from), @"<- 605 CmdMapRoleMoveReq \{clientdstPosX=([-\d.]+), clientdstPosY=([-\d.]+)\}");
+				return moves.Count > 0 && Math.Abs(float.Parse(moves[moves.Count - 1].Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture) - 69.6f) < 2f
+					&& Math.Abs(float.Parse(moves[moves.Count - 1].Groups[2].Value, System.Globalization.CultureInfo.InvariantCulture) - 69.6f) < 2f;
+			});
+			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(logged));
 			this.game.Do("click " + Map + "DistrictMap/UI_CutoverBtn");
 			this.ClickAndWaitServer(Map + "WorldMap/Area/Area_02", "<- 607 CmdMapRoleChgMapReq {mapId=102}", "-> 601 CmdMapRoleEnterNtf {mapId=102", "-> 609 CmdMapLoadOkRes");
 			this.game.Screen(MapName + " [button] \"Misty Forest\"");
