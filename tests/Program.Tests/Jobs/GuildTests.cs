@@ -124,6 +124,10 @@ namespace Program.Tests
 				this.game.Screen(details + "BtnHoldAPost/UI_BG/3");
 				ClickAndWaitServer(this.game, details + "BtnHoldAPost/UI_BG/3", "<- 3350 CmdGuildOperateReq {optType=10, targetId=2, intVal=300", "-> 3326 CmdGuildEventAddNtf {eventInfo={eventId=4, operatorName=\"Squire\", strParam=\"Deputy\"");
 				this.game.Screen(Member + "MemberList/ListDetails/Grid/2/Item/Label_MemberPosition \"Deputy\"");
+				// The member's details close back to the members page, beside the info panel's page buttons.
+				ClickAndWaitServer(this.game, details + "BtnDetails", "-> 631 CmdMapOtherInfoRes");
+				this.game.Do("click " + Panels + "UIPreview/PreviewPlayer/Texture_MainBG/BtnClose");
+				Assert.Contains(Info + "PagingBtn_Right/1", this.game.Screen(details + "BtnDetails"));
 				// The info panel's page buttons stay beside the members page: the first gives the info page back.
 				this.game.Do("click " + Info + "PagingBtn_Right/1");
 				screen = this.game.Screen(Info + "AllianceInfo/InfoNode/FlagInfoNode/Label_AllianceName \"Knights\"");

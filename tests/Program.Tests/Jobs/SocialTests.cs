@@ -419,6 +419,11 @@ namespace Program.Tests
 				this.game.Do("click " + Team + "Team_Info/Member/Member02/HeadShow03");
 				this.game.Do("click " + Interaction + "BG/CloseBg");
 				Assert.DoesNotContain(Interaction, this.game.Screen(Team + "Team_Info/Member/Member02/HeadShow03"));
+				// Its details from there: their close gives the team page back.
+				this.game.Do("click " + Team + "Team_Info/Member/Member02/HeadShow03");
+				this.ClickAndWaitServer(Interaction + "BtnList/Grid/BtnItem01", "-> 631 CmdMapOtherInfoRes");
+				this.game.Do("click " + Panels + "UIPreview/PreviewPlayer/Texture_MainBG/BtnClose");
+				Assert.DoesNotContain(Panels + "UIPreview/", this.game.Screen(Team + "Team_Info/Member/Member02/Lab/Label_Name \"Mate\""));
 				// The lead handed to the other role: both pages show it first.
 				this.game.Do("click " + Team + "Team_Info/Member/Member02/HeadShow03");
 				this.ClickAndWaitServer(Interaction + "BtnList/Grid/BtnItem06", "-> 1417 CmdTeamLeaderChangeNtf");
