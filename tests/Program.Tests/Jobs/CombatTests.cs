@@ -57,11 +57,16 @@ namespace Program.Tests
 			// A minute after the last touch of the joystick (ConstData 192) a walk to a target would mount the hero: the walk to
 			// the herb patch, away from it now, still gets there.
 			System.Threading.Thread.Sleep(60000);
-			// A click on the herb patch gathers it (the catch button's label while it does): a herb into the bag, the patch gone.
+			// One click on the herb patch from afar gathers it (the catch button's label while it does): the walk enters the
+			// patch's area before it stops (ConstData 187 within NpcInfo 1803's area), the bar runs to its end (3803) with no
+			// second click, a herb into the bag, the patch gone.
+			int clicked = this.game.Server.Output.Length;
 			string walk = this.game.ClickAndWaitServer("PoolManagerNpcGameObj/NpcGameObjPool/" + herb.Substring(herb.LastIndexOf('/') + 1), "-> 3802 CmdProgressLoadNtf {roleId=");
 			Assert.Contains("<- 605 CmdMapRoleMoveReq", walk);
 			this.game.Screen("UIRoot/PanelRoot/GameUI/UI_Catch/TextBG/Label \"Gathering herbs...\"");
-			this.game.Server.WaitFor(o => o.IndexOf("infoId=18002, count=1", from, StringComparison.Ordinal) >= 0);
+			this.game.Server.WaitFor(o => o.IndexOf("<- 3803 CmdProgressCompleteReq", clicked, StringComparison.Ordinal) >= 0
+				&& o.IndexOf("infoId=18002, count=1", clicked, StringComparison.Ordinal) >= 0);
+			Assert.Single(System.Text.RegularExpressions.Regex.Matches(this.game.Server.Output.Substring(clicked), "<- 3801 "));
 			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
 			// Gathered from inside the patch's area, the patch leaves it: the catch button goes.
 			for (int i = 0; i < 20 && this.game.Screen(Hud).Contains(Hud + "UI_Catch"); i++)
