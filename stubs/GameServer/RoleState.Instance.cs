@@ -27,9 +27,10 @@ namespace GameServer
 		/// <summary>Whether the story instance's quick end was pushed, and the client's answer is awaited.</summary>
 		public bool QuickEndAsked;
 
-		/// <summary>The map and line the role entered the instance from, where it goes back.</summary>
+		/// <summary>The map, line and place the role entered the instance from, where it goes back.</summary>
 		public uint ReturnMapId;
 		public int ReturnLine = 1;
+		public float ReturnPosX, ReturnPosY;
 
 		/// <summary>The story instances the role has played (by row), and the star reward tier it has reached.</summary>
 		public readonly SortedDictionary<int, InstanceStory> Stories = new SortedDictionary<int, InstanceStory>();

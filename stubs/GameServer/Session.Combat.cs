@@ -741,7 +741,7 @@ namespace GameServer
 			if (req.reliveType == (uint)ReliveType.BackRelive && this.State.Instance != InstanceType.InstanceType_None)
 			{
 				this.State.Instance = InstanceType.InstanceType_None;
-				this.EnterMap(this.State.ReturnMapId, this.State.ReturnLine);
+				this.EnterMap(this.State.ReturnMapId, this.State.ReturnLine, this.State.ReturnPosX, this.State.ReturnPosY);
 			}
 			else if (req.reliveType == (uint)ReliveType.BackRelive && this.MapEnter().mapId != this.world.MapId)
 			{

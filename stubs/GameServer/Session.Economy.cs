@@ -786,6 +786,7 @@ namespace GameServer
 		{
 			uint back = this.State.ReturnMapId;
 			int line = this.State.ReturnLine;
+			float x = this.State.ReturnPosX, y = this.State.ReturnPosY;
 			bool stayed = this.State.Instance == InstanceType.InstanceType_PVP || this.State.Instance == InstanceType.InstanceType_Melee;
 			if (stayed)
 			{
@@ -795,6 +796,8 @@ namespace GameServer
 			{
 				this.State.ReturnMapId = back;
 				this.State.ReturnLine = line;
+				this.State.ReturnPosX = x;
+				this.State.ReturnPosY = y;
 			}
 		}
 
@@ -811,7 +814,7 @@ namespace GameServer
 				&& this.world.InWorld().Contains(this))
 			{
 				this.State.Instance = InstanceType.InstanceType_None;
-				this.EnterMap(this.State.ReturnMapId, this.State.ReturnLine);
+				this.EnterMap(this.State.ReturnMapId, this.State.ReturnLine, this.State.ReturnPosX, this.State.ReturnPosY);
 				if (kind == InstanceType.InstanceType_Activity)
 				{
 					// As when it quits: the event instances' records (a reward it kept shows on the HUD).

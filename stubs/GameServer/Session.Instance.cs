@@ -28,12 +28,15 @@ namespace GameServer
 			}
 			uint from = this.MapEnter().mapId;
 			int line = this.State.Line;
+			float x = this.State.PosX, y = this.State.PosY;
 			if (!this.EnterMap(mapId, 1))
 			{
 				return false;
 			}
 			this.State.ReturnMapId = from;
 			this.State.ReturnLine = line;
+			this.State.ReturnPosX = x;
+			this.State.ReturnPosY = y;
 			this.State.Instance = kind;
 			this.State.InstanceInfoId = infoId;
 			this.State.InstanceMapId = mapId;
@@ -179,7 +182,7 @@ namespace GameServer
 			this.State.PvpKills = 0;
 			this.State.PvpStreak = 0;
 			this.Send((ushort)CmdInstance.CmdInstance_QuitRes, new CmdInstanceQuitRes());
-			this.EnterMap(this.State.ReturnMapId, this.State.ReturnLine);
+			this.EnterMap(this.State.ReturnMapId, this.State.ReturnLine, this.State.ReturnPosX, this.State.ReturnPosY);
 			if (kind == InstanceType.InstanceType_Activity)
 			{
 				// The event instances' records, sent again as the role leaves one (a reward it kept shows on the HUD).
@@ -918,6 +921,7 @@ namespace GameServer
 			bool climbing = this.State.Instance == ClimbTower && this.State.InstanceEnded;
 			uint returnMap = this.State.ReturnMapId;
 			int returnLine = this.State.ReturnLine;
+			float returnX = this.State.ReturnPosX, returnY = this.State.ReturnPosY;
 			if (climbing)
 			{
 				this.State.Instance = InstanceType.InstanceType_None;
@@ -932,6 +936,8 @@ namespace GameServer
 			{
 				this.State.ReturnMapId = returnMap;
 				this.State.ReturnLine = returnLine;
+				this.State.ReturnPosX = returnX;
+				this.State.ReturnPosY = returnY;
 			}
 			CmdClimbTowerInstanceEnterRes res = new CmdClimbTowerInstanceEnterRes();
 			res.insInfoId = info.id;

@@ -312,6 +312,13 @@ namespace Program.Tests
 			// The win's Next climbs to the next floor from inside the tower.
 			this.ClickAndWaitServer(Panels + "UITrialWin/Btn_Next", "<- 4201 CmdClimbTowerInstanceEnterReq", "-> 4202 CmdClimbTowerInstanceEnterRes {insInfoId=102}");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 1021 CmdInstanceStartNtf", o.IndexOf("-> 4202 CmdClimbTowerInstanceEnterRes {insInfoId=102}", from, StringComparison.Ordinal), StringComparison.Ordinal) >= 0);
+			// A walk inside the tower (the way back puts the role where it entered from, by the Old Ranger).
+			int walked = this.game.Server.Output.Length;
+			this.game.Do("press 200 200");
+			this.game.Do("drag 200 260");
+			this.game.Do("wait 3");
+			this.game.Do("release");
+			this.game.Server.WaitFor(o => o.IndexOf("-> 606 CmdMapRoleMoveRes {roleId=", walked, StringComparison.Ordinal) >= 0);
 			this.game.Server.Send("clear Tester");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 4203 CmdClimbTowerInstanceEndNtf {insInfoId=102, result=True", from, StringComparison.Ordinal) >= 0);
 			this.game.Screen(Panels + "UITrialWin/Grid/3/Label \"300\"");
