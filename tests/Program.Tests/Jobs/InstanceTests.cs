@@ -325,10 +325,17 @@ namespace Program.Tests
 			other.Screen(Record + "1-2\"");
 			this.ClickAndWaitServer(Panels + "UITrialWin/Btn_Quit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
 			this.game.Screen(MapName + "\"Meadow Town\"");
-			// Back in the town, the Old Ranger stands on a root the pool hands on: a direct click on him opens his dialogue.
+			// Back in the town, the Old Ranger stands on a root the pool hands on: a direct click on him opens his dialogue. He
+			// takes clicks once his area check (every 5th frame after he shows) finds the role by him: a click before that is
+			// clicked again, as a player would.
+			const string Dialogue = Panels + "UINPCDialogue/NPCPanel/NPCpics/Label_NPCName \"Old Ranger\"";
 			this.game.Screen("PoolManagerNpcGameObj/NpcGameObjPool/3/ranger001");
-			this.game.Do("click PoolManagerNpcGameObj/NpcGameObjPool/3/ranger001");
-			this.game.Screen(Panels + "UINPCDialogue/NPCPanel/NPCpics/Label_NPCName \"Old Ranger\"");
+			for (int i = 0; i < 5 && !this.game.Screen("--- screen ---").Contains(Dialogue); i++)
+			{
+				this.game.Do("click PoolManagerNpcGameObj/NpcGameObjPool/3/ranger001");
+				System.Threading.Thread.Sleep(500);
+			}
+			this.game.Screen(Dialogue);
 			this.game.Do("click " + Panels + "UINPCDialogue/TaskDialogue/UI_ClosedBtn");
 			this.FromDailyHub(40);
 			this.game.Screen(Tower + "InterFace_Left/Lab/Label_MyRecord/Label \"Floor 1-2\"");
