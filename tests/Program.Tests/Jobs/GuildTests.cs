@@ -110,6 +110,25 @@ namespace Program.Tests
 				screen = this.game.Screen(Member + "MemberList/ListDetails/Grid/2/Item/Label_Name \"Squire\"");
 				Assert.Contains(Member + "MemberList/ListDetails/Grid/2/Item/Label_MemberPosition \"Member\"", screen);
 
+				// The authority page: its five ranks named, the first (500) shown, each row ticked as the rank's GuildPowerInfo
+				// row says (the deputy's, 300: no appointing, removing members); its close gives the members page back.
+				string authority = Member + "MemberList/CheckAuthority/";
+				this.game.Do("click " + Member + "MemberList/Operation/Btn_AllianceList");
+				screen = this.game.Screen(authority + "BtnList/500 [button] \"Patron\"");
+				foreach (string rank in new[] { "400 [button] \"Leader\"", "300 [button] \"Deputy\"", "200 [button] \"Elder\"", "100 [button] \"Member\"" })
+				{
+					Assert.Contains(authority + "BtnList/" + rank, screen);
+				}
+				Assert.Contains(authority + "AuthorityDetail/MemberManagement/1/Label \"Appoint positions\"", screen);
+				Assert.Contains(authority + "AuthorityDetail/MemberManagement/1/Check \"✓\"", screen);
+				this.game.Do("click " + authority + "BtnList/300");
+				screen = this.game.Screen(authority + "AuthorityDetail/MemberManagement/2/Check \"✓\"");
+				Assert.DoesNotContain(authority + "AuthorityDetail/MemberManagement/1/Check", screen);
+				Assert.DoesNotContain("Not fount key", screen);
+				this.game.Do("click " + authority + "MainBG/Btn_Closed");
+				screen = this.game.Screen(Member + "MemberList/ListDetails/Grid/2/Item/Label_Name \"Squire\"");
+				Assert.DoesNotContain(authority, screen);
+
 				// The leader makes the new member a deputy from the member's details.
 				string details = Member + "MemberList/ListDetails/Grid/2/Tween/UI_DetailsBG/UI_DetailsBG/";
 				this.game.Do("click " + Member + "MemberList/ListDetails/Grid/2/Item");
