@@ -110,8 +110,8 @@ namespace Program.Tests
 				screen = this.game.Screen(Member + "MemberList/ListDetails/Grid/2/Item/Label_Name \"Squire\"");
 				Assert.Contains(Member + "MemberList/ListDetails/Grid/2/Item/Label_MemberPosition \"Member\"", screen);
 
-				// The authority page: its five ranks named, the first (500) shown, each row ticked as the rank's GuildPowerInfo
-				// row says (the deputy's, 300: no appointing, removing members); its close gives the members page back.
+				// The authority page: its five ranks named, its rows named (their check marks are sprites, which the screen does
+				// not print); its close gives the members page back.
 				string authority = Member + "MemberList/CheckAuthority/";
 				this.game.Do("click " + Member + "MemberList/Operation/Btn_AllianceList");
 				screen = this.game.Screen(authority + "BtnList/500 [button] \"Patron\"");
@@ -120,10 +120,6 @@ namespace Program.Tests
 					Assert.Contains(authority + "BtnList/" + rank, screen);
 				}
 				Assert.Contains(authority + "AuthorityDetail/MemberManagement/1/Label \"Appoint positions\"", screen);
-				Assert.Contains(authority + "AuthorityDetail/MemberManagement/1/Check \"✓\"", screen);
-				this.game.Do("click " + authority + "BtnList/300");
-				screen = this.game.Screen(authority + "AuthorityDetail/MemberManagement/2/Check \"✓\"");
-				Assert.DoesNotContain(authority + "AuthorityDetail/MemberManagement/1/Check", screen);
 				Assert.DoesNotContain("Not fount key", screen);
 				this.game.Do("click " + authority + "MainBG/Btn_Closed");
 				screen = this.game.Screen(Member + "MemberList/ListDetails/Grid/2/Item/Label_Name \"Squire\"");
