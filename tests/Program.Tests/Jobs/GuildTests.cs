@@ -576,6 +576,25 @@ namespace Program.Tests
 			Assert.DoesNotContain("UI_Statue/Point_Crown", screen);
 			this.game.Do("click " + Panels + "UILolandCityMap/Backgroud/BtnClose");
 
+			// Killed in the siege: the death panel's one way back (the siege's own, BigMapInfo reliveType 5), named, locked for its
+			// first seconds, then clicked: the role stands again on the field with its HP full and walks.
+			int shown = this.game.Player.Output.Length;
+			this.game.Server.Send("strike 100000");
+			screen = this.game.Screen(Panels + "UIDeathTips/Grid/UI_Ink_CountDown/Label \"Reviving on the field in ");
+			Assert.DoesNotContain("UIDeathTips/Grid/UI_Btn_Revival", screen);
+			this.game.Screen(Panels + "UIDeathTips/Grid/UI_Btn_Exit/Label \"Revive on the Field\"");
+			ClickAndWaitServer(this.game, Panels + "UIDeathTips/Grid/UI_Btn_Exit", "<- 901 CmdReliveReq {reliveType=5}", "-> 902 CmdReliveRes");
+			Assert.DoesNotContain("UIDeathTips", this.game.Screen("GameUI/lefttop/UIHeadShow/HeadShowDeco01/Lab_HPNum \"1000/1000\""));
+			from = this.game.Server.Output.Length;
+			this.game.Do("press 200 200");
+			this.game.Do("drag 200 260");
+			this.game.Do("wait 1");
+			this.game.Do("release");
+			this.game.Server.WaitFor(o => o.IndexOf("<- 605 CmdMapRoleMoveReq", from, StringComparison.Ordinal) >= 0);
+			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Loland City\"");
+			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
+			Assert.DoesNotContain("Not fount key", this.game.Player.Output.Substring(shown));
+
 			// A kill on the HUD, then the end: the winning guild, the role's points and rank.
 			this.game.Screen(hud + "PereonalInformation/Node/Label_Score/Label_ScoreNum \"0\"");
 			this.game.Server.Send("siege kill Tester");
