@@ -287,6 +287,6 @@ public class MiracleEventResult : MonoBehaviour
     {
         // Stops the countdown so it can't close the panel a second time.
         StopCoroutine("StartCountDown");
-        MiracleUIManager.Instance.ClosePanel(MiracleEnumType.UIType.EventAccount);
+        MiracleUIManager.Instance.ClosePanel(MiracleEnumType.UIType.EventResult);
     }
 }

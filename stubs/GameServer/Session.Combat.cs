@@ -738,6 +738,16 @@ namespace GameServer
 				s.Send((ushort)CmdRelive.CmdRelive_ReliveRes, res);
 			}
 			this.SendReliveData();
+			if (req.reliveType == (uint)ReliveType.BattleRelive && this.State.PvpInstance != 0)
+			{
+				// A battle's revival (the PvP maps' reliveType 7) in a PvP instance: at the start of the role's camp.
+				PVPInstanceInfo pvp = this.world.Table<PVPInstanceInfo>()[this.State.PvpInstance];
+				CmdMapRolePosFixedNtf camp = new CmdMapRolePosFixedNtf();
+				camp.roleId = this.Role.roleId;
+				camp.posX = this.State.PosX = this.State.PvpCamp % 2 == 1 ? pvp.campAX : pvp.campBX;
+				camp.posY = this.State.PosY = this.State.PvpCamp % 2 == 1 ? pvp.campARY : pvp.campBRY;
+				this.world.InWorld().ForEach((s) => s.Send((ushort)Net.ProtoDef.RolePosFixedNtf, camp));
+			}
 			if (req.reliveType == (uint)ReliveType.BackRelive && this.State.Instance != InstanceType.InstanceType_None)
 			{
 				this.State.Instance = InstanceType.InstanceType_None;

@@ -773,9 +773,9 @@ namespace GameServer
 				side.camp = role.camp;
 				this.Send((ushort)Net.ProtoDef.RoleCampNtf, side);
 			}
+			this.EnterMatched(InstanceType.InstanceType_PVP, instance, (uint)info.mapId);
 			this.State.PosX = camp % 2 == 1 ? info.campAX : info.campBX;
 			this.State.PosY = camp % 2 == 1 ? info.campARY : info.campBRY;
-			this.EnterMatched(InstanceType.InstanceType_PVP, instance, (uint)info.mapId);
 		}
 
 		/// <summary>
