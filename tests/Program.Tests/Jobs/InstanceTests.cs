@@ -127,7 +127,9 @@ namespace Program.Tests
 			this.game.Screen(Panels + "EventResult/Label_integral \"100\"");
 			this.game.Screen(Targets + "\"20/20\"");
 			this.game.Screen(Targets + "\"3/3\"");
+			// Its Get closes it (the role stays until it leaves).
 			this.game.Do("click " + Panels + "EventResult/UI_Btn_Get");
+			Assert.DoesNotContain(Panels + "EventResult/", this.game.Screen(MapName + "\"Devil Square\""));
 			this.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "-> 601 CmdMapRoleEnterNtf {mapId=101", "-> 2301 CmdActivityInstanceDataNtf {serverlayer=");
 			this.game.Screen(MapName + "\"Meadow Town\"");
 

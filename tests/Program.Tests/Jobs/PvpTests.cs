@@ -443,10 +443,24 @@ namespace Program.Tests
 			// leaves for its map.
 			this.game.Server.Send("pvpkill Tester Foe");
 			this.game.Screen(Island + "PereonalInformation/Label_Fraction/Label_FractionNum \"10\"");
+			// Bitten to death there: the death panel's revival, locked for 5 s, brings the role back standing at its camp's start,
+			// where the joystick walks it.
+			this.game.Server.Send("strike 2000");
+			this.game.Screen(Panels + "UIDeathTips/Grid/UI_Ink_CountDown/Label \"Revive in ");
+			this.game.Screen(Panels + "UIDeathTips/Grid/UI_Btn_Exit [button] \"Revive\"");
+			PvpTests.ClickAndWaitServer(this.game, Panels + "UIDeathTips/Grid/UI_Btn_Exit", "<- 901 CmdReliveReq {reliveType=7}", "-> 640 CmdMapRolePosFixedNtf {posX=10, posY=10");
+			this.game.Screen("UIHeadShow/HeadShowDeco01/Lab_HPNum \"1000/1000\"");
+			int walked = this.game.Server.Output.Length;
+			this.game.Do("press 200 200");
+			this.game.Do("drag 200 260");
+			this.game.Do("wait 1");
+			this.game.Do("release");
+			this.game.Server.WaitFor(o => o.IndexOf("<- 605 CmdMapRoleMoveReq", walked, StringComparison.Ordinal) >= 0);
 			this.game.Server.Send("pvpend 5");
 			string screen = this.game.Screen(Island + "Account/Label_Reward/Label_VictoryReward \"Victory reward\"");
 			Assert.Contains(Island + "Account/Label_Reward/Label_Killer/Label_KillerNum \"1\"", screen);
-			PvpTests.ClickAndWaitServer(this.game, Island + "Account/Btn_Leave", "infoId=1001", "-> 4506", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			// Back in town where it entered from (the new role's start), not at the camp's point.
+			PvpTests.ClickAndWaitServer(this.game, Island + "Account/Btn_Leave", "infoId=1001", "-> 4506", "-> 601 CmdMapRoleEnterNtf {mapId=101, posX=64, posY=64,");
 
 			// Matched again with another player's role: each sees the other on the island. The role leaves by the HUD's exit
 			// during the fight: gone from the view of the other, still there, and in town it does not see the other; once
@@ -471,7 +485,7 @@ namespace Program.Tests
 			this.game.Screen(islander);
 			this.game.Do("click " + Hud + "ExitButton/Sprite_Exit");
 			this.game.Screen(Panels + "UIDefaultTips/Grid/Lab_Tips1 \"Leave the imprisoned island?\"");
-			PvpTests.ClickAndWaitServer(this.game, Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101", "-> 609 CmdMapLoadOkRes");
+			PvpTests.ClickAndWaitServer(this.game, Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101, posX=64, posY=64,", "-> 609 CmdMapLoadOkRes");
 			this.game.Do("wait 1");
 			Assert.DoesNotContain(islander, this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Meadow Town\""));
 			other.Do("wait 1");
