@@ -730,13 +730,7 @@ namespace GameServer
 				this.State.FreeRelivesUsed++;
 			}
 			this.State.Relives++;
-			this.State.Hp = this.State.MaxHp;
-			CmdReliveRes res = new CmdReliveRes();
-			res.roleId = this.Role.roleId;
-			foreach (Session s in this.world.InWorld())
-			{
-				s.Send((ushort)CmdRelive.CmdRelive_ReliveRes, res);
-			}
+			this.Revived();
 			this.SendReliveData();
 			if (req.reliveType == (uint)ReliveType.BackRelive && this.State.Instance != InstanceType.InstanceType_None)
 			{
@@ -746,6 +740,18 @@ namespace GameServer
 			else if (req.reliveType == (uint)ReliveType.BackRelive && this.MapEnter().mapId != this.world.MapId)
 			{
 				this.EnterMap(this.world.MapId, this.State.Line);
+			}
+		}
+
+		/// <summary>The role comes back with full HP: every role in the world sees it (its own program stands it up).</summary>
+		public void Revived()
+		{
+			this.State.Hp = this.State.MaxHp;
+			CmdReliveRes res = new CmdReliveRes();
+			res.roleId = this.Role.roleId;
+			foreach (Session s in this.world.InWorld())
+			{
+				s.Send((ushort)CmdRelive.CmdRelive_ReliveRes, res);
 			}
 		}
 

@@ -164,7 +164,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The role leaves its instance: back on the map and line it came from.
+		/// The role leaves its instance: back on the map and line it came from (revived, when it leaves dead).
 		/// </summary>
 		[Answers((int)CmdInstance.CmdInstance_QuitReq)]
 		private void QuitInstance()
@@ -182,6 +182,11 @@ namespace GameServer
 			this.State.PvpKills = 0;
 			this.State.PvpStreak = 0;
 			this.Send((ushort)CmdInstance.CmdInstance_QuitRes, new CmdInstanceQuitRes());
+			if (this.State.Hp <= 0)
+			{
+				// A role that leaves dead comes out standing (its client stands it up only on a revival).
+				this.Revived();
+			}
 			this.EnterMap(this.State.ReturnMapId, this.State.ReturnLine, this.State.ReturnPosX, this.State.ReturnPosY);
 			if (kind == InstanceType.InstanceType_Activity)
 			{
