@@ -740,6 +740,13 @@ namespace Program.Tests
 			screen = this.game.Screen(Hud + "InstanceAim/SingleInstance/TitleBG/Label_EventName \"Goblin Cave\"");
 			this.game.Screen(Hud + "InstanceAim/SingleInstance/UI_AimBG01/Label \"Clear within 120 s\"");
 			this.game.Screen(MapName + "\"Goblin Cave\"");
+			// A bite kills the role: its death panel's revive (a free revival of the day) stands it up in place, in the cave.
+			this.DiesInTheCave();
+			int revived = this.game.Server.Output.Length;
+			this.ClickAndWaitServer(Panels + "UIDeathTips/Grid/UI_Btn_Revival", "<- 901 CmdReliveReq {reliveType=0}", "-> 902 CmdReliveRes {roleId=");
+			this.Stands();
+			this.game.Screen(MapName + "\"Goblin Cave\"");
+			Assert.DoesNotContain("-> 601 ", this.game.Server.Output.Substring(revived));
 
 			this.game.Server.Send("clear Tester");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 1003 CmdInstanceEndStoryNtf {passResult=4", from, StringComparison.Ordinal) >= 0);
@@ -761,6 +768,65 @@ namespace Program.Tests
 			this.game.Do("click " + Single + "MopupResult/Btn_OK");
 			this.game.Do("click " + Single + "BGNode/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+
+			// In the cave again, killed: the death panel's exit (once its lock is over) takes the role out, standing, back where
+			// it entered; killed there once more, the HUD's exit takes it out standing too (not dead in town).
+			foreach (bool hud in new bool[] { false, true })
+			{
+				from = this.game.Server.Output.Length;
+				this.FromDailyHub(18);
+				this.game.Do("click " + Single + "ListInstance/Table/1/width");
+				this.ClickAndWaitServer(Single + "ListInstance/Table/ItemContent(Clone)/Grid_Btn/BtnStart", "<- 1001 CmdInstanceEnterStoryReq {insInfoId=1001}");
+				this.game.Server.WaitFor(o => o.IndexOf("-> 1021 CmdInstanceStartNtf", from, StringComparison.Ordinal) >= 0);
+				this.game.Screen(MapName + "\"Goblin Cave\"");
+				this.DiesInTheCave();
+				if (hud)
+				{
+					this.game.Do("click " + Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit");
+					// Revived as it leaves (not later, by its death panel's countdown, which goes on behind the prompt).
+					string sent = this.ClickAndWaitServer(Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+					int revival = sent.IndexOf("-> 902 CmdReliveRes {roleId=", StringComparison.Ordinal);
+					Assert.InRange(revival, 0, sent.IndexOf("-> 601 CmdMapRoleEnterNtf {mapId=101", StringComparison.Ordinal));
+				}
+				else
+				{
+					this.game.Screen(Panels + "UIDeathTips/Grid/UI_Btn_Exit/Label \"Back to Town\"");
+					this.ClickAndWaitServer(Panels + "UIDeathTips/Grid/UI_Btn_Exit", "<- 901 CmdReliveReq {reliveType=3}", "-> 902 CmdReliveRes {roleId=", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+				}
+				this.game.Screen(MapName + "\"Meadow Town\"");
+				this.Stands();
+			}
+		}
+
+		// A bite kills the role in the Goblin Cave: its death panel, both ways back named.
+		void DiesInTheCave()
+		{
+			int shown = this.game.Player.Output.Length;
+			this.game.Server.Send("strike 99999999");
+			this.game.Screen(Panels + "UIDeathTips/Grid/UI_Btn_Revival/Label \"Revive\"");
+			this.game.Screen(Panels + "UIDeathTips/Grid/UI_Btn_Exit/Label \"Back to Town");
+			this.game.Screen(Panels + "UIDeathTips/Grid/UI_Ink_CountDown/Label \"Back to town in ");
+			Assert.DoesNotContain("Not fount key", this.game.Player.Output.Substring(shown));
+		}
+
+		// The role stands: no death panel, its HP full, and the joystick walks it.
+		void Stands()
+		{
+			const string Hp = Hud + "lefttop/UIHeadShow/HeadShowDeco01/Lab_HPNum \"";
+			string screen = this.game.Screen(Hp);
+			for (int i = 0; i < 20 && !System.Text.RegularExpressions.Regex.IsMatch(screen, "Lab_HPNum \"([1-9][0-9]*)/\\1\""); i++)
+			{
+				System.Threading.Thread.Sleep(300);
+				screen = this.game.Screen(Hp);
+			}
+			Assert.Matches("Lab_HPNum \"([1-9][0-9]*)/\\1\"", screen);
+			Assert.DoesNotContain(Panels + "UIDeathTips/", screen);
+			int walked = this.game.Server.Output.Length;
+			this.game.Do("press 200 200");
+			this.game.Do("drag 200 260");
+			this.game.Do("wait 1");
+			this.game.Do("release");
+			this.game.Server.WaitFor(o => o.IndexOf("<- 605 CmdMapRoleMoveReq", walked, StringComparison.Ordinal) >= 0);
 		}
 	}
 }
