@@ -744,7 +744,7 @@ namespace GameServer
 		}
 
 		/// <summary>The role comes back with full HP: every role in the world sees it (its own program stands it up).</summary>
-		public void Revived()
+		private void Revived()
 		{
 			this.State.Hp = this.State.MaxHp;
 			CmdReliveRes res = new CmdReliveRes();
