@@ -286,6 +286,20 @@ namespace Program.Tests
 		public void TrialTowerFloorIsClimbedAndTheNextOneOffered()
 		{
 			const string Tower = Panels + "UIClimbTowerInstance/";
+			// The role walks by the Old Ranger first (the town's map, its point by him, the stand-in's (59.3, 68.7)): it enters the
+			// tower from there.
+			const string Map = Panels + "UIMap/";
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/UI_MapBG/Lab_MapName");
+			this.ClickAndWaitServer(Map + "Backgroud/UI_CutoverBtn", "-> 642 CmdMapLiteMapDataRes");
+			int walk = this.game.Server.Output.Length;
+			this.game.Do("click " + Map + "DistrictMap/Interface_Left/Texture_Map @ 764 466");
+			this.game.Server.WaitFor(o =>
+			{
+				var moves = System.Text.RegularExpressions.Regex.Matches(o.Substring(walk), @"<- 605 CmdMapRoleMoveReq \{clientdstPosX=([-\d.]+), clientdstPosY=([-\d.]+)\}");
+				return moves.Count > 0 && Math.Abs(float.Parse(moves[moves.Count - 1].Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture) - 59.3f) < 1.5f
+					&& Math.Abs(float.Parse(moves[moves.Count - 1].Groups[2].Value, System.Globalization.CultureInfo.InvariantCulture) - 68.7f) < 1.5f;
+			});
+			this.game.Do("click " + Map + "Backgroud/BtnClose");
 			this.FromDailyHub(40);
 			string screen = this.game.Screen(Tower + "InterFace_Left/CheckPoint/UI_BG_CheckPoint_01/Label_Level \"Floor 1-1\"");
 			this.game.Screen(Tower + "InterFace_Right/UI_InfoBG/Panel_LevelInfo/FirstBloodReward/Item03/Label_value \"2\"");
