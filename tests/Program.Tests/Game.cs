@@ -77,6 +77,17 @@ namespace Program.Tests
 			return dir.FullName;
 		}
 
+		// The joystick walks the hero up the screen for a second: back once the stand-in has its move.
+		public void Walk()
+		{
+			int walked = this.Server.Output.Length;
+			this.Do("press 200 200");
+			this.Do("drag 200 260");
+			this.Do("wait 1");
+			this.Do("release");
+			this.Server.WaitFor(o => o.IndexOf("<- 605 CmdMapRoleMoveReq", walked, StringComparison.Ordinal) >= 0);
+		}
+
 		// Plays the input line. A click is played again until its object is there to take it (the host answers "no active
 		// object" to a click on nothing), as a player clicks a button once it is on the screen.
 		public void Do(string line)

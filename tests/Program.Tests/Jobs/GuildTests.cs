@@ -600,12 +600,7 @@ namespace Program.Tests
 			this.game.Screen(Panels + "UIDeathTips/Grid/UI_Btn_Exit/Label \"Revive on the Field\"");
 			ClickAndWaitServer(this.game, Panels + "UIDeathTips/Grid/UI_Btn_Exit", "<- 901 CmdReliveReq {reliveType=5}", "-> 902 CmdReliveRes");
 			Assert.DoesNotContain("UIDeathTips", this.game.Screen("GameUI/lefttop/UIHeadShow/HeadShowDeco01/Lab_HPNum \"1000/1000\""));
-			from = this.game.Server.Output.Length;
-			this.game.Do("press 200 200");
-			this.game.Do("drag 200 260");
-			this.game.Do("wait 1");
-			this.game.Do("release");
-			this.game.Server.WaitFor(o => o.IndexOf("<- 605 CmdMapRoleMoveReq", from, StringComparison.Ordinal) >= 0);
+			this.game.Walk();
 			this.game.Screen(Hud + "UI_MapBG/Lab_MapName [button] \"Loland City\"");
 			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
 			Assert.DoesNotContain("Not fount key", this.game.Player.Output.Substring(shown));

@@ -837,12 +837,7 @@ namespace Program.Tests
 			}
 			Assert.Matches("Lab_HPNum \"([1-9][0-9]*)/\\1\"", screen);
 			Assert.DoesNotContain(Panels + "UIDeathTips/", screen);
-			int walked = this.game.Server.Output.Length;
-			this.game.Do("press 200 200");
-			this.game.Do("drag 200 260");
-			this.game.Do("wait 1");
-			this.game.Do("release");
-			this.game.Server.WaitFor(o => o.IndexOf("<- 605 CmdMapRoleMoveReq", walked, StringComparison.Ordinal) >= 0);
+			this.game.Walk();
 		}
 	}
 }

@@ -450,12 +450,7 @@ namespace Program.Tests
 			this.game.Screen(Panels + "UIDeathTips/Grid/UI_Btn_Exit [button] \"Revive on the Field\"");
 			PvpTests.ClickAndWaitServer(this.game, Panels + "UIDeathTips/Grid/UI_Btn_Exit", "<- 901 CmdReliveReq {reliveType=7}", "-> 640 CmdMapRolePosFixedNtf {posX=10, posY=10");
 			this.game.Screen("UIHeadShow/HeadShowDeco01/Lab_HPNum \"1000/1000\"");
-			int walked = this.game.Server.Output.Length;
-			this.game.Do("press 200 200");
-			this.game.Do("drag 200 260");
-			this.game.Do("wait 1");
-			this.game.Do("release");
-			this.game.Server.WaitFor(o => o.IndexOf("<- 605 CmdMapRoleMoveReq", walked, StringComparison.Ordinal) >= 0);
+			this.game.Walk();
 			this.game.Server.Send("pvpend 5");
 			string screen = this.game.Screen(Island + "Account/Label_Reward/Label_VictoryReward \"Victory reward\"");
 			Assert.Contains(Island + "Account/Label_Reward/Label_Killer/Label_KillerNum \"1\"", screen);
