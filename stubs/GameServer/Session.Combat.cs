@@ -711,7 +711,8 @@ namespace GameServer
 		/// row leaves it some: one more is used, the count starting again on a new day as the client's does; past them a paid
 		/// revival costs the diamonds the panel shows, the revival's price by the revivals so far, and nothing comes back when
 		/// they are short); every role in the world sees it. Back to town (the panel's exit, or its countdown, on a map whose
-		/// reliveType lists it) takes a role in an instance out, to the map it came from, and one on another world map to town.
+		/// reliveType lists it) takes a role in an instance out, to the map it came from, and one on another world map to town; a
+		/// battle's revival (reliveType 7) in a PvP instance puts it at its camp's start; the others revive it where it fell.
 		/// </summary>
 		[Answers((int)CmdRelive.CmdRelive_ReliveReq)]
 		private void Relive(CmdReliveReq req)
@@ -735,11 +736,11 @@ namespace GameServer
 			if (req.reliveType == (uint)ReliveType.BattleRelive && this.State.PvpInstance != 0)
 			{
 				// A battle's revival (the PvP maps' reliveType 7) in a PvP instance: at the start of the role's camp.
-				PVPInstanceInfo pvp = this.world.Table<PVPInstanceInfo>()[this.State.PvpInstance];
+				this.AtCampStart(this.world.Table<PVPInstanceInfo>()[this.State.PvpInstance]);
 				CmdMapRolePosFixedNtf camp = new CmdMapRolePosFixedNtf();
 				camp.roleId = this.Role.roleId;
-				camp.posX = this.State.PosX = this.State.PvpCamp % 2 == 1 ? pvp.campAX : pvp.campBX;
-				camp.posY = this.State.PosY = this.State.PvpCamp % 2 == 1 ? pvp.campARY : pvp.campBRY;
+				camp.posX = this.State.PosX;
+				camp.posY = this.State.PosY;
 				this.world.InWorld().ForEach((s) => s.Send((ushort)Net.ProtoDef.RolePosFixedNtf, camp));
 			}
 			if (req.reliveType == (uint)ReliveType.BackRelive && this.State.Instance != InstanceType.InstanceType_None)

@@ -774,8 +774,14 @@ namespace GameServer
 				this.Send((ushort)Net.ProtoDef.RoleCampNtf, side);
 			}
 			this.EnterMatched(InstanceType.InstanceType_PVP, instance, (uint)info.mapId);
-			this.State.PosX = camp % 2 == 1 ? info.campAX : info.campBX;
-			this.State.PosY = camp % 2 == 1 ? info.campARY : info.campBRY;
+			this.AtCampStart(info);
+		}
+
+		/// <summary>The role's place is its camp's start in the PvP instance (camp A's for an odd camp, B's for an even one).</summary>
+		private void AtCampStart(PVPInstanceInfo info)
+		{
+			this.State.PosX = this.State.PvpCamp % 2 == 1 ? info.campAX : info.campBX;
+			this.State.PosY = this.State.PvpCamp % 2 == 1 ? info.campARY : info.campBRY;
 		}
 
 		/// <summary>
