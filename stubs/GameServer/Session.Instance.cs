@@ -633,32 +633,69 @@ namespace GameServer
 			end.score = info.scoremax;
 			end.wave = wave;
 			end.winflag = 1;
-			end.pannelShowCoin = info.coin;
-			end.pannelShowExp = info.exp;
+			int exp, coin;
+			end.panelShowItem.AddRange(this.ActivityReward(info, record, out exp, out coin));
+			end.pannelShowCoin = coin;
+			end.pannelShowExp = exp;
 			end.pannelShowStar = info.scoremax;
-			if (info.noramlRewardId != 0)
-			{
-				ActivityRewardItem item = new ActivityRewardItem();
-				item.infoId = info.noramlRewardId;
-				item.count = (uint)info.noramlRewardNum;
-				end.panelShowItem.Add(item);
-			}
+			// A kept reward holds no items of its own: the compensation row adds the row's reward itself.
+			record.rewarditem.Clear();
 			if (info.isHaveReward == 1)
 			{
 				record.reward = true;
-				record.rewarditem.Clear();
-				record.rewarditem.AddRange(end.panelShowItem);
 			}
 			else
 			{
-				this.GiveActivityReward(info, end.panelShowItem);
+				this.GiveActivityReward(info, record);
 			}
 			this.Send((ushort)CmdActivityInstance.CmdActivityInstance_EndNtf, end);
 		}
 
-		private void GiveActivityReward(MiracleEventInfo info, List<ActivityRewardItem> items)
+		/// <summary>
+		/// An event instance's reward as the client reckons it (MiracleUICompensationItem.SetData, the same for the result):
+		/// the row's exp, a share of the level's LevelInfo expStandard (by the evaluation's RankRatio where the row has
+		/// hasRankResult), and its coin (twice with the VIP double), each with its score's part (the score up to scoremax);
+		/// the items: the row's normal reward, or its boss reward for the first in damage.
+		/// </summary>
+		private List<ActivityRewardItem> ActivityReward(MiracleEventInfo info, ActivityInstance record, out int exp, out int coin)
 		{
-			this.ChangeMoney(3, info.coin);
+			float expBonus = 10000f, goldBonus = 10000f;
+			RankRatio rank;
+			if (info.hasRankResult != 0 && this.world.Table<RankRatio>().TryGetValue(record.evaluation, out rank))
+			{
+				expBonus = rank.expRadio;
+				goldBonus = rank.goldRadio;
+			}
+			LevelInfo level;
+			long expParam = this.world.Table<LevelInfo>().TryGetValue((int)this.Role.level, out level) ? level.expStandard : 0;
+			int ratio = record.vipDouble ? 2 : 1;
+			int score = Math.Min(record.lastScore, info.scoremax);
+			exp = (int)(info.exp * 0.0001f * expParam * expBonus / 10000) + (int)(info.scoreexp * score * 0.0001f * expParam);
+			coin = (int)(info.coin * goldBonus / 10000f * ratio) + info.scorecoin * score;
+			bool first = record.dmg != 0 && record.dmgRank == 1;
+			ActivityRewardItem item = new ActivityRewardItem();
+			item.infoId = first ? info.bossRewardId : info.noramlRewardId;
+			item.count = (uint)((first ? info.bossRewardNum : info.noramlRewardNum) * ratio);
+			List<ActivityRewardItem> items = new List<ActivityRewardItem>();
+			if (item.infoId != 0)
+			{
+				items.Add(item);
+			}
+			return items;
+		}
+
+		/// <summary>The reward of the event instance's end given (as ActivityReward reckons it at the role's level), with the items it kept.</summary>
+		private void GiveActivityReward(MiracleEventInfo info, ActivityInstance record)
+		{
+			int exp, coin;
+			List<ActivityRewardItem> items = this.ActivityReward(info, record, out exp, out coin);
+			items.AddRange(record.rewarditem);
+			if (exp > 0)
+			{
+				this.State.Exp += exp;
+				this.SendExp();
+			}
+			this.ChangeMoney(3, coin);
 			foreach (ActivityRewardItem item in items)
 			{
 				this.GiveItem(item.infoId, item.count);
@@ -676,7 +713,7 @@ namespace GameServer
 				Console.WriteLine(this.tag + "    (no reward to take)");
 				return;
 			}
-			this.GiveActivityReward(info, record.rewarditem);
+			this.GiveActivityReward(info, record);
 			record.reward = false;
 			CmdActivityInstanceRewardRes res = new CmdActivityInstanceRewardRes();
 			res.infoId = info.id;

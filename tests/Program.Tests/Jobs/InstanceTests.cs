@@ -123,7 +123,10 @@ namespace Program.Tests
 
 			this.game.Server.Send("clear Tester");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 2306 CmdActivityInstanceEndNtf {infoId=501, score=100, wave=3, winflag=1", from, StringComparison.Ordinal) >= 0);
+			// Its reward: the row's exp (400 ten-thousandths of level 1's expStandard 100), coin and normal reward.
 			screen = this.game.Screen(Panels + "EventResult/RewardItem/2001/Label \"3\"");
+			Assert.Contains(Panels + "EventResult/RewardItem/10/Label \"4\"", screen);
+			Assert.Contains(Panels + "EventResult/RewardItem/3/Label \"300\"", screen);
 			this.game.Screen(Panels + "EventResult/Label_integral \"100\"");
 			this.game.Screen(Targets + "\"20/20\"");
 			this.game.Screen(Targets + "\"3/3\"");
@@ -133,12 +136,21 @@ namespace Program.Tests
 			this.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "-> 601 CmdMapRoleEnterNtf {mapId=101", "-> 2301 CmdActivityInstanceDataNtf {serverlayer=");
 			this.game.Screen(MapName + "\"Meadow Town\"");
 
-			// The reward the instance kept is marked on the HUD and taken from the compensation panel.
+			// The reward the instance kept is marked on the HUD and taken from the compensation panel; what the role holds before.
+			Func<string, long> last = pattern => long.Parse(System.Text.RegularExpressions.Regex.Match(this.game.Server.Output, pattern, System.Text.RegularExpressions.RegexOptions.RightToLeft).Groups[1].Value);
+			Gm(this.game, "additem 2001 1", "infoId=2001, count=");
+			long items = last("infoId=2001, count=(\\d+)"), exp = last("CmdAttrLevelExpNtf \\{level=1, exp=(\\d+)"), coin = last("CmdAttrCoinNtf \\{coin=(\\d+)");
 			this.game.Screen(Hud + "LobbyTips/3/3");
 			this.game.Do("wait 0.6");
 			this.game.Do("click " + Hud + "LobbyTips/3/3");
-			this.game.Screen(Kept + "Label_EventName \"Devil Square\"");
-			this.ClickAndWaitServer(Kept + "Btn_Go", "<- 2307 CmdActivityInstanceRewardReq {infoId=501}", "-> 2308 CmdActivityInstanceRewardRes {infoId=501, reward=False}");
+			screen = this.game.Screen(Kept + "Label_EventName \"Devil Square\"");
+			// The row's figures are the result's, and its take gives them: the exp, the coin and the 3 items, once.
+			Assert.Contains(Kept + "ItemList/Grid/Item01/Label_value \"4\"", screen);
+			Assert.Contains(Kept + "ItemList/Grid/Item02/Label_value \"300\"", screen);
+			Assert.Contains(Kept + "ItemList/Grid/Item03/Label_value \"3\"", screen);
+			Assert.DoesNotContain(Kept + "ItemList/Grid/Item04/", screen);
+			this.ClickAndWaitServer(Kept + "Btn_Go", "<- 2307 CmdActivityInstanceRewardReq {infoId=501}", "-> 517 CmdAttrLevelExpNtf {level=1, exp=" + (exp + 4) + ",",
+				"-> 516 CmdAttrCoinNtf {coin=" + (coin + 300) + ",", "infoId=2001, count=" + (items + 3) + ",", "-> 2308 CmdActivityInstanceRewardRes {infoId=501, reward=False}");
 			screen = this.game.Screen("gmtipslabel(Clone) \"You got 300 coins.");
 			Assert.DoesNotContain(Panels + "UICompensation/", screen);
 		}
@@ -398,8 +410,12 @@ namespace Program.Tests
 			this.ClickAndWaitServer(Store + "SkillList/Grid/1", "<- 2321 CmdActivityInstanceTrainShopBuyItemReq {id=1}", "-> 11 ErrorMsg {err=2323}");
 			this.game.Screen("gmtipslabel(Clone) \"Not enough trial coins.");
 
+			long exp = long.Parse(System.Text.RegularExpressions.Regex.Match(this.game.Server.Output, "CmdAttrLevelExpNtf \\{level=1, exp=(\\d+)", System.Text.RegularExpressions.RegexOptions.RightToLeft).Groups[1].Value);
 			this.game.Server.Send("clear Tester");
 			string screen = this.game.Screen(Trial + "Label_Count \"Waves held: 10\"");
+			// The exp its end shows (250 ten-thousandths of level 1's expStandard 100) is given.
+			Assert.Contains(Trial + "RewardList/Grid/10/Label \"2\"", screen);
+			this.game.Server.WaitFor(o => o.Contains("-> 517 CmdAttrLevelExpNtf {level=1, exp=" + (exp + 2) + ","));
 			this.game.Screen(Info + "1/Value \"10\"");
 			this.game.Screen(Info + "2/Value \"0/2\"");
 			this.game.Screen(Info + "3/Value \"10\"");
