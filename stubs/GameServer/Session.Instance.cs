@@ -638,8 +638,7 @@ namespace GameServer
 			end.pannelShowCoin = coin;
 			end.pannelShowExp = exp;
 			end.pannelShowStar = info.scoremax;
-			// A kept reward holds no items of its own: the compensation row adds the row's reward itself.
-			record.rewarditem.Clear();
+			// A kept reward holds no items (rewarditem) of its own: the compensation row adds the row's reward itself.
 			if (info.isHaveReward == 1)
 			{
 				record.reward = true;
@@ -684,12 +683,11 @@ namespace GameServer
 			return items;
 		}
 
-		/// <summary>The reward of the event instance's end given (as ActivityReward reckons it at the role's level), with the items it kept.</summary>
+		/// <summary>The reward of the event instance's end given (as ActivityReward reckons it at the role's level).</summary>
 		private void GiveActivityReward(MiracleEventInfo info, ActivityInstance record)
 		{
 			int exp, coin;
 			List<ActivityRewardItem> items = this.ActivityReward(info, record, out exp, out coin);
-			items.AddRange(record.rewarditem);
 			if (exp > 0)
 			{
 				this.State.Exp += exp;
