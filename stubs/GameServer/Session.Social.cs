@@ -598,6 +598,10 @@ namespace GameServer
 			member.mapId = state.MapId != 0 ? state.MapId : this.world.MapId;
 			member.headIcon = state.HeadIcon != 0 ? state.HeadIcon : (int)role.headIcon;
 			member.guildName = this.world.GuildNameOf(role);
+			if (state.TeamTmpLeave)
+			{
+				member.state = 1;
+			}
 			return member;
 		}
 
@@ -858,6 +862,52 @@ namespace GameServer
 				}
 				member.Send((ushort)CmdTeam.CmdTeam_OneLeaveTeamNtf, left);
 			}
+		}
+
+		/// <summary>
+		/// The role in a team goes into an instance of its own (the Goblin Cave, the Devil Square...), its OK to leaving the
+		/// team for a while: the members and the role itself hear it is on leave (TeamMember state 1: the mates' team rows tell
+		/// it, the leader's team instance entry names it busy, its own program asks no more). The client waits for no answer.
+		/// </summary>
+		[Answers((int)CmdTeam.CmdTeam_TmpLeaveReq)]
+		private void TmpLeaveTeam()
+		{
+			if (this.State.Team == null || this.State.TeamTmpLeave)
+			{
+				return;
+			}
+			this.State.TeamTmpLeave = true;
+			this.TellTeamLeave();
+		}
+
+		/// <summary>
+		/// A map of a role on leave from its team is loaded: the team hears where it is (the instance's map, far from the
+		/// others); a map out of any instance (the way back from it, by any exit) ends the leave, state 0 again.
+		/// </summary>
+		[AfterMapLoad]
+		private void TeamLeaveMapLoaded()
+		{
+			if (!this.State.TeamTmpLeave)
+			{
+				return;
+			}
+			this.State.TeamTmpLeave = this.State.Instance != InstanceType.InstanceType_None;
+			this.TellTeamLeave();
+		}
+
+		/// <summary>The role's leave and map to the members of its team in the world, itself too.</summary>
+		private void TellTeamLeave()
+		{
+			List<ulong> team = this.State.Team;
+			if (team == null)
+			{
+				return;
+			}
+			TeamMember mem = new TeamMember();
+			mem.roleid = this.Role.roleId;
+			mem.mapId = this.MapEnter().mapId;
+			mem.state = this.State.TeamTmpLeave ? 1u : 0u;
+			this.TellTeamMembers(team, mem, true);
 		}
 
 		/// <summary>
