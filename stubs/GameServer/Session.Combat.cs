@@ -700,8 +700,7 @@ namespace GameServer
 				}
 				res.gainExp = res.gainExp * ulong.Parse(factor.constdata) / 10000;
 			}
-			this.State.Exp += (long)res.gainExp;
-			this.SendExp();
+			this.GiveExp((long)res.gainExp);
 			this.ChangeMoney((int)CurrencyType.CurrencyType_Coin, res.gainMoney);
 			this.Send((ushort)CmdExpPool.CmdExpPool_GainOffPrizeRes, res);
 		}

@@ -106,6 +106,13 @@ namespace GameServer
 			this.Send((ushort)CmdAttr.CmdAttr_LevelExpNtf, exp);
 		}
 
+		/// <summary>Experience given to the role (an instance's or activity's reward): its exp grows by it, the client told.</summary>
+		private void GiveExp(long exp)
+		{
+			this.State.Exp += exp;
+			this.SendExp();
+		}
+
 		/// <summary>//gm exp &lt;n&gt;: n more experience at the role's level.</summary>
 		[Gm("exp")]
 		private void GmExp(string param)

@@ -1123,8 +1123,7 @@ namespace GameServer
 			end.gainExp = (uint)(won ? info.succExp : info.failExp) + InvasionSteps(info.stepExp, waves);
 			end.gainMoney = (uint)(won ? info.succMoney : info.failMoney) + InvasionSteps(info.stepMoney, waves);
 			end.gainContri = (uint)(won ? info.succContri : info.failContri) + InvasionSteps(info.stepContri, waves);
-			this.State.Exp += end.gainExp;
-			this.SendExp();
+			this.GiveExp(end.gainExp);
 			this.ChangeMoney(3, end.gainMoney);
 			this.State.GuildContribution += end.gainContri;
 			guild.Member(this.Role.roleId).curContribution += (int)end.gainContri;

@@ -277,6 +277,7 @@ namespace GameServer
 			story.lastPassTime = World.Now();
 			end.totalstar = this.StoryStars();
 			this.ChangeMoney(3, end.coin);
+			this.GiveExp(end.exp);
 			this.Send((ushort)CmdInstance.CmdInstance_StoryEndNtf, end);
 			this.SendStory(story);
 		}
@@ -323,6 +324,7 @@ namespace GameServer
 			story.lastPassTime = World.Now();
 			coin = (uint)info.awardCoin;
 			this.ChangeMoney(3, coin);
+			this.GiveExp(info.awardExp);
 			items.AddRange(this.StoryRewards(info));
 			this.SendStory(story);
 			return true;
@@ -968,6 +970,7 @@ namespace GameServer
 			end.coin = (uint)info.firstCoin;
 			end.exp = (uint)info.firstExp;
 			this.ChangeMoney(3, info.firstCoin);
+			this.GiveExp(info.firstExp);
 			foreach (string part in (info.firstRewardList ?? "").Split('|'))
 			{
 				string[] pair = part.Split('#');
@@ -1414,6 +1417,7 @@ namespace GameServer
 			}
 			List<TeamInstanceItem> fixedItems = new List<TeamInstanceItem>();
 			this.ChangeMoney(3, info.coin);
+			this.GiveExp(info.exp);
 			if (info.rewardId != 0 && this.GiveItem(info.rewardId, 1))
 			{
 				TeamInstanceItem item = new TeamInstanceItem();
