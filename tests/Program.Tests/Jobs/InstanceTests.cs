@@ -17,6 +17,7 @@ namespace Program.Tests
 		const string Panels = "UIRoot/PanelRoot/";
 		const string Daily = Panels + "UIDailyActivityReward/Event/EventList1/Grid/";
 		const string MapName = Hud + "rtop/UI_LobbyMap/UI_MapBG/Lab_MapName [button] ";
+		const string ExpLine = Hud + "rbottom/UI_BottomWindow/UIExpLine/expLabel \"";
 
 		readonly Game game;
 
@@ -36,6 +37,9 @@ namespace Program.Tests
 			this.game.Screen(Daily + activity + "/Btn_Go");
 			this.game.Do("click " + Daily + activity + "/Btn_Go");
 		}
+
+		// The role's exp, as its HUD's exp line shows it ("exp/need").
+		static long Exp(Game game) => long.Parse(System.Text.RegularExpressions.Regex.Match(game.Screen(ExpLine), "expLabel \"(\\d+)/").Groups[1].Value);
 
 		// Types the GM command into the chat of the player, sends it and waits until the stand-in has printed the line.
 		static void Gm(Game game, string command, string line)
@@ -289,6 +293,7 @@ namespace Program.Tests
 			// The role walks by the Old Ranger first (the town's map, its point by him, the stand-in's (59.3, 68.7)): it enters the
 			// tower from there.
 			const string Map = Panels + "UIMap/";
+			long exp = Exp(this.game);
 			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/UI_MapBG/Lab_MapName");
 			this.ClickAndWaitServer(Map + "Backgroud/UI_CutoverBtn", "-> 642 CmdMapLiteMapDataRes");
 			int walk = this.game.Server.Output.Length;
@@ -317,6 +322,8 @@ namespace Program.Tests
 			this.game.Server.WaitFor(o => o.IndexOf("-> 4203 CmdClimbTowerInstanceEndNtf {insInfoId=101, result=True, nextInsInfoId=102", from, StringComparison.Ordinal) >= 0);
 			screen = this.game.Screen(Panels + "UITrialWin/Grid/2001/Label \"2\"");
 			this.game.Screen(Panels + "UITrialWin/Grid/3/Label \"200\"");
+			// Its exp (the win's exp item, 100) given: the HUD's exp line grows by it.
+			this.game.Screen(ExpLine + (exp + 100) + "/");
 			// Another player's role reads the server's record, the best floor of all roles: at its entry, and pushed as it rises.
 			const string Record = Tower + "InterFace_Left/Lab/Label_SeverRecord/Label \"Floor ";
 			using Game other = new Game(this.game);
@@ -669,6 +676,7 @@ namespace Program.Tests
 				leader.Server.WaitFor(o => o.IndexOf("-> 3406 CmdTeamInstanceEnterNtf {insInfoId=801", o.IndexOf("-> 3406 CmdTeamInstanceEnterNtf {insInfoId=801", from, StringComparison.Ordinal) + 1, StringComparison.Ordinal) > from);
 				leader.Screen(MapName + "\"Blood Castle\"");
 
+				long exp = Exp(leader);
 				leader.Server.Send("clear Leader");
 				leader.Server.WaitFor(o => o.IndexOf("-> 3407 CmdTeamInstanceEndNtf {insInfoId=801", from, StringComparison.Ordinal) >= 0);
 				leader.Screen(Panels + "UITeamResult/RewardItem/2001/Label");
@@ -682,6 +690,8 @@ namespace Program.Tests
 				int drawn = leader.Server.Output.Length;
 				shown = leader.Player.Output.Length;
 				leader.Screen(MapName + "\"Meadow Town\"");
+				// The result's exp (its exp item, 300) was given: the HUD's exp line grew by it.
+				leader.Screen(ExpLine + (exp + 300) + "/");
 				Assert.DoesNotContain("<- 1004 ", leader.Server.Output.Substring(drawn));
 				Assert.DoesNotContain("Exception", leader.Server.Output.Substring(drawn));
 				Assert.DoesNotContain("[Exception]", leader.Player.Output.Substring(shown));
@@ -718,6 +728,7 @@ namespace Program.Tests
 				string screen = leader.Screen(Anabasis + "AnabasisData/Label_Schedule/Label_ScheduleNum \"0/10\"");
 				leader.Screen(Anabasis + "AnabasisData/Label_Target/Label_TargetName \"Monsters slain\"");
 				leader.Screen(Anabasis + "AnabasisData/Label_EventName \"Anabasis\"");
+				long exp = Exp(leader);
 				leader.Server.Send("clear Vanguard");
 				leader.Server.WaitFor(o => o.IndexOf("-> 3411 CmdTeamInstanceStepEndNtf {insInfoId=802, result=True, hasNext=False", from, StringComparison.Ordinal) >= 0);
 				// Its result on its own HUD: the rewards, and the way out.
@@ -730,6 +741,8 @@ namespace Program.Tests
 				leader.ClickAndWaitServer(Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
 				screen = leader.Screen(MapName + "\"Meadow Town\"");
 				Assert.DoesNotContain(Anabasis + "AnabasisSettlement/", screen);
+				// The result's exp (200) was given: the HUD's exp line grew by it.
+				leader.Screen(ExpLine + (exp + 200) + "/");
 			}
 		}
 
@@ -764,6 +777,7 @@ namespace Program.Tests
 			this.game.Screen(MapName + "\"Goblin Cave\"");
 			Assert.DoesNotContain("-> 601 ", this.game.Server.Output.Substring(revived));
 
+			long exp = Exp(this.game);
 			this.game.Server.Send("clear Tester");
 			this.game.Server.WaitFor(o => o.IndexOf("-> 1003 CmdInstanceEndStoryNtf {passResult=4", from, StringComparison.Ordinal) >= 0);
 			screen = this.game.Screen(Panels + "UISingleInstanceAccount/RewardItem/1001/Label \"2\"");
@@ -773,6 +787,8 @@ namespace Program.Tests
 			this.game.Server.WaitFor(o => o.IndexOf("-> 601 CmdMapRoleEnterNtf {mapId=101", o.IndexOf("-> 1003 CmdInstanceEndStoryNtf", from, StringComparison.Ordinal), StringComparison.Ordinal) >= 0);
 			screen = this.game.Screen(MapName + "\"Meadow Town\"");
 			Assert.DoesNotContain(Hud + "InstanceAim/", screen);
+			// The result's exp (its exp item, 200) was given: the HUD's exp line grew by it.
+			this.game.Screen(ExpLine + (exp + 200) + "/");
 
 			// Three stars reach the first star reward; the stage cleared with three stars is swept.
 			this.FromDailyHub(18);
@@ -812,6 +828,15 @@ namespace Program.Tests
 				this.game.Screen(MapName + "\"Meadow Town\"");
 				this.Stands();
 			}
+
+			// The stage's own sweep (its last run of the day): its tip tells its exp, which the HUD's exp line gains.
+			exp = Exp(this.game);
+			this.FromDailyHub(18);
+			this.game.Do("click " + Single + "ListInstance/Table/1/width");
+			this.ClickAndWaitServer(Single + "ListInstance/Table/ItemContent(Clone)/Grid_Btn/BtnMopup", "-> 1009 CmdInstanceStorySweepRes {insInfoId=1001, exp=50");
+			this.game.Screen("gmtipslabel(Clone) \"Gained 50 experience.");
+			this.game.Do("click " + Single + "BGNode/BtnClose");
+			this.game.Screen(ExpLine + (exp + 50) + "/");
 		}
 
 		// A bite kills the role in the Goblin Cave: its death panel, both ways back named.
