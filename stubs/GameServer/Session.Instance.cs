@@ -692,8 +692,7 @@ namespace GameServer
 			List<ActivityRewardItem> items = this.ActivityReward(info, record, out exp, out coin);
 			if (exp > 0)
 			{
-				this.State.Exp += exp;
-				this.SendExp();
+				this.GiveExp(exp);
 			}
 			this.ChangeMoney(3, coin);
 			foreach (ActivityRewardItem item in items)

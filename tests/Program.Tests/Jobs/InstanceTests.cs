@@ -417,12 +417,12 @@ namespace Program.Tests
 			this.ClickAndWaitServer(Store + "SkillList/Grid/1", "<- 2321 CmdActivityInstanceTrainShopBuyItemReq {id=1}", "-> 11 ErrorMsg {err=2323}");
 			this.game.Screen("gmtipslabel(Clone) \"Not enough trial coins.");
 
-			long exp = long.Parse(System.Text.RegularExpressions.Regex.Match(this.game.Server.Output, "CmdAttrLevelExpNtf \\{level=1, exp=(\\d+)", System.Text.RegularExpressions.RegexOptions.RightToLeft).Groups[1].Value);
+			long exp = Exp(this.game);
 			this.game.Server.Send("clear Tester");
 			string screen = this.game.Screen(Trial + "Label_Count \"Waves held: 10\"");
 			// The exp its end shows (250 ten-thousandths of level 1's expStandard 100) is given.
 			Assert.Contains(Trial + "RewardList/Grid/10/Label \"2\"", screen);
-			this.game.Server.WaitFor(o => o.Contains("-> 517 CmdAttrLevelExpNtf {level=1, exp=" + (exp + 2) + ","));
+			this.game.Screen(ExpLine + (exp + 2) + "/");
 			this.game.Screen(Info + "1/Value \"10\"");
 			this.game.Screen(Info + "2/Value \"0/2\"");
 			this.game.Screen(Info + "3/Value \"10\"");
