@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Program.Tests
@@ -39,7 +40,7 @@ namespace Program.Tests
 		}
 
 		// The role's exp, as its HUD's exp line shows it ("exp/need").
-		static long Exp(Game game) => long.Parse(System.Text.RegularExpressions.Regex.Match(game.Screen(ExpLine), "expLabel \"(\\d+)/").Groups[1].Value);
+		static long Exp(Game game) => long.Parse(Regex.Match(game.Screen(ExpLine), "expLabel \"(\\d+)/").Groups[1].Value);
 
 		// Types the GM command into the chat of the player, sends it and waits until the stand-in has printed the line.
 		static void Gm(Game game, string command, string line)
@@ -140,10 +141,12 @@ namespace Program.Tests
 			this.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "-> 601 CmdMapRoleEnterNtf {mapId=101", "-> 2301 CmdActivityInstanceDataNtf {serverlayer=");
 			this.game.Screen(MapName + "\"Meadow Town\"");
 
-			// The reward the instance kept is marked on the HUD and taken from the compensation panel; what the role holds before.
-			Func<string, long> last = pattern => long.Parse(System.Text.RegularExpressions.Regex.Match(this.game.Server.Output, pattern, System.Text.RegularExpressions.RegexOptions.RightToLeft).Groups[1].Value);
+			// The reward the instance kept is marked on the HUD and taken from the compensation panel; what the role holds before
+			// (its own link's pushes: the world holds other roles too).
 			Gm(this.game, "additem 2001 1", "infoId=2001, count=");
-			long items = last("infoId=2001, count=(\\d+)"), exp = last("CmdAttrLevelExpNtf \\{level=1, exp=(\\d+)"), coin = last("CmdAttrCoinNtf \\{coin=(\\d+)");
+			string tag = Regex.Match(this.game.Server.Output, "(\\[game [^\\]]+\\]) -> 303 [^\\n]*infoId=2001, count=", RegexOptions.RightToLeft).Groups[1].Value;
+			Func<string, long> last = pattern => long.Parse(Regex.Match(this.game.Server.Output, Regex.Escape(tag) + " -> " + pattern, RegexOptions.RightToLeft).Groups[1].Value);
+			long items = last("303 [^\\n]*infoId=2001, count=(\\d+)"), exp = Exp(this.game), coin = last("516 CmdAttrCoinNtf \\{coin=(\\d+)");
 			this.game.Screen(Hud + "LobbyTips/3/3");
 			this.game.Do("wait 0.6");
 			this.game.Do("click " + Hud + "LobbyTips/3/3");

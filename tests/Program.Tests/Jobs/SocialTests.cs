@@ -412,8 +412,9 @@ namespace Program.Tests
 				mate.Do("click " + Chat + "BackGround/UI_HideBtn");
 				this.game.Do("click " + Chat + "BackGround/UI_HideBtn");
 				// The member goes into the Goblin Cave (a story instance), its OK to leaving the team for a while: the leader's HUD
-				// row tells it is on leave, and the leader's team instance Go (the daily hub's Blood Castle) names it busy and sends
-				// nothing; back from the cave, the row is as before and the Go takes the team in.
+				// row tells it is on leave, and the leader's team instance Go (the daily hub's Anabasis, which no other test of this
+				// world enters: the day's entries are counted first) names it busy and sends nothing; back from the cave, the row is
+				// as before and the Go takes the team in.
 				const string Reward = "UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/TopRight2Table/BtnReward", Daily = Panels + "UIDailyActivityReward/Event/EventList1/Grid/";
 				const string Exit = "UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/ExitButton/Sprite_Exit", Far = "UI_Headshow/GameObject/spt_Far/Label_FarAway";
 				mate.Do("click " + Reward);
@@ -425,15 +426,17 @@ namespace Program.Tests
 				mate.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "<- 1432 CmdTeamTmpLeaveReq", "mapId=201, state=1}}", "-> 1021 CmdInstanceStartNtf");
 				this.game.Screen(Far + " \"On leave\"");
 				this.game.Do("click " + Reward);
-				this.game.Do("click " + Daily + "41/Btn_Go");
-				this.game.Screen("gmtipslabel(Clone) \"Mate (on leave from the team) can't go into Blood Castle now.");
+				this.game.Screen(Daily + "42/Btn_Go");
+				this.game.Do("click " + Daily + "42/Btn_Go");
+				this.game.Screen("gmtipslabel(Clone) \"Mate (on leave from the team) can't go into Anabasis now.");
 				Assert.DoesNotContain("<- 3402", this.game.Server.Output.Substring(left));
 				this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
 				mate.Do("click " + Exit);
 				mate.ClickAndWaitServer(Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "mapId=101, state=0}}");
 				Assert.DoesNotContain(Far, this.game.Screen("UI_PartnerItemBG(Clone)/obj_PartnerItem/UI_Headshow/GameObject/Lab_Name \"Mate\""));
 				this.game.Do("click " + Reward);
-				this.ClickAndWaitServer(Daily + "41/Btn_Go", "<- 3402 CmdTeamInstanceEnterReq {infoId=801", "-> 3406 CmdTeamInstanceEnterNtf");
+				this.game.Screen(Daily + "42/Btn_Go");
+				this.ClickAndWaitServer(Daily + "42/Btn_Go", "<- 3402 CmdTeamInstanceEnterReq {infoId=802", "-> 3406 CmdTeamInstanceEnterNtf");
 				foreach (Game member in new Game[] { this.game, mate })
 				{
 					member.Do("click " + Exit);
