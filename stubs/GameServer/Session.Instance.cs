@@ -604,15 +604,7 @@ namespace GameServer
 				CmdActivityInstanceMaxScoreNtf best = new CmdActivityInstanceMaxScoreNtf();
 				best.maxScore = info.scoremax;
 				this.Send((ushort)CmdActivityInstance.CmdActivityInstance_MaxScoreNtf, best);
-				CmdActivityInstanceRoleInfoNtf roles = new CmdActivityInstanceRoleInfoNtf();
-				ActivityRoleInfo role = new ActivityRoleInfo();
-				role.roleId = this.Role.roleId;
-				role.roleName = this.Role.name;
-				role.occupation = this.Role.occupation;
-				role.score = (uint)info.scoremax;
-				role.scoreTime = World.Now();
-				roles.info.Add(role);
-				this.Send((ushort)CmdActivityInstance.CmdActivityInstance_RoleInfoNtf, roles);
+				this.Send((ushort)CmdActivityInstance.CmdActivityInstance_RoleInfoNtf, this.CastleRanking(info));
 			}
 
 			ActivityInstance record = this.ActivityRecord(info.id);
@@ -652,11 +644,27 @@ namespace GameServer
 			this.Send((ushort)CmdActivityInstance.CmdActivityInstance_EndNtf, end);
 		}
 
+		/// <summary>The chaos castle's ranking of the roles in it, in their order (the role alone in its castle, at the best score).</summary>
+		private CmdActivityInstanceRoleInfoNtf CastleRanking(MiracleEventInfo info)
+		{
+			CmdActivityInstanceRoleInfoNtf roles = new CmdActivityInstanceRoleInfoNtf();
+			ActivityRoleInfo role = new ActivityRoleInfo();
+			role.roleId = this.Role.roleId;
+			role.roleName = this.Role.name;
+			role.occupation = this.Role.occupation;
+			role.score = (uint)info.scoremax;
+			role.scoreTime = World.Now();
+			roles.info.Add(role);
+			return roles;
+		}
+
 		/// <summary>
 		/// An event instance's reward as the client reckons it (MiracleUICompensationItem.SetData, the same for the result):
 		/// the row's exp, a share of the level's LevelInfo expStandard (by the evaluation's RankRatio where the row has
 		/// hasRankResult), and its coin (twice with the VIP double), each with its score's part (the score up to scoremax);
-		/// the items: the row's normal reward, or its boss reward for the first in damage.
+		/// the items: the row's normal reward, or its boss reward for the first in damage. The chaos castle's adds the reward
+		/// its ranking shows for the role's place (MiracleUIChaosCastleRankingItem: the first SettlementRewardInfo row whose
+		/// ranks hold it): its coin to the coin, its items to the items (one entry an item: the result keys them by id).
 		/// </summary>
 		private List<ActivityRewardItem> ActivityReward(MiracleEventInfo info, ActivityInstance record, out int exp, out int coin)
 		{
@@ -681,6 +689,36 @@ namespace GameServer
 			if (item.infoId != 0)
 			{
 				items.Add(item);
+			}
+			if (info.eventid == 3)
+			{
+				int place = this.CastleRanking(info).info.FindIndex(r => r.roleId == this.Role.roleId) + 1;
+				foreach (SettlementRewardInfo row in this.world.Table<SettlementRewardInfo>().Values)
+				{
+					if (row.lowerlimit <= place && row.upperlimit >= place)
+					{
+						foreach (string part in (row.DropItem ?? "").Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+						{
+							string[] pair = part.Split('#');
+							int id = int.Parse(pair[0]);
+							uint count = uint.Parse(pair[1]);
+							ActivityRewardItem same = items.Find(x => x.infoId == id);
+							if (id == (int)CurrencyType.CurrencyType_Coin)
+							{
+								coin += (int)count;
+							}
+							else if (same != null)
+							{
+								same.count += count;
+							}
+							else
+							{
+								items.Add(new ActivityRewardItem { infoId = id, count = count });
+							}
+						}
+						break;
+					}
+				}
 			}
 			return items;
 		}

@@ -49,6 +49,15 @@ namespace Program.Tests
 			game.Gm(command, line);
 		}
 
+		// What the role of the player holds, from its own link's last pushes (the world holds other roles too): the pattern's
+		// number; a GM item given it names its link.
+		static Func<string, long> Holds(Game game, int item)
+		{
+			Gm(game, "additem " + item + " 1", "infoId=" + item + ", count=");
+			string tag = Regex.Match(game.Server.Output, "(\\[game [^\\]]+\\]) -> 303 [^\\n]*infoId=" + item + ", count=", RegexOptions.RightToLeft).Groups[1].Value;
+			return pattern => long.Parse(Regex.Match(game.Server.Output, Regex.Escape(tag) + " -> " + pattern, RegexOptions.RightToLeft).Groups[1].Value);
+		}
+
 		// The daily activities hub's world boss page of the player.
 		static void BossPage(Game game)
 		{
@@ -143,9 +152,7 @@ namespace Program.Tests
 
 			// The reward the instance kept is marked on the HUD and taken from the compensation panel; what the role holds before
 			// (its own link's pushes: the world holds other roles too).
-			Gm(this.game, "additem 2001 1", "infoId=2001, count=");
-			string tag = Regex.Match(this.game.Server.Output, "(\\[game [^\\]]+\\]) -> 303 [^\\n]*infoId=2001, count=", RegexOptions.RightToLeft).Groups[1].Value;
-			Func<string, long> last = pattern => long.Parse(Regex.Match(this.game.Server.Output, Regex.Escape(tag) + " -> " + pattern, RegexOptions.RightToLeft).Groups[1].Value);
+			Func<string, long> last = Holds(this.game, 2001);
 			long items = last("303 [^\\n]*infoId=2001, count=(\\d+)"), exp = Exp(this.game), coin = last("516 CmdAttrCoinNtf \\{coin=(\\d+)");
 			this.game.Screen(Hud + "LobbyTips/3/3");
 			this.game.Do("wait 0.6");
@@ -170,6 +177,8 @@ namespace Program.Tests
 			// Another player's role, whose panels the other tests do not meet.
 			using Game game = new Game(this.game);
 			game.InWorld("chaos", "Knight");
+			Func<string, long> last = Holds(game, 2001);
+			long items = last("303 [^\\n]*infoId=2001, count=(\\d+)"), coin = last("516 CmdAttrCoinNtf \\{coin=(\\d+)");
 			game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
 			game.Screen(Panels + "UIDailyActivityReward/PagingBtn/2");
 			game.Do("click " + Panels + "UIDailyActivityReward/PagingBtn/2");
@@ -181,7 +190,12 @@ namespace Program.Tests
 			game.Screen(MapName + "\"Chaos Castle\"");
 
 			game.Server.Send("clear Knight");
-			string screen = game.Screen(Panels + "EventResult/Label_integral \"50\"");
+			// The result holds the first place's reward (3000 coins, 2001 x3) with the event's own (200 coins, 2001 x2), and both are given.
+			string screen = game.Screen(Panels + "EventResult/RewardItem/2001/Label \"5\"");
+			Assert.Contains(Panels + "EventResult/RewardItem/3/Label \"3200\"", screen);
+			Assert.Equal(coin + 3200, last("516 CmdAttrCoinNtf \\{coin=(\\d+)"));
+			Assert.Equal(items + 5, last("303 [^\\n]*infoId=2001, count=(\\d+)"));
+			game.Screen(Panels + "EventResult/Label_integral \"50\"");
 			game.Screen(Castle + "Label_HighScore/Label_HighScoreNum \"50/50\"");
 			game.Do("click " + Castle + "Label_MyRank/Sprite");
 			game.Screen(Castle + "RankingList/rankScroll/rankGrid/RankingNode(Clone)/Label_RankingName \"Knight\"");
