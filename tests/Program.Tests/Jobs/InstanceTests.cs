@@ -160,6 +160,22 @@ namespace Program.Tests
 				"-> 516 CmdAttrCoinNtf {coin=" + (coin + 300) + ",", "infoId=2001, count=" + (items + 3) + ",", "-> 2308 CmdActivityInstanceRewardRes {infoId=501, reward=False}");
 			screen = this.game.Screen("gmtipslabel(Clone) \"You got 300 coins.");
 			Assert.DoesNotContain(Panels + "UICompensation/", screen);
+
+			// The day's second run: the result panel, kept from the first, shows its rewards again; its kept reward is taken too.
+			int shown = this.game.Player.Output.Length;
+			Gm(this.game, "additem 3001 1", "-> 303 CmdItemUpdateNtf {item=[{pos=");
+			this.FromDailyHub(34);
+			this.game.Screen(MapName + "\"Devil Square\"");
+			this.game.Server.Send("clear Tester");
+			screen = this.game.Screen(Panels + "EventResult/RewardItem/2001/Label \"3\"");
+			Assert.Contains(Panels + "EventResult/RewardItem/10/Label \"4\"", screen);
+			Assert.Contains(Panels + "EventResult/RewardItem/3/Label \"300\"", screen);
+			Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(shown));
+			this.game.Do("click " + Panels + "EventResult/UI_Btn_Get");
+			this.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "-> 601 CmdMapRoleEnterNtf {mapId=101", "-> 2301 CmdActivityInstanceDataNtf {serverlayer=");
+			this.game.Do("wait 0.6");
+			this.game.Do("click " + Hud + "LobbyTips/3/3");
+			this.ClickAndWaitServer(Kept + "Btn_Go", "-> 2308 CmdActivityInstanceRewardRes {infoId=501, reward=False}");
 		}
 
 		[Fact]
@@ -288,6 +304,16 @@ namespace Program.Tests
 			game.Server.Send("kundun end");
 			game.Screen(Panels + "UIKunDumSettlement/SettlementNode/Label_Reward/Label_IndividualScore/Label_Score \"100\"");
 			game.ClickAndWaitServer(Panels + "UIKunDumSettlement/SettlementNode/Btn_Leave", "<- 5314 CmdKDBossTakeAwardReq", "-> 5315 CmdKDBossTakeAwardRes");
+
+			// A second challenge once the button is back, and its time over: the settlement, kept from the first, shows its award.
+			KundunPanel(game);
+			game.Screen(Kundun + "BtnNode/BtnDekaronKunDum/Label \"Challenge\"");
+			game.ClickAndWaitServer(Kundun + "BtnNode/BtnDekaronKunDum", "-> 5311 CmdKDBossAttackRes {type=1", "-> 1021 CmdInstanceStartNtf");
+			game.Server.Send("clear Challenger");
+			game.ClickAndWaitServer(Panels + "UIKunDum/uikundumrob(Clone)/KunDumSettlement/DataNode/BtnDetermine", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			game.Server.Send("kundun end");
+			game.Screen(Panels + "UIKunDumSettlement/SettlementNode/Label_Reward/Label_FractionReward/GridItem/Sprite_ItemBg1(Clone)/Label \"1\"");
+			game.ClickAndWaitServer(Panels + "UIKunDumSettlement/SettlementNode/Btn_Leave", "-> 5315 CmdKDBossTakeAwardRes");
 		}
 
 		// The Kundun boss' panel, from its row on the daily hub's second page.
