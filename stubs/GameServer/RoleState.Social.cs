@@ -24,9 +24,9 @@ namespace GameServer
 		public List<ulong> Team;
 		public uint TeamId;
 		public readonly Dictionary<uint, ulong> TeamInvites = new Dictionary<uint, ulong>();
-		/// <summary>Whether the role is on leave from its team for an instance of its own (from its CmdTeamTmpLeaveReq until it
-		/// is back on a map out of any instance).</summary>
-		public bool TeamTmpLeave;
+		/// <summary>Whether the role asked to leave its team for an instance of its own (its CmdTeamTmpLeaveReq, until its next
+		/// map load), and whether it is on leave (from that instance's map load until it is back on a map out of any instance).</summary>
+		public bool TeamTmpLeaveAsked, TeamTmpLeave;
 
 		/// <summary>The event the role, leading its team, asked the members to agree to (null when none is asked) and the
 		/// members who agreed (the leader first).</summary>

@@ -445,7 +445,7 @@ namespace GameServer
 
 		/// <summary>
 		/// An event instance entered: its ticket (when it needs one) taken, one more count of the day, its map and the enter
-		/// reply; refused while the count of the day is used.
+		/// reply; refused while the count of the day is used (the error the client tips: no entries left for today).
 		/// </summary>
 		[Answers((int)CmdActivityInstance.CmdActivityInstance_EnterReq)]
 		private void EnterActivity(CmdActivityInstanceEnterReq req)
@@ -545,9 +545,14 @@ namespace GameServer
 				return;
 			}
 			ActivityInstance record = this.ActivityRecord(info.id);
-			if (record.passTimes >= info.times || (info.ticket != 0 && !this.TakeItem(info.ticket, 1)))
+			if (record.passTimes >= info.times)
 			{
-				Console.WriteLine(this.tag + "    (no count or ticket left)");
+				this.Refuse((int)ErrorActivityInstance.ErrorActivityInstance_CheckDayTimesFailed);
+				return;
+			}
+			if (info.ticket != 0 && !this.TakeItem(info.ticket, 1))
+			{
+				Console.WriteLine(this.tag + "    (no ticket left)");
 				return;
 			}
 			if (!this.EnterInstance(InstanceType.InstanceType_Activity, info.id, (uint)info.mapId))

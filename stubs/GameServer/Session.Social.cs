@@ -866,32 +866,30 @@ namespace GameServer
 
 		/// <summary>
 		/// The role in a team goes into an instance of its own (the Goblin Cave, the Devil Square...), its OK to leaving the
-		/// team for a while: the members and the role itself hear it is on leave (TeamMember state 1: the mates' team rows tell
-		/// it, the leader's team instance entry names it busy, its own program asks no more). The client waits for no answer.
+		/// team for a while: the leave is asked, and begins as the instance's map loads; an entry refused (by the stand-in, or by
+		/// the client's own ticket check, which sends no entry) leaves the role in its team. The client waits for no answer.
 		/// </summary>
 		[Answers((int)CmdTeam.CmdTeam_TmpLeaveReq)]
 		private void TmpLeaveTeam()
 		{
-			if (this.State.Team == null || this.State.TeamTmpLeave)
-			{
-				return;
-			}
-			this.State.TeamTmpLeave = true;
-			this.TellTeamLeave();
+			this.State.TeamTmpLeaveAsked = this.State.Team != null;
 		}
 
 		/// <summary>
-		/// A map of a role on leave from its team is loaded: the team hears where it is (the instance's map, far from the
-		/// others); a map out of any instance (the way back from it, by any exit) ends the leave, state 0 again.
+		/// A map of a role on leave from its team, or that asked to be, is loaded: on the map of an instance of its own the team
+		/// hears it is on leave and where (TeamMember state 1: the mates' team rows tell it, the leader's team instance entry
+		/// names it busy, its own program asks no more); a map out of any instance (the way back from it, by any exit), or its
+		/// team's instance, ends the leave or the ask, state 0 again.
 		/// </summary>
 		[AfterMapLoad]
 		private void TeamLeaveMapLoaded()
 		{
-			if (!this.State.TeamTmpLeave)
+			if (!this.State.TeamTmpLeave && !this.State.TeamTmpLeaveAsked)
 			{
 				return;
 			}
-			this.State.TeamTmpLeave = this.State.Instance != InstanceType.InstanceType_None;
+			this.State.TeamTmpLeaveAsked = false;
+			this.State.TeamTmpLeave = this.State.Instance != InstanceType.InstanceType_None && this.State.Instance != InstanceType.InstanceType_Team;
 			this.TellTeamLeave();
 		}
 
