@@ -160,6 +160,19 @@ namespace Program.Tests
 				"-> 516 CmdAttrCoinNtf {coin=" + (coin + 300) + ",", "infoId=2001, count=" + (items + 3) + ",", "-> 2308 CmdActivityInstanceRewardRes {infoId=501, reward=False}");
 			screen = this.game.Screen("gmtipslabel(Clone) \"You got 300 coins.");
 			Assert.DoesNotContain(Panels + "UICompensation/", screen);
+
+			// The day's second run (MiracleEventInfo 501 times=2), entered and left.
+			Gm(this.game, "additem 3001 1", "infoId=3001, count=");
+			from = this.game.Server.Output.Length;
+			this.FromDailyHub(34);
+			this.game.Server.WaitFor(o => o.IndexOf("passTimes=2", from, StringComparison.Ordinal) >= 0 && o.IndexOf("-> 1021 CmdInstanceStartNtf", from, StringComparison.Ordinal) >= 0);
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit");
+			this.ClickAndWaitServer(Panels + "UIDefaultTips/UI_Btn_OK", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			// Past the day's runs, an invitation held, the entry is refused: its tip, and the role stays in town.
+			Gm(this.game, "additem 3001 1", "infoId=3001, count=");
+			this.FromDailyHub(34);
+			this.game.Screen("gmtipslabel(Clone) \"No entries left for today.");
+			this.game.Screen(MapName + "\"Meadow Town\"");
 		}
 
 		[Fact]

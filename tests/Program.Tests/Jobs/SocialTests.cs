@@ -414,7 +414,7 @@ namespace Program.Tests
 				// The member goes into the Goblin Cave (a story instance), its OK to leaving the team for a while: the leader's HUD
 				// row tells it is on leave, and the leader's team instance Go (the daily hub's Anabasis, which no other test of this
 				// world enters: the day's entries are counted first) names it busy and sends nothing; back from the cave, the row is
-				// as before and the Go takes the team in.
+				// as before and the Go, after the member's refused entry, takes the team in.
 				const string Reward = "UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/TopRight2Table/BtnReward", Daily = Panels + "UIDailyActivityReward/Event/EventList1/Grid/";
 				const string Exit = "UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/ExitButton/Sprite_Exit", Far = "UI_Headshow/GameObject/spt_Far/Label_FarAway";
 				mate.Do("click " + Reward);
@@ -434,6 +434,14 @@ namespace Program.Tests
 				mate.Do("click " + Exit);
 				mate.ClickAndWaitServer(Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq", "mapId=101, state=0}}");
 				Assert.DoesNotContain(Far, this.game.Screen("UI_PartnerItemBG(Clone)/obj_PartnerItem/UI_Headshow/GameObject/Lab_Name \"Mate\""));
+				// An entry refused after the same OK (the Devil Square with no invitation: the client's own tip) leaves it in the team.
+				mate.Do("click " + Reward);
+				mate.Screen(Daily + "34/Btn_Go");
+				mate.Do("click " + Daily + "34/Btn_Go");
+				mate.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "<- 1432 CmdTeamTmpLeaveReq");
+				mate.Screen("gmtipslabel(Clone) \"You need a Devil's Invitation.");
+				mate.Do("click " + Panels + "UIItemInfo/Sprite");
+				mate.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
 				this.game.Do("click " + Reward);
 				this.game.Screen(Daily + "42/Btn_Go");
 				this.ClickAndWaitServer(Daily + "42/Btn_Go", "<- 3402 CmdTeamInstanceEnterReq {infoId=802", "-> 3406 CmdTeamInstanceEnterNtf");
