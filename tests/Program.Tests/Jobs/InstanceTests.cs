@@ -183,6 +183,11 @@ namespace Program.Tests
 			this.game.Do("wait 0.6");
 			this.game.Do("click " + Hud + "LobbyTips/3/3");
 			this.ClickAndWaitServer(Kept + "Btn_Go", "-> 2308 CmdActivityInstanceRewardRes {infoId=501, reward=False}");
+			// Past the day's runs, an invitation held, the entry is refused: its tip, and the role stays in town.
+			Gm(this.game, "additem 3001 1", "infoId=3001, count=");
+			this.FromDailyHub(34);
+			this.game.Screen("gmtipslabel(Clone) \"No entries left for today.");
+			this.game.Screen(MapName + "\"Meadow Town\"");
 		}
 
 		[Fact]
