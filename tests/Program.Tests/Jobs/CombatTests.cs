@@ -273,6 +273,9 @@ namespace Program.Tests
 			// the panel (the exp is returned).
 			string Away()
 			{
+				// The HUD's delayed first message (MiracleUIFunction's DelaySendMsg, 1.5 s after its Start) falls due first: in the
+				// leave's own frame, before the HUD's end, it would read the cleared role.
+				this.game.Do("wait 2");
 				int from = this.game.Server.Output.Length, left = this.game.Player.Output.Length;
 				this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_5_Setting");
 				this.game.Screen("UIRoot/PanelRoot/UISetting/Panel_System/ButtonGroup/Btn_ChangeServer");
