@@ -327,6 +327,8 @@ namespace Program.Tests
 			// A second challenge once the button is back, and its time over: the settlement, kept from the first, shows its award.
 			KundunPanel(game);
 			game.Screen(Kundun + "BtnNode/BtnDekaronKunDum/Label \"Challenge\"");
+			// The client's clock, synced in whole seconds, may run a second ahead of the stand-in's, which refuses until its own end.
+			game.Do("wait 1.5");
 			game.ClickAndWaitServer(Kundun + "BtnNode/BtnDekaronKunDum", "-> 5311 CmdKDBossAttackRes {type=1", "-> 1021 CmdInstanceStartNtf");
 			game.Server.Send("clear Challenger");
 			game.ClickAndWaitServer(Panels + "UIKunDum/uikundumrob(Clone)/KunDumSettlement/DataNode/BtnDetermine", "-> 601 CmdMapRoleEnterNtf {mapId=101");
