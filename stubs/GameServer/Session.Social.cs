@@ -879,7 +879,7 @@ namespace GameServer
 		/// A map of a role on leave from its team, or that asked to be, is loaded: on the map of an instance of its own the team
 		/// hears it is on leave and where (TeamMember state 1: the mates' team rows tell it, the leader's team instance entry
 		/// names it busy, its own program asks no more); a map out of any instance (the way back from it, by any exit), or its
-		/// team's instance, ends the leave or the ask, state 0 again.
+		/// team's instance, ends the leave (state 0 again) or the ask (nothing told: no leave began).
 		/// </summary>
 		[AfterMapLoad]
 		private void TeamLeaveMapLoaded()
@@ -888,9 +888,13 @@ namespace GameServer
 			{
 				return;
 			}
+			bool wasOnLeave = this.State.TeamTmpLeave;
 			this.State.TeamTmpLeaveAsked = false;
 			this.State.TeamTmpLeave = this.State.Instance != InstanceType.InstanceType_None && this.State.Instance != InstanceType.InstanceType_Team;
-			this.TellTeamLeave();
+			if (wasOnLeave || this.State.TeamTmpLeave)
+			{
+				this.TellTeamLeave();
+			}
 		}
 
 		/// <summary>The role's leave and map to the members of its team in the world, itself too.</summary>

@@ -451,6 +451,8 @@ namespace Program.Tests
 					member.ClickAndWaitServer(Panels + "UIDefaultTips/UI_Btn_OK", "<- 1004 CmdInstanceQuitReq");
 					member.Screen("UI_MapBG/Lab_MapName [button] \"Meadow Town\"");
 				}
+				// Back on one map, the leader's HUD row does not mark the member away.
+				Assert.DoesNotContain(Far, this.game.Screen("UI_PartnerItemBG(Clone)/obj_PartnerItem/UI_Headshow/GameObject/Lab_Name \"Mate\""));
 				this.game.Do("click " + TeamButton);
 				this.game.Do("click " + TeamButton);
 				this.game.Do("click " + Team + "PagingBtnRight/3");
