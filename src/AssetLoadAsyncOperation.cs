@@ -115,7 +115,7 @@ public class AssetLoadAsyncOperation:IEnumerator
                                     if (null == render)
                                     {
                                         MeshRenderer[] renderList = t.GetComponentsInChildren<MeshRenderer>(true);
-                                        mat = renderList[0].sharedMaterial;
+                                        if (renderList.Length > 0) mat = renderList[0].sharedMaterial;
                                     }
                                     else
                                     {
@@ -151,7 +151,7 @@ public class AssetLoadAsyncOperation:IEnumerator
                                                     if (null == render)
                                                     {
                                                         MeshRenderer[] renderList = t.GetComponentsInChildren<MeshRenderer>(true);
-                                                        renderList[0].sharedMaterial = MiracleResourceManager.Instance.loadedAssetBundles[matPath].asset as Material;
+                                                        if (renderList.Length > 0) renderList[0].sharedMaterial = MiracleResourceManager.Instance.loadedAssetBundles[matPath].asset as Material;
                                                     }
                                                     else
                                                     {
