@@ -260,7 +260,8 @@ public class ExpFlowManager : MonoBehaviour
                 isStart = false;
                 break;
             }
-            if (ExpQueue.Count > 0)
+            // Entries stay queued until the label asset has loaded and the pool exists.
+            if (ExpQueue.Count > 0 && spawnpool != null)
             {
                 // The gap shrinks as the queue grows but never drops below 0.2 seconds:
                 // intervalTime 1 with 4 queued gives 0.25 s, and with 10 queued gives 0.2 s. The
