@@ -139,11 +139,11 @@ public class FPSQualityController : MonoBehaviour
 		// s.
 		if(Time.realtimeSinceStartup > f_LastInterval + f_UpdateInterval + pauseTotalTime )
 		{
-			pauseTotalTime = 0;
+			// Paused seconds are left out of the divisor, e.g. 840 frames over 70 s with 10 s
+			// paused gives 14 fps.
+			f_Fps = i_Frames / (Time.realtimeSinceStartup - f_LastInterval - pauseTotalTime);
 
-			// Paused seconds stay in the divisor, e.g. 840 frames over 70 s gives 12 fps, which
-			// triggers a step down.
-			f_Fps = i_Frames / (Time.realtimeSinceStartup - f_LastInterval);
+			pauseTotalTime = 0;
 
 			i_Frames = 0;
 
