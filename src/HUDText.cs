@@ -544,6 +544,11 @@ public class HUDText : MonoBehaviour
             MiracleResourceManager.Instance.LoadUIAssetBundle("GMTipsLabel", (MiracleEnumType.TargetType)12, typeof(GameObject), delegate(UnityEngine.Object asset)
             {
                 GMTipsLabelObj = asset;
+                if (titleBackGround != null)
+                {
+                    SubAddText(s, ishaveOutline, text, c, stroke, strokeColor, visiable, layer);
+                    return;
+                }
                 if (titleBackGround == null)
                 {
                     MiracleResourceManager.Instance.LoadUIAssetBundle("TitleBackGround", (MiracleEnumType.TargetType)12, typeof(GameObject), delegate(UnityEngine.Object asset1)
