@@ -66,8 +66,8 @@ public class LoadAssetBundleTask
                 if (type == DownLoadTaskType.Task_Common)
                 {
                     // Common tasks read from loadedAssetBundles, interface tasks from
-                    // loadedUIAssetBundles. If the bundle is absent, only an error is logged and
-                    // no waiting action is invoked.
+                    // loadedUIAssetBundles. If the bundle is absent, an error is logged and
+                    // every waiting action is invoked with null.
                     loadedAsset = MiracleResourceManager.Instance.GetLoadedAssetBundle(url, null);//获取资源包
                     if (loadedAsset != null)
                     {                        
@@ -76,6 +76,17 @@ public class LoadAssetBundleTask
                     else
                     {
                         Debug.LogError(url + "  NULL!!!!!!!!!!!   m_AssetName : " + m_AssetName);                        
+                        foreach (Action<UnityEngine.Object> completeAction in m_LoadCompeleteAction.ToArray())
+                        {
+                            try
+                            {
+                                completeAction(null);
+                            }
+                            catch (Exception e)
+                            {
+                                Debug.LogError("LoadAction Error , Error message = " + e.ToString());
+                            }
+                        }
                     }
                 }
                 else
@@ -88,6 +99,17 @@ public class LoadAssetBundleTask
                     else
                     {
                         Debug.LogError(url + "  NULL!!!!!!!!!!!   m_AssetName : " + m_AssetName);
+                        foreach (Action<UnityEngine.Object> completeAction in m_LoadCompeleteAction.ToArray())
+                        {
+                            try
+                            {
+                                completeAction(null);
+                            }
+                            catch (Exception e)
+                            {
+                                Debug.LogError("LoadAction Error , Error message = " + e.ToString());
+                            }
+                        }
                     }
                 }       
                 
