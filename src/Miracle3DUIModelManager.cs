@@ -398,7 +398,10 @@ public class Miracle3DUIModelManager : MonoBehaviour
 				{
 					custom.AddEquip(role.bodyinfo[index], (load) =>
 					{
-						m_EquipLoadedFlag = m_EquipLoadedFlag << 1;
+						if (m_model == model)
+						{
+							m_EquipLoadedFlag = m_EquipLoadedFlag << 1;
+						}
 					});
 				}
 				StartCoroutine(CreateCharacter(custom, role, info));
@@ -408,11 +411,19 @@ public class Miracle3DUIModelManager : MonoBehaviour
 
     public IEnumerator CreateCharacter(MiracleCharacterCustomization custom, MiracleNetRoleInfo role, OccupationInfo info)
     {
-		// Polls once per frame, and nothing else ends the wait. The character is built only after
-		// every equip callback for this role has fired.
+		// Polls once per frame; the wait ends early if this model is no longer the current one.
+		// The character is built only after every equip callback for this role has fired.
 		while(!IsAllEquipLoaded())
 		{
+			if (custom == null || m_model != custom.gameObject)
+			{
+				yield break;
+			}
 			yield return null;
+		}
+		if (custom == null || m_model != custom.gameObject)
+		{
+			yield break;
 		}
         custom.CreateNetCharacter(role, info, true, false);
         BindModeAnimator(custom.animator, info.action);
@@ -1281,7 +1292,6 @@ public class Miracle3DUIModelManager : MonoBehaviour
     public void CreateTransformer3DModel(int tfRingSkinId, Action action)
     {
         m_Camera.enabled = true;
-        DestoryModelMeshAndMaterial();
         var skinInfo = InfoMgr<TransformerRingSkinInfo>.Instance.GetInfo(tfRingSkinId);
         var ringInfo = InfoMgr<TransformerInfo>.Instance.GetInfo(skinInfo.ringId);
         var stateInfo = InfoMgr<ProfessionAnimStateInfo>.Instance.GetInfo(ringInfo.actionstate);
@@ -1292,6 +1302,7 @@ public class Miracle3DUIModelManager : MonoBehaviour
         {
             return;
         }
+        DestoryModelMeshAndMaterial();
         if (skinInfo != null)
         {
             MiracleGameManager.Instance.DestroyTransformer(ref _curBsModel, ref _curBsAnimController, ref _curBsActionName, true, false);
