@@ -68,10 +68,10 @@ public class MiracleAllShopData : Singleton<MiracleAllShopData>
 			m_BoxInfo.consumInfoBox.ShowItemLinkInfo(needItem,Vector3.zero);
 			
 
-			// The render queue switches to Automatic only when the close button's visibility
-			// differs from showBox and the magic book is not open.
-			if (m_BoxInfo.m_Close.activeSelf != showBox
-				&& !MiracleUIManager.Instance.UIIsEnable(MiracleEnumType.UIType.UIMagicBook))
+			// The close button follows showBox, and the render queue switches to Automatic
+			// only when the magic book is not open.
+			m_BoxInfo.m_Close.SetActive(showBox);
+			if (!MiracleUIManager.Instance.UIIsEnable(MiracleEnumType.UIType.UIMagicBook))
 			{
 				m_BoxInfo.GetComponent<UIPanel>().renderQueue = UIPanel.RenderQueue.Automatic;
 			}
