@@ -144,7 +144,8 @@ public class MiracleArenaAccount : MonoBehaviour
         // Old reward tiles are removed so a repeated result does not add to the last one.
         foreach (Transform childItem in childList)
         {
-            NGUITools.Destroy(childItem.gameObject);
+            if (childItem != mItemTrans)
+                NGUITools.Destroy(childItem.gameObject);
         }
 
         //exp
