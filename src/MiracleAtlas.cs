@@ -66,8 +66,8 @@ public class MiracleAtlas : Singleton<MiracleAtlas>
             WWW www = new WWW(url);
             yield return www;
 
-            // On error no callback runs and nothing is cached. The job is still removed below, so
-            // a later request starts a fresh download.
+            // On error the callbacks run with null and nothing is cached. The job is still removed
+            // below, so a later request starts a fresh download.
             if (www.error == null)
             {
                 GameObject go = (GameObject)www.assetBundle.mainAsset;
@@ -89,6 +89,12 @@ public class MiracleAtlas : Singleton<MiracleAtlas>
             else
             {
                 Debug.LogError("Load Atlas Error , Error = " + www.error + " url = " + www.url);
+                if (null != callback)
+                {
+                    System.Action<UIAtlas> failed = callback;
+                    callback = null;
+                    failed(null);
+                }
             }
             www.Dispose();
             www = null;
@@ -167,6 +173,12 @@ public class MiracleAtlas : Singleton<MiracleAtlas>
             else
             {
                 Debug.LogError("Load Font Error , Error = " + www.error + " url = " + www.url);
+                if (null != callback)
+                {
+                    System.Action<UIFont> failed = callback;
+                    callback = null;
+                    failed(null);
+                }
             }
             www.Dispose();
             www = null;
