@@ -161,18 +161,17 @@ public class MiracleAttributeEquipment : MonoBehaviour
         {
             m_NextLev.text = Singleton<MiracleLanguageManager>.Instance.GetText(1100, endinfo.level);
 
-            // The bound is the next tier's attribute count, and the current tier's arrays are
-            // indexed with the same i. A non-null current tier therefore needs at least as many
-            // attributes as the next tier.
-            for (int i = 0; i < endinfo.attrType.Length; i++ )
+            // The bound is the larger of the two tiers' attribute counts, and rows past a tier's
+            // own count are left blank.
+            for (int i = 0; i < Math.Max(endinfo.attrType.Length, info == null ? 0 : info.attrType.Length); i++ )
             {
-                m_CurAttrData[i].text = info == null ? "" : Singleton<ToolHelper>.Instance.GetShowAttr(info.attrValue[i], info.attrShow[i] == 2);
+                m_CurAttrData[i].text = info == null || i >= info.attrType.Length ? "" : Singleton<ToolHelper>.Instance.GetShowAttr(info.attrValue[i], info.attrShow[i] == 2);
                 // Attribute names live at text id = attribute id + 1000. For example, id 5 reads
                 // surface text 1005.
-                m_CurAttrTitle[i].text = info == null ? "" : Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(info.attrType[i] + 1000);
+                m_CurAttrTitle[i].text = info == null || i >= info.attrType.Length ? "" : Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(info.attrType[i] + 1000);
 
-                m_NextAttrTitle[i].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(endinfo.attrType[i] + 1000);
-                m_NextAttrData[i].text = Singleton<ToolHelper>.Instance.GetShowAttr(endinfo.attrValue[i], endinfo.attrShow[i] == 2);
+                m_NextAttrTitle[i].text = i >= endinfo.attrType.Length ? "" : Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(endinfo.attrType[i] + 1000);
+                m_NextAttrData[i].text = i >= endinfo.attrType.Length ? "" : Singleton<ToolHelper>.Instance.GetShowAttr(endinfo.attrValue[i], endinfo.attrShow[i] == 2);
             }
 
             max_count = endinfo.maxCount;
@@ -274,13 +273,13 @@ public class MiracleAttributeEquipment : MonoBehaviour
 
             m_NextLev.text = Singleton<MiracleLanguageManager>.Instance.GetText(1103, endinfo.level);
 
-            for (int i = 0; i < endinfo.attrId.Length; i++)
+            for (int i = 0; i < Math.Max(endinfo.attrId.Length, info == null ? 0 : info.attrId.Length); i++)
             {
-                m_CurAttrData[i].text = info == null ? "" : Singleton<ToolHelper>.Instance.GetShowAttr(info.attrValue[i], info.attrShow[i] == 2);
-                m_CurAttrTitle[i].text = info == null ? "" : Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(info.attrId[i] + 1000);
+                m_CurAttrData[i].text = info == null || i >= info.attrId.Length ? "" : Singleton<ToolHelper>.Instance.GetShowAttr(info.attrValue[i], info.attrShow[i] == 2);
+                m_CurAttrTitle[i].text = info == null || i >= info.attrId.Length ? "" : Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(info.attrId[i] + 1000);
 
-                m_NextAttrTitle[i].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(endinfo.attrId[i] + 1000);
-                m_NextAttrData[i].text = Singleton<ToolHelper>.Instance.GetShowAttr(endinfo.attrValue[i], endinfo.attrShow[i] == 2);
+                m_NextAttrTitle[i].text = i >= endinfo.attrId.Length ? "" : Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(endinfo.attrId[i] + 1000);
+                m_NextAttrData[i].text = i >= endinfo.attrId.Length ? "" : Singleton<ToolHelper>.Instance.GetShowAttr(endinfo.attrValue[i], endinfo.attrShow[i] == 2);
             }
             finaltips.SetActive(false);
             // Same progress text as strengthening, with set name text 24.
@@ -368,13 +367,13 @@ public class MiracleAttributeEquipment : MonoBehaviour
         {
             m_NextLev.text = Singleton<MiracleLanguageManager>.Instance.GetText(1106, endinfo.equipLevel, endinfo.equipStart);
 
-            for (int i = 0; i < endinfo.attrId.Length; i++)
+            for (int i = 0; i < Math.Max(endinfo.attrId.Length, info == null ? 0 : info.attrId.Length); i++)
             {
-                m_CurAttrData[i].text = info == null ? "" : Singleton<ToolHelper>.Instance.GetShowAttr(info.attrValue[i], info.attrShow[i] == 2);
-                m_CurAttrTitle[i].text = info == null ? "" : Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(info.attrId[i] + 1000);
+                m_CurAttrData[i].text = info == null || i >= info.attrId.Length ? "" : Singleton<ToolHelper>.Instance.GetShowAttr(info.attrValue[i], info.attrShow[i] == 2);
+                m_CurAttrTitle[i].text = info == null || i >= info.attrId.Length ? "" : Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(info.attrId[i] + 1000);
 
-                m_NextAttrTitle[i].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(endinfo.attrId[i] + 1000);
-                m_NextAttrData[i].text = Singleton<ToolHelper>.Instance.GetShowAttr(endinfo.attrValue[i], endinfo.attrShow[i] == 2);
+                m_NextAttrTitle[i].text = i >= endinfo.attrId.Length ? "" : Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(endinfo.attrId[i] + 1000);
+                m_NextAttrData[i].text = i >= endinfo.attrId.Length ? "" : Singleton<ToolHelper>.Instance.GetShowAttr(endinfo.attrValue[i], endinfo.attrShow[i] == 2);
             }
             finaltips.SetActive(false);
             // Equipment and gem tiers show no progress line, even when a next tier exists.
@@ -462,13 +461,13 @@ public class MiracleAttributeEquipment : MonoBehaviour
         {
             m_NextLev.text = Singleton<MiracleLanguageManager>.Instance.GetText(1109, endinfo.GemCount, endinfo.GemLevel);
 
-            for (int i = 0; i < endinfo.attrId.Length; i++)
+            for (int i = 0; i < Math.Max(endinfo.attrId.Length, info == null ? 0 : info.attrId.Length); i++)
             {
-                m_CurAttrData[i].text = info == null ? "" : Singleton<ToolHelper>.Instance.GetShowAttr(info.attrValue[i], info.attrShow[i] == 2);
-                m_CurAttrTitle[i].text = info == null ? "" : Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(info.attrId[i] + 1000);
+                m_CurAttrData[i].text = info == null || i >= info.attrId.Length ? "" : Singleton<ToolHelper>.Instance.GetShowAttr(info.attrValue[i], info.attrShow[i] == 2);
+                m_CurAttrTitle[i].text = info == null || i >= info.attrId.Length ? "" : Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(info.attrId[i] + 1000);
 
-                m_NextAttrTitle[i].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(endinfo.attrId[i] + 1000);
-                m_NextAttrData[i].text = Singleton<ToolHelper>.Instance.GetShowAttr(endinfo.attrValue[i], endinfo.attrShow[i] == 2);
+                m_NextAttrTitle[i].text = i >= endinfo.attrId.Length ? "" : Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(endinfo.attrId[i] + 1000);
+                m_NextAttrData[i].text = i >= endinfo.attrId.Length ? "" : Singleton<ToolHelper>.Instance.GetShowAttr(endinfo.attrValue[i], endinfo.attrShow[i] == 2);
             }
             finaltips.SetActive(false);
             tips.text = "";
