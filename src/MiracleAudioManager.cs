@@ -266,7 +266,7 @@ public class MiracleAudioManager
     {
         AudioInfo aInfo = InfoMgr<AudioInfo>.Instance.GetInfo(id);
         if (aInfo != null) { 
-            PlayAudio(aInfo,aInfo.time);     
+            PlayAudio(aInfo);     
         }
     }
 
