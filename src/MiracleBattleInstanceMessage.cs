@@ -43,7 +43,7 @@ public class MiracleBattleInstanceMessage : Singleton<MiracleBattleInstanceMessa
         // On the first check of a new day, resets the remaining entries to the daily count plus
         // the VIP bonus. For example, a dayTime of 3 and a bonus of 2 give 5.
         bool isSameDay = Singleton<MiracleTime>.Instance.IsSameDay(time);
-        if (false == isSameDay)
+        if (false == isSameDay && MiracleHero.Instance.OnLineHeroRole != null)
         {
             AncientBattleInfo info = Singleton<MiracleBattleInstanceMessage>.Instance.GetCurAncientBattleInfo(0);
             // Without a matching entry, time is not updated, so the check repeats next call.
