@@ -126,6 +126,8 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
                     }
                 });
             }
+            if (null == animator)
+                return;
             SkinnedMeshRenderer[] smrs = temp.GetComponentsInChildren<SkinnedMeshRenderer>(true);
             charmDressMR = smrs[0];
             takedCharmDress = true;
