@@ -138,6 +138,21 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
         {
             UpdateEquipmentModel(false);
             ReplaceNetMat(netRole.mapRoleBodyEquips);
+            BodyPosition putPos = (BodyPosition)data.pos;
+            if (data.infoId > 0 && (putPos == BodyPosition.BodyPosition_Armor || putPos == BodyPosition.BodyPosition_Head || putPos == BodyPosition.BodyPosition_Hand
+                    || putPos == BodyPosition.BodyPosition_Boot || putPos == BodyPosition.BodyPosition_Leg))
+            {
+                EquipBaseInfo equip = InfoMgr<EquipBaseInfo>.Instance.GetInfo(data.infoId);
+                LoadBaseModel(equip.heroModel, delegate (UnityEngine.GameObject model)
+                {
+                    if (this == null || netRole.equipedFashionId > 0) return;
+                    Transform equipTemp = model.transform.FindChild(equip.equipModel);
+                    if (null == equipTemp) return;
+                    equipments[putPos] = equipTemp.GetComponent<SkinnedMeshRenderer>();
+                    UpdateEquipmentModel(false);
+                    ReplaceNetMat(netRole.mapRoleBodyEquips);
+                });
+            }
         }
 
         EquipNetRoleWeaponOrWing(BodyPosition.BodyPosition_WeaponLeft, info, (netRole.isHeroSafe || netRole.Mount));
@@ -741,6 +756,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
                 }
             }
         }
+        skinnedMeshRenderer.materials = mat;
     }
 
     /// <summary>
@@ -772,7 +788,8 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
                 if (data.pos == (uint)BodyPosition.BodyPosition_Armor || data.pos == (uint)BodyPosition.BodyPosition_Head || data.pos == (uint)BodyPosition.BodyPosition_Hand
                     || data.pos == (uint)BodyPosition.BodyPosition_Boot || data.pos == (uint)BodyPosition.BodyPosition_Leg)
                 {
-                    totalBaseModelCount++;
+                    if (null != InfoMgr<EquipBaseInfo>.Instance.GetInfo(data.infoId))
+                        totalBaseModelCount++;
                 }
             }          
         }
