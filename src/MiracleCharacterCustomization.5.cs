@@ -146,11 +146,13 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
     /// </summary>
     public void AddEquip(ArenaRoleBody data)
     {
+        if (data == null) return;
         if (data != null)
         {
             if (data.pos == (int)BodyPosition.BodyPosition_Armor || data.pos == (int)BodyPosition.BodyPosition_Boot || data.pos == (int)BodyPosition.BodyPosition_Head || data.pos == (int)BodyPosition.BodyPosition_Hand || data.pos == (int)BodyPosition.BodyPosition_Leg)
             {
                 EquipBaseInfo equip = InfoMgr<EquipBaseInfo>.Instance.GetInfo(data.infoId);
+                if (equip == null) return;
 
                 LoadBaseModel(equip.heroModel, (GameObject model) =>
                 {
@@ -217,6 +219,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
     /// </summary>
     public void AddEquipCharmDress(ArenaRoleBody data)
     {
+        if (data == null) return;
         if (data != null)
         {
   
