@@ -208,7 +208,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
 				(data.pos == (uint)BodyPosition.BodyPosition_WeaponRight) ||
 				(data.pos == (uint)BodyPosition.BodyPosition_Wing))
 			{
-				rankWeapOrwingDic.Remove((BodyPosition)data.pos);
+				rechargeRankWeapOrwingDic.Remove((BodyPosition)data.pos);
 			}
 		}
 	}
@@ -261,6 +261,8 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
 					equips = GetWeaponBaseModel(equipBase);
 				}
 			}
+
+			weapon = Singleton<ToolHelper>.Instance.GetWeaponPath(occInfo, equipBase,safe,pos);
 		}
 		else if (pos == BodyPosition.BodyPosition_WeaponRight)
 		{
