@@ -173,6 +173,11 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
 				if (otherWeapOrwingDic.ContainsKey(BodyPosition.BodyPosition_Wing))
 				{
 					WingInfo wing = InfoMgr<WingInfo>.Instance.GetInfo(otherWeapOrwingDic[pos].equip.infoId);
+                    if (wing == null)
+                    {
+                        DebugUtil.Log("net role have wing error " + otherWeapOrwingDic[pos].equip.infoId);
+                        return;
+                    }
                     equips = wing.model;
 
 
