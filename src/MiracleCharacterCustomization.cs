@@ -414,10 +414,12 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
 
         if (datas.Count > 0)
         {
-            // Filtered on the raw pos values. equipcount is the count of this list before any
-            // entry is skipped for missing assets or infoId 0.
+            // Filtered on the raw pos values, then on entries that will actually load, so
+            // equipcount excludes entries skipped for missing assets or infoId 0.
             List<BodyPosData> equipdatas = datas.FindAll((data) => { return data.pos == 2 || data.pos == 0 || data.pos == 5 || data.pos == 9 || data.pos == 8; });
+            equipdatas = equipdatas.FindAll((data) => { return data.infoId != 0 && bbt(data) && (!MiracleGameManager.Instance.isSplitPackageEdition || !CheckEquipNeedIgnore(data)); });
             int equipcount = equipdatas.Count;
+            pendingEquipLoads = equipcount;
             for (int i = 0; i < datas.Count; i++)
             {
                 // Runs over all of datas, not just the filtered list, so weapon and wing entries
@@ -464,7 +466,9 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
         if (datas.Count > 0)
         {
             List<BodyPosData> equipdatas = datas.FindAll((data) => { return data.pos == 2 || data.pos == 0 || data.pos == 5 || data.pos == 9 || data.pos == 8; });
+            equipdatas = equipdatas.FindAll((data) => { return data.infoId != 0 && bbt(data) && (!MiracleGameManager.Instance.isSplitPackageEdition || !CheckEquipNeedIgnore(data)); });
             int equipcount = equipdatas.Count;
+            pendingEquipLoads = equipcount;
             for (int i = 0; i < datas.Count; i++)
             {
                 AddWing(datas[i]);
@@ -546,11 +550,15 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
                     if (null == temp)
                     {
                         DebugUtil.LogError("Occupation.xls wrong " + equip.equipModel + " id:" + data.infoId.ToString());
+                        if (equipcount != 0 && --pendingEquipLoads == 0)
+                        {
+                            curInfo = info;
+                            FinishedNextStep(info, datas, action, wingaction);
+                        }
                         return;
                     }
                     SkinnedMeshRenderer smr = temp.GetComponent<SkinnedMeshRenderer>();
-                    // Keyed by slot, so a repeated slot replaces the entry instead of counting
-                    // toward equipcount twice.
+                    // Keyed by slot, so a repeated slot replaces the entry.
                     if (equipments.ContainsKey(bodyPos))
                     {
                         equipments[bodyPos] = smr;
@@ -561,7 +569,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
                     }
                     // The equipcount != 0 check leaves the empty case to the caller, which has
                     // already run the finish step.
-                    if (equipcount != 0 && equipments.Count == equipcount)
+                    if (equipcount != 0 && --pendingEquipLoads == 0)
                     {
                         curInfo = info;
                         FinishedNextStep(info, datas, action, wingaction);
@@ -594,6 +602,11 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
                         if (null == temp)
                         {
                             DebugUtil.LogError("Occupation.xls wrong " + equip.equipModel + " id:" + data.infoId.ToString());
+                            if (equipcount != 0 && --pendingEquipLoads == 0)
+                            {
+                                curInfo = info;
+                                FinishedNextStepUnloadCharmDress(info, datas, action, wingaction);
+                            }
                             return;
                         }
                         SkinnedMeshRenderer smr = temp.GetComponent<SkinnedMeshRenderer>();
@@ -605,7 +618,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
                         {
                             equipments.Add(bodyPos, smr);
                         }
-                        if (equipcount != 0 && equipments.Count == equipcount)
+                        if (equipcount != 0 && --pendingEquipLoads == 0)
                         {
                             curInfo = info;
                             FinishedNextStepUnloadCharmDress(info, datas, action, wingaction);
@@ -744,6 +757,15 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
             SetMeshRenderParticleLayer(animator.gameObject, this.gameObject.layer);
 
             ReplaceAllMaterial(info.occId);
+
+            if (wingaction != null)
+            {
+                wingaction();
+            }
+            if (action != null)
+            {
+                action();
+            }
         });
     }
 
@@ -967,4 +989,5 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
 
     int loadBaseModelCount;
     int totalBaseModelCount;
+    int pendingEquipLoads;
 }
