@@ -159,8 +159,9 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
     //将外部传进来的参数制作成面片
     private void addCombineMeshesWithComponents(SkinnedMeshRenderer smr, Dictionary<string, Transform> boneDic , BodyPosition position)
     {
-        bones.Clear();
-
+        // Each merged submesh brings its own copy of the part's bind poses, so the bones repeat
+        // once per submesh.
+        for (int s = 0; s < smr.sharedMesh.subMeshCount; s++)
         foreach (Transform bone in smr.bones)
         {
         	// Bones the target skeleton does not have are dropped, so this list can be shorter
@@ -183,18 +184,24 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
 		if (position == BodyPosition.BodyPositionFace)
 		{
 			//增加伪脸
-			CombineInstance ci1 = new CombineInstance();
-			// Only submesh 0 of each part goes into the merge.
-			ci1.subMeshIndex = 0;
-			ci1.mesh = smr.sharedMesh;
-            combineInstances.Add(ci1);
+			for (int i = 0; i < smr.sharedMesh.subMeshCount; i++)
+			{
+				CombineInstance ci1 = new CombineInstance();
+				// Every submesh of each part goes into the merge, in material order.
+				ci1.subMeshIndex = i;
+				ci1.mesh = smr.sharedMesh;
+				combineInstances.Add(ci1);
+			}
         }
         else
         {
-            CombineInstance ci2 = new CombineInstance();
-            ci2.subMeshIndex = 0;
-            ci2.mesh = smr.sharedMesh;
-            combineInstances.Add(ci2);
+            for (int i = 0; i < smr.sharedMesh.subMeshCount; i++)
+            {
+                CombineInstance ci2 = new CombineInstance();
+                ci2.subMeshIndex = i;
+                ci2.mesh = smr.sharedMesh;
+                combineInstances.Add(ci2);
+            }
         }
     }
     //根据角色type和position载入服装的gameobject
@@ -314,18 +321,17 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
 						else
 						{
 							//也加动态骨骼，你懂的
-							if (equipInfo.bonePos == -1)
+							if (equipInfo.bonePos == -1 && bodyName != null)
 							{
-								// A skipped part is attached only when bonePos is -1; otherwise it
-								// is not created at all.
+								// A skipped part is attached only when bonePos is -1 and it has a
+								// bone name; otherwise it is not created at all.
 								GameObject eff = MiracleDataManager.Instance.LoadEquipment(skin.path);
 								Transform effTrans = eff.transform;
 								
 								int charmType = (int) ItemType.ItemTypeCharm + 1;
 								
 								Transform bone = null;
-								// Needs the bone name set by CheckBodyPosition. Remapped positions
-								// leave it null, and the indexer then throws.
+								// Needs the bone name set by CheckBodyPosition.
 								bone = boneDic[bodyName];
 									
 								if (itemType == charmType)//挂饰的骨骼用源节点
