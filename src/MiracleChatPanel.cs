@@ -1511,7 +1511,7 @@ public class MiracleChatPanel : MonoBehaviour
         {
             ChatCell = asset as GameObject;
             mList.Clear();
-            for (int i = 0; i < count; i++)
+            for (int i = grid.transform.childCount; i < count; i++)
             {
                 GameObject go = Instantiate(ChatCell) as GameObject;
                 go.transform.parent = grid.transform;
