@@ -297,7 +297,7 @@ public class MiracleChooseServer : MonoBehaviour
             // 防止出现登录的服务器没有Toggle元素, 因此把它添加到下拉列表里面,防止登录出错.
             foreach (var tog in childs)
             {
-                if (tog != parent.transform)
+                if (tog != parent.transform && tog.parent == parent.transform)
                 {
                     tog.gameObject.SetActive(false);
                     togglePool.Enqueue(tog);
@@ -392,6 +392,8 @@ public class MiracleChooseServer : MonoBehaviour
                 EventDelegate ed = new EventDelegate(this, "SelectServerArea");
 
                 ed.parameters[0] = new EventDelegate.Parameter(i);
+
+                uitoggle.onChange.Remove(ed);
 
                 uitoggle.onChange.Add(ed);
 
