@@ -119,6 +119,10 @@ public class MiracleConfirmBox : MonoBehaviour
         {
             this.strKeyId = noticeChangeState;
         }
+        else
+        {
+            this.strKeyId = string.Empty;
+        }
 
         // Saved before the override below so CloseBox can restore the caller's queue settings.
         oldRenderQueue = m_panel.startingRenderQueue;
