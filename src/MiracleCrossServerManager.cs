@@ -13,9 +13,12 @@ public class MiracleCrossServerManager : Singleton<MiracleCrossServerManager>
     public void ReceiveCmdChaosClientAddrNtf(CmdChaosClientAddrNtf res)
     {
         // The current address is saved before switching so the return notice can restore it. A
-        // second switch notice overwrites it with the address in use at that time.
-        OriginalServerIp = Net.NetClient.Instance.ip;
-        OriginalServerPort = (uint)Net.NetClient.Instance.port;
+        // second switch notice keeps the address saved by the first.
+        if (string.IsNullOrEmpty(CrossServerIp))
+        {
+            OriginalServerIp = Net.NetClient.Instance.ip;
+            OriginalServerPort = (uint)Net.NetClient.Instance.port;
+        }
 
         // The host arrives as UTF-8 bytes.
         CrossServerIp = System.Text.Encoding.UTF8.GetString(res.host);
@@ -30,9 +33,10 @@ public class MiracleCrossServerManager : Singleton<MiracleCrossServerManager>
     //回到原服
     public void ReceiveCmdChaosClientReturnGSNtf(CmdChaosClientReturnGSNtf res)
     {
-        // Restores the address saved by the last switch notice.
+        // Restores the address saved before the first switch notice.
         Net.NetClient.Instance.ip = OriginalServerIp;
         Net.NetClient.Instance.port = (int)OriginalServerPort;
+        CrossServerIp = string.Empty;
 
         MiracleGlobal.Instance.openBack = true;
     }
