@@ -1688,7 +1688,8 @@ public class MiracleDailyActiveData : Singleton<MiracleDailyActiveData>
                 Minute = (int.Parse(colonSplit[1]) + readyTime / 60).ToString();
             }
 
-            DateTime dt = Convert.ToDateTime((int.Parse(colonSplit[0]) + Hour) + ":" + Minute);
+            int minuteValue = int.Parse(Minute);
+            DateTime dt = Convert.ToDateTime((int.Parse(colonSplit[0]) + Hour + minuteValue / 60) + ":" + (minuteValue % 60));
 
             partyPvP.Add(dt);
         }
@@ -2495,6 +2496,10 @@ public class MiracleDailyActiveData : Singleton<MiracleDailyActiveData>
         int id = EventInstanceId(eventID);
         enterId = id;
         MiracleEventInfo info = InfoMgr<MiracleEventInfo>.Instance.GetInfo(id);
+        if (info == null)
+        {
+            return;
+        }
         if (MiracleTeamMessage.Instance.IsHaveTeam)
         {
             if (!MiracleTeamMessage.Instance.IsTeamMemberTempLeave(MiracleHero.Instance.OnLineHeroRole.roleID))
