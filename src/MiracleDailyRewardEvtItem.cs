@@ -284,9 +284,9 @@ public class MiracleDailyRewardEvtItem : MonoBehaviour
     /// </summary>
     public void SetGoBtn(bool isShow)
     {
-        // This compares activeInHierarchy, not activeSelf. Under an inactive parent, a call with
-        // true always reaches SetActive.
-        if (goObj.gameObject.activeInHierarchy != isShow)
+        // This compares activeSelf, not activeInHierarchy. Under an inactive parent, the button's
+        // own state is still set.
+        if (goObj.gameObject.activeSelf != isShow)
         {
             goObj.gameObject.SetActive(isShow);
         }
