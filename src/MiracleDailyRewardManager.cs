@@ -168,7 +168,8 @@ public class MiracleDailyRewardManager : MonoBehaviour
 		DebugUtil.Log("WordBoss " + MiracleFunctionPushManager.Instance.IsFuncPush(450));
 		UISprite btnFirst_Sp = toggleList[0].transform.Find("Mark").GetComponent<UISprite>();
 		UILabel btnFirst_LabName = toggleList[0].transform.Find("Label").GetComponent<UILabel>();
-		this.labNormalCol = btnFirst_LabName.color;
+		if (!haveInit)
+			this.labNormalCol = btnFirst_LabName.color;
 		if (MiracleFunctionPushManager.Instance.IsFuncPush(390))
 		{
 			btnFirst_Sp.atlas = ToolHelper.Instance.ReplaceAtlasNormal(btnFirst_Sp.atlas);
