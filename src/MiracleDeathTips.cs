@@ -69,7 +69,7 @@ public class MiracleDeathTips : MonoBehaviour
         // Both buttons stop taking clicks for one second.
         SetButtonState(false);
 
-        if (!MiracleNewGuidelManerger.Instance.gameObject.activeSelf)
+        if (!MiracleNewGuidelManerger.Instance.mcamera.activeSelf)
         {
             MiracleNewGuidelManerger.Instance.cameraact = true;
             MiracleNewGuidelManerger.Instance.mcamera.SetActive(true);

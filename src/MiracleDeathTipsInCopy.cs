@@ -57,7 +57,7 @@ public class MiracleDeathTipsInCopy : MonoBehaviour
 
     public void ResurrectionRelife(GameObject go)
     {
-        if (!MiracleNewGuidelManerger.Instance.gameObject.activeSelf)
+        if (!MiracleNewGuidelManerger.Instance.mcamera.activeSelf)
         {
             MiracleNewGuidelManerger.Instance.cameraact = true;
             MiracleNewGuidelManerger.Instance.mcamera.SetActive(true);
