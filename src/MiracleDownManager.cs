@@ -640,7 +640,7 @@ public class MiracleDownManager : MonoBehaviour {
 
                     //拿文件名
                     string[] tmp = individual.Split('&');
-                    if (tmp.Length > 0)
+                    if (tmp.Length > 1)
                     {
                         //拿压缩包的名字，最后的尾缀应为“zip”
                         int index = tmp[1].LastIndexOf('/');
@@ -1297,6 +1297,7 @@ public class MiracleDownManager : MonoBehaviour {
             if(!File.Exists(persistentBundleDataUrl))
             {
                 Debug.LogError("Second or... can't find bundledata.txt , path  = " + zipBundleDataPath+" Read BundleData.txt:"+ persistentBundleDataUrl);
+                return zippackageBundleData;
             }
             string readText = File.ReadAllText(persistentBundleDataUrl);
             string[] bundleInfoArray = readText.Split(splitletters);
@@ -1889,7 +1890,12 @@ public class MiracleDownManager : MonoBehaviour {
                 IPAddress[] ipArray = Dns.GetHostAddresses(uri.Host);
                 if (!IsIpv4() && ipArray.Length > 0)
                 {
-                    url = ResolveIPv4Address(ipArray[0].ToString()) + uri.AbsolutePath;
+                    string host = ResolveIPv4Address(ipArray[0].ToString());
+                    if (ipArray[0].AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6)
+                    {
+                        host = "[" + host + "]";
+                    }
+                    url = uri.Scheme + "://" + host + ":" + uri.Port + uri.AbsolutePath;
                 }
             }
             catch (Exception ex)
@@ -2045,7 +2051,12 @@ public class MiracleDownManager : MonoBehaviour {
                 IPAddress[] ipArray = Dns.GetHostAddresses(uri.Host);
                 if (!IsIpv4() && ipArray.Length > 0)
                 {
-                    url = ResolveIPv4Address(ipArray[0].ToString()) + uri.AbsolutePath;
+                    string host = ResolveIPv4Address(ipArray[0].ToString());
+                    if (ipArray[0].AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6)
+                    {
+                        host = "[" + host + "]";
+                    }
+                    url = uri.Scheme + "://" + host + ":" + uri.Port + uri.AbsolutePath;
                 }
             }
             catch (Exception ex)
