@@ -210,6 +210,11 @@ public class MiracleEventBossItem : MonoBehaviour
                 goToBtnSprite.atlas = ToolHelper.Instance.ReplaceAtlasNormal(goToBtnSprite.atlas);
             }
         }
+        else
+        {
+            gameObject.SetActive(false);
+            return;
+        }
 
         var nowTime = MiracleTime.Instance.GetServerDateTime();
         // Format is "H#M|H#M". The search takes the first window ending after now, so entries are
@@ -247,7 +252,7 @@ public class MiracleEventBossItem : MonoBehaviour
 
                 // Compares each window's end with now. hour and minute keep the first entry that
                 // has not yet ended.
-                if (hour + remainHour > nowHour || (hour + remainHour == nowHour && minute + remainMinute > nowMinute))
+                if ((hour + remainHour) * 60 + minute + remainMinute > nowHour * 60 + nowMinute)
                 {
                     if (i > 0)
                     {
@@ -393,7 +398,7 @@ public class MiracleEventBossItem : MonoBehaviour
             alreadyRefreshArray[0] = nowHour * 3600 + nowMinute * 60;
             if (liveSecond / 3600 > 0)
             {
-                alreadyRefreshArray[1] = hour * 3600 + liveSecond + ((minute + ((liveSecond / 60) - (liveSecond / 3600 * 60))) * 60);
+                alreadyRefreshArray[1] = hour * 3600 + minute * 60 + liveSecond;
             }
             else
             {
