@@ -93,9 +93,10 @@ public class MiracleEventCenter
         {
             handlers[eventType].RemoveAll((handler) => handler == null);
 
-            for (int i = 0; i < handlers[eventType].Count; i++)
+            List<object> snapshot = new List<object>(handlers[eventType]);
+            for (int i = 0; i < snapshot.Count; i++)
             {
-                object handler = handlers[eventType][i];
+                object handler = snapshot[i];
                 System.Reflection.MethodInfo method = handler.GetType().GetMethod("Invoke");
                 // Handlers run in registration order. An exception from one comes back wrapped in
                 // TargetInvocationException, and the handlers after it do not run.
