@@ -372,9 +372,9 @@ public class MiracleEventEnter : MonoBehaviour {
         {
             string[] a = each.Split('#');
             // Each entry is "hour#minute", shifted by readyTime/60 minutes. Example: "20#00" with
-            // readyTime 600 gives "20:10". The shifted minute must stay within 0-59 to parse.
-            string times0 = (int.Parse(a[1]) + info.readyTime / 60).ToString();
-            DateTime date = Convert.ToDateTime(a[0] + ":" + times0);
+            // readyTime 600 gives "20:10". The shift is added after parsing, so it may carry into the hour.
+            string times0 = a[1];
+            DateTime date = Convert.ToDateTime(a[0] + ":" + times0).AddMinutes(info.readyTime / 60);
             times.Add(date);
         }
         // The server time goes through the same string parse, so both sides are compared on the
