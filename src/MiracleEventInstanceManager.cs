@@ -27,6 +27,7 @@ public class MiracleEventInstanceManager : MonoBehaviour
 		CanStartTime();
 	}
 	public void OnDisable(){
+		CancelInvoke();
 	}
 	public void Start(){
 	
@@ -111,7 +112,7 @@ public class MiracleEventInstanceManager : MonoBehaviour
 					UpdateTimeInfo();
 				}
 			}else{
-				CanStartTime();
+				Invoke("CanStartTime",1);
 			}
 		}
 	}
@@ -146,13 +147,13 @@ public class MiracleEventInstanceManager : MonoBehaviour
 					foreach(var info1 in info2.Split('|'))
 					{
 						var parts = info1.Split('#');
-						// Each "|" entry "A#B" becomes "A:(B + readyTime/60)". Example: "20#30"
+						// Each "|" entry "A#B" becomes A:B plus readyTime/60 minutes. Example: "20#30"
 						// with readyTime 600 gives "20:40".
-						var hour = (int.Parse(parts[1]) + info3.readyTime / 60).ToString();
+						var hour = parts[1];
 						DateTime t1 =  Convert.ToDateTime( parts[0]  + ":" + hour );
 					
 						// Moves the parsed time onto the current day of the month.
-						t1 = t1.AddDays(cTime.Day - t1.Day);
+						t1 = t1.AddDays(cTime.Day - t1.Day).AddMinutes(info3.readyTime / 60);
 			
 						times.Add(t1);
 					}
@@ -193,7 +194,7 @@ public class MiracleEventInstanceManager : MonoBehaviour
 		if(curInstaceTiem.Count > 0){
 			//今天还有副本可以进入的
 			if(curInstaceTiem.Count > 1){
-				for(int i = 0; i < curInstaceTiem.Count;i++){
+				for(int i = curInstaceTiem.Count - 2; i >= 0;i--){
 					if(i < curInstaceTiem.Count - 1){
 						if(DateTime.Compare(curInstaceTiem[i], curInstaceTiem[i+1]) > 0){
 							DateTime temp = curInstaceTiem[i];
@@ -210,7 +211,7 @@ public class MiracleEventInstanceManager : MonoBehaviour
 						info = Singleton<ToolHelper>.Instance.ConverToLocalTime(Singleton<MiracleTime>.Instance.CurServerTime);
 						cTime = Convert.ToDateTime(info);
 
-						if(DateTime.Compare(curInstaceTiem[i], cTime) > 0){
+						if(i == 0 && DateTime.Compare(curInstaceTiem[i], cTime) > 0){
 							DateTime dat =  curInstaceTiem[i];
 
 							TimeSpan timeSpan = dat.Subtract(cTime);
