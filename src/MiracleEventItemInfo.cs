@@ -181,7 +181,7 @@ public class MiracleEventItemInfo : MonoBehaviour {
 		foreach(var info1 in info2.Split('|'))
 		{
 			var parts = info1.Split('#');
-			var hour = (int.Parse(parts[1])+ GetReadyTime()/60).ToString();
+			var hour = parts[1];
 			DateTime t1 =  Convert.ToDateTime( parts[0]  + ":" + hour );
 			times.Add(t1);
 		}
@@ -194,7 +194,8 @@ public class MiracleEventItemInfo : MonoBehaviour {
 		for(int i = 0 ; i  <  times.Count;i++){
 			// Each entry is moved to today's day of the month, and the first one later than now
 			// wins.
-			times[i] = times[i].AddDays(cTime.Day - times[i].Day);
+			// The ready minutes are added after the move, so a carry past midnight stays on the next day.
+			times[i] = times[i].AddDays(cTime.Day - times[i].Day).AddMinutes(GetReadyTime()/60);
 
 			if(DateTime.Compare(times[i], cTime) > 0){
 				TimeSpan timeSpan =  times[i] - cTime;
