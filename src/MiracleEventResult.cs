@@ -105,9 +105,16 @@ public class MiracleEventResult : MonoBehaviour
         List<ActivityRewardItem> list = ntf.panelShowItem;
         for (int i = 0; i < list.Count; i++)
         {
-            // Dictionary.Add throws on a repeated infoId, which stops the rest of this method, so
-            // the countdown never starts. The count is narrowed from its message type to int.
-            dic.Add(list[i].infoId, (int)list[i].count);
+            // A repeated infoId adds its count to the existing entry. The count is narrowed from
+            // its message type to int.
+            if (dic.ContainsKey(list[i].infoId))
+            {
+                dic[list[i].infoId] += (int)list[i].count;
+            }
+            else
+            {
+                dic.Add(list[i].infoId, (int)list[i].count);
+            }
         }
 
         foreach (var Item in dic)
