@@ -128,6 +128,7 @@ public class MiracleEventStartTips : MonoBehaviour
 				}
 				else
 				{
+					this.openItemList.RemoveAll((EventItemInfo x) => x.id == eventItemInfo.id);
 					this.RemoveIdsList.Remove(eventItemInfo.id);
 					if (eventItemInfo.id == this.curTipsId)
 					{
@@ -137,10 +138,10 @@ public class MiracleEventStartTips : MonoBehaviour
 					}
 				}
 				this.curEventTimeListIndex = (this.curEventTimeListIndex + 1) % this.eventTimeList.Count;
-				// startEventTimeListIndex sits just before the earliest entry, so reaching it
-				// again means every entry fired once. The base then moves a day (86400 s) ahead
+				// startEventTimeListIndex sits just before the earliest entry, so moving past it
+				// means every entry fired once. The base then moves a day (86400 s) ahead
 				// and the dismissals reset.
-				if (this.curEventTimeListIndex == this.startEventTimeListIndex)
+				if (this.curEventTimeListIndex == (this.startEventTimeListIndex + 1) % this.eventTimeList.Count)
 				{
 					this.curRealTime += 86400;
 					this.RemoveIdsList.Clear();
@@ -149,8 +150,8 @@ public class MiracleEventStartTips : MonoBehaviour
 			if (this.tisobjframe.activeSelf && Time.frameCount % 5 == 0 && this.curTipsEventItemInfo != null)
 			{
 				// Time left is lastTime minus the seconds since this start. Elapsed is realtime
-				// minus curRealTime minus the start offset. It refreshes every fifth frame.
-				this.frametime.text = Singleton<ToolHelper>.Instance.ConvertToTimeHour(this.curTipsEventItemInfo.info.lastTime - ((int)Time.realtimeSinceStartup - this.curRealTime - this.curTipsEventItemInfo.time));
+				// minus curRealTime minus the start offset, wrapped into one day. It refreshes every fifth frame.
+				this.frametime.text = Singleton<ToolHelper>.Instance.ConvertToTimeHour(this.curTipsEventItemInfo.info.lastTime - this.ElapsedSinceStart(this.curTipsEventItemInfo));
 			}
 			if (this.HasSecretArea && this.PandoraInstance.Count > 0)
 			{
@@ -295,7 +296,7 @@ public class MiracleEventStartTips : MonoBehaviour
 			}
 			bool flag2 = true;
 			// With bossFlag set, ids 14 and 15 never open.
-			if (Singleton<MiracleHero>.Instance.OnLineHeroRole.bossFlag && (info.id == 14 || info.id == 15))
+			if (Singleton<MiracleHero>.Instance.OnLineHeroRole != null && Singleton<MiracleHero>.Instance.OnLineHeroRole.bossFlag && (info.id == 14 || info.id == 15))
 			{
 				flag2 = false;
 			}
@@ -310,7 +311,7 @@ public class MiracleEventStartTips : MonoBehaviour
 					this.framename.text = Singleton<MiracleLanguageManager>.Instance.GetText(startEventTimeInfo.info.nameID, new object[0]);
 					this.curTipsId = startEventTimeInfo.id;
 					this.curTipsEventItemInfo = startEventTimeInfo;
-					this.frametime.text = Singleton<ToolHelper>.Instance.ConvertToTimeHour(this.curTipsEventItemInfo.info.lastTime - ((int)Time.realtimeSinceStartup - this.curRealTime - startEventTimeInfo.time));
+					this.frametime.text = Singleton<ToolHelper>.Instance.ConvertToTimeHour(this.curTipsEventItemInfo.info.lastTime - this.ElapsedSinceStart(startEventTimeInfo));
 				}
 				if (startEventTimeInfo.info != null && startEventTimeInfo.info.isShowConfrim == 1)
 				{
@@ -319,6 +320,12 @@ public class MiracleEventStartTips : MonoBehaviour
 				}
 			}
 		}
+	}
+
+	private int ElapsedSinceStart(EventItemInfo item)
+	{
+		int elapsed = (int)Time.realtimeSinceStartup - this.curRealTime - item.time;
+		return (elapsed < 0) ? (elapsed + 86400) : elapsed;
 	}
 
 	public void ScaleTo()
