@@ -375,7 +375,9 @@ public class MiracleEventWorldBossMain : MonoBehaviour
     // A bottomPrize of 0 means this boss has no guaranteed chest.
     if (c.bottomPrize == 0) {
         sp_Treasure.gameObject.SetActive (false);
-        go_Effect.SetActive (false);
+        if ((UnityEngine.Object)go_Effect != (UnityEngine.Object)null) {
+            go_Effect.SetActive (false);
+        }
     } else {
         sp_Treasure.gameObject.SetActive (true);
         WorldBossGetBottomPrize (null, new MiracleOneWorldBossGetBottomPrizeEvt (m_currentId));
