@@ -230,14 +230,15 @@ public class MiracleGMTips:MonoBehaviour
     public void CreateTextLabel(string value)
     {
 
-        // If the prefab is still loading, the label is made in the callback, after ShowSymbol has
-        // already laid out the row.
+        // If the prefab is still loading, the callback sets the current text again so that the
+        // whole row is rebuilt and laid out with it.
         if (Label == null)
         {
             MiracleResourceManager.Instance.LoadUIAssetBundle("GMTipsLabel", MiracleEnumType.TargetType.CELL, typeof(GameObject), delegate(UnityEngine.Object asset)
             {
                 Label = (GameObject)asset;
-                SubCreateTextLabel(value);
+                if (Label != null)
+                    text = m_text;
             });
         }
         else
@@ -319,7 +320,8 @@ public class MiracleGMTips:MonoBehaviour
                 MiracleResourceManager.Instance.LoadUIAssetBundle("GMTipsIcon", MiracleEnumType.TargetType.CELL, typeof(GameObject), delegate(UnityEngine.Object asset)
                 {
                     FacePrefab = (GameObject)asset;
-                    SubCreateFace(ref value);
+                    if (FacePrefab != null)
+                        text = m_text;
                 });
             }
             else
