@@ -83,7 +83,10 @@ public partial class MiracleGameManager : MonoBehaviour {
 				shadow.shadowHoverHeight = 0.01f;
                 shadow.shadowMaterial = Instance.shadowMat;
                 // shadowScale is in thousandths. 1000 gives girth 0.1.
-                shadow.girth = .1f * (info.shadowScale * 0.001f);
+                if (null != info)
+                {
+                    shadow.girth = .1f * (info.shadowScale * 0.001f);
+                }
 			}
 
 			NavMeshAgent nav = ToolHelper.Instance.GetComponent<NavMeshAgent> (monsterTrans.gameObject);
@@ -98,6 +101,8 @@ public partial class MiracleGameManager : MonoBehaviour {
 			// Captured for the callbacks, which can run after this method returns.
 			Transform tempTrans = monsterTrans;
 
+			// Without a monster table entry there is no avatar to load.
+			if (null != info)
 			MiracleSpawnerMonster.Instance.SpawnerMonster(info, monsterTrans ,(Transform trans) => 
 			{
 				if(null == trans)
@@ -492,6 +497,7 @@ public partial class MiracleGameManager : MonoBehaviour {
 				DebugUtil.LogError("配置表错误：" + info1.avatar);
 				return;
 			}
+			bulletTrans.localScale = scale;
 			bulletTrans.name = bullet.monsterId.ToString ();
 			MiracleData.Instance.bulletModel.Add (bullet.monsterId, bulletTrans);
 
