@@ -295,6 +295,7 @@ public partial class MiracleGameManager : MonoBehaviour
                         GameObject tempGo = tempTrans.gameObject;
                         DestroyTransformer(ref tempGo, ref bsAnimController, ref bsActionName);
                         tempTrans = null;
+                        i--;
                     }
                     else
                     {
@@ -508,6 +509,7 @@ public partial class MiracleGameManager : MonoBehaviour
             // An existing entry is freed first, which clears its model, controller and action name
             // through ref before new assets are loaded.
             DestroyNetRole(roleId);
+            m_TransformerNetRoleInfoDic.Add(roleId, bsNetRoleInfo);
         }
         TransformerRingSkinInfo bsSkinInfo = InfoMgr<TransformerRingSkinInfo>.Instance.GetInfo(curBsSkinId);
         if (bsNetRoleInfo.BsModel == null || bsNetRoleInfo.BsAnimController == null || (bsNetRoleInfo.BsModel != null && bsNetRoleInfo.BsModel.name != bsSkinInfo.model))
