@@ -381,7 +381,7 @@ public partial class MiracleGameManager : MonoBehaviour{
 
                         bloodBreathing = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIBloodBreathing>(go); 
                     }
-                    else if (cal != null)
+                    if (cal != null)
                     {
                         cal(bloodBreathing);   
                     }
@@ -690,9 +690,9 @@ public partial class MiracleGameManager : MonoBehaviour{
         GameObject LoginObj = GameObject.FindGameObjectWithTag("Login_Tag");
 
 
-        GameObject LandCamera = LandObj.transform.Find("Content/Main Camera").gameObject;
-        GameObject ShowCamera = ShowObj.transform.Find("Content/Main Camera").gameObject;
-        GameObject LoginCamera = LoginObj.transform.Find("Content/Main Camera").gameObject;
+        GameObject LandCamera = FindLobbyCamera(LandObj);
+        GameObject ShowCamera = FindLobbyCamera(ShowObj);
+        GameObject LoginCamera = FindLobbyCamera(LoginObj);
 
         if (LandCamera != null)
         {
@@ -707,6 +707,15 @@ public partial class MiracleGameManager : MonoBehaviour{
             EnableMusic(LoginCamera);
         }
 
+    }
+    private static GameObject FindLobbyCamera(GameObject root)
+    {
+        if (root == null)
+        {
+            return null;
+        }
+        Transform cam = root.transform.Find("Content/Main Camera");
+        return cam != null ? cam.gameObject : null;
     }
     void EnableMusic(GameObject obj)
     {
