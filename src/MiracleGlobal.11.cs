@@ -137,11 +137,11 @@ public partial class MiracleGlobal : MonoBehaviour
                                 }
                             }
 
-                            // Damage numbers come from targetEffect[0].effect[0] for every struck
-                            // monster; only targetID changes per target. An empty effect list on
-                            // the first entry throws here.
-                            DtoSkillMagDmgEffect magEffect = ntf.targetEffect[0].effect[0].magDmgEffect;
-                            DtoSkillPhyDmgEffect phyEffect = ntf.targetEffect[0].effect[0].phyDmgEffect;
+                            // Damage numbers come from each struck monster's own entry,
+                            // targetEffect[i].effect[0]. An empty effect list on that entry
+                            // throws here.
+                            DtoSkillMagDmgEffect magEffect = ntf.targetEffect[i].effect[0].magDmgEffect;
+                            DtoSkillPhyDmgEffect phyEffect = ntf.targetEffect[i].effect[0].phyDmgEffect;
                             Damage dmg = new Damage();
                             uint sheildHurt = 0;
 
@@ -430,7 +430,7 @@ public partial class MiracleGlobal : MonoBehaviour
 
                 // Monster quakes also require pretime below 300. They play for any monster within
                 // range of the local player.
-                if (string.IsNullOrEmpty(skillInfo.quakeId) == false && skillInfo.pretime < 300
+                if (trans != null && string.IsNullOrEmpty(skillInfo.quakeId) == false && skillInfo.pretime < 300
                     && Singleton<MiracleSkillLogic>.Instance.skillQuakeIdsDic.ContainsKey(skillInfo.skillId)
                     && Singleton<MiracleSkillLogic>.Instance.skillQuakeDelayTimesDic.ContainsKey(skillInfo.skillId))
                 {
@@ -480,7 +480,7 @@ public partial class MiracleGlobal : MonoBehaviour
                     }
                 }
 
-                MiracleMonsterSkillController ctrl = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleMonsterSkillController>(trans.gameObject);
+                MiracleMonsterSkillController ctrl = trans == null ? null : Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleMonsterSkillController>(trans.gameObject);
 
                 if (null != ctrl && skillInfo != null)
                 {
@@ -495,7 +495,7 @@ public partial class MiracleGlobal : MonoBehaviour
                     MiracleAudioManager.Instance.PlaySkillAudio(skillInfo.audioId);
                 }
 
-                MiracleMonsterParticleController monster = Singleton<ToolHelper>.Instance.GetComponent<MiracleMonsterParticleController>(trans.gameObject);
+                MiracleMonsterParticleController monster = trans == null ? null : Singleton<ToolHelper>.Instance.GetComponent<MiracleMonsterParticleController>(trans.gameObject);
                 if (null != monster)
                 {
                     isComplexParticle = true;
@@ -549,7 +549,7 @@ public partial class MiracleGlobal : MonoBehaviour
                 }
 
                 //再次转向targettrans
-                if (targetTrans != null && trans != targetTrans && skillInfo.pretime < 300)
+                if (targetTrans != null && trans != null && trans != targetTrans && skillInfo.pretime < 300)
                 {
                     FightLookatTarget(trans, targetTrans, (skillInfo.isAutoTurn != 0));
                 }
