@@ -130,6 +130,7 @@ public partial class MiracleGlobal : MonoBehaviour
                 }
                 
                 // targetType 1 is a player role, 2 a monster; any other value is only logged.
+                magTargetTrans = null;
                 if (targetsEffect[i].target.targetType == 1)//角色
                 {
                     MiracleEnumType.ActorEnum targetActorType = MiracleEnumType.ActorEnum.None;
