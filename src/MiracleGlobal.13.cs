@@ -337,7 +337,8 @@ public partial class MiracleGlobal : MonoBehaviour
 							}
 							// skillCastLastTime is indexed by button position, so its order must
 							// match the button list.
-							skillController.skillCastLastTime[j] -= reduce;
+							if (skillController != null)
+								skillController.skillCastLastTime[j] -= reduce;
 						}
 					}
 				}
@@ -356,7 +357,8 @@ public partial class MiracleGlobal : MonoBehaviour
 								reduce = btnInfo.value - leftCD;
 								btnInfo.value = leftCD;
 							}
-							skillController.skillCastLastTime[j] -= reduce;
+							if (skillController != null)
+								skillController.skillCastLastTime[j] -= reduce;
 						}
 					}
 				}
