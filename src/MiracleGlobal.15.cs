@@ -567,7 +567,7 @@ public partial class MiracleGlobal : MonoBehaviour
                         tempAnimator.Relive = true;
                     }
                     Singleton<MiracleData>.Instance.SetPlayerHp(res.roleId, (uint)tempRole.MaxHp, 0, 0);
-                    MiracleHudInfo info = Singleton<MiracleData>.Instance.rolesModel[res.roleId].gameObject.GetComponent<MiracleHudInfo>();
+                    MiracleHudInfo info = tempTransform != null ? tempTransform.gameObject.GetComponent<MiracleHudInfo>() : null;
                     if (null != info)
                     {
                         // The HUD is added again for the revived role.
@@ -724,7 +724,7 @@ public partial class MiracleGlobal : MonoBehaviour
                         }
                         Transform tempTransform = null;
                         Singleton<MiracleData>.Instance.rolesModel.TryGetValue(res.roleId, out tempTransform);
-                        MiracleBuffController tempBuff = tempTransform.GetComponent<MiracleBuffController>();
+                        MiracleBuffController tempBuff = tempTransform != null ? tempTransform.GetComponent<MiracleBuffController>() : null;
                         if (tempBuff != null)
                         {
                             tempBuff.AddBuff(0, data);
@@ -747,7 +747,7 @@ public partial class MiracleGlobal : MonoBehaviour
                     }
                     Transform tempTransform = null;
                     Singleton<MiracleData>.Instance.monstersModel.TryGetValue(res.monsterId, out tempTransform);
-                    MiracleBuffController tempBuff = tempTransform.GetComponent<MiracleBuffController>();
+                    MiracleBuffController tempBuff = tempTransform != null ? tempTransform.GetComponent<MiracleBuffController>() : null;
                     if (tempBuff != null)
                     {
                         tempBuff.AddBuff(0, data);
