@@ -221,7 +221,7 @@ public partial class MiracleGlobal : MonoBehaviour
                     }
                 }
                 message.Data2MiracleMessage(
-                    MiracleEnumType.ChatState.Chat_Guild, rev.roleId, Singleton<ToolHelper>.Instance.ConvertByteToString(rev.roleName),
+                    MiracleEnumType.ChatState.Chat_CrossRelam, rev.roleId, Singleton<ToolHelper>.Instance.ConvertByteToString(rev.roleName),
                     0, null, Singleton<ToolHelper>.Instance.ConvertByteToString(rev.msg), rev.field, Singleton<MiracleChatManager>.Instance.allianceselect,
                     rev.occupation, (uint)rev.headIcon, false);
                 message.SetRoleGuildName(Singleton<ToolHelper>.Instance.ConvertByteToString(rev.roleGuildName));
@@ -345,6 +345,7 @@ public partial class MiracleGlobal : MonoBehaviour
 
             if ((pos & 32) == 32)
             {
+                Chatmessage = new MiracleMessage();
                 string content;
                 if (rev.msgId == 5329)
                 {
@@ -503,6 +504,10 @@ public partial class MiracleGlobal : MonoBehaviour
         {
             CmdShopBlackBuyRes Rev = Serializer.Deserialize<CmdShopBlackBuyRes>(stream);
             var m_UI = MiracleUIManager.Instance.GetUIRoot<MiracleShopManager>(MiracleEnumType.UIType.UITreasureMall);
+            if (null == m_UI)
+            {
+                return;
+            }
             // Shop 19 updates the rune shop. Every other id updates the black market shop.
             if (Rev.shopId == 19)
             {
