@@ -219,7 +219,7 @@ public partial class MiracleGlobal : MonoBehaviour
             MiracleTeam leaderInfo = Singleton<MiracleTeamMessage>.Instance.LeaderInfo[0];
             MiracleMessage teamMsg = new MiracleMessage();
             // ResetTeam has already run, yet LeaderInfo[0] is read here. This handler expects
-            // LeaderInfo to still hold the leader, and it never clears LeaderInfo itself.
+            // LeaderInfo to still hold the leader, and it clears LeaderInfo only after this line is built.
             string leaderMessage = Singleton<MiracleLanguageManager>.Instance.GetText(1006, Singleton<MiracleTeamMessage>.Instance.LeaderInfo[0].name);
             teamMsg.Data2MiracleMessage(MiracleEnumType.ChatState.Chat_Team,
                     leaderInfo.roleId,
@@ -234,6 +234,8 @@ public partial class MiracleGlobal : MonoBehaviour
             Singleton<MiracleChatManager>.Instance.m_changeType = MiracleEnumType.ChatState.Chat_Team;
             MiracleEventCenter.Instance.Publish<MiracleMessageEvt>(null, new MiracleMessageEvt());
 
+            Singleton<MiracleTeamMessage>.Instance.LeaderInfo.Clear();
+            Singleton<MiracleTeamMessage>.Instance.OthersInfo.Clear();
             // The team event is published after the chat event, by which time the team state above
             // has already been reset.
             MiracleEventCenter.Instance.Publish<MiracleTeamMessageEvt>(null, new MiracleTeamMessageEvt());
