@@ -611,7 +611,7 @@ public partial class MiracleGlobal : MonoBehaviour
             {
                 MiracleTaskManager.Instance.RefreshTasks(false);
             }
-            if (taskInfo != null)
+            if (taskInfo != null && Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.CurTaskDic.ContainsKey(taskId))
             {
                 // Indexing CurTaskDic requires the task to be stored there.
                 // InitRoleAllienceMiracleTask does this for class 1 tasks and for the class 2 task
