@@ -157,7 +157,7 @@ public partial class MiracleGlobal : MonoBehaviour {
             if (MiracleGameManager.Instance.GameUI != null) {
                 if (MiracleGameManager.Instance.GameUI.m_UIFunction != null) {
                     if (Singleton<MiracleHero>.Instance.OnLineHeroRole == null || !Singleton<MiracleHero>.Instance.OnLineHeroRole.isInStory) {
-                        if (!Singleton<MiracleHero>.Instance.OnLineHeroRole.isInMatch) {
+                        if (Singleton<MiracleHero>.Instance.OnLineHeroRole == null || !Singleton<MiracleHero>.Instance.OnLineHeroRole.isInMatch) {
                             MiracleGameManager.Instance.GameUI.m_UIFunction.UpdataBtnShow();
                         }
                     }
