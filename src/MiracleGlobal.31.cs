@@ -181,7 +181,7 @@ public partial class MiracleGlobal : MonoBehaviour
                 ui.m_UIFunction.HideInstanceInfo();
                
             }
-            if (null==MiracleGameManager.Instance.GameUI.MatchInstace)
+            if (ui != null && null == ui.MatchInstace)
             {
                 // The panel asset loads asynchronously, and the callback may run after other
                 // handlers.
@@ -202,7 +202,7 @@ public partial class MiracleGlobal : MonoBehaviour
                     }
                 });
             }
-            else
+            else if (ui != null)
             {
                 MiracleGameManager.Instance.GameUI.MatchInstace.OpenPanel();
             }
