@@ -378,13 +378,12 @@ public partial class MiracleGlobal : MonoBehaviour
                 int day = time / 86400;
 
                 var itemInfo = InfoMgr<ItemInfo>.Instance.GetInfo((int)ntf.id);
-                // When no ItemInfo has this id, the method returns here. The new end time is then
-                // not stored and SpiritManager is not notified.
-                if (itemInfo == null)
+                // When no ItemInfo has this id, only the tip is skipped. The new end time is still
+                // stored and SpiritManager is still notified.
+                if (itemInfo != null)
                 {
-                    return;
+                    MiracleUIManager.Instance.OpenErrorTips(string.Format(InfoMgr<LanguageInfo>.Instance.GetInfo(900).cn, name, day), true, false);
                 }
-                MiracleUIManager.Instance.OpenErrorTips(string.Format(InfoMgr<LanguageInfo>.Instance.GetInfo(900).cn, name, day), true, false);
             }
             // The indexer adds the id if absent, so the list always holds the new end time once
             // this line is reached.
