@@ -571,7 +571,7 @@ public partial class MiracleGlobal : MonoBehaviour
                     bullet = new MiracleBullet();
                 }
                 bullet.monsterId = effect.summonId;
-                bullet.confId = (int)effect.summonId;
+                bullet.confId = (int)effect.confId;
                 bullet.postion = pos;
                 bullet.rotationY = effect.summonAngle;
                 bullet.ownId = ownID;
@@ -627,8 +627,8 @@ public partial class MiracleGlobal : MonoBehaviour
                         {
                             if (trans != null)
                             {
-                                temp.localPosition = new Vector3(0, 0, 0);
-                                temp.localScale = new Vector3(1, 1, 1);
+                                trans.localPosition = new Vector3(0, 0, 0);
+                                trans.localScale = new Vector3(1, 1, 1);
                             }
                         });
                     }
