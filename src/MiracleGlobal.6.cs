@@ -460,7 +460,7 @@ public partial class MiracleGlobal : MonoBehaviour
         using (MemoryStream ms = new MemoryStream(msg.data))
         {
             CmdMapMonsterStaticStateNtf rev = Serializer.Deserialize<CmdMapMonsterStaticStateNtf>(ms);
-            if (Singleton<MiracleData>.Instance.monsters.ContainsKey(rev.id))
+            if (Singleton<MiracleData>.Instance.monstersModel.ContainsKey(rev.id))
             {
                 Transform model = Singleton<MiracleData>.Instance.monstersModel[rev.id];
                 StateTransType type = (StateTransType)rev.state;
@@ -521,7 +521,7 @@ public partial class MiracleGlobal : MonoBehaviour
             if (Singleton<MiracleData>.Instance.monstersModel.ContainsKey(rev.monsterId))
             {
                 // A dead monster ignores move messages, and the return skips the reposition.
-                if (Singleton<MiracleData>.Instance.monsters[rev.monsterId].isMonsterDie)
+                if (Singleton<MiracleData>.Instance.monsters.ContainsKey(rev.monsterId) && Singleton<MiracleData>.Instance.monsters[rev.monsterId].isMonsterDie)
                 {
                     DebugUtil.LogError("Monster Died ,but also receive move msg from Server!!!!");
                     return;
@@ -736,11 +736,11 @@ public partial class MiracleGlobal : MonoBehaviour
             {
                 gameUI.SetNextDayRewardActive(true);
 
-                gameUI.m_UIFunction.SetServerNeuServerObjcetActive(true);
-
-                gameUI.m_UIFunction.SetMarketObjcetActive(true);
                 if (gameUI.m_UIFunction)
                 {
+                    gameUI.m_UIFunction.SetServerNeuServerObjcetActive(true);
+
+                    gameUI.m_UIFunction.SetMarketObjcetActive(true);
                     gameUI.m_UIFunction.ShowInstanceItem();
                     if (gameUI.m_UIFunction.m_exitInstance != null)
                     {
