@@ -256,8 +256,11 @@ public partial class MiracleGlobal : MonoBehaviour//协议函数都存这里来
                 Singleton<MiracleHero>.Instance.OnLineHeroRole.titleId = respond.id;
                 if (Singleton<MiracleHero>.Instance.OnLineHeroRole != null && Singleton<MiracleHero>.Instance.OnLineHeroRole.isEnterGame)
                 {
-                    MiracleHudInfo hudInfo = MiracleGameManager.Instance.m_player.GetComponent<MiracleHudInfo>();
-                    MiracleGameManager.Instance.SetHeroTitle(Singleton<MiracleHero>.Instance.OnLineHeroRole, hudInfo);
+                    if (MiracleGameManager.Instance.m_player != null)
+                    {
+                        MiracleHudInfo hudInfo = MiracleGameManager.Instance.m_player.GetComponent<MiracleHudInfo>();
+                        MiracleGameManager.Instance.SetHeroTitle(Singleton<MiracleHero>.Instance.OnLineHeroRole, hudInfo);
+                    }
 
                     //Role of Data Info Part Update
               
