@@ -161,8 +161,8 @@ public partial class MiracleGlobal : MonoBehaviour{
         using(MemoryStream stream = new MemoryStream(msg.data)) {
             CmdAttrRoleShieldChangedNtf instance = Serializer.Deserialize<CmdAttrRoleShieldChangedNtf>(stream);
             if (instance.roleId == Singleton<MiracleHero>.Instance.onLineRoleID) {
-                // The check reads the online hero's MaxShield, not the other role's, for both
-                // branches. While it is 0, changed notices are not applied.
+                // Each branch checks the MaxShield of the role it updates. While it is 0, changed
+                // notices are not applied.
                 if (Singleton<MiracleHero>.Instance.OnLineHeroRole.MaxShield > 0) {
                     Singleton<MiracleHero>.Instance.OnLineHeroRole.CurShield = (int)instance.curShield;
                     MiracleUIGameUI ui = MiracleUIManager.Instance.GetUIRoot<MiracleUIGameUI>(MiracleEnumType.UIType.GameUI);
@@ -173,7 +173,7 @@ public partial class MiracleGlobal : MonoBehaviour{
             } else {
                 MiracleNetRole nr = null;
                 if (Singleton<MiracleData>.Instance.roles.TryGetValue(instance.roleId, out nr)) {
-                    if (Singleton<MiracleHero>.Instance.OnLineHeroRole.MaxShield > 0) {
+                    if (nr.MaxShield > 0) {
                         nr.CurShield = (int)instance.curShield;
                         Singleton<MiracleData>.Instance.UIUpdateHpSlider(instance.roleId, 0);
                     }
