@@ -608,7 +608,10 @@ public partial class MiracleGlobal : UnityEngine.MonoBehaviour
         using (MemoryStream ms = new MemoryStream(msg.data))
         {
             CmdPetCurrentPetNtf res = ProtoBuf.Serializer.Deserialize<CmdPetCurrentPetNtf>(ms);
-            MiracleHero.Instance.OnLineHeroRole.OnBattlePetId = res.infoId;
+            if (res.roleId == MiracleHero.Instance.onLineRoleID)
+            {
+                MiracleHero.Instance.OnLineHeroRole.OnBattlePetId = res.infoId;
+            }
 
             // For the local role, currPet is the value that remains and is later compared to judge
             // whether the switch succeeded.
