@@ -1129,6 +1129,11 @@ public partial class MiracleHangerControl
         int lastRewardStar = 0;
         if (Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroTask.lastRewardStarExchange < rewardMaxStar)
         {
+            while (curStarIndex < reward_NeedList.Count - 1 && reward_NeedList[curStarIndex] != 0 && reward_NeedList[curStarIndex] <= Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroTask.lastRewardStarExchange)
+            {
+                lastRewardStar = reward_NeedList[curStarIndex];
+                curStarIndex++;
+            }
             if (Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroTask.rewardStar >= reward_NeedList[curStarIndex])
             {
                 if (Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroTask.lastRewardStarExchange == lastRewardStar)
@@ -1722,7 +1727,7 @@ public partial class MiracleHangerControl
         }
         else
         {
-            if (!Singleton<MiracleTime>.Instance.IsSameDay(Singleton<MiracleBattleInstanceMessage>.Instance.time))
+            if (info != null && !Singleton<MiracleTime>.Instance.IsSameDay(Singleton<MiracleBattleInstanceMessage>.Instance.time))
             {
                 Singleton<MiracleBattleInstanceMessage>.Instance.time = Singleton<MiracleTime>.Instance.CurServerTime;
                 Singleton<MiracleHero>.Instance.OnLineHeroRole.battleInstanceLeftTime = (uint)info.dayTime;
