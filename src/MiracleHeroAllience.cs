@@ -454,7 +454,7 @@ public class MiracleHeroAllience
         get
         {
             int result = 0;
-            if (null != CaravanTargetsList)
+            if (null != CaravanTargetsList && CaravanTargetsList.Count > 0)
             {
                 string tempResult = string.Empty;
                 // The first level band containing the hero's level wins. Its progress string is
