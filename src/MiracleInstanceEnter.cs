@@ -441,7 +441,7 @@ public class MiracleInstanceEnter : MonoBehaviour
                     if (Singleton<MiracleInstanceMessage>.Instance.InstanceDifficultyUn[j] == canEnterId[i])
                     {
                         index = i;
-                        if (i <= 0)
+                        if (i <= 0 || i - 1 >= difficultylock.Count)
                         {
 							break;
                         }
