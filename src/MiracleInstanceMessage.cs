@@ -110,6 +110,7 @@ public class MiracleInstanceMessage : Singleton<MiracleInstanceMessage>
                         n = instanceInfo1.id;
                         instanceUnlocked[i] = instanceUnlocked[j];
                         instanceUnlocked[j] = n;
+                        instanceInfo1 = instanceInfo2;
                     }
                 }
             }
