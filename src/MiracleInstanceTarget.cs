@@ -80,6 +80,10 @@ public class MiracleInstanceTarget : MonoBehaviour
     {
         // Drops any leftover repeat so enabling never runs two countdowns.
         CancelInvoke("UpdateCountDown");
+        if (dic.ContainsKey(7))
+        {
+            InvokeRepeating("UpdateCountDown", 0.01f, 1.0f);
+        }
         object_SuccessiveKill.SetActive(false);
         MiracleEventCenter.Instance.Register<Proto.CmdInstancePropertyNtf>(OnCmdInstancePropertyNtf);
         MiracleEventCenter.Instance.Register<MiacleCmdClimbTowerInstanceTargetUpdateNtfEvt>(OnMiacleCmdClimbTowerInstanceTargetUpdateNtfEvt);
@@ -807,9 +811,9 @@ public class MiracleInstanceTarget : MonoBehaviour
             dic.Add(6, Singleton<MiracleLanguageManager>.Instance.GetText(5437));
             countDown = 0;
             dic.Add(7, "0");
-            // Ticks once a second starting almost immediately. It starts only when dic is being
-            // rebuilt, and OnEnable, OnDisable and ShowInstanceInfo cancel it, so only one repeat
-            // runs.
+            // Ticks once a second starting almost immediately. It starts when dic is being
+            // rebuilt or when OnEnable finds key 7, and OnEnable, OnDisable and ShowInstanceInfo
+            // cancel it first, so only one repeat runs.
             InvokeRepeating("UpdateCountDown", 0.01f, 1.0f);
         }
         if (mTragetList.Count == 0)
