@@ -158,7 +158,10 @@ public class MiracleInstanceTrialCheckPointItem : UnityEngine.MonoBehaviour
         }
         // Label_Dark stays active with empty text so that its child bright sprite can still show.
         Label_Dark.text = "";
-        UI_Lock.gameObject.SetActive(false);
+        if (UI_Lock)
+        {
+            UI_Lock.gameObject.SetActive(false);
+        }
         Label_Dark.gameObject.SetActive(true);
         Sprite_Bright.gameObject.SetActive(isSelect);
     }
@@ -172,7 +175,10 @@ public class MiracleInstanceTrialCheckPointItem : UnityEngine.MonoBehaviour
     {
         // Does not check the floor info, unlike ShowData(bool).
         Label_Dark.text = "";
-        UI_Lock.gameObject.SetActive(isLock);
+        if (UI_Lock)
+        {
+            UI_Lock.gameObject.SetActive(isLock);
+        }
         Label_Dark.gameObject.SetActive(true);
         Sprite_Bright.gameObject.SetActive(isCur);
     }
