@@ -189,6 +189,7 @@ public class MiracleInstanceTrialWin : MonoBehaviour {
             iCountDownTime = quitTime;
             // Advances automatically only when next is shown and not level-locked. Otherwise the
             // countdown ends in quit.
+            gameObject.SetActive(true);
             StartCoroutine("StartCountDown", isOpenBtn_Next && !isLvLimitBtn_Next);
         }
 
