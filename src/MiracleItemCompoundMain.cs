@@ -33,7 +33,7 @@ public class MiracleItemCompoundMain : MonoBehaviour
     List<int> type = new List<int>();
     List<int> id = new List<int>();
     List<string> typename = new List<string>();
-    int curParentBtnIndex = 2;
+    int curParentBtnIndex = -1;
     Vector3 selectBtnAnglue = new Vector3(0, 0, 0);
     Vector3 unSelectBtnAnglue = new Vector3(0, 0, -180);
     int isBind = 1;
@@ -612,6 +612,7 @@ public class MiracleItemCompoundMain : MonoBehaviour
         {
             TweenRotation.Begin(target, 0.3f, Quaternion.Euler(unSelectBtnAnglue));
             haveClickBtn.Remove(go);
+            curParentBtnIndex = -1;
         }
         else if (haveClickBtn.Contains(go))
         {
@@ -624,7 +625,6 @@ public class MiracleItemCompoundMain : MonoBehaviour
             curParentBtnIndex = int.Parse(splitCount[1]);
             TweenRotation.Begin(target, 0.3f, Quaternion.Euler(selectBtnAnglue));
         }
-        curParentBtnIndex = 2;
     }
 
     public void SetSelectChildBtnState(GameObject go)
