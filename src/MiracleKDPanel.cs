@@ -152,9 +152,9 @@ public class MiracleKDPanel : MonoBehaviour {
         perGird = activego.transform.Find("FractionRankingNode/RankingListNode/List/Grid").GetComponent<UIWrapContent>();
         allianceGird = activego.transform.Find("AllianceFractionRankingNode/RankingListNode/List/Grid").GetComponent<UIWrapContent>();
         allianceName = allianceRank.transform.Find("AllianceDataNode/Label_Alliance/Label_AllianceName").GetComponent<UILabel>();
-        allianceLeader = allianceRank.transform.Find("AllianceDataNode/Label_Fraction/Label_FractionNum").GetComponent<UILabel>();
+        allianceLeader = allianceRank.transform.Find("AllianceDataNode/Label_Leader/Label_LeaderName").GetComponent<UILabel>();
         alliancePeopleCount = allianceRank.transform.Find("AllianceDataNode/Label_People/Label_PeopleNum").GetComponent<UILabel>();
-        allianceFraction = allianceRank.transform.Find("AllianceDataNode/Label_Leader/Label_LeaderName").GetComponent<UILabel>();
+        allianceFraction = allianceRank.transform.Find("AllianceDataNode/Label_Fraction/Label_FractionNum").GetComponent<UILabel>();
         allianceRankNum = allianceRank.transform.Find("AllianceDataNode/Label_AllianceRanking/Label_AllianceRankingNum").GetComponent<UILabel>();
 
         //设置默认高亮按钮为个人排名
