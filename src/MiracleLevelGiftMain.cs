@@ -91,6 +91,7 @@ public class MiracleLevelGiftMain : MonoBehaviour
             {
                 MiracleLevelGiftInfo tempItem = list[index];
                 tempItem.isGet = Singleton<MiracleWelfareMessage>.Instance.receivedLevelGift.Exists(m => { return m == item.level; });
+                tempItem.canReceive = false;
 
                 //可领取
                 if (!tempItem.isGet && maxLevel != item.level && flag == false)
