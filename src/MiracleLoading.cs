@@ -412,6 +412,8 @@ public class MiracleLoading : MonoBehaviour
                 if (www.error != null)
                 {
                     UnityEngine.Debug.LogError(www.error);
+                    tempName = string.Empty;
+                    SetLoadingPicState(false);
                 }
                 else
                 {
