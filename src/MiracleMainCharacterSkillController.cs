@@ -899,7 +899,7 @@ public class MiracleMainCharacterSkillController : MiraclePlayerSkillController
                         }
 
                         int index = -1;
-                        int count = SkillList.Count < 4 ? SkillList.Count : 4;
+                        int count = Math.Min(Math.Max(SkillList.Count - skillGroup, 0), 4);
                         for (int j = 0; j < count; j++)
                         {
                             int skillId = SkillList[j + skillGroup];
@@ -1001,7 +1001,7 @@ public class MiracleMainCharacterSkillController : MiraclePlayerSkillController
             }
 
             int index = -1;
-            int count = SkillList.Count < 4 ? SkillList.Count : 4;
+            int count = Math.Min(Math.Max(SkillList.Count - skillGroup, 0), 4);
             for (int j = 0; j < count; j++)
             {
                 int skillId = SkillList[j + skillGroup];
