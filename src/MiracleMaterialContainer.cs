@@ -10,7 +10,7 @@ public class MiracleMaterialContainer : MonoBehaviour
     /// </summary>
     private void OnDestroy()
     {
-        if (renderer != null)
+        if (myRenderer != null)
         {
             MiracleMaterialController.CancelSetMaterialColor(myRenderer);
             MiracleMaterialController.CancelSetMaterial(myRenderer, matName);
