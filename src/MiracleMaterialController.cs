@@ -346,6 +346,7 @@ public partial class MiracleMaterialController : MonoBehaviour
         if (matContainer.renderer != null)
         {
             CancelSetMaterialColor(matContainer.renderer);
+            CancelSetMaterial(matContainer.renderer, matContainer.matName);
             origMats = renderer.sharedMaterials;//origMats已被CancelSetMaterialColor变掉,得再次赋值
         }
         // The originals are saved by renderer so CancelSetMaterialColor can put them back.
