@@ -591,7 +591,7 @@ public class MiracleMessagePackageItem : MonoBehaviour
                     if (Time.realtimeSinceStartup - curRealTime < countTime)
                     {
 
-                        UpdateTime((int)(curItemInfo.time + curItemInfo.info.lastTime - (Time.realtimeSinceStartup - curRealTime)));
+                        UpdateTime((int)(countTime - (Time.realtimeSinceStartup - curRealTime)));
                     }
                     else
                     {
