@@ -169,6 +169,9 @@ public class MiracleMonsterAnimatorController : MiracleAnimatorController {
 			}
 		}
 		skillController = GetComponent<MiracleMonsterSkillController>();
+		if(syncPos == null){
+			syncPos = transform.GetComponentInChildren<MiracleMonsterSyncPosition>();
+		}
 	}
 
 	void Start () {
@@ -432,7 +435,7 @@ public class MiracleMonsterAnimatorController : MiracleAnimatorController {
                 {
                     // Positions are Vector2 with y standing for world z. Height is kept.
                     transform.position = new Vector3(skillController.StartPos.x,transform.position.y,skillController.StartPos.y) 
-						+ new Vector3(skillController.EndPos.x-skillController.StartPos.x,0,skillController.EndPos.y - skillController.StartPos.y)*curStateInfo.normalizedTime*curStateInfo.length/(skillInfo.autoMoveNeedTime*0.001f);
+						+ new Vector3(skillController.EndPos.x-skillController.StartPos.x,0,skillController.EndPos.y - skillController.StartPos.y)*(curStateInfo.normalizedTime*curStateInfo.length - skillInfo.autoMoveStartTime*0.001f)/(skillInfo.autoMoveNeedTime*0.001f);
                 }else if(curStateInfo.normalizedTime > (skillInfo.autoMoveStartTime+skillInfo.autoMoveNeedTime)*0.001f/curStateInfo.length)
                 {
                     skillController.setPos = false;
