@@ -371,24 +371,27 @@ public class MiracleMonsterSkillController : MonoBehaviour
                     continue;
                 }
 
-                Color col = mrs[i].material.color;
+                Color col = mrs[i].sharedMaterial.color;
                 // Alpha falls linearly to zero over totalTime. For example, halfway through, it is
                 // half of the start alpha.
                 col.a = (cumulativetime / totalTime) * skialithStartAlpha;
-                mrs[i].material.color = col;
+                mrs[i].sharedMaterial.color = col;
             }
 			
 			yield return null;
 		}
 
-		// The baked meshes and objects are destroyed here. Only the first shared material of each
+		// The baked meshes and objects are destroyed here. Every shared material of each
 		// object is destroyed.
 		for (int i = 0; i < r.Length; i++)
         {			
 			//销毁材质
             if (gos[i] && gos[i].renderer != null)
             {
-                UnityEngine.Object.Destroy(gos[i].renderer.sharedMaterial);
+                foreach (Material m in gos[i].renderer.sharedMaterials)
+                {
+                    UnityEngine.Object.Destroy(m);
+                }
             }			
 			//销毁mesh
 			UnityEngine.Object.Destroy(meshArray[i]);
@@ -402,7 +405,7 @@ public class MiracleMonsterSkillController : MonoBehaviour
 	private IEnumerator UpdatePolygon(Transform trans, SkillInfo skill)
 	{
 		// The table value is in milliseconds.
-		yield return new WaitForSeconds(skill.bossWarnStart / 1000);
+		yield return new WaitForSeconds(skill.bossWarnStart / 1000f);
 		
 		//创建新的Polygon
 		GameObject poly = new GameObject();
