@@ -132,7 +132,7 @@ public class MiracleNear : MonoBehaviour
                     // parse changes with it.
                     if (Int32.Parse(nearItemList[i].lab_Leaderlv.text.Substring(2)) == level[j])
                     {
-                        nearItemList[i].name = j.ToString() + "_" + level[j].ToString();
+                        nearItemList[i].name = j.ToString().PadLeft(level.Count.ToString().Length, '0') + "_" + level[j].ToString();
                         break;
                     }
                 }
@@ -172,7 +172,7 @@ public class MiracleNear : MonoBehaviour
                 {
                     if (Int32.Parse(nearItemList[i].lab_Leadercstre.text) == pkPoint[j])
                     {
-                        nearItemList[i].name = j.ToString() + "_" + pkPoint[j].ToString();
+                        nearItemList[i].name = j.ToString().PadLeft(pkPoint.Count.ToString().Length, '0') + "_" + pkPoint[j].ToString();
                         break;
                     }
                 }
@@ -204,6 +204,7 @@ public class MiracleNear : MonoBehaviour
                     for (int i = 0; i < Singleton<MiracleTeamMessage>.Instance.NearPlayerInfo.Count; i++)
                     {
                         MiracleTeam leader = Singleton<MiracleTeamMessage>.Instance.NearPlayerInfo[i];
+                        bool removed = false;
                         if (Singleton<MiracleTeamMessage>.Instance.OthersInfo.Count > 0)
                         {
                             for (int j = 0; j < Singleton<MiracleTeamMessage>.Instance.OthersInfo.Count; j++)
@@ -211,8 +212,15 @@ public class MiracleNear : MonoBehaviour
                                 if (leader.roleId == Singleton<MiracleTeamMessage>.Instance.OthersInfo[j].roleId)
                                 {
                                     Singleton<MiracleTeamMessage>.Instance.NearPlayerInfo.Remove(leader);
+                                    removed = true;
+                                    break;
                                 }
                             }
+                        }
+                        if (removed)
+                        {
+                            i--;
+                            continue;
                         }
                         level.Add((int)leader.level);
                         pkPoint.Add((int)leader.pkPoint);
