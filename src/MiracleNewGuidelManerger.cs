@@ -428,6 +428,7 @@ public class MiracleNewGuidelManerger : MonoBehaviour
         if (!m_camera.enabled)
             m_camera.enabled = true;
         var infoes = InfoMgr<NewGuideInfo>.Instance.InfoDic.Values;
+        bool startedHere = false;
         foreach (var i in infoes)
         {
             if (i.conditionType != NewGuideConditionType.None)
@@ -460,7 +461,7 @@ public class MiracleNewGuidelManerger : MonoBehaviour
                         // A match is queued while a step is active, during story, in level 2, or
                         // while anything is already waiting. Otherwise it starts at once. A step
                         // is queued only once, and never while it is the current one.
-                        if (isInNewGuide || Singleton<MiracleHero>.Instance.OnLineHeroRole.isInStory || Application.loadedLevel == 2 || mNewGuideInfoLists.Count > 0) //已经激活一个引导
+                        if (isInNewGuide || startedHere || Singleton<MiracleHero>.Instance.OnLineHeroRole.isInStory || Application.loadedLevel == 2 || mNewGuideInfoLists.Count > 0) //已经激活一个引导
                         {
                             if (!mNewGuideInfoLists.Contains(i) && i != currentGuideInfo)
                                 mNewGuideInfoLists.Add(i);
@@ -471,6 +472,7 @@ public class MiracleNewGuidelManerger : MonoBehaviour
                             this.isfirst = first;
                             mask.SetActive(true);
                             InitGuideStep(i.stepID);
+                            startedHere = currentGuideInfo != null;
                         }
                     }
                 }
@@ -525,6 +527,9 @@ public class MiracleNewGuidelManerger : MonoBehaviour
     /// 停止一步一步的引导
     public void StopStep(bool isskip = false)
     {
+        // Also stops every pending coroutine of this component: NextStep, Wait, button searches
+        // and card animations.
+        StopAimForFun();
         if (currentGuideInfo != null && currentGuideInfo.readyInstory == 1)
         {
             StartCoroutine(WaitLoading());
@@ -534,9 +539,6 @@ public class MiracleNewGuidelManerger : MonoBehaviour
        
             isInNewGuide = false;
         }
-        // Also stops every pending coroutine of this component: NextStep, Wait, button searches
-        // and card animations.
-        StopAimForFun();
         tipsLabel.gameObject.SetActive(false);
         tipsLabel_1.gameObject.SetActive(false);
 
@@ -581,7 +583,7 @@ public class MiracleNewGuidelManerger : MonoBehaviour
 
         // The old clone is removed before the next step builds its own.
         NGUITools.DestroyChildren(CopyVessel.transform);
-        if (mNewGuideInfoLists.Count > 0 && !isLoadingScene && currentGuideInfo.readyInstory == 0)
+        if (mNewGuideInfoLists.Count > 0 && !isLoadingScene && (currentGuideInfo == null || currentGuideInfo.readyInstory == 0))
         {
             // openStory 0 steps start only outside story, and openStory 1 steps only inside it.
             if ((mNewGuideInfoLists[0].openStory == 0 && !Singleton<MiracleHero>.Instance.OnLineHeroRole.isInStory) || (Singleton<MiracleHero>.Instance.OnLineHeroRole.isInStory && mNewGuideInfoLists[0].openStory == 1))
@@ -671,6 +673,7 @@ public class MiracleNewGuidelManerger : MonoBehaviour
         // TipsShowDelay reads currentGuideInfo, so it must not fire after the step is cleared
         // below.
         this.CancelInvoke("TipsShowDelay");
+        this.CancelInvoke("StopStep");
         currentGuideInfo = null;
         NGUITools.DestroyChildren(CopyVessel.transform);
         tipsLabel.gameObject.SetActive(false);
