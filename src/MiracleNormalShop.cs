@@ -776,11 +776,17 @@ public class MiracleNormalShop : MonoBehaviour
 
     }
     /// <summary>
-    /// Checks run in order: level, free bag slot, currency, then selection and stock. Only when all
+    /// Checks run in order: selection, level, free bag slot, currency, then stock. Only when all
     /// pass is the buy message sent.
     /// </summary>
     public void ConfirmBuy(GameObject go)
     {
+        if (item_Id < 0)
+        {
+            DebugUtil.Log("////购买为空");
+            Singleton<MiracleShopData>.Instance.ShowMsg(Singleton<MiracleLanguageManager>.Instance.GetText(5012));
+            return;
+        }
         ShopItenInfo item = InfoMgr<ShopItenInfo>.Instance.GetInfo(item_Id);
         if (item.levelMin > Singleton<MiracleHero>.Instance.OnLineHeroRole.level)
         {
@@ -833,12 +839,6 @@ public class MiracleNormalShop : MonoBehaviour
             }
         }
        
-        if (item_Id < 0)
-        {
-            DebugUtil.Log("////购买为空");
-            Singleton<MiracleShopData>.Instance.ShowMsg(Singleton<MiracleLanguageManager>.Instance.GetText(5012));
-            return;
-        }
         if (item_Max <= 0)
         {
             DebugUtil.Log("sold out");
