@@ -181,6 +181,7 @@ public class MiracleNpc : MonoBehaviour
 	void OnEnable() {
 
 		isCanClick = false;
+		isInArea = false;
 		if (info != null && info.npcType == NpcType.TaskCollection) {
 			MiracleEventCenter.Instance.Register<MiracleCollectionTaskNpc>(UpdateNpcParticle);
 			UpdateNpcParticle(null, null);
@@ -418,14 +419,18 @@ public class MiracleNpc : MonoBehaviour
 					MiracleGameManager.Instance.CanCollectNpcId.Remove(Id);
 				}
 				MiracleGameManager.Instance.GameUI.m_UIMap.UpdateCatchBtnState(MiracleEnumType.CollectionType.Collection_TaskItem, info.id, false);
-				MiracleTaskMoveControl.Instance.miracleNpc = null;
+				if (MiracleTaskMoveControl.Instance.miracleNpc == this) {
+					MiracleTaskMoveControl.Instance.miracleNpc = null;
+				}
 			}
 			else if (info.npcType == NpcType.TreasureBox) {
 				if (MiracleGameManager.Instance.CanCatchTreasureBoxId.IndexOf(Id) != -1) {
 					MiracleGameManager.Instance.CanCatchTreasureBoxId.Remove(Id);
 				}
 				MiracleGameManager.Instance.GameUI.m_UIMap.UpdateCatchBtnState(MiracleEnumType.CollectionType.Collection_TreasureBox, info.id, false);
-				MiracleTaskMoveControl.Instance.miracleNpc = null;
+				if (MiracleTaskMoveControl.Instance.miracleNpc == this) {
+					MiracleTaskMoveControl.Instance.miracleNpc = null;
+				}
 			}
 		}
 	}
