@@ -34,6 +34,8 @@ public class MiraclePandoraReward : MonoBehaviour
 
 	private int index;
 
+	private bool awardSent;
+
 	public void Awake()
 	{
 		Init();
@@ -101,6 +103,7 @@ public class MiraclePandoraReward : MonoBehaviour
 
 	public void CreateItemPre(List<PandoraSpecialItems> items)
 	{
+		awardSent = false;
 		boxcollider.enabled = true;
 		btnSprite.atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasNormal(btnSprite.atlas);
 		if (itemPre == null)
@@ -125,7 +128,7 @@ public class MiraclePandoraReward : MonoBehaviour
 	/// </summary>
 	public void OnApplicationFocus(bool focus)
 	{
-		if (!MiracleUIManager.Instance.UIIsActive(MiracleEnumType.UIType.UIPandoraReward))
+		if (awardSent || !MiracleUIManager.Instance.UIIsActive(MiracleEnumType.UIType.UIPandoraReward))
 		{
 			return;
 		}
@@ -269,6 +272,7 @@ public class MiraclePandoraReward : MonoBehaviour
 			ItemLists[endPos].SetSelect(true);
 		}
 		// The award is requested only after the wheel stops.
+		awardSent = true;
 		SendGetPandroTakeAward();
 		yield return new WaitForSeconds((float)GetData(2) / 1000f);
 		MiracleUIManager.Instance.ClosePanel(MiracleEnumType.UIType.UIPandoraReward);
