@@ -159,7 +159,7 @@ public class MiracleParticleMoveController : MonoBehaviour
 		else
 		{
 			float num = Time.time - this.startTime;
-			this.myTrans.position += this.forward * this.speed * num;
+			this.myTrans.position += this.forward * this.speed * Time.deltaTime;
 			// effectLastTime is milliseconds, e.g. 1500 lasts 1.5 seconds.
 			if (num >= (float)this.skilleffect.effectLastTime * 0.001f)
 			{
