@@ -1406,6 +1406,7 @@ public class MiraclePlayerAnimatorController : MiracleAnimatorController
 			Destroy(changeToTrans.gameObject);
 			changeToTrans = null;
 		}
+		originalTrans = null;
     }
 
     public override void HideWeapon(bool isshow)
