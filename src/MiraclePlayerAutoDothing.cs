@@ -166,6 +166,10 @@ public class MiraclePlayerAutoDothing : Singleton<MiraclePlayerAutoDothing>
 			}
 			// Kept so that SuccessCatch closes the bar of the same role.
 			roleid = roleId;
+			if (null == miracleNpc)
+			{
+				return;
+			}
 
 			if (miracleNpc.info.npcType == NpcType.HorseRide)
 			{
@@ -183,8 +187,12 @@ public class MiraclePlayerAutoDothing : Singleton<MiraclePlayerAutoDothing>
 		else
 		{
 			int npcid = 0;
-			if (miracleNpc.info != null)
-				npcid = miracleNpc.info.id;
+			if (Singleton<MiracleData>.Instance.npcsModel.ContainsKey(npcId))
+			{
+				MiracleNpc npc = Singleton<MiracleData>.Instance.npcsModel[npcId].GetComponent<MiracleNpc>();
+				if (null != npc && npc.info != null)
+					npcid = npc.info.id;
+			}
 			MiracleUIManager.Instance.OpenHorseLoading(roleId, npcid, null, left, time, ProgressInteractType.ProgressInteractType_CollectHorse);
 		}
 	}
