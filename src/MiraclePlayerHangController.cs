@@ -334,6 +334,7 @@ public class MiraclePlayerHangController : MonoBehaviour {
             if (Singleton<MiracleData>.Instance.rolesModel.ContainsKey(id))
             {
                 targetId = id;
+                isRole = true;
                 state = MiracleEnumType.PlayerMoveState.NONE;
             }
         }
@@ -478,7 +479,7 @@ public class MiraclePlayerHangController : MonoBehaviour {
 						// Skill distance is in ten-thousandths of a unit, e.g. 25000 means 2.5.
 						// When already in range the attack is flagged and the method returns
 						// before points is touched, so an earlier queued path stays.
-						if (Vector2.Distance(v0, v1) < castSkill.curSkill.distance * 0.0001f) {
+						if (castSkill.curSkill != null && Vector2.Distance(v0, v1) < castSkill.curSkill.distance * 0.0001f) {
 							isEnterAtkArea = true;
 							return;
 						}
@@ -500,7 +501,7 @@ public class MiraclePlayerHangController : MonoBehaviour {
                         
                         Vector2 v0 = new Vector2(myTrans.position.x, myTrans.position.z);
                         Vector2 v1 = new Vector2(target1.position.x, target1.position.z);
-						if (Vector2.Distance(v0, v1) < castSkill.curSkill.distance * 0.0001f) {
+						if (castSkill.curSkill != null && Vector2.Distance(v0, v1) < castSkill.curSkill.distance * 0.0001f) {
 							isEnterAtkArea = true;
 							return;
 						}
