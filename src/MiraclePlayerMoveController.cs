@@ -306,8 +306,10 @@ public class MiraclePlayerMoveController : MonoBehaviour
 	{
         NavMeshHit navMeshHit;
         // Snaps the requested point to the nearest navmesh position within 5 units.
-        NavMesh.SamplePosition(targetPos, out navMeshHit, 5.0f, 255);
-        target = navMeshHit.position;
+        if (NavMesh.SamplePosition(targetPos, out navMeshHit, 5.0f, 255))
+            target = navMeshHit.position;
+        else
+            target = targetPos;
 
 		InitParam();
 		
@@ -336,8 +338,10 @@ public class MiraclePlayerMoveController : MonoBehaviour
     public void FindTargetPos(Vector3 targetPos, bool isPandora = false, bool isspecialpandora = false)
     {
         NavMeshHit navMeshHit;
-        NavMesh.SamplePosition(targetPos, out navMeshHit, 5.0f, 255);
-        target = navMeshHit.position;
+        if (NavMesh.SamplePosition(targetPos, out navMeshHit, 5.0f, 255))
+            target = navMeshHit.position;
+        else
+            target = targetPos;
 
         InitParam();
 
