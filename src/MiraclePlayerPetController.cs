@@ -571,11 +571,14 @@ public class MiraclePlayerPetController : MonoBehaviour
     /// <param name="petInfoId"></param>
     public void SetSpriteId(uint petInfoId)
     {
-        // This shares curPetInfoId, isSplash and curPassiveSkillInfo with the pet, so calling it
-        // overwrites the pet's values.
-        curPetInfoId = (int)petInfoId;
-        isSplash = false;
-        curPassiveSkillInfo = null;
+        // This shares curPetInfoId, isSplash and curPassiveSkillInfo with the pet, so they are
+        // set here only while no pet is out.
+        if (pet == null)
+        {
+            curPetInfoId = (int)petInfoId;
+            isSplash = false;
+            curPassiveSkillInfo = null;
+        }
 
         //清空换灵之前的精灵对象
         if (SpiritRotateAround.Instance && !string.IsNullOrEmpty(SpiritRotateAround.Instance.spriteName))
