@@ -186,6 +186,7 @@ public class MiraclePlayerSkillController : MonoBehaviour
             return;
         }
         // Stops the previous trail so two repeating schedules never overlap.
+        CancelInvoke("StopGenerateShadow");
         StopGenerateShadow();
         //创建残影对象
         if (shadowParent == null)
