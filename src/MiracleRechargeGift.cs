@@ -34,6 +34,7 @@ public class MiracleRechargeGift : MonoBehaviour
     GameObject[] redPoints = new GameObject[3];
 
     bool init;
+    int loadVersion;
 
     public void Awake()
     {
@@ -128,7 +129,8 @@ public class MiracleRechargeGift : MonoBehaviour
         InitComponent();
         SetDefault();
         RefreshTitleRedPoint();
-        CreateRewardItem(RechargeType.Second);
+        CurRechargeType = RechargeType.Second;
+        CreateRewardItem(CurRechargeType);
 
         // Registered here and removed in OnDisable, so claim results arrive only while the panel
         // is visible.
@@ -204,6 +206,7 @@ public class MiracleRechargeGift : MonoBehaviour
         // Old rows and their list entries are cleared before the asynchronous load refills both.
         NGUITools.DestroyChildren(m_grid.transform);
         MiracleRechargegiftItemlists.Clear();
+        int version = ++loadVersion;
 
         switch (type)
         {
@@ -222,6 +225,7 @@ public class MiracleRechargeGift : MonoBehaviour
         // asset arrives.
         MiracleResourceManager.Instance.LoadUIAssetBundle("UIGrowthFundItem", MiracleEnumType.TargetType.CELL, typeof(GameObject), asset =>
         {
+            if (version != loadVersion) return;
             GameObject go = (GameObject)asset;
             for (int i = 0; i < RechargeGrowAwardInfolists.Count; ++i)
             {
