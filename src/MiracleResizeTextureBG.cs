@@ -16,8 +16,8 @@ public class MiracleResizeTextureBG : MonoBehaviour {
      /// Screen size is read once, when the component is created, so later resolution changes are
      /// not picked up.
      /// </summary>
-     float deviceWidth = Screen.width;
-     float deviceHeight = Screen.height;
+     float deviceWidth;
+     float deviceHeight;
 
 	private float backWidth;
 	private float backHeight;
@@ -35,6 +35,8 @@ public class MiracleResizeTextureBG : MonoBehaviour {
             backWidth = tex.width;
             backHeight = tex.height;
             standardAspect = standardWidth / standardHeight;
+            deviceWidth = Screen.width;
+            deviceHeight = Screen.height;
             deviceAspect = deviceWidth / deviceHeight;
         }
 	}
