@@ -37,7 +37,7 @@ public class MiracleResourceManager
 		get
 		{
             string path = Application.persistentDataPath;
-            if (Application.persistentDataPath != "/storage/emulated/0/Android/data/com.example.game/files")
+            if (Application.platform == RuntimePlatform.Android && Application.persistentDataPath != "/storage/emulated/0/Android/data/com.example.game/files")
             {
                 path = "/storage/emulated/0/Android/data/com.example.game/files";
             }
@@ -165,7 +165,7 @@ public class MiracleResourceManager
     {
 		string harddik = "/storage/emulated/0/Android/data/com.example.game/files/";
 
-        if (persistDataPath != harddik)
+        if (Application.platform == RuntimePlatform.Android && persistDataPath != harddik)
         {
 			persistDataPath = harddik;
         }
@@ -197,7 +197,7 @@ public class MiracleResourceManager
     {
 		string harddik = "/storage/emulated/0/Android/data/com.example.game/files/";
 
-        if (persistDataPath != harddik)
+        if (Application.platform == RuntimePlatform.Android && persistDataPath != harddik)
         {
 			persistDataPath = harddik;
         }
@@ -632,6 +632,8 @@ public class MiracleResourceManager
             for (int i = 0; i < dependenceNames.Count; i++)
             {
                 string abName = dependenceNames[i];
+                if (abName == path)
+                    continue;
                 if (_abReferencedDic.ContainsKey(abName))
                 {
                     --_abReferencedDic[abName];
