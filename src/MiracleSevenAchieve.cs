@@ -155,11 +155,9 @@ public class MiracleSevenAchieve : MonoBehaviour
                 {
                     // Clears any rows from an earlier build before instantiating new ones.
                     Singleton<ToolHelper>.Instance.DestroyTransChilds(m_parent);
+                    achievements.Clear();
                     for (int a = 0; a < max; ++a)
                     {
-                        if (dayAchive.dayAchieve[a] == null)
-                            continue;
-
                         GameObject go = UnityEngine.Object.Instantiate(asset) as GameObject;
                         // Setting parent keeps the world position, so local position and scale are
                         // reset before the grid lays the row out.
@@ -172,7 +170,7 @@ public class MiracleSevenAchieve : MonoBehaviour
                         // view into its reward slots.
                         item.SetBindScrollView(m_scrollview);
 
-                        if (dayAchive.dayAchieve[a].open)
+                        if (dayAchive.dayAchieve[a] != null && dayAchive.dayAchieve[a].open)
                         {
                             GetRewards(day, a, out rewards, out title);
                             item.SetGiftDetail(rewards, title, dayAchive.dayAchieve[a], day, a, cangot);
@@ -261,6 +259,8 @@ public class MiracleSevenAchieve : MonoBehaviour
             
                 for (int j = 0; j < dayAchive.dayAchieve.Count; ++j)
                 {
+                    if (dayAchive.dayAchieve[j] == null)
+                        continue;
                     if (dayAchive.dayAchieve[j].open) //开放中
                     {
                         if (dayAchive.dayAchieve[j].hasGot) //如果已经领取过了的话

@@ -63,7 +63,7 @@ public class MiracleSevenAchieveUtil : Singleton<MiracleSevenAchieveUtil>
             {
                 for (int j = 0; j < SevenDayAchieves[i].dayAchieve.Count; ++j)
                 {
-                    if (SevenDayAchieves[i].dayAchieve[j].open)
+                    if (SevenDayAchieves[i].dayAchieve[j] != null && SevenDayAchieves[i].dayAchieve[j].open)
                     {
                         if (SevenDayAchieves[i].dayAchieve[j].hasAchieved && !SevenDayAchieves[i].dayAchieve[j].hasGot)
                         {
