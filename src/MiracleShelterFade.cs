@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Collections.Generic;
 
 /// <summary>
 //---------------------------------
@@ -14,6 +15,11 @@ public class MiracleShelterFade : MonoBehaviour {
 	/// 初始的Shader名称
 	/// </summary>
 	 string[] shelterShaderNames = new string[8];
+
+	/// <summary>
+	/// 子物体材质的初始Shader
+	/// </summary>
+	 Dictionary<Material, Shader> childShaders = new Dictionary<Material, Shader>();
 
 	/// <summary>
 	/// 标识消失的Flag
@@ -43,6 +49,16 @@ public class MiracleShelterFade : MonoBehaviour {
 			if(gameObject.renderer.materials[i]!=null)
 			{
 				shelterShaderNames[i]= this.gameObject.renderer.materials[i].shader.name;
+			}
+		}
+		MeshRenderer[] childRenders = this.gameObject.GetComponentsInChildren<MeshRenderer>();
+		for(int i=0; i<childRenders.Length; i++)
+		{
+			Material[] mats = childRenders[i].materials;
+			for(int j=0; j<mats.Length; j++)
+			{
+				if(mats[j]!=null && !childShaders.ContainsKey(mats[j]))
+					childShaders[mats[j]] = mats[j].shader;
 			}
 		}
 	}
@@ -251,7 +267,7 @@ while( fTimer < totalTime )
 					}  else if(renders[q].materials[w].HasProperty("_TintColor")) {
 						
 						Color color = renders[q].materials[w].GetColor("_TintColor");
-						color.a =( color.a <Mathf.Lerp(0,endAlpha,fRatio)) ? color.a :  (Mathf.Lerp(0,endAlpha,fRatio));
+						color.a = Mathf.Lerp(0,endAlpha,fRatio);
 						renders[q].materials[w].SetColor("_TintColor", color);
 					}
 				}
@@ -262,6 +278,18 @@ while( fTimer < totalTime )
 		}
 		
 		//最后还原回去
+		for(int q=0; q<renders.Length; q++)
+		{
+			if(renders[q] == null)
+				continue;
+			Material[] mats = renders[q].materials;
+			for(int w=0; w<mats.Length; w++)
+			{
+				Shader original;
+				if(mats[w]!=null && childShaders.TryGetValue(mats[w], out original))
+					mats[w].shader = original;
+			}
+		}
 		for(int i=0; i<this.gameObject.renderer.materials.Length; i++)
 		{
 			if(gameObject.renderer.materials[i]!=null)
