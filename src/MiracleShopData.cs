@@ -40,7 +40,7 @@ public class MiracleShopData : Singleton<MiracleShopData>
 
             // Free black-market refreshes left for today. The count is reset when
             // vipCountRefreshTime is not today, and is 0 without VIP info.
-            result = (uint)info.freeRefersh - vipRefreshCount;
+            result = vipRefreshCount < (uint)info.freeRefersh ? (uint)info.freeRefersh - vipRefreshCount : 0;
         }
         return result;
     }
@@ -70,7 +70,7 @@ public class MiracleShopData : Singleton<MiracleShopData>
 
             // The rune shop shares vipRefreshCount and vipCountRefreshTime with the black-market
             // methods, so a reset or use in one shows in both.
-            result = (uint)info.freeRuneRefersh - vipRefreshCount;
+            result = vipRefreshCount < (uint)info.freeRuneRefersh ? (uint)info.freeRuneRefersh - vipRefreshCount : 0;
         }
         return result;
     }
