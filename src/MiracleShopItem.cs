@@ -85,6 +85,7 @@ public class MiracleShopItem : MonoBehaviour
         if (itemConfig == null)
         {
             DebugUtil.LogError("ItemInfo表中没有itemID ：" + normalShopItem.itemID.ToString());
+            return;
         }
      
         Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemConfig, itemSpr, 0);
