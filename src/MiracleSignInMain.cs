@@ -458,6 +458,11 @@ public class MiracleSignInMain : MonoBehaviour
 
 	public void SignInfo(GameObject go)
 	{
+		MiracleSignItemInfo tapped = go.GetComponentInParent<MiracleSignItemInfo>();
+		if (tapped != null)
+		{
+			days = tapped.days;
+		}
 		//补签
 		if(Singleton<MiracleWelfareMessage>.Instance.SignInfo.signTimes != 0 )
 		{	//如果今天还没签
