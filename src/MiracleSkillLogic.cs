@@ -1243,6 +1243,7 @@ public class MiracleSkillLogic : Singleton<MiracleSkillLogic>
                     case SkillAttackRangeType.SkillAttackRangeType_Sector:
                         {
                             float sectorAngle = (Mathf.Atan2(target.position.z - source.position.z, target.position.x - source.position.x) - Mathf.Atan2(source.forward.z, source.forward.x)) * 180 / Mathf.PI;
+                            sectorAngle = Mathf.DeltaAngle(0, sectorAngle);
                             // Adds half the sector width so the sweep counts from one edge. With
                             // width 90, a target at -45° gives 0, and a target at 0° with
                             // delayParam 90 gives 0.5.
