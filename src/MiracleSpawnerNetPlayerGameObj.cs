@@ -61,6 +61,8 @@ public class MiracleSpawnerNetPlayerGameObj: MonoBehaviour
                     CreateNetPlayerGameObjPrefab();
                 CreatePrefabPool(prefabs[avatar]);
             }
+            else if (!prefabs.ContainsKey(avatar))
+                prefabs[avatar] = pool.prefabs[avatar];
         }
         else
         {
