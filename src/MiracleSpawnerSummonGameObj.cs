@@ -151,9 +151,10 @@ public class MiracleSpawnerSummonGameObj : MonoBehaviour
                     Transform ch = trans.GetChild(0);
                     if (ch != null)
                     {
-                        if (MiracleSpawnerSummon.Instance != null)
+                        MiracleSpawnerSummon summonSpawner = FindObjectOfType<MiracleSpawnerSummon>();
+                        if (summonSpawner != null)
                         {
-                            MiracleSpawnerSummon.Instance.Despawner(ch);
+                            summonSpawner.Despawner(ch);
                         }
                         else
                         {
