@@ -93,10 +93,7 @@ public class MiracleStoreItem : MonoBehaviour
 				this.icon.transform.FindChild("UI_PetLock").gameObject.SetActive(info.atlasType == 1);
 			}
 			this.icon.spriteName = info.icon;
-			if (bag.bound)
-			{
-				this.spr_lock.gameObject.SetActive(true);
-			}
+			this.spr_lock.gameObject.SetActive(bag.bound);
 			Singleton<ToolHelper>.Instance.SetItemStaticQulity(info.color, this.quality, null);
 			this.lab_num.text = bag.count.ToString();
 		}
