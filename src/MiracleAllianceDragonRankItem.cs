@@ -101,14 +101,16 @@ public class MiracleAllianceDragonRankItem : MonoBehaviour
 
     /// <summary>
     /// When movement is blocked, three more tries are queued at delayTimes[0..2], so delayTimes
-    /// needs at least three entries. Every blocked try queues three more, and the first try that
-    /// can move cancels all pending ones.
+    /// needs at least three entries. A blocked try with none pending queues three more, and the
+    /// first try that can move cancels all pending ones.
     /// </summary>
     public void DelayToGo()
     {
         MiracleTaskMoveControl.Instance.PrepareToTransport(150);
         if (!MiracleTaskMoveControl.Instance.TaskCanMove())
         {
+            if (IsInvoking("DelayToGo"))
+                return;
             Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[0]);
             Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[1]);
             Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[2]);

@@ -184,8 +184,11 @@ public class MiracleTaskMainMenu : MonoBehaviour
     {
         if (!MiracleTaskMoveControl.Instance.TaskCanMove())
         {
-            // Three retries are queued whenever moving is not yet allowed. The first retry that
-            // succeeds cancels the rest below. delayTimes needs at least three entries.
+            // Three retries are queued when moving is not yet allowed and none are pending. The
+            // first retry that succeeds cancels the rest below. delayTimes needs at least three
+            // entries.
+            if (IsInvoking("DelayToGo"))
+                return;
             Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[0]);
             Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[1]);
             Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[2]);

@@ -205,6 +205,7 @@ public class MiracleTaskManager : MonoBehaviour
                     Net.NetClient.Instance.SendData(bytes, true);
 
                     Singleton<MiracleTeamMessage>.Instance.InviteAndApplyInfo.Remove(Singleton<MiracleTeamMessage>.Instance.InviteAndApplyInfo[k]);
+                    k--;
                 }
             }
         }
@@ -241,6 +242,7 @@ public class MiracleTaskManager : MonoBehaviour
                         Net.NetClient.Instance.SendData(bytes, true);
 
                         Singleton<MiracleTeamMessage>.Instance.InviteAndApplyInfo.RemoveAt(i);
+                        i--;
 
                         MiracleEventCenter.Instance.Publish<MiracleTeamMessageEvt>(null, null);
                     }
@@ -267,6 +269,7 @@ public class MiracleTaskManager : MonoBehaviour
                     Net.NetClient.Instance.SendData(bytes, true);
 
                     Singleton<MiracleTeamMessage>.Instance.InviteAndApplyInfo.RemoveAt(i);
+                    i--;
 
                     MiracleEventCenter.Instance.Publish<MiracleTeamMessageEvt>(null, null);
                 }
@@ -605,6 +608,8 @@ public class MiracleTaskManager : MonoBehaviour
     {
         if (!MiracleTaskMoveControl.Instance.TaskCanMove())
         {
+            if (IsInvoking("DelayToGoCaravan"))
+                return;
             Invoke("DelayToGoCaravan", MiracleTaskMoveControl.Instance.delayTimes[0]);
             Invoke("DelayToGoCaravan", MiracleTaskMoveControl.Instance.delayTimes[1]);
             Invoke("DelayToGoCaravan", MiracleTaskMoveControl.Instance.delayTimes[2]);
@@ -676,6 +681,8 @@ public class MiracleTaskManager : MonoBehaviour
     {
         if (!MiracleTaskMoveControl.Instance.TaskCanMove())
         {
+            if (IsInvoking("DelayToGo"))
+                return;
             Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[0]);
             Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[1]);
             Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[2]);

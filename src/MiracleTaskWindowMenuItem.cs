@@ -259,6 +259,8 @@ public class MiracleTaskWindowMenuItem : MonoBehaviour
             // The three Invoke calls queue retries at each of the first three delayTimes entries,
             // so the array must hold at least three. The first retry that finds TaskCanMove true
             // cancels the others below.
+            if (this.IsInvoking("DelayToGo"))
+                return;
             this.Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[0]);
             this.Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[1]);
             this.Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[2]);
@@ -1001,6 +1003,8 @@ public class MiracleTaskWindowMenuItem : MonoBehaviour
         // Same retry scheme as DelayToGo, with its own timers.
         if (!MiracleTaskMoveControl.Instance.TaskCanMove())
         {
+            if (this.IsInvoking("DelayTaskFly"))
+                return;
             this.Invoke("DelayTaskFly", MiracleTaskMoveControl.Instance.delayTimes[0]);
             this.Invoke("DelayTaskFly", MiracleTaskMoveControl.Instance.delayTimes[1]);
             this.Invoke("DelayTaskFly", MiracleTaskMoveControl.Instance.delayTimes[2]);

@@ -418,11 +418,13 @@ public class MiracleUIAllenceGuardHomeControl : MonoBehaviour {
     }
 
     /// <summary>
-    /// While movement is blocked, each call schedules three retries at the delayTimes offsets. The
-    /// first call that finds movement allowed cancels every pending retry.
+    /// While movement is blocked, a call with none pending schedules three retries at the
+    /// delayTimes offsets. The first call that finds movement allowed cancels every pending retry.
     /// </summary>
     public void DelayToGo() {
         if (!MiracleTaskMoveControl.Instance.TaskCanMove()) {
+            if (this.IsInvoking("DelayToGo"))
+                return;
             this.Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[0]);
             this.Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[1]);
             this.Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[2]);

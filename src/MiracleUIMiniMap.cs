@@ -889,9 +889,12 @@ public class MiracleUIMiniMap : MonoBehaviour
         {
             // While moving is not allowed, three retries are scheduled at delayTimes[0] to [2], so
             // delayTimes needs at least three entries. Each retry repeats PrepareToTransport.
-            Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[0]);
-            Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[1]);
-            Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[2]);
+            if (!IsInvoking("DelayToGo"))
+            {
+                Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[0]);
+                Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[1]);
+                Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[2]);
+            }
         }
         else
         {

@@ -278,7 +278,9 @@ public class MiracleUIMiniMapItem : MonoBehaviour
         if (MiracleTaskMoveControl.Instance.TaskCanMove() == false)
         {
             // While movement is blocked, three retries are scheduled, so delayTimes needs at least
-            // three entries. A retry that is still blocked schedules three more.
+            // three entries. A retry that is still blocked, with none pending, schedules three more.
+            if (this.IsInvoking("DelayToGo"))
+                return;
             this.Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[0]);
             this.Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[1]);
             this.Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[2]);
