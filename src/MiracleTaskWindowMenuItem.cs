@@ -907,6 +907,12 @@ public class MiracleTaskWindowMenuItem : MonoBehaviour
                         {
                             List<NpcData> npcs = InfoMgr<MapInfo>.Instance.GetInfo(task.map).npcDatas;
                             NpcData npc = npcs.Find(want => want.id == task.endNpc);
+                            if (null == npc)
+                            {
+                                MiracleTaskMoveControl.Instance.taskID = taskId;
+                                MiracleTaskMoveControl.Instance.CommitTaskFinish();
+                                return;
+                            }
                             targetPos = MiracleTaskMoveControl.Instance.GetRandomNpcGamePos(npc.pox, npc.poy);
                             DebugUtil.Log(taskId.ToString() + " npc.id  " + npc.id.ToString() + " targetPos  " + targetPos.ToString());
                         }
