@@ -133,6 +133,24 @@ public class MiracleTeamBoxInfo : MonoBehaviour
             //队长信息
             MiracleTeam leader = Singleton<MiracleTeamMessage>.Instance.LeaderInfo[0];
 
+            // Cells of roleIds no longer in the team go back to the pool first, so new members can use them.
+            List<ulong> teamIdList = new List<ulong>();
+            teamIdList.Add(leader.roleId);
+            for (int i = 0; i < Singleton<MiracleTeamMessage>.Instance.OthersInfo.Count; i++)
+            {
+                teamIdList.Add(Singleton<MiracleTeamMessage>.Instance.OthersInfo[i].roleId);
+            }
+            List<ulong> oldIdList = new List<ulong>(itemDic.Keys);
+            for (int i = 0; i < oldIdList.Count; i++)
+            {
+                if (teamIdList.IndexOf(oldIdList[i]) == -1)
+                {
+                    PushItem(itemDic[oldIdList[i]]);
+                    itemDic.Remove(oldIdList[i]);
+                    isUpdateGrid = true;
+                }
+            }
+
             ShowMainTeamMemberInfo(leader, curItemIdList);
 
             //自己是队长
