@@ -43,12 +43,6 @@ public class MiracleTeamInstanceItem : MonoBehaviour
             Texture instanceIcon = asset as Texture;
             if (instanceIcon != null)
             {
-                // The texture already on the tile is destroyed, including as an asset, before the
-                // loaded cover replaces it.
-                if (null != spt_ItemSprite.mainTexture)
-                {
-                    DestroyImmediate(spt_ItemSprite.mainTexture, true);
-                }
                 spt_ItemSprite.mainTexture = instanceIcon;
                 instanceIcon = null;
             }
