@@ -752,7 +752,7 @@ public class MiracleTeamMessage : Singleton<MiracleTeamMessage>
             return;
         }
         MiracleTeam teamMessage = LeaderInfo[0];
-        TeamInstanceInfo instanceInfo = InfoMgr<TeamInstanceInfo>.Instance.InfoDic[teamMessage.target];
+        TeamInstanceInfo instanceInfo = InfoMgr<TeamInstanceInfo>.Instance.GetInfo(teamMessage.target);
         if (instanceInfo == null)
         {
             DebugUtil.LogError("未找到组队副本：id:" + teamMessage.target + "  队长等级：" + Singleton<MiracleHero>.Instance.OnLineHeroRole.level);
@@ -1606,7 +1606,7 @@ public class MiracleTeamMessage : Singleton<MiracleTeamMessage>
         if (Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.HaveAllience)
         {
             string gulidName = Singleton<ToolHelper>.Instance.ConvertByteToString(Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.CurAllenceInfo.name);
-            if (leaderInfo.Count > 0)
+            if (LeaderInfo.Count > 0)
             {
                 for (int i = 0; i < leaderInfo.Count; i++)
                 {
