@@ -134,7 +134,7 @@ public class MiracleTime : Singleton<MiracleTime>
         //第几周
         int targetWeek = gc2.GetWeekOfYear(targetTime, CalendarWeekRule.FirstDay, DayOfWeek.Monday);
 
-        if (curWeek != targetWeek)
+        if (curTime.Date.AddDays(-(((int)curTime.DayOfWeek + 6) % 7)) != targetTime.Date.AddDays(-(((int)targetTime.DayOfWeek + 6) % 7)))
         {
             DebugUtil.Log("    not in the same week    curWeek " + curWeek + " " + targetWeek);
             
@@ -157,7 +157,7 @@ public class MiracleTime : Singleton<MiracleTime>
     {
         DateTime time = DateTime.MinValue;
         // Unlike the other helpers, this shows the device's local time.
-        time = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1)).AddSeconds((double)t);
+        time = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds((double)t));
         return time.ToString("yyyy-MM-dd HH:mm");
     }
 	
