@@ -104,6 +104,22 @@ public class MiracleTradeMarketItem : MonoBehaviour
 			UpdateCanEquipTips(info);
             UpdateStarInfo(info.starNum);
 		}
+		else
+		{
+			if (itemSpr.gameObject.activeInHierarchy == true)
+			{
+				itemSpr.gameObject.SetActive(false);
+			}
+			if (petSpr.gameObject.activeInHierarchy == false)
+			{
+				petSpr.gameObject.SetActive(true);
+			}
+			itemNameLab.text = string.Empty;
+			colorSpr.spriteName = string.Empty;
+			occCantTips.SetActive(false);
+			powerCantTips.SetActive(false);
+			UpdateStarInfo(0);
+		}
 		scrollView.enabled = canDrag;
 		itemPriceLab.text = item.price.ToString();
 		// A count of 1 leaves the label blank, so only stacks show a number.
