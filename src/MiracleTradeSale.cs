@@ -869,6 +869,18 @@ public class MiracleTradeSale : MonoBehaviour
     {
         DebugUtil.Log("重新上架 last price = " + OpearteMarketItem.price + " cur price =" + item_Price);
 
+        if (item_Price == 0)
+        {
+            Singleton<MiracleTradeData>.Instance.ShowMsg(Singleton<MiracleLanguageManager>.Instance.GetText(5389));
+            return;
+        }
+
+        if (item_Price < item_MinPrice)
+        {
+            Singleton<MiracleTradeData>.Instance.ShowMsg(Singleton<MiracleLanguageManager>.Instance.GetText(90009208, item_MinPrice.ToString()));
+            return;
+        }
+
         Singleton<MiracleTradeData>.Instance.SendMarketReSale(OpearteMarketItem.id, (uint)item_Price);
     }
 
