@@ -193,6 +193,10 @@ public class MiracleTradeSaleItem : MonoBehaviour {
     public bool IsMyOccupationGroup(int itemInfo)
     {
         EquipBaseInfo equipinfo = InfoMgr<EquipBaseInfo>.Instance.GetInfo(itemInfo);
+        if (equipinfo == null)
+        {
+            return false;
+        }
         bool ret = false;
         if (string.IsNullOrEmpty(equipinfo.occpu))
         {
