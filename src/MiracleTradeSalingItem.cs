@@ -66,6 +66,7 @@ public class MiracleTradeSalingItem : MonoBehaviour
                     this.gameObject.SetActive(false);
                     return;
                 }
+                itemSpr.enabled = true;
                 Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(info, itemSpr);
                 Singleton<ToolHelper>.Instance.SetRuneStep(info, m_RuneLock);
                 if (itemSpr.transform.FindChild("UI_PetLock").gameObject != null)
