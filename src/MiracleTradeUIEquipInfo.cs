@@ -361,7 +361,7 @@ public class MiracleTradeUIEquipInfo : MonoBehaviour {
 		int attrNumbers = 1000;
 		int index = 0;
 		List<uint> baseKeys = new List<uint>(baseAttrs.Keys);
-		for (int i=0; i<baseKeys.Count; i++) {
+		for (int i=0; i<baseKeys.Count && index < m_BaseAttrs.Length; i++) {
 			if(baseKeys[i] == (uint)AttrType.ATTR_PRO_PHYSIC_MAX)
 			{
 				uint value = baseAttrs[(uint)AttrType.ATTR_PRO_PHYSIC_MAX];
@@ -369,8 +369,8 @@ public class MiracleTradeUIEquipInfo : MonoBehaviour {
 				// The text id is the attribute type plus 1000; for example, type 5 reads text
 				// 1005. Types outside these seven are skipped and get no row.
 				key = (int)AttrType.ATTR_PRO_PHYSIC_MAX + attrNumbers;
-				m_BaseAttrs[i].SetValue(key,val,arrVal);
-				m_BaseAttrs[i].gameObject.SetActive(true);
+				m_BaseAttrs[index].SetValue(key,val,arrVal);
+				m_BaseAttrs[index].gameObject.SetActive(true);
 				index++;
 			}
 			else if(baseKeys[i] == (uint)AttrType.ATTR_CON_PHYSIC_DEF)
@@ -378,8 +378,8 @@ public class MiracleTradeUIEquipInfo : MonoBehaviour {
 				uint value = baseAttrs[(uint)AttrType.ATTR_CON_PHYSIC_DEF ];
 				val = value.ToString();
 				key = (int)AttrType.ATTR_CON_PHYSIC_DEF + attrNumbers;
-				m_BaseAttrs[i].SetValue(key,val,arrVal);
-				m_BaseAttrs[i].gameObject.SetActive(true);
+				m_BaseAttrs[index].SetValue(key,val,arrVal);
+				m_BaseAttrs[index].gameObject.SetActive(true);
 				index++;
 			}
 			else if(baseKeys[i] == (uint)AttrType.ATTR_PRO_PHYSIC_ATK)
@@ -387,8 +387,8 @@ public class MiracleTradeUIEquipInfo : MonoBehaviour {
 				uint value = baseAttrs[(uint)AttrType.ATTR_PRO_PHYSIC_ATK];
 				val = value.ToString();
 				key = (int)AttrType.ATTR_PRO_PHYSIC_ATK + attrNumbers;
-				m_BaseAttrs[i].SetValue(key,val,arrVal);
-				m_BaseAttrs[i].gameObject.SetActive(true);
+				m_BaseAttrs[index].SetValue(key,val,arrVal);
+				m_BaseAttrs[index].gameObject.SetActive(true);
 				index++;
 			}
 			else if(baseKeys[i] == (uint)AttrType.ATTR_CON_MAGIC_DEF)
@@ -396,8 +396,8 @@ public class MiracleTradeUIEquipInfo : MonoBehaviour {
 				uint value = baseAttrs[(uint)AttrType.ATTR_CON_MAGIC_DEF ];
 				val = value.ToString();
 				key = (int)AttrType.ATTR_CON_MAGIC_DEF + attrNumbers;
-				m_BaseAttrs[i].SetValue(key,val,arrVal);
-				m_BaseAttrs[i].gameObject.SetActive(true);
+				m_BaseAttrs[index].SetValue(key,val,arrVal);
+				m_BaseAttrs[index].gameObject.SetActive(true);
 				index++;
 			}
 			else if(baseKeys[i] == (uint)AttrType.ATTR_PRO_MAGIC_ATK)
@@ -405,8 +405,8 @@ public class MiracleTradeUIEquipInfo : MonoBehaviour {
 				uint value = baseAttrs[(uint)AttrType.ATTR_PRO_MAGIC_ATK];
 				val = value.ToString();
 				key = (int)AttrType.ATTR_PRO_MAGIC_ATK + attrNumbers;
-				m_BaseAttrs[i].SetValue(key,val,arrVal);
-				m_BaseAttrs[i].gameObject.SetActive(true);
+				m_BaseAttrs[index].SetValue(key,val,arrVal);
+				m_BaseAttrs[index].gameObject.SetActive(true);
 				index++;
 			}
 			else if(baseKeys[i] == (uint)AttrType.ATTR_PRO_RBL)
@@ -414,16 +414,16 @@ public class MiracleTradeUIEquipInfo : MonoBehaviour {
 				uint value = baseAttrs[(uint)AttrType.ATTR_PRO_RBL];
 				val = value.ToString();
 				key = (int)AttrType.ATTR_PRO_RBL  + attrNumbers;
-				m_BaseAttrs[i].SetValue(key,val,arrVal);
-				m_BaseAttrs[i].gameObject.SetActive(true);
+				m_BaseAttrs[index].SetValue(key,val,arrVal);
+				m_BaseAttrs[index].gameObject.SetActive(true);
 				index++;
 			}
 			else if(baseKeys[i] == (uint)AttrType.ATTR_CON_RBL)
 			{
 				val = baseAttrs[(uint)AttrType.ATTR_CON_RBL].ToString();
 				key = (int)AttrType.ATTR_CON_RBL + attrNumbers;
-				m_BaseAttrs[i].SetValue(key,val,arrVal);
-				m_BaseAttrs[i].gameObject.SetActive(true);
+				m_BaseAttrs[index].SetValue(key,val,arrVal);
+				m_BaseAttrs[index].gameObject.SetActive(true);
 				index++;
 			}
 		}

@@ -261,9 +261,8 @@ public class MiracleUIUnionItem: MonoBehaviour
         //千分比
         string thousandPercent = "";
         // Only attribute keys 19, 22, 1, 25, 28, 48 and 49 are displayed, and any other key is
-        // skipped. The text id is the key plus 1000, so key 22 reads text 1022. Each key is
-        // written to the row at its position in the key list, and thousandPercent is always passed
-        // empty.
+        // skipped. The text id is the key plus 1000, so key 22 reads text 1022. Each shown key is
+        // written to the next free row, and thousandPercent is always passed empty.
         int textId = 0;
         //千分比的值从1000开始
         int thousandColor = 1000;
@@ -271,15 +270,15 @@ public class MiracleUIUnionItem: MonoBehaviour
         int showAttrCount = 0;
         //属性数组
         List<uint> attrList = new List<uint>(baseAttrs.Keys);
-        for (int i = 0; i < attrList.Count; i++)
+        for (int i = 0; i < attrList.Count && showAttrCount < m_BaseAttrs.Length; i++)
         {
             if (attrList[i] == 19u)
             {
                 uint str = baseAttrs[19u];
                 attValue = str.ToString();
                 textId = 19 + thousandColor;
-                m_BaseAttrs[i].SetValue(textId, attValue, thousandPercent);
-                m_BaseAttrs[i].gameObject.SetActive(true);
+                m_BaseAttrs[showAttrCount].SetValue(textId, attValue, thousandPercent);
+                m_BaseAttrs[showAttrCount].gameObject.SetActive(true);
                 showAttrCount++;
             }
             else if (attrList[i] == 22u)
@@ -287,8 +286,8 @@ public class MiracleUIUnionItem: MonoBehaviour
                 uint edit2 = baseAttrs[22u];
                 attValue = edit2.ToString();
                 textId = 22 + thousandColor;
-                m_BaseAttrs[i].SetValue(textId, attValue, thousandPercent);
-                m_BaseAttrs[i].gameObject.SetActive(true);
+                m_BaseAttrs[showAttrCount].SetValue(textId, attValue, thousandPercent);
+                m_BaseAttrs[showAttrCount].gameObject.SetActive(true);
                 showAttrCount++;
             }
             else if (attrList[i] == 1u)
@@ -296,8 +295,8 @@ public class MiracleUIUnionItem: MonoBehaviour
                 uint edit3 = baseAttrs[1u];
                 attValue = edit3.ToString();
                 textId = 1 + thousandColor;
-                m_BaseAttrs[i].SetValue(textId, attValue, thousandPercent);
-                m_BaseAttrs[i].gameObject.SetActive(true);
+                m_BaseAttrs[showAttrCount].SetValue(textId, attValue, thousandPercent);
+                m_BaseAttrs[showAttrCount].gameObject.SetActive(true);
                 showAttrCount++;
             }
             else if (attrList[i] == 25u)
@@ -305,8 +304,8 @@ public class MiracleUIUnionItem: MonoBehaviour
                 uint edit4 = baseAttrs[25u];
                 attValue = edit4.ToString();
                 textId = 25 + thousandColor;
-                m_BaseAttrs[i].SetValue(textId, attValue, thousandPercent);
-                m_BaseAttrs[i].gameObject.SetActive(true);
+                m_BaseAttrs[showAttrCount].SetValue(textId, attValue, thousandPercent);
+                m_BaseAttrs[showAttrCount].gameObject.SetActive(true);
                 showAttrCount++;
             }
             else if (attrList[i] == 28u)
@@ -314,8 +313,8 @@ public class MiracleUIUnionItem: MonoBehaviour
                 uint edit5 = baseAttrs[28u];
                 attValue = edit5.ToString();
                 textId = 28 + thousandColor;
-                m_BaseAttrs[i].SetValue(textId, attValue, thousandPercent);
-                m_BaseAttrs[i].gameObject.SetActive(true);
+                m_BaseAttrs[showAttrCount].SetValue(textId, attValue, thousandPercent);
+                m_BaseAttrs[showAttrCount].gameObject.SetActive(true);
                 showAttrCount++;
             }
             else if (attrList[i] == 48u)
@@ -323,8 +322,8 @@ public class MiracleUIUnionItem: MonoBehaviour
                 uint edit6 = baseAttrs[48u];
                 attValue = edit6.ToString();
                 textId = 48 + thousandColor;
-                m_BaseAttrs[i].SetValue(textId, attValue, thousandPercent);
-                m_BaseAttrs[i].gameObject.SetActive(true);
+                m_BaseAttrs[showAttrCount].SetValue(textId, attValue, thousandPercent);
+                m_BaseAttrs[showAttrCount].gameObject.SetActive(true);
                 showAttrCount++;
             }
             else if (attrList[i] == 49u)
@@ -332,8 +331,8 @@ public class MiracleUIUnionItem: MonoBehaviour
                 uint edit7 = baseAttrs[49u];
                 attValue = edit7.ToString();
                 textId = 49 + thousandColor;
-                m_BaseAttrs[i].SetValue(textId, attValue, thousandPercent);
-                m_BaseAttrs[i].gameObject.SetActive(true);
+                m_BaseAttrs[showAttrCount].SetValue(textId, attValue, thousandPercent);
+                m_BaseAttrs[showAttrCount].gameObject.SetActive(true);
                 showAttrCount++;
             }
         }
