@@ -22,8 +22,10 @@ public class TransformerRingData
         StarLv = (int)ring.ringstar;
         EquipSkinId = (int)ring.curskin;
 
-        // Skins are appended to any existing list, which is not cleared first. The list stays null
+        // Any existing list is cleared before the skins are added. The list is not created
         // when the record has no usable skins.
+        if (ActivedSkinList != null)
+            ActivedSkinList.Clear();
         for (int i = 0; i < ring.skin.Count; i++)
         {
             var t_protoSkinData = ring.skin[i]; //皮肤数据
