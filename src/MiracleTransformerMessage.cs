@@ -896,7 +896,8 @@ public class MiracleTransformerMessage : Singleton<MiracleTransformerMessage>
             // A shortfall in the main item can be covered by a substitute item at needComItemNums
             // per 10000 units. For example, needing 10 and holding 4 at a rate of 5000 means 6 *
             // 5000 * 0.0001 = 3 substitutes.
-            if ((nextStarInfo.needItemNums - itemNum) * nextStarInfo.needComItemNums * 0.0001f <= itemNum2)
+            if (nextStarInfo.needComItemIds > 0 && nextStarInfo.needComItemNums > 0 &&
+                (nextStarInfo.needItemNums - itemNum) * nextStarInfo.needComItemNums * 0.0001f <= itemNum2)
             {
                 return true;
             }
