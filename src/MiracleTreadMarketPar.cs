@@ -87,7 +87,7 @@ public class MiracleTreadMarketPar : MonoBehaviour
             Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemInfo, itemIconSpr, 0);
             Singleton<ToolHelper>.Instance.SetRuneStep(itemInfo, runeLockSpr);
             // 宠物锁设置
-            if (itemIconSpr.transform.Find("UI_PetLock").gameObject != null)
+            if (itemIconSpr.transform.Find("UI_PetLock") != null)
             {
                 itemIconSpr.transform.Find("UI_PetLock").gameObject.SetActive(itemInfo.atlasType == 1 ? true : false);
             }
