@@ -214,7 +214,7 @@ public class MiracleTurntable : MonoBehaviour {
                 MiracleUIManager.Instance.ShowPanel<MiracleConfirmBox>(MiracleEnumType.UIType.UIConfirmBox, Vector3.zero,
                 box =>
                 {
-                    string content = string.Format(InfoMgr<LanguageInfo>.Instance.GetInfo(5508).cn, GetData(301)[1]);
+                    string content = string.Format(InfoMgr<LanguageInfo>.Instance.GetInfo(5508).cn, GetData(303)[1]);
                     box.ShowBox(content,
                         () => {
                             TurntableRefreshReq();
