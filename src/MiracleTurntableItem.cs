@@ -137,6 +137,7 @@ public class MiracleTurntableItem : MonoBehaviour {
             else
             {
                 path1 = "";
+                lastItemQuality = 0;
                 return;
             }
             CreateNotableFxEfect(path1, transform, Vector3.zero);
@@ -638,6 +639,7 @@ public class MiracleTurntableItem : MonoBehaviour {
             else
             {
                 path1 = "";
+                lastItemQuality = 0;
                 return;
             }
             CreateNotableFxEfect(path1, transform, Vector3.zero);
