@@ -135,11 +135,14 @@ public class MiracleUIAllenceDragonCrusadeItem : MonoBehaviour
         MiracleTaskMoveControl.Instance.PrepareToTransport(150);
         if (!MiracleTaskMoveControl.Instance.TaskCanMove())
         {
-            // Each failed attempt calls PrepareToTransport again and queues three more retries at
-            // the delayTimes offsets, so attempts continue until TaskCanMove returns true.
-            this.Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[0]);
-            this.Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[1]);
-            this.Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[2]);
+            // Each failed attempt calls PrepareToTransport again and, when no retries are pending,
+            // queues three more at the delayTimes offsets, so attempts continue until TaskCanMove returns true.
+            if (!this.IsInvoking("DelayToGo"))
+            {
+                this.Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[0]);
+                this.Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[1]);
+                this.Invoke("DelayToGo", MiracleTaskMoveControl.Instance.delayTimes[2]);
+            }
             return;
         }
 
