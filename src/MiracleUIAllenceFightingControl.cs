@@ -485,7 +485,7 @@ public class MiracleUIAllenceFightingControl : MonoBehaviour {
                 numLab.text = itemStr[1];
                 
                 Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(tmpInfo, iconPic);
-                if (iconPic.transform.FindChild("UI_PetLock").gameObject!=null)
+                if (iconPic.transform.FindChild("UI_PetLock")!=null)
                   iconPic.transform.FindChild("UI_PetLock").gameObject.SetActive(tmpInfo.atlasType == (uint) AtlasPictureInfo.PictureType.PetIcon ? true : false);
 
                 iconPic.spriteName = tmpInfo.icon;
@@ -542,7 +542,7 @@ public class MiracleUIAllenceFightingControl : MonoBehaviour {
                 numLab.text = rewardStrs[i + 1];
 
                 Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(tmpInfo, iconPic);
-                if (iconPic.transform.FindChild("UI_PetLock").gameObject != null)
+                if (iconPic.transform.FindChild("UI_PetLock") != null)
                 iconPic.transform.FindChild("UI_PetLock").gameObject.SetActive(tmpInfo.atlasType == (uint)AtlasPictureInfo.PictureType.PetIcon ? true : false);
 
                 iconPic.spriteName = tmpInfo.icon;
@@ -564,7 +564,7 @@ public class MiracleUIAllenceFightingControl : MonoBehaviour {
         Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(info, m_SprIcon);
 
         m_SprIcon.spriteName = info.icon;
-        if (m_SprIcon.transform.FindChild("UI_PetLock").gameObject != null)
+        if (m_SprIcon.transform.FindChild("UI_PetLock") != null)
             m_SprIcon.transform.FindChild("UI_PetLock").gameObject.SetActive(info.atlasType == (uint)AtlasPictureInfo.PictureType.PetIcon ? true : false);
 
         m_LabName.text = Singleton<MiracleLanguageManager>.Instance.GetText(info.nameID);
