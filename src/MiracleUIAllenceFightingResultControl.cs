@@ -12,6 +12,9 @@ public class MiracleUIAllenceFightingResultControl : MonoBehaviour
 	
     public void Init()
     {
+		if (itemList.Count > 0)
+			return;
+
 		winResultSpr = this.transform.Find("AccountLogo").GetComponent<UITexture>();
 
 		UIEventListener.Get(transform.Find("Btn_OK").gameObject).onClick = OnClickConfirmLeave;
@@ -128,6 +131,7 @@ public class MiracleUIAllenceFightingResultControl : MonoBehaviour
 		        // The slot is renamed to the item id so OnClickOpenItemDetial can read the id back
 		        // from the name.
 		        this.itemList[i].name = info.itemId.ToString();
+		        this.itemList[i].gameObject.SetActive(true);
 
 		        UISprite tempSpr = itemList[i].transform.Find("Sprite_VictoryRewardItem").GetComponent<UISprite>();
 		        UILabel tempLab = itemList[i].transform.Find("Label_Num").GetComponent<UILabel>();
