@@ -153,7 +153,7 @@ public class MiracleUIAllenceGuardHomeControl : MonoBehaviour {
             uint startTime = Singleton<MiracleTime>.Instance.CurServerTime < Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.GuardHomeInfo.lastStartTime ? Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.GuardHomeInfo.lastStartTime : Singleton<MiracleTime>.Instance.CurServerTime;
             uint passTime = startTime - Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.GuardHomeInfo.lastStartTime;
 
-            uint totalTime = (uint)(curGuardInfo.time);
+            uint totalTime = curGuardInfo != null ? (uint)(curGuardInfo.time) : 0;
             // Remaining seconds, floored at 0 for the same uint reason. Update counts this down
             // locally.
             if (totalTime > passTime) {
@@ -168,7 +168,7 @@ public class MiracleUIAllenceGuardHomeControl : MonoBehaviour {
 
             // Over for today: the run's duration has passed and it started today. Refresh and Open
             // are hidden and the finished tip is shown.
-            if (Singleton<MiracleTime>.Instance.CurServerTime > (uint)(Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.GuardHomeInfo.lastStartTime + InfoMgr<GuildGuardHomeInfo>.Instance.GetInfo(Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.GuardHomeInfo.targetId).time) && Singleton<MiracleTime>.Instance.IsSameDay(Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.GuardHomeInfo.lastStartTime)) {
+            if (curGuardInfo != null && Singleton<MiracleTime>.Instance.CurServerTime > (uint)(Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.GuardHomeInfo.lastStartTime + curGuardInfo.time) && Singleton<MiracleTime>.Instance.IsSameDay(Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.GuardHomeInfo.lastStartTime)) {
                 freshBtn.SetActive(false);
                 openBtn.SetActive(false);
                 finishTipsObj.SetActive(true);
@@ -260,13 +260,13 @@ public class MiracleUIAllenceGuardHomeControl : MonoBehaviour {
     private void UpdateStars(int star) {
         for (int i = 0; i < 5; i++) {
             if (i < star) {
-                // Checking state first avoids redundant SetActive calls. activeInHierarchy is also
-                // false under an inactive parent.
-                if (!starsList[i].gameObject.activeInHierarchy) {
+                // Checking state first avoids redundant SetActive calls. activeSelf ignores the
+                // parents' state.
+                if (!starsList[i].gameObject.activeSelf) {
                     starsList[i].SetActive(true);
                 }
             } else {
-                if (starsList[i].gameObject.activeInHierarchy) {
+                if (starsList[i].gameObject.activeSelf) {
                     starsList[i].SetActive(false);
                 }
             }
