@@ -99,7 +99,7 @@ public class MiracleUIAllenceInstanceControl : MonoBehaviour
                 // the server clock is behind.
                 UInt32 atrueTime = Singleton<MiracleTime>.Instance.CurServerTime < lastTime ? lastTime : Singleton<MiracleTime>.Instance.CurServerTime;
 
-                giftFreshLastTime = (UInt32)instRefreshData.waitTime + lastTime - atrueTime;
+                giftFreshLastTime = (UInt32)instRefreshData.waitTime + lastTime > atrueTime ? (UInt32)instRefreshData.waitTime + lastTime - atrueTime : 0;
             }
             else//已经生成了的情况下，刷新时间不会改变
             {
@@ -107,9 +107,9 @@ public class MiracleUIAllenceInstanceControl : MonoBehaviour
                 UInt32 atrueTime = Singleton<MiracleTime>.Instance.CurServerTime < createTime ? createTime : Singleton<MiracleTime>.Instance.CurServerTime;
                 if (atrueTime - createTime >= (UInt32)data.preTime)
                 {
-                    // Adds before subtracting so the unsigned sum never dips under zero.
+                    // Adds before subtracting, and gives 0 once the end time has passed.
                     // createTime 1000, preTime 60, lastTime 1800, now 1100 gives 1760.
-                    giftFreshLastTime = (UInt32)(data.lastTime + data.preTime) + createTime - atrueTime;
+                    giftFreshLastTime = (UInt32)(data.lastTime + data.preTime) + createTime > atrueTime ? (UInt32)(data.lastTime + data.preTime) + createTime - atrueTime : 0;
                 }
                 else
                 {
