@@ -933,6 +933,10 @@ public class MiracleUIAllienceEquipBuildControl : MonoBehaviour {
 		{
 			this.buildAnimObj.StartBuild(del);
 		}
+		else if (del != null)
+		{
+			del();
+		}
 		MiracleUIManager.Instance.OpenAllienceBuildLoading(Singleton<MiracleAllienceData>.Instance.AllienceBuildTime);
 	}
 
