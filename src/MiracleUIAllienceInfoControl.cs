@@ -663,7 +663,7 @@ public class MiracleUIAllienceInfoControl : MonoBehaviour
 		}
 		else
 		{
-			money = (int)((ulong)Singleton<MiracleAllienceData>.Instance.RenameAllienceNameCostCrystal - (ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.cyanite);
+			money = (int)((ulong)Singleton<MiracleAllienceData>.Instance.RenameAllienceNameCostCrystal - (ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.ticket);
 			MiracleShopData shopData = Singleton<MiracleShopData>.Instance;
             // The second callback reopens the rename popup, because it is always hidden at the end
             // of this method.
