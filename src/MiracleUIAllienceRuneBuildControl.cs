@@ -202,7 +202,11 @@ public class MiracleUIAllienceRuneBuildControl : MonoBehaviour
         else if (go.name.Equals("State"))
         {
             equip_StateObj.SetActive(true);
-            equip_StateObj.transform.Find(equip_CurState.ToString()).GetComponent<UIToggle>().Set(true, true);
+            Transform stateToggle = equip_StateObj.transform.Find(equip_CurState.ToString());
+            if (stateToggle != null)
+            {
+                stateToggle.GetComponent<UIToggle>().Set(true, true);
+            }
         }
         // Opening a picker hides the item detail box and the new-item panel so they do not overlap
         // it.
