@@ -138,7 +138,8 @@ public class MiracleUIAllienceTechnologyControl : MonoBehaviour {
 		GuildSkillLevelInfo info = InfoMgr<GuildSkillLevelInfo>.Instance.GetInfo(SelectSkillLevelInfo_ID);
 		// GetCanStudySkillMaxLv also updates studyNextSkill_NeedPlayerLv, which the tip below
 		// reads.
-		if (info.lv == GetCanStudySkillMaxLv()) {
+		int canStudyMaxLv = GetCanStudySkillMaxLv();
+		if (SelectState == 1 ? (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.level < info.level : info.lv == canStudyMaxLv) {
 			MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5607, studyNextSkill_NeedPlayerLv.ToString()), true);
 			return;
 		}
