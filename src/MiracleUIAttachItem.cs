@@ -73,7 +73,7 @@ public class MiracleUIAttachItem : MonoBehaviour {
     {
         ItemInfo itemInfo = InfoMgr<ItemInfo>.Instance.GetInfo(infoId);
         // Items of type 1 open no detail panel.
-        if (itemInfo.type != 1)
+        if (itemInfo != null && itemInfo.type != 1)
         {
             MiracleUIManager.Instance.ShowPanel<MiracleUIItemBoxInfo>((MiracleEnumType.UIType)15, Vector3.zero, (MiracleUIItemBoxInfo m_BoxInfo)=>
             {
