@@ -1203,12 +1203,24 @@ public class MiracleUIBackPack : MonoBehaviour
     /// <param name="flag"></param>
     public void UpdateBagUnEquipState(uint pos, bool flag)
     {
-        // Position 12 maps to row 2, column 2. m_pages is indexed directly by row, so pos must be
-        // below 6 rows times 5, which is 30.
+        // Position 12 maps to row 2, column 2. The row is looked up among the recycled rows by
+        // realIdx; a row not on screen is skipped.
         int atx = (int)pos / rowCount;
         int aty = (int)pos % rowCount;
 
-        m_pages[atx].m_Items[aty].UpdateUnEquipFlag(flag);
+        MiracleUIItemPage page = FindBagPage(atx);
+        if (page != null)
+            page.m_Items[aty].UpdateUnEquipFlag(flag);
+    }
+
+    private MiracleUIItemPage FindBagPage(int row)
+    {
+        for (int i = 0; i < m_pages.Count; i++)
+        {
+            if (m_pages[i].realIdx == row)
+                return m_pages[i];
+        }
+        return null;
     }
 
 
@@ -1222,7 +1234,9 @@ public class MiracleUIBackPack : MonoBehaviour
         int atx = (int)pos / rowCount;
         int aty = (int)pos % rowCount;
 
-        m_pages[atx].m_Items[aty].UpdateErrorFlag(inreback);
+        MiracleUIItemPage page = FindBagPage(atx);
+        if (page != null)
+            page.m_Items[aty].UpdateErrorFlag(inreback);
     }
 
     /// <summary>
@@ -1235,7 +1249,9 @@ public class MiracleUIBackPack : MonoBehaviour
         int atx = (int)pos / rowCount;
         int aty = (int)pos % rowCount;
 
-        m_pages[atx].m_Items[aty].UpdateInRebackBagFlag(inreback);
+        MiracleUIItemPage page = FindBagPage(atx);
+        if (page != null)
+            page.m_Items[aty].UpdateInRebackBagFlag(inreback);
     }
 
     /// <summary>
