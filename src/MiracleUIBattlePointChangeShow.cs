@@ -17,6 +17,7 @@ public class MiracleUIBattlePointChangeShow : MonoBehaviour
     private float fade = 1;
     private GameObject particleParent;
     private GameObject particle;
+    private bool animPending;
 
     public void Awake()
     {
@@ -57,6 +58,10 @@ public class MiracleUIBattlePointChangeShow : MonoBehaviour
     {
         if (m_panel)
             m_panel.alpha = 1f;
+        // While a delayed display is waiting, the change stays queued and is shown after it.
+        if (animPending)
+            return;
+        animPending = true;
         // Needs a queued change. The value is read before removal, and the display waits 1 s.
         StartCoroutine(AnimAgain(changelists[0]));
         changelists.RemoveAt(0);
@@ -118,6 +123,7 @@ public class MiracleUIBattlePointChangeShow : MonoBehaviour
     {
         // This also stops a running count-up or fade, so a new change replaces it.
         StopAllCoroutines();
+        animPending = false;
         if (m_panel)
             m_panel.alpha = 1f;
         m_BattlePointShow.text = "";
