@@ -15,7 +15,7 @@ public class MiracleUIBlackListPanel : MonoBehaviour {
    
         noHaveChatTips = myTrans.FindChild("Label").GetComponent<UILabel>();
         // The static event can outlive this panel, so it is detached again in OnDestroy.
-        BlackListRefreshCallback += InitBlackList;
+        BlackListRefreshCallback += FreshFriendList;
     }
     public void Start() {
         FreshFriendList();
@@ -107,6 +107,6 @@ public class MiracleUIBlackListPanel : MonoBehaviour {
     }
    
     public void OnDestroy() {
-        BlackListRefreshCallback -= InitBlackList;
+        BlackListRefreshCallback -= FreshFriendList;
     }
 }
