@@ -328,6 +328,7 @@ public class MiracleUIBuff : MonoBehaviour
 
             for (int i = 0; i < showItemList.Count; i++)
             {
+                showItemList [i].gameObject.SetActive (true);
                 showItemList [i].SetBuffInfoActive (true);
             }
 
@@ -365,12 +366,13 @@ public class MiracleUIBuff : MonoBehaviour
     }
 
     /// <summary>
-    /// Collapses the grid by hiding every item and dropping its panel; the arrangement is left
-    /// unchanged.
+    /// Collapses the grid by hiding every item and dropping its panel; the arrangement returns
+    /// to horizontal.
     /// </summary>
     public void SetGridVertical ()
     {
         needShowCount = maxItemCount;
+        m_UIGrid.arrangement = UIGrid.Arrangement.Horizontal;
 
         for (int i = 0; i < showItemList.Count; i++)
         {
