@@ -498,11 +498,17 @@ public class MiracleUIClimbTowerInstance : MonoBehaviour
                 Label_MyRecord.text = GetServerRecord(climbTowerModeData.curMode, climbTowerModeData.curTollGate);
             }
                   
-            RefreshRightBox();
+            if (curClimbTowerInstanceInfo != null)
+            {
+                RefreshRightBox();
+            }
             Label_MyLevel.text = Singleton<MiracleLanguageManager>.Instance.GetText(724, climbTowerModeData.curMode, climbTowerModeData.curTollGate);
-            Label_Combat.text = curClimbTowerInstanceInfo.needpower.ToString();
-            Label_Combat.color = curClimbTowerInstanceInfo.needpower > Singleton<MiracleHero>.Instance.OnLineHeroRole.battlepoint
-                                 ? Singleton<ToolHelper>.Instance.unEnoughColor : Color.white;
+            if (curClimbTowerInstanceInfo != null)
+            {
+                Label_Combat.text = curClimbTowerInstanceInfo.needpower.ToString();
+                Label_Combat.color = curClimbTowerInstanceInfo.needpower > Singleton<MiracleHero>.Instance.OnLineHeroRole.battlepoint
+                                     ? Singleton<ToolHelper>.Instance.unEnoughColor : Color.white;
+            }
 
             RefreshPrecess(index);
             go_LastTips.SetActive(false);
