@@ -68,6 +68,8 @@ public class MiracleUIConsumInfo : MonoBehaviour
 
 	private ItemInfo detailInfo;
 
+	private ItemInfo chapterInfo;
+
 	private float lastClickTime;
 
 	private Action actionDel;
@@ -298,7 +300,7 @@ public class MiracleUIConsumInfo : MonoBehaviour
 
 	public void ChapterItemSuit(GameObject go)
 	{
-		Singleton<MiracleMeiLanData>.Instance.ConfirmSuit(this.detailInfo.itemId);
+		Singleton<MiracleMeiLanData>.Instance.ConfirmSuit(this.chapterInfo.itemId);
 	}
 
 	public void OnClickRuneAdvanceIn(GameObject go)
@@ -1616,6 +1618,7 @@ public class MiracleUIConsumInfo : MonoBehaviour
 		this.m_ChapterBtn.SetActive(Singleton<MiracleMeiLanData>.Instance.IsOpenChapterItemSuit && info.itemId != 12);
 		this.m_RuneAdvanceInBtn.SetActive(false);
 		this.detailInfo = item;
+		this.chapterInfo = item;
 		// The detail link is hidden while the pet UI is active, even for items with showDetail 1.
 		if (!MiracleUIManager.Instance.UIIsActive(MiracleEnumType.UIType.UIPet))
 		{
