@@ -44,6 +44,7 @@ public class MiracleUICountDownFx : MonoBehaviour
             gameObject.SetActive(false);
             return;
         }
+        gameObject.SetActive(true);
         if (lastcountDown != countDown)
         {
             lastcountDown = countDown;
