@@ -115,7 +115,7 @@ public class MiracleUICutsence : MonoBehaviour {
         try
         {
             // Load chain: rig, then every actor, then the timeline. The actor at the last index
-            // triggers CreatePrefeb. With no actor rows for this id, the timeline is never loaded.
+            // triggers CreatePrefeb. With no actor rows for this id, the rig callback triggers it.
             MiracleResourceManager.Instance.LoadAssetBundle(cutsenceInfo.cameraPath, MiracleEnumType.TargetType.ROLE, typeof(GameObject), (asset) =>
             {
                 sence = GameObject.Instantiate(asset) as GameObject;
@@ -127,6 +127,10 @@ public class MiracleUICutsence : MonoBehaviour {
                 {
                     bool isLast = i == cutSenceMonsterInfo.Count - 1;
                     CreateMonsterOrNpc(cutSenceMonsterInfo[i].model, CreatePrefeb, isLast, cutSenceMonsterInfo[i].type, cutSenceMonsterInfo[i].anim, Parse(cutSenceMonsterInfo[i].pos), cutSenceMonsterInfo[i].name, Parse(cutSenceMonsterInfo[i].rotation));
+                }
+                if (cutSenceMonsterInfo.Count == 0)
+                {
+                    CreatePrefeb();
                 }
             });
         }
@@ -296,7 +300,7 @@ public class MiracleUICutsence : MonoBehaviour {
             }
         }
 
-        if (isPause)
+        if (isPause && !isLoadingScene)
         {
             if (!cutsence.IsPlaying && !cutsence.IsComplete)
             {
