@@ -33,7 +33,8 @@ public class MiracleUIDailyNotice : MonoBehaviour
 			parentObjStr = new GameObject[list.Count];
 			GameObject first = transform.Find("Event/List/Grid/0").gameObject;
 			// The scene's row "0" serves as the first row, and the others are cloned from it.
-			parentObjStr[0] = first;
+			if (list.Count > 0)
+				parentObjStr[0] = first;
 			for (int i = 1; i < list.Count; i++)
 			{
 				GameObject temp = GameObject.Instantiate(first) as GameObject;
@@ -82,7 +83,7 @@ public class MiracleUIDailyNotice : MonoBehaviour
 				}
 			}
 	    }
-		for (int i = 0; i < parentObjStr.Length; i++)
+		for (int i = 0; i < Math.Min(parentObjStr.Length, list.Count); i++)
         {
             // Every row is greyed once all notices have ended.
             UpdateInfo(parentObjStr[i].transform, list[i], allTimeOut || i < openTime);
