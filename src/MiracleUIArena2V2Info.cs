@@ -55,7 +55,7 @@ public class MiracleUIArena2V2Info : MonoBehaviour
             if (widget != null)
             {
                 widget.leftAnchor.absolute = MiracleGameManager.Instance.iphonexOffset + -50;
-                widget.leftAnchor.absolute = MiracleGameManager.Instance.iphonexOffset + 50;
+                widget.rightAnchor.absolute = MiracleGameManager.Instance.iphonexOffset + 50;
             }
         }
     }

@@ -47,7 +47,7 @@ public class MiracleUIDragonHegemonyInfo : MonoBehaviour
             if (widget != null)
             {
                 widget.leftAnchor.absolute = MiracleGameManager.Instance.iphonexOffset - 1;
-                widget.leftAnchor.absolute = MiracleGameManager.Instance.iphonexOffset + 1;
+                widget.rightAnchor.absolute = MiracleGameManager.Instance.iphonexOffset + 1;
             }
         }
     }

@@ -79,15 +79,15 @@ public class MiracleUILolandCitySituation : MonoBehaviour
 
         UIEventListener.Get(transform.FindChild("Node/Btn_Closed").gameObject).onClick = OnClick_Close;
         
-        // On iPhone X the first UIWidget found among the children has its left anchor offset from
-        // iphonexOffset.
+        // On iPhone X the first UIWidget found among the children has its left and right anchors
+        // offset from iphonexOffset.
         if (MiracleGameManager.Instance.isIphoneX)
         {
             UIWidget widget = transform.GetComponentInChildren<UIWidget>();
             if (widget != null)
             {
                 widget.leftAnchor.absolute = MiracleGameManager.Instance.iphonexOffset - 282;
-                widget.leftAnchor.absolute = MiracleGameManager.Instance.iphonexOffset - 280;
+                widget.rightAnchor.absolute = MiracleGameManager.Instance.iphonexOffset - 280;
             }
         }
     }
