@@ -281,7 +281,7 @@ public class MiracleUIEnergyShield : MonoBehaviour {
 		// ten-thousandths, becomes the lowest value the bar shows.
 		if(tempVip!=null && tempVip.shieldStrengfailbessinitAdd>0)
 		{
-			float tempVipValue=tempVip.equipstrengfailbessinitAdd/10000.0f;
+			float tempVipValue=tempVip.shieldStrengfailbessinitAdd/10000.0f;
 			if(sliderValue<tempVipValue)
 				sliderValue=tempVipValue;
 		}
@@ -697,7 +697,7 @@ public class MiracleUIEnergyShield : MonoBehaviour {
 	public void SendMsg(bool autoCost)
 	{
 		Proto.CmdAttrShieldLevelUpReq tempReq = new Proto.CmdAttrShieldLevelUpReq (); 
-		tempReq.useTicket = false;
+		tempReq.useTicket = autoCost;
 		Net.NetClient.Instance.SendData (BaseMessage.Instance.GetData<Proto.CmdAttrShieldLevelUpReq> (tempReq, (int)Proto.Id.CmdAttrShieldLevelUpReq), true) ;
 		// This time feeds the 0.2 s guard in ClickUpGrade.
 		preClickTime = Time.realtimeSinceStartup;
