@@ -327,7 +327,7 @@ public class MiracleUIEnhanceInfo : MonoBehaviour
 		// If the clicked object is not one of the icons, match by name; with duplicates the last
 		// match wins.
 		int idx = Array.IndexOf(m_SprItemIcons, go);
-		if(idx == -1)
+		if(idx == -1 && null != go)
 		{
 			for(int i = 0; i < m_SprItemIcons.Length; i++)
 			{
@@ -781,23 +781,26 @@ public class MiracleUIEnhanceInfo : MonoBehaviour
 					m_SprItemIcons[i].gameObject.SetActive(true);
 					// Cleared first; then only the active panel's check decides whether the arrow
 					// shows, since the other panels are inactive.
-					m_gemUp[i].SetActive(false);
-					if(m_EnhanceStren.gameObject.activeSelf)
+					if(i < m_gemUp.Length)
+					{
+						m_gemUp[i].SetActive(false);
+					}
+					if(i < m_gemUp.Length && m_EnhanceStren.gameObject.activeSelf)
 					{
 						bool ret = ToolHelper.Instance.IsSingleEquipCanStrength(data);
 						m_gemUp[i].SetActive(ret);
 					}
-					if(m_EnhanceAppend.gameObject.activeSelf)
+					if(i < m_gemUp.Length && m_EnhanceAppend.gameObject.activeSelf)
 					{
 						bool ret = ToolHelper.Instance.IsSingleEquipCanAppend(data);
 						m_gemUp[i].SetActive(ret);
 					}
-					if(m_mosaic.gameObject.activeSelf)
+					if(i < m_gemUp.Length && m_mosaic.gameObject.activeSelf)
 					{
 						bool ret = ToolHelper.Instance.IsSingleEquipCanMosaic(data);
 						m_gemUp[i].SetActive(ret);
 					}
-					if(m_reAttr.gameObject.activeSelf)
+					if(i < m_gemUp.Length && m_reAttr.gameObject.activeSelf)
 					{
 						bool ret = ToolHelper.Instance.IsSingleEquipCanReAttr(data);
 						m_gemUp[i].SetActive(ret);
@@ -1093,23 +1096,26 @@ public class MiracleUIEnhanceInfo : MonoBehaviour
                     ToolHelper.Instance.SetItemStaticQulity(info.color, m_SprItemColors[i]);
 					m_SprItemIcons[i].gameObject.SetActive(true);
 					
-					m_gemUp[i].SetActive(false);
-					if(m_EnhanceStren.gameObject.activeSelf)
+					if(i < m_gemUp.Length)
+					{
+						m_gemUp[i].SetActive(false);
+					}
+					if(i < m_gemUp.Length && m_EnhanceStren.gameObject.activeSelf)
 					{
 						bool ret = ToolHelper.Instance.IsSingleEquipCanStrength(data);
 						m_gemUp[i].SetActive(ret);
 					}
-					if(m_EnhanceAppend.gameObject.activeSelf)
+					if(i < m_gemUp.Length && m_EnhanceAppend.gameObject.activeSelf)
 					{
 						bool ret = ToolHelper.Instance.IsSingleEquipCanAppend(data);
 						m_gemUp[i].SetActive(ret);
 					}
-					if(m_mosaic.gameObject.activeSelf)
+					if(i < m_gemUp.Length && m_mosaic.gameObject.activeSelf)
 					{
 						bool ret = ToolHelper.Instance.IsSingleEquipCanMosaic(data);
 						m_gemUp[i].SetActive(ret);
 					}
-					if(m_reAttr.gameObject.activeSelf)
+					if(i < m_gemUp.Length && m_reAttr.gameObject.activeSelf)
 					{
 						bool ret = ToolHelper.Instance.IsSingleEquipCanReAttr(data);
 						m_gemUp[i].SetActive(ret);
