@@ -1133,7 +1133,7 @@ public class MiracleUIEnhanceStrenth : MonoBehaviour
 		// Rows are filled by key order with index i, so only as many attributes as m_BaseAttrs
 		// (two) can be shown.
 		List<uint> keys = new List<uint>(baseAttrs.Keys);
-		for (int i = 0; i < keys.Count; i++)
+		for (int i = 0; i < keys.Count && i < m_BaseAttrs.Length; i++)
 		{
 			// The displayed key is offset by baseId (1000) before being passed to SetValue.
 			attKey = (int)keys[i] + baseId;
