@@ -420,6 +420,11 @@ public class MiracleUIEquipAngleStreAdvance : MonoBehaviour
 
 	public void GetSelectData(MiracleItemInfo select)
 	{
+		if (!this.streManager.canOperate)
+		{
+			DebugUtil.Log("特效播放中 不让操作");
+			return;
+		}
 		// Items for which IsCurEquip is true get error text 5331, and the selection is left
 		// unchanged.
 		if (Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.IsCurEquip(select))

@@ -423,6 +423,10 @@ public class MiracleUIEquipRuneStreAdvance : MonoBehaviour
 
     public void GetSelectData(MiracleItemInfo select)
     {   
+        if (!streManager.canOperate)
+        {
+            return;
+        }
         bool is_use                                         = false;
         if (is_use)
         {

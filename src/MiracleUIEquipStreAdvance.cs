@@ -586,6 +586,10 @@ public class MiracleUIEquipStreAdvance : MonoBehaviour
     /// </summary>
     public void GetSelectData(MiracleItemInfo select)
     {
+        if (!streManager.canOperate)
+        {
+            return;
+        }
         if (MiracleHero.Instance.OnLineHeroRole.BackPack.IsCurEquip(select))
         {
             MiracleUIManager.Instance.OpenErrorTips(MiracleLanguageManager.Instance.GetText(5331), true, false);
