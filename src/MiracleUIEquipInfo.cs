@@ -1078,6 +1078,7 @@ public class MiracleUIEquipInfo : MonoBehaviour
                     itemInfo = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetBodyItemByOccAndPosition(baseOccInfo.transfer[i], item.pos);
                     if (itemInfo != null && itemInfo.itemId == item.itemId)
                         break;
+                    itemInfo = null;
                 }
             }
         }
@@ -2058,7 +2059,7 @@ public class MiracleUIEquipInfo : MonoBehaviour
             count++;
         }
         tipColor = Color.white;
-        if (equip.aligNed != 0)
+        if (equip.aligNed != 0 && count < m_NeedAttrs.Length)
         {
             attrNameId = (int)MiracleEnumType.SurfaceStringType.EquipPropertyAgt;
             attr = equip.aligNed.ToString();
@@ -2097,9 +2098,9 @@ public class MiracleUIEquipInfo : MonoBehaviour
                 return curr.lifeup;
             //物理攻击
             case (uint)AttrType.PhyAtkMax:
-                return curr.minattk;
-            case (uint)AttrType.PhyAtkMin:
                 return curr.maxattk;
+            case (uint)AttrType.PhyAtkMin:
+                return curr.minattk;
             //物理防御
             case (uint)AttrType.PhyDef:
                 return curr.phydef;
