@@ -20,6 +20,7 @@ public class MiracleUIEquipItemStrengthManager : MonoBehaviour
     private UIToggle[] toggleStr;
     public int CurPage { get { return this.curPage; } set { this.curPage = value; } }
     private Color normalCol;
+    private bool haveNormalCol;
     public void Init()
     {
         Transform t = this.transform;
@@ -60,7 +61,11 @@ public class MiracleUIEquipItemStrengthManager : MonoBehaviour
         toggleStr[0].gameObject.SetActive(MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Compount));
         UISprite sp = toggleStr[1].GetComponent<UISprite>();
         UILabel label = sp.transform.Find("Label").GetComponent<UILabel>();
-        normalCol = label.color;
+        if (!haveNormalCol)
+        {
+            normalCol = label.color;
+            haveNormalCol = true;
+        }
         if (MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Advance))
         {
             sp.atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasNormal(sp.atlas);
