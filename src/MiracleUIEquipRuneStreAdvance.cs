@@ -435,6 +435,8 @@ public class MiracleUIEquipRuneStreAdvance : MonoBehaviour
         else
         {
             this.selectItem                                 = select;
+            selectSacrificeItem1                            = null;
+            selectSacrificeItem2                            = null;
             List<MiracleItemInfo> can_select                = new List<MiracleItemInfo>();
             RuneInfo info                                   = InfoMgr<RuneInfo>.Instance.GetInfo(selectItem.infoId);
             refineList.Clear();
@@ -498,7 +500,7 @@ public class MiracleUIEquipRuneStreAdvance : MonoBehaviour
                         UpdateItemDateInfo(can_select[0].itemId, false);
                     }
                 }
-                if (selectSacrificeItem2 == null && can_select[0].count >= 1)
+                if (selectSacrificeItem2 == null && can_select.Count > 0 && can_select[0].count >= 1)
                 {
                     selectSacrificeItem2                    = can_select[0];
                     if (can_select[0].count == 1)
