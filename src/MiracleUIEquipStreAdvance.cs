@@ -1117,6 +1117,11 @@ public class MiracleUIEquipStreAdvance : MonoBehaviour
     /// </summary>
     public void OnClickSelectPage(GameObject go)
     {
+        if (!streManager.canOperate)
+        {
+            DebugUtil.Log("特效播放中 不让操作");
+            return;
+        }
         go.GetComponent<UIToggle>().Set(true, true);
         int pageNumber = int.Parse(go.name);
         CurPage = pageNumber;
