@@ -147,7 +147,11 @@ public class MiracleUIEquipStreItem : MonoBehaviour {
 		bool canAwake = false;
 		EquipBaseInfo equipBase = InfoMgr<EquipBaseInfo>.Instance.GetInfo(item.itemId);
 		List<int> colorUpItem =new List<int> ();
-        if (equipBase.isAngleEquip == 0)
+        if (equipBase == null)
+        {
+            canAwake = false;
+        }
+        else if (equipBase.isAngleEquip == 0)
         {
             string[] costIDsArray = equipBase.stepUpCostId.Split(new char[] { '#' });
             for (int i = 0; i < costIDsArray.Length; i++)
