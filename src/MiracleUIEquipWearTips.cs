@@ -229,9 +229,9 @@ public class MiracleUIEquipWearTips : MonoBehaviour
     {
         // Cancels the pending close before re-arming it below, so each item shown gets the full 30
         // seconds.
-        if (IsInvoking("ClearData"))
+        if (IsInvoking("AutoClear"))
         {
-            CancelInvoke("ClearData");
+            CancelInvoke("AutoClear");
         }
         DebugUtil.Log(" OpenTipsBox " + ItemsGridList[0]);
         // Index 0 must exist. Callers only reach here with a non-empty queue. If the item has left
@@ -261,7 +261,7 @@ public class MiracleUIEquipWearTips : MonoBehaviour
             itemCountLab.text = ItemsCountList[0] <= 1 ? string.Empty : ItemsCountList[0].ToString();
             arrowSpr.enabled = itemInfo.type == (int)MiracleEnumType.ItemTypeEnum.EQUIPMENT ? true : false;
 			Singleton<ToolHelper>.Instance.SetItemStaticQulity(itemInfo.color,colorSpr);
-            Invoke("ClearData", 30f);
+            Invoke("AutoClear", 30f);
 
         }
         else
@@ -394,6 +394,11 @@ public class MiracleUIEquipWearTips : MonoBehaviour
                         break;
 
                     }
+                }
+                else
+                {
+                    RemoveHaveUseItems();
+                    break;
                 }
                 //提示当前对应属性需要的点数
                 string m_tipsMsg = string.Empty;
@@ -953,11 +958,16 @@ public class MiracleUIEquipWearTips : MonoBehaviour
         return bodypos;
     }
 
+    private void AutoClear()
+    {
+        ClearData();
+    }
+
     public void ClearData(bool isclose = false)
     {
-        if (IsInvoking("ClearData"))
+        if (IsInvoking("AutoClear"))
         {
-            CancelInvoke("ClearData");
+            CancelInvoke("AutoClear");
         }
         if (ItemsGridList.Count != 0)
         {
