@@ -562,7 +562,6 @@ public class MiracleUIExpDetails : MonoBehaviour
 		}
 		else
 		{
-			flag = false;
 			miracleUIExpDetailsGridItem6.Label.text = $"{string.Format(MiracleLanguageManager.Instance.GetText(6237))}";
 			miracleUIExpDetailsGridItem6.SetState(false);
 		}
