@@ -119,12 +119,12 @@ public class MiracleUIExpPoolPackage : MonoBehaviour
         else if (Singleton<MiracleHero>.Instance.OnLineHeroRole.limitSaveExp < MiracleUIExpPool.Instance.curLevelInfo.sealexp[1])
         {
             curWidth = (int)(this.maxWidth * (((float)(Singleton<MiracleHero>.Instance.OnLineHeroRole.limitSaveExp - MiracleUIExpPool.Instance.curLevelInfo.sealexp[0]) / 
-                                            (MiracleUIExpPool.Instance.curLevelInfo.sealexp[1] - MiracleUIExpPool.Instance.curLevelInfo.sealexp[0])) / 3) + 1f / 3f);
+                                            (MiracleUIExpPool.Instance.curLevelInfo.sealexp[1] - MiracleUIExpPool.Instance.curLevelInfo.sealexp[0])) / 3 + 1f / 3f));
         }
         else if (Singleton<MiracleHero>.Instance.OnLineHeroRole.limitSaveExp < MiracleUIExpPool.Instance.curLevelInfo.sealexp[2])
         {
 			curWidth = (int)(this.maxWidth * (((float)(Singleton<MiracleHero>.Instance.OnLineHeroRole.limitSaveExp - MiracleUIExpPool.Instance.curLevelInfo.sealexp[1]) / 
-                                              (MiracleUIExpPool.Instance.curLevelInfo.sealexp[2] - MiracleUIExpPool.Instance.curLevelInfo.sealexp[1])) / 3) + 2f / 3f);
+                                              (MiracleUIExpPool.Instance.curLevelInfo.sealexp[2] - MiracleUIExpPool.Instance.curLevelInfo.sealexp[1])) / 3 + 2f / 3f));
         }
         else
         {
