@@ -300,6 +300,11 @@ namespace Program.Tests
 			KundunPanel(game);
 			string screen = game.Screen(Kundun + "BtnNode/BtnDekaronKunDum/Label \"Challenge\"");
 			game.Screen(Kundun + "Label_Integral/Label_IntegralNum \"0\"");
+			// The guild tab of a role in no guild: no leader name, its guild score 0.
+			game.ClickAndWaitServer(Kundun + "BtnNode/BtnAlliance", "-> 5305 CmdKDBossRankInfoRes {type=2");
+			game.Screen(Kundun + "AllianceFractionRankingNode/AllianceDataNode/Label_Leader/Label_LeaderName \"--\"");
+			game.Screen(Kundun + "AllianceFractionRankingNode/AllianceDataNode/Label_Fraction/Label_FractionNum \"0\"");
+			game.Do("click " + Kundun + "BtnNode/BtnPersonal");
 			game.ClickAndWaitServer(Kundun + "BtnNode/BtnDekaronKunDum", "-> 5311 CmdKDBossAttackRes {type=1", "-> 1021 CmdInstanceStartNtf");
 			game.Screen(MapName + "\"Kundun's Lair\"");
 
