@@ -102,6 +102,11 @@ namespace Program.Tests
 			this.game.Screen(Fund + "List/Grid/0/Reward01/Label_Num \"30\"");
 			this.game.ClickAndWaitServer(Fund + "List/Grid/0/BG/Btn_GetBack", "<- 2116 CmdChargeTakeGrowAwardReq {takeId=91}", "-> 11 ErrorMsg {err=2115}");
 			this.game.Screen("gmtipslabel(Clone) \"Buy the growth fund first.");
+			// Back from another page, the fund shows its middle tier again, and Buy asks for that tier (chongzhi 20).
+			this.game.Do("click " + Panels + "UIPreference/PagingBtn/Table/BtnN04_Dark");
+			this.game.Screen(Panels + "UIPreference/UISupreme/LabelTips \"Not active\"");
+			this.game.Do("click " + Panels + "UIPreference/PagingBtn/Table/BtnN03_Dark");
+			this.game.ClickAndWaitServer(Fund + "Texture_Title/Btn_Buy", "<- 201 CmdGmReq {cmd=\"chongzhi\", param=\"20\"}", "-> 11 ErrorMsg {err=2111}");
 			this.game.Do("click " + Panels + "UIPreference/UIWelfare_MainBG/BtnClose");
 			this.game.Screen(Hud + "UIFunctionBtn/grid2/Btn6Preference");
 		}
