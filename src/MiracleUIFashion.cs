@@ -871,7 +871,7 @@ public class MiracleUIFashion : MonoBehaviour
                 leftBackgrounds.Add(goBg);
                 // The row index is prefixed to the clone's name, which the Alphabetic outer grid
                 // sorts by.
-                goBg.name = leftBGIndex + goBg.name;
+                goBg.name = leftBGIndex.ToString("D4") + goBg.name;
             }
 
             // Every pooled row after this one is hidden. After the last add only the rows used
@@ -948,7 +948,7 @@ public class MiracleUIFashion : MonoBehaviour
             {
                 goBg = Instantiate(rightFashionSuitBgPerfab, Vector3.zero, Quaternion.identity) as GameObject;
                 rightBackgrounds.Add(goBg);
-                goBg.name = rightBGIndex + goBg.name;
+                goBg.name = rightBGIndex.ToString("D4") + goBg.name;
             }
 
             for (int i = rightBGIndex + 1; i < rightBackgrounds.Count; i++)

@@ -189,7 +189,7 @@ namespace Program.Tests
 			Assert.DoesNotContain("<- 9202", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + fashion + "CharmLvUp/MainBG/Btn_Closed");
 			// The robe activated with its cloth: its charm added.
-			this.game.Do("click " + dress + "ItemList/Grid/0BG01(Clone)/Grid/SkinIcon01(Clone)[Can be activated]");
+			this.game.Do("click " + dress + "ItemList/Grid/0000BG01(Clone)/Grid/SkinIcon01(Clone)[Can be activated]");
 			this.game.Screen(dress + "Message/Label_FashionName \"Festival Robe\"");
 			this.ClickAndWaitServer(dress + "Message01/Condition02/UI_Btn01", "-> 9212 CmdFashionCharmValueNtf {value=30, nowId=1}");
 			this.game.Screen(fashion + "Left/Charm/Label/Num \"Charm 30/30\"");
