@@ -421,12 +421,21 @@ public class MiracleUIFriendManager : MonoBehaviour {
 		using (MemoryStream ms = new MemoryStream(msg.data))
 		{
 			CmdFriendActionAddRes res = Serializer.Deserialize<CmdFriendActionAddRes>(ms);
-			// Reply to an accept or decline: the request is dropped and the cell chosen in
-			// SelectMsg is hidden.
+			// Reply to an accept or decline: the request is dropped and the request cell for
+			// that role is hidden.
 			if(Singleton<MiracleHero>.Instance.OnLineHeroRole.FriendRequests.ContainsKey(res.roleId)){
 				Singleton<MiracleHero>.Instance.OnLineHeroRole.FriendRequests.Remove(res.roleId);
-				m_temp.gameObject.SetActive(false);
-				m_temp = null;
+				MiracleUISocialFriendCell reqCell = m_friendList.Find(m => {
+					return m != null && m.type == 2 && m.m_id == res.roleId && m.gameObject.activeSelf;
+				});
+				if (reqCell != null)
+				{
+					reqCell.gameObject.SetActive(false);
+					if (m_temp == reqCell)
+					{
+						m_temp = null;
+					}
+				}
 				m_grid.Reposition();
 			}
 			if (null != m_SocialManager)
@@ -819,8 +828,8 @@ public class MiracleUIFriendManager : MonoBehaviour {
 			m_SocialManager.m_MsgBoard.HideBoard(null);
 		}
 			
-		// m_temp is the last chosen cell; ActionAddRes, RefuseFriend and DeleteFriendRequestData
-		// hide it.
+		// m_temp is the last chosen cell; RefuseFriend and DeleteFriendRequestData hide it, and
+		// ActionAddRes clears it when it is the answered request's cell.
 		m_temp = cell;
 	}
 	
