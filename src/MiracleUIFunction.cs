@@ -289,7 +289,7 @@ public class MiracleUIFunction : MonoBehaviour
     {
         // Nothing changes before the first recharge. After it, the dot shows until the reward is
         // received, and then the whole button is hidden.
-        if (Singleton<MiracleShopData>.Instance.TotalRechargeCount > 0)
+        if (Singleton<MiracleShopData>.Instance.TotalRechargeCount > 0 && Singleton<MiracleWelfareMessage>.Instance.FirstChangeInfo != null)
         {
             if (!Singleton<MiracleWelfareMessage>.Instance.FirstChangeInfo.isReceiveFist)
             {
