@@ -589,6 +589,7 @@ public class MiracleUIGemCompound : MonoBehaviour {
             m_countLab.text = "0/0";
             m_comCountLab.text = "";
             curCount = 0;
+            tempGemCompItem = null;
         }
     }
 
