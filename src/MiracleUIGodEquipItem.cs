@@ -31,6 +31,7 @@ public class MiracleUIGodEquipItem : MonoBehaviour {
         // Calling Init here covers clicks that arrive before Awake.
         Init();
         Bright.gameObject.SetActive(true);
+        Bright.alpha = 1.0f;
 
         if (MircaleUIEquipCollection.Instance != null)
         {
