@@ -622,6 +622,8 @@ public class MiracleUIGodWing : MonoBehaviour
                 addObjs[i].SetActive(false);
             }
         }
+        needItemId = 0;
+        needItemCount = 0;
         if (nextgodwinginfo != null && nextgodwinginfo.itemnum != 0)
         {
             itemList[0].SetActive(true);
