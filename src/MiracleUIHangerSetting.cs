@@ -1408,6 +1408,7 @@ public class MiracleUIHangerSetting : MonoBehaviour
         int mapID = int.Parse (go.name);
         int defaultLv = 0;
         int monsterID = 0;
+        int miniMapID = 0;
         int posX = 0;
         int posY = 0;
         int posIndex = 0;
@@ -1428,6 +1429,7 @@ public class MiracleUIHangerSetting : MonoBehaviour
                     // below the hero's. If none qualifies, the first monster on the map is taken.
                     if (monsterInfo.level > defaultLv
                         && monsterInfo.level < Singleton<MiracleHero>.Instance.OnLineHeroRole.level) {
+                        miniMapID = item.Key;
                         defaultLv = monsterInfo.level;
                         monsterID = item.Value.NPCID;
                         isGoldPosition = item.Value.showfly >= (int)RVBorderType.SILVER && posIndex == 0;
@@ -1441,6 +1443,7 @@ public class MiracleUIHangerSetting : MonoBehaviour
                     if (item.Value.MainMapID == mapID
                         && item.Value.NPCType == (int)NpcType.MONSTER) {
                         monsterInfo = InfoMgr<MonsterInfo>.Instance.GetInfo (item.Value.NPCID);
+                        miniMapID = item.Key;
                         defaultLv = monsterInfo.level;
                         monsterID = item.Value.NPCID;
                         isGoldPosition = item.Value.showfly >= (int)RVBorderType.SILVER && posIndex == 0;
@@ -1456,7 +1459,7 @@ public class MiracleUIHangerSetting : MonoBehaviour
 
             // Saved with posIndex 0, and the labels are set directly here rather than through
             // Update_HangLab.
-            MiracleHangerControl.Instance.SetHangerTaskDataValue (type, mapID.ToString () + "#" + monsterID.ToString () + "#" + posIndex.ToString ());
+            MiracleHangerControl.Instance.SetHangerTaskDataValue (type, mapID.ToString () + "#" + miniMapID.ToString () + "#" + posIndex.ToString ());
             hangMapNameLab.text = MiracleLanguageManager.Instance.GetText (InfoMgr<BigMapInfo>.Instance.GetInfo (mapID).nameLanID);
             string posStr = string.Format ("{0} : {1}", posX.ToString (), posY.ToString ());
             int str = isGoldPosition ? 1330 : 1329;
