@@ -191,18 +191,23 @@ public class MiracleUIHead : MonoBehaviour
     public void UpdateHeadInfo(object o, MiracleUpdateHeadInfo evt)
     {
         // Drops any pending delayed refresh so only the latest request applies.
-        CancelInvoke("SetHeadInfo");
+        CancelInvoke("SetHeadInfoDelayed");
 
         if (evt.delay > 0)
         {
             // The delayed call uses the default needSetPower = false, so the power label is not
             // refreshed on this path.
-            Invoke("SetHeadInfo", evt.delay);
+            Invoke("SetHeadInfoDelayed", evt.delay);
         }
         else
         {
             SetHeadInfo(evt.needSetLab);
         }
+    }
+
+    private void SetHeadInfoDelayed()
+    {
+        SetHeadInfo();
     }
 
     public void SetHeadInfo(bool needSetPower = false)
@@ -215,7 +220,7 @@ public class MiracleUIHead : MonoBehaviour
             {
                 // A dead hero cancels any pending delayed refresh, but this call still updates the
                 // labels.
-                CancelInvoke("SetHeadInfo");
+                CancelInvoke("SetHeadInfoDelayed");
             }
 
             if (needSetPower)
