@@ -81,7 +81,8 @@ public class MiracleUIHorseSkin : MonoBehaviour
         _back = false;
         if (skinId <= 0)
         {
-            NormalBtn_Event(null);
+            _curSelectItem = null;
+            ClickMenuBtn(1);
             return;
         }
         HorseSkinInfo horseSkin;
@@ -685,7 +686,7 @@ public class MiracleUIHorseSkin : MonoBehaviour
 
     public void RefreshHorseSkinEvent(System.Object o, MiracleRefreshHorseSkinEvent evt)
     {
-        SetSkinItemsInfo(_curSkinType);
+        SetSkinItemsInfo(_curSkinType, (_curSelectItem != null && _curSelectItem.SkinInfo != null) ? _curSelectItem.SkinInfo.id : 0);
         
     }
     /// <summary>
