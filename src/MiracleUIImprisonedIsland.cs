@@ -283,7 +283,9 @@ public class MiracleUIImprisonedIsland : MonoBehaviour
     }
     public int RankonCustomSort(Transform x, Transform y)
     {
-        // Orders grid rows by their GameObject names, compared as strings.
+        // Orders grid rows by their GameObject names, compared as numbers when both are numeric.
+        int a, b;
+        if (int.TryParse(x.name, out a) && int.TryParse(y.name, out b)) return a.CompareTo(b);
         return x.name.CompareTo(y.name);
     }
 
