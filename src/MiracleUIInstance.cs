@@ -314,11 +314,11 @@ public class MiracleUIInstance : MonoBehaviour
                         for (int j = 0; j < otherItemID.Count; j++)
                         {
                             ItemInfo info = InfoMgr<ItemInfo>.Instance.GetInfo(otherItemID[j]);
-                            if (i == j)
+                            if (i < clickIdx && i == j)
                             {
                                 spr_cItems[i].spriteName = info.icon;
                             }
-                            else if (i == j + 1)
+                            else if (i > clickIdx && i == j + 1)
                             {
                                 spr_cItems[i].spriteName = info.icon;
                             }
