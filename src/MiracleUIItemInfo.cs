@@ -371,7 +371,10 @@ public class MiracleUIItemInfo : MonoBehaviour
                 CloseItemDetial();
             }
 
-            m_EnhanceInfo.CloseAttrButeShowObj();
+            if (null != m_EnhanceInfo)
+            {
+                m_EnhanceInfo.CloseAttrButeShowObj();
+            }
         }
         else if (m_gridType == MiracleEnumType.ItemGridType.TurntablePack)
         {
@@ -389,6 +392,10 @@ public class MiracleUIItemInfo : MonoBehaviour
         {
 
             Debug.Log("选中装备  ： ");
+            if (!Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.BagItemsDic.ContainsKey((uint)pos))
+            {
+                return;
+            }
             MiracleItemInfo itemInfo = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.BagItemsDic[(uint)pos];
             ItemInfo info = InfoMgr<ItemInfo>.Instance.GetInfo(itemInfo.infoId);
             if (m_onClick != null)
