@@ -17,9 +17,10 @@ public class MiracleUIKalimaControl : MonoBehaviour {
     /// </summary>
     int curPage = -1;
     /// <summary>
-    /// One flag serves both cards. It flips on every accepted click, whichever button was pressed.
+    /// Direction used for the clicked card. Each card keeps its own next direction in cardShow.
     /// </summary>
     bool isShow = true;
+    bool[] cardShow = { true, true };
     GameObject sm_LockObk, klm_LockObk;
     UILabel sm_TimeLab, sm_CountLab;
     UILabel klm_CountLab, klm_TimeLab;
@@ -223,8 +224,11 @@ public class MiracleUIKalimaControl : MonoBehaviour {
         // names "1" and "4". Any non-numeric name throws FormatException. "1" picks the Kalima
         // card and any other number picks the castle card.
         curPage = Int32.Parse(go.name);
-        SetTweenScaleMove(curPage == 1 ? scale[0] : scale[1], isShow);
+        int idx = curPage == 1 ? 0 : 1;
+        isShow = cardShow[idx];
+        SetTweenScaleMove(scale[idx], isShow);
         isShow = !isShow;
+        cardShow[idx] = isShow;
     }
     public void OnClickClose(GameObject go)
     {
