@@ -354,6 +354,12 @@ public class MiracleUIKalimaMiniMap : MonoBehaviour
             go_MassBtn.SetActive(true);
             SetMassBtnState();
         }
+        else
+        {
+            isMassing = false;
+            go_MassBtn.SetActive(false);
+            go_MassMark.SetActive(false);
+        }
 
         // StartCoroutine fails on an inactive object. OnEnable calls this method again when the
         // panel is shown.
