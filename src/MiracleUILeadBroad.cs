@@ -171,7 +171,7 @@ public class MiracleUILeadBroad : MonoBehaviour
             this.ShowPlayObj.gameObject.SetActive(idx != 4);
             if (idx == 5)
             {
-                this.ShowPlayObj.gameObject.SetActive(this.itemdata[this.currentSlect].rankKey != 0L);
+                this.ShowPlayObj.gameObject.SetActive(this.currentSlect < this.itemdata.Count && this.itemdata[this.currentSlect].rankKey != 0L);
             }
         }
         else
