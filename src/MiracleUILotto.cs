@@ -213,7 +213,8 @@ public class MiracleUILotto : MonoBehaviour
 			// the current server time. For example, a reset at 1000, a server time of 1600 and a
 			// cooldown of 3600 give 3000. A result above the cooldown is capped to the cooldown
 			// and the label is blanked for that tick.
-			endTime = Singleton<MiracleHero>.Instance.OnLineHeroRole.lastResetTime - Singleton<MiracleTime>.Instance.CurServerTime + num;
+			long remain = (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.lastResetTime - (long)Singleton<MiracleTime>.Instance.CurServerTime + num;
+			endTime = (remain <= 0) ? 0u : (uint)remain;
 			if (endTime > num)
 			{
 				endTime = num;
