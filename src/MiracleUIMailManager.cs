@@ -269,7 +269,10 @@ public class MiracleUIMailManager : MonoBehaviour
 
                 m_mail.read = true;
                 MiracleUISocialMailCell lastSelect = m_lastSelectMaillCell.GetComponent<MiracleUISocialMailCell>();
-                lastSelect.BindMailData(m_mail, true, false);
+                if (lastSelect.m_Mail.mailId == res.mailId)
+                {
+                    lastSelect.BindMailData(m_mail, true, false);
+                }
                 m_SocialManager.HasUnReadMailState();
                 Singleton<MiracleSaveManager>.Instance.SetDirty(DirtyChangeType.DirtyChangeType_Mail, true);
             }
@@ -339,11 +342,11 @@ public class MiracleUIMailManager : MonoBehaviour
     public void SubFreshMainList()
     {
         InitComponent();
-        // This checks the raw MailDatas count, not the count of valid mail.
-        if (Singleton<MiracleHero>.Instance.OnLineHeroRole.MailDatas.Count > 0)
+        // This checks the count of valid mail, not the raw MailDatas count.
+        List<MyMailData> systemList = GetValidMail();
+        if (systemList.Count > 0)
         {
             notHaveMailTip.SetActive(false);
-            List<MyMailData> systemList = GetValidMail();
             List<MyMailData> topList = new List<MyMailData>();
             List<MyMailData> restList = new List<MyMailData>();
             for (int i = 0; i < systemList.Count; i++)
@@ -448,7 +451,7 @@ public class MiracleUIMailManager : MonoBehaviour
                 }
             }
 
-            if (m_mailList.Count > 0)
+            if (list.Count > 0)
             {
                 if (!gameObject.activeSelf)
                 {
