@@ -862,12 +862,13 @@ public class MiracleUIMap : MonoBehaviour
                 {
                     // The atlas is fetched through GetUIAtlas with a callback when the flag still
                     // uses another atlas.
+                    int index = i;
                     Singleton<MiracleAtlas>.Instance.GetUIAtlas("CommonUIAtlas3", delegate (UIAtlas atlas) {
-                        this.sprites[i].atlas = atlas;
-                        this.sprites[i].spriteName = "HighExpMark";
-                        if (!this.sprites[i].gameObject.activeSelf)
+                        this.sprites[index].atlas = atlas;
+                        this.sprites[index].spriteName = "HighExpMark";
+                        if (!this.sprites[index].gameObject.activeSelf)
                         {
-                            this.sprites[i].gameObject.SetActive(true);
+                            this.sprites[index].gameObject.SetActive(true);
                         }
                     });
                 }
@@ -883,12 +884,13 @@ public class MiracleUIMap : MonoBehaviour
                 }
                 else
                 {
+                    int index = i;
                     Singleton<MiracleAtlas>.Instance.GetUIAtlas("LobbyAtlas", delegate (UIAtlas atlas) {
-                        this.sprites[i].atlas = atlas;
-                        this.sprites[i].spriteName = "UI_Map_Monster01";
-                        if (!this.sprites[i].gameObject.activeSelf)
+                        this.sprites[index].atlas = atlas;
+                        this.sprites[index].spriteName = "UI_Map_Monster01";
+                        if (!this.sprites[index].gameObject.activeSelf)
                         {
-                            this.sprites[i].gameObject.SetActive(true);
+                            this.sprites[index].gameObject.SetActive(true);
                         }
                     });
                 }
