@@ -129,9 +129,9 @@ public class MiracleUIMeiLanChapterItem : MonoBehaviour
         if (suitInfo != null)
         {
             suitLab[0].transform.parent.gameObject.SetActive(true);
-            suitLab[0].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + suitInfo.attrId[0]) + ":" + Singleton<ToolHelper>.Instance.GetAttrTypeValue(1000 + suitInfo.attrId[0], suitInfo.attrValue[0]);
-            suitLab[1].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + suitInfo.attrId[1]) + ":" + Singleton<ToolHelper>.Instance.GetAttrTypeValue(1000 + suitInfo.attrId[1], suitInfo.attrValue[1]);
-            suitLab[2].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + suitInfo.attrId[2]) + ":" + Singleton<ToolHelper>.Instance.GetAttrTypeValue(1000 + suitInfo.attrId[2], suitInfo.attrValue[2]);
+            suitLab[0].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + suitInfo.attrId[0]) + ":" + Singleton<ToolHelper>.Instance.GetAttrTypeValue(suitInfo.attrId[0], suitInfo.attrValue[0]);
+            suitLab[1].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + suitInfo.attrId[1]) + ":" + Singleton<ToolHelper>.Instance.GetAttrTypeValue(suitInfo.attrId[1], suitInfo.attrValue[1]);
+            suitLab[2].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + suitInfo.attrId[2]) + ":" + Singleton<ToolHelper>.Instance.GetAttrTypeValue(suitInfo.attrId[2], suitInfo.attrValue[2]);
         }
         else
         {
