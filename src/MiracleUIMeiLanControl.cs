@@ -642,7 +642,7 @@ public class MiracleUIMeiLanControl : MonoBehaviour
     {
         // The last level is the one equal to the table's entry count.
         bool isMaxLv = bookInfo.level == InfoMgr<MagicBookLevelInfo>.Instance.InfoDic.Count;
-        for (int i = 0; i < bookInfo.attrId.Length; i++)
+        for (int i = 0; i < bookInfo.attrId.Length && i < bookAttrNameStr.Length; i++)
         {
             bool b = false;
 
@@ -1207,7 +1207,7 @@ public class MiracleUIMeiLanControl : MonoBehaviour
                 if (p.EnchantAttrId[(selectChapterPos - 1)].Length > index2)
                 {
                     ViewSlotLvUp[index] = p.level;
-                    index2 = p.EnchantAttrId[0].Length;
+                    index2 = p.EnchantAttrId[(selectChapterPos - 1)].Length;
                     index++;
                     if (index >= ViewSlotLvUp.Length)
                     {
