@@ -413,7 +413,7 @@ public class MiracleUIMeiLanEhance : MonoBehaviour
 			if (info.EnchantAttrId[this.selectChapterPos - 1].Length > num2)
 			{
 				array[num] = info.level;
-				num2 = info.EnchantAttrId[0].Length;
+				num2 = info.EnchantAttrId[this.selectChapterPos - 1].Length;
 				num++;
 				if (num >= (int)array.Length)
 				{
@@ -641,20 +641,21 @@ public class MiracleUIMeiLanEhance : MonoBehaviour
 						if (j < (int)array2.Length)
 						{
 							uint num5 = 0U;
-							num5 = getEnhanceAttrChapter.vaule[j];
+							num5 = ((j < getEnhanceAttrChapter.vaule.Count) ? getEnhanceAttrChapter.vaule[j] : 0U);
+							uint num7 = (j < selectPosEnhanceInfo.Count) ? selectPosEnhanceInfo[j] : 0U;
 							// The arrow and number show how each rolled value differs from the
 							// current value. Equal values hide them.
-							if ((ulong)num5 > (ulong)((long)selectPosEnhanceInfo[j]))
+							if ((ulong)num5 > (ulong)((long)num7))
 							{
 								gameObject2.SetActive(true);
 								gameObject2.transform.Find("Arrow").GetComponent<UISprite>().spriteName = "UI_EquipUpArrow";
-								component6.text = ((int)Mathf.Abs((float)((long)num5 - (long)((ulong)selectPosEnhanceInfo[j])))).ToString();
+								component6.text = ((int)Mathf.Abs((float)((long)num5 - (long)((ulong)num7)))).ToString();
 							}
-							else if ((ulong)num5 < (ulong)((long)selectPosEnhanceInfo[j]))
+							else if ((ulong)num5 < (ulong)((long)num7))
 							{
 								gameObject2.SetActive(true);
 								gameObject2.transform.Find("Arrow").GetComponent<UISprite>().spriteName = "UI_EquipDownArrow";
-								component6.text = ((int)Mathf.Abs((float)selectPosEnhanceInfo[j]) - (long)((ulong)num5)).ToString();
+								component6.text = ((int)Mathf.Abs((float)num7) - (long)((ulong)num5)).ToString();
 							}
 							else
 							{
