@@ -42,6 +42,10 @@ public class MiracleUIMeiLanItemInfo : MonoBehaviour
 
 	public void OnClick()
 	{
+		if (this.item == null)
+		{
+			return;
+		}
 		// In recover-selection mode a click toggles the mark. selectDic is keyed by bag position
 		// and is kept in step with the mark.
 		if (Singleton<MiracleMeiLanData>.Instance.startSelectPosRecover)
