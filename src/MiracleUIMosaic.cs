@@ -27,7 +27,7 @@ public class MiracleUIMosaic : MonoBehaviour
     GameObject m_LabeNotice;
     GameObject m_LabelTips;
 
-    int pageCount = 4;
+    int pageCount = 5;
     int bodyPosition = -1;
 
 	public MiracleUIItemInfo Last
@@ -608,7 +608,7 @@ public class MiracleUIMosaic : MonoBehaviour
     public void FreshPackData(GameObject prefab, List<MiracleItemInfo> items, int bodyPos)
     {
         // The bag always has at least 5 pages. Otherwise it has one page per pageCount items,
-        // rounded up: 22 items with pageCount 4 gives 6 pages, and 0 items still gives 5.
+        // rounded up: 27 items with pageCount 5 gives 6 pages, and 0 items still gives 5.
         int pageNum = 5;
         int nowCount = 0;
         if (items.Count > 0)
