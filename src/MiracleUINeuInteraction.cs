@@ -438,6 +438,7 @@ public class MiracleUINeuInteraction : MonoBehaviour
         }
         _roleId = data.roleId;
         IDLab.text = data.roleId.ToString();
+        _guildName = ToolHelper.Instance.ConvertByteToString(data.guildName);
         AllianceLab.text = ToolHelper.Instance.ConvertByteToString(data.guildName);
         UpdateBtnState(data.roleId);
     }
@@ -454,6 +455,7 @@ public class MiracleUINeuInteraction : MonoBehaviour
         }
         _roleId = data.roleId;
         IDLab.text = data.roleId.ToString();
+        _guildName = ToolHelper.Instance.ConvertByteToString(data.guildName);
         AllianceLab.text = ToolHelper.Instance.ConvertByteToString(data.guildName);
         UpdateBtnState(data.roleId);
     }
