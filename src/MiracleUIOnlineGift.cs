@@ -21,6 +21,7 @@ public class MiracleUIOnlineGift : MonoBehaviour
 
     public Transform Grid;
     UIGrid grid;
+    Vector3 gridOrigin;
     UIScrollView scroll;
     public static MiracleUIOnlineGift Instance;
     public static bool isCanGetGift = false;
@@ -67,6 +68,7 @@ public class MiracleUIOnlineGift : MonoBehaviour
         scroll = trans.Find("List").GetComponent<UIScrollView>();
         Grid = trans.FindChild("List/Grid");
         grid = Grid.GetComponent<UIGrid>();
+        gridOrigin = Grid.localPosition;
         spriteTips = trans.parent.FindChild("PagingBtn/Table/BtnNum06_Dark/Sprite").gameObject;
 
         UIEventListener.Get(trans.FindChild("Texture_Title").gameObject).onClick = CloseItemInfo;
@@ -518,7 +520,7 @@ public class MiracleUIOnlineGift : MonoBehaviour
         if (currentIndex >= 0 && currentIndex <= 5)
         {
             Vector3 addOffset = new Vector3(0, currentIndex * 90, 0);
-            Grid.transform.localPosition += addOffset;
+            Grid.transform.localPosition = gridOrigin + addOffset;
         }
         else
         {
