@@ -597,7 +597,7 @@ public class MiracleUIPetCombination : MonoBehaviour
             if (Singleton<MiracleHero>.Instance.OnLineHeroRole.level < list[i].level)
             {
 
-                lv = list[i - 1].gridIndex;
+                lv = i > 0 ? list[i - 1].gridIndex : 0;
                 break;
             }
             else
@@ -616,7 +616,7 @@ public class MiracleUIPetCombination : MonoBehaviour
             if (Singleton<MiracleHero>.Instance.OnLineHeroRole.vip < list[i].vip)
             {
 
-                vip = list[i - 1].gridIndex;
+                vip = i > 0 ? list[i - 1].gridIndex : 0;
                 break;
             }
             else
@@ -931,7 +931,7 @@ public class MiracleUIPetCombination : MonoBehaviour
         {
             // Child 0 of each check item is its check mark.
             GameObject obj = toggles[i].transform.GetChild(0).gameObject;
-            bool flag = obj.activeInHierarchy;
+            bool flag = obj.activeSelf;
             if (flag)
             {
                 obj.SetActive(false);
