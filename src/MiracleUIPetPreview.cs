@@ -309,6 +309,10 @@ public class MiracleUIPetPreview : MonoBehaviour
         // 设置技能图标
         for (int i = 0; i < pdata.currPotential.skills.Count; i++)
         {
+            // Skills beyond the available slots are not shown.
+            if (i >= m_SkillObj.Count)
+                break;
+
             int skillid = (int)pdata.currPotential.skills[i];
             skillids.Add(skillid);
 
@@ -585,6 +589,8 @@ public class MiracleUIPetPreview : MonoBehaviour
     /// </summary>
     public void SetPetData(Dictionary<int, List<string>> datas, int petid)
     {
+        curpetdata = null;
+        curOtherPetData = null;
         PetInfo pIifo = InfoMgr<PetInfo>.Instance.GetInfo(petid);
         m_PetIcon.spriteName = pIifo.icon;
 
@@ -661,6 +667,7 @@ public class MiracleUIPetPreview : MonoBehaviour
             m_SkillObj[i].SetActive(false);
         }
 
+        skillids.Clear();
         int skillCount = 0;
         for (int i = 0; i < datas[3].Count; i++)
         {
