@@ -236,7 +236,7 @@ public class MiracleUIPetPropertyPanel : MonoBehaviour
         Init();
         for (int i = 0; i < UIItems.Count; i++)
         {
-            MiraclePetExpInfo expInfo = UIItems[i].AddComponent<MiraclePetExpInfo>();
+            MiraclePetExpInfo expInfo = UIItems[i].GetComponent<MiraclePetExpInfo>();
             if (i == index)
                 expInfo.SetSetlect(true);
             else
@@ -323,7 +323,7 @@ public class MiracleUIPetPropertyPanel : MonoBehaviour
                 // targetLevel. One row has currentPetExp taken off.
                 if (petData.level < tempInfoList[i].level && tempInfoList[i].level <= targetLevel)
                 {
-                    if (i == (petData.level + 1))
+                    if (tempInfoList[i].level == (petData.level + 1))
                     {
                         needExp += (tempInfoList[i].exp - currentPetExp);
                     }
@@ -412,7 +412,7 @@ public class MiracleUIPetPropertyPanel : MonoBehaviour
 
         for (int i = 0; i < UIItems.Count; i++)
         {
-            MiraclePetExpInfo expInfo = UIItems[i].AddComponent<MiraclePetExpInfo>();
+            MiraclePetExpInfo expInfo = UIItems[i].GetComponent<MiraclePetExpInfo>();
             string[] temItems = InfoMgr<ConstData>.Instance.GetInfo(214).constdata.Split('#');
 
             if (i == 0)
@@ -475,8 +475,8 @@ public class MiracleUIPetPropertyPanel : MonoBehaviour
     public void OnClickAddExp(GameObject go)
     {
         ItemInfo itemInfo = null;
-        // Here const 214 is parsed whole as one id.
-        int itemid = (int)(Int32.Parse(InfoMgr<ConstData>.Instance.GetInfo(214).constdata) );
+        // Here the first id in const 214 is used.
+        int itemid = (int)(Int32.Parse(InfoMgr<ConstData>.Instance.GetInfo(214).constdata.Split('#')[0]) );
 
         int bagCout = (int)Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(itemid);
         PetData petData = Singleton<MiracleHero>.Instance.OnLineHeroRole.petList[MiracleUIPetControler.curSelectPetIndex];
