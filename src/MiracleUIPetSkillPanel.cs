@@ -569,6 +569,7 @@ public class MiracleUIPetSkillPanel : MonoBehaviour
 						skillTipsObj.SetActive(false);
 
 						skillName.text = Singleton<MiracleLanguageManager>.Instance.GetText(skillInfo.skillName);
+						bookIcon.gameObject.SetActive(true);
 						bookIcon.spriteName = skillInfo.skillIcon;
 						skillStudyBtnObj.GetComponent<UISprite>().color = Color.white;
 						skillStudyBtnObj.GetComponent<BoxCollider>().enabled = true;
