@@ -193,7 +193,8 @@ public class MiracleUIPetaltas : MonoBehaviour {
     {
         if (go.GetComponent<UIToggle>() != null)
         {
-            go.GetComponent<UIToggle>().value = !go.GetComponent<UIToggle>().value;
+            m_PetSort[0].value = go == m_PetSort[0].gameObject;
+            m_PetSort[1].value = go != m_PetSort[0].gameObject;
         }
         // Any object other than the first toggle shows the special tab. The numeral colors follow
         // the same test.
