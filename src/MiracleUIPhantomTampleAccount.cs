@@ -316,7 +316,7 @@ public class MiracleUIPhantomTampleAccount : MonoBehaviour
         }
         if (ntf.rankItems.Count > 0)
         {
-            lstRet.AddRange(ntf.items);
+            lstRet.AddRange(ntf.rankItems);
         }
         return lstRet;
     }
