@@ -703,9 +703,13 @@ public class MiracleUIPreview : MonoBehaviour
         baseinte.text = (data.currPotential.inteRate).ToString();
         #endregion
         #region 宠物技能
-        // Returns before the slot reset below when there are no skills.
+        // With no skills, every slot is hidden and the grid is not repositioned.
         if (data.currPotential.skills == null || data.currPotential.skills.Count <= 0)
         {
+            for (int i = m_SkillObj.Count - 1; i >= 0; i--)
+            {
+                m_SkillObj[i].SetActive(false);
+            }
             return;
         }
 
@@ -1596,8 +1600,8 @@ public class MiracleUIPreview : MonoBehaviour
     {
         int pos = 10;
 
-        // Wing id 0 hides the slot, its label and its color frame.
-        if (role.wing.id != 0)
+        // No wing or wing id 0 hides the slot, its label and its color frame.
+        if (role.wing != null && role.wing.id != 0)
         {
             WingInfo wingInfo = InfoMgr<WingInfo>.Instance.GetInfo(role.wing.id);
             if (wingInfo != null)
