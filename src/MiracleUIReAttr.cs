@@ -250,6 +250,9 @@ public class MiracleUIReAttr : MonoBehaviour {
         ItemInfo itemInfo = InfoMgr<ItemInfo>.Instance.GetInfo(itemInfoTemp.infoId);
         nameLabel.color = Singleton<ToolHelper>.Instance.GetRGBColor(itemInfo.color);
         nameLabel.text = Singleton<MiracleLanguageManager>.Instance.GetText(itemInfo.nameID);
+        if (!nameLabel.gameObject.activeSelf) {
+            nameLabel.gameObject.SetActive(true);
+        }
         if (!HelpNameRoot.activeSelf) {
             HelpNameRoot.SetActive(true);
         }
@@ -687,7 +690,7 @@ public class MiracleUIReAttr : MonoBehaviour {
                             // enhance table's flat value for that attribute is then added, scaled
                             // by the slot rate. With no enhance row, the total stays 0. The
                             // product with rate is rounded up.
-                            totalCount += (float)itemInfoTemp.baseAttrs[item.Key] * (1.0f + enhanceInfo.addRate / 10000f) + GetBaseValue(item.Value, enhanceInfo) * pcsUpRate * posRate / 10000f;
+                            totalCount += (float)itemInfoTemp.baseAttrs[item.Key] * (1.0f + enhanceInfo.addRate / 10000f) + GetBaseValue((uint)item.Key, enhanceInfo) * pcsUpRate * posRate / 10000f;
                         }
                     }
                     combatValue = Mathf.CeilToInt(totalCount * rate);
