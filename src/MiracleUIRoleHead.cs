@@ -449,6 +449,7 @@ public class MiracleUIRoleHead : MonoBehaviour
                             // Fill of the next bar after the overflow. For example, with curHp 50
                             // in the bar and a hit of 120, (200 - 70) / 200 gives 0.65.
                             float fromEndValue = (baseLBP - (dmg - curHp)) / baseLBP;
+                            nextCur = current - 1;
                             _SetMHpSliderValue(m_MHpSlider01, value, 0, fromEndValue);
                         }
                         else
