@@ -102,6 +102,9 @@ public class MiracleUIRuneActive : MonoBehaviour
         if (string.IsNullOrEmpty(runeInfo.activeMaterial))
         {
             Debug.Log("等级激活");
+            itemId = 0;
+            needNum = 0;
+            iteminfo = null;
         }
         else
         {
@@ -290,7 +293,7 @@ public class MiracleUIRuneActive : MonoBehaviour
                 }
             }
 
-            itemInfo.score = (uint)equipInfo.score;
+            itemInfo.score = equipInfo != null ? (uint)equipInfo.score : 0;
             m_BoxInfo.equipItemBox.ShowStoreEquipInfo(Singleton<MiracleHero>.Instance.showOccupation, itemInfo, MiracleEnumType.WareHouseType.None);
         });
     }
