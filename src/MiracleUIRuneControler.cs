@@ -188,6 +188,7 @@ public class MiracleUIRuneControler : MonoBehaviour
     /// </summary>
     private ItemType lastType;  //上一选中的物品类型
     private GameObject particle = null;
+    private string particlePath = null;
 
     public void Awake()
     {
@@ -723,7 +724,7 @@ public class MiracleUIRuneControler : MonoBehaviour
         // Upgrade materials depend on GetNextRuneLevel, not on the selected slot. The request sent
         // below carries no fields.
         var upInfo = InfoMgr<RuneLevelUpInfo>.Instance.InfoDic.Values.Where(s => s.level == ToolHelper.Instance.GetNextRuneLevel()).FirstOrDefault();
-        if (CheckMateialEnough(upInfo))
+        if (upInfo != null && CheckMateialEnough(upInfo))
         {
             OnRuneLevelUpReq();
         }
@@ -1103,16 +1104,17 @@ public class MiracleUIRuneControler : MonoBehaviour
 
     public void CreatParticle(string path, Transform parent, Vector3 localPos, float delyDestoryTime, bool needDelayDestory = true)
     {
-        // The first prefab loaded is cached in particle and reused by every later call, whatever
-        // path is passed, so the upgrade and inlay effects share whichever prefab loaded first.
-        // While the first load is still pending, another call also starts a load, and the last
+        // The last prefab loaded is cached in particle with its path and reused while the same
+        // path is passed; a different path loads its own prefab.
+        // While a load is still pending, another call also starts a load, and the last
         // callback to run overwrites the cache.
-        if (particle == null)
+        if (particle == null || particlePath != path)
         {
             MiracleResourceManager.Instance.LoadAssetBundle(path, MiracleEnumType.TargetType.Illustrations, typeof(GameObject),
                 delegate (UnityEngine.Object asset)
                 {
                     particle = (GameObject)asset;
+                    particlePath = path;
                     if (particle != null)
                     {
                         CreateParticle(parent, localPos, needDelayDestory, delyDestoryTime);
