@@ -153,9 +153,8 @@ public class MiracleUIShopItemInfo : MonoBehaviour
     public void GetMaxCount(GameObject go)
     {
         // This local shadows the maxCount field. It holds the item's configured maxCount and stays
-        // 0 when no item or shop is set. ChangeItemNum appends it to the current digits and then
-        // clamps against the field: digits "3", config 50 and field 50 give "350", which is
-        // clamped to 50.
+        // 0 when no item or shop is set. The quantity itself is set to the maxCount field, which
+        // is the allowed upper bound for the way the panel was opened.
         int maxCount = 0;
         switch (panelType)
         {
@@ -174,7 +173,10 @@ public class MiracleUIShopItemInfo : MonoBehaviour
                 }
                 break;
         }
-        ChangeItemNum(maxCount);
+        builder.Remove(0, builder.Length);
+        builder.Append(this.maxCount);
+        IsFirstBit = false;
+        ShowPrice();
     }
     /// <summary>
     /// Reading Num also normalizes the typed digits. TryParse gives 0 for empty, non-numeric or
