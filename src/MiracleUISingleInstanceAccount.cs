@@ -231,6 +231,12 @@ public class MiracleUISingleInstanceAccount : MonoBehaviour
             sprite.spriteName = string.Empty;
         }
         m_Label_CountDown.text = string.Empty;
+
+        List<Transform> mList = mGridItem.GetChildList();
+        foreach (Transform trans in mList)
+        {
+            NGUITools.Destroy(trans);
+        }
     }
 
     // 通关胜利或失败logo
@@ -398,12 +404,12 @@ public class MiracleUISingleInstanceAccount : MonoBehaviour
                     UISprite mIcon = item.transform.FindChild("Icon").GetComponent<UISprite>();
 
                     ItemInfo mItemInfo = InfoMgr<ItemInfo>.Instance.GetInfo(ntf.reward[i].itemId);
-                    // The entry's name holds the item id, which OnClick_Item parses back with
-                    // int.Parse.
-                    item.name = mItemInfo.itemId.ToString();
 
                     if (mItemInfo != null)
                     {
+                        // The entry's name holds the item id, which OnClick_Item parses back with
+                        // int.Parse.
+                        item.name = mItemInfo.itemId.ToString();
                         Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(mItemInfo, mIcon);
                         mIcon.spriteName = mItemInfo.icon;
 
@@ -418,8 +424,11 @@ public class MiracleUISingleInstanceAccount : MonoBehaviour
             mGridItem.Reposition();
 
             m_QuitTime = quitTime;
-            // The countdown starts only after the grid is filled. With m_OpenCardTime left as it
-            // was, Update counts down to m_QuitTime.
+            m_OpenCardTime = 0;
+            m_TeamInstance = null;
+            m_TeamInstanceEndNtf = null;
+            // The countdown starts only after the grid is filled. With m_OpenCardTime cleared,
+            // Update counts down to m_QuitTime.
             m_ShelterTime = Singleton<MiracleTime>.Instance.CurServerTime + 5;
             m_IsUpdate = true;
         }
@@ -494,10 +503,10 @@ public class MiracleUISingleInstanceAccount : MonoBehaviour
             UISprite mIcon = item.transform.FindChild("Icon").GetComponent<UISprite>();
 
             ItemInfo mItemInfo = InfoMgr<ItemInfo>.Instance.GetInfo(ntf.fixedItem[0].infoId);
-            item.name = mItemInfo.itemId.ToString();
 
             if (mItemInfo != null)
             {
+                item.name = mItemInfo.itemId.ToString();
                 Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(mItemInfo, mIcon);
                 mIcon.spriteName = mItemInfo.icon;
 
@@ -515,7 +524,7 @@ public class MiracleUISingleInstanceAccount : MonoBehaviour
         m_QuitTime = quitTime;
         m_ShelterTime = Singleton<MiracleTime>.Instance.CurServerTime + 5;
 
-        if (ntf.itemInfoId != null && ntf.itemInfoId.Count > 0)
+        if (ntf.itemInfoId != null && ntf.itemInfoId.Count > 0 && instanceinfo != null)
         {
             // The card draw opens halfway through the configured quit time. For example, a
             // quitTime of 20 opens it 10 after the current server time, while m_QuitTime keeps the
