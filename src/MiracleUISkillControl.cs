@@ -458,6 +458,7 @@ public class MiracleUISkillControl : MonoBehaviour
         SkillStrongInfo nextSkillStrengthInfo = InfoMgr<SkillStrongInfo>.Instance.GetInfo(curSkillID * 1000 + curSkillLevel + 1);
         if (nextSkillStrengthInfo == null)
         {
+            isAutoUpgrade = false;
             return;
         }
 
@@ -518,6 +519,7 @@ public class MiracleUISkillControl : MonoBehaviour
             int exchangeGoldNum = needGold - (int)Singleton<MiracleHero>.Instance.OnLineHeroRole.coin;
             Singleton<MiracleShopData>.Instance.OpenExChangeBox(exchangeGoldNum, (int)MiracleEnumType.CoinType.CoinType_Gold, SkillUpgradeComfire);
         }
+        isAutoUpgrade = false;
     }
 
     /// <summary>
