@@ -1196,8 +1196,8 @@ public class MiracleUISpawnPool : MonoBehaviour
     	{
 			foreach(KeyValuePair<GameObject, float> kvp in _freeModelDic)
 			{
-				if (_isUnloadUnusedAssets 
-					|| (kvp.Value + _delModleTime <= Time.time && kvp.Key != null))
+				if ((_isUnloadUnusedAssets 
+					|| kvp.Value + _delModleTime <= Time.time) && kvp.Key != null)
 				{
 					// Matches are collected first and removed afterwards, because removing from
 					// _freeModelDic while enumerating it would throw. Example: freed at 10.0 with
