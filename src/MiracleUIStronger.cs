@@ -415,6 +415,8 @@ public class MiracleUIStronger : MonoBehaviour
         {
             Singleton<ToolHelper>.Instance.DestroyTransChilds(table.transform);
             Singleton<ToolHelper>.Instance.DestroyTransChilds(Grid.transform);
+            desc_1.Clear();
+            desc_2.Clear();
         }
 
         StartCoroutine(InistialLeftTableBtn());
@@ -627,6 +629,7 @@ public class MiracleUIStronger : MonoBehaviour
                     if (v.Value.playType == targetid)
                     {
                         CreateList(targetid);
+                        break;
                     }
                 }
             }
