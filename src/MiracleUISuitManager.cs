@@ -691,7 +691,7 @@ public class MiracleUISuitManager : MonoBehaviour
                 return;
             }
             EquipBaseInfo equipBaseInfo = InfoMgr<EquipBaseInfo>.Instance.GetInfo(itemInfo.itemId);
-            if (equipBaseInfo != null && string.IsNullOrEmpty(equipBaseInfo.canGetSuitAttr))
+            if (equipBaseInfo == null || string.IsNullOrEmpty(equipBaseInfo.canGetSuitAttr))
             {
                 // toggleClick suppresses the "no suit attributes" tip once, for the automatic
                 // selection made while opening. Only this branch clears it, so it stays armed
@@ -814,6 +814,7 @@ public class MiracleUISuitManager : MonoBehaviour
             {
                 string[] temp = suitAttr.Split('#');
                 SuitInfo suit = InfoMgr<SuitInfo>.Instance.GetInfo(int.Parse(temp[0]));
+                lab_suitDesc[0].gameObject.SetActive(true);
                 lab_suitDesc[0].text = string.Format(Singleton<MiracleLanguageManager>.Instance.GetText(6276), Singleton<MiracleLanguageManager>.Instance.GetText(suit.nameLanID), suit.suitTotalNum);
             }
             m_scroView_CanIdentity.ResetPosition();
