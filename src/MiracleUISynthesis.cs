@@ -77,6 +77,7 @@ public class MiracleUISynthesis : MonoBehaviour
     /// Overwritten in Init from the effect's particle lifetime.
     /// </summary>
     public float resultEffectShowTime = 2.5f;
+    private IEnumerator resultEffectRoutine;
 
     public List<Transform> closeObjList = new List<Transform>();
     internal void CheckOtherUI()
@@ -938,7 +939,8 @@ public class MiracleUISynthesis : MonoBehaviour
                         }
                         else
                         {
-                            StartCoroutine(PlayResultEffect(info.id, this.isUseBind));
+                            resultEffectRoutine = PlayResultEffect(info.id, this.isUseBind);
+                            StartCoroutine(resultEffectRoutine);
                         }
                     });
                 }
@@ -947,7 +949,8 @@ public class MiracleUISynthesis : MonoBehaviour
     }
     public void AngleCompoundInfo(ItemCompoundInfo info)
     {
-        StartCoroutine(PlayResultEffect(info.id, isUseBind));
+        resultEffectRoutine = PlayResultEffect(info.id, isUseBind);
+        StartCoroutine(resultEffectRoutine);
     }
     public void SendComposeReq(int id, bool isisUseBind)
     {
@@ -1198,6 +1201,13 @@ public class MiracleUISynthesis : MonoBehaviour
     public void ResetData()
     {
         CancelInvoke("PlayResultEffect");
+        if (resultEffectRoutine != null)
+        {
+            StopCoroutine(resultEffectRoutine);
+            resultEffectRoutine = null;
+            SetButton_BtnSynthesisState(false);
+            resultEffect.gameObject.SetActive(false);
+        }
         linkId = 0;
         item_Price = 0;
         // The count goes back to 1, not 0, even though no recipe is selected.
