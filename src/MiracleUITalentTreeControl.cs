@@ -767,7 +767,7 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 			if (current.Value.skillId == talentInfoBySelectID[0].skillID && current.Value.level == num2)
 			{
 				skillStrongInfo = current.Value;
-				if (!flag2)
+				if (!flag2 || skillStrongInfo2 != null)
 				{
 					break;
 				}
@@ -775,10 +775,13 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 			if (flag2 && current.Value.skillId == talentInfoBySelectID[0].skillID && current.Value.level == num2 + 1)
 			{
 				skillStrongInfo2 = current.Value;
-				break;
+				if (skillStrongInfo != null)
+				{
+					break;
+				}
 			}
 		}
-		this.nameLab.text = Singleton<MiracleLanguageManager>.Instance.GetText(skillStrongInfo.name, new object[0]);
+		this.nameLab.text = (skillStrongInfo == null) ? string.Empty : Singleton<MiracleLanguageManager>.Instance.GetText(skillStrongInfo.name, new object[0]);
 		for (int i = 0; i < 4; i++)
 		{
 			this.SetCanAddValue(i, false);
@@ -1326,6 +1329,7 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 				dictionary = this.talentTreeDic2;
 			}
 		}
+		this.UpadteDataInfo();
 		if (dictionary.ContainsKey(this.SelectPosID))
 		{
 			MiracleUITalentTreeItem miracleUITalentTreeItem = dictionary[this.SelectPosID];
@@ -1361,7 +1365,6 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 			// Selecting the slot again refreshes the tips panel with the new level.
 			miracleUITalentTreeItem.OnClickSelect(null);
 		}
-		this.UpadteDataInfo();
 		// The effect plays once per flag set. Level 1 means a fresh activation and uses the
 		// activation effect.
 		if (Singleton<MiracleTalentData>.Instance.ShowLvSucParticle)
