@@ -583,6 +583,7 @@ public class MiracleUITeamChangeAims : MonoBehaviour
             DebugUtil.LogError("TeamInstanceInfo not have id = " + instanceId);
             return;
         }
+        bool found = false;
         foreach (var keyValue in teamTypeDicItemObj)
         {
             var targetInfo = keyValue.Key;
@@ -598,6 +599,7 @@ public class MiracleUITeamChangeAims : MonoBehaviour
                     if(itemInfo.teamInstanceId == instanceId)
                     {
                         OnClickRefershSearchTeamItem(itemInfo.gameObject);
+                        found = true;
                         break;
                     }
                 }
@@ -605,6 +607,7 @@ public class MiracleUITeamChangeAims : MonoBehaviour
             }
         }
 
+        if (!found) return;
         if (_teamInstanceId < 0) return;
         OnClickBtn_OK(null);
     }
@@ -632,8 +635,8 @@ public class MiracleUITeamChangeAims : MonoBehaviour
         foreach (var str in strs)
         {
             string[] strTime = str.Split('#');
-            string s = (int.Parse(strTime[1]) + instance.readyTime / 60).ToString();
-            DateTime nd = System.Convert.ToDateTime(strTime[0] + ":" + s);
+            string s = int.Parse(strTime[1]).ToString();
+            DateTime nd = System.Convert.ToDateTime(strTime[0] + ":" + s).AddMinutes(instance.readyTime / 60);
             times.Add(nd);
         }
         bool flag = false;
