@@ -131,6 +131,16 @@ public class MiracleUITeamMatchSelect : UnityEngine.MonoBehaviour
     { 
         // Both grids are emptied first; the dictionary is cleared below because its keys point at
         // those destroyed rows.
+        foreach (var kv in this.teamTypeDicItemObj)
+        {
+            foreach (MiracleUITeamTargetInfo row in kv.Value)
+            {
+                if (row != null)
+                {
+                    NGUITools.Destroy(row.gameObject);
+                }
+            }
+        }
         NGUITools.DestroyChildren(LeftGridTrans);
         NGUITools.DestroyChildren(RightGridTrans);
 
@@ -239,7 +249,7 @@ public class MiracleUITeamMatchSelect : UnityEngine.MonoBehaviour
         }
 
         //挂机目标
-        if (itemTargetInfo.teamInstanceId == 0 && itemTargetInfo.teamTargetInfo != null && itemTargetInfo.teamTargetInfo.id == this.uiTeam.hangUpId)
+        if (itemTargetInfo.teamInstanceId == 0 && itemTargetInfo.teamTargetInfo != null && itemTargetInfo.teamTargetInfo.activeId == this.uiTeam.hangUpId)
         {
             itemTargetInfo.targetId = (uint)this.uiTeam.hangUpId;
         }
