@@ -198,7 +198,7 @@ public class MiracleUITeamMemberItem : MonoBehaviour
                 }
                 else if (icon == null)
                 {
-                    DebugUtil.LogError("cant find npc icon in Resources/Texture " + headIconInfo.HalfBodyImgName);
+                    DebugUtil.LogError("cant find npc icon in Resources/Texture " + halfBodyTexture);
                 }
 
             });
