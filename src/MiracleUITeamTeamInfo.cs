@@ -304,7 +304,7 @@ public class MiracleUITeamTeamInfo : MonoBehaviour
             MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5221, new object[0]), true, false);
             return;
         }
-        TeamInstanceInfo info = InfoMgr<TeamInstanceInfo>.Instance.InfoDic[team.target];
+        TeamInstanceInfo info = InfoMgr<TeamInstanceInfo>.Instance.InfoDic.ContainsKey(team.target) ? InfoMgr<TeamInstanceInfo>.Instance.InfoDic[team.target] : null;
         if (info == null)
         {
             DebugUtil.LogError("未找到组队副本：id:" + team.target.ToString() + "  队长等级：" + Singleton<MiracleHero>.Instance.OnLineHeroRole.level.ToString());
