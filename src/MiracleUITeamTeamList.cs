@@ -1134,17 +1134,17 @@ public class MiracleUITeamTeamList : MonoBehaviour
 					// The label shows the seconds left as the stored cooldown time minus the
 					// current server time. When this reaches zero, the setter turns the button
 					// back to normal.
-					num = Singleton<MiracleTeamMessage>.Instance.reqNearPlayerCD - Singleton<MiracleTime>.Instance.CurServerTime;
+					num = (Singleton<MiracleTeamMessage>.Instance.reqNearPlayerCD > Singleton<MiracleTime>.Instance.CurServerTime) ? (Singleton<MiracleTeamMessage>.Instance.reqNearPlayerCD - Singleton<MiracleTime>.Instance.CurServerTime) : 0u;
 				}
 			}
 			else
 			{
-				num = Singleton<MiracleTeamMessage>.Instance.reqNearTeamCD - Singleton<MiracleTime>.Instance.CurServerTime;
+				num = (Singleton<MiracleTeamMessage>.Instance.reqNearTeamCD > Singleton<MiracleTime>.Instance.CurServerTime) ? (Singleton<MiracleTeamMessage>.Instance.reqNearTeamCD - Singleton<MiracleTime>.Instance.CurServerTime) : 0u;
 			}
 		}
 		else
 		{
-			num = Singleton<MiracleTeamMessage>.Instance.reqTargetTeamCD - Singleton<MiracleTime>.Instance.CurServerTime;
+			num = (Singleton<MiracleTeamMessage>.Instance.reqTargetTeamCD > Singleton<MiracleTime>.Instance.CurServerTime) ? (Singleton<MiracleTeamMessage>.Instance.reqTargetTeamCD - Singleton<MiracleTime>.Instance.CurServerTime) : 0u;
 		}
 		this.RefreshLab.text = num.ToString();
 		if (num == 0u)
