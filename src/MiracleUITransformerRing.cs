@@ -105,6 +105,7 @@ public class MiracleUITransformerRing : MonoBehaviour
         // through this method.
         Miracle3DUIModelManager.Instance.DelTransformer3DModel();
 		Miracle3DUIModelManager.Instance.Destroy3DModel ();
+		_curCreateModelName = null;
     }
 
     private void OnBack()
