@@ -559,23 +559,35 @@ public class MiracleUITurntableBackPack : MonoBehaviour {
     public void UpdateBagUnEquipState(uint pos, bool flag)
     {
         // Position to row and column in rows of five; for example, pos 17 is row 3, column 2.
-        // m_pages holds only the six pages built in ShowAllItem, so row must be below
-        // m_pages.Count or the indexer throws.
+        // m_pages holds only the six recycled pages, so only the page currently bound to that
+        // row is updated.
         int row = (int)pos / rowCount;
         int col = (int)pos % rowCount;
-        m_pages[row].m_Items[col].UpdateUnEquipFlag(flag);
+        for (int i = 0; i < m_pages.Count; i++)
+        {
+            if (m_pages[i].realIdx == row)
+                m_pages[i].m_Items[col].UpdateUnEquipFlag(flag);
+        }
     }
     public void UpdateBagErrorState(uint pos, bool inreback)
     {
         int row = (int)pos / rowCount;
         int col = (int)pos % rowCount;
-        m_pages[row].m_Items[col].UpdateErrorFlag(inreback);
+        for (int i = 0; i < m_pages.Count; i++)
+        {
+            if (m_pages[i].realIdx == row)
+                m_pages[i].m_Items[col].UpdateErrorFlag(inreback);
+        }
     }
     public void UpdateBagRebackState(uint pos, bool inreback)
     {
         int row = (int)pos / rowCount;
         int col = (int)pos % rowCount;
-        m_pages[row].m_Items[col].UpdateInRebackBagFlag(inreback);
+        for (int i = 0; i < m_pages.Count; i++)
+        {
+            if (m_pages[i].realIdx == row)
+                m_pages[i].m_Items[col].UpdateInRebackBagFlag(inreback);
+        }
     }
     /// <summary>
     /// 取消回收
@@ -912,6 +924,7 @@ public class MiracleUITurntableBackPack : MonoBehaviour {
         {
             MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText((int)LANGUAGE.BACKPACK_EQUIP_NOTEMPTY), true, false);
             RefreshTempBagData();
+            showType = 0;
 
                 UpdatePackGrid(0);
 
@@ -946,9 +959,9 @@ public class MiracleUITurntableBackPack : MonoBehaviour {
         for (int i = 0; i < OneOrTenItems.Count; i++)
         {
             GameObject go = NGUITools.AddChild(m_storeparent, m_storeitem);
-            go.name = MiracleUILotto.TempItemBag[i].infoId.ToString();
+            go.name = OneOrTenItems[i].infoId.ToString();
             MiracleStoreItem item = go.GetComponent<MiracleStoreItem>();
-            item.SetData(MiracleUILotto.TempItemBag[i]);
+            item.SetData(OneOrTenItems[i]);
             storeItems.Add(item);
         }
         m_storeparent.GetComponent<UIGrid>().Reposition();
@@ -1668,7 +1681,7 @@ public class MiracleUITurntableBackPack : MonoBehaviour {
             CmdDepotItemUpdateNtf ntf = Serializer.Deserialize<CmdDepotItemUpdateNtf>(ms);
 
             //客户端数据
-            List<MiracleItemInfo> itemList = Singleton<MiracleWareHouseMessage>.Instance.WarehouseItem[(uint)MiracleUIBackPack.Instance.currentpage];
+            List<MiracleItemInfo> itemList = Singleton<MiracleWareHouseMessage>.Instance.WarehouseItem[(uint)currentpage];
 
             for (int i = 0; i < ntf.item.Count; i++)
             {
