@@ -220,6 +220,7 @@ public class MiracleUIUseMoreItem : MonoBehaviour
         useMax = max;
         // petitemId holds the bag item's infoId, not a bag slot.
         petitemId = (ulong)bagItem.infoId;
+        pos = (uint)bagItem.pos;
         SetItemDataInfo(itemData);
         //隐藏回收按钮
         m_btnReback.SetActive(false);

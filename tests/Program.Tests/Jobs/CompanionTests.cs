@@ -352,7 +352,7 @@ namespace Program.Tests
 			const string use = Panels + "UIItemInfo/UseItem/";
 			this.game.Screen(use + "Label_ItemName \"Pet Biscuit\"");
 			this.game.Do("click " + use + "Quantity/UI_QuantityFrame/UI_Max");
-			this.game.ClickAndWaitServer(use + "Grid/Btn_Use", "<- 2227 CmdPetUseExpItemReq {itemPos=0, itemId=2110, petId=90001, count=3}", "-> 2213 CmdPetUpdateLevelNtf {id=90001, exp=0, level=3}");
+			this.game.ClickAndWaitServer(use + "Grid/Btn_Use", "<- 2227 CmdPetUseExpItemReq {itemPos=3, itemId=2110, petId=90001, count=3}", "-> 2213 CmdPetUpdateLevelNtf {id=90001, exp=0, level=3}");
 			screen = this.game.Screen(exp + "Lev \"Lv.3\"");
 			Assert.Contains(pet + "PetList/Scroll View/Grid/90001/Level \"Lv.3\"", screen);
 			// The cat is not held and its contract not in the bag: the contract's tip, nothing sent.
