@@ -461,6 +461,8 @@ public class MiracleUIVIP : MonoBehaviour
             var nextneedNum = nextvpinfo.recharge;
             if (totalNum != 0)
             {
+                ActivityLine.gameObject.SetActive(true);
+                ActivityLineobj.SetActive(true);
                 // The bar measures total experience against the next tier's full recharge value,
                 // not against the gap from the current tier. For example, 300 of 1000 on an 825
                 // bar gives floor(247.5) = 247.
@@ -488,6 +490,8 @@ public class MiracleUIVIP : MonoBehaviour
             // No next tier means the top tier: the bar is full and the label shows
             // recharge/recharge.
             label_ActivityLine_label.text = curvpinfo.recharge + "/" + curvpinfo.recharge;
+            ActivityLine.gameObject.SetActive(true);
+            ActivityLineobj.SetActive(true);
             processBg.width = processBgWidth;
             processBg.MarkAsChanged();
             int x = processBg.width - 20;
