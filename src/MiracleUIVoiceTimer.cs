@@ -61,9 +61,11 @@ public class MiracleUIVoiceTimer : MonoBehaviour
     {
         timer = 0;
         run = false;
-        if (action != null)
+        Action endAction = action;
+        action = null;
+        if (endAction != null)
         {
-            action();
+            endAction();
         }
     }
     public void FixedUpdate()
