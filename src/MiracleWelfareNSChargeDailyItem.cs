@@ -96,7 +96,7 @@ public class MiracleWelfareNSChargeDailyItem : MiracleWelfareNeuServerItemBase
         m_totalCharge = chargeDailyData.totalCharge;
         m_totalGetTimes = chargeDailyData.takeTimes;
         // Uses the row's position as the index when the player record is missing.
-        m_index = ((roleActivityItemData != null && roleActivityItemData.totalChargeEntry != null) ? chargeDailyData.index : ((uint)index));
+        m_index = ((roleActivityItemData != null && roleActivityItemData.chargeDaylyEntry != null) ? chargeDailyData.index : ((uint)index));
         string s = Singleton<ToolHelper>.Instance.ConvertByteToString(chargeDailyEntry.name);
         // The name holds a title and a count format joined by "|*|". The format receives {0} as
         // the claims taken and {1} as the claim limit, for example "Title    (1/3)".
