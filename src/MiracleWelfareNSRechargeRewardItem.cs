@@ -91,7 +91,7 @@ public class MiracleWelfareNSRechargeRewardItem : MiracleWelfareNeuServerItemBas
         Proto.TotalChargeEntry totalChargeEntry = items.totalChargeEntry;
         Proto.RoleActivityItemsData roleActivityItemData = Singleton<MiracleWelfareNeuServerData>.Instance.GetRoleActivityItemData(activityId, index);
         // Without a player record an empty record is used, so totals and claims read as zero.
-        Proto.TotalChargeData totalChargeData = ((roleActivityItemData != null) ? roleActivityItemData.totalChargeEntry : new Proto.TotalChargeData());
+        Proto.TotalChargeData totalChargeData = ((roleActivityItemData != null && roleActivityItemData.totalChargeEntry != null) ? roleActivityItemData.totalChargeEntry : new Proto.TotalChargeData());
         m_totalCharge = totalChargeData.totalCharge;
         m_totalGetTimes = totalChargeData.takeTimes;
         // Falls back to the row's position when no player record exists.
