@@ -132,6 +132,7 @@ public class MiracleWelfareNeuServerConsumptionChargeItemGetReward : MiracleWelf
                 // The handler is assigned with =, so a repeated Show replaces it instead of
                 // stacking it.
                 UIEventListener.Get(gotoGetReward).onClick = SendCmdActivityGetRewardReq;
+                Singleton<ToolHelper>.Instance.UpdateBtnState(true, gotoGetReward.GetComponent<UISprite>(), getRewardLabel);
                 redPoint.SetActive(true);
             }
             else
