@@ -85,7 +85,7 @@ public class MiracleWelfareNeuServerConsumptionRewardItem : MiracleWelfareNeuSer
         
         ConsumeRebatesEntry itemData = items.consumeRebatesEntry;
         RoleActivityItemsData roleItemsData = Singleton<MiracleWelfareNeuServerData>.Instance.GetRoleActivityItemData(activityId, index);
-        ConsumeRebatesData backTicketData = (roleItemsData != null ? roleItemsData.consumeRebatesData : new ConsumeRebatesData());
+        ConsumeRebatesData backTicketData = (roleItemsData != null && roleItemsData.consumeRebatesData != null ? roleItemsData.consumeRebatesData : new ConsumeRebatesData());
 
         m_totalCharge = backTicketData.totalConsume;
         m_totalGetTimes = backTicketData.takeTimes;
