@@ -136,7 +136,7 @@ public class MiracleWelfareNeuServerData : Singleton<MiracleWelfareNeuServerData
             {
                 for (int i = 0; i < itemList.Count; i++)
                 {
-                    TotalChargeData tmpGetItem = itemList[i].totalChargeEntry;
+                    TotalChargeData tmpGetItem = itemList[i] != null ? itemList[i].totalChargeEntry : null;
                     if (tmpGetItem != null)
                     {
                         // The progress entry's own index selects the configured item, so that
@@ -158,7 +158,7 @@ public class MiracleWelfareNeuServerData : Singleton<MiracleWelfareNeuServerData
             {
                 for (int i = 0; i < itemList.Count; i++)
                 {
-                    var tmpGetItem = itemList[i].chargeDaylyEntry;
+                    var tmpGetItem = itemList[i] != null ? itemList[i].chargeDaylyEntry : null;
                     if (tmpGetItem != null)
                     {
                         var tmpAddItem = tmpComment.actItems[(int) tmpGetItem.index].chargeDailyEntry;
@@ -281,7 +281,7 @@ public class MiracleWelfareNeuServerData : Singleton<MiracleWelfareNeuServerData
                 {
                     for (int i = 0; i < itemList.Count; i++)
                     {
-                        var tmpGetItem = itemList[i].loginData;
+                        var tmpGetItem = itemList[i] != null ? itemList[i].loginData : null;
                         if (tmpGetItem != null)
                         {
                             var tmpAddItem = tmpComment.actItems[(int)tmpGetItem.index].loginEntry;
@@ -325,8 +325,8 @@ public class MiracleWelfareNeuServerData : Singleton<MiracleWelfareNeuServerData
                 {
                     for (int i = 0; i < itemList.Count; i++)
                     {
-                        var tmpGetItem = itemList[i].backTicketData;
-                        if (tmpGetItem.takeTimes == 0)
+                        var tmpGetItem = itemList[i] != null ? itemList[i].backTicketData : null;
+                        if (tmpGetItem != null && tmpGetItem.takeTimes == 0)
                         {
                             var canTake1 = false;
                             var canTake2 = false;
@@ -455,7 +455,7 @@ public class MiracleWelfareNeuServerData : Singleton<MiracleWelfareNeuServerData
                     {
                         for (int i = 0; i < itemList.Count; i++)
                         {
-                            var tmpGetItem = itemList[i].refluxGiftData;
+                            var tmpGetItem = itemList[i] != null ? itemList[i].refluxGiftData : null;
                             if (tmpGetItem != null)
                             {
                                 var tmpAddItem = tmpComment.actItems[(int)tmpGetItem.index].refluxGiftEntry;
@@ -478,7 +478,7 @@ public class MiracleWelfareNeuServerData : Singleton<MiracleWelfareNeuServerData
                     {
                         for (int i = 0; i < itemList.Count; i++)
                         {
-                            var tmpGetItem = itemList[i].levelRankData;
+                            var tmpGetItem = itemList[i] != null ? itemList[i].levelRankData : null;
 
                             if (tmpGetItem != null)
                             {
@@ -518,7 +518,7 @@ public class MiracleWelfareNeuServerData : Singleton<MiracleWelfareNeuServerData
                 else if (tmpComment.actTemplate == 25) {
                     if(itemList != null) {
                         for(int i = 0; i < itemList.Count; i++) {
-                            EquipEnhanceRankItemData tmpGetItem = itemList[i].equipEnhanceRankData;
+                            EquipEnhanceRankItemData tmpGetItem = itemList[i] != null ? itemList[i].equipEnhanceRankData : null;
                             if(tmpGetItem != null) {
                                 EquipEnhanceRankEntry tmpAddItem = tmpComment.actItems[(int)tmpGetItem.index].equipEnhanceRankEntry;
                                 if(tmpGetItem.takeTimes != 1) {
@@ -545,7 +545,7 @@ public class MiracleWelfareNeuServerData : Singleton<MiracleWelfareNeuServerData
                 else if (tmpComment.actTemplate == 26) {
                     if(itemList != null) {
                         for(int i = 0; i < itemList.Count; i++) {
-                            EquipGemRankItemData tmpGetItem = itemList[i].equipGemRankData;
+                            EquipGemRankItemData tmpGetItem = itemList[i] != null ? itemList[i].equipGemRankData : null;
                             if(tmpGetItem != null) {
                                 EquipGemRankEntry tmpAddItem = tmpComment.actItems[(int)tmpGetItem.index].equipGemRankEntry;
                                 if(tmpGetItem.takeTimes != 1) {
@@ -570,7 +570,7 @@ public class MiracleWelfareNeuServerData : Singleton<MiracleWelfareNeuServerData
                 else if (tmpComment.actTemplate == 27) {
                     if(itemList != null) {
                         for(int i = 0; i < itemList.Count; i++) {
-                            PetScoreRankItemData tmpGetItem = itemList[i].petScoreRankData;
+                            PetScoreRankItemData tmpGetItem = itemList[i] != null ? itemList[i].petScoreRankData : null;
                             if(tmpGetItem != null) {
                                 PetScoreRankEntry tmpAddItem = tmpComment.actItems[(int)tmpGetItem.index].petScoreRankEntry;
                                 if(tmpGetItem.takeTimes != 1) {
@@ -596,7 +596,7 @@ public class MiracleWelfareNeuServerData : Singleton<MiracleWelfareNeuServerData
                 else if (tmpComment.actTemplate == 28) {
                     if(itemList != null) {
                         for(int i = 0; i < itemList.Count; i++) {
-                            WingScoreRankItemData tmpGetItem = itemList[i].wingScoreRankData;
+                            WingScoreRankItemData tmpGetItem = itemList[i] != null ? itemList[i].wingScoreRankData : null;
                             if(tmpGetItem != null) {
                                 WingScoreRankEntry tmpAddItem = tmpComment.actItems[(int)tmpGetItem.index].wingScoreRankEntry;
                                 if(tmpGetItem.takeTimes != 1) {
@@ -622,7 +622,7 @@ public class MiracleWelfareNeuServerData : Singleton<MiracleWelfareNeuServerData
                 else if (tmpComment.actTemplate == 29) {
                     if(itemList != null) {
                         for(int i = 0; i < itemList.Count; i++) {
-                            WorldChargeRankItemData tmpGetItem = itemList[i].worldChargeRankData;
+                            WorldChargeRankItemData tmpGetItem = itemList[i] != null ? itemList[i].worldChargeRankData : null;
                             if(tmpGetItem != null) {
                                 WorldChargeRankEntry tmpAddItem = tmpComment.actItems[(int)tmpGetItem.index].worldChargeRankEntry;
                                 if(tmpGetItem.takeTimes != 1) {
@@ -812,7 +812,7 @@ public class MiracleWelfareNeuServerData : Singleton<MiracleWelfareNeuServerData
 
             if (vActivityID > 0)
             {
-                if (GetFirstActivityPlayerPrefs(vActivityID) == 0)
+                if (!PlayerPrefs.HasKey(Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID + "FirstActivity" + vActivityID))
                 {
                     SaveFirstActivityPlayerPrefs(vActivityID);
                     MiracleServerFirstActivityEvt evt = new MiracleServerFirstActivityEvt();
@@ -932,7 +932,7 @@ public class MiracleWelfareNeuServerData : Singleton<MiracleWelfareNeuServerData
             }
             if (vActivityID > 0)
             {
-                if (GetFirstActivityPlayerPrefs(vActivityID) == 0)
+                if (!PlayerPrefs.HasKey(Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID + "FirstActivity" + vActivityID))
                 {
                     SaveFirstActivityPlayerPrefs(vActivityID);
                     MiracleServerFirstActivityEvt evt = new MiracleServerFirstActivityEvt();
