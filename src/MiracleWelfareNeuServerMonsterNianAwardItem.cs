@@ -178,7 +178,8 @@ public class MiracleWelfareNeuServerMonsterNianAwardItem : MiracleWelfareNeuServ
             return;
         }
 
-        this.leftArrow.SetActive(true);
+        this.leftArrow.SetActive(false);
+        this.rightArrow.SetActive(true);
         this.showArrow = true;
         for (; index < goodsList.Count; index++)
         {
