@@ -67,12 +67,12 @@ public class MiracleWelfareNeuServerOpenServerEnhanceRewardItem : MiracleWelfare
 
         // Missing role data is replaced by an empty object, so the reads below need no null
         // checks.
-        EquipEnhanceRankItemData r_EqDate = r_itemsData!=null? r_itemsData.equipEnhanceRankData: new EquipEnhanceRankItemData() ;
+        EquipEnhanceRankItemData r_EqDate = r_itemsData!=null && r_itemsData.equipEnhanceRankData!=null? r_itemsData.equipEnhanceRankData: new EquipEnhanceRankItemData() ;
 
         m_maxProgress = (int)data.level;
-        // The server-side index is used only when both the role data and its totalChargeEntry
+        // The server-side index is used only when both the role data and its equipEnhanceRankData
         // exist. Otherwise the tier's list position is sent as the award index.
-        m_index =(uint) ((r_itemsData != null && r_itemsData.totalChargeEntry != null) ? (int)r_EqDate.index : index);
+        m_index =(uint) ((r_itemsData != null && r_itemsData.equipEnhanceRankData != null) ? (int)r_EqDate.index : index);
         // totalStar is scaled by 1000, so a stored 12500 gives progress 12.
         m_totalNum = (int)(r_EqDate.totalStar / 1000);
         SetNameLabel(ToolHelper.Instance.ConvertByteToString(data.name));
