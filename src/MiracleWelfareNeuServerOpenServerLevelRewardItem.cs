@@ -178,7 +178,7 @@ public class MiracleWelfareNeuServerOpenServerLevelRewardItem : MiracleWelfareNe
             if ((actItem.job <= 0) || (int)actItem.job == Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation)
             {
                 ItemInfo info = InfoMgr<ItemInfo>.Instance.GetInfo((int)actItem.itemId);
-                if (info != null)
+                if (info != null && goodShowCount < goodsList.Count)
                 {
                     MiracleWelfareNSRechargerewardGoods goods = goodsList[goodShowCount];
                     goods.Init();
