@@ -355,7 +355,7 @@ public class MiracleWelfareNeuServerRechargeRank : MonoBehaviour, IMiracleWelfar
         }
         for (int i = 0, max = itemList.Count; i < max; i++)
         {
-            if (i < itemsData.Count)
+            if (i < itemsData.Count - 1)
             {
                 itemList[i].Init();
                 itemList[i].SetShowTotalRecharge(showDetail);
