@@ -45,9 +45,10 @@ public class MiracleWorldBoosRewardItem : MonoBehaviour
     public void SetIcon(ItemInfo item)
     {
         Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(item, icon, 0);
-        if (icon.transform.FindChild("UI_PetLock").gameObject != null)
+        Transform petLock = icon.transform.FindChild("UI_PetLock");
+        if (petLock != null)
         {
-            icon.transform.FindChild("UI_PetLock").gameObject.SetActive(item.atlasType == 1);
+            petLock.gameObject.SetActive(item.atlasType == 1);
         }
         // Set after the atlas helper call, so item.icon is the final sprite name.
         icon.spriteName = item.icon;
