@@ -53,7 +53,7 @@ public class MiralceUIAuctionHouseItem : MonoBehaviour
             ItemInfo itemInfo = InfoMgr<ItemInfo>.Instance.GetInfo(entry.smpItem.infoId);
             Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemInfo, iconSpr, 0);
             // 宠物锁设置
-            if (iconSpr.transform.Find("UI_PetLock").gameObject != null)
+            if (iconSpr.transform.Find("UI_PetLock") != null)
             {
                 iconSpr.transform.Find("UI_PetLock").gameObject.SetActive(itemInfo.atlasType == 1 ? true : false);
             }
