@@ -864,9 +864,11 @@ public class MiralceUIAuctionHouseManager : MonoBehaviour
 
 	public void Update_MyItemList(ulong itemID)
 	{
-		for (var i = 0; i < ItemList.Count; i++)
+		var curList = Singleton<MiracleShopData>.Instance.GetCurPageMyAuctionList();
+
+		for (var i = 0; i < curList.Count && i < MyItemList.Count; i++)
 		{
-			if (ItemList[i].auEntry.id == itemID)
+			if (curList[i].id == itemID)
 			{
 				var au = Singleton<MiracleShopData>.Instance.MyAuctions.Find(a => a.id == itemID);
 
@@ -875,7 +877,7 @@ public class MiralceUIAuctionHouseManager : MonoBehaviour
 					break;
 				}
 
-				ItemList[i].InitInfo(au);
+				MyItemList[i].InitInfo(au);
 
 				break;
 			}
