@@ -43,7 +43,7 @@ public class MiralceUIAuctionHouseMyItem : MonoBehaviour
 		if (entry.smpItem != null) {
 			var itemInfo = InfoMgr<ItemInfo>.Instance.GetInfo (entry.smpItem.infoId);
 			Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType (itemInfo, iconSpr, 0);
-			if (iconSpr.transform.FindChild ("UI_PetLock").gameObject != null) {
+			if (iconSpr.transform.FindChild ("UI_PetLock") != null) {
 				if (itemInfo.atlasType == 1) {
 					iconSpr.transform.FindChild ("UI_PetLock").gameObject.SetActive (true);
 				} else {
