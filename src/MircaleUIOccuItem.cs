@@ -145,11 +145,14 @@ public class MircaleUIOccuItem : MonoBehaviour
 		}
 		this.m_selectBirghtObj_1.SetActive(false);
 		this.m_selectBrightObj_2.SetActive(true);
-		// Same id scheme with the next occupation: occucation 3 and classes 5 give 405.
-		this.m_godEquipStatus_2.id = (this.m_godEquipData.occucation + 1) * 100 + this.m_godEquipData.classes;
-		if (this.m_onclick != null)
+		if (this.m_godEquipData != null)
 		{
-			this.m_onclick(this.m_godEquipStatus_2);
+			// Same id scheme with the next occupation: occucation 3 and classes 5 give 405.
+			this.m_godEquipStatus_2.id = (this.m_godEquipData.occucation + 1) * 100 + this.m_godEquipData.classes;
+			if (this.m_onclick != null)
+			{
+				this.m_onclick(this.m_godEquipStatus_2);
+			}
 		}
 		this.m_btn2.GetComponent<MiracleUIGodEquipItem>().OnItemClick(null);
 	}
@@ -180,9 +183,9 @@ public class MircaleUIOccuItem : MonoBehaviour
 			info.classes
 		});
 		this.m_levelTips.gameObject.SetActive(!this.isOpen);
-		// The tip text is filled only when the tip is active in the hierarchy, which also needs
-		// every parent to be active.
-		if (this.m_levelTips.gameObject.activeInHierarchy)
+		// The tip text is filled only when the tip object itself is active, whether or not its
+		// parents are shown yet.
+		if (this.m_levelTips.gameObject.activeSelf)
 		{
 			this.m_levelTips.text = Singleton<MiracleLanguageManager>.Instance.GetText(6825, new object[]
 			{
@@ -223,7 +226,7 @@ public class MircaleUIOccuItem : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Applies one pushed status. The other slot is replaced by a fresh status, and only the
+	/// Applies one pushed status. The other slot keeps its status, and only the
 	/// matching slot's label is redrawn. An id that matches neither slot changes nothing.
 	/// </summary>
 	public void UpdateSingleStatus(Proto.GodEquipStatus status)
@@ -235,13 +238,11 @@ public class MircaleUIOccuItem : MonoBehaviour
 		if (status.id == this.curOccu * 100 + this.m_godEquipData.classes)
 		{
 			this.m_godEquipStatus_1 = status;
-			this.m_godEquipStatus_2 = new Proto.GodEquipStatus();
 			this.m_starCount_1.text = string.Format("{0}/{1}", this.m_godEquipStatus_1.starCount, 30);
 		}
 		if (status.id == (this.curOccu + 1) * 100 + this.m_godEquipData.classes)
 		{
 			this.m_godEquipStatus_2 = status;
-			this.m_godEquipStatus_1 = new Proto.GodEquipStatus();
 			this.m_starCount_2.text = string.Format("{0}/{1}", this.m_godEquipStatus_2.starCount, 30);
 		}
 	}
