@@ -362,7 +362,7 @@ public class MircaleUIPutInWidget : MonoBehaviour
 			// The accepted positions are distinct, so each item is added at most once.
 			for (int k = 0; k < list.Count; k++)
 			{
-				if ((int)list[k] == equipInfo.position && occuMatch)
+				if (occuMatch && (int)list[k] == equipInfo.position)
 				{
 					EquipBaseInfo putEquipInfo = InfoMgr<EquipBaseInfo>.Instance.GetInfo(itemByItemType[i].infoId);
 					ItemInfo putItemInfo = InfoMgr<ItemInfo>.Instance.GetInfo(itemByItemType[i].infoId);
