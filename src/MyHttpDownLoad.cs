@@ -45,6 +45,7 @@ public class MyHttpDownLoad
 			string _url = string.Empty;
 			int index = 0;
 			int tryNum=1;
+			allFileLength = 0;
 			_url = _urls[index];
 			string fileUrl = _url + fileNames[0];
 
@@ -72,10 +73,16 @@ public class MyHttpDownLoad
 				}
 			}
 
+			for (int t = 1; t < fileNames.Count; t++)
+			{
+				allTotalLength += GetLength(_urls[index] + fileNames[t]);
+			}
+
                  for (int t = 0; t < fileNames.Count; t++)
 				{
 				// 判断 文件是否被下载  
 				string fileNameNoExtension = Path.GetFileNameWithoutExtension(fileNames[t]);
+				fileUrl = _urls[index] + fileNames[t];
 				string extension = Path.GetExtension(fileNames[t]);
 				string filePath = _filedirectory + "/" + fileNameNoExtension + Temporarysuffix;
 				string relalFilePath = _filedirectory + "/" + fileNames[t];
@@ -215,7 +222,7 @@ public class MyHttpDownLoad
 								if (tryNumDic[fileUrl] > 30)
 								{
 									tryNumDic.Remove(fileUrl);
-									throw new Exception();
+									return;
 								}
 								else
 								{
@@ -578,7 +585,7 @@ public class MyHttpDownLoad
                     chain.ChainPolicy.RevocationFlag = X509RevocationFlag.EntireChain;
                     chain.ChainPolicy.RevocationMode = X509RevocationMode.Online;
                     chain.ChainPolicy.UrlRetrievalTimeout = new TimeSpan(0, 1, 0);
-                    chain.ChainPolicy.VerificationFlags = X509VerificationFlags.AllFlags;
+                    chain.ChainPolicy.VerificationFlags = X509VerificationFlags.NoFlag;
 
                     bool chainIsValid = chain.Build((X509Certificate2)certificate);
                     if (!chainIsValid)
