@@ -211,7 +211,7 @@ public class OfflineControler : MonoBehaviour {
 			color = UnityEngine.Color.green;
 			break;
 		case ItemColor.Item_Blue:
-			color = new Color(0f,0f,0f,1f);
+			color = UnityEngine.Color.blue;
 			break;
 		case ItemColor.Item_Purple:
 			color = new Color(230f/255f,0f,1f,1f);
