@@ -103,9 +103,9 @@ public class OnLineControler : MonoBehaviour
 		// loop runs.
 		if(Grid.transform.childCount > 0)
 		{
-			for(i=0;i<Grid.transform.childCount;i++)
+			for(int k=0;k<Grid.transform.childCount;k++)
 			{
-				Destroy(Grid.transform.GetChild(i).gameObject);
+				Destroy(Grid.transform.GetChild(k).gameObject);
 			}
 		}
 
@@ -167,7 +167,7 @@ public class OnLineControler : MonoBehaviour
 		// OnItemClick to parse.
 		for(int j= 0;j<strArry.Length;j++)
 		{
-			if(strArry[j] == "")
+			if(string.IsNullOrEmpty(strArry[j]))
 			{
 				return;
 			}
