@@ -203,7 +203,7 @@ public class OnlineGiftItem : MonoBehaviour
 			if(upSprite != null)
 			{
 				Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(item,upSprite);
-				if(upSprite.transform.FindChild("UI_PetLock").gameObject != null)
+				if(upSprite.transform.FindChild("UI_PetLock") != null)
 				{
 					upSprite.transform.FindChild("UI_PetLock").gameObject.SetActive(item.atlasType==1?true:false);
 				}
