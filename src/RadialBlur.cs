@@ -183,7 +183,7 @@ public class RadialBlur : MonoBehaviour
 		if(hasBlurTex) //如果当前有模糊纹理
 		{
 			// The UI blur happens once, on the next rendered frame. That frame returns before the
-			// radial blur and does not write dest.
+			// radial blur and passes the image through to dest.
 			hasBlurTex=false;//关闭标识
 			this.enabled = hasBlurTex || hasRadialBlur;//如果又径向模糊或者是模糊纹理为true,则继续开启
 			//调整分辨率，先降低一半
@@ -202,6 +202,7 @@ public class RadialBlur : MonoBehaviour
 			RenderTexture.ReleaseTemporary(buffer2);
 			//渲染到UITexture的主纹理上
 			outputTex.mainTexture=buffer;
+			Graphics.Blit(source, dest);
 			return; 
 			
 		}
