@@ -43,7 +43,7 @@ public class RotateTools : MonoBehaviour
         }
         if(rotateAround)
         {
-            this.transform.Rotate(this.transform.position, speed * Time.deltaTime);
+            this.transform.Rotate(Vector3.up, speed * Time.deltaTime, Space.Self);
         }
 
         // centerObj must be assigned while this flag is on.
