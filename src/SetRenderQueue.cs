@@ -169,12 +169,12 @@ public class SetRenderQueue : MonoBehaviour
  
         if (meshRenderQueues != null)
         {
-            meshRenderQueues.Clear();
+            meshRenderQueues = null;
         }
 
         if (skinMeshRenderQueues != null)
         {
-            skinMeshRenderQueues.Clear();
+            skinMeshRenderQueues = null;
         }
 	}
 }
