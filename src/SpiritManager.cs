@@ -293,7 +293,7 @@ public class SpiritManager : MonoBehaviour {
                     DebugUtil.Log("契约道具id不存在道具表,请检查表格"); return;
                 }
                 this.CreateTips(InfoMgr<LanguageInfo>.Instance.GetInfo(828).cn);
-                MiracleAllShopData.Instance.OpenItemNeedBox(itemInfo, MiracleEnumType.UIType.UIPet, () => { UseItem(needItemId); });
+                MiracleAllShopData.Instance.OpenItemNeedBox(itemInfo, MiracleEnumType.UIType.UIPet, () => { UseItem(int.Parse(itemIds[0])); });
             }
         }
         else {
