@@ -300,7 +300,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
         if (MiracleFunctionPushManager.Instance.IsFuncPush((int)MiracleEnumType.FunctionPushType.Rune))
         {
             string activeMaterial = "";
-            int index = 0;
+            int index = -1;
             // Finds the first cell not yet activated. Its 1-based grid row supplies the unlock
             // level and the "itemId#count" material.
             for (int i = 0; i < Singleton<MiracleHero>.Instance.OnLineHeroRole.runeCellInfo.Count; i++)
@@ -312,7 +312,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
                 }
             }
 
-            RuneGridInfo info = InfoMgr<RuneGridInfo>.Instance.GetInfo(index + 1);
+            RuneGridInfo info = index >= 0 ? InfoMgr<RuneGridInfo>.Instance.GetInfo(index + 1) : null;
             if (info != null)
             {
                 activeMaterial = info.activeMaterial;
@@ -856,7 +856,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
                     //比较目前英雄等级和开格需求
                     if (Singleton<MiracleHero>.Instance.OnLineHeroRole.level < petHelpGridInfoList[i].level)
                     {
-                        newUnlockCountByLevel = petHelpGridInfoList[i - 1].gridIndex;
+                        newUnlockCountByLevel = i > 0 ? petHelpGridInfoList[i - 1].gridIndex : 0;
                         break;
                     }
                     else
