@@ -534,7 +534,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
             var whiteList = new List<string>();
             if (InfoMgr<ConstData>.Instance.InfoDic.ContainsKey(115))
             {
-                string[] whiteWrod = InfoMgr<ConstData>.Instance.InfoDic[115].constdata.Split('1');
+                string[] whiteWrod = InfoMgr<ConstData>.Instance.InfoDic[115].constdata.Split('#');
 
                 // Duplicates are dropped, so each white-list entry is passed once.
                 for (int i = 0; i < whiteWrod.Length; i++)
