@@ -490,6 +490,8 @@ public partial class ToolHelper : Singleton<ToolHelper>
         MatchCollection achieveMatch = Regex.Matches(value, pattern_name_achieve);
         int horseIndex = 0;
         int achieveIndex = 0;
+        List<int> usedHorse = new List<int>();
+        List<int> usedAchieve = new List<int>();
         foreach (Match m in equipMatch)
         {
             // Strips the single delimiter character on each side of the matched name.
@@ -508,11 +510,12 @@ public partial class ToolHelper : Singleton<ToolHelper>
                         break;
                     }
                 }
-                for (int i = horseIndex; i < Singleton<MiracleTradeData>.Instance.horseList.Count; i++)
+                for (int i = 0; i < Singleton<MiracleTradeData>.Instance.horseList.Count; i++)
                 {
-                    if (GetHorseName(Singleton<MiracleTradeData>.Instance.horseList[i].infoId).Equals(a))
+                    if (!usedHorse.Contains(i) && GetHorseName(Singleton<MiracleTradeData>.Instance.horseList[i].infoId).Equals(a))
                     {
                         value = value.Remove(index, m.Value.Length).Insert(index, "<" + Singleton<MiracleTradeData>.Instance.horseList[i].id.ToString() + ">");
+                        usedHorse.Add(i);
                         horseIndex++;
                         break;
                     }
@@ -537,11 +540,12 @@ public partial class ToolHelper : Singleton<ToolHelper>
         {
             string a = m.Value.Substring(1, m.Value.Length - 2);
             int index = value.IndexOf(m.Value);
-            for (int i = achieveIndex; i < Singleton<MiracleTradeData>.Instance.achieveList.Count; i++)
+            for (int i = 0; i < Singleton<MiracleTradeData>.Instance.achieveList.Count; i++)
             {
-                if (GetAchieveName(Singleton<MiracleTradeData>.Instance.achieveList[i].id).Equals(a))
+                if (!usedAchieve.Contains(i) && GetAchieveName(Singleton<MiracleTradeData>.Instance.achieveList[i].id).Equals(a))
                 {
                     value = value.Remove(index, m.Value.Length).Insert(index, "~" + Singleton<MiracleTradeData>.Instance.achieveList[i].id.ToString() + "~");
+                    usedAchieve.Add(i);
                     achieveIndex++;
                     break;
                 }
