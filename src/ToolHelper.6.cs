@@ -1172,8 +1172,8 @@ public partial class ToolHelper : Singleton<ToolHelper>
                 var temps = kvp.Value.occpId.Split('#');
                 for (var i = 0; i < temps.Length; i++)
                 {
-                    // Occupations less than 3 apart count as one class, for example 4 and 6.
-                    if (Math.Abs(Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation - int.Parse(temps[i])) < 3)//同一大类
+                    // Occupations in the same block of three count as one class, for example 4 and 6.
+                    if ((Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation - 1) / 3 == (int.Parse(temps[i]) - 1) / 3)//同一大类
                     {
                         ret = true;
                         break;
