@@ -76,8 +76,8 @@ public class UIAllienceMonsterInva : MonoBehaviour
 
     public void ShowLightTips(int[] gateIndex)
     {
-        // The light list is cached until OnDisable clears it, so it is searched again after
-        // re-enabling. gateIndex needs at least five entries.
+        // The light list is kept while the panel lives: the search by tag finds only active lights,
+        // and those turned off here stay in it. gateIndex needs at least five entries.
         if (tipsLightList.Count == 0)
         {
             GameObject[] gos = GameObject.FindGameObjectsWithTag("BindScript");
@@ -106,7 +106,7 @@ public class UIAllienceMonsterInva : MonoBehaviour
         }
     }
 
-    public void OnDisable()
+    public void OnDestroy()
     {
         CleanLightTips();
     }
