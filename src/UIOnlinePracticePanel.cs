@@ -33,6 +33,7 @@ public class UIOnlinePracticePanel : MonoBehaviour
     public static UIOnlinePracticePanel Instance = null;
 
     private int ExpSealCount;
+    private int weekUseLimit;
     public bool isStartFindMonster;
 
     public GameObject UIshelter;
@@ -187,7 +188,7 @@ public class UIOnlinePracticePanel : MonoBehaviour
         }
         else
         {
-            if (((ts.Hours >= 0) && (ts.Minutes > 0)))
+            if (ts.TotalSeconds > 0)
             {
                 labGetTime.text = string.Format(InfoMgr<LanguageInfo>.Instance.GetInfo(803).cn, ts.Hours, ts.Minutes);
                 labLeftExp.text = string.Format(InfoMgr<LanguageInfo>.Instance.GetInfo(804).cn, Singleton<ToolHelper>.Instance.ComMaxCoinExp(Singleton<ToolHelper>.Instance.expItemId, Exp));
@@ -498,6 +499,7 @@ public class UIOnlinePracticePanel : MonoBehaviour
         // Allowed uses are days counted times the per-day limit plus the VIP bonus, minus the uses
         // already made this week. Example: 3 days, limit 2, VIP bonus 1 and 4 used gives 3 * 3 - 4
         // = 5.
+        weekUseLimit = timesNow*(maxUseCountPerDayNoVip + GetVIPExpCount());
         useCount = timesNow*(maxUseCountPerDayNoVip + GetVIPExpCount()) - (int) MiracleHero.Instance.OnLineHeroRole.curItemUseCount;
 
         // A negative result means the weekly allowance is used up. It is clamped to 0 so the check
@@ -562,9 +564,9 @@ public class UIOnlinePracticePanel : MonoBehaviour
         if (MiracleUIManager.Instance.UIIsActive(MiracleEnumType.UIType.UIPromptBox))
         {
             MiracleConfirmBox box = MiracleUIManager.Instance.GetUIRoot<MiracleConfirmBox>(MiracleEnumType.UIType.UIPromptBox);
-            // The remaining count uses config value 127 minus the used count. The int minus uint
-            // is computed as long, so it can go below zero.
-            box.m_label.text = string.Format(InfoMgr<LanguageInfo>.Instance.GetInfo(903).cn, Singleton<MiracleLanguageManager>.Instance.GetText(InfoMgr<ItemInfo>.Instance.GetInfo(int.Parse(InfoMgr<ConstData>.Instance.GetInfo(128).constdata)).nameID), int.Parse(InfoMgr<ConstData>.Instance.GetInfo(127).constdata) - MiracleHero.Instance.OnLineHeroRole.curItemUseCount);
+            // The remaining count is this week's allowance from OnUseItemClick minus the used count,
+            // kept at zero or above.
+            box.m_label.text = string.Format(InfoMgr<LanguageInfo>.Instance.GetInfo(903).cn, Singleton<MiracleLanguageManager>.Instance.GetText(InfoMgr<ItemInfo>.Instance.GetInfo(int.Parse(InfoMgr<ConstData>.Instance.GetInfo(128).constdata)).nameID), Mathf.Max(0, weekUseLimit - (int)MiracleHero.Instance.OnLineHeroRole.curItemUseCount));
             
         }
     }
