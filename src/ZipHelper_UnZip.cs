@@ -222,10 +222,10 @@ public class ZipHelper_UnZip
                 string fileName = Path.GetFileName(pathToZip);
                 if (fileName.EndsWith(".meta"))
                     continue;
-                string baseDirectory = strDirectory.Replace("/" + bundleName, "");
+                string baseDirectory = strDirectory.Replace("/" + bundleName + "/", "/");
                 string targetPath = baseDirectory + directoryName;
                 if (!IsInsideDirectory(baseDirectory, targetPath) ||
-                    !IsInsideDirectory(baseDirectory, (targetPath + fileName.ToLower()).Replace("/" + bundleName, "")))
+                    !IsInsideDirectory(baseDirectory, (targetPath + fileName.ToLower()).Replace("/" + bundleName + "/", "/")))
                     continue;
                 if (!Directory.Exists(targetPath))
                 {
@@ -237,7 +237,7 @@ public class ZipHelper_UnZip
                     {
                         //实际文件的路径，没有bundle的目录
                         string realPath = targetPath + fileName.ToLower();
-                        realPath = realPath.Replace("/" + bundleName, "");
+                        realPath = realPath.Replace("/" + bundleName + "/", "/");
                         if ((File.Exists(realPath) && overWrite != false) || (!File.Exists(realPath)))
                         {
                             var realPath1 = realPath.Substring(0, realPath.LastIndexOf('/'));
