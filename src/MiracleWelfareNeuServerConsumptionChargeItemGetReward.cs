@@ -64,7 +64,7 @@ public class MiracleWelfareNeuServerConsumptionChargeItemGetReward : MiracleWelf
 
         // With no role record, the row behaves as unspent and unclaimed, with every field at its
         // default.
-        BackTicketData backTicketData = (roleItemsData != null ? roleItemsData.backTicketData : new BackTicketData());
+        BackTicketData backTicketData = (roleItemsData != null && roleItemsData.backTicketData != null ? roleItemsData.backTicketData : new BackTicketData());
 
         // The claim request sends the server record's index, not the row position. It is 0 when
         // there is no record.
