@@ -56,7 +56,7 @@ public class MiracleWelfareNeuServerConsumptionChargeItemShow : MiracleWelfareNe
         ConsumeTicketEntry itemData = items.consumeEntry;
         //活动数据
         RoleActivityItemsData roleItemsData = Singleton<MiracleWelfareNeuServerData>.Instance.GetRoleActivityItemData(activityId, index);
-        BackTicketData backTicketData = (roleItemsData != null ? roleItemsData.backTicketData : new BackTicketData());
+        BackTicketData backTicketData = (roleItemsData != null && roleItemsData.backTicketData != null ? roleItemsData.backTicketData : new BackTicketData());
 
         currentChargeLvLabelPre.text = System.Text.Encoding.UTF8.GetString(itemData.comment);
 
