@@ -177,7 +177,7 @@ public class MiracleWelfareNeuServerOpenServerEnhanceRewardItem : MiracleWelfare
             if (item.job <= 0 || (int)item.job == MiracleHero.Instance.OnLineHeroRole.occupation)       //等于 0 表示任意职业可领(与物品表无职业对应)，职业限制
             {
                 ItemInfo itemInfo = InfoMgr<ItemInfo>.Instance.GetInfo((int)item.itemId);
-                if (itemInfo != null)
+                if (itemInfo != null && idx < goodsList.Count)
                 {
                     MiracleWelfareNSRechargerewardGoods goods = goodsList[idx];
                     goods.Init();
