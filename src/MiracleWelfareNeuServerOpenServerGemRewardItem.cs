@@ -184,7 +184,7 @@ public class MiracleWelfareNeuServerOpenServerGemRewardItem : MiracleWelfareNeuS
             if (item.job <= 0 || (int)item.job == Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation)
             {
                 var data = InfoMgr<ItemInfo>.Instance.GetInfo((int)item.itemId);
-                if (data != null)
+                if (data != null && receiveItemNumberCount < goodsList.Count)
                 {
                     MiracleWelfareNSRechargerewardGoods good = goodsList[receiveItemNumberCount];
                     good.Init();
