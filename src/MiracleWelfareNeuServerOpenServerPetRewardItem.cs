@@ -176,7 +176,7 @@ public class MiracleWelfareNeuServerOpenServerPetRewardItem : MiracleWelfareNeuS
             if (item.job <= 0 || item.job == Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation)
             {
                 ItemInfo info = InfoMgr<ItemInfo>.Instance.GetInfo((int)item.itemId);
-                if (info != null)
+                if (info != null && realIndex < goodsList.Count)
                 {
                     // Slots fill in order. realIndex counts only the items actually shown.
                     MiracleWelfareNSRechargerewardGoods obj = goodsList[realIndex];
