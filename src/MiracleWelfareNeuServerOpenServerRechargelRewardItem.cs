@@ -229,7 +229,7 @@ public class MiracleWelfareNeuServerOpenServerRechargelRewardItem : MiracleWelfa
             {
                 // Rewards with no ItemInfo are skipped and take no slot; j counts filled slots.
                 ItemInfo tmpItemInfo = InfoMgr<ItemInfo>.Instance.GetInfo((int)tmpData.itemId);
-                if (tmpItemInfo != null)
+                if (tmpItemInfo != null && j < goodsList.Count)
                 {
                     MiracleWelfareNSRechargerewardGoods goodsTmp = goodsList[j];
                     goodsTmp.Init();
