@@ -620,7 +620,7 @@ public class MiracleWelfareNeuServerOpenServerWingRewardItem : MiracleWelfareNeu
             if ((temp.job <= 0) || ((int)temp.job == Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation))
             {
                 ItemInfo itemInfo = InfoMgr<ItemInfo>.Instance.GetInfo((int)temp.itemId);
-                if (itemInfo != null)
+                if (itemInfo != null && startIndex < goodsList.Count)
                 {
                     MiracleWelfareNSRechargerewardGoods goodsCom = goodsList[startIndex];
                     goodsCom.Init();
