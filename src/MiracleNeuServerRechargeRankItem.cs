@@ -229,7 +229,8 @@ public class MiracleNeuServerRechargeRankItem : MiracleWelfareNeuServerItemBase
         // the bar moves.
         if (itemIndex > 3)//超过3个道具就显示箭头
         {
-            leftArrow.SetActive(true);
+            leftArrow.SetActive(false);
+            rightArrow.SetActive(true);
             showArrow = true;
         }
         else
