@@ -220,7 +220,7 @@ public class OnLineControler : MonoBehaviour
 			color = Color.green;
 			break;
 		case 3:
-			color = new Color(0f,0f,0f,1f);
+			color = Color.blue;
 			break;
 		case 4:
 			color = new Color(230f/255f, 0, 255/255f,1f);
