@@ -126,7 +126,7 @@ public class MiracleEventResult : MonoBehaviour
             UISprite itemquality = preitem.transform.FindChild("Quality").GetComponent<UISprite>();
             UILabel itemcount = preitem.transform.FindChild("Label").GetComponent<UILabel>();
             ItemInfo info = InfoMgr<ItemInfo>.Instance.GetInfo(Item.Key);
-            if (info != null && itemicon.transform.FindChild("UI_PetLock").gameObject != null)
+            if (info != null && itemicon.transform.FindChild("UI_PetLock") != null)
             {
                 itemicon.transform.FindChild("UI_PetLock").gameObject.SetActive(info.atlasType == 1);
             }
@@ -138,7 +138,7 @@ public class MiracleEventResult : MonoBehaviour
             {
                 Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(info, itemicon, 0);
 
-                if (itemicon.transform.FindChild("UI_PetLock").gameObject != null)
+                if (itemicon.transform.FindChild("UI_PetLock") != null)
                 {
                     itemicon.transform.FindChild("UI_PetLock").gameObject.SetActive(info.atlasType == 1);
                 }
