@@ -215,7 +215,7 @@ public class MiracleKDSettlement : MonoBehaviour
        
 
             Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(InfoMgr<ItemInfo>.Instance.GetInfo(6), sprite, 0);
-            if (sprite.transform.FindChild("UI_PetLock").gameObject != null) {
+            if (sprite.transform.FindChild("UI_PetLock") != null) {
                 sprite.transform.FindChild("UI_PetLock").gameObject.SetActive(InfoMgr<ItemInfo>.Instance.GetInfo(6).atlasType == 1);
             }
             // This must come after SetAtlasAndIconByIconType, which sets the icon from item 6.
