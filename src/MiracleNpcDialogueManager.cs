@@ -359,7 +359,7 @@ public class MiracleNpcDialogueManager : MonoBehaviour
                 Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemInfo, itemicon);
 
                 {
-                    if (itemicon.transform.FindChild("UI_PetLock").gameObject != null)
+                    if (itemicon.transform.FindChild("UI_PetLock") != null)
                         itemicon.transform.FindChild("UI_PetLock").gameObject.SetActive(itemInfo.atlasType == 1 ? true : false);
                 }
 
