@@ -72,7 +72,7 @@ public class MiracleRechargegiftItem : MonoBehaviour
         if (itemInfo != null)
         {
             Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemInfo, AwardSprlist[0], 0);
-            if (AwardSprlist[0].transform.FindChild("UI_PetLock").gameObject != null)
+            if (AwardSprlist[0].transform.FindChild("UI_PetLock") != null)
                 AwardSprlist[0].transform.FindChild("UI_PetLock").gameObject.SetActive(itemInfo.atlasType == 1);
             AwardSprlist[0].spriteName = itemInfo.icon;
         }
