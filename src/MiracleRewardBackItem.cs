@@ -190,7 +190,7 @@ public class MiracleRewardBackItem : MonoBehaviour
             if (itemInfo != null)
             {
                 Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemInfo, rewardIcons[j], 0);
-                if (rewardIcons[j].transform.FindChild("UI_PetLock").gameObject != null)
+                if (rewardIcons[j].transform.FindChild("UI_PetLock") != null)
                     rewardIcons[j].transform.FindChild("UI_PetLock").gameObject.SetActive(itemInfo.atlasType == 1);
                 rewardIcons[j].spriteName = itemInfo.icon;
                 rewardCount[j].text = values[j].ToString();
