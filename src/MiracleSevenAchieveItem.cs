@@ -227,16 +227,16 @@ public class MiracleSevenAchieveItem : MonoBehaviour
 
                     this.items[i] = itemid;
                     Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemInfo, m_sprite[i]);
-                    var petLock = m_sprite[i].transform.FindChild("UI_PetLock").gameObject;
+                    var petLock = m_sprite[i].transform.FindChild("UI_PetLock");
                     if (petLock != null)
                     {
                         if (itemInfo.atlasType == 1)
                         {
-                            petLock.SetActive(true);
+                            petLock.gameObject.SetActive(true);
                         }
                         else
                         {
-                            petLock.SetActive(false);
+                            petLock.gameObject.SetActive(false);
                         }
                     }
 
