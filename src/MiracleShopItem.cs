@@ -91,7 +91,7 @@ public class MiracleShopItem : MonoBehaviour
         Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemConfig, itemSpr, 0);
         //是否显示符文锁
         Singleton<ToolHelper>.Instance.SetRuneStep(itemConfig, m_RuneLock);
-        if (itemSpr.transform.FindChild("UI_PetLock").gameObject != null)
+        if (itemSpr.transform.FindChild("UI_PetLock") != null)
         {
             itemSpr.transform.FindChild("UI_PetLock").gameObject.SetActive(itemConfig.atlasType == 1 ? true : false);
         }
@@ -258,7 +258,7 @@ public class MiracleShopItem : MonoBehaviour
         Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemConfig, itemSpr, 0);
         //是否显示符文锁
         Singleton<ToolHelper>.Instance.SetRuneStep(itemConfig, m_RuneLock);
-        if (itemSpr.transform.FindChild("UI_PetLock").gameObject != null)
+        if (itemSpr.transform.FindChild("UI_PetLock") != null)
         {
             itemSpr.transform.FindChild("UI_PetLock").gameObject.SetActive(itemConfig.atlasType == 1 ? true : false);
         }
@@ -372,7 +372,7 @@ public class MiracleShopItem : MonoBehaviour
         Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemConfig, itemSpr, 0);
         //是否显示符文锁
         Singleton<ToolHelper>.Instance.SetRuneStep(itemConfig, m_RuneLock);
-        if (itemSpr.transform.FindChild("UI_PetLock").gameObject != null)
+        if (itemSpr.transform.FindChild("UI_PetLock") != null)
         {
             itemSpr.transform.FindChild("UI_PetLock").gameObject.SetActive(itemConfig.atlasType == 1 ? true : false);
         }
