@@ -169,7 +169,7 @@ public class MiracleSignInMain : MonoBehaviour
 							ItemInfo itemInfo = InfoMgr<ItemInfo>.Instance.GetInfo(signItem.itemId);
 							Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemInfo, item.spt_Icon, 0);
 
-							if (item.spt_Icon.transform.FindChild("UI_PetLock").gameObject != null)
+							if (item.spt_Icon.transform.FindChild("UI_PetLock") != null)
 							{
 								item.spt_Icon.transform.FindChild("UI_PetLock").gameObject.SetActive(itemInfo.atlasType == 1);
 							}
