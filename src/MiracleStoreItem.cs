@@ -88,7 +88,7 @@ public class MiracleStoreItem : MonoBehaviour
 			this.SetEquipStar(info.starNum);
 			this.icon.gameObject.SetActive(true);
 			Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(info, this.icon, 0);
-			if (this.icon.transform.FindChild("UI_PetLock").gameObject != null)
+			if (this.icon.transform.FindChild("UI_PetLock") != null)
 			{
 				this.icon.transform.FindChild("UI_PetLock").gameObject.SetActive(info.atlasType == 1);
 			}
