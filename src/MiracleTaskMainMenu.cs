@@ -1151,10 +1151,10 @@ public class MiracleTaskMainMenu : MonoBehaviour
        
 
         ToolHelper.Instance.SetAtlasAndIconByIconType(itemInfo, icon);
-        var go1 = icon.transform.FindChild("UI_PetLock").gameObject;
+        var go1 = icon.transform.FindChild("UI_PetLock");
         if (go1 != null)
         {
-            go1.SetActive((itemInfo.atlasType == 1 ? true : false));
+            go1.gameObject.SetActive((itemInfo.atlasType == 1 ? true : false));
         }
 
         icon.spriteName = itemInfo.icon;
