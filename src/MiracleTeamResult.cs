@@ -318,7 +318,7 @@ public class MiracleTeamResult : MonoBehaviour
             UIEventListener.Get(go).onClick = OnClick_Item;
             UISprite mSprite_Icon = go.transform.Find("Icon").GetComponent<UISprite>();
             Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(item, mSprite_Icon);
-            if (mSprite_Icon.transform.FindChild("UI_PetLock").gameObject != null)
+            if (mSprite_Icon.transform.FindChild("UI_PetLock") != null)
             {
                 mSprite_Icon.transform.FindChild("UI_PetLock").gameObject.SetActive(item.atlasType == 1);
             }
@@ -346,7 +346,7 @@ public class MiracleTeamResult : MonoBehaviour
             UIEventListener.Get(go).onClick = OnClick_Item;
             UISprite mSprite_Icon = go.transform.Find("Icon").GetComponent<UISprite>();
             Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(item, mSprite_Icon);
-            if (mSprite_Icon.transform.FindChild("UI_PetLock").gameObject != null)
+            if (mSprite_Icon.transform.FindChild("UI_PetLock") != null)
             {
                 mSprite_Icon.transform.FindChild("UI_PetLock").gameObject.SetActive(item.atlasType == 1);
             }
@@ -393,7 +393,7 @@ public class MiracleTeamResult : MonoBehaviour
                 if (item != null)
                 {
                     Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(item, mSprite_Icon);
-                    if (mSprite_Icon.transform.FindChild("UI_PetLock").gameObject != null)
+                    if (mSprite_Icon.transform.FindChild("UI_PetLock") != null)
                     {
                         mSprite_Icon.transform.FindChild("UI_PetLock").gameObject.SetActive(item.atlasType == 1);
                     }
@@ -471,7 +471,7 @@ public class MiracleTeamResult : MonoBehaviour
                 if (item != null)
                 {
                     Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(item, mSprite_Icon);
-                    if (mSprite_Icon.transform.FindChild("UI_PetLock").gameObject != null)
+                    if (mSprite_Icon.transform.FindChild("UI_PetLock") != null)
                     {
                         mSprite_Icon.transform.FindChild("UI_PetLock").gameObject.SetActive(item.atlasType == 1);
                     }
