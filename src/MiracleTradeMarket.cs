@@ -1718,7 +1718,7 @@ public class MiracleTradeMarket : MonoBehaviour
             BuyItemObj.SetActive(true);
             Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(info, BuyItemSpr);
             Singleton<ToolHelper>.Instance.SetRuneStep(info, RuneLockSpr);
-            if (BuyItemSpr.transform.FindChild("UI_PetLock").gameObject != null)
+            if (BuyItemSpr.transform.FindChild("UI_PetLock") != null)
             {
                 BuyItemSpr.transform.FindChild("UI_PetLock").gameObject.SetActive(info.atlasType == 1 ? true : false);
             }
