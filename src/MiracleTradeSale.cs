@@ -625,7 +625,7 @@ public class MiracleTradeSale : MonoBehaviour
 
             Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(tempInfo, EquipIconSpr);
 
-            if (EquipIconSpr.transform.FindChild("UI_PetLock").gameObject != null)
+            if (EquipIconSpr.transform.FindChild("UI_PetLock") != null)
                 EquipIconSpr.transform.FindChild("UI_PetLock").gameObject.SetActive(tempInfo.atlasType == 1);
 
 
@@ -783,7 +783,7 @@ public class MiracleTradeSale : MonoBehaviour
 
                         Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(tempInfo, tempIcon);
 
-                        if (tempIcon.transform.FindChild("UI_PetLock").gameObject != null)
+                        if (tempIcon.transform.FindChild("UI_PetLock") != null)
                             tempIcon.transform.FindChild("UI_PetLock").gameObject.SetActive(tempInfo.atlasType == 1);
 
 
@@ -911,7 +911,7 @@ public class MiracleTradeSale : MonoBehaviour
             Singleton<ToolHelper>.Instance.SetRuneStep(InfoMgr<ItemInfo>.Instance.GetInfo(tempInfo.itemId), m_RuneLock);
 
 
-            if (ItemIconSpr.transform.FindChild("UI_PetLock").gameObject != null)
+            if (ItemIconSpr.transform.FindChild("UI_PetLock") != null)
                 ItemIconSpr.transform.FindChild("UI_PetLock").gameObject.SetActive(tempInfo.atlasType == 1);
 
             ItemIconSpr.spriteName = tempInfo.icon;
@@ -1053,7 +1053,7 @@ public class MiracleTradeSale : MonoBehaviour
 
                         Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(tempInfo, tempIcon);
 
-                        if (tempIcon.transform.FindChild("UI_PetLock").gameObject != null)
+                        if (tempIcon.transform.FindChild("UI_PetLock") != null)
                             tempIcon.transform.FindChild("UI_PetLock").gameObject.SetActive(tempInfo.atlasType == 1);
 
                         tempIcon.spriteName = tempInfo.icon;
