@@ -69,7 +69,7 @@ public class MiracleTradeSalingItem : MonoBehaviour
                 itemSpr.enabled = true;
                 Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(info, itemSpr);
                 Singleton<ToolHelper>.Instance.SetRuneStep(info, m_RuneLock);
-                if (itemSpr.transform.FindChild("UI_PetLock").gameObject != null)
+                if (itemSpr.transform.FindChild("UI_PetLock") != null)
                 {
                     itemSpr.transform.FindChild("UI_PetLock").gameObject.SetActive(info.atlasType == 1 ? true : false);
                 }
