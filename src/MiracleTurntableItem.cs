@@ -99,7 +99,7 @@ public class MiracleTurntableItem : MonoBehaviour {
 			return;
         SetEquipStar(itemInfo.starNum);
 		Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemInfo, m_Icon);
-		if (m_Icon.transform.FindChild("UI_PetLock").gameObject != null)
+		if (m_Icon.transform.FindChild("UI_PetLock") != null)
 		{
 			// The UI_PetLock child must exist under the icon; it is shown only for items drawn
 			// from the EctypeIcon atlas.
@@ -253,7 +253,7 @@ public class MiracleTurntableItem : MonoBehaviour {
 		if (itemInfo == null)
 			return;
 		Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemInfo, m_Icon);
-		if (m_Icon.transform.FindChild("UI_PetLock").gameObject != null)
+		if (m_Icon.transform.FindChild("UI_PetLock") != null)
 		{
 			m_Icon.transform.FindChild("UI_PetLock").gameObject.SetActive(itemInfo.atlasType == (int)ItemAtlasType.EctypeIcon ? true : false);
 		}
@@ -604,7 +604,7 @@ public class MiracleTurntableItem : MonoBehaviour {
         SetEquipStar(itemInfo.starNum);
 
         Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemInfo, m_Icon);
-        if (m_Icon.transform.FindChild("UI_PetLock").gameObject != null)
+        if (m_Icon.transform.FindChild("UI_PetLock") != null)
         {
             m_Icon.transform.FindChild("UI_PetLock").gameObject.SetActive(itemInfo.atlasType == (int)ItemAtlasType.EctypeIcon ? true : false);
         }
@@ -659,7 +659,7 @@ public class MiracleTurntableItem : MonoBehaviour {
         if (itemInfo == null)
             return;
         Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemInfo, m_Icon);
-        if (m_Icon.transform.FindChild("UI_PetLock").gameObject != null)
+        if (m_Icon.transform.FindChild("UI_PetLock") != null)
         {
             m_Icon.transform.FindChild("UI_PetLock").gameObject.SetActive(itemInfo.atlasType == (int)ItemAtlasType.EctypeIcon ? true : false);
         }
