@@ -104,7 +104,7 @@ public class MiracleUIAllenceCaravanItem : MonoBehaviour
 			}
 			ItemInfo info2 = InfoMgr<ItemInfo>.Instance.GetInfo(info.param1);
 			Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(info2, iconSpr);
-			if (iconSpr.transform.FindChild("UI_PetLock").gameObject != null)
+			if (iconSpr.transform.FindChild("UI_PetLock") != null)
 			{
 				iconSpr.transform.FindChild("UI_PetLock").gameObject.SetActive(info2.atlasType == 1);
 			}
