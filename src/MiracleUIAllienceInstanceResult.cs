@@ -139,7 +139,7 @@ public class MiracleUIAllienceInstanceResult : MonoBehaviour
                 UISprite itemIconSpr = itemList[i].transform.Find("Icon").GetComponent<UISprite>();
 
                 Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(tListItemInfo[i], itemIconSpr, 0);
-                if (null != itemIconSpr.transform.FindChild("UI_PetLock").gameObject)
+                if (null != itemIconSpr.transform.FindChild("UI_PetLock"))
                 {
                     itemIconSpr.transform.FindChild("UI_PetLock").gameObject.SetActive(tListItemInfo[i].atlasType == 1 ? true : false);
                 }
