@@ -1386,7 +1386,7 @@ public class MiracleUIConsumInfo : MonoBehaviour
 		}
 		Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(info, this.m_SprIcon, 0);
 		Singleton<ToolHelper>.Instance.SetRuneStep(info, this.m_RuneLock);
-		if (this.m_SprIcon.transform.FindChild("UI_PetLock").gameObject != null)
+		if (this.m_SprIcon.transform.FindChild("UI_PetLock") != null)
 		{
 			this.m_SprIcon.transform.FindChild("UI_PetLock").gameObject.SetActive(info.atlasType == 1);
 		}
@@ -1437,7 +1437,7 @@ public class MiracleUIConsumInfo : MonoBehaviour
 		ItemInfo info2 = InfoMgr<ItemInfo>.Instance.GetInfo(info.infoId);
 		Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(info2, this.m_SprIcon, 0);
 		Singleton<ToolHelper>.Instance.SetRuneStep(info2, this.m_RuneLock);
-		if (this.m_SprIcon.transform.FindChild("UI_PetLock").gameObject != null)
+		if (this.m_SprIcon.transform.FindChild("UI_PetLock") != null)
 		{
 			this.m_SprIcon.transform.FindChild("UI_PetLock").gameObject.SetActive(info2.atlasType == 1);
 		}
@@ -1478,7 +1478,7 @@ public class MiracleUIConsumInfo : MonoBehaviour
 		this.detailInfo = info2;
 		Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(info2, this.m_SprIcon, 0);
 		Singleton<ToolHelper>.Instance.SetRuneStep(info2, this.m_RuneLock);
-		if (this.m_SprIcon.transform.FindChild("UI_PetLock").gameObject != null)
+		if (this.m_SprIcon.transform.FindChild("UI_PetLock") != null)
 		{
 			this.m_SprIcon.transform.FindChild("UI_PetLock").gameObject.SetActive(info2.atlasType == 1);
 		}
@@ -1516,7 +1516,7 @@ public class MiracleUIConsumInfo : MonoBehaviour
 		this.detailInfo = info2;
 		Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(info2, this.m_SprIcon, 0);
 		Singleton<ToolHelper>.Instance.SetRuneStep(info2, this.m_RuneLock);
-		if (this.m_SprIcon.transform.FindChild("UI_PetLock").gameObject != null)
+		if (this.m_SprIcon.transform.FindChild("UI_PetLock") != null)
 		{
 			this.m_SprIcon.transform.FindChild("UI_PetLock").gameObject.SetActive(info2.atlasType == 1);
 		}
@@ -1590,7 +1590,7 @@ public class MiracleUIConsumInfo : MonoBehaviour
 		this.InitComponent();
 		Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(item, this.m_SprIcon, 0);
 		Singleton<ToolHelper>.Instance.SetRuneStep(item, this.m_RuneLock);
-		if (this.m_SprIcon.transform.FindChild("UI_PetLock").gameObject != null)
+		if (this.m_SprIcon.transform.FindChild("UI_PetLock") != null)
 		{
 			this.m_SprIcon.transform.FindChild("UI_PetLock").gameObject.SetActive(item.atlasType == 1);
 		}
@@ -1651,7 +1651,7 @@ public class MiracleUIConsumInfo : MonoBehaviour
 		this.actionDel = del;
 		Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(item, this.m_SprIcon, 0);
 		Singleton<ToolHelper>.Instance.SetRuneStep(item, this.m_RuneLock);
-		if (this.m_SprIcon.transform.FindChild("UI_PetLock").gameObject != null)
+		if (this.m_SprIcon.transform.FindChild("UI_PetLock") != null)
 		{
 			this.m_SprIcon.transform.FindChild("UI_PetLock").gameObject.SetActive(item.atlasType == 1);
 		}
