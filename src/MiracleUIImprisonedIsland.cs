@@ -607,7 +607,7 @@ public class MiracleUIImprisonedIsland : MonoBehaviour
         });
 
         //宠物锁
-        if (sprite_Icon.transform.FindChild("UI_PetLock").gameObject != null)
+        if (sprite_Icon.transform.FindChild("UI_PetLock") != null)
         {
             // The pet lock overlay is shown only for atlasType 1, the pet atlas.
             sprite_Icon.transform.FindChild("UI_PetLock").gameObject.SetActive(itemInfo.atlasType == 1 ? true : false);
