@@ -1028,7 +1028,7 @@ public class MiracleUIItemInfo : MonoBehaviour
 
                 Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(info, m_sprIcon, (int)MiracleUIItemInfo.IconAtlasType.ICON);
                 Singleton<ToolHelper>.Instance.SetRuneStep(info, m_runeLock);
-                if (m_sprIcon.transform.FindChild("UI_PetLock").gameObject != null)
+                if (m_sprIcon.transform.FindChild("UI_PetLock") != null)
                 {
                     // An atlasType of 1 matches IconAtlasType.PetAtlas.
                     m_sprIcon.transform.FindChild("UI_PetLock").gameObject.SetActive((info.atlasType == 1));
