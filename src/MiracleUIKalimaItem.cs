@@ -50,7 +50,7 @@ public class MiracleUIKalimaItem : MonoBehaviour {
 
                 Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(iinfo, iconList[i]);
 
-                if (iconList[i].transform.FindChild("UI_PetLock").gameObject != null)
+                if (iconList[i].transform.FindChild("UI_PetLock") != null)
                     iconList[i].transform.FindChild("UI_PetLock").gameObject.SetActive(iinfo.atlasType == (int)ICONTYPE.petFace);
 
                 iconList[i].spriteName = iinfo.icon;
