@@ -94,11 +94,11 @@ public class MiracleUIOfflineRewardItem : MonoBehaviour
                 });
                 break;
         }
-        GameObject go = m_icon.transform.FindChild("UI_PetLock").gameObject;
+        Transform go = m_icon.transform.FindChild("UI_PetLock");
         if (go != null)
         {
             // The pet lock overlay is shown only for pet-atlas items (atlasType 1).
-            go.SetActive(itemInfo.atlasType == 1 ? true : false);
+            go.gameObject.SetActive(itemInfo.atlasType == 1 ? true : false);
         }
 
         m_icon.spriteName = itemInfo.icon;
