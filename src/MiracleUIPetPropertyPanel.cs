@@ -172,7 +172,7 @@ public class MiracleUIPetPropertyPanel : MonoBehaviour
         {
             Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(item, item_icon);
 
-            if (item_icon.transform.FindChild("UI_PetLock").gameObject != null)
+            if (item_icon.transform.FindChild("UI_PetLock") != null)
                 item_icon.transform.FindChild("UI_PetLock").gameObject.SetActive(item.atlasType == 1);
 
             item_icon.spriteName = item.icon;
