@@ -212,7 +212,7 @@ public class MiracleUIShopItemInfo : MonoBehaviour
         maxCount = (int)(isCocItem ? cocItemSellCount : miracleItem.count);
         Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemDataInfo, m_SprIcon, 0);
         Singleton<ToolHelper>.Instance.SetRuneStep(itemDataInfo, m_RuneLock);
-        if (m_SprIcon.transform.FindChild("UI_PetLock").gameObject != null) { m_SprIcon.transform.FindChild("UI_PetLock").gameObject.SetActive((itemDataInfo.atlasType == 1) ? true : false); }
+        if (m_SprIcon.transform.FindChild("UI_PetLock") != null) { m_SprIcon.transform.FindChild("UI_PetLock").gameObject.SetActive((itemDataInfo.atlasType == 1) ? true : false); }
         m_SprIcon.spriteName = itemDataInfo.icon;
         Singleton<ToolHelper>.Instance.LoadTexture(m_tx, itemDataInfo.color);
         bool isAngel = false;
@@ -293,7 +293,7 @@ public class MiracleUIShopItemInfo : MonoBehaviour
         this.maxCount = maxCount;
         Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemDataInfo, m_SprIcon, 0);
         Singleton<ToolHelper>.Instance.SetRuneStep(itemDataInfo, m_RuneLock);
-        if (m_SprIcon.transform.FindChild("UI_PetLock").gameObject != null) { m_SprIcon.transform.FindChild("UI_PetLock").gameObject.SetActive((itemDataInfo.atlasType == 1) ? true : false); }
+        if (m_SprIcon.transform.FindChild("UI_PetLock") != null) { m_SprIcon.transform.FindChild("UI_PetLock").gameObject.SetActive((itemDataInfo.atlasType == 1) ? true : false); }
         m_SprIcon.spriteName = itemDataInfo.icon;
         Singleton<ToolHelper>.Instance.LoadTexture(m_tx, itemDataInfo.color);
         // Shows one star object per star, up to the three in startArray.
@@ -371,7 +371,7 @@ public class MiracleUIShopItemInfo : MonoBehaviour
         UIItemPrice.text = (Singleton<ToolHelper>.Instance.ComMaxCoinExp(Singleton<ToolHelper>.Instance.coinItemId, shop.priceMin));
         Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(info, m_SprIcon, 0);
         Singleton<ToolHelper>.Instance.SetRuneStep(info, m_RuneLock);
-        if (m_SprIcon.transform.FindChild("UI_PetLock").gameObject != null) { m_SprIcon.transform.FindChild("UI_PetLock").gameObject.SetActive((info.atlasType == 1) ? true : false); }
+        if (m_SprIcon.transform.FindChild("UI_PetLock") != null) { m_SprIcon.transform.FindChild("UI_PetLock").gameObject.SetActive((info.atlasType == 1) ? true : false); }
         m_SprIcon.spriteName = info.icon;
         ShowPrice();
     }
