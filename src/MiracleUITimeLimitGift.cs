@@ -331,7 +331,7 @@ public class MiracleUITimeLimitGift : MonoBehaviour
 
             Singleton<ToolHelper>.Instance.SetItemStaticQulity(itemInfo.color, quaSprite,null);
             Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemInfo, iconSprite, 0);
-              if (iconSprite.transform.FindChild("UI_PetLock").gameObject != null)
+              if (iconSprite.transform.FindChild("UI_PetLock") != null)
               {
                   iconSprite.transform.FindChild("UI_PetLock").gameObject.SetActive(itemInfo.atlasType == 1 ?true : false);
               }
@@ -375,7 +375,7 @@ public class MiracleUITimeLimitGift : MonoBehaviour
             if (itemInfo != null)
             {
                 Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemInfo, icon, 0);
-                if (icon.transform.FindChild("UI_PetLock").gameObject != null)
+                if (icon.transform.FindChild("UI_PetLock") != null)
                 {
                     icon.transform.FindChild("UI_PetLock").gameObject.SetActive(itemInfo.atlasType==1?true:false);
                 }
