@@ -137,7 +137,7 @@ public class MiracleWelfareNeuServerDiscountItem : MiracleWelfareNeuServerItemBa
     public void SetIconSprite(ItemInfo iteminfo)
     {
         Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(iteminfo, iconSprite, 0);
-        if (iconSprite.transform.FindChild("UI_PetLock").gameObject != null)
+        if (iconSprite.transform.FindChild("UI_PetLock") != null)
         {
             // The lock marker is shown only for atlasType 1.
             iconSprite.transform.FindChild("UI_PetLock").gameObject.SetActive(iteminfo.atlasType == 1 ? true : false);
