@@ -465,7 +465,7 @@ public class MiracleUIAllenceLuoLanControl : MonoBehaviour
 				ItemInfo itemInfo = InfoMgr<ItemInfo>.Instance.GetInfo(int.Parse(info[0]));
 				labReward.text = info[1];
 				Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemInfo, sprIcon);
-				if(sprIcon.transform.FindChild("UI_PetLock").gameObject != null)
+				if(sprIcon.transform.FindChild("UI_PetLock") != null)
 				{
 					sprIcon.transform.FindChild("UI_PetLock").gameObject.SetActive(itemInfo.atlasType == 1);
 				}
@@ -506,7 +506,7 @@ public class MiracleUIAllenceLuoLanControl : MonoBehaviour
 		m_ItemObj.SetActive(true);
 		ItemInfo itemInfo = InfoMgr<ItemInfo>.Instance.GetInfo(int.Parse(go.name));
 		Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemInfo, m_SprIcon);
-		if(m_SprIcon.transform.FindChild("UI_PetLock").gameObject != null)
+		if(m_SprIcon.transform.FindChild("UI_PetLock") != null)
 		{
 			m_SprIcon.transform.FindChild("UI_PetLock").gameObject.SetActive(itemInfo.atlasType == 1);
 		}
