@@ -178,6 +178,7 @@ public class MiracleUIUnionItem: MonoBehaviour
             }
             m_needTitle[index].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(textId);
             m_needValue[index].text = equip.intelNed.ToString();
+            m_needValue[index].color = color;
             index++;
         }
         // The color is reset before each check so one unmet requirement does not tint the next
