@@ -389,9 +389,9 @@ public class MiracleTeamResult : MonoBehaviour
                 UILabel itemCount = go.transform.FindChild("Label").GetComponent<UILabel>();
                 UISprite mSprite_Icon = go.transform.FindChild("Icon").GetComponent<UISprite>();
                 ItemInfo item = InfoMgr<ItemInfo>.Instance.GetInfo(ntf.fixedItem[0].infoId);
-                go.name = item.itemId.ToString();
                 if (item != null)
                 {
+                    go.name = item.itemId.ToString();
                     Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(item, mSprite_Icon);
                     if (mSprite_Icon.transform.FindChild("UI_PetLock") != null)
                     {
