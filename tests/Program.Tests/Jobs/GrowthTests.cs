@@ -250,6 +250,24 @@ namespace Program.Tests
 			this.game.Screen(Skills + "ConfigureBtn/2/Label \"In use\"");
 			this.game.Do("click " + Info + "MainBG/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
+
+			// At level 40 the skill takes its last level; the auto upgrade at the top sends nothing, and the next skill's
+			// plain upgrade then asks for one level only.
+			this.Gm("level 40", "-> 501 CmdAttrBaseNtf");
+			this.OpenCharacterPanel();
+			this.game.Do("click " + Info + "PagingBtn/BtnNum02_Dark");
+			this.game.Screen(first + "Label_SkillName \"Whirlwind\"");
+			this.ClickAndWaitServer(Update + "Btn_Update", "<- 712 CmdSkillLevelUpReq {skillId=102, level=2, targetLevel=3}", "-> 713 CmdSkillLevelUpRes {skill={skillId=102, skillLevel=3}}");
+			this.game.Screen(first + "Label_SkillLevel \"Lv.3\"");
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + Update + "Btn_AutoUpdate");
+			this.game.Do("wait 0.5");
+			Assert.DoesNotContain("<- 712", this.game.Server.Output.Substring(from));
+			this.game.Do("click " + Skills + "InterFace_Left/Scroll View/Table/1/Skill_01/UI_SkillBG");
+			string plain = this.ClickAndWaitServer(Update + "Btn_Update", "<- 712 CmdSkillLevelUpReq {skillId=", "-> 713 CmdSkillLevelUpRes");
+			Assert.Contains(", level=1, targetLevel=2}", plain);
+			this.game.Do("click " + Info + "MainBG/BtnClose");
+			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
 		}
 
 		[Fact]
