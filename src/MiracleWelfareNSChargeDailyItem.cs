@@ -92,7 +92,7 @@ public class MiracleWelfareNSChargeDailyItem : MiracleWelfareNeuServerItemBase
         Proto.ChargeDailyEntry chargeDailyEntry = items.chargeDailyEntry;
         Proto.RoleActivityItemsData roleActivityItemData = Singleton<MiracleWelfareNeuServerData>.Instance.GetRoleActivityItemData(activityId, index);
         // Without a player record an empty record is used, so totals and claims read as zero.
-        Proto.ChargeDailyData chargeDailyData = ((roleActivityItemData != null) ? roleActivityItemData.chargeDaylyEntry : new Proto.ChargeDailyData());
+        Proto.ChargeDailyData chargeDailyData = ((roleActivityItemData != null && roleActivityItemData.chargeDaylyEntry != null) ? roleActivityItemData.chargeDaylyEntry : new Proto.ChargeDailyData());
         m_totalCharge = chargeDailyData.totalCharge;
         m_totalGetTimes = chargeDailyData.takeTimes;
         // Uses the row's position as the index when the player record is missing.
