@@ -68,11 +68,11 @@ public class MiracleWelfareNeuServerOpenServerGemRewardItem : MiracleWelfareNeuS
         Proto.RoleActivityItemsData roleActivityItemsData = Singleton<MiracleWelfareNeuServerData>.Instance.GetRoleActivityItemData(activityId, index);
         // With no role data, an empty entry is used, so totalLevel and takeTimes read as 0 and the
         // tier shows as unclaimed with no progress.
-        Proto.EquipGemRankItemData equipGemRankData = roleActivityItemsData != null ? roleActivityItemsData.equipGemRankData : new Proto.EquipGemRankItemData();
+        Proto.EquipGemRankItemData equipGemRankData = roleActivityItemsData != null && roleActivityItemsData.equipGemRankData != null ? roleActivityItemsData.equipGemRankData : new Proto.EquipGemRankItemData();
         m_maxProgress = (int)data.gemLevel;
         // The claim request sends m_index. The server-side index is used only when both role data
-        // and its totalChargeEntry exist; otherwise the tier's list position is used.
-        m_index = roleActivityItemsData != null && roleActivityItemsData.totalChargeEntry != null ? (uint)equipGemRankData.index : (uint)index;
+        // and its equipGemRankData exist; otherwise the tier's list position is used.
+        m_index = roleActivityItemsData != null && roleActivityItemsData.equipGemRankData != null ? (uint)equipGemRankData.index : (uint)index;
         m_totalNum = (int)equipGemRankData.totalLevel;
 
         SetNameLabel(Singleton<ToolHelper>.Instance.ConvertByteToString(data.name));
