@@ -69,12 +69,12 @@ public class MiracleWelfareNeuServerOpenServerLevelRewardItem : MiracleWelfareNe
         LevelRankEntry entry = items.levelRankEntry;
         RoleActivityItemsData roleData = Singleton<MiracleWelfareNeuServerData>.Instance.GetRoleActivityItemData(activityId, index);
         // With no role data, an empty LevelRankItemData stands in: level 0, not taken.
-        LevelRankItemData levelRankData = (roleData != null) ? roleData.levelRankData : new LevelRankItemData();
+        LevelRankItemData levelRankData = (roleData != null && roleData.levelRankData != null) ? roleData.levelRankData : new LevelRankItemData();
 
         m_maxProgress = (int)entry.roleLevel;
-        // The server-sent index is used only when roleData has a totalChargeEntry. Otherwise the
+        // The server-sent index is used only when roleData has a levelRankData. Otherwise the
         // list position is used. This value is what a claim sends.
-        m_index = (uint)((roleData == null ? false : roleData.totalChargeEntry != null) ? (int)levelRankData.index : index);
+        m_index = (uint)((roleData == null ? false : roleData.levelRankData != null) ? (int)levelRankData.index : index);
         m_totalNum = (int)levelRankData.roleLevel;
 
         SetNameLabel(Singleton<ToolHelper>.Instance.ConvertByteToString(entry.name));
