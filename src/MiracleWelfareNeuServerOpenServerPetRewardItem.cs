@@ -64,12 +64,12 @@ public class MiracleWelfareNeuServerOpenServerPetRewardItem : MiracleWelfareNeuS
         m_activityId = activityId;
         PetScoreRankEntry entry = items.petScoreRankEntry;
         RoleActivityItemsData data = Singleton<MiracleWelfareNeuServerData>.Instance.GetRoleActivityItemData(activityId, index);
-        PetScoreRankItemData itemData = data != null ? data.petScoreRankData : new PetScoreRankItemData();
+        PetScoreRankItemData itemData = data != null && data.petScoreRankData != null ? data.petScoreRankData : new PetScoreRankItemData();
 
         m_maxProgress = (int)entry.petScore;
-        // The stored index is used only when both data and data.totalChargeEntry exist. Otherwise
+        // The stored index is used only when both data and data.petScoreRankData exist. Otherwise
         // the display position is sent when claiming.
-        m_index = (uint)(data != null && data.totalChargeEntry != null ? (int)itemData.index : index);
+        m_index = (uint)(data != null && data.petScoreRankData != null ? (int)itemData.index : index);
         m_totalNum = (int)itemData.totalPetScore;
         SetNameLabel(Singleton<ToolHelper>.Instance.ConvertByteToString(entry.name));
         // takeTimes 1 means the tier is claimed: the mark is shown, the button is hidden and its
