@@ -113,12 +113,12 @@ public class MiracleWelfareNeuServerOpenServerRechargelRewardItem : MiracleWelfa
         RoleActivityItemsData roleActivityItemData = Singleton<MiracleWelfareNeuServerData>.Instance.GetRoleActivityItemData(activityId, index);
         // Without per-role data an empty entry is used, so progress is 0 and the tier counts as
         // not claimed.
-        WorldChargeRankItemData subData = roleActivityItemData != null ? roleActivityItemData.worldChargeRankData : new WorldChargeRankItemData();
+        WorldChargeRankItemData subData = roleActivityItemData != null && roleActivityItemData.worldChargeRankData != null ? roleActivityItemData.worldChargeRankData : new WorldChargeRankItemData();
         
         m_maxProgress = (int)roleActivityItems.chargeValue;
-        // The server's tier index is used only when totalChargeEntry is set; otherwise the row
+        // The server's tier index is used only when worldChargeRankData is set; otherwise the row
         // position is what gets sent when claiming.
-        m_index = (uint)(roleActivityItemData != null && roleActivityItemData.totalChargeEntry != null ? (int)subData.index : index);
+        m_index = (uint)(roleActivityItemData != null && roleActivityItemData.worldChargeRankData != null ? (int)subData.index : index);
         m_totalNum = (int)subData.chargeValue;
         SetNameLabel(Singleton<ToolHelper>.Instance.ConvertByteToString(roleActivityItems.name));
         
