@@ -503,12 +503,12 @@ public class MiracleWelfareNeuServerOpenServerWingRewardItem : MiracleWelfareNeu
         var rewardInfo = items.wingScoreRankEntry;
         RoleActivityItemsData roleData = Singleton<MiracleWelfareNeuServerData>.Instance.GetRoleActivityItemData(activityId, index);
         // With no role data, a default object is used, so the score and takeTimes read as zero.
-        WingScoreRankItemData itemData = (roleData == null) ? new WingScoreRankItemData() : roleData.wingScoreRankData;
+        WingScoreRankItemData itemData = (roleData == null || roleData.wingScoreRankData == null) ? new WingScoreRankItemData() : roleData.wingScoreRankData;
 
         m_maxProgress = (int)rewardInfo.wingScore;
-        // The claim index comes from the server data only when roleData and totalChargeEntry both
+        // The claim index comes from the server data only when roleData and wingScoreRankData both
         // exist. Otherwise the row position is used. ClickButton sends this index.
-        m_index = (uint)((roleData != null && roleData.totalChargeEntry != null) ? (int)itemData.index : index);
+        m_index = (uint)((roleData != null && roleData.wingScoreRankData != null) ? (int)itemData.index : index);
         m_totalNum =(int) itemData.totalWingScore;
 
         SetNameLabel(ToolHelper.Instance.ConvertByteToString(rewardInfo.name));
