@@ -110,7 +110,7 @@ public partial class MiracleGlobal : MonoBehaviour {
                     MiracleUISocialManager uisocial =  MiracleUIManager.Instance.GetUIRoot<MiracleUISocialManager>(MiracleEnumType.UIType.UISociality);
                     if (uisocial != null)
                     {
-                        uisocial.m_friendManager.DeleteFriendRequestData();
+                        uisocial.m_friendManager.DeleteFriendRequestData(msg.roleId);
                     }                    
                 }
             }

@@ -425,32 +425,27 @@ public class MiracleUIFriendManager : MonoBehaviour {
 			// that role is hidden.
 			if(Singleton<MiracleHero>.Instance.OnLineHeroRole.FriendRequests.ContainsKey(res.roleId)){
 				Singleton<MiracleHero>.Instance.OnLineHeroRole.FriendRequests.Remove(res.roleId);
-				MiracleUISocialFriendCell reqCell = m_friendList.Find(m => {
-					return m != null && m.type == 2 && m.m_id == res.roleId && m.gameObject.activeSelf;
-				});
-				if (reqCell != null)
-				{
-					reqCell.gameObject.SetActive(false);
-					if (m_temp == reqCell)
-					{
-						m_temp = null;
-					}
-				}
-				m_grid.Reposition();
+				DeleteFriendRequestData(res.roleId);
 			}
-			if (null != m_SocialManager)
+			else if (null != m_SocialManager)
 			{
 				m_SocialManager.HasUnReadSession();
 			}
 		}
 	}
 
-	public void DeleteFriendRequestData()
+	public void DeleteFriendRequestData(ulong roleId)
 	{
-		if (m_temp != null)
+		MiracleUISocialFriendCell reqCell = m_friendList.Find(m => {
+			return m != null && m.type == 2 && m.m_id == roleId && m.gameObject.activeSelf;
+		});
+		if (reqCell != null)
 		{
-			m_temp.gameObject.SetActive(false);
-			m_temp = null;
+			reqCell.gameObject.SetActive(false);
+			if (m_temp == reqCell)
+			{
+				m_temp = null;
+			}
 		}
 		m_grid.Reposition();
 		if (null != m_SocialManager)
@@ -828,8 +823,8 @@ public class MiracleUIFriendManager : MonoBehaviour {
 			m_SocialManager.m_MsgBoard.HideBoard(null);
 		}
 			
-		// m_temp is the last chosen cell; RefuseFriend and DeleteFriendRequestData hide it, and
-		// ActionAddRes clears it when it is the answered request's cell.
+		// m_temp is the last chosen cell; RefuseFriend hides it, and ActionAddRes and
+		// DeleteFriendRequestData clear it when it is the answered request's cell.
 		m_temp = cell;
 	}
 	
