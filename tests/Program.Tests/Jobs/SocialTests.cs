@@ -180,6 +180,46 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void FriendRequestTakenByTheAutoAcceptWhileTheFriendsPageIsOpen()
+		{
+			const string Social = Panels + "UISociality/MessageManager/";
+			const string Add = Panels + "UIAddNewFriend/";
+			const string Setting = Panels + "UISetting/";
+			using (Game other = new Game(this.game))
+			using (Game asker = new Game(this.game))
+			{
+				// Amy takes friend requests by herself (the settings' game page) and has her friends page open, no row chosen.
+				other.InWorld("autofriend", "Amy");
+				other.Do("click UIRoot/PanelRoot/GameUI/rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_5_Setting");
+				other.Screen(Setting + "PagingBtn/BtnNum02_Dark");
+				other.Do("click " + Setting + "PagingBtn/BtnNum02_Dark");
+				other.Do("click " + Setting + "Panel_Game/SocialSetting/Label_Friend/Switch_Friend");
+				other.Do("click " + Setting + "MainBG/BtnClose");
+				other.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/Btn_Social");
+				other.Screen(Panels + "UISociality/PagingBtn/1");
+				other.Do("click " + Panels + "UISociality/PagingBtn/1");
+				other.Do("click " + Social + "ButtonGroup/Btn02");
+				other.Screen(Social + "BtnAddFriend");
+				int shown = other.Player.Output.Length;
+				// Cid asks her: her program answers yes at once, and the reply finds her page open.
+				asker.InWorld("asksfriend", "Cid");
+				asker.Do("click UIRoot/PanelRoot/GameUI/rbottom/UI_BottomWindow/Btn_Social");
+				asker.Screen(Panels + "UISociality/PagingBtn/1");
+				asker.Do("click " + Panels + "UISociality/PagingBtn/1");
+				asker.Do("click " + Social + "ButtonGroup/Btn02");
+				asker.Do("click " + Social + "BtnAddFriend");
+				asker.Screen(Add + "LabInput");
+				asker.Do("type " + Add + "LabInput Amy");
+				asker.ClickAndWaitServer(Add + "UI_InputBG/SearchBtn", "-> 2015 CmdFriendQuerryRoleForAddRes {result=[{");
+				asker.ClickAndWaitServer(Add + "Grid/Player01/UI_AddBtn", "-> 2016 CmdFriendActionAddRes", "-> 2006 CmdFriendAddNtf {friend={roleId=");
+				other.Do("click " + Social + "ButtonGroup/Btn01");
+				other.Do("click " + Social + "ButtonGroup/Btn02");
+				other.Screen(Social + "FriendList/Grid/uifriend(Clone)/Label_Name \"Cid\"");
+				Assert.DoesNotContain("[Exception]", other.Player.Output.Substring(shown));
+			}
+		}
+
+		[Fact]
 		public void StrangersPrivateMessageShowsItsRowInTheRecentChats()
 		{
 			const string Social = Panels + "UISociality/MessageManager/";
