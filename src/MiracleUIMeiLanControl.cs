@@ -1384,9 +1384,9 @@ public class MiracleUIMeiLanControl : MonoBehaviour
         {
             int[] chapterLV = Singleton<MiracleMeiLanData>.Instance.GetChapterCurColorLV();
             boosSuitNameLab.text = Singleton<MiracleLanguageManager>.Instance.GetText(6164, Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(GetColNameId(chapterLV[0])), chapterLV[1] + "");
-            bookSuitLabStr[0].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + nowSuitInfo.attrId[0]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(1000 + nowSuitInfo.attrId[0], nowSuitInfo.attrValue[0]);
-            bookSuitLabStr[1].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + nowSuitInfo.attrId[1]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(1000 + nowSuitInfo.attrId[1], nowSuitInfo.attrValue[1]);
-            bookSuitLabStr[2].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + nowSuitInfo.attrId[2]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(1000 + nowSuitInfo.attrId[2], nowSuitInfo.attrValue[2]);
+            bookSuitLabStr[0].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + nowSuitInfo.attrId[0]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(nowSuitInfo.attrId[0], nowSuitInfo.attrValue[0]);
+            bookSuitLabStr[1].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + nowSuitInfo.attrId[1]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(nowSuitInfo.attrId[1], nowSuitInfo.attrValue[1]);
+            bookSuitLabStr[2].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + nowSuitInfo.attrId[2]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(nowSuitInfo.attrId[2], nowSuitInfo.attrValue[2]);
             bookSuitLabStr[3].text = Singleton<MiracleLanguageManager>.Instance.GetText(6167, chapterLV[1] + "", Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(GetColNameId(chapterLV[0])));
             bookSuitLabStr[0].color = bookSuitLabStr[1].color = bookSuitLabStr[2].color = bookSuitLabStr[3].color = Color.white;
 
@@ -1394,9 +1394,9 @@ public class MiracleUIMeiLanControl : MonoBehaviour
             MagicChapterSuitInfo info = Singleton<MiracleMeiLanData>.Instance.nextSuitInfo[1];
             if (info != null)
             {
-                bookSuitLabStr[4].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + info.attrId[0]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(1000 + info.attrId[0], info.attrValue[0]);
-                bookSuitLabStr[5].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + info.attrId[1]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(1000 + info.attrId[1], info.attrValue[1]);
-                bookSuitLabStr[6].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + info.attrId[2]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(1000 + info.attrId[2], info.attrValue[2]);
+                bookSuitLabStr[4].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + info.attrId[0]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(info.attrId[0], info.attrValue[0]);
+                bookSuitLabStr[5].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + info.attrId[1]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(info.attrId[1], info.attrValue[1]);
+                bookSuitLabStr[6].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + info.attrId[2]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(info.attrId[2], info.attrValue[2]);
                 bookSuitLabStr[7].text = Singleton<MiracleLanguageManager>.Instance.GetText(6167, info.ChapterMinLvl + "", Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(GetColNameId(info.ChapterMinGrad)));
                 bookSuitLabStr[4].color = bookSuitLabStr[5].color = bookSuitLabStr[6].color = bookSuitLabStr[7].color = Singleton<ToolHelper>.Instance.unEnoughColor;
             }
@@ -1411,9 +1411,9 @@ public class MiracleUIMeiLanControl : MonoBehaviour
             info = Singleton<MiracleMeiLanData>.Instance.nextSuitInfo[0];
             if (info != null)
             {
-                bookSuitLabStr[8].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + info.attrId[0]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(1000 + info.attrId[0], info.attrValue[0]);
-                bookSuitLabStr[9].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + info.attrId[1]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(1000 + info.attrId[1], info.attrValue[1]);
-                bookSuitLabStr[10].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + info.attrId[2]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(1000 + info.attrId[2], info.attrValue[2]);
+                bookSuitLabStr[8].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + info.attrId[0]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(info.attrId[0], info.attrValue[0]);
+                bookSuitLabStr[9].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + info.attrId[1]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(info.attrId[1], info.attrValue[1]);
+                bookSuitLabStr[10].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + info.attrId[2]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(info.attrId[2], info.attrValue[2]);
                 bookSuitLabStr[11].text = Singleton<MiracleLanguageManager>.Instance.GetText(6167, info.ChapterMinLvl + "", Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(GetColNameId(info.ChapterMinGrad)));
 
 
@@ -1436,17 +1436,17 @@ public class MiracleUIMeiLanControl : MonoBehaviour
 
             boosSuitNameLab.text = Singleton<MiracleLanguageManager>.Instance.GetText(6164, Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(GetColNameId(nowLV[0])), nowLV[1] + "");
 
-            bookSuitLabStr[0].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + data.attrId[0]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(1000 + data.attrId[0], data.attrValue[0]);
-            bookSuitLabStr[1].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + data.attrId[1]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(1000 + data.attrId[1], data.attrValue[1]);
-            bookSuitLabStr[2].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + data.attrId[2]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(1000 + data.attrId[2], data.attrValue[2]);
+            bookSuitLabStr[0].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + data.attrId[0]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(data.attrId[0], data.attrValue[0]);
+            bookSuitLabStr[1].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + data.attrId[1]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(data.attrId[1], data.attrValue[1]);
+            bookSuitLabStr[2].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + data.attrId[2]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(data.attrId[2], data.attrValue[2]);
             bookSuitLabStr[3].text = Singleton<MiracleLanguageManager>.Instance.GetText(6167, nowLV[1] + "", Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(GetColNameId(nowLV[0])));
             bookSuitLabStr[0].color = bookSuitLabStr[1].color = bookSuitLabStr[2].color = bookSuitLabStr[3].color = Color.gray;
 
             MagicChapterSuitInfo data1_2 = InfoMgr<MagicChapterSuitInfo>.Instance.GetInfo(3005);
 
-            bookSuitLabStr[4].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + data1_2.attrId[0]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(1000 + data1_2.attrId[0], data1_2.attrValue[0]);
-            bookSuitLabStr[5].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + data1_2.attrId[1]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(1000 + data1_2.attrId[1], data1_2.attrValue[1]);
-            bookSuitLabStr[6].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + data1_2.attrId[2]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(1000 + data1_2.attrId[2], data1_2.attrValue[2]);
+            bookSuitLabStr[4].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + data1_2.attrId[0]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(data1_2.attrId[0], data1_2.attrValue[0]);
+            bookSuitLabStr[5].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + data1_2.attrId[1]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(data1_2.attrId[1], data1_2.attrValue[1]);
+            bookSuitLabStr[6].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + data1_2.attrId[2]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(data1_2.attrId[2], data1_2.attrValue[2]);
             bookSuitLabStr[7].text = Singleton<MiracleLanguageManager>.Instance.GetText(6167, data1_2.ChapterMinLvl + "", Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(GetColNameId(data1_2.ChapterMinGrad)));
             bookSuitLabStr[7].color = Singleton<ToolHelper>.Instance.unEnoughColor;
             bookSuitLabStr[4].color = bookSuitLabStr[0].color;
@@ -1456,9 +1456,9 @@ public class MiracleUIMeiLanControl : MonoBehaviour
 
             MagicChapterSuitInfo data2_1 = InfoMgr<MagicChapterSuitInfo>.Instance.GetInfo(2010);
 
-            bookSuitLabStr[8].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + data2_1.attrId[0]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(1000 + data2_1.attrId[0], data2_1.attrValue[0]);
-            bookSuitLabStr[9].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + data2_1.attrId[1]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(1000 + data2_1.attrId[1], data2_1.attrValue[1]);
-            bookSuitLabStr[10].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + data2_1.attrId[2]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(1000 + data2_1.attrId[2], data2_1.attrValue[2]);
+            bookSuitLabStr[8].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + data2_1.attrId[0]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(data2_1.attrId[0], data2_1.attrValue[0]);
+            bookSuitLabStr[9].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + data2_1.attrId[1]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(data2_1.attrId[1], data2_1.attrValue[1]);
+            bookSuitLabStr[10].text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(1000 + data2_1.attrId[2]) + " : " + Singleton<ToolHelper>.Instance.GetAttrTypeValue(data2_1.attrId[2], data2_1.attrValue[2]);
             bookSuitLabStr[11].text = Singleton<MiracleLanguageManager>.Instance.GetText(6167, data2_1.ChapterMinLvl + "", Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(GetColNameId(data2_1.ChapterMinGrad)));
             bookSuitLabStr[11].color = Singleton<ToolHelper>.Instance.unEnoughColor;
 
