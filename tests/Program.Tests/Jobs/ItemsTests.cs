@@ -462,6 +462,15 @@ namespace Program.Tests
 			Assert.DoesNotContain("<- 360", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Tips + "Sprite");
 			this.game.Do("click " + Compound + "Backgroud/BtnClose");
+			// More rubies than a row of the gem bag holds (the second level's, then the first's by count): the second row goes on
+			// from the sixth, none shown twice.
+			this.Gm("additem 1201 402", "-> 303 CmdItemUpdateNtf {item=[5]");
+			this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
+			this.game.Screen("UIRoot/PanelRoot/UIPlayerInfo/PagingBtn/BtnNum03_Dark");
+			this.game.Do("click UIRoot/PanelRoot/UIPlayerInfo/PagingBtn/BtnNum03_Dark");
+			this.game.Do("click " + Enhance + "UI_Left/Equip/UI_Icon_10");
+			this.game.Do("click " + Enhance + "PagingBtn/BtnNum03_Dark");
+			this.game.Screen(Mosaic + "GemBag/Grid/1/0/Num_Quantity \"7\"");
 
 			// The re-attribute page: a stone gives the boots a new attribute, taken for their own; with no stone left its tip,
 			// and no request.
