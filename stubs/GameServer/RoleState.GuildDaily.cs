@@ -1,4 +1,4 @@
-// Stand-in of the game's world and game servers: what it keeps of a role's daily guild activities (J39) beside
+// Stand-in of the game's world and game servers: what it keeps of a role's daily guild activities beside
 // RoleState.Guild.cs: the helps it gave to other members' caravans, its answers and toasts at the
 // guild's party, its guild tasks, its kills for the guard home.
 namespace GameServer

@@ -1,4 +1,4 @@
-// Stand-in of the game's world and game servers: what it keeps of a role's pet groups, refines and breakthrough (J20, Session.Pet.cs).
+// Stand-in of the game's world and game servers: what it keeps of a role's pet groups, refines and breakthrough (Session.Pet.cs).
 using System.Collections.Generic;
 
 namespace GameServer

@@ -1,4 +1,4 @@
-// Stand-in of the game's world and game servers: the guild (J37-J45): the list, search, creation, joining and its approval,
+// Stand-in of the game's world and game servers: the guild: the list, search, creation, joining and its approval,
 // members and positions, the guild's info and its events log, from the guilds the stand-in keeps (World.Guild.cs).
 using System;
 using System.Collections.Generic;
@@ -473,7 +473,7 @@ namespace GameServer
 			this.Send((ushort)CmdGuildWelfare.CmdGuildWelfare_GetOffExpTimRes, res);
 		}
 
-		/// <summary>The guild's guard-home task (J39), with the role's own kills in its run.</summary>
+		/// <summary>The guild's guard-home task, with the role's own kills in its run.</summary>
 		[Answers((int)CmdGuildGuardHome.CmdGuildGuardHome_DataReq)]
 		private void GuildGuardHome()
 		{
@@ -586,7 +586,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The dragon crusade (J40): its bosses (GuildBossInfo rows of the activity), at full health, open while the stand-in's
+		/// The dragon crusade: its bosses (GuildBossInfo rows of the activity), at full health, open while the stand-in's
 		/// line "guildboss" has opened it, and the boss the leader named the guild's target.
 		/// </summary>
 		[Answers((int)CmdGuildBoss.CmdGuildBoss_DataReq)]
@@ -1006,7 +1006,7 @@ namespace GameServer
 			this.GuildChanged(guild, guild.AddEvent(2, member.name, ""));
 		}
 	
-		// ---- The guild's monster invasion (its instance, J41/J42) ----
+		// ---- The guild's monster invasion (its instance) ----
 
 		/// <summary>The stand-in's kind of instance for the guild's monster invasion (the client's InstanceType.MonsterInvasion).</summary>
 		public const InstanceType GuildInvasion = (InstanceType)13;
@@ -1162,7 +1162,7 @@ namespace GameServer
 			this.Send((ushort)CmdGuildInstance.CmdGuildInstance_RankRes, res);
 		}
 	
-		// ---- The dragon hegemony (J45) ----
+		// ---- The dragon hegemony ----
 
 		/// <summary>The stand-in's kind of instance for the dragon hegemony (the client's InstanceType.DragonHegemonyInstance).</summary>
 		public const InstanceType DragonHegemony = (InstanceType)14;
@@ -1295,7 +1295,7 @@ namespace GameServer
 			this.Send((ushort)DragonFight.ProtoDef.FightIns_Result_Ntf, ntf);
 		}
 	
-		// ---- The city siege (J44) ----
+		// ---- The city siege ----
 
 		/// <summary>The stand-in's kind of instance for the city siege (the client's InstanceType.LuoLanInstance).</summary>
 		public const InstanceType CitySiege = (InstanceType)15;
@@ -1436,7 +1436,7 @@ namespace GameServer
 			this.Send((ushort)CmdLuoLanInstance.CmdLuoLanInstance_EndNtf, end);
 		}
 
-		// ---- The territory war (J43) ----
+		// ---- The territory war ----
 
 		/// <summary>The stand-in's kind of instance for the territory war (the client's InstanceType.AllienceManroInstacne).</summary>
 		public const InstanceType TerritoryWar = (InstanceType)4;

@@ -1,4 +1,4 @@
-// Stand-in of the game's world and game servers: the dragon crusade's bosses on their map (J40).
+// Stand-in of the game's world and game servers: the dragon crusade's bosses on their map.
 using System;
 using System.Collections.Generic;
 using Proto;

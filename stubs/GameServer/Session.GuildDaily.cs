@@ -1,4 +1,4 @@
-// Stand-in of the game's world and game servers: the guild's daily activities (J39) beside the caravan of Session.Guild.cs:
+// Stand-in of the game's world and game servers: the guild's daily activities beside the caravan of Session.Guild.cs:
 // another member's caravan helped with its goods; the guild's scene, its party with the quiz and the toasts.
 using System;
 using System.Collections.Generic;

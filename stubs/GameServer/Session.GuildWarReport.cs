@@ -1,4 +1,4 @@
-// Stand-in of the game's world and game servers: the territory war's battle report (J43), asked from the report's button on
+// Stand-in of the game's world and game servers: the territory war's battle report, asked from the report's button on
 // the battle's HUD.
 using System;
 using System.Collections.Generic;

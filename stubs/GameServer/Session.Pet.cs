@@ -1,5 +1,5 @@
 // Stand-in of the game's world and game servers: the pet groups of the combination panel, a pet's new name, its
-// qualification refined, its steps, the pets' breakthrough and the bites of the pet out (J20), answered from the role's
+// qualification refined, its steps, the pets' breakthrough and the bites of the pet out, answered from the role's
 // state (RoleState.Pet.cs).
 using System;
 using Proto;

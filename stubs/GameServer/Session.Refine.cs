@@ -1,4 +1,4 @@
-// Stand-in of the game's world and game servers: the refine of a piece's excellent attributes (J15), for a sacrifice from
+// Stand-in of the game's world and game servers: the refine of a piece's excellent attributes, for a sacrifice from
 // the bag and coin.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in of the game's world and game servers: the guild's daily activities (J39) that other players' roles and the
+// Stand-in of the game's world and game servers: the guild's daily activities that other players' roles and the
 // server's clock start, typed into its standard input.
 using System;
 using System.Collections.Generic;

@@ -500,7 +500,7 @@ namespace Program.Tests
 			this.game.Screen(Hud + "TopRight2Table/FunctionList/Btn_5_Setting");
 		}
 
-		// A program of its own: the prologue's story guide (J75), its hints shown and hidden by the in-client server as the
+		// A program of its own: the prologue's story guide, its hints shown and hidden by the in-client server as the
 		// hero walks down the road to the lights and fights.
 		[Fact]
 		public void PrologueStoryGuideShowsItsHintsAsTheHeroWalksAndFights()

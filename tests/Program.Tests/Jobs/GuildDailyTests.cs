@@ -9,7 +9,7 @@ namespace Program.Tests
 	{
 	}
 
-	// The guild's daily activities (J39) beside the caravan of GuildTests, from the HUD of the role in the world; the role
+	// The guild's daily activities beside the caravan of GuildTests, from the HUD of the role in the world; the role
 	// founds its guild "Carters" once, and other players' roles are those the stand-in holds.
 	[Collection("GuildDaily")]
 	public class GuildDailyTests

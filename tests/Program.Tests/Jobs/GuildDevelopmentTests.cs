@@ -8,7 +8,7 @@ namespace Program.Tests
 	{
 	}
 
-	// The guild's workshops and welfare (J38), by a new role that founds its own guild: its coin and contribution start
+	// The guild's workshops and welfare, by a new role that founds its own guild: its coin and contribution start
 	// from nothing, so what a make costs and leaves is known.
 	[Collection("GuildDevelopment")]
 	public class GuildDevelopmentTests

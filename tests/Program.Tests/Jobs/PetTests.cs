@@ -7,7 +7,7 @@ namespace Program.Tests
 	{
 	}
 
-	// The pets' combination panel (J20), opened by the Pet tab's exile button, with a role of its own: its three pets and
+	// The pets' combination panel, opened by the Pet tab's exile button, with a role of its own: its three pets and
 	// their groups.
 	[Collection("Pet")]
 	public class PetTests
