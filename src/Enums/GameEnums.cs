@@ -1146,7 +1146,7 @@ public enum SkillTriggerType
 }
 
 /// <summary>
-/// Numbers: animation state ids of SkillInfo/StateTransInfo: MiracleGlobal.10 tests 36..43 for
+/// Numbers: animation state ids of SkillInfo/StateTransInfo: MiracleGlobal.SkillMessages.cs tests 36..43 for
 /// Skill1..Skill8 and the animator Skill parameter is the value minus 35; Attack1..5, Atk1..5, Jump1..8
 /// and stateTrans_6_skill_1..8 must each be contiguous (the code adds offsets to the first); the skills of the
 /// bar that MiracleSkillLogic lists as stateTrans_6_skill_1..8 are those same states Skill1..Skill8, the
