@@ -59,7 +59,7 @@ namespace GameServer
 			}
 			if (this.State.QuickEndAsked)
 			{
-				// The client's answer to the quick end is a map load report (MiracleGlobal.17 sends it so).
+				// The client's answer to the quick end is a map load report (MiracleGlobal.ChatMessages.cs sends it so).
 				this.State.QuickEndAsked = false;
 				this.EndStory();
 				return;
