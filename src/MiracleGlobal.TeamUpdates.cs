@@ -138,10 +138,10 @@ public partial class MiracleGlobal : MonoBehaviour
             }
             else
             {
-                TeamInstanceInfo info1;
-                if ((targetId > 0) && InfoMgr<TeamInstanceInfo>.Instance.InfoDic.TryGetValue(targetId, out info1))
+                TeamInstanceInfo teamInstanceInfo;
+                if ((targetId > 0) && InfoMgr<TeamInstanceInfo>.Instance.InfoDic.TryGetValue(targetId, out teamInstanceInfo))
                 {
-                    targetName = Singleton<MiracleLanguageManager>.Instance.GetText(info1.nameId);
+                    targetName = Singleton<MiracleLanguageManager>.Instance.GetText(teamInstanceInfo.nameId);
                 }
             }
             // Without a resolved name nothing is posted to chat.
@@ -153,24 +153,24 @@ public partial class MiracleGlobal : MonoBehaviour
             {
                 // Builds the clickable join link. For teamId 42 and levels 30 to 60 the tag part
                 // reads ":teamid:42:+30:60".
-                string str2 = string.Concat(new object[] { "[url=", Singleton<ToolHelper>.Instance.GetLinkMesTag(), ":teamid:", ntf.teamId, ":+", minLevel, ":", maxLevel, "][u]", Singleton<MiracleLanguageManager>.Instance.GetText(0x306), "[/u][/url]" });
-                string str3 = Singleton<MiracleLanguageManager>.Instance.GetText(0x307, new object[] { targetName, Singleton<ToolHelper>.Instance.GetCurLvlShowName(minLevel), Singleton<ToolHelper>.Instance.GetCurLvlShowName(maxLevel), str2 });
-                // str4 is the same notice without the link and is stored as downStr.
-                string str4 = Singleton<MiracleLanguageManager>.Instance.GetText(0x308, new object[] { targetName, Singleton<ToolHelper>.Instance.GetCurLvlShowName(minLevel), Singleton<ToolHelper>.Instance.GetCurLvlShowName(maxLevel) });
+                string joinLink = string.Concat(new object[] { "[url=", Singleton<ToolHelper>.Instance.GetLinkMesTag(), ":teamid:", ntf.teamId, ":+", minLevel, ":", maxLevel, "][u]", Singleton<MiracleLanguageManager>.Instance.GetText(0x306), "[/u][/url]" });
+                string chatNotice = Singleton<MiracleLanguageManager>.Instance.GetText(0x307, new object[] { targetName, Singleton<ToolHelper>.Instance.GetCurLvlShowName(minLevel), Singleton<ToolHelper>.Instance.GetCurLvlShowName(maxLevel), joinLink });
+                // plainNotice is the same notice without the link and is stored as downStr.
+                string plainNotice = Singleton<MiracleLanguageManager>.Instance.GetText(0x308, new object[] { targetName, Singleton<ToolHelper>.Instance.GetCurLvlShowName(minLevel), Singleton<ToolHelper>.Instance.GetCurLvlShowName(maxLevel) });
                 MiracleMessage message = new MiracleMessage();
                 message.SetVip(ntf.leaderVip);
-                message.downStr = str4;
+                message.downStr = plainNotice;
                 // Flag 0 posts to world chat and flag 1 to guild chat. Any other value skips both
                 // channel lists, but the message is still added to the combined chat list below.
                 if (ntf.flag == 0)
                 {
-                    message.Data2MiracleMessage(MiracleEnumType.ChatState.Chat_World, ntf.leaderId, Singleton<ToolHelper>.Instance.ConvertByteToString(ntf.leaderName), 0L, null, str3, null, Singleton<MiracleChatManager>.Instance.wordselect, ntf.leaderOcc, ntf.leaderHeadIcon, false);
+                    message.Data2MiracleMessage(MiracleEnumType.ChatState.Chat_World, ntf.leaderId, Singleton<ToolHelper>.Instance.ConvertByteToString(ntf.leaderName), 0L, null, chatNotice, null, Singleton<MiracleChatManager>.Instance.wordselect, ntf.leaderOcc, ntf.leaderHeadIcon, false);
                     Singleton<MiracleChatManager>.Instance.WorldChatmsg.Add(message);
                     Singleton<MiracleChatManager>.Instance.m_changeType = MiracleEnumType.ChatState.Chat_World;
                 }
                 else if (ntf.flag == 1)
                 {
-                    message.Data2MiracleMessage(MiracleEnumType.ChatState.Chat_Guild, ntf.leaderId, Singleton<ToolHelper>.Instance.ConvertByteToString(ntf.leaderName), 0L, null, str3, null, Singleton<MiracleChatManager>.Instance.allianceNew, ntf.leaderOcc, ntf.leaderHeadIcon, false);
+                    message.Data2MiracleMessage(MiracleEnumType.ChatState.Chat_Guild, ntf.leaderId, Singleton<ToolHelper>.Instance.ConvertByteToString(ntf.leaderName), 0L, null, chatNotice, null, Singleton<MiracleChatManager>.Instance.allianceNew, ntf.leaderOcc, ntf.leaderHeadIcon, false);
                     Singleton<MiracleChatManager>.Instance.GuildChatMsg.Add(message);
                     Singleton<MiracleChatManager>.Instance.m_changeType = MiracleEnumType.ChatState.Chat_Guild;
                 }
@@ -185,30 +185,30 @@ public partial class MiracleGlobal : MonoBehaviour
         using (MemoryStream stream = new MemoryStream(msg.data))
         {
             CmdTeamChangeTeamInfoNtf ntf = Serializer.Deserialize<CmdTeamChangeTeamInfoNtf>(stream);
-            int num = 0;
-            int num2 = 0;
-            int num3 = 0;
+            int targetId = 0;
+            int minLevel = 0;
+            int maxLevel = 0;
             // A target of 0 resets target and both level bounds to 0, and the bounds sent with it
             // are ignored.
             if (ntf.target != 0)
             {
-                num = (int) ntf.target;
-                num2 = (int) ntf.lowlvl;
-                num3 = (int) ntf.highlvl;
+                targetId = (int) ntf.target;
+                minLevel = (int) ntf.lowlvl;
+                maxLevel = (int) ntf.highlvl;
             }
             if (Singleton<MiracleTeamMessage>.Instance.LeaderInfo.Count > 0)
             {
                 MiracleTeam team = Singleton<MiracleTeamMessage>.Instance.LeaderInfo[0];
                 // The comparison must run before the assignments below. Only non-leaders get the
                 // tip, and only when target or level range actually changed.
-                if ((team.roleId != Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID) && ((team.target != num) || (team.lowLv != num2) || (team.highLv != num3)))
+                if ((team.roleId != Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID) && ((team.target != targetId) || (team.lowLv != minLevel) || (team.highLv != maxLevel)))
                 {
                     string text = Singleton<MiracleLanguageManager>.Instance.GetText(0x15ad);
                     MiracleUIManager.Instance.OpenErrorTips(text, true, false);
                 }
-                team.target = num;
-                team.lowLv = num2;
-                team.highLv = num3;
+                team.target = targetId;
+                team.lowLv = minLevel;
+                team.highLv = maxLevel;
             }
             if (Singleton<MiracleTeamMessage>.Instance.OthersInfo.Count > 0)
             {
@@ -217,9 +217,9 @@ public partial class MiracleGlobal : MonoBehaviour
                 {
                     // Every other member gets the same target and range as the leader entry, so
                     // all cached entries stay in agreement.
-                    Singleton<MiracleTeamMessage>.Instance.OthersInfo[j].target = num;
-                    Singleton<MiracleTeamMessage>.Instance.OthersInfo[j].lowLv = num2;
-                    Singleton<MiracleTeamMessage>.Instance.OthersInfo[j].highLv = num3;
+                    Singleton<MiracleTeamMessage>.Instance.OthersInfo[j].target = targetId;
+                    Singleton<MiracleTeamMessage>.Instance.OthersInfo[j].lowLv = minLevel;
+                    Singleton<MiracleTeamMessage>.Instance.OthersInfo[j].highLv = maxLevel;
                 }
             }
             MiracleEventCenter.Instance.Publish<MiracleCmdTeamChangeTeamInfoNtfEvt>(null, new MiracleCmdTeamChangeTeamInfoNtfEvt(ntf));
@@ -393,8 +393,8 @@ public partial class MiracleGlobal : MonoBehaviour
                     str = Singleton<MiracleLanguageManager>.Instance.GetText(0x1486, new object[] { Singleton<ToolHelper>.Instance.ConvertByteToString(ntf.roleName) });
                     MiracleUIManager.Instance.OpenErrorTips(str, true, false);
                     MiracleMessage message = new MiracleMessage();
-                    string str2 = Singleton<MiracleLanguageManager>.Instance.GetText(0x1486, new object[] { Singleton<ToolHelper>.Instance.ConvertByteToString(ntf.roleName) });
-                    message.Data2MiracleMessage(MiracleEnumType.ChatState.Chat_Notice, ntf.roleID, string.Empty, 0L, null, str2, null, Singleton<MiracleChatManager>.Instance.messageselect, 0, 0, false);
+                    string agreeText = Singleton<MiracleLanguageManager>.Instance.GetText(0x1486, new object[] { Singleton<ToolHelper>.Instance.ConvertByteToString(ntf.roleName) });
+                    message.Data2MiracleMessage(MiracleEnumType.ChatState.Chat_Notice, ntf.roleID, string.Empty, 0L, null, agreeText, null, Singleton<MiracleChatManager>.Instance.messageselect, 0, 0, false);
                     Singleton<MiracleChatManager>.Instance.NoticeChatMsg.Add(message);
                     Singleton<MiracleChatManager>.Instance.AddAllChatMessage(message);
                     Singleton<MiracleChatManager>.Instance.m_changeType = MiracleEnumType.ChatState.Chat_Notice;
@@ -405,11 +405,11 @@ public partial class MiracleGlobal : MonoBehaviour
                     Singleton<MiracleTeamMessage>.Instance.IsTeamMemberConfirm = false;
                     str = Singleton<MiracleLanguageManager>.Instance.GetText(0x13dd, new object[] { Singleton<ToolHelper>.Instance.ConvertByteToString(ntf.roleName) });
                     MiracleUIManager.Instance.OpenErrorTips(str, true, false);
-                    MiracleMessage message2 = new MiracleMessage();
-                    string str3 = Singleton<MiracleLanguageManager>.Instance.GetText(0x13dd, new object[] { Singleton<ToolHelper>.Instance.ConvertByteToString(ntf.roleName) });
-                    message2.Data2MiracleMessage(MiracleEnumType.ChatState.Chat_Notice, ntf.roleID, string.Empty, 0L, null, str3, null, Singleton<MiracleChatManager>.Instance.messageselect, 0, 0, false);
-                    Singleton<MiracleChatManager>.Instance.NoticeChatMsg.Add(message2);
-                    Singleton<MiracleChatManager>.Instance.AddAllChatMessage(message2);
+                    MiracleMessage refuseMessage = new MiracleMessage();
+                    string refuseText = Singleton<MiracleLanguageManager>.Instance.GetText(0x13dd, new object[] { Singleton<ToolHelper>.Instance.ConvertByteToString(ntf.roleName) });
+                    refuseMessage.Data2MiracleMessage(MiracleEnumType.ChatState.Chat_Notice, ntf.roleID, string.Empty, 0L, null, refuseText, null, Singleton<MiracleChatManager>.Instance.messageselect, 0, 0, false);
+                    Singleton<MiracleChatManager>.Instance.NoticeChatMsg.Add(refuseMessage);
+                    Singleton<MiracleChatManager>.Instance.AddAllChatMessage(refuseMessage);
                     Singleton<MiracleChatManager>.Instance.m_changeType = MiracleEnumType.ChatState.Chat_Notice;
                     MiracleEventCenter.Instance.Publish<MiracleMessageEvt>(null, new MiracleMessageEvt());
                 }
@@ -599,7 +599,6 @@ public partial class MiracleGlobal : MonoBehaviour
     {
         using (MemoryStream stream = new MemoryStream(msg.data))
         {
-            MiracleCharacterCustomization customization;
             int strength = Singleton<ToolHelper>.Instance.GetCurStrength(null);
             CmdEnhanceEnhanceLeveUpRes res = Serializer.Deserialize<CmdEnhanceEnhanceLeveUpRes>(stream);
             BodyPositionData data = Singleton<MiracleHero>.Instance.OnLineHeroRole.bodyData[res.pos];
@@ -615,40 +614,39 @@ public partial class MiracleGlobal : MonoBehaviour
             // own. Otherwise only the panel is refreshed.
             if (Singleton<MiracleHero>.Instance.showOccupation == Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation)
             {
-                customization = MiracleGameManager.Instance.MainPlayerCharacterCustomization;
-                customization.ReplaceMaterial((BodyPosition) res.pos, Singleton<MiracleHero>.Instance.showOccupation);
+                MiracleGameManager.Instance.MainPlayerCharacterCustomization.ReplaceMaterial((BodyPosition) res.pos, Singleton<MiracleHero>.Instance.showOccupation);
             }
-            int num3 = Singleton<ToolHelper>.Instance.GetCurStrength(null);
+            int newStrength = Singleton<ToolHelper>.Instance.GetCurStrength(null);
             // A strength of 0 after the update, or no change, shows no tips.
-            if ((num3 != 0) && (strength != num3))
+            if ((newStrength != 0) && (strength != newStrength))
             {
-                MiracleUIPlayerInfo info3 = MiracleUIManager.Instance.GetUIRoot<MiracleUIPlayerInfo>(MiracleEnumType.UIType.UIPlayerInfo);
-                if ((null != info3) && (null != info3.m_enhanceInfo))
+                MiracleUIPlayerInfo playerInfo = MiracleUIManager.Instance.GetUIRoot<MiracleUIPlayerInfo>(MiracleEnumType.UIType.UIPlayerInfo);
+                if ((null != playerInfo) && (null != playerInfo.m_enhanceInfo))
                 {
-                    info3.m_enhanceInfo.ShowParticleForAttrbute();
+                    playerInfo.m_enhanceInfo.ShowParticleForAttrbute();
                 }
-                string text = Singleton<MiracleLanguageManager>.Instance.GetText(0x1487, new object[] { num3 });
+                string text = Singleton<MiracleLanguageManager>.Instance.GetText(0x1487, new object[] { newStrength });
                 MiracleUIManager.Instance.OpenErrorTips(text, true, false);
-                EnhanceSuitInfo info = InfoMgr<EnhanceSuitInfo>.Instance.GetInfo(num3);
-                EnhanceSuitInfo info2 = InfoMgr<EnhanceSuitInfo>.Instance.GetInfo(strength);
-                if ((info != null) && (info2 != null))
+                EnhanceSuitInfo newSuit = InfoMgr<EnhanceSuitInfo>.Instance.GetInfo(newStrength);
+                EnhanceSuitInfo oldSuit = InfoMgr<EnhanceSuitInfo>.Instance.GetInfo(strength);
+                if ((newSuit != null) && (oldSuit != null))
                 {
-                    for (int i = 0; i < info.attrType.Length; i++)
+                    for (int i = 0; i < newSuit.attrType.Length; i++)
                     {
                         // Shows the per-attribute gain between the new and old suit levels. With
                         // new attrValue 120 and old 80 the shown value is 40. Surface text ids are
                         // offset by 0x3e8, so attrType 5 reads text 1005. The old suit's attrValue
                         // must have at least as many entries as the new suit's attrType.
-                        MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(info.attrType[i] + 0x3e8) + Singleton<ToolHelper>.Instance.GetShowAttr(info.attrValue[i] - info2.attrValue[i], info.attrShow[i] == 2), true, false);
+                        MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(newSuit.attrType[i] + 0x3e8) + Singleton<ToolHelper>.Instance.GetShowAttr(newSuit.attrValue[i] - oldSuit.attrValue[i], newSuit.attrShow[i] == 2), true, false);
                     }
                 }
                 else
                 {
-                    DebugUtil.Log(string.Concat(new object[] { num3, " strenth ", strength, " EnhanceLevelUpRes error ", null == info, " === ", null == info2 }));
+                    DebugUtil.Log(string.Concat(new object[] { newStrength, " strenth ", strength, " EnhanceLevelUpRes error ", null == newSuit, " === ", null == oldSuit }));
                 }
                 // Only the flag is raised here. OnLineHeroRole.enhanceLvl is not changed by this
                 // handler.
-                if (num3 > Singleton<MiracleHero>.Instance.OnLineHeroRole.enhanceLvl)
+                if (newStrength > Singleton<MiracleHero>.Instance.OnLineHeroRole.enhanceLvl)
                 {
                     Singleton<MiracleHero>.Instance.OnLineHeroRole.isFirstReach_enhancel = true;
                 }
