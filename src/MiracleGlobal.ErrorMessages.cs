@@ -94,12 +94,12 @@ public partial class MiracleGlobal : MonoBehaviour
 			case 1208: //您的角色已被管理员禁言{0}分钟
 				using(memStream = new MemoryStream(msg.data))
 				{ 
-				    ErrorMsg error1 = ProtoBuf.Serializer.Deserialize<ErrorMsg>(memStream);
+				    ErrorMsg bannedChatError = ProtoBuf.Serializer.Deserialize<ErrorMsg>(memStream);
 				    // A bannedChatEndTime of 0 or less shows nothing. A positive end time is
 				    // converted and passed into text 90000132.
-				    if(error1.bannedChatEndTime > 0)
+				    if(bannedChatError.bannedChatEndTime > 0)
 					MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(
-						90000132,Singleton<MiracleTime>.Instance.ConverDateTime(error1.bannedChatEndTime)),true);
+						90000132,Singleton<MiracleTime>.Instance.ConverDateTime(bannedChatError.bannedChatEndTime)),true);
 				} 
 				break;
 			case 1211:		//vip等级不足提示
