@@ -398,11 +398,11 @@ public partial class MiracleGlobal : MonoBehaviour
                     else
                     {
                         string eStr = Singleton<MiracleLanguageManager>.Instance.GetText(893, cmd.addExp, ((float)cmd.addPer / 100.0f).ToString());
-                        MiracleMessage miracleMessage1 = new MiracleMessage();
-                        miracleMessage1.downStr = eStr;
-                        miracleMessage1.Data2MiracleMessage(MiracleEnumType.ChatState.Chat_Notice, 0, null, 0, null, eStr, null, Singleton<MiracleChatManager>.Instance.messageselect, 0, 0, false);
-                        Singleton<MiracleChatManager>.Instance.NoticeChatMsg.Add(miracleMessage1);
-                        Singleton<MiracleChatManager>.Instance.AddAllChatMessage(miracleMessage1);
+                        MiracleMessage bonusMessage = new MiracleMessage();
+                        bonusMessage.downStr = eStr;
+                        bonusMessage.Data2MiracleMessage(MiracleEnumType.ChatState.Chat_Notice, 0, null, 0, null, eStr, null, Singleton<MiracleChatManager>.Instance.messageselect, 0, 0, false);
+                        Singleton<MiracleChatManager>.Instance.NoticeChatMsg.Add(bonusMessage);
+                        Singleton<MiracleChatManager>.Instance.AddAllChatMessage(bonusMessage);
                         Singleton<MiracleChatManager>.Instance.m_changeType = MiracleEnumType.ChatState.Chat_Notice;
                         MiracleEventCenter.Instance.Publish<MiracleMessageEvt>(null, new MiracleMessageEvt());
                     }
