@@ -592,13 +592,13 @@ public partial class MiracleGlobal : MonoBehaviour
 			{
 				MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5255, Singleton<ToolHelper>.Instance.GetCurStrength()), true, false);
 				var strengthInfo = InfoMgr<EnhanceSuitInfo>.Instance.GetInfo(Singleton<ToolHelper>.Instance.GetCurStrength());
-				var strengthInfo1 = InfoMgr<EnhanceSuitInfo>.Instance.GetInfo(strengthlvl);
+				var oldStrengthInfo = InfoMgr<EnhanceSuitInfo>.Instance.GetInfo(strengthlvl);
 				for (int i = 0; i < strengthInfo.attrType.Length; i++)
 				{
 					// Each shown value is new minus old at the same index, for example 120 - 80
 					// shows 40. This requires both entries to list attributes in the same order
 					// and length. attrShow 2 passes true to GetShowAttr.
-					MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(strengthInfo.attrType[i] + 1000) + Singleton<ToolHelper>.Instance.GetShowAttr(strengthInfo.attrValue[i] - strengthInfo1.attrValue[i], strengthInfo.attrShow[i] == 2), true, false);
+					MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(strengthInfo.attrType[i] + 1000) + Singleton<ToolHelper>.Instance.GetShowAttr(strengthInfo.attrValue[i] - oldStrengthInfo.attrValue[i], strengthInfo.attrShow[i] == 2), true, false);
 				}
 				// The first-reach flag is set only when the new level is above the stored
 				// enhanceLvl.
@@ -611,10 +611,10 @@ public partial class MiracleGlobal : MonoBehaviour
 			{
 				MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5256, Singleton<ToolHelper>.Instance.GetCurEnhance()), true, false);
 				var enhanceInfo = InfoMgr<PowerOnSuitInfo>.Instance.GetInfo(Singleton<ToolHelper>.Instance.GetCurEnhance());
-				var enhanceInfo1 = InfoMgr<PowerOnSuitInfo>.Instance.GetInfo(enhanceLvl);
+				var oldEnhanceInfo = InfoMgr<PowerOnSuitInfo>.Instance.GetInfo(enhanceLvl);
 				for (int i = 0; i < enhanceInfo.attrId.Length; i++)
 				{
-					MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(enhanceInfo.attrId[i] + 1000) + Singleton<ToolHelper>.Instance.GetShowAttr(enhanceInfo.attrValue[i] - enhanceInfo1.attrValue[i], enhanceInfo.attrShow[i] == 2), true, false);
+					MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(enhanceInfo.attrId[i] + 1000) + Singleton<ToolHelper>.Instance.GetShowAttr(enhanceInfo.attrValue[i] - oldEnhanceInfo.attrValue[i], enhanceInfo.attrShow[i] == 2), true, false);
 				}
 				if (Singleton<ToolHelper>.Instance.GetCurEnhance() > Singleton<MiracleHero>.Instance.OnLineHeroRole.poweronLvl)
 				{
@@ -624,11 +624,11 @@ public partial class MiracleGlobal : MonoBehaviour
 			if (Singleton<ToolHelper>.Instance.GetCurEquip() != 0 && equipLvl != Singleton<ToolHelper>.Instance.GetCurEquip())
 			{
 				var equip = InfoMgr<EquipSuitInfo>.Instance.GetInfo(Singleton<ToolHelper>.Instance.GetCurEquip());
-				var equip1 = InfoMgr<EquipSuitInfo>.Instance.GetInfo(equipLvl);
+				var oldEquip = InfoMgr<EquipSuitInfo>.Instance.GetInfo(equipLvl);
 				MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5861, equip.equipLevel.ToString(), equip.equipStart.ToString()), true, false);
 				for (int n = 0; n < equip.attrId.Length; n++)
 				{
-					MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(equip.attrId[n] + 1000) + Singleton<ToolHelper>.Instance.GetShowAttr(equip.attrValue[n] - equip1.attrValue[n], equip.attrShow[n] == 2), true, false);
+					MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(equip.attrId[n] + 1000) + Singleton<ToolHelper>.Instance.GetShowAttr(equip.attrValue[n] - oldEquip.attrValue[n], equip.attrShow[n] == 2), true, false);
 				}
 			}
 
