@@ -427,8 +427,8 @@ public partial class MiracleGlobal : MonoBehaviour
         Singleton<MiracleUISocialVoiceUtil>.Instance.YunVa_Login(Singleton<MiracleHero>.Instance.OnLineHeroRole.name, Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString());
         CmdMailListReq req = new CmdMailListReq();
         req.maxMailId = mailId;
-        byte[] data2 = Message<MailListMessage>.Instance.GetData(req);
-        NetClient.Instance.SendData(data2, true);
+        byte[] mailListData = Message<MailListMessage>.Instance.GetData(req);
+        NetClient.Instance.SendData(mailListData, true);
     }
 
     //心跳返回
