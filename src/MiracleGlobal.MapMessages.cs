@@ -528,7 +528,7 @@ public partial class MiracleGlobal : MonoBehaviour
                 }
                 Vector2 vect = Singleton<ToolHelper>.Instance.Server2ClientLocation(new Vector2(rev.gotoPosX, rev.gotoPosY));
                 // Only x and z come from the server. Height is 0.
-                Vector3 vect3 = new Vector3(vect.x, 0, vect.y);
+                Vector3 targetPos = new Vector3(vect.x, 0, vect.y);
                 Transform tModel = Singleton<MiracleData>.Instance.monstersModel[rev.monsterId];
                 if (null != tModel)
                 {
@@ -537,7 +537,7 @@ public partial class MiracleGlobal : MonoBehaviour
                     {
                         // The position is set first, then the sync state is reset, so it starts
                         // from the new point.
-                        syncPosition.ResetPosition(vect3);
+                        syncPosition.ResetPosition(targetPos);
                         syncPosition.OnReset();
                     }
                 }
@@ -636,8 +636,8 @@ public partial class MiracleGlobal : MonoBehaviour
             // Only the online hero's goto response is handled. Other role ids are ignored.
             if (rev.roleId == Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID)
 			{
-				Vector2 vec2 = new Vector2(rev.posX, rev.posY);
-                Vector2 vect = Singleton<ToolHelper>.Instance.Server2ClientLocation(vec2);
+				Vector2 serverPos = new Vector2(rev.posX, rev.posY);
+                Vector2 vect = Singleton<ToolHelper>.Instance.Server2ClientLocation(serverPos);
                 if (MiracleGameManager.Instance.m_player != null)
                 {
                     MiraclePlayerSkillController skillc = MiracleGameManager.Instance.m_player.GetComponent<MiraclePlayerSkillController>();
