@@ -263,11 +263,11 @@ public partial class MiracleGlobal : MonoBehaviour
                     // x/z plane.
                     if ((skillInfo.isCanTurn != 0) && ntf.roleId != Singleton<MiracleHero>.Instance.onLineRoleID)
                     {
-                        MiracleNetPlayerSyncPosition net1 = trans.GetComponent<MiracleNetPlayerSyncPosition>();
-                        if (null != net1)
+                        MiracleNetPlayerSyncPosition syncPosition = trans.GetComponent<MiracleNetPlayerSyncPosition>();
+                        if (null != syncPosition)
                         {
-                            net1.setForward = true;
-                            net1.newForward = new Vector3(ntf.dirX, 0, ntf.dirY);
+                            syncPosition.setForward = true;
+                            syncPosition.newForward = new Vector3(ntf.dirX, 0, ntf.dirY);
                         }
                     }
 
