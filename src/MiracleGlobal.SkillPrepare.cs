@@ -47,16 +47,16 @@ public partial class MiracleGlobal : MonoBehaviour{
     private void OnCmdAttrSoulNtf(NetMsg msg) {
         using(MemoryStream stream = new MemoryStream(msg.data)) {
             CmdAttrSoulNtf instance = Serializer.Deserialize<CmdAttrSoulNtf>(stream);
-            bool flag = false;
+            bool gained = false;
             // The comparison must run before the overwrite. The flag records a gain so the refresh
             // event can play its effect only then.
             if(instance.soul > Singleton<MiracleHero>.Instance.OnLineHeroRole.soul) {
-                flag = true;
+                gained = true;
                 MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(6439, (instance.soul - Singleton<MiracleHero>.Instance.OnLineHeroRole.soul).ToString()), true, false);
             }
             Singleton<MiracleHero>.Instance.OnLineHeroRole.soul = instance.soul;
             MiracleEventCenter.Instance.Publish<MiracleRefreshSoulEvt>(null, new MiracleRefreshSoulEvt {
-                PlayEffect = flag
+                PlayEffect = gained
             });
             MiracleGameManager.Instance.GameUI.UpdateMonsterAltasPointState(1);
         }
