@@ -251,17 +251,17 @@ public partial class MiracleGlobal : MonoBehaviour
                         }
                         else
                         {
-                            MiracleItemInfo oldItemInfo1 = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetBodyEquipByOcc(curOcc)[7];
-                            ItemInfo itemInfo1 = InfoMgr<ItemInfo>.Instance.GetInfo(oldItemInfo1.infoId);
-                            if (itemInfo.color >= itemInfo1.color && newInfo.score > oldItemInfo1.score)
+                            MiracleItemInfo oldRightItem = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetBodyEquipByOcc(curOcc)[(uint)BodyPosition.BodyPosition_RingRight];
+                            ItemInfo oldRightInfo = InfoMgr<ItemInfo>.Instance.GetInfo(oldRightItem.infoId);
+                            if (itemInfo.color >= oldRightInfo.color && newInfo.score > oldRightItem.score)
                             {
                                 showTip = true;
                             }
                             else
                             {
-                                MiracleItemInfo oldItemInfo2 = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetBodyEquipByOcc(curOcc)[6];
-                                ItemInfo itemInfo2 = InfoMgr<ItemInfo>.Instance.GetInfo(oldItemInfo2.infoId);
-                                if (itemInfo.color >= itemInfo2.color && newInfo.score > oldItemInfo2.score)
+                                MiracleItemInfo oldLeftItem = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetBodyEquipByOcc(curOcc)[(uint)BodyPosition.BodyPosition_RingLeft];
+                                ItemInfo oldLeftInfo = InfoMgr<ItemInfo>.Instance.GetInfo(oldLeftItem.infoId);
+                                if (itemInfo.color >= oldLeftInfo.color && newInfo.score > oldLeftItem.score)
                                 {
                                     showTip = true;
                                 }
@@ -280,17 +280,17 @@ public partial class MiracleGlobal : MonoBehaviour
                         }
                         else
                         {
-                            MiracleItemInfo oldItemInfo1 = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetBodyEquipByOcc(curOcc)[(uint)BodyPosition.BodyPosition_WeaponRight];
-                            ItemInfo itemInfo1 = InfoMgr<ItemInfo>.Instance.GetInfo(oldItemInfo1.infoId);
-                            if (itemInfo.color >= itemInfo1.color && newInfo.score > oldItemInfo1.score)
+                            MiracleItemInfo oldRightItem = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetBodyEquipByOcc(curOcc)[(uint)BodyPosition.BodyPosition_WeaponRight];
+                            ItemInfo oldRightInfo = InfoMgr<ItemInfo>.Instance.GetInfo(oldRightItem.infoId);
+                            if (itemInfo.color >= oldRightInfo.color && newInfo.score > oldRightItem.score)
                             {
                                 showTip = true;
                             }
                             else
                             {
-                                MiracleItemInfo oldItemInfo2 = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetBodyEquipByOcc(curOcc)[(uint)BodyPosition.BodyPosition_WeaponLeft];
-                                ItemInfo itemInfo2 = InfoMgr<ItemInfo>.Instance.GetInfo(oldItemInfo2.infoId);
-                                if (itemInfo.color >= itemInfo2.color && newInfo.score > oldItemInfo2.score)
+                                MiracleItemInfo oldLeftItem = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetBodyEquipByOcc(curOcc)[(uint)BodyPosition.BodyPosition_WeaponLeft];
+                                ItemInfo oldLeftInfo = InfoMgr<ItemInfo>.Instance.GetInfo(oldLeftItem.infoId);
+                                if (itemInfo.color >= oldLeftInfo.color && newInfo.score > oldLeftItem.score)
                                 {
                                     showTip = true;
                                 }
@@ -305,8 +305,8 @@ public partial class MiracleGlobal : MonoBehaviour
                         if (Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetBodyEquipByOcc(curOcc).ContainsKey(uipos))
                         {
                             MiracleItemInfo oldItemInfo = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetBodyEquipByOcc(Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation)[uipos];
-                            ItemInfo itemInfo1 = InfoMgr<ItemInfo>.Instance.GetInfo(oldItemInfo.infoId);
-                            if (itemInfo.color >= itemInfo1.color && newInfo.score > oldItemInfo.score)
+                            ItemInfo oldInfo = InfoMgr<ItemInfo>.Instance.GetInfo(oldItemInfo.infoId);
+                            if (itemInfo.color >= oldInfo.color && newInfo.score > oldItemInfo.score)
                             {
                                 showTip = true;
                             }
@@ -759,10 +759,10 @@ public partial class MiracleGlobal : MonoBehaviour
     {
         if (canFly && count > 0)
         {
-            ItemInfo iteminfo1 = InfoMgr<ItemInfo>.Instance.GetInfo(infoId);
-            if (iteminfo1 != null)
+            ItemInfo itemInfo = InfoMgr<ItemInfo>.Instance.GetInfo(infoId);
+            if (itemInfo != null)
             {
-                FlyItem flyitem = new FlyItem((int)count, iteminfo1.icon, iteminfo1.color, iteminfo1.flyPos, iteminfo1.atlasType, infoId);
+                FlyItem flyitem = new FlyItem((int)count, itemInfo.icon, itemInfo.color, itemInfo.flyPos, itemInfo.atlasType, infoId);
                 list.Add(flyitem);
             }
         }
