@@ -559,30 +559,30 @@ public partial class MiracleGlobal : MonoBehaviour
             CmdEnhanceEnhanceNtf ntf = Serializer.Deserialize<CmdEnhanceEnhanceNtf>(stream);
             if (Singleton<MiracleData>.Instance.roles.ContainsKey(ntf.roleId))
             {
-                MiracleNetRole item = Singleton<MiracleData>.Instance.roles[ntf.roleId];
-                MapRoleBody temp = item.mapRoleBodyEquips.Find(delegate (MapRoleBody body) {
+                MiracleNetRole netRole = Singleton<MiracleData>.Instance.roles[ntf.roleId];
+                MapRoleBody bodyEquip = netRole.mapRoleBodyEquips.Find(delegate (MapRoleBody body) {
                     return body.pos == ntf.pos;
                 });
-                if (temp != null)
+                if (bodyEquip != null)
                 {
-                    temp.enhancelvl = ntf.enhanceLvl;
+                    bodyEquip.enhancelvl = ntf.enhanceLvl;
                     if (Singleton<MiracleData>.Instance.rolesModel.ContainsKey(ntf.roleId))
                     {
-                        Transform transform = Singleton<MiracleData>.Instance.rolesModel[ntf.roleId];
-                        if (transform != null)
+                        Transform roleModel = Singleton<MiracleData>.Instance.rolesModel[ntf.roleId];
+                        if (roleModel != null)
                         {
-                            MiracleCharacterCustomization component = transform.GetComponent<MiracleCharacterCustomization>();
+                            MiracleCharacterCustomization customization = roleModel.GetComponent<MiracleCharacterCustomization>();
                             // Positions 3 and 4 re-equip the model through
                             // EquipNetRoleWeaponOrWing. Every other slot only has its material
                             // replaced.
-                            if ((temp.pos == 3) || (temp.pos == 4))
+                            if ((bodyEquip.pos == (int)BodyPosition.BodyPosition_WeaponLeft) || (bodyEquip.pos == (int)BodyPosition.BodyPosition_WeaponRight))
                             {
-                                OccupationInfo info = InfoMgr<OccupationInfo>.Instance.GetInfo(item.occupation);
-                                component.EquipNetRoleWeaponOrWing((BodyPosition)temp.pos, info, item.isHeroSafe, true, null);
+                                OccupationInfo info = InfoMgr<OccupationInfo>.Instance.GetInfo(netRole.occupation);
+                                customization.EquipNetRoleWeaponOrWing((BodyPosition)bodyEquip.pos, info, netRole.isHeroSafe, true, null);
                             }
                             else
                             {
-                                component.ReplaceNetMaterial(temp);
+                                customization.ReplaceNetMaterial(bodyEquip);
                             }
                         }
                     }
