@@ -353,53 +353,53 @@ public partial class MiracleGlobal : MonoBehaviour
     /// </summary>
     private uint CalculateEquipPos(int occp, int pos)
     {
-        BodyPosition bodyPotion = BodyPosition.BodyPosition_Armor;
+        BodyPosition bodyPos = BodyPosition.BodyPosition_Armor;
         switch ((EquipPos)pos)
         {
             case EquipPos.EquipPos_HandLeft:                //左手
-                bodyPotion = BodyPosition.BodyPosition_WeaponLeft;
+                bodyPos = BodyPosition.BodyPosition_WeaponLeft;
                 break;
             case EquipPos.EquipPos_HandRight:               //右手
-                bodyPotion = BodyPosition.BodyPosition_WeaponRight;
+                bodyPos = BodyPosition.BodyPosition_WeaponRight;
                 break;
             // Two-handed weapons occupy the right weapon slot.
             case EquipPos.EquipPos_HandDouble:              //双手
-                bodyPotion = BodyPosition.BodyPosition_WeaponRight;
+                bodyPos = BodyPosition.BodyPosition_WeaponRight;
                 break;
             case EquipPos.EquipPos_Head:                    //头
-                bodyPotion = BodyPosition.BodyPosition_Head;
+                bodyPos = BodyPosition.BodyPosition_Head;
                 break;
             case EquipPos.EquipPos_Armor:                   //衣
-                bodyPotion = BodyPosition.BodyPosition_Armor;
+                bodyPos = BodyPosition.BodyPosition_Armor;
                 break;
             case EquipPos.EquipPos_Leg:                     //裤
-                bodyPotion = BodyPosition.BodyPosition_Leg;
+                bodyPos = BodyPosition.BodyPosition_Leg;
                 break;
             case EquipPos.EquipPos_Gauntlets:               //手
-                bodyPotion = BodyPosition.BodyPosition_Hand;
+                bodyPos = BodyPosition.BodyPosition_Hand;
                 break;
             case EquipPos.EquipPos_Shoot:                   //脚
-                bodyPotion = BodyPosition.BodyPosition_Boot;
+                bodyPos = BodyPosition.BodyPosition_Boot;
                 break;
             case EquipPos.EquipPos_Neck:                    //项链
-                bodyPotion = BodyPosition.BodyPosition_Neck;
+                bodyPos = BodyPosition.BodyPosition_Neck;
                 break;
             // Rings fill the right slot first, then the left. When both are taken, the right one
             // is the target.
             case EquipPos.EquipPos_Ring:                    //戒指
                 if (!Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetBodyEquipByOcc(occp).ContainsKey((int)BodyPosition.BodyPosition_RingRight))
                 {
-                    bodyPotion = BodyPosition.BodyPosition_RingRight;
+                    bodyPos = BodyPosition.BodyPosition_RingRight;
                 }
                 else
                 {
                     if (!Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetBodyEquipByOcc(occp).ContainsKey((int)BodyPosition.BodyPosition_RingLeft))
                     {
-                        bodyPotion = BodyPosition.BodyPosition_RingLeft;
+                        bodyPos = BodyPosition.BodyPosition_RingLeft;
                     }
                     else
                     {
-                        bodyPotion = BodyPosition.BodyPosition_RingRight;     
+                        bodyPos = BodyPosition.BodyPosition_RingRight;     
                     }
                 }
                 break;
@@ -408,28 +408,28 @@ public partial class MiracleGlobal : MonoBehaviour
             case EquipPos.EquipPos_HandAll:                //双武
                 if (!Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetBodyEquipByOcc(occp).ContainsKey((int)BodyPosition.BodyPosition_WeaponRight))
                 {
-                    bodyPotion = BodyPosition.BodyPosition_WeaponRight;
+                    bodyPos = BodyPosition.BodyPosition_WeaponRight;
                 }
                 else
                 {
                     if (!Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetBodyEquipByOcc(occp).ContainsKey((int)BodyPosition.BodyPosition_WeaponLeft))
                     {
-                        bodyPotion = BodyPosition.BodyPosition_WeaponLeft;
+                        bodyPos = BodyPosition.BodyPosition_WeaponLeft;
                     }
                     else
                     {
-                        bodyPotion = BodyPosition.BodyPosition_WeaponRight;
+                        bodyPos = BodyPosition.BodyPosition_WeaponRight;
                     }
                 }
                 break;
             case EquipPos.EquipPos_HandLeftToRight:                //武器左手替换右手
-                bodyPotion = BodyPosition.BodyPosition_WeaponLeft;
+                bodyPos = BodyPosition.BodyPosition_WeaponLeft;
                 break;
             case EquipPos.EquipPos_HandRightToLeft:                //武器右手替换左手
-                bodyPotion = BodyPosition.BodyPosition_WeaponRight;
+                bodyPos = BodyPosition.BodyPosition_WeaponRight;
                 break;
         }
-        return (uint)bodyPotion;
+        return (uint)bodyPos;
     }
 
     /// <summary>
