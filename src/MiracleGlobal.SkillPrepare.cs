@@ -32,11 +32,11 @@ public partial class MiracleGlobal : MonoBehaviour{
                 Singleton<MiracleData>.Instance.monsters[instance.monsterId].belongGuildName = Singleton<ToolHelper>.Instance.ConvertByteToString(instance.belongGuildName);
                 var monster = Singleton<MiracleData>.Instance.monsters[instance.monsterId];
                 if (monster != null && Singleton<MiracleData>.Instance.monsterHud.ContainsKey(instance.monsterId)) {
-                    MiracleHudInfo doss = Singleton<MiracleData>.Instance.monstersModel[instance.monsterId].GetComponent<MiracleHudInfo>();
-                    if ((null != doss)) {
-                        MonsterInfo pot = InfoMgr<MonsterInfo>.Instance.GetInfo(monster.confId);
-                        if (pot != null) {
-                            MiracleGameManager.Instance.AddMonsterHud(monster, doss, pot);
+                    MiracleHudInfo hudInfo = Singleton<MiracleData>.Instance.monstersModel[instance.monsterId].GetComponent<MiracleHudInfo>();
+                    if ((null != hudInfo)) {
+                        MonsterInfo monsterInfo = InfoMgr<MonsterInfo>.Instance.GetInfo(monster.confId);
+                        if (monsterInfo != null) {
+                            MiracleGameManager.Instance.AddMonsterHud(monster, hudInfo, monsterInfo);
                         }
                     }
                 }
@@ -72,11 +72,11 @@ public partial class MiracleGlobal : MonoBehaviour{
                 Singleton<MiracleData>.Instance.monsters[instance.monsterId].camp = instance.camp;
                 var monster = Singleton<MiracleData>.Instance.monsters[instance.monsterId];
                 if (monster != null && Singleton<MiracleData>.Instance.monsterHud.ContainsKey(instance.monsterId)) {
-                    MiracleHudInfo doss = Singleton<MiracleData>.Instance.monstersModel[instance.monsterId].GetComponent<MiracleHudInfo>();
-                    if ((null != doss)) {
-                        MonsterInfo pot = InfoMgr<MonsterInfo>.Instance.GetInfo(monster.confId);
-                        if (pot != null) {
-                            MiracleGameManager.Instance.AddMonsterHud(monster, doss, pot);
+                    MiracleHudInfo hudInfo = Singleton<MiracleData>.Instance.monstersModel[instance.monsterId].GetComponent<MiracleHudInfo>();
+                    if ((null != hudInfo)) {
+                        MonsterInfo monsterInfo = InfoMgr<MonsterInfo>.Instance.GetInfo(monster.confId);
+                        if (monsterInfo != null) {
+                            MiracleGameManager.Instance.AddMonsterHud(monster, hudInfo, monsterInfo);
                         }
                     }
                 }
