@@ -24,10 +24,10 @@ public partial class MiracleGlobal : MonoBehaviour
                 MapMonster monster = rev.monster[i];
                 if (Singleton<MiracleData>.Instance.monsters.ContainsKey(monster.monsterId))
                 {
-                    MiracleMonster miolder = Singleton<MiracleData>.Instance.monsters[monster.monsterId];
-                    if (miolder != null)
+                    MiracleMonster oldMonster = Singleton<MiracleData>.Instance.monsters[monster.monsterId];
+                    if (oldMonster != null)
                     {
-                        miolder = miolder.Data2MiracleMonster(monster);
+                        oldMonster = oldMonster.Data2MiracleMonster(monster);
                     }
                 }
                 // Every entry already in mapMonsters with this monsterId is overwritten with the
