@@ -114,15 +114,15 @@ public partial class MiracleGlobal : MonoBehaviour
                 var req = new CmdSkillSaveAllColumnReq();
                 var cell = new columnInfo();
                 cell.group = 0;
-                string test = "";
+                string skillListLog = "";
                 // The whole skillList is sent, so trailing empty slots stay. For example, six zero
                 // slots and two eligible skills a and b send [a, b, 0, 0, 0, 0].
                 for (int i = 0; i < Singleton<MiracleHero>.Instance.OnLineHeroRole.skillList.Count; i++)
                 {
                     cell.column.Add(Singleton<MiracleHero>.Instance.OnLineHeroRole.skillList[i]);
-                    test += Singleton<MiracleHero>.Instance.OnLineHeroRole.skillList[i] + " - ";
+                    skillListLog += Singleton<MiracleHero>.Instance.OnLineHeroRole.skillList[i] + " - ";
                 }
-                DebugUtil.Log("send SkillSaveAllColumnMessage===>>>" + test);
+                DebugUtil.Log("send SkillSaveAllColumnMessage===>>>" + skillListLog);
                 // The same cell object is added three times, so all three layouts are saved as one
                 // identical skill bar.
                 req.skill.Add(cell);
