@@ -77,7 +77,7 @@ namespace MiracleEnumType
 	}
 
 	/// <summary>
-	/// Numbers: TaskInfo.taskClass: 1 main line (MiracleGlobal.30), 2 reward/offer (completed class-2 opens
+	/// Numbers: TaskInfo.taskClass: 1 main line (MiracleGlobal.ArenaMessages.cs), 2 reward/offer (completed class-2 opens
 	/// the reward page), 4 class change (isShow); 3 guide, 5 branch, 6 guild, 7 caravan as the task window names them
 	/// (MiracleTaskMainMenu.SelectTagBtn) and the level-up entries open them; the rest follow. Bounty is the reward
 	/// task (the bounty page takes the accepted one of class 2, MiracleTaskMainMenu.UpdateXuanShang).
