@@ -878,7 +878,7 @@ public enum MiracleTextIDEnum
 
 /// <summary>
 /// Numbers: MonsterInfo.type: 1 normal, 2 elite, 3 and 6 boss-like (MiraclePlayerHangController
-/// priorities), 4 summon and 5 bullet (MiracleGlobal.40 handles type 4 as summon, 5 as bullet), 8 the
+/// priorities), 4 summon and 5 bullet (MiracleGlobal.SummonEffect.cs handles type 4 as summon, 5 as bullet), 8 the
 /// mercenary/pet type (MiracleHudInfo); the rest follow.
 /// </summary>
 public enum MonsterType
