@@ -50,11 +50,11 @@ public partial class MiracleGlobal : MonoBehaviour
                         str = Singleton<MiracleLanguageManager>.Instance.GetText(0x13dd, new object[] { Singleton<ToolHelper>.Instance.ConvertByteToString(res.roleName) });
                         MiracleUIManager.Instance.OpenErrorTips(str, true, false);
                     }
-                    MiracleMessage message2 = new MiracleMessage();
-                    string str3 = Singleton<MiracleLanguageManager>.Instance.GetText(0x13dd, new object[] { Singleton<ToolHelper>.Instance.ConvertByteToString(res.roleName) });
-                    message2.Data2MiracleMessage(MiracleEnumType.ChatState.Chat_Notice, res.roleId, "", 0L, null, str3, null, Singleton<MiracleChatManager>.Instance.messageselect, 0, 0, false);
-                    Singleton<MiracleChatManager>.Instance.NoticeChatMsg.Add(message2);
-                    Singleton<MiracleChatManager>.Instance.AddAllChatMessage(message2);
+                    MiracleMessage message = new MiracleMessage();
+                    string content = Singleton<MiracleLanguageManager>.Instance.GetText(0x13dd, new object[] { Singleton<ToolHelper>.Instance.ConvertByteToString(res.roleName) });
+                    message.Data2MiracleMessage(MiracleEnumType.ChatState.Chat_Notice, res.roleId, "", 0L, null, content, null, Singleton<MiracleChatManager>.Instance.messageselect, 0, 0, false);
+                    Singleton<MiracleChatManager>.Instance.NoticeChatMsg.Add(message);
+                    Singleton<MiracleChatManager>.Instance.AddAllChatMessage(message);
                     Singleton<MiracleChatManager>.Instance.m_changeType = MiracleEnumType.ChatState.Chat_Notice;
                     MiracleEventCenter.Instance.Publish<MiracleMessageEvt>(null, new MiracleMessageEvt());
                 }
@@ -173,9 +173,9 @@ public partial class MiracleGlobal : MonoBehaviour
                     uIRoot.m_UIHead.SetAtkMode(AttackType.AttackType_Peace);
                 }
             }
-            MiracleRoleEnterInstance info2 = new MiracleRoleEnterInstance(ntf.insInfoId, true, readyTime, stayTime);
-            info2.isResetIndex = true;
-            MiracleEventCenter.Instance.Publish<MiracleRoleEnterInstance>(null, info2);
+            MiracleRoleEnterInstance enterEvent = new MiracleRoleEnterInstance(ntf.insInfoId, true, readyTime, stayTime);
+            enterEvent.isResetIndex = true;
+            MiracleEventCenter.Instance.Publish<MiracleRoleEnterInstance>(null, enterEvent);
             if (MiracleUIManager.Instance.UIIsEnable(MiracleEnumType.UIType.UITeam02) && (MiracleUIAllianceHelpPanel.OnEnterInstanceCallBack != null))
             {
                 MiracleUIAllianceHelpPanel.OnEnterInstanceCallBack();
@@ -243,13 +243,13 @@ public partial class MiracleGlobal : MonoBehaviour
                 else
                 {
                     Singleton<MiracleTeamInstanceMessage>.Instance.isReward = false;
-                    List<MiracleTeamInstanceInfo> list2 = Singleton<MiracleTeamInstanceMessage>.Instance.TeamInstanceInfo;
+                    List<MiracleTeamInstanceInfo> teamInstanceInfo = Singleton<MiracleTeamInstanceMessage>.Instance.TeamInstanceInfo;
                     // With no reward on this instance, rewardMode and InstanceEvt still switch to
                     // this update if any other stored entry has a reward. isReward stays false
                     // either way.
-                    for (int i = 0; i < list2.Count; i++)
+                    for (int i = 0; i < teamInstanceInfo.Count; i++)
                     {
-                        if (list2[i].instanceInfo.reward)
+                        if (teamInstanceInfo[i].instanceInfo.reward)
                         {
                             Singleton<MiracleTeamInstanceMessage>.Instance.rewardMode = MiracleEnumType.RewardMode.TeamInstance;
                             Singleton<MiracleTeamInstanceMessage>.Instance.InstanceEvt = ntf.instance;
@@ -262,10 +262,10 @@ public partial class MiracleGlobal : MonoBehaviour
             {
                 if (Singleton<MiracleTeamInstanceMessage>.Instance.TeamInstanceTimes.Count > 0)
                 {
-                    List<MiracleTeamInstanceTimes> list3 = Singleton<MiracleTeamInstanceMessage>.Instance.TeamInstanceTimes;
+                    List<MiracleTeamInstanceTimes> teamInstanceTimes = Singleton<MiracleTeamInstanceMessage>.Instance.TeamInstanceTimes;
                     // Dropping then adding keeps one times entry per activityId, moved to the end
                     // of the list.
-                    list3.RemoveAll(a => a.instanceTimes.activityId == ntf.dayTime.activityId);
+                    teamInstanceTimes.RemoveAll(a => a.instanceTimes.activityId == ntf.dayTime.activityId);
                 }
                 MiracleTeamInstanceTimes times = new MiracleTeamInstanceTimes();
                 times.Data2MiracleMessage(ntf.dayTime);
@@ -328,22 +328,22 @@ public partial class MiracleGlobal : MonoBehaviour
             }
             else
             {
-                bool flag = false;
+                bool found = false;
                 for (int i = 0; i < Singleton<MiracleTeamInstanceMessage>.Instance.TeamInstanceTimes.Count; i++)
                 {
                     MiracleTeamInstanceTimes item = Singleton<MiracleTeamInstanceMessage>.Instance.TeamInstanceTimes[i];
                     if ((item != null) && (item.instanceTimes.activityId == res.dayTimes.activityId))
                     {
-                        flag = true;
+                        found = true;
                         item.Data2MiracleMessage(res.dayTimes);
                         break;
                     }
                 }
-                if (!flag)
+                if (!found)
                 {
-                    MiracleTeamInstanceTimes times2 = new MiracleTeamInstanceTimes();
-                    times2.Data2MiracleMessage(res.dayTimes);
-                    Singleton<MiracleTeamInstanceMessage>.Instance.TeamInstanceTimes.Add(times2);
+                    MiracleTeamInstanceTimes times = new MiracleTeamInstanceTimes();
+                    times.Data2MiracleMessage(res.dayTimes);
+                    Singleton<MiracleTeamInstanceMessage>.Instance.TeamInstanceTimes.Add(times);
                 }
             }
             MiracleDailyRewardManager manager = MiracleUIManager.Instance.GetUIRoot<MiracleDailyRewardManager>(MiracleEnumType.UIType.UIDailyActivityReward);
@@ -453,7 +453,7 @@ public partial class MiracleGlobal : MonoBehaviour
                 // totalcount stays 0, so it never shows there.
                 if ((currentcount == totalcount) && (totalcount != 0))
                 {
-                    bool flag = false;
+                    bool showWarning = false;
                     // Slot 0 of lastKickOutTime is for KaLiMa and slot 1 for the temple. Stamping
                     // it with the current server time limits the prompt to once per server day per
                     // map.
@@ -461,16 +461,16 @@ public partial class MiracleGlobal : MonoBehaviour
                     {
                         if (!Singleton<MiracleTime>.Instance.IsSameDay(Singleton<KalimaTempleData>.Instance.lastKickOutTime[0]))
                         {
-                            flag = true;
+                            showWarning = true;
                             Singleton<KalimaTempleData>.Instance.lastKickOutTime[0] = Singleton<MiracleTime>.Instance.CurServerTime;
                         }
                     }
                     else if (Singleton<KalimaTempleData>.Instance.IsInTemple() && !Singleton<MiracleTime>.Instance.IsSameDay(Singleton<KalimaTempleData>.Instance.lastKickOutTime[1]))
                     {
-                        flag = true;
+                        showWarning = true;
                         Singleton<KalimaTempleData>.Instance.lastKickOutTime[1] = Singleton<MiracleTime>.Instance.CurServerTime;
                     }
-                    if (flag)
+                    if (showWarning)
                     {
                         MiracleUIManager.Instance.ShowPanel<MiracleConfirmBox>(MiracleEnumType.UIType.UIPromptBox, Vector3.zero, delegate (MiracleConfirmBox box) {
                             string alertContent = Singleton<MiracleLanguageManager>.Instance.GetText(0x17da, new object[] { InfoMgr<ConstData>.Instance.GetInfo(0x1c0).constdata });
