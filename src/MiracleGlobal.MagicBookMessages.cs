@@ -486,10 +486,10 @@ public partial class MiracleGlobal : MonoBehaviour
             //如果玩家信息界面已打开，刷新状态
             if (MiracleUIManager.Instance.UIIsEnable(MiracleEnumType.UIType.UIPlayerInfo))
             {
-                var info1 = MiracleUIManager.Instance.GetUIRoot<MiracleUIPlayerInfo>(MiracleEnumType.UIType.UIPlayerInfo);
-                if (info1 != null && info1.m_RuneControler.gameObject.activeInHierarchy)
+                var playerInfo = MiracleUIManager.Instance.GetUIRoot<MiracleUIPlayerInfo>(MiracleEnumType.UIType.UIPlayerInfo);
+                if (playerInfo != null && playerInfo.m_RuneControler.gameObject.activeInHierarchy)
                 {
-                    info1.RefreshState();
+                    playerInfo.RefreshState();
                     MiracleGameManager.Instance.GameUI.UpdataPlayerInfoTipsState();
                 }
 
@@ -533,10 +533,10 @@ public partial class MiracleGlobal : MonoBehaviour
             }
             if (MiracleUIManager.Instance.UIIsEnable(MiracleEnumType.UIType.UIPlayerInfo))
             {
-                var info1 = MiracleUIManager.Instance.GetUIRoot<MiracleUIPlayerInfo>(MiracleEnumType.UIType.UIPlayerInfo);
-                if (info1 != null && info1.m_RuneControler.gameObject.activeInHierarchy)
+                var playerInfo = MiracleUIManager.Instance.GetUIRoot<MiracleUIPlayerInfo>(MiracleEnumType.UIType.UIPlayerInfo);
+                if (playerInfo != null && playerInfo.m_RuneControler.gameObject.activeInHierarchy)
                 {
-                    info1.RefreshState();
+                    playerInfo.RefreshState();
                     MiracleGameManager.Instance.GameUI.UpdataPlayerInfoTipsState();
                 }
 
@@ -579,10 +579,10 @@ public partial class MiracleGlobal : MonoBehaviour
             }
             if (MiracleUIManager.Instance.UIIsEnable(MiracleEnumType.UIType.UIPlayerInfo))
             {
-                var info1 = MiracleUIManager.Instance.GetUIRoot<MiracleUIPlayerInfo>(MiracleEnumType.UIType.UIPlayerInfo);
-                if (info1 != null && info1.m_RuneControler.gameObject.activeInHierarchy)
+                var playerInfo = MiracleUIManager.Instance.GetUIRoot<MiracleUIPlayerInfo>(MiracleEnumType.UIType.UIPlayerInfo);
+                if (playerInfo != null && playerInfo.m_RuneControler.gameObject.activeInHierarchy)
                 {
-                    info1.RefreshState();
+                    playerInfo.RefreshState();
                     MiracleGameManager.Instance.GameUI.UpdataPlayerInfoTipsState();
                 }
 
@@ -624,10 +624,10 @@ public partial class MiracleGlobal : MonoBehaviour
             }
             if (MiracleUIManager.Instance.UIIsEnable(MiracleEnumType.UIType.UIPlayerInfo))
             {
-                var info1 = MiracleUIManager.Instance.GetUIRoot<MiracleUIPlayerInfo>(MiracleEnumType.UIType.UIPlayerInfo);
-                if (info1 != null && info1.m_RuneControler.gameObject.activeInHierarchy)
+                var playerInfo = MiracleUIManager.Instance.GetUIRoot<MiracleUIPlayerInfo>(MiracleEnumType.UIType.UIPlayerInfo);
+                if (playerInfo != null && playerInfo.m_RuneControler.gameObject.activeInHierarchy)
                 {
-                    info1.RefreshState();
+                    playerInfo.RefreshState();
                     MiracleGameManager.Instance.GameUI.UpdataPlayerInfoTipsState();
                 }
 
