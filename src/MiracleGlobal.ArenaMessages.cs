@@ -419,15 +419,15 @@ public partial class MiracleGlobal : MonoBehaviour {
                 Singleton<MiracleHero>.Instance.OnLineHeroRole.worshipTargetsList = proto.worshipTargets;
 
                 if (MiracleUIManager.Instance.UIIsActive(MiracleEnumType.UIType.UILeaderboard)) {
-                    var info1 = InfoMgr<LevelInfo>.Instance.GetInfo((int)Singleton<MiracleHero>.Instance.OnLineHeroRole.level);
+                    var levelInfo = InfoMgr<LevelInfo>.Instance.GetInfo((int)Singleton<MiracleHero>.Instance.OnLineHeroRole.level);
                     // Remaining worships shown are the limit from ConstData 68 minus the server's
                     // worshipCount. For example, 5 minus 2 shows 3. int.Parse throws if that
                     // constant is not an integer.
-                    var info2 = int.Parse(InfoMgr<ConstData>.Instance.GetInfo(68).constdata);
+                    var worshipLimit = int.Parse(InfoMgr<ConstData>.Instance.GetInfo(68).constdata);
                     string message =
                         Singleton<MiracleLanguageManager>.Instance.GetText(5104,
                             new object[] {
-                                info2 - proto.worshipCount
+                                worshipLimit - proto.worshipCount
                             });
                     MiracleUIManager.Instance.OpenErrorTips(message, true, true);
                 }
