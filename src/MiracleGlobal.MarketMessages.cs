@@ -421,10 +421,10 @@ public partial class MiracleGlobal : MonoBehaviour
                 {
                     if (trade.m_Market.CurParentBtnIndex == 0)
                     {
-                        Proto.MarketEntry itemEntry2 = Singleton<MiracleTradeData>.Instance.StoreSalingItem.Find(want => want.id == res.entry.id);
-                        if (itemEntry2 != null)
+                        Proto.MarketEntry storeEntry = Singleton<MiracleTradeData>.Instance.StoreSalingItem.Find(want => want.id == res.entry.id);
+                        if (storeEntry != null)
                         {
-                            Singleton<MiracleTradeData>.Instance.StoreSalingItem.Remove(itemEntry2);
+                            Singleton<MiracleTradeData>.Instance.StoreSalingItem.Remove(storeEntry);
 
                             DebugUtil.Log("buy sucess ,remove store list " + res.entry.id.ToString());
                         }
