@@ -109,7 +109,7 @@ public partial class MiracleGlobal : MonoBehaviour
             Proto.CmdTimeLimitGiftDataNtf data = ProtoBuf.Serializer.Deserialize<Proto.CmdTimeLimitGiftDataNtf>(ms);
             MiracleHero.Instance.OnLineHeroRole.TimeLimitGiftEndTime = data.time;
             // Only a flag of exactly 1 counts as bought.
-            MiracleHero.Instance.OnLineHeroRole.TimeLimitGifBuyState = (data.flag == (uint)1);
+            MiracleHero.Instance.OnLineHeroRole.TimeLimitGifBuyState = (data.flag == 1);
             // The call is made by method name after a one-second delay. Renaming
             // ShowTimeLimitBtnState breaks it without a compile error.
             Invoke("ShowTimeLimitBtnState", 1.0f);
