@@ -296,9 +296,9 @@ public partial class MiracleGlobal : MonoBehaviour
                         // Child 0 is switched on and child 1 off while inside the instance. The
                         // end notification flips them and shows the result.
                         MiracleGameManager.Instance.GameUI.InstanceCopy.CurrentCopyId = record.activity.insInfoId;
-                        Transform obj = MiracleGameManager.Instance.GameUI.InstanceCopy.transform;
-                        obj.GetChild(0).gameObject.SetActive(true);
-                        obj.GetChild(1).gameObject.SetActive(false);
+                        Transform copyTransform = MiracleGameManager.Instance.GameUI.InstanceCopy.transform;
+                        copyTransform.GetChild(0).gameObject.SetActive(true);
+                        copyTransform.GetChild(1).gameObject.SetActive(false);
                     }
                     else
                     {
@@ -395,11 +395,11 @@ public partial class MiracleGlobal : MonoBehaviour
                 case 4:
                     if (null != MiracleGameManager.Instance.GameUI.InstanceCopy)
                     {
-                        Transform obj = MiracleGameManager.Instance.GameUI.InstanceCopy.transform;
+                        Transform copyTransform = MiracleGameManager.Instance.GameUI.InstanceCopy.transform;
                         // This is the reverse of the state set on entering: child 0 goes off and
                         // child 1 on before the result is filled in.
-                        obj.GetChild(0).gameObject.SetActive(false);
-                        obj.GetChild(1).gameObject.SetActive(true);
+                        copyTransform.GetChild(0).gameObject.SetActive(false);
+                        copyTransform.GetChild(1).gameObject.SetActive(true);
                         MiracleGameManager.Instance.GameUI.InstanceCopy.ShowCopyResult(ntf);
                     }
                     else
