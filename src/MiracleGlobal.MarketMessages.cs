@@ -26,25 +26,25 @@ public partial class MiracleGlobal : MonoBehaviour
                 instance.itemAddTimes = res.itemAddTimes;
                 instance.lastItemAddTime = res.lastItemAddTime;
 
-                MiracleEventTimes e = new MiracleEventTimes();
+                MiracleEventTimes eventTimes = new MiracleEventTimes();
                 // Data2Message gets the id and pass count before SetData receives the whole
                 // instance, matching the order used wherever a fresh entry is built here.
-                e.Data2Message(res.activityId, (int)(res.passTimes));
-                e.SetData(instance);
+                eventTimes.Data2Message(res.activityId, (int)(res.passTimes));
+                eventTimes.SetData(instance);
 
-                Singleton<MiracleEventMessage>.Instance.EventTimes.Add(e);
+                Singleton<MiracleEventMessage>.Instance.EventTimes.Add(eventTimes);
             }
             else
             {
-                MiracleEventTimes et = Singleton<MiracleEventMessage>.Instance.EventTimes[index];
+                MiracleEventTimes eventTimes = Singleton<MiracleEventMessage>.Instance.EventTimes[index];
                 // Only the counters and their timestamps are overwritten. The matched entry stays
                 // at its position in EventTimes.
-                et.activityInstance.passTimes = (int)(res.passTimes);
-                et.activityInstance.lastPassTime = res.lastTime;
-                et.activityInstance.buyTimes = res.buyTimes;
-                et.activityInstance.lastBuyTime = res.lastBuyTime;
-                et.activityInstance.itemAddTimes = res.itemAddTimes;
-                et.activityInstance.lastItemAddTime = res.lastItemAddTime;
+                eventTimes.activityInstance.passTimes = (int)(res.passTimes);
+                eventTimes.activityInstance.lastPassTime = res.lastTime;
+                eventTimes.activityInstance.buyTimes = res.buyTimes;
+                eventTimes.activityInstance.lastBuyTime = res.lastBuyTime;
+                eventTimes.activityInstance.itemAddTimes = res.itemAddTimes;
+                eventTimes.activityInstance.lastItemAddTime = res.lastItemAddTime;
             }
         }
     }
