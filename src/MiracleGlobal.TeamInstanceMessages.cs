@@ -516,12 +516,12 @@ public partial class MiracleGlobal : MonoBehaviour
                 }
                 if (null != MiracleGameManager.Instance.m_player)
                 {
-                    MiracleHudInfo component = MiracleGameManager.Instance.m_player.GetComponent<MiracleHudInfo>();
+                    MiracleHudInfo hudInfo = MiracleGameManager.Instance.m_player.GetComponent<MiracleHudInfo>();
                     // A gain of zero experience shows no label.
-                    if ((null != component) && (ntf.finalAddExp != 0L))
+                    if ((null != hudInfo) && (ntf.finalAddExp != 0L))
                     {
                         string content = Singleton<MiracleLanguageManager>.Instance.GetText(6, new object[] { ntf.finalAddExp });
-                        component.ShowExpLabel(content);
+                        hudInfo.ShowExpLabel(content);
                     }
                 }
             }
@@ -571,11 +571,11 @@ public partial class MiracleGlobal : MonoBehaviour
                 }
                 if (null != MiracleGameManager.Instance.m_player)
                 {
-                    MiracleHudInfo component = MiracleGameManager.Instance.m_player.GetComponent<MiracleHudInfo>();
-                    if ((null != component) && (res.finalAddExp != 0L))
+                    MiracleHudInfo hudInfo = MiracleGameManager.Instance.m_player.GetComponent<MiracleHudInfo>();
+                    if ((null != hudInfo) && (res.finalAddExp != 0L))
                     {
                         string content = Singleton<MiracleLanguageManager>.Instance.GetText(6, new object[] { res.finalAddExp });
-                        component.ShowExpLabel(content);
+                        hudInfo.ShowExpLabel(content);
                     }
                 }
             }
