@@ -266,14 +266,14 @@ public partial class MiracleGlobal : MonoBehaviour
                 if (null == mUIGameUI.UIDragonHegemony)
                 {
                     GameObject target = (GameObject)asset;
-                    GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(target);
-                    Transform transform = gameObject.transform;
+                    GameObject panelObject = (GameObject)UnityEngine.Object.Instantiate(target);
+                    Transform transform = panelObject.transform;
                     // Assigning the parent keeps the world transform, so position and scale are
                     // reset to sit at the parent's origin at unit scale.
-                    gameObject.transform.parent = MiracleGameManager.Instance.GameUI.MyTran;
-                    gameObject.transform.localPosition = UnityEngine.Vector3.zero;
-                    gameObject.transform.localScale = UnityEngine.Vector3.one;
-                    MiracleGameManager.Instance.GameUI.UIDragonHegemony = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIDragonHegemony>(gameObject);
+                    panelObject.transform.parent = MiracleGameManager.Instance.GameUI.MyTran;
+                    panelObject.transform.localPosition = UnityEngine.Vector3.zero;
+                    panelObject.transform.localScale = UnityEngine.Vector3.one;
+                    MiracleGameManager.Instance.GameUI.UIDragonHegemony = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIDragonHegemony>(panelObject);
                 }
             });
 
