@@ -313,7 +313,7 @@ public enum EnumSkillType
 }
 
 /// <summary>
-/// Numbers: item position ids of EquipBaseInfo.position: ToolHelper.5 switches list them in this order;
+/// Numbers: item position ids of EquipBaseInfo.position: ToolHelper.BodyEquip switches list them in this order;
 /// position 3 is two-handed ("position == 3 ? 2 : 1"), and 1, 2, 3, 11 are the weapon slots placed flat
 /// on the ground. EquipPos_Shining, the wing, is no item position: the bag shows the wing in the body cell of
 /// BodyPosition_Wing (10).
