@@ -675,7 +675,7 @@ namespace MiracleEnumType
 	}
 
 	/// <summary>
-	/// Numbers: gem attrType 1 is the per-mille kind (ToolHelper.7 and MiracleUIGemItem test attrType ==
+	/// Numbers: gem attrType 1 is the per-mille kind (ToolHelper.GemPlusValue and MiracleUIGemItem test attrType ==
 	/// 1).
 	/// </summary>
 	public enum GemAttrType
