@@ -5,7 +5,7 @@ namespace MiraclePB
 	/// Code mixes names for one attribute: GetEquipBaseAttr keys the seven base stats by r_attr and the
 	/// panels read them back as LifeMax, PhyAtkMin, PhyAtkMax, PhyDef, MagDef, HitRate, DodgeRate (and as
 	/// the seven ATTR_ names in the trade panel), so each group shares its number; the ids run in the order
-	/// of the ToolHelper.8 switch after the base stats, as nothing shows them.
+	/// of the ToolHelper.AttrValue switch after the base stats, as nothing shows them.
 	/// </summary>
 	public enum AttrType
 	{
