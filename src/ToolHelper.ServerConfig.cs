@@ -32,10 +32,10 @@ public partial class ToolHelper : Singleton<ToolHelper>
         sprite.color = GetRGBColor(color);
         // Frames are shown only for qualities above White. The activeSelf check avoids calling
         // SetActive when nothing changes.
-        bool flag = color > (int)ItemColor.ItemColor_White;
-        if (sprite.gameObject.activeSelf != flag)
+        bool showFrame = color > (int)ItemColor.ItemColor_White;
+        if (sprite.gameObject.activeSelf != showFrame)
         {
-            sprite.gameObject.SetActive(flag);
+            sprite.gameObject.SetActive(showFrame);
         }
         SetItemQulity(color, fx);
     }
@@ -46,10 +46,10 @@ public partial class ToolHelper : Singleton<ToolHelper>
             return;
         }
         sprite.color = GetPetRGBColor(color);
-        bool flag = color > (int)ItemColor.ItemColor_White;
-        if (sprite.gameObject.activeSelf != flag)
+        bool showFrame = color > (int)ItemColor.ItemColor_White;
+        if (sprite.gameObject.activeSelf != showFrame)
         {
-            sprite.gameObject.SetActive(flag);
+            sprite.gameObject.SetActive(showFrame);
         }
         SetItemQulity(color, fx);
     }
@@ -352,19 +352,19 @@ public partial class ToolHelper : Singleton<ToolHelper>
         {
             using (StreamReader sr = new StreamReader(fs))
             {
-                string str1 = "";
+                string line = "";
 
                 // Lines starting with "//" are skipped. The others are "id|value", and only the
                 // first value for each id is kept. A non-numeric id makes Int32.Parse throw.
-                while ((str1 = sr.ReadLine()) != null)
+                while ((line = sr.ReadLine()) != null)
                 {
-                    if (!str1.StartsWith("//"))
+                    if (!line.StartsWith("//"))
                     {
-                        string[] items1 = str1.Split(('|'));
-                        int id = Int32.Parse(items1[0]);
+                        string[] fields = line.Split(('|'));
+                        int id = Int32.Parse(fields[0]);
                         if (!gameIdAndServerCoinfig.ContainsKey(id))
                         {
-                            gameIdAndServerCoinfig.Add(id, items1[1]);
+                            gameIdAndServerCoinfig.Add(id, fields[1]);
                         }
                     }
                 }
@@ -390,12 +390,12 @@ public partial class ToolHelper : Singleton<ToolHelper>
         {
             using (StreamReader sr = new StreamReader(fs))
             {
-                string str1 = "";
+                string line = "";
 
-                while ((str1 = sr.ReadLine()) != null)
+                while ((line = sr.ReadLine()) != null)
                 {
-                    string[] items1 = str1.Split(('|'));
-                    int.TryParse(items1[1], out v);
+                    string[] fields = line.Split(('|'));
+                    int.TryParse(fields[1], out v);
                 }
                 sr.Close();
             }
