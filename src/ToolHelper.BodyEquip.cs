@@ -719,9 +719,9 @@ public partial class ToolHelper : Singleton<ToolHelper>
                 else
                 {
                     //检查材料是否满足
-                    bool item0 = false;
-                    bool item1 = false;
-                    bool item2 = false;
+                    bool firstItemEnough = false;
+                    bool secondItemEnough = false;
+                    bool thirdItemEnough = false;
                     // A zero count means that material is not required. All three materials are
                     // checked, and result is true only when each one is either met or not
                     // required.
@@ -733,12 +733,12 @@ public partial class ToolHelper : Singleton<ToolHelper>
                         }
                         else
                         {
-                            item0 = true;
+                            firstItemEnough = true;
                         }
                     }
                     else
                     {
-                        item0 = true;
+                        firstItemEnough = true;
                     }
                     if (godWingInfo.itemnum2 != 0)
                     {
@@ -748,25 +748,25 @@ public partial class ToolHelper : Singleton<ToolHelper>
                         }
                         else
                         {
-                            item1 = true;
+                            secondItemEnough = true;
                         }
                     }
                     else
                     {
-                        item1 = true;
+                        secondItemEnough = true;
                     }
                     if (godWingInfo.itemnum3 != 0)
                     {
                         if (godWingInfo.itemnum3 <= Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(godWingInfo.itemid3))
                         {
-                            item2 = true;
+                            thirdItemEnough = true;
                         }
                     }
                     else
                     {
-                        item2 = true;
+                        thirdItemEnough = true;
                     }
-                    if (item0 && item1 && item2)
+                    if (firstItemEnough && secondItemEnough && thirdItemEnough)
                     {
                         result = true;
                     }
