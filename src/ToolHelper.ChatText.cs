@@ -97,10 +97,10 @@ public partial class ToolHelper : Singleton<ToolHelper>
         string endString = value;
         string str = string.Empty;
         Regex reg = new Regex(pattern);
-        System.Text.RegularExpressions.MatchCollection rrr = reg.Matches(value);
-        if (rrr.Count > 0)
+        System.Text.RegularExpressions.MatchCollection matches = reg.Matches(value);
+        if (matches.Count > 0)
         {
-            foreach (System.Text.RegularExpressions.Match m in rrr)
+            foreach (System.Text.RegularExpressions.Match m in matches)
             {
                 str = m.Value;
                 // The offset is looked up in the shrinking remainder, not taken from the Match.
@@ -935,11 +935,11 @@ public partial class ToolHelper : Singleton<ToolHelper>
         {
             // The size is saved because MakePixelPerfect resizes the sprite to its source size.
             // Putting it back keeps the layout and only refreshes the pixel snapping.
-            int kkk = sprite.width;
-            int lll = sprite.height;
+            int width = sprite.width;
+            int height = sprite.height;
             sprite.MakePixelPerfect();
-            sprite.width = kkk;
-            sprite.height = lll;
+            sprite.width = width;
+            sprite.height = height;
         }
     }
 
