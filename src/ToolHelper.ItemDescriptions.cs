@@ -304,8 +304,8 @@ public partial class ToolHelper : Singleton<ToolHelper>
             if (enhaceRateIds.Length>1)
             {
                 // Attribute names are surface text ids at 1000 plus the attribute id.
-                string str0 = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(enhaceRateIds[0] + 1000);
-                string str1 = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(enhaceRateIds[1] + 1000);
+                string firstAttrName = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(enhaceRateIds[0] + 1000);
+                string secondAttrName = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(enhaceRateIds[1] + 1000);
                 // attrval is scaled by 0.01 before formatting, for example 250 becomes 2.5.
                 string value = Singleton<ToolHelper>.Instance.Format(info.attrval * 0.01f);
                 //如果有附魂值
@@ -316,19 +316,19 @@ public partial class ToolHelper : Singleton<ToolHelper>
                     {
                         // val[0] and val[1] are shown as "(+n)" after the first and second
                         // attribute.
-                        m_LabDescribe.text = Singleton<MiracleLanguageManager>.Instance.GetText(info.des, str0, value, "(+" + val[0].ToString() + ")", str1, value, "(+" + val[1].ToString() + ")");
+                        m_LabDescribe.text = Singleton<MiracleLanguageManager>.Instance.GetText(info.des, firstAttrName, value, "(+" + val[0].ToString() + ")", secondAttrName, value, "(+" + val[1].ToString() + ")");
                     }
                 }
                 else
                 {
-                    m_LabDescribe.text = Singleton<MiracleLanguageManager>.Instance.GetText(info.des, str0, value, "", str1, value, "");
+                    m_LabDescribe.text = Singleton<MiracleLanguageManager>.Instance.GetText(info.des, firstAttrName, value, "", secondAttrName, value, "");
                 }
             }
             else
             {
                 // The single-attribute path names the item's own attrId, not the GemValueType
                 // entry.
-                string str0 = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(info.attrId + 1000);
+                string attrName = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(info.attrId + 1000);
                 if (gemEquipInfo != null)
                 {
                     //宝石只有万分比，一万分比的值
@@ -341,28 +341,28 @@ public partial class ToolHelper : Singleton<ToolHelper>
                             // added.
                             if (val.Length == 0)
                             {
-                                m_LabDescribe.text = Singleton<MiracleLanguageManager>.Instance.GetText(info.des, str0, Singleton<ToolHelper>.Instance.Format(info.attrval * 0.01f),"");
+                                m_LabDescribe.text = Singleton<MiracleLanguageManager>.Instance.GetText(info.des, attrName, Singleton<ToolHelper>.Instance.Format(info.attrval * 0.01f),"");
                             }
                             else
                             {
-                                m_LabDescribe.text = Singleton<MiracleLanguageManager>.Instance.GetText(info.des, str0, Singleton<ToolHelper>.Instance.Format((info.attrval) * 0.01f), "(+" + (val[0]).ToString() + ")");
+                                m_LabDescribe.text = Singleton<MiracleLanguageManager>.Instance.GetText(info.des, attrName, Singleton<ToolHelper>.Instance.Format((info.attrval) * 0.01f), "(+" + (val[0]).ToString() + ")");
                             }
                         }
                         else
                         {
-                            m_LabDescribe.text = Singleton<MiracleLanguageManager>.Instance.GetText(info.des, str0, Singleton<ToolHelper>.Instance.Format((info.attrval) * 0.01f), "");
+                            m_LabDescribe.text = Singleton<MiracleLanguageManager>.Instance.GetText(info.des, attrName, Singleton<ToolHelper>.Instance.Format((info.attrval) * 0.01f), "");
                         }
                     }
                     //暴击抗暴是绝对值
                     else
                     {
                         // Any attrType other than 1 shows attrval unscaled.
-                        m_LabDescribe.text = Singleton<MiracleLanguageManager>.Instance.GetText(info.des, str0, info.attrval.ToString());
+                        m_LabDescribe.text = Singleton<MiracleLanguageManager>.Instance.GetText(info.des, attrName, info.attrval.ToString());
                     }
                 }
                 else
                 {
-                    m_LabDescribe.text = Singleton<MiracleLanguageManager>.Instance.GetText(info.des, str0, info.attrval.ToString());
+                    m_LabDescribe.text = Singleton<MiracleLanguageManager>.Instance.GetText(info.des, attrName, info.attrval.ToString());
                 }
             }
         }
@@ -481,8 +481,8 @@ public partial class ToolHelper : Singleton<ToolHelper>
             }
             else
             {
-                string str0 = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(info.attrId + 1000);
-                m_LabDescribe.text = Singleton<MiracleLanguageManager>.Instance.GetText(info.des, str0, info.attrval.ToString());
+                string attrName = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(info.attrId + 1000);
+                m_LabDescribe.text = Singleton<MiracleLanguageManager>.Instance.GetText(info.des, attrName, info.attrval.ToString());
             }
 
         }
@@ -739,23 +739,23 @@ public partial class ToolHelper : Singleton<ToolHelper>
     /// <returns></returns>
     public bool IsCanTransfer()
     {
-        OccupationInfo info1 = InfoMgr<OccupationInfo>.Instance.GetInfo(Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation);
-        if (info1 == null) { return false; }
-        OccupationInfo info0 = GetBasicsOcc(info1.occId);
-        if (info0 == null) { return false; }
+        OccupationInfo curOcc = InfoMgr<OccupationInfo>.Instance.GetInfo(Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation);
+        if (curOcc == null) { return false; }
+        OccupationInfo basicOcc = GetBasicsOcc(curOcc.occId);
+        if (basicOcc == null) { return false; }
         OccupationInfo transferInfo;
         //转职职业
-        if (1 == info1.occId || 4 == info1.occId || 7 == info1.occId)
+        if (1 == curOcc.occId || 4 == curOcc.occId || 7 == curOcc.occId)
         {
             // transfer must hold at least one entry.
-            transferInfo = InfoMgr<OccupationInfo>.Instance.GetInfo(info0.transfer[0]);
+            transferInfo = InfoMgr<OccupationInfo>.Instance.GetInfo(basicOcc.transfer[0]);
             if (transferInfo == null) { return false; }
             return TransferCondition(transferInfo.needLevel, transferInfo.needGold, transferInfo.needTask,transferInfo.needpower);
         }
         else
         {
             // Looks up the stage one above the hero's current occupationGrade.
-            OccupationStageInfo info = GetOccGrade(info0.transfer[0], Singleton<MiracleHero>.Instance.OnLineHeroRole.occupationGrade + 1);
+            OccupationStageInfo info = GetOccGrade(basicOcc.transfer[0], Singleton<MiracleHero>.Instance.OnLineHeroRole.occupationGrade + 1);
             if (info == null)
                 return false;
             return TransferCondition(info.needLevel, info.needGold, info.needTask,info.needpower);
