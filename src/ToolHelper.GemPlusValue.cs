@@ -14,34 +14,34 @@ public partial class ToolHelper : Singleton<ToolHelper>
     /// </summary>
     public bool IsHeroHeadIconCanActive()
     {
-        bool flg = false;
+        bool canActive = false;
         Dictionary<int, HeadIconInfo> dict = InfoMgr<HeadIconInfo>.Instance.InfoDic;
-        Dictionary<int, HeadIconInfo> tdic = new Dictionary<int, HeadIconInfo>();//可用的
-        foreach (KeyValuePair<int, HeadIconInfo> var in dict)
+        Dictionary<int, HeadIconInfo> heroIcons = new Dictionary<int, HeadIconInfo>();//可用的
+        foreach (KeyValuePair<int, HeadIconInfo> pair in dict)
         {
             // Keeps only portraits whose occpId text contains the hero's occupation number as a
             // substring.
-            if (var.Value.occpId.IndexOf(Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation.ToString()) != -1)
+            if (pair.Value.occpId.IndexOf(Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation.ToString()) != -1)
             {
-                tdic.Add(var.Key, var.Value);
+                heroIcons.Add(pair.Key, pair.Value);
             }
         }
-        foreach (KeyValuePair<int, HeadIconInfo> var in tdic)
+        foreach (KeyValuePair<int, HeadIconInfo> pair in heroIcons)
         {
             //如果未激活
-            if (!Singleton<MiracleHero>.Instance.OnLineHeroRole.hasActiveHeadIcons.Contains(var.Key))
+            if (!Singleton<MiracleHero>.Instance.OnLineHeroRole.hasActiveHeadIcons.Contains(pair.Key))
             {
-                if (var.Value.occpId.IndexOf(Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation.ToString()) == -1)
+                if (pair.Value.occpId.IndexOf(Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation.ToString()) == -1)
                 {
                     DebugUtil.Log("<color=yellow>非本职业可用头像，不检测是否可激活</color>");
                     continue;
                 }
-                HeadIconUnlockType t = var.Value.unlockType;
+                HeadIconUnlockType t = pair.Value.unlockType;
                 switch (t)
                 {
                     case HeadIconUnlockType.HeadIconUnlockType_Item:
                         {
-                            string timelimit = var.Value.ActiveItemArgs;
+                            string timelimit = pair.Value.ActiveItemArgs;
                             // ActiveItemArgs holds "itemId#count" pairs joined by '|'. Owning
                             // enough of any one pair is enough, and each field must parse as an
                             // int.
@@ -56,7 +56,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
                                 int itemNum = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(int.Parse(ItemObj[0]));
                                 if (itemNum >= int.Parse(ItemObj[1]))
                                 {
-                                    flg = true;
+                                    canActive = true;
                                     break;
                                 }
                             }
@@ -64,17 +64,17 @@ public partial class ToolHelper : Singleton<ToolHelper>
                         break;
                     case HeadIconUnlockType.HeadIconUnlockType_Level:
                         // For level unlocks, ActiveItemArgs is a single level number.
-                        int lv = int.Parse(var.Value.ActiveItemArgs);
+                        int lv = int.Parse(pair.Value.ActiveItemArgs);
                         if ((long)Singleton<MiracleHero>.Instance.OnLineHeroRole.level >= lv)
                         {
-                            flg = true;
+                            canActive = true;
                         }
                         break;
                     case HeadIconUnlockType.HeadIconUnlockType_OccpationUpgrade:
-                        int lv1 = int.Parse(var.Value.ActiveItemArgs);
-                        if (Singleton<MiracleHero>.Instance.OnLineHeroRole.occupationGrade >= lv1)
+                        int grade = int.Parse(pair.Value.ActiveItemArgs);
+                        if (Singleton<MiracleHero>.Instance.OnLineHeroRole.occupationGrade >= grade)
                         {
-                            flg = true;
+                            canActive = true;
                             break;
                         }
                         break;
@@ -88,15 +88,15 @@ public partial class ToolHelper : Singleton<ToolHelper>
                         break;
                 }
                 //当前头像可激活
-                if (flg == true)
+                if (canActive == true)
                 {
-                    // flg is never reset, so the scan stops at the first portrait that can be
+                    // canActive is never reset, so the scan stops at the first portrait that can be
                     // unlocked.
                     break;
                 }
             }
         }
-        return flg;
+        return canActive;
     }
 
     /// <summary>
@@ -106,10 +106,10 @@ public partial class ToolHelper : Singleton<ToolHelper>
     {
         // Returns true for the first dress that can be activated, is not yet active and fits the
         // occupation. Otherwise the charm upgrade check decides.
-        foreach (KeyValuePair<int, FashionDress> var in InfoMgr<FashionDress>.Instance.InfoDic)
-            if (MiracleUIFashion.IsCanActivityTestCfgId((uint)var.Value.id) && MiracleUIFashion.IsNotActivity((uint)var.Value.id))
+        foreach (KeyValuePair<int, FashionDress> pair in InfoMgr<FashionDress>.Instance.InfoDic)
+            if (MiracleUIFashion.IsCanActivityTestCfgId((uint)pair.Value.id) && MiracleUIFashion.IsNotActivity((uint)pair.Value.id))
             {
-                string oc = InfoMgr<FashionDress>.Instance.GetInfo(var.Value.id).usedOccuption;
+                string oc = InfoMgr<FashionDress>.Instance.GetInfo(pair.Value.id).usedOccuption;
                 // usedOccuption is a '#' list compared by exact string, unlike the substring test
                 // used for portraits.
                 string[] arr = oc.Split('#');
