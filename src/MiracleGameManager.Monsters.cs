@@ -403,10 +403,10 @@ public partial class MiracleGameManager : MonoBehaviour {
 			summonTrans.rotation = Quaternion.Euler (new Vector3 (0, summon.rotationY, 0));
 			summonTrans.localScale = scale;
 		} else {
-			var info1 = InfoMgr<MonsterInfo>.Instance.GetInfo (summon.confId);
+			var monsterInfo = InfoMgr<MonsterInfo>.Instance.GetInfo (summon.confId);
 			summonTrans = MiracleSpawnerSummonGameObj.Instance.SpawSummonGameObj (summon.postion);
 			if (null == summonTrans) {
-				DebugUtil.LogError("配置表错误:" + info1.avatar);
+				DebugUtil.LogError("配置表错误:" + monsterInfo.avatar);
 				return;
 			}
 			summonTrans.localScale = scale;
@@ -433,7 +433,7 @@ public partial class MiracleGameManager : MonoBehaviour {
             if (showRenderer && TotalEffectNum < mapLimitEffectNum)
 			{
 				// Quality 0 picks the low-detail avatar.
-				string avatar = MiracleHero.Instance.OnLineHeroRole.Setting.Quality == 0 ? info1.avatarLow : info1.avatar;
+				string avatar = MiracleHero.Instance.OnLineHeroRole.Setting.Quality == 0 ? monsterInfo.avatarLow : monsterInfo.avatar;
 				MiracleSpawnerSummon.Instance.SpawnerSummon(avatar, summonTrans, (Transform trans) => {
 					if(null != trans)
 					{
@@ -491,10 +491,10 @@ public partial class MiracleGameManager : MonoBehaviour {
 			bulletTrans.rotation = Quaternion.Euler (Vector3.zero);
 			bulletTrans.localScale = scale;
 		} else {
-			var info1 = InfoMgr<MonsterInfo>.Instance.GetInfo(bullet.confId);
+			var monsterInfo = InfoMgr<MonsterInfo>.Instance.GetInfo(bullet.confId);
 			bulletTrans = MiracleSpawnerBulletGameObj.Instance.SpawBulletGameObj (bullet);
 			if (null == bulletTrans) {
-				DebugUtil.LogError("配置表错误：" + info1.avatar);
+				DebugUtil.LogError("配置表错误：" + monsterInfo.avatar);
 				return;
 			}
 			bulletTrans.localScale = scale;
@@ -512,7 +512,7 @@ public partial class MiracleGameManager : MonoBehaviour {
 				}
 			}
            if (showRenderer && TotalEffectNum < mapLimitEffectNum) {
-				string avatar = MiracleHero.Instance.OnLineHeroRole.Setting.Quality == 0 ? info1.avatarLow : info1.avatar;
+				string avatar = MiracleHero.Instance.OnLineHeroRole.Setting.Quality == 0 ? monsterInfo.avatarLow : monsterInfo.avatar;
 				MiracleSpawnerBullet.Instance.SpawnerBullet (avatar, bulletTrans,
 					(temp) => {
 						if (null != temp) {
