@@ -94,8 +94,8 @@ public partial class MiracleGameManager : MonoBehaviour
         // loading picture. Inside it, the texture callbacks above start the scene load.
         if (!SDKController.Instance.IsGuideStoryOpen)
         {
-            AsyncOperation async2 = Application.LoadLevelAsync(scenece);
-            async2.allowSceneActivation = true;
+            AsyncOperation sceneLoad = Application.LoadLevelAsync(scenece);
+            sceneLoad.allowSceneActivation = true;
         }
     }
 
