@@ -148,10 +148,10 @@ public partial class ToolHelper : Singleton<ToolHelper>
     /// </summary>
     void ParseSymbolEquipData(List<LabelType> listtypes)
     {
-        System.Text.RegularExpressions.MatchCollection rr = System.Text.RegularExpressions.Regex.Matches(endString_underLineEquip, pattern_euqip);
-        if (rr.Count > 0)
+        System.Text.RegularExpressions.MatchCollection matches = System.Text.RegularExpressions.Regex.Matches(endString_underLineEquip, pattern_euqip);
+        if (matches.Count > 0)
         {
-            foreach (System.Text.RegularExpressions.Match m in rr)
+            foreach (System.Text.RegularExpressions.Match m in matches)
             {
                 str_underLineEquip = m.Value;
                 startIndex_underLineEquip = endString_underLineEquip.IndexOf(str_underLineEquip);
@@ -187,10 +187,10 @@ public partial class ToolHelper : Singleton<ToolHelper>
 
     void ParseSymbolPetData(List<LabelType> listtypes)
     {
-        System.Text.RegularExpressions.MatchCollection rr = System.Text.RegularExpressions.Regex.Matches(endString_underLinePet, pattern_pet);
-        if (rr.Count > 0)
+        System.Text.RegularExpressions.MatchCollection matches = System.Text.RegularExpressions.Regex.Matches(endString_underLinePet, pattern_pet);
+        if (matches.Count > 0)
         {
-            foreach (System.Text.RegularExpressions.Match m in rr)
+            foreach (System.Text.RegularExpressions.Match m in matches)
             {
                 str_underLinePet = m.Value;
                 startIndex_underLinePet = endString_underLinePet.IndexOf(str_underLinePet);
@@ -231,10 +231,10 @@ public partial class ToolHelper : Singleton<ToolHelper>
     /// </summary>
     void ParseSymbolHorseData(List<LabelType> listtypes)
     {
-        System.Text.RegularExpressions.MatchCollection rr = System.Text.RegularExpressions.Regex.Matches(endString_underLineHorse, pattern_horse);
-        if (rr.Count > 0)
+        System.Text.RegularExpressions.MatchCollection matches = System.Text.RegularExpressions.Regex.Matches(endString_underLineHorse, pattern_horse);
+        if (matches.Count > 0)
         {
-            foreach (System.Text.RegularExpressions.Match m in rr)
+            foreach (System.Text.RegularExpressions.Match m in matches)
             {
                 str_underLineHorse = m.Value;
                 startIndex_underLineHorse = endString_underLineHorse.IndexOf(str_underLineHorse);
@@ -273,10 +273,10 @@ public partial class ToolHelper : Singleton<ToolHelper>
     /// </summary>
     void ParseSymbolAchieveData(List<LabelType> listtypes)
     {
-        System.Text.RegularExpressions.MatchCollection rr = System.Text.RegularExpressions.Regex.Matches(endString_underLineAchieve, pattern_achieve);
-        if (rr.Count > 0)
+        System.Text.RegularExpressions.MatchCollection matches = System.Text.RegularExpressions.Regex.Matches(endString_underLineAchieve, pattern_achieve);
+        if (matches.Count > 0)
         {
-            foreach (System.Text.RegularExpressions.Match m in rr)
+            foreach (System.Text.RegularExpressions.Match m in matches)
             {
                 str_underLineAchieve = m.Value;
                 startIndex_underLineAchieve = endString_underLineAchieve.IndexOf(str_underLineAchieve);
@@ -404,15 +404,15 @@ public partial class ToolHelper : Singleton<ToolHelper>
                     {
                         if (!string.IsNullOrEmpty(petsArry[k]))
                         {
-                            List<string> temp1 = new List<string>();
+                            List<string> petPartList = new List<string>();
                             string[] petParts = petsArry[k].Split(';');
                             for (int x = 0; x < petParts.Length; x++)
                             {
-                                temp1.Add(petParts[x]);
+                                petPartList.Add(petParts[x]);
                             }
                             // The key is the pet's position in the '|' list, so empty slots leave
                             // gaps. Example: "a;b||c" gives {0:[a,b], 2:[c]}.
-                            tempdic.Add(k, temp1);
+                            tempdic.Add(k, petPartList);
                         }
                     }
                     petDatas.Add(tempdic);
