@@ -653,8 +653,8 @@ public partial class ToolHelper : Singleton<ToolHelper>
                 foreach (string item in itemList)
                 {
                     need = int.Parse(item);
-                    int count1 = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(need);
-                    if (count1 > 0)
+                    int ownedCount = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(need);
+                    if (ownedCount > 0)
                     {
                         isCanLvUp = true;
                         break;
@@ -909,7 +909,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
     public bool CheckPetCanStepUp()
     {
         int count = 0;
-        int count2 = 0;
+        int commonMaterialCount = 0;
         PetInfo petInfo = null;
         PetData data = null;
         for (int i = 0; i < Singleton<MiracleHero>.Instance.OnLineHeroRole.petList.Count; i++)
@@ -922,8 +922,8 @@ public partial class ToolHelper : Singleton<ToolHelper>
             if (data.step < petInfo.StepItemNum.Length)
             {
                 count = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(petInfo.activeItemId);
-                count2 = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(petInfo.CommonMaterialItem);
-                if (count + count2 >= petInfo.StepItemNum[data.step])
+                commonMaterialCount = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(petInfo.CommonMaterialItem);
+                if (count + commonMaterialCount >= petInfo.StepItemNum[data.step])
                 {
                     return true;
                 }
