@@ -411,31 +411,31 @@ public partial class ToolHelper : Singleton<ToolHelper>
 
     public string GetAttrTypeValue(int t, int val)
     {
-        string _val = "";
+        string valueText = "";
         if (IsPercent(t))
         {
             // Percent attributes are stored in hundredths. 1250 shows as "12.5%", 1234 as
             // "12.34%".
-            _val = Singleton<ToolHelper>.Instance.Format((float)val * 0.01f) + "%";
+            valueText = Singleton<ToolHelper>.Instance.Format((float)val * 0.01f) + "%";
         }
         else
         {
-            _val = val.ToString();
+            valueText = val.ToString();
         }
-        return _val;
+        return valueText;
     }
     public string GetAttrTypeValue(AttrType t, int val)
     {
-        string _val = "";
+        string valueText = "";
         if (IsPercent(t))
         {
-            _val = Singleton<ToolHelper>.Instance.Format((float)val * 0.01f) + "%";
+            valueText = Singleton<ToolHelper>.Instance.Format((float)val * 0.01f) + "%";
         }
         else
         {
-            _val = val.ToString();
+            valueText = val.ToString();
         }
-        return _val;
+        return valueText;
     }
     //是否是百分比属性
 
@@ -730,8 +730,8 @@ public partial class ToolHelper : Singleton<ToolHelper>
                 if (bodyDic[pos] != null)
                 {
                     ItemInfo equipInfo = InfoMgr<ItemInfo>.Instance.GetInfo(bodyDic[pos].infoId);
-                    EquipBaseInfo equipInfo2 = InfoMgr<EquipBaseInfo>.Instance.GetInfo(bodyDic[pos].infoId);
-                    lvList.Add(equipInfo2.equplev);//min
+                    EquipBaseInfo equipBaseInfo = InfoMgr<EquipBaseInfo>.Instance.GetInfo(bodyDic[pos].infoId);
+                    lvList.Add(equipBaseInfo.equplev);//min
                     sumStar += equipInfo.starNum;//sum
                     if (equipInfo.color >= (int)ItemColor.ItemColor_Orange)
                     {
@@ -748,8 +748,8 @@ public partial class ToolHelper : Singleton<ToolHelper>
                 if (pos.equip != null)
                 {
                     ItemInfo equipInfo = InfoMgr<ItemInfo>.Instance.GetInfo(pos.equip.infoId);
-                    EquipBaseInfo equipInfo2 = InfoMgr<EquipBaseInfo>.Instance.GetInfo(pos.equip.infoId);
-                    lvList.Add(equipInfo2.equplev);//min
+                    EquipBaseInfo equipBaseInfo = InfoMgr<EquipBaseInfo>.Instance.GetInfo(pos.equip.infoId);
+                    lvList.Add(equipBaseInfo.equplev);//min
                     sumStar += equipInfo.starNum;//sum
                     if (equipInfo.color >= (int)ItemColor.ItemColor_Orange)
                     {
@@ -907,7 +907,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
         int count = 0;
         List<EquipSuitInfo> equipSuitList = new List<EquipSuitInfo>(InfoMgr<EquipSuitInfo>.Instance.InfoDic.Values);
 
-        EquipBaseInfo equipInfo2 = new EquipBaseInfo();
+        EquipBaseInfo equipBaseInfo = new EquipBaseInfo();
         if (role == null)
         {
             Dictionary<uint, MiracleItemInfo> bodyDic = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetBodyEquipByOcc(Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation);
@@ -916,7 +916,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
                 if (bodyDic[pos] != null)
                 {
                     ItemInfo equipInfo = InfoMgr<ItemInfo>.Instance.GetInfo(bodyDic[pos].infoId);
-                     equipInfo2 = InfoMgr<EquipBaseInfo>.Instance.GetInfo(bodyDic[pos].infoId);
+                     equipBaseInfo = InfoMgr<EquipBaseInfo>.Instance.GetInfo(bodyDic[pos].infoId);
                     // Counts worn pieces of orange quality or better.
                     if (equipInfo.color >= (int)ItemColor.ItemColor_Orange)
                     {
@@ -935,7 +935,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
                 if (pos.equip != null)
                 {
                     ItemInfo equipInfo = InfoMgr<ItemInfo>.Instance.GetInfo(pos.equip.infoId);
-                    equipInfo2 = InfoMgr<EquipBaseInfo>.Instance.GetInfo(pos.equip.infoId);
+                    equipBaseInfo = InfoMgr<EquipBaseInfo>.Instance.GetInfo(pos.equip.infoId);
                     if (equipInfo.color >= (int)ItemColor.ItemColor_Orange)
                     {
                         count++;
