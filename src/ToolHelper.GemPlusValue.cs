@@ -156,12 +156,12 @@ public partial class ToolHelper : Singleton<ToolHelper>
         if (pos != null && pos.attrType == 1 && Singleton<MiracleData>.Instance.GemValueType.ContainsKey(info.attrId))
         {
             int[] types = Singleton<MiracleData>.Instance.GemValueType[info.attrId];
-            BodyPositionData h1 = Singleton<MiracleHero>.Instance.OnLineHeroRole.bodyData[body];
+            BodyPositionData bodyPosData = Singleton<MiracleHero>.Instance.OnLineHeroRole.bodyData[body];
             // The enhance key is level * 10 + step, so level 7 step 3 reads 73. This assumes the
             // step stays within 0 to 9.
-            EnhanceInfo curr = InfoMgr<EnhanceInfo>.Instance.GetInfo((int)h1.enhancelvl * 10 + (int)h1.enhanceStep);
-            EquipBaseInfo itm = InfoMgr<EquipBaseInfo>.Instance.GetInfo(currEquip.infoId);
-            if (itm == null)
+            EnhanceInfo curr = InfoMgr<EnhanceInfo>.Instance.GetInfo((int)bodyPosData.enhancelvl * 10 + (int)bodyPosData.enhanceStep);
+            EquipBaseInfo equipBase = InfoMgr<EquipBaseInfo>.Instance.GetInfo(currEquip.infoId);
+            if (equipBase == null)
             {//空手
                 return null;
             }
@@ -181,14 +181,14 @@ public partial class ToolHelper : Singleton<ToolHelper>
                     }
                 }
                 //判断炼化属性
-                if (itm.appedAttr == types[i])
+                if (equipBase.appedAttr == types[i])
                 {
                     // The refine bonus, looked up by powerOnlvl, is added only when the
                     // equipment's appended attribute is this type.
-                    EquipAppendAttrInfo limit = InfoMgr<EquipAppendAttrInfo>.Instance.GetInfo((int)h1.powerOnlvl);
+                    EquipAppendAttrInfo limit = InfoMgr<EquipAppendAttrInfo>.Instance.GetInfo((int)bodyPosData.powerOnlvl);
                     if (limit != null)
                     {
-                        switch (itm.appedAttr)
+                        switch (equipBase.appedAttr)
                         {
                             case (int)FIGHT_PROPERTY.FIGHT_PROPERTY_HPMAX:
                                 num += limit.life;
