@@ -750,7 +750,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
     /// <returns>返回计算后的宠物DPS值</returns>
     public int GetHelpPetDps(PetData petData, int nextStepId = 0)
     {
-        int sts = 0;
+        int dps = 0;
         PetInfo metaPet = InfoMgr<PetInfo>.Instance.GetInfo((int)petData.infoId);
         PetSkillInfo metaPetSkill = InfoMgr<PetSkillInfo>.Instance.GetInfo(metaPet.skill[0]);
         PetHelpStepInfo metaPetHelpStep = null;
@@ -766,25 +766,25 @@ public partial class ToolHelper : Singleton<ToolHelper>
         if (metaPetHelpStep != null)
         {
             //属性//1_力量，2_敏捷，3_体魄，4_智力
-            int datPro = 0;
+            int mainAttrValue = 0;
             // The pet's main attribute picks which stat feeds the formula. Unknown types
             // contribute 0.
             switch (metaPet.mainAttrType)
             {
                 case 1:
-                    datPro = (int)petData.stre;
+                    mainAttrValue = (int)petData.stre;
                     break;
                 case 2:
-                    datPro = (int)petData.dext;
+                    mainAttrValue = (int)petData.dext;
                     break;
                 case 3:
-                    datPro = (int)petData.cons;
+                    mainAttrValue = (int)petData.cons;
                     break;
                 case 4:
-                    datPro = (int)petData.inte;
+                    mainAttrValue = (int)petData.inte;
                     break;
                 default:
-                    datPro = 0;
+                    mainAttrValue = 0;
                     break;
             }
             // Only the attribute term is scaled by the step: propertyRate, stepScaler and
@@ -792,9 +792,9 @@ public partial class ToolHelper : Singleton<ToolHelper>
             // attackGrowth 5 = 50, plus attribute 100 × 0.5 × 2.0 = 100, gives 150; over a 1.5 s
             // cooldown that is 100 per second, plus petSecDmgAdd 0, times 1.1 for petDmgPer 1000,
             // so about 110 before rounding up.
-            sts =
+            dps =
                 Mathf.CeilToInt((((petData.level * metaPetSkill.attackGrowth) +
-                                  datPro * (metaPetSkill.propertyRate * 0.0001f) *
+                                  mainAttrValue * (metaPetSkill.propertyRate * 0.0001f) *
                                   metaPetHelpStep.stepScaler * 0.0001f) / (metaPetSkill.coldTime * 0.001f)
                                  + Singleton<MiracleHero>.Instance.OnLineHeroRole.petSecDmgAdd)
                                 * (1 + Singleton<MiracleHero>.Instance.OnLineHeroRole.petDmgPer * 0.0001f));
@@ -803,7 +803,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
         {
             UnityEngine.Debug.Log("宠物头衔到顶,宠物等阶表不包含id：" + nextStepId);
         }
-        return sts;
+        return dps;
     }
 
     /// <summary>
