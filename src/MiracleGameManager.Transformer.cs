@@ -835,24 +835,24 @@ public partial class MiracleGameManager : MonoBehaviour
                 // transformation controller.
                 Animator[] animatorArr = _curBsModel.transform.GetComponentsInChildren<Animator>(true);
 
-                Animator ani1 = null;
+                Animator firstAnimator = null;
 
                 for (int i = 0; i < animatorArr.Length; i++)
                 {
                     if (animatorArr[i] != null)
                     {
-                        ani1 = animatorArr[i];
+                        firstAnimator = animatorArr[i];
                         break;
                     }
                 }
 
-                if (ani1 != null)
+                if (firstAnimator != null)
                 {
-                    ani1.runtimeAnimatorController = _curBsAnimController;
+                    firstAnimator.runtimeAnimatorController = _curBsAnimController;
 
-                    bsAppearance.InitTransformerAnim(ani1);
+                    bsAppearance.InitTransformerAnim(firstAnimator);
 
-                    MainPlayerAnimatorController.InitTransformerAnimId(false, bsId, ani1);
+                    MainPlayerAnimatorController.InitTransformerAnimId(false, bsId, firstAnimator);
 
                     MainPlayerAnimatorController.Mount = false;
 
