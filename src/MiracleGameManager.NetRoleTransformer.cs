@@ -136,13 +136,13 @@ public partial class MiracleGameManager : MonoBehaviour
                     var tempList = bsModel.GetComponentsInChildren<SkinnedMeshRenderer>();
                     for (int i = 0; i < tempList.Length; i++)
                     {
-                        var ren = tempList[i].sharedMesh;
+                        var mesh = tempList[i].sharedMesh;
 
-                        if (ren != null)
+                        if (mesh != null)
                         {
                             // Shared meshes can be used by other instances of the same model, so
                             // they are destroyed only when the count reaches zero.
-                            DestroyImmediate(ren, true);
+                            DestroyImmediate(mesh, true);
                         }
                     }
                 }
@@ -182,10 +182,10 @@ public partial class MiracleGameManager : MonoBehaviour
                         {
                             for (int i = 0; i < clipPair.Length; i++)
                             {
-                                AnimationClipPair ep = clipPair[i];
-                                if (ep != null)
+                                AnimationClipPair pair = clipPair[i];
+                                if (pair != null)
                                 {
-                                    AnimationClip temp = ep.originalClip;
+                                    AnimationClip temp = pair.originalClip;
                                     if (temp != null)
                                         DestroyImmediate(temp, true);
                                 }
@@ -259,8 +259,8 @@ public partial class MiracleGameManager : MonoBehaviour
             //先开
             netPlayerTrans.name = role.roleID.ToString();
 
-            MiracleBuffController mbc = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleBuffController>(netPlayerTrans.gameObject);
-            mbc.ID = role.roleID;
+            MiracleBuffController buffController = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleBuffController>(netPlayerTrans.gameObject);
+            buffController.ID = role.roleID;
 
             // A skin id of 0 means the normal look; any other id switches to the transformed
             // model.
@@ -282,11 +282,11 @@ public partial class MiracleGameManager : MonoBehaviour
                         Animator tempAnim = tempTrans.GetComponentInChildren<Animator>();
                         if (tempAnim != null)
                         {
-                            RuntimeAnimatorController ac = tempAnim.runtimeAnimatorController;
-                            if (ac != null && MiracleTransformerMessage.Instance.IsTransformerFuncFlag(ac.name))
+                            RuntimeAnimatorController runtimeController = tempAnim.runtimeAnimatorController;
+                            if (runtimeController != null && MiracleTransformerMessage.Instance.IsTransformerFuncFlag(runtimeController.name))
                             {
-                                bsAnimController = ac;
-                                bsActionName = ac.name;
+                                bsAnimController = runtimeController;
+                                bsActionName = runtimeController.name;
                             }
                         }
                         // A transformer model still attached at this point is logged before it is
@@ -386,9 +386,9 @@ public partial class MiracleGameManager : MonoBehaviour
 
         OccupationInfo info = InfoMgr<OccupationInfo>.Instance.GetInfo(role.occupation);
 
-        MiracleCharacterCustomization c = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleCharacterCustomization>(netPlayerTrans.gameObject);
+        MiracleCharacterCustomization customization = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleCharacterCustomization>(netPlayerTrans.gameObject);
 
-        c.CreateNetCharacter(role, () =>
+        customization.CreateNetCharacter(role, () =>
         {
             Transform tempTrans = roleTrans;
             Animator tempAnimator = animator;
@@ -416,10 +416,10 @@ public partial class MiracleGameManager : MonoBehaviour
                 {
                     animController.InitAnimId();
                     animController.HasWing = !(tempRole.mapWingData == null);
-                    MiraclePlayerDectSecurityArea dec = netPlayerTrans.GetComponent<MiraclePlayerDectSecurityArea>();
-                    if (dec != null)
+                    MiraclePlayerDectSecurityArea securityArea = netPlayerTrans.GetComponent<MiraclePlayerDectSecurityArea>();
+                    if (securityArea != null)
                     {
-                        tempRole.isHeroSafe = dec.IsSafe();
+                        tempRole.isHeroSafe = securityArea.IsSafe();
                     }
                     // Safe is first set to the opposite of its current value, so assigning the
                     // real value afterwards is always a change.
@@ -462,12 +462,12 @@ public partial class MiracleGameManager : MonoBehaviour
                     tempTrans.localPosition = Vector3.zero;
                     tempTrans.localRotation = Quaternion.identity;
                 }
-                MiracleBuffController mbc = netPlayerTrans.GetComponent<MiracleBuffController>();
-                if (mbc != null)
+                MiracleBuffController buffController = netPlayerTrans.GetComponent<MiracleBuffController>();
+                if (buffController != null)
                 {
                     // Buff materials are applied again because the renderers changed with the
                     // model.
-                    mbc.TransformerSwitchReplaceMaterial();
+                    buffController.TransformerSwitchReplaceMaterial();
                 }
                 // false marks a switch back to the normal look; the transformed path passes true.
                 MiracleTransformerMessage.Instance.SwitchModelEndInTransformerAndRole(role.roleID, false);
@@ -580,12 +580,12 @@ public partial class MiracleGameManager : MonoBehaviour
                         // in NetRoleToTransformer can tell which skin is loaded.
                         go.name = bsSkinInfo.model;
                         bsNetRoleInfo.BsModel = go;
-                        Transform tGo = go.transform;
-                        if (tGo != null)
+                        Transform modelTrans = go.transform;
+                        if (modelTrans != null)
                         {
-                            tGo.parent = netPlayerTrans;
-                            tGo.localPosition = Vector3.zero;
-                            tGo.localRotation = Quaternion.identity;
+                            modelTrans.parent = netPlayerTrans;
+                            modelTrans.localPosition = Vector3.zero;
+                            modelTrans.localRotation = Quaternion.identity;
                         }
                         if (mapInfo.showNameType != 1 || mapInfo.showBloodType != 1)
                         {
@@ -602,10 +602,10 @@ public partial class MiracleGameManager : MonoBehaviour
                         if (animController != null)
                         {
                             animController.InitTransformerAnimId(false, bsId, animator);
-                            MiraclePlayerDectSecurityArea dec = netPlayerTrans.GetComponent<MiraclePlayerDectSecurityArea>();
-                            if (dec != null)
+                            MiraclePlayerDectSecurityArea securityArea = netPlayerTrans.GetComponent<MiraclePlayerDectSecurityArea>();
+                            if (securityArea != null)
                             {
-                                tempRole.isHeroSafe = dec.IsSafe();
+                                tempRole.isHeroSafe = securityArea.IsSafe();
                             }
                             animController.Safe = !animController.Safe;
                             animController.Safe = tempRole.isHeroSafe;
@@ -624,10 +624,10 @@ public partial class MiracleGameManager : MonoBehaviour
                             }
                         }
 
-                        MiracleBuffController mbc = netPlayerTrans.GetComponent<MiracleBuffController>();
-                        if (mbc != null)
+                        MiracleBuffController buffController = netPlayerTrans.GetComponent<MiracleBuffController>();
+                        if (buffController != null)
                         {
-                            mbc.TransformerSwitchReplaceMaterial();
+                            buffController.TransformerSwitchReplaceMaterial();
                         }
 
                         MiracleTransformerMessage.Instance.SwitchModelEndInTransformerAndRole(role.roleID, true);
@@ -676,12 +676,12 @@ public partial class MiracleGameManager : MonoBehaviour
                     GameObject go = Instantiate(assetModel) as GameObject;
                     go.name = bsSkinInfo.model;
                     bsNetRoleInfo.BsModel = go;
-                    Transform tGo = go.transform;
-                    if (tGo != null)
+                    Transform modelTrans = go.transform;
+                    if (modelTrans != null)
                     {
-                        tGo.parent = netPlayerTrans;
-                        tGo.localPosition = Vector3.zero;
-                        tGo.localRotation = Quaternion.identity;
+                        modelTrans.parent = netPlayerTrans;
+                        modelTrans.localPosition = Vector3.zero;
+                        modelTrans.localRotation = Quaternion.identity;
                     }
                     if (mapInfo.showNameType != 1 || mapInfo.showBloodType != 1)
                     {
@@ -695,10 +695,10 @@ public partial class MiracleGameManager : MonoBehaviour
                     if (animController != null)
                     {
                         animController.InitTransformerAnimId(false, bsId, animator);
-                        MiraclePlayerDectSecurityArea dec = netPlayerTrans.GetComponent<MiraclePlayerDectSecurityArea>();
-                        if (dec != null)
+                        MiraclePlayerDectSecurityArea securityArea = netPlayerTrans.GetComponent<MiraclePlayerDectSecurityArea>();
+                        if (securityArea != null)
                         {
-                            tempRole.isHeroSafe = dec.IsSafe();
+                            tempRole.isHeroSafe = securityArea.IsSafe();
                         }
                         animController.Safe = !animController.Safe;
                         animController.Safe = tempRole.isHeroSafe;
@@ -717,10 +717,10 @@ public partial class MiracleGameManager : MonoBehaviour
                             animController.Swim = true;
                         }
                     }
-                    MiracleBuffController mbc = netPlayerTrans.GetComponent<MiracleBuffController>();
-                    if (mbc != null)
+                    MiracleBuffController buffController = netPlayerTrans.GetComponent<MiracleBuffController>();
+                    if (buffController != null)
                     {
-                        mbc.TransformerSwitchReplaceMaterial();
+                        buffController.TransformerSwitchReplaceMaterial();
                     }
                     MiracleTransformerMessage.Instance.SwitchModelEndInTransformerAndRole(role.roleID, true);
                     return;
