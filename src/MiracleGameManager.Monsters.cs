@@ -216,9 +216,9 @@ public partial class MiracleGameManager : MonoBehaviour {
 
 
 					OccupationInfo occInfo = InfoMgr<OccupationInfo>.Instance.GetInfo(mapMonster.mapArenaData.occupation);
-					MiracleCharacterCustomization mcc = ToolHelper.Instance.GetComponentNeed<MiracleCharacterCustomization>(monsterTrans.gameObject);
+					MiracleCharacterCustomization customization = ToolHelper.Instance.GetComponentNeed<MiracleCharacterCustomization>(monsterTrans.gameObject);
 					//新的装备捏脸系统显示问题
-					mcc.CreateMonster(mapMonster.mapArenaData.body, mapMonster.mapArenaData.wing, occInfo, true, isGuderCenary);
+					customization.CreateMonster(mapMonster.mapArenaData.body, mapMonster.mapArenaData.wing, occInfo, true, isGuderCenary);
 
 					//预加载角色技能动画
 					if (MiracleSkillLogic.Instance.PrefessionToSkillInfoDic.ContainsKey(occInfo.occId)) {
