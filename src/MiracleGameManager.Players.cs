@@ -249,9 +249,9 @@ public partial class MiracleGameManager : MonoBehaviour
 
                         OccupationInfo info = InfoMgr<OccupationInfo>.Instance.GetInfo(role.occupation);
 
-                        MiracleCharacterCustomization cusObj = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleCharacterCustomization>(netPlayerTrans.gameObject);
+                        MiracleCharacterCustomization customization = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleCharacterCustomization>(netPlayerTrans.gameObject);
 
-                        cusObj.CreateNetCharacter(role, delegate(){
+                        customization.CreateNetCharacter(role, delegate(){
                             // These copies are what the inner load callback uses.
                             Transform tempTrans = trans;
                             Animator tempAnimator = animator;
