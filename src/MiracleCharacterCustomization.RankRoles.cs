@@ -16,7 +16,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
 			RankRoleBody data = new RankRoleBody();
 			data.pos = 10;
 			data.infoId = wing.wingId;
-			data.enhancelvl = (uint)wing.level;
+			data.enhancelvl = wing.level;
 			AddEquip(data);
 		}
 	}
@@ -42,7 +42,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
 				(data.pos == (uint)BodyPosition.BodyPosition_Necklace) ||
 				(data.pos == (uint)BodyPosition.BodyPosition_Ring))
 			{
-                EquipBaseInfo equip = InfoMgr<EquipBaseInfo>.Instance.GetInfo((int) data.infoId);
+                EquipBaseInfo equip = InfoMgr<EquipBaseInfo>.Instance.GetInfo(data.infoId);
                 if (equip == null)
                     return;
 
@@ -161,7 +161,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
 				(data.pos == (uint)BodyPosition.BodyPosition_Necklace) ||
 				(data.pos == (uint)BodyPosition.BodyPosition_Ring))
 			{
-                EquipBaseInfo equip = InfoMgr<EquipBaseInfo>.Instance.GetInfo((int) data.infoId);
+                EquipBaseInfo equip = InfoMgr<EquipBaseInfo>.Instance.GetInfo(data.infoId);
                 if (equip == null)
                     return;
 
@@ -232,7 +232,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
 			if (rankWeapOrwingDic.ContainsKey(BodyPosition.BodyPosition_WeaponLeft))
 			{
 				data = rankWeapOrwingDic[pos];
-				id = (int)data.infoId;
+				id = data.infoId;
 			}
 			else
 			{
@@ -270,7 +270,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
 			if (rankWeapOrwingDic.ContainsKey(BodyPosition.BodyPosition_WeaponRight))
 			{
 				data = rankWeapOrwingDic[pos];
-				id = (int)data.infoId;
+				id = data.infoId;
 			}
 			else
 			{
@@ -308,7 +308,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
 		{
 			if (rankWeapOrwingDic.ContainsKey(BodyPosition.BodyPosition_Wing))
 			{
-				WingInfo wingInfo = InfoMgr<WingInfo>.Instance.GetInfo((int)rankWeapOrwingDic[pos].infoId);
+				WingInfo wingInfo = InfoMgr<WingInfo>.Instance.GetInfo(rankWeapOrwingDic[pos].infoId);
 				if (wingInfo != null)
 				{
 					equips = wingInfo.model;
@@ -322,7 +322,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
 						// division keeps the hundreds block and picks its first entry, so id 1207
 						// becomes 1201. equips changes only if that entry exists; otherwise the
 						// original model name is still loaded.
-						wingInfo = InfoMgr<WingInfo>.Instance.GetInfo((int)rankWeapOrwingDic[pos].infoId / 100 * 100 + 1);
+						wingInfo = InfoMgr<WingInfo>.Instance.GetInfo(rankWeapOrwingDic[pos].infoId / 100 * 100 + 1);
 						if (wingInfo != null)
 						{
 							equips = wingInfo.model;
@@ -411,7 +411,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
 		if (materailDic.ContainsKey((BodyPosition)data.pos))
 		{
 			// The material config is looked up by the item id itself.
-			EnhanceEquipModelInfo info = InfoMgr<EnhanceEquipModelInfo>.Instance.GetInfo((int)data.infoId);
+			EnhanceEquipModelInfo info = InfoMgr<EnhanceEquipModelInfo>.Instance.GetInfo(data.infoId);
 
 			if (info != null)
 			{
@@ -467,7 +467,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
 
 		if (materailDic.ContainsKey((BodyPosition)data.pos))
 		{
-			EnhanceEquipModelInfo info = InfoMgr<EnhanceEquipModelInfo>.Instance.GetInfo((int)data.infoId);
+			EnhanceEquipModelInfo info = InfoMgr<EnhanceEquipModelInfo>.Instance.GetInfo(data.infoId);
 
 			if (info != null)
 			{
@@ -550,7 +550,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
 						(data.pos == (uint)BodyPosition.BodyPosition_Necklace) ||
 						(data.pos == (uint)BodyPosition.BodyPosition_Ring))
 				{
-					var equip = InfoMgr<EquipBaseInfo>.Instance.GetInfo((int)data.infoId);
+					var equip = InfoMgr<EquipBaseInfo>.Instance.GetInfo(data.infoId);
 					if (equip != null)
 					{
 						totalBaseModelCount++;
@@ -585,7 +585,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
 						(data.pos == (uint)BodyPosition.BodyPosition_Necklace) ||
 						(data.pos == (uint)BodyPosition.BodyPosition_Ring))
 				{
-					EquipBaseInfo equip = InfoMgr<EquipBaseInfo>.Instance.GetInfo((int)data.infoId);
+					EquipBaseInfo equip = InfoMgr<EquipBaseInfo>.Instance.GetInfo(data.infoId);
 
 					if (equip != null)
 					{
@@ -635,7 +635,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
                 (data.pos == (uint)BodyPosition.BodyPosition_Necklace) ||
                 (data.pos == (uint)BodyPosition.BodyPosition_Ring))
             {
-                EquipBaseInfo equip = InfoMgr<EquipBaseInfo>.Instance.GetInfo((int)data.infoId);
+                EquipBaseInfo equip = InfoMgr<EquipBaseInfo>.Instance.GetInfo(data.infoId);
                 if (equip != null)
                 {
                     string path = equip.heroModel;
@@ -738,7 +738,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
         {
             if (materailDic.ContainsKey((BodyPosition)data[i].pos))
             {
-                EnhanceEquipModelInfo info = InfoMgr<EnhanceEquipModelInfo>.Instance.GetInfo((int)data[i].infoId);
+                EnhanceEquipModelInfo info = InfoMgr<EnhanceEquipModelInfo>.Instance.GetInfo(data[i].infoId);
 
                 if (info != null)
                 {
@@ -783,7 +783,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
 	{
 		if (materailDic.ContainsKey((BodyPosition)(int)data.pos))
 		{
-			EnhanceEquipModelInfo info = InfoMgr<EnhanceEquipModelInfo>.Instance.GetInfo((int)data.infoId);
+			EnhanceEquipModelInfo info = InfoMgr<EnhanceEquipModelInfo>.Instance.GetInfo(data.infoId);
 
 			if (info == null) return;
 			offsetIndex index = materailDic[(BodyPosition)(int)data.pos];
