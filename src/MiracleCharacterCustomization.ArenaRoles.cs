@@ -295,7 +295,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
             if (equipBaseInfo != null && model != null)
             {
                 // Class-default weapons have no body entry and use enhance level 0.
-                uint enhancevl = arenaRoleBody == null ? 0 : (uint)arenaRoleBody.enhancelvl;
+                uint enhancevl = arenaRoleBody == null ? 0 : arenaRoleBody.enhancelvl;
                 equipPath = Singleton<ToolHelper>.Instance.GetEquipModel(model, equipBaseInfo, enhancevl);
                 equipNodePath = Singleton<ToolHelper>.Instance.GetWeaponPath(occInfo, equipBaseInfo, safe, pos);
             }
@@ -337,7 +337,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
 
             if (equipInfo != null && model != null)
             {
-                uint enhancevl = arenaRoleBody == null ? 0 : (uint)arenaRoleBody.enhancelvl;
+                uint enhancevl = arenaRoleBody == null ? 0 : arenaRoleBody.enhancelvl;
                 equipPath = Singleton<ToolHelper>.Instance.GetEquipModel(model, equipInfo, enhancevl);
 
                 if (MiracleGameManager.Instance.isSplitPackageEdition && 
