@@ -39,13 +39,13 @@ public class MiracleUIHeadItem : MonoBehaviour
 	{
 		// Reset first so a reused slot never keeps the previous icon's hint.
 		this.m_tipsMask.SetActive(false);
-		this.headInfoID = (int)headData.HeadInfo.id;
+		this.headInfoID = headData.HeadInfo.id;
 		this.isUnlock = headData.hasActive;
 		this.m_IconHead.spriteName = headData.HeadInfo.HeadIconSprName;
 		this.m_IconHead.name = headData.HeadInfo.id.ToString();
 		if (headData.HeadInfo.quality > 1)
 		{
-			Singleton<ToolHelper>.Instance.SetItemStaticQulity((int)headData.HeadInfo.quality, this.m_HeadQuality, null);
+			Singleton<ToolHelper>.Instance.SetItemStaticQulity(headData.HeadInfo.quality, this.m_HeadQuality, null);
 		}
 		else
 		{
@@ -62,10 +62,10 @@ public class MiracleUIHeadItem : MonoBehaviour
 		{
 			this.m_IconHead.atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasNormal(this.m_IconHead.atlas);
 		}
-		this.m_UseSpr.gameObject.SetActive(headIconUseID == (int)headData.HeadInfo.id);
-		bool flag = false;
+		this.m_UseSpr.gameObject.SetActive(headIconUseID == headData.HeadInfo.id);
+		bool canActivate = false;
 		// Icons already in hasActiveHeadIcons never get the unlock hint.
-		if (!Singleton<MiracleHero>.Instance.OnLineHeroRole.hasActiveHeadIcons.Contains((int)headData.HeadInfo.id))
+		if (!Singleton<MiracleHero>.Instance.OnLineHeroRole.hasActiveHeadIcons.Contains(headData.HeadInfo.id))
 		{
 			switch (headData.HeadInfo.unlockType)
 			{
@@ -78,22 +78,22 @@ public class MiracleUIHeadItem : MonoBehaviour
 				{
 					// Format is "itemId#count" pairs joined by '|'. Any one pair is enough: with
 					// "101#3|102#1" and three of item 101, the hint shows.
-					string[] array = headData.HeadInfo.ActiveItemArgs.Split(new char[]
+					string[] itemPairs = headData.HeadInfo.ActiveItemArgs.Split(new char[]
 					{
 						'|'
 					});
-					for (int i = 0; i < array.Length; i++)
+					for (int i = 0; i < itemPairs.Length; i++)
 					{
-						string[] array2 = array[i].Split(new char[]
+						string[] pair = itemPairs[i].Split(new char[]
 						{
 							'#'
 						});
-						if (array2.Length > 0)
+						if (pair.Length > 0)
 						{
-							int itemCountByID = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(int.Parse(array2[0]));
-							if (itemCountByID >= int.Parse(array2[1]))
+							int itemCountByID = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(int.Parse(pair[0]));
+							if (itemCountByID >= int.Parse(pair[1]))
 							{
-								flag = true;
+								canActivate = true;
 								DebugUtil.Log(string.Format("<color=red>道具激活：{0}可激活</color>", headData.HeadInfo.id));
 								break;
 							}
@@ -105,10 +105,10 @@ public class MiracleUIHeadItem : MonoBehaviour
 				{
 					// Here ActiveItemArgs is a single number, reached when the hero's level equals
 					// or exceeds it.
-					int num = int.Parse(headData.HeadInfo.ActiveItemArgs);
-					if (Singleton<MiracleHero>.Instance.OnLineHeroRole.level >= num)
+					int needLevel = int.Parse(headData.HeadInfo.ActiveItemArgs);
+					if (Singleton<MiracleHero>.Instance.OnLineHeroRole.level >= needLevel)
 					{
-						flag = true;
+						canActivate = true;
 						DebugUtil.Log(string.Format("<color=red>等级激活：{0}可激活</color>", headData.HeadInfo.id));
 					}
 					break;
@@ -116,10 +116,10 @@ public class MiracleUIHeadItem : MonoBehaviour
 				case HeadIconUnlockType.HeadIconUnlockType_OccpationUpgrade:
 				{
 					// Same single-number rule, compared with the occupation grade.
-					int num2 = int.Parse(headData.HeadInfo.ActiveItemArgs);
-					if (Singleton<MiracleHero>.Instance.OnLineHeroRole.occupationGrade >= num2)
+					int needGrade = int.Parse(headData.HeadInfo.ActiveItemArgs);
+					if (Singleton<MiracleHero>.Instance.OnLineHeroRole.occupationGrade >= needGrade)
 					{
-						flag = true;
+						canActivate = true;
 						DebugUtil.Log(string.Format("<color=red>转职激活：{0}可激活</color>", headData.HeadInfo.id));
 					}
 					break;
@@ -130,7 +130,7 @@ public class MiracleUIHeadItem : MonoBehaviour
 		// otherwise it stays hidden even if the unlock check passed.
 		if (headData.HeadInfo.occpId.IndexOf(Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation.ToString()) != -1)
 		{
-			this.m_tipsMask.SetActive(flag);
+			this.m_tipsMask.SetActive(canActivate);
 		}
 		else
 		{
