@@ -46,13 +46,13 @@ public class MiracleUIEnterEndlessTrial : MonoBehaviour
     {
         // Integer division gives the start of the record's ten-floor block, e.g. record 37 gives
         // 30 - 9 = 21 and record 12 gives 1. A record below 10 gives a negative value.
-        int num = (int)Singleton<MiracleEventMessage>.Instance.mylayer / 10 * 10 - 9;
+        int startLayer = (int)Singleton<MiracleEventMessage>.Instance.mylayer / 10 * 10 - 9;
         label_ServerRecord.text = Singleton<MiracleLanguageManager>.Instance.GetText(6432, new object[] { Singleton<MiracleEventMessage>.Instance.serverlayer });
         label_MyRecord.text = Singleton<MiracleLanguageManager>.Instance.GetText(6432, new object[] { Singleton<MiracleEventMessage>.Instance.mylayer });
         label_Level1.text = Singleton<MiracleLanguageManager>.Instance.GetText(6433, new object[] { 1 });
-        label_LevelX.text = Singleton<MiracleLanguageManager>.Instance.GetText(6433, new object[] { num });
+        label_LevelX.text = Singleton<MiracleLanguageManager>.Instance.GetText(6433, new object[] { startLayer });
         // The second button shows only for floors above 1, which needs a record of 20 or more.
-        go_LevelX.SetActive(num > 1);
+        go_LevelX.SetActive(startLayer > 1);
     }
 
     public void OnClick_Enter(GameObject go)
@@ -111,12 +111,12 @@ public class MiracleUIEnterEndlessTrial : MonoBehaviour
                     {
                         MiracleEventInfo eventInfo = InfoMgr<MiracleEventInfo>.Instance.GetInfo(50);
                         // If event 50 is missing, the prompt uses an empty activity name.
-                        string text = (eventInfo == null) ? string.Empty : Singleton<MiracleLanguageManager>.Instance.GetText(eventInfo.nameId, new object[0]);
-                        string text2 = Singleton<MiracleLanguageManager>.Instance.GetText(777, new object[]
+                        string activityName = (eventInfo == null) ? string.Empty : Singleton<MiracleLanguageManager>.Instance.GetText(eventInfo.nameId, new object[0]);
+                        string leavePrompt = Singleton<MiracleLanguageManager>.Instance.GetText(777, new object[]
                         {
-                            text
+                            activityName
                         });
-                        xbox.ShowBox(text2, delegate()
+                        xbox.ShowBox(leavePrompt, delegate()
                         {
                             // The temporary-leave request is sent before the enter request,
                             // without waiting for a reply.
