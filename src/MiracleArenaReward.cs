@@ -66,91 +66,91 @@ public class MiracleArenaReward : MonoBehaviour
 		// The template is active while cloning so clones come out active. It is hidden again at
 		// the end.
 		this.go_RewardItem.SetActive(true);
-		foreach (ArenaRewardInfo current in InfoMgr<ArenaRewardInfo>.Instance.InfoDic.Values)
+		foreach (ArenaRewardInfo rewardInfo in InfoMgr<ArenaRewardInfo>.Instance.InfoDic.Values)
 		{
 			// worldLevel is "min#max", inclusive on both ends. Entries without exactly two parts
 			// are skipped, and an unparsable part counts as 0.
-			string[] array = current.worldLevel.Split(new char[]
+			string[] levelBounds = rewardInfo.worldLevel.Split(new char[]
 			{
 				'#'
 			});
-			if (array.Length == 2)
+			if (levelBounds.Length == 2)
 			{
-				int num = 0;
-				int num2 = 0;
-				int.TryParse(array[0], out num);
-				int.TryParse(array[1], out num2);
-				if (Singleton<MiracleHero>.Instance.OnLineHeroRole.ServerLevel >= num && Singleton<MiracleHero>.Instance.OnLineHeroRole.ServerLevel <= num2)
+				int minLevel = 0;
+				int maxLevel = 0;
+				int.TryParse(levelBounds[0], out minLevel);
+				int.TryParse(levelBounds[1], out maxLevel);
+				if (Singleton<MiracleHero>.Instance.OnLineHeroRole.ServerLevel >= minLevel && Singleton<MiracleHero>.Instance.OnLineHeroRole.ServerLevel <= maxLevel)
 				{
 					// reward is "itemId#count" entries joined by '|'; each entry fills one slot in
 					// order.
-					string[] array2 = current.reward.Split(new char[]
+					string[] rewardEntries = rewardInfo.reward.Split(new char[]
 					{
 						'|'
 					});
-					GameObject gameObject = MiracleResourceManager.Instance.Instantiate(this.go_RewardItem, "ArenaRewardList");
-					MiracleArenaRewardList componentNeed = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleArenaRewardList>(gameObject);
-					componentNeed.transform.parent = this.grid_Reward.transform;
-					componentNeed.transform.localPosition = Vector3.zero;
-					componentNeed.transform.localScale = Vector3.one;
+					GameObject rowObject = MiracleResourceManager.Instance.Instantiate(this.go_RewardItem, "ArenaRewardList");
+					MiracleArenaRewardList rewardRow = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleArenaRewardList>(rowObject);
+					rewardRow.transform.parent = this.grid_Reward.transform;
+					rewardRow.transform.localPosition = Vector3.zero;
+					rewardRow.transform.localScale = Vector3.one;
 					// Slots with no matching reward entry are hidden. A row has as many slots as
 					// MiracleArenaRewardList.Awake found.
-					for (int i = 0; i < componentNeed.m_rewardList.Count; i++)
+					for (int i = 0; i < rewardRow.m_rewardList.Count; i++)
 					{
-						if (i >= array2.Length)
+						if (i >= rewardEntries.Length)
 						{
-							componentNeed.m_rewardList[i].SetActive(false);
+							rewardRow.m_rewardList[i].SetActive(false);
 						}
 					}
-					for (int j = 0; j < array2.Length; j++)
+					for (int j = 0; j < rewardEntries.Length; j++)
 					{
-						string[] array3 = array2[j].Split(new char[]
+						string[] rewardParts = rewardEntries[j].Split(new char[]
 						{
 							'#'
 						});
 						// Unlike the TryParse calls above, int.Parse and Convert.ToInt32 throw on
 						// a non-numeric id or count.
-						ItemInfo info = InfoMgr<ItemInfo>.Instance.GetInfo(int.Parse(array3[0]));
-						componentNeed.m_rewardList[j].GetComponent<MiracleItemInfoComponent>().SetDataItem(info.itemId, System.Convert.ToInt32(array3[1]), true);
+						ItemInfo info = InfoMgr<ItemInfo>.Instance.GetInfo(int.Parse(rewardParts[0]));
+						rewardRow.m_rewardList[j].GetComponent<MiracleItemInfoComponent>().SetDataItem(info.itemId, System.Convert.ToInt32(rewardParts[1]), true);
 					}
 					// rank is "from#to". Equal bounds mean a single rank; otherwise the range
 					// shows as "from~to", for example "4~10".
-					string[] array4 = current.rank.Split(new char[]
+					string[] rankBounds = rewardInfo.rank.Split(new char[]
 					{
 						'#'
 					});
-					int num3 = 0;
-					int num4 = 0;
-					int.TryParse(array4[0], out num3);
-					int.TryParse(array4[1], out num4);
-					if (num3 == num4)
+					int rankFrom = 0;
+					int rankTo = 0;
+					int.TryParse(rankBounds[0], out rankFrom);
+					int.TryParse(rankBounds[1], out rankTo);
+					if (rankFrom == rankTo)
 					{
-						componentNeed.m_rewardNum.text = Singleton<MiracleLanguageManager>.Instance.GetText(698, new object[]
+						rewardRow.m_rewardNum.text = Singleton<MiracleLanguageManager>.Instance.GetText(698, new object[]
 						{
-							num3
+							rankFrom
 						});
 						// Rank 1 only shows its medal. Ranks 2 and 3 also move the rank group down
 						// 20.
-						if (num3 == 1)
+						if (rankFrom == 1)
 						{
-							componentNeed.m_RankIcon[0].SetActive(true);
+							rewardRow.m_RankIcon[0].SetActive(true);
 						}
-						else if (num3 == 2 || num3 == 3)
+						else if (rankFrom == 2 || rankFrom == 3)
 						{
 							// The icon index is rank minus 1, so rank 3 uses m_RankIcon[2].
-							componentNeed.m_RankIcon[num3 - 1].SetActive(true);
-                            componentNeed.m_RankGo.transform.localPosition = new Vector3(0, -20, 0);
+							rewardRow.m_RankIcon[rankFrom - 1].SetActive(true);
+                            rewardRow.m_RankGo.transform.localPosition = new Vector3(0, -20, 0);
 						}
 					}
 					else
 					{
-						componentNeed.m_rewardNum.text = Singleton<MiracleLanguageManager>.Instance.GetText(698, new object[]
+						rewardRow.m_rewardNum.text = Singleton<MiracleLanguageManager>.Instance.GetText(698, new object[]
 						{
-							num3 + "~" + num4
+							rankFrom + "~" + rankTo
 						});
 						// Range rows hide the first label and shift the rank group left 10.
-						componentNeed.m_firstLabelGo.SetActive(false);
-                        componentNeed.m_RankGo.transform.localPosition = new Vector3(-10, 0, 0);
+						rewardRow.m_firstLabelGo.SetActive(false);
+                        rewardRow.m_RankGo.transform.localPosition = new Vector3(-10, 0, 0);
 					}
 				}
 			}
@@ -164,65 +164,65 @@ public class MiracleArenaReward : MonoBehaviour
 	public void UpdateHistoryRewardInfo()
 	{
 		this.go_RewardItem.SetActive(true);
-		foreach (HistoryArenaRewardInfo current in InfoMgr<HistoryArenaRewardInfo>.Instance.InfoDic.Values)
+		foreach (HistoryArenaRewardInfo rewardInfo in InfoMgr<HistoryArenaRewardInfo>.Instance.InfoDic.Values)
 		{
-			string[] array = current.reward.Split(new char[]
+			string[] rewardEntries = rewardInfo.reward.Split(new char[]
 			{
 				'|'
 			});
-			GameObject gameObject = MiracleResourceManager.Instance.Instantiate(this.go_RewardItem, "ArenaRewardList");
-			MiracleArenaRewardList componentNeed = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleArenaRewardList>(gameObject);
-			componentNeed.transform.parent = this.grid_Reward.transform;
-			componentNeed.transform.localPosition = Vector3.zero;
-			componentNeed.transform.localScale = Vector3.one;
-			for (int i = 0; i < componentNeed.m_rewardList.Count; i++)
+			GameObject rowObject = MiracleResourceManager.Instance.Instantiate(this.go_RewardItem, "ArenaRewardList");
+			MiracleArenaRewardList rewardRow = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleArenaRewardList>(rowObject);
+			rewardRow.transform.parent = this.grid_Reward.transform;
+			rewardRow.transform.localPosition = Vector3.zero;
+			rewardRow.transform.localScale = Vector3.one;
+			for (int i = 0; i < rewardRow.m_rewardList.Count; i++)
 			{
-				if (i >= array.Length)
+				if (i >= rewardEntries.Length)
 				{
-					componentNeed.m_rewardList[i].SetActive(false);
+					rewardRow.m_rewardList[i].SetActive(false);
 				}
 			}
-			for (int j = 0; j < array.Length; j++)
+			for (int j = 0; j < rewardEntries.Length; j++)
 			{
-				string[] array2 = array[j].Split(new char[]
+				string[] rewardParts = rewardEntries[j].Split(new char[]
 				{
 					'#'
 				});
-				ItemInfo info = InfoMgr<ItemInfo>.Instance.GetInfo(int.Parse(array2[0]));
-				componentNeed.m_rewardList[j].GetComponent<MiracleItemInfoComponent>().SetDataItem(info.itemId, System.Convert.ToInt32(array2[1]), true);
+				ItemInfo info = InfoMgr<ItemInfo>.Instance.GetInfo(int.Parse(rewardParts[0]));
+				rewardRow.m_rewardList[j].GetComponent<MiracleItemInfoComponent>().SetDataItem(info.itemId, System.Convert.ToInt32(rewardParts[1]), true);
 			}
-			string[] array3 = current.rank.Split(new char[]
+			string[] rankBounds = rewardInfo.rank.Split(new char[]
 			{
 				'#'
 			});
-			int num = 0;
-			int num2 = 0;
-			int.TryParse(array3[0], out num);
-			int.TryParse(array3[1], out num2);
-			if (num == num2)
+			int rankFrom = 0;
+			int rankTo = 0;
+			int.TryParse(rankBounds[0], out rankFrom);
+			int.TryParse(rankBounds[1], out rankTo);
+			if (rankFrom == rankTo)
 			{
-				componentNeed.m_rewardNum.text = Singleton<MiracleLanguageManager>.Instance.GetText(698, new object[]
+				rewardRow.m_rewardNum.text = Singleton<MiracleLanguageManager>.Instance.GetText(698, new object[]
 				{
-					num
+					rankFrom
 				});
-				if (num == 1)
+				if (rankFrom == 1)
 				{
-					componentNeed.m_RankIcon[0].SetActive(true);
+					rewardRow.m_RankIcon[0].SetActive(true);
 				}
-				else if (num == 2 || num == 3)
+				else if (rankFrom == 2 || rankFrom == 3)
 				{
-					componentNeed.m_RankIcon[num - 1].SetActive(true);
-                    componentNeed.m_RankGo.transform.localPosition = new Vector3(0, -20, 0);
+					rewardRow.m_RankIcon[rankFrom - 1].SetActive(true);
+                    rewardRow.m_RankGo.transform.localPosition = new Vector3(0, -20, 0);
 				}
 			}
 			else
 			{
-				componentNeed.m_rewardNum.text = Singleton<MiracleLanguageManager>.Instance.GetText(698, new object[]
+				rewardRow.m_rewardNum.text = Singleton<MiracleLanguageManager>.Instance.GetText(698, new object[]
 				{
-					num + "~" + num2
+					rankFrom + "~" + rankTo
 				});
-				componentNeed.m_firstLabelGo.SetActive(false);
-                componentNeed.m_RankGo.transform.localPosition = new Vector3(-10, 0, 0);
+				rewardRow.m_firstLabelGo.SetActive(false);
+                rewardRow.m_RankGo.transform.localPosition = new Vector3(-10, 0, 0);
 			}
 		}
 		this.go_RewardItem.SetActive(false);
