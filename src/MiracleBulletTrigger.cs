@@ -129,10 +129,10 @@ public class MiracleBulletTrigger : MonoBehaviour
         Vector2 dir = new Vector2(myTrans.forward.x,myTrans.forward.z);
         req.dirX = dir.normalized.x;
         req.dirY = dir.normalized.y;
-        Vector2 vector2 = Singleton<ToolHelper>.Instance.Client2ServerLocation(new Vector2(myTrans.position.x,myTrans.position.z));
+        Vector2 serverPosition = Singleton<ToolHelper>.Instance.Client2ServerLocation(new Vector2(myTrans.position.x,myTrans.position.z));
       
-        req.curX = vector2.x;
-        req.curY = vector2.y;
+        req.curX = serverPosition.x;
+        req.curY = serverPosition.y;
         FilterAttackTarget(skillId, ref req);
         // Nothing is sent when no target qualified.
         if (req.target.Count>0)
