@@ -169,24 +169,24 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 		// page - 2. normalCol is the unlocked label color read from the prefab.
 		for (int i = 1; i < 5; i++)
 		{
-			GameObject gameObject = transform.Find("PagingBtn/" + i.ToString()).gameObject;
-			this.btnToggleStr[i - 1] = gameObject.GetComponent<UIToggle>();
-			UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickChangePage);
+			GameObject pageButton = transform.Find("PagingBtn/" + i.ToString()).gameObject;
+			this.btnToggleStr[i - 1] = pageButton.GetComponent<UIToggle>();
+			UIEventListener.Get(pageButton).onClick = new UIEventListener.VoidDelegate(this.OnClickChangePage);
 			if (i >= 2)
 			{
-				this.lockObjStr[i - 2] = gameObject.transform.Find("Lock").GetComponent<UISprite>();
-				this.lockObjStr1[i - 2] = gameObject.transform.Find("Bright/Lock").GetComponent<UISprite>();
-				this.unLickObjStr[i - 2] = gameObject.transform.Find("Mark").gameObject;
-				this.unLickObjStr1[i - 2] = gameObject.transform.Find("Bright/Mark").gameObject;
-				this.lockLabStr[i - 2] = gameObject.transform.Find("Label").GetComponent<UILabel>();
+				this.lockObjStr[i - 2] = pageButton.transform.Find("Lock").GetComponent<UISprite>();
+				this.lockObjStr1[i - 2] = pageButton.transform.Find("Bright/Lock").GetComponent<UISprite>();
+				this.unLickObjStr[i - 2] = pageButton.transform.Find("Mark").gameObject;
+				this.unLickObjStr1[i - 2] = pageButton.transform.Find("Bright/Mark").gameObject;
+				this.lockLabStr[i - 2] = pageButton.transform.Find("Label").GetComponent<UILabel>();
 				this.normalCol = this.lockLabStr[i - 2].color;
 			}
-			GameObject gameObject2 = gameObject.transform.Find("Bright/Label").gameObject;
-			UILabel component = gameObject2.GetComponent<UILabel>();
-			this.curPageTipsStr1[i - 1] = component;
-			gameObject2 = gameObject.transform.Find("Label").gameObject;
-			component = gameObject2.GetComponent<UILabel>();
-			this.curPageTipsStr2[i - 1] = component;
+			GameObject labelObject = pageButton.transform.Find("Bright/Label").gameObject;
+			UILabel pageTipsLabel = labelObject.GetComponent<UILabel>();
+			this.curPageTipsStr1[i - 1] = pageTipsLabel;
+			labelObject = pageButton.transform.Find("Label").gameObject;
+			pageTipsLabel = labelObject.GetComponent<UILabel>();
+			this.curPageTipsStr2[i - 1] = pageTipsLabel;
 		}
 		this.lockTipsObjStr[0] = transform.Find("Talent/TalentTree1/List/Grid/Lock/IconFrame/Label").GetComponent<UILabel>();
 		this.lockTipsObjStr[1] = transform.Find("Talent/TalentTree2/List/Grid/Lock/IconFrame/Label").GetComponent<UILabel>();
@@ -232,9 +232,9 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 		{
 			for (int l = 1; l < 5; l++)
 			{
-				int num = k * 10 + l;
-				MiracleUITalentTreeItem value = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUITalentTreeItem>(transform.Find("Talent/TalentTree1/List/Grid/" + num.ToString()).gameObject);
-				this.talentTreeDic1.Add(num, value);
+				int slotKey = k * 10 + l;
+				MiracleUITalentTreeItem treeItem = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUITalentTreeItem>(transform.Find("Talent/TalentTree1/List/Grid/" + slotKey.ToString()).gameObject);
+				this.talentTreeDic1.Add(slotKey, treeItem);
 			}
 		}
 		this.talentTreeDic2.Clear();
@@ -242,19 +242,19 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 		{
 			for (int n = 1; n < 5; n++)
 			{
-				int num2 = m * 10 + n;
-				MiracleUITalentTreeItem value2 = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUITalentTreeItem>(transform.Find("Talent/TalentTree2/List/Grid/" + num2.ToString()).gameObject);
-				this.talentTreeDic2.Add(num2, value2);
+				int slotKey = m * 10 + n;
+				MiracleUITalentTreeItem treeItem = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUITalentTreeItem>(transform.Find("Talent/TalentTree2/List/Grid/" + slotKey.ToString()).gameObject);
+				this.talentTreeDic2.Add(slotKey, treeItem);
 			}
 		}
 		this.talentTreeDic3.Clear();
-		for (int num3 = 1; num3 < 10; num3++)
+		for (int row = 1; row < 10; row++)
 		{
-			for (int num4 = 1; num4 < 5; num4++)
+			for (int column = 1; column < 5; column++)
 			{
-				int num5 = num3 * 10 + num4;
-				MiracleUITalentTreeItem value3 = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUITalentTreeItem>(transform.Find("Talent/TalentTree3/List/Grid/" + num5.ToString()).gameObject);
-				this.talentTreeDic3.Add(num5, value3);
+				int slotKey = row * 10 + column;
+				MiracleUITalentTreeItem treeItem = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUITalentTreeItem>(transform.Find("Talent/TalentTree3/List/Grid/" + slotKey.ToString()).gameObject);
+				this.talentTreeDic3.Add(slotKey, treeItem);
 			}
 		}
 		int maxTalentLv = Singleton<MiracleTalentData>.Instance.MaxTalentLv;
@@ -299,132 +299,132 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 	public void SubRefreshItem()
 	{
 		// The config value must parse as an integer, or int.Parse throws.
-		int num = int.Parse(InfoMgr<ConstData>.Instance.GetInfo(602).constdata);
+		int capServerLevel = int.Parse(InfoMgr<ConstData>.Instance.GetInfo(602).constdata);
 		TalentQueryInfo talentQueryInfo = null;
-		foreach (KeyValuePair<int, TalentQueryInfo> current in InfoMgr<TalentQueryInfo>.Instance.InfoDic)
+		foreach (KeyValuePair<int, TalentQueryInfo> queryEntry in InfoMgr<TalentQueryInfo>.Instance.InfoDic)
 		{
-			if (Singleton<MiracleHero>.Instance.OnLineHeroRole.ServerLevel >= num)
+			if (Singleton<MiracleHero>.Instance.OnLineHeroRole.ServerLevel >= capServerLevel)
 			{
 				// Once the server level reaches the config-602 value, each range is matched
 				// against that value instead of the real level, so every server past it uses the
 				// same row. The first matching row in dictionary order wins.
-				if (num > current.Value.needserverlv || num < current.Value.needminserverlv)
+				if (capServerLevel > queryEntry.Value.needserverlv || capServerLevel < queryEntry.Value.needminserverlv)
 				{
 					continue;
 				}
-				talentQueryInfo = current.Value;
+				talentQueryInfo = queryEntry.Value;
 				break;
 			}
-			else if (Singleton<MiracleHero>.Instance.OnLineHeroRole.ServerLevel <= current.Value.needserverlv && Singleton<MiracleHero>.Instance.OnLineHeroRole.ServerLevel >= current.Value.needminserverlv)
+			else if (Singleton<MiracleHero>.Instance.OnLineHeroRole.ServerLevel <= queryEntry.Value.needserverlv && Singleton<MiracleHero>.Instance.OnLineHeroRole.ServerLevel >= queryEntry.Value.needminserverlv)
 			{
-				talentQueryInfo = current.Value;
+				talentQueryInfo = queryEntry.Value;
 				break;
 			}
 		}
-		Dictionary<int, TalentInfo> dictionary = new Dictionary<int, TalentInfo>();
-		Dictionary<int, TalentInfo> dictionary2 = new Dictionary<int, TalentInfo>();
-		Dictionary<int, TalentInfo> dictionary3 = new Dictionary<int, TalentInfo>();
+		Dictionary<int, TalentInfo> tree1Talents = new Dictionary<int, TalentInfo>();
+		Dictionary<int, TalentInfo> tree2Talents = new Dictionary<int, TalentInfo>();
+		Dictionary<int, TalentInfo> tree3Talents = new Dictionary<int, TalentInfo>();
 		// Rebuilt from config on every refresh.
 		Singleton<MiracleTalentData>.Instance.TalentAfterIdDic.Clear();
-		foreach (KeyValuePair<int, TalentInfo> current2 in InfoMgr<TalentInfo>.Instance.InfoDic)
+		foreach (KeyValuePair<int, TalentInfo> talentEntry in InfoMgr<TalentInfo>.Instance.InfoDic)
 		{
-			if (current2.Value.occ == Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation)
+			if (talentEntry.Value.occ == Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation)
 			{
-				if (current2.Value.subClass == 1)
+				if (talentEntry.Value.subClass == 1)
 				{
 					// Only rows above the unlocked layer are kept. posNum / 10 is the row, so
 					// layer 5 keeps rows 1 to 4 (posNum 11 to 44). When a posNum repeats, its
 					// first row is kept. talentQueryInfo must have been found above.
-					if (!dictionary.ContainsKey(current2.Value.posNum) && current2.Value.posNum / 10 < talentQueryInfo.layer)
+					if (!tree1Talents.ContainsKey(talentEntry.Value.posNum) && talentEntry.Value.posNum / 10 < talentQueryInfo.layer)
 					{
-						dictionary.Add(current2.Value.posNum, current2.Value);
+						tree1Talents.Add(talentEntry.Value.posNum, talentEntry.Value);
 					}
 				}
-				else if (current2.Value.subClass == 2)
+				else if (talentEntry.Value.subClass == 2)
 				{
-					if (!dictionary2.ContainsKey(current2.Value.posNum) && current2.Value.posNum / 10 < talentQueryInfo.layer)
+					if (!tree2Talents.ContainsKey(talentEntry.Value.posNum) && talentEntry.Value.posNum / 10 < talentQueryInfo.layer)
 					{
-						dictionary2.Add(current2.Value.posNum, current2.Value);
+						tree2Talents.Add(talentEntry.Value.posNum, talentEntry.Value);
 					}
 				}
-				else if (current2.Value.subClass == 3 && !dictionary3.ContainsKey(current2.Value.posNum) && current2.Value.posNum / 10 < talentQueryInfo.layer)
+				else if (talentEntry.Value.subClass == 3 && !tree3Talents.ContainsKey(talentEntry.Value.posNum) && talentEntry.Value.posNum / 10 < talentQueryInfo.layer)
 				{
-					dictionary3.Add(current2.Value.posNum, current2.Value);
+					tree3Talents.Add(talentEntry.Value.posNum, talentEntry.Value);
 				}
-				if (current2.Value.aftertelantId > 0 && !Singleton<MiracleTalentData>.Instance.TalentAfterIdDic.ContainsKey(current2.Value.talentId))
+				if (talentEntry.Value.aftertelantId > 0 && !Singleton<MiracleTalentData>.Instance.TalentAfterIdDic.ContainsKey(talentEntry.Value.talentId))
 				{
 					// Stored as aftertelantId * 100 + 1; for example, aftertelantId 12 gives 1201.
-					int value = current2.Value.aftertelantId * 100 + 1;
-					Singleton<MiracleTalentData>.Instance.TalentAfterIdDic.Add(current2.Value.talentId, value);
+					int afterId = talentEntry.Value.aftertelantId * 100 + 1;
+					Singleton<MiracleTalentData>.Instance.TalentAfterIdDic.Add(talentEntry.Value.talentId, afterId);
 				}
 			}
 		}
 		int index = this.CurPage - 1;
-		List<int> list = new List<int>();
-		foreach (KeyValuePair<int, MiracleUITalentTreeItem> current3 in this.talentTreeDic1)
+		List<int> afterSlotKeys = new List<int>();
+		foreach (KeyValuePair<int, MiracleUITalentTreeItem> slot in this.talentTreeDic1)
 		{
-			bool bShow = dictionary.ContainsKey(current3.Key);
-			this.ControlGameObjShow(current3.Value.gameObject, bShow);
+			bool bShow = tree1Talents.ContainsKey(slot.Key);
+			this.ControlGameObjShow(slot.Value.gameObject, bShow);
 			if (bShow)
 			{
-				TalentInfo talentInfo = dictionary[current3.Key];
+				TalentInfo talentInfo = tree1Talents[slot.Key];
 				uint talentLv = Singleton<MiracleTalentData>.Instance.GetTalentLv(index, talentInfo.talentId);
-				current3.Value.UpdateTalentTree(talentInfo, talentLv);
+				slot.Value.UpdateTalentTree(talentInfo, talentLv);
 				if (Singleton<MiracleTalentData>.Instance.TalentAfterIdDic.ContainsKey(talentInfo.talentId))
 				{
-					list.Add(current3.Key);
+					afterSlotKeys.Add(slot.Key);
 				}
 			}
 		}
 		// Follow-up info is applied in a second pass, only after every slot of the tree has its
 		// own data.
-		for (int i = 0; i < list.Count; i++)
+		for (int i = 0; i < afterSlotKeys.Count; i++)
 		{
-			this.talentTreeDic1[list[i]].UpdateAfterTalentInfo(dictionary[list[i]]);
+			this.talentTreeDic1[afterSlotKeys[i]].UpdateAfterTalentInfo(tree1Talents[afterSlotKeys[i]]);
 		}
-		list.Clear();
-		foreach (KeyValuePair<int, MiracleUITalentTreeItem> current4 in this.talentTreeDic2)
+		afterSlotKeys.Clear();
+		foreach (KeyValuePair<int, MiracleUITalentTreeItem> slot in this.talentTreeDic2)
 		{
-			bool bShow2 = dictionary2.ContainsKey(current4.Key);
-			this.ControlGameObjShow(current4.Value.gameObject, bShow2);
+			bool bShow2 = tree2Talents.ContainsKey(slot.Key);
+			this.ControlGameObjShow(slot.Value.gameObject, bShow2);
 			if (bShow2)
 			{
-				TalentInfo talentInfo2 = dictionary2[current4.Key];
+				TalentInfo talentInfo2 = tree2Talents[slot.Key];
 				uint talentLv = Singleton<MiracleTalentData>.Instance.GetTalentLv(index, talentInfo2.talentId);
-				current4.Value.UpdateTalentTree(talentInfo2, talentLv);
+				slot.Value.UpdateTalentTree(talentInfo2, talentLv);
 				if (Singleton<MiracleTalentData>.Instance.TalentAfterIdDic.ContainsKey(talentInfo2.talentId))
 				{
-					list.Add(current4.Key);
+					afterSlotKeys.Add(slot.Key);
 				}
 			}
 		}
-		for (int j = 0; j < list.Count; j++)
+		for (int j = 0; j < afterSlotKeys.Count; j++)
 		{
-			this.talentTreeDic2[list[j]].UpdateAfterTalentInfo(dictionary2[list[j]]);
+			this.talentTreeDic2[afterSlotKeys[j]].UpdateAfterTalentInfo(tree2Talents[afterSlotKeys[j]]);
 		}
-		list.Clear();
-		foreach (KeyValuePair<int, MiracleUITalentTreeItem> current5 in this.talentTreeDic3)
+		afterSlotKeys.Clear();
+		foreach (KeyValuePair<int, MiracleUITalentTreeItem> slot in this.talentTreeDic3)
 		{
-			bool bShow3 = dictionary3.ContainsKey(current5.Key);
-			this.ControlGameObjShow(current5.Value.gameObject, bShow3);
+			bool bShow3 = tree3Talents.ContainsKey(slot.Key);
+			this.ControlGameObjShow(slot.Value.gameObject, bShow3);
 			if (bShow3)
 			{
-				TalentInfo talentInfo3 = dictionary3[current5.Key];
+				TalentInfo talentInfo3 = tree3Talents[slot.Key];
 				uint talentLv = Singleton<MiracleTalentData>.Instance.GetTalentLv(index, talentInfo3.talentId);
-				current5.Value.UpdateTalentTree(talentInfo3, talentLv);
+				slot.Value.UpdateTalentTree(talentInfo3, talentLv);
 				if (Singleton<MiracleTalentData>.Instance.TalentAfterIdDic.ContainsKey(talentInfo3.talentId))
 				{
-					list.Add(current5.Key);
+					afterSlotKeys.Add(slot.Key);
 				}
 			}
 		}
-		for (int k = 0; k < list.Count; k++)
+		for (int k = 0; k < afterSlotKeys.Count; k++)
 		{
-			this.talentTreeDic3[list[k]].UpdateAfterTalentInfo(dictionary3[list[k]]);
+			this.talentTreeDic3[afterSlotKeys[k]].UpdateAfterTalentInfo(tree3Talents[afterSlotKeys[k]]);
 		}
 		if (talentQueryInfo != null)
 		{
-			bool flag = Singleton<MiracleHero>.Instance.OnLineHeroRole.ServerLevel >= int.Parse(InfoMgr<ConstData>.Instance.GetInfo(602).constdata);
+			bool isOutServerLv = Singleton<MiracleHero>.Instance.OnLineHeroRole.ServerLevel >= int.Parse(InfoMgr<ConstData>.Instance.GetInfo(602).constdata);
 			DebugUtil.Log(string.Concat(new object[]
 			{
 				"queryInfo ",
@@ -432,9 +432,9 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 				" curserverlv ",
 				Singleton<MiracleHero>.Instance.OnLineHeroRole.ServerLevel,
 				" isOutServerLv ",
-				flag
+				isOutServerLv
 			}));
-			string text = Singleton<MiracleLanguageManager>.Instance.GetText(6959, new object[]
+			string lockTips = Singleton<MiracleLanguageManager>.Instance.GetText(6959, new object[]
 			{
 				Singleton<ToolHelper>.Instance.GetCurLvlShowName(talentQueryInfo.needserverlv + 1)
 			});
@@ -443,9 +443,9 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 			Vector3 localPosition = new Vector3(222f, this.talentTreeDic3[talentQueryInfo.layer * 10 + 1].transform.localPosition.y, 0f);
 			for (int l = 0; l < this.lockTipsObjStr.Length; l++)
 			{
-				this.lockTipsObjStr[l].text = text;
+				this.lockTipsObjStr[l].text = lockTips;
 				// The banner shows only while the server level is below the config-602 value.
-				this.ControlGameObjShow(this.lockTipsObjStr[l].transform.parent.parent.gameObject, !flag);
+				this.ControlGameObjShow(this.lockTipsObjStr[l].transform.parent.parent.gameObject, !isOutServerLv);
 				this.lockTipsObjStr[l].transform.parent.parent.localPosition = localPosition;
 			}
 			// With six or fewer rows shown, dragging is turned off. Testing only the first
@@ -469,34 +469,33 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 
 	public void UpdateLockBtn()
 	{
-		int num = (int)Singleton<MiracleTalentData>.Instance.OccTalent.openpage;
-		int num2 = 0;
-		int num3 = num;
+		int openPage = (int)Singleton<MiracleTalentData>.Instance.OccTalent.openpage;
+		int nextBuyIndex = 0;
 		// openpage maps to the lock-button index of the next page to buy: 2 gives 1, 3 gives 2, 4
 		// gives 3, anything else gives 0. Lock-button index i stands for page i + 2.
-		switch (num3)
+		switch (openPage)
 		{
 		case 2:
-			num2 = 1;
+			nextBuyIndex = 1;
 			break;
 		case 3:
-			num2 = 2;
+			nextBuyIndex = 2;
 			break;
 		case 4:
-			num2 = 3;
+			nextBuyIndex = 3;
 			break;
 		}
 		for (int i = 0; i < this.lockObjStr.Length; i++)
 		{
 			// Buttons past the next buyable page are locked, greyed and not clickable. Example:
-			// openpage 2 gives num2 1, so page 2 is open, page 3 shows the buy lock and page 4 is
+			// openpage 2 gives nextBuyIndex 1, so page 2 is open, page 3 shows the buy lock and page 4 is
 			// greyed.
-			bool flag = i > num2;
-			this.lockObjStr[i].gameObject.SetActive(flag);
-			this.unLickObjStr[i].gameObject.SetActive(!flag);
-			this.lockObjStr1[i].gameObject.SetActive(flag);
-			this.unLickObjStr1[i].gameObject.SetActive(!flag);
-			if (flag)
+			bool isLocked = i > nextBuyIndex;
+			this.lockObjStr[i].gameObject.SetActive(isLocked);
+			this.unLickObjStr[i].gameObject.SetActive(!isLocked);
+			this.lockObjStr1[i].gameObject.SetActive(isLocked);
+			this.unLickObjStr1[i].gameObject.SetActive(!isLocked);
+			if (isLocked)
 			{
 				this.lockObjStr[i].spriteName = this.lickIconName[0];
 				this.lockObjStr[i].atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasGray(this.lockObjStr[i].atlas);
@@ -510,15 +509,15 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 				this.lockLabStr[i].color = this.normalCol;
 			}
 			// The next buyable page stays clickable with the second lock icon, so a click can
-			// offer the unlock. flag is false here, so the lock sprites show and the marks hide.
+			// offer the unlock. isLocked is false here, so the lock sprites show and the marks hide.
 			// With openpage 4 no index equals 3, and all three buttons show as open.
-			if (num2 == i)
+			if (nextBuyIndex == i)
 			{
 				this.lockObjStr[i].spriteName = this.lickIconName[1];
-				this.lockObjStr[i].gameObject.SetActive(!flag);
-				this.unLickObjStr[i].gameObject.SetActive(flag);
-				this.lockObjStr1[i].gameObject.SetActive(!flag);
-				this.unLickObjStr1[i].gameObject.SetActive(flag);
+				this.lockObjStr[i].gameObject.SetActive(!isLocked);
+				this.unLickObjStr[i].gameObject.SetActive(isLocked);
+				this.lockObjStr1[i].gameObject.SetActive(!isLocked);
+				this.unLickObjStr1[i].gameObject.SetActive(isLocked);
 				this.lockObjStr[i].atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasNormal(this.lockObjStr[i].atlas);
 				this.lockObjStr[i].transform.parent.GetComponent<UIToggle>().collider.enabled = true;
 			}
@@ -526,8 +525,8 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 		for (int j = 0; j < this.curPageTipsStr1.Length; j++)
 		{
 			// The page active on the server gets tipsMsg; the others get text 6267 + index.
-			bool flag2 = j + 1 == (int)Singleton<MiracleTalentData>.Instance.OccTalent.curpage;
-			if (flag2)
+			bool isCurPage = j + 1 == (int)Singleton<MiracleTalentData>.Instance.OccTalent.curpage;
+			if (isCurPage)
 			{
 				this.curPageTipsStr1[j].text = this.tipsMsg;
 				this.curPageTipsStr2[j].text = this.curPageTipsStr1[j].text;
@@ -576,27 +575,27 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 		{
 			this.useCount.ToString()
 		});
-		uint num = Singleton<MiracleTalentData>.Instance.totalPoint - this.useCount;
+		uint leftPoint = Singleton<MiracleTalentData>.Instance.totalPoint - this.useCount;
 		this.dataLabStr[2].text = Singleton<MiracleLanguageManager>.Instance.GetText(6248, new object[]
 		{
-			num.ToString()
+			leftPoint.ToString()
 		});
-		int num2 = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(9001);
+		int stoneCount = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(9001);
 		this.dataLabStr[3].text = Singleton<MiracleLanguageManager>.Instance.GetText(6249, new object[]
 		{
-			num2.ToString()
+			stoneCount.ToString()
 		});
-		int num3 = 1;
+		int nextSubClass = 1;
 		// Tree titles are filled in subClass order 1, 2, 3, and only while entries come up in that
 		// order. The "name : points" format is split on ':' later when a condition row shows a
 		// tree name.
-		foreach (KeyValuePair<int, TalentSubInfo> current in InfoMgr<TalentSubInfo>.Instance.InfoDic)
+		foreach (KeyValuePair<int, TalentSubInfo> subInfo in InfoMgr<TalentSubInfo>.Instance.InfoDic)
 		{
-			if (current.Value.occ == Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation && num3 == current.Value.subClass)
+			if (subInfo.Value.occ == Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation && nextSubClass == subInfo.Value.subClass)
 			{
-				this.nameLabStr[num3 - 1].text = Singleton<MiracleLanguageManager>.Instance.GetText(current.Value.languageId, new object[0]) + " : " + this.usePoint[num3 - 1].ToString();
-				num3++;
-				if (num3 == 4)
+				this.nameLabStr[nextSubClass - 1].text = Singleton<MiracleLanguageManager>.Instance.GetText(subInfo.Value.languageId, new object[0]) + " : " + this.usePoint[nextSubClass - 1].ToString();
+				nextSubClass++;
+				if (nextSubClass == 4)
 				{
 					break;
 				}
@@ -617,12 +616,12 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 		this.costExp = 0uL;
 		// The cost is looked up for the next point to buy. With 4 bought, point 5 is matched
 		// against each [minNum, maxNum] band. With no band, costExp stays 0.
-		uint num = Singleton<MiracleTalentData>.Instance.buyPoint + 1u;
-		foreach (KeyValuePair<int, TalentCostInfo> current in InfoMgr<TalentCostInfo>.Instance.InfoDic)
+		uint nextPoint = Singleton<MiracleTalentData>.Instance.buyPoint + 1u;
+		foreach (KeyValuePair<int, TalentCostInfo> costInfo in InfoMgr<TalentCostInfo>.Instance.InfoDic)
 		{
-			if ((long)((ulong)num) >= current.Value.minNum && (long)((ulong)num) <= current.Value.maxNum)
+			if ((long)((ulong)nextPoint) >= costInfo.Value.minNum && (long)((ulong)nextPoint) <= costInfo.Value.maxNum)
 			{
-				this.costExp = (ulong)current.Value.needexp;
+				this.costExp = (ulong)costInfo.Value.needexp;
 				break;
 			}
 		}
@@ -679,8 +678,8 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 		}
 		MiracleUIManager.Instance.ShowPanel<MiracleConfirmBox>(MiracleEnumType.UIType.UIPromptBox, Vector3.zero, delegate(MiracleConfirmBox box)
 		{
-			string text = Singleton<MiracleLanguageManager>.Instance.GetText(6262, new object[0]);
-			box.ShowBox(text, new Action(this.ConfirmReset), null, false, null, false, 0f, string.Empty, string.Empty, string.Empty, NGUIText.Alignment.Center, true, 0f, false);
+			string resetPrompt = Singleton<MiracleLanguageManager>.Instance.GetText(6262, new object[0]);
+			box.ShowBox(resetPrompt, new Action(this.ConfirmReset), null, false, null, false, 0f, string.Empty, string.Empty, string.Empty, NGUIText.Alignment.Center, true, 0f, false);
 		});
 	}
 
@@ -718,12 +717,11 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 		UILabel lvLabel = this.lvLab;
 		MiracleLanguageManager instance = Singleton<MiracleLanguageManager>.Instance;
 		int id = 6251;
-		object[] array = new object[2];
-		array[0] = this.SelectLv.ToString();
-		int num = 1;
+		object[] lvArgs = new object[2];
+		lvArgs[0] = this.SelectLv.ToString();
 		int maxTalentLv = Singleton<MiracleTalentData>.Instance.MaxTalentLv;
-		array[num] = maxTalentLv.ToString();
-		lvLabel.text = instance.GetText(id, array);
+		lvArgs[1] = maxTalentLv.ToString();
+		lvLabel.text = instance.GetText(id, lvArgs);
 		DebugUtil.Log(string.Concat(new object[]
 		{
 			"PosID ",
@@ -737,44 +735,44 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 		}));
 		// Level 0 means not yet activated. Only the activate button shows, and the level-1 row is
 		// described.
-		bool flag = this.SelectLv == 0;
-		this.ControlGameObjShow(this.activeBtn, flag);
-		this.ControlGameObjShow(this.addBtn, !flag);
-		this.ControlGameObjShow(this.subBtn, !flag);
+		bool isInactive = this.SelectLv == 0;
+		this.ControlGameObjShow(this.activeBtn, isInactive);
+		this.ControlGameObjShow(this.addBtn, !isInactive);
+		this.ControlGameObjShow(this.subBtn, !isInactive);
 		this.limitTipsLab.text = Singleton<MiracleLanguageManager>.Instance.GetText(1151, new object[0]);
-		if (flag)
+		if (isInactive)
 		{
 			this.limitTipsLab.text = Singleton<MiracleLanguageManager>.Instance.GetText(1149, new object[0]);
 		}
-		int num2 = this.SelectLv;
-		if (num2 == 0)
+		int describedLv = this.SelectLv;
+		if (describedLv == 0)
 		{
-			num2++;
+			describedLv++;
 		}
 		SkillStrongInfo skillStrongInfo = null;
 		SkillStrongInfo skillStrongInfo2 = null;
-		// flag2 is true when there is a next step to pay for: the next level, or activation
+		// hasNextStep is true when there is a next step to pay for: the next level, or activation
 		// itself.
-		bool flag2 = null != talentInfoBySelectID[1];
-		if (flag)
+		bool hasNextStep = null != talentInfoBySelectID[1];
+		if (isInactive)
 		{
-			flag2 = true;
+			hasNextStep = true;
 		}
-		// One pass finds the current row (level num2) and, when a next step exists, the next row
-		// (num2 + 1). Without a next step it stops at the current row.
-		foreach (KeyValuePair<int, SkillStrongInfo> current in InfoMgr<SkillStrongInfo>.Instance.InfoDic)
+		// One pass finds the current row (level describedLv) and, when a next step exists, the next row
+		// (describedLv + 1). Without a next step it stops at the current row.
+		foreach (KeyValuePair<int, SkillStrongInfo> strongEntry in InfoMgr<SkillStrongInfo>.Instance.InfoDic)
 		{
-			if (current.Value.skillId == talentInfoBySelectID[0].skillID && current.Value.level == num2)
+			if (strongEntry.Value.skillId == talentInfoBySelectID[0].skillID && strongEntry.Value.level == describedLv)
 			{
-				skillStrongInfo = current.Value;
-				if (!flag2 || skillStrongInfo2 != null)
+				skillStrongInfo = strongEntry.Value;
+				if (!hasNextStep || skillStrongInfo2 != null)
 				{
 					break;
 				}
 			}
-			if (flag2 && current.Value.skillId == talentInfoBySelectID[0].skillID && current.Value.level == num2 + 1)
+			if (hasNextStep && strongEntry.Value.skillId == talentInfoBySelectID[0].skillID && strongEntry.Value.level == describedLv + 1)
 			{
-				skillStrongInfo2 = current.Value;
+				skillStrongInfo2 = strongEntry.Value;
 				if (skillStrongInfo != null)
 				{
 					break;
@@ -786,12 +784,12 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 		{
 			this.SetCanAddValue(i, false);
 		}
-		if (flag2)
+		if (hasNextStep)
 		{
 			// Cost and conditions come from the next-level row when raising, and from the level-1
 			// row itself when activating.
 			TalentInfo talentInfo = talentInfoBySelectID[1];
-			if (flag)
+			if (isInactive)
 			{
 				talentInfo = talentInfoBySelectID[0];
 			}
@@ -806,101 +804,101 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 			this.costLab.text = talentInfo.costpoint.ToString();
 			this.CostData[0] = talentInfo.costpoint;
 			this.CostData[1] = talentInfo.itemNum;
-			bool[] array2 = new bool[4];
+			bool[] shownConditions = new bool[4];
 			// A condition the row does not set counts as met.
-			bool flag3 = true;
-			bool flag4 = true;
-			bool flag5 = true;
-			bool flag6 = true;
+			bool levelMet = true;
+			bool pointsMet = true;
+			bool classPointsMet = true;
+			bool beforeTalentMet = true;
 			if (talentInfo.needlvl > 0)
 			{
-				array2[0] = true;
-				string text = talentInfo.needlvl.ToString();
-				flag3 = ((long)Singleton<MiracleHero>.Instance.OnLineHeroRole.level >= talentInfo.needlvl);
-				if (!flag3)
+				shownConditions[0] = true;
+				string levelText = talentInfo.needlvl.ToString();
+				levelMet = ((long)Singleton<MiracleHero>.Instance.OnLineHeroRole.level >= talentInfo.needlvl);
+				if (!levelMet)
 				{
-					text = "[ff0000]" + text + "[-]";
+					levelText = "[ff0000]" + levelText + "[-]";
 				}
-				this.limitDataLab[0].text = text;
+				this.limitDataLab[0].text = levelText;
 			}
-			this.SetCanAddValue(0, flag3);
+			this.SetCanAddValue(0, levelMet);
 			if (talentInfo.needpoint > 0)
 			{
-				array2[1] = true;
-				string text2 = talentInfo.needpoint.ToString();
-				flag4 = ((long)this.useCount >= talentInfo.needpoint);
-				if (!flag4)
+				shownConditions[1] = true;
+				string pointsText = talentInfo.needpoint.ToString();
+				pointsMet = ((long)this.useCount >= talentInfo.needpoint);
+				if (!pointsMet)
 				{
-					text2 = "[ff0000]" + text2 + "[-]";
+					pointsText = "[ff0000]" + pointsText + "[-]";
 				}
-				this.limitDataLab[1].text = text2;
+				this.limitDataLab[1].text = pointsText;
 			}
-			this.SetCanAddValue(1, flag4);
+			this.SetCanAddValue(1, pointsMet);
 			if (talentInfo.neddclasspoint > 0)
 			{
-				array2[2] = true;
+				shownConditions[2] = true;
 				// The tree name is cut from the title label before ':', as UpadteDataInfo writes
 				// it.
-				string text3 = this.nameLabStr[talentInfo.subClass - 1].text.Split(new char[]
+				string treeNameText = this.nameLabStr[talentInfo.subClass - 1].text.Split(new char[]
 				{
 					':'
 				})[0].Trim();
-				string text4 = talentInfo.neddclasspoint.ToString();
-				flag5 = ((long)this.usePoint[talentInfo.subClass - 1] >= talentInfo.neddclasspoint);
-				if (!flag5)
+				string classPointsText = talentInfo.neddclasspoint.ToString();
+				classPointsMet = ((long)this.usePoint[talentInfo.subClass - 1] >= talentInfo.neddclasspoint);
+				if (!classPointsMet)
 				{
-					text3 = "[ff0000]" + text3 + "[-]";
-					text4 = "[ff0000]" + text4 + "[-]";
+					treeNameText = "[ff0000]" + treeNameText + "[-]";
+					classPointsText = "[ff0000]" + classPointsText + "[-]";
 				}
-				this.limitDataLab[2].text = text3;
-				this.limitDataLab[3].text = text4;
+				this.limitDataLab[2].text = treeNameText;
+				this.limitDataLab[3].text = classPointsText;
 			}
-			this.SetCanAddValue(2, flag5);
+			this.SetCanAddValue(2, classPointsMet);
 			if (talentInfo.beforetelantId > 0)
 			{
-				array2[3] = true;
-				TalentInfo talentInfo2 = null;
-				foreach (KeyValuePair<int, TalentInfo> current2 in InfoMgr<TalentInfo>.Instance.InfoDic)
+				shownConditions[3] = true;
+				TalentInfo beforeTalentInfo = null;
+				foreach (KeyValuePair<int, TalentInfo> talentEntry in InfoMgr<TalentInfo>.Instance.InfoDic)
 				{
-					if (current2.Value.occ == Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation && current2.Value.talentId == talentInfo.beforetelantId)
+					if (talentEntry.Value.occ == Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation && talentEntry.Value.talentId == talentInfo.beforetelantId)
 					{
-						talentInfo2 = current2.Value;
+						beforeTalentInfo = talentEntry.Value;
 						break;
 					}
 				}
-				SkillStrongInfo skillStrongInfo3 = null;
-				foreach (KeyValuePair<int, SkillStrongInfo> current3 in InfoMgr<SkillStrongInfo>.Instance.InfoDic)
+				SkillStrongInfo beforeSkillStrongInfo = null;
+				foreach (KeyValuePair<int, SkillStrongInfo> beforeStrongEntry in InfoMgr<SkillStrongInfo>.Instance.InfoDic)
 				{
-					if (current3.Value.skillId == (long)talentInfo2.skillID && current3.Value.level == (long)talentInfo2.level)
+					if (beforeStrongEntry.Value.skillId == (long)beforeTalentInfo.skillID && beforeStrongEntry.Value.level == (long)beforeTalentInfo.level)
 					{
-						skillStrongInfo3 = current3.Value;
+						beforeSkillStrongInfo = beforeStrongEntry.Value;
 						break;
 					}
 				}
-				string text5 = Singleton<MiracleLanguageManager>.Instance.GetText(skillStrongInfo3.name, new object[0]);
-				uint talentLv = Singleton<MiracleTalentData>.Instance.GetTalentLv(this.CurPage - 1, talentInfo2.talentId);
-				flag6 = ((long)talentLv >= talentInfo.beforetelantLvl);
-				if (!flag6)
+				string beforeSkillName = Singleton<MiracleLanguageManager>.Instance.GetText(beforeSkillStrongInfo.name, new object[0]);
+				uint talentLv = Singleton<MiracleTalentData>.Instance.GetTalentLv(this.CurPage - 1, beforeTalentInfo.talentId);
+				beforeTalentMet = ((long)talentLv >= talentInfo.beforetelantLvl);
+				if (!beforeTalentMet)
 				{
-					text5 = "[ff0000]" + text5 + "[-]";
+					beforeSkillName = "[ff0000]" + beforeSkillName + "[-]";
 				}
-				this.limitDataLab[4].text = text5;
+				this.limitDataLab[4].text = beforeSkillName;
 			}
-			this.SetCanAddValue(3, flag6);
+			this.SetCanAddValue(3, beforeTalentMet);
 			// Shown condition rows are stacked from the top of PosVect3 and the cost row takes the
 			// next slot. Example: with only level and prerequisite set, they take slots 0 and 1
 			// and the cost takes slot 2.
-			int num3 = 0;
+			int slotIndex = 0;
 			for (int j = 0; j < this.limitLab.Length; j++)
 			{
-				this.ControlGameObjShow(this.limitLab[j].gameObject, array2[j]);
-				if (array2[j])
+				this.ControlGameObjShow(this.limitLab[j].gameObject, shownConditions[j]);
+				if (shownConditions[j])
 				{
-					this.limitLab[j].transform.localPosition = this.PosVect3[num3];
-					num3++;
+					this.limitLab[j].transform.localPosition = this.PosVect3[slotIndex];
+					slotIndex++;
 				}
 			}
-			this.needLab.transform.parent.transform.localPosition = this.PosVect3[num3];
+			this.needLab.transform.parent.transform.localPosition = this.PosVect3[slotIndex];
 		}
 		else
 		{
@@ -913,7 +911,7 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 				this.ControlGameObjShow(this.limitLab[k].gameObject, false);
 			}
 		}
-		this.ControlGameObjShow(this.needLab.transform.parent.gameObject, flag2);
+		this.ControlGameObjShow(this.needLab.transform.parent.gameObject, hasNextStep);
 		if (skillStrongInfo != null)
 		{
 			object[] curArgs;
@@ -938,28 +936,28 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 			}
 			else
 			{
-				string[] array3;
+				string[] paramCodes;
 				if (skillStrongInfo.useParam.Contains(";"))
 				{
-					array3 = skillStrongInfo.useParam.Split(new char[]
+					paramCodes = skillStrongInfo.useParam.Split(new char[]
 					{
 						';'
 					});
 				}
 				else
 				{
-					array3 = new string[]
+					paramCodes = new string[]
 					{
 						skillStrongInfo.useParam
 					};
 				}
-				curArgs = new object[array3.Length];
-				nextArgs = new object[array3.Length];
-				for (int l = 0; l < array3.Length; l++)
+				curArgs = new object[paramCodes.Length];
+				nextArgs = new object[paramCodes.Length];
+				for (int l = 0; l < paramCodes.Length; l++)
 				{
 					// Each code must parse as an integer.
-					int num4 = int.Parse(array3[l]);
-					switch (num4)
+					int paramCode = int.Parse(paramCodes[l]);
+					switch (paramCode)
 					{
 					case 0:
 						curArgs[l] = skillStrongInfo.originalDamageRate / 100f;
@@ -1016,60 +1014,60 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 	/// Returns {row for the current level, row for the next level}. At level 0 it returns the
 	/// level-1 row with no next row. At MaxTalentLv it returns the top row with no next row. In
 	/// between, the next row is the list entry right after the current one, so a slot's config rows
-	/// must come in ascending level order. list[0].talentId is read as the slot's id, so all level
+	/// must come in ascending level order. levelRows[0].talentId is read as the slot's id, so all level
 	/// rows of a slot share one talentId and the slot needs at least one row.
 	/// </summary>
 	public TalentInfo[] GetTalentInfoBySelectID(int subClass)
 	{
-		TalentInfo[] array = new TalentInfo[2];
-		List<TalentInfo> list = new List<TalentInfo>();
-		foreach (KeyValuePair<int, TalentInfo> current in InfoMgr<TalentInfo>.Instance.InfoDic)
+		TalentInfo[] rows = new TalentInfo[2];
+		List<TalentInfo> levelRows = new List<TalentInfo>();
+		foreach (KeyValuePair<int, TalentInfo> talentEntry in InfoMgr<TalentInfo>.Instance.InfoDic)
 		{
-			if (list.Count < Singleton<MiracleTalentData>.Instance.MaxTalentLv && current.Value.occ == Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation && this.SelectPosID == current.Value.posNum && current.Value.subClass == subClass)
+			if (levelRows.Count < Singleton<MiracleTalentData>.Instance.MaxTalentLv && talentEntry.Value.occ == Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation && this.SelectPosID == talentEntry.Value.posNum && talentEntry.Value.subClass == subClass)
 			{
-				list.Add(current.Value);
+				levelRows.Add(talentEntry.Value);
 			}
 		}
-		int num = (int)Singleton<MiracleTalentData>.Instance.GetTalentLv(this.CurPage - 1, list[0].talentId);
-		if (num == Singleton<MiracleTalentData>.Instance.MaxTalentLv)
+		int talentLv = (int)Singleton<MiracleTalentData>.Instance.GetTalentLv(this.CurPage - 1, levelRows[0].talentId);
+		if (talentLv == Singleton<MiracleTalentData>.Instance.MaxTalentLv)
 		{
-			for (int i = 0; i < list.Count; i++)
+			for (int i = 0; i < levelRows.Count; i++)
 			{
-				if (list[i].level == (long)num)
+				if (levelRows[i].level == (long)talentLv)
 				{
-					array[0] = list[i];
+					rows[0] = levelRows[i];
 					break;
 				}
 			}
-			array[1] = null;
+			rows[1] = null;
 		}
-		else if (num == 0)
+		else if (talentLv == 0)
 		{
-			for (int j = 0; j < list.Count; j++)
+			for (int j = 0; j < levelRows.Count; j++)
 			{
-				if (list[j].level == 1L)
+				if (levelRows[j].level == 1L)
 				{
-					array[0] = list[j];
+					rows[0] = levelRows[j];
 					break;
 				}
 			}
-			array[1] = null;
+			rows[1] = null;
 		}
 		else
 		{
-			int num2 = 0;
-			for (int k = 0; k < list.Count; k++)
+			int curIndex = 0;
+			for (int k = 0; k < levelRows.Count; k++)
 			{
-				if (list[k].level == (long)num)
+				if (levelRows[k].level == (long)talentLv)
 				{
-					num2 = k;
-					array[0] = list[k];
+					curIndex = k;
+					rows[0] = levelRows[k];
 					break;
 				}
 			}
-			array[1] = list[num2 + 1];
+			rows[1] = levelRows[curIndex + 1];
 		}
-		return array;
+		return rows;
 	}
 
 	public void OnClickResetSelect(GameObject go)
@@ -1104,11 +1102,11 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 			TalentUnLockInfo lockInfo = InfoMgr<TalentUnLockInfo>.Instance.GetInfo(this.m_page);
 			MiracleUIManager.Instance.ShowPanel<MiracleConfirmBox>(MiracleEnumType.UIType.UIPromptBox, Vector3.zero, delegate(MiracleConfirmBox box)
 			{
-				string text = Singleton<MiracleLanguageManager>.Instance.GetText(6263, new object[]
+				string unlockPrompt = Singleton<MiracleLanguageManager>.Instance.GetText(6263, new object[]
 				{
 					lockInfo.itemNum.ToString()
 				});
-				box.ShowBox(text, new Action(this.ConfirmExchange), null, false, null, false, 0f, string.Empty, string.Empty, string.Empty, NGUIText.Alignment.Center, true, 0f, false);
+				box.ShowBox(unlockPrompt, new Action(this.ConfirmExchange), null, false, null, false, 0f, string.Empty, string.Empty, string.Empty, NGUIText.Alignment.Center, true, 0f, false);
 			});
 		}
 		else
@@ -1202,15 +1200,15 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 		}
 		if (this.CostData[0] > 0)
 		{
-			uint num = Singleton<MiracleTalentData>.Instance.totalPoint - this.useCount;
-			if (this.CostData[0] > (int)num)
+			uint leftPoint = Singleton<MiracleTalentData>.Instance.totalPoint - this.useCount;
+			if (this.CostData[0] > (int)leftPoint)
 			{
 				DebugUtil.Log(string.Concat(new object[]
 				{
 					"need point ",
 					this.CostData[0],
 					" last point ",
-					num
+					leftPoint
 				}));
 				MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(90008901, new object[0]), true, false);
 				return false;
@@ -1243,11 +1241,11 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 		if (this.SelectTalentInfo != null)
 		{
 			TalentInfo talentInfo = null;
-			foreach (KeyValuePair<int, TalentInfo> current in InfoMgr<TalentInfo>.Instance.InfoDic)
+			foreach (KeyValuePair<int, TalentInfo> talentEntry in InfoMgr<TalentInfo>.Instance.InfoDic)
 			{
-				if (Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation == (int)current.Value.occ && current.Value.talentId == this.SelectTalentInfo.talentId && current.Value.level == 1L)
+				if (Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation == talentEntry.Value.occ && talentEntry.Value.talentId == this.SelectTalentInfo.talentId && talentEntry.Value.level == 1L)
 				{
-					talentInfo = current.Value;
+					talentInfo = talentEntry.Value;
 					break;
 				}
 			}
@@ -1259,20 +1257,20 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 				if (talentLv > 0u)
 				{
 					int skillID = 0;
-					foreach (KeyValuePair<int, TalentInfo> current2 in InfoMgr<TalentInfo>.Instance.InfoDic)
+					foreach (KeyValuePair<int, TalentInfo> afterEntry in InfoMgr<TalentInfo>.Instance.InfoDic)
 					{
-						if (Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation == (int)current2.Value.occ && current2.Value.talentId == talentInfo.aftertelantId && current2.Value.level == 1L)
+						if (Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation == afterEntry.Value.occ && afterEntry.Value.talentId == talentInfo.aftertelantId && afterEntry.Value.level == 1L)
 						{
-							skillID = current2.Value.skillID;
+							skillID = afterEntry.Value.skillID;
 							break;
 						}
 					}
 					SkillStrongInfo skillStrongInfo = null;
-					foreach (KeyValuePair<int, SkillStrongInfo> current3 in InfoMgr<SkillStrongInfo>.Instance.InfoDic)
+					foreach (KeyValuePair<int, SkillStrongInfo> strongEntry in InfoMgr<SkillStrongInfo>.Instance.InfoDic)
 					{
-						if (current3.Value.skillId == (long)skillID && current3.Value.level == 1L)
+						if (strongEntry.Value.skillId == (long)skillID && strongEntry.Value.level == 1L)
 						{
-							skillStrongInfo = current3.Value;
+							skillStrongInfo = strongEntry.Value;
 							break;
 						}
 					}
@@ -1293,8 +1291,8 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 			{
 				MiracleUIManager.Instance.ShowPanel<MiracleConfirmBox>(MiracleEnumType.UIType.UIOpenOrUseItemBox, Vector3.zero, delegate(MiracleConfirmBox box)
 				{
-					string text = Singleton<MiracleLanguageManager>.Instance.GetText(6261, new object[0]);
-					box.ShowBox(text, new Action(this.ConfirmSub), null, true, "MiracleUITalentTreeControl", false, 0f, string.Empty, string.Empty, string.Empty, NGUIText.Alignment.Center, true, 0f, false);
+					string subPrompt = Singleton<MiracleLanguageManager>.Instance.GetText(6261, new object[0]);
+					box.ShowBox(subPrompt, new Action(this.ConfirmSub), null, true, "MiracleUITalentTreeControl", false, 0f, string.Empty, string.Empty, string.Empty, NGUIText.Alignment.Center, true, 0f, false);
 				});
 			}
 			else
@@ -1313,44 +1311,44 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 	{
 		// The tree is picked from the selected talent's subClass; any value but 2 or 3 uses tree
 		// 1. A selection must exist.
-		int subClass2 = this.SelectTalentInfo.subClass;
-		Dictionary<int, MiracleUITalentTreeItem> dictionary = this.talentTreeDic1;
-		if (subClass2 != 1)
+		int selectedSubClass = this.SelectTalentInfo.subClass;
+		Dictionary<int, MiracleUITalentTreeItem> treeDic = this.talentTreeDic1;
+		if (selectedSubClass != 1)
 		{
-			if (subClass2 != 2)
+			if (selectedSubClass != 2)
 			{
-				if (subClass2 == 3)
+				if (selectedSubClass == 3)
 				{
-					dictionary = this.talentTreeDic3;
+					treeDic = this.talentTreeDic3;
 				}
 			}
 			else
 			{
-				dictionary = this.talentTreeDic2;
+				treeDic = this.talentTreeDic2;
 			}
 		}
 		this.UpadteDataInfo();
-		if (dictionary.ContainsKey(this.SelectPosID))
+		if (treeDic.ContainsKey(this.SelectPosID))
 		{
-			MiracleUITalentTreeItem miracleUITalentTreeItem = dictionary[this.SelectPosID];
+			MiracleUITalentTreeItem treeItem = treeDic[this.SelectPosID];
 			// Level 0 has no row of its own, so the level-1 row is used.
-			int num = curLv;
-			if (num == 0)
+			int rowLv = curLv;
+			if (rowLv == 0)
 			{
-				num++;
+				rowLv++;
 			}
 			TalentInfo talentInfo = null;
-			foreach (KeyValuePair<int, TalentInfo> current in InfoMgr<TalentInfo>.Instance.InfoDic)
+			foreach (KeyValuePair<int, TalentInfo> talentEntry in InfoMgr<TalentInfo>.Instance.InfoDic)
 			{
-				if (current.Value.occ == Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation && current.Value.subClass == subClass && current.Value.talentId == talentId && current.Value.level == (long)num)
+				if (talentEntry.Value.occ == Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation && talentEntry.Value.subClass == subClass && talentEntry.Value.talentId == talentId && talentEntry.Value.level == (long)rowLv)
 				{
-					talentInfo = current.Value;
+					talentInfo = talentEntry.Value;
 					break;
 				}
 			}
 			if (talentInfo != null)
 			{
-				miracleUITalentTreeItem.UpdateTalentTree(talentInfo, (uint)curLv);
+				treeItem.UpdateTalentTree(talentInfo, (uint)curLv);
 			}
 			else
 			{
@@ -1363,7 +1361,7 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 				}));
 			}
 			// Selecting the slot again refreshes the tips panel with the new level.
-			miracleUITalentTreeItem.OnClickSelect(null);
+			treeItem.OnClickSelect(null);
 		}
 		// The effect plays once per flag set. Level 1 means a fresh activation and uses the
 		// activation effect.
@@ -1383,38 +1381,38 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 	{
 		MiracleResourceManager.Instance.LoadAssetBundle(path, MiracleEnumType.TargetType.FX, typeof(GameObject), delegate(UnityEngine.Object asset)
 		{
-			GameObject gameObject = (GameObject)asset;
-			if (gameObject != null)
+			GameObject prefab = (GameObject)asset;
+			if (prefab != null)
 			{
-				GameObject gameObject2 = UnityEngine.Object.Instantiate(gameObject, Vector3.zero, Quaternion.identity) as GameObject;
-				gameObject2.transform.parent = parent;
-				gameObject2.transform.localScale = Vector3.one;
-				gameObject2.transform.localPosition = localPos;
+				GameObject effect = UnityEngine.Object.Instantiate(prefab, Vector3.zero, Quaternion.identity) as GameObject;
+				effect.transform.parent = parent;
+				effect.transform.localScale = Vector3.one;
+				effect.transform.localPosition = localPos;
 				// Layer 5 is Unity's built-in UI layer. Only the root and its direct children are
 				// moved to it.
-				gameObject2.layer = 5;
-				for (int i = 0; i < gameObject2.transform.childCount; i++)
+				effect.layer = 5;
+				for (int i = 0; i < effect.transform.childCount; i++)
 				{
-					gameObject2.transform.GetChild(i).gameObject.layer = 5;
+					effect.transform.GetChild(i).gameObject.layer = 5;
 				}
-				Renderer[] componentsInChildren = gameObject2.transform.GetComponentsInChildren<Renderer>();
-				if (componentsInChildren != null && componentsInChildren.Length > 0)
+				Renderer[] renderers = effect.transform.GetComponentsInChildren<Renderer>();
+				if (renderers != null && renderers.Length > 0)
 				{
-					for (int j = 0; j < componentsInChildren.Length; j++)
+					for (int j = 0; j < renderers.Length; j++)
 					{
-						if (componentsInChildren[j].sharedMaterial != null)
+						if (renderers[j].sharedMaterial != null)
 						{
 							// 4000 is Unity's Overlay queue, after the Transparent range, so the
 							// effect draws over the panel. Setting sharedMaterial changes the
 							// material asset itself, for every renderer that uses it.
-							componentsInChildren[j].sharedMaterial.renderQueue = 4000;
+							renderers[j].sharedMaterial.renderQueue = 4000;
 						}
 					}
 				}
-				MiracleEffectDestroyTime componentNeed = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleEffectDestroyTime>(gameObject2);
-				if (componentNeed != null)
+				MiracleEffectDestroyTime destroyTimer = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleEffectDestroyTime>(effect);
+				if (destroyTimer != null)
 				{
-					componentNeed.destroyTime = delyDestoryTime;
+					destroyTimer.destroyTime = delyDestoryTime;
 				}
 			}
 		});
