@@ -172,9 +172,9 @@ public class MiracleUITeamTeamList : MonoBehaviour
 		this.grid_TeamList = transform.Find("List/Panel/Grid").gameObject.GetComponent<UIWrapContent>();
 		for (int i = 0; i < this.grid_TeamList.transform.childCount; i++)
 		{
-			Transform transform2 = this.grid_TeamList.transform.GetChild(i);
-			MiracleUITeamListItem component = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUITeamListItem>(transform2.FindChild("UITeamList").gameObject);
-			this.UITeamItemList.Add(component);
+			Transform child = this.grid_TeamList.transform.GetChild(i);
+			MiracleUITeamListItem teamItem = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUITeamListItem>(child.FindChild("UITeamList").gameObject);
+			this.UITeamItemList.Add(teamItem);
 		}
 		this.uiPanel_TeamList = transform.Find("List/Panel").gameObject.GetComponent<UIPanel>();
 		this.uiScroll_TeamList = this.uiPanel_TeamList.gameObject.GetComponent<UIScrollView>();
@@ -209,10 +209,10 @@ public class MiracleUITeamTeamList : MonoBehaviour
 		// NearPlayerInfo index i in RefreshNearPlayerByList.
 		for (int j = 0; j < this.Grid_Player.transform.childCount; j++)
 		{
-			Transform transform3 = this.Grid_Player.transform.GetChild(j).FindChild("PlayerLeftItem/UIPlayerList");
-			this.UINearPlayerItemList.Add(Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUITeamNearPlayer>(transform3.gameObject));
-			Transform transform4 = this.Grid_Player.transform.GetChild(j).FindChild("PlayerRightItem/UIPlayerList");
-			this.UINearPlayerItemList.Add(Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUITeamNearPlayer>(transform4.gameObject));
+			Transform leftSlot = this.Grid_Player.transform.GetChild(j).FindChild("PlayerLeftItem/UIPlayerList");
+			this.UINearPlayerItemList.Add(Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUITeamNearPlayer>(leftSlot.gameObject));
+			Transform rightSlot = this.Grid_Player.transform.GetChild(j).FindChild("PlayerRightItem/UIPlayerList");
+			this.UINearPlayerItemList.Add(Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUITeamNearPlayer>(rightSlot.gameObject));
 		}
 		this.Btn_AllInviteBtn = transform.FindChild("NearbyTeam/Btn_AllInviteBtn").gameObject;
 		this.AllInviteBtnLab = this.Btn_AllInviteBtn.transform.FindChild("Label").GetComponent<UILabel>();
@@ -274,9 +274,9 @@ public class MiracleUITeamTeamList : MonoBehaviour
 
 	public void RefershMatchLabel(bool isPopupTips = true)
 	{
-		UILabel component = this.Team_List_Btn_Match.transform.FindChild("Label").GetComponent<UILabel>();
+		UILabel matchLabel = this.Team_List_Btn_Match.transform.FindChild("Label").GetComponent<UILabel>();
 		int id = (!Singleton<MiracleTeamMessage>.Instance.IsSearchTeam) ? 0x159D : 0x159B;
-		component.text = Singleton<MiracleLanguageManager>.Instance.GetText(id, new object[0]);
+		matchLabel.text = Singleton<MiracleLanguageManager>.Instance.GetText(id, new object[0]);
 		// The popup only appears while searching and when asked for. OnMoveOut and OnEnable pass
 		// false.
 		if (Singleton<MiracleTeamMessage>.Instance.IsSearchTeam && isPopupTips)
@@ -439,29 +439,29 @@ public class MiracleUITeamTeamList : MonoBehaviour
 		{
 			return;
 		}
-		List<uint> list = new List<uint>();
+		List<uint> expiredKeys = new List<uint>();
 		foreach (KeyValuePair<uint, uint> keyValuePair in Singleton<MiracleTeamMessage>.Instance.applyTeamDic)
 		{
 			// Values are expiry server times. Expired keys are collected first, because removing
 			// entries while enumerating a Dictionary throws.
 			if (keyValuePair.Value < Singleton<MiracleTime>.Instance.CurServerTime)
 			{
-				list.Add(keyValuePair.Key);
+				expiredKeys.Add(keyValuePair.Key);
 			}
 		}
-		for (int i = 0; i < list.Count; i++)
+		for (int i = 0; i < expiredKeys.Count; i++)
 		{
-			Singleton<MiracleTeamMessage>.Instance.applyTeamDic.Remove(list[i]);
+			Singleton<MiracleTeamMessage>.Instance.applyTeamDic.Remove(expiredKeys[i]);
 		}
 	}
 
 	public void OnClickBtnTeamTypeItem(GameObject go)
 	{
-		MiracleUITeamTargetInfo component = go.GetComponent<MiracleUITeamTargetInfo>();
-		this.ReqTargetTeam(component.teamInstanceInfo.activeId, component.activeAll);
-		this.targetId = component.teamInstanceInfo.id;
-		this.allTeam = component.allTeam;
-		this.RefershTeamList(component.teamInstanceInfo.id);
+		MiracleUITeamTargetInfo targetInfo = go.GetComponent<MiracleUITeamTargetInfo>();
+		this.ReqTargetTeam(targetInfo.teamInstanceInfo.activeId, targetInfo.activeAll);
+		this.targetId = targetInfo.teamInstanceInfo.id;
+		this.allTeam = targetInfo.allTeam;
+		this.RefershTeamList(targetInfo.teamInstanceInfo.id);
 		this.SetBtnTeamTypeItemState(go);
 		this.ChangeMatchAndCreate(this.targetType);
 	}
@@ -469,9 +469,9 @@ public class MiracleUITeamTeamList : MonoBehaviour
 	public void OnClickBtnTeamType(GameObject go)
 	{
 		this.SetBtnTeamTypeState(go);
-		MiracleUITeamTargetTypeInfo component = go.GetComponent<MiracleUITeamTargetTypeInfo>();
-		this.teamTargetTypeInfoButton = component;
-		this.targetType = component.teamInstanceInfo.activeId;
+		MiracleUITeamTargetTypeInfo typeInfo = go.GetComponent<MiracleUITeamTargetTypeInfo>();
+		this.teamTargetTypeInfoButton = typeInfo;
+		this.targetType = typeInfo.teamInstanceInfo.activeId;
 		// The near category has no sub-items. It requests nearby teams without forcing, and clears
 		// targetId.
 		if (this.targetType == this.uiTeam.nearTeamId)
@@ -491,34 +491,34 @@ public class MiracleUITeamTeamList : MonoBehaviour
 			this.isfirstOpen = false;
 			// The team list is cleared before a new category's items are selected.
 			NGUITools.DestroyChildren(this.grid_TeamList.transform);
-			Transform transform = go.transform.parent.transform.FindChild("Tween");
-			if (transform != null)
+			Transform tweenRoot = go.transform.parent.transform.FindChild("Tween");
+			if (tweenRoot != null)
 			{
-				if (transform.transform.childCount == 0)
+				if (tweenRoot.transform.childCount == 0)
 				{
 					this.SetScrollViewDragNeedCount(0);
 				}
-				else if (transform.gameObject.activeSelf)
+				else if (tweenRoot.gameObject.activeSelf)
 				{
-					this.SetScrollViewDragNeedCount(-transform.transform.childCount);
+					this.SetScrollViewDragNeedCount(-tweenRoot.transform.childCount);
 				}
 				else
 				{
-					this.SetScrollViewDragNeedCount(transform.transform.childCount);
+					this.SetScrollViewDragNeedCount(tweenRoot.transform.childCount);
 				}
 			}
 			if (this.teamTypeDicItemObj.ContainsKey(go))
 			{
 				// The hang-up category goes straight through the int overload instead of selecting
 				// a sub-item.
-				if (component.teamInstanceInfo.id == this.uiTeam.hangUpId)
+				if (typeInfo.teamInstanceInfo.id == this.uiTeam.hangUpId)
 				{
 					this.OnClickBtnTeamType(this.targetType, false);
 				}
 				else if (this.teamTypeDicItemObj[go].Count > 0)
 				{
 					int count = this.teamTypeDicItemObj[go].Count;
-					bool flag = false;
+					bool matched = false;
 					// Both paths select the first entry. A match only resets activeId to -1, so a
 					// preselected activeId is used once.
 					for (int i = 0; i < count; i++)
@@ -527,11 +527,11 @@ public class MiracleUITeamTeamList : MonoBehaviour
 						{
 							this.activeId = -1;
 							this.OnClickBtnTeamTypeItem(this.teamTypeDicItemObj[go][0].gameObject);
-							flag = true;
+							matched = true;
 							break;
 						}
 					}
-					if (!flag)
+					if (!matched)
 					{
 						this.OnClickBtnTeamTypeItem(this.teamTypeDicItemObj[go][0].gameObject);
 					}
@@ -554,44 +554,44 @@ public class MiracleUITeamTeamList : MonoBehaviour
 
 	public void SetBtnTeamTypeState(GameObject go)
 	{
-		GameObject gameObject = null;
+		GameObject lastArrow = null;
 		if (this.lastClickTeamType != null)
 		{
-			gameObject = this.lastClickTeamType.transform.Find("Sprite").gameObject;
+			lastArrow = this.lastClickTeamType.transform.Find("Sprite").gameObject;
 		}
 		if (this.lastClickTeamType != null && this.lastClickTeamType != go)
 		{
 			this.lastClickTeamType.transform.FindChild("UI_Bright").gameObject.SetActive(false);
-			UIPlayTween component = this.lastClickTeamType.gameObject.GetComponent<UIPlayTween>();
-			TweenScale component2 = component.tweenTarget.GetComponent<TweenScale>();
+			UIPlayTween playTween = this.lastClickTeamType.gameObject.GetComponent<UIPlayTween>();
+			TweenScale tweenScale = playTween.tweenTarget.GetComponent<TweenScale>();
 			// The previous header's tween is only played back if its target is currently shown.
-			if (component.tweenTarget.activeInHierarchy)
+			if (playTween.tweenTarget.activeInHierarchy)
 			{
-				component.Play(false);
+				playTween.Play(false);
 			}
 		}
 		this.lastClickTeamType = go;
 		if (this.lastClickTeamType != null)
 		{
 			this.lastClickTeamType.transform.FindChild("UI_Bright").gameObject.SetActive(true);
-			GameObject gameObject2 = this.lastClickTeamType.transform.Find("Sprite").gameObject;
+			GameObject arrow = this.lastClickTeamType.transform.Find("Sprite").gameObject;
 			// openTypeDic is used as a set of expanded arrow sprites, and its values are always
 			// null. Switching headers rotates the previous arrow back. Clicking the same header
 			// toggles its arrow between 0 and -180 degrees.
-			if (gameObject != null && gameObject != gameObject2 && this.openTypeDic.ContainsKey(gameObject))
+			if (lastArrow != null && lastArrow != arrow && this.openTypeDic.ContainsKey(lastArrow))
 			{
-				this.openTypeDic.Remove(gameObject);
-				TweenRotation.Begin(gameObject, 0.3f, Quaternion.Euler(this.selectBtnAnglue));
+				this.openTypeDic.Remove(lastArrow);
+				TweenRotation.Begin(lastArrow, 0.3f, Quaternion.Euler(this.selectBtnAnglue));
 			}
-			if (this.openTypeDic.ContainsKey(gameObject2))
+			if (this.openTypeDic.ContainsKey(arrow))
 			{
-				this.openTypeDic.Remove(gameObject2);
-				TweenRotation.Begin(gameObject2, 0.3f, Quaternion.Euler(this.selectBtnAnglue));
+				this.openTypeDic.Remove(arrow);
+				TweenRotation.Begin(arrow, 0.3f, Quaternion.Euler(this.selectBtnAnglue));
 			}
 			else
 			{
-				this.openTypeDic.Add(gameObject2, null);
-				TweenRotation.Begin(gameObject2, 0.3f, Quaternion.Euler(this.unSelectBtnAnglue));
+				this.openTypeDic.Add(arrow, null);
+				TweenRotation.Begin(arrow, 0.3f, Quaternion.Euler(this.unSelectBtnAnglue));
 			}
 		}
 	}
@@ -636,10 +636,10 @@ public class MiracleUITeamTeamList : MonoBehaviour
 
 	public void SetButtonState(GameObject go, bool isBack)
 	{
-		BoxCollider component = go.GetComponent<BoxCollider>();
-		if (component != null)
+		BoxCollider boxCollider = go.GetComponent<BoxCollider>();
+		if (boxCollider != null)
 		{
-			component.enabled = false;
+			boxCollider.enabled = false;
 			// Without isBack, the collider stays disabled until other code re-enables it. OnEnable
 			// does this for the match button.
 			if (isBack)
@@ -662,146 +662,146 @@ public class MiracleUITeamTeamList : MonoBehaviour
 		Dictionary<int, TeamTargetInfo> infoDic2 = InfoMgr<TeamTargetInfo>.Instance.InfoDic;
 		// This maps activeId to its instance ids. The near and hang-up categories are seeded so
 		// they always get a header, even with no config instances.
-		Dictionary<int, List<int>> dictionary = new Dictionary<int, List<int>>();
-		dictionary.Add(this.uiTeam.nearTeamId, new List<int>());
-		dictionary.Add(this.uiTeam.hangUpId, new List<int>());
+		Dictionary<int, List<int>> categories = new Dictionary<int, List<int>>();
+		categories.Add(this.uiTeam.nearTeamId, new List<int>());
+		categories.Add(this.uiTeam.hangUpId, new List<int>());
 		Dictionary<int, TeamInstanceInfo> infoDic3 = InfoMgr<TeamInstanceInfo>.Instance.InfoDic;
-		foreach (KeyValuePair<int, TeamInstanceInfo> keyValuePair in infoDic3)
+		foreach (KeyValuePair<int, TeamInstanceInfo> instanceEntry in infoDic3)
 		{
 			// A new category is only created if CheckTeamTargetOpen passes. Its first instance is
 			// added in the same step. Instances whose activeId is already a key, including the
 			// near and hang-up ids, skip the open check.
-			if (!dictionary.ContainsKey(keyValuePair.Value.activeId))
+			if (!categories.ContainsKey(instanceEntry.Value.activeId))
 			{
-				if (Singleton<MiracleTeamMessage>.Instance.CheckTeamTargetOpen(keyValuePair.Value.activeId))
+				if (Singleton<MiracleTeamMessage>.Instance.CheckTeamTargetOpen(instanceEntry.Value.activeId))
 				{
-					dictionary.Add(keyValuePair.Value.activeId, new List<int>());
-					dictionary[keyValuePair.Value.activeId].Add(keyValuePair.Value.id);
+					categories.Add(instanceEntry.Value.activeId, new List<int>());
+					categories[instanceEntry.Value.activeId].Add(instanceEntry.Value.id);
 				}
 			}
 			else
 			{
-				dictionary[keyValuePair.Value.activeId].Add(keyValuePair.Value.id);
+				categories[instanceEntry.Value.activeId].Add(instanceEntry.Value.id);
 			}
 		}
-		GameObject gameObject = null;
-		GameObject gameObject2 = null;
+		GameObject defaultItem = null;
+		GameObject defaultHeader = null;
 		this.teamTypeDicItemObj.Clear();
-		foreach (KeyValuePair<int, List<int>> keyValuePair2 in dictionary)
+		foreach (KeyValuePair<int, List<int>> category in categories)
 		{
-			GameObject gameObject3 = NGUITools.AddChild(this.table_teamType.gameObject, this.prefab_btn_Left);
-			GameObject gameObject4 = gameObject3.transform.Find("Item").gameObject;
-			gameObject3.SetActive(true);
+			GameObject headerRoot = NGUITools.AddChild(this.table_teamType.gameObject, this.prefab_btn_Left);
+			GameObject header = headerRoot.transform.Find("Item").gameObject;
+			headerRoot.SetActive(true);
 			TeamInstanceInfo teamInstanceInfo = null;
-			if (keyValuePair2.Key == this.uiTeam.nearTeamId)
+			if (category.Key == this.uiTeam.nearTeamId)
 			{
 				teamInstanceInfo = Singleton<MiracleTeamMessage>.Instance.GetTeamInstance(this.uiTeam.nearTeamId, (int)Singleton<MiracleHero>.Instance.OnLineHeroRole.level, true);
 				// With activeId 0, the near category becomes the default selection.
 				if (this.activeId == 0)
 				{
-					gameObject2 = gameObject4;
+					defaultHeader = header;
 				}
-				gameObject4.transform.FindChild("Sprite").gameObject.SetActive(false);
+				header.transform.FindChild("Sprite").gameObject.SetActive(false);
 			}
-			else if (keyValuePair2.Key == this.uiTeam.hangUpId)
+			else if (category.Key == this.uiTeam.hangUpId)
 			{
 				teamInstanceInfo = Singleton<MiracleTeamMessage>.Instance.GetTeamInstance(this.uiTeam.hangUpId, (int)Singleton<MiracleHero>.Instance.OnLineHeroRole.level, true);
 			}
-			else if (keyValuePair2.Value.Count > 0)
+			else if (category.Value.Count > 0)
 			{
 				// For a normal category, the first config instance with this activeId stands in as
 				// the header's instance.
-				foreach (KeyValuePair<int, TeamInstanceInfo> keyValuePair3 in infoDic3)
+				foreach (KeyValuePair<int, TeamInstanceInfo> headerEntry in infoDic3)
 				{
-					if (keyValuePair3.Value.activeId == keyValuePair2.Key)
+					if (headerEntry.Value.activeId == category.Key)
 					{
-						teamInstanceInfo = keyValuePair3.Value;
+						teamInstanceInfo = headerEntry.Value;
 						break;
 					}
 				}
 			}
-			MiracleUITeamTargetTypeInfo miracleUITeamTargetTypeInfo = Singleton<ToolHelper>.Instance.AddComponents<MiracleUITeamTargetTypeInfo>(gameObject4);
+			MiracleUITeamTargetTypeInfo miracleUITeamTargetTypeInfo = Singleton<ToolHelper>.Instance.AddComponents<MiracleUITeamTargetTypeInfo>(header);
 			miracleUITeamTargetTypeInfo.teamInstanceInfo = teamInstanceInfo;
-			this.teamTypeDicItemObj.Add(gameObject4, new List<MiracleUITeamTargetInfo>());
-			UIEventListener.Get(gameObject4).onClick = new UIEventListener.VoidDelegate(this.OnClickBtnTeamType);
-			gameObject4.transform.Find("Label").GetComponent<UILabel>().text = Singleton<MiracleLanguageManager>.Instance.GetText(teamInstanceInfo.nameId, new object[0]);
-			gameObject4.transform.Find("UI_Bright/Label").GetComponent<UILabel>().text = Singleton<MiracleLanguageManager>.Instance.GetText(teamInstanceInfo.nameId, new object[0]);
-			gameObject4.transform.FindChild("UI_Bright").gameObject.SetActive(false);
-			GameObject gameObject5 = gameObject3.transform.Find("Tween").gameObject;
-			gameObject5.SetActive(false);
+			this.teamTypeDicItemObj.Add(header, new List<MiracleUITeamTargetInfo>());
+			UIEventListener.Get(header).onClick = new UIEventListener.VoidDelegate(this.OnClickBtnTeamType);
+			header.transform.Find("Label").GetComponent<UILabel>().text = Singleton<MiracleLanguageManager>.Instance.GetText(teamInstanceInfo.nameId, new object[0]);
+			header.transform.Find("UI_Bright/Label").GetComponent<UILabel>().text = Singleton<MiracleLanguageManager>.Instance.GetText(teamInstanceInfo.nameId, new object[0]);
+			header.transform.FindChild("UI_Bright").gameObject.SetActive(false);
+			GameObject itemRoot = headerRoot.transform.Find("Tween").gameObject;
+			itemRoot.SetActive(false);
 			// Only normal categories get the all-teams entry. It is added before the level
 			// brackets, so it is always the first item, and it is marked allTeam with the
 			// category's activeId.
-			if (keyValuePair2.Key != this.uiTeam.nearTeamId && keyValuePair2.Key != this.uiTeam.hangUpId)
+			if (category.Key != this.uiTeam.nearTeamId && category.Key != this.uiTeam.hangUpId)
 			{
-				GameObject gameObject6 = NGUITools.AddChild(gameObject5, this.prefab_btn_LeftItem);
-				MiracleUITeamTargetInfo miracleUITeamTargetInfo = Singleton<ToolHelper>.Instance.AddComponents<MiracleUITeamTargetInfo>(gameObject6);
-				miracleUITeamTargetInfo.teamInstanceInfo = teamInstanceInfo;
-				miracleUITeamTargetInfo.teamInstanceId = teamInstanceInfo.activeId;
-				miracleUITeamTargetInfo.allTeam = true;
-				gameObject6.SetActive(true);
-				gameObject6.transform.Find("GameObject").gameObject.SetActive(false);
-				gameObject6.transform.Find("Label").GetComponent<UILabel>().text = "所有队伍";
-				gameObject6.transform.Find("GameObject/Label").GetComponent<UILabel>().text = "所有队伍";
-				UIEventListener.Get(gameObject6).onClick = new UIEventListener.VoidDelegate(this.OnClickBtnTeamTypeItem);
-				this.teamTypeDicItemObj[gameObject4].Add(miracleUITeamTargetInfo);
+				GameObject allTeamItem = NGUITools.AddChild(itemRoot, this.prefab_btn_LeftItem);
+				MiracleUITeamTargetInfo allTeamInfo = Singleton<ToolHelper>.Instance.AddComponents<MiracleUITeamTargetInfo>(allTeamItem);
+				allTeamInfo.teamInstanceInfo = teamInstanceInfo;
+				allTeamInfo.teamInstanceId = teamInstanceInfo.activeId;
+				allTeamInfo.allTeam = true;
+				allTeamItem.SetActive(true);
+				allTeamItem.transform.Find("GameObject").gameObject.SetActive(false);
+				allTeamItem.transform.Find("Label").GetComponent<UILabel>().text = "所有队伍";
+				allTeamItem.transform.Find("GameObject/Label").GetComponent<UILabel>().text = "所有队伍";
+				UIEventListener.Get(allTeamItem).onClick = new UIEventListener.VoidDelegate(this.OnClickBtnTeamTypeItem);
+				this.teamTypeDicItemObj[header].Add(allTeamInfo);
 				// This becomes the default only when activeId is 0 and no default has been chosen
 				// yet.
-				if (gameObject2 == null && this.activeId == 0)
+				if (defaultHeader == null && this.activeId == 0)
 				{
-					gameObject2 = gameObject4;
-					gameObject = gameObject6;
+					defaultHeader = header;
+					defaultItem = allTeamItem;
 				}
 			}
-			if (keyValuePair2.Value.Count > 0)
+			if (category.Value.Count > 0)
 			{
-				foreach (int key in keyValuePair2.Value)
+				foreach (int key in category.Value)
 				{
-					TeamInstanceInfo teamInstanceInfo2 = InfoMgr<TeamInstanceInfo>.Instance.InfoDic[key];
+					TeamInstanceInfo bracketInstance = InfoMgr<TeamInstanceInfo>.Instance.InfoDic[key];
 					// Only brackets the hero has reached (lvMin <= level) are listed, each
 					// labelled with its lvMin.
-					if (Singleton<MiracleHero>.Instance.OnLineHeroRole.level >= teamInstanceInfo2.lvMin)
+					if (Singleton<MiracleHero>.Instance.OnLineHeroRole.level >= bracketInstance.lvMin)
 					{
-						GameObject gameObject7 = NGUITools.AddChild(gameObject5, this.prefab_btn_LeftItem);
-						MiracleUITeamTargetInfo miracleUITeamTargetInfo2 = Singleton<ToolHelper>.Instance.AddComponents<MiracleUITeamTargetInfo>(gameObject7);
-						miracleUITeamTargetInfo2.teamInstanceInfo = teamInstanceInfo2;
-						miracleUITeamTargetInfo2.teamInstanceId = key;
-						gameObject7.SetActive(true);
-						gameObject7.transform.Find("GameObject").gameObject.SetActive(false);
-						gameObject7.transform.Find("Label").GetComponent<UILabel>().text = Singleton<MiracleLanguageManager>.Instance.GetText(0x43A, new object[]
+						GameObject bracketItem = NGUITools.AddChild(itemRoot, this.prefab_btn_LeftItem);
+						MiracleUITeamTargetInfo bracketInfo = Singleton<ToolHelper>.Instance.AddComponents<MiracleUITeamTargetInfo>(bracketItem);
+						bracketInfo.teamInstanceInfo = bracketInstance;
+						bracketInfo.teamInstanceId = key;
+						bracketItem.SetActive(true);
+						bracketItem.transform.Find("GameObject").gameObject.SetActive(false);
+						bracketItem.transform.Find("Label").GetComponent<UILabel>().text = Singleton<MiracleLanguageManager>.Instance.GetText(0x43A, new object[]
 						{
-							teamInstanceInfo2.lvMin.ToString()
+							bracketInstance.lvMin.ToString()
 						});
-						gameObject7.transform.Find("GameObject/Label").GetComponent<UILabel>().text = Singleton<MiracleLanguageManager>.Instance.GetText(0x43A, new object[]
+						bracketItem.transform.Find("GameObject/Label").GetComponent<UILabel>().text = Singleton<MiracleLanguageManager>.Instance.GetText(0x43A, new object[]
 						{
-							teamInstanceInfo2.lvMin.ToString()
+							bracketInstance.lvMin.ToString()
 						});
-						UIEventListener.Get(gameObject7).onClick = new UIEventListener.VoidDelegate(this.OnClickBtnTeamTypeItem);
-						this.teamTypeDicItemObj[gameObject4].Add(miracleUITeamTargetInfo2);
+						UIEventListener.Get(bracketItem).onClick = new UIEventListener.VoidDelegate(this.OnClickBtnTeamTypeItem);
+						this.teamTypeDicItemObj[header].Add(bracketInfo);
 						// With a positive activeId, the bracket for that activeId whose level
 						// range contains the hero is chosen. A later match overwrites an earlier
 						// one. Otherwise, the first listed bracket is used if nothing is chosen
 						// yet.
 						if (this.activeId > 0)
 						{
-							if (teamInstanceInfo2.activeId == this.activeId && Singleton<MiracleHero>.Instance.OnLineHeroRole.level >= teamInstanceInfo2.lvMin && Singleton<MiracleHero>.Instance.OnLineHeroRole.level <= teamInstanceInfo2.lvMax)
+							if (bracketInstance.activeId == this.activeId && Singleton<MiracleHero>.Instance.OnLineHeroRole.level >= bracketInstance.lvMin && Singleton<MiracleHero>.Instance.OnLineHeroRole.level <= bracketInstance.lvMax)
 							{
-								gameObject2 = gameObject4;
-								gameObject = gameObject7;
+								defaultHeader = header;
+								defaultItem = bracketItem;
 							}
 						}
-						else if (gameObject2 == null)
+						else if (defaultHeader == null)
 						{
-							gameObject2 = gameObject4;
-							gameObject = gameObject7;
+							defaultHeader = header;
+							defaultItem = bracketItem;
 						}
 					}
 				}
 			}
 			// Headers with no items hide their expand arrow sprite.
-			if (gameObject5.transform.childCount == 0)
+			if (itemRoot.transform.childCount == 0)
 			{
-				gameObject4.transform.FindChild("Sprite").gameObject.SetActive(false);
+				header.transform.FindChild("Sprite").gameObject.SetActive(false);
 			}
 		}
 		// The layout is set before the default is clicked. isfirstOpen makes that first header
@@ -809,13 +809,13 @@ public class MiracleUITeamTeamList : MonoBehaviour
 		// made inside OnClickBtnTeamType.
 		this.table_teamType.Reposition();
 		this.table_teamType.transform.parent.GetComponent<UIScrollView>().ResetPosition();
-		if (gameObject2 != null)
+		if (defaultHeader != null)
 		{
 			this.isfirstOpen = true;
-			this.OnClickBtnTeamType(gameObject2);
-			if (gameObject != null)
+			this.OnClickBtnTeamType(defaultHeader);
+			if (defaultItem != null)
 			{
-				this.OnClickBtnTeamTypeItem(gameObject);
+				this.OnClickBtnTeamTypeItem(defaultItem);
 			}
 		}
 	}
@@ -829,13 +829,13 @@ public class MiracleUITeamTeamList : MonoBehaviour
 				item.UpdateApplysState(false);
 			}
 		});
-		string text = string.Empty;
+		string caption = string.Empty;
 		// A teamTargetInfoId of 0 uses a fixed caption. Otherwise the target name is used, with a
 		// suffix for either the all-teams text or the lvMin level text. If the target info is
 		// missing, the name part is empty.
 		if (this.uiTeam.teamTargetInfoId == 0)
 		{
-			text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(0x2E3, new object[0]);
+			caption = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(0x2E3, new object[0]);
 		}
 		else
 		{
@@ -843,7 +843,7 @@ public class MiracleUITeamTeamList : MonoBehaviour
 			TeamTargetInfo teamTargetInfo;
 			if (infoDic.TryGetValue(this.uiTeam.teamTargetInfoId, out teamTargetInfo))
 			{
-				text = Singleton<MiracleLanguageManager>.Instance.GetText(teamTargetInfo.lan, new object[0]);
+				caption = Singleton<MiracleLanguageManager>.Instance.GetText(teamTargetInfo.lan, new object[0]);
 			}
 			if (this.uiTeam.targetId != 0)
 			{
@@ -853,11 +853,11 @@ public class MiracleUITeamTeamList : MonoBehaviour
 				{
 					if (this.uiTeam.activeAll)
 					{
-						text = text + " (" + Singleton<MiracleLanguageManager>.Instance.GetText(0x16D1, new object[0]) + ")";
+						caption = caption + " (" + Singleton<MiracleLanguageManager>.Instance.GetText(0x16D1, new object[0]) + ")";
 					}
 					else
 					{
-						text = text + " (" + Singleton<MiracleLanguageManager>.Instance.GetText(0x43A, new object[]
+						caption = caption + " (" + Singleton<MiracleLanguageManager>.Instance.GetText(0x43A, new object[]
 						{
 							Singleton<ToolHelper>.Instance.GetCurLvlShowName((int)teamInstanceInfo.lvMin)
 						}) + ")";
@@ -865,31 +865,31 @@ public class MiracleUITeamTeamList : MonoBehaviour
 				}
 			}
 		}
-		this.Select_Team_Lab.text = text;
+		this.Select_Team_Lab.text = caption;
 		this.ResetTeamList(delegate
 		{
 			Dictionary<int, TeamInstanceInfo> infoDic3 = InfoMgr<TeamInstanceInfo>.Instance.InfoDic;
-			foreach (KeyValuePair<int, Dictionary<uint, MiracleTeam>> keyValuePair in Singleton<MiracleTeamMessage>.Instance.teamDetailTeamsDic)
+			foreach (KeyValuePair<int, Dictionary<uint, MiracleTeam>> bucket in Singleton<MiracleTeamMessage>.Instance.teamDetailTeamsDic)
 			{
 				// Only the bucket for the current uiTeam.targetId is read. Teams cached for other
 				// targets are ignored.
-				if (keyValuePair.Key == this.uiTeam.targetId)
+				if (bucket.Key == this.uiTeam.targetId)
 				{
-					TeamInstanceInfo teamInstanceInfo2 = null;
-					if (keyValuePair.Key == 0 || keyValuePair.Key == this.uiTeam.hangUpId || infoDic3.TryGetValue(keyValuePair.Key, out teamInstanceInfo2))
+					TeamInstanceInfo selectedInstance = null;
+					if (bucket.Key == 0 || bucket.Key == this.uiTeam.hangUpId || infoDic3.TryGetValue(bucket.Key, out selectedInstance))
 					{
-						foreach (KeyValuePair<uint, MiracleTeam> keyValuePair2 in keyValuePair.Value)
+						foreach (KeyValuePair<uint, MiracleTeam> teamEntry in bucket.Value)
 						{
-							TeamInstanceInfo teamInstanceInfo3;
+							TeamInstanceInfo teamInstance;
 							// A team is kept when the bucket is 0 or the hang-up id, or when the
 							// team's own target is in the config and matches the selection: same
 							// activeId if activeAll, otherwise the same instance id. For example,
 							// with activeAll set and the selected instance in activeId 5, a team
 							// targeting another bracket of activeId 5 is kept. Teams whose roleId
 							// equals the first LeaderInfo entry are always dropped.
-							if ((keyValuePair.Key == 0 || keyValuePair.Key == this.uiTeam.hangUpId || teamInstanceInfo2 == null || (infoDic3.TryGetValue(keyValuePair2.Value.target, out teamInstanceInfo3) && (!this.uiTeam.activeAll || teamInstanceInfo2.activeId == teamInstanceInfo3.activeId) && (this.uiTeam.activeAll || teamInstanceInfo2.id == teamInstanceInfo3.id))) && (Singleton<MiracleTeamMessage>.Instance.LeaderInfo.Count <= 0 || keyValuePair2.Value.roleId != Singleton<MiracleTeamMessage>.Instance.LeaderInfo[0].roleId))
+							if ((bucket.Key == 0 || bucket.Key == this.uiTeam.hangUpId || selectedInstance == null || (infoDic3.TryGetValue(teamEntry.Value.target, out teamInstance) && (!this.uiTeam.activeAll || selectedInstance.activeId == teamInstance.activeId) && (this.uiTeam.activeAll || selectedInstance.id == teamInstance.id))) && (Singleton<MiracleTeamMessage>.Instance.LeaderInfo.Count <= 0 || teamEntry.Value.roleId != Singleton<MiracleTeamMessage>.Instance.LeaderInfo[0].roleId))
 							{
-								this._teamDetailTeamsList.Add(keyValuePair2.Value);
+								this._teamDetailTeamsList.Add(teamEntry.Value);
 							}
 						}
 					}
@@ -988,58 +988,58 @@ public class MiracleUITeamTeamList : MonoBehaviour
 
 	public void OnUpdataItem(GameObject go, int index, int realIndex)
 	{
-		GameObject gameObject = go.transform.GetChild(0).gameObject;
+		GameObject itemObject = go.transform.GetChild(0).gameObject;
 		// A negative realIndex falls back to the child index.
-		int num = (realIndex < 0) ? index : realIndex;
+		int dataIndex = (realIndex < 0) ? index : realIndex;
 		// UIWrapContent recycles a fixed pool of children, so rows past the end of the list are
 		// hidden, not removed.
-		if (num >= this._teamDetailTeamsList.Count)
+		if (dataIndex >= this._teamDetailTeamsList.Count)
 		{
-			gameObject.SetActive(false);
+			itemObject.SetActive(false);
 		}
 		else
 		{
-			gameObject.SetActive(true);
-			MiracleUITeamListItem component = gameObject.GetComponent<MiracleUITeamListItem>();
-			component.SetTeam(this._teamDetailTeamsList[num], this.uiTeam);
+			itemObject.SetActive(true);
+			MiracleUITeamListItem listItem = itemObject.GetComponent<MiracleUITeamListItem>();
+			listItem.SetTeam(this._teamDetailTeamsList[dataIndex], this.uiTeam);
 		}
 	}
 
 	public void OnUpdataNearPlayerItem(GameObject go, int index, int realIndex)
 	{
-		int num = (realIndex < 0) ? index : realIndex;
+		int rowIndex = (realIndex < 0) ? index : realIndex;
 		// Row r shows player 2r on the left and 2r+1 on the right. For example, row 2 shows
 		// players 4 and 5. An odd count hides the last right slot.
-		int num2 = 2 * num;
-		GameObject gameObject = go.transform.FindChild("PlayerLeftItem/UIPlayerList").gameObject;
-		if (num2 < Singleton<MiracleTeamMessage>.Instance.NearPlayerInfo.Count)
+		int leftIndex = 2 * rowIndex;
+		GameObject leftItem = go.transform.FindChild("PlayerLeftItem/UIPlayerList").gameObject;
+		if (leftIndex < Singleton<MiracleTeamMessage>.Instance.NearPlayerInfo.Count)
 		{
-			MiracleTeam miracleTeam = Singleton<MiracleTeamMessage>.Instance.NearPlayerInfo[num2];
-			if (miracleTeam != null)
+			MiracleTeam leftPlayer = Singleton<MiracleTeamMessage>.Instance.NearPlayerInfo[leftIndex];
+			if (leftPlayer != null)
 			{
-				MiracleUITeamNearPlayer component = gameObject.GetComponent<MiracleUITeamNearPlayer>();
-				gameObject.SetActive(true);
-				component.SetData(miracleTeam.roleId, miracleTeam.occu, miracleTeam.level.ToString(), miracleTeam.name, miracleTeam.heaIconID);
+				MiracleUITeamNearPlayer leftView = leftItem.GetComponent<MiracleUITeamNearPlayer>();
+				leftItem.SetActive(true);
+				leftView.SetData(leftPlayer.roleId, leftPlayer.occu, leftPlayer.level.ToString(), leftPlayer.name, leftPlayer.heaIconID);
 			}
 		}
 		else
 		{
-			gameObject.SetActive(false);
+			leftItem.SetActive(false);
 		}
-		GameObject gameObject2 = go.transform.FindChild("PlayerRightItem/UIPlayerList").gameObject;
-		if (num2 + 1 < Singleton<MiracleTeamMessage>.Instance.NearPlayerInfo.Count)
+		GameObject rightItem = go.transform.FindChild("PlayerRightItem/UIPlayerList").gameObject;
+		if (leftIndex + 1 < Singleton<MiracleTeamMessage>.Instance.NearPlayerInfo.Count)
 		{
-			MiracleTeam miracleTeam2 = Singleton<MiracleTeamMessage>.Instance.NearPlayerInfo[num2 + 1];
-			if (miracleTeam2 != null)
+			MiracleTeam rightPlayer = Singleton<MiracleTeamMessage>.Instance.NearPlayerInfo[leftIndex + 1];
+			if (rightPlayer != null)
 			{
-				MiracleUITeamNearPlayer component2 = gameObject2.GetComponent<MiracleUITeamNearPlayer>();
-				gameObject2.SetActive(true);
-				component2.SetData(miracleTeam2.roleId, miracleTeam2.occu, miracleTeam2.level.ToString(), miracleTeam2.name, miracleTeam2.heaIconID);
+				MiracleUITeamNearPlayer rightView = rightItem.GetComponent<MiracleUITeamNearPlayer>();
+				rightItem.SetActive(true);
+				rightView.SetData(rightPlayer.roleId, rightPlayer.occu, rightPlayer.level.ToString(), rightPlayer.name, rightPlayer.heaIconID);
 			}
 		}
 		else
 		{
-			gameObject2.SetActive(false);
+			rightItem.SetActive(false);
 		}
 	}
 
@@ -1122,8 +1122,8 @@ public class MiracleUITeamTeamList : MonoBehaviour
 		{
 			return;
 		}
-		// For any other RefreshType, num stays 0, so the lock is released on the first frame.
-		uint num = 0u;
+		// For any other RefreshType, secondsLeft stays 0, so the lock is released on the first frame.
+		uint secondsLeft = 0u;
 		RefreshType refreshBtnType = this.uiTeam.RefreshBtnType;
 		if (refreshBtnType != RefreshType.TeamPlatform)
 		{
@@ -1134,20 +1134,20 @@ public class MiracleUITeamTeamList : MonoBehaviour
 					// The label shows the seconds left as the stored cooldown time minus the
 					// current server time. When this reaches zero, the setter turns the button
 					// back to normal.
-					num = (Singleton<MiracleTeamMessage>.Instance.reqNearPlayerCD > Singleton<MiracleTime>.Instance.CurServerTime) ? (Singleton<MiracleTeamMessage>.Instance.reqNearPlayerCD - Singleton<MiracleTime>.Instance.CurServerTime) : 0u;
+					secondsLeft = (Singleton<MiracleTeamMessage>.Instance.reqNearPlayerCD > Singleton<MiracleTime>.Instance.CurServerTime) ? (Singleton<MiracleTeamMessage>.Instance.reqNearPlayerCD - Singleton<MiracleTime>.Instance.CurServerTime) : 0u;
 				}
 			}
 			else
 			{
-				num = (Singleton<MiracleTeamMessage>.Instance.reqNearTeamCD > Singleton<MiracleTime>.Instance.CurServerTime) ? (Singleton<MiracleTeamMessage>.Instance.reqNearTeamCD - Singleton<MiracleTime>.Instance.CurServerTime) : 0u;
+				secondsLeft = (Singleton<MiracleTeamMessage>.Instance.reqNearTeamCD > Singleton<MiracleTime>.Instance.CurServerTime) ? (Singleton<MiracleTeamMessage>.Instance.reqNearTeamCD - Singleton<MiracleTime>.Instance.CurServerTime) : 0u;
 			}
 		}
 		else
 		{
-			num = (Singleton<MiracleTeamMessage>.Instance.reqTargetTeamCD > Singleton<MiracleTime>.Instance.CurServerTime) ? (Singleton<MiracleTeamMessage>.Instance.reqTargetTeamCD - Singleton<MiracleTime>.Instance.CurServerTime) : 0u;
+			secondsLeft = (Singleton<MiracleTeamMessage>.Instance.reqTargetTeamCD > Singleton<MiracleTime>.Instance.CurServerTime) ? (Singleton<MiracleTeamMessage>.Instance.reqTargetTeamCD - Singleton<MiracleTime>.Instance.CurServerTime) : 0u;
 		}
-		this.RefreshLab.text = num.ToString();
-		if (num == 0u)
+		this.RefreshLab.text = secondsLeft.ToString();
+		if (secondsLeft == 0u)
 		{
 			this.IsClickRefreshBtn = false;
 		}
