@@ -129,17 +129,17 @@ public class MiracleUILeadBroad : MonoBehaviour
         // does not show a page whose data was never requested.
         if (!this.canclick)
         {
-            int num;
-            for (num = 0; num < this.m_BtnPages.Count; num++)
+            int pageIdx;
+            for (pageIdx = 0; pageIdx < this.m_BtnPages.Count; pageIdx++)
             {
-                if (num == this.lastIdx)
+                if (pageIdx == this.lastIdx)
                 {
-                    this.m_BtnPages[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.m_BtnPages[num].Set(true, true);
+                    this.m_BtnPages[pageIdx].transform.GetChild(0).gameObject.SetActive(true);
+                    this.m_BtnPages[pageIdx].Set(true, true);
                     continue;
                 }
-                this.m_BtnPages[num].transform.GetChild(0).gameObject.SetActive(false);
-                this.m_BtnPages[num].Set(false, true);
+                this.m_BtnPages[pageIdx].transform.GetChild(0).gameObject.SetActive(false);
+                this.m_BtnPages[pageIdx].Set(false, true);
             }
             return;
         }
@@ -155,10 +155,10 @@ public class MiracleUILeadBroad : MonoBehaviour
             {
                 while (enumerator.MoveNext())
                 {
-                    UIToggle current = enumerator.Current;
-                    if (current.transform.name == go.name)
+                    UIToggle pageToggle = enumerator.Current;
+                    if (pageToggle.transform.name == go.name)
                     {
-                        idx = this.m_BtnPages.IndexOf(current);
+                        idx = this.m_BtnPages.IndexOf(pageToggle);
                     }
                 }
             }
@@ -189,16 +189,16 @@ public class MiracleUILeadBroad : MonoBehaviour
             this.itemdata = new List<WorldRankData>();
             this.ShowLeadBroad(idx);
             {
-                int num2;
-                for (num2 = 0; num2 < this.m_BtnPages.Count; num2++)
+                int pageIdx;
+                for (pageIdx = 0; pageIdx < this.m_BtnPages.Count; pageIdx++)
                 {
-                    if (num2 == idx)
+                    if (pageIdx == idx)
                     {
-                        this.m_BtnPages[num2].transform.GetChild(0).gameObject.SetActive(true);
+                        this.m_BtnPages[pageIdx].transform.GetChild(0).gameObject.SetActive(true);
                     }
                     else
                     {
-                        this.m_BtnPages[num2].transform.GetChild(0).gameObject.SetActive(false);
+                        this.m_BtnPages[pageIdx].transform.GetChild(0).gameObject.SetActive(false);
                     }
                 }
             }
@@ -322,31 +322,31 @@ public class MiracleUILeadBroad : MonoBehaviour
 		{
             original = (GameObject)asset;
             // The main list gets 12 pooled rows and the second list gets 13.
-            int num = !m_ScrollView.gameObject.activeSelf ? 13 : 12;
-            for (int i = 0; i < num; i++)
+            int rowCount = !m_ScrollView.gameObject.activeSelf ? 13 : 12;
+            for (int i = 0; i < rowCount; i++)
             {
-                GameObject obj2 = UnityEngine.Object.Instantiate(original) as GameObject;
+                GameObject row = UnityEngine.Object.Instantiate(original) as GameObject;
                 if (m_ScrollView.gameObject.activeSelf)
                 {
-                    obj2.transform.parent = m_Grid.transform;
+                    row.transform.parent = m_Grid.transform;
                 }
                 else
                 {
-                    obj2.transform.parent = m_Grid_1.transform;
+                    row.transform.parent = m_Grid_1.transform;
                 }
-                obj2.transform.localScale = Vector3.one;
+                row.transform.localScale = Vector3.one;
                 // Row objects are named by their pool index.
-                obj2.name = i.ToString();
-                obj2.transform.localEulerAngles = new Vector3(0f, 0f, 90f);
+                row.name = i.ToString();
+                row.transform.localEulerAngles = new Vector3(0f, 0f, 90f);
                 // Rows are rotated 90 degrees and spaced 54 units apart along local x: row 0 at 0,
                 // row 1 at 54, row 2 at 108.
-                obj2.transform.localPosition = new Vector3(54 * i, 0f);
+                row.transform.localPosition = new Vector3(54 * i, 0f);
                 // Rows beyond the number of entries stay inactive and receive no data.
-                obj2.SetActive(i < itemdata.Count);
-                if (obj2.activeSelf)
+                row.SetActive(i < itemdata.Count);
+                if (row.activeSelf)
                 {
-                    MiracleLeadListItem componentNeed = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleLeadListItem>(obj2);
-                    componentNeed.SetData(itemdata, i, mcurrenttype);
+                    MiracleLeadListItem listItem = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleLeadListItem>(row);
+                    listItem.SetData(itemdata, i, mcurrenttype);
                 }
                 if ((i < itemdata.Count) && m_ScrollView.gameObject.activeSelf)
                 {
@@ -377,8 +377,8 @@ public class MiracleUILeadBroad : MonoBehaviour
     public void GetRank(uint ranktype)
     {
         this.canclick = false;
-        List<WorldRankData> list;
-        if (!this.itemDataBuffer.TryGetValue(ranktype, out list))
+        List<WorldRankData> cachedList;
+        if (!this.itemDataBuffer.TryGetValue(ranktype, out cachedList))
         {
             this.SendGetRank(ranktype);
         }
@@ -387,7 +387,7 @@ public class MiracleUILeadBroad : MonoBehaviour
             this.SendGetRank(ranktype);
             this.canclick = true;
             // A cached null list only triggers the request and shows nothing.
-            if (list != null)
+            if (cachedList != null)
             {
                 Instance.SetData((WorldRankType)ranktype, this.itemDataBuffer[ranktype], 0, false);
             }
@@ -486,8 +486,8 @@ public class MiracleUILeadBroad : MonoBehaviour
     /// </summary>
     public void OnUpdataItem(GameObject go, int index, int realindex)
     {
-        MiracleLeadListItem componentNeed = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleLeadListItem>(go);
-        componentNeed.SetData(this.itemdata, (realindex < 0) ? index : realindex, this.mcurrenttype);
+        MiracleLeadListItem listItem = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleLeadListItem>(go);
+        listItem.SetData(this.itemdata, (realindex < 0) ? index : realindex, this.mcurrenttype);
     }
 
     public void ResetScroll()
@@ -589,7 +589,7 @@ public class MiracleUILeadBroad : MonoBehaviour
     public void SetData(WorldRankType type, List<WorldRankData> rankdata, int i = 0, bool isitemclick = false)
     {
         GodWingInfo info;
-        List<GodWingInfo> list;
+        List<GodWingInfo> wingInfos;
         Init();
         if (Singleton<MiracleUILeadBroadCacheData>.Instance.ItemDataCacheBuffer.ContainsKey((uint)type))
         {
@@ -708,16 +708,16 @@ public class MiracleUILeadBroad : MonoBehaviour
                         {
                             if (rankdata[i].wingInfo.godWingLevel != 0)
                             {
-                                list = new List<GodWingInfo>();
+                                wingInfos = new List<GodWingInfo>();
                                 using (Dictionary<int, GodWingInfo>.ValueCollection.Enumerator enumerator = InfoMgr<GodWingInfo>.Instance.InfoDic.Values.GetEnumerator())
                                 {
                                     while (enumerator.MoveNext())
                                     {
-                                        GodWingInfo info2 = enumerator.Current;
-                                        list.Add(info2);
+                                        GodWingInfo godWing = enumerator.Current;
+                                        wingInfos.Add(godWing);
                                     }
                                 }
-                                this.m_petawner.text = Singleton<MiracleLanguageManager>.Instance.GetText(list[list.Count - 1].levelstepname, new object[0]);
+                                this.m_petawner.text = Singleton<MiracleLanguageManager>.Instance.GetText(wingInfos[wingInfos.Count - 1].levelstepname, new object[0]);
                             }
                         }
                         else
@@ -749,9 +749,9 @@ public class MiracleUILeadBroad : MonoBehaviour
                 // disabled.
                 if (this.m_WorshipBtn.activeSelf)
                 {
-                    bool flag = !Singleton<MiracleHero>.Instance.OnLineHeroRole.worshipTargetsList.Contains(this.itemdata[this.currentSlect].rankKey);
-                    this.worshipBtnSprite.color = flag ? Color.white : Color.gray;
-                    this.worshipBtnCollider.enabled = flag;
+                    bool canWorship = !Singleton<MiracleHero>.Instance.OnLineHeroRole.worshipTargetsList.Contains(this.itemdata[this.currentSlect].rankKey);
+                    this.worshipBtnSprite.color = canWorship ? Color.white : Color.gray;
+                    this.worshipBtnCollider.enabled = canWorship;
                 }
             }
         }
@@ -797,15 +797,15 @@ public class MiracleUILeadBroad : MonoBehaviour
     /// </summary>
     public void SetItemPos(Transform parent)
     {
-        int num2 = 0;
+        int slot = 0;
         for (int i = 0; i < parent.childCount; i++)
         {
             if (parent.GetChild(i).gameObject.activeSelf)
             {
-                MiracleLeadListItem componentNeed = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleLeadListItem>(parent.GetChild(i).gameObject);
-                componentNeed.transform.localPosition = new Vector3(54 * num2, 0f);
-                componentNeed.SetData(this.itemdata, i, this.mcurrenttype);
-                num2++;
+                MiracleLeadListItem listItem = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleLeadListItem>(parent.GetChild(i).gameObject);
+                listItem.transform.localPosition = new Vector3(54 * slot, 0f);
+                listItem.SetData(this.itemdata, i, this.mcurrenttype);
+                slot++;
             }
         }
     }
@@ -816,23 +816,23 @@ public class MiracleUILeadBroad : MonoBehaviour
     /// </summary>
     public void SetSelect()
     {
-        Transform transform = null;
+        Transform grid = null;
         if (m_ScrollView.gameObject.activeSelf)
         {
-            transform = this.m_Grid.transform;
+            grid = this.m_Grid.transform;
         }
         else
         {
-            transform = this.m_Grid_1.transform;
+            grid = this.m_Grid_1.transform;
         }
-        for (int i = 0; i < transform.childCount; i++)
+        for (int i = 0; i < grid.childCount; i++)
         {
-            MiracleLeadListItem componentNeed = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleLeadListItem>(transform.GetChild(i).gameObject);
-            componentNeed.Init();
-            componentNeed.m_Select.SetActive(false);
-            if (transform.GetChild(i).gameObject.activeSelf)
+            MiracleLeadListItem listItem = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleLeadListItem>(grid.GetChild(i).gameObject);
+            listItem.Init();
+            listItem.m_Select.SetActive(false);
+            if (grid.GetChild(i).gameObject.activeSelf)
             {
-                componentNeed.m_Select.SetActive(componentNeed.idx == this.currentSlect);
+                listItem.m_Select.SetActive(listItem.idx == this.currentSlect);
             }
         }
     }
@@ -856,12 +856,12 @@ public class MiracleUILeadBroad : MonoBehaviour
     {
         for (int i = 0; i < parent.childCount; i++)
         {
-            MiracleLeadListItem componentNeed = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleLeadListItem>(parent.GetChild(i).gameObject);
-            componentNeed.transform.localPosition = new Vector3(54 * i, 0f);
+            MiracleLeadListItem listItem = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleLeadListItem>(parent.GetChild(i).gameObject);
+            listItem.transform.localPosition = new Vector3(54 * i, 0f);
             parent.GetChild(i).gameObject.SetActive(i < this.itemdata.Count);
             if (parent.GetChild(i).gameObject.activeSelf)
             {
-                componentNeed.SetData(this.itemdata, i, this.mcurrenttype);
+                listItem.SetData(this.itemdata, i, this.mcurrenttype);
             }
         }
     }
@@ -882,9 +882,9 @@ public class MiracleUILeadBroad : MonoBehaviour
             }
             if (this.m_WorshipBtn.activeSelf)
             {
-                bool flag = !Singleton<MiracleHero>.Instance.OnLineHeroRole.worshipTargetsList.Contains(this.itemdata[this.currentSlect].rankKey);
-                this.worshipBtnSprite.color = flag ? Color.white : Color.gray;
-                this.worshipBtnCollider.enabled = flag;
+                bool canWorship = !Singleton<MiracleHero>.Instance.OnLineHeroRole.worshipTargetsList.Contains(this.itemdata[this.currentSlect].rankKey);
+                this.worshipBtnSprite.color = canWorship ? Color.white : Color.gray;
+                this.worshipBtnCollider.enabled = canWorship;
             }
         }
         // The own worship label follows updates for the player's own id, whichever row is
