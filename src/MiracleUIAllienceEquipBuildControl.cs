@@ -114,21 +114,21 @@ public class MiracleUIAllienceEquipBuildControl : MonoBehaviour {
 		this.items = new ItemInfo[4];
 		// The id is switched only after the lookup at k == 1, so slots 0 and 1 get 55030 and slots
 		// 2 and 3 get 55031. These icons are shown while nothing is selected.
-		int num = 55030;
+		int iconItemId = 55030;
 		for (int k = 0; k < 4; k++)
 		{
-			GameObject gameObject = transform.Find("WeaponsContent/" + (k + 1).ToString()).gameObject;
-			this.itemIconStr.Add(gameObject.transform.Find("Sprite_GoodsIcon").GetComponent<UISprite>());
-			this.itemIconBgStr.Add(gameObject.transform.Find("UI_ItemRank").GetComponent<UISprite>());
-			this.itemBgIconStr.Add(gameObject.transform.Find("Label_Quality").GetComponent<UILabel>());
-			this.sucessStr.Add(gameObject.transform.Find("Label_ForgingNum").GetComponent<UILabel>());
+			GameObject slotObject = transform.Find("WeaponsContent/" + (k + 1).ToString()).gameObject;
+			this.itemIconStr.Add(slotObject.transform.Find("Sprite_GoodsIcon").GetComponent<UISprite>());
+			this.itemIconBgStr.Add(slotObject.transform.Find("UI_ItemRank").GetComponent<UISprite>());
+			this.itemBgIconStr.Add(slotObject.transform.Find("Label_Quality").GetComponent<UILabel>());
+			this.sucessStr.Add(slotObject.transform.Find("Label_ForgingNum").GetComponent<UILabel>());
 			UIEventListener.Get(this.itemIconStr[k].gameObject).onClick = new UIEventListener.VoidDelegate(this.ShowDetailInfo);
-			ItemInfo info = InfoMgr<ItemInfo>.Instance.GetInfo(num);
+			ItemInfo info = InfoMgr<ItemInfo>.Instance.GetInfo(iconItemId);
 			this.m_defaultIcons[k] = info.icon;
 			this.items[k] = info;
 			if (k > 0)
 			{
-				num = 55031;
+				iconItemId = 55031;
 			}
 		}
 		UIEventListener.Get(transform.Find("Backgroud/BtnClose").gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickHiden);
@@ -162,25 +162,25 @@ public class MiracleUIAllienceEquipBuildControl : MonoBehaviour {
 			return;
 		}
 		UISprite item = go.GetComponent<UISprite>();
-		int num = this.itemIconStr.IndexOf(item);
-		if (num != -1)
+		int slotIndex = this.itemIconStr.IndexOf(item);
+		if (slotIndex != -1)
 		{
 			GuildEquipMakingInfo info = InfoMgr<GuildEquipMakingInfo>.Instance.GetInfo(this.selectID);
 			if (info == null)
 			{
 				return;
 			}
-			int itemId = info.itemid[num];
-			EquipBaseInfo info2 = InfoMgr<EquipBaseInfo>.Instance.GetInfo(itemId);
-			if (info2 == null)
+			int itemId = info.itemid[slotIndex];
+			EquipBaseInfo equipInfo = InfoMgr<EquipBaseInfo>.Instance.GetInfo(itemId);
+			if (equipInfo == null)
 			{
 				return;
 			}
 			MiracleUIManager.Instance.ShowPanel<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.UIItemBoxInfo, Vector3.zero, delegate(MiracleUIItemBoxInfo m_BoxInfo)
 			{
 				MiracleItemInfo miracleItemInfo = new MiracleItemInfo();
-				miracleItemInfo.Data2ItemData(info2);
-				miracleItemInfo.isBind = (info.cansell[num] == 1);
+				miracleItemInfo.Data2ItemData(equipInfo);
+				miracleItemInfo.isBind = (info.cansell[slotIndex] == 1);
 				m_BoxInfo.equipItemBox.ShowChatBagEuqipInfo(miracleItemInfo, Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation);
 			});
 		}
@@ -307,14 +307,14 @@ public class MiracleUIAllienceEquipBuildControl : MonoBehaviour {
 		// Lower the stage until it is at most armory building level + 2. For example, level 400
 		// (stage 9) with building level 2 ends at stage 4.
 		int buildingData = Singleton<MiracleAllienceData>.Instance.GetBuildingData(GuildBuildingType.GuildBuildingType_ArmorMakingShop);
-		bool flag = true;
+		bool keepLowering = true;
 		// The loop ends only when buildingData >= equip_CurState - 2, so each pass lowers the
 		// stage by one.
-		while (flag)
+		while (keepLowering)
 		{
 			if (buildingData >= this.equip_CurState - 2)
 			{
-				flag = false;
+				keepLowering = false;
 			}
 			else
 			{
@@ -367,16 +367,16 @@ public class MiracleUIAllienceEquipBuildControl : MonoBehaviour {
 	/// </summary>
 	public void RefreshItems()
 	{
-		List<GuildEquipMakingInfo> list = new List<GuildEquipMakingInfo>();
+		List<GuildEquipMakingInfo> recipes = new List<GuildEquipMakingInfo>();
 		// Only recipes whose buildingId equals this key and that match the chosen occupation and
 		// stage are listed.
 		int key = 5;
 		int buildingData = Singleton<MiracleAllienceData>.Instance.GetBuildingData(GuildBuildingType.GuildBuildingType_ArmorMakingShop);
-		foreach (KeyValuePair<int, GuildEquipMakingInfo> current in InfoMgr<GuildEquipMakingInfo>.Instance.InfoDic)
+		foreach (KeyValuePair<int, GuildEquipMakingInfo> recipeEntry in InfoMgr<GuildEquipMakingInfo>.Instance.InfoDic)
 		{
-			if (current.Value.buildingId == key && current.Value.occ == this.equip_CurOcc && current.Value.stage == this.equip_CurState)
+			if (recipeEntry.Value.buildingId == key && recipeEntry.Value.occ == this.equip_CurOcc && recipeEntry.Value.stage == this.equip_CurState)
 			{
-				list.Add(current.Value);
+				recipes.Add(recipeEntry.Value);
 			}
 		}
 		string occAndState = Singleton<MiracleLanguageManager>.Instance.GetText(6397, new object[]
@@ -385,7 +385,7 @@ public class MiracleUIAllienceEquipBuildControl : MonoBehaviour {
 			Singleton<MiracleAllienceData>.Instance.Get_StateName(this.equip_CurState)
 		});
 		int i;
-		for (i = 0; i < list.Count; i++)
+		for (i = 0; i < recipes.Count; i++)
 		{
 			if (this.ItemList.Count > i && !this.ItemList[i].gameObject.activeInHierarchy)
 			{
@@ -395,25 +395,25 @@ public class MiracleUIAllienceEquipBuildControl : MonoBehaviour {
 			{
 				// The row's name holds the recipe id, because OnClickSelect parses the id back
 				// from the name.
-				this.ItemList[i].gameObject.name = list[i].id.ToString();
-				this.ItemList[i].InitInfo(list[i], buildingData, list[i].openBuildingLevel, occAndState);
+				this.ItemList[i].gameObject.name = recipes[i].id.ToString();
+				this.ItemList[i].InitInfo(recipes[i], buildingData, recipes[i].openBuildingLevel, occAndState);
 			}
 			else
 			{
-				GameObject gameObject = MiracleResourceManager.Instance.Instantiate(this.equipItemPre, "UI_AllianceWeaponItem");
-				gameObject.transform.parent = this.itemTransParent.transform;
-				gameObject.transform.localScale = Vector3.one;
-				gameObject.name = list[i].id.ToString();
-				MiracleUIAllienceEquipBuildItem componentNeed = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIAllienceEquipBuildItem>(gameObject);
-				componentNeed.InitInfo(list[i], buildingData, list[i].openBuildingLevel, occAndState);
-				UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickSelect);
-				this.ItemList.Add(componentNeed);
+				GameObject itemObject = MiracleResourceManager.Instance.Instantiate(this.equipItemPre, "UI_AllianceWeaponItem");
+				itemObject.transform.parent = this.itemTransParent.transform;
+				itemObject.transform.localScale = Vector3.one;
+				itemObject.name = recipes[i].id.ToString();
+				MiracleUIAllienceEquipBuildItem buildItem = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIAllienceEquipBuildItem>(itemObject);
+				buildItem.InitInfo(recipes[i], buildingData, recipes[i].openBuildingLevel, occAndState);
+				UIEventListener.Get(itemObject).onClick = new UIEventListener.VoidDelegate(this.OnClickSelect);
+				this.ItemList.Add(buildItem);
 			}
 		}
-		int num = this.ItemList.Count - list.Count;
-		if (num > 0)
+		int surplus = this.ItemList.Count - recipes.Count;
+		if (surplus > 0)
 		{
-			for (i = list.Count; i < list.Count + num; i++)
+			for (i = recipes.Count; i < recipes.Count + surplus; i++)
 			{
 				this.ItemList[i].gameObject.SetActive(false);
 			}
@@ -425,7 +425,7 @@ public class MiracleUIAllienceEquipBuildControl : MonoBehaviour {
 		this.itemTransParent.transform.parent.GetComponent<UIScrollView>().ResetPosition();
 		// Auto-select the first row only when nothing is selected and that row is buildable.
 		// Otherwise the cost area stays in its empty state.
-		if (this.selectID == -1 && list.Count > 0 && this.ItemList[0].canBuild)
+		if (this.selectID == -1 && recipes.Count > 0 && this.ItemList[0].canBuild)
 		{
 			this.OnClickSelect(this.ItemList[0].gameObject);
 		}
@@ -467,24 +467,24 @@ public class MiracleUIAllienceEquipBuildControl : MonoBehaviour {
 			GuildEquipMakingInfo info = InfoMgr<GuildEquipMakingInfo>.Instance.GetInfo(this.selectID);
 			this.costContributionLab.text = Singleton<MiracleAllienceData>.Instance.CoinCount(Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.allenceContribute) + "/" + info.consumContri;
 			this.costContributionLab.color = (((long)((ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.allenceContribute) >= info.consumContri) ? Color.white : Singleton<ToolHelper>.Instance.unEnoughColor);
-			int num = 0;
+			int costCount = 0;
 			this.costMoneyLab.gameObject.SetActive(info.consumMoney > 0);
 			this.costMoneyLab.text = Singleton<MiracleAllienceData>.Instance.CoinCount(Singleton<MiracleHero>.Instance.OnLineHeroRole.coin) + "/" + info.consumMoney;
 			this.costMoneyLab.color = ((Singleton<MiracleHero>.Instance.OnLineHeroRole.coin >= (uint)info.consumMoney) ? Color.white : Singleton<ToolHelper>.Instance.unEnoughColor);
 			if (info.consumMoney > 0)
 			{
-				num++;
+				costCount++;
 			}
 			this.costMagCrystalLab.gameObject.SetActive(info.consumMagCyanite > 0);
 			this.costMagCrystalLab.text = Singleton<MiracleAllienceData>.Instance.CoinCount(Singleton<MiracleHero>.Instance.OnLineHeroRole.tcystal) + "/" + info.consumMagCyanite;
 			this.costMagCrystalLab.color = ((Singleton<MiracleHero>.Instance.OnLineHeroRole.tcystal >= (uint)info.consumMagCyanite) ? Color.white : Singleton<ToolHelper>.Instance.unEnoughColor);
 			if (info.consumMagCyanite > 0)
 			{
-				num++;
+				costCount++;
 			}
 			// With both money and crystal costs, the two labels sit side by side. With one or
 			// none, both go to x 270, and only the active one is visible.
-			if (num == 2)
+			if (costCount == 2)
 			{
 				this.costMoneyLab.transform.localPosition = new Vector3(380f, -218f, 0f);
 				this.costMagCrystalLab.transform.localPosition = new Vector3(160f, -218f, 0f);
@@ -508,31 +508,31 @@ public class MiracleUIAllienceEquipBuildControl : MonoBehaviour {
 			// UpdateBlessBar shows as "25%".
 			barValue = Singleton<MiracleAllienceData>.Instance.GetAllienceEquipMakeValue(this.selectID) / (float)info.maxbless;
 			VipPrivilegeInfo vipInfo = Singleton<MiracleHero>.Instance.OnLineHeroRole.VipInfo;
-			bool flag = vipInfo != null && vipInfo.bandofwarriorsMakeEquipAppearprobability != 0;
+			bool hasVipBonus = vipInfo != null && vipInfo.bandofwarriorsMakeEquipAppearprobability != 0;
 			for (int j = 0; j < this.itemIconStr.Count; j++)
 			{
-				ItemInfo info2 = InfoMgr<ItemInfo>.Instance.GetInfo(info.itemid[j]);
-				if (info2 != null)
+				ItemInfo outputInfo = InfoMgr<ItemInfo>.Instance.GetInfo(info.itemid[j]);
+				if (outputInfo != null)
 				{
-					Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(info2, this.itemIconStr[j], 0);
-					this.itemIconStr[j].spriteName = info2.icon;
-					this.itemBgIconStr[j].color = Singleton<ToolHelper>.Instance.GetRGBColor(info2.color);
-					Singleton<ToolHelper>.Instance.SetItemStaticQulity(info2.color, this.itemIconBgStr[j], null);
+					Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(outputInfo, this.itemIconStr[j], 0);
+					this.itemIconStr[j].spriteName = outputInfo.icon;
+					this.itemBgIconStr[j].color = Singleton<ToolHelper>.Instance.GetRGBColor(outputInfo.color);
+					Singleton<ToolHelper>.Instance.SetItemStaticQulity(outputInfo.color, this.itemIconBgStr[j], null);
 					// sucess is stored so that dividing by 10000 gives the percent. For example,
 					// 250000 shows as "25%". Values under 10000 (below 1%) show text 5888 instead
 					// of a number.
-					float num2 = (float)info.sucess[j] / 10000f;
-					if (num2 < 1f)
+					float successPercent = (float)info.sucess[j] / 10000f;
+					if (successPercent < 1f)
 					{
 						this.sucessStr[j].text = Singleton<MiracleLanguageManager>.Instance.GetText(5888, new object[0]);
 					}
 					else
 					{
-						this.sucessStr[j].text = Singleton<ToolHelper>.Instance.Format(num2) + "%";
+						this.sucessStr[j].text = Singleton<ToolHelper>.Instance.Format(successPercent) + "%";
 					}
 					// The VIP bonus is added to the text of the first two slots only. For example,
 					// a value of 500 is passed as 5.
-					if (flag)
+					if (hasVipBonus)
 					{
 						if (j == 0)
 						{
@@ -676,24 +676,24 @@ public class MiracleUIAllienceEquipBuildControl : MonoBehaviour {
 		{
 			return;
 		}
-		MiracleUIAllienceEquipBuildItem component = go.GetComponent<MiracleUIAllienceEquipBuildItem>();
+		MiracleUIAllienceEquipBuildItem buildItem = go.GetComponent<MiracleUIAllienceEquipBuildItem>();
 		// The row name was set to the recipe id in RefreshItems.
-		int num = int.Parse(go.name);
-		if (!component.canBuild)
+		int recipeId = int.Parse(go.name);
+		if (!buildItem.canBuild)
 		{
 			MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(90004909, new object[0]), true, false);
 			return;
 		}
-		if (component.canBuild && this.selectID != num)
+		if (buildItem.canBuild && this.selectID != recipeId)
 		{
-			this.selectID = num;
+			this.selectID = recipeId;
 			DebugUtil.Log("OnClickSelect " + this.selectID.ToString());
 			if (null != this.selectBgSpr)
 			{
 				this.selectBgSpr.enabled = false;
 			}
-			this.canBuild = component.canBuild;
-			this.selectBgSpr = component.OnClickSelect();
+			this.canBuild = buildItem.canBuild;
+			this.selectBgSpr = buildItem.OnClickSelect();
 			this.selectBgSpr.enabled = true;
 			this.UpdateMenuInfo();
 		}
@@ -741,11 +741,11 @@ public class MiracleUIAllienceEquipBuildControl : MonoBehaviour {
 		}
 		if (isSHow)
 		{
-			Transform transform = this.newItemObj.transform.Find("Particle");
-			if (null != transform)
+			Transform oldParticle = this.newItemObj.transform.Find("Particle");
+			if (null != oldParticle)
 			{
-				NGUITools.Destroy(transform.gameObject);
-				transform = null;
+				NGUITools.Destroy(oldParticle.gameObject);
+				oldParticle = null;
 			}
 			MiracleItemInfo itemByGridID = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemByGridID(this.newItemGridID);
 			if (itemByGridID != null)
@@ -808,36 +808,36 @@ public class MiracleUIAllienceEquipBuildControl : MonoBehaviour {
 	{
 		MiracleResourceManager.Instance.LoadAssetBundle(path, MiracleEnumType.TargetType.FX, typeof(GameObject), delegate(UnityEngine.Object asset)
 		{
-			GameObject gameObject = (GameObject)asset;
-			if (gameObject != null)
+			GameObject prefab = (GameObject)asset;
+			if (prefab != null)
 			{
-				GameObject gameObject2 = UnityEngine.Object.Instantiate(gameObject, Vector3.zero, Quaternion.identity) as GameObject;
-				gameObject2.transform.parent = parent;
-				gameObject2.transform.localScale = Vector3.one;
-				gameObject2.transform.localPosition = localPos;
-				gameObject2.name = "Particle";
-				gameObject2.layer = 5;
-				for (int i = 0; i < gameObject2.transform.childCount; i++)
+				GameObject effect = UnityEngine.Object.Instantiate(prefab, Vector3.zero, Quaternion.identity) as GameObject;
+				effect.transform.parent = parent;
+				effect.transform.localScale = Vector3.one;
+				effect.transform.localPosition = localPos;
+				effect.name = "Particle";
+				effect.layer = 5;
+				for (int i = 0; i < effect.transform.childCount; i++)
 				{
-					gameObject2.transform.GetChild(i).gameObject.layer = 5;
+					effect.transform.GetChild(i).gameObject.layer = 5;
 				}
-				Renderer[] componentsInChildren = gameObject2.transform.GetComponentsInChildren<Renderer>();
-				if (componentsInChildren != null && componentsInChildren.Length > 0)
+				Renderer[] renderers = effect.transform.GetComponentsInChildren<Renderer>();
+				if (renderers != null && renderers.Length > 0)
 				{
-					for (int i = 0; i < componentsInChildren.Length; i++)
+					for (int i = 0; i < renderers.Length; i++)
 					{
-						if (componentsInChildren[i].sharedMaterial != null)
+						if (renderers[i].sharedMaterial != null)
 						{
-							componentsInChildren[i].sharedMaterial.renderQueue = 3500;
+							renderers[i].sharedMaterial.renderQueue = 3500;
 						}
 					}
 				}
 				if (needDelayDestory)
 				{
-					MiracleEffectDestroyTime miracleEffectDestroyTime = gameObject2.AddComponent<MiracleEffectDestroyTime>();
-					if (miracleEffectDestroyTime != null)
+					MiracleEffectDestroyTime destroyTimer = effect.AddComponent<MiracleEffectDestroyTime>();
+					if (destroyTimer != null)
 					{
-						miracleEffectDestroyTime.destroyTime = delyDestoryTime;
+						destroyTimer.destroyTime = delyDestoryTime;
 					}
 				}
 			}
@@ -855,7 +855,7 @@ public class MiracleUIAllienceEquipBuildControl : MonoBehaviour {
 		if (itemByGridID != null)
 		{
 			GuildEquipMakingInfo info = InfoMgr<GuildEquipMakingInfo>.Instance.GetInfo(this.selectID);
-			ItemInfo info2 = InfoMgr<ItemInfo>.Instance.GetInfo(itemByGridID.infoId);
+			ItemInfo newItemInfo = InfoMgr<ItemInfo>.Instance.GetInfo(itemByGridID.infoId);
 			if (info != null && itemByGridID != null)
 			{
 				for (int i = 0; i < info.itemid.Length; i++)
@@ -864,7 +864,7 @@ public class MiracleUIAllienceEquipBuildControl : MonoBehaviour {
 					{
 						this.newItemGridID = evt.itemGridID;
 						this.CreatParticle("UI_effect/Fx_UI_dazao/Fx_dazao_success", base.transform, new Vector3(80f, -22f, 0f), 2.5f, true);
-						this.ControlShowNewItem(true, info2.color);
+						this.ControlShowNewItem(true, newItemInfo.color);
 						// The delay lets the success effect start before the build button unlocks.
 						base.Invoke("CanContinueStartBuild", 0.5f);
 						return;
