@@ -586,42 +586,42 @@ public class MiracleUIPetCombination : MonoBehaviour
 
         int lv = 0;
         int vip = 0;
-        List<PetSetGridInfo> list = infoDic.Values.ToList();
-        for (int i = 0; i < list.Count; i++)
+        List<PetSetGridInfo> gridRows = infoDic.Values.ToList();
+        for (int i = 0; i < gridRows.Count; i++)
         {
 
             // The scan stops at the first row the hero cannot reach and takes the previous row's
             // gridIndex. If every row is reached, the last row's gridIndex is used. Rows at levels
             // 10/20/30 with gridIndex 1/2/3 give 2 slots at level 25 and 3 slots at level 30 or
             // above.
-            if (Singleton<MiracleHero>.Instance.OnLineHeroRole.level < list[i].level)
+            if (Singleton<MiracleHero>.Instance.OnLineHeroRole.level < gridRows[i].level)
             {
 
-                lv = i > 0 ? list[i - 1].gridIndex : 0;
+                lv = i > 0 ? gridRows[i - 1].gridIndex : 0;
                 break;
             }
             else
             {
-                lv = list[list.Count - 1].gridIndex;
+                lv = gridRows[gridRows.Count - 1].gridIndex;
             }
 
         }
-        for (int i = 0; i < list.Count; i++)
+        for (int i = 0; i < gridRows.Count; i++)
         {
             // VIP 0 unlocks nothing by rank, so vip stays 0 and only the level result counts.
             if (Singleton<MiracleHero>.Instance.OnLineHeroRole.vip == 0)
             {
                 break;
             }
-            if (Singleton<MiracleHero>.Instance.OnLineHeroRole.vip < list[i].vip)
+            if (Singleton<MiracleHero>.Instance.OnLineHeroRole.vip < gridRows[i].vip)
             {
 
-                vip = i > 0 ? list[i - 1].gridIndex : 0;
+                vip = i > 0 ? gridRows[i - 1].gridIndex : 0;
                 break;
             }
             else
             {
-                vip = list[list.Count - 1].gridIndex;
+                vip = gridRows[gridRows.Count - 1].gridIndex;
             }
 
 
@@ -727,9 +727,9 @@ public class MiracleUIPetCombination : MonoBehaviour
         // second of cooldown, rounded up. Level 10, attackGrowth 5, attr 200, propertyRate 5000
         // and coldTime 2000 give (50 + 100) / 2 = 75. coldTime must be nonzero, and the pet needs
         // at least one entry in info.skill.
-        int value = Mathf.CeilToInt((petData.level * skillInfo.attackGrowth + attr * skillInfo.propertyRate * 0.0001f) / (skillInfo.coldTime * 0.001f));
+        int dps = Mathf.CeilToInt((petData.level * skillInfo.attackGrowth + attr * skillInfo.propertyRate * 0.0001f) / (skillInfo.coldTime * 0.001f));
 
-        return value.ToString();
+        return dps.ToString();
     }
 
     //协战技能
@@ -930,11 +930,10 @@ public class MiracleUIPetCombination : MonoBehaviour
         for (int i = 0; i < toggles.Count; i++)
         {
             // Child 0 of each check item is its check mark.
-            GameObject obj = toggles[i].transform.GetChild(0).gameObject;
-            bool flag = obj.activeSelf;
-            if (flag)
+            GameObject checkMark = toggles[i].transform.GetChild(0).gameObject;
+            if (checkMark.activeSelf)
             {
-                obj.SetActive(false);
+                checkMark.SetActive(false);
             }
         }
     }
