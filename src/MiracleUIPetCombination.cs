@@ -496,8 +496,8 @@ public class MiracleUIPetCombination : MonoBehaviour
                     }
                     else
                     {
-                        uint a = Singleton<MiracleHero>.Instance.OnLineHeroRole.petList[i].infoId;
-                        DebugUtil.Log(a.ToString() + "是协战宠物");
+                        uint assistPetId = Singleton<MiracleHero>.Instance.OnLineHeroRole.petList[i].infoId;
+                        DebugUtil.Log(assistPetId.ToString() + "是协战宠物");
                         petItemList[i].onBattleObj.SetActive(false);
                         petItemList[i].spr_Assist.gameObject.SetActive(true);
                     }
