@@ -1129,20 +1129,20 @@ public class MiracleUIRuneControler : MonoBehaviour
 
     public void CreateParticle(Transform parent, Vector3 pos, bool needDestroy, float delyDestoryTime)
     {
-        GameObject obj = Instantiate(particle, Vector3.zero, Quaternion.identity) as GameObject;
-        obj.transform.parent = parent;
-        obj.transform.localScale = Vector3.one;
-        obj.transform.localPosition = pos;
-        obj.name = "Particle";
+        GameObject effect = Instantiate(particle, Vector3.zero, Quaternion.identity) as GameObject;
+        effect.transform.parent = parent;
+        effect.transform.localScale = Vector3.one;
+        effect.transform.localPosition = pos;
+        effect.name = "Particle";
         // Layer 5 is Unity's built-in UI layer. Only direct children are moved onto it, not deeper
         // descendants.
-        obj.layer = 5;
+        effect.layer = 5;
         int i = 0;
-        for (i = 0; i < obj.transform.childCount; ++i)
+        for (i = 0; i < effect.transform.childCount; ++i)
         {
-            obj.transform.GetChild(i).gameObject.layer = 5;
+            effect.transform.GetChild(i).gameObject.layer = 5;
         }
-        var comps = obj.transform.GetComponentsInChildren<Renderer>();
+        var comps = effect.transform.GetComponentsInChildren<Renderer>();
         if (comps != null && comps.Length > 0)
         {
             for (int j = 0; j < comps.Length; j++)
@@ -1159,7 +1159,7 @@ public class MiracleUIRuneControler : MonoBehaviour
         {
             // Both effects pass a delay of 2. With needDestroy false, the instance stays under its
             // parent.
-            MiracleEffectDestroyTime effectTime = obj.AddComponent<MiracleEffectDestroyTime>();
+            MiracleEffectDestroyTime effectTime = effect.AddComponent<MiracleEffectDestroyTime>();
             if (effectTime != null)
             {
                 effectTime.destroyTime = delyDestoryTime;
