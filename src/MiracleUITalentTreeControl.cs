@@ -385,14 +385,14 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 		afterSlotKeys.Clear();
 		foreach (KeyValuePair<int, MiracleUITalentTreeItem> slot in this.talentTreeDic2)
 		{
-			bool bShow2 = tree2Talents.ContainsKey(slot.Key);
-			this.ControlGameObjShow(slot.Value.gameObject, bShow2);
-			if (bShow2)
+			bool bShow = tree2Talents.ContainsKey(slot.Key);
+			this.ControlGameObjShow(slot.Value.gameObject, bShow);
+			if (bShow)
 			{
-				TalentInfo talentInfo2 = tree2Talents[slot.Key];
-				uint talentLv = Singleton<MiracleTalentData>.Instance.GetTalentLv(index, talentInfo2.talentId);
-				slot.Value.UpdateTalentTree(talentInfo2, talentLv);
-				if (Singleton<MiracleTalentData>.Instance.TalentAfterIdDic.ContainsKey(talentInfo2.talentId))
+				TalentInfo talentInfo = tree2Talents[slot.Key];
+				uint talentLv = Singleton<MiracleTalentData>.Instance.GetTalentLv(index, talentInfo.talentId);
+				slot.Value.UpdateTalentTree(talentInfo, talentLv);
+				if (Singleton<MiracleTalentData>.Instance.TalentAfterIdDic.ContainsKey(talentInfo.talentId))
 				{
 					afterSlotKeys.Add(slot.Key);
 				}
@@ -405,14 +405,14 @@ public class MiracleUITalentTreeControl : MonoBehaviour
 		afterSlotKeys.Clear();
 		foreach (KeyValuePair<int, MiracleUITalentTreeItem> slot in this.talentTreeDic3)
 		{
-			bool bShow3 = tree3Talents.ContainsKey(slot.Key);
-			this.ControlGameObjShow(slot.Value.gameObject, bShow3);
-			if (bShow3)
+			bool bShow = tree3Talents.ContainsKey(slot.Key);
+			this.ControlGameObjShow(slot.Value.gameObject, bShow);
+			if (bShow)
 			{
-				TalentInfo talentInfo3 = tree3Talents[slot.Key];
-				uint talentLv = Singleton<MiracleTalentData>.Instance.GetTalentLv(index, talentInfo3.talentId);
-				slot.Value.UpdateTalentTree(talentInfo3, talentLv);
-				if (Singleton<MiracleTalentData>.Instance.TalentAfterIdDic.ContainsKey(talentInfo3.talentId))
+				TalentInfo talentInfo = tree3Talents[slot.Key];
+				uint talentLv = Singleton<MiracleTalentData>.Instance.GetTalentLv(index, talentInfo.talentId);
+				slot.Value.UpdateTalentTree(talentInfo, talentLv);
+				if (Singleton<MiracleTalentData>.Instance.TalentAfterIdDic.ContainsKey(talentInfo.talentId))
 				{
 					afterSlotKeys.Add(slot.Key);
 				}
