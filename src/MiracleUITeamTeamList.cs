@@ -600,18 +600,18 @@ public class MiracleUITeamTeamList : MonoBehaviour
 	{
 		if (this.lastClickTeamTypeItem != null)
 		{
-			Transform transform = this.lastClickTeamTypeItem.transform.FindChild("GameObject");
-			if (transform != null)
+			Transform highlight = this.lastClickTeamTypeItem.transform.FindChild("GameObject");
+			if (highlight != null)
 			{
-				transform.gameObject.SetActive(false);
+				highlight.gameObject.SetActive(false);
 			}
 		}
 		if (go != null)
 		{
-			Transform transform = go.transform.FindChild("GameObject");
-			if (transform != null)
+			Transform highlight = go.transform.FindChild("GameObject");
+			if (highlight != null)
 			{
-				transform.gameObject.SetActive(true);
+				highlight.gameObject.SetActive(true);
 			}
 			// The item sits under the Tween child of a header root, so the header's Item is two
 			// parents up. It is highlighted here without toggling its arrow.
