@@ -151,7 +151,7 @@ public partial class MiracleGlobal : MonoBehaviour
         }
     }
 
-    private static int bfb(MyMailData data1, MyMailData data2)
+    private static int CompareMailsNewestFirst(MyMailData data1, MyMailData data2)
     {
         // Sorts mails newest first: a larger createTime comes earlier. For example, times 300, 100
         // and 200 sort as 300, 200, 100.
@@ -165,7 +165,7 @@ public partial class MiracleGlobal : MonoBehaviour
         }        
     }
 
-    private static int bfu(Proto.ActivityRoleInfo x, Proto.ActivityRoleInfo y)
+    private static int CompareByScoreThenRoleId(Proto.ActivityRoleInfo x, Proto.ActivityRoleInfo y)
     {
         // Orders by higher score first, and on equal score by smaller roleId. For example, (80, id
         // 7) comes before (50, id 3), and (50, id 3) comes before (50, id 9).
@@ -194,12 +194,12 @@ public partial class MiracleGlobal : MonoBehaviour
     /// <summary>
     /// Selects roleId as the key for a role entry.
     /// </summary>
-    private static ulong bfv(Proto.ActivityRoleInfo x)
+    private static ulong GetRoleId(Proto.ActivityRoleInfo x)
     {
         return x.roleId;
     }
 
-    private static int bfw(Proto.ActivityRoleInfo x, Proto.ActivityRoleInfo y)
+    private static int CompareByScoreThenScoreTime(Proto.ActivityRoleInfo x, Proto.ActivityRoleInfo y)
     {
 		// Orders by higher score first, then by the earlier scoreTime on a tie, then by smaller
 		// roleId. For example, two roles with 90 points are ranked by who reached 90 first.

@@ -78,11 +78,11 @@ public class MiracleUIDailyGift : MonoBehaviour
 		yield return new WaitForEndOfFrame();
 		if (dailyItemPrb == null)
 		{
-			// The prefab is loaded only the first time. clm caches it in dailyItemPrb and builds
+			// The prefab is loaded only the first time. LoadDailyItemCallBack caches it in dailyItemPrb and builds
 			// the list; later calls reuse the cached prefab.
 			MiracleResourceManager.Instance.LoadUIAssetBundle("MiracleDailyGiftItem",
 				MiracleEnumType.TargetType.SYSTEM_SLOW_Other, typeof(GameObject),
-				clm);
+				LoadDailyItemCallBack);
 		}
 		else
 		{
@@ -222,7 +222,7 @@ public class MiracleUIDailyGift : MonoBehaviour
 		EventDispatcher.Instance.RemoveEventListener(6409, OnVipBuyDailyGiftRes);
 	}
 
-	private void clm(UnityEngine.Object asset)
+	private void LoadDailyItemCallBack(UnityEngine.Object asset)
 	{
 		dailyItemPrb = (GameObject) asset;
 		CreateItemList();
