@@ -16,9 +16,9 @@ public class MiracleDaysGift
 		{
 			return true;
 		}
-		uint num = Singleton<MiracleTime>.Instance.CurServerTime / 86400u;
-		uint num2 = Singleton<MiracleWelfareMessage>.Instance.DaysGiftInfo.receivedTime / 86400u;
-		return num == num2;
+		uint today = Singleton<MiracleTime>.Instance.CurServerTime / 86400u;
+		uint claimDay = Singleton<MiracleWelfareMessage>.Instance.DaysGiftInfo.receivedTime / 86400u;
+		return today == claimDay;
 	}
 
 	public MiracleDaysGift Data2Message(uint receivedTime, uint receivedTimes, uint openTime)
