@@ -108,13 +108,12 @@ public class MiraclePandoraReward : MonoBehaviour
 		btnSprite.atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasNormal(btnSprite.atlas);
 		if (itemPre == null)
 		{
-			int num = 12;
 			System.Action<Object> onLoaded = delegate(Object asset)
 			{
 				itemPre = (GameObject)asset;
 				CreateItem(items);
 			};
-			MiracleResourceManager.Instance.LoadUIAssetBundle("PandoraRewardItem", (MiracleEnumType.TargetType)num, typeof(GameObject), onLoaded);
+			MiracleResourceManager.Instance.LoadUIAssetBundle("PandoraRewardItem", (MiracleEnumType.TargetType)12, typeof(GameObject), onLoaded);
 		}
 		else
 		{
@@ -149,11 +148,11 @@ public class MiraclePandoraReward : MonoBehaviour
 		ItemLists.Clear();
 		for (int i = 0; i < items.Count; i++)
 		{
-			GameObject gameObject = (GameObject)Object.Instantiate(itemPre, Vector3.zero, Quaternion.identity);
-			gameObject.transform.parent = m_Grid.transform;
-			gameObject.transform.localPosition = Vector3.zero;
-			gameObject.transform.localScale = Vector3.one;
-			MiraclePandoraRewardItem componentNeed = Singleton<ToolHelper>.Instance.GetComponentNeed<MiraclePandoraRewardItem>(gameObject);
+			GameObject itemObject = (GameObject)Object.Instantiate(itemPre, Vector3.zero, Quaternion.identity);
+			itemObject.transform.parent = m_Grid.transform;
+			itemObject.transform.localPosition = Vector3.zero;
+			itemObject.transform.localScale = Vector3.one;
+			MiraclePandoraRewardItem componentNeed = Singleton<ToolHelper>.Instance.GetComponentNeed<MiraclePandoraRewardItem>(itemObject);
 			componentNeed.SetData(items[i]);
 			ItemLists.Add(componentNeed);
 		}
@@ -211,8 +210,8 @@ public class MiraclePandoraReward : MonoBehaviour
 	public int GetData(int i)
 	{
 		string constdata = InfoMgr<ConstData>.Instance.GetInfo(165).constdata;
-		string[] array = constdata.Split('#');
-		return int.Parse(array[i]);
+		string[] fields = constdata.Split('#');
+		return int.Parse(fields[i]);
 	}
 
 	public void StartAnim()
@@ -227,25 +226,25 @@ public class MiraclePandoraReward : MonoBehaviour
 	/// </summary>
 	public void StopStartAnim(int aimindex)
 	{
-		int num = 0;
-		num = ((aimindex < index) ? (ItemLists.Count - index + aimindex) : (aimindex - index));
-		Distance = ((num < minDistance) ? (15 + num) : num);
+		int steps = 0;
+		steps = ((aimindex < index) ? (ItemLists.Count - index + aimindex) : (aimindex - index));
+		Distance = ((steps < minDistance) ? (15 + steps) : steps);
 		// v0 = 1000/pretime steps per second, and a = -v0²/(2·Distance), so the speed reaches zero
 		// after Distance steps. Each delay solves 1 = v·t + a·t²/2. The root stays real because v²
 		// never drops below v0²/Distance. Example: pretime 100 and Distance 5 give v0 10, a -10
 		// and a first delay of about 0.106 s.
-		float num2 = 1000f / pretime;
-		float num3 = (0f - num2) * num2 / (float)(2 * Distance);
-		List<float> list = new List<float>();
-		list.Add(pretime / 1000f);
-		float num4 = num2;
+		float startSpeed = 1000f / pretime;
+		float acceleration = (0f - startSpeed) * startSpeed / (float)(2 * Distance);
+		List<float> delays = new List<float>();
+		delays.Add(pretime / 1000f);
+		float speed = startSpeed;
 		for (int i = 1; i < Distance; i++)
 		{
-			float num5 = (0f - 2f * num4 + Mathf.Sqrt(4f * num4 * num4 + 8f * num3)) / (2f * num3);
-			num4 += num3 * num5;
-			list.Add(num5);
+			float delay = (0f - 2f * speed + Mathf.Sqrt(4f * speed * speed + 8f * acceleration)) / (2f * acceleration);
+			speed += acceleration * delay;
+			delays.Add(delay);
 		}
-		StartCoroutine(SlowSpeedAnimContinue(list));
+		StartCoroutine(SlowSpeedAnimContinue(delays));
 	}
 
 	public IEnumerator SlowSpeedAnimContinue(List<float> timelists)
