@@ -27,12 +27,12 @@ public class MiracleUIAllenceDragonCrusadeControl : MonoBehaviour
 		_rewardContentGo = transform.FindChild("DaGuaiNode/RewardContent").gameObject;
 		_rewardContentLab = transform.FindChild("DaGuaiNode/RewardContent/Content").GetComponent<UILabel>();
 		UIEventListener.Get(transform.FindChild("DaGuaiNode/RewardContent/BgClose").gameObject).onClick = RewardCloseBtn;
-		Transform transform2 = transform.FindChild("DaGuaiNode/Reward");
+		Transform rewardButtons = transform.FindChild("DaGuaiNode/Reward");
 		// Each reward button is renamed to its child index, which RewardBtn parses back. The
 		// children's order therefore sets which reward each button shows.
-		for (int i = 0; i < transform2.childCount; i++)
+		for (int i = 0; i < rewardButtons.childCount; i++)
 		{
-			Transform child = transform2.GetChild(i);
+			Transform child = rewardButtons.GetChild(i);
 			child.name = i.ToString();
 			UIEventListener.Get(child.gameObject).onClick = RewardBtn;
 		}
@@ -78,10 +78,10 @@ public class MiracleUIAllenceDragonCrusadeControl : MonoBehaviour
 			componentNeed.Init(Singleton<MiracleAllienceData>.Instance.dragBossList[i]);
 			ItemList.Add(componentNeed);
 		}
-		int num = ItemList.Count - Singleton<MiracleAllienceData>.Instance.dragBossList.Count;
-		if (num > 0)
+		int surplusRows = ItemList.Count - Singleton<MiracleAllienceData>.Instance.dragBossList.Count;
+		if (surplusRows > 0)
 		{
-			for (int j = Singleton<MiracleAllienceData>.Instance.dragBossList.Count; j < Singleton<MiracleAllienceData>.Instance.dragBossList.Count + num; j++)
+			for (int j = Singleton<MiracleAllienceData>.Instance.dragBossList.Count; j < Singleton<MiracleAllienceData>.Instance.dragBossList.Count + surplusRows; j++)
 			{
 				ItemList[j].gameObject.SetActive(false);
 			}
@@ -145,12 +145,12 @@ public class MiracleUIAllenceDragonCrusadeControl : MonoBehaviour
 		_rewardContentLab.text = Singleton<MiracleLanguageManager>.Instance.GetText(5647 + result);
 		if (result == 5)
 		{
-			Dictionary<int, GuildBossPersonAward> infoDic = InfoMgr<GuildBossPersonAward>.Instance.InfoDic;
-			Dictionary<int, LevelInfo> infoDic2 = InfoMgr<LevelInfo>.Instance.InfoDic;
-			long expStandard = infoDic2[(int)Singleton<MiracleHero>.Instance.OnLineHeroRole.level].expStandard;
-			GuildBossPersonAward guildBossPersonAward2 = null;
-			GuildBossPersonAward[] array = new GuildBossPersonAward[4];
-			foreach (KeyValuePair<int, GuildBossPersonAward> item in infoDic)
+			Dictionary<int, GuildBossPersonAward> personAwards = InfoMgr<GuildBossPersonAward>.Instance.InfoDic;
+			Dictionary<int, LevelInfo> levelInfos = InfoMgr<LevelInfo>.Instance.InfoDic;
+			long expStandard = levelInfos[(int)Singleton<MiracleHero>.Instance.OnLineHeroRole.level].expStandard;
+			GuildBossPersonAward lowestBracket = null;
+			GuildBossPersonAward[] slotAwards = new GuildBossPersonAward[4];
+			foreach (KeyValuePair<int, GuildBossPersonAward> item in personAwards)
 			{
 				GuildBossPersonAward value = item.Value;
 				if (value != null && Singleton<MiracleHero>.Instance.OnLineHeroRole.ServerLevel >= value.minServerLv && Singleton<MiracleHero>.Instance.OnLineHeroRole.ServerLevel <= value.maxServerLv)
@@ -159,26 +159,26 @@ public class MiracleUIAllenceDragonCrusadeControl : MonoBehaviour
 					// the entry with the largest minRankNum, which is the lowest rank bracket.
 					if (value.maxRankNum == 1)
 					{
-						array[0] = value;
+						slotAwards[0] = value;
 					}
 					if (value.maxRankNum == 2)
 					{
-						array[1] = value;
+						slotAwards[1] = value;
 					}
 					if (value.maxRankNum == 3)
 					{
-						array[2] = value;
+						slotAwards[2] = value;
 					}
-					if (guildBossPersonAward2 == null || guildBossPersonAward2.minRankNum < value.minRankNum)
+					if (lowestBracket == null || lowestBracket.minRankNum < value.minRankNum)
 					{
-						guildBossPersonAward2 = value;
+						lowestBracket = value;
 					}
 				}
 			}
-			array[3] = guildBossPersonAward2;
+			slotAwards[3] = lowestBracket;
 			// Fills placeholders {0}–{7} as item/exp pairs for the four slots. A slot with no
 			// matching entry yields empty strings.
-			_rewardContentLab.text = string.Format(_rewardContentLab.text, array[0] != null ? AnalyzeItemStr(array[0].prizeItem) : string.Empty, (array[0] != null) ? GetStr(expStandard, array[0].expMul) : string.Empty, (array[1] != null) ? AnalyzeItemStr(array[1].prizeItem) : string.Empty, (array[1] != null) ? GetStr(expStandard, array[1].expMul) : string.Empty, (array[2] != null) ? AnalyzeItemStr(array[2].prizeItem) : string.Empty, (array[2] != null) ? GetStr(expStandard, array[2].expMul) : string.Empty, (array[3] != null) ? AnalyzeItemStr(array[3].prizeItem) : string.Empty, (array[3] != null) ? GetStr(expStandard, array[3].expMul) : string.Empty);
+			_rewardContentLab.text = string.Format(_rewardContentLab.text, slotAwards[0] != null ? AnalyzeItemStr(slotAwards[0].prizeItem) : string.Empty, (slotAwards[0] != null) ? GetStr(expStandard, slotAwards[0].expMul) : string.Empty, (slotAwards[1] != null) ? AnalyzeItemStr(slotAwards[1].prizeItem) : string.Empty, (slotAwards[1] != null) ? GetStr(expStandard, slotAwards[1].expMul) : string.Empty, (slotAwards[2] != null) ? AnalyzeItemStr(slotAwards[2].prizeItem) : string.Empty, (slotAwards[2] != null) ? GetStr(expStandard, slotAwards[2].expMul) : string.Empty, (slotAwards[3] != null) ? AnalyzeItemStr(slotAwards[3].prizeItem) : string.Empty, (slotAwards[3] != null) ? GetStr(expStandard, slotAwards[3].expMul) : string.Empty);
 		}
 		else
 		{
@@ -186,21 +186,21 @@ public class MiracleUIAllenceDragonCrusadeControl : MonoBehaviour
 			{
 				return;
 			}
-			Dictionary<int, GuildBossAward> infoDic3 = InfoMgr<GuildBossAward>.Instance.InfoDic;
+			Dictionary<int, GuildBossAward> guildAwards = InfoMgr<GuildBossAward>.Instance.InfoDic;
 			// Rank is index + 1. This table keeps the better rank in maxRankNum, so rank 3 matches
 			// max = 2, min = 5. The money stays 0 if nothing matches.
-			int num = result + 1;
-			int num2 = 0;
-			foreach (KeyValuePair<int, GuildBossAward> item2 in infoDic3)
+			int rank = result + 1;
+			int money = 0;
+			foreach (KeyValuePair<int, GuildBossAward> item in guildAwards)
 			{
-				GuildBossAward value2 = item2.Value;
-				if (value2 != null && num >= value2.maxRankNum && num <= value2.minRankNum && Singleton<MiracleHero>.Instance.OnLineHeroRole.ServerLevel >= value2.minServerLv && Singleton<MiracleHero>.Instance.OnLineHeroRole.ServerLevel <= value2.maxServerLv)
+				GuildBossAward value = item.Value;
+				if (value != null && rank >= value.maxRankNum && rank <= value.minRankNum && Singleton<MiracleHero>.Instance.OnLineHeroRole.ServerLevel >= value.minServerLv && Singleton<MiracleHero>.Instance.OnLineHeroRole.ServerLevel <= value.maxServerLv)
 				{
-					num2 = value2.money;
+					money = value.money;
 					break;
 				}
 			}
-			_rewardContentLab.text = string.Format(_rewardContentLab.text, num2);
+			_rewardContentLab.text = string.Format(_rewardContentLab.text, money);
 		}
 	}
 
@@ -219,9 +219,9 @@ public class MiracleUIAllenceDragonCrusadeControl : MonoBehaviour
 	public string AnalyzeItemStr(string itemStr)
 	{
 		// Items are joined by two spaces as "name X count", each name coloured by its quality.
-		Dictionary<int, int> dictionary = Singleton<ToolHelper>.Instance.AnalyzeItem(itemStr);
+		Dictionary<int, int> itemCounts = Singleton<ToolHelper>.Instance.AnalyzeItem(itemStr);
 		string text = string.Empty;
-		foreach (KeyValuePair<int, int> item in dictionary)
+		foreach (KeyValuePair<int, int> item in itemCounts)
 		{
 			ItemInfo info = InfoMgr<ItemInfo>.Instance.GetInfo(item.Key);
 			if (!string.IsNullOrEmpty(text))
