@@ -55,10 +55,10 @@ public class MiracleEventStartTips : MonoBehaviour
 	{
 		UIEventListener.Get(this.go).onClick = new UIEventListener.VoidDelegate(this.OpenPackagePanel);
 		UIEventListener.Get(this.tisobjframe).onClick = new UIEventListener.VoidDelegate(this.OpenPackagePanel);
-		MiracleUIGameUI uIRoot = MiracleUIManager.Instance.GetUIRoot<MiracleUIGameUI>(MiracleEnumType.UIType.GameUI);
-		if (uIRoot != null)
+		MiracleUIGameUI gameUI = MiracleUIManager.Instance.GetUIRoot<MiracleUIGameUI>(MiracleEnumType.UIType.GameUI);
+		if (gameUI != null)
 		{
-			this.uipanel = uIRoot.GetComponent<UIPanel>();
+			this.uipanel = gameUI.GetComponent<UIPanel>();
 		}
 	}
 
@@ -215,29 +215,27 @@ public class MiracleEventStartTips : MonoBehaviour
 
 	public void LoadUIFxCallBack(UnityEngine.Object asset)
 	{
-		UnityEngine.Object @object = null;
-		@object = asset;
-		GameObject gameObject = UnityEngine.Object.Instantiate(@object, Vector3.zero, Quaternion.identity) as GameObject;
-		gameObject.transform.parent = this.go.transform;
-		gameObject.name = "particle";
-		gameObject.transform.localScale = Vector3.one;
-		gameObject.transform.localPosition = Vector3.zero;
-		gameObject.transform.localEulerAngles = Vector3.zero;
+		GameObject effect = UnityEngine.Object.Instantiate(asset, Vector3.zero, Quaternion.identity) as GameObject;
+		effect.transform.parent = this.go.transform;
+		effect.name = "particle";
+		effect.transform.localScale = Vector3.one;
+		effect.transform.localPosition = Vector3.zero;
+		effect.transform.localEulerAngles = Vector3.zero;
 		// Layer 5 is Unity's built-in UI layer, so the effect draws with the NGUI notice.
-		gameObject.layer = 5;
-		for (int i = 0; i < gameObject.transform.childCount; i++)
+		effect.layer = 5;
+		for (int i = 0; i < effect.transform.childCount; i++)
 		{
-			gameObject.transform.GetChild(i).gameObject.layer = 5;
-			if (gameObject.transform.GetChild(i).GetComponent<MeshRenderer>() != null)
+			effect.transform.GetChild(i).gameObject.layer = 5;
+			if (effect.transform.GetChild(i).GetComponent<MeshRenderer>() != null)
 			{
-				gameObject.transform.GetChild(i).GetComponent<MeshRenderer>().sharedMaterial.renderQueue = 3500;
+				effect.transform.GetChild(i).GetComponent<MeshRenderer>().sharedMaterial.renderQueue = 3500;
 			}
-			if (gameObject.transform.GetChild(i).GetComponent<ParticleSystem>() != null && gameObject.transform.GetChild(i).GetComponent<ParticleSystem>().renderer.sharedMaterial != null)
+			if (effect.transform.GetChild(i).GetComponent<ParticleSystem>() != null && effect.transform.GetChild(i).GetComponent<ParticleSystem>().renderer.sharedMaterial != null)
 			{
-				gameObject.transform.GetChild(i).GetComponent<ParticleSystem>().renderer.sharedMaterial.renderQueue = 3500;
+				effect.transform.GetChild(i).GetComponent<ParticleSystem>().renderer.sharedMaterial.renderQueue = 3500;
 			}
 		}
-		this.particleobj = gameObject;
+		this.particleobj = effect;
 		this.create = false;
 	}
 
@@ -252,55 +250,55 @@ public class MiracleEventStartTips : MonoBehaviour
 		// entry's time lifts it.
 		if (this.RemoveIdsList.ContainsKey(startEventTimeInfo.id))
 		{
-			EventItemInfo eventItemInfo = this.RemoveIdsList[startEventTimeInfo.id];
-			if (eventItemInfo.time <= startEventTimeInfo.time)
+			EventItemInfo dismissed = this.RemoveIdsList[startEventTimeInfo.id];
+			if (dismissed.time <= startEventTimeInfo.time)
 			{
 				this.RemoveIdsList.Remove(startEventTimeInfo.id);
 			}
 		}
 		if (!this.openItemList.Contains(startEventTimeInfo) && !this.RemoveIdsList.ContainsKey(startEventTimeInfo.id))
 		{
-			bool flag = false;
+			bool eligible = false;
 			EventStartInfo info = InfoMgr<EventStartInfo>.Instance.GetInfo(startEventTimeInfo.info.id);
 			if (Singleton<MiracleHero>.Instance.OnLineHeroRole != null && info.minLevel <= (long)((ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.level) && info.minVipLevel <= (long)((ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.vip))
 			{
 				MiracleDailyActiveData.ActiveState state = MiracleDailyActiveData.ActiveState.OnGoing;
-				DailyActiveDataInfo info2 = InfoMgr<DailyActiveDataInfo>.Instance.GetInfo(info.ActiveID);
-				if (info2 != null)
+				DailyActiveDataInfo dailyInfo = InfoMgr<DailyActiveDataInfo>.Instance.GetInfo(info.ActiveID);
+				if (dailyInfo != null)
 				{
-					int activityCurTimes = Singleton<MiracleDailyActiveData>.Instance.GetActivityCurTimes(info2);
-					if (activityCurTimes >= Singleton<MiracleDailyActiveData>.Instance.GetActivityMaxTimes(info2))
+					int activityCurTimes = Singleton<MiracleDailyActiveData>.Instance.GetActivityCurTimes(dailyInfo);
+					if (activityCurTimes >= Singleton<MiracleDailyActiveData>.Instance.GetActivityMaxTimes(dailyInfo))
 					{
 						// Only classtypeData 0 or 2, or ID 11, count as used up at max attempts.
 						// Other activities stay eligible.
-						if (info2.classtypeData == 0 || info2.classtypeData == 2 || info2.ID == 11)
+						if (dailyInfo.classtypeData == 0 || dailyInfo.classtypeData == 2 || dailyInfo.ID == 11)
 						{
 							state = MiracleDailyActiveData.ActiveState.TimesOut;
 						}
 					}
 					if (state != MiracleDailyActiveData.ActiveState.TimesOut)
 					{
-						flag = true;
+						eligible = true;
 					}
 				}
 				else
 				{
 					// With no daily-activity data, level and VIP alone decide.
-					flag = true;
+					eligible = true;
 				}
 			}
 			// The weekday filter overrides every other check.
 			if (this.weekCheckDic.ContainsKey(info.id) && !this.weekCheckDic[info.id].Contains(Singleton<MiracleTime>.Instance.CurDayOfWeek))
 			{
-				flag = false;
+				eligible = false;
 			}
-			bool flag2 = true;
+			bool bossFlagAllows = true;
 			// With bossFlag set, ids 14 and 15 never open.
 			if (Singleton<MiracleHero>.Instance.OnLineHeroRole != null && Singleton<MiracleHero>.Instance.OnLineHeroRole.bossFlag && (info.id == 14 || info.id == 15))
 			{
-				flag2 = false;
+				bossFlagAllows = false;
 			}
-			if (flag && flag2)
+			if (eligible && bossFlagAllows)
 			{
 				this.openItemList.Add(startEventTimeInfo);
 				this.go.SetActive(true);
@@ -371,7 +369,7 @@ public class MiracleEventStartTips : MonoBehaviour
 
 	public void NewSplitTime()
 	{
-		HashSet<int> hashSet = new HashSet<int>();
+		HashSet<int> possiblyRunning = new HashSet<int>();
 		this.eventTimeList.Clear();
 		this.openItemList.Clear();
 		this.startEventTimeListIndex = -1;
@@ -381,82 +379,82 @@ public class MiracleEventStartTips : MonoBehaviour
 		this.curRealTime = 0;
 		// The realtime reference that every schedule offset counts from.
 		this.curRealTime = (int)Time.realtimeSinceStartup;
-		DateTime dateTime = Singleton<ToolHelper>.Instance.ConvertToDateTime(Singleton<MiracleTime>.Instance.CurServerTime);
-		int num = 0;
+		DateTime serverNow = Singleton<ToolHelper>.Instance.ConvertToDateTime(Singleton<MiracleTime>.Instance.CurServerTime);
+		int eventIndex = 0;
 		foreach (EventStartInfo current in this.tipsEventList.Values)
 		{
-			string[] array = current.startTime.Split(new char[]
+			string[] slots = current.startTime.Split(new char[]
 			{
 				'|'
 			});
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < slots.Length; i++)
 			{
-				string text = array[i];
+				string slot = slots[i];
 				// Each '|'-separated slot reads "HH#MM", e.g. "20#30" becomes "20:30:0". The
 				// parsed time lands on the local date, so the next three lines move it onto the
 				// server date.
-				DateTime dateTime2 = Convert.ToDateTime(text.Replace('#', ':') + ":0");
-				dateTime2 = dateTime2.AddYears(dateTime.Year - dateTime2.Year);
-				dateTime2 = dateTime2.AddMonths(dateTime.Month - dateTime2.Month);
-				dateTime2 = dateTime2.AddDays((double)(dateTime.Day - dateTime2.Day));
-				TimeSpan timeSpan = dateTime2 - dateTime;
-				int num2 = (int)timeSpan.TotalSeconds;
+				DateTime slotStart = Convert.ToDateTime(slot.Replace('#', ':') + ":0");
+				slotStart = slotStart.AddYears(serverNow.Year - slotStart.Year);
+				slotStart = slotStart.AddMonths(serverNow.Month - slotStart.Month);
+				slotStart = slotStart.AddDays((double)(serverNow.Day - slotStart.Day));
+				TimeSpan timeSpan = slotStart - serverNow;
+				int offset = (int)timeSpan.TotalSeconds;
 				// The start already passed today, so it moves to tomorrow and the id is marked as
 				// possibly running.
-				if (num2 < 0)
+				if (offset < 0)
 				{
-					num2 += 86400;
-					if (!hashSet.Contains(current.id))
+					offset += 86400;
+					if (!possiblyRunning.Contains(current.id))
 					{
-						hashSet.Add(current.id);
+						possiblyRunning.Add(current.id);
 					}
 				}
-				EventItemInfo eventItemInfo = new EventItemInfo();
-				eventItemInfo.id = current.id;
-				eventItemInfo.info = current;
-				eventItemInfo.isStartTime = true;
-				eventItemInfo.time = num2;
-				this.eventTimeList.Add(eventItemInfo);
-				DateTime t = dateTime2.AddSeconds((double)current.lastTime);
-				timeSpan = t - dateTime;
-				num2 = (int)timeSpan.TotalSeconds;
+				EventItemInfo startItem = new EventItemInfo();
+				startItem.id = current.id;
+				startItem.info = current;
+				startItem.isStartTime = true;
+				startItem.time = offset;
+				this.eventTimeList.Add(startItem);
+				DateTime t = slotStart.AddSeconds((double)current.lastTime);
+				timeSpan = t - serverNow;
+				offset = (int)timeSpan.TotalSeconds;
 				// Start and end have both passed, so the end also moves to tomorrow and the mark
 				// is dropped.
-				if (num2 < 0)
+				if (offset < 0)
 				{
-					num2 += 86400;
-					if (hashSet.Contains(current.id))
+					offset += 86400;
+					if (possiblyRunning.Contains(current.id))
 					{
-						hashSet.Remove(current.id);
+						possiblyRunning.Remove(current.id);
 					}
 				}
-				else if (hashSet.Contains(current.id))
+				else if (possiblyRunning.Contains(current.id))
 				{
-					hashSet.Remove(current.id);
-					this.curEventTimeListIndex = num;
-					this.AddEventItemToOpenList(eventItemInfo);
+					possiblyRunning.Remove(current.id);
+					this.curEventTimeListIndex = eventIndex;
+					this.AddEventItemToOpenList(startItem);
 				}
-				EventItemInfo eventItemInfo2 = new EventItemInfo();
-				eventItemInfo2.id = current.id;
-				eventItemInfo2.info = current;
-				eventItemInfo2.isStartTime = false;
-				eventItemInfo2.time = num2;
-				this.eventTimeList.Add(eventItemInfo2);
+				EventItemInfo endItem = new EventItemInfo();
+				endItem.id = current.id;
+				endItem.info = current;
+				endItem.isStartTime = false;
+				endItem.time = offset;
+				this.eventTimeList.Add(endItem);
 			}
-			num++;
+			eventIndex++;
 		}
 		this.curEventTimeListIndex = -1;
 		this.eventTimeList.Sort(new Comparison<EventItemInfo>(EventItemInfoComparer.Instance.Compare));
 		// Picks the smallest offset, the next entry due, and marks the entry before it (wrapping)
 		// as the end of one day's cycle.
-		int num3 = 2147483647;
-		for (int num4 = 0; num4 < this.eventTimeList.Count; num4++)
+		int earliestTime = 2147483647;
+		for (int i = 0; i < this.eventTimeList.Count; i++)
 		{
-			if (this.eventTimeList[num4].time < num3)
+			if (this.eventTimeList[i].time < earliestTime)
 			{
-				num3 = this.eventTimeList[num4].time;
-				this.curEventTimeListIndex = num4;
-				this.startEventTimeListIndex = ((num4 - 1 < 0) ? (num4 - 1 + this.eventTimeList.Count) : (num4 - 1));
+				earliestTime = this.eventTimeList[i].time;
+				this.curEventTimeListIndex = i;
+				this.startEventTimeListIndex = ((i - 1 < 0) ? (i - 1 + this.eventTimeList.Count) : (i - 1));
 			}
 		}
 	}
@@ -464,7 +462,7 @@ public class MiracleEventStartTips : MonoBehaviour
 	public void SplitWeek()
 	{
 		this.weekCheckDic.Clear();
-		int[] array = new int[]
+		int[] weekDays = new int[]
 		{
 			1,
 			2,
@@ -474,7 +472,7 @@ public class MiracleEventStartTips : MonoBehaviour
 			6,
 			7
 		};
-		List<int> list = new List<int>(array);
+		List<int> allDays = new List<int>(weekDays);
 		foreach (EventStartInfo current in this.tipsEventList.Values)
 		{
 			// openWeek lists '#'-separated day numbers, e.g. "1#3#5". An empty value allows all
@@ -492,21 +490,21 @@ public class MiracleEventStartTips : MonoBehaviour
 				}
 				else
 				{
-					string[] array2 = current.openWeek.Split(new char[]
+					string[] days = current.openWeek.Split(new char[]
 					{
 						'#'
 					});
-					List<int> list2 = new List<int>();
-					for (int i = 0; i < array2.Length; i++)
+					List<int> openDays = new List<int>();
+					for (int i = 0; i < days.Length; i++)
 					{
-						list2.Add(int.Parse(array2[i]));
+						openDays.Add(int.Parse(days[i]));
 					}
-					this.weekCheckDic.Add(current.id, list2);
+					this.weekCheckDic.Add(current.id, openDays);
 				}
 			}
 			else
 			{
-				this.weekCheckDic.Add(current.id, list);
+				this.weekCheckDic.Add(current.id, allDays);
 			}
 		}
 	}
