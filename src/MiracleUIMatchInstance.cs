@@ -88,25 +88,25 @@ public class MiracleUIMatchInstance : MonoBehaviour
 			uint curServerTime = MiracleTime.Instance.CurServerTime;
 			// A uint plus an int is computed as a long, so adding the match length cannot wrap
 			// around.
-			long num3 = createTime + GetMatchTimeLengthTime();
+			long matchEnd = createTime + GetMatchTimeLengthTime();
 			// Outside createTime to createTime plus the match length, the match counts as timed
 			// out and the countdown label keeps its last text.
-			if ((curServerTime >= createTime) && (curServerTime <= num3)){
+			if ((curServerTime >= createTime) && (curServerTime <= matchEnd)){
 				isTimeOut = false;
-				int num4 = GetIntervalTime();
+				int interval = GetIntervalTime();
 				// The uint subtraction cannot wrap because the check above ensures curServerTime
 				// >= createTime.
-				uint num5 = curServerTime - createTime;
+				uint elapsed = curServerTime - createTime;
 				// A zero interval, which an unhandled instance type also returns, would divide by
 				// zero in the modulo below.
-				if (num4 == 0){
+				if (interval == 0){
 					return;
 				}
 				// Seconds until the next interval boundary; an exact boundary shows a full
 				// interval, not zero. With interval 60, elapsed 130 gives 50 and elapsed 120 gives
 				// 60.
-				int num2 = (int) ((num4 - (num5 % num4 == 0 ? num4 : (num5 % num4))));	
-				check_Label_Start.text = MiracleLanguageManager.Instance.GetText(0x1f5, ToolHelper.Instance.ConvertToTimeHour(num2));
+				int secondsLeft = (int) ((interval - (elapsed % interval == 0 ? interval : (elapsed % interval))));	
+				check_Label_Start.text = MiracleLanguageManager.Instance.GetText(0x1f5, ToolHelper.Instance.ConvertToTimeHour(secondsLeft));
 			}else{
 				isTimeOut = true;
 			}
@@ -283,8 +283,8 @@ public class MiracleUIMatchInstance : MonoBehaviour
 		// keyed by insId; with no match it stays 0.
 		eventTimes = 0;
 		if (Singleton<MiracleEventMessage>.Instance.EventTimes.Count > 0){
-			var dictionary = InfoMgr<MiracleEventInfo>.Instance.InfoDic;
-			foreach(var item in dictionary){
+			var eventInfos = InfoMgr<MiracleEventInfo>.Instance.InfoDic;
+			foreach(var item in eventInfos){
 				if (item.Key == insId){
 					for (int i = 0; i < Singleton<MiracleEventMessage>.Instance.EventTimes.Count; i++){
 						if (item.Value.eventid == Singleton<MiracleEventMessage>.Instance.EventTimes[i].eventid){
@@ -298,28 +298,28 @@ public class MiracleUIMatchInstance : MonoBehaviour
 		}
 		// The remaining count is clamped at 0 and shown against a total that includes VIP extras.
 		// For example, base 2, VIP extra 1 and 1 used show 2 of 3.
-		int num3 = times - eventTimes;
-		Label_Times.text = MiracleLanguageManager.Instance.GetText(0x64, new object[] {((num3 >= 1) ?num3 : 0), times});
+		int remaining = times - eventTimes;
+		Label_Times.text = MiracleLanguageManager.Instance.GetText(0x64, new object[] {((remaining >= 1) ?remaining : 0), times});
 	}
 	
 	public void SetUIPVPTimes(int insId, int times){
 		PVPInstance pVPInstanceTime = MiraclePVPInstanceMessage.Instance.GetPVPInstanceTime(insId);
-		int num = 0;
-		int num2 = times;
+		int joins = 0;
+		int entries = times;
 		if (pVPInstanceTime != null){
 			// Items used today add entries; item use on earlier days does not count.
 			if (MiracleTime.Instance.IsSameDay(pVPInstanceTime.lastUseItemTime)){
-				num2 += (int)pVPInstanceTime.useItemCount;
+				entries += (int)pVPInstanceTime.useItemCount;
 			}
 			// Joins count only when the last join was today, so joins from earlier days count as
 			// 0.
 			if (MiracleTime.Instance.IsSameDay(pVPInstanceTime.lastJoinTime)){
-				num = (int)pVPInstanceTime.joinTimes;
+				joins = (int)pVPInstanceTime.joinTimes;
 			}
 		}
 		// For example, base 3, two items today and four joins today show 1 of 3; the total shown
 		// leaves out the items.
-		Label_Times.text = MiracleLanguageManager.Instance.GetText(0x64, new object[]{num2 - num, times});
+		Label_Times.text = MiracleLanguageManager.Instance.GetText(0x64, new object[]{entries - joins, times});
 	}
 
 	public void SetUIMeleeTimer(int insId, int times){
@@ -428,20 +428,20 @@ public class MiracleUIMatchInstance : MonoBehaviour
 			break;
 		}
 		case InstanceType.InstanceType_Activity:{
-			var dictionary = InfoMgr<MiracleEventInfo>.Instance.InfoDic;
+			var eventInfos = InfoMgr<MiracleEventInfo>.Instance.InfoDic;
 			// Throws KeyNotFoundException when id is not in the event table.
 			MiracleEventInfo info = InfoMgr<MiracleEventInfo>.Instance.InfoDic[this.id];
-			int num = this.id;
+			int lowestId = this.id;
 			// Finds the lowest id that shares this eventid, so every entry of one event uses the
 			// type-2 logo registered for that id.
-			foreach (var item3 in dictionary){
-				if (item3.Value.eventid == info.eventid && num > item3.Value.id){
-					num = item3.Value.id;
+			foreach (var eventEntry in eventInfos){
+				if (eventEntry.Value.eventid == info.eventid && lowestId > eventEntry.Value.id){
+					lowestId = eventEntry.Value.id;
 				}
 			}
-			foreach(var item2 in DailyActiveData){
-				if (item2.Value.type == 2 && item2.Value.typeID == num){
-					logoName = item2.Value.iconstr[1];
+			foreach(var activeEntry in DailyActiveData){
+				if (activeEntry.Value.type == 2 && activeEntry.Value.typeID == lowestId){
+					logoName = activeEntry.Value.iconstr[1];
 					break;
 				}
 			}
