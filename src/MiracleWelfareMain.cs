@@ -270,22 +270,22 @@ public class MiracleWelfareMain : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Day numbers count whole 86400-second blocks, and num3 is the day since open, counted from 1.
-	/// Example: open at 100*86400+500 gives 101, and now at 103*86400+10 gives 104, so num3 = 4.
-	/// num3 is never negative past the guard, so the online tab closes from day 4 onward.
+	/// Day numbers count whole 86400-second blocks, and dayOfOpen is the day since open, counted from 1.
+	/// Example: open at 100*86400+500 gives 101, and now at 103*86400+10 gives 104, so dayOfOpen = 4.
+	/// dayOfOpen is never negative past the guard, so the online tab closes from day 4 onward.
 	/// </summary>
 	public void OnlineGiftFuncationClose()
 	{
 		uint curServerTime = Singleton<MiracleTime>.Instance.CurServerTime;
 		uint openTime = Singleton<MiracleHero>.Instance.OnLineHeroRole.openTime;
-		int num = (int)curServerTime / 86400 + 1;
-		int num2 = (int)openTime / 86400 + 1;
-		int num3 = num - num2 + 1;
-		if (num3 < 0)
+		int today = (int)curServerTime / 86400 + 1;
+		int openDay = (int)openTime / 86400 + 1;
+		int dayOfOpen = today - openDay + 1;
+		if (dayOfOpen < 0)
 		{
 			return;
 		}
-		if (num3 == 4 || Mathf.Abs(num3) > 3)
+		if (dayOfOpen == 4 || Mathf.Abs(dayOfOpen) > 3)
 		{
 			MiracleWelfareMain.giftFuncationClose = true;
 			this.sp_Change[5].gameObject.SetActive(false);
@@ -305,13 +305,13 @@ public class MiracleWelfareMain : MonoBehaviour
 		// seconds.
 		if ((long)Singleton<MiracleHero>.Instance.OnLineHeroRole.receivedTimes < (long)this.onlineInfo.Count && Singleton<MiracleHero>.Instance.OnLineHeroRole.loginEffectTimePoint != 0u)
 		{
-			uint num4 = Singleton<MiracleHero>.Instance.OnLineHeroRole.storedOnlineTime + Singleton<MiracleTime>.Instance.CurServerTime - Singleton<MiracleHero>.Instance.OnLineHeroRole.loginEffectTimePoint;
+			uint onlineTime = Singleton<MiracleHero>.Instance.OnLineHeroRole.storedOnlineTime + Singleton<MiracleTime>.Instance.CurServerTime - Singleton<MiracleHero>.Instance.OnLineHeroRole.loginEffectTimePoint;
 			bool active = false;
 			for (int i = 0; i < this.onlineInfo.Count; i++)
 			{
 				// Only the row at receivedTimes, the next unclaimed gift, is checked. The static
 				// isCanGetGift forces the dot on.
-				if (((long)Singleton<MiracleHero>.Instance.OnLineHeroRole.receivedTimes == (long)i && (long)num4 >= (long)this.onlineInfo[i].totalTime) || MiracleUIOnlineGift.isCanGetGift)
+				if (((long)Singleton<MiracleHero>.Instance.OnLineHeroRole.receivedTimes == (long)i && (long)onlineTime >= (long)this.onlineInfo[i].totalTime) || MiracleUIOnlineGift.isCanGetGift)
 				{
 					active = true;
 					break;
@@ -325,10 +325,10 @@ public class MiracleWelfareMain : MonoBehaviour
 	{
 		uint curServerTime = Singleton<MiracleTime>.Instance.CurServerTime;
 		uint openTime = Singleton<MiracleHero>.Instance.OnLineHeroRole.openTime;
-		int num = (int)curServerTime / 86400 + 1;
-		int num2 = (int)openTime / 86400 + 1;
-		int num3 = num - num2 + 1;
-		if (num3 < 0)
+		int today = (int)curServerTime / 86400 + 1;
+		int openDay = (int)openTime / 86400 + 1;
+		int dayOfOpen = today - openDay + 1;
+		if (dayOfOpen < 0)
 		{
 			return;
 		}
@@ -336,11 +336,11 @@ public class MiracleWelfareMain : MonoBehaviour
 		// loginEffectTimePoint.
 		if ((long)Singleton<MiracleHero>.Instance.OnLineHeroRole.receivedTimes < (long)this.onlineInfo.Count)
 		{
-			uint num4 = Singleton<MiracleHero>.Instance.OnLineHeroRole.storedOnlineTime + Singleton<MiracleTime>.Instance.CurServerTime - Singleton<MiracleHero>.Instance.OnLineHeroRole.loginEffectTimePoint;
+			uint onlineTime = Singleton<MiracleHero>.Instance.OnLineHeroRole.storedOnlineTime + Singleton<MiracleTime>.Instance.CurServerTime - Singleton<MiracleHero>.Instance.OnLineHeroRole.loginEffectTimePoint;
 			bool active = false;
 			for (int i = 0; i < this.onlineInfo.Count; i++)
 			{
-				if (((long)Singleton<MiracleHero>.Instance.OnLineHeroRole.receivedTimes == (long)i && (long)num4 >= (long)this.onlineInfo[i].totalTime) || MiracleUIOnlineGift.isCanGetGift)
+				if (((long)Singleton<MiracleHero>.Instance.OnLineHeroRole.receivedTimes == (long)i && (long)onlineTime >= (long)this.onlineInfo[i].totalTime) || MiracleUIOnlineGift.isCanGetGift)
 				{
 					active = true;
 					break;
@@ -433,9 +433,9 @@ public class MiracleWelfareMain : MonoBehaviour
 		// Seconds until the next multiple of 86400 of server time. Example: now = 5*86400+3600
 		// gives 6*86400 - now = 82800. The cancel comes first so repeated calls leave a single
 		// pending refresh.
-		uint num = (Singleton<MiracleTime>.Instance.CurServerTime / 86400u + 1u) * 86400u - Singleton<MiracleTime>.Instance.CurServerTime;
+		uint secondsToMidnight = (Singleton<MiracleTime>.Instance.CurServerTime / 86400u + 1u) * 86400u - Singleton<MiracleTime>.Instance.CurServerTime;
 		base.CancelInvoke("DayUpdate");
-		base.Invoke("DayUpdate", (float)num);
+		base.Invoke("DayUpdate", (float)secondsToMidnight);
 		this.m_signIn.Tips();
 		this.OnCmdLevelGiftDataNtfEvt(null, null);
 		this.m_DaysTips.gameObject.SetActive(false);
@@ -459,16 +459,16 @@ public class MiracleWelfareMain : MonoBehaviour
 	/// </summary>
 	public void SetToggle(UIToggle toggle)
 	{
-		int num = this.sp_Change.IndexOf(toggle);
-		if (num < 0)
+		int index = this.sp_Change.IndexOf(toggle);
+		if (index < 0)
 		{
 			return;
 		}
 		if (toggle.value)
 		{
 			this.ClosLastItem();
-			this.ClickBtnPageState(num);
-			if (num == 4)
+			this.ClickBtnPageState(index);
+			if (index == 4)
 			{
 				this.m_rewardBack.CreateRewarItem(false);
 				if (this.m_RewardTips.activeSelf)
@@ -619,16 +619,16 @@ public class MiracleWelfareMain : MonoBehaviour
 	{
 		this.m_openBindPhoneBtn.SetActive(!SDKController.Instance.IsPhoneBind);
 		this.m_getRewardBindPhoneBtn.gameObject.SetActive(SDKController.Instance.IsPhoneBind);
-		UILabel component = this.m_getRewardBindPhoneBtn.transform.Find("Label").GetComponent<UILabel>();
+		UILabel label = this.m_getRewardBindPhoneBtn.transform.Find("Label").GetComponent<UILabel>();
 		if (SDKController.Instance.IsGetPhoneBindReward)
 		{
 			this.m_getRewardBindPhoneBtn.atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasGray(this.m_getRewardBindPhoneBtn.atlas);
-			component.text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(6575, new object[0]);
+			label.text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(6575, new object[0]);
 		}
 		else
 		{
 			this.m_getRewardBindPhoneBtn.atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasNormal(this.m_getRewardBindPhoneBtn.atlas);
-			component.text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(844, new object[0]);
+			label.text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(844, new object[0]);
 		}
 	}
 }
