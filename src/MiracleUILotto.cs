@@ -208,16 +208,16 @@ public class MiracleUILotto : MonoBehaviour
 			{
 				return;
 			}
-			uint num = uint.Parse(InfoMgr<ConstData>.Instance.GetInfo(450).constdata);
+			uint cooldown = uint.Parse(InfoMgr<ConstData>.Instance.GetInfo(450).constdata);
 			// Remaining seconds are the last reset time plus the cooldown from const 450, minus
 			// the current server time. For example, a reset at 1000, a server time of 1600 and a
 			// cooldown of 3600 give 3000. A result above the cooldown is capped to the cooldown
 			// and the label is blanked for that tick.
-			long remain = (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.lastResetTime - (long)Singleton<MiracleTime>.Instance.CurServerTime + num;
+			long remain = (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.lastResetTime - (long)Singleton<MiracleTime>.Instance.CurServerTime + cooldown;
 			endTime = (remain <= 0) ? 0u : (uint)remain;
-			if (endTime > num)
+			if (endTime > cooldown)
 			{
-				endTime = num;
+				endTime = cooldown;
 				lab_leftTime.text = string.Empty;
 			}
 			// When the cooldown reaches zero, a fresh pool and free-count request is sent and this
@@ -383,17 +383,17 @@ public class MiracleUILotto : MonoBehaviour
 			// The fallback price is 5 when const 303 is absent.
 			return 5;
 		}
-		string[] array = info.constdata.Split('#');
+		string[] tiers = info.constdata.Split('#');
 		// refreshTime selects a tier from the '#'-separated list in const 303. An index past the
 		// end uses the last tier. For example, "5#10#20" with refreshTime 4 gives 20. A missing
 		// const row gives 5.
-		if (refreshTime >= 0 && refreshTime < array.Length)
+		if (refreshTime >= 0 && refreshTime < tiers.Length)
 		{
-			result = int.Parse(array[refreshTime]);
+			result = int.Parse(tiers[refreshTime]);
 		}
 		else
 		{
-			result = int.Parse(array[array.Length - 1]);
+			result = int.Parse(tiers[tiers.Length - 1]);
 		}
 		return result;
 	}
@@ -413,11 +413,11 @@ public class MiracleUILotto : MonoBehaviour
 			TurntableDrawReq(1u);
 			return;
 		}
-		int num = 1083;
-		int itemCountByID = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(num);
+		int itemId = 1083;
+		int itemCountByID = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(itemId);
 		if (itemCountByID > 0)
 		{
-			List<MiracleItemInfo> info = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemsListByID(num);
+			List<MiracleItemInfo> stacks = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemsListByID(itemId);
 			if (!Singleton<MiracleData>.Instance.twiceTipsHashSet.Contains("MiracleTurntableByItem"))
 			{
 				MiracleUIManager.Instance.ShowPanel<MiracleConfirmBox>(MiracleEnumType.UIType.UIConfirm, Vector3.zero, delegate(MiracleConfirmBox box)
@@ -427,13 +427,13 @@ public class MiracleUILotto : MonoBehaviour
 					{
 						// The bag position of the first 1083 stack is sent, so the server knows
 						// which slot to consume. Other draws send the default of -1.
-						TurntableDrawReq(1u, (int)info[0].pos);
+						TurntableDrawReq(1u, (int)stacks[0].pos);
 					}, null, false, "MiracleTurntableByItem", false, 0f, string.Empty, string.Empty, string.Empty, NGUIText.Alignment.Center, true, 0f);
 				});
 			}
 			else
 			{
-				TurntableDrawReq(1u, (int)info[0].pos);
+				TurntableDrawReq(1u, (int)stacks[0].pos);
 			}
 		}
 		else if ((long)Singleton<MiracleHero>.Instance.OnLineHeroRole.ticket < int.Parse(GetData(301)[1]))
@@ -510,7 +510,7 @@ public class MiracleUILotto : MonoBehaviour
 		});
 		DebugUtil.Log("抽奖记录数量:" + HistoryRewardRecods.Count);
 		StringBuilder stringBuilder = new StringBuilder();
-		string empty = string.Empty;
+		string record = string.Empty;
 		for (int i = 0; i < HistoryRewardRecods.Count; i++)
 		{
 			string text = Singleton<MiracleLanguageManager>.Instance.GetText(InfoMgr<ItemInfo>.Instance.GetInfo((int)HistoryRewardRecods[i].ItemId).nameID);
@@ -520,13 +520,13 @@ public class MiracleUILotto : MonoBehaviour
 			// quantity. All others use 5842, which has only the name.
 			if (turnTableInfo.Exists((TurntableInfo s) => s.showNum == 1 && s.itemId == info.itemId))
 			{
-				empty = string.Format(InfoMgr<LanguageInfo>.Instance.GetInfo(5887).cn, Singleton<ToolHelper>.Instance.ConvertByteToString(HistoryRewardRecods[i].RoleName), text, HistoryRewardRecods[i].ItemNum);
+				record = string.Format(InfoMgr<LanguageInfo>.Instance.GetInfo(5887).cn, Singleton<ToolHelper>.Instance.ConvertByteToString(HistoryRewardRecods[i].RoleName), text, HistoryRewardRecods[i].ItemNum);
 			}
 			else
 			{
-				empty = string.Format(InfoMgr<LanguageInfo>.Instance.GetInfo(5842).cn, Singleton<ToolHelper>.Instance.ConvertByteToString(HistoryRewardRecods[i].RoleName), text);
+				record = string.Format(InfoMgr<LanguageInfo>.Instance.GetInfo(5842).cn, Singleton<ToolHelper>.Instance.ConvertByteToString(HistoryRewardRecods[i].RoleName), text);
 			}
-			stringBuilder.Append(empty);
+			stringBuilder.Append(record);
 			stringBuilder.Append("\n");
 		}
 		lab_Records.text = stringBuilder.ToString();
@@ -593,11 +593,11 @@ public class MiracleUILotto : MonoBehaviour
 	{
 		if (MiracleUIManager.Instance.UIIsActive(MiracleEnumType.UIType.UIItemInfo))
 		{
-			MiracleUIItemBoxInfo uIRoot = MiracleUIManager.Instance.GetUIRoot<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.UIItemInfo);
-			if (null != uIRoot)
+			MiracleUIItemBoxInfo itemBox = MiracleUIManager.Instance.GetUIRoot<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.UIItemInfo);
+			if (null != itemBox)
 			{
-				uIRoot.Close(null);
-				uIRoot.SetCloseBGActive(false);
+				itemBox.Close(null);
+				itemBox.SetCloseBGActive(false);
 			}
 		}
 	}
@@ -605,8 +605,7 @@ public class MiracleUILotto : MonoBehaviour
 	public string[] GetData(int i)
 	{
 		string constdata = InfoMgr<ConstData>.Instance.GetInfo(i).constdata;
-		string[] array = constdata.Split('#');
-		return array;
+		return constdata.Split('#');
 	}
 
 	/// <summary>
@@ -728,126 +727,126 @@ public class MiracleUILotto : MonoBehaviour
 	{
 		MiracleResourceManager.Instance.LoadAssetBundle(path, MiracleEnumType.TargetType.FX, typeof(GameObject), delegate(UnityEngine.Object asset)
 		{
-			GameObject gameObject = (GameObject)asset;
+			GameObject prefab = (GameObject)asset;
 			// The first effect is placed without rotation and reuses any MiracleEffectDestroyTime
 			// it already carries. The other effect always gets a new destroy component when
 			// needDelayDestory is set.
-			if (gameObject.name == "Fx_UI_baozang1")
+			if (prefab.name == "Fx_UI_baozang1")
 			{
-				if (gameObject != null)
+				if (prefab != null)
 				{
-					GameObject gameObject2 = UnityEngine.Object.Instantiate(gameObject, Vector3.zero, Quaternion.identity) as GameObject;
-					gameObject2.transform.parent = parent;
-					gameObject2.transform.localScale = Vector3.one;
-					gameObject2.transform.localPosition = localPos;
+					GameObject effect = UnityEngine.Object.Instantiate(prefab, Vector3.zero, Quaternion.identity) as GameObject;
+					effect.transform.parent = parent;
+					effect.transform.localScale = Vector3.one;
+					effect.transform.localPosition = localPos;
 					// Layer 5 is Unity's built-in UI layer. The root and its direct children are
 					// moved there, but deeper descendants are not.
-					gameObject2.layer = 5;
-					for (int j = 0; j < gameObject2.transform.childCount; j++)
+					effect.layer = 5;
+					for (int j = 0; j < effect.transform.childCount; j++)
 					{
-						gameObject2.transform.GetChild(j).gameObject.layer = 5;
+						effect.transform.GetChild(j).gameObject.layer = 5;
 					}
-					Renderer[] componentsInChildren = gameObject2.transform.GetComponentsInChildren<Renderer>();
-					if (componentsInChildren != null && componentsInChildren.Length > 0)
+					Renderer[] renderers = effect.transform.GetComponentsInChildren<Renderer>();
+					if (renderers != null && renderers.Length > 0)
 					{
-						for (int k = 0; k < componentsInChildren.Length; k++)
+						for (int k = 0; k < renderers.Length; k++)
 						{
-							if (componentsInChildren[k].sharedMaterial != null)
+							if (renderers[k].sharedMaterial != null)
 							{
 								// The queue is written to the shared material, so every renderer
 								// that uses that material gets 3500, not just this copy.
-								componentsInChildren[k].sharedMaterial.renderQueue = 3500;
+								renderers[k].sharedMaterial.renderQueue = 3500;
 							}
 						}
 					}
-					MiracleEffectDestroyTime componentNeed = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleEffectDestroyTime>(gameObject2);
+					MiracleEffectDestroyTime componentNeed = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleEffectDestroyTime>(effect);
 					if (componentNeed != null)
 					{
 						componentNeed.destroyTime = delyDestoryTime;
 					}
-					refObj = gameObject2;
+					refObj = effect;
 				}
 			}
 			else
 			{
 				if (type == 1)
 				{
-					GameObject gameObject3 = UnityEngine.Object.Instantiate(gameObject) as GameObject;
-					gameObject3.transform.parent = parent;
-					gameObject3.transform.localScale = Vector3.one;
-					gameObject3.transform.localPosition = localPos;
+					GameObject effect = UnityEngine.Object.Instantiate(prefab) as GameObject;
+					effect.transform.parent = parent;
+					effect.transform.localScale = Vector3.one;
+					effect.transform.localPosition = localPos;
 					// The `type` argument receives items.Count. A single-item draw gets one effect
 					// turned toward the won slot at -30 degrees per index, so index 3 gives -90.
-					int num = -30 * (int)items[0].index;
-					gameObject3.transform.localRotation = Quaternion.Euler(new Vector3(0f, 0f, num));
-					gameObject3.layer = 5;
-					for (int j = 0; j < gameObject3.transform.childCount; j++)
+					int angle = -30 * (int)items[0].index;
+					effect.transform.localRotation = Quaternion.Euler(new Vector3(0f, 0f, angle));
+					effect.layer = 5;
+					for (int j = 0; j < effect.transform.childCount; j++)
 					{
-						gameObject3.transform.GetChild(j).gameObject.layer = 5;
+						effect.transform.GetChild(j).gameObject.layer = 5;
 					}
-					Renderer[] componentsInChildren2 = gameObject3.transform.GetComponentsInChildren<Renderer>();
-					if (componentsInChildren2 != null && componentsInChildren2.Length > 0)
+					Renderer[] renderers = effect.transform.GetComponentsInChildren<Renderer>();
+					if (renderers != null && renderers.Length > 0)
 					{
-						for (int i = 0; i < componentsInChildren2.Length; i++)
+						for (int i = 0; i < renderers.Length; i++)
 						{
-							if (componentsInChildren2[i].sharedMaterial != null)
+							if (renderers[i].sharedMaterial != null)
 							{
-								componentsInChildren2[i].sharedMaterial.renderQueue = 3500;
+								renderers[i].sharedMaterial.renderQueue = 3500;
 							}
 						}
 					}
 					if (needDelayDestory)
 					{
-						MiracleEffectDestroyTime miracleEffectDestroyTime = gameObject3.AddComponent<MiracleEffectDestroyTime>();
+						MiracleEffectDestroyTime miracleEffectDestroyTime = effect.AddComponent<MiracleEffectDestroyTime>();
 						if (miracleEffectDestroyTime != null)
 						{
 							miracleEffectDestroyTime.destroyTime = delyDestoryTime;
 						}
 					}
-					refObj = gameObject3;
+					refObj = effect;
 				}
 				else
 				{
 					for (int i = 0; i < 12; i++)
 					{
-						GameObject gameObject4 = UnityEngine.Object.Instantiate(gameObject) as GameObject;
-						gameObject4.transform.parent = parent;
-						gameObject4.transform.localScale = Vector3.one;
-						gameObject4.transform.localPosition = localPos;
-						gameObject4.layer = 5;
-						for (int j = 0; j < gameObject4.transform.childCount; j++)
+						GameObject effect = UnityEngine.Object.Instantiate(prefab) as GameObject;
+						effect.transform.parent = parent;
+						effect.transform.localScale = Vector3.one;
+						effect.transform.localPosition = localPos;
+						effect.layer = 5;
+						for (int j = 0; j < effect.transform.childCount; j++)
 						{
-							gameObject4.transform.GetChild(j).gameObject.layer = 5;
+							effect.transform.GetChild(j).gameObject.layer = 5;
 						}
-						Renderer[] componentsInChildren3 = gameObject4.transform.GetComponentsInChildren<Renderer>();
-						if (componentsInChildren3 != null && componentsInChildren3.Length > 0)
+						Renderer[] renderers = effect.transform.GetComponentsInChildren<Renderer>();
+						if (renderers != null && renderers.Length > 0)
 						{
-							for (int l = 0; l < componentsInChildren3.Length; l++)
+							for (int l = 0; l < renderers.Length; l++)
 							{
-								if (componentsInChildren3[l].sharedMaterial != null)
+								if (renderers[l].sharedMaterial != null)
 								{
-									componentsInChildren3[l].sharedMaterial.renderQueue = 3500;
+									renderers[l].sharedMaterial.renderQueue = 3500;
 								}
 							}
 						}
 						// Twelve copies are laid out 30 degrees apart. Angles at -180 or below get
 						// 360 added to keep them in (-180, 180]. For example, i = 6 gives -180,
 						// which becomes 180, and i = 11 gives -330, which becomes 30.
-						int num2 = -30 * i;
-						if (num2 <= -180)
+						int angle = -30 * i;
+						if (angle <= -180)
 						{
-							num2 += 360;
+							angle += 360;
 						}
-						gameObject4.transform.localRotation = Quaternion.Euler(new Vector3(0f, 0f, num2));
+						effect.transform.localRotation = Quaternion.Euler(new Vector3(0f, 0f, angle));
 						if (needDelayDestory)
 						{
-							MiracleEffectDestroyTime miracleEffectDestroyTime2 = gameObject4.AddComponent<MiracleEffectDestroyTime>();
-							if (miracleEffectDestroyTime2 != null)
+							MiracleEffectDestroyTime miracleEffectDestroyTime = effect.AddComponent<MiracleEffectDestroyTime>();
+							if (miracleEffectDestroyTime != null)
 							{
-								miracleEffectDestroyTime2.destroyTime = delyDestoryTime;
+								miracleEffectDestroyTime.destroyTime = delyDestoryTime;
 							}
 						}
-						refObj = gameObject4;
+						refObj = effect;
 					}
 				}
 			}
@@ -869,17 +868,17 @@ public class MiracleUILotto : MonoBehaviour
 
 	public void CreateFlyItem(FlyItem flyitem, Vector3 startPos)
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(m_itemasset) as GameObject;
-		gameObject.transform.parent = m_parent;
+		GameObject flyObject = UnityEngine.Object.Instantiate(m_itemasset) as GameObject;
+		flyObject.transform.parent = m_parent;
 		// The whole grid is moved to the start position. Each item is created at the grid origin
 		// with zero scale, and the grid repositions after the batch.
 		m_parent.transform.localPosition = startPos;
-		gameObject.transform.localPosition = Vector3.zero;
-		gameObject.transform.localScale = Vector3.zero;
-		gameObject.transform.localRotation = Quaternion.identity;
-		MiracleUIFlyItem miracleUIFlyItem = Singleton<ToolHelper>.Instance.AddComponent<MiracleUIFlyItem>(gameObject);
+		flyObject.transform.localPosition = Vector3.zero;
+		flyObject.transform.localScale = Vector3.zero;
+		flyObject.transform.localRotation = Quaternion.identity;
+		MiracleUIFlyItem miracleUIFlyItem = Singleton<ToolHelper>.Instance.AddComponent<MiracleUIFlyItem>(flyObject);
 		miracleUIFlyItem.SetFlyItemInfo(flyitem);
-		MiracleUIItemFly miracleUIItemFly = Singleton<ToolHelper>.Instance.AddComponent<MiracleUIItemFly>(gameObject);
+		MiracleUIItemFly miracleUIItemFly = Singleton<ToolHelper>.Instance.AddComponent<MiracleUIItemFly>(flyObject);
 		miracleUIItemFly.Begin(flyitem.pos);
 	}
 
@@ -1082,31 +1081,31 @@ public class MiracleUILotto : MonoBehaviour
 
 	public void CreateParticle(Transform parent, Vector3 pos, bool needDestroy, float delyDestoryTime)
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(particle, Vector3.zero, Quaternion.identity) as GameObject;
-		gameObject.transform.parent = parent;
-		gameObject.transform.localScale = Vector3.one;
-		gameObject.transform.localPosition = pos;
+		GameObject effect = UnityEngine.Object.Instantiate(particle, Vector3.zero, Quaternion.identity) as GameObject;
+		effect.transform.parent = parent;
+		effect.transform.localScale = Vector3.one;
+		effect.transform.localPosition = pos;
 		// Every copy is named "Particle".
-		gameObject.name = "Particle";
-		gameObject.layer = 5;
-		for (int num = 0; num < gameObject.transform.childCount; num++)
+		effect.name = "Particle";
+		effect.layer = 5;
+		for (int i = 0; i < effect.transform.childCount; i++)
 		{
-			gameObject.transform.GetChild(num).gameObject.layer = 5;
+			effect.transform.GetChild(i).gameObject.layer = 5;
 		}
-		Renderer[] componentsInChildren = gameObject.transform.GetComponentsInChildren<Renderer>();
-		if (componentsInChildren != null && componentsInChildren.Length > 0)
+		Renderer[] renderers = effect.transform.GetComponentsInChildren<Renderer>();
+		if (renderers != null && renderers.Length > 0)
 		{
-			for (int num = 0; num < componentsInChildren.Length; num++)
+			for (int i = 0; i < renderers.Length; i++)
 			{
-				if (componentsInChildren[num].sharedMaterial != null)
+				if (renderers[i].sharedMaterial != null)
 				{
-					componentsInChildren[num].sharedMaterial.renderQueue = 3500;
+					renderers[i].sharedMaterial.renderQueue = 3500;
 				}
 			}
 		}
 		if (needDestroy)
 		{
-			MiracleEffectDestroyTime miracleEffectDestroyTime = gameObject.AddComponent<MiracleEffectDestroyTime>();
+			MiracleEffectDestroyTime miracleEffectDestroyTime = effect.AddComponent<MiracleEffectDestroyTime>();
 			if (miracleEffectDestroyTime != null)
 			{
 				miracleEffectDestroyTime.destroyTime = delyDestoryTime;
