@@ -698,22 +698,22 @@ public class MiracleDownManager : MonoBehaviour {
         HideErrorTips();
 
         //加载 分大测试版、内测版、公测版的
-        List<string> list = new List<string>();
+        List<string> versionFiles = new List<string>();
 
         if (isTestDownObj.activeSelf)
         {
-            list.Add(VersionTestFile);
-            list.Add(VersionTestFileTwo);
-            list.Add(VersionTestFileThree);
+            versionFiles.Add(VersionTestFile);
+            versionFiles.Add(VersionTestFileTwo);
+            versionFiles.Add(VersionTestFileThree);
         }
         else
         {
-            list.Add(VersionFile);
-            list.Add(VersionFileTwo);
-            list.Add(VersionFileThree);
+            versionFiles.Add(VersionFile);
+            versionFiles.Add(VersionFileTwo);
+            versionFiles.Add(VersionFileThree);
         }
 
-        StartCoroutine(DownUrl(list));
+        StartCoroutine(DownUrl(versionFiles));
     }
 
     /// <summary>
