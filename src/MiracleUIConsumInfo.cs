@@ -120,10 +120,10 @@ public class MiracleUIConsumInfo : MonoBehaviour
 			this.m_LabDescribePanel = transform.FindChild("scroll").GetComponent<UIScrollView>();
 			this.m_SprIcon = transform.FindChild("UI_IconFrame/UI_Icon").GetComponent<UISprite>();
 			this.m_SpriteColor = transform.FindChild("UI_IconFrame/UI_Quality").GetComponent<UISprite>();
-			Transform transform2 = transform.FindChild("UI_IconFrame/fx");
-			if (null != transform2)
+			Transform fxNode = transform.FindChild("UI_IconFrame/fx");
+			if (null != fxNode)
 			{
-				this.m_SprFx = transform2.GetComponent<UISprite>();
+				this.m_SprFx = fxNode.GetComponent<UISprite>();
 			}
 			this.m_LabUseLv = transform.FindChild("Label_UseLevel/Sprite/Label").GetComponent<UILabel>();
 			this.m_ShopItemInfo = transform.parent.FindChild("ItemShop").GetComponent<MiracleUIShopItemInfo>();
@@ -218,22 +218,22 @@ public class MiracleUIConsumInfo : MonoBehaviour
 
 	public void RebackEvent(GameObject go)
 	{
-		MiracleUIItemBoxInfo uIRoot = MiracleUIManager.Instance.GetUIRoot<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.UIItemInfo);
-		if (null != uIRoot)
+		MiracleUIItemBoxInfo itemBox = MiracleUIManager.Instance.GetUIRoot<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.UIItemInfo);
+		if (null != itemBox)
 		{
-			uIRoot.shopItemBox.OpenItemData(ClickEvtType.EvtType_Sell, this.itemInfo, false, 0u);
-			uIRoot.shopItemBox.ISCOCItem = false;
+			itemBox.shopItemBox.OpenItemData(ClickEvtType.EvtType_Sell, this.itemInfo, false, 0u);
+			itemBox.shopItemBox.ISCOCItem = false;
 		}
 		this.Close();
 	}
 
 	public void BuyLinkEvent(GameObject go)
 	{
-		MiracleUIItemBoxInfo uIRoot = MiracleUIManager.Instance.GetUIRoot<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.UIItemInfo);
-		if (null != uIRoot)
+		MiracleUIItemBoxInfo itemBox = MiracleUIManager.Instance.GetUIRoot<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.UIItemInfo);
+		if (null != itemBox)
 		{
-			uIRoot.SetCloseBGActive(true);
-			uIRoot.m_source.Show(this.itemDataInfo, MiracleEnumType.UIType.UINone);
+			itemBox.SetCloseBGActive(true);
+			itemBox.m_source.Show(this.itemDataInfo, MiracleEnumType.UIType.UINone);
 		}
 	}
 
@@ -262,17 +262,17 @@ public class MiracleUIConsumInfo : MonoBehaviour
 			}
 			// The warehouse is closed before the auction house opens. The flag tells the shop that
 			// it was reached through a sell link.
-			MiracleUIBackPack uIRoot = MiracleUIManager.Instance.GetUIRoot<MiracleUIBackPack>(MiracleEnumType.UIType.UIWareHouse);
-			if (null != uIRoot)
+			MiracleUIBackPack wareHouse = MiracleUIManager.Instance.GetUIRoot<MiracleUIBackPack>(MiracleEnumType.UIType.UIWareHouse);
+			if (null != wareHouse)
 			{
-				uIRoot.Close(null);
+				wareHouse.Close(null);
 			}
 			Singleton<MiracleAllShopData>.Instance.IsLinkToAuctionHouseToSell = true;
 			Singleton<MiracleAllShopData>.Instance.OpenAllShopMenu(MiracleEnumType.TotalShopType.UIAuctionHouse);
 		}
 		else
 		{
-			bool flag = true;
+			bool opensSellBox = true;
 			int itemCombinationID = 1;
 			// Items listed as the itemId of any CofCInfo entry do not open the sell box here. Only
 			// the matching id is logged.
@@ -280,12 +280,12 @@ public class MiracleUIConsumInfo : MonoBehaviour
 			{
 				if (current.Value.itemId == this.itemInfo.infoId)
 				{
-					flag = false;
+					opensSellBox = false;
 					itemCombinationID = current.Value.id;
 					break;
 				}
 			}
-			if (flag)
+			if (opensSellBox)
 			{
 				this.m_ShopItemInfo.OpenItemData(ClickEvtType.EvtType_Sell, this.itemInfo, false, 0u);
 				this.m_ShopItemInfo.ISCOCItem = false;
@@ -330,10 +330,10 @@ public class MiracleUIConsumInfo : MonoBehaviour
 			{
 				// When a function-push entry exists, its name is added in front of the generic
 				// "cannot use" text 992.
-				FunctionPushInfo info2 = InfoMgr<FunctionPushInfo>.Instance.GetInfo(int.Parse(info.funcLimitId));
-				if (info2 != null)
+				FunctionPushInfo funcPush = InfoMgr<FunctionPushInfo>.Instance.GetInfo(int.Parse(info.funcLimitId));
+				if (funcPush != null)
 				{
-					MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(info2.funcNameId, new object[0]) + Singleton<MiracleLanguageManager>.Instance.GetText(992, new object[0]), true, false);
+					MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(funcPush.funcNameId, new object[0]) + Singleton<MiracleLanguageManager>.Instance.GetText(992, new object[0]), true, false);
 					return;
 				}
 				MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(992, new object[0]), true, false);
@@ -390,8 +390,8 @@ public class MiracleUIConsumInfo : MonoBehaviour
 				else
 				{
 					CmdMedicineFirstAidReq cmdMedicineFirstAidReq = new CmdMedicineFirstAidReq();
-					byte[] data3 = Message<MedicineData>.Instance.GetData<CmdMedicineFirstAidReq>(cmdMedicineFirstAidReq);
-					NetClient.Instance.SendData(data3, true);
+					byte[] data = Message<MedicineData>.Instance.GetData<CmdMedicineFirstAidReq>(cmdMedicineFirstAidReq);
+					NetClient.Instance.SendData(data, true);
 				}
 				this.Close();
 				MiracleUIManager.Instance.HidePanel(MiracleEnumType.UIType.UIItemInfo);
@@ -427,12 +427,12 @@ public class MiracleUIConsumInfo : MonoBehaviour
 			{
 				// The first '#' field of useParamStr is a FashionDress config id. It is mapped to
 				// faionDressId to find an owned entry.
-				string[] array = info.useParamStr.Split(new char[]
+				string[] useParams = info.useParamStr.Split(new char[]
 				{
 					'#'
 				});
-				int num4 = Convert.ToInt32(array[0]);
-				int fashionID = InfoMgr<FashionDress>.Instance.GetInfo(num4).faionDressId;
+				int dressId = Convert.ToInt32(useParams[0]);
+				int fashionID = InfoMgr<FashionDress>.Instance.GetInfo(dressId).faionDressId;
 				// An owned entry for that dress with expireTime 0 blocks the activation request.
 				// The item panel is hidden either way.
 				FashionItem fashionItem = Singleton<MiracleHero>.Instance.OnLineHeroRole.fashionItems.Find((FashionItem item2) => item2.fashionid == fashionID && item2.expireTime == 0u);
@@ -443,9 +443,9 @@ public class MiracleUIConsumInfo : MonoBehaviour
 				else
 				{
 					CmdFashionActiveReq cmdFashionActiveReq = new CmdFashionActiveReq();
-					cmdFashionActiveReq.id = (uint)num4;
-					byte[] data2 = BaseMessage.Instance.GetData<CmdFashionActiveReq>(cmdFashionActiveReq, 9200);
-					NetClient.Instance.SendData(data2, true);
+					cmdFashionActiveReq.id = (uint)dressId;
+					byte[] data = BaseMessage.Instance.GetData<CmdFashionActiveReq>(cmdFashionActiveReq, 9200);
+					NetClient.Instance.SendData(data, true);
 				}
 				MiracleUIManager.Instance.HidePanel(MiracleEnumType.UIType.UIItemInfo);
 				if (MiracleUIBackPack.Instance != null)
@@ -460,7 +460,7 @@ public class MiracleUIConsumInfo : MonoBehaviour
 			// popup. A single item falls through to a one-at-a-time use.
 			if (info.canUseMore > 0 && this.itemInfo.count > 1u)
 			{
-				MiracleUIItemBoxInfo uIRoot2 = MiracleUIManager.Instance.GetUIRoot<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.UIItemInfo);
+				MiracleUIItemBoxInfo itemBox = MiracleUIManager.Instance.GetUIRoot<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.UIItemInfo);
 				// Only the item named by const 313 gets a count cap from offline time. Other items
 				// pass 0 as the cap.
 				if (info.itemId == int.Parse(InfoMgr<ConstData>.Instance.GetInfo(313).constdata))
@@ -468,15 +468,15 @@ public class MiracleUIConsumInfo : MonoBehaviour
 					// Integer division by 3600 drops the remainder before the float conversion.
 					// For example, 27000 gives 7, so (20 - 7) / 5 = 2.6, which CeilToInt turns
 					// into 3.
-					int num5 = (int)Singleton<MiracleHero>.Instance.OnLineHeroRole.offlineLeftTime;
-					float num6 = (float)(num5 / 3600) * 1f;
-					uint maxCount = (uint)Mathf.CeilToInt((20f - num6) / 5f);
-					int itemCountByID2 = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(info.itemId);
+					int offlineSeconds = (int)Singleton<MiracleHero>.Instance.OnLineHeroRole.offlineLeftTime;
+					float offlineHours = (float)(offlineSeconds / 3600) * 1f;
+					uint maxCount = (uint)Mathf.CeilToInt((20f - offlineHours) / 5f);
+					int itemCountByID = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(info.itemId);
 					// The cap from offline time is lowered to the number actually in the bag, so
 					// the use-more box never offers more than the player holds.
-					if (itemCountByID2 < maxCount)
+					if (itemCountByID < maxCount)
 					{
-						maxCount = (uint)itemCountByID2;
+						maxCount = (uint)itemCountByID;
 					}
 					// A cap of zero means none can be used, so the player gets an error tip
 					// instead of a use-more box holding 0.
@@ -486,44 +486,43 @@ public class MiracleUIConsumInfo : MonoBehaviour
 						return;
 					}
 					DebugUtil.Log("<color=red>canUseMaxNum:" + maxCount + "</color>");
-					uIRoot2.useMoreBox.ShowUseMoreBox(this.itemInfo, info, maxCount);
+					itemBox.useMoreBox.ShowUseMoreBox(this.itemInfo, info, maxCount);
 					base.gameObject.SetActive(false);
 				}
 				else
 				{
-					uIRoot2.useMoreBox.ShowUseMoreBox(this.itemInfo, info, 0u);
+					itemBox.useMoreBox.ShowUseMoreBox(this.itemInfo, info, 0u);
 					base.gameObject.SetActive(false);
 				}
 				return;
 			}
 			if (info.useType == 3)
 			{
-				bool flag = true;
-				string[] array2 = info.useParamStr.Split(new char[]
+				bool withinCap = true;
+				string[] useParams = info.useParamStr.Split(new char[]
 				{
 					'#'
 				});
-				int tempBuffInfoId = int.Parse(array2[0]);
+				int tempBuffInfoId = int.Parse(useParams[0]);
 				// The time cap is checked only when the first '#' field names a known buff that
-				// the main role already has. Otherwise flag stays true and the item is used at
+				// the main role already has. Otherwise withinCap stays true and the item is used at
 				// once.
 				if (tempBuffInfoId > 0 && InfoMgr<BuffInfo>.Instance.InfoDic.ContainsKey(tempBuffInfoId))
 				{
-					List<CBuffData> list = new List<CBuffData>();
-					list.AddRange(MiracleGameManager.Instance.GetCBuffDataList(MiracleEnumType.ActorEnum.MainRole, Singleton<MiracleHero>.Instance.onLineRoleID));
-					if (list.Exists((CBuffData buff) => buff.buffId == tempBuffInfoId))
+					List<CBuffData> buffs = new List<CBuffData>();
+					buffs.AddRange(MiracleGameManager.Instance.GetCBuffDataList(MiracleEnumType.ActorEnum.MainRole, Singleton<MiracleHero>.Instance.onLineRoleID));
+					if (buffs.Exists((CBuffData buff) => buff.buffId == tempBuffInfoId))
 					{
-						CBuffData cBuffData = list.Find((CBuffData buff) => buff.buffId == tempBuffInfoId);
-						string info3 = InfoMgr<ConstData>.Instance.GetInfo(76).constdata;
-						uint num7 = uint.Parse(info3);
-						uint num8 = uint.Parse(array2[1]);
+						CBuffData cBuffData = buffs.Find((CBuffData buff) => buff.buffId == tempBuffInfoId);
+						uint cap = uint.Parse(InfoMgr<ConstData>.Instance.GetInfo(76).constdata);
+						uint addedTime = uint.Parse(useParams[1]);
 						// Use is allowed only while the current buff end plus this item's added
 						// amount stays below the cap from const 76. For example, endTime 100 plus
 						// 50 against a cap of 200 gives 150 < 200, so use is allowed.
-						flag = (cBuffData.endTime + num8 < num7);
+						withinCap = (cBuffData.endTime + addedTime < cap);
 					}
 				}
-				if (flag)
+				if (withinCap)
 				{
 					this.UseItem();
 				}
@@ -556,8 +555,8 @@ public class MiracleUIConsumInfo : MonoBehaviour
 	{
 		// The stored value is scaled by 0.001, so a stored 1500 becomes 1.5. The same value is
 		// passed as both duration arguments.
-		float num = float.Parse(InfoMgr<ConstData>.Instance.GetInfo(185).constdata) * 0.001f;
-		MiracleUIManager.Instance.OpenHorseLoading(Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID, item.itemId, new Action(this.UseItem), num, num, ProgressInteractType.ProgressInteractType_IdentityHorse);
+		float duration = float.Parse(InfoMgr<ConstData>.Instance.GetInfo(185).constdata) * 0.001f;
+		MiracleUIManager.Instance.OpenHorseLoading(Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID, item.itemId, new Action(this.UseItem), duration, duration, ProgressInteractType.ProgressInteractType_IdentityHorse);
 	}
 
 	/// <summary>
@@ -595,8 +594,8 @@ public class MiracleUIConsumInfo : MonoBehaviour
 				MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5084, new object[0]), true, false);
 				return;
 			}
-			MiracleUIBackPack uIRoot4 = MiracleUIManager.Instance.GetUIRoot<MiracleUIBackPack>(MiracleEnumType.UIType.UIWareHouse);
-			uIRoot4.Close(null);
+			MiracleUIBackPack wareHouse = MiracleUIManager.Instance.GetUIRoot<MiracleUIBackPack>(MiracleEnumType.UIType.UIWareHouse);
+			wareHouse.Close(null);
 			MiracleUIManager.Instance.ShowPanel<MiracleUIWingControl>(MiracleEnumType.UIType.UINeuWing, Vector3.zero, delegate(MiracleUIWingControl wingControl)
 			{
 				wingControl.ShowWingControl();
@@ -610,8 +609,8 @@ public class MiracleUIConsumInfo : MonoBehaviour
 			{
 				return;
 			}
-			MiracleUIBackPack uIRoot3 = MiracleUIManager.Instance.GetUIRoot<MiracleUIBackPack>(MiracleEnumType.UIType.UIWareHouse);
-			uIRoot3.Close(null);
+			MiracleUIBackPack wareHouse = MiracleUIManager.Instance.GetUIRoot<MiracleUIBackPack>(MiracleEnumType.UIType.UIWareHouse);
+			wareHouse.Close(null);
 			MiracleUIManager.Instance.ShowPanel<MiracleUIPet>(MiracleEnumType.UIType.UIPet, Vector3.zero, delegate(MiracleUIPet uiPet)
 			{
 				if (uiPet != null)
@@ -629,8 +628,8 @@ public class MiracleUIConsumInfo : MonoBehaviour
 			{
 				return;
 			}
-			MiracleUIBackPack uIRoot2 = MiracleUIManager.Instance.GetUIRoot<MiracleUIBackPack>(MiracleEnumType.UIType.UIWareHouse);
-			uIRoot2.Close(null);
+			MiracleUIBackPack wareHouse = MiracleUIManager.Instance.GetUIRoot<MiracleUIBackPack>(MiracleEnumType.UIType.UIWareHouse);
+			wareHouse.Close(null);
 			MiracleUIManager.Instance.ShowPanel<MiracleUIPet>(MiracleEnumType.UIType.UIPet, Vector3.zero, delegate(MiracleUIPet uiPet)
 			{
 				if (uiPet != null)
@@ -650,9 +649,9 @@ public class MiracleUIConsumInfo : MonoBehaviour
 			}
 			MiracleUIManager.Instance.ShowPanel<MiracleUISynthesis>((MiracleEnumType.UIType)79, Vector3.zero, delegate(MiracleUISynthesis compound)
 			{
-				MiracleUIEquipItemStrengthManager component = compound.GetComponent<MiracleUIEquipItemStrengthManager>();
-				component.CurPage = 1;
-				component.UpdateByPage(0);
+				MiracleUIEquipItemStrengthManager strengthManager = compound.GetComponent<MiracleUIEquipItemStrengthManager>();
+				strengthManager.CurPage = 1;
+				strengthManager.UpdateByPage(0);
 				compound.Link(int.Parse(item.useParamStr));
 			});
 			break;
@@ -669,8 +668,8 @@ public class MiracleUIConsumInfo : MonoBehaviour
 				MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5091, new object[0]), true, false);
 				return;
 			}
-			MiracleUIBackPack uIRoot5 = MiracleUIManager.Instance.GetUIRoot<MiracleUIBackPack>(MiracleEnumType.UIType.UIWareHouse);
-			uIRoot5.Close(null);
+			MiracleUIBackPack wareHouse = MiracleUIManager.Instance.GetUIRoot<MiracleUIBackPack>(MiracleEnumType.UIType.UIWareHouse);
+			wareHouse.Close(null);
 			// A '#'-separated list opens the first skill the hero has as active or passive. If
 			// none is learned, tip 5111 is shown.
 			if (item.useParamStr.Contains("#"))
@@ -705,10 +704,10 @@ public class MiracleUIConsumInfo : MonoBehaviour
 			{
 				return;
 			}
-			MiracleUIBackPack uIRoot6 = MiracleUIManager.Instance.GetUIRoot<MiracleUIBackPack>(MiracleEnumType.UIType.UIWareHouse);
-			if (uIRoot6 != null)
+			MiracleUIBackPack wareHouse = MiracleUIManager.Instance.GetUIRoot<MiracleUIBackPack>(MiracleEnumType.UIType.UIWareHouse);
+			if (wareHouse != null)
 			{
-				uIRoot6.Close(null);
+				wareHouse.Close(null);
 			}
 			if (MiracleUIManager.Instance.UIIsActive(MiracleEnumType.UIType.UIWelfare))
 			{
@@ -893,8 +892,8 @@ public class MiracleUIConsumInfo : MonoBehaviour
 		case ItemLinKType.Link_GodOfWing:
 			if (MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.GodWing))
 			{
-				MiracleUIBackPack uIRoot = MiracleUIManager.Instance.GetUIRoot<MiracleUIBackPack>(MiracleEnumType.UIType.UIWareHouse);
-				uIRoot.Close(null);
+				MiracleUIBackPack wareHouse = MiracleUIManager.Instance.GetUIRoot<MiracleUIBackPack>(MiracleEnumType.UIType.UIWareHouse);
+				wareHouse.Close(null);
 				MiracleUIManager.Instance.ShowPanel<MiracleUIWingControl>(MiracleEnumType.UIType.UINeuWing, Vector3.zero, delegate(MiracleUIWingControl wingControl)
 				{
 					wingControl.ShowGodOfWing();
@@ -940,8 +939,8 @@ public class MiracleUIConsumInfo : MonoBehaviour
 		case ItemLinKType.Link_Hallow:
 			if (MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Hallow))
 			{
-				MiracleUIBackPack uIRoot7 = MiracleUIManager.Instance.GetUIRoot<MiracleUIBackPack>(MiracleEnumType.UIType.UIWareHouse);
-				uIRoot7.Close(null);
+				MiracleUIBackPack wareHouse = MiracleUIManager.Instance.GetUIRoot<MiracleUIBackPack>(MiracleEnumType.UIType.UIWareHouse);
+				wareHouse.Close(null);
 				this.GetHawllowInfo();
 			}
 			else
@@ -1120,12 +1119,12 @@ public class MiracleUIConsumInfo : MonoBehaviour
 	/// </summary>
 	public bool FuncationIsOpen(int id)
 	{
-		bool flag = MiracleFunctionPushManager.Instance.IsFuncPush(id);
-		if (!flag)
+		bool isOpen = MiracleFunctionPushManager.Instance.IsFuncPush(id);
+		if (!isOpen)
 		{
 			MiracleUIManager.Instance.OpenErrorTips(InfoMgr<LanguageInfo>.Instance.GetInfo(5091).cn, true, false);
 		}
-		return flag;
+		return isOpen;
 	}
 
 	public void OpenHorsePanel(int pageIdx, int type)
@@ -1133,10 +1132,10 @@ public class MiracleUIConsumInfo : MonoBehaviour
 		MiracleUIManager.Instance.ShowPanel<MiracleUIPet>(MiracleEnumType.UIType.UIPet, Vector3.zero, delegate(MiracleUIPet info)
 		{
 			info.OpenHorsePanel(pageIdx, type);
-			MiracleUIBackPack uIRoot = MiracleUIManager.Instance.GetUIRoot<MiracleUIBackPack>(MiracleEnumType.UIType.UIWareHouse);
-			if (null != uIRoot)
+			MiracleUIBackPack wareHouse = MiracleUIManager.Instance.GetUIRoot<MiracleUIBackPack>(MiracleEnumType.UIType.UIWareHouse);
+			if (null != wareHouse)
 			{
-				uIRoot.Close(null);
+				wareHouse.Close(null);
 			}
 		});
 	}
@@ -1147,14 +1146,14 @@ public class MiracleUIConsumInfo : MonoBehaviour
 		{
 			info.m_RoleData.gameObject.SetActive(false);
 			info.ClickPageEvt(info.m_BtnPages[1].gameObject);
-			List<int> list = new List<int>();
+			List<int> learnedSkillIds = new List<int>();
 			foreach (int item in Singleton<MiracleHero>.Instance.OnLineHeroRole.skills.Keys)
 			{
-				list.Add(item);
+				learnedSkillIds.Add(item);
 			}
-			foreach (int item2 in Singleton<MiracleHero>.Instance.OnLineHeroRole.passiveSkillDict.Keys)
+			foreach (int item in Singleton<MiracleHero>.Instance.OnLineHeroRole.passiveSkillDict.Keys)
 			{
-				list.Add(item2);
+				learnedSkillIds.Add(item);
 			}
 			// Every skill toggle is cleared before the one whose id matches is selected and its
 			// info opened.
@@ -1354,12 +1353,12 @@ public class MiracleUIConsumInfo : MonoBehaviour
 	{
 		if (MiracleUIManager.Instance != null)
 		{
-			MiracleUIItemBoxInfo uIRoot = MiracleUIManager.Instance.GetUIRoot<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.UIItemInfo);
-			if (uIRoot != null)
+			MiracleUIItemBoxInfo itemBox = MiracleUIManager.Instance.GetUIRoot<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.UIItemInfo);
+			if (itemBox != null)
 			{
 				// Each close resets the item box panel to a fixed render queue starting at 4000.
-				uIRoot.GetComponent<UIPanel>().renderQueue = UIPanel.RenderQueue.StartAt;
-				uIRoot.GetComponent<UIPanel>().startingRenderQueue = 4000;
+				itemBox.GetComponent<UIPanel>().renderQueue = UIPanel.RenderQueue.StartAt;
+				itemBox.GetComponent<UIPanel>().startingRenderQueue = 4000;
 			}
 		}
 		if (base.gameObject.activeSelf)
@@ -1434,22 +1433,22 @@ public class MiracleUIConsumInfo : MonoBehaviour
 	public void ShowGemConsumInfo(MiracleItemInfo info, int bpos)
 	{
 		this.InitComponent();
-		ItemInfo info2 = InfoMgr<ItemInfo>.Instance.GetInfo(info.infoId);
-		Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(info2, this.m_SprIcon, 0);
-		Singleton<ToolHelper>.Instance.SetRuneStep(info2, this.m_RuneLock);
+		ItemInfo itemConfig = InfoMgr<ItemInfo>.Instance.GetInfo(info.infoId);
+		Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemConfig, this.m_SprIcon, 0);
+		Singleton<ToolHelper>.Instance.SetRuneStep(itemConfig, this.m_RuneLock);
 		if (this.m_SprIcon.transform.FindChild("UI_PetLock") != null)
 		{
-			this.m_SprIcon.transform.FindChild("UI_PetLock").gameObject.SetActive(info2.atlasType == 1);
+			this.m_SprIcon.transform.FindChild("UI_PetLock").gameObject.SetActive(itemConfig.atlasType == 1);
 		}
-		this.m_SprIcon.spriteName = info2.icon;
-		Singleton<ToolHelper>.Instance.SetItemStaticQulity(info2.color, this.m_SpriteColor, this.m_SprFx, 0);
-		Singleton<ToolHelper>.Instance.LoadTexture(this.m_tex, info2.color, 0);
-		this.m_LabName.color = Singleton<ToolHelper>.Instance.GetRGBColor(info2.color, 0);
-		this.m_LabName.text = Singleton<MiracleLanguageManager>.Instance.GetText(info2.nameID, new object[0]);
-		this.m_MarketCdLab.text = Singleton<MiracleTime>.Instance.ConverMarketCdTime(info2.canSell, info.isBind, info.marketCDEnd, info2.itemId);
-		Singleton<ToolHelper>.Instance.SetLevWarn(info2.useLevel, this.m_LabUseLv, 0);
-		this.m_LabUseLv.text = Singleton<ToolHelper>.Instance.GetCurLvlShowName(info2.useLevel);
-		this.SetGemDescribe(info2, Singleton<ToolHelper>.Instance.GetGemPlusValue(info2, (uint)bpos));
+		this.m_SprIcon.spriteName = itemConfig.icon;
+		Singleton<ToolHelper>.Instance.SetItemStaticQulity(itemConfig.color, this.m_SpriteColor, this.m_SprFx, 0);
+		Singleton<ToolHelper>.Instance.LoadTexture(this.m_tex, itemConfig.color, 0);
+		this.m_LabName.color = Singleton<ToolHelper>.Instance.GetRGBColor(itemConfig.color, 0);
+		this.m_LabName.text = Singleton<MiracleLanguageManager>.Instance.GetText(itemConfig.nameID, new object[0]);
+		this.m_MarketCdLab.text = Singleton<MiracleTime>.Instance.ConverMarketCdTime(itemConfig.canSell, info.isBind, info.marketCDEnd, itemConfig.itemId);
+		Singleton<ToolHelper>.Instance.SetLevWarn(itemConfig.useLevel, this.m_LabUseLv, 0);
+		this.m_LabUseLv.text = Singleton<ToolHelper>.Instance.GetCurLvlShowName(itemConfig.useLevel);
+		this.SetGemDescribe(itemConfig, Singleton<ToolHelper>.Instance.GetGemPlusValue(itemConfig, (uint)bpos));
 		base.transform.localPosition = this.bag_Postion;
 		base.gameObject.SetActive(true);
 		this.m_SellBtn.SetActive(false);
@@ -1463,7 +1462,7 @@ public class MiracleUIConsumInfo : MonoBehaviour
 		this.m_Grid.Reposition();
 		this.m_gemLab.text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(5274, new object[0]);
 		this.itemInfo = info;
-		this.itemDataInfo = info2;
+		this.itemDataInfo = itemConfig;
 		this.isWear = true;
 		this.bodyPos = bpos;
 	}
@@ -1474,24 +1473,24 @@ public class MiracleUIConsumInfo : MonoBehaviour
 	public void ShowEmotionBagConsumInfo(MiracleItemInfo info)
 	{
 		this.InitComponent();
-		ItemInfo info2 = InfoMgr<ItemInfo>.Instance.GetInfo(info.infoId);
-		this.detailInfo = info2;
-		Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(info2, this.m_SprIcon, 0);
-		Singleton<ToolHelper>.Instance.SetRuneStep(info2, this.m_RuneLock);
+		ItemInfo itemConfig = InfoMgr<ItemInfo>.Instance.GetInfo(info.infoId);
+		this.detailInfo = itemConfig;
+		Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemConfig, this.m_SprIcon, 0);
+		Singleton<ToolHelper>.Instance.SetRuneStep(itemConfig, this.m_RuneLock);
 		if (this.m_SprIcon.transform.FindChild("UI_PetLock") != null)
 		{
-			this.m_SprIcon.transform.FindChild("UI_PetLock").gameObject.SetActive(info2.atlasType == 1);
+			this.m_SprIcon.transform.FindChild("UI_PetLock").gameObject.SetActive(itemConfig.atlasType == 1);
 		}
-		this.m_SprIcon.spriteName = info2.icon;
-		this.itemDataInfo = info2;
-		Singleton<ToolHelper>.Instance.SetItemStaticQulity(info2.color, this.m_SpriteColor, this.m_SprFx, 0);
-		Singleton<ToolHelper>.Instance.LoadTexture(this.m_tex, info2.color, 0);
-		this.m_LabName.color = Singleton<ToolHelper>.Instance.GetRGBColor(info2.color, 0);
-		this.m_LabName.text = Singleton<MiracleLanguageManager>.Instance.GetText(info2.nameID, new object[0]);
-		this.m_MarketCdLab.text = Singleton<MiracleTime>.Instance.ConverMarketCdTime(info2.canSell, info.isBind, info.marketCDEnd, info2.itemId);
-		Singleton<ToolHelper>.Instance.SetLevWarn(info2.useLevel, this.m_LabUseLv, 0);
-		this.m_LabUseLv.text = Singleton<ToolHelper>.Instance.GetCurLvlShowName(info2.useLevel);
-		this.SetGemDescribe(info2, null);
+		this.m_SprIcon.spriteName = itemConfig.icon;
+		this.itemDataInfo = itemConfig;
+		Singleton<ToolHelper>.Instance.SetItemStaticQulity(itemConfig.color, this.m_SpriteColor, this.m_SprFx, 0);
+		Singleton<ToolHelper>.Instance.LoadTexture(this.m_tex, itemConfig.color, 0);
+		this.m_LabName.color = Singleton<ToolHelper>.Instance.GetRGBColor(itemConfig.color, 0);
+		this.m_LabName.text = Singleton<MiracleLanguageManager>.Instance.GetText(itemConfig.nameID, new object[0]);
+		this.m_MarketCdLab.text = Singleton<MiracleTime>.Instance.ConverMarketCdTime(itemConfig.canSell, info.isBind, info.marketCDEnd, itemConfig.itemId);
+		Singleton<ToolHelper>.Instance.SetLevWarn(itemConfig.useLevel, this.m_LabUseLv, 0);
+		this.m_LabUseLv.text = Singleton<ToolHelper>.Instance.GetCurLvlShowName(itemConfig.useLevel);
+		this.SetGemDescribe(itemConfig, null);
 		base.transform.localPosition = this.bag_Postion;
 		base.gameObject.SetActive(true);
 		this.m_SellBtn.SetActive(false);
@@ -1512,24 +1511,24 @@ public class MiracleUIConsumInfo : MonoBehaviour
 	{
 		this.InitComponent();
 		this.itemInfo = info;
-		ItemInfo info2 = InfoMgr<ItemInfo>.Instance.GetInfo(info.infoId);
-		this.detailInfo = info2;
-		Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(info2, this.m_SprIcon, 0);
-		Singleton<ToolHelper>.Instance.SetRuneStep(info2, this.m_RuneLock);
+		ItemInfo itemConfig = InfoMgr<ItemInfo>.Instance.GetInfo(info.infoId);
+		this.detailInfo = itemConfig;
+		Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemConfig, this.m_SprIcon, 0);
+		Singleton<ToolHelper>.Instance.SetRuneStep(itemConfig, this.m_RuneLock);
 		if (this.m_SprIcon.transform.FindChild("UI_PetLock") != null)
 		{
-			this.m_SprIcon.transform.FindChild("UI_PetLock").gameObject.SetActive(info2.atlasType == 1);
+			this.m_SprIcon.transform.FindChild("UI_PetLock").gameObject.SetActive(itemConfig.atlasType == 1);
 		}
-		this.m_SprIcon.spriteName = info2.icon;
-		this.itemDataInfo = info2;
-		Singleton<ToolHelper>.Instance.SetItemStaticQulity(info2.color, this.m_SpriteColor, this.m_SprFx, 0);
-		Singleton<ToolHelper>.Instance.LoadTexture(this.m_tex, info2.color, 0);
-		this.m_LabName.color = Singleton<ToolHelper>.Instance.GetRGBColor(info2.color, 0);
-		this.m_LabName.text = Singleton<MiracleLanguageManager>.Instance.GetText(info2.nameID, new object[0]);
-		this.m_MarketCdLab.text = Singleton<MiracleTime>.Instance.ConverMarketCdTime(info2.canSell, this.itemInfo.isBind, this.itemInfo.marketCDEnd, info2.itemId);
-		Singleton<ToolHelper>.Instance.SetLevWarn(info2.useLevel, this.m_LabUseLv, 0);
-		this.m_LabUseLv.text = Singleton<ToolHelper>.Instance.GetCurLvlShowName(info2.useLevel);
-		this.SetGemDescribe(info2, null);
+		this.m_SprIcon.spriteName = itemConfig.icon;
+		this.itemDataInfo = itemConfig;
+		Singleton<ToolHelper>.Instance.SetItemStaticQulity(itemConfig.color, this.m_SpriteColor, this.m_SprFx, 0);
+		Singleton<ToolHelper>.Instance.LoadTexture(this.m_tex, itemConfig.color, 0);
+		this.m_LabName.color = Singleton<ToolHelper>.Instance.GetRGBColor(itemConfig.color, 0);
+		this.m_LabName.text = Singleton<MiracleLanguageManager>.Instance.GetText(itemConfig.nameID, new object[0]);
+		this.m_MarketCdLab.text = Singleton<MiracleTime>.Instance.ConverMarketCdTime(itemConfig.canSell, this.itemInfo.isBind, this.itemInfo.marketCDEnd, itemConfig.itemId);
+		Singleton<ToolHelper>.Instance.SetLevWarn(itemConfig.useLevel, this.m_LabUseLv, 0);
+		this.m_LabUseLv.text = Singleton<ToolHelper>.Instance.GetCurLvlShowName(itemConfig.useLevel);
+		this.SetGemDescribe(itemConfig, null);
 		base.transform.localPosition = this.bag_Postion;
 		if (!base.gameObject.activeSelf)
 		{
@@ -1539,20 +1538,20 @@ public class MiracleUIConsumInfo : MonoBehaviour
 		this.m_RuneAdvanceInBtn.SetActive(false);
 		// Sell appears only for canSell 2 unbound items, which matches the auction-house branch in
 		// SellEvent.
-		this.m_SellBtn.SetActive(info2.canSell == 2 && !info.isBind && !reback);
+		this.m_SellBtn.SetActive(itemConfig.canSell == 2 && !info.isBind && !reback);
 		// Use also needs canUse other than 0 and an occupation allowed to use the item.
-		this.m_UseBtn.SetActive(info2.canUse != 0 && !reback && Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.IsOccCanUse(info2.occCanUse));
+		this.m_UseBtn.SetActive(itemConfig.canUse != 0 && !reback && Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.IsOccCanUse(itemConfig.occCanUse));
 		// Reback is offered for canSell values 1 and 2, whether the item is bound or not.
-		this.m_RebackBtn.SetActive((info2.canSell == 1 || info2.canSell == 2) && !reback);
+		this.m_RebackBtn.SetActive((itemConfig.canSell == 1 || itemConfig.canSell == 2) && !reback);
 		this.m_gemBtn.SetActive(false);
 		this.m_BuyLinkBtn.SetActive(false);
 		this.m_DetailBtn.SetActive(false);
 		// useType 20 and 53 have their own use button text. Every other item uses surface text 70.
-		if (info2.useType == 20)
+		if (itemConfig.useType == 20)
 		{
 			this.m_useLabel.text = Singleton<MiracleLanguageManager>.Instance.GetText(917, new object[0]);
 		}
-		else if (info2.useType == 53)
+		else if (itemConfig.useType == 53)
 		{
 			this.m_useLabel.text = Singleton<MiracleLanguageManager>.Instance.GetText(916, new object[0]);
 		}
