@@ -83,26 +83,26 @@ public class MiracleDeathTipsInCopy : MonoBehaviour
             }
             else
             {
-                int temp = (int)MiracleHero.Instance.OnLineHeroRole.ticket;
+                int ticket = (int)MiracleHero.Instance.OnLineHeroRole.ticket;
                 int resurtime = (int)MiracleHero.Instance.OnLineHeroRole.reliveTimes;
                 // Const row 37 lists the currency cost per revive count, separated by '#'.
                 // reliveTimes indexes it and is clamped to the last entry: with "10#20#50" and 5
                 // earlier revives the cost is 50.
                 ConstData data = InfoMgr<ConstData>.Instance.GetInfo(37);
                 string[] constL = data.constdata.Split('#');
-                string num = string.Empty;
+                string cost = string.Empty;
                 if (resurtime >= constL.Length)
                 {
-                    num = constL[constL.Length - 1];
+                    cost = constL[constL.Length - 1];
                 }
                 else
                 {
-                    num = constL[resurtime];
+                    cost = constL[resurtime];
                 }
                 // The cost is drawn red when ticket is below it.
-                string color = temp >= int.Parse(num) ? "[ecd7c3]" : "[ff0000]";
+                string color = ticket >= int.Parse(cost) ? "[ecd7c3]" : "[ff0000]";
                 string tips = "[ecd7c3]";
-                tips += MiracleLanguageManager.Instance.GetText(1069, color+num+tips);
+                tips += MiracleLanguageManager.Instance.GetText(1069, color+cost+tips);
 
                 Action<MiracleConfirmBox> callback = null;
 
@@ -134,22 +134,22 @@ public class MiracleDeathTipsInCopy : MonoBehaviour
     /// </summary>
     public void YAction()
     {
-        int temp = (int)MiracleHero.Instance.OnLineHeroRole.ticket;
+        int ticket = (int)MiracleHero.Instance.OnLineHeroRole.ticket;
         int resurtime = (int)MiracleHero.Instance.OnLineHeroRole.reliveTimes;
         ConstData data = InfoMgr<ConstData>.Instance.GetInfo(37);
         string[] constL = data.constdata.Split('#');
-        string num = string.Empty;
+        string cost = string.Empty;
         if (resurtime >= constL.Length)
         {
-            num = constL[constL.Length - 1];
+            cost = constL[constL.Length - 1];
         }
         else
         {
-            num = constL[resurtime];
+            cost = constL[resurtime];
         }
         // Not enough ticket: show the error, open shop tab 3 above this panel, and keep the dialog
         // open with its buttons enabled again.
-        if (int.Parse(num) > temp)
+        if (int.Parse(cost) > ticket)
         {
             MiracleUIManager.Instance.OpenErrorTips(MiracleLanguageManager.Instance.GetText(90000502), true);
             // The announcement goes two levels above this panel so the error shows over it.
@@ -220,21 +220,21 @@ public class MiracleDeathTipsInCopy : MonoBehaviour
         }
         else
         {
-            int temp = (int)MiracleHero.Instance.OnLineHeroRole.ticket;
+            int ticket = (int)MiracleHero.Instance.OnLineHeroRole.ticket;
             int resurtime = (int)MiracleHero.Instance.OnLineHeroRole.reliveTimes;
             ConstData data = InfoMgr<ConstData>.Instance.GetInfo(37);
             string[] constL = data.constdata.Split('#');
-            string num = string.Empty;
+            string cost = string.Empty;
             if (resurtime >= constL.Length)
             {
-                num = constL[constL.Length - 1];
+                cost = constL[constL.Length - 1];
             }
             else
             {
-                num = constL[resurtime];
+                cost = constL[resurtime];
             }
-            color2 = temp >= int.Parse(num) ? "[ecd7c3]" : "[ff0000]";
-            m_Relivelabel.text = color + MiracleLanguageManager.Instance.GetText(1069, color2+num+color); 
+            color2 = ticket >= int.Parse(cost) ? "[ecd7c3]" : "[ff0000]";
+            m_Relivelabel.text = color + MiracleLanguageManager.Instance.GetText(1069, color2+cost+color); 
         }
 
         // reliveTime is '#'-separated and its second field is the countdown in seconds, so "0#20"
