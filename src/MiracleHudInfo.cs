@@ -874,13 +874,13 @@ public class MiracleHudInfo : MonoBehaviour
                 MiracleHeroRole role = null;
                 role = Singleton<MiracleHero>.Instance.OnLineHeroRole;
                 OccupationInfo info;
-                bool flag = false;
+                bool useWingOffset = false;
                 if (role != null)
                 {
                     // On map 303 the hero's wing offset is always 0, even with a wing equipped.
-                    flag = (role.GetMiracleWingByOccupation(role.occupation) != null && role.mapId != 303);
+                    useWingOffset = (role.GetMiracleWingByOccupation(role.occupation) != null && role.mapId != 303);
                     info = InfoMgr<OccupationInfo>.Instance.GetInfo(role.occupation);
-                    if (flag)
+                    if (useWingOffset)
                     {
                         m_hasWingOffsetY = info.wingNameYOffset * 0.0001f;
                     }
@@ -897,8 +897,8 @@ public class MiracleHudInfo : MonoBehaviour
                 if (Singleton<MiracleData>.Instance.roles.TryGetValue(m_currentId, out role))
                 {
                     OccupationInfo info = InfoMgr<OccupationInfo>.Instance.GetInfo(role.occupation);
-                    bool flag = (role.mapWingData != null && role.mapWingData.wingId > 0);
-                    if (flag)
+                    bool hasWing = (role.mapWingData != null && role.mapWingData.wingId > 0);
+                    if (hasWing)
                     {
                         m_hasWingOffsetY = info.wingNameYOffset * 0.0001f;
                     }
@@ -911,8 +911,8 @@ public class MiracleHudInfo : MonoBehaviour
                 {
                     Proto.MapArenaData mapArenaData = monster.mapArenaData;
                     OccupationInfo info = InfoMgr<OccupationInfo>.Instance.GetInfo(mapArenaData.occupation);
-                    bool flag = (mapArenaData.wing != null && mapArenaData.wing.wingId > 0);
-                    if (flag)
+                    bool hasWing = (mapArenaData.wing != null && mapArenaData.wing.wingId > 0);
+                    if (hasWing)
                     {
                         m_hasWingOffsetY = info.wingNameYOffset * 0.0001f;
                     }
@@ -989,11 +989,11 @@ public class MiracleHudInfo : MonoBehaviour
                     // offset and the fly offset are never both non-zero for a role.
                     if (!role.isHeroSafe && !role.Mount)
                     {
-                        bool flag = (null != role.GetMiracleWingByOccupation(role.occupation));
+                        bool hasWing = (null != role.GetMiracleWingByOccupation(role.occupation));
                         OccupationInfo info = InfoMgr<OccupationInfo>.Instance.GetInfo(role.occupation);
                         // Without a wing, the fly offset still applies on maps where iscanswim is
                         // non-zero.
-                        if (flag || MiracleGameManager.Instance.MapInfo.iscanswim != 0)
+                        if (hasWing || MiracleGameManager.Instance.MapInfo.iscanswim != 0)
                         {
                             m_flyNameYOffset = info.flyNameYOffset * 0.0001f;
                         }
@@ -1017,8 +1017,8 @@ public class MiracleHudInfo : MonoBehaviour
                     if (!role.isHeroSafe && !role.Mount)
                     {
                         OccupationInfo info = InfoMgr<OccupationInfo>.Instance.GetInfo(role.occupation);
-                        bool flag = (role.mapWingData != null && role.mapWingData.wingId > 0);
-                        if (flag || MiracleGameManager.Instance.MapInfo.iscanswim != 0)
+                        bool hasWing = (role.mapWingData != null && role.mapWingData.wingId > 0);
+                        if (hasWing || MiracleGameManager.Instance.MapInfo.iscanswim != 0)
                         {
                             m_flyNameYOffset = info.flyNameYOffset * 0.0001f;
                         }
@@ -1038,8 +1038,8 @@ public class MiracleHudInfo : MonoBehaviour
                     // wingNameYOffset.
                     Proto.MapArenaData mapArenaData = monster.mapArenaData;
                     OccupationInfo info = InfoMgr<OccupationInfo>.Instance.GetInfo(mapArenaData.occupation);
-                    bool flag = (mapArenaData.wing != null && mapArenaData.wing.wingId > 0);
-                    if (flag)
+                    bool hasWing = (mapArenaData.wing != null && mapArenaData.wing.wingId > 0);
+                    if (hasWing)
                     {
                         m_flyNameYOffset = info.wingNameYOffset * 0.0001f;
                     }
@@ -1101,10 +1101,10 @@ public class MiracleHudInfo : MonoBehaviour
                             break;
                         }
                         // Unlike SetHasWingOffsetY, the hero's wing term here has no map check.
-                        bool flag = (null != role.GetMiracleWingByOccupation(role.occupation));
+                        bool hasWing = (null != role.GetMiracleWingByOccupation(role.occupation));
                         OccupationInfo info = InfoMgr<OccupationInfo>.Instance.GetInfo(role.occupation);
                         y += info.nameYOffset * 0.0001f;
-                        if (flag)
+                        if (hasWing)
                         {
                             y += info.wingNameYOffset * 0.0001f;
                         }
@@ -1114,7 +1114,7 @@ public class MiracleHudInfo : MonoBehaviour
                         }
                         else
                         {
-                            if (!role.isHeroSafe && (flag || MiracleGameManager.Instance.MapInfo.iscanswim != 0))
+                            if (!role.isHeroSafe && (hasWing || MiracleGameManager.Instance.MapInfo.iscanswim != 0))
                             {
                                 y += info.flyNameYOffset * 0.0001f;
                             }
@@ -1128,8 +1128,8 @@ public class MiracleHudInfo : MonoBehaviour
                         {
                             OccupationInfo info = InfoMgr<OccupationInfo>.Instance.GetInfo(role.occupation);
                             y += info.nameYOffset * 0.0001f;
-                            bool flag = (role.mapWingData != null && role.mapWingData.wingId > 0);
-                            if (flag)
+                            bool hasWing = (role.mapWingData != null && role.mapWingData.wingId > 0);
+                            if (hasWing)
                             {
                                 y += info.wingNameYOffset * 0.0001f;
                             }
@@ -1139,7 +1139,7 @@ public class MiracleHudInfo : MonoBehaviour
                             }
                             else
                             {
-                                if (!role.isHeroSafe && (flag || MiracleGameManager.Instance.MapInfo.iscanswim != 0))
+                                if (!role.isHeroSafe && (hasWing || MiracleGameManager.Instance.MapInfo.iscanswim != 0))
                                 {
                                     y += info.flyNameYOffset * 0.0001f;
                                 }
@@ -1152,8 +1152,8 @@ public class MiracleHudInfo : MonoBehaviour
                             Proto.MapArenaData mapArenaData = monster.mapArenaData;
                             OccupationInfo info = InfoMgr<OccupationInfo>.Instance.GetInfo(mapArenaData.occupation);
                             y += info.nameYOffset * 0.0001f;
-                            bool flag = (mapArenaData.wing != null && mapArenaData.wing.wingId > 0);
-                            if (flag)
+                            bool hasWing = (mapArenaData.wing != null && mapArenaData.wing.wingId > 0);
+                            if (hasWing)
                             {
                                 y += info.wingNameYOffset * 0.0001f;
                             }
