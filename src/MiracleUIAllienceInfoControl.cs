@@ -383,19 +383,18 @@ public class MiracleUIAllienceInfoControl : MonoBehaviour
 	}
 	public void OnClickSelectPage(GameObject go)
 	{
-		int num = int.Parse(go.name);
+		int page = int.Parse(go.name);
 		// Clicking the page that is already selected does nothing. Re-clicking page 1 therefore
 		// does not refresh its data.
-		if (CurSelectPage == num)
+		if (CurSelectPage == page)
 		{
 			return;
 		}
 		// The toggle and CurSelectPage are updated before the page-specific branch runs.
-		this.btnList[num - 1].Set(true, true);
-		CurSelectPage = num;
+		this.btnList[page - 1].Set(true, true);
+		CurSelectPage = page;
 		// Menus from the previous page are closed before the new page opens.
 		Singleton<MiracleAllienceData>.Instance.CloseAllAllienceMenu();
-		int page = num;
 		switch (page)
 		{
 		case 1:
@@ -445,12 +444,12 @@ public class MiracleUIAllienceInfoControl : MonoBehaviour
 	/// </summary>
 	public void OnClickChangeNoticeMenu(GameObject go)
 	{
-        bool flag = true;
+        bool show = true;
         if (null != go)
         {
             if (go.name.Equals("UI_Btn_Close", StringComparison.OrdinalIgnoreCase) || go.name.Equals("UI_Btn_Cancel", StringComparison.OrdinalIgnoreCase))
             {
-                flag = false;
+                show = false;
             }
         }
         if (go.name.Equals(changeNoticeBtn.name, StringComparison.OrdinalIgnoreCase))
@@ -463,19 +462,19 @@ public class MiracleUIAllienceInfoControl : MonoBehaviour
             changeNoticeType = 2;
             changeNoticeTitleLab.text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(5371, new object[0]);
         }
-        this.changeNoticeObj.SetActive(flag);
-        if (flag)
+        this.changeNoticeObj.SetActive(show);
+        if (show)
         {
             this.changeNoticeCostObj.SetActive(this.changeNoticeType == 2);
             if (this.changeNoticeType == 2)
             {
                 this.changeNoticeInputLab.value = string.Empty;
-                UILabel component = this.changeNoticeCostObj.transform.Find("Label_ConsumeNum").GetComponent<UILabel>();
+                UILabel costLab = this.changeNoticeCostObj.transform.Find("Label_ConsumeNum").GetComponent<UILabel>();
                 // The coin check widens the cost to uint. The cost label turns the "not enough"
                 // colour when coin is short.
                 bool enoughCoin = Singleton<MiracleHero>.Instance.OnLineHeroRole.coin >= (uint)Singleton<MiracleAllienceData>.Instance.SendNoticeCostMoney;
-                component.text = Singleton<MiracleAllienceData>.Instance.SendNoticeCostMoney.ToString();
-                component.color = (enoughCoin ? Color.white : ToolHelper.Instance.unEnoughColor);
+                costLab.text = Singleton<MiracleAllienceData>.Instance.SendNoticeCostMoney.ToString();
+                costLab.color = (enoughCoin ? Color.white : ToolHelper.Instance.unEnoughColor);
             }
             else
             {
@@ -528,9 +527,9 @@ public class MiracleUIAllienceInfoControl : MonoBehaviour
             int price = Singleton<MiracleAllienceData>.Instance.SendNoticeCostMoney - (int)Singleton<MiracleHero>.Instance.OnLineHeroRole.coin; int buyType = 1;
             shopData.OpenExChangeBox(price, buyType, delegate
             {
-                UILabel component = this.changeNoticeCostObj.transform.Find("Label_ConsumeNum").GetComponent<UILabel>();
-                bool flag = Singleton<MiracleHero>.Instance.OnLineHeroRole.coin >= (uint)Singleton<MiracleAllienceData>.Instance.SendNoticeCostMoney;
-                component.color = (flag ? Color.white : ToolHelper.Instance.unEnoughColor);
+                UILabel costLab = this.changeNoticeCostObj.transform.Find("Label_ConsumeNum").GetComponent<UILabel>();
+                bool enoughCoin = Singleton<MiracleHero>.Instance.OnLineHeroRole.coin >= (uint)Singleton<MiracleAllienceData>.Instance.SendNoticeCostMoney;
+                costLab.color = (enoughCoin ? Color.white : ToolHelper.Instance.unEnoughColor);
             }, null);
         }
         else
@@ -560,16 +559,16 @@ public class MiracleUIAllienceInfoControl : MonoBehaviour
 	/// </summary>
 	public void OnClickAllienceChangeNameMenu(GameObject go)
 	{
-		bool flag = true;
+		bool show = true;
 		if (null != go)
 		{
 			if (go.name.Equals("UI_Btn_Close", StringComparison.OrdinalIgnoreCase) || go.name.Equals("UI_Btn_Cancel", StringComparison.OrdinalIgnoreCase))
 			{
-				flag = false;
+				show = false;
 			}
 		}
-		this.changeNameObj.SetActive(flag);
-		if (flag)
+		this.changeNameObj.SetActive(show);
+		if (show)
 		{
 			this.changeNameStep1Obj.SetActive(true);
 			this.changNameStep2Obj.SetActive(false);
@@ -644,15 +643,15 @@ public class MiracleUIAllienceInfoControl : MonoBehaviour
         if (Singleton<MiracleAllienceData>.Instance.RenameAllienceNameCostCrystal <= (long)((ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.ticket) || Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(1650) > 0)
 		{
 			DebugUtil.Log("确认改名 send msg");
-			bool flag = false;
+			bool allStars = false;
 			// A name made only of '*', of any length such as "***", is rejected with the
 			// shield-word message and is never sent.
 			string value = new string('*', this.changeAllienceName.Length);
 			if (value.Equals(this.changeAllienceName, StringComparison.OrdinalIgnoreCase))
 			{
-				flag = true;
+				allStars = true;
 			}
-			if (flag)
+			if (allStars)
 			{
 				MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(90000130, new object[0]), true, false);
 			}
