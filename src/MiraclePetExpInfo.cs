@@ -48,16 +48,16 @@ public class MiraclePetExpInfo : MonoBehaviour
 		{
 			m_icon.spriteName = info.icon;
 			Singleton<ToolHelper>.Instance.SetItemStaticQulity(info.color, m_qulity, null);
-			int num = 0;
+			int count = 0;
 			if (Singleton<MiracleHero>.Instance.OnLineHeroRole != null)
 			{
-				num = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(itemid);
+				count = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(itemid);
 			}
 			// A positive count means OnLineHeroRole is non-null, so the pet loop below needs no
 			// check.
-			if (num > 0)
+			if (count > 0)
 			{
-				m_num.text = num.ToString();
+				m_num.text = count.ToString();
 				m_icon.atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasNormal(m_icon.atlas);
 				if (m_add.activeSelf)
 				{
@@ -65,16 +65,16 @@ public class MiraclePetExpInfo : MonoBehaviour
 				}
 				// The red dot shows when the item is owned and at least one pet is below the
 				// hero's level.
-				bool flag = false;
+				bool anyPetBelowHero = false;
 				for (int i = 0; i < Singleton<MiracleHero>.Instance.OnLineHeroRole.petList.Count; i++)
 				{
 					if (Singleton<MiracleHero>.Instance.OnLineHeroRole.petList[i].level < Singleton<MiracleHero>.Instance.OnLineHeroRole.level)
 					{
-						flag = true;
+						anyPetBelowHero = true;
 						break;
 					}
 				}
-				spr_redPoint.SetActive(flag);
+				spr_redPoint.SetActive(anyPetBelowHero);
 			}
 			else
 			{
