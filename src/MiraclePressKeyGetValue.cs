@@ -35,12 +35,12 @@ public class MiraclePressKeyGetValue : MonoBehaviour {
         // unparsable text becomes 1, and "007" becomes 7.
         get
         {
-            int num = 1;
-            int.TryParse(builder.ToString(), out num);
-            num = (num == 0) ? 1 : num;
+            int parsed = 1;
+            int.TryParse(builder.ToString(), out parsed);
+            parsed = (parsed == 0) ? 1 : parsed;
             builder.Remove(0, builder.Length);
-            builder.Append(num);
-            return num;
+            builder.Append(parsed);
+            return parsed;
         }
     }
 
@@ -114,13 +114,13 @@ public class MiraclePressKeyGetValue : MonoBehaviour {
     /// <param name="go"></param>
     public void NumInput(GameObject go)
     {
-        int num = btnNum.IndexOf(go);
+        int digit = btnNum.IndexOf(go);
         if (IsFirstBit)
         {
             builder.Remove(0, builder.Length);
             IsFirstBit = false;
         }
-        builder.Append(num);
+        builder.Append(digit);
         // Over the cap, the text is replaced by the maximum.
         if (Num > maxCount)
         {
