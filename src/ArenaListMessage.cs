@@ -20,7 +20,7 @@ public class ArenaListMessage
     //获取每日已购买次数
     public uint GetArenaBuyTimes()
     {
-        uint num = 0u;
+        uint buyTimes = 0u;
         // With no instance, both daily counts read 0.
         if (this.instance != null)
         {
@@ -28,32 +28,32 @@ public class ArenaListMessage
             // counts as 0, which acts as the daily reset.
             if (Singleton<MiracleTime>.Instance.IsSameDay(this.instance.lastBuyTime))
             {
-                num = this.instance.buyTimes;
+                buyTimes = this.instance.buyTimes;
             }
             else
             {
-                num = 0u;
+                buyTimes = 0u;
             }
         }
-        return num;
+        return buyTimes;
     }
 
     //每日已获得次数
     public uint GetArenaAddTimes()
     {
-        uint num = 0u;
+        uint addTimes = 0u;
         if (this.instance != null)
         {
             // Same daily reset as the buy count, keyed on lastAddTime.
             if (Singleton<MiracleTime>.Instance.IsSameDay(this.instance.lastAddTime))
             {
-                num = this.instance.addTimes;
+                addTimes = this.instance.addTimes;
             }
             else
             {
-                num = 0u;
+                addTimes = 0u;
             }
         }
-        return num;
+        return addTimes;
     }
 }
