@@ -83,7 +83,7 @@ public class MiracleLevelGiftMain : MonoBehaviour
             }
         }
 
-        bool flag = false;
+        bool claimableFound = false;
         int index = 0;
         foreach (var item in gifts)
         {
@@ -94,12 +94,12 @@ public class MiracleLevelGiftMain : MonoBehaviour
                 tempItem.canReceive = false;
 
                 //可领取
-                if (!tempItem.isGet && maxLevel != item.level && flag == false)
+                if (!tempItem.isGet && maxLevel != item.level && claimableFound == false)
                 {
-                    // Only the first unclaimed gift in dictionary order becomes claimable; flag
+                    // Only the first unclaimed gift in dictionary order becomes claimable; claimableFound
                     // stops any later one.
                     tempItem.canReceive = true;
-                    flag = true;
+                    claimableFound = true;
                 }
                 tempItem.RefreshState();
 
@@ -131,7 +131,7 @@ public class MiracleLevelGiftMain : MonoBehaviour
             }
         }
 
-        bool flag = false;
+        bool claimableFound = false;
         foreach (var item in gifts)
         {
             GameObject go = NGUITools.AddChild(grid.gameObject, m_item);
@@ -152,10 +152,10 @@ public class MiracleLevelGiftMain : MonoBehaviour
             giftInfo.isGet = Singleton<MiracleWelfareMessage>.Instance.receivedLevelGift.Exists(m => { return m == item.level; });
 
             //可领取
-            if (!giftInfo.isGet && maxLevel != item.level && flag == false)
+            if (!giftInfo.isGet && maxLevel != item.level && claimableFound == false)
             {
                 giftInfo.canReceive = true;
-                flag = true;
+                claimableFound = true;
             }
             giftInfo.SetData(item.level, scroll);
             list.Add(giftInfo);
