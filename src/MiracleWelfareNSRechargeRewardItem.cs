@@ -99,7 +99,7 @@ public class MiracleWelfareNSRechargeRewardItem : MiracleWelfareNeuServerItemBas
         string s = Singleton<ToolHelper>.Instance.ConvertByteToString(totalChargeEntry.name);
         // The name is a title and a count format joined by "|*|". The format gets {0} as the
         // claims taken and {1} as the claim limit.
-        string[] array = s.Replace("|*|", "#").Split('#');
+        string[] nameParts = s.Replace("|*|", "#").Split('#');
         // When the entry allows no claims, the button, slider and name keep their previous state.
         // Only the goal and rewards are refreshed.
         if (totalChargeEntry.takeTimes > 0)
@@ -144,12 +144,12 @@ public class MiracleWelfareNSRechargeRewardItem : MiracleWelfareNeuServerItemBas
             // part.
             if (totalChargeEntry.takeTimes > 1)
             {
-                string nameText = array[0] + "    " + string.Format(array[1], totalChargeData.takeTimes, totalChargeEntry.takeTimes);
+                string nameText = nameParts[0] + "    " + string.Format(nameParts[1], totalChargeData.takeTimes, totalChargeEntry.takeTimes);
                 SetNameLabel(nameText);
             }
             else
             {
-                SetNameLabel(array[0]);
+                SetNameLabel(nameParts[0]);
             }
         }
         m_maxProgress = totalChargeEntry.maxProgress;
@@ -195,7 +195,7 @@ public class MiracleWelfareNSRechargeRewardItem : MiracleWelfareNeuServerItemBas
     /// </summary>
     public void SetRewardList(List<Proto.ActivityItem> items)
     {
-        int num = 0;
+        int slot = 0;
         int i = 0;
         for (int count = items.Count; i < count; i++)
         {
@@ -205,10 +205,10 @@ public class MiracleWelfareNSRechargeRewardItem : MiracleWelfareNeuServerItemBas
                 ItemInfo info = InfoMgr<ItemInfo>.Instance.GetInfo((int)activityItem.itemId);
                 if (info != null)
                 {
-                    MiracleWelfareNSRechargerewardGoods miracleWelfareNSRechargerewardGoods = goodsList[num];
+                    MiracleWelfareNSRechargerewardGoods miracleWelfareNSRechargerewardGoods = goodsList[slot];
                     // Slot setup is lazy, and repeat Init calls do nothing.
                     miracleWelfareNSRechargerewardGoods.Init();
-                    num++;
+                    slot++;
                     string countLabel = Singleton<ToolHelper>.Instance.ComMaxCoinExp(3, activityItem.itemNum);
                     miracleWelfareNSRechargerewardGoods.SetCountLabel(countLabel);
                     miracleWelfareNSRechargerewardGoods.SetIconSprite(info);
@@ -221,10 +221,10 @@ public class MiracleWelfareNSRechargeRewardItem : MiracleWelfareNeuServerItemBas
                 }
             }
         }
-        while (num < goodsList.Count)
+        while (slot < goodsList.Count)
         {
-            goodsList[num].gameObject.SetActive(false);
-            num++;
+            goodsList[slot].gameObject.SetActive(false);
+            slot++;
         }
     }
 
