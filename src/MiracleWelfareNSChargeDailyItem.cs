@@ -100,7 +100,7 @@ public class MiracleWelfareNSChargeDailyItem : MiracleWelfareNeuServerItemBase
         string s = Singleton<ToolHelper>.Instance.ConvertByteToString(chargeDailyEntry.name);
         // The name holds a title and a count format joined by "|*|". The format receives {0} as
         // the claims taken and {1} as the claim limit, for example "Title    (1/3)".
-        string[] array = s.Replace("|*|", "#").Split('#');
+        string[] nameParts = s.Replace("|*|", "#").Split('#');
         // When the entry allows no claims, the button, slider and name keep whatever an earlier
         // Show left in them. Only the goal and rewards below are refreshed.
         if (chargeDailyEntry.takeTimes > 0)
@@ -145,12 +145,12 @@ public class MiracleWelfareNSChargeDailyItem : MiracleWelfareNeuServerItemBase
             // of the name.
             if (chargeDailyEntry.takeTimes > 1)
             {
-                string nameText = array[0] + "    " + string.Format(array[1], chargeDailyData.takeTimes, chargeDailyEntry.takeTimes);
+                string nameText = nameParts[0] + "    " + string.Format(nameParts[1], chargeDailyData.takeTimes, chargeDailyEntry.takeTimes);
                 SetNameLabel(nameText);
             }
             else
             {
-                SetNameLabel(array[0]);
+                SetNameLabel(nameParts[0]);
             }
         }
         m_maxProgress = chargeDailyEntry.maxProgress;
@@ -196,7 +196,7 @@ public class MiracleWelfareNSChargeDailyItem : MiracleWelfareNeuServerItemBase
     /// </summary>
     public void SetRewardList(List<Proto.ActivityItem> items)
     {
-        int num = 0;
+        int slot = 0;
         int i = 0;
         for (int count = items.Count; i < count; i++)
         {
@@ -206,10 +206,10 @@ public class MiracleWelfareNSChargeDailyItem : MiracleWelfareNeuServerItemBase
                 ItemInfo info = InfoMgr<ItemInfo>.Instance.GetInfo((int)activityItem.itemId);
                 if (info != null)
                 {
-                    MiracleWelfareNSRechargerewardGoods miracleWelfareNSRechargerewardGoods = goodsList[num];
+                    MiracleWelfareNSRechargerewardGoods miracleWelfareNSRechargerewardGoods = goodsList[slot];
                     // Slot setup is lazy, and Init on a slot that is already set up does nothing.
                     miracleWelfareNSRechargerewardGoods.Init();
-                    num++;
+                    slot++;
                     string countLabel = Singleton<ToolHelper>.Instance.ComMaxCoinExp(3, activityItem.itemNum);
                     miracleWelfareNSRechargerewardGoods.SetCountLabel(countLabel);
                     miracleWelfareNSRechargerewardGoods.SetIconSprite(info);
@@ -223,10 +223,10 @@ public class MiracleWelfareNSChargeDailyItem : MiracleWelfareNeuServerItemBase
                 }
             }
         }
-        while (num < goodsList.Count)
+        while (slot < goodsList.Count)
         {
-            goodsList[num].gameObject.SetActive(false);
-            num++;
+            goodsList[slot].gameObject.SetActive(false);
+            slot++;
         }
     }
 
