@@ -20,20 +20,20 @@ public class MiracleUIEquipBaseAttr : MonoBehaviour
 			this.isInit = false;
 			this.labs = new UILabel[3];
 			this.labs[0] = base.GetComponent<UILabel>();
-			Transform transform = base.transform.FindChild("val1");
-			if (null != transform)
+			Transform val1Child = base.transform.FindChild("val1");
+			if (null != val1Child)
 			{
-				this.labs[1] = transform.GetComponent<UILabel>();
+				this.labs[1] = val1Child.GetComponent<UILabel>();
 			}
-			Transform transform2 = base.transform.FindChild("val2");
-			if (null != transform2)
+			Transform val2Child = base.transform.FindChild("val2");
+			if (null != val2Child)
 			{
-				this.labs[2] = transform2.GetComponent<UILabel>();
+				this.labs[2] = val2Child.GetComponent<UILabel>();
 			}
-			Transform transform3 = base.transform.FindChild("Up");
-			if (null != transform3)
+			Transform upChild = base.transform.FindChild("Up");
+			if (null != upChild)
 			{
-				this.m_upper = transform3.gameObject;
+				this.m_upper = upChild.gameObject;
 			}
 		}
 	}
