@@ -85,15 +85,15 @@ public class MiracleUIHorseResolution : MonoBehaviour
             HorseLevel horseLevel = InfoMgr<HorseLevel>.Instance.GetInfo(key);
             // Each entry has the form "itemId#min#max". The fixed exile item always fills slot 0,
             // and the non-empty random items follow.
-            string[] array1 = info.exileItem.Split('#');
-            list.Add(array1);
+            string[] exileEntry = info.exileItem.Split('#');
+            list.Add(exileEntry);
             int length = info.exileRadomItem.Length;
             for (int i = 0; i < length; i++)
             {
                 if (!string.IsNullOrEmpty(info.exileRadomItem[i]))
                 {
-                    string[] array = info.exileRadomItem[i].Split('#');
-                    list.Add(array);
+                    string[] randomEntry = info.exileRadomItem[i].Split('#');
+                    list.Add(randomEntry);
                 }
             }
 
