@@ -49,29 +49,29 @@ public class MiracleWelfareNeuServerExchangeItem : MiracleWelfareNeuServerItemBa
         {
             return;
         }
-        Transform transform = base.transform;
-        this.nullObj = transform.FindChild("BG").gameObject;
-        this.goodsTable = transform.FindChild("RewardItem").GetComponent<UITable>();
-        this.plusSprite = transform.FindChild("RewardItem/PlusMark01").gameObject;
+        Transform trans = base.transform;
+        this.nullObj = trans.FindChild("BG").gameObject;
+        this.goodsTable = trans.FindChild("RewardItem").GetComponent<UITable>();
+        this.plusSprite = trans.FindChild("RewardItem/PlusMark01").gameObject;
         if (this.plusSprite.activeSelf)
         {
             this.plusSprite.SetActive(false);
         }
-        this.equalSprite = transform.FindChild("RewardItem/PlusMark02").gameObject;
+        this.equalSprite = trans.FindChild("RewardItem/PlusMark02").gameObject;
         if (this.equalSprite.activeSelf)
         {
             this.equalSprite.SetActive(false);
         }
-        this.rewardGoods = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleWelfareNSRechargerewardGoods>(transform.FindChild("RewardItem/Item01").gameObject);
+        this.rewardGoods = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleWelfareNSRechargerewardGoods>(trans.FindChild("RewardItem/Item01").gameObject);
         if (this.rewardGoods.gameObject.activeSelf)
         {
             this.rewardGoods.gameObject.SetActive(false);
         }
-        this.timesLabel = transform.FindChild("BG/Label_Times").GetComponent<UILabel>();
-        this.buttonSprite = transform.FindChild("BG/Btn_Recharge").GetComponent<UISprite>();
-        this.buttonLabel = transform.FindChild("BG/Btn_Recharge/Label").GetComponent<UILabel>();
+        this.timesLabel = trans.FindChild("BG/Label_Times").GetComponent<UILabel>();
+        this.buttonSprite = trans.FindChild("BG/Btn_Recharge").GetComponent<UISprite>();
+        this.buttonLabel = trans.FindChild("BG/Btn_Recharge/Label").GetComponent<UILabel>();
         this.buttonCollider = this.buttonSprite.transform.GetComponent<BoxCollider>();
-        this.getMarkObj = transform.FindChild("BG/GetMark").gameObject;
+        this.getMarkObj = trans.FindChild("BG/GetMark").gameObject;
         UIEventListener.Get(this.buttonSprite.gameObject).onClick = new UIEventListener.VoidDelegate(this.GetExchange);
         // Clicking or starting a drag on the background closes any open item tooltip.
         UIEventListener.Get(this.nullObj).onClick = new UIEventListener.VoidDelegate(this.ClickNull);
@@ -142,18 +142,18 @@ public class MiracleWelfareNeuServerExchangeItem : MiracleWelfareNeuServerItemBa
         // The pool only grows. Clones are added until there is one per cost and reward item, and
         // entries left from an earlier, longer row are hidden by the final branch.
         int i = this.rewardGoodList.Count;
-        int num = sourceItemId.Count + destItemId.Count;
-        while (i < num)
+        int slotCount = sourceItemId.Count + destItemId.Count;
+        while (i < slotCount)
         {
-            MiracleWelfareNSRechargerewardGoods miracleWelfareNSRechargerewardGoods = UnityEngine.Object.Instantiate(this.rewardGoods) as MiracleWelfareNSRechargerewardGoods;
-            miracleWelfareNSRechargerewardGoods.Init();
-            miracleWelfareNSRechargerewardGoods.transform.parent = this.goodsTable.transform;
-            miracleWelfareNSRechargerewardGoods.transform.localPosition = Vector3.zero;
-            miracleWelfareNSRechargerewardGoods.transform.localScale = Vector3.one;
-            this.rewardGoodList.Add(miracleWelfareNSRechargerewardGoods);
+            MiracleWelfareNSRechargerewardGoods newGoods = UnityEngine.Object.Instantiate(this.rewardGoods) as MiracleWelfareNSRechargerewardGoods;
+            newGoods.Init();
+            newGoods.transform.parent = this.goodsTable.transform;
+            newGoods.transform.localPosition = Vector3.zero;
+            newGoods.transform.localScale = Vector3.one;
+            this.rewardGoodList.Add(newGoods);
             i++;
         }
-        int num2 = 0;
+        int plusUsed = 0;
         ItemInfo itemInfo = null;
         int j = 0;
         int count = this.rewardGoodList.Count;
@@ -162,50 +162,50 @@ public class MiracleWelfareNeuServerExchangeItem : MiracleWelfareNeuServerItemBa
             // Slot j maps to the layout: 0 to sources-1 are costs, j == sources is the first
             // reward after the equal sign, and the rest are further rewards. With 2 costs and 2
             // rewards: cost, plus, cost, equal, reward, reward.
-            MiracleWelfareNSRechargerewardGoods miracleWelfareNSRechargerewardGoods2 = this.rewardGoodList[j];
+            MiracleWelfareNSRechargerewardGoods goods = this.rewardGoodList[j];
             if (j < sourceItemId.Count)
             {
                 itemInfo = InfoMgr<ItemInfo>.Instance.GetInfo((int)sourceItemId[j]);
-                miracleWelfareNSRechargerewardGoods2.SetIndexAndId(j, itemInfo.itemId);
-                miracleWelfareNSRechargerewardGoods2.SetCall(new Action<int, int>(this.ClickGoods));
-                string text = "";
-                int itemCountByID = (int)Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(itemInfo.itemId);
+                goods.SetIndexAndId(j, itemInfo.itemId);
+                goods.SetCall(new Action<int, int>(this.ClickGoods));
+                string countText = "";
+                int itemCountByID = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(itemInfo.itemId);
                 // Both sides are widened to long, so a need above int.MaxValue still compares
                 // correctly. A short count is drawn red with NGUI color markup: owning 3 of 5
                 // gives "[FF0000]3/5[-]".
                 if ((long)itemCountByID < (long)((ulong)sourceItemNum[j]))
                 {
                     this.m_isEnough = false;
-                    text = "[FF0000]" + itemCountByID.ToString() + "/" + sourceItemNum[j].ToString() + "[-]";
+                    countText = "[FF0000]" + itemCountByID.ToString() + "/" + sourceItemNum[j].ToString() + "[-]";
                 }
                 else
                 {
-                    text = itemCountByID.ToString() + "/" + sourceItemNum[j].ToString();
+                    countText = itemCountByID.ToString() + "/" + sourceItemNum[j].ToString();
                 }
-                miracleWelfareNSRechargerewardGoods2.SetCountLabel(text);
-                miracleWelfareNSRechargerewardGoods2.SetBgColor(itemInfo.color);
-                miracleWelfareNSRechargerewardGoods2.SetIconSprite(itemInfo);
+                goods.SetCountLabel(countText);
+                goods.SetBgColor(itemInfo.color);
+                goods.SetIconSprite(itemInfo);
                 // When the table sorts by name, these names set the order. Cost j is "Item_100j_0"
                 // and its plus sign "Item_100j_1", and both come before the "Item_200" equal sign
                 // and the "Item_210j" rewards.
-                miracleWelfareNSRechargerewardGoods2.gameObject.name = "Item_100" + j.ToString() + "_0";
-                miracleWelfareNSRechargerewardGoods2.gameObject.SetActive(true);
-                miracleWelfareNSRechargerewardGoods2.SetItemInfo(itemInfo);
+                goods.gameObject.name = "Item_100" + j.ToString() + "_0";
+                goods.gameObject.SetActive(true);
+                goods.SetItemInfo(itemInfo);
                 // A plus sign follows every cost except the last. Plus signs are pooled the same
                 // way as the items.
                 if (j < sourceItemId.Count - 1)
                 {
-                    if (num2 >= this.plusSpriteList.Count)
+                    if (plusUsed >= this.plusSpriteList.Count)
                     {
-                        GameObject gameObject = UnityEngine.Object.Instantiate(this.plusSprite) as GameObject;
-                        gameObject.transform.parent = this.goodsTable.transform;
-                        gameObject.transform.localPosition = Vector3.zero;
-                        gameObject.transform.localScale = Vector3.one;
-                        this.plusSpriteList.Add(gameObject);
+                        GameObject newPlus = UnityEngine.Object.Instantiate(this.plusSprite) as GameObject;
+                        newPlus.transform.parent = this.goodsTable.transform;
+                        newPlus.transform.localPosition = Vector3.zero;
+                        newPlus.transform.localScale = Vector3.one;
+                        this.plusSpriteList.Add(newPlus);
                     }
-                    this.plusSpriteList[num2].name = "Item_100" + j.ToString() + "_1";
-                    this.plusSpriteList[num2].SetActive(true);
-                    num2++;
+                    this.plusSpriteList[plusUsed].name = "Item_100" + j.ToString() + "_1";
+                    this.plusSpriteList[plusUsed].SetActive(true);
+                    plusUsed++;
                 }
             }
             else if (j == sourceItemId.Count)
@@ -216,53 +216,53 @@ public class MiracleWelfareNeuServerExchangeItem : MiracleWelfareNeuServerItemBa
                 // hidden. If jobs has no entry for this reward, it is shown.
                 if (0 < jobs.Count && jobs[0] != 0u && (int)jobs[0] != Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation)
                 {
-                    miracleWelfareNSRechargerewardGoods2.gameObject.SetActive(false);
+                    goods.gameObject.SetActive(false);
                 }
                 else
                 {
                     itemInfo = InfoMgr<ItemInfo>.Instance.GetInfo((int)destItemId[0]);
-                    miracleWelfareNSRechargerewardGoods2.SetIndexAndId(j, itemInfo.itemId);
-                    miracleWelfareNSRechargerewardGoods2.SetCall(new Action<int, int>(this.ClickGoods));
-                    miracleWelfareNSRechargerewardGoods2.SetCountLabel(destItemNum[0].ToString());
-                    miracleWelfareNSRechargerewardGoods2.SetBgColor(itemInfo.color);
-                    miracleWelfareNSRechargerewardGoods2.SetIconSprite(itemInfo);
-                    miracleWelfareNSRechargerewardGoods2.gameObject.name = "Item_210" + j.ToString();
-                    miracleWelfareNSRechargerewardGoods2.gameObject.SetActive(true);
-                    miracleWelfareNSRechargerewardGoods2.SetItemInfo(itemInfo);
+                    goods.SetIndexAndId(j, itemInfo.itemId);
+                    goods.SetCall(new Action<int, int>(this.ClickGoods));
+                    goods.SetCountLabel(destItemNum[0].ToString());
+                    goods.SetBgColor(itemInfo.color);
+                    goods.SetIconSprite(itemInfo);
+                    goods.gameObject.name = "Item_210" + j.ToString();
+                    goods.gameObject.SetActive(true);
+                    goods.SetItemInfo(itemInfo);
                 }
             }
             else if (j < sourceItemId.Count + destItemId.Count)
             {
-                // num3 is the reward index, j minus the cost count. With 2 costs, 3 rewards and j
+                // rewardIndex is the reward index, j minus the cost count. With 2 costs, 3 rewards and j
                 // = 4: 3 - (5 - 4) = 2.
-                int num3 = destItemId.Count - (sourceItemId.Count + destItemId.Count - j);
-                if (num3 < jobs.Count && jobs[num3] != 0u && (int)jobs[num3] != Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation)
+                int rewardIndex = destItemId.Count - (sourceItemId.Count + destItemId.Count - j);
+                if (rewardIndex < jobs.Count && jobs[rewardIndex] != 0u && (int)jobs[rewardIndex] != Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation)
                 {
-                    miracleWelfareNSRechargerewardGoods2.gameObject.SetActive(false);
+                    goods.gameObject.SetActive(false);
                 }
                 else
                 {
-                    itemInfo = InfoMgr<ItemInfo>.Instance.GetInfo((int)destItemId[num3]);
-                    miracleWelfareNSRechargerewardGoods2.SetIndexAndId(j, itemInfo.itemId);
-                    miracleWelfareNSRechargerewardGoods2.SetCall(new Action<int, int>(this.ClickGoods));
-                    miracleWelfareNSRechargerewardGoods2.SetCountLabel(destItemNum[num3].ToString());
-                    miracleWelfareNSRechargerewardGoods2.SetBgColor(itemInfo.color);
-                    miracleWelfareNSRechargerewardGoods2.SetIconSprite(itemInfo);
-                    miracleWelfareNSRechargerewardGoods2.gameObject.name = "Item_210" + j.ToString();
-                    miracleWelfareNSRechargerewardGoods2.gameObject.SetActive(true);
-                    miracleWelfareNSRechargerewardGoods2.SetItemInfo(itemInfo);
+                    itemInfo = InfoMgr<ItemInfo>.Instance.GetInfo((int)destItemId[rewardIndex]);
+                    goods.SetIndexAndId(j, itemInfo.itemId);
+                    goods.SetCall(new Action<int, int>(this.ClickGoods));
+                    goods.SetCountLabel(destItemNum[rewardIndex].ToString());
+                    goods.SetBgColor(itemInfo.color);
+                    goods.SetIconSprite(itemInfo);
+                    goods.gameObject.name = "Item_210" + j.ToString();
+                    goods.gameObject.SetActive(true);
+                    goods.SetItemInfo(itemInfo);
                 }
             }
             else
             {
-                miracleWelfareNSRechargerewardGoods2.gameObject.SetActive(false);
+                goods.gameObject.SetActive(false);
             }
             j++;
         }
         // Hide plus signs left over from an earlier row with more costs.
-        int k = num2;
-        int count2 = this.plusSpriteList.Count;
-        while (k < count2)
+        int k = plusUsed;
+        int plusCount = this.plusSpriteList.Count;
+        while (k < plusCount)
         {
             this.plusSpriteList[k].SetActive(false);
             k++;
