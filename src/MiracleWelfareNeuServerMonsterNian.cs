@@ -84,22 +84,22 @@ public class MiracleWelfareNeuServerMonsterNian : MonoBehaviour, IMiracleWelfare
         {
             return;
         }
-        Transform transform = base.transform;
-        this.checkRankBtn = transform.FindChild("Label_Check").gameObject;
-        this.destinGoBtn = transform.FindChild("Btn_Challenge").gameObject;
+        Transform trans = base.transform;
+        this.checkRankBtn = trans.FindChild("Label_Check").gameObject;
+        this.destinGoBtn = trans.FindChild("Btn_Challenge").gameObject;
         // awardGetBtn and awardBtn are the same object: one takes the click, the other shows the
         // claim state.
-        this.awardGetBtn = transform.FindChild("Bottom/Btn_Recharge").gameObject;
-        this.awardCheckBtn = transform.FindChild("Bottom/Grid/Item01").gameObject;
-        this.awardIcon = transform.FindChild("Bottom/Grid/Item01/Icon").GetComponent<UISprite>();
-        this.awardLabel = transform.FindChild("Bottom/Grid/Item01/Label").GetComponent<UILabel>();
-        this.awardBtn = transform.FindChild("Bottom/Btn_Recharge").gameObject;
-        this.awardStateName = transform.FindChild("Bottom/Btn_Recharge/Label").GetComponent<UILabel>();
-        this.getFinishedShow = transform.FindChild("Bottom/GetMark").gameObject;
-        this.startTimeLabel = transform.Find("UI_Mark01/Label_Info").GetComponent<UILabel>();
-        this.endTimeLabel = transform.Find("UI_Mark01/Label_Info1").GetComponent<UILabel>();
-        this.desLabel = transform.Find("UI_Mark02/Label_Info").GetComponent<UILabel>();
-        this.awardPanle = transform.FindChild("Panel_Reward").gameObject;
+        this.awardGetBtn = trans.FindChild("Bottom/Btn_Recharge").gameObject;
+        this.awardCheckBtn = trans.FindChild("Bottom/Grid/Item01").gameObject;
+        this.awardIcon = trans.FindChild("Bottom/Grid/Item01/Icon").GetComponent<UISprite>();
+        this.awardLabel = trans.FindChild("Bottom/Grid/Item01/Label").GetComponent<UILabel>();
+        this.awardBtn = trans.FindChild("Bottom/Btn_Recharge").gameObject;
+        this.awardStateName = trans.FindChild("Bottom/Btn_Recharge/Label").GetComponent<UILabel>();
+        this.getFinishedShow = trans.FindChild("Bottom/GetMark").gameObject;
+        this.startTimeLabel = trans.Find("UI_Mark01/Label_Info").GetComponent<UILabel>();
+        this.endTimeLabel = trans.Find("UI_Mark01/Label_Info1").GetComponent<UILabel>();
+        this.desLabel = trans.Find("UI_Mark02/Label_Info").GetComponent<UILabel>();
+        this.awardPanle = trans.FindChild("Panel_Reward").gameObject;
         this.rankPanle = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleWelfareNeuServerMonsterNianRank>(this.awardPanle);
         this.awardPanle.SetActive(false);
         UIEventListener.Get(this.destinGoBtn).onClick = new UIEventListener.VoidDelegate(this.GotoFinghtBoss);
@@ -114,8 +114,8 @@ public class MiracleWelfareNeuServerMonsterNian : MonoBehaviour, IMiracleWelfare
         // Close any open item info box first, so only one box is shown.
         if (MiracleUIManager.Instance.UIIsActive(MiracleEnumType.UIType.UIItemInfo))
         {
-            MiracleUIItemBoxInfo uIRoot = MiracleUIManager.Instance.GetUIRoot<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.UIItemInfo);
-            uIRoot.Close(null);
+            MiracleUIItemBoxInfo itemBox = MiracleUIManager.Instance.GetUIRoot<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.UIItemInfo);
+            itemBox.Close(null);
         }
         if (go != null)
         {
@@ -163,17 +163,17 @@ public class MiracleWelfareNeuServerMonsterNian : MonoBehaviour, IMiracleWelfare
         }
         // Server positions are stored ten times larger: posX 1234 becomes 123.4 before conversion
         // to client space.
-        Vector2 vector = new Vector2((float)this.monsterNianItem.posX / 10f, (float)this.monsterNianItem.posY / 10f);
+        Vector2 serverPos = new Vector2((float)this.monsterNianItem.posX / 10f, (float)this.monsterNianItem.posY / 10f);
         if (this.monsterNianItem.mapId == Singleton<MiracleHero>.Instance.OnLineHeroRole.mapId)
         {
-            Vector2 vector2 = Singleton<ToolHelper>.Instance.Server2ClientLocation(vector);
-            Vector3 vector3 = new Vector3(vector2.x, 0f, vector2.y);
+            Vector2 clientPos = Singleton<ToolHelper>.Instance.Server2ClientLocation(serverPos);
+            Vector3 targetPos = new Vector3(clientPos.x, 0f, clientPos.y);
             MiraclePlayerMoveController miraclePlayerMoveController = MiracleGameManager.Instance.MainPlayerMoveController;
             if (MiracleGameManager.Instance.IsUseJoyStick)
             {
                 miraclePlayerMoveController.enabled = true;
             }
-            miraclePlayerMoveController.FindTargetPos(vector3, false, false);
+            miraclePlayerMoveController.FindTargetPos(targetPos, false, false);
             // Clear the pending trip so later scene-change events do not start the walk again.
             this.tempNianItem = null;
         }
@@ -187,11 +187,11 @@ public class MiracleWelfareNeuServerMonsterNian : MonoBehaviour, IMiracleWelfare
 
     public void ChangeLine()
     {
-        CmdMapChangeLineReq positionDescription = new CmdMapChangeLineReq
+        CmdMapChangeLineReq changeLineReq = new CmdMapChangeLineReq
         {
             line = 1u
         };
-        byte[] data = Message<MapChangeLineMesssage>.Instance.GetData<CmdMapChangeLineReq>(positionDescription);
+        byte[] data = Message<MapChangeLineMesssage>.Instance.GetData<CmdMapChangeLineReq>(changeLineReq);
         NetClient.Instance.SendData(data, true);
     }
 
@@ -230,12 +230,11 @@ public class MiracleWelfareNeuServerMonsterNian : MonoBehaviour, IMiracleWelfare
     {
         this.awardItems.Clear();
         this.awardNums.Clear();
-        List<ActivityItems> list2 = list;
-        if (list2 != null)
+        if (list != null)
         {
-            for (int i = 0; i < list2.Count; i++)
+            for (int i = 0; i < list.Count; i++)
             {
-                ActivityItems activityItems = list2[i];
+                ActivityItems activityItems = list[i];
                 if (activityItems != null)
                 {
                     MonsterNianEntry monsterNianEntry = activityItems.monsterNianEntry;
@@ -261,31 +260,30 @@ public class MiracleWelfareNeuServerMonsterNian : MonoBehaviour, IMiracleWelfare
         {
             CmdActivityGetMonsterYearRewardInfoRes monsterNianAwardGetState = Singleton<MiracleWelfareNeuServerData>.Instance.MonsterNianAwardGetState;
             uint getFlag = Singleton<MiracleWelfareNeuServerData>.Instance.getFlag;
-            UISprite component = this.awardBtn.GetComponent<UISprite>();
-            BoxCollider component2 = this.awardBtn.GetComponent<BoxCollider>();
-            uint num = getFlag;
+            UISprite btnSprite = this.awardBtn.GetComponent<UISprite>();
+            BoxCollider btnCollider = this.awardBtn.GetComponent<BoxCollider>();
             // getFlag 0 shows a gray, disabled button. 1 opens the claim under the rules below. 2
             // shows the claimed mark instead of the button. Any other value leaves everything as
             // it was.
-            switch (num)
+            switch (getFlag)
             {
                 case 0u:
                     this.getFinishedShow.SetActive(false);
                     this.awardBtn.SetActive(true);
-                    if (component != null)
+                    if (btnSprite != null)
                     {
-                        component.atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasGray(component.atlas);
+                        btnSprite.atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasGray(btnSprite.atlas);
                     }
-                    if (component2 != null)
+                    if (btnCollider != null)
                     {
-                        component2.enabled = false;
+                        btnCollider.enabled = false;
                     }
                     break;
                 case 1u:
                     this.getFinishedShow.SetActive(false);
                     this.awardBtn.SetActive(true);
                 {
-                    bool flag = false;
+                    bool pastFightEnd = false;
                     // With no cached state, the button is shown but keeps its previous collider
                     // and look.
                     if (monsterNianAwardGetState != null)
@@ -293,29 +291,29 @@ public class MiracleWelfareNeuServerMonsterNian : MonoBehaviour, IMiracleWelfare
                         // CurServerTime % 86400 gives seconds into the current day, compared with
                         // fightEnd as seconds of the day. At 72000 against a fightEnd of 68400,
                         // the claim opens.
-                        flag = ((long)Singleton<MiracleTime>.Instance.CurServerTime % 86400L > (long)((ulong)monsterNianAwardGetState.fightEnd));
+                        pastFightEnd = ((long)Singleton<MiracleTime>.Instance.CurServerTime % 86400L > (long)((ulong)monsterNianAwardGetState.fightEnd));
                         // bKillAll of 1 opens the claim at once. Otherwise it opens only after
                         // fightEnd.
                         if (monsterNianAwardGetState.bKillAll == 1u)
                         {
-                            if (component2 != null)
+                            if (btnCollider != null)
                             {
-                                component2.enabled = true;
+                                btnCollider.enabled = true;
                             }
-                            if (component != null)
+                            if (btnSprite != null)
                             {
-                                component.atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasNormal(component.atlas);
+                                btnSprite.atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasNormal(btnSprite.atlas);
                             }
                         }
                         else
                         {
-                            if (component2 != null)
+                            if (btnCollider != null)
                             {
-                                component2.enabled = flag;
+                                btnCollider.enabled = pastFightEnd;
                             }
-                            if (component != null)
+                            if (btnSprite != null)
                             {
-                                component.atlas = (flag ? Singleton<ToolHelper>.Instance.ReplaceAtlasNormal(component.atlas) : Singleton<ToolHelper>.Instance.ReplaceAtlasGray(component.atlas));
+                                btnSprite.atlas = (pastFightEnd ? Singleton<ToolHelper>.Instance.ReplaceAtlasNormal(btnSprite.atlas) : Singleton<ToolHelper>.Instance.ReplaceAtlasGray(btnSprite.atlas));
                             }
                         }
                     }
@@ -361,19 +359,19 @@ public class MiracleWelfareNeuServerMonsterNian : MonoBehaviour, IMiracleWelfare
 
     public void SetAwardIcon()
     {
-        int num = 0;
+        int awardIndex = 0;
         if (Singleton<MiracleWelfareNeuServerData>.Instance.MonsterNianAwardGetState != null)
         {
             // The server index is 1-based: index 1 picks awardItems[0]. With no cached state, the
             // first award is used.
-            num = (int)(Singleton<MiracleWelfareNeuServerData>.Instance.MonsterNianAwardGetState.index - 1u);
+            awardIndex = (int)(Singleton<MiracleWelfareNeuServerData>.Instance.MonsterNianAwardGetState.index - 1u);
         }
         if (this.awardItems != null && this.awardItems.Count > 0)
         {
-            ItemInfo itemInfo = this.awardItems[num];
+            ItemInfo itemInfo = this.awardItems[awardIndex];
             Singleton<ToolHelper>.Instance.SetAtlasAndIconByIconType(itemInfo, this.awardIcon, 0);
             this.awardIcon.spriteName = itemInfo.icon;
-            this.awardLabel.text = this.awardNums[num].ToString();
+            this.awardLabel.text = this.awardNums[awardIndex].ToString();
             UISprite quality = this.awardCheckBtn.transform.FindChild("Quality").GetComponent<UISprite>();
             Singleton<ToolHelper>.Instance.SetItemStaticQulity(itemInfo.color, quality, null);
             // ShowAwardDetail parses this name back into the item id.
