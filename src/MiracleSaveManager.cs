@@ -45,8 +45,8 @@ public class MiracleSaveManager : Singleton<MiracleSaveManager>
 			{
 				if (Singleton<MiracleHero>.Instance.OnLineHeroRole != null)
 				{
-					List<MyMailData> list = new List<MyMailData>(Singleton<MiracleHero>.Instance.OnLineHeroRole.MailDatas.Values);
-					if (list.Count == 0)
+					List<MyMailData> mails = new List<MyMailData>(Singleton<MiracleHero>.Instance.OnLineHeroRole.MailDatas.Values);
+					if (mails.Count == 0)
 					{
 						FileHelper.Instance.Delete(FileHelper.Instance.savepath + "mailil_" + Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString() + ".bin");
 					}
@@ -56,7 +56,7 @@ public class MiracleSaveManager : Singleton<MiracleSaveManager>
 						{
 							Directory.CreateDirectory(FileHelper.Instance.savepath);
 						}
-						FileHelper.Instance.Serialize<List<MyMailData>>(list, FileHelper.Instance.savepath + "mailil_" + Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString() + ".bin");
+						FileHelper.Instance.Serialize<List<MyMailData>>(mails, FileHelper.Instance.savepath + "mailil_" + Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString() + ".bin");
 					}
 					this.ClearDirty(DirtyChangeType.DirtyChangeType_Mail);
 				}
@@ -73,20 +73,20 @@ public class MiracleSaveManager : Singleton<MiracleSaveManager>
 				return;
 			}
 			Singleton<MiracleHero>.Instance.OnLineHeroRole.MailDatas.Clear();
-			List<MyMailData> list = FileHelper.Instance.DeSerialize<List<MyMailData>>(FileHelper.Instance.savepath + "mailil_" + Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString() + ".bin");
-			if (list != null)
+			List<MyMailData> mails = FileHelper.Instance.DeSerialize<List<MyMailData>>(FileHelper.Instance.savepath + "mailil_" + Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString() + ".bin");
+			if (mails != null)
 			{
-				for (int i = 0; i < list.Count; i++)
+				for (int i = 0; i < mails.Count; i++)
 				{
 					// 604800 s is 7 days (7 × 24 × 3600). Older mails are dropped on load, and the
 					// flag is set so the next SaveMails rewrites the file without them.
-					if (Singleton<MiracleTime>.Instance.CurServerTime - list[i].createTime > 604800u)
+					if (Singleton<MiracleTime>.Instance.CurServerTime - mails[i].createTime > 604800u)
 					{
 						this.SetDirty(DirtyChangeType.DirtyChangeType_Mail, true);
 					}
 					else
 					{
-						Singleton<MiracleHero>.Instance.OnLineHeroRole.MailDatas[list[i].mailId] = list[i];
+						Singleton<MiracleHero>.Instance.OnLineHeroRole.MailDatas[mails[i].mailId] = mails[i];
 					}
 				}
 			}
@@ -125,12 +125,12 @@ public class MiracleSaveManager : Singleton<MiracleSaveManager>
 				return;
 			}
 			Singleton<MiracleTradeData>.Instance.StoreSalingItem.Clear();
-			List<MarketEntry> list = FileHelper.Instance.DeSerialize<List<MarketEntry>>(FileHelper.Instance.savepath + "tradeil_" + Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString() + ".bin");
-			if (list != null)
+			List<MarketEntry> storeItems = FileHelper.Instance.DeSerialize<List<MarketEntry>>(FileHelper.Instance.savepath + "tradeil_" + Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString() + ".bin");
+			if (storeItems != null)
 			{
-				for (int i = 0; i < list.Count; i++)
+				for (int i = 0; i < storeItems.Count; i++)
 				{
-					Singleton<MiracleTradeData>.Instance.StoreSalingItem.Add(list[i]);
+					Singleton<MiracleTradeData>.Instance.StoreSalingItem.Add(storeItems[i]);
 				}
 			}
 		}
@@ -168,12 +168,12 @@ public class MiracleSaveManager : Singleton<MiracleSaveManager>
 				return;
 			}
 			MiracleHangerControl.Instance.SavingHangDataList.Clear();
-			List<MiracleHangTask> list = FileHelper.Instance.DeSerialize<List<MiracleHangTask>>(FileHelper.Instance.savepath + "hangil_" + Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString() + ".bin");
-			if (list != null)
+			List<MiracleHangTask> hangTasks = FileHelper.Instance.DeSerialize<List<MiracleHangTask>>(FileHelper.Instance.savepath + "hangil_" + Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString() + ".bin");
+			if (hangTasks != null)
 			{
 				// Loads into SavingHangDataList, not HangDataList, which is the list
 				// SaveHangerSetting writes.
-				MiracleHangerControl.Instance.SavingHangDataList = list;
+				MiracleHangerControl.Instance.SavingHangDataList = hangTasks;
 			}
 		}
 		catch (Exception)
@@ -190,29 +190,28 @@ public class MiracleSaveManager : Singleton<MiracleSaveManager>
 		if (Singleton<MiracleHero>.Instance.OnLineHeroRole != null)
 		{
 			// Works on a copy, so sorting and trimming leave assistantChats itself unchanged.
-			List<FriendChat> list = new List<FriendChat>(Singleton<MiracleHero>.Instance.OnLineHeroRole.assistantChats);
-			if (list.Count > this.assistantCount)
+			List<FriendChat> chats = new List<FriendChat>(Singleton<MiracleHero>.Instance.OnLineHeroRole.assistantChats);
+			if (chats.Count > this.assistantCount)
 			{
-				List<FriendChat> list2 = list;
 				// Sorts ascending by time, so the oldest entries come first and are the ones
 				// trimmed. For example, 53 chats with a limit of 50 lose the 3 oldest.
-				list2.Sort((FriendChat temp1, FriendChat temp2) => temp1.time > temp2.time ? 1 : (temp1.time < temp2.time ? -1 : 0));
-				for (int i = 0; i < list.Count - this.assistantCount; i++)
+				chats.Sort((FriendChat temp1, FriendChat temp2) => temp1.time > temp2.time ? 1 : (temp1.time < temp2.time ? -1 : 0));
+				for (int i = 0; i < chats.Count - this.assistantCount; i++)
 				{
 					// A charType 1 entry has a file at savepath + voiceName. It is deleted before
 					// RemoveRange, because afterwards the entry is gone.
-					if (list[i].charType == 1)
+					if (chats[i].charType == 1)
 					{
-						string text = string.Format("{0}{1}", FileHelper.Instance.savepath, list[i].voiceName);
-						if (File.Exists(text))
+						string voicePath = string.Format("{0}{1}", FileHelper.Instance.savepath, chats[i].voiceName);
+						if (File.Exists(voicePath))
 						{
-							File.Delete(text);
+							File.Delete(voicePath);
 						}
 					}
 				}
-				list.RemoveRange(0, list.Count - this.assistantCount);
+				chats.RemoveRange(0, chats.Count - this.assistantCount);
 			}
-			if (list.Count == 0)
+			if (chats.Count == 0)
 			{
 				FileHelper.Instance.Delete(FileHelper.Instance.savepath + "AssistandChatil_" + Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString() + ".bin");
 			}
@@ -222,7 +221,7 @@ public class MiracleSaveManager : Singleton<MiracleSaveManager>
 				{
 					Directory.CreateDirectory(FileHelper.Instance.savepath);
 				}
-				FileHelper.Instance.Serialize<List<FriendChat>>(list, FileHelper.Instance.savepath + "AssistandChatil_" + Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString() + ".bin");
+				FileHelper.Instance.Serialize<List<FriendChat>>(chats, FileHelper.Instance.savepath + "AssistandChatil_" + Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString() + ".bin");
 			}
 		}
 	}
@@ -237,32 +236,31 @@ public class MiracleSaveManager : Singleton<MiracleSaveManager>
 				{
 					// All conversations are merged into one list, so count caps the total across
 					// every sender, not each conversation.
-					List<List<FriendChat>> list = new List<List<FriendChat>>(Singleton<MiracleHero>.Instance.OnLineHeroRole.OnLineChats.Values);
-					List<FriendChat> list2 = new List<FriendChat>();
-					for (int i = 0; i < list.Count; i++)
+					List<List<FriendChat>> conversations = new List<List<FriendChat>>(Singleton<MiracleHero>.Instance.OnLineHeroRole.OnLineChats.Values);
+					List<FriendChat> chats = new List<FriendChat>();
+					for (int i = 0; i < conversations.Count; i++)
 					{
-						list2.AddRange(list[i]);
+						chats.AddRange(conversations[i]);
 					}
-					if (list2.Count > this.count)
+					if (chats.Count > this.count)
 					{
-						List<FriendChat> list3 = list2;
 						// Oldest first: the first Count - count entries are removed, and their
 						// voice files are deleted before the removal.
-						list3.Sort((FriendChat temp1, FriendChat temp2) => temp1.time > temp2.time ? 1 : (temp1.time < temp2.time ? -1 : 0));
-						for (int j = 0; j < list2.Count - this.count; j++)
+						chats.Sort((FriendChat temp1, FriendChat temp2) => temp1.time > temp2.time ? 1 : (temp1.time < temp2.time ? -1 : 0));
+						for (int j = 0; j < chats.Count - this.count; j++)
 						{
-							if (list2[j].charType == 1)
+							if (chats[j].charType == 1)
 							{
-								string text = string.Format("{0}{1}", FileHelper.Instance.savepath, list2[j].voiceName);
-								if (File.Exists(text))
+								string voicePath = string.Format("{0}{1}", FileHelper.Instance.savepath, chats[j].voiceName);
+								if (File.Exists(voicePath))
 								{
-									File.Delete(text);
+									File.Delete(voicePath);
 								}
 							}
 						}
-						list2.RemoveRange(0, list2.Count - this.count);
+						chats.RemoveRange(0, chats.Count - this.count);
 					}
-					if (list2.Count == 0)
+					if (chats.Count == 0)
 					{
 						FileHelper.Instance.Delete(FileHelper.Instance.savepath + "FriendChatil_" + Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString() + ".bin");
 					}
@@ -272,7 +270,7 @@ public class MiracleSaveManager : Singleton<MiracleSaveManager>
 						{
 							Directory.CreateDirectory(FileHelper.Instance.savepath);
 						}
-						FileHelper.Instance.Serialize<List<FriendChat>>(list2, FileHelper.Instance.savepath + "FriendChatil_" + Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString() + ".bin");
+						FileHelper.Instance.Serialize<List<FriendChat>>(chats, FileHelper.Instance.savepath + "FriendChatil_" + Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString() + ".bin");
 					}
 					// Cleared only after a save or delete. With no role online the flag stays set.
 					this.ClearDirty(DirtyChangeType.DirtyChangeType_Chat);
@@ -289,12 +287,12 @@ public class MiracleSaveManager : Singleton<MiracleSaveManager>
 			// history.
 			Singleton<MiracleHero>.Instance.OnLineHeroRole.assistantChats.Clear();
 			Singleton<MiracleHero>.Instance.OnLineHeroRole.assistandChatsCount = 0;
-			List<FriendChat> list = FileHelper.Instance.DeSerialize<List<FriendChat>>(FileHelper.Instance.savepath + "AssistandChatil_" + Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString() + ".bin");
-			if (list != null)
+			List<FriendChat> chats = FileHelper.Instance.DeSerialize<List<FriendChat>>(FileHelper.Instance.savepath + "AssistandChatil_" + Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString() + ".bin");
+			if (chats != null)
 			{
-				for (int i = 0; i < list.Count; i++)
+				for (int i = 0; i < chats.Count; i++)
 				{
-					Singleton<MiracleHero>.Instance.OnLineHeroRole.assistantChats.Add(list[i]);
+					Singleton<MiracleHero>.Instance.OnLineHeroRole.assistantChats.Add(chats[i]);
 				}
 			}
 		}
@@ -318,26 +316,26 @@ public class MiracleSaveManager : Singleton<MiracleSaveManager>
 		try
 		{
 			Singleton<MiracleHero>.Instance.OnLineHeroRole.OnLineChats.Clear();
-			List<FriendChat> list = FileHelper.Instance.DeSerialize<List<FriendChat>>(FileHelper.Instance.savepath + "FriendChatil_" + Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString() + ".bin");
-			if (list != null)
+			List<FriendChat> chats = FileHelper.Instance.DeSerialize<List<FriendChat>>(FileHelper.Instance.savepath + "FriendChatil_" + Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString() + ".bin");
+			if (chats != null)
 			{
-				for (int i = 0; i < list.Count; i++)
+				for (int i = 0; i < chats.Count; i++)
 				{
 					// Regroups the flat saved list into one list per sender, keyed by from.
-					if (Singleton<MiracleHero>.Instance.OnLineHeroRole.OnLineChats.ContainsKey(list[i].from))
+					if (Singleton<MiracleHero>.Instance.OnLineHeroRole.OnLineChats.ContainsKey(chats[i].from))
 					{
-						Singleton<MiracleHero>.Instance.OnLineHeroRole.OnLineChats[list[i].from].Add(list[i]);
+						Singleton<MiracleHero>.Instance.OnLineHeroRole.OnLineChats[chats[i].from].Add(chats[i]);
 					}
 					else
 					{
-						List<FriendChat> list2 = new List<FriendChat>();
-						list2.Add(list[i]);
-						Singleton<MiracleHero>.Instance.OnLineHeroRole.OnLineChats.Add(list[i].from, list2);
+						List<FriendChat> senderChats = new List<FriendChat>();
+						senderChats.Add(chats[i]);
+						Singleton<MiracleHero>.Instance.OnLineHeroRole.OnLineChats.Add(chats[i].from, senderChats);
 					}
 				}
 				// An oversized file is trimmed right away by forcing a save. The save works on
 				// copies, so OnLineChats in memory still holds every loaded entry.
-				if (list.Count > this.count)
+				if (chats.Count > this.count)
 				{
 					this.m_Dirty[DirtyChangeType.DirtyChangeType_Chat] = true;
 					this.SaveFriendChats();
@@ -375,15 +373,15 @@ public class MiracleSaveManager : Singleton<MiracleSaveManager>
 					{
 						if (Singleton<MiracleHero>.Instance.OnLineHeroRole.OnLineChats.ContainsKey(keys[i]))
 						{
-							List<FriendChat> list = Singleton<MiracleHero>.Instance.OnLineHeroRole.OnLineChats[keys[i]];
-							for (int j = 0; j < list.Count; j++)
+							List<FriendChat> chats = Singleton<MiracleHero>.Instance.OnLineHeroRole.OnLineChats[keys[i]];
+							for (int j = 0; j < chats.Count; j++)
 							{
-								if (list[j].charType == 1)
+								if (chats[j].charType == 1)
 								{
-									string text = string.Format("{0}{1}", FileHelper.Instance.savepath, Singleton<ToolHelper>.Instance.ConvertByteToString(list[j].voiceName));
-									if (File.Exists(text))
+									string voicePath = string.Format("{0}{1}", FileHelper.Instance.savepath, Singleton<ToolHelper>.Instance.ConvertByteToString(chats[j].voiceName));
+									if (File.Exists(voicePath))
 									{
-										File.Delete(text);
+										File.Delete(voicePath);
 									}
 								}
 							}
