@@ -25,14 +25,14 @@ public class MiracleUIEquipAngleStreAdvance : MonoBehaviour
 		{
 			return;
 		}
-		Transform transform = base.transform;
-		this.itemTransParent = transform.Find("ItemList/Grid").gameObject.GetComponent<UIGrid>();
-		this.newEquipObj = transform.Find("NewEquipFrame").gameObject;
-		this.markCdObj = transform.Find("NewEquipFrame/TimeLock").gameObject;
-		this.occCantTips = transform.FindChild("NewEquipFrame/UI_Quality/Tips02").gameObject;
-		this.powerCantTips = transform.FindChild("NewEquipFrame/UI_Quality/Tips01").gameObject;
-		this.newItemBgSpr = transform.Find("NewEquipFrame/UI_Quality").GetComponent<UISprite>();
-		this.newItemIconSpr = transform.Find("NewEquipFrame/EquiplIcon").GetComponent<UISprite>();
+		Transform trans = base.transform;
+		this.itemTransParent = trans.Find("ItemList/Grid").gameObject.GetComponent<UIGrid>();
+		this.newEquipObj = trans.Find("NewEquipFrame").gameObject;
+		this.markCdObj = trans.Find("NewEquipFrame/TimeLock").gameObject;
+		this.occCantTips = trans.FindChild("NewEquipFrame/UI_Quality/Tips02").gameObject;
+		this.powerCantTips = trans.FindChild("NewEquipFrame/UI_Quality/Tips01").gameObject;
+		this.newItemBgSpr = trans.Find("NewEquipFrame/UI_Quality").GetComponent<UISprite>();
+		this.newItemIconSpr = trans.Find("NewEquipFrame/EquiplIcon").GetComponent<UISprite>();
 		UIEventListener.Get(this.newItemIconSpr.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickShowItemDetial);
 		this.itemIconSpr = new UISprite[3];
 		this.itemColorSpr = new UISprite[3];
@@ -42,47 +42,47 @@ public class MiracleUIEquipAngleStreAdvance : MonoBehaviour
 		// frame i + 1.
 		for (int i = 0; i < 3; i++)
 		{
-			this.itemIconSpr[i] = transform.Find("MaterialFrame0" + (i + 1) + "/MaterialIcon").GetComponent<UISprite>();
-			this.itemColorSpr[i] = transform.Find("MaterialFrame0" + (i + 1) + "/UI_Quality").GetComponent<UISprite>();
-			this.itemMarcketCdSpr[i] = transform.Find("MaterialFrame0" + (i + 1) + "/TimeLock").GetComponent<UISprite>();
+			this.itemIconSpr[i] = trans.Find("MaterialFrame0" + (i + 1) + "/MaterialIcon").GetComponent<UISprite>();
+			this.itemColorSpr[i] = trans.Find("MaterialFrame0" + (i + 1) + "/UI_Quality").GetComponent<UISprite>();
+			this.itemMarcketCdSpr[i] = trans.Find("MaterialFrame0" + (i + 1) + "/TimeLock").GetComponent<UISprite>();
 			// Time-lock and bind objects are forced active once. After that their visibility is
 			// driven only through the sprite's enabled flag in ControlSprShow.
 			this.itemMarcketCdSpr[i].gameObject.SetActive(true);
-			this.itemBindSpr[i] = transform.Find("MaterialFrame0" + (i + 1) + "/UI_BindingMark").GetComponent<UISprite>();
+			this.itemBindSpr[i] = trans.Find("MaterialFrame0" + (i + 1) + "/UI_BindingMark").GetComponent<UISprite>();
 			this.itemBindSpr[i].gameObject.SetActive(true);
 			UIEventListener.Get(this.itemIconSpr[i].gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickShowItemDetial);
 		}
 		// The count label belongs to frame 02, which is slot index 1, the material slot.
-		this.needItemCountLab = transform.Find("MaterialFrame02/ItemCount").GetComponent<UILabel>();
+		this.needItemCountLab = trans.Find("MaterialFrame02/ItemCount").GetComponent<UILabel>();
 		this.m_starsStr3 = new GameObject[3];
-		this.m_starsStr3[0] = transform.Find("NewEquipFrame/Star/Star01").gameObject;
-		this.m_starsStr3[1] = transform.Find("NewEquipFrame/Star/Star02").gameObject;
-		this.m_starsStr3[2] = transform.Find("NewEquipFrame/Star/Star03").gameObject;
+		this.m_starsStr3[0] = trans.Find("NewEquipFrame/Star/Star01").gameObject;
+		this.m_starsStr3[1] = trans.Find("NewEquipFrame/Star/Star02").gameObject;
+		this.m_starsStr3[2] = trans.Find("NewEquipFrame/Star/Star03").gameObject;
 		this.m_starsStr = new GameObject[3];
-		this.m_starsStr[0] = transform.Find("MaterialFrame01/Star/Star01").gameObject;
-		this.m_starsStr[1] = transform.Find("MaterialFrame01/Star/Star02").gameObject;
-		this.m_starsStr[2] = transform.Find("MaterialFrame01/Star/Star03").gameObject;
+		this.m_starsStr[0] = trans.Find("MaterialFrame01/Star/Star01").gameObject;
+		this.m_starsStr[1] = trans.Find("MaterialFrame01/Star/Star02").gameObject;
+		this.m_starsStr[2] = trans.Find("MaterialFrame01/Star/Star03").gameObject;
 		this.m_starsStr1 = new GameObject[3];
-		this.m_starsStr1[0] = transform.Find("MaterialFrame02/Star/Star01").gameObject;
-		this.m_starsStr1[1] = transform.Find("MaterialFrame02/Star/Star02").gameObject;
-		this.m_starsStr1[2] = transform.Find("MaterialFrame02/Star/Star03").gameObject;
+		this.m_starsStr1[0] = trans.Find("MaterialFrame02/Star/Star01").gameObject;
+		this.m_starsStr1[1] = trans.Find("MaterialFrame02/Star/Star02").gameObject;
+		this.m_starsStr1[2] = trans.Find("MaterialFrame02/Star/Star03").gameObject;
 		this.m_starsStr2 = new GameObject[3];
-		this.m_starsStr2[0] = transform.Find("MaterialFrame03/Star/Star01").gameObject;
-		this.m_starsStr2[1] = transform.Find("MaterialFrame03/Star/Star02").gameObject;
-		this.m_starsStr2[2] = transform.Find("MaterialFrame03/Star/Star03").gameObject;
-		this.tipsNotSacrificeObj = transform.Find("UnEngoughTipsLab").gameObject;
+		this.m_starsStr2[0] = trans.Find("MaterialFrame03/Star/Star01").gameObject;
+		this.m_starsStr2[1] = trans.Find("MaterialFrame03/Star/Star02").gameObject;
+		this.m_starsStr2[2] = trans.Find("MaterialFrame03/Star/Star03").gameObject;
+		this.tipsNotSacrificeObj = trans.Find("UnEngoughTipsLab").gameObject;
 		// All three delete buttons start hidden and share one handler, but UpdateCancleBtn only
 		// ever shows the first.
 		this.cancaleSelectObjStr = new GameObject[3];
 		for (int j = 0; j < 3; j++)
 		{
-			this.cancaleSelectObjStr[j] = transform.Find("MaterialFrame0" + (j + 1) + "/UI_DeleteBtn").gameObject;
+			this.cancaleSelectObjStr[j] = trans.Find("MaterialFrame0" + (j + 1) + "/UI_DeleteBtn").gameObject;
 			UIEventListener.Get(this.cancaleSelectObjStr[j]).onClick = new UIEventListener.VoidDelegate(this.OnClickCancleSelect);
 			this.cancaleSelectObjStr[j].SetActive(false);
 		}
-		this.confirmAdvanceBtn = transform.Find("UI_Btn01").gameObject;
+		this.confirmAdvanceBtn = trans.Find("UI_Btn01").gameObject;
 		UIEventListener.Get(this.confirmAdvanceBtn).onClick = new UIEventListener.VoidDelegate(this.OnClickConfirmOperate);
-		this.haveMarkCdTipsObj = transform.Find("NewEquipFrame/Label_Tips02").gameObject;
+		this.haveMarkCdTipsObj = trans.Find("NewEquipFrame/Label_Tips02").gameObject;
 		// Assumes this panel sits exactly two levels under the manager. Its canOperate flag gates
 		// every click while the effect plays.
 		this.streManager = base.transform.parent.parent.GetComponent<MiracleUIEquipItemStrengthManager>();
@@ -192,22 +192,22 @@ public class MiracleUIEquipAngleStreAdvance : MonoBehaviour
 			this.UpdateStarInfo(this.m_starsStr, (int)info.starNum);
 			Singleton<ToolHelper>.Instance.SetItemStaticQulity((int)info.color, this.itemColorSpr[0], null);
 			this.itemIconSpr[0].spriteName = info.icon;
-			EquipBaseInfo info2 = InfoMgr<EquipBaseInfo>.Instance.GetInfo(this.selectItem.infoId);
-			EquipRefineInfo info3 = InfoMgr<EquipRefineInfo>.Instance.GetInfo((uint)info2.equplev);
-			AngleEquipInfo info4 = InfoMgr<AngleEquipInfo>.Instance.GetInfo(this.selectItem.infoId);
+			EquipBaseInfo equipInfo = InfoMgr<EquipBaseInfo>.Instance.GetInfo(this.selectItem.infoId);
+			EquipRefineInfo refineInfo = InfoMgr<EquipRefineInfo>.Instance.GetInfo((uint)equipInfo.equplev);
+			AngleEquipInfo angleInfo = InfoMgr<AngleEquipInfo>.Instance.GetInfo(this.selectItem.infoId);
 			// stepUpId is the item id of the upgraded piece. Its ItemInfo drives the result
 			// preview and its EquipBaseInfo drives the wear checks below.
-			ItemInfo info5 = InfoMgr<ItemInfo>.Instance.GetInfo((uint)info4.stepUpId);
+			ItemInfo stepUpItem = InfoMgr<ItemInfo>.Instance.GetInfo((uint)angleInfo.stepUpId);
 			this.newItemBgSpr.gameObject.SetActive(true);
-			Singleton<ToolHelper>.Instance.SetItemStaticQulity((int)info5.color, this.newItemBgSpr, null);
-			this.UpdateStarInfo(this.m_starsStr3, (int)info5.starNum);
+			Singleton<ToolHelper>.Instance.SetItemStaticQulity((int)stepUpItem.color, this.newItemBgSpr, null);
+			this.UpdateStarInfo(this.m_starsStr3, (int)stepUpItem.starNum);
 			this.ControlSprShow(this.newItemIconSpr, true);
-			this.newItemIconSpr.spriteName = info5.icon;
+			this.newItemIconSpr.spriteName = stepUpItem.icon;
 			this.confirmAdvanceBtn.SetActive(!this.upperTop);
-			this.powerCantTips.SetActive(Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.UpdateCanEquip(info5));
+			this.powerCantTips.SetActive(Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.UpdateCanEquip(stepUpItem));
 			// The occupation tip hides when the upgraded item fits either the hero's own
 			// occupation or its occupation group.
-			if (Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.IsMyOccupation(((int)info5.itemId)) || Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.IsMyOccupationGroup(((int)info5.itemId)))
+			if (Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.IsMyOccupation(((int)stepUpItem.itemId)) || Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.IsMyOccupationGroup(((int)stepUpItem.itemId)))
 			{
 				this.occCantTips.SetActive(false);
 			}
@@ -220,60 +220,60 @@ public class MiracleUIEquipAngleStreAdvance : MonoBehaviour
 			this.ControlSprShow(this.itemMarcketCdSpr[1], false);
 			this.ControlSprShow(this.itemBindSpr[1], false);
 			this.UpdateStarInfo(this.m_starsStr1, 0);
-			ItemInfo info6 = InfoMgr<ItemInfo>.Instance.GetInfo(114u);
-			this.itemIconSpr[1].spriteName = info6.icon;
-			Singleton<ToolHelper>.Instance.SetItemStaticQulity((int)info6.color, this.itemColorSpr[1], null);
-			int itemCountByID = (int)Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(114);
+			ItemInfo materialInfo = InfoMgr<ItemInfo>.Instance.GetInfo(114u);
+			this.itemIconSpr[1].spriteName = materialInfo.icon;
+			Singleton<ToolHelper>.Instance.SetItemStaticQulity((int)materialInfo.color, this.itemColorSpr[1], null);
+			int itemCountByID = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(114);
 			// Owning 3 with strItemCount[0] = 5 sets needItem and shows "3/5" in red. Owning 5
 			// shows "5/5" in white.
-			this.needItem = (itemCountByID < info4.strItemCount[0]);
+			this.needItem = (itemCountByID < angleInfo.strItemCount[0]);
 			this.needItemCountLab.color = ((!this.needItem) ? Color.white : Color.red);
-			this.needItemCountLab.text = itemCountByID + "/" + info4.strItemCount[0];
-			EquipBaseInfo info7 = InfoMgr<EquipBaseInfo>.Instance.GetInfo((uint)info4.stepUpId);
+			this.needItemCountLab.text = itemCountByID + "/" + angleInfo.strItemCount[0];
+			EquipBaseInfo stepUpEquip = InfoMgr<EquipBaseInfo>.Instance.GetInfo((uint)angleInfo.stepUpId);
 			this.isEnoughPower = true;
-			if ((ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.level < (ulong)((long)((int)info5.useLevel)))
+			if ((ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.level < (ulong)((long)((int)stepUpItem.useLevel)))
 			{
 				this.isEnoughPower = false;
 			}
 			// occpu is a '#'-separated list compared as strings with the hero's occupation; "1#3"
 			// accepts occupations 1 and 3. An empty list marks the piece as not wearable.
-			if (!string.IsNullOrEmpty(info7.occpu))
+			if (!string.IsNullOrEmpty(stepUpEquip.occpu))
 			{
-				string[] array = info7.occpu.Split(new char[]
+				string[] occupations = stepUpEquip.occpu.Split(new char[]
 				{
 					'#'
 				});
 				// The flag is reassigned here from the occupation match alone.
-				this.isEnoughPower = (-1 != Array.IndexOf<string>(array, Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation.ToString()));
+				this.isEnoughPower = (-1 != Array.IndexOf<string>(occupations, Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation.ToString()));
 				if (this.isEnoughPower)
 				{
-					// num sums the shortfall on each stat whose requirement is nonzero; a
+					// missingPoints sums the shortfall on each stat whose requirement is nonzero; a
 					// requirement of zero is skipped.
-					int num = 0;
-					if (info7.intelNed != 0 && (ulong)((long)info7.intelNed) > (ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.inte)
+					int missingPoints = 0;
+					if (stepUpEquip.intelNed != 0 && (ulong)((long)stepUpEquip.intelNed) > (ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.inte)
 					{
-						num += info7.intelNed - (int)Singleton<MiracleHero>.Instance.OnLineHeroRole.inte;
+						missingPoints += stepUpEquip.intelNed - (int)Singleton<MiracleHero>.Instance.OnLineHeroRole.inte;
 						this.isEnoughPower = false;
 					}
-					if (info7.physNed != 0 && (ulong)((long)info7.physNed) > (ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.phys)
+					if (stepUpEquip.physNed != 0 && (ulong)((long)stepUpEquip.physNed) > (ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.phys)
 					{
-						num += info7.physNed - (int)Singleton<MiracleHero>.Instance.OnLineHeroRole.phys;
+						missingPoints += stepUpEquip.physNed - (int)Singleton<MiracleHero>.Instance.OnLineHeroRole.phys;
 						this.isEnoughPower = false;
 					}
-					if (info7.powerNed != 0 && (ulong)((long)info7.powerNed) > (ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.stre)
+					if (stepUpEquip.powerNed != 0 && (ulong)((long)stepUpEquip.powerNed) > (ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.stre)
 					{
-						num += info7.powerNed - (int)Singleton<MiracleHero>.Instance.OnLineHeroRole.stre;
+						missingPoints += stepUpEquip.powerNed - (int)Singleton<MiracleHero>.Instance.OnLineHeroRole.stre;
 						this.isEnoughPower = false;
 					}
-					if (info7.aligNed != 0 && (ulong)((long)info7.aligNed) > (ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.agile)
+					if (stepUpEquip.aligNed != 0 && (ulong)((long)stepUpEquip.aligNed) > (ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.agile)
 					{
-						num += info7.aligNed - (int)Singleton<MiracleHero>.Instance.OnLineHeroRole.agile;
+						missingPoints += stepUpEquip.aligNed - (int)Singleton<MiracleHero>.Instance.OnLineHeroRole.agile;
 						this.isEnoughPower = false;
 					}
 					// Shortfalls that unspent points can cover still count as wearable. Needing 20
-					// intelligence with 15, plus 10 strength with 8, gives num = 7, so 7 or more
+					// intelligence with 15, plus 10 strength with 8, gives missingPoints = 7, so 7 or more
 					// free points pass.
-					if (!this.isEnoughPower && (ulong)((long)num) <= (ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.point)
+					if (!this.isEnoughPower && (ulong)((long)missingPoints) <= (ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.point)
 					{
 						this.isEnoughPower = true;
 					}
@@ -295,14 +295,14 @@ public class MiracleUIEquipAngleStreAdvance : MonoBehaviour
 	{
 		// With no selection both cooldown indicators hide. Otherwise they show while marketCDEnd
 		// is later than the current server time.
-		bool flag = false;
-		if (this.selectItem != null && !flag)
+		bool hasMarketCd = false;
+		if (this.selectItem != null && !hasMarketCd)
 		{
-			flag = (this.selectItem.marketCDEnd > Singleton<MiracleTime>.Instance.CurServerTime);
-			DebugUtil.Log("haveMarckCd" + flag);
+			hasMarketCd = (this.selectItem.marketCDEnd > Singleton<MiracleTime>.Instance.CurServerTime);
+			DebugUtil.Log("haveMarckCd" + hasMarketCd);
 		}
-		this.haveMarkCdTipsObj.gameObject.SetActive(flag);
-		this.markCdObj.SetActive(flag);
+		this.haveMarkCdTipsObj.gameObject.SetActive(hasMarketCd);
+		this.markCdObj.SetActive(hasMarketCd);
 	}
 
 	/// <summary>
@@ -310,23 +310,23 @@ public class MiracleUIEquipAngleStreAdvance : MonoBehaviour
 	/// </summary>
 	public void UpdateItemList()
 	{
-		List<MiracleItemInfo> list = new List<MiracleItemInfo>();
+		List<MiracleItemInfo> upgradableItems = new List<MiracleItemInfo>();
 		using (Dictionary<uint, MiracleItemInfo>.ValueCollection.Enumerator enumerator = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.BagItemsDic.Values.GetEnumerator())
 		{
 			while (enumerator.MoveNext())
 			{
-				MiracleItemInfo current = enumerator.Current;
-				ItemInfo info = InfoMgr<ItemInfo>.Instance.GetInfo(current.infoId);
+				MiracleItemInfo bagItem = enumerator.Current;
+				ItemInfo info = InfoMgr<ItemInfo>.Instance.GetInfo(bagItem.infoId);
 				if (info.type == 1u)
 				{
-					EquipBaseInfo info2 = InfoMgr<EquipBaseInfo>.Instance.GetInfo(current.infoId);
-					if (info2.isAngleEquip > 0)
+					EquipBaseInfo equipInfo = InfoMgr<EquipBaseInfo>.Instance.GetInfo(bagItem.infoId);
+					if (equipInfo.isAngleEquip > 0)
 					{
-						AngleEquipInfo info3 = InfoMgr<AngleEquipInfo>.Instance.GetInfo(current.infoId);
-						if (info3.stepUpId > 0u)
+						AngleEquipInfo angleInfo = InfoMgr<AngleEquipInfo>.Instance.GetInfo(bagItem.infoId);
+						if (angleInfo.stepUpId > 0u)
 						{
-							current.sortId = info.sortId;
-							list.Add(current);
+							bagItem.sortId = info.sortId;
+							upgradableItems.Add(bagItem);
 						}
 					}
 				}
@@ -334,26 +334,26 @@ public class MiracleUIEquipAngleStreAdvance : MonoBehaviour
 		}
 		// Sorting happens before worn pieces are added. Each worn piece is inserted at index 0, so
 		// worn pieces come first, in reverse enumeration order.
-		Singleton<MiracleTradeData>.Instance.SotrItemList(ref list);
+		Singleton<MiracleTradeData>.Instance.SotrItemList(ref upgradableItems);
 		Dictionary<uint, MiracleItemInfo> bodyEquipByOcc = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetBodyEquipByOcc(Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation);
 		using (Dictionary<uint, MiracleItemInfo>.Enumerator enumerator2 = bodyEquipByOcc.GetEnumerator())
 		{
 			while (enumerator2.MoveNext())
 			{
-				KeyValuePair<uint, MiracleItemInfo> current2 = enumerator2.Current;
-				InfoMgr<ItemInfo>.Instance.GetInfo(current2.Value.infoId);
-				EquipBaseInfo info4 = InfoMgr<EquipBaseInfo>.Instance.GetInfo(current2.Value.infoId);
-				if (info4.isAngleEquip > 0)
+				KeyValuePair<uint, MiracleItemInfo> bodyEntry = enumerator2.Current;
+				InfoMgr<ItemInfo>.Instance.GetInfo(bodyEntry.Value.infoId);
+				EquipBaseInfo bodyEquipInfo = InfoMgr<EquipBaseInfo>.Instance.GetInfo(bodyEntry.Value.infoId);
+				if (bodyEquipInfo.isAngleEquip > 0)
 				{
-					AngleEquipInfo info5 = InfoMgr<AngleEquipInfo>.Instance.GetInfo(current2.Value.infoId);
-					if (info5.stepUpId > 0u)
+					AngleEquipInfo bodyAngleInfo = InfoMgr<AngleEquipInfo>.Instance.GetInfo(bodyEntry.Value.infoId);
+					if (bodyAngleInfo.stepUpId > 0u)
 					{
-						list.Insert(0, current2.Value);
+						upgradableItems.Insert(0, bodyEntry.Value);
 					}
 				}
 			}
 		}
-		if (list.Count == 0)
+		if (upgradableItems.Count == 0)
 		{
 			if (!this.tipsNotSacrificeObj.activeSelf)
 			{
@@ -370,12 +370,12 @@ public class MiracleUIEquipAngleStreAdvance : MonoBehaviour
 		MiracleResourceManager.Instance.LoadUIAssetBundle("UI_EquipEnhanceStreItem", MiracleEnumType.TargetType.CELL, typeof(GameObject), delegate(UnityEngine.Object asset)
 		{
 			this.itemPre = (GameObject)asset;
-			for (int i = 0; i < list.Count; i++)
+			for (int i = 0; i < upgradableItems.Count; i++)
 			{
 				bool isSelect = false;
 				// The selection is matched by item instance id, so two copies of one piece stay
 				// distinct.
-				if (this.selectItem != null && this.selectItem.itemId == list[i].itemId)
+				if (this.selectItem != null && this.selectItem.itemId == upgradableItems[i].itemId)
 				{
 					isSelect = true;
 				}
@@ -385,24 +385,24 @@ public class MiracleUIEquipAngleStreAdvance : MonoBehaviour
 				}
 				if (i < this.ItemList.Count)
 				{
-					this.ItemList[i].InitItem(list[i], new Action<MiracleItemInfo>(this.GetSelectData), 2, isSelect);
+					this.ItemList[i].InitItem(upgradableItems[i], new Action<MiracleItemInfo>(this.GetSelectData), 2, isSelect);
 					this.ItemList[i].gameObject.name = i.ToString();
 				}
 				else
 				{
-					GameObject gameObject = MiracleResourceManager.Instance.Instantiate(this.itemPre, "UI_EquipEnhanceStreItem");
-					gameObject.transform.parent = this.itemTransParent.transform;
-					gameObject.transform.localScale = Vector3.one;
-					gameObject.name = i.ToString();
-					MiracleUIEquipStreItem componentNeed = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIEquipStreItem>(gameObject);
-					componentNeed.InitItem(list[i], new Action<MiracleItemInfo>(this.GetSelectData), 2, isSelect);
+					GameObject itemObj = MiracleResourceManager.Instance.Instantiate(this.itemPre, "UI_EquipEnhanceStreItem");
+					itemObj.transform.parent = this.itemTransParent.transform;
+					itemObj.transform.localScale = Vector3.one;
+					itemObj.name = i.ToString();
+					MiracleUIEquipStreItem componentNeed = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIEquipStreItem>(itemObj);
+					componentNeed.InitItem(upgradableItems[i], new Action<MiracleItemInfo>(this.GetSelectData), 2, isSelect);
 					this.ItemList.Add(componentNeed);
 				}
 			}
-			int num = this.ItemList.Count - list.Count;
-			if (num > 0)
+			int surplus = this.ItemList.Count - upgradableItems.Count;
+			if (surplus > 0)
 			{
-				for (int j = list.Count; j < list.Count + num; j++)
+				for (int j = upgradableItems.Count; j < upgradableItems.Count + surplus; j++)
 				{
 					this.ItemList[j].gameObject.SetActive(false);
 				}
@@ -481,8 +481,8 @@ public class MiracleUIEquipAngleStreAdvance : MonoBehaviour
 			{
 				MiracleUIManager.Instance.ShowPanel<MiracleConfirmBox>(MiracleEnumType.UIType.UI_MessageBox, Vector3.zero, delegate(MiracleConfirmBox box)
 				{
-					string text = Singleton<MiracleLanguageManager>.Instance.GetText(6804, new object[0]);
-					box.ShowBox(text, new Action(this.ShowParticalDelySendMsg), null, false, null, false, 0f, string.Empty, string.Empty, string.Empty, NGUIText.Alignment.Center, true, 0f, false);
+					string confirmText = Singleton<MiracleLanguageManager>.Instance.GetText(6804, new object[0]);
+					box.ShowBox(confirmText, new Action(this.ShowParticalDelySendMsg), null, false, null, false, 0f, string.Empty, string.Empty, string.Empty, NGUIText.Alignment.Center, true, 0f, false);
 				});
 			}
 			else
@@ -557,16 +557,16 @@ public class MiracleUIEquipAngleStreAdvance : MonoBehaviour
 			// Any other frame does nothing.
 			if (go.transform.parent.name.Equals("NewEquipFrame", StringComparison.Ordinal))
 			{
-				AngleEquipInfo info = InfoMgr<AngleEquipInfo>.Instance.GetInfo(this.selectItem.infoId);
-				EquipBaseInfo info2 = InfoMgr<EquipBaseInfo>.Instance.GetInfo((uint)info.stepUpId);
-				if (info2 != null)
+				AngleEquipInfo angleInfo = InfoMgr<AngleEquipInfo>.Instance.GetInfo(this.selectItem.infoId);
+				EquipBaseInfo stepUpEquip = InfoMgr<EquipBaseInfo>.Instance.GetInfo((uint)angleInfo.stepUpId);
+				if (stepUpEquip != null)
 				{
 					MiracleItemInfo miracleItemInfo = new MiracleItemInfo();
-					miracleItemInfo.Data2ItemData(info2);
+					miracleItemInfo.Data2ItemData(stepUpEquip);
 					// The preview keeps the current suit id only when the upgraded piece's equplev
 					// is at most constant 474. Above it the suit is cleared. int.Parse throws if
 					// that constant is not numeric.
-					if ((int)info2.equplev > int.Parse(InfoMgr<ConstData>.Instance.GetInfo(474u).constdata))
+					if ((int)stepUpEquip.equplev > int.Parse(InfoMgr<ConstData>.Instance.GetInfo(474u).constdata))
 					{
 						miracleItemInfo.suitId = 0u;
 					}
@@ -602,10 +602,10 @@ public class MiracleUIEquipAngleStreAdvance : MonoBehaviour
 							// The box's action button cancels the selection and then closes the
 							// item info panel if it is open.
 							this.OnClickCancleSelect(go);
-							MiracleUIItemBoxInfo uiroot = MiracleUIManager.Instance.GetUIRoot<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.UIItemInfo);
-							if (null != uiroot)
+							MiracleUIItemBoxInfo itemBoxInfo = MiracleUIManager.Instance.GetUIRoot<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.UIItemInfo);
+							if (null != itemBoxInfo)
 							{
-								uiroot.Close(null);
+								itemBoxInfo.Close(null);
 								m_BoxInfo.m_Close.SetActive(false);
 							}
 						});
@@ -620,35 +620,35 @@ public class MiracleUIEquipAngleStreAdvance : MonoBehaviour
 		// The effect is parented under this panel at a fixed local offset.
 		MiracleResourceManager.Instance.LoadAssetBundle("UI_effect/Fx_UI_hecheng/Fx_UI_hecheng", MiracleEnumType.TargetType.FX, typeof(GameObject), delegate(UnityEngine.Object asset)
 		{
-			GameObject gameObject = (GameObject)asset;
-			if (gameObject != null)
+			GameObject prefab = (GameObject)asset;
+			if (prefab != null)
 			{
-				GameObject gameObject2 = UnityEngine.Object.Instantiate(gameObject, Vector3.zero, Quaternion.identity) as GameObject;
-				gameObject2.transform.parent = base.transform;
-				gameObject2.transform.localScale = Vector3.one;
-				gameObject2.transform.localPosition = new Vector3(-77f, -38f, 0f);
-				gameObject2.name = "BuildParticle";
+				GameObject particle = UnityEngine.Object.Instantiate(prefab, Vector3.zero, Quaternion.identity) as GameObject;
+				particle.transform.parent = base.transform;
+				particle.transform.localScale = Vector3.one;
+				particle.transform.localPosition = new Vector3(-77f, -38f, 0f);
+				particle.name = "BuildParticle";
 				// Layer 5 is Unity's built-in UI layer. Only direct children are moved to it;
 				// deeper descendants keep their layer.
-				gameObject2.layer = 5;
-				for (int i = 0; i < gameObject2.transform.childCount; i++)
+				particle.layer = 5;
+				for (int i = 0; i < particle.transform.childCount; i++)
 				{
-					gameObject2.transform.GetChild(i).gameObject.layer = 5;
+					particle.transform.GetChild(i).gameObject.layer = 5;
 				}
-				Renderer[] componentsInChildren = gameObject2.transform.GetComponentsInChildren<Renderer>();
-				if (componentsInChildren != null && componentsInChildren.Length > 0)
+				Renderer[] renderers = particle.transform.GetComponentsInChildren<Renderer>();
+				if (renderers != null && renderers.Length > 0)
 				{
-					for (int j = 0; j < componentsInChildren.Length; j++)
+					for (int j = 0; j < renderers.Length; j++)
 					{
-						if (componentsInChildren[j].sharedMaterial != null)
+						if (renderers[j].sharedMaterial != null)
 						{
 							// This edits the shared material asset, so every user of it draws at
 							// queue 3500, after the standard transparent queue.
-							componentsInChildren[j].sharedMaterial.renderQueue = 3500;
+							renderers[j].sharedMaterial.renderQueue = 3500;
 						}
 					}
 				}
-				MiracleEffectDestroyTime miracleEffectDestroyTime = gameObject2.AddComponent<MiracleEffectDestroyTime>();
+				MiracleEffectDestroyTime miracleEffectDestroyTime = particle.AddComponent<MiracleEffectDestroyTime>();
 				if (miracleEffectDestroyTime != null)
 				{
 					// Two seconds, matching the delay before SendMsg.
