@@ -93,35 +93,35 @@ public class MiracleUIMeiLanEhance : MonoBehaviour
 			return;
 		}
 		this.init = true;
-		Transform transform = base.transform;
+		Transform trans = base.transform;
 		this.m_Scores = new UILabel[2];
-		this.m_Scores[0] = transform.Find("BG/TopDeco01/Num_Score").GetComponent<UILabel>();
-		this.m_Scores[1] = transform.Find("BG/TopDeco02/Num_Score").GetComponent<UILabel>();
-		this.m_gridOld = transform.Find("Lab01/Grid").gameObject;
-		this.m_grilNew = transform.Find("Lab02/Grid").gameObject;
-		this.noHaveCacheObj = transform.Find("LabelTips").gameObject;
-		this.haveCacheObj = transform.Find("Lab02").gameObject;
-		this.SelectStone = transform.Find("Lab01/UI_ResetBG/RewardItem/Item01").gameObject;
+		this.m_Scores[0] = trans.Find("BG/TopDeco01/Num_Score").GetComponent<UILabel>();
+		this.m_Scores[1] = trans.Find("BG/TopDeco02/Num_Score").GetComponent<UILabel>();
+		this.m_gridOld = trans.Find("Lab01/Grid").gameObject;
+		this.m_grilNew = trans.Find("Lab02/Grid").gameObject;
+		this.noHaveCacheObj = trans.Find("LabelTips").gameObject;
+		this.haveCacheObj = trans.Find("Lab02").gameObject;
+		this.SelectStone = trans.Find("Lab01/UI_ResetBG/RewardItem/Item01").gameObject;
 		UIEventListener.Get(this.SelectStone).onClick = new UIEventListener.VoidDelegate(this.OpenSelectUesItem);
-		this.SelectIcon = transform.Find("Lab01/UI_ResetBG/RewardItem/Item01/Icon").GetComponent<UISprite>();
-		this.selectNum = transform.Find("Lab01/UI_ResetBG/RewardItem/Item01/Label").GetComponent<UILabel>();
-		this.selectQuality = transform.Find("Lab01/UI_ResetBG/RewardItem/Item01/Quality").GetComponent<UISprite>();
-		this.chooseStoneLabel = transform.Find("Lab01/UI_ResetBG/RewardItem/Item01/Label01").gameObject;
-		this.SelectStonePanle = transform.Find("SelectEhance").gameObject;
-		this.selectGrid = transform.Find("SelectEhance/Select").GetComponent<UIGrid>();
-		this.enhanceBtn = transform.Find("Btn_Reset").gameObject;
+		this.SelectIcon = trans.Find("Lab01/UI_ResetBG/RewardItem/Item01/Icon").GetComponent<UISprite>();
+		this.selectNum = trans.Find("Lab01/UI_ResetBG/RewardItem/Item01/Label").GetComponent<UILabel>();
+		this.selectQuality = trans.Find("Lab01/UI_ResetBG/RewardItem/Item01/Quality").GetComponent<UISprite>();
+		this.chooseStoneLabel = trans.Find("Lab01/UI_ResetBG/RewardItem/Item01/Label01").gameObject;
+		this.SelectStonePanle = trans.Find("SelectEhance").gameObject;
+		this.selectGrid = trans.Find("SelectEhance/Select").GetComponent<UIGrid>();
+		this.enhanceBtn = trans.Find("Btn_Reset").gameObject;
 		UIEventListener.Get(this.enhanceBtn).onClick = new UIEventListener.VoidDelegate(this.EnhanceReq);
-		this.replaceBtn = transform.Find("Btn_Save").gameObject;
+		this.replaceBtn = trans.Find("Btn_Save").gameObject;
 		UIEventListener.Get(this.replaceBtn).onClick = new UIEventListener.VoidDelegate(this.ReplaceReq);
-		this.title = transform.Find("BG/Title").GetComponent<UILabel>();
-		this.closeEnhancePanleBtn = transform.Find("BG/Btn_Closed").gameObject;
+		this.title = trans.Find("BG/Title").GetComponent<UILabel>();
+		this.closeEnhancePanleBtn = trans.Find("BG/Btn_Closed").gameObject;
 		UIEventListener.Get(this.closeEnhancePanleBtn).onClick = new UIEventListener.VoidDelegate(this.CloseEnhancePanle);
 		// Slot count comes from the itemId list of consume row 1. The slot arrays hold 3 entries,
 		// so that list must not be longer than 3.
-		for (int i = 0; i < (int)InfoMgr<MagicChapterEnchantConsume>.Instance.GetInfo(1).itemId.Length; i++)
+		for (int i = 0; i < InfoMgr<MagicChapterEnchantConsume>.Instance.GetInfo(1).itemId.Length; i++)
 		{
 			this.items[i] = InfoMgr<ItemInfo>.Instance.GetInfo(InfoMgr<MagicChapterEnchantConsume>.Instance.GetInfo(1).itemId[i]);
-			GameObject gameObject = this.selectGrid.transform.GetChild(i).Find("UIItem").gameObject;
+			GameObject itemObj = this.selectGrid.transform.GetChild(i).Find("UIItem").gameObject;
 			this.chooseObj[i] = this.selectGrid.transform.GetChild(i).Find("BG").gameObject;
 			this.icons[i] = this.selectGrid.transform.GetChild(i).Find("UIItem/Icon").GetComponent<UISprite>();
 			this.nums[i] = this.selectGrid.transform.GetChild(i).Find("UIItem/Label").GetComponent<UILabel>();
@@ -130,13 +130,13 @@ public class MiracleUIMeiLanEhance : MonoBehaviour
 			UIEventListener.Get(this.chooseObj[i]).onClick = new UIEventListener.VoidDelegate(this.ChooseEnhanceStone);
 			// The item's id is stored as the object name because ShowEnhanceItem reads it back
 			// with int.Parse(go.name).
-			gameObject.name = this.items[i].itemId.ToString();
-			UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.ShowEnhanceItem);
+			itemObj.name = this.items[i].itemId.ToString();
+			UIEventListener.Get(itemObj).onClick = new UIEventListener.VoidDelegate(this.ShowEnhanceItem);
 		}
-		this.CloseSelectPanleBtn = transform.Find("SelectEhance/BG/Btn_Closed").gameObject;
+		this.CloseSelectPanleBtn = trans.Find("SelectEhance/BG/Btn_Closed").gameObject;
 		UIEventListener.Get(this.CloseSelectPanleBtn).onClick = new UIEventListener.VoidDelegate(this.CloseSelectStonePanle);
-		this.NewScoreChange = transform.Find("BG/TopDeco02/Arrow").GetComponent<UISprite>();
-		this.NewScoreChangeValue = transform.Find("BG/TopDeco02/AddNum_Score").GetComponent<UILabel>();
+		this.NewScoreChange = trans.Find("BG/TopDeco02/Arrow").GetComponent<UISprite>();
+		this.NewScoreChangeValue = trans.Find("BG/TopDeco02/AddNum_Score").GetComponent<UILabel>();
 		this.canNextEnhance = false;
 	}
 
@@ -152,8 +152,8 @@ public class MiracleUIMeiLanEhance : MonoBehaviour
 		{
 			MiracleUIManager.Instance.ShowPanel<MiracleConfirmBox>(MiracleEnumType.UIType.UIConfirmBox, Vector3.zero, delegate(MiracleConfirmBox confirm)
 			{
-				string text = Singleton<MiracleLanguageManager>.Instance.GetText(6909, new object[0]);
-				confirm.ShowBox(text, new Action(this.SenMagicEnhanceReplace), null, false, null, false, 0f, "", "", "", NGUIText.Alignment.Center, true, 0f, false);
+				string confirmText = Singleton<MiracleLanguageManager>.Instance.GetText(6909, new object[0]);
+				confirm.ShowBox(confirmText, new Action(this.SenMagicEnhanceReplace), null, false, null, false, 0f, "", "", "", NGUIText.Alignment.Center, true, 0f, false);
 			});
 			return;
 		}
@@ -194,8 +194,8 @@ public class MiracleUIMeiLanEhance : MonoBehaviour
 			}
 			MiracleUIManager.Instance.ShowPanel<MiracleConfirmBox>(MiracleEnumType.UIType.UIConfirmBox, Vector3.zero, delegate(MiracleConfirmBox confirm)
 			{
-				string text = Singleton<MiracleLanguageManager>.Instance.GetText(6908, new object[0]);
-				confirm.ShowBox(text, new Action(this.SenMagicEnhanceReplace), new Action(this.QuitEnhance), false, null, false, 0f, "", "", "", NGUIText.Alignment.Center, true, 0f, false);
+				string confirmText = Singleton<MiracleLanguageManager>.Instance.GetText(6908, new object[0]);
+				confirm.ShowBox(confirmText, new Action(this.SenMagicEnhanceReplace), new Action(this.QuitEnhance), false, null, false, 0f, "", "", "", NGUIText.Alignment.Center, true, 0f, false);
 			});
 			return;
 		}
@@ -219,11 +219,11 @@ public class MiracleUIMeiLanEhance : MonoBehaviour
 
 	public void ChooseEnhanceStone(GameObject go)
 	{
-		// Only chooseObj entries have this listener, so num is 0..2. useType is 1-based because
+		// Only chooseObj entries have this listener, so stoneIndex is 0..2. useType is 1-based because
 		// SetSelectStone treats 0 as "no stone".
-		int num = Array.IndexOf<GameObject>(this.chooseObj, go);
-		this.chooseItem = this.items[num];
-		this.useType = num + 1;
+		int stoneIndex = Array.IndexOf<GameObject>(this.chooseObj, go);
+		this.chooseItem = this.items[stoneIndex];
+		this.useType = stoneIndex + 1;
 		this.SetSelectStone(this.useType);
 		this.CloseSelectStonePanle(null);
 	}
@@ -238,8 +238,8 @@ public class MiracleUIMeiLanEhance : MonoBehaviour
 		// Any info box that is already open is closed first, so only one is ever shown.
 		if (MiracleUIManager.Instance.UIIsActive(MiracleEnumType.UIType.UIItemInfo))
 		{
-			MiracleUIItemBoxInfo uIRoot = MiracleUIManager.Instance.GetUIRoot<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.UIItemInfo);
-			uIRoot.Close(null);
+			MiracleUIItemBoxInfo itemBox = MiracleUIManager.Instance.GetUIRoot<MiracleUIItemBoxInfo>(MiracleEnumType.UIType.UIItemInfo);
+			itemBox.Close(null);
 		}
 		if (go != null)
 		{
@@ -284,7 +284,7 @@ public class MiracleUIMeiLanEhance : MonoBehaviour
 	{
 		this.InitComponent();
 		Singleton<MiracleMeiLanData>.Instance.GetEnhanceAttrChapter = null;
-		for (int i = 0; i < (int)this.m_Scores.Length; i++)
+		for (int i = 0; i < this.m_Scores.Length; i++)
 		{
 			this.m_Scores[i].text = "";
 		}
@@ -292,7 +292,7 @@ public class MiracleUIMeiLanEhance : MonoBehaviour
 		this.IsMaxAttrs = false;
 		this.canNextEnhance = false;
 		this.materialsEnough = false;
-		for (int j = 0; j < (int)this.m_scoresNum.Length; j++)
+		for (int j = 0; j < this.m_scoresNum.Length; j++)
 		{
 			this.m_scoresNum[j] = 0;
 		}
@@ -328,13 +328,13 @@ public class MiracleUIMeiLanEhance : MonoBehaviour
 	{
 		// Splits the book level into two display numbers: level 23 gives 3 and 3, and level 20
 		// gives 3 and 0.
-		uint getCurBookLV = Singleton<MiracleMeiLanData>.Instance.GetCurBookLV;
-		uint num = getCurBookLV / 10U + 1U;
-		uint num2 = getCurBookLV % 10U;
+		uint bookLevel = Singleton<MiracleMeiLanData>.Instance.GetCurBookLV;
+		uint stage = bookLevel / 10U + 1U;
+		uint stageLevel = bookLevel % 10U;
 		this.title.text = Singleton<MiracleLanguageManager>.Instance.GetText(6907, new object[]
 		{
-			num,
-			num2
+			stage,
+			stageLevel
 		});
 	}
 
@@ -370,7 +370,7 @@ public class MiracleUIMeiLanEhance : MonoBehaviour
 			Singleton<ToolHelper>.Instance.SetItemStaticQulity(this.chooseItem.color, this.selectQuality, null);
 			this.selectNum.gameObject.SetActive(true);
 			int itemCountByID = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(this.chooseItem.itemId);
-			int num = 0;
+			int needCount = 0;
 			// Consume rows are read by id i+1, so ids are expected to run from 1 upward. If
 			// several rows contain the score, the last one wins.
 			for (int i = 0; i < InfoMgr<MagicChapterEnchantConsume>.Instance.InfoDic.Count; i++)
@@ -378,11 +378,11 @@ public class MiracleUIMeiLanEhance : MonoBehaviour
 				MagicChapterEnchantConsume magicChapterEnchantConsume = InfoMgr<MagicChapterEnchantConsume>.Instance.GetInfo(i + 1);
 				if (this.m_scoresNum[0] >= magicChapterEnchantConsume.MinScore && this.m_scoresNum[0] <= magicChapterEnchantConsume.MaxScore)
 				{
-					for (int j = 0; j < (int)magicChapterEnchantConsume.itemId.Length; j++)
+					for (int j = 0; j < magicChapterEnchantConsume.itemId.Length; j++)
 					{
 						if (this.chooseItem.itemId == magicChapterEnchantConsume.itemId[j])
 						{
-							num = magicChapterEnchantConsume.itemNum[j];
+							needCount = magicChapterEnchantConsume.itemNum[j];
 							break;
 						}
 					}
@@ -390,8 +390,8 @@ public class MiracleUIMeiLanEhance : MonoBehaviour
 			}
 			// If no row's score range contains the current score, the required count stays 0 and
 			// the materials count as enough.
-			this.materialsEnough = (itemCountByID >= num);
-			this.selectNum.text = string.Format("{0}/{1}", itemCountByID, num);
+			this.materialsEnough = (itemCountByID >= needCount);
+			this.selectNum.text = string.Format("{0}/{1}", itemCountByID, needCount);
 			this.selectNum.color = ((!this.materialsEnough) ? Singleton<ToolHelper>.Instance.unEnoughColor : Color.white);
 			this.chooseStoneLabel.SetActive(false);
 		}
@@ -403,42 +403,42 @@ public class MiracleUIMeiLanEhance : MonoBehaviour
 		List<uint> selectPosEnhanceInfo = Singleton<MiracleMeiLanData>.Instance.GetSelectPosEnhanceInfo(this.selectChapterPos);
 		// Collects up to 4 book levels at which the chapter's attribute count grows. Locked rows
 		// use these levels for their unlock tip.
-		int[] array = new int[4];
-		int num = 0;
-		int num2 = 0;
+		int[] unlockLevels = new int[4];
+		int unlockCount = 0;
+		int attrCount = 0;
 		int i;
 		for (i = 0; i < InfoMgr<MagicBookLevelInfo>.Instance.InfoDic.Count; i++)
 		{
 			MagicBookLevelInfo info = InfoMgr<MagicBookLevelInfo>.Instance.GetInfo(i + 1);
-			if (info.EnchantAttrId[this.selectChapterPos - 1].Length > num2)
+			if (info.EnchantAttrId[this.selectChapterPos - 1].Length > attrCount)
 			{
-				array[num] = info.level;
-				num2 = info.EnchantAttrId[this.selectChapterPos - 1].Length;
-				num++;
-				if (num >= (int)array.Length)
+				unlockLevels[unlockCount] = info.level;
+				attrCount = info.EnchantAttrId[this.selectChapterPos - 1].Length;
+				unlockCount++;
+				if (unlockCount >= unlockLevels.Length)
 				{
 					break;
 				}
 			}
 		}
-		string value = Singleton<MiracleMeiLanData>.Instance.CurBookInfo.EnchantAttrId[this.selectChapterPos - 1];
-		string[] array2 = value.Split(new char[]
+		string curAttrIdStr = Singleton<MiracleMeiLanData>.Instance.CurBookInfo.EnchantAttrId[this.selectChapterPos - 1];
+		string[] curAttrIds = curAttrIdStr.Split(new char[]
 		{
 			'#'
 		});
 		string enchantAttrVaule = Singleton<MiracleMeiLanData>.Instance.CurBookInfo.EnchantAttrVaule[this.selectChapterPos - 1];
-		string[] array3 = enchantAttrVaule.Split(new char[]
+		string[] maxValues = enchantAttrVaule.Split(new char[]
 		{
 			'#'
 		});
-		string value2 = Singleton<MiracleMeiLanData>.Instance.MaxLvlBookInfo.EnchantAttrId[this.selectChapterPos - 1];
-		string[] array4 = value2.Split(new char[]
+		string maxLvlAttrIdStr = Singleton<MiracleMeiLanData>.Instance.MaxLvlBookInfo.EnchantAttrId[this.selectChapterPos - 1];
+		string[] maxLvlAttrIds = maxLvlAttrIdStr.Split(new char[]
 		{
 			'#'
 		});
-		int num3 = 0;
+		int score = 0;
 		// An attribute's name text id is its attribute id offset by 1000.
-		int num4 = 1000;
+		int attrNameOffset = 1000;
 		// While IsMaxAttrs is still true from an earlier call, this only shows tip 6912 and leaves
 		// the rows and the score unchanged.
 		if (this.IsMaxAttrs)
@@ -450,35 +450,35 @@ public class MiracleUIMeiLanEhance : MonoBehaviour
 		this.IsMaxAttrs = true;
 		for (int j = 0; j < this.m_gridOld.transform.childCount; j++)
 		{
-			if (array4.Length <= j)
+			if (maxLvlAttrIds.Length <= j)
 			{
 				this.m_gridOld.transform.GetChild(j).gameObject.SetActive(false);
 			}
 			else
 			{
-				int curOccIDByAttrID = Singleton<MiracleMeiLanData>.Instance.GetCurOccIDByAttrID(int.Parse(array4[j]));
-				UILabel component = this.m_gridOld.transform.GetChild(j).Find("Label_name").GetComponent<UILabel>();
-				UILabel component2 = this.m_gridOld.transform.GetChild(j).Find("Line/Num_Label").GetComponent<UILabel>();
-				UILabel component3 = this.m_gridOld.transform.GetChild(j).Find("Lab_Tips").GetComponent<UILabel>();
-				GameObject gameObject = this.m_gridOld.transform.GetChild(j).Find("Line").gameObject;
-				int width = gameObject.transform.Find("UI_LineBG").GetComponent<UISprite>().width;
-				UISprite component4 = gameObject.transform.Find("UI_LineBG/Sprite").GetComponent<UISprite>();
-				UISprite component5 = gameObject.transform.Find("UI_LineBG/Sprite/Deco").GetComponent<UISprite>();
-				component.text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(num4 + curOccIDByAttrID, new object[0]);
-				if (j < (int)array2.Length)
+				int curOccIDByAttrID = Singleton<MiracleMeiLanData>.Instance.GetCurOccIDByAttrID(int.Parse(maxLvlAttrIds[j]));
+				UILabel nameLabel = this.m_gridOld.transform.GetChild(j).Find("Label_name").GetComponent<UILabel>();
+				UILabel numLabel = this.m_gridOld.transform.GetChild(j).Find("Line/Num_Label").GetComponent<UILabel>();
+				UILabel tipsLabel = this.m_gridOld.transform.GetChild(j).Find("Lab_Tips").GetComponent<UILabel>();
+				GameObject line = this.m_gridOld.transform.GetChild(j).Find("Line").gameObject;
+				int width = line.transform.Find("UI_LineBG").GetComponent<UISprite>().width;
+				UISprite lineSprite = line.transform.Find("UI_LineBG/Sprite").GetComponent<UISprite>();
+				UISprite decoSprite = line.transform.Find("UI_LineBG/Sprite/Deco").GetComponent<UISprite>();
+				nameLabel.text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(attrNameOffset + curOccIDByAttrID, new object[0]);
+				if (j < curAttrIds.Length)
 				{
-					uint num5 = 0U;
+					uint curValue = 0U;
 					// Missing entries and zero entries both count as value 0.
 					if (j < selectPosEnhanceInfo.Count && selectPosEnhanceInfo[j] != 0U)
 					{
-						num5 = selectPosEnhanceInfo[j];
+						curValue = selectPosEnhanceInfo[j];
 					}
 					else
 					{
-						num5 = 0U;
+						curValue = 0U;
 					}
-					int num6 = int.Parse(array3[j]);
-					if ((ulong)num5 < (ulong)((long)num6))
+					int maxValue = int.Parse(maxValues[j]);
+					if ((ulong)curValue < (ulong)((long)maxValue))
 					{
 						this.IsMaxAttrs = false;
 					}
@@ -486,42 +486,42 @@ public class MiracleUIMeiLanEhance : MonoBehaviour
 					if (info2 != null)
 					{
 						// Attributes with no MagicAttrScoreInfo add nothing to the score.
-						num3 += (int)num5 * info2.scoreScale;
+						score += (int)curValue * info2.scoreScale;
 					}
-					component2.text = string.Format("{0}/{1}", num5.ToString(), num6.ToString());
-					component3.gameObject.SetActive(false);
-					gameObject.gameObject.SetActive(true);
-					component2.gameObject.SetActive(true);
-					this.ShowProcessBar(num5, num6, component4, width, component5);
+					numLabel.text = string.Format("{0}/{1}", curValue.ToString(), maxValue.ToString());
+					tipsLabel.gameObject.SetActive(false);
+					line.gameObject.SetActive(true);
+					numLabel.gameObject.SetActive(true);
+					this.ShowProcessBar(curValue, maxValue, lineSprite, width, decoSprite);
 				}
 				else
 				{
 					// Unlock tip number: level 15 gives 2, and level 20 gives 3.
-					int num7 = array[j] / 10 + 1;
-					component3.text = Singleton<MiracleLanguageManager>.Instance.GetText(6901, new object[]
+					int unlockStage = unlockLevels[j] / 10 + 1;
+					tipsLabel.text = Singleton<MiracleLanguageManager>.Instance.GetText(6901, new object[]
 					{
-						num7.ToString()
+						unlockStage.ToString()
 					});
-					component3.gameObject.SetActive(true);
-					gameObject.gameObject.SetActive(false);
-					component2.gameObject.SetActive(false);
+					tipsLabel.gameObject.SetActive(true);
+					line.gameObject.SetActive(false);
+					numLabel.gameObject.SetActive(false);
 				}
 			}
 		}
 		// Integer division truncates. For example, values 50 and 30 with scales 2000 and 1000 sum
 		// to 130000, which gives a score of 13.
-		num3 /= 10000;
-		this.m_scoresNum[0] = num3;
+		score /= 10000;
+		this.m_scoresNum[0] = score;
 		// Stores the latest current score per chapter position.
 		if (Singleton<MiracleMeiLanData>.Instance.enhanceScore.ContainsKey(this.selectChapterPos))
 		{
-			Singleton<MiracleMeiLanData>.Instance.enhanceScore[this.selectChapterPos] = num3;
+			Singleton<MiracleMeiLanData>.Instance.enhanceScore[this.selectChapterPos] = score;
 		}
 		else
 		{
-			Singleton<MiracleMeiLanData>.Instance.enhanceScore.Add(this.selectChapterPos, num3);
+			Singleton<MiracleMeiLanData>.Instance.enhanceScore.Add(this.selectChapterPos, score);
 		}
-		this.m_Scores[0].text = num3.ToString();
+		this.m_Scores[0].text = score.ToString();
 	}
 
 	/// <summary>
@@ -534,14 +534,14 @@ public class MiracleUIMeiLanEhance : MonoBehaviour
 		{
 			return;
 		}
-		int num = Mathf.CeilToInt((float)curValue * (float)width * 1f / (float)maxValue);
-		if (num >= width)
+		int fillWidth = Mathf.CeilToInt((float)curValue * (float)width * 1f / (float)maxValue);
+		if (fillWidth >= width)
 		{
 			expLine.width = width;
 			expLine.enabled = true;
 			expLine.gameObject.SetActive(true);
 		}
-		else if (num <= 0)
+		else if (fillWidth <= 0)
 		{
 			expLine.width = 0;
 			expLine.gameObject.SetActive(false);
@@ -549,11 +549,11 @@ public class MiracleUIMeiLanEhance : MonoBehaviour
 		}
 		else
 		{
-			expLine.width = num;
+			expLine.width = fillWidth;
 			expLine.enabled = true;
 			expLine.gameObject.SetActive(true);
 			// Below 10 pixels the deco sprite is placed at width-20.
-			if (num < 10)
+			if (fillWidth < 10)
 			{
 				spr_Bar.transform.localPosition = new Vector3((float)(expLine.width - 20), 0f, 0f);
 			}
@@ -579,7 +579,7 @@ public class MiracleUIMeiLanEhance : MonoBehaviour
 		{
 			List<uint> selectPosEnhanceInfo = Singleton<MiracleMeiLanData>.Instance.GetSelectPosEnhanceInfo(this.selectChapterPos);
 			ChapterEnchantUnit getEnhanceAttrChapter = Singleton<MiracleMeiLanData>.Instance.GetEnhanceAttrChapter;
-			int num = 0;
+			int score = 0;
 			if (getEnhanceAttrChapter == null || getEnhanceAttrChapter.vaule.Count == 0)
 			{
 				// Setting text to null clears the new score label.
@@ -591,105 +591,105 @@ public class MiracleUIMeiLanEhance : MonoBehaviour
 			{
 				this.haveCacheObj.SetActive(true);
 				this.noHaveCacheObj.SetActive(false);
-				int[] array = new int[4];
-				int num2 = 0;
-				int num3 = 0;
+				int[] unlockLevels = new int[4];
+				int unlockCount = 0;
+				int attrCount = 0;
 				int i;
 				for (i = 0; i < InfoMgr<MagicBookLevelInfo>.Instance.InfoDic.Count; i++)
 				{
 					MagicBookLevelInfo info = InfoMgr<MagicBookLevelInfo>.Instance.GetInfo(i + 1);
-					if (info.EnchantAttrId[this.selectChapterPos - 1].Length > num3)
+					if (info.EnchantAttrId[this.selectChapterPos - 1].Length > attrCount)
 					{
-						array[num2] = info.level;
-						num3 = info.EnchantAttrId[0].Length;
-						num2++;
-						if (num2 >= (int)array.Length)
+						unlockLevels[unlockCount] = info.level;
+						attrCount = info.EnchantAttrId[0].Length;
+						unlockCount++;
+						if (unlockCount >= unlockLevels.Length)
 						{
 							break;
 						}
 					}
 				}
 				string enchantAttrVaule = Singleton<MiracleMeiLanData>.Instance.CurBookInfo.EnchantAttrVaule[this.selectChapterPos - 1];
-				string[] array2 = enchantAttrVaule.Split(new char[]
+				string[] maxValues = enchantAttrVaule.Split(new char[]
 				{
 					'#'
 				});
-				string value = Singleton<MiracleMeiLanData>.Instance.MaxLvlBookInfo.EnchantAttrId[this.selectChapterPos - 1];
-				string[] array3 = value.Split(new char[]
+				string maxLvlAttrIdStr = Singleton<MiracleMeiLanData>.Instance.MaxLvlBookInfo.EnchantAttrId[this.selectChapterPos - 1];
+				string[] maxLvlAttrIds = maxLvlAttrIdStr.Split(new char[]
 				{
 					'#'
 				});
-				int num4 = 1000;
+				int attrNameOffset = 1000;
 				for (int j = 0; j < this.m_grilNew.transform.childCount; j++)
 				{
-					if (array3.Length <= j)
+					if (maxLvlAttrIds.Length <= j)
 					{
 						this.m_grilNew.transform.GetChild(j).gameObject.SetActive(false);
 					}
 					else
 					{
-						int curOccIDByAttrID = Singleton<MiracleMeiLanData>.Instance.GetCurOccIDByAttrID(int.Parse(array3[j]));
-						UILabel component = this.m_grilNew.transform.GetChild(j).Find("Label_name").GetComponent<UILabel>();
-						UILabel component2 = this.m_grilNew.transform.GetChild(j).Find("Line/Num_Label").GetComponent<UILabel>();
-						UILabel component3 = this.m_grilNew.transform.GetChild(j).Find("Lab_Tips").GetComponent<UILabel>();
-						GameObject gameObject = this.m_grilNew.transform.GetChild(j).Find("Line").gameObject;
-						int width = gameObject.transform.Find("UI_LineBG").GetComponent<UISprite>().width;
-						UISprite component4 = gameObject.transform.Find("UI_LineBG/Sprite").GetComponent<UISprite>();
-						UISprite component5 = gameObject.transform.Find("UI_LineBG/Sprite/Deco").GetComponent<UISprite>();
-						GameObject gameObject2 = this.m_grilNew.transform.GetChild(j).Find("AddNum_Label").gameObject;
-						UILabel component6 = this.m_grilNew.transform.GetChild(j).Find("AddNum_Label").GetComponent<UILabel>();
-						if (j < (int)array2.Length)
+						int curOccIDByAttrID = Singleton<MiracleMeiLanData>.Instance.GetCurOccIDByAttrID(int.Parse(maxLvlAttrIds[j]));
+						UILabel nameLabel = this.m_grilNew.transform.GetChild(j).Find("Label_name").GetComponent<UILabel>();
+						UILabel numLabel = this.m_grilNew.transform.GetChild(j).Find("Line/Num_Label").GetComponent<UILabel>();
+						UILabel tipsLabel = this.m_grilNew.transform.GetChild(j).Find("Lab_Tips").GetComponent<UILabel>();
+						GameObject line = this.m_grilNew.transform.GetChild(j).Find("Line").gameObject;
+						int width = line.transform.Find("UI_LineBG").GetComponent<UISprite>().width;
+						UISprite lineSprite = line.transform.Find("UI_LineBG/Sprite").GetComponent<UISprite>();
+						UISprite decoSprite = line.transform.Find("UI_LineBG/Sprite/Deco").GetComponent<UISprite>();
+						GameObject addNumObj = this.m_grilNew.transform.GetChild(j).Find("AddNum_Label").gameObject;
+						UILabel addNumLabel = this.m_grilNew.transform.GetChild(j).Find("AddNum_Label").GetComponent<UILabel>();
+						if (j < maxValues.Length)
 						{
-							uint num5 = 0U;
-							num5 = ((j < getEnhanceAttrChapter.vaule.Count) ? getEnhanceAttrChapter.vaule[j] : 0U);
-							uint num7 = (j < selectPosEnhanceInfo.Count) ? selectPosEnhanceInfo[j] : 0U;
+							uint newValue = 0U;
+							newValue = ((j < getEnhanceAttrChapter.vaule.Count) ? getEnhanceAttrChapter.vaule[j] : 0U);
+							uint curValue = (j < selectPosEnhanceInfo.Count) ? selectPosEnhanceInfo[j] : 0U;
 							// The arrow and number show how each rolled value differs from the
 							// current value. Equal values hide them.
-							if ((ulong)num5 > (ulong)((long)num7))
+							if ((ulong)newValue > (ulong)((long)curValue))
 							{
-								gameObject2.SetActive(true);
-								gameObject2.transform.Find("Arrow").GetComponent<UISprite>().spriteName = "UI_EquipUpArrow";
-								component6.text = ((int)Mathf.Abs((float)((long)num5 - (long)((ulong)num7)))).ToString();
+								addNumObj.SetActive(true);
+								addNumObj.transform.Find("Arrow").GetComponent<UISprite>().spriteName = "UI_EquipUpArrow";
+								addNumLabel.text = ((int)Mathf.Abs((float)((long)newValue - (long)((ulong)curValue)))).ToString();
 							}
-							else if ((ulong)num5 < (ulong)((long)num7))
+							else if ((ulong)newValue < (ulong)((long)curValue))
 							{
-								gameObject2.SetActive(true);
-								gameObject2.transform.Find("Arrow").GetComponent<UISprite>().spriteName = "UI_EquipDownArrow";
-								component6.text = ((int)Mathf.Abs((float)num7) - (long)((ulong)num5)).ToString();
+								addNumObj.SetActive(true);
+								addNumObj.transform.Find("Arrow").GetComponent<UISprite>().spriteName = "UI_EquipDownArrow";
+								addNumLabel.text = ((int)Mathf.Abs((float)curValue) - (long)((ulong)newValue)).ToString();
 							}
 							else
 							{
-								gameObject2.SetActive(false);
+								addNumObj.SetActive(false);
 							}
-							int num6 = int.Parse(array2[j]);
+							int maxValue = int.Parse(maxValues[j]);
 							MagicAttrScoreInfo info2 = InfoMgr<MagicAttrScoreInfo>.Instance.GetInfo(curOccIDByAttrID);
 							if (info2 != null)
 							{
 								// Same score formula as UpdateOldItems, so the two scores can be
 								// compared directly.
-								num += (int)num5 * info2.scoreScale;
+								score += (int)newValue * info2.scoreScale;
 							}
-							this.ShowProcessBar(num5, num6, component4, width, component5);
-							component2.text = string.Format("{0}/{1}", num5.ToString(), num6.ToString());
-							component3.gameObject.SetActive(false);
-							gameObject.gameObject.SetActive(true);
-							component2.gameObject.SetActive(true);
-							component.text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(num4 + curOccIDByAttrID, new object[0]);
+							this.ShowProcessBar(newValue, maxValue, lineSprite, width, decoSprite);
+							numLabel.text = string.Format("{0}/{1}", newValue.ToString(), maxValue.ToString());
+							tipsLabel.gameObject.SetActive(false);
+							line.gameObject.SetActive(true);
+							numLabel.gameObject.SetActive(true);
+							nameLabel.text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(attrNameOffset + curOccIDByAttrID, new object[0]);
 						}
 						else
 						{
-							component3.gameObject.SetActive(true);
-							gameObject.gameObject.SetActive(false);
-							component2.gameObject.SetActive(false);
+							tipsLabel.gameObject.SetActive(true);
+							line.gameObject.SetActive(false);
+							numLabel.gameObject.SetActive(false);
 							// Locked rows show text 6898 in place of an attribute name.
-							component.text = Singleton<MiracleLanguageManager>.Instance.GetText(6898, new object[0]);
-							gameObject2.SetActive(false);
+							nameLabel.text = Singleton<MiracleLanguageManager>.Instance.GetText(6898, new object[0]);
+							addNumObj.SetActive(false);
 						}
 					}
 				}
-				num /= 10000;
-				this.m_Scores[1].text = num.ToString();
-				this.m_scoresNum[1] = num;
+				score /= 10000;
+				this.m_Scores[1].text = score.ToString();
+				this.m_scoresNum[1] = score;
 				if ((float)this.m_scoresNum[1] > (float)this.m_scoresNum[0])
 				{
 					this.NewScoreChange.gameObject.SetActive(true);
