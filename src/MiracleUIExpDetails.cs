@@ -112,13 +112,13 @@ public class MiracleUIExpDetails : MonoBehaviour
 		frame_Label = myTrans.FindChild("Icon/Frame/BG/Label").GetComponent<UILabel>();
 		bg = myTrans.FindChild("ScrollView/BG").GetComponent<UISprite>();
 		panel = myTrans.FindChild("ScrollView").GetComponent<UIPanel>();
-		Transform transform = myTrans.FindChild("ScrollView/Grid");
-		grid = transform.GetComponent<UIGrid>();
+		Transform gridTrans = myTrans.FindChild("ScrollView/Grid");
+		grid = gridTrans.GetComponent<UIGrid>();
 		// Children must be named Exp1..ExpN; the number becomes the key. UpdateTimer reads keys 1
 		// to 10, so the grid needs at least ten children.
-		for (int i = 1; i <= transform.childCount; i++)
+		for (int i = 1; i <= gridTrans.childCount; i++)
 		{
-			MiracleUIExpDetailsGridItem componentNeed = ToolHelper.Instance.GetComponentNeed<MiracleUIExpDetailsGridItem>(transform.FindChild("Exp" + i).gameObject);
+			MiracleUIExpDetailsGridItem componentNeed = ToolHelper.Instance.GetComponentNeed<MiracleUIExpDetailsGridItem>(gridTrans.FindChild("Exp" + i).gameObject);
 			componentNeed.infoId = i;
 			componentNeed.isOpen = false;
 			componentNeed.Init();
@@ -153,16 +153,16 @@ public class MiracleUIExpDetails : MonoBehaviour
 		{
 			while (enumerator.MoveNext())
 			{
-				KeyValuePair<int, VipPrivilegeInfo> current = enumerator.Current;
-				if (current.Value.skillMonsterAdditionalExp > 0)
+				KeyValuePair<int, VipPrivilegeInfo> vipEntry = enumerator.Current;
+				if (vipEntry.Value.skillMonsterAdditionalExp > 0)
 				{
 					if (minVipInfoskillMonsterAdditionalExp == null)
 					{
-						minVipInfoskillMonsterAdditionalExp = current.Value;
+						minVipInfoskillMonsterAdditionalExp = vipEntry.Value;
 					}
 					else if (minVipInfoskillMonsterAdditionalExp.skillMonsterAdditionalExp == 0)
 					{
-						minVipInfoskillMonsterAdditionalExp = current.Value;
+						minVipInfoskillMonsterAdditionalExp = vipEntry.Value;
 					}
 				}
 			}
@@ -265,8 +265,7 @@ public class MiracleUIExpDetails : MonoBehaviour
 						{
 							continue;
 						}
-						KeyValuePair<ulong, BuffTeamMember> keyValuePair = item;
-						buffTeamMember = keyValuePair.Value;
+						buffTeamMember = item.Value;
 						for (int i = 0; i < buffTeamMember.buff.Count; i++)
 						{
 							dtoBuff = buffTeamMember.buff[i];
@@ -328,63 +327,63 @@ public class MiracleUIExpDetails : MonoBehaviour
 			SetIconColor(isNoraml);
 			return;
 		}
-		bool flag = false;
+		bool hasBonus = false;
 		// Seconds left on the reward bonus. Because whole minutes are compared, anything under 60
 		// s counts as expired.
 		ts = new TimeSpan(0, 0, (MiracleHero.Instance.OnLineHeroRole != null) ? ((int)(MiracleHero.Instance.OnLineHeroRole.curPrizeEndTime - MiracleTime.Instance.CurServerTime)) : 0);
-		MiracleUIExpDetailsGridItem miracleUIExpDetailsGridItem = itemDict[1];
+		MiracleUIExpDetailsGridItem prizeRow = itemDict[1];
 		if ((int)ts.TotalMinutes <= 0 || MiracleHero.Instance.OnLineHeroRole.curPrizeExp == 0)
 		{
-			if (miracleUIExpDetailsGridItem.isOpen)
+			if (prizeRow.isOpen)
 			{
-				miracleUIExpDetailsGridItem.isOpen = false;
-				miracleUIExpDetailsGridItem.SetState(false);
-				miracleUIExpDetailsGridItem.Label.text = MiracleLanguageManager.Instance.GetText(869, 0, ToolHelper.Instance.TimeSpanToString(ts));
+				prizeRow.isOpen = false;
+				prizeRow.SetState(false);
+				prizeRow.Label.text = MiracleLanguageManager.Instance.GetText(869, 0, ToolHelper.Instance.TimeSpanToString(ts));
 			}
 		}
 		else
 		{
-			flag = true;
+			hasBonus = true;
 			curOpenCount++;
-			if (!miracleUIExpDetailsGridItem.isOpen)
+			if (!prizeRow.isOpen)
 			{
-				miracleUIExpDetailsGridItem.isOpen = true;
-				miracleUIExpDetailsGridItem.SetState(true);
+				prizeRow.isOpen = true;
+				prizeRow.SetState(true);
 			}
-			miracleUIExpDetailsGridItem.Label.text = MiracleLanguageManager.Instance.GetText(869, MiracleHero.Instance.OnLineHeroRole.curPrizeExp, $"{ToolHelper.Instance.TimeSpanToString(ts)}");
+			prizeRow.Label.text = MiracleLanguageManager.Instance.GetText(869, MiracleHero.Instance.OnLineHeroRole.curPrizeExp, $"{ToolHelper.Instance.TimeSpanToString(ts)}");
 		}
-		MiracleUIExpDetailsGridItem miracleUIExpDetailsGridItem2 = itemDict[2];
+		MiracleUIExpDetailsGridItem vipRow = itemDict[2];
 		VipPrivilegeInfo vipInfo = MiracleHero.Instance.OnLineHeroRole.VipInfo;
-		VipPrivilegeInfo vipPrivilegeInfo = null;
+		VipPrivilegeInfo shownVipInfo = null;
 		// If the hero's VIP id reaches the reference row, the hero's own row is shown. Otherwise
 		// the reference row's numbers are shown while the line stays off.
-		vipPrivilegeInfo = ((!(minVipInfoskillMonsterAdditionalExp != null)) ? null : ((vipInfo.id >= minVipInfoskillMonsterAdditionalExp.id) ? vipInfo : minVipInfoskillMonsterAdditionalExp));
-		if (vipPrivilegeInfo != null)
+		shownVipInfo = ((!(minVipInfoskillMonsterAdditionalExp != null)) ? null : ((vipInfo.id >= minVipInfoskillMonsterAdditionalExp.id) ? vipInfo : minVipInfoskillMonsterAdditionalExp));
+		if (shownVipInfo != null)
 		{
 			// Config stores the bonus in ten-thousandths, so 2500 is shown as 25.
-			miracleUIExpDetailsGridItem2.Label.text = MiracleLanguageManager.Instance.GetText(1053, vipPrivilegeInfo.id, vipPrivilegeInfo.skillMonsterAdditionalExp / 10000f * 100f);
+			vipRow.Label.text = MiracleLanguageManager.Instance.GetText(1053, shownVipInfo.id, shownVipInfo.skillMonsterAdditionalExp / 10000f * 100f);
 		}
-		if (vipPrivilegeInfo != null && vipInfo != null && vipInfo.id >= minVipInfoskillMonsterAdditionalExp.id)
+		if (shownVipInfo != null && vipInfo != null && vipInfo.id >= minVipInfoskillMonsterAdditionalExp.id)
 		{
-			flag = true;
+			hasBonus = true;
 			curOpenCount++;
-			if (!miracleUIExpDetailsGridItem2.isOpen)
+			if (!vipRow.isOpen)
 			{
-				miracleUIExpDetailsGridItem2.isOpen = true;
-				miracleUIExpDetailsGridItem2.SetState(true);
+				vipRow.isOpen = true;
+				vipRow.SetState(true);
 			}
 		}
-		else if (miracleUIExpDetailsGridItem2.isOpen)
+		else if (vipRow.isOpen)
 		{
 			teamBuffTs = new TimeSpan(0, 0, 0);
-			miracleUIExpDetailsGridItem2.isOpen = false;
-			miracleUIExpDetailsGridItem2.SetState(false);
+			vipRow.isOpen = false;
+			vipRow.SetState(false);
 		}
-		MiracleUIExpDetailsGridItem miracleUIExpDetailsGridItem3 = itemDict[3];
-		float num = 0f;
+		MiracleUIExpDetailsGridItem teamRow = itemDict[3];
+		float teamBonus = 0f;
 		if (MiracleTeamMessage.Instance.IsHaveTeam)
 		{
-			int num2 = 0;
+			int nearbyTeammates = 0;
 			if (MiracleTeamMessage.Instance.OthersInfo.Count > 0)
 			{
 				for (int i = 0; i < MiracleTeamMessage.Instance.OthersInfo.Count; i++)
@@ -393,123 +392,123 @@ public class MiracleUIExpDetails : MonoBehaviour
 					// hero.
 					if (MiracleTeamMessage.Instance.OthersInfo[i].isOnline && MiracleTeamMessage.Instance.OthersInfo[i].roleId != MiracleHero.Instance.OnLineHeroRole.roleID && (long)MiracleTeamMessage.Instance.OthersInfo[i].mapId == ((MiracleHero.Instance.OnLineHeroRole != null) ? MiracleHero.Instance.OnLineHeroRole.mapId : 0))
 					{
-						num2++;
+						nearbyTeammates++;
 					}
 				}
 			}
 			if (MiracleTeamMessage.Instance.LeaderInfo.Count > 0 && MiracleTeamMessage.Instance.LeaderInfo[0].isOnline && MiracleTeamMessage.Instance.LeaderInfo[0].roleId != MiracleHero.Instance.OnLineHeroRole.roleID && (long)MiracleTeamMessage.Instance.LeaderInfo[0].mapId == ((MiracleHero.Instance.OnLineHeroRole != null) ? MiracleHero.Instance.OnLineHeroRole.mapId : 0))
 			{
-				num2++;
+				nearbyTeammates++;
 			}
-			if (num2 > 0)
+			if (nearbyTeammates > 0)
 			{
 				// Each qualifying teammate adds 500/10000, so 3 teammates give 0.15. The value is
 				// only checked against zero.
-				num = (float)(num2 * 500) * 1f / 10000f;
+				teamBonus = (float)(nearbyTeammates * 500) * 1f / 10000f;
 			}
 		}
-		if (num == 0f)
+		if (teamBonus == 0f)
 		{
-			if (miracleUIExpDetailsGridItem3.isOpen)
+			if (teamRow.isOpen)
 			{
-				miracleUIExpDetailsGridItem3.isOpen = false;
-				miracleUIExpDetailsGridItem3.SetState(false);
-				miracleUIExpDetailsGridItem3.Label.text = MiracleLanguageManager.Instance.GetText(871);
+				teamRow.isOpen = false;
+				teamRow.SetState(false);
+				teamRow.Label.text = MiracleLanguageManager.Instance.GetText(871);
 			}
 		}
 		else
 		{
-			flag = true;
+			hasBonus = true;
 			curOpenCount++;
-			if (!miracleUIExpDetailsGridItem3.isOpen)
+			if (!teamRow.isOpen)
 			{
-				miracleUIExpDetailsGridItem3.isOpen = true;
-				miracleUIExpDetailsGridItem3.SetState(true);
+				teamRow.isOpen = true;
+				teamRow.SetState(true);
 			}
-			miracleUIExpDetailsGridItem3.Label.text = MiracleLanguageManager.Instance.GetText(871);
+			teamRow.Label.text = MiracleLanguageManager.Instance.GetText(871);
 		}
-		MiracleUIExpDetailsGridItem miracleUIExpDetailsGridItem4 = itemDict[4];
-		uint num3 = 0u;
-		uint num4 = 0u;
-		int num5 = 0;
-		string empty = string.Empty;
+		MiracleUIExpDetailsGridItem spiritRow = itemDict[4];
+		uint latestExpiry = 0u;
+		uint spiritSecondsLeft = 0u;
+		int spiritRate = 0;
+		string spiritName = string.Empty;
 		if (MiracleHero.Instance.OnLineHeroRole != null)
 		{
 			using (Dictionary<uint, uint>.Enumerator enumerator2 = MiracleHero.Instance.OnLineHeroRole.SpiritList.GetEnumerator())
 			{
 				while (enumerator2.MoveNext())
 				{
-					KeyValuePair<uint, uint> current = enumerator2.Current;
-					if (MiracleHero.Instance.OnLineHeroRole.equipedSpriteId == current.Key && current.Value > MiracleTime.Instance.CurServerTime && InfoMgr<SpiritInfo>.Instance.InfoDic.ContainsKey((int)current.Key))
+					KeyValuePair<uint, uint> spiritEntry = enumerator2.Current;
+					if (MiracleHero.Instance.OnLineHeroRole.equipedSpriteId == spiritEntry.Key && spiritEntry.Value > MiracleTime.Instance.CurServerTime && InfoMgr<SpiritInfo>.Instance.InfoDic.ContainsKey((int)spiritEntry.Key))
 					{
-						SpiritInfo spiritInfo = InfoMgr<SpiritInfo>.Instance.InfoDic[(int)current.Key];
+						SpiritInfo spiritInfo = InfoMgr<SpiritInfo>.Instance.InfoDic[(int)spiritEntry.Key];
 						for (int j = 0; j < spiritInfo.effect.Length; j++)
 						{
 							// Among effect-150 entries, the one with the latest expiry supplies
 							// the name, rate and remaining time.
-							if (spiritInfo.effect[j] == 150 && num3 < current.Value)
+							if (spiritInfo.effect[j] == 150 && latestExpiry < spiritEntry.Value)
 							{
-								num3 = current.Value;
-								num4 = current.Value - MiracleTime.Instance.CurServerTime;
-								empty = MiracleLanguageManager.Instance.GetText(spiritInfo.nameId);
+								latestExpiry = spiritEntry.Value;
+								spiritSecondsLeft = spiritEntry.Value - MiracleTime.Instance.CurServerTime;
+								spiritName = MiracleLanguageManager.Instance.GetText(spiritInfo.nameId);
 								// Config is in ten-thousandths, e.g. 2000 becomes 20 percent.
-								num5 = (int)((float)spiritInfo.effectParam1[j] * 1f / 10000f * 100f);
+								spiritRate = (int)((float)spiritInfo.effectParam1[j] * 1f / 10000f * 100f);
 							}
 						}
 					}
 				}
 			}
 		}
-		// num4 is unsigned, so this means no time left or no rate.
-		if (num4 <= 0 || num5 == 0)
+		// spiritSecondsLeft is unsigned, so this means no time left or no rate.
+		if (spiritSecondsLeft <= 0 || spiritRate == 0)
 		{
-			if (miracleUIExpDetailsGridItem4.isOpen)
+			if (spiritRow.isOpen)
 			{
 				spiritTs = new TimeSpan(0, 0, 0);
-				miracleUIExpDetailsGridItem4.isOpen = false;
-				miracleUIExpDetailsGridItem4.SetState(false);
-				miracleUIExpDetailsGridItem4.Label.text = MiracleLanguageManager.Instance.GetText(887);
+				spiritRow.isOpen = false;
+				spiritRow.SetState(false);
+				spiritRow.Label.text = MiracleLanguageManager.Instance.GetText(887);
 			}
 		}
 		else
 		{
-			flag = true;
+			hasBonus = true;
 			curOpenCount++;
-			if (!miracleUIExpDetailsGridItem4.isOpen)
+			if (!spiritRow.isOpen)
 			{
-				miracleUIExpDetailsGridItem4.isOpen = true;
-				miracleUIExpDetailsGridItem4.SetState(true);
+				spiritRow.isOpen = true;
+				spiritRow.SetState(true);
 			}
-			spiritTs = new TimeSpan(0, 0, (int)num4);
-			string empty2 = string.Empty;
+			spiritTs = new TimeSpan(0, 0, (int)spiritSecondsLeft);
+			string spiritTimeText = string.Empty;
 			// Under a day, minutes are shown plus one, so 30 s left reads as 1 minute. From a day
 			// up, days, hours and minutes are shown as they are.
-			empty2 = ((spiritTs.Days < 1) ? string.Format(InfoMgr<LanguageInfo>.Instance.GetInfo(833).cn, spiritTs.Hours, spiritTs.Minutes + 1) : string.Format(InfoMgr<LanguageInfo>.Instance.GetInfo(911).cn, spiritTs.Days, spiritTs.Hours, spiritTs.Minutes));
-			miracleUIExpDetailsGridItem4.Label.text = MiracleLanguageManager.Instance.GetText(872, $"{empty}", num5, $"{empty2}");
+			spiritTimeText = ((spiritTs.Days < 1) ? string.Format(InfoMgr<LanguageInfo>.Instance.GetInfo(833).cn, spiritTs.Hours, spiritTs.Minutes + 1) : string.Format(InfoMgr<LanguageInfo>.Instance.GetInfo(911).cn, spiritTs.Days, spiritTs.Hours, spiritTs.Minutes));
+			spiritRow.Label.text = MiracleLanguageManager.Instance.GetText(872, $"{spiritName}", spiritRate, $"{spiritTimeText}");
 		}
 		SplitNewExpAdd();
-		int num6 = int.Parse(InfoMgr<ConstData>.Instance.GetInfo(330).constdata);
+		int minLevel = int.Parse(InfoMgr<ConstData>.Instance.GetInfo(330).constdata);
 		// Row 5 is off below the minimum level or when the gap to server level is smaller than the
 		// first entry's gap. With server level 100 and a first gap of 10, any level above 90 is
 		// off. This needs at least one parsed entry, since indexing [0] on an empty list throws.
-		if (MiracleHero.Instance.OnLineHeroRole.level < num6 || MiracleHero.Instance.OnLineHeroRole.level > MiracleHero.Instance.OnLineHeroRole.ServerLevel - NewExpAddInfoList[0].level)
+		if (MiracleHero.Instance.OnLineHeroRole.level < minLevel || MiracleHero.Instance.OnLineHeroRole.level > MiracleHero.Instance.OnLineHeroRole.ServerLevel - NewExpAddInfoList[0].level)
 		{
 			itemDict[5].SetState(false);
-			itemDict[5].Label.text = MiracleLanguageManager.Instance.GetText(5368, num6.ToString(), NewExpAddInfoList[0].level.ToString());
+			itemDict[5].Label.text = MiracleLanguageManager.Instance.GetText(5368, minLevel.ToString(), NewExpAddInfoList[0].level.ToString());
 		}
 		else
 		{
-			flag = true;
+			hasBonus = true;
 			// Scans from the end, so the last entry whose level gap is reached wins. For example,
 			// with server level 100, hero level 85 and entries at gaps 10 and 20, the gap of 15
 			// picks the gap-10 entry.
-			for (int num7 = NewExpAddInfoList.Count - 1; num7 >= 0; num7--)
+			for (int entryIndex = NewExpAddInfoList.Count - 1; entryIndex >= 0; entryIndex--)
 			{
-				if (MiracleHero.Instance.OnLineHeroRole.ServerLevel - MiracleHero.Instance.OnLineHeroRole.level >= NewExpAddInfoList[num7].level)
+				if (MiracleHero.Instance.OnLineHeroRole.ServerLevel - MiracleHero.Instance.OnLineHeroRole.level >= NewExpAddInfoList[entryIndex].level)
 				{
 					curOpenCount++;
 					itemDict[5].SetState(true);
-					itemDict[5].Label.text = MiracleLanguageManager.Instance.GetText(5369, MiracleHero.Instance.OnLineHeroRole.ServerLevel.ToString(), NewExpAddInfoList[num7].exppre.ToString());
+					itemDict[5].Label.text = MiracleLanguageManager.Instance.GetText(5369, MiracleHero.Instance.OnLineHeroRole.ServerLevel.ToString(), NewExpAddInfoList[entryIndex].exppre.ToString());
 					break;
 				}
 			}
@@ -517,153 +516,152 @@ public class MiracleUIExpDetails : MonoBehaviour
 		// A buy time of 0 means no card; row 6 is then left as it was.
 		if (MiracleShopData.Instance.cmdChargeCardDataNtf.privilegeCardBuyTime != 0)
 		{
-			bool flag2 = MiracleShopData.Instance.cmdChargeCardDataNtf.privilegeCardBuyTime > MiracleTime.Instance.CurServerTime;
-			if (flag2)
+			bool cardActive = MiracleShopData.Instance.cmdChargeCardDataNtf.privilegeCardBuyTime > MiracleTime.Instance.CurServerTime;
+			if (cardActive)
 			{
-				flag = flag2;
+				hasBonus = cardActive;
 				curOpenCount++;
 			}
-			itemDict[6].SetState(flag2);
+			itemDict[6].SetState(cardActive);
 		}
-		MiracleUIExpDetailsGridItem miracleUIExpDetailsGridItem5 = itemDict[7];
+		MiracleUIExpDetailsGridItem guildRow = itemDict[7];
 		int allenceMemberInTeam = MiracleTeamMessage.Instance.GetAllenceMemberInTeam();
 		if (allenceMemberInTeam > 0)
 		{
-			flag = true;
+			hasBonus = true;
 			curOpenCount++;
-			if (!miracleUIExpDetailsGridItem5.isOpen)
+			if (!guildRow.isOpen)
 			{
-				miracleUIExpDetailsGridItem5.isOpen = true;
-				miracleUIExpDetailsGridItem5.SetState(true);
+				guildRow.isOpen = true;
+				guildRow.SetState(true);
 			}
 		}
-		else if (miracleUIExpDetailsGridItem5.isOpen)
+		else if (guildRow.isOpen)
 		{
-			miracleUIExpDetailsGridItem5.isOpen = false;
-			miracleUIExpDetailsGridItem5.SetState(false);
+			guildRow.isOpen = false;
+			guildRow.SetState(false);
 		}
-		MiracleUIExpDetailsGridItem miracleUIExpDetailsGridItem6 = itemDict[8];
+		MiracleUIExpDetailsGridItem expPoolRow = itemDict[8];
 		if (ToolHelper.Instance.IsExpPoolOpen() && MiracleHero.Instance.OnLineHeroRole.exppool_leftExp > 0)
 		{
-			flag = true;
-			miracleUIExpDetailsGridItem6.SetState(true);
+			hasBonus = true;
+			expPoolRow.SetState(true);
 			curOpenCount++;
 			SuperExpPool info = InfoMgr<SuperExpPool>.Instance.GetInfo(1);
 			if (MiracleHero.Instance.OnLineHeroRole.exppool_rate != 0)
 			{
 				// The hero's own rate is preferred; the pool's default rate is used when it is 0.
 				// Both are divided by 100, e.g. 1500 becomes 15.
-				miracleUIExpDetailsGridItem6.Label.text = $"{string.Format(MiracleLanguageManager.Instance.GetText(6233), MiracleHero.Instance.OnLineHeroRole.exppool_rate / 100)}";
+				expPoolRow.Label.text = $"{string.Format(MiracleLanguageManager.Instance.GetText(6233), MiracleHero.Instance.OnLineHeroRole.exppool_rate / 100)}";
 			}
 			else
 			{
-				miracleUIExpDetailsGridItem6.Label.text = $"{string.Format(MiracleLanguageManager.Instance.GetText(6233), info.rate / 100)}";
+				expPoolRow.Label.text = $"{string.Format(MiracleLanguageManager.Instance.GetText(6233), info.rate / 100)}";
 			}
 		}
 		else
 		{
-			miracleUIExpDetailsGridItem6.Label.text = $"{string.Format(MiracleLanguageManager.Instance.GetText(6237))}";
-			miracleUIExpDetailsGridItem6.SetState(false);
+			expPoolRow.Label.text = $"{string.Format(MiracleLanguageManager.Instance.GetText(6237))}";
+			expPoolRow.SetState(false);
 		}
 		MiracleGameManager.StateGroupBuffData stateGroup = MiracleGameManager.Instance.GetStateGroup(MiracleEnumType.ActorEnum.MainRole, (MiracleHero.Instance.OnLineHeroRole == null) ? 0 : MiracleHero.Instance.OnLineHeroRole.roleID, warriorStateId);
 		// The buff's end time is compared with the local realtime clock, not server time.
 		isSelfWarriorReturnBuff = (stateGroup != null && stateGroup.endTime > Time.realtimeSinceStartup);
-		MiracleUIExpDetailsGridItem miracleUIExpDetailsGridItem7 = itemDict[9];
+		MiracleUIExpDetailsGridItem returnRow = itemDict[9];
 		// Row 9 becomes visible while the returning-player activity runs, but it counts as an
 		// active bonus only when the hero or an online teammate actually carries the buff.
-		bool flag3 = isSelfWarriorReturnBuff || (isTeamWarriorReturnBuff && MiracleTeamMessage.Instance.IsHaveTeam);
-		if (isWarriorReturnaAtivity || flag3)
+		bool hasReturnBuff = isSelfWarriorReturnBuff || (isTeamWarriorReturnBuff && MiracleTeamMessage.Instance.IsHaveTeam);
+		if (isWarriorReturnaAtivity || hasReturnBuff)
 		{
 			curDynamicCount++;
-			if (flag3)
+			if (hasReturnBuff)
 			{
 				curOpenCount++;
-				flag = true;
+				hasBonus = true;
 			}
-			if (!miracleUIExpDetailsGridItem7.isOpen)
+			if (!returnRow.isOpen)
 			{
-				miracleUIExpDetailsGridItem7.isOpen = true;
-				miracleUIExpDetailsGridItem7.gameObject.SetActive(miracleUIExpDetailsGridItem7.isOpen);
+				returnRow.isOpen = true;
+				returnRow.gameObject.SetActive(returnRow.isOpen);
 			}
-			miracleUIExpDetailsGridItem7.SetState(flag3);
+			returnRow.SetState(hasReturnBuff);
 		}
-		else if (miracleUIExpDetailsGridItem7.isOpen)
+		else if (returnRow.isOpen)
 		{
-			miracleUIExpDetailsGridItem7.isOpen = false;
-			miracleUIExpDetailsGridItem7.SetState(miracleUIExpDetailsGridItem7.isOpen);
-			miracleUIExpDetailsGridItem7.gameObject.SetActive(miracleUIExpDetailsGridItem7.isOpen);
+			returnRow.isOpen = false;
+			returnRow.SetState(returnRow.isOpen);
+			returnRow.gameObject.SetActive(returnRow.isOpen);
 		}
-		MiracleUIExpDetailsGridItem miracleUIExpDetailsGridItem8 = itemDict[10];
+		MiracleUIExpDetailsGridItem superExpRow = itemDict[10];
 		if (MiracleWelfareNeuServerData.Instance.isSuperExperienceBuffActive())
 		{
 			uint buff = MiracleWelfareNeuServerData.Instance.buyBuffEntery.buff;
-			MiracleGameManager.StateGroupBuffData stateGroup2 = MiracleGameManager.Instance.GetStateGroup(MiracleEnumType.ActorEnum.MainRole, (MiracleHero.Instance.OnLineHeroRole == null) ? 0 : MiracleHero.Instance.OnLineHeroRole.roleID, (int)buff);
-			if (stateGroup2 != null)
+			MiracleGameManager.StateGroupBuffData superExpState = MiracleGameManager.Instance.GetStateGroup(MiracleEnumType.ActorEnum.MainRole, (MiracleHero.Instance.OnLineHeroRole == null) ? 0 : MiracleHero.Instance.OnLineHeroRole.roleID, (int)buff);
+			if (superExpState != null)
 			{
-				bool flag4 = stateGroup2.endTime > 0f;
-				if (flag4)
+				bool superExpActive = superExpState.endTime > 0f;
+				if (superExpActive)
 				{
 					if (!SuperExpBuff2EndTimeStamp)
 					{
 						// The end point is latched once from server time plus the buff's total
 						// duration. Later passes count down from it instead of re-reading the
 						// buff, so the countdown stays in server seconds.
-						endTimePoint = MiracleTime.Instance.CurServerTime + (uint)Mathf.FloorToInt(stateGroup2.totalTime);
+						endTimePoint = MiracleTime.Instance.CurServerTime + (uint)Mathf.FloorToInt(superExpState.totalTime);
 						Debug.Log(ToolHelper.Instance.ConverToLocalTime(endTimePoint));
 						SuperExpBuff2EndTimeStamp = true;
 					}
 					curOpenCount++;
 					curDynamicCount++;
-					flag = true;
-					if (!miracleUIExpDetailsGridItem8.isOpen)
+					hasBonus = true;
+					if (!superExpRow.isOpen)
 					{
 						// On the first pass after the buff appears, the row is only shown. Its
 						// label text is written on later passes through the else branch.
-						miracleUIExpDetailsGridItem8.isOpen = true;
-						miracleUIExpDetailsGridItem8.SetState(miracleUIExpDetailsGridItem8.isOpen);
-						miracleUIExpDetailsGridItem8.gameObject.SetActive(miracleUIExpDetailsGridItem8.isOpen);
+						superExpRow.isOpen = true;
+						superExpRow.SetState(superExpRow.isOpen);
+						superExpRow.gameObject.SetActive(superExpRow.isOpen);
 					}
 					else
 					{
-						BuffInfo info2 = InfoMgr<BuffInfo>.Instance.GetInfo((int)MiracleWelfareNeuServerData.Instance.buyBuffEntery.buff);
-						if (info2 != null)
+						BuffInfo superExpBuffInfo = InfoMgr<BuffInfo>.Instance.GetInfo((int)MiracleWelfareNeuServerData.Instance.buyBuffEntery.buff);
+						if (superExpBuffInfo != null)
 						{
-							uint num8 = 0u;
-							if (stateGroup2 != null)
+							uint secondsLeft = 0u;
+							if (superExpState != null)
 							{
 								// Clamps to 0 once the end point has passed, so the unsigned
 								// subtraction cannot wrap to a huge remaining time.
-								num8 = ((endTimePoint <= MiracleTime.Instance.CurServerTime) ? 0 : (endTimePoint - MiracleTime.Instance.CurServerTime));
+								secondsLeft = ((endTimePoint <= MiracleTime.Instance.CurServerTime) ? 0 : (endTimePoint - MiracleTime.Instance.CurServerTime));
 							}
-							if (num8 <= 0)
+							if (secondsLeft <= 0)
 							{
-								miracleUIExpDetailsGridItem8.isOpen = false;
-								uint num9 = (uint)((num8 > 0) ? ((int)num8) : 0);
-								num8 = num9;
+								superExpRow.isOpen = false;
+								secondsLeft = (uint)((secondsLeft > 0) ? ((int)secondsLeft) : 0);
 							}
 							else
 							{
 								// Splits the remaining seconds into hours and minutes, e.g. 5430 s
 								// gives 1 h 30 min. param2 * 0.01 turns the config value into the
 								// displayed rate.
-								miracleUIExpDetailsGridItem8.Label.text = $"{string.Format(MiracleLanguageManager.Instance.GetText(7519), info2.param2 * 0.01f, num8 / 3600, num8 % 3600 / 60)}";
+								superExpRow.Label.text = $"{string.Format(MiracleLanguageManager.Instance.GetText(7519), superExpBuffInfo.param2 * 0.01f, secondsLeft / 3600, secondsLeft % 3600 / 60)}";
 							}
 						}
-						miracleUIExpDetailsGridItem8.isOpen = (stateGroup2.endTime > 0f);
+						superExpRow.isOpen = (superExpState.endTime > 0f);
 					}
 				}
-				else if (miracleUIExpDetailsGridItem8.isOpen)
+				else if (superExpRow.isOpen)
 				{
-					miracleUIExpDetailsGridItem8.isOpen = false;
-					miracleUIExpDetailsGridItem8.SetState(miracleUIExpDetailsGridItem8.isOpen);
-					miracleUIExpDetailsGridItem8.gameObject.SetActive(miracleUIExpDetailsGridItem8.isOpen);
+					superExpRow.isOpen = false;
+					superExpRow.SetState(superExpRow.isOpen);
+					superExpRow.gameObject.SetActive(superExpRow.isOpen);
 				}
 			}
 			else
 			{
-				miracleUIExpDetailsGridItem8.isOpen = false;
-				miracleUIExpDetailsGridItem8.SetState(miracleUIExpDetailsGridItem8.isOpen);
-				miracleUIExpDetailsGridItem8.gameObject.SetActive(miracleUIExpDetailsGridItem8.isOpen);
+				superExpRow.isOpen = false;
+				superExpRow.SetState(superExpRow.isOpen);
+				superExpRow.gameObject.SetActive(superExpRow.isOpen);
 			}
 		}
 		// The count label is rewritten only when the count changes.
@@ -673,26 +671,26 @@ public class MiracleUIExpDetails : MonoBehaviour
 			frame_Label.text = countString + curOpenCount;
 		}
 		UpdateGridBGHeight();
-		SetIconColor(flag);
+		SetIconColor(hasBonus);
 	}
 
 	private void UpdateExpSeal()
 	{
 		teamBuffTs = default(TimeSpan);
-		float num = 0f;
-		int num2 = 0;
+		float sealSecondsLeft = 0f;
+		int selfSealBonus = 0;
 		MiracleGameManager.StateGroupBuffData stateGroup = MiracleGameManager.Instance.GetStateGroup(MiracleEnumType.ActorEnum.MainRole, (MiracleHero.Instance.OnLineHeroRole == null) ? 0 : MiracleHero.Instance.OnLineHeroRole.roleID, ExpSealBuffId);
 		if (stateGroup != null && stateGroup.endTime > Time.realtimeSinceStartup)
 		{
 			BuffInfo info = InfoMgr<BuffInfo>.Instance.GetInfo(ExpSealBuffId);
 			// The hero must carry the exp-seal buff. Without it the team is not scanned and the
 			// temporary set stays empty.
-			num2 += info.param1;
-			num = stateGroup.endTime - Time.realtimeSinceStartup;
+			selfSealBonus += info.param1;
+			sealSecondsLeft = stateGroup.endTime - Time.realtimeSinceStartup;
 		}
-		int num3 = 0;
+		int teamSealBonus = 0;
 		tempUseteamExpItemBuffDict.Clear();
-		if (MiracleTeamMessage.Instance.IsHaveTeam && num2 > 0)
+		if (MiracleTeamMessage.Instance.IsHaveTeam && selfSealBonus > 0)
 		{
 			Dictionary<ulong, BuffTeamMember> teamBuffDict = MiracleBuffMessage.Instance.GetTeamBuffDict();
 			if (teamBuffDict != null && teamBuffDict.Count > 0)
@@ -715,8 +713,7 @@ public class MiracleUIExpDetails : MonoBehaviour
 						// boost.
 						if (miracleTeam != null && miracleTeam.isOnline && (long)miracleTeam.mapId == MiracleHero.Instance.OnLineHeroRole.mapId)
 						{
-							KeyValuePair<ulong, BuffTeamMember> keyValuePair = item;
-							buffTeamMember = keyValuePair.Value;
+							buffTeamMember = item.Value;
 							for (int i = 0; i < buffTeamMember.buff.Count; i++)
 							{
 								dtoBuff = buffTeamMember.buff[i];
@@ -725,15 +722,11 @@ public class MiracleUIExpDetails : MonoBehaviour
 									buffInfo = infoDic[dtoBuff.buffId];
 									if (buffInfo.buffEffectType == BuffEffectType.BuffEffectType_ChgKillMonsterExpTeam)
 									{
-										num3 += buffInfo.param1;
-										Dictionary<ulong, CmdBuffTeamRes> dictionary = tempUseteamExpItemBuffDict;
-										KeyValuePair<ulong, BuffTeamMember> keyValuePair2 = item;
-										if (!dictionary.ContainsKey(keyValuePair2.Key))
+										teamSealBonus += buffInfo.param1;
+										if (!tempUseteamExpItemBuffDict.ContainsKey(item.Key))
 										{
-											Dictionary<ulong, CmdBuffTeamRes> dictionary2 = tempUseteamExpItemBuffDict;
-											KeyValuePair<ulong, BuffTeamMember> keyValuePair3 = item;
 											// Only the keys are used; the value stays null.
-											dictionary2.Add(keyValuePair3.Key, null);
+											tempUseteamExpItemBuffDict.Add(item.Key, null);
 										}
 									}
 								}
@@ -743,89 +736,89 @@ public class MiracleUIExpDetails : MonoBehaviour
 				}
 			}
 		}
-		if (num > 0f)
+		if (sealSecondsLeft > 0f)
 		{
-			teamBuffTs = new TimeSpan(0, 0, (int)num);
+			teamBuffTs = new TimeSpan(0, 0, (int)sealSecondsLeft);
 		}
 		else
 		{
 			teamBuffTs = new TimeSpan(0, 0, 0);
 		}
-		bool flag = false;
+		bool teamSetChanged = false;
 		// The team set counts as changed if the sizes differ or any key is missing in either
 		// direction. The team chat notice is sent only on such a change.
 		if (tempUseteamExpItemBuffDict.Count != useExpItemBuffDict.Count)
 		{
-			flag = true;
+			teamSetChanged = true;
             CopyDict(useExpItemBuffDict,tempUseteamExpItemBuffDict);
 		}
 		else
 		{
-			foreach (KeyValuePair<ulong, CmdBuffTeamRes> item2 in tempUseteamExpItemBuffDict)
+			foreach (KeyValuePair<ulong, CmdBuffTeamRes> tempEntry in tempUseteamExpItemBuffDict)
 			{
-				if (!useExpItemBuffDict.ContainsKey(item2.Key))
+				if (!useExpItemBuffDict.ContainsKey(tempEntry.Key))
 				{
-					flag = true;
+					teamSetChanged = true;
 					CopyDict(useExpItemBuffDict, tempUseteamExpItemBuffDict);
 					break;
 				}
 			}
-			if (!flag)
+			if (!teamSetChanged)
 			{
-				foreach (KeyValuePair<ulong, CmdBuffTeamRes> item3 in useExpItemBuffDict)
+				foreach (KeyValuePair<ulong, CmdBuffTeamRes> usedEntry in useExpItemBuffDict)
 				{
-					if (!tempUseteamExpItemBuffDict.ContainsKey(item3.Key))
+					if (!tempUseteamExpItemBuffDict.ContainsKey(usedEntry.Key))
 					{
-						flag = true;
+						teamSetChanged = true;
 						CopyDict(useExpItemBuffDict, tempUseteamExpItemBuffDict);
 						break;
 					}
 				}
 			}
 		}
-		if (flag)
+		if (teamSetChanged)
 		{
 			// Names are collected from the other members first, then the leader. The first match
 			// becomes the sender shown on the team chat message.
-			List<string> list = new List<string>();
-			MiracleTeam miracleTeam2 = null;
-			foreach (MiracleTeam item4 in MiracleTeamMessage.Instance.OthersInfo)
+			List<string> buffNames = new List<string>();
+			MiracleTeam firstMember = null;
+			foreach (MiracleTeam member in MiracleTeamMessage.Instance.OthersInfo)
 			{
-				if (useExpItemBuffDict.ContainsKey(item4.roleId))
+				if (useExpItemBuffDict.ContainsKey(member.roleId))
 				{
-					if (miracleTeam2 == null)
+					if (firstMember == null)
 					{
-						miracleTeam2 = item4;
+						firstMember = member;
 					}
-					list.Add(item4.name);
+					buffNames.Add(member.name);
 				}
 			}
-			foreach (MiracleTeam item5 in MiracleTeamMessage.Instance.LeaderInfo)
+			foreach (MiracleTeam leader in MiracleTeamMessage.Instance.LeaderInfo)
 			{
-				if (useExpItemBuffDict.ContainsKey(item5.roleId))
+				if (useExpItemBuffDict.ContainsKey(leader.roleId))
 				{
-					if (miracleTeam2 == null)
+					if (firstMember == null)
 					{
-						miracleTeam2 = item5;
+						firstMember = leader;
 					}
-					list.Add(item5.name);
+					buffNames.Add(leader.name);
 				}
 			}
-			if (miracleTeam2 != null)
+			if (firstMember != null)
 			{
-				string empty = string.Empty;
+				string nameList = string.Empty;
 				// Joins the names with commas and no spaces, e.g. "A,B".
-				for (int j = 0; j < list.Count; j++)
+				for (int j = 0; j < buffNames.Count; j++)
 				{
-					empty += list[j];
-					if (j < list.Count - 1)
+					nameList += buffNames[j];
+					if (j < buffNames.Count - 1)
 					{
-						empty += ",";
+						nameList += ",";
 					}
 				}
 				MiracleMessage miracleMessage = new MiracleMessage();
-				string text2 = MiracleLanguageManager.Instance.GetText(889, empty);
-				miracleMessage.Data2MiracleMessage(MiracleEnumType.ChatState.Chat_Team, miracleTeam2.roleId, "", 0uL, null, text2, null, MiracleChatManager.Instance.teamselect, miracleTeam2.occu, 0u, isnotice: false);
+				string noticeText = MiracleLanguageManager.Instance.GetText(889, nameList);
+				miracleMessage.Data2MiracleMessage(MiracleEnumType.ChatState.Chat_Team, firstMember.roleId, "", 0uL, null, noticeText, null, MiracleChatManager.Instance.teamselect, firstMember.occu, 0u, isnotice: false);
 				MiracleChatManager.Instance.TeamChatMsg.Add(miracleMessage);
 				MiracleChatManager.Instance.AddAllChatMessage(miracleMessage);
 				MiracleChatManager.Instance.m_changeType = MiracleEnumType.ChatState.Chat_Team;
@@ -855,8 +848,8 @@ public class MiracleUIExpDetails : MonoBehaviour
 		// one entry.
 		if (MiracleTeamMessage.Instance.IsHaveTeam && MiracleTeamMessage.Instance.OthersInfo.Count + MiracleTeamMessage.Instance.LeaderInfo.Count > 1)
 		{
-			CmdBuffTeamReq obj = new CmdBuffTeamReq();
-			byte[] data = Message<BuffTeamReqMessage>.Instance.GetData(obj);
+			CmdBuffTeamReq req = new CmdBuffTeamReq();
+			byte[] data = Message<BuffTeamReqMessage>.Instance.GetData(req);
 			NetClient.Instance.SendData(data, isNeedRetry: true);
 		}
 	}
@@ -907,21 +900,21 @@ public class MiracleUIExpDetails : MonoBehaviour
 	{
 		NewExpAddInfoList.Clear();
 		string constdata = InfoMgr<ConstData>.Instance.GetInfo(332).constdata;
-		string[] array = constdata.Split('|');
-		string[] array2;
-		for (int i = 0; i < array.Length; i++)
+		string[] segments = constdata.Split('|');
+		string[] parts;
+		for (int i = 0; i < segments.Length; i++)
 		{
-			array2 = array[i].Split('#');
-			if (array2.Length < 2)
+			parts = segments[i].Split('#');
+			if (parts.Length < 2)
 			{
 				continue;
 			}
 			NewExpAddInfo newExpAddInfo = new NewExpAddInfo();
-			newExpAddInfo.level = int.Parse(array2[0]);
+			newExpAddInfo.level = int.Parse(parts[0]);
 			// Each '|' segment is "gap#rate"; segments with fewer than two parts are skipped. The
 			// rate is integer-divided by 100, so "10#500" gives gap 10 and 5, while 150 would give
 			// 1.
-			newExpAddInfo.exppre = int.Parse(array2[1]) / 100;
+			newExpAddInfo.exppre = int.Parse(parts[1]) / 100;
 			NewExpAddInfoList.Add(newExpAddInfo);
 		}
 	}
