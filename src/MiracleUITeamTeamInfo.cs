@@ -559,36 +559,36 @@ public class MiracleUITeamTeamInfo : MonoBehaviour
     }
 
     /// <summary>
-    /// flag means the player has a team; flag2 means the player leads it. Leader-only buttons show
+    /// hasTeam means the player has a team; isTeamLeader means the player leads it. Leader-only buttons show
     /// bright for the leader and as gray copies for everyone else.
     /// </summary>
     private void OnTeamMessageEvt(object sender, MiracleTeamMessageEvt evt)
     {
-        bool flag;
-        bool flag2;
+        bool hasTeam;
+        bool isTeamLeader;
         if (!base.gameObject.activeSelf)
         {
             return;
         }
         this.applyTips.SetActive(MiracleTaskManager.Instance.isAskJoinTeam);
-        flag = Singleton<MiracleTeamMessage>.Instance.IsHaveTeam;
-        flag2 = Singleton<MiracleTeamMessage>.Instance.IsTeamLeader(Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID);
-        this.Label_tips.SetActive(!flag);
-        this.Aims.SetActive(flag);
-        this.Btn_Exit.SetActive(flag);
-        this.LeaderMark.SetActive(flag);
+        hasTeam = Singleton<MiracleTeamMessage>.Instance.IsHaveTeam;
+        isTeamLeader = Singleton<MiracleTeamMessage>.Instance.IsTeamLeader(Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID);
+        this.Label_tips.SetActive(!hasTeam);
+        this.Aims.SetActive(hasTeam);
+        this.Btn_Exit.SetActive(hasTeam);
+        this.LeaderMark.SetActive(hasTeam);
         // The target-change button needs both a team and leadership.
-        this.btn_AimsAimBGBtn.SetActive(!flag ? false : flag2);
-        this.Btn_Go.SetActive(flag2);
-        this.Btn_Broad.gameObject.SetActive(flag2);
-        this.Btn_Alliance.gameObject.SetActive(flag2);
-        this.Btn_Match.SetActive(flag2);
-        this.Btn_Apply.SetActive(flag2);
-        this.Btn_Go_Dark.SetActive(!flag2);
-        this.Btn_Broad_Dark.gameObject.SetActive(!flag2);
-        this.Btn_Alliance_Dark.gameObject.SetActive(!flag2);
-        this.Btn_Match_Dark.SetActive(!flag2);
-        this.Btn_Apply_Dark.SetActive(!flag2);
+        this.btn_AimsAimBGBtn.SetActive(!hasTeam ? false : isTeamLeader);
+        this.Btn_Go.SetActive(isTeamLeader);
+        this.Btn_Broad.gameObject.SetActive(isTeamLeader);
+        this.Btn_Alliance.gameObject.SetActive(isTeamLeader);
+        this.Btn_Match.SetActive(isTeamLeader);
+        this.Btn_Apply.SetActive(isTeamLeader);
+        this.Btn_Go_Dark.SetActive(!isTeamLeader);
+        this.Btn_Broad_Dark.gameObject.SetActive(!isTeamLeader);
+        this.Btn_Alliance_Dark.gameObject.SetActive(!isTeamLeader);
+        this.Btn_Match_Dark.SetActive(!isTeamLeader);
+        this.Btn_Apply_Dark.SetActive(!isTeamLeader);
         // Order matters here. SetBtn_GoState sets the Go atlas from the confirm state, then
         // RefershTeamTarget overwrites it from the target. The target's gray or normal look wins
         // whenever a team has a target.
@@ -609,36 +609,36 @@ public class MiracleUITeamTeamInfo : MonoBehaviour
 
     public void RefershMatchLabel()
     {
-        UILabel component;
+        UILabel matchLabel;
         int textId;
-        component = this.Btn_Match.transform.FindChild("Label").GetComponent<UILabel>();
+        matchLabel = this.Btn_Match.transform.FindChild("Label").GetComponent<UILabel>();
         // Text 763 is shown while matching and 762 otherwise.
         textId = Singleton<MiracleTeamMessage>.Instance.IsMatch ? 763 : 762;
-        component.text = Singleton<MiracleLanguageManager>.Instance.GetText(textId, new object[0]);
+        matchLabel.text = Singleton<MiracleLanguageManager>.Instance.GetText(textId, new object[0]);
     }
 
     /// <summary>
     /// Slot order is leader first, then others in server order. Every slot is reset, and only the
-    /// first list.Count slots are filled. Members beyond the slot count are not shown.
+    /// first members.Count slots are filled. Members beyond the slot count are not shown.
     /// </summary>
     public void RefershMemberListItem()
     {
-        List<MiracleTeam> list;
+        List<MiracleTeam> members;
         MiracleHeroRole role;
         MiracleTeam team;
-        MiracleTeam team2;
-        int num;
-        list = new List<MiracleTeam>();
+        MiracleTeam other;
+        int i;
+        members = new List<MiracleTeam>();
         if (Singleton<MiracleTeamMessage>.Instance.LeaderInfo.Count > 0)
         {
             team = Singleton<MiracleTeamMessage>.Instance.LeaderInfo[0];
-            list.Add(team);
+            members.Add(team);
             if (Singleton<MiracleTeamMessage>.Instance.OthersInfo.Count > 0)
             {
-                for (num = 0; num < Singleton<MiracleTeamMessage>.Instance.OthersInfo.Count; num++)
+                for (i = 0; i < Singleton<MiracleTeamMessage>.Instance.OthersInfo.Count; i++)
                 {
-                    team2 = Singleton<MiracleTeamMessage>.Instance.OthersInfo[num];
-                    list.Add(team2);
+                    other = Singleton<MiracleTeamMessage>.Instance.OthersInfo[i];
+                    members.Add(other);
                 }
             }
         }
@@ -646,7 +646,7 @@ public class MiracleUITeamTeamInfo : MonoBehaviour
         {
             // Without leader info, the local hero fills slot 0 as a placeholder, with team id 0.
             role = Singleton<MiracleHero>.Instance.OnLineHeroRole;
-            list.Add(new MiracleTeam {
+            members.Add(new MiracleTeam {
                 level = role.level,
                 name = role.name,
                 gulidName = role.guildName,
@@ -663,12 +663,12 @@ public class MiracleUITeamTeamInfo : MonoBehaviour
                 heaIconID = role.currHeadIconId
             });
         }
-        for (num = 0; num < this.MemberList.Count; num++)
+        for (i = 0; i < this.MemberList.Count; i++)
         {
-            this.MemberList[num].ResetItem();
-            if (num < list.Count)
+            this.MemberList[i].ResetItem();
+            if (i < members.Count)
             {
-                this.MemberList[num].SetItem(list[num]);
+                this.MemberList[i].SetItem(members[i]);
             }
         }
     }
@@ -679,9 +679,9 @@ public class MiracleUITeamTeamInfo : MonoBehaviour
     /// </summary>
     public void RefershTeamTarget()
     {
-        int num;
-        int num2;
-        int num3;
+        int targetId;
+        int lowLevel;
+        int highLevel;
         UISprite sprite;
         TeamTargetInfo info;
         this.Label_Target.text = Singleton<MiracleLanguageManager>.Instance.GetText(770, new object[0]);
@@ -689,19 +689,19 @@ public class MiracleUITeamTeamInfo : MonoBehaviour
         {
             return;
         }
-        num = -1;
-        num2 = 0;
-        num3 = 0;
+        targetId = -1;
+        lowLevel = 0;
+        highLevel = 0;
         if (Singleton<MiracleTeamMessage>.Instance.LeaderInfo.Count > 0)
         {
-            num = Singleton<MiracleTeamMessage>.Instance.LeaderInfo[0].target;
+            targetId = Singleton<MiracleTeamMessage>.Instance.LeaderInfo[0].target;
             // Convert.ToInt32 throws OverflowException if a level is outside the int range.
-            num2 = Convert.ToInt32(Singleton<MiracleTeamMessage>.Instance.LeaderInfo[0].lowLv);
-            num3 = Convert.ToInt32(Singleton<MiracleTeamMessage>.Instance.LeaderInfo[0].highLv);
+            lowLevel = Convert.ToInt32(Singleton<MiracleTeamMessage>.Instance.LeaderInfo[0].lowLv);
+            highLevel = Convert.ToInt32(Singleton<MiracleTeamMessage>.Instance.LeaderInfo[0].highLv);
         }
         sprite = this.Btn_Go.GetComponent<UISprite>();
         // No target: the Go button is grayed and the helpers button is forced to its dark state.
-        if (num == 0)
+        if (targetId == 0)
         {
             this.Label_Target.text = Singleton<MiracleLanguageManager>.Instance.GetSurfaceText(739, new object[0]);
             Singleton<ToolHelper>.Instance.SetButtonLabelColor_Gray(this.Btn_Go, false);
@@ -709,24 +709,24 @@ public class MiracleUITeamTeamInfo : MonoBehaviour
             this.ShowBtnAlliancehelpState(false);
             return;
         }
-        if (num == this.uiTeam.hangUpId)
+        if (targetId == this.uiTeam.hangUpId)
         {
-            info = InfoMgr<TeamTargetInfo>.Instance.InfoDic[num];
+            info = InfoMgr<TeamTargetInfo>.Instance.InfoDic[targetId];
             // Label format is name(low-high), with each level run through GetCurLvlShowName.
-            this.Label_Target.text = Singleton<MiracleLanguageManager>.Instance.GetText(info.lan, new object[0]) + "(" + Singleton<ToolHelper>.Instance.GetCurLvlShowName(num2) + "-" + Singleton<ToolHelper>.Instance.GetCurLvlShowName(num3) + ")";
+            this.Label_Target.text = Singleton<MiracleLanguageManager>.Instance.GetText(info.lan, new object[0]) + "(" + Singleton<ToolHelper>.Instance.GetCurLvlShowName(lowLevel) + "-" + Singleton<ToolHelper>.Instance.GetCurLvlShowName(highLevel) + ")";
             Singleton<ToolHelper>.Instance.SetButtonLabelColor_Gray(this.Btn_Go, false);
             sprite.atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasGray(sprite.atlas);
             this.ShowBtnAlliancehelpState(false);
             return;
         }
-        if (InfoMgr<TeamInstanceInfo>.Instance.InfoDic.ContainsKey(num))
+        if (InfoMgr<TeamInstanceInfo>.Instance.InfoDic.ContainsKey(targetId))
         {
             Singleton<ToolHelper>.Instance.SetButtonLabelColor_Normal(this.Btn_Go, true);
             sprite.atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasNormal(sprite.atlas);
-            this.Label_Target.text = Singleton<MiracleLanguageManager>.Instance.GetText(InfoMgr<TeamInstanceInfo>.Instance.InfoDic[num].nameId, new object[0]) + "(" + Singleton<ToolHelper>.Instance.GetCurLvlShowName(num2) + "-" + Singleton<ToolHelper>.Instance.GetCurLvlShowName(num3) + ")";
+            this.Label_Target.text = Singleton<MiracleLanguageManager>.Instance.GetText(InfoMgr<TeamInstanceInfo>.Instance.InfoDic[targetId].nameId, new object[0]) + "(" + Singleton<ToolHelper>.Instance.GetCurLvlShowName(lowLevel) + "-" + Singleton<ToolHelper>.Instance.GetCurLvlShowName(highLevel) + ")";
             // The helpers button is bright only when the instance allows employees (canUseEmployee
             // == 1).
-            if (InfoMgr<TeamInstanceInfo>.Instance.InfoDic[num].canUseEmployee == 1)
+            if (InfoMgr<TeamInstanceInfo>.Instance.InfoDic[targetId].canUseEmployee == 1)
             {
                 this.ShowBtnAlliancehelpState(true);
                 return;
@@ -737,9 +737,9 @@ public class MiracleUITeamTeamInfo : MonoBehaviour
 
     public void ResetMemberListItem()
     {
-        for (int num = 0; num < this.MemberList.Count; num++)
+        for (int i = 0; i < this.MemberList.Count; i++)
         {
-            this.MemberList[num].ResetItem();
+            this.MemberList[i].ResetItem();
         }
     }
 
