@@ -89,16 +89,16 @@ public class MiracleUIAllienceListCreate : MonoBehaviour
 
 	public void Init()
 	{
-		Transform transform = base.transform;
-		this.createAllienceObj = transform.Find("CreateAlliance").gameObject;
+		Transform trans = base.transform;
+		this.createAllienceObj = trans.Find("CreateAlliance").gameObject;
 		this.createNameInputLab = base.transform.Find("CreateAlliance/AllianceName/Label_Name").GetComponent<UIInput>();
 		this.createNameInputLab.onChange.Add(new EventDelegate(new EventDelegate.Callback(this.OnValueChange)));
 		this.createNoticeInputLab = base.transform.Find("CreateAlliance/AllianceDeclarationInfo/Label_Info").GetComponent<UIInput>();
 		UIEventListener.Get(base.transform.Find("CreateAlliance/UI_Btn").gameObject).onClick = new UIEventListener.VoidDelegate(this.CreateStpe2);
-		UIEventListener.Get(transform.Find("Backgroud/BtnClose").gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickClose);
+		UIEventListener.Get(trans.Find("Backgroud/BtnClose").gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickClose);
 		this.createCostLab = base.transform.Find("CreateAlliance/UICost/Label").GetComponent<UILabel>();
 		this.createCostIcoSpr = base.transform.Find("CreateAlliance/UICost").GetComponent<UISprite>();
-		this.allienceListObj = (transform.Find("AllianceList").gameObject);
+		this.allienceListObj = (trans.Find("AllianceList").gameObject);
 		this.allience_NoticeLab = (this.allienceListObj.transform.Find("AllianceDeclarationInfo/Label_Info").GetComponent<UILabel>());
 		this.allience_OwnerLab = (this.allienceListObj.transform.Find("AllianceOwner/Label_Name").GetComponent<UILabel>());
 		this.allience_NameLab = (this.allienceListObj.transform.Find("AllianceName/Label_Name").GetComponent<UILabel>());
@@ -183,30 +183,30 @@ public class MiracleUIAllienceListCreate : MonoBehaviour
 
 	public void ControlAllienceCreateMenu(GameObject go)
 	{
-		bool activeSelf = false;
+		bool showCreate = false;
 		// Only a GameObject named "2" (case-insensitive) opens the create form. Null or "1" shows
 		// the list, which is how UpdateAllienceList forces it back.
 		if (null != go && go.name.Equals("2", StringComparison.OrdinalIgnoreCase))
 		{
-			activeSelf = true;
+			showCreate = true;
 		}
-		this.createAllienceObj.SetActive(activeSelf);
-		this.allienceListObj.SetActive(!activeSelf);
-		if (activeSelf)
+		this.createAllienceObj.SetActive(showCreate);
+		this.allienceListObj.SetActive(!showCreate);
+		if (showCreate)
 		{
-			bool flag = false;
-			// Any currency type other than 1 or 2 leaves flag false, so the cost is drawn in
+			bool canAfford = false;
+			// Any currency type other than 1 or 2 leaves canAfford false, so the cost is drawn in
 			// unEnoughColor.
 			if (Singleton<MiracleAllienceData>.Instance.CreateAllienceCostCrystal[0] == 1L)
 			{
-				flag = ((long)Singleton<MiracleHero>.Instance.OnLineHeroRole.ticket >= Singleton<MiracleAllienceData>.Instance.CreateAllienceCostCrystal[1]);
+				canAfford = ((long)Singleton<MiracleHero>.Instance.OnLineHeroRole.ticket >= Singleton<MiracleAllienceData>.Instance.CreateAllienceCostCrystal[1]);
 			}
 			else if (Singleton<MiracleAllienceData>.Instance.CreateAllienceCostCrystal[0] == 2L)
 			{
-				flag = ((long)Singleton<MiracleHero>.Instance.OnLineHeroRole.cyanite >= Singleton<MiracleAllienceData>.Instance.CreateAllienceCostCrystal[1]);
+				canAfford = ((long)Singleton<MiracleHero>.Instance.OnLineHeroRole.cyanite >= Singleton<MiracleAllienceData>.Instance.CreateAllienceCostCrystal[1]);
 			}
 			this.createCostIcoSpr.spriteName = Singleton<ToolHelper>.Instance.GetCostIconNameByCurrencyType((CurrencyType)Singleton<MiracleAllienceData>.Instance.CreateAllienceCostCrystal[0]);
-			this.createCostLab.color = (flag ? Color.white : Singleton<ToolHelper>.Instance.unEnoughColor);
+			this.createCostLab.color = (canAfford ? Color.white : Singleton<ToolHelper>.Instance.unEnoughColor);
 			this.createCostLab.text = Singleton<MiracleAllienceData>.Instance.CreateAllienceCostCrystal[1].ToString();
 		}
 	}
@@ -275,15 +275,15 @@ public class MiracleUIAllienceListCreate : MonoBehaviour
 			if (Singleton<MiracleAllienceData>.Instance.CreateAllienceCostCrystal[1] <= (long)((ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.ticket))
 			{
 				DebugUtil.Log("确认创建 send msg");
-				bool flag = false;
+				bool isAllStars = false;
 				// A name made only of '*' of the same length is rejected with the same tip as a
 				// filtered word.
-				string strB = new string('*', this.createAllienceName.Length);
-				if (strB.Equals(this.createAllienceName, StringComparison.OrdinalIgnoreCase))
+				string starMask = new string('*', this.createAllienceName.Length);
+				if (starMask.Equals(this.createAllienceName, StringComparison.OrdinalIgnoreCase))
 				{
-					flag = true;
+					isAllStars = true;
 				}
-				if (flag)
+				if (isAllStars)
 				{
 					MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(90000130, new object[0]), true, false);
 					return;
@@ -302,13 +302,13 @@ public class MiracleUIAllienceListCreate : MonoBehaviour
 			if (Singleton<MiracleAllienceData>.Instance.CreateAllienceCostCrystal[1] <= (long)((ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.cyanite))
 			{
 				DebugUtil.Log("确认创建 send msg");
-				bool flag2 = false;
-				string strB2 = new string('*', this.createAllienceName.Length);
-				if (strB2.Equals(this.createAllienceName, StringComparison.OrdinalIgnoreCase))
+				bool isAllStars = false;
+				string starMask = new string('*', this.createAllienceName.Length);
+				if (starMask.Equals(this.createAllienceName, StringComparison.OrdinalIgnoreCase))
 				{
-					flag2 = true;
+					isAllStars = true;
 				}
-				if (flag2)
+				if (isAllStars)
 				{
 					MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(90000130, new object[0]), true, false);
 				}
@@ -322,8 +322,8 @@ public class MiracleUIAllienceListCreate : MonoBehaviour
 				// A cyanite shortage passes the shortfall, for example cost 500 with 320 held
 				// gives 180. The callback then sends the create request using the name and notice
 				// fields as they are when it fires.
-				int num = (int)(Singleton<MiracleAllienceData>.Instance.CreateAllienceCostCrystal[1] - (long)((ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.cyanite));
-				Singleton<MiracleShopData>.Instance.OpenExChangeBox(num, 2, delegate
+				int shortfall = (int)(Singleton<MiracleAllienceData>.Instance.CreateAllienceCostCrystal[1] - (long)((ulong)Singleton<MiracleHero>.Instance.OnLineHeroRole.cyanite));
+				Singleton<MiracleShopData>.Instance.OpenExChangeBox(shortfall, 2, delegate
 				{
 					Singleton<MiracleAllienceData>.Instance.SendCreateAllienceMsg(this.createAllienceName, this.createAllienceNotice);
 				}, null);
@@ -375,28 +375,28 @@ public class MiracleUIAllienceListCreate : MonoBehaviour
 				}
 				else
 				{
-					GameObject gameObject = MiracleResourceManager.Instance.Instantiate(this.alliencePrefab, "UI_AllianceItem");
+					GameObject itemObj = MiracleResourceManager.Instance.Instantiate(this.alliencePrefab, "UI_AllianceItem");
 					// A grid destroyed before the load finished leaves nowhere to parent the row,
 					// so the new instance is dropped and not pooled.
 					if (null == this.allienceListGrid)
 					{
-						UnityEngine.Object.Destroy(gameObject);
+						UnityEngine.Object.Destroy(itemObj);
 					}
 					else
 					{
-						gameObject.transform.parent = this.allienceListGrid.transform;
-						gameObject.transform.localScale = Vector3.one;
-						MiracleUIAllienceItem componentNeed = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIAllienceItem>(gameObject);
+						itemObj.transform.parent = this.allienceListGrid.transform;
+						itemObj.transform.localScale = Vector3.one;
+						MiracleUIAllienceItem componentNeed = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIAllienceItem>(itemObj);
 						componentNeed.InitItem(ItemData[i], i);
 						this.AllienceItemList.Add(componentNeed);
 					}
 				}
 			}
 			// Example: a pool of 12 with 8 rows of data hides indices 8 to 11.
-			int num = this.AllienceItemList.Count - ItemData.Count;
-			if (num > 0)
+			int surplus = this.AllienceItemList.Count - ItemData.Count;
+			if (surplus > 0)
 			{
-				for (int j = ItemData.Count; j < ItemData.Count + num; j++)
+				for (int j = ItemData.Count; j < ItemData.Count + surplus; j++)
 				{
 					this.AllienceItemList[j].gameObject.SetActive(false);
 				}
@@ -408,9 +408,9 @@ public class MiracleUIAllienceListCreate : MonoBehaviour
 			if (!reSetPos && ItemData.Count == 50)
 			{
 				this.scrollBar.value = 1f;
-				UIPanel component = (this.allienceListGrid.transform.parent).GetComponent<UIPanel>();
-				component.transform.localPosition = new Vector3(-206f, 3446f, 0f);
-				component.clipOffset = new Vector2(0f, -3533f);
+				UIPanel listPanel = (this.allienceListGrid.transform.parent).GetComponent<UIPanel>();
+				listPanel.transform.localPosition = new Vector3(-206f, 3446f, 0f);
+				listPanel.clipOffset = new Vector2(0f, -3533f);
 			}
 			else
 			{
@@ -419,17 +419,17 @@ public class MiracleUIAllienceListCreate : MonoBehaviour
 				this.allienceListGrid.Reposition();
 				this.allienceListGrid.transform.parent.GetComponent<UIScrollView>().ResetPosition();
 			}
-			int num2;
+			int noResult;
 			// An empty result shows the search tip label.
 			if (ItemData.Count == 0)
 			{
-				num2 = 1;
+				noResult = 1;
 			}
 			else
 			{
-				num2 = 0;
+				noResult = 0;
 			}
-			this.ControlSearchTips(num2 != 0);
+			this.ControlSearchTips(noResult != 0);
 			if (this.AllienceItemList.Count > 0)
 			{
 				if (!reSetPos && ItemData.Count == 50)
@@ -455,19 +455,19 @@ public class MiracleUIAllienceListCreate : MonoBehaviour
 	{
 		// Refreshes only a visible pooled row with the same id. Index -1 is passed, not a list
 		// position.
-		MiracleUIAllienceItem miracleUIAllienceItem = this.AllienceItemList.Find((MiracleUIAllienceItem item) => item.AllienceData.uid == guildInfo.id);
-		if (null != miracleUIAllienceItem)
+		MiracleUIAllienceItem row = this.AllienceItemList.Find((MiracleUIAllienceItem item) => item.AllienceData.uid == guildInfo.id);
+		if (null != row)
 		{
-			miracleUIAllienceItem.InitItem(guildInfo, -1);
+			row.InitItem(guildInfo, -1);
 		}
 	}
 
 	public void UpdateJoinAllienceList(bool isAdd, ulong allienceID)
 	{
-		MiracleUIAllienceItem miracleUIAllienceItem = this.AllienceItemList.Find((MiracleUIAllienceItem target) => target.AllienceData.uid == allienceID);
-		if (null != miracleUIAllienceItem)
+		MiracleUIAllienceItem row = this.AllienceItemList.Find((MiracleUIAllienceItem target) => target.AllienceData.uid == allienceID);
+		if (null != row)
 		{
-			miracleUIAllienceItem.OperateJoin(isAdd);
+			row.OperateJoin(isAdd);
 		}
 		if (isAdd)
 		{
@@ -496,8 +496,8 @@ public class MiracleUIAllienceListCreate : MonoBehaviour
 		{
 			this.lastSelectSortObj.SetActive(true);
 		}
-		Transform transform = this.lastSelectSortObj.transform.Find(this.lastSelectSortObj.name);
-		transform.localRotation = Quaternion.Euler((!limit) ? Vector3.zero : new Vector3(0f, 0f, 180f));
+		Transform arrow = this.lastSelectSortObj.transform.Find(this.lastSelectSortObj.name);
+		arrow.localRotation = Quaternion.Euler((!limit) ? Vector3.zero : new Vector3(0f, 0f, 180f));
 	}
 
 	public void OnClickPowerOrLvLimit(GameObject go)
@@ -629,9 +629,9 @@ public class MiracleUIAllienceListCreate : MonoBehaviour
 		{
 			if (this.alliecenInfo != null)
 			{
-				bool flag = Singleton<MiracleAllienceData>.Instance.IsRequestJoinByID(this.alliecenInfo.uid);
-				this.applyBtn.gameObject.SetActive(!flag);
-				this.haveApplyBtn.SetActive(flag);
+				bool hasRequested = Singleton<MiracleAllienceData>.Instance.IsRequestJoinByID(this.alliecenInfo.uid);
+				this.applyBtn.gameObject.SetActive(!hasRequested);
+				this.haveApplyBtn.SetActive(hasRequested);
 				this.allience_NoticeLab.text = Singleton<ToolHelper>.Instance.ConvertByteToString(this.alliecenInfo.declaration);
 				this.allience_OwnerLab.text = Singleton<ToolHelper>.Instance.ConvertByteToString(this.alliecenInfo.leaderName);
 				this.allience_NameLab.text = Singleton<ToolHelper>.Instance.ConvertByteToString(this.alliecenInfo.name);
@@ -678,8 +678,8 @@ public class MiracleUIAllienceListCreate : MonoBehaviour
 			DebugUtil.Log("一键加入 === ");
 			MiracleUIManager.Instance.ShowPanel<MiracleConfirmBox>(MiracleEnumType.UIType.UIMessageBox, Vector3.zero, delegate(MiracleConfirmBox box)
 			{
-				string text = Singleton<MiracleLanguageManager>.Instance.GetText(5912, new object[0]);
-				box.ShowBox(text, new Action(this.ConfirmApply), null, false, null, false, 0f, "", "", "", NGUIText.Alignment.Center, true, 0f, false);
+				string confirmText = Singleton<MiracleLanguageManager>.Instance.GetText(5912, new object[0]);
+				box.ShowBox(confirmText, new Action(this.ConfirmApply), null, false, null, false, 0f, "", "", "", NGUIText.Alignment.Center, true, 0f, false);
 			});
 		}
 	}
