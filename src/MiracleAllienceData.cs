@@ -529,12 +529,12 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 		this.JoinAllienceLvLimit = int.Parse(InfoMgr<ConstData>.Instance.GetInfo(29).constdata);
 		this.CreateAllienceCostCrystal = new int[2];
 		// Entry 30 must hold at least two '#'-separated values, or the indexing below throws.
-		string[] array = InfoMgr<ConstData>.Instance.GetInfo(30).constdata.Split(new char[]
+		string[] costParts = InfoMgr<ConstData>.Instance.GetInfo(30).constdata.Split(new char[]
 		{
 			'#'
 		});
-		this.CreateAllienceCostCrystal[0] = int.Parse(array[0]);
-		this.CreateAllienceCostCrystal[1] = int.Parse(array[1]);
+		this.CreateAllienceCostCrystal[0] = int.Parse(costParts[0]);
+		this.CreateAllienceCostCrystal[1] = int.Parse(costParts[1]);
 		this.RenameAllienceNameCostCrystal = int.Parse(InfoMgr<ConstData>.Instance.GetInfo(38).constdata);
 		this.JoinAllienceMaxLv = int.Parse(InfoMgr<ConstData>.Instance.GetInfo(41).constdata);
 		this.BuildingTaskMaxCount = int.Parse(InfoMgr<ConstData>.Instance.GetInfo(152).constdata);
@@ -768,11 +768,11 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 			{
 				if (null == MiracleGameManager.Instance.GameUI.QustionAnswerControl)
 				{
-					GameObject obj = MiracleResourceManager.Instance.Instantiate((GameObject)asset, MiracleEnumType.UIType.UIReceptionTest.ToString());
-					obj.transform.parent = MiracleGameManager.Instance.GameUI.MyTran;
-					obj.transform.localPosition = Vector3.zero;
-					obj.transform.localScale = Vector3.one;
-					MiracleGameManager.Instance.GameUI.QustionAnswerControl = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIQustionAnswerControl>(obj);
+					GameObject panelObj = MiracleResourceManager.Instance.Instantiate((GameObject)asset, MiracleEnumType.UIType.UIReceptionTest.ToString());
+					panelObj.transform.parent = MiracleGameManager.Instance.GameUI.MyTran;
+					panelObj.transform.localPosition = Vector3.zero;
+					panelObj.transform.localScale = Vector3.one;
+					MiracleGameManager.Instance.GameUI.QustionAnswerControl = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIQustionAnswerControl>(panelObj);
 					MiracleGameManager.Instance.GameUI.QustionAnswerControl.ShowMenu();
 					this.alliencenAnswerControl = MiracleGameManager.Instance.GameUI.QustionAnswerControl;
 				}
@@ -903,18 +903,18 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 		{
 			// dailyDonate is "threshold$...|threshold$...". Only the part before '$' is used.
 			// "100$x|300$y" gives tier 0 = 100 and tier 1 = 300.
-			string[] array = InfoMgr<GuildMoneyStoreInfo>.Instance.GetInfo(Singleton<MiracleAllienceData>.Instance.GetBuildingData(GuildBuildingType.GuildBuildingType_MoneyStore)).dailyDonate.Split(new char[]
+			string[] tiers = InfoMgr<GuildMoneyStoreInfo>.Instance.GetInfo(Singleton<MiracleAllienceData>.Instance.GetBuildingData(GuildBuildingType.GuildBuildingType_MoneyStore)).dailyDonate.Split(new char[]
 			{
 				'|'
 			});
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < tiers.Length; i++)
 			{
-				string[] array2 = array[i].Split(new char[]
+				string[] tierParts = tiers[i].Split(new char[]
 				{
 					'$'
 				});
-				int value = int.Parse(array2[0]);
-				this.scoreDic.Add(i, value);
+				int threshold = int.Parse(tierParts[0]);
+				this.scoreDic.Add(i, threshold);
 			}
 		}
 		for (int j = 0; j < this.scoreDic.Count; j++)
@@ -1199,25 +1199,25 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 		if (this.AllienceData.ContainsKey(this.CurPageIndex))
 		{
 			List<GuildSmpInfo> result = this.AllienceData[this.CurPageIndex];
-			List<GuildSmpInfo> list = new List<GuildSmpInfo>();
-			string text = this.CurPageIndex.ToString() + " :  ";
+			List<GuildSmpInfo> appliedGuilds = new List<GuildSmpInfo>();
+			string logText = this.CurPageIndex.ToString() + " :  ";
 			for (int i = 0; i < result.Count; i++)
 			{
 				if (this.IsRequestJoinByID(result[i].uid))
 				{
-					list.Add(result[i]);
+					appliedGuilds.Add(result[i]);
 				}
 				else
 				{
-					text = text + " - " + result[i].id.ToString();
+					logText = logText + " - " + result[i].id.ToString();
 				}
 			}
 			// Removal runs before the insert below, so calling this method again does not
 			// duplicate the applied guilds. Entries inserted on an earlier call are removed here
 			// and inserted again.
-			for (int j = 0; j < list.Count; j++)
+			for (int j = 0; j < appliedGuilds.Count; j++)
 			{
-				result.Remove(list[j]);
+				result.Remove(appliedGuilds[j]);
 			}
 			// Each applied guild is inserted at index 0, so they appear in reverse order. With
 			// RequestJoinAllienceData [A,B,C], page 1 starts C,B,A.
@@ -1231,9 +1231,9 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 			return result;
 		}
 		DebugUtil.Log("error AllienceData dont ContainsKey " + this.CurPageIndex.ToString());
-		List<GuildSmpInfo> list2 = new List<GuildSmpInfo>();
+		List<GuildSmpInfo> emptyPage = new List<GuildSmpInfo>();
 		this.SendAllienceListMsg();
-		return list2;
+		return emptyPage;
 	}
 
 	/// <summary>
@@ -1325,29 +1325,29 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 		// Uses the current guild level's row. A missing row makes info null and the Split below
 		// throws.
 		GuildLevelInfo info = InfoMgr<GuildLevelInfo>.Instance.GetInfo(Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.CurAllenceInfo.level);
-		string[] array = info.positionNum.Split(new char[]
+		string[] positionEntries = info.positionNum.Split(new char[]
 		{
 			'|'
 		});
-		Dictionary<int, int> dictionary = new Dictionary<int, int>();
-		int num = 0;
-		for (int i = 0; i < array.Length; i++)
+		Dictionary<int, int> positionLimits = new Dictionary<int, int>();
+		int listedTotal = 0;
+		for (int i = 0; i < positionEntries.Length; i++)
 		{
-			string[] array2 = array[i].Split(new char[]
+			string[] entryParts = positionEntries[i].Split(new char[]
 			{
 				'#'
 			});
-			int value = int.Parse(array2[1]);
-			num += value;
-			dictionary.Add(int.Parse(array2[0]), value);
+			int limit = int.Parse(entryParts[1]);
+			listedTotal += limit;
+			positionLimits.Add(int.Parse(entryParts[0]), limit);
 		}
 		if (type == GuildPosition.GuildPosition_Normal)
 		{
-			return Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.GetAllienceMemberPositionCount(type) < info.maxMemCount - num;
+			return Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.GetAllienceMemberPositionCount(type) < info.maxMemCount - listedTotal;
 		}
 		// Any non-normal position must appear in positionNum. Otherwise the dictionary lookup
 		// throws KeyNotFoundException.
-		return Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.GetAllienceMemberPositionCount(type) < dictionary[(int)type];
+		return Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.GetAllienceMemberPositionCount(type) < positionLimits[(int)type];
 	}
 
 	/// <summary>
@@ -1405,14 +1405,13 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 	/// </summary>
 	private GuildSmpInfo GetSmpInfoById(uint guildId)
 	{
-		foreach (KeyValuePair<int, List<GuildSmpInfo>> current in this.AllienceData)
+		foreach (KeyValuePair<int, List<GuildSmpInfo>> page in this.AllienceData)
 		{
-			for (int i = 0; i < current.Value.Count; i++)
+			for (int i = 0; i < page.Value.Count; i++)
 			{
-				if (current.Value[i].id == guildId)
+				if (page.Value[i].id == guildId)
 				{
-					GuildSmpInfo result = current.Value[i];
-					return result;
+					return page.Value[i];
 				}
 			}
 		}
@@ -1535,9 +1534,9 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 					// The difference is taken before the overwrite below. Money going from 500 to
 					// 800 gives 300 for the tip. Decreases, and changes with another sourceType,
 					// show nothing.
-					int num = (int)data.intVal - Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.CurAllenceInfo.money;
+					int moneyGain = (int)data.intVal - Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.CurAllenceInfo.money;
 					Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.CurAllenceInfo.money = (int)data.intVal;
-					if (num > 0 && data.sourceType == 1u)
+					if (moneyGain > 0 && data.sourceType == 1u)
 					{
 						if (null != MiracleUIAmouncement.Instance)
 						{
@@ -1545,7 +1544,7 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 						}
 						MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5875, new object[]
 						{
-							num.ToString()
+							moneyGain.ToString()
 						}), true, false);
 					}
 					break;
@@ -1838,8 +1837,7 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 		GuildInstanceInfo instance = Singleton<MiracleAllienceData>.Instance.GetInstance(MiracleEnumType.AllienceInstanceType.MonsterInvasion);
 		if (instance != null)
 		{
-			GuildInstInfo info = InfoMgr<GuildInstInfo>.Instance.GetInfo(instance.lastInsId);
-			return info;
+			return InfoMgr<GuildInstInfo>.Instance.GetInfo(instance.lastInsId);
 		}
 		return null;
 	}
@@ -2024,17 +2022,17 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 		int buildingData = Singleton<MiracleAllienceData>.Instance.GetBuildingData((GuildBuildingType)selectID);
 		if (buildingData < info.maxLevel)
 		{
-			int num = int.Parse(info.growUpNeedMoney.Split(new char[]
+			int needMoney = int.Parse(info.growUpNeedMoney.Split(new char[]
 			{
 				'#'
 			})[buildingData - 1]);
-			int num2 = int.Parse(info.growUpNeedLevel.Split(new char[]
+			int needLevel = int.Parse(info.growUpNeedLevel.Split(new char[]
 			{
 				'#'
 			})[buildingData - 1]);
-			if (num2 <= Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.CurAllenceInfo.level)
+			if (needLevel <= Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.CurAllenceInfo.level)
 			{
-				return Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.CurAllenceInfo.money >= num;
+				return Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.CurAllenceInfo.money >= needMoney;
 			}
 		}
 		return false;
@@ -2114,12 +2112,11 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 	public GuildSkillLevelInfo GetSkillLevelInfo(int skillId, int level)
 	{
 		level = ((level != 0) ? level : 1);
-		foreach (KeyValuePair<int, GuildSkillLevelInfo> current in InfoMgr<GuildSkillLevelInfo>.Instance.InfoDic)
+		foreach (KeyValuePair<int, GuildSkillLevelInfo> entry in InfoMgr<GuildSkillLevelInfo>.Instance.InfoDic)
 		{
-			if (current.Value.subSkillID == skillId && current.Value.lv == level)
+			if (entry.Value.subSkillID == skillId && entry.Value.lv == level)
 			{
-				GuildSkillLevelInfo value = current.Value;
-				return value;
+				return entry.Value;
 			}
 		}
 		return null;
@@ -2132,12 +2129,11 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 	public GuildSkillLevelInfo GetSkillLevelInfo_NextInfo(int skillId, int level)
 	{
 		level = ((level != 0) ? level : 1);
-		foreach (KeyValuePair<int, GuildSkillLevelInfo> current in InfoMgr<GuildSkillLevelInfo>.Instance.InfoDic)
+		foreach (KeyValuePair<int, GuildSkillLevelInfo> entry in InfoMgr<GuildSkillLevelInfo>.Instance.InfoDic)
 		{
-			if (current.Value.subSkillID == skillId && current.Value.lv == level + 1)
+			if (entry.Value.subSkillID == skillId && entry.Value.lv == level + 1)
 			{
-				GuildSkillLevelInfo value = current.Value;
-				return value;
+				return entry.Value;
 			}
 		}
 		return null;
@@ -2154,9 +2150,9 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 			if (this.skillList == null)
 			{
 				this.skillList = new List<GuildPassiveSkillInfo>();
-				foreach (KeyValuePair<int, GuildPassiveSkillInfo> current in InfoMgr<GuildPassiveSkillInfo>.Instance.InfoDic)
+				foreach (KeyValuePair<int, GuildPassiveSkillInfo> entry in InfoMgr<GuildPassiveSkillInfo>.Instance.InfoDic)
 				{
-					this.skillList.Add(current.Value);
+					this.skillList.Add(entry.Value);
 				}
 			}
 			return this.skillList;
@@ -2183,16 +2179,16 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 		else if (skillEntry == null || skillEntry.level == 0u)
 		{
 			// If no next-level row exists, the limit stays 0 and the building check always passes.
-			int num = 0;
-			foreach (KeyValuePair<int, GuildSkillLevelInfo> current in InfoMgr<GuildSkillLevelInfo>.Instance.InfoDic)
+			int limitLevel = 0;
+			foreach (KeyValuePair<int, GuildSkillLevelInfo> entry in InfoMgr<GuildSkillLevelInfo>.Instance.InfoDic)
 			{
-				if (current.Value.subSkillID == info.subSkillID && current.Value.lv == info.lv + 1)
+				if (entry.Value.subSkillID == info.subSkillID && entry.Value.lv == info.lv + 1)
 				{
-					num = current.Value.guildLimitLevel;
+					limitLevel = entry.Value.guildLimitLevel;
 					break;
 				}
 			}
-			if (Singleton<MiracleAllienceData>.Instance.GetBuildingData(GuildBuildingType.GuildBuildingType_Technology) >= num)
+			if (Singleton<MiracleAllienceData>.Instance.GetBuildingData(GuildBuildingType.GuildBuildingType_Technology) >= limitLevel)
 			{
 				result = 1;
 			}
@@ -2203,16 +2199,16 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 		}
 		else
 		{
-			int num2 = 0;
-			foreach (KeyValuePair<int, GuildSkillLevelInfo> current2 in InfoMgr<GuildSkillLevelInfo>.Instance.InfoDic)
+			int limitLevel = 0;
+			foreach (KeyValuePair<int, GuildSkillLevelInfo> entry in InfoMgr<GuildSkillLevelInfo>.Instance.InfoDic)
 			{
-				if (current2.Value.subSkillID == info.subSkillID && current2.Value.lv == info.lv + 1)
+				if (entry.Value.subSkillID == info.subSkillID && entry.Value.lv == info.lv + 1)
 				{
-					num2 = current2.Value.guildLimitLevel;
+					limitLevel = entry.Value.guildLimitLevel;
 					break;
 				}
 			}
-			if (Singleton<MiracleAllienceData>.Instance.GetBuildingData(GuildBuildingType.GuildBuildingType_Technology) >= num2)
+			if (Singleton<MiracleAllienceData>.Instance.GetBuildingData(GuildBuildingType.GuildBuildingType_Technology) >= limitLevel)
 			{
 				result = 4;
 			}
@@ -2300,7 +2296,7 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 	/// </summary>
 	public string GetTaskCurState(MiracleAllienceTaskInfo curTask)
 	{
-		string text = string.Empty;
+		string desc = string.Empty;
 		GuildTaskInfo info = InfoMgr<GuildTaskInfo>.Instance.GetInfo(curTask.id);
 		if (info != null)
 		{
@@ -2309,7 +2305,7 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
                 case 2:
 				    if (curTask.curProcess < info.totalProcess)
 				    {
-						text = Singleton<MiracleLanguageManager>.Instance.GetText(info.targetDes, new object[]
+						desc = Singleton<MiracleLanguageManager>.Instance.GetText(info.targetDes, new object[]
 					    {
 						    info.totalProcess
 					    });
@@ -2317,17 +2313,17 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 					break;
 				case 3:
 					{
-						MonsterInfo info2 = InfoMgr<MonsterInfo>.Instance.GetInfo(info.param[0]);
-						string text2 = "";
-						if (info2 != null)
+						MonsterInfo monsterInfo = InfoMgr<MonsterInfo>.Instance.GetInfo(info.param[0]);
+						string monsterName = "";
+						if (monsterInfo != null)
 						{
-							text2 = Singleton<MiracleLanguageManager>.Instance.GetText(info2.nameLanID, new object[0]);
+							monsterName = Singleton<MiracleLanguageManager>.Instance.GetText(monsterInfo.nameLanID, new object[0]);
 						}
 						if (curTask.curProcess < info.totalProcess || info.taskClass == 2)
 						{
-							text = Singleton<MiracleLanguageManager>.Instance.GetText(info.targetDes, new object[]
+							desc = Singleton<MiracleLanguageManager>.Instance.GetText(info.targetDes, new object[]
 							{
-								text2,
+								monsterName,
 								curTask.curProcess.ToString(),
 								info.totalProcess.ToString()
 							});
@@ -2336,17 +2332,17 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 					}
 				case 4:
 					{
-						ItemInfo info3 = InfoMgr<ItemInfo>.Instance.GetInfo(info.param[0]);
-						string text3 = "";
-						if (info3 != null)
+						ItemInfo itemInfo = InfoMgr<ItemInfo>.Instance.GetInfo(info.param[0]);
+						string itemName = "";
+						if (itemInfo != null)
 						{
-							text3 = Singleton<MiracleLanguageManager>.Instance.GetText(info3.nameID, new object[0]);
+							itemName = Singleton<MiracleLanguageManager>.Instance.GetText(itemInfo.nameID, new object[0]);
 						}
 						if (curTask.curProcess < info.totalProcess || info.taskClass == 2)
 						{
-							text = Singleton<MiracleLanguageManager>.Instance.GetText(info.targetDes, new object[]
+							desc = Singleton<MiracleLanguageManager>.Instance.GetText(info.targetDes, new object[]
 							{
-								text3,
+								itemName,
 								curTask.curProcess.ToString(),
 								info.totalProcess.ToString()
 							});
@@ -2357,7 +2353,7 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 					{
 						if (curTask.curProcess < info.totalProcess)
 						{
-							text = Singleton<MiracleLanguageManager>.Instance.GetText(info.targetDes, new object[]
+							desc = Singleton<MiracleLanguageManager>.Instance.GetText(info.targetDes, new object[]
 							{
 								curTask.curProcess.ToString(),
 								info.totalProcess.ToString()
@@ -2369,7 +2365,7 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 					{
 						if (curTask.curProcess < info.totalProcess)
 						{
-							text = Singleton<MiracleLanguageManager>.Instance.GetText(info.targetDes, new object[]
+							desc = Singleton<MiracleLanguageManager>.Instance.GetText(info.targetDes, new object[]
 							{
 								curTask.curProcess.ToString(),
 								info.totalProcess.ToString()
@@ -2379,31 +2375,31 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 					}
 			}
 		}
-		return text;
+		return desc;
 	}
 
 	public string GetTaskDetail(GuildTaskInfo task)
 	{
-		string text = "";
+		string detail = "";
 		if (task != null)
 		{
 			switch (task.taskClass)
 			{
 				case 1:
-					text = Singleton<MiracleLanguageManager>.Instance.GetText(task.content, new object[0]);
+					detail = Singleton<MiracleLanguageManager>.Instance.GetText(task.content, new object[0]);
 					break;
 				case 2:
-					text = Singleton<MiracleLanguageManager>.Instance.GetText(task.content, new object[0]);
+					detail = Singleton<MiracleLanguageManager>.Instance.GetText(task.content, new object[0]);
 					break;
 				case 3:
-					text = Singleton<MiracleLanguageManager>.Instance.GetText(task.content, new object[0]);
+					detail = Singleton<MiracleLanguageManager>.Instance.GetText(task.content, new object[0]);
 					break;
 				default:
-					text = Singleton<MiracleLanguageManager>.Instance.GetText(task.content, new object[0]);
+					detail = Singleton<MiracleLanguageManager>.Instance.GetText(task.content, new object[0]);
 					break;
 			}
 		}
-		return text;
+		return detail;
 	}
 
 	public string GetTaskContent(MiracleAllienceTaskInfo task)
@@ -2517,11 +2513,11 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 			{
 				if (null == MiracleGameManager.Instance.GameUI.DrankControl)
 				{
-					GameObject obj = MiracleResourceManager.Instance.Instantiate((GameObject)asset, MiracleEnumType.UIType.UIAllianceReception.ToString());
-					obj.transform.parent = MiracleGameManager.Instance.GameUI.MyTran;
-					obj.transform.localPosition = Vector3.zero;
-					obj.transform.localScale = Vector3.one;
-					MiracleGameManager.Instance.GameUI.DrankControl = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIAlliencePartyDrankControl>(obj);
+					GameObject panelObj = MiracleResourceManager.Instance.Instantiate((GameObject)asset, MiracleEnumType.UIType.UIAllianceReception.ToString());
+					panelObj.transform.parent = MiracleGameManager.Instance.GameUI.MyTran;
+					panelObj.transform.localPosition = Vector3.zero;
+					panelObj.transform.localScale = Vector3.one;
+					MiracleGameManager.Instance.GameUI.DrankControl = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIAlliencePartyDrankControl>(panelObj);
 					this.drankControl = MiracleGameManager.Instance.GameUI.DrankControl;
 					this.drankControl.ShowDrankMenu();
 				}
@@ -2546,11 +2542,11 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 			{
 				if (null == MiracleGameManager.Instance.GameUI.DrankControl)
 				{
-					GameObject obj = MiracleResourceManager.Instance.Instantiate((GameObject)asset, MiracleEnumType.UIType.UIAllianceReception.ToString());
-					obj.transform.parent = MiracleGameManager.Instance.GameUI.MyTran;
-					obj.transform.localPosition = Vector3.zero;
-					obj.transform.localScale = Vector3.one;
-					MiracleGameManager.Instance.GameUI.DrankControl = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIAlliencePartyDrankControl>(obj);
+					GameObject panelObj = MiracleResourceManager.Instance.Instantiate((GameObject)asset, MiracleEnumType.UIType.UIAllianceReception.ToString());
+					panelObj.transform.parent = MiracleGameManager.Instance.GameUI.MyTran;
+					panelObj.transform.localPosition = Vector3.zero;
+					panelObj.transform.localScale = Vector3.one;
+					MiracleGameManager.Instance.GameUI.DrankControl = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIAlliencePartyDrankControl>(panelObj);
 					this.drankControl = MiracleGameManager.Instance.GameUI.DrankControl;
 					this.drankControl.ShowAnsRewardMenu(this.AnserItemIdStr, this.AnserItemCountStr);
 				}
@@ -2622,10 +2618,10 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 			// 2800, no timer event is sent.
 			if (Singleton<MiracleTime>.Instance.CurServerTime <= Singleton<MiracleAllienceData>.Instance.AlliencePartyData.startTime + this.PartyLastTime)
 			{
-				uint num = this.PartyLastTime + Singleton<MiracleAllienceData>.Instance.AlliencePartyData.startTime - Singleton<MiracleTime>.Instance.CurServerTime;
+				uint leftTime = this.PartyLastTime + Singleton<MiracleAllienceData>.Instance.AlliencePartyData.startTime - Singleton<MiracleTime>.Instance.CurServerTime;
 				if (Singleton<MiracleEventMessage>.Instance.instanceType == MiracleEnumType.InstanceType.GuildGatherInstance)
 				{
-					MiracleRoleEnterInstance evt = new MiracleRoleEnterInstance(1, true, 0, (int)num);
+					MiracleRoleEnterInstance evt = new MiracleRoleEnterInstance(1, true, 0, (int)leftTime);
 					evt.isResetIndex = true;
 					MiracleEventCenter.Instance.Publish<MiracleRoleEnterInstance>(null, evt);
 				}
@@ -2736,29 +2732,29 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 	/// </summary>
 	public int[] NextOpenTime_MonsterInva()
 	{
-		int[] array = new int[5];
+		int[] timeInfo = new int[5];
 		GuildInstanceInfo instance = Singleton<MiracleAllienceData>.Instance.GetInstance(MiracleEnumType.AllienceInstanceType.MonsterInvasion);
 		if (instance != null)
 		{
-			array[0] = (int)(instance.definiteTime / 3600u);
-			array[1] = (int)(instance.definiteTime % 3600u / 60u);
-			array[2] = (int)instance.definiteMode;
-			array[3] = (int)(instance.curDefiniteTime / 3600u);
-			array[4] = (int)(instance.curDefiniteTime % 3600u / 60u);
+			timeInfo[0] = (int)(instance.definiteTime / 3600u);
+			timeInfo[1] = (int)(instance.definiteTime % 3600u / 60u);
+			timeInfo[2] = (int)instance.definiteMode;
+			timeInfo[3] = (int)(instance.curDefiniteTime / 3600u);
+			timeInfo[4] = (int)(instance.curDefiniteTime % 3600u / 60u);
 		}
 		else
 		{
-			string[] array2 = InfoMgr<ConstData>.Instance.GetInfo(321).constdata.Split(new char[]
+			string[] configParts = InfoMgr<ConstData>.Instance.GetInfo(321).constdata.Split(new char[]
 			{
 				'#'
 			});
-			array[0] = int.Parse(array2[0]);
-			array[1] = int.Parse(array2[1]);
-			array[2] = 1;
-			array[3] = array[0];
-			array[4] = array[1];
+			timeInfo[0] = int.Parse(configParts[0]);
+			timeInfo[1] = int.Parse(configParts[1]);
+			timeInfo[2] = 1;
+			timeInfo[3] = timeInfo[0];
+			timeInfo[4] = timeInfo[1];
 		}
-		return array;
+		return timeInfo;
 	}
 
 	/// <summary>
@@ -2822,28 +2818,28 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 	/// </summary>
 	public List<int> GetManorOpenDay()
 	{
-		List<int> list = new List<int>();
+		List<int> openDays = new List<int>();
 		this.UpdateManorOpenDayList();
 		if (this.ManorOpenUnlock)
 		{
 			if (this.ServerOpenDay == this.ManorOpenDay)
 			{
-				list.Add(Singleton<MiracleTime>.Instance.CurDayOfWeek);
+				openDays.Add(Singleton<MiracleTime>.Instance.CurDayOfWeek);
 			}
 			else if (this.ServerOpenDay != this.ManorOpenDay + 1)
 			{
 				for (int i = 0; i < this.ManorOpenDayList.Count; i++)
 				{
-					list.Add(this.ManorOpenDayList[i]);
+					openDays.Add(this.ManorOpenDayList[i]);
 				}
 			}
-			string text = "manor open day ";
-			for (int j = 0; j < list.Count; j++)
+			string logText = "manor open day ";
+			for (int j = 0; j < openDays.Count; j++)
 			{
-				text = text + list[j] + " = ";
+				logText = logText + openDays[j] + " = ";
 			}
 		}
-		return list;
+		return openDays;
 	}
 
 	/// <summary>
@@ -2873,13 +2869,13 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 		if (this.ManorOpenDayList.Count == 0)
 		{
 			GuildManorActivityInfo info = InfoMgr<GuildManorActivityInfo>.Instance.GetInfo(1);
-			string[] array = info.openTime.Split(new char[]
+			string[] days = info.openTime.Split(new char[]
 			{
 				'|'
 			});
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < days.Length; i++)
 			{
-				this.ManorOpenDayList.Add(int.Parse(array[i]));
+				this.ManorOpenDayList.Add(int.Parse(days[i]));
 			}
 		}
 	}
@@ -2898,60 +2894,60 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 		}
 		if (this.ServerOpenDay == this.ManorOpenDay + 1)
 		{
-			bool flag = false;
-			int num = -1;
-			DateTime d = new DateTime(1970, 1, 1, 0, 0, 0);
+			bool tomorrowOpen = false;
+			int tomorrowIndex = -1;
+			DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0);
 			// Tomorrow's weekday comes from the raw server timestamp plus 86400, counted from
 			// 1970-01-01 with no time-zone offset.
-			DateTime dateTime = d.AddSeconds((double)(Singleton<MiracleTime>.Instance.CurServerTime + 86400u));
-			int num2 = Convert.ToInt32(dateTime.DayOfWeek);
+			DateTime dateTime = epoch.AddSeconds((double)(Singleton<MiracleTime>.Instance.CurServerTime + 86400u));
+			int tomorrow = Convert.ToInt32(dateTime.DayOfWeek);
 			// DayOfWeek gives Sunday as 0, so it is mapped to 7 to match the 1..7 list values.
-			num2 = ((num2 != 0) ? num2 : 7);
+			tomorrow = ((tomorrow != 0) ? tomorrow : 7);
 			for (int i = 0; i < this.ManorOpenDayList.Count; i++)
 			{
-				if (num2 == this.ManorOpenDayList[i])
+				if (tomorrow == this.ManorOpenDayList[i])
 				{
-					flag = true;
-					num = i;
+					tomorrowOpen = true;
+					tomorrowIndex = i;
 					break;
 				}
 			}
-			if (flag)
+			if (tomorrowOpen)
 			{
 				// If tomorrow is the last listed day, the search wraps to the first entry of the
 				// week.
-				if (num == this.ManorOpenDayList.Count - 1)
+				if (tomorrowIndex == this.ManorOpenDayList.Count - 1)
 				{
 					DebugUtil.Log("manor next open DayOfWeek " + this.ManorOpenDayList[0]);
 					return this.ManorOpenDayList[0];
 				}
-				// The ++ inside this log call is what moves num to the entry after tomorrow. The
-				// return below then reads index num+1. With list [2,4,6] and tomorrow 4 (index 1),
+				// The ++ inside this log call is what moves tomorrowIndex to the entry after tomorrow. The
+				// return below then reads index tomorrowIndex+1. With list [2,4,6] and tomorrow 4 (index 1),
 				// the log prints 4 and the method returns 6. Removing or reordering this log line
 				// changes the returned day.
-				DebugUtil.Log("manor next open DayOfWeek " + this.ManorOpenDayList[num++]);
-				return this.ManorOpenDayList[num++];
+				DebugUtil.Log("manor next open DayOfWeek " + this.ManorOpenDayList[tomorrowIndex++]);
+				return this.ManorOpenDayList[tomorrowIndex++];
 			}
 			else
 			{
 				// Tomorrow is not an open day, so this takes the first listed day after it and
 				// wraps to the first entry. With list [2,4,6], tomorrow 5 gives 6 and tomorrow 7
 				// gives 2.
-				int num3 = -1;
+				int nextDay = -1;
 				for (int j = 0; j < this.ManorOpenDayList.Count; j++)
 				{
-					if (num2 < this.ManorOpenDayList[j])
+					if (tomorrow < this.ManorOpenDayList[j])
 					{
-						num3 = this.ManorOpenDayList[j];
+						nextDay = this.ManorOpenDayList[j];
 						break;
 					}
 				}
-				if (num3 == -1)
+				if (nextDay == -1)
 				{
-					num3 = this.ManorOpenDayList[0];
+					nextDay = this.ManorOpenDayList[0];
 				}
-				DebugUtil.Log("manor next open DayOfWeek " + num3);
-				return num3;
+				DebugUtil.Log("manor next open DayOfWeek " + nextDay);
+				return nextDay;
 			}
 		}
 		else
@@ -2959,21 +2955,21 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 			// From the second day after unlock, today's weekday is used. The comparison is strict,
 			// so an open day today points to the next one. With [2,4,6] and today 6, it returns 2.
 			int curDayOfWeek = Singleton<MiracleTime>.Instance.CurDayOfWeek;
-			int num4 = -1;
+			int nextDay = -1;
 			for (int k = 0; k < this.ManorOpenDayList.Count; k++)
 			{
 				if (curDayOfWeek < this.ManorOpenDayList[k])
 				{
-					num4 = this.ManorOpenDayList[k];
+					nextDay = this.ManorOpenDayList[k];
 					break;
 				}
 			}
-			if (num4 == -1)
+			if (nextDay == -1)
 			{
-				num4 = this.ManorOpenDayList[0];
+				nextDay = this.ManorOpenDayList[0];
 			}
-			DebugUtil.Log("manor next open DayOfWeek " + num4);
-			return num4;
+			DebugUtil.Log("manor next open DayOfWeek " + nextDay);
+			return nextDay;
 		}
 	}
 
@@ -2988,8 +2984,8 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 		{
 			this.UpdateAllienceManorOpenTime();
 			DateTime serverDateTime = Singleton<MiracleTime>.Instance.GetServerDateTime();
-			int num = serverDateTime.Hour * 3600 + serverDateTime.Minute * 60 + serverDateTime.Second;
-			return num >= this.AllienceManorOpenTime[0] && num <= this.AllienceManorOpenTime[1];
+			int secondsOfDay = serverDateTime.Hour * 3600 + serverDateTime.Minute * 60 + serverDateTime.Second;
+			return secondsOfDay >= this.AllienceManorOpenTime[0] && secondsOfDay <= this.AllienceManorOpenTime[1];
 		}
 		return false;
 	}
@@ -3000,13 +2996,13 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 		if (this.AllienceManorOpenTime[0] == 0)
 		{
 			GuildManorActivityInfo info = InfoMgr<GuildManorActivityInfo>.Instance.GetInfo(1);
-			string[] array = info.newSrvOpenDay.Split(new char[]
+			string[] timeParts = info.newSrvOpenDay.Split(new char[]
 			{
 				'#'
 			});
-			int num = int.Parse(array[0]) * 3600 + int.Parse(array[1]) * 60;
-			this.AllienceManorOpenTime[0] = num;
-			this.AllienceManorOpenTime[1] = num + info.readyTime + info.lastTime;
+			int openSeconds = int.Parse(timeParts[0]) * 3600 + int.Parse(timeParts[1]) * 60;
+			this.AllienceManorOpenTime[0] = openSeconds;
+			this.AllienceManorOpenTime[1] = openSeconds + info.readyTime + info.lastTime;
 		}
 	}
 
@@ -3021,12 +3017,12 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 		if (this.IsManorOpenDay())
 		{
 			MiracleDailyActiveData.ActiveState activeState = MiracleDailyActiveData.ActiveState.OnGoing;
-			uint num = 0u;
-			uint num2 = 0u;
+			uint nextStartTime = 0u;
+			uint stateValue = 0u;
 			// The first ref argument receives the activity state and the second receives a value
 			// not used here.
-			Singleton<MiracleDailyActiveData>.Instance.GetActiveTimeInfo(info, ref num2, ref num);
-			activeState = (MiracleDailyActiveData.ActiveState)num2;
+			Singleton<MiracleDailyActiveData>.Instance.GetActiveTimeInfo(info, ref stateValue, ref nextStartTime);
+			activeState = (MiracleDailyActiveData.ActiveState)stateValue;
 			this.IsShowFightingState = (activeState == MiracleDailyActiveData.ActiveState.UnStart || activeState == MiracleDailyActiveData.ActiveState.OnGoing);
 		}
 	}
@@ -3048,15 +3044,15 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 			if (this.DeclareOpenTime == 0)
 			{
 				GuildManorActivityInfo info = InfoMgr<GuildManorActivityInfo>.Instance.GetInfo(1);
-				string[] array = info.declarWarTime.Split(new char[]
+				string[] timeParts = info.declarWarTime.Split(new char[]
 				{
 					'#'
 				});
-				this.DeclareOpenTime = int.Parse(array[0]) * 3600 + int.Parse(array[1]) * 60;
+				this.DeclareOpenTime = int.Parse(timeParts[0]) * 3600 + int.Parse(timeParts[1]) * 60;
 			}
 			DateTime serverDateTime = Singleton<MiracleTime>.Instance.GetServerDateTime();
-			int num = serverDateTime.Hour * 3600 + serverDateTime.Minute * 60;
-			result = (num < this.DeclareOpenTime);
+			int secondsOfDay = serverDateTime.Hour * 3600 + serverDateTime.Minute * 60;
+			result = (secondsOfDay < this.DeclareOpenTime);
 		}
 		return result;
 	}
@@ -3155,11 +3151,11 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 			{
 				if (null == MiracleGameManager.Instance.GameUI.AllienceFightingReport)
 				{
-					GameObject obj = MiracleResourceManager.Instance.Instantiate((GameObject)asset, MiracleEnumType.UIType.UIAllianceTerritoryReport.ToString());
-					obj.transform.parent = MiracleGameManager.Instance.GameUI.MyTran;
-					obj.transform.localPosition = Vector3.zero;
-					obj.transform.localScale = Vector3.one;
-					MiracleGameManager.Instance.GameUI.AllienceFightingReport = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIAllenceFightingReportControl>(obj);
+					GameObject panelObj = MiracleResourceManager.Instance.Instantiate((GameObject)asset, MiracleEnumType.UIType.UIAllianceTerritoryReport.ToString());
+					panelObj.transform.parent = MiracleGameManager.Instance.GameUI.MyTran;
+					panelObj.transform.localPosition = Vector3.zero;
+					panelObj.transform.localScale = Vector3.one;
+					MiracleGameManager.Instance.GameUI.AllienceFightingReport = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIAllenceFightingReportControl>(panelObj);
 					MiracleGameManager.Instance.GameUI.AllienceFightingReport.ShowMenu(isShowBox);
 				}
 			});
@@ -3320,32 +3316,30 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 	public Dictionary<int, List<string>> LuoLanMemberName(int battleID)
 	{
 		DebugUtil.Log("LuoLanMemberName battleID" + battleID);
-		Dictionary<int, List<string>> dictionary = new Dictionary<int, List<string>>();
+		Dictionary<int, List<string>> members = new Dictionary<int, List<string>>();
 		if (battleID == 1)
 		{
 			for (int i = 0; i < this.LuoLanMemberList1.Count; i++)
 			{
-				List<string> list = new List<string>();
-				list.Add(this.LuoLanMemberList1[i].svrid.ToString());
-				list.Add(Singleton<ToolHelper>.Instance.ConvertByteToString(this.LuoLanMemberList1[i].guildname));
-				list.Add(this.LuoLanMemberList1[i].battle.ToString());
-				List<string> value = list;
-				dictionary.Add(i, value);
+				List<string> row = new List<string>();
+				row.Add(this.LuoLanMemberList1[i].svrid.ToString());
+				row.Add(Singleton<ToolHelper>.Instance.ConvertByteToString(this.LuoLanMemberList1[i].guildname));
+				row.Add(this.LuoLanMemberList1[i].battle.ToString());
+				members.Add(i, row);
 			}
 		}
 		else
 		{
 			for (int j = 0; j < this.LuoLanMemberList2.Count; j++)
 			{
-				List<string> list2 = new List<string>();
-				list2.Add(this.LuoLanMemberList2[j].svrid.ToString());
-				list2.Add(Singleton<ToolHelper>.Instance.ConvertByteToString(this.LuoLanMemberList2[j].guildname));
-				list2.Add(this.LuoLanMemberList2[j].battle.ToString());
-				List<string> value2 = list2;
-				dictionary.Add(j, value2);
+				List<string> row = new List<string>();
+				row.Add(this.LuoLanMemberList2[j].svrid.ToString());
+				row.Add(Singleton<ToolHelper>.Instance.ConvertByteToString(this.LuoLanMemberList2[j].guildname));
+				row.Add(this.LuoLanMemberList2[j].battle.ToString());
+				members.Add(j, row);
 			}
 		}
-		return dictionary;
+		return members;
 	}
 
 	/// <summary>
@@ -3354,12 +3348,12 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 	/// </summary>
 	public List<int> GetLuoLanOpenDay()
 	{
-		List<int> list = new List<int>();
+		List<int> openDays = new List<int>();
 		if (MiracleFunctionPushManager.Instance.IsFuncPush(354) && this.IsCanEnterLuoLanInstance && Singleton<MiracleTime>.Instance.IsSameDay(this.LuoLanOpenTime))
 		{
-			list.Add(Singleton<MiracleTime>.Instance.CurDayOfWeek);
+			openDays.Add(Singleton<MiracleTime>.Instance.CurDayOfWeek);
 		}
-		return list;
+		return openDays;
 	}
 
 	/// <summary>
@@ -3406,13 +3400,13 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 		if (this.AllienceLuoLanOpenTime[0] == 0)
 		{
 			LuoLanInstanceInfo info = InfoMgr<LuoLanInstanceInfo>.Instance.GetInfo(1);
-			string[] array = info.openTime.Split(new char[]
+			string[] timeParts = info.openTime.Split(new char[]
 			{
 				'#'
 			});
-			int num = int.Parse(array[0]) * 3600 + int.Parse(array[1]) * 60;
-			this.AllienceLuoLanOpenTime[0] = num;
-			this.AllienceLuoLanOpenTime[1] = num + info.preTime + info.lastTime;
+			int openSeconds = int.Parse(timeParts[0]) * 3600 + int.Parse(timeParts[1]) * 60;
+			this.AllienceLuoLanOpenTime[0] = openSeconds;
+			this.AllienceLuoLanOpenTime[1] = openSeconds + info.preTime + info.lastTime;
 		}
 	}
 
@@ -3452,13 +3446,13 @@ public class MiracleAllienceData : Singleton<MiracleAllienceData>
 		if (this.AllienceDragFightOpenTime[0] == 0)
 		{
 			DragonFightInsInfo info = InfoMgr<DragonFightInsInfo>.Instance.GetInfo(1);
-			string[] array = info.openTime.Split(new char[]
+			string[] timeParts = info.openTime.Split(new char[]
 			{
 				'#'
 			});
-			int num = int.Parse(array[0]) * 3600 + int.Parse(array[1]) * 60;
-			this.AllienceDragFightOpenTime[0] = num;
-			this.AllienceDragFightOpenTime[1] = num + info.preDuration + info.lastDuration;
+			int openSeconds = int.Parse(timeParts[0]) * 3600 + int.Parse(timeParts[1]) * 60;
+			this.AllienceDragFightOpenTime[0] = openSeconds;
+			this.AllienceDragFightOpenTime[1] = openSeconds + info.preDuration + info.lastDuration;
 		}
 	}
 
