@@ -965,11 +965,11 @@ public class MiracleUIGameUI : MonoBehaviour
         MiracleUIManager.Instance.ShowPanel<MiracleConfirmBox>(MiracleEnumType.UIType.UIPromptBox, Vector3.zero,
             (MiracleConfirmBox box) =>
             {
-                string text = Singleton<MiracleLanguageManager>.Instance.GetText(6423, (MyHttp.Instance.GetRemainLength() / 1024 / 1024) + "M");
+                string downloadTip = Singleton<MiracleLanguageManager>.Instance.GetText(6423, (MyHttp.Instance.GetRemainLength() / 1024 / 1024) + "M");
                 string labelYes = Singleton<MiracleLanguageManager>.Instance.GetText(6771);
                 string labelCancel = Singleton<MiracleLanguageManager>.Instance.GetText(6773);
                 string labelTitle = Singleton<MiracleLanguageManager>.Instance.GetText(6772);
-                box.ShowBox(text, ConfirmDownload, PauseDownload, false, null, false, 0f,
+                box.ShowBox(downloadTip, ConfirmDownload, PauseDownload, false, null, false, 0f,
                             labelYes, labelCancel, labelTitle, NGUIText.Alignment.Center, true, MiracleGameManager.Instance.progress, true);
             });
     }
@@ -2877,8 +2877,7 @@ public class MiracleUIGameUI : MonoBehaviour
     {
         if (null != InstanceCopy)
         {
-            GameObject obj = InstanceCopy.gameObject;
-            Singleton<ToolHelper>.Instance.DestroyGameObject(obj, false);
+            Singleton<ToolHelper>.Instance.DestroyGameObject(InstanceCopy.gameObject, false);
             InstanceCopy = null;
         }
     }
@@ -2887,8 +2886,7 @@ public class MiracleUIGameUI : MonoBehaviour
     {
         if (null != InstanceChaoCastle)
         {
-            GameObject obj = InstanceChaoCastle.gameObject;
-            Singleton<ToolHelper>.Instance.DestroyGameObject(obj, false);
+            Singleton<ToolHelper>.Instance.DestroyGameObject(InstanceChaoCastle.gameObject, false);
             InstanceChaoCastle = null;
         }
     }
@@ -2897,8 +2895,7 @@ public class MiracleUIGameUI : MonoBehaviour
     {
         if (null != BattleFiledInfo)
         {
-            GameObject obj = BattleFiledInfo.gameObject;
-            Singleton<ToolHelper>.Instance.DestroyGameObject(obj, false);
+            Singleton<ToolHelper>.Instance.DestroyGameObject(BattleFiledInfo.gameObject, false);
             BattleFiledInfo = null;
         }
     }
@@ -2907,8 +2904,7 @@ public class MiracleUIGameUI : MonoBehaviour
     {
         if (null != Anabasis)
         {
-            GameObject obj = Anabasis.gameObject;
-            Singleton<ToolHelper>.Instance.DestroyGameObject(obj, false);
+            Singleton<ToolHelper>.Instance.DestroyGameObject(Anabasis.gameObject, false);
             Anabasis = null;
         }
     }
@@ -2917,8 +2913,7 @@ public class MiracleUIGameUI : MonoBehaviour
     {
         if (null != MatchInstace)
         {
-            GameObject obj = MatchInstace.gameObject;
-            Singleton<ToolHelper>.Instance.DestroyGameObject(obj, false);
+            Singleton<ToolHelper>.Instance.DestroyGameObject(MatchInstace.gameObject, false);
             MatchInstace = null;
         }
     }
@@ -2927,8 +2922,7 @@ public class MiracleUIGameUI : MonoBehaviour
     {
         if (null != ImprisonedIsland)
         {
-            GameObject obj = ImprisonedIsland.gameObject;
-            Singleton<ToolHelper>.Instance.DestroyGameObject(obj, false);
+            Singleton<ToolHelper>.Instance.DestroyGameObject(ImprisonedIsland.gameObject, false);
             ImprisonedIsland = null;
         }
     }
@@ -2937,8 +2931,7 @@ public class MiracleUIGameUI : MonoBehaviour
     {
         if (null != PhantomTample)
         {
-            GameObject obj = PhantomTample.gameObject;
-            Singleton<ToolHelper>.Instance.DestroyGameObject(obj, false);
+            Singleton<ToolHelper>.Instance.DestroyGameObject(PhantomTample.gameObject, false);
             PhantomTample = null;
         }
     }
@@ -2947,8 +2940,7 @@ public class MiracleUIGameUI : MonoBehaviour
     {
         if (null != Arena2V2)
         {
-            GameObject obj = Arena2V2.gameObject;
-            Singleton<ToolHelper>.Instance.DestroyGameObject(obj, false);
+            Singleton<ToolHelper>.Instance.DestroyGameObject(Arena2V2.gameObject, false);
             Arena2V2 = null;
         }
     }
@@ -2957,8 +2949,7 @@ public class MiracleUIGameUI : MonoBehaviour
     {
         if (null != UILolandCity)
         {
-            GameObject obj = UILolandCity.gameObject;
-            Singleton<ToolHelper>.Instance.DestroyGameObject(obj, false);
+            Singleton<ToolHelper>.Instance.DestroyGameObject(UILolandCity.gameObject, false);
             UILolandCity = null;
         }
     }
@@ -2967,8 +2958,7 @@ public class MiracleUIGameUI : MonoBehaviour
     {
         if (null != MonsterInvInstance)
         {
-            GameObject obj = MonsterInvInstance.gameObject;
-            Singleton<ToolHelper>.Instance.DestroyGameObject(obj, false);
+            Singleton<ToolHelper>.Instance.DestroyGameObject(MonsterInvInstance.gameObject, false);
             MonsterInvInstance = null;
         }
     }
@@ -2977,8 +2967,7 @@ public class MiracleUIGameUI : MonoBehaviour
     {
         if (null != QustionAnswerControl)
         {
-            GameObject obj = QustionAnswerControl.gameObject;
-            Singleton<ToolHelper>.Instance.DestroyGameObject(obj, false);
+            Singleton<ToolHelper>.Instance.DestroyGameObject(QustionAnswerControl.gameObject, false);
             QustionAnswerControl = null;
         }
     }
@@ -2987,8 +2976,7 @@ public class MiracleUIGameUI : MonoBehaviour
     {
         if (null != DrankControl)
         {
-            GameObject obj = DrankControl.gameObject;
-            Singleton<ToolHelper>.Instance.DestroyGameObject(obj, false);
+            Singleton<ToolHelper>.Instance.DestroyGameObject(DrankControl.gameObject, false);
             DrankControl = null;
         }
     }
@@ -2997,8 +2985,7 @@ public class MiracleUIGameUI : MonoBehaviour
     {
         if (null != AllienceFightingReport)
         {
-            GameObject obj = AllienceFightingReport.gameObject;
-            Singleton<ToolHelper>.Instance.DestroyGameObject(obj, false);
+            Singleton<ToolHelper>.Instance.DestroyGameObject(AllienceFightingReport.gameObject, false);
             AllienceFightingReport = null;
         }
     }
@@ -3007,8 +2994,7 @@ public class MiracleUIGameUI : MonoBehaviour
     {
         if (null != UIEndlessTrial)
         {
-            GameObject obj = UIEndlessTrial.gameObject;
-            Singleton<ToolHelper>.Instance.DestroyGameObject(obj, false);
+            Singleton<ToolHelper>.Instance.DestroyGameObject(UIEndlessTrial.gameObject, false);
             UIEndlessTrial = null;
         }
     }
@@ -3017,8 +3003,7 @@ public class MiracleUIGameUI : MonoBehaviour
     {
         if (null != UIDragonHegemony)
         {
-            GameObject obj = UIDragonHegemony.gameObject;
-            Singleton<ToolHelper>.Instance.DestroyGameObject(obj, false);
+            Singleton<ToolHelper>.Instance.DestroyGameObject(UIDragonHegemony.gameObject, false);
             UIDragonHegemony = null;
         }
     }
