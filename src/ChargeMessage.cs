@@ -16,7 +16,7 @@ public class ChargeBuyCardReq : Message<ChargeBuyCardReq>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(2110, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdCharge.CmdCharge_BuyCardReq, data);
 			return packet;
 		}
 	}
@@ -30,7 +30,7 @@ public class ChargeTakeCardAwardReq : Message<ChargeTakeCardAwardReq>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(2112, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdCharge.CmdCharge_TakeCardAwardReq, data);
 			return packet;
 		}
 	}

@@ -15,7 +15,7 @@ public class ChargeTakeGrowAwardMessage : Message<ChargeTakeGrowAwardMessage>
 		{
 			Serializer.Serialize<CmdChargeTakeGrowAwardReq>(memoryStream, req);
 			byte[] buffer = memoryStream.ToArray();
-			byte[] result2 = MessageHelper.Instance.MakePacket(2116, buffer);
+			byte[] result2 = MessageHelper.Instance.MakePacket((ushort)Proto.CmdCharge.CmdCharge_TakeGrowAwardReq, buffer);
 			result = result2;
 		}
 		return result;
