@@ -146,7 +146,7 @@ public partial class SDKController : MonoBehaviour {
         }
         HideNavigationBar();
         Instance = this;
-        EventDispatcher.Instance.AddEventListener(2120, VNTransIdRes);
+        EventDispatcher.Instance.AddEventListener((int)CmdCharge.CmdCharge_VNTransIdRes, VNTransIdRes);
         // A missing ClientServer key reads as 0, which opens the guide story. It then stays open
         // only if StorySeverSwitch is non-zero.
         int clientS = PlayerPrefs.GetInt("ClientServer");
