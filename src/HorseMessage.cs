@@ -14,7 +14,7 @@ public class HorseMessage : Message<HorseMessage>
         {
             Serializer.Serialize<CmdHorseSetCurrHorseReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(5006, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdHorse.CmdHorse_SetCurrHorseReq, body);
             return data;
         }
     }
@@ -31,7 +31,7 @@ public class HorseExilMessage : Message<HorseExilMessage>
         {
             Serializer.Serialize<CmdHorseExileReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(5004, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdHorse.CmdHorse_ExileReq, body);
             return data;
         }
     }
@@ -47,7 +47,7 @@ public class HorseAdvanceMessage : Message<HorseAdvanceMessage>
         {
             Serializer.Serialize<CmdHorseAdvanceReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(5009, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdHorse.CmdHorse_AdvanceReq, body);
             return data;
         }
     }
@@ -63,7 +63,7 @@ public class HorseRefineMessage : Message<HorseRefineMessage>
         {
             Serializer.Serialize<CmdHorseRefineReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(5011, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdHorse.CmdHorse_RefineReq, body);
             return data;
         }
     }
@@ -79,7 +79,7 @@ public class HorseMountMessage : Message<HorseMountMessage>
         {
             Serializer.Serialize<CmdHorseMountReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(5013, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdHorse.CmdHorse_MountReq, body);
             return data;
         }
     }
@@ -96,7 +96,7 @@ public class HorseMountAddExpMessage : Message<HorseMountAddExpMessage>
         {
             Serializer.Serialize<CmdHorseUseExpItemReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(5015, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdHorse.CmdHorse_UseExpItemReq, body);
             return data;
         }
     }
@@ -114,7 +114,7 @@ public class HorseInfoShow : Message<HorseInfoShow>
         {
             Serializer.Serialize<CmdHorseLookupReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(5017, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdHorse.CmdHorse_LookupReq, body);
             return data;
         }
     }
