@@ -25,7 +25,7 @@ public class MiracleKDMessage : Message<MiracleKDMessage>
             byte[] info = ms.ToArray();
             // The id is the only thing that differs between these classes; keep each one paired
             // with its request type.
-            byte[] packet = MessageHelper.Instance.MakePacket(5300, info);
+            byte[] packet = MessageHelper.Instance.MakePacket((ushort)CmdKDBoss.CmdKDBoss_InfoReq, info);
             result = packet;
         }
 
@@ -42,7 +42,7 @@ public class MiracleKDBossWorldAttackMessage : Message<MiracleKDBossWorldAttackM
         {
             ProtoBuf.Serializer.Serialize<CmdKDBossWorldAttackInfoReq>(ms, req);
             byte[] info = ms.ToArray();
-            byte[] packet = MessageHelper.Instance.MakePacket(5302, info);
+            byte[] packet = MessageHelper.Instance.MakePacket((ushort)CmdKDBoss.CmdKDBoss_WorldAttackInfoReq, info);
             result = packet;
         }
 
@@ -60,7 +60,7 @@ public class MiracleKDBossRankMessage:Message<MiracleKDBossRankMessage>
         {
             ProtoBuf.Serializer.Serialize<CmdKDBossRankInfoReq>(ms, req);
             byte[] info = ms.ToArray();
-            byte[] packet = MessageHelper.Instance.MakePacket(5304, info);
+            byte[] packet = MessageHelper.Instance.MakePacket((ushort)CmdKDBoss.CmdKDBoss_RankInfoReq, info);
             result = packet;
         }
 
@@ -78,7 +78,7 @@ public class MiracleKDBossGetRoleListMessage : Message<MiracleKDBossGetRoleListM
         {
             ProtoBuf.Serializer.Serialize<CmdKDBossGetRoleListReq>(ms, req);
             byte[] info = ms.ToArray();
-            byte[] packet = MessageHelper.Instance.MakePacket(5308, info);
+            byte[] packet = MessageHelper.Instance.MakePacket((ushort)CmdKDBoss.CmdKDBoss_GetRoleListReq, info);
             result = packet;
         }
 
@@ -95,7 +95,7 @@ public class MiracleKDBossAttackMessage : Message<MiracleKDBossAttackMessage>
         {
             ProtoBuf.Serializer.Serialize<CmdKDBossAttackReq>(ms, req);
             byte[] info = ms.ToArray();
-            byte[] packet = MessageHelper.Instance.MakePacket(5310, info);
+            byte[] packet = MessageHelper.Instance.MakePacket((ushort)CmdKDBoss.CmdKDBoss_AttackReq, info);
             result = packet;
         }
 
@@ -112,7 +112,7 @@ public class MiracleKDBossTakeAwardMessage : Message<MiracleKDBossTakeAwardMessa
         {
             ProtoBuf.Serializer.Serialize<CmdKDBossTakeAwardReq>(ms, req);
             byte[] info = ms.ToArray();
-            byte[] packet = MessageHelper.Instance.MakePacket(5314, info);
+            byte[] packet = MessageHelper.Instance.MakePacket((ushort)CmdKDBoss.CmdKDBoss_TakeAwardReq, info);
             result = packet;
         }
 
