@@ -16,7 +16,7 @@ public class SkillPrepareMessage : Message<SkillPrepareMessage>
         {
             Serializer.Serialize(stream, req);
             byte[] data = stream.ToArray();
-            byte[] packet = MessageHelper.Instance.MakePacket(701, data);
+            byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdSkill.CmdSkill_PrepareReq, data);
             return packet;
         }
     }
@@ -35,7 +35,7 @@ public class SkillAtkMessage : Message<SkillAtkMessage>
         {
             Serializer.Serialize(stream, req);
             byte[] data = stream.ToArray();
-            byte[] packet = MessageHelper.Instance.MakePacket(703, data);
+            byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdSkill.CmdSkill_FightReq, data);
             return packet;
         }
     }
@@ -51,7 +51,7 @@ public class SkillFlyAtkMessage : Message<SkillFlyAtkMessage>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(709, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdSkill.CmdSkill_FlyFightReq, data);
 			return packet;
 		}
 	}
@@ -71,7 +71,7 @@ public class SkillSaveColumnMessage : Message<SkillSaveColumnMessage>
         {
             Serializer.Serialize(stream, req);
             byte[] data = stream.ToArray();
-            byte[] packet = MessageHelper.Instance.MakePacket(710, data);
+            byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdSkill.CmdSkill_SaveColumnReq, data);
             return packet;
         }
     }
@@ -85,7 +85,7 @@ public class SkillSaveAllColumnMessage : Message<SkillSaveAllColumnMessage>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(717, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdSkill.CmdSkill_SaveAllColumnReq, data);
 			return packet;
 		}
 	}
@@ -100,7 +100,7 @@ public class SkillSReplaceColumnMessage : Message<SkillSReplaceColumnMessage>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(715, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdSkill.CmdSkill_ReplaceColumnReq, data);
 			return packet;
 		}
 	}
@@ -116,7 +116,7 @@ public class SkillLevelUpMesssage : Message<SkillLevelUpMesssage>
         {
             Serializer.Serialize(stream, req);
             byte[] data = stream.ToArray();
-            byte[] packet = MessageHelper.Instance.MakePacket(712, data);
+            byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdSkill.CmdSkill_LevelUpReq, data);
             return packet;
         }
     }
@@ -136,7 +136,7 @@ public class PassiveSkillLevelUpMesssage : Message<PassiveSkillLevelUpMesssage>
             // not check that req is that request type.
             Serializer.Serialize(stream, req);
             byte[] data = stream.ToArray();
-            byte[] packet = MessageHelper.Instance.MakePacket(7804, data);
+            byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdPassiveSkill.CmdPassiveSkill_LevelUpReq, data);
             return packet;
         }
     
