@@ -14,7 +14,7 @@ public class ItemMessage : Message<ItemMessage>
         {
             Serializer.Serialize<CmdLootPickItemReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(1101, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdLoot.CmdLoot_PickItemReq, body);
             return data;
         }
     }
@@ -31,7 +31,7 @@ public class ItemListMessage : Message<ItemListMessage>
         {
             Serializer.Serialize<CmdItemListReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(301, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdItem.CmdItem_ListReq, body);
             return data;
         }
     }
@@ -48,7 +48,7 @@ public class ItemSortMessage : Message<ItemSortMessage>
         {
             Serializer.Serialize<CmdItemSortReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(308, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdItem.CmdItem_SortReq, body);
             return data;
         }
     }
@@ -65,7 +65,7 @@ public class ItemUseMessage : Message<ItemUseMessage>
         {
             Serializer.Serialize<CmdItemUseReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(306, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdItem.CmdItem_UseReq, body);
             return data;
         }
     }
@@ -83,7 +83,7 @@ public class PetUseExpItem : Message<PetUseExpItem>
         {
             Serializer.Serialize<CmdPetUseExpItemReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(2227, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdPet.CmdPet_UseExpItemReq, body);
             return data;
         }
     }
@@ -100,7 +100,7 @@ public class ItemRemoveMessage : Message<ItemRemoveMessage>
         {
             Serializer.Serialize<CmdItemRemoveReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(304, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdItem.CmdItem_RemoveReq, body);
             return data;
         }
     }
