@@ -16,7 +16,7 @@ public class TaskMessage : Message<TaskMessage>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(1303, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTask.CmdTask_CommitTaskReq, data);
 			return packet;
 		}
 	}
@@ -35,7 +35,7 @@ public class AbandonTaskMessage : Message<AbandonTaskMessage>
             // A req that protobuf-net cannot serialize throws here, before any packet is built.
             Serializer.Serialize(stream, req);
             byte[] data = stream.ToArray();
-            byte[] packet = MessageHelper.Instance.MakePacket(1302, data);
+            byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTask.CmdTask_AbandonTaskReq, data);
             return packet;
         }
     }
@@ -49,7 +49,7 @@ public class AcceptTaskMessage : Message<AcceptTaskMessage>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(1301, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTask.CmdTask_AcceptTaskReq, data);
 			return packet;
 		}
 	}
@@ -63,7 +63,7 @@ public class RefreshRewardTaskReq : Message<RefreshRewardTaskReq>
         {
             Serializer.Serialize(stream, req);
             byte[] data = stream.ToArray();
-            byte[] packet = MessageHelper.Instance.MakePacket(1326, data);
+            byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTask.CmdTask_RefreshRewardTaskReq, data);
             return packet;
         }
     }
@@ -81,7 +81,7 @@ public class TaskEnterInstanceReq : Message<TaskEnterInstanceReq>
         {
             Serializer.Serialize(stream, req);
             byte[] data = stream.ToArray();
-            byte[] packet = MessageHelper.Instance.MakePacket(1328, data);
+            byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTask.CmdTask_EnterInstanceReq, data);
             return packet;
         }
     }
@@ -95,7 +95,7 @@ public class TaskExchangeStarReq : Message<TaskExchangeStarReq>
         {
             Serializer.Serialize(stream, req);
             byte[] data = stream.ToArray();
-            byte[] packet = MessageHelper.Instance.MakePacket(1330, data);
+            byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTask.CmdTask_ExchangeStarReq, data);
             return packet;
         }
     }
@@ -109,7 +109,7 @@ public class TaskRoleTaskInfoReq : Message<TaskRoleTaskInfoReq>
         {
             Serializer.Serialize(stream, req);
             byte[] data = stream.ToArray();
-            byte[] packet = MessageHelper.Instance.MakePacket(1332, data);
+            byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTask.CmdTask_RoleTaskInfoReq, data);
             return packet;
         }
     }
@@ -123,7 +123,7 @@ public class OneKeyFinishRewardReq : Message<OneKeyFinishRewardReq>
         {
             Serializer.Serialize(stream, req);
             byte[] data = stream.ToArray();
-            byte[] packet = MessageHelper.Instance.MakePacket(1333, data);
+            byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTask.CmdTask_OneKeyFinishRewardReq, data);
             return packet;
         }
     }
