@@ -16,7 +16,7 @@ public class TeamCreateMessage : Message<TeamCreateMessage>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(1401, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeam.CmdTeam_CreateTeamReq, data);
 			return packet;
 		}
 	}
@@ -34,7 +34,7 @@ public class TeamLevelMessage : Message<TeamLevelMessage>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(1411, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeam.CmdTeam_LeaveTeamReq, data);
 			return packet;
 		}
 	}
@@ -52,7 +52,7 @@ public class TeamNearTeamMessage : Message<TeamNearTeamMessage>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(1422, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeam.CmdTeam_RefreshNearTeamsReq, data);
 			return packet;
 		}
 	}
@@ -71,7 +71,7 @@ public class TeamAskJoinMessage : Message<TeamAskJoinMessage>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(1413, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeam.CmdTeam_AskJoinTeamReq, data);
 			return packet;
 		}
 	}
@@ -86,7 +86,7 @@ public class TeamBatchAskJoinMessage : Message<TeamBatchAskJoinMessage>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(1445, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeam.CmdTeam_BatchAskJoinReq, data);
 			return packet;
 		}
 	}
@@ -100,7 +100,7 @@ public class TeamNearPlayerMessage : Message<TeamNearPlayerMessage>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(1423, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeam.CmdTeam_RefreshNearPlayersReq, data);
 			return packet;
 		}
 	}
@@ -117,7 +117,7 @@ public class TeamResponseMessage : Message<TeamResponseMessage>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(1404, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeam.CmdTeam_ResponseInviteToTeam, data);
 			return packet;
 		}
 	}
@@ -135,7 +135,7 @@ public class TeamInviteToTeamMessage : Message<TeamInviteToTeamMessage>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(1402, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeam.CmdTeam_InviteToTeamReq, data);
 			return packet;
 		}
 	}
@@ -152,7 +152,7 @@ public class TeamResSomebodyAskJoinTeamMessage : Message<TeamResSomebodyAskJoinT
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(1415, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeam.CmdTeam_ResSomebodyAskJoinTeamReq, data);
 			return packet;
 		}
 	}
@@ -166,7 +166,7 @@ public class TeamKickUserReqMessage : Message<TeamKickUserReqMessage>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(1407, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeam.CmdTeam_KickUserFromTeamReq, data);
 			return packet;
 		}
 	}
@@ -183,7 +183,7 @@ public class TeamChangeTeamInfoReqMessage : Message<TeamChangeTeamInfoReqMessage
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(1428, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeam.CmdTeam_ChangeTeamInfoReq, data);
 			return packet;
 		}
 	}
@@ -200,7 +200,7 @@ public class TeamLeaderStartSearchReqMessage : Message<TeamLeaderStartSearchReqM
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(1430, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeam.CmdTeam_LeaderStartSearchReq, data);
 			return packet;
 		}
 	}
@@ -214,7 +214,7 @@ public class TeamStartSearchReqMessage : Message<TeamStartSearchReqMessage>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(1431, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeam.CmdTeam_StartSearchReq, data);
 			return packet;
 		}
 	}
@@ -228,7 +228,7 @@ public class TeamCancelSearchReqMessage : Message<TeamCancelSearchReqMessage>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(1437, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeam.CmdTeam_CancelSearchReq, data);
 			return packet;
 		}
 	}
