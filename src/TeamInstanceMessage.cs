@@ -12,7 +12,7 @@ public class TeamInstanceMessage : Message<TeamInstanceMessage>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(3402, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeamInstance.CmdTeamInstance_EnterReq, data);
 			return packet;
 		}
 	}
@@ -26,7 +26,7 @@ public class TeamInstanceInviteReq : Message<TeamInstanceInviteReq>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(3404, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeamInstance.CmdTeamInstance_InviteTeamMemberConfirmReq, data);
 			return packet;
 		}
 	}
@@ -40,7 +40,7 @@ public class TeamInstanceRandRewardReq : Message<TeamInstanceRandRewardReq>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(3408, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeamInstance.CmdTeamInstance_RandRewardReq, data);
 			return packet;
 		}
 	}
@@ -58,7 +58,7 @@ public class TeamInstanceGetRewardReq : Message<TeamInstanceGetRewardReq>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(3412, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeamInstance.CmdTeamInstance_GetRewardReq, data);
 			return packet;
 		}
 	}
@@ -72,7 +72,7 @@ public class TeamInstanceBuyDayTimesReq : Message<TeamInstanceBuyDayTimesReq>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(3414, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeamInstance.CmdTeamInstance_BuyDayTimesReq, data);
 			return packet;
 		}
 	}
@@ -94,7 +94,7 @@ public class TeamInstanceEnterReq : Message<TeamInstanceEnterReq>
         {
             Serializer.Serialize(stream, req);
             byte[] data = stream.ToArray();
-            byte[] packet = MessageHelper.Instance.MakePacket(3402, data);
+            byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeamInstance.CmdTeamInstance_EnterReq, data);
             return packet;
         }
     }
@@ -112,7 +112,7 @@ public class TeamInstanceMemberInfoReq : Message<TeamInstanceMemberInfoReq>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(3417, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeamInstance.CmdTeamInstance_MemberInfoReq, data);
 			return packet;
 		}
 	}
@@ -129,7 +129,7 @@ public class TeamInstanceBossInfoReq : Message<TeamInstanceBossInfoReq>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(3425, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeamInstance.CmdTeamInstance_BossInfoReq, data);
 			return packet;
 		}
 	}
@@ -143,7 +143,7 @@ public class TeamInstanceBossCountReq : Message<TeamInstanceBossCountReq>
 		{
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket(3427, data);
+			byte[] packet = MessageHelper.Instance.MakePacket((ushort)Proto.CmdTeamInstance.CmdTeamInstance_BossCountReq, data);
 			return packet;
 		}
 	}
