@@ -14,7 +14,7 @@ public class EnhanceMessage : Message<EnhanceMessage>
         {
             Serializer.Serialize<CmdEnhanceEnhanceReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(1701, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdEnhance.CmdEnhance_EnhanceReq, body);
             return data;
         }
     }
@@ -31,7 +31,7 @@ public class EnhanceLevelUpMessage : Message<EnhanceLevelUpMessage>
         {
             Serializer.Serialize<CmdEnhanceEnhanceLeveUpReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(1719, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdEnhance.CmdEnhance_EnhanceLeveUpReq, body);
             return data;
         }
     }
@@ -48,7 +48,7 @@ public class EquipAppendMessage : Message<EquipAppendMessage>
         {
             Serializer.Serialize<CmdEnhancePowerOnReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(1703, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdEnhance.CmdEnhance_PowerOnReq, body);
             return data;
         }
     }
@@ -65,7 +65,7 @@ public class EquipRefineMessage : Message<EquipRefineMessage>
         {
             Serializer.Serialize<CmdEnhanceRefineReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(1705, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdEnhance.CmdEnhance_RefineReq, body);
             return data;
         }
     }
@@ -84,7 +84,7 @@ public class EquipNewRefineMessage : Message<EquipNewRefineMessage>
         {
             Serializer.Serialize<CmdEnhanceEnhanceNewRefineReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(1730, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdEnhance.CmdEnhance_EnhanceNewRefineReq, body);
             return data;
         }
     }
@@ -103,7 +103,7 @@ public class EnhanceExtAttrRefineReq : Message<EnhanceExtAttrRefineReq>
         {
             Serializer.Serialize<CmdEnhanceExtAttrRefineReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(1709, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdEnhance.CmdEnhance_ExtAttrRefineReq, body);
             return data;
         }
     }
@@ -120,7 +120,7 @@ public class EnhanceStepUpReq : Message<EnhanceStepUpReq>
         {
             Serializer.Serialize<CmdEnhance_StepUpReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(1713, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdEnhance.CmdEnhance_StepUpReq, body);
             return data;
         }
     }
@@ -137,7 +137,7 @@ public class ArchangelAdvanceReq : Message<ArchangelAdvanceReq>
         {
             Serializer.Serialize<CmdEnhance_ArchangelAdvanceReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(1732, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdEnhance.CmdEnhance_ArchangelAdvanceReq, body);
             return data;
         }
     }
@@ -154,7 +154,7 @@ public class EnhancColorUpReq : Message<EnhancColorUpReq>
         {
             Serializer.Serialize<CmdEnhance_ColorUpReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(1711, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdEnhance.CmdEnhance_ColorUpReq, body);
             return data;
         }
     }
@@ -171,7 +171,7 @@ public class EnhancExtFreshReq : Message<EnhancExtFreshReq>
         {
             Serializer.Serialize<CmdEnhance_ExtFreshReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(1715, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdEnhance.CmdEnhance_ExtFreshReq, body);
             return data;
         }
     }
@@ -188,7 +188,7 @@ public class EnhancSpecialFreshReq : Message<EnhancSpecialFreshReq>
         {
             Serializer.Serialize<CmdEnhance_SpecialFreshReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(1717, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdEnhance.CmdEnhance_SpecialFreshReq, body);
             return data;
         }
     }
@@ -206,7 +206,7 @@ public class RuneStepUpReq : Message<RuneStepUpReq>
         {
             Serializer.Serialize<CmdRune_StepUpReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(8810, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdRune.CmdRune_StepUpReq, body);
             return data;
         }
     }
