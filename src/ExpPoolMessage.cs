@@ -15,7 +15,7 @@ public class ExpPoolMssage : Message<ExpPoolMssage>
         {
             Serializer.Serialize<CmdExpPoolBeginSetOutReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(3501, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdExpPool.CmdExpPool_BeginSetOutReq, body);
             return data;
         }
     }
@@ -32,7 +32,7 @@ public class ExpPoolGetMssage : Message<ExpPoolGetMssage>
         {
             Serializer.Serialize<CmdExpPoolGetSetOutExpReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(3503, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdExpPool.CmdExpPool_GetSetOutExpReq, body);
             return data;
         }
     }
@@ -49,7 +49,7 @@ public class ExpPoolPrizeExpReq : Message<ExpPoolPrizeExpReq>
         {
             Serializer.Serialize<CmdExpPoolPrizeExpReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(3505, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdExpPool.CmdExpPool_PrizeExpReq, body);
             return data;
         }
     }
@@ -67,7 +67,7 @@ public class ExpPoolPrizeExpNtfMessage : Message<ExpPoolPrizeExpNtfMessage>
         {
             Serializer.Serialize<CmdExpPool_PrizeExpNtf>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(3506, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdExpPool.CmdExpPool_PrizeExpNtf, body);
             return data;
         }
     }
@@ -84,7 +84,7 @@ public class ExpPoolGainPrizeTimeReq : Message<ExpPoolGainPrizeTimeReq>
         {
             Serializer.Serialize<CmdExpPoolGainPrizeTimeReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(3507, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdExpPool.CmdExpPool_GainPrizeTimeReq, body);
             return data;
         }
     }
@@ -101,7 +101,7 @@ public class ExpPool_GainOffPrizeReq : Message<ExpPool_GainOffPrizeReq>
         {
             Serializer.Serialize<CmdExpPool_GainOffPrizeReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(3510, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdExpPool.CmdExpPool_GainOffPrizeReq, body);
             return data;
         }
     }
@@ -115,7 +115,7 @@ public class ExpPool_GetPrizeExpWholeReq : Message<ExpPool_GetPrizeExpWholeReq>
         {
             Serializer.Serialize<CmdExpPool_GainOffPrizeReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(3512, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdExpPool.CmdExpPool_GetPrizeExpWholeReq, body);
             return data;
         }
     }
@@ -134,7 +134,7 @@ public class CmdExpPool_AddOffTimeReq : Message<CmdExpPool_AddOffTimeReq>
         {
             Serializer.Serialize<CmdExpPoolAddOffTimeReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(3514, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdExpPool.CmdExpPool_AddOffTimeReq, body);
             return data;
         }
     }
