@@ -14,7 +14,7 @@ public class GodEquipStatueReq : Message<GodEquipStatueReq>
         {
             Serializer.Serialize<CmdGodEquipStatusReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(8201, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdGodEquip.CmdGodEquip_StatusReq, body);
             return data;
         }
     }
@@ -33,7 +33,7 @@ public class GodEquipDataReq : Message<GodEquipDataReq>
         {
             Serializer.Serialize<CmdGodEquipDataReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(8203, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdGodEquip.CmdGodEquip_DataReq, body);
             return data;
         }
     }
@@ -50,7 +50,7 @@ public class GodEquipPutOneReq : Message<GodEquipPutOneReq>
         {
             Serializer.Serialize<CmdGodEquipPutReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(8205, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdGodEquip.CmdGodEquip_PutReq, body);
             return data;
         }
     }
@@ -69,7 +69,7 @@ public class GodEquipPutAllReq : Message<GodEquipPutAllReq>
         {
             Serializer.Serialize<CmdGodEquipOneBottonPutReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(8207, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdGodEquip.CmdGodEquip_OneBottonPutReq, body);
             return data;
         }
     }
@@ -88,7 +88,7 @@ public class GodEquipActivateAttrReq : Message<GodEquipActivateAttrReq>
         {
             Serializer.Serialize<CmdGodEquipActivateAttrReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(8209, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdGodEquip.CmdGodEquip_ActAttrReq, body);
             return data;
         }
     }
@@ -105,7 +105,7 @@ public class GodEquipStrenghReq : Message<GodEquipStrenghReq>
         {
             Serializer.Serialize<CmdGodEquipRefineReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(8211, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdGodEquip.CmdGodEquip_RefineReq, body);
             return data;
         }
     }
@@ -124,7 +124,7 @@ public class GodEquipReplaceReq : Message<GodEquipReplaceReq>
         {
             Serializer.Serialize<CmdGodEquipRefineConfirmReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(8213, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdGodEquip.CmdGodEquip_RefineConfirmReq, body);
             return data;
         }
     }
@@ -138,7 +138,7 @@ public class GodEquipChangeLockAttrReq : Message<GodEquipChangeLockAttrReq>
         {
             Serializer.Serialize<CmdGodEquipChangeLockAttrReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(9215, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdGodEquip.CmdGodEquip_ChangeLockAttrReq, body);
             return data;
         }
     }
