@@ -14,7 +14,7 @@ public class DragonFightInsGetRankReq : Message<DragonFightInsGetRankReq>
         {
             Serializer.Serialize<CmdDragonFightInsGetRankReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(9000, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdDragonFightIns.CmdDragonFightIns_GetRankReq, body);
             return data;
         }
     }
@@ -32,7 +32,7 @@ public class DragonFightInsEnterInsReq : Message<DragonFightInsEnterInsReq>
         {
             Serializer.Serialize<CmdDragonFightInsEnterInsReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(9002, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdDragonFightIns.CmdDragonFightIns_EnterInsReq, body);
             return data;
         }
     }
@@ -49,7 +49,7 @@ public class DragonFightInsGetMyRankReq : Message<DragonFightInsGetMyRankReq>
         {
             Serializer.Serialize<CmdDragonFightInsGetMyRankReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(9005, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdDragonFightIns.CmdDragonFightIns_GetMyRankReq, body);
             return data;
         }
     }
@@ -66,7 +66,7 @@ public class DragonFightInsSetRendezvousReq : Message<DragonFightInsSetRendezvou
         {
             Serializer.Serialize<CmdDragonFightInsSetRendezvousReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(9010, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdDragonFightIns.CmdDragonFightIns_SetRendezvousReq, body);
             return data;
         }
     }
