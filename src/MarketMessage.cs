@@ -23,7 +23,7 @@ public class MarketSaleRecordReq : Message<MarketSaleRecordReq>
             // Serialization has to finish before this call, because MakePacket takes the completed
             // body array. The command number is the only thing that tags which request this packet
             // is.
-            byte[] data = Net.MessageHelper.Instance.MakePacket(2614, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdMarket.CmdMarket_SaleRecordReq, body);
             return data;
         }
     }
@@ -42,7 +42,7 @@ public class MarkeCheckMarketValidReq : Message<MarkeCheckMarketValidReq>
         {
             Serializer.Serialize<CmdMarket_CheckMarketValidReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(2616, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdMarket.CmdMarket_CheckMarketValidReq, body);
             return data;
         }
     }
@@ -60,7 +60,7 @@ public class MarkeReSaleReq : Message<MarkeReSaleReq>
         {
             Serializer.Serialize<CmdMarket_ReSaleReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(2618, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdMarket.CmdMarket_ReSaleReq, body);
             return data;
         }
     }
@@ -77,7 +77,7 @@ public class MarkeDirectlyListReq : Message<MarkeDirectlyListReq>
         {
             Serializer.Serialize<CmdMarket_DirectlyListReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(2620, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdMarket.CmdMarket_DirectlyListReq, body);
             return data;
         }
     }
@@ -94,7 +94,7 @@ public class MarketSaleCountReq : Message<MarketSaleCountReq>
         {
             Serializer.Serialize<CmdMarket_MarketSaleCountReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(2622, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdMarket.CmdMarket_MarketSaleCountReq, body);
             return data;
         }
     }
@@ -112,7 +112,7 @@ public class AuctionListReq : Message<AuctionListReq>
         {
             Serializer.Serialize<CmdAuction_WatchAuctionListReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(6606, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdAuction.CmdAuction_WatchAuctionListReq, body);
             return data;
         }
     }
@@ -130,7 +130,7 @@ public class AuctionTradeLogReq : Message<AuctionTradeLogReq>
         {
             Serializer.Serialize<CmdAuction_TradeLogReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(6608, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdAuction.CmdAuction_TradeLogReq, body);
             return data;
         }
     }
@@ -143,7 +143,7 @@ public class AuctionCompeteReq : Message<AuctionCompeteReq>
         {
             Serializer.Serialize<CmdAuction_CompeteReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(6010, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdAuction.CmdAuction_CompeteReq, body);
             return data;
         }
     }
@@ -156,7 +156,7 @@ public class AuctionFixedReq : Message<AuctionFixedReq>
         {
             Serializer.Serialize<CmdAuction_FixedReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(6012, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdAuction.CmdAuction_FixedReq, body);
             return data;
         }
     }
@@ -172,7 +172,7 @@ public class EndAuctionListWatchReq : Message<EndAuctionListWatchReq>
         {
             Serializer.Serialize<CmdAuction_EndAuctionListWatchReq>(ms, req);
             byte[] body = ms.ToArray();
-            byte[] data = Net.MessageHelper.Instance.MakePacket(6615, body);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdAuction.CmdAuction_EndAuctionListWatchReq, body);
             return data;
         }
     }
