@@ -15,7 +15,7 @@ public class ActiveInfoMessage : Message<ActiveInfoMessage>
 
             byte[] protoData = ms.ToArray();
 
-            byte[] data = Net.MessageHelper.Instance.MakePacket(2801, protoData);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)CmdActive.CmdActive_InfoReq, protoData);
 
             return data;
         }

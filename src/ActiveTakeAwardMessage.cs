@@ -15,7 +15,7 @@ public class ActiveTakeAwardMessage : Message<ActiveTakeAwardMessage>
 
             byte[] protoData = ms.ToArray();
 
-            byte[] data = Net.MessageHelper.Instance.MakePacket(2803, protoData);
+            byte[] data = Net.MessageHelper.Instance.MakePacket((ushort)CmdActive.CmdActive_TakeAwardReq, protoData);
 
             return data;
         }
