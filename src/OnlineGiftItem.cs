@@ -42,7 +42,7 @@ public class OnlineGiftItem : MonoBehaviour
 			{
 		        ProtoBuf.Serializer.Serialize<CmdOnlineRewardGetReq>(stream,req);
 		        byte[] buffer = stream.ToArray();
-				byte[] data = MessageHelper.Instance.MakePacket(6202, buffer);
+				byte[] data = MessageHelper.Instance.MakePacket((ushort)CmdOnlineReward.CmdOnlineReward_GetReq, buffer);
 				return data;
 		    }
 		}
