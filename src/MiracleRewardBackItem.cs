@@ -21,7 +21,7 @@ public class RetrieveRetrieve : Message<RetrieveRetrieve>
 
             ProtoBuf.Serializer.Serialize(stream, req);
             byte[] bytes = stream.ToArray();
-            byte[] message = Net.MessageHelper.Instance.MakePacket(6102, bytes);
+            byte[] message = Net.MessageHelper.Instance.MakePacket((ushort)CmdRetrieve.CmdRetrieve_RetrieveReq, bytes);
             result = message;
         }
 
