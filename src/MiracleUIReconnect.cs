@@ -193,7 +193,7 @@ public class AchievementDrawReqMessage : Message<AchievementDrawReqMessage>
             byte[] data = ms.ToArray();
 
             // ToArray copies the bytes, so disposing the stream is fine.
-            byte[] sendData = Net.MessageHelper.Instance.MakePacket(7502, data);
+            byte[] sendData = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdAchievement.CmdAchievement_DrawReq, data);
 
             return sendData;
         }
