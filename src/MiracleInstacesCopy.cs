@@ -729,7 +729,7 @@ public class MiracleInstacesCopy : MonoBehaviour
             {
                 Serializer.Serialize(m, req);
                 byte[] data = m.ToArray();
-                byte[] _sendMsgBuffer = Net.MessageHelper.Instance.MakePacket(805, data);
+                byte[] _sendMsgBuffer = Net.MessageHelper.Instance.MakePacket((ushort)Proto.CmdBuff.CmdBuff_EncourgeReq, data);
                 return _sendMsgBuffer;
             }
         }
