@@ -74,7 +74,7 @@ public class BuyRechargeReq : Message<BuyRechargeReq> {
 		using (MemoryStream stream = new MemoryStream ()) {
 			Serializer.Serialize (stream, req);
 			byte[] data = stream.ToArray ();
-			byte[] packet = MessageHelper.Instance.MakePacket (2101, data);
+			byte[] packet = MessageHelper.Instance.MakePacket ((ushort)Proto.CmdCharge.CmdCharge_ChargeReq, data);
 			return packet;
 		}
 	}
