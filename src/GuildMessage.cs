@@ -15,7 +15,7 @@ public class MapLiteMapDataReq : Message<MapLiteMapDataReq>
 		using (MemoryStream stream = new MemoryStream()) {
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket (641, data);
+			byte[] packet = MessageHelper.Instance.MakePacket ((ushort)Proto.CmdMap.CmdMap_LiteMapDataReq, data);
 			return packet;
 		}
 	}
