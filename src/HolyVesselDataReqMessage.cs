@@ -11,7 +11,7 @@ public class HolyVesselDataReqMessage : Message<HolyVesselDataReqMessage> {
 			byte[] bytes = stream.ToArray();
 			// Same framing as the swallow request, but under message id 7401; ToArray copies the
 			// bytes before the stream is disposed.
-			byte[] buf = MessageHelper.Instance.MakePacket (7401, bytes);
+			byte[] buf = MessageHelper.Instance.MakePacket ((ushort)Proto.CmdHolyVessel.CmdHolyVessel_DataReq, bytes);
 			return buf;
 		}
 	}

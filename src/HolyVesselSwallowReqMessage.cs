@@ -10,7 +10,7 @@ public class HolyVesselSwallowReqMessage : Message<HolyVesselSwallowReqMessage> 
 			byte[] bytes = stream.ToArray();
 			// The body is serialized with protobuf-net and framed by MakePacket under message id
 			// 7403; ToArray copies the bytes before the stream is disposed.
-			byte[] buf = MessageHelper.Instance.MakePacket (7403, bytes);
+			byte[] buf = MessageHelper.Instance.MakePacket ((ushort)Proto.CmdHolyVessel.CmdHolyVessel_SwallowReq, bytes);
 			return buf;
 		}
 	}
