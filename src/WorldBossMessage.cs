@@ -16,7 +16,7 @@ public class WorldBossMessage : Message<WorldBossMessage>
 		using (MemoryStream stream = new MemoryStream()) {
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket (3201, data);
+			byte[] packet = MessageHelper.Instance.MakePacket ((ushort)Proto.CmdWorldBoss.CmdWorldBoss_StatusReq, data);
 			return packet;
 		}
 	}
@@ -33,7 +33,7 @@ public class WorldBossGetBottomPrizeMessage : Message<WorldBossGetBottomPrizeMes
 		using (MemoryStream stream = new MemoryStream()) {
 			Serializer.Serialize(stream, req);
 			byte[] data = stream.ToArray();
-			byte[] packet = MessageHelper.Instance.MakePacket (3210, data);
+			byte[] packet = MessageHelper.Instance.MakePacket ((ushort)Proto.CmdWorldBoss.CmdWorldBoss_GetBottomPrizeReq, data);
 			return packet;
 		}
 	}
