@@ -133,11 +133,11 @@ public class MircaleUIStrenghWidget : MonoBehaviour
     {
 
 
-        Net.EventDispatcher.Instance.RemoveEventListener(8212, GodEquipStrenghCallBack);
+        Net.EventDispatcher.Instance.RemoveEventListener((int)CmdGodEquip.CmdGodEquip_RefineRes, GodEquipStrenghCallBack);
 
-        Net.EventDispatcher.Instance.RemoveEventListener(8214, GodEquipTranserCallBack1);
+        Net.EventDispatcher.Instance.RemoveEventListener((int)CmdGodEquip.CmdGodEquip_RefineConfirmRes, GodEquipTranserCallBack1);
 
-        Net.EventDispatcher.Instance.RemoveEventListener(9214, GodEquipLockAttrCallBack);
+        Net.EventDispatcher.Instance.RemoveEventListener((int)CmdGodEquip.CmdGodEquip_ChangeLockAttrRes, GodEquipLockAttrCallBack);
     }
     /// <summary>
     /// Network listeners live only while the panel is enabled, so responses reach an active panel
@@ -155,11 +155,11 @@ public class MircaleUIStrenghWidget : MonoBehaviour
 
     public void RegisterEvn()
     {
-        Net.EventDispatcher.Instance.AddEventListener(8212, GodEquipStrenghCallBack);
+        Net.EventDispatcher.Instance.AddEventListener((int)CmdGodEquip.CmdGodEquip_RefineRes, GodEquipStrenghCallBack);
 
-        Net.EventDispatcher.Instance.AddEventListener(8214, GodEquipTranserCallBack1);
+        Net.EventDispatcher.Instance.AddEventListener((int)CmdGodEquip.CmdGodEquip_RefineConfirmRes, GodEquipTranserCallBack1);
 
-        Net.EventDispatcher.Instance.AddEventListener(9214, GodEquipLockAttrCallBack);
+        Net.EventDispatcher.Instance.AddEventListener((int)CmdGodEquip.CmdGodEquip_ChangeLockAttrRes, GodEquipLockAttrCallBack);
     }
     #endregion
     /// <summary>
