@@ -270,19 +270,19 @@ public class MiracleArenaManager : MonoBehaviour
     /// </summary>
     public void OnEnable()
     {
-        EventDispatcher.Instance.AddEventListener(6405, OnCmdVip_LevelChangeNtf);
-        EventDispatcher.Instance.AddEventListener(3905, ArenaInsatnceRefreshRes);
-        EventDispatcher.Instance.AddEventListener(3910, ResetDefeatCDRes);
-        EventDispatcher.Instance.AddEventListener(3912, OnCmdArenaInstance_BuyTimesRes);
+        EventDispatcher.Instance.AddEventListener((int)Net.ProtoDef.VipLevelChangeNtf, OnCmdVip_LevelChangeNtf);
+        EventDispatcher.Instance.AddEventListener((int)CmdArenaInstance.CmdArenaInsatnce_RefreshRes, ArenaInsatnceRefreshRes);
+        EventDispatcher.Instance.AddEventListener((int)CmdArenaInstance.CmdArenaInstance_ResetDefeatCDRes, ResetDefeatCDRes);
+        EventDispatcher.Instance.AddEventListener((int)CmdArenaInstance.CmdArenaInstance_BuyTimesRes, OnCmdArenaInstance_BuyTimesRes);
         UpdateInfo();
     }
 
     public void OnDisable()
     {
-        EventDispatcher.Instance.RemoveEventListener(6405, OnCmdVip_LevelChangeNtf);
-        EventDispatcher.Instance.RemoveEventListener(3905, ArenaInsatnceRefreshRes);
-        EventDispatcher.Instance.RemoveEventListener(3910, ResetDefeatCDRes);
-        EventDispatcher.Instance.RemoveEventListener(3912, OnCmdArenaInstance_BuyTimesRes);
+        EventDispatcher.Instance.RemoveEventListener((int)Net.ProtoDef.VipLevelChangeNtf, OnCmdVip_LevelChangeNtf);
+        EventDispatcher.Instance.RemoveEventListener((int)CmdArenaInstance.CmdArenaInsatnce_RefreshRes, ArenaInsatnceRefreshRes);
+        EventDispatcher.Instance.RemoveEventListener((int)CmdArenaInstance.CmdArenaInstance_ResetDefeatCDRes, ResetDefeatCDRes);
+        EventDispatcher.Instance.RemoveEventListener((int)CmdArenaInstance.CmdArenaInstance_BuyTimesRes, OnCmdArenaInstance_BuyTimesRes);
         if (Miracle3DUIModelManager.Instance != null)
         {
             hasModelAvatar = false;
