@@ -98,7 +98,7 @@ public class MiracleUIItemBoxInfo : MonoBehaviour
     /// </summary>
     public void OnEnable()
     {
-        Net.EventDispatcher.Instance.AddEventListener(316, SellItemRes);
+        Net.EventDispatcher.Instance.AddEventListener((int)Proto.CmdItem.CmdItem_SellRes, SellItemRes);
     }
 
     /// <summary>
@@ -122,7 +122,7 @@ public class MiracleUIItemBoxInfo : MonoBehaviour
     /// </summary>
     public void OnDisable()
     {
-        Net.EventDispatcher.Instance.RemoveEventListener(316, SellItemRes);
+        Net.EventDispatcher.Instance.RemoveEventListener((int)Proto.CmdItem.CmdItem_SellRes, SellItemRes);
         ResetBackPackSelection();
         if (!m_Close.activeInHierarchy)
         {
