@@ -122,7 +122,7 @@ public class UIOnlinePracticePanel : MonoBehaviour
         UIEventListener.Get(UIshelter.gameObject).onClick = MiracleTaskMoveControl.Instance.CloseItemDetial;
         // The listener for message 3513 is added in Start and removed in OnDestroy. Both must stay
         // paired, or a destroyed panel keeps receiving claim results.
-        EventDispatcher.Instance.AddEventListener(3513, GetPrizeExpWholeRes);
+        EventDispatcher.Instance.AddEventListener((int)CmdExpPool.CmdExpPool_GetPrizeExpWholeRes, GetPrizeExpWholeRes);
         ShowPracticeItemNum();
     }
 
@@ -614,7 +614,7 @@ public class UIOnlinePracticePanel : MonoBehaviour
 
     public void OnDestroy()
     {
-        EventDispatcher.Instance.RemoveEventListener(3513, GetPrizeExpWholeRes);
+        EventDispatcher.Instance.RemoveEventListener((int)CmdExpPool.CmdExpPool_GetPrizeExpWholeRes, GetPrizeExpWholeRes);
         Instance = null;
     }
 
