@@ -80,7 +80,7 @@ public class MiracleInstanceEnter : MonoBehaviour
             item = a as GameObject;
             CreateBtnItem();
             //推送扫荡信息
-            Net.EventDispatcher.Instance.AddEventListener(1009, StorySweepRes);
+            Net.EventDispatcher.Instance.AddEventListener((int)CmdInstance.CmdInstance_StorySweepRes, StorySweepRes);
             MiracleEventCenter.Instance.Register<MiracleInstanceInfoEvt>(UpdateScore);
             UpdateScore(null, null);
         });
@@ -89,7 +89,7 @@ public class MiracleInstanceEnter : MonoBehaviour
     public void OnDisable()
     {
         // This undoes both registrations made in the OnEnable load callback.
-        Net.EventDispatcher.Instance.RemoveEventListener(1009, StorySweepRes);
+        Net.EventDispatcher.Instance.RemoveEventListener((int)CmdInstance.CmdInstance_StorySweepRes, StorySweepRes);
         MiracleEventCenter.Instance.Unregister<MiracleInstanceInfoEvt>(UpdateScore);
     }
 
