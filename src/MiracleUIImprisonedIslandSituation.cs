@@ -35,13 +35,13 @@ public class MiracleUIImprisonedIslandSituation : MonoBehaviour
         // polling and listening happen only while the panel is active.
         InvokeRepeating("ReqPVPInstanceMonsterInfo", 2.0f, updateRate);
 
-        EventDispatcher.Instance.AddEventListener(4509, OnCmdPVPInstance_MonsterInfoRes);
+        EventDispatcher.Instance.AddEventListener((int)CmdPVPInstance.CmdPVPInstance_BossInfoRes, OnCmdPVPInstance_MonsterInfoRes);
     }
     public void OnDisable()
     {
         CancelInvoke("ReqPVPInstanceMonsterInfo");
 
-        EventDispatcher.Instance.RemoveEventListener(4509, OnCmdPVPInstance_MonsterInfoRes);
+        EventDispatcher.Instance.RemoveEventListener((int)CmdPVPInstance.CmdPVPInstance_BossInfoRes, OnCmdPVPInstance_MonsterInfoRes);
     }
     public void Init()
     {
