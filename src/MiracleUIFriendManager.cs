@@ -198,7 +198,7 @@ public class MiracleUIFriendManager : MonoBehaviour {
 	public void OnEnable()
 	{
 		// Listeners added here are removed in OnDisable, so they never outlive the enabled state.
-		EventDispatcher.Instance.AddEventListener(2016, ActionAddRes);
+		EventDispatcher.Instance.AddEventListener((int)CmdFriend.CmdFriend_ActionAddRes, ActionAddRes);
 		MiracleEventCenter.Instance.Register<MiracleFreshFriendList>(UpdateFriendList);
 		MiracleEventCenter.Instance.Register<MiracleFriendUpdateNtfEvt>(OnMiracleFriendUpdateNtfEvt);
 		// The static handler points at this instance only while it is enabled; it is null
@@ -208,7 +208,7 @@ public class MiracleUIFriendManager : MonoBehaviour {
 	
 	public void OnDisable()
 	{
-		EventDispatcher.Instance.RemoveEventListener(2016, ActionAddRes);
+		EventDispatcher.Instance.RemoveEventListener((int)CmdFriend.CmdFriend_ActionAddRes, ActionAddRes);
 		MiracleEventCenter.Instance.Unregister<MiracleFreshFriendList>(UpdateFriendList);
 		MiracleEventCenter.Instance.Unregister<MiracleFriendUpdateNtfEvt>(OnMiracleFriendUpdateNtfEvt);
 		OnRecengContectChanged = null;
