@@ -54,7 +54,7 @@ public class MiracleWorldBoosBattleRank : MonoBehaviour
 
     public void OnDestory()
     {
-        EventDispatcher.Instance.RemoveEventListener(3204,
+        EventDispatcher.Instance.RemoveEventListener((int)CmdWorldBoss.CmdWorldBoss_DmgRankRes,
             WorldBossDmgRankRes);
     }
 
@@ -75,7 +75,7 @@ public class MiracleWorldBoosBattleRank : MonoBehaviour
         // numeric.
         m_autoCloseRankingTime = float.Parse(InfoMgr<ConstData>.Instance.GetInfo(337).constdata);
         // Registered only once, guarded by m_isInit. Message 3204 answers request 3203.
-        EventDispatcher.Instance.AddEventListener(3204,
+        EventDispatcher.Instance.AddEventListener((int)CmdWorldBoss.CmdWorldBoss_DmgRankRes,
             WorldBossDmgRankRes);
         UIEventListener.Get(m_closeBtn).onClick = Close;
         m_isInit = true;
