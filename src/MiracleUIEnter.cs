@@ -99,7 +99,7 @@ public class MiracleUIEnter : MonoBehaviour
     private bool flag = true;
     public void OnEnable()
     {
-        Net.EventDispatcher.Instance.AddEventListener(108, RemoveRoleListener);
+        Net.EventDispatcher.Instance.AddEventListener((int)CmdRole.CmdRole_RemoveRes, RemoveRoleListener);
         flag = true;
     }
 
@@ -107,7 +107,7 @@ public class MiracleUIEnter : MonoBehaviour
     {
         // Message 108 is only handled while the panel is enabled. The model is torn down on
         // disable so it does not linger in the scene.
-        Net.EventDispatcher.Instance.RemoveEventListener(108, RemoveRoleListener);
+        Net.EventDispatcher.Instance.RemoveEventListener((int)CmdRole.CmdRole_RemoveRes, RemoveRoleListener);
         DestroyAllModel();
     }
 
