@@ -177,7 +177,7 @@ public class MiraclePlayerHangController : MonoBehaviour {
         MiracleEventCenter.Instance.Register<MiracleUpdateHang>(UpdateHang);
         MiracleEventCenter.Instance.Register<MiracleUpdateHangModel>(UpdateHangModel);
         // Paired with the removal in OnDisable, and both must use the same id and handler.
-        EventDispatcher.Instance.AddEventListener(1013, SearchPointNtf);
+        EventDispatcher.Instance.AddEventListener((int)CmdInstance.CmdInstance_SearchPointNtf, SearchPointNtf);
         // Cached here, before Start runs, because Start and Update read it.
         myTrans = transform;
     }
@@ -186,7 +186,7 @@ public class MiraclePlayerHangController : MonoBehaviour {
     {
         MiracleEventCenter.Instance.Unregister<MiracleUpdateHang>(UpdateHang);
         MiracleEventCenter.Instance.Unregister<MiracleUpdateHangModel>(UpdateHangModel);
-        EventDispatcher.Instance.RemoveEventListener(1013, SearchPointNtf);
+        EventDispatcher.Instance.RemoveEventListener((int)CmdInstance.CmdInstance_SearchPointNtf, SearchPointNtf);
     }
 
     private void UpdateHang(object o, MiracleUpdateHang evt)
