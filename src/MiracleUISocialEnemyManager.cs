@@ -69,9 +69,9 @@ public class MiracleUISocialEnemyManager : MonoBehaviour
     {
         // The delegate is static, so a remove reply reaches the handler of every live instance.
         DeleteEnemyCallBack += OnDeleteEnemyCallBack;
-        EventDispatcher.Instance.AddEventListener(7002, OnEnemyPosRes);
-        EventDispatcher.Instance.AddEventListener(7008, CmdEnemyRemoveRes);
-        EventDispatcher.Instance.AddEventListener(7004, CmdEnemyTransferRes);
+        EventDispatcher.Instance.AddEventListener((int)CmdEnemy.CmdEnemy_DataInfoRes, OnEnemyPosRes);
+        EventDispatcher.Instance.AddEventListener((int)CmdEnemy.CmdEnemy_RemoveRes, CmdEnemyRemoveRes);
+        EventDispatcher.Instance.AddEventListener((int)CmdEnemy.CmdEnemy_TransferRes, CmdEnemyTransferRes);
     }
 
     public void OnDeleteEnemyCallBack()
@@ -428,9 +428,9 @@ public class MiracleUISocialEnemyManager : MonoBehaviour
 
     public void OnDestroy()
     {
-        EventDispatcher.Instance.RemoveEventListener(7002, OnEnemyPosRes);
-        EventDispatcher.Instance.RemoveEventListener(7008, CmdEnemyRemoveRes);
-        EventDispatcher.Instance.RemoveEventListener(7004, CmdEnemyTransferRes);
+        EventDispatcher.Instance.RemoveEventListener((int)CmdEnemy.CmdEnemy_DataInfoRes, OnEnemyPosRes);
+        EventDispatcher.Instance.RemoveEventListener((int)CmdEnemy.CmdEnemy_RemoveRes, CmdEnemyRemoveRes);
+        EventDispatcher.Instance.RemoveEventListener((int)CmdEnemy.CmdEnemy_TransferRes, CmdEnemyTransferRes);
         EnemyItems.Clear();
     }
 }
