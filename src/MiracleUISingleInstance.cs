@@ -512,13 +512,13 @@ public class MiracleUISingleInstance : MonoBehaviour {
     private void OnEnable()
     {
         MiracleEventCenter.Instance.Register<MiracleInstanceInfoEvt>(OnInstanceInfoEvt);
-        EventDispatcher.Instance.AddEventListener(1009, OnCmdInstance_StorySweepRes);
+        EventDispatcher.Instance.AddEventListener((int)CmdInstance.CmdInstance_StorySweepRes, OnCmdInstance_StorySweepRes);
     }
 
     private void OnDisable()
     {
         MiracleEventCenter.Instance.Unregister<MiracleInstanceInfoEvt>(OnInstanceInfoEvt);
-        EventDispatcher.Instance.RemoveEventListener(1009, OnCmdInstance_StorySweepRes);
+        EventDispatcher.Instance.RemoveEventListener((int)CmdInstance.CmdInstance_StorySweepRes, OnCmdInstance_StorySweepRes);
         NGUITools.DestroyChildren(listTable.transform);
     }
 
