@@ -72,7 +72,7 @@ public class MiracleUIGameUIRanking : MonoBehaviour
     {
         // The listener and the polling both live only while the panel is enabled, so a hidden
         // panel neither sends requests nor handles replies.
-        Net.EventDispatcher.Instance.AddEventListener(1025, OnCmdInstance_DamageListRes);
+        Net.EventDispatcher.Instance.AddEventListener((int)CmdInstance.CmdInstance_DamageListRes, OnCmdInstance_DamageListRes);
 
         // First request after 0.1 s, then one every 2 s; the method name string must match
         // ReqRank.
@@ -81,7 +81,7 @@ public class MiracleUIGameUIRanking : MonoBehaviour
 
 	public void OnDisable()
     {
-        Net.EventDispatcher.Instance.RemoveEventListener(1025, OnCmdInstance_DamageListRes);
+        Net.EventDispatcher.Instance.RemoveEventListener((int)CmdInstance.CmdInstance_DamageListRes, OnCmdInstance_DamageListRes);
         CancelInvoke("ReqRank");
     }
 
