@@ -131,7 +131,7 @@ public class MiracleItemCompoundMain : MonoBehaviour
         }
         // The message 2702 handler and the compose event are registered here and removed in
         // OnDisable, so each enable adds them exactly once.
-        EventDispatcher.Instance.AddEventListener(2702, ComposeRes);
+        EventDispatcher.Instance.AddEventListener((int)CmdCompose.CmdCompose_ComposeRes, ComposeRes);
         isBind = PlayerPrefs.GetInt("isBind");
         ResetIsBind();
         LoadLeft();
@@ -148,7 +148,7 @@ public class MiracleItemCompoundMain : MonoBehaviour
     public void OnDisable()
     {
         ResetData();
-        EventDispatcher.Instance.RemoveEventListener(2702, ComposeRes);
+        EventDispatcher.Instance.RemoveEventListener((int)CmdCompose.CmdCompose_ComposeRes, ComposeRes);
         MiracleEventCenter.Instance.Unregister<MiracleItemComposeEvt>(UpdateInfo);
     }
 

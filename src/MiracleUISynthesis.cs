@@ -126,7 +126,7 @@ public class MiracleUISynthesis : MonoBehaviour
 
         // Registered on enable and removed on disable, so only one handler is active per open
         // screen.
-        EventDispatcher.Instance.AddEventListener(2702, OnCmdCompose_ComposeResEvt);//合成回馈
+        EventDispatcher.Instance.AddEventListener((int)CmdCompose.CmdCompose_ComposeRes, OnCmdCompose_ComposeResEvt);//合成回馈
         // When the warehouse is open, it is pushed off screen after WaitLoadUITime and its body
         // model destroyed. OnDisable moves it back.
         if (MiracleUIManager.Instance.UIIsActive(MiracleEnumType.UIType.UIWareHouse))
@@ -143,7 +143,7 @@ public class MiracleUISynthesis : MonoBehaviour
         }
         ResetData();
         //面板关闭，反注册监听事件
-        Net.EventDispatcher.Instance.RemoveEventListener(2702, OnCmdCompose_ComposeResEvt);//合成回馈
+        Net.EventDispatcher.Instance.RemoveEventListener((int)CmdCompose.CmdCompose_ComposeRes, OnCmdCompose_ComposeResEvt);//合成回馈
         //关闭背包
         MiracleUIBackPack miracleUIBackPack = MiracleUIManager.Instance.GetUIRoot<MiracleUIBackPack>(MiracleEnumType.UIType.UIWareHouse);
         if (miracleUIBackPack != null)
