@@ -105,7 +105,7 @@ public class MiracleUIInstance : MonoBehaviour
     /// </summary>
     public void OnEnable()
     {
-        EventDispatcher.Instance.AddEventListener(1011, StoryRandRewardRes);
+        EventDispatcher.Instance.AddEventListener((int)CmdInstance.CmdInstance_StoryRandRewardRes, StoryRandRewardRes);
         MiracleEventCenter.Instance.Register<MiracleInstanceInfoEvt>(UpdateCard);
     }
     /// <summary>
@@ -114,7 +114,7 @@ public class MiracleUIInstance : MonoBehaviour
     /// </summary>
     public void OnDisable()
     {
-        EventDispatcher.Instance.RemoveEventListener(1011, StoryRandRewardRes);
+        EventDispatcher.Instance.RemoveEventListener((int)CmdInstance.CmdInstance_StoryRandRewardRes, StoryRandRewardRes);
         MiracleEventCenter.Instance.Unregister<MiracleInstanceInfoEvt>(UpdateCard);
         CancelInvoke();
         ResetItemData();
