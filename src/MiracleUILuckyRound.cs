@@ -132,7 +132,7 @@ public class MiracleUILuckyRound : MonoBehaviour
 
         // The draw response (6509) answers the request sent with 6508. The listener is removed in
         // OnDestroy.
-        EventDispatcher.Instance.AddEventListener(6509, OnActivityTurntableDrawRes);
+        EventDispatcher.Instance.AddEventListener((int)CmdActivity.CmdActivity_TurntableDrawRes, OnActivityTurntableDrawRes);
     }
 
     /// <summary>
@@ -895,6 +895,6 @@ public class MiracleUILuckyRound : MonoBehaviour
         {
             this.CancelInvoke("OnActivityTurntableRecordReq");
         }
-        EventDispatcher.Instance.RemoveEventListener(6509, OnActivityTurntableDrawRes);
+        EventDispatcher.Instance.RemoveEventListener((int)CmdActivity.CmdActivity_TurntableDrawRes, OnActivityTurntableDrawRes);
     }
 }
