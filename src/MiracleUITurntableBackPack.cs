@@ -227,7 +227,7 @@ public class MiracleUITurntableBackPack : MonoBehaviour {
     {
         // Registered on enable and removed in OnDisable; the two must stay paired.
         MiracleEventCenter.Instance.Register<MiracleBagItemEvt>(UpdateBagItemEvt);
-        EventDispatcher.Instance.AddEventListener(0x174, TempBagBatchItemRes);
+        EventDispatcher.Instance.AddEventListener((int)CmdItem.CmdItem_TempBagBatchItemRes, TempBagBatchItemRes);
         
         InitialBagData();
         ShowStoreItem();
@@ -245,7 +245,7 @@ public class MiracleUITurntableBackPack : MonoBehaviour {
     {
         showType = -1;
         MiracleEventCenter.Instance.Unregister<MiracleBagItemEvt>(UpdateBagItemEvt);
-        EventDispatcher.Instance.RemoveEventListener(0x174, TempBagBatchItemRes);
+        EventDispatcher.Instance.RemoveEventListener((int)CmdItem.CmdItem_TempBagBatchItemRes, TempBagBatchItemRes);
     }
 
     public void GemBreakRes(NetMsg msg)
