@@ -359,7 +359,7 @@ public class MIracleUIPetBreakThrough : MonoBehaviour
     {
         // The request carries no fields. The outcome is expected through OnBreakThroughSuccess.
         var proto = new CmdPetTotalStepUpReq();
-        var data = BaseMessage.Instance.GetData(proto, 2241);
+        var data = BaseMessage.Instance.GetData(proto, (ushort)CmdPet.CmdPet_TotalStepUpReq);
         NetClient.Instance.SendData(data);
     }
 

@@ -160,7 +160,7 @@ public class MiracleUIDailyGift : MonoBehaviour
 	public void SendVipBuyRecordReq()
 	{
 		var data = new CmdVipDailyGiftDataReq();
-		var data2 = BaseMessage.Instance.GetData(data, 6406);
+		var data2 = BaseMessage.Instance.GetData(data, (int)MessageID.ID_CmdVipDailyGiftDataReq);
 		NetClient.Instance.SendData(data2, true);
 	}
 

@@ -111,11 +111,11 @@ public class MiracleUILotto : MonoBehaviour
 	public void Start()
 	{
 		// Each response id is its request id plus one: 8001→8002, 8003→8004, 8005→8006, 8007→8008.
-		EventDispatcher.Instance.AddEventListener((ushort)8002, TurnTableInfoRes);
-		EventDispatcher.Instance.AddEventListener((ushort)8004, OnCmdTurntable_DrawRes);
-		EventDispatcher.Instance.AddEventListener((ushort)8006, OnCmdTurntableRefreshRes);
-		EventDispatcher.Instance.AddEventListener((ushort)8008, OnTurntableDrawRecordRes);
-		EventDispatcher.Instance.AddEventListener((ushort)369, TempBagListRes);
+		EventDispatcher.Instance.AddEventListener((int)CmdTurntable.CmdTurntable_InfoRes, TurnTableInfoRes);
+		EventDispatcher.Instance.AddEventListener((int)CmdTurntable.CmdTurntable_DrawRes, OnCmdTurntable_DrawRes);
+		EventDispatcher.Instance.AddEventListener((int)CmdTurntable.CmdTurntable_RefreshRes, OnCmdTurntableRefreshRes);
+		EventDispatcher.Instance.AddEventListener((int)CmdTurntable.CmdTurntable_DrawRecordRes, OnTurntableDrawRecordRes);
+		EventDispatcher.Instance.AddEventListener((int)CmdItem.CmdItem_TempBagListRes, TempBagListRes);
 		TurntableTempBagListReq();
 		// These are combined here and removed in OnDestroy. The handlers stay attached while the
 		// object is disabled.
@@ -621,7 +621,7 @@ public class MiracleUILotto : MonoBehaviour
 	{
 		DebugUtil.Log("奖池信息请求");
 		CmdTurntableInfoReq info = new CmdTurntableInfoReq();
-		byte[] data = BaseMessage.Instance.GetData(info, 8001);
+		byte[] data = BaseMessage.Instance.GetData(info, (ushort)CmdTurntable.CmdTurntable_InfoReq);
 		NetClient.Instance.SendData(data);
 	}
 
@@ -685,7 +685,7 @@ public class MiracleUILotto : MonoBehaviour
 			times = times,
 			pos = pos
 		};
-		byte[] data = BaseMessage.Instance.GetData(info, 8003);
+		byte[] data = BaseMessage.Instance.GetData(info, (ushort)CmdTurntable.CmdTurntable_DrawReq);
 		NetClient.Instance.SendData(data);
 	}
 
@@ -939,7 +939,7 @@ public class MiracleUILotto : MonoBehaviour
 	public void TurntableRefreshReq()
 	{
 		CmdTurntableRefreshReq info = new CmdTurntableRefreshReq();
-		byte[] data = BaseMessage.Instance.GetData(info, 8005);
+		byte[] data = BaseMessage.Instance.GetData(info, (ushort)CmdTurntable.CmdTurntable_RefreshReq);
 		NetClient.Instance.SendData(data);
 	}
 
@@ -971,7 +971,7 @@ public class MiracleUILotto : MonoBehaviour
 	{
 		DebugUtil.Log("请求抽奖记录");
 		CmdTurntableDrawRecordReq info = new CmdTurntableDrawRecordReq();
-		byte[] data = BaseMessage.Instance.GetData(info, 8007);
+		byte[] data = BaseMessage.Instance.GetData(info, (ushort)CmdTurntable.CmdTurntable_DrawRecordReq);
 		NetClient.Instance.SendData(data);
 		StopCoroutine("DrawTurntableHistoryReq");
 	}
@@ -1123,11 +1123,11 @@ public class MiracleUILotto : MonoBehaviour
 	public void OnDestroy()
 	{
 		// These match the listeners added in Start.
-		EventDispatcher.Instance.RemoveEventListener((ushort)8002, TurnTableInfoRes);
-		EventDispatcher.Instance.RemoveEventListener((ushort)8004, OnCmdTurntable_DrawRes);
-		EventDispatcher.Instance.RemoveEventListener((ushort)8006, OnCmdTurntableRefreshRes);
-		EventDispatcher.Instance.RemoveEventListener((ushort)8008, OnTurntableDrawRecordRes);
-		EventDispatcher.Instance.RemoveEventListener((ushort)369, TempBagListRes);
+		EventDispatcher.Instance.RemoveEventListener((int)CmdTurntable.CmdTurntable_InfoRes, TurnTableInfoRes);
+		EventDispatcher.Instance.RemoveEventListener((int)CmdTurntable.CmdTurntable_DrawRes, OnCmdTurntable_DrawRes);
+		EventDispatcher.Instance.RemoveEventListener((int)CmdTurntable.CmdTurntable_RefreshRes, OnCmdTurntableRefreshRes);
+		EventDispatcher.Instance.RemoveEventListener((int)CmdTurntable.CmdTurntable_DrawRecordRes, OnTurntableDrawRecordRes);
+		EventDispatcher.Instance.RemoveEventListener((int)CmdItem.CmdItem_TempBagListRes, TempBagListRes);
 		OnTenGetAgainCallBack = (Action<GameObject>)Delegate.Remove(OnTenGetAgainCallBack, new Action<GameObject>(OneOrTenAgain));
 		OnSingleGetCallBack = (Action)Delegate.Remove(OnSingleGetCallBack, new Action(SetSingleGetLabelState));
 		OnTurntableInfoResCallback = null;

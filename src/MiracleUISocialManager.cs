@@ -381,7 +381,7 @@ public class MiracleUISocialManager : MonoBehaviour
     {
         DebugUtil.Log("<color=yellow>请求仇人列表</color>");
         CmdEnemyDataReq cacthEnemyDataReq = new CmdEnemyDataReq();
-        byte[] cacthEnemyDataReqByte = BaseMessage.Instance.GetData(cacthEnemyDataReq, 7005);
+        byte[] cacthEnemyDataReqByte = BaseMessage.Instance.GetData(cacthEnemyDataReq, (ushort)CmdEnemy.CmdEnemy_DataReq);
         Net.NetClient.Instance.SendData(cacthEnemyDataReqByte, true);
     }
 }

@@ -114,7 +114,7 @@ public class MiracleWorldBoosBattleRank : MonoBehaviour
     {
         CmdWorldBossDmgRankReq req = new CmdWorldBossDmgRankReq();
         req.monsterIndex = id;
-        byte[] send = BaseMessage.Instance.GetData(req, 3203);
+        byte[] send = BaseMessage.Instance.GetData(req, (ushort)CmdWorldBoss.CmdWorldBoss_DmgRankReq);
         NetClient.Instance.SendData(send);
     }
 
