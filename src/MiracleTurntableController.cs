@@ -79,7 +79,7 @@ public class MiracleTurntableController : MonoBehaviour
 
         // Message 369 carries the stored-item list. OnDestroy removes the listener with the same
         // id.
-        EventDispatcher.Instance.AddEventListener(369, TempBagListRes);
+        EventDispatcher.Instance.AddEventListener((int)CmdItem.CmdItem_TempBagListRes, TempBagListRes);
         UpdateTempBagTips += UpdateTips;
     }
 
@@ -217,7 +217,7 @@ public class MiracleTurntableController : MonoBehaviour
 
     public void OnDestroy()
     {
-        EventDispatcher.Instance.RemoveEventListener(369, TempBagListRes);
+        EventDispatcher.Instance.RemoveEventListener((int)CmdItem.CmdItem_TempBagListRes, TempBagListRes);
         UpdateTempBagTips -= UpdateTips;
         OnClickExchange = null;
         MiracleShopData.Instance.UIShopType = 2;

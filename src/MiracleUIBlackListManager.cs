@@ -52,8 +52,8 @@ public class MiracleUIBlackListManager : MonoBehaviour
     {
         // These are the replies to the 2026 and 2028 requests. OnDestroy removes both listeners
         // and both event handlers, so the static events keep no destroyed instance.
-        EventDispatcher.Instance.AddEventListener(2027, OnCmdBlackListAddRes);
-        EventDispatcher.Instance.AddEventListener(2029, OnCmdBlackListRemoveRes);
+        EventDispatcher.Instance.AddEventListener((int)CmdFriend.CmdBlackList_AddRes, OnCmdBlackListAddRes);
+        EventDispatcher.Instance.AddEventListener((int)CmdFriend.CmdBlackList_RemoveRes, OnCmdBlackListRemoveRes);
         AddBlackListHandler += MiracleUIBlackListManager_AddBlackListHandler;
         RemoveBlackListHandler += MiracleUIBlackListManager_RemoveBlackListHandler;
     }
@@ -155,8 +155,8 @@ public class MiracleUIBlackListManager : MonoBehaviour
 
     public void OnDestroy()
     {
-        EventDispatcher.Instance.RemoveEventListener(2027, OnCmdBlackListAddRes);
-        EventDispatcher.Instance.RemoveEventListener(2029, OnCmdBlackListRemoveRes);
+        EventDispatcher.Instance.RemoveEventListener((int)CmdFriend.CmdBlackList_AddRes, OnCmdBlackListAddRes);
+        EventDispatcher.Instance.RemoveEventListener((int)CmdFriend.CmdBlackList_RemoveRes, OnCmdBlackListRemoveRes);
         AddBlackListHandler -= MiracleUIBlackListManager_AddBlackListHandler;
         RemoveBlackListHandler -= MiracleUIBlackListManager_RemoveBlackListHandler;
     }

@@ -193,10 +193,10 @@ public class MiracleUIExpDetails : MonoBehaviour
 		MiracleEventCenter.Instance.Register<MiracleCmdExpPoolPrizeExpNtfEvt>(OnCmdExpPoolPrizeExpNtfEvt);
 		MiracleEventCenter.Instance.Register<MiracleCmdAttrServerLevelNtfEvt>(OnCmdAttrServerLevelNtfEvtEvt);
 		MiracleEventCenter.Instance.Register<MiracleChargePrivilegeCardEvt>(OnCmdPrivilegeCardNtfEvt);
-		EventDispatcher.Instance.AddEventListener(1416, OneLeaveTeamNtf);
-		EventDispatcher.Instance.AddEventListener(808, OnCmdBuff_TeamRes);
-		EventDispatcher.Instance.AddEventListener(1419, DismissTeamNtf);
-		EventDispatcher.Instance.AddEventListener(6502, ActivityCommentRes);
+		EventDispatcher.Instance.AddEventListener((int)CmdTeam.CmdTeam_OneLeaveTeamNtf, OneLeaveTeamNtf);
+		EventDispatcher.Instance.AddEventListener((int)CmdBuff.CmdBuff_TeamRes, OnCmdBuff_TeamRes);
+		EventDispatcher.Instance.AddEventListener((int)CmdTeam.CmdTem_DismissTeamNtf, DismissTeamNtf);
+		EventDispatcher.Instance.AddEventListener((int)CmdActivity.CmdActivity_ActivityCommentRes, ActivityCommentRes);
 		InvokeRepeating("UpdateTimer", 0f, repeatRote);
 		InvokeRepeating("UpdateTimerTeambuffReq", 0f, UpdateTeambuffRate);
 		// One-shot refresh at the card's expiry, in seconds of server time, so row 6 turns off
@@ -217,10 +217,10 @@ public class MiracleUIExpDetails : MonoBehaviour
 		MiracleEventCenter.Instance.Unregister<MiracleCmdExpPoolPrizeExpNtfEvt>(OnCmdExpPoolPrizeExpNtfEvt);
 		MiracleEventCenter.Instance.Unregister<MiracleCmdAttrServerLevelNtfEvt>(OnCmdAttrServerLevelNtfEvtEvt);
 		MiracleEventCenter.Instance.Unregister<MiracleChargePrivilegeCardEvt>(OnCmdPrivilegeCardNtfEvt);
-		EventDispatcher.Instance.RemoveEventListener(1416, OneLeaveTeamNtf);
-		EventDispatcher.Instance.RemoveEventListener(1419, DismissTeamNtf);
-		EventDispatcher.Instance.RemoveEventListener(808, OnCmdBuff_TeamRes);
-		EventDispatcher.Instance.RemoveEventListener(6502, ActivityCommentRes);
+		EventDispatcher.Instance.RemoveEventListener((int)CmdTeam.CmdTeam_OneLeaveTeamNtf, OneLeaveTeamNtf);
+		EventDispatcher.Instance.RemoveEventListener((int)CmdTeam.CmdTem_DismissTeamNtf, DismissTeamNtf);
+		EventDispatcher.Instance.RemoveEventListener((int)CmdBuff.CmdBuff_TeamRes, OnCmdBuff_TeamRes);
+		EventDispatcher.Instance.RemoveEventListener((int)CmdActivity.CmdActivity_ActivityCommentRes, ActivityCommentRes);
 		useExpItemBuffDict.Clear();
 		tempUseteamExpItemBuffDict.Clear();
 	}
