@@ -622,8 +622,13 @@ public partial class MiracleGameManager : MonoBehaviour
         IsUseJoyStick = true;       
         //删除护身符计时器
         DestroySecurity();
-        // The HUD goes only at the frame's end, after the timers' turn: the exp pool's countdown, which reads the role, ends here.
+        // The HUD and the panels go only at the frame's end, after the timers' turn: the exp pool's countdown and the practice
+        // panel's (moved out when hidden, it stays enabled), which read the role, end here.
         GameUI.m_ExpPool.CancelInvoke("ShowHaveTime");
+        if (UIOnlinePracticePanel.Instance != null)
+        {
+            UIOnlinePracticePanel.Instance.CancelInvoke("UpdateTimer");
+        }
     }
 
     public void SetAtkModeInfo()

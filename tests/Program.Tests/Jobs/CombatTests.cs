@@ -281,8 +281,9 @@ namespace Program.Tests
 				this.game.Screen("UIRoot/PanelRoot/UISetting/Panel_System/ButtonGroup/Btn_ChangeServer");
 				this.game.ClickAndWaitServer("UIRoot/PanelRoot/UISetting/Panel_System/ButtonGroup/Btn_ChangeServer", "-> 112 CmdRoleExitGameRes");
 				this.game.Screen(Game.Servers + "UI_Left/LeftGrid/0");
-				// The hero's controllers go with the world: the hang controller, idle, reads no cleared hero; nor does the level
-				// seal's countdown (its 1-second timer ends with the role, the HUD only at the frame's end).
+				// The hero's controllers go with the world: the hang controller, idle, reads no cleared hero; nor do the level
+				// seal's countdown and the practice panel's, which the practice test leaves hidden (their 1-second timers end with
+				// the role, the panels only at the frame's end).
 				Assert.DoesNotContain("at MiraclePlayerHangController.Update", this.game.Player.Output.Substring(left));
 				Assert.DoesNotContain("[Exception]", this.game.Player.Output.Substring(left));
 				this.game.Do("click " + Game.Servers + "UI_Left/LeftGrid/0");
