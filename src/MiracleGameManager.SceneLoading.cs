@@ -629,6 +629,12 @@ public partial class MiracleGameManager : MonoBehaviour
         {
             UIOnlinePracticePanel.Instance.CancelInvoke("UpdateTimer");
         }
+        // The hero, destroyed above with the parent's children, also goes only at the frame's end: its hang, which reads
+        // the role, stops running here.
+        if (MainPlayerHangController != null)
+        {
+            MainPlayerHangController.enabled = false;
+        }
     }
 
     public void SetAtkModeInfo()

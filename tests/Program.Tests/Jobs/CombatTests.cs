@@ -276,12 +276,14 @@ namespace Program.Tests
 				// The HUD's delayed first message (MiracleUIFunction's DelaySendMsg, 1.5 s after its Start) falls due first: in the
 				// leave's own frame, before the HUD's end, it would read the cleared role.
 				this.game.Do("wait 2");
+				// The hero leaves as it hangs (the hang mark): its hang controller runs until the world goes.
+				this.game.Do("click " + Hud + "rbottom/Skill/UI_HangUpMark");
 				int from = this.game.Server.Output.Length, left = this.game.Player.Output.Length;
 				this.game.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_5_Setting");
 				this.game.Screen("UIRoot/PanelRoot/UISetting/Panel_System/ButtonGroup/Btn_ChangeServer");
 				this.game.ClickAndWaitServer("UIRoot/PanelRoot/UISetting/Panel_System/ButtonGroup/Btn_ChangeServer", "-> 112 CmdRoleExitGameRes");
 				this.game.Screen(Game.Servers + "UI_Left/LeftGrid/0");
-				// The hero's controllers go with the world: the hang controller, idle, reads no cleared hero; nor do the level
+				// The hero's controllers go with the world: the hang controller, hanging, reads no cleared hero; nor do the level
 				// seal's countdown and the practice panel's, which the practice test leaves hidden (their 1-second timers end with
 				// the role, the panels only at the frame's end).
 				Assert.DoesNotContain("at MiraclePlayerHangController.Update", this.game.Player.Output.Substring(left));
