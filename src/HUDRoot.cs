@@ -470,6 +470,10 @@ public class HUDRoot : MonoBehaviour {
 
                  });
         }
+        else
+        {
+            CreatePlayerPool(playerPoolName, this.hudRole);
+        }
         //怪物
         if (null == hudMonster)
         {
@@ -489,6 +493,13 @@ public class HUDRoot : MonoBehaviour {
                          CreateNePetPool(netPetPoolName, this.hudMonster);
                     
                 });
+        }
+        else
+        {
+            CreateMonsterPool(monsterPoolName, this.hudMonster);
+            CreateNpcPool(npcPoolName, this.hudMonster);
+            CreateItemPool(itemPoolName, this.hudMonster);
+            CreateNePetPool(netPetPoolName, this.hudMonster);
         }
         //玩家血条
         if (null == hudRoleblood)
@@ -547,6 +558,10 @@ public class HUDRoot : MonoBehaviour {
                     
                 });
         }
+        else
+        {
+            CreateTalkPool(talkPoolName, this.hudTalk);
+        }
 
         //网络Hud
         if (null == hudNetRole)
@@ -561,6 +576,10 @@ public class HUDRoot : MonoBehaviour {
                         CreateNetRolePool(netRolePoolName, this.hudNetRole);
             
                 });
+        }
+        else
+        {
+            CreateNetRolePool(netRolePoolName, this.hudNetRole);
         }
         //skullHud
         if (null == hudNetPet)
@@ -586,6 +605,10 @@ public class HUDRoot : MonoBehaviour {
                     CreateExpPool(expName, this.hudExp);
                 });
         }
+        else
+        {
+            CreateExpPool(expName, this.hudExp);
+        }
         //特效救贤
         if (null == hudOccRes)
         {
@@ -599,6 +622,10 @@ public class HUDRoot : MonoBehaviour {
                     CreatOccResPool(occResName, this.hudOccRes);
                 });
         }           
+        else
+        {
+            CreatOccResPool(occResName, this.hudOccRes);
+        }
     }
     #endregion
 
@@ -924,6 +951,11 @@ public class HUDRoot : MonoBehaviour {
         {
 
             this.poolOccRes.DespawnAll();
+        }
+
+        if (null != this.poolExp)
+        {
+            this.poolExp.DespawnAll();
         }
 
     }
