@@ -301,7 +301,7 @@ public class MIracleTurntableRewardItem : MonoBehaviour {
         if (gameObject.name.Equals("Item10", StringComparison.Ordinal))
         {
             StopCoroutine("DelayResetNormalState");
-            StartCoroutine(DelayResetNormalState());
+            StartCoroutine("DelayResetNormalState");
         }
     }
 
