@@ -215,6 +215,13 @@ public class MIracleUIPetBreakThrough : MonoBehaviour
                 lab_Attr1_phyDefAdded.text = (nextLevelInfo.phyDef - currentLevelInfo.phyDef).ToString();
                 lab_Attr1_magDefAdded.text = (nextLevelInfo.magDef - currentLevelInfo.magDef).ToString();
             }
+            else
+            {
+                lab_Attr1_hpAdded.text = 0.ToString();
+                lab_Attr1_atkAdded.text = 0.ToString();
+                lab_Attr1_phyDefAdded.text = 0.ToString();
+                lab_Attr1_magDefAdded.text = 0.ToString();
+            }
         }
         else
         {
@@ -423,5 +430,11 @@ public class MIracleUIPetBreakThrough : MonoBehaviour
     {
         // Clears the static hook so it no longer calls into this panel.
         OnBreakThroughSuccess = null;
+    }
+
+    private void OnDestroy()
+    {
+        if (OnBreakThroughSuccess == OnBreakThroughSuccessCallback)
+            onDestroy();
     }
 }

@@ -58,6 +58,11 @@ public class MiracleWorldBoosBattleRank : MonoBehaviour
             WorldBossDmgRankRes);
     }
 
+    private void OnDestroy()
+    {
+        OnDestory();
+    }
+
     public void Init()
     {
         if (m_isInit)
