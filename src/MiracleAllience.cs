@@ -133,6 +133,7 @@ public class MiracleUIAllenceCaravanControl : MonoBehaviour
             startTimeLab.text = MiracleLanguageManager.Instance.GetText(5243);
             startTimeLab.transform.localPosition = new Vector3(36, -4, 0);
             startTime2Lab.enabled = false;
+            startBtn.SetActive(true);
         }
         else
         {
