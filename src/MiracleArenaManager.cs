@@ -528,6 +528,7 @@ public class MiracleArenaManager : MonoBehaviour
                                 NetClient.Instance.SendData(data, true);
                             });
                     });
+                return;
             }
             else
             {
@@ -785,12 +786,12 @@ public class MiracleArenaManager : MonoBehaviour
                 deltaTime = 0;
             }
             // Once the whole countdown has elapsed, RefreshTimes recomputes isFailed from server
-            // time. The next line then stops the countdown, overriding the updateTime that
-            // RefreshTimes may have set.
+            // time. The countdown is stopped first, so RefreshTimes can re-arm it while the
+            // cooldown is still active.
             if (Time.realtimeSinceStartup - startTime >= time)
             {
-                RefreshTimes();
                 updateTime = false;
+                RefreshTimes();
             }
         }
 
