@@ -97,6 +97,9 @@ public class MiracleCameraQuakeController : MonoBehaviour
 		this.fadeInTime = this.totalTime * (float)this.quakeInfo.fadeInTime * 0.0001f;
 		this.fadeOutTime = this.totalTime * (float)this.quakeInfo.fadeOutTime * 0.0001f;
 		this.curTime = 0f;
+		this.periodTime = 0f;
+		this.aran = this.GetAran();
+		this.tran = this.GetTran();
 		this.hasCameraQuake = true;
 	}
 
