@@ -239,6 +239,7 @@ public partial class MiracleCharacterCustomization : MonoBehaviour
                         fx.transform.parent = parent;
                         fx.transform.localRotation = Quaternion.identity;
                         fx.transform.localPosition = Vector3.zero;
+                        fx.transform.localScale = Vector3.one;
                         Animator ani = fx.GetComponent<Animator>();
                         if (MiracleHero.Instance.OnLineHeroRole.Setting.Quality == 0)
                         {
