@@ -514,7 +514,7 @@ public class MiracleChatManager : Singleton<MiracleChatManager>
     }
     public void SaveVoiceMsg()
     {
-        for (int i = 0; i < AllChatMsg.Count - 1; i++)
+        for (int i = 0; i < AllChatMsg.Count; i++)
         {
             if (AllChatMsg[i].isvoice)
             {
