@@ -253,7 +253,7 @@ public class MiracleDailyRewardActItem : MonoBehaviour
 
     public void ControlGoBtnShow(bool isShow)
     {
-        if (isShow != goObj.gameObject.activeInHierarchy)
+        if (isShow != goObj.gameObject.activeSelf)
             goObj.gameObject.SetActive(isShow);
 
         // The finish marker is always the opposite of the go button.
