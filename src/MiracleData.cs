@@ -1071,7 +1071,7 @@ public class MiracleData : Singleton<MiracleData>
                 MiracleUIGameUI ReferenceBuffer = MiracleGameManager.Instance.GameUI;
                 if (null != ReferenceBuffer)
                 {
-                    ReferenceBuffer.m_UIRoleHead.SetMonsterHeadInfo(targetEffect, 0f);
+                    ReferenceBuffer.m_UIRoleHead.SetMonsterHeadInfo(targetEffect, time);
                 }
             }
         }
