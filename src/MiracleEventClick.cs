@@ -203,9 +203,9 @@ public class MiracleEventClick : MonoBehaviour
                                 continue;
                             }
                         }
-                        // Each rewarded entry overwrites the flag, so the last one decides.
+                        // A rewarded entry can set the flag, and a later entry never clears it.
                         // Example: A (isHaveReward 1) followed by B (isHaveReward 0) leaves the
-                        // flag false. An entry with no config row sets it to true.
+                        // flag true. An entry with no config row sets it to true.
                         if (InfoMgr<MiracleEventInfo>.Instance.GetInfo(Singleton<MiracleEventMessage>.Instance.EventInstanceInfo[i].id) != null)
                         {
                             if (InfoMgr<MiracleEventInfo>.Instance.GetInfo(Singleton<MiracleEventMessage>.Instance.EventInstanceInfo[i].id).isHaveReward == 1)
@@ -214,7 +214,7 @@ public class MiracleEventClick : MonoBehaviour
                             }
                             else
                             {
-                                Singleton<MiracleEventMessage>.Instance.reward = false;
+                                continue;
                             }
                         }
                         else
