@@ -344,6 +344,10 @@ public partial class MiracleGameManager : MonoBehaviour
         {
             heroColorEnum = 2;
         }
+        else
+        {
+            heroColorEnum = 1;
+        }
 
         string[] nameColors = MiracleData.Instance.GetHeroNameColor(mapInfo.showNameType);
         if (nameColors != null)
