@@ -168,7 +168,7 @@ public partial class MiracleGlobal : MonoBehaviour
         }
 
         //判断提示
-        if (itemInfo.useTip > 0)
+        if (itemInfo != null && itemInfo.useTip > 0)
         {
             switch (itemInfo.type)
             {
@@ -446,8 +446,8 @@ public partial class MiracleGlobal : MonoBehaviour
             HashSet<int> labelItemls = new HashSet<int>();
             List<FlyItem> flyitemls = null;
             ulong newItemID = 0;
-            // flyitemls is replaced by a new list for every gained item, so OpenSysItem receives
-            // the list built for the last gained item only.
+            // flyitemls is created on the first gained item and collects every gained item, so
+            // OpenSysItem receives them all.
             bool showfly = cmditemUpdatertf.newGet && Singleton<ToolHelper>.Instance.CanFly(cmditemUpdatertf.actionReason);
             bool isMedicine = false;
             for (int i = 0; i < cmditemUpdatertf.item.Count; i++)
@@ -519,7 +519,8 @@ public partial class MiracleGlobal : MonoBehaviour
                             // The tip check runs on the stored entry before Data2ItemData
                             // overwrites it below.
                             ShowNewItemUseTips(tempstorage, changecount);
-                            flyitemls = new List<FlyItem>();
+                            if (flyitemls == null)
+                                flyitemls = new List<FlyItem>();
                             FlyItemOnUI(flyitemls, changecount, showfly, cmditemUpdatertf.item[i].infoId);
                         }
                         else
@@ -544,7 +545,8 @@ public partial class MiracleGlobal : MonoBehaviour
                 }
                 else
                 {
-                    flyitemls = new List<FlyItem>();
+                    if (flyitemls == null)
+                        flyitemls = new List<FlyItem>();
                     FlyItemOnUI(flyitemls, cmditemUpdatertf.item[i].count, showfly, cmditemUpdatertf.item[i].infoId);
                     MiracleItemInfo tempstorage = new MiracleItemInfo();
                     tempstorage.Data2ItemData(cmditemUpdatertf.item[i]);
