@@ -34,7 +34,7 @@ using UnityEngine;
                         }
 
                         //如果Player不为空，移除buff图标特效
-                        if (MiracleGameManager.Instance.m_player != null)
+                        if (MiracleGameManager.Instance != null && MiracleGameManager.Instance.m_player != null)
                         {
                             MiracleBuffController m_mainBuffController = MiracleGameManager.Instance.MainPlayerBuffController;
                             // An empty insId list skips the controller, but the manager and the
@@ -314,7 +314,7 @@ using UnityEngine;
                 {
                     MiracleGameManager.Instance.GameUI.m_EventTips.NewSplitTime();
                 }
-                MiracleInstanceTarget InstanceTarget = MiracleGameManager.Instance.GameUI.m_CopyTarget;
+                MiracleInstanceTarget InstanceTarget = MiracleGameManager.Instance.GameUI != null ? MiracleGameManager.Instance.GameUI.m_CopyTarget : null;
                 if (InstanceTarget != null)
                 {
                     InstanceTarget.Clear();
@@ -356,7 +356,10 @@ using UnityEngine;
                     MiracleGameManager.Instance.GameUI.CloseAllienceFightingReport();
                 }
 
-                MiracleGameManager.Instance.GameUI.CloseAnabasis();
+                if (null != MiracleGameManager.Instance.GameUI)
+                {
+                    MiracleGameManager.Instance.GameUI.CloseAnabasis();
+                }
                 if (MiracleUIManager.Instance.UIIsActive(MiracleEnumType.UIType.UIAncientBattlefieldInfo))
                 {
                     MiracleUIManager.Instance.HidePanel(MiracleEnumType.UIType.UIAncientBattlefieldInfo);
@@ -366,7 +369,10 @@ using UnityEngine;
                     MiracleUIManager.Instance.ClosePanel(MiracleEnumType.UIType.UIAllianceReception);
                 }
 
-                MiracleGameManager.Instance.GameUI.CloseQustionAnswerControl();
+                if (null != MiracleGameManager.Instance.GameUI)
+                {
+                    MiracleGameManager.Instance.GameUI.CloseQustionAnswerControl();
+                }
                 if (null != MiracleGameManager.Instance.GameUI)
                 {
                     MiracleGameManager.Instance.GameUI.CloseInstanceCopy();
@@ -568,9 +574,12 @@ using UnityEngine;
                         }
                     }
                 }
-                // Here the id goes into InstanceDifficultyUn whatever bestResult is. The new
+                // Here the id goes into InstanceDifficultyUn only when bestResult is not 0. The new
                 // MiracleInstance is appended at the end, and no re-sort follows.
-                Singleton<MiracleInstanceMessage>.Instance.InstanceDifficultyUn.Add(ntf.story.insInfoId);
+                if (ntf.story.bestResult != 0)
+                {
+                    Singleton<MiracleInstanceMessage>.Instance.InstanceDifficultyUn.Add(ntf.story.insInfoId);
+                }
                 MiracleInstance instances = new MiracleInstance();
                 instances.Data2MiracleMessage(ntf.story.insInfoId, ntf.story.lastPassTime, ntf.story.passTimes, ntf.story.bestResult);
                 Singleton<MiracleInstanceMessage>.Instance.InstanceStartInfo.Add(instances);
@@ -664,7 +673,8 @@ using UnityEngine;
             using (MemoryStream tm = new MemoryStream(msg.data))
             {
                 CmdInstanceStartNtf ntf = Serializer.Deserialize<CmdInstanceStartNtf>(tm);
-                MiracleInstanceManager manager = MiracleUIManager.Instance.GetUIRoot<MiracleUIGameUI>(MiracleEnumType.UIType.GameUI).m_UIFunction.m_exitInstance;
+                MiracleUIGameUI gameUI = MiracleUIManager.Instance.GetUIRoot<MiracleUIGameUI>(MiracleEnumType.UIType.GameUI);
+                MiracleInstanceManager manager = gameUI != null ? gameUI.m_UIFunction.m_exitInstance : null;
                 if (manager != null)
                 {
                     // The timer restarts only when idx is 0. Time.realtimeSinceStartup is not
