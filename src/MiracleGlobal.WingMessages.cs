@@ -407,7 +407,10 @@ public partial class MiracleGlobal : MonoBehaviour
 
 			// Luck value is written before the UI call. GetNewWingInfo swaps in the new wing data
 			// while its deltas are passed to EnHanceSuc.
-			GetUIWingControl().EnHanceSuc(enhanceRes.wing.id, GetNewWingInfo(enhanceRes.wing), enhanceRes.useTicketNum);
+			List<int> enhanceAttr = GetNewWingInfo(enhanceRes.wing);
+			MiracleUIWingControl enhanceUI = GetUIWingControl();
+			if (enhanceUI != null)
+				enhanceUI.EnHanceSuc(enhanceRes.wing.id, enhanceAttr, enhanceRes.useTicketNum);
 
 			DebugUtil.Log("1803 翅膀強化回覆     "+enhanceRes.wing.id.ToString()+"  "+enhanceRes.wing.level.ToString());
 
@@ -427,13 +430,17 @@ public partial class MiracleGlobal : MonoBehaviour
 
 			CmdWingActiveRes wingActiveRes = Serializer.Deserialize<CmdWingActiveRes>(memStream);
 
-			GetUIWingControl().ActiveSuc(wingActiveRes.wing.id, GetNewWingInfo(wingActiveRes.wing));
+			List<int> activeAttr = GetNewWingInfo(wingActiveRes.wing);
+			MiracleUIWingControl activeUI = GetUIWingControl();
+			if (activeUI != null)
+				activeUI.ActiveSuc(wingActiveRes.wing.id, activeAttr);
 
 			DebugUtil.Log("1805 翅膀部件激活回覆     "+wingActiveRes.wing.id.ToString()+"  "+wingActiveRes.wing.level.ToString());
 
 
 
-            GetUIWingControl().ActiveSuc(1, null);
+            if (activeUI != null)
+                activeUI.ActiveSuc(1, null);
 
 
             MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(426), true, false);
@@ -455,7 +462,9 @@ public partial class MiracleGlobal : MonoBehaviour
 
 
 
-			GetUIWingControl().AdvanceSuc();
+			MiracleUIWingControl advanceUI = GetUIWingControl();
+			if (advanceUI != null)
+				advanceUI.AdvanceSuc();
 
             MiracleEventCenter.Instance.Publish<MiracleWingLevelUp>(null, null);
         }
