@@ -390,7 +390,7 @@ public partial class MiracleGlobal : MonoBehaviour
         }
         ConstData rimScale = InfoMgr<ConstData>.Instance.GetInfo(202);
         float value = 1;
-        float.TryParse(rimScale.constdata, out value);
+        if (!float.TryParse(rimScale.constdata, out value)) value = 1;
         if (!shaderParams.ContainsKey("_Scale"))
         {
             shaderParams.Add("_Scale", value);
@@ -419,7 +419,7 @@ public partial class MiracleGlobal : MonoBehaviour
             List<MyMailData> mails = new List<MyMailData>(Singleton<MiracleHero>.Instance.OnLineHeroRole.MailDatas.Values);
             // Sorts by mailId with the largest first, so mails[0] holds the highest stored id.
             // With ids 7, 12 and 9, mailId becomes 12.
-            mails.Sort((p, q) => { return (int)(q.mailId - p.mailId); });
+            mails.Sort((p, q) => { return q.mailId.CompareTo(p.mailId); });
             mailId = mails[0].mailId;
         }
 
