@@ -144,7 +144,7 @@ public partial class MiracleGlobal : MonoBehaviour
                 // In this notice the attackerName field holds the other party, so it becomes the
                 // defender, and this hero is the attacker.
                 _info.defenderName = info.attackerName;
-                _info.score = info.score - temscore;
+                _info.score = info.score > temscore ? info.score - temscore : temscore - info.score;
                 // A null name puts the entry in slot 0 and a named opponent puts it in slot 1. The
                 // same null test is passed to ShowEnd below.
                 if (info.attackerName == null)
