@@ -83,11 +83,10 @@ public partial class MiracleGlobal : MonoBehaviour
 			Singleton<MiracleAllienceData>.Instance.m_ComKillCount = ntf.comKillCount;
 			if (null !=  MiracleGameManager.Instance.GameUI.AllienceFightingReport)
 				{
-					// Zero hides the counter, and any count other than 0 or 1 shows it. A count of
-					// exactly 1 leaves the report as it is.
+					// Zero hides the counter, and any other count shows it.
 					if (ntf.comKillCount == 0)
 						MiracleGameManager.Instance.GameUI.AllienceFightingReport.HidenKillCount(  );
-					else if (ntf.comKillCount !=1)
+					else
 						MiracleGameManager.Instance.GameUI.AllienceFightingReport.ShowkillCount(ntf.comKillCount);
 				}
 		}
