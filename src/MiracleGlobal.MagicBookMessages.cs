@@ -457,8 +457,8 @@ public partial class MiracleGlobal : MonoBehaviour
             var info = Serializer.Deserialize<CmdRuneActivateNtf>(ms);
           DebugUtil.Log(string.Format("<color=yellow>cellPos:{0} active:{1}</color>",
                                 info.cellPos, info.activated));
-            // The notice is added to runeActiveGrid only if Contains finds no matching entry.
-            if (!Singleton<MiracleHero>.Instance.OnLineHeroRole.runeActiveGrid.Contains(info))
+            // The notice is added to runeActiveGrid only if no entry for the same cellPos exists.
+            if (!Singleton<MiracleHero>.Instance.OnLineHeroRole.runeActiveGrid.Any(g => g.cellPos == info.cellPos))
             {
                 Singleton<MiracleHero>.Instance.OnLineHeroRole.runeActiveGrid.Add(info);
             }
