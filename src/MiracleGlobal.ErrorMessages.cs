@@ -264,9 +264,9 @@ public partial class MiracleGlobal : MonoBehaviour
 				MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5105),true);
 				break;
 			case 2209:
-				// Index 0 never gets the level tip. When the index is above 0, two tips open: the
+				// A negative index never gets the level tip. When the index is 0 or above, two tips open: the
 				// formatted battle level first, then 90002209.
-				if (MiracleUIPetControler.curSelectPetIndex > 0)
+				if (MiracleUIPetControler.curSelectPetIndex >= 0)
 				{
 					int battleLevel = InfoMgr<PetInfo>.Instance.GetInfo((int)Singleton<MiracleHero>.Instance.OnLineHeroRole.petList[MiracleUIPetControler.curSelectPetIndex].infoId).battleLevel;
 					MiracleUIManager.Instance.OpenErrorTips(string.Format(Singleton<MiracleLanguageManager>.Instance.GetText(5261), battleLevel),true);
