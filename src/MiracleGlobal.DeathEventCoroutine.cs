@@ -129,7 +129,6 @@ public partial class MiracleGlobal : UnityEngine.MonoBehaviour
                         {
                             this.erp = Singleton<MiracleData>.Instance.rolesModel[this.erk];
                             MiraclePlayerSkillController controller3 = this.erp.GetComponent<MiraclePlayerSkillController>();
-                            controller3.Die();
                             switch (this.erm)
                             {
                                 case Proto.DeadType.DeadType_Normal:
