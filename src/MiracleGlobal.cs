@@ -202,7 +202,10 @@ public partial class MiracleGlobal : MonoBehaviour {
             {
                 QuitInstance();
                 // Marked before the hero is cleared, which leaves no role online.
-                Singleton<MiracleHero>.Instance.OnLineHeroRole.dataInit = false;
+                if (Singleton<MiracleHero>.Instance.OnLineHeroRole != null)
+                {
+                    Singleton<MiracleHero>.Instance.OnLineHeroRole.dataInit = false;
+                }
                 Singleton<MiracleHero>.Instance.Clear();
                 // The HUD goes with the role (as the server list's and the role list's Awake remove it): its timers end with it.
                 MiracleUIManager.Instance.DeteteGameUI();
