@@ -80,8 +80,8 @@ public class MiracleHeroSetting
     }
 
     /// <summary>
-    /// The map ban wins over the player's choice. SaveSettingValue stores this getter's result, so
-    /// a ban in force at save time writes 0 to "_recover".
+    /// The map ban wins over the player's choice. SaveSettingValue stores the player's choice, so
+    /// a ban in force at save time does not change what is written to "_recover".
     /// </summary>
     public bool autoRecover
     {
@@ -553,7 +553,7 @@ public class MiracleHeroSetting
     {
         int hangArea = (int)HangArea;
         int teamMode = (int)TeamMode;
-        int recover = autoRecover ? 1 : 0;
+        int recover = isAutoRecover ? 1 : 0;
         int recoverBlood = this.recoverBlood;
         int pickset = this.pickSettingVal;
         int ctrollertype = MiracleGameManager.Instance.IsUseJoyStick ? 1 : 0;
