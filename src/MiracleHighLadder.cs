@@ -493,6 +493,8 @@ public class MiracleHighLadder : MonoBehaviour
         {
             _itemObject = NGUITools.AddChild(grid.gameObject, rewardItem);
             _infoArray = _itemArray[i].Split('#');
+            _itemId = 0;
+            _itemNum = 0;
             if (_infoArray.Length == 2)
             {
                 int.TryParse(_infoArray[0], out _itemId);
