@@ -165,6 +165,8 @@ public class MiracleHighLadderReward : MonoBehaviour
             UIEventListener.Get(go_RewardItem).onClick = OnOpen_Item;
 
             strReward = str[i].Split('#');
+            itemId = 0;
+            Num = 0;
             if (strReward.Length == 2)
             {
                 int.TryParse(strReward[0], out itemId);
