@@ -223,6 +223,8 @@ public class MiracleInstacesCopy : MonoBehaviour
             // Integer division rounds down to the next multiple of 5: wave 7 gives (7/5)*5+5 = 10,
             // and wave 11 gives 15.
             lab_bossTips.GetComponent<UILabel>().text = string.Format(InfoMgr<LanguageInfo>.Instance.GetInfo (895).cn, (wave / 5) * 5 + 5);
+            lab_bossTips.transform.GetChild(0).gameObject.SetActive(true);
+            lab_bossTips.transform.GetChild(1).gameObject.SetActive(true);
             
         }
     }
