@@ -306,7 +306,7 @@ public class MiracleInstanceManager : MonoBehaviour
         // has isShowCountDonw equal to 1.
         isCountDown = false;
         StopCoroutine("DelayShowTimeCount");
-        StartCoroutine(DelayShowTimeCount(evt.Enter));
+        StartCoroutine("DelayShowTimeCount", evt.Enter);
         // Cancelled before the fx callback restarts it, so repeated enter events never leave two
         // ticks running.
         CancelInvoke("CountDownTime");
@@ -381,11 +381,15 @@ public class MiracleInstanceManager : MonoBehaviour
         _particleInstance.transform.localPosition = pos;
         _particleInstance.SetActive(true);
         ////用于战斗开始前和退出隐藏动效
+        if (MiracleGameManager.Instance.GameUI.m_UICountDownFxChild != null)
+        {
+            Destroy(MiracleGameManager.Instance.GameUI.m_UICountDownFxChild);
+        }
         MiracleGameManager.Instance.GameUI.m_UICountDownFxChild = _particleInstance;
         SetRenderQueue effectPanel = Singleton<ToolHelper>.Instance.AddComponent<SetRenderQueue>(_particleInstance);
         effectPanel.SetQueue((int)4500);
         // The destroy timer is added only on request. CreateItemParticle passes false, so the
-        // countdown fx stays until CancleCountDownTime destroys it.
+        // countdown fx stays until CancleCountDownTime or the next fx destroys it.
         if (needDestroy)
         {
             ////用于强制隐藏
@@ -673,10 +677,10 @@ public class MiracleInstanceManager : MonoBehaviour
             startTime = 0;
             lastTime = 0;
             isCountDown = false;
-            if (MiracleGameManager.Instance.GameUI.m_UICountDownFxChild != null)
-            {
-                Destroy(MiracleGameManager.Instance.GameUI.m_UICountDownFxChild);
-            }
+        }
+        if (MiracleGameManager.Instance.GameUI.m_UICountDownFxChild != null)
+        {
+            Destroy(MiracleGameManager.Instance.GameUI.m_UICountDownFxChild);
         }
         SetTimeLabState(false);
         m_Tips.gameObject.SetActive(false);
@@ -920,10 +924,10 @@ public class MiracleInstanceManager : MonoBehaviour
             {
                 StoryInstanceInfo easyinfo = InfoMgr<StoryInstanceInfo>.Instance.GetInfo(id + 1);
                 StoryInstanceInfo hardinfo = InfoMgr<StoryInstanceInfo>.Instance.GetInfo(id + 2);
-                for (int j = 0; j < instanceID.Count; j++)
+                for (int j = 0; j <= Singleton<MiracleInstanceMessage>.Instance.InstanceStartInfo.Count; j++)
                 {
-                    // A mode above the hero's level gets 0. Otherwise the first instanceID.Count
-                    // start records are scanned, and with no matching record the full dayTimes is
+                    // A mode above the hero's level gets 0. Otherwise all start records are
+                    // scanned, and with no matching record the full dayTimes is
                     // used.
                     if (Current.needLevel > (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.level)
                     {
@@ -954,7 +958,7 @@ public class MiracleInstanceManager : MonoBehaviour
                     }
                 }
 
-                for (int j = 0; j < instanceID.Count; j++)
+                for (int j = 0; j <= Singleton<MiracleInstanceMessage>.Instance.InstanceStartInfo.Count; j++)
                 {
                     if (easyinfo.needLevel > (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.level)
                     {
@@ -983,7 +987,7 @@ public class MiracleInstanceManager : MonoBehaviour
                     }
                 }
 
-                for (int j = 0; j < instanceID.Count; j++)
+                for (int j = 0; j <= Singleton<MiracleInstanceMessage>.Instance.InstanceStartInfo.Count; j++)
                 {
                     if (hardinfo.needLevel > (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.level)
                     {
@@ -1017,7 +1021,7 @@ public class MiracleInstanceManager : MonoBehaviour
             {
                 StoryInstanceInfo difficultinfo = InfoMgr<StoryInstanceInfo>.Instance.GetInfo(id + 1);
                 StoryInstanceInfo easyinfo = InfoMgr<StoryInstanceInfo>.Instance.GetInfo(id - 1);
-                for (int j = 0; j < instanceID.Count; j++)
+                for (int j = 0; j <= Singleton<MiracleInstanceMessage>.Instance.InstanceStartInfo.Count; j++)
                 {
                     if (easyinfo.needLevel > (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.level)
                     {
@@ -1046,7 +1050,7 @@ public class MiracleInstanceManager : MonoBehaviour
                     }
                 }
 
-                for (int j = 0; j < instanceID.Count; j++)
+                for (int j = 0; j <= Singleton<MiracleInstanceMessage>.Instance.InstanceStartInfo.Count; j++)
                 {
                     if (Current.needLevel > (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.level)
                     {
@@ -1073,7 +1077,7 @@ public class MiracleInstanceManager : MonoBehaviour
                         instTimes[i + 1] = Current.dayTimes;
                     }
                 }
-                for (int j = 0; j < instanceID.Count; j++)
+                for (int j = 0; j <= Singleton<MiracleInstanceMessage>.Instance.InstanceStartInfo.Count; j++)
                 {
                     if (difficultinfo.needLevel > (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.level)
                     {
@@ -1108,7 +1112,7 @@ public class MiracleInstanceManager : MonoBehaviour
             {
                 StoryInstanceInfo difficultinfo = InfoMgr<StoryInstanceInfo>.Instance.GetInfo(id - 1);
                 StoryInstanceInfo hardinfo = InfoMgr<StoryInstanceInfo>.Instance.GetInfo(id - 2);
-                for (int j = 0; j < instanceID.Count; j++)
+                for (int j = 0; j <= Singleton<MiracleInstanceMessage>.Instance.InstanceStartInfo.Count; j++)
                 {
                     if (hardinfo.needLevel > (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.level)
                     {
@@ -1137,7 +1141,7 @@ public class MiracleInstanceManager : MonoBehaviour
                     }
 
                 }
-                for (int j = 0; j < instanceID.Count; j++)
+                for (int j = 0; j <= Singleton<MiracleInstanceMessage>.Instance.InstanceStartInfo.Count; j++)
                 {
                     if (difficultinfo.needLevel > (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.level)
                     {
@@ -1165,7 +1169,7 @@ public class MiracleInstanceManager : MonoBehaviour
                     }
 
                 }
-                for (int j = 0; j < instanceID.Count; j++)
+                for (int j = 0; j <= Singleton<MiracleInstanceMessage>.Instance.InstanceStartInfo.Count; j++)
                 {
                     if (Current.needLevel > (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.level)
                     {
