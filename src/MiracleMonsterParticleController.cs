@@ -3,6 +3,7 @@ using System.Collections;
 public class MiracleMonsterParticleController : MiracleParticleController
 {
     GameObject deadEffectObj;
+    GameObject bornEffectObj;
     public void PlayDeadEffect(int monsterId)
     {
 		MonsterInfo info = InfoMgr<MonsterInfo>.Instance.GetInfo(monsterId);
@@ -60,8 +61,8 @@ public class MiracleMonsterParticleController : MiracleParticleController
 				particle = asset;
 				GameObject ga = Instantiate(particle, Vector3.zero, Quaternion.identity) as GameObject;
 				Singleton<ToolHelper>.Instance.AddFXMiracleRemoveMatScript(ga);
-				// The born effect is kept in the same field, so OnDisable destroys it too.
-				deadEffectObj = ga;
+				// The born effect is kept in its own field, so OnDisable destroys it too.
+				bornEffectObj = ga;
 				ga.transform.parent = this.modelTrans;
 				ga.transform.localPosition = Vector3.zero;
 				ga.transform.localEulerAngles = Vector3.zero;
@@ -74,6 +75,9 @@ public class MiracleMonsterParticleController : MiracleParticleController
 		StopAllCoroutines ();
 		if (deadEffectObj != null) {
 			Destroy(deadEffectObj);
+		}
+		if (bornEffectObj != null) {
+			Destroy(bornEffectObj);
 		}
 	}
 }
