@@ -31,6 +31,7 @@ public class MiracleMyTeam : MonoBehaviour
     /// Cap on partner cells, checked together with the current member count in SubReferceItem.
     /// </summary>
     private int maxCount = 4;
+    private int buildVersion = 0;
     void Awake()
     {
         lab_Tips = transform.FindChild("Label_tips").gameObject;
@@ -82,6 +83,7 @@ public class MiracleMyTeam : MonoBehaviour
     void JudgeHaveTeam(object o, MiracleTeamMessageEvt evt)
     {
         itemInfoList.Clear();
+        buildVersion++;
         Singleton<ToolHelper>.Instance.DestroyTransChilds(grid.transform);
         if (Singleton<MiracleTeamMessage>.Instance.LeaderInfo.Count > 0)
         {
@@ -139,9 +141,12 @@ public class MiracleMyTeam : MonoBehaviour
         // call returns at once, so cell order follows callback order.
         if (UIParther == null)
         {
+            int version = buildVersion;
             MiracleResourceManager.Instance.LoadUIAssetBundle("UI_PartnerBG", MiracleEnumType.TargetType.CELL, typeof(GameObject), delegate(UnityEngine.Object asset)
             {
                 UIParther = (GameObject)asset;
+                if (version != buildVersion)
+                    return;
                 SubReferceItem(occu, roleid, name, level, pkPoint, isOnLine, mapid);
 
             });
