@@ -583,7 +583,7 @@ public class MiracleNpcDialogueManager : MonoBehaviour
 
         // For a task whose class is not 1, the shown task switches to the hero's normal-class task
         // if one exists. This also overwrites the shared MiracleTaskMoveControl.taskID.
-        if (task.taskClass != 1)
+        if (task != null && task.taskClass != 1)
         {
             if (MiracleHero.Instance.OnLineHeroRole.HeroTask.IsHaveClassByType(TaskClass.Task_Class_Normal))
             {
