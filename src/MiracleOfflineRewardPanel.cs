@@ -148,11 +148,11 @@ public class MiracleOfflineRewardPanel : MonoBehaviour
             // This is the complement of the check above: the equipped spirit has run out.
             if (Singleton<MiracleHero>.Instance.OnLineHeroRole.SpiritList[Singleton<MiracleHero>.Instance.OnLineHeroRole.equipedSpriteId] <= Singleton<MiracleTime>.Instance.CurServerTime)
             {
-                // If any spirit still has time left, the activation button is re-enabled with the
-                // normal atlas. If none do, the button keeps its current state.
+                // If any spirit has run out, the activation button is re-enabled with the
+                // normal atlas. Otherwise the button keeps its current state.
                 foreach (var item in Singleton<MiracleHero>.Instance.OnLineHeroRole.SpiritList)
                 {
-                    if (item.Value > Singleton<MiracleTime>.Instance.CurServerTime)
+                    if (item.Value <= Singleton<MiracleTime>.Instance.CurServerTime)
                     {
                         DebugUtil.Log("精灵过期");
                         btn_Activity.gameObject.SetActive(true);
