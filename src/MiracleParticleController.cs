@@ -242,7 +242,7 @@ public class MiracleParticleController : MonoBehaviour
                 string effectName = GetParticle(skillEffectInfo);
                 if (string.IsNullOrEmpty(effectName))
                 {
-                    return;
+                    continue;
                 }
                 // Pet effects are only scheduled when an animator controller exists. The height
                 // offset is fixed point: 5000 lifts the effect by 0.5.
@@ -492,7 +492,7 @@ public class MiracleParticleController : MonoBehaviour
                 string effectName = GetParticle(skillEffectInfo);
                 if (string.IsNullOrEmpty(effectName))
                 {
-                    return;
+                    continue;
                 }
                 if (animController != null)
                 {
