@@ -267,7 +267,10 @@ public class MiraclePlayerDectSecurityArea : MonoBehaviour
 			if (Singleton<MiracleHero>.Instance.OnLineHeroRole.isHeroSafe)
 			{
 				Singleton<MiracleHero>.Instance.OnLineHeroRole.isHeroSafe = false;
-				MiracleGameManager.Instance.GameUI.UpdateSafeState(false);
+				if (null != MiracleGameManager.Instance.GameUI)
+				{
+					MiracleGameManager.Instance.GameUI.UpdateSafeState(false);
+				}
 				sync.Speed = flyspeed;
 				animal.Safe = false;
                 isSafe = false;
