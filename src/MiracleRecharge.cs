@@ -315,7 +315,7 @@ public partial class MiracleRecharge : MonoBehaviour
             leftArrow.SetActive(true);
             rightArrow.SetActive(true);
         }
-        else if (scrollbar.value >= 0.999) //>=1
+        else if (scrollbar.value >= 0.99) //>=1
         {
             leftArrow.SetActive(true);
             rightArrow.SetActive(false);
