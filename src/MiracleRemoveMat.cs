@@ -34,12 +34,12 @@ public class MiracleRemoveMat : MonoBehaviour
                 {
                     // Mesh renderer materials are destroyed only if they have _Color or
                     // _TintColor. Others are left alone.
-                    if (meshRenderers[j].materials[m].HasProperty("_Color"))
+                    if (meshRenderers[j].materials[m] != null && meshRenderers[j].materials[m].HasProperty("_Color"))
                     {
                         UnityEngine.Object.Destroy(meshRenderers[j].materials[m]);
                         continue;
                     }
-                    if (meshRenderers[j].materials[m].HasProperty("_TintColor"))
+                    if (meshRenderers[j].materials[m] != null && meshRenderers[j].materials[m].HasProperty("_TintColor"))
                     {
                         UnityEngine.Object.Destroy(meshRenderers[j].materials[m]);
                     }
