@@ -24,6 +24,7 @@ public class MiracleRewardBack : MonoBehaviour
     public bool isnormal = false;
 
     bool isinit = false;
+    int loadSerial = 0;
     /// <summary>
     /// Scroll bar value saved by RecordPos and reapplied by SetPos, so a rebuilt list keeps its
     /// place.
@@ -99,6 +100,7 @@ public class MiracleRewardBack : MonoBehaviour
         }
         // Old rows go before the asynchronous load adds new ones.
         NGUITools.DestroyChildren(m_grid.transform);
+        int serial = ++loadSerial;
         GameObject go = null;
         MiracleResourceManager.Instance.LoadUIAssetBundle("MiracleRewardBackItem", MiracleEnumType.TargetType.CELL, typeof(GameObject), asset =>
         {
@@ -112,6 +114,10 @@ public class MiracleRewardBack : MonoBehaviour
             if (null == this)
             {
                 Destroy(go);
+                return;
+            }
+            if (serial != loadSerial)
+            {
                 return;
             }
             for (int i = 0; i < Singleton<MiracleHero>.Instance.OnLineHeroRole.RetrieveDatalists.Count; ++i)
