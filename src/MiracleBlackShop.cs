@@ -699,37 +699,41 @@ public class MiracleBlackShop : MonoBehaviour
         if (!string.IsNullOrEmpty(_shopInfo.dayRefresh))
         {
             int curHour = Singleton<MiracleTime>.Instance.GetServerDateTime().Hour;
+            int curMin = Singleton<MiracleTime>.Instance.GetServerDateTime().Minute;
 
 
 
 
             string[] tempArrayString = _shopInfo.dayRefresh.Split('|');
             string showTimeString = string.Empty;
+            bool foundFresh = false;
             for (int i = 0; i < tempArrayString.Length; i++)
             {
                 int hour = int.Parse(tempArrayString[i].Split('#')[0]);
+                int min = int.Parse(tempArrayString[i].Split('#')[1]);
 
-                // dayRefresh entries are "hour#minute" separated by '|'. The first entry whose
-                // hour is not before the current hour sets the target. If none match, m_freshHour
-                // and m_freshMin keep their previous values, which start at 0.
-                if (hour >= curHour)
+                // dayRefresh entries are "hour#minute" separated by '|'. The first entry not yet
+                // passed today sets the target. If none match, no polling is started.
+                if (hour > curHour || (hour == curHour && min >= curMin))
                 {
 
-                    m_freshHour = int.Parse(tempArrayString[i].Split('#')[0]);
+                    m_freshHour = hour;
 
-                    m_freshMin = int.Parse(tempArrayString[i].Split('#')[1]);
+                    m_freshMin = min;
 
+                    foundFresh = true;
                     break;
                 }
             }
 
             DebugUtil.Log(new System.Text.StringBuilder().Append(Singleton<MiracleShopData>.Instance.UIShopType).Append(" fresh time ").Append(m_freshHour).Append(" min ").Append(m_freshMin).ToString());
-            startTimeCut = true;
+            startTimeCut = foundFresh;
 
 
             // Polls every second, starting at once. Each call is a no-op while startTimeCut is
             // false.
-            InvokeRepeating("UpdateTime", 0, 1);
+            if (foundFresh)
+                InvokeRepeating("UpdateTime", 0, 1);
 
         }
         else

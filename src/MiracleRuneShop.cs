@@ -629,25 +629,31 @@ public class MiracleRuneShop : MonoBehaviour
         if (!string.IsNullOrEmpty(shopInfo.dayRefresh))
         {
             int nowHour = Singleton<MiracleTime>.Instance.GetServerDateTime().Hour;
+            int nowMin = Singleton<MiracleTime>.Instance.GetServerDateTime().Minute;
             string[] dayString = shopInfo.dayRefresh.Split('|');
             string nextFreshTime = string.Empty;
+            bool foundFresh = false;
             for (int i = 0; i < dayString.Length; i++)
             {
                 int hour = int.Parse(dayString[i].Split('#')[0]);
-                // Unlike the label text, this takes an entry in the current hour too. If no entry
-                // qualifies, m_freshHour and m_freshMin keep their previous values.
-                if (hour >= nowHour)
+                int min = int.Parse(dayString[i].Split('#')[1]);
+                // Unlike the label text, this takes an entry in the current hour too, if its
+                // minute has not passed. If no entry qualifies, no polling is started.
+                if (hour > nowHour || (hour == nowHour && min >= nowMin))
                 {
-                    m_freshHour = int.Parse(dayString[i].Split('#')[0]);
-                    m_freshMin = int.Parse(dayString[i].Split('#')[1]);
+                    m_freshHour = hour;
+                    m_freshMin = min;
+                    foundFresh = true;
                     break;
                 }
             }
             DebugUtil.Log(Singleton<MiracleShopData>.Instance.UIShopType.ToString() + " fresh time " + m_freshHour +" min " + m_freshMin);
 
-            startTimeCut = true;
-            // Polls every second, starting at once; polling runs only while dayRefresh is set.
-            InvokeRepeating("UpdateTime", 0, 1);
+            startTimeCut = foundFresh;
+            // Polls every second, starting at once; polling runs only while dayRefresh has an
+            // entry still due today.
+            if (foundFresh)
+                InvokeRepeating("UpdateTime", 0, 1);
         }
         else
         {
