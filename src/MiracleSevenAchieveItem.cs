@@ -246,8 +246,12 @@ public class MiracleSevenAchieveItem : MonoBehaviour
                     //按照品质染色
                     Singleton<ToolHelper>.Instance.SetItemStaticQulity(itemInfo.color, m_color[i], null);
                 }
+                else
+                {
+                    this.items[i] = -1;
+                }
 
-                m_items[i].gameObject.SetActive(true);
+                m_items[i].gameObject.SetActive(item.Length == 2);
             }
         }
 
