@@ -481,9 +481,9 @@ public class MiracleSkillListItem : MonoBehaviour
                 islock = (Singleton<MiracleHero>.Instance.OnLineHeroRole.passiveSkillDict.ContainsKey(id));
             }
 
-            // Here the item count must exceed itemcountall, and the gold cost is the full
+            // Here the item count must reach itemcountall, and the gold cost is the full
             // cumulative goldall.
-            skillIconTipsObj.SetActive(Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(mItemInfo1.itemId) > info1.itemcountall
+            skillIconTipsObj.SetActive(Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.GetItemCountByID(mItemInfo1.itemId) >= info1.itemcountall
                 && islock != false
                 && Singleton<MiracleHero>.Instance.OnLineHeroRole.coin >= (uint)info1.goldall);
         }
