@@ -57,7 +57,7 @@ public class MiracleSpawnerHorse : MonoBehaviour
 
                 MiracleResourceManager.Instance.LoadAssetBundle(avatar, MiracleEnumType.TargetType.Other, typeof(GameObject), asset =>
                 {
-                Transform svatarInfoTrans = ((GameObject)asset).transform;
+                Transform svatarInfoTrans = null != asset ? ((GameObject)asset).transform : null;
                     if (null != svatarInfoTrans)
                     {
                         if (!prefabs.ContainsKey(avatar))
@@ -83,7 +83,7 @@ public class MiracleSpawnerHorse : MonoBehaviour
         {
             MiracleResourceManager.Instance.LoadAssetBundle(avatar, MiracleEnumType.TargetType.Other, typeof(GameObject), asset =>
             {
-            Transform svatarInfoTrans = ((GameObject)asset).transform;
+            Transform svatarInfoTrans = null != asset ? ((GameObject)asset).transform : null;
                 if (null != svatarInfoTrans)
                 {
                     if (!prefabs.ContainsKey(avatar))
