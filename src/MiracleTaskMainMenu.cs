@@ -1219,6 +1219,11 @@ public class MiracleTaskMainMenu : MonoBehaviour
 
                 parTaskItem = asset as GameObject;
 
+                if (null != subBranchTaskItem)
+                {
+                    SubInit(finishDel);
+                }
+
                 if (null == subBranchTaskItem)
                 {
                     MiracleResourceManager.Instance.LoadUIAssetBundle("UI_TaskSubBtn", MiracleEnumType.TargetType.UI, typeof(GameObject), asset1 =>
@@ -1371,10 +1376,9 @@ public class MiracleTaskMainMenu : MonoBehaviour
         string[] starBoxState = InfoMgr<ConstData>.Instance.GetInfo((int)excelId.constId184).constdata.Split('|');
         rewardMaxStar = int.Parse(starBoxState[starBoxState.Length - 1].Split('#')[0]);
 
-        // 272 / rewardMaxStar is integer division and is done before the float conversion. With a
-        // max of 100 the unit is 2, not 2.72, so the box at 50 stars sits at -45 + 100 = 55. A max
-        // star of 0 throws DivideByZeroException.
-        float unit = (272 / rewardMaxStar);
+        // 272 / rewardMaxStar is float division. With a max of 100 the unit is 2.72, so the box at
+        // 50 stars sits at -45 + 136 = 91. A max star of 0 gives an infinite unit.
+        float unit = (272f / rewardMaxStar);
 
 
         reward_ItemIDList = new List<int>();
