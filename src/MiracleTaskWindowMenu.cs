@@ -54,9 +54,14 @@ public class MiracleTaskWindowMenu : MonoBehaviour
                 // An empty placeholder is stored before the async load starts, so repeated calls
                 // while loading take the else branch and do not start a second load. The load
                 // callback destroys the placeholder and puts the real arrow in its place.
-                tipsarrow = new GameObject();
+                GameObject placeholder = new GameObject();
+                tipsarrow = placeholder;
                 MiracleResourceManager.Instance.LoadUIAssetBundle("UI_TaskTipsArrow", MiracleEnumType.TargetType.BuildRes, typeof(GameObject), (UnityEngine.Object asset) =>
                 {
+                    if (!object.ReferenceEquals(tipsarrow, placeholder))
+                    {
+                        return;
+                    }
                     GameObject item = asset as GameObject;
                     Destroy(tipsarrow);
                     tipsarrow = null;
