@@ -310,12 +310,16 @@ public class MiracleTeamInterfaceItem : MonoBehaviour
 
     void Update()
     {
-        // While the menu is open, a click that does not land on Btn01 or Btn02 closes it. Clicks
-        // on those buttons return early so their own handlers run.
+        // While the menu is open, a click that does not land on Btn01, Btn02 or the partner
+        // background closes it. Clicks on those return early so their own handlers run.
         if (Btn02.activeSelf)
         {
             if (Input.GetKeyDown(KeyCode.Mouse0))
             {
+                if (UICamera.lastHit.collider != null && UICamera.lastHit.collider.gameObject == button_PartnerItemBG)
+                {
+                    return;
+                }
                 foreach (var item in checkMouseClick)
                 {
                     if (UICamera.lastHit.collider != null && UICamera.lastHit.collider.gameObject == item)
