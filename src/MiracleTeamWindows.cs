@@ -299,7 +299,7 @@ public class MiracleTeamWindowInfo : MonoBehaviour
     /// </summary>
     public void UpdateData()
     {
-        for (int i = 0; i < Singleton<MiracleTeamMessage>.Instance.InviteAndApplyInfo.Count; i++)
+        for (int i = Singleton<MiracleTeamMessage>.Instance.InviteAndApplyInfo.Count - 1; i >= 0; i--)
         {
             MiracleTeamApplyInfo ms = Singleton<MiracleTeamMessage>.Instance.InviteAndApplyInfo[i];
             // A teamId of 0 means no team was set on this item, so only the askerId pass below can
@@ -310,7 +310,7 @@ public class MiracleTeamWindowInfo : MonoBehaviour
             }
         }
 
-        for (int i = 0; i < Singleton<MiracleTeamMessage>.Instance.InviteAndApplyInfo.Count; i++)
+        for (int i = Singleton<MiracleTeamMessage>.Instance.InviteAndApplyInfo.Count - 1; i >= 0; i--)
         {
             MiracleTeamApplyInfo ms2 = Singleton<MiracleTeamMessage>.Instance.InviteAndApplyInfo[i];
             if (askerId == ms2.roleId)
@@ -333,7 +333,7 @@ public class MiracleTeamWindowInfo : MonoBehaviour
         Debug.LogError("Agree");
         SendCmdTeamResponseInviteToTeamReq(1, teamId);
 
-        for (int i = 0; i < Singleton<MiracleTeamMessage>.Instance.InviteAndApplyInfo.Count; i++)
+        for (int i = Singleton<MiracleTeamMessage>.Instance.InviteAndApplyInfo.Count - 1; i >= 0; i--)
         {
             MiracleTeamApplyInfo ms = Singleton<MiracleTeamMessage>.Instance.InviteAndApplyInfo[i];
             if (teamId == ms.teamId)
@@ -359,7 +359,7 @@ public class MiracleTeamWindowInfo : MonoBehaviour
         // and the popup closes when none are left.
         gameObject.SetActive(false);
         SendCmdTeamResSomebodyAskJoinTeamReq(1, askerId);
-        for (int i = 0; i < Singleton<MiracleTeamMessage>.Instance.InviteAndApplyInfo.Count; i++)
+        for (int i = Singleton<MiracleTeamMessage>.Instance.InviteAndApplyInfo.Count - 1; i >= 0; i--)
         {
             MiracleTeamApplyInfo ms = Singleton<MiracleTeamMessage>.Instance.InviteAndApplyInfo[i];
             if (askerId == ms.roleId)
@@ -582,7 +582,7 @@ public class MiracleTeamWindows : MonoBehaviour
                 if (windowsInfoList.Count <= Singleton<MiracleTeamMessage>.Instance.InviteAndApplyInfo.Count)
                 {
                     CreateItemInfo(miracleTeamApplyInfo.name, miracleTeamApplyInfo.level, miracleTeamApplyInfo.roleId,
-                        miracleTeamApplyInfo.teamTarget, miracleTeamApplyInfo.occu, miracleTeamApplyInfo.combat,
+                        0, miracleTeamApplyInfo.occu, miracleTeamApplyInfo.combat,
                         miracleTeamApplyInfo.teamTarget, miracleTeamApplyInfo.minLv, miracleTeamApplyInfo.maxLv, miracleTeamApplyInfo.times, miracleTeamApplyInfo.hadIconId,
                         miracleTeamApplyInfo.vipLv, miracleTeamApplyInfo.killCount);
                 }
