@@ -2244,9 +2244,9 @@ public class MiracleTradeMarket : MonoBehaviour
                     {
                         UIPlayTween tween = paesntGO.gameObject.GetComponent<UIPlayTween>();
                         TweenScale scal = tween.tweenTarget.GetComponent<TweenScale>();
-                        // Plays the tween when the target is not at full height or is still
+                        // Plays the tween when the target is not at full height and is not
                         // tweening.
-                        if (tween.tweenTarget.transform.localScale.y != 1 || scal.enabled)
+                        if (!(tween.tweenTarget.transform.localScale.y == 1 || scal.enabled))
                         {
                             tween.Play(true);
                         }
