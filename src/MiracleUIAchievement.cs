@@ -50,6 +50,8 @@ public class MiracleUIAchievement : MonoBehaviour
 
     private GameObject lastbtnClick;
 
+    private float tableBaseY;
+
     private List<string> MainName = new List<string>();
 
     /// <summary>
@@ -94,6 +96,7 @@ public class MiracleUIAchievement : MonoBehaviour
         // The whole layout is looked up by fixed hierarchy paths, so renaming or moving these
         // prefab children breaks Init.
         Lefttable = transform.Find("PagingList/SynthesisPanel/Table").gameObject;
+        tableBaseY = Lefttable.transform.localPosition.y;
         scrollview_1 = transform.Find("TotalAchievement/scrollview").GetComponent<UIScrollView>();
         grid_1 = transform.Find("TotalAchievement/scrollview/Grid").GetComponent<UIGrid>();
         scrollview_2 = transform.Find("ChildAchievement").GetComponent<UIScrollView>();
@@ -291,7 +294,8 @@ public class MiracleUIAchievement : MonoBehaviour
     {
         yield return new WaitForSeconds(0.5f);
         int moveDis = n - 6;
-        float curY = Lefttable.transform.localPosition.y;
+        float curY = tableBaseY;
+        Lefttable.transform.localPosition = new Vector3(Lefttable.transform.localPosition.x, curY, Lefttable.transform.localPosition.z);
 
         for (int i = 0; i < moveDis * 4; i++)
         {
@@ -417,6 +421,7 @@ public class MiracleUIAchievement : MonoBehaviour
             MiracleResourceManager.Instance.LoadUIAssetBundle("UIMiracleAchievementItem", MiracleEnumType.TargetType.CELL, typeof(GameObject), (UnityEngine.Object main) =>
             {
                 NGUITools.DestroyChildren(parent.transform);
+                foreach (var old in MiracleUIAchievementItemlists) if (old != null) UnityEngine.Object.Destroy(old.gameObject);
                 MiracleUIAchievementItemlists.Clear();
                 achievementPrefab = main;
                 foreach (var item in lists)
