@@ -175,7 +175,7 @@ public class MiracleUIAchievementItem : MonoBehaviour
         }
         else
         {
-            cangot = true;
+            cangot = !takeinfo;
             GetAward.atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasNormal(GetAward.atlas);
         }
     }
