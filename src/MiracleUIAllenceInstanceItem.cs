@@ -54,7 +54,7 @@ public class MiracleUIAllenceInstanceItem : MonoBehaviour {
             {
                 collder.enabled = false;
                 stateLab.text = Singleton<MiracleLanguageManager>.Instance.GetText(759);
-                if (tipsObj.activeInHierarchy)
+                if (tipsObj.activeSelf)
                 {
                     tipsObj.SetActive(false);
                 }
@@ -64,7 +64,7 @@ public class MiracleUIAllenceInstanceItem : MonoBehaviour {
         {
             collder.enabled = true;
             stateLab.text = Singleton<MiracleLanguageManager>.Instance.GetText(549);
-            if (tipsObj.activeInHierarchy)
+            if (tipsObj.activeSelf)
             {
                 tipsObj.SetActive(false);
             }
