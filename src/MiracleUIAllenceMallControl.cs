@@ -425,7 +425,7 @@ public class MiracleUIAllenceMallControl : MonoBehaviour
         MiracleUIAllenceMallItem buyItem = this.ItemList.Find(item => item.ShopItem.id == id);
         buyItem.UpdateItemCount();
         ShopItenInfo info = InfoMgr<ShopItenInfo>.Instance.GetInfo(id);
-        if (null != info)
+        if (null != info && null != wantBuyItem && wantBuyItem.id == info.id)
         {
             // Max is recomputed from the bought id, not from wantBuyItem. If the quantity now
             // exceeds it, the quantity is lowered. For example, max 2 and quantity 3 gives 2, and
