@@ -247,10 +247,15 @@ public class MiracleUIAllianceHelpPanel :MonoBehaviour
         }
         else if (Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.HaveAllience)
         {
+            m_bgTips.gameObject.SetActive(false);
             if (nomarlMember.Count == 0)
             {
                 m_bgTips.gameObject.SetActive(true);
                 m_bgTips.text = Singleton<MiracleLanguageManager>.Instance.GetText(8048);
+                for (int i = 0; i < helpItems.Count; i++)
+                {
+                    helpItems[i].gameObject.SetActive(false);
+                }
             }
             else if (helpItems.Count < nomarlMember.Count)
             {
@@ -258,6 +263,7 @@ public class MiracleUIAllianceHelpPanel :MonoBehaviour
                 {
                     helpItems[i].gameObject.SetActive(true);
                     helpItems[i].SetData(nomarlMember[i]);
+                    helpItems[i].SetBtnHelpState();
                 }
                 for (int i = helpItems.Count; i < nomarlMember.Count; i++)
                 {
@@ -265,6 +271,7 @@ public class MiracleUIAllianceHelpPanel :MonoBehaviour
                     var helpItem =Singleton<ToolHelper>.Instance. GetComponentNeed<MiracleUIAllianceHelpItem>(item);
                     helpItems.Add(helpItem);
                     helpItem.SetData(nomarlMember[i]);
+                    helpItem.SetBtnHelpState();
                     item.SetActive(true);
                     helpItem.name = i + "";
                 }
