@@ -71,6 +71,10 @@ public class MiracleUIAllienceBaseBuildingLevelUp : MonoBehaviour {
 			Init();
 		}
 		// Each open starts at building 1, which sits at index 0.
+		for (int i = 0; i < ItemList.Count; i++)
+		{
+			ItemList[i].OnClickSelect(false);
+		}
 		selectID = 1;
 		UpdateMenuInfo();
 		UpdateItemList();
