@@ -174,8 +174,8 @@ public class MiracleUIAllienceDonateControl : MonoBehaviour
         // Clamped so the remaining count never goes below zero when the used count exceeds the
         // limit.
         diamondDailyMaxTime = diamondDailyMaxTime < 0 ? 0 : diamondDailyMaxTime;
-        // Grey the button once the used count equals the daily count plus the VIP extra.
-        if (diamondTimes ==
+        // Grey the button once the used count reaches the daily count plus the VIP extra.
+        if (diamondTimes >=
             degreeInfo.dailyCount + Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.VipAddDonateDimondTime)
         {
             m_DiamondBtn.atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasGray(m_DiamondBtn.atlas);
@@ -222,7 +222,7 @@ public class MiracleUIAllienceDonateControl : MonoBehaviour
                               Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.VipAddDonateCrystalTime -
                               crystalTimes;
         crystalDailyMaxTime = crystalDailyMaxTime < 0 ? 0 : crystalDailyMaxTime;
-        if (crystalTimes ==
+        if (crystalTimes >=
             degreeInfo1.dailyCount + Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.VipAddDonateCrystalTime)
         {
             m_CrystalBtn.atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasGray(m_CrystalBtn.atlas);
@@ -575,8 +575,8 @@ public class MiracleUIAllienceDonateControl : MonoBehaviour
             donateType = GuildContrType.GuildContrType_Diamond;
             
             curDonageInfo = InfoMgr<GuildContribution>.Instance.GetInfo((int)donateType);
-            // Blocks the donation with a tip once today's used count equals the limit.
-            if (diamondTimes == curDonageInfo.dailyCount + Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.VipAddDonateDimondTime)
+            // Blocks the donation with a tip once today's used count reaches the limit.
+            if (diamondTimes >= curDonageInfo.dailyCount + Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.VipAddDonateDimondTime)
             {
                 MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(90003338), true, false);
                 return;
@@ -586,7 +586,7 @@ public class MiracleUIAllienceDonateControl : MonoBehaviour
         {
             donateType = GuildContrType.GuildContrType_Cyanite;
             curDonageInfo = InfoMgr<GuildContribution>.Instance.GetInfo((int)donateType);
-            if (crystalTimes == curDonageInfo.dailyCount + Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.VipAddDonateCrystalTime)
+            if (crystalTimes >= curDonageInfo.dailyCount + Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.VipAddDonateCrystalTime)
             {
                 MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(90003338), true, false);
                 return;
@@ -612,6 +612,10 @@ public class MiracleUIAllienceDonateControl : MonoBehaviour
                     priceDimond += data.Value.conDimond;
                 }
             }
+            if (diamondTimes >= InfoMgr<GuildContriCountInfo>.Instance.InfoDic.Count)
+            {
+                priceDimond = InfoMgr<vipBuyTimesInfo>.Instance.GetInfo(diamondTimes - InfoMgr<GuildContriCountInfo>.Instance.InfoDic.Count + 1).guildContriDimond + normalDimondCost;
+            }
             if (priceDimond > (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.ticket)
             {
                 // Short of diamonds: opens the exchange box with no callback, so no donation is
@@ -631,6 +635,10 @@ public class MiracleUIAllienceDonateControl : MonoBehaviour
                     DebugUtil.Log("add times " + data.Value.count);
                     priceCryst += data.Value.conCyanite;
                 }
+            }
+            if (crystalTimes >= InfoMgr<GuildContriCountInfo>.Instance.InfoDic.Count)
+            {
+                priceCryst = InfoMgr<vipBuyTimesInfo>.Instance.GetInfo(crystalTimes - InfoMgr<GuildContriCountInfo>.Instance.InfoDic.Count + 1).guildContriCyanite + normalCrysCost;
             }
             if (priceCryst > (long)Singleton<MiracleHero>.Instance.OnLineHeroRole.cyanite)
             {
