@@ -64,7 +64,7 @@ public class MiracleUIAllienceNetRoleSeekHelpControl : MonoBehaviour
 					GameObject go = MiracleResourceManager.Instance.Instantiate(caravanPrefab, "UI_AllenceOtherHelpItem");
 					go.transform.parent = caravanGrid.transform;
 					go.transform.localScale = Vector3.one;
-					go.name =  Singleton<MiracleAllienceData>.Instance.AllienceMemberData[i].roleId.ToString();
+					go.name =  Singleton<MiracleAllienceData>.Instance.CaravanHelpList[i].ToString();
 					MiracleUIAllenceCaravanHelpItem control = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleUIAllenceCaravanHelpItem>(go);
 					control.Init(data);
 					AllienceCaravanList.Add(control);
