@@ -215,6 +215,8 @@ public class MiracleUIAllienceEquipBuildControl : MonoBehaviour {
 		{
 			this.Init();
 		}
+		this.canOperate = true;
+		this.UpdateBtnColor();
 		this.ShowEquipSelect();
 		if (null == this.equipItemPre)
 		{

@@ -223,6 +223,8 @@ public class MiracleUIAllienceRuneBuildControl : MonoBehaviour
         {
             Init();
         }
+        canOperate = true;
+        UpdateBtnColor();
         ShowEquipSelect();
         if (null == equipItemPre)
         {

@@ -236,6 +236,8 @@ public class MiracleUIAllienceWeaponBuildControl : UnityEngine.MonoBehaviour
         {
             Init();
         }
+        canOperate = true;
+        UpdateBtnColor();
         ShowEquipSelect();
         if (null == equipItemPre)
         {
