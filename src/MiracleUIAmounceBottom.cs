@@ -80,13 +80,13 @@ public class MiracleUIAmounceBottom : MonoBehaviour
         {
             for (int i = 0; i < 3; i++)
             {
-                string str = Singleton<MiracleLanguageManager>.Instance.GetText(idList[UnityEngine.Random.Range(1, idList.Count)]);
+                string str = Singleton<MiracleLanguageManager>.Instance.GetText(idList[UnityEngine.Random.Range(0, idList.Count)]);
                 AddTips(str);
             }
         }
         else
         {
-            string str = Singleton<MiracleLanguageManager>.Instance.GetText(idList[UnityEngine.Random.Range(1, idList.Count)]);
+            string str = Singleton<MiracleLanguageManager>.Instance.GetText(idList[UnityEngine.Random.Range(0, idList.Count)]);
             AddTips(str);
         }
     }
