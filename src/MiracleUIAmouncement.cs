@@ -128,8 +128,8 @@ public class MiracleUIAmouncement : MonoBehaviour
             }
         }
 
-        // One list per distinct key, so a list index matches the mapped priority.
-        for (int i = 0; i < sortMappingDic.Count; i++)
+        // One list per position in the key list, so a list index matches the mapped priority.
+        for (int i = 0; i < arrSortMapping.Length; i++)
         {
             textQueue.Add(new List<string>());
         }
@@ -297,6 +297,7 @@ public class MiracleUIAmouncement : MonoBehaviour
         TweenAlpha alpha = TweenAlpha.Begin(lab_ChatLabelRoleInfo.gameObject, 6, 0);
         alpha.from = 1;
         alpha.to = 0;
+        CancelInvoke("HideLabel");
         Invoke("HideLabel", 10f);
     }
 
