@@ -297,6 +297,9 @@ public class MiracleUIBagCurrencyExchange : MonoBehaviour
 			// the callback, after getKeyValue has been assigned.
 			MiracleResourceManager.Instance.LoadUIAssetBundle("UINumKeyBoard", (int)MiracleEnumType.TargetType.UI, typeof(UnityEngine.GameObject), (asset) =>
 				{
+					if (null != getKeyValue) {
+						return;
+					}
 					GameObject loadObj = (GameObject)asset;
 					GameObject menulist = GameObject.Instantiate(loadObj) as GameObject;
 					menulist.name = "KeyBoard";
@@ -323,12 +326,12 @@ public class MiracleUIBagCurrencyExchange : MonoBehaviour
 			if (m_TargetType == (int)MiracleEnumType.UIChatGamballingFillType.Diamond) {
 				// Integer division drops the remainder, so 95 left divided by 10 allows at most 9
 				// on the keypad.
-				return (int)ExchangeMaxCurrecy / (10);
+				return (int)(ExchangeMaxCurrecy / (DiamondExchangeCrystal));
 			} else {
-				return (int)ExchangeMaxCoin / (1000);
+				return (int)(ExchangeMaxCoin / (DiamondExchangeCrystal * CrystalExchangeGold));
 			}
 		} else {
-			return (int)ExchangeMaxCoin / (100);
+			return (int)(ExchangeMaxCoin / (CrystalExchangeGold));
 		}
 	}
 
