@@ -56,6 +56,7 @@ public class MiracleUIBuffUIGridItem : MonoBehaviour
         id = 0;
         name = "99999999999";
         m_Label_layer.text = "";
+        currentLayer = -1;
         m_Label_BuffInfo.text = "";
         m_Sprit_Icon.spriteName = "";
         m_BuffInfoBG.SetActive (false);
