@@ -142,6 +142,7 @@ public class MiracleUICollectionCard : MonoBehaviour
             if (_colCardArray[i].Texture_Card != null && _colCardArray[i].Texture_Card.mainTexture != null)
             {
                 MiracleResourceManager.Instance.RemoveLoadAssetBundle(_colCardArray[i].Texture_Card.mainTexture.name, MiracleEnumType.TargetType.TEXTURE, false);
+                _colCardArray[i].Texture_Card.mainTexture = null;
             }
         }
 
@@ -177,6 +178,14 @@ public class MiracleUICollectionCard : MonoBehaviour
         Init();
         SetMenuTips();
         _miracleUIMonsterAltas.UpdateCollectionCardTips();
+        for (int i = 0; i < _colCardArray.Length; i++)
+        {
+            if (_colCardArray[i].Texture_Card != null && _colCardArray[i].Texture_Card.mainTexture != null)
+            {
+                MiracleResourceManager.Instance.RemoveLoadAssetBundle(_colCardArray[i].Texture_Card.mainTexture.name, MiracleEnumType.TargetType.TEXTURE, false);
+                _colCardArray[i].Texture_Card.mainTexture = null;
+            }
+        }
         SetColCardPage();
     }
 
@@ -480,6 +489,7 @@ public class MiracleUICollectionCard : MonoBehaviour
             if (_colCardArray[i].Texture_Card != null && _colCardArray[i].Texture_Card.mainTexture != null)
             {
                 MiracleResourceManager.Instance.RemoveLoadAssetBundle(_colCardArray[i].Texture_Card.mainTexture.name, MiracleEnumType.TargetType.TEXTURE, false);
+                _colCardArray[i].Texture_Card.mainTexture = null;
             }
         }
 
