@@ -116,7 +116,7 @@ public class MiracleUICompensation : MonoBehaviour
 
 			for (int i = 0; i < infos.Count; i++)
 			{
-				if (infos[i].reward && curItemList.Count <= maxCount)
+				if (infos[i].reward && curItemList.Count < maxCount)
 				{
 					var item = PopItem();
 					item.SetData(infos[i]);
@@ -124,12 +124,12 @@ public class MiracleUICompensation : MonoBehaviour
 				}
 			}
 		}
-		if (Singleton<MiracleTeamInstanceMessage>.Instance.isReward && curItemList.Count <= maxCount)
+		if (Singleton<MiracleTeamInstanceMessage>.Instance.isReward && curItemList.Count < maxCount)
 		{
 			var tInfos = Singleton<MiracleTeamInstanceMessage>.Instance.TeamInstanceInfo;
 			for (int i = 0; i < tInfos.Count; i++)
 			{
-				if (tInfos[i].instanceInfo.reward)
+				if (tInfos[i].instanceInfo.reward && curItemList.Count < maxCount)
 				{
 					var Info = tInfos[i].instanceInfo;
 					var item = PopItem();
@@ -139,7 +139,7 @@ public class MiracleUICompensation : MonoBehaviour
 			}
 		}
 
-		if (Singleton<MiracleMeleeInstanceMessage>.Instance.isReward && curItemList.Count <= maxCount)
+		if (Singleton<MiracleMeleeInstanceMessage>.Instance.isReward && curItemList.Count < maxCount)
 		{
 			var item = PopItem();
 			// Melee adds a single row keyed by instance type, not one row per instance.
