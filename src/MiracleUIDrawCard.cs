@@ -114,9 +114,8 @@ public class MiracleUIDrawCard : MonoBehaviour {
             {
                 if (m_OpenCardTime <= Singleton<MiracleTime>.Instance.CurServerTime)
                 {
-                    // Picks among the first decoy-count cards, so with three decoys the fourth
-                    // card is never auto-picked.
-                    int index = Random.Range(0,m_randomItemIdList.Count);
+                    // Picks any one of the cards at random.
+                    int index = Random.Range(0,m_Sprite_CardDic.Count);
                     int count = 0;
                     foreach (var data in m_Sprite_CardDic)
                     {
