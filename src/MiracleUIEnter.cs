@@ -246,6 +246,8 @@ public class MiracleUIEnter : MonoBehaviour
             // The load callback can arrive after the scene has changed; the model is only built
             // while the lobby scene is loaded.
             if (!Application.loadedLevelName.Equals("lobby", StringComparison.OrdinalIgnoreCase)) return;
+            // A later pick, or a closed panel, makes this load out of date.
+            if (this == null || !gameObject.activeInHierarchy || Singleton<MiracleHero>.Instance.onLineRoleID != role.roleID) return;
 
             GameObject chara = UnityEngine.Object.Instantiate(asset) as GameObject;
 
