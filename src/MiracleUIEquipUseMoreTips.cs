@@ -26,6 +26,8 @@ public class MiracleUIEquipUseMoreTips : MonoBehaviour
 
     private MiraclePressKeyGetValue getKeyValue;
 
+    private bool keyBoardLoading = false;
+
     public void Start()
     {
         // Parked far above the view and then closed, so nothing shows until ShowUseMoreBox resets
@@ -149,8 +151,12 @@ public class MiracleUIEquipUseMoreTips : MonoBehaviour
         // Later clicks reuse the cached copy.
         if (null == getKeyValue)
         {
+            if (keyBoardLoading)
+                return;
+            keyBoardLoading = true;
             MiracleResourceManager.Instance.LoadUIAssetBundle("UINumKeyBoard", MiracleEnumType.TargetType.NGUI, typeof(GameObject), (UnityEngine.Object asset) =>
             {
+                keyBoardLoading = false;
                 var obj = (GameObject)GameObject.Instantiate(asset);
                 obj.name = "KeyBoard";
                 obj.transform.parent = transform.parent.transform;
