@@ -1138,9 +1138,8 @@ public class MiracleChatPanel : MonoBehaviour
                     });
                     if (info != null)
                     {
-                        // string.Replace swaps every occurrence of those digits in text, not only
-                        // the one inside this match.
-                        text = text.Replace(id.ToString(), info.infoId.ToString());
+                        // Swaps the item id for its infoId only inside the match.
+                        text = text.Replace(m.Value, m.Value.Replace(id.ToString(), info.infoId.ToString()));
                         str.Append(info.ToString());
                         str.Append(ToolHelper.Instance.Split2);
                     }

@@ -715,7 +715,6 @@ public class MiracleUIFriendChat : MonoBehaviour
 
         if (!cansent)
         {
-            cansent = true;
             return;
         }
         cansent = false;
@@ -761,9 +760,8 @@ public class MiracleUIFriendChat : MonoBehaviour
                 MiracleItemInfo t = equiplist.Find(info => info.itemId == id);
                 if (t != null)
                 {
-                    // Swaps the item id for its infoId everywhere in the text, not only inside the
-                    // match.
-                    smsg = smsg.Replace(id.ToString(), t.infoId.ToString());
+                    // Swaps the item id for its infoId only inside the match.
+                    smsg = smsg.Replace(((Match)item).Value, ((Match)item).Value.Replace(id.ToString(), t.infoId.ToString()));
                     sb.Append(t.ToString());
                     sb.Append(Singleton<ToolHelper>.Instance.Split2);
                 }
@@ -850,9 +848,9 @@ public class MiracleUIFriendChat : MonoBehaviour
                 sb.Remove(sb.Length - Singleton<ToolHelper>.Instance.Split6.Length, Singleton<ToolHelper>.Instance.Split6.Length);
             }
         }
-        if (!string.IsNullOrEmpty(smsg) ||
-            m_FriendChatManager.m_id == Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID ||
-            m_FriendChatManager.m_id == 0)
+        if (!string.IsNullOrEmpty(smsg) &&
+            m_FriendChatManager.m_id != Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID &&
+            m_FriendChatManager.m_id != 0)
         {
             Proto.FriendChat chat = new Proto.FriendChat();
             chat.to = m_FriendChatManager.m_id;
