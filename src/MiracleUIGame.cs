@@ -296,6 +296,7 @@ public class MiracleUIGame:MonoBehaviour
     /// </summary>
     public void OnClickWorldVoiceSwitch(GameObject go)
     {
+        if (Singleton<MiracleHero>.Instance.OnLineHeroRole == null) return;
         Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.EnableWorldVoiceAutoPlay = !Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.EnableWorldVoiceAutoPlay;
         EnableWorldVoice(Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.EnableWorldVoiceAutoPlay);    
     }
@@ -311,6 +312,7 @@ public class MiracleUIGame:MonoBehaviour
 
     public void OnClickAllianceVoiceSwitch(GameObject go)
     {
+        if (Singleton<MiracleHero>.Instance.OnLineHeroRole == null) return;
         Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.EnableAllienceVoiceAutoPlay = !Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.EnableAllienceVoiceAutoPlay;
         EnableAllianceVoice(Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.EnableAllienceVoiceAutoPlay);    
     }
@@ -326,6 +328,7 @@ public class MiracleUIGame:MonoBehaviour
 
     public void OnClickTeamVoiceSwitch(GameObject go)
     {
+        if (Singleton<MiracleHero>.Instance.OnLineHeroRole == null) return;
         Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.EnableTeamVoiceAutoPlay  = !Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.EnableTeamVoiceAutoPlay;
         EnableTeamVoice(Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.EnableTeamVoiceAutoPlay);    
     }
@@ -341,6 +344,7 @@ public class MiracleUIGame:MonoBehaviour
 
     public void OnClickAutoAcceptFriendSwitch(GameObject go)
     {
+        if (Singleton<MiracleHero>.Instance.OnLineHeroRole == null) return;
         Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.EnableAutoAcceptFriend  = !Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.EnableAutoAcceptFriend;
         EnableAutoAcceptFriend(Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.EnableAutoAcceptFriend);    
     }
