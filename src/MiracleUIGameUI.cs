@@ -1401,7 +1401,7 @@ public class MiracleUIGameUI : MonoBehaviour
         MiracleEventCenter.Instance.Unregister<MiracleRolePointInfo>(OnRolePointInfo);
         if (null != petFlyIcon && petFlyIcon.gameObject.activeSelf)
         {
-            petFlyIcon.gameObject.SetActive(false);
+            MoveNextRewarIconEnd();
         }
         MiracleEventCenter.Instance.Unregister<MiracleAimGuideLevelUpEvt>(SetLevelUp);
     }
@@ -2736,11 +2736,15 @@ public class MiracleUIGameUI : MonoBehaviour
             petFlyIcon.height = m_UIHead.m_HeadIcon.height;
             Singleton<MiracleAtlas>.Instance.GetUIAtlas("PetsUIAtlas", (UIAtlas atlas) =>
             {
+                if (go == null)
+                {
+                    return;
+                }
                 petFlyIcon.atlas = atlas;
                 petFlyIcon.spriteName = info.icon;
                 float moveTime = 2.5f;
                 // oncompletetarget points back at this object, so MoveNextRewarIconEnd destroys
-                // the icon after 2.5 s. OnDisable only hides it.
+                // the icon after 2.5 s. OnDisable destroys it at once.
                 iTween.MoveTo(go, iTween.Hash("position", m_btnpart.transform.position, "islocal", false, "time", moveTime, "oncomplete", "MoveNextRewarIconEnd", "oncompletetarget", gameObject));
                 iTween.ScaleTo(go, iTween.Hash("scale", new Vector3(0.2f, 0.2f, 0.2f), "islocal", true, "time", moveTime));
             });
