@@ -257,7 +257,9 @@ public class MiracleUIGemInfo : MonoBehaviour
 	void OnDisable()
 	{
 		if (null != m_grid)
-			if (m_grid.gameObject.activeSelf)
+			if (m_grid.gameObject.activeSelf) {
 				m_grid.gameObject.SetActive (false);
+				m_arror.localScale = new Vector3 (1f, 1f, 1f);
+			}
 	}
 }
