@@ -80,6 +80,7 @@ public class MiracleUIHallow : MonoBehaviour
 		// Cancelling a pending hide from an earlier success keeps it from switching off the effect
 		// that is about to start.
 		CancelInvoke("SetParticle");
+		CancelInvoke("SetTunshiPariticle");
 		particle.SetActive(true);
 		if(Lvlup)
 		{
@@ -615,6 +616,7 @@ public class MiracleUIHallowItem : MonoBehaviour
             // flags.
             if (IsMyOccupationGroup(curitempool))
             {
+                error1.SetActive(false);
                 error2.SetActive(true);
                 return;
             }
