@@ -328,7 +328,7 @@ public class MiracleUIHeadPortrait : MonoBehaviour
             {
                 DebugUtil.Log("<color=red>" + info.occpId + " don't contain " + MiracleHero.Instance.OnLineHeroRole.occupation.ToString() + "</color>");
                 lab_using.gameObject.SetActive(true);
-                PanelConditionActivator.gameObject.SetActive(false);
+                PanelItemActiver.gameObject.SetActive(false);
                 PanelChangeHead.SetActive(false);
                 PanelConditionActivator.gameObject.SetActive(false);
                 lab_using.text = MiracleLanguageManager.Instance.GetText(6770);
@@ -379,6 +379,8 @@ public class MiracleUIHeadPortrait : MonoBehaviour
                         lab_tn_AtyOrChange.text = InfoMgr<SurfaceLanInfo>.Instance.GetInfo(6148).cn;
                         m_activeSpr.atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasNormal(m_activeSpr.atlas);
                         BtnActiveColider.enabled = true;
+                        lab_using.gameObject.SetActive(false);
+                        m_Btn_AtyOrChange.SetActive(true);
                         break;
                     }
                 case HeadIconUnlockType.HeadIconUnlockType_Item://道具激活类型
@@ -487,6 +489,7 @@ public class MiracleUIHeadPortrait : MonoBehaviour
                         if (info.occpId.IndexOf(MiracleHero.Instance.OnLineHeroRole.occupation.ToString()) == -1)
                         {
                             DebugUtil.Log("<color=red>" + info.occpId + " don't contain " + MiracleHero.Instance.OnLineHeroRole.occupation.ToString() + "</color>");
+                            lab_using.gameObject.SetActive(true);
                             lab_using.text = MiracleLanguageManager.Instance.GetText(6770);
                             m_Btn_AtyOrChange.SetActive(false);
                         }
