@@ -349,6 +349,7 @@ public class MiracleUIHorseEquipInfo : MonoBehaviour
             if (_miracleUIHorseManager.m_currentHeroHorse.equipPosActives[pIndex] && nextHorseEquipInfo != null)
             {
                 horseEquipUI.m_IconSprite.gameObject.SetActive(true);
+                horseEquipUI.m_QualitySprite.gameObject.SetActive(true);
                 horseEquipUI.m_Mask.SetActive(false);
                 horseEquipUI.m_Arrow.SetActive(false);
                 horseEquipUI.m_NoActiveLab.gameObject.SetActive(false);
@@ -382,6 +383,7 @@ public class MiracleUIHorseEquipInfo : MonoBehaviour
                         else
                         {
                             horseEquipUI.m_IconSprite.gameObject.SetActive(true);
+                            horseEquipUI.m_QualitySprite.gameObject.SetActive(true);
                             horseEquipUI.m_Mask.SetActive(false);
                             horseEquipUI.m_Arrow.SetActive(false);
                             horseEquipUI.m_NoActiveLab.gameObject.SetActive(true);
@@ -412,6 +414,7 @@ public class MiracleUIHorseEquipInfo : MonoBehaviour
                         else
                         {
                             horseEquipUI.m_IconSprite.gameObject.SetActive(true);
+                            horseEquipUI.m_QualitySprite.gameObject.SetActive(true);
                             horseEquipUI.m_IconSprite.spriteName = currentHorseEquipInfo.horseEquipIcon;
                             Singleton<ToolHelper>.Instance.SetItemStaticQulity(currentHorseEquipInfo.horseEquipQuality, horseEquipUI.m_QualitySprite);
                             horseEquipUI.m_HorseEquipId = currentHorseEquipInfo.id;
@@ -423,6 +426,7 @@ public class MiracleUIHorseEquipInfo : MonoBehaviour
                 else if (currentHorseEquipInfo != null)
                 {
                     horseEquipUI.m_IconSprite.gameObject.SetActive(true);
+                    horseEquipUI.m_QualitySprite.gameObject.SetActive(true);
                     horseEquipUI.m_Mask.SetActive(false);
                     horseEquipUI.m_Arrow.SetActive(false);
                     horseEquipUI.m_NoActiveLab.gameObject.SetActive(false);
