@@ -67,6 +67,7 @@ public class MiracleUIHorseScollItem : MonoBehaviour
     public void OnPress(bool isPress)
     {
         ispress = isPress;
+        CancelInvoke("ShowDetail");
         if (isPress)
         {
             // The method is invoked by name, so renaming ShowDetail silently stops the long press.
