@@ -191,6 +191,7 @@ public class MiracleUILuckyRound : MonoBehaviour
         
         m_TimesLimitTips.text =string.Format( Singleton<MiracleLanguageManager>.Instance.GetText(6060),Singleton<MiracleUILuckyRoundData>.Instance.maxTimePerDay);
 
+        turnTableItems.Clear();
         for (int i = 0; i < RewardRoot.childCount; i++)
         {
             MiracleTurntableItem item = Singleton<ToolHelper>.Instance.GetComponentNeed<MiracleTurntableItem>(RewardRoot.GetChild(i).gameObject);
