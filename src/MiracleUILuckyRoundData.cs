@@ -131,7 +131,7 @@ public class MiracleUILuckyRoundData : Singleton<MiracleUILuckyRoundData>
 
                     //检查是否有免费次数，若有则播放特效
                     if (MiracleUIManager.Instance.UIIsActive(MiracleEnumType.UIType.GameUI))
-                        if (HasFreeTimes() == false)
+                        if (HasFreeTimes())
                             if (MiracleUIFunction.OnLuckyRoundNtfCallback != null)
                                 MiracleUIFunction.OnLuckyRoundNtfCallback();
                 }
