@@ -13,6 +13,7 @@ public class MiracleUIMessageAct : MonoBehaviour
     private UIGrid grid;
     private bool isinit = false;
     private GameObject preCell = null;
+    private bool isLoadingPre = false;
 
     private List<MiracleUIMessageActItem1> msgItems = new List<MiracleUIMessageActItem1>();
 
@@ -49,8 +50,12 @@ public class MiracleUIMessageAct : MonoBehaviour
         // when the load callback runs.
         if (this.preCell == null)
         {
+            if (this.isLoadingPre)
+                return;
+            this.isLoadingPre = true;
             MiracleResourceManager.Instance.LoadUIAssetBundle("UISettingEvent", MiracleEnumType.TargetType.UI_MessagePrefab, typeof(GameObject), (obj) =>
             {
+                this.isLoadingPre = false;
                 this.preCell = (GameObject)obj;
                 this.SetDataAction();
             });
