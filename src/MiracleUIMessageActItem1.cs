@@ -117,10 +117,10 @@ public class MiracleUIMessageActItem1 : MonoBehaviour
                 for (int i = 0; i < strs.Length - 1; i++)
                 {
                     string[] temp = strs[i].Split('#');
-                    strtime = strtime + temp[0].ToString() + ":" + ((temp[1] == "0" ? "00" : temp[1].ToString())) + "/";
+                    strtime = strtime + temp[0].ToString() + ":" + ((temp[1] == "0" ? "00" : temp[1].ToString().PadLeft(2, '0'))) + "/";
                 }
                 string[] temp1 = strs[strs.Length - 1].Split('#');
-                strtime = strtime + temp1[0].ToString() + ":" + ((temp1[1] == "0" ? "00" : temp1[1].ToString()));
+                strtime = strtime + temp1[0].ToString() + ":" + ((temp1[1] == "0" ? "00" : temp1[1].ToString().PadLeft(2, '0')));
             }
         }
 
