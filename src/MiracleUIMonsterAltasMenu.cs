@@ -14,6 +14,8 @@ public class MiracleUIMonsterAltasMenu : MonoBehaviour {
 
     private bool _init = false;
     private int _needRoleLv = 0;
+    private Color _menuNameColor;
+    private UILabel.Effect _menuNameEffect;
     /// <summary>
     /// Safe to call repeatedly; only the first call looks up the children and registers the click.
     /// Find returns null for a missing child, so a renamed "UI_Bright", "Label" or "Tips" throws
@@ -25,6 +27,8 @@ public class MiracleUIMonsterAltasMenu : MonoBehaviour {
         Transform trans = this.transform;
         this.Bright = trans.Find("UI_Bright").gameObject; 
         this.MenuNameLab = trans.Find("Label").GetComponent<UILabel>();
+        _menuNameColor = this.MenuNameLab.color;
+        _menuNameEffect = this.MenuNameLab.effectStyle;
         this.BrightMenuNameLab = trans.Find("UI_Bright/Label").GetComponent<UILabel>();
         this.Tips = trans.Find("Tips").gameObject;
         //UI键事件注册
@@ -47,8 +51,11 @@ public class MiracleUIMonsterAltasMenu : MonoBehaviour {
         //如果达到规格怪物图鉴等级是按钮亮着的，如果不是按钮灰色，
         Dictionary<int, MonsterGuideInfo> dic = InfoMgr<MonsterGuideInfo>.Instance.InfoDic;
         // Only the first guide entry with this map ID sets the level requirement, and dictionary
-        // order decides which one that is. If no entry matches, the requirement stays 0 on first
-        // use and the button stays clickable.
+        // order decides which one that is. If no entry matches, the requirement is 0 and the
+        // button stays clickable.
+        _needRoleLv = 0;
+        this.MenuNameLab.color = _menuNameColor;
+        this.MenuNameLab.effectStyle = _menuNameEffect;
         foreach (var pair in dic) {
             MonsterGuideInfo info = pair.Value;
             if (info != null) {
