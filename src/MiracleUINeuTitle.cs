@@ -117,7 +117,7 @@ public class MiracleUINeuTitle : MonoBehaviour
             }
             else
             {
-                ButtonDealType deal = MiracleFunctionPushManager.Instance.GetDealType(154);
+                ButtonDealType deal = MiracleFunctionPushManager.Instance.GetDealType(70);
                 switch (deal)
                 {
                     case ButtonDealType.ButtonDealType_None:
