@@ -158,7 +158,7 @@ public class MiracleUIOfflineRewardItem : MonoBehaviour
                     break;
             }
         }
-        lastType = (ItemType)itemInfo.type;
+        if (null != itemInfo) lastType = (ItemType)itemInfo.type;
     }
 
     /// <summary>
