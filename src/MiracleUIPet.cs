@@ -511,6 +511,10 @@ public class MiracleUIPet : MonoBehaviour
     {
         // Reset so a new instance does not restore a tab from a destroyed screen.
         ToggleIndex = -1;
+        if (OnToggleStateChanged == (Action<int>)OnToggleStateReset)
+        {
+            OnToggleStateChanged = null;
+        }
     }
 
     public static Action<int> OnToggleStateChanged;
