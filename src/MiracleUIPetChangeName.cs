@@ -36,7 +36,7 @@ public class MiracleUIPetChangeName : MonoBehaviour
     /// <param name="go"></param>
     public void OnClickOkBtn(GameObject go)
     {
-        // Checks run in this order: empty, only spaces, only tabs, pet still owned, blocked words,
+        // Checks run in this order: empty, only spaces, only spaces and tabs, pet still owned, blocked words,
         // length. Any failure keeps the dialog open.
         if (string.IsNullOrEmpty(input.value))
         {
@@ -52,7 +52,7 @@ public class MiracleUIPetChangeName : MonoBehaviour
             MiracleUIManager.Instance.OpenErrorTips(MiracleLanguageManager.Instance.GetText(90000130), true);
             return;
         }
-        str = input.value.Replace("\t", "");
+        str = str.Replace("\t", "");
         if (String.IsNullOrEmpty(str))
         {
             MiracleUIManager.Instance.OpenErrorTips(MiracleLanguageManager.Instance.GetText(90000130), true);
