@@ -1800,13 +1800,15 @@ public class MiracleUIPetControler : MonoBehaviour
         mBtnPages[index].value = true;
     }
 
+    private Coroutine selectTargetPetRoutine;
     /// <summary>
     /// Restarts the scroll-to-pet sequence for a new target.
     /// </summary>
     public void RollToTargetSelect(int petInfoId)
     {
-        StopCoroutine("SetSelectTargetPet");
-        StartCoroutine(SetSelectTargetPet(petInfoId));
+        if (selectTargetPetRoutine != null)
+            StopCoroutine(selectTargetPetRoutine);
+        selectTargetPetRoutine = StartCoroutine(SetSelectTargetPet(petInfoId));
     }
 
     /// <summary>

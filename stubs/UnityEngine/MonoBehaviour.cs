@@ -95,6 +95,11 @@ namespace UnityEngine
 			Coroutines.Stop(this, c => ReferenceEquals(c.m_Routine, routine));
 		}
 
+		public void StopCoroutine(Coroutine routine)
+		{
+			Coroutines.Stop(this, c => ReferenceEquals(c, routine));
+		}
+
 		public void StopAllCoroutines()
 		{
 			Coroutines.Stop(this, c => true);
