@@ -816,7 +816,11 @@ public class MiracleUIPetQualificationPanel : MonoBehaviour
     public void SendSaveCmd()
     {
         lastStarNum = newStarNum;
-        uiPet.GetCurrentSelectedPetData().savePotential = uiPet.GetCurrentSelectedPetData().currPotential;
+        Proto.PetData selectPet = GetSelectPetPetdata();
+        if (selectPet != null)
+        {
+            selectPet.savePotential = selectPet.currPotential;
+        }
         ApplyRefineCmd(selectRefinePetId);
         lastRefineData = null;
         SaveView111.SetActive(true);
