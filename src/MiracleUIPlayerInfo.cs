@@ -677,7 +677,7 @@ public class MiracleUIPlayerInfo : MonoBehaviour
         }
         if (page == 3 && !MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.ReAttr))
         {
-            MiracleFunctionPushManager.Instance.GetCondition(196);
+            MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(196));
             return;
         }
 
