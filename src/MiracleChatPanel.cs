@@ -456,6 +456,7 @@ public class MiracleChatPanel : MonoBehaviour
             if (delta.y > 3)
             {
                 cancel = true;
+                isPress = false;
                 ForceRecordStop();
             }
         }

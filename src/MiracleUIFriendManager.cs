@@ -289,6 +289,7 @@ public class MiracleUIFriendManager : MonoBehaviour {
 		if (!cancel && isPress && delta.y > 20)
 		{
 			cancel = true;
+			isPress = false;
 			ForceRecordStop();
 		}
 	}

@@ -109,6 +109,7 @@ public class MiracleUIQustionAnswer : MonoBehaviour
         if (isPress && delta.y > 3)
         {
             cancel = true;
+            isPress = false;
             ForceRecordStop();
         }
     }
