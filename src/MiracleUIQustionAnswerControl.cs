@@ -77,7 +77,7 @@ public class MiracleUIQustionAnswerControl : MonoBehaviour
            // 300 and server time 1200 leave 100 seconds.
            if(Singleton<MiracleTime>.Instance.CurServerTime <= Singleton<MiracleAllienceData>.Instance.AlliencePartyData.startTime + qustStartTime)
             {
-                quesLastTime =(uint) (qustStartTime +Singleton<MiracleAllienceData>.Instance.AlliencePartyData.startTime - Singleton<MiracleTime>.Instance.CurServerTime);
+                quesLastTime =(uint) (qustStartTime +Singleton<MiracleAllienceData>.Instance.AlliencePartyData.startTime - Singleton<MiracleTime>.Instance.CurServerTime + 1);
             showTime = true;
             }
         }
