@@ -21,6 +21,9 @@ public class MiracleUIRebackBag : MonoBehaviour
     UIToggle[] m_toggletypes = new UIToggle[3];
     UIToggle[] m_togglequlity = new UIToggle[4];
     GameObject m_itemasset;
+    bool m_itemassetLoading;
+    ItemType m_pendingType;
+    ItemColor m_pendingColor;
     List<MiracleItemInfo> items;
     private Transform m_parent1;
     private UIPanel m_scrollPanel1;
@@ -332,14 +335,21 @@ public class MiracleUIRebackBag : MonoBehaviour
         {
             if (null == m_itemasset)
             {
-                // The prefab loads once and asynchronously. The captured type and color are used
+                // The prefab loads once and asynchronously. The latest requested type and color are used
                 // when the callback fills the grid, which may be after OnTypeChange has returned.
-                MiracleResourceManager.Instance.LoadUIAssetBundle("UIItem", MiracleEnumType.TargetType.ASSET_UIITEM, typeof(GameObject),
-                     (asset) =>
-                    {
-                        m_itemasset = (GameObject)asset;
-                        ShowAllItemInReBag(items, type, color);
-                    });
+                m_pendingType = type;
+                m_pendingColor = color;
+                if (!m_itemassetLoading)
+                {
+                    m_itemassetLoading = true;
+                    MiracleResourceManager.Instance.LoadUIAssetBundle("UIItem", MiracleEnumType.TargetType.ASSET_UIITEM, typeof(GameObject),
+                         (asset) =>
+                        {
+                            m_itemassetLoading = false;
+                            m_itemasset = (GameObject)asset;
+                            ShowAllItemInReBag(items, m_pendingType, m_pendingColor);
+                        });
+                }
             }
             else
             {
@@ -407,6 +417,7 @@ public class MiracleUIRebackBag : MonoBehaviour
         // Rebuilding resets the selection, so nothing chosen on another tab carries over.
         itemlist.Clear();
         positions.Clear();
+        CalItemPrice();
         for (int i = 0; i < items.Count; ++i)
         {
             ItemInfo tempItem = InfoMgr<ItemInfo>.Instance.GetInfo(items[i].infoId);
@@ -700,9 +711,9 @@ public class MiracleUIRebackBag : MonoBehaviour
 
         for (int i = 0; i < itemID.Count; i++)
         {
-            if (Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.BagItemsDic.ContainsKey(positions[i]))
+            if (Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.BagItemsDic.ContainsKey(pos[i]))
             {
-                MiracleItemInfo item = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.BagItemsDic[positions[i]];
+                MiracleItemInfo item = Singleton<MiracleHero>.Instance.OnLineHeroRole.BackPack.BagItemsDic[pos[i]];
 
                 req.itemIds.Add(itemID[i]);
                 req.poses.Add(pos[i]);
