@@ -107,7 +107,11 @@ public class MiracleUIRuneItem : MonoBehaviour
                     m_runeStep.gameObject.SetActive(true);
                     // Step sprite names are padded to two digits: step 7 gives "UI_Rune_Lv07" and
                     // step 12 gives "UI_Rune_Lv12".
-                    if (runeInfo.step >= 10)
+                    if (runeInfo == null)
+                    {
+                        m_runeStep.spriteName = "";
+                    }
+                    else if (runeInfo.step >= 10)
                     {
                         m_runeStep.spriteName = "UI_Rune_Lv" + runeInfo.step;
                     }
@@ -139,7 +143,7 @@ public class MiracleUIRuneItem : MonoBehaviour
                 m_runeActive.SetActive(false);
                 // Below the unlock level, the required level is shown. Otherwise the level is met
                 // but the slot still cannot be unlocked, so only the tip label shows.
-                if (Singleton<MiracleHero>.Instance.OnLineHeroRole.level < runegrigInfo.runeGridLevel)
+                if (runegrigInfo != null && Singleton<MiracleHero>.Instance.OnLineHeroRole.level < runegrigInfo.runeGridLevel)
                 {
                     m_unlockCondition.text = string.Format(Singleton<MiracleLanguageManager>.Instance.GetText(6221), runegrigInfo.runeGridLevel.ToString());
                     m_labTips.SetActive(false);
@@ -241,6 +245,8 @@ public class MiracleUIRuneItem : MonoBehaviour
         List<RuneCell> mosoicRune = new List<RuneCell>();
 
         runeGridInfo = InfoMgr<RuneGridInfo>.Instance.GetInfo(index + 1);
+        if (runeGridInfo == null)
+            return false;
 
         if (Singleton<MiracleHero>.Instance.OnLineHeroRole.runeCellInfo[index].activated == true)
         {
