@@ -119,6 +119,11 @@ public class MiracleUIRuneItemInfo : MonoBehaviour
     private void OnRuneReplace(GameObject go)
     {
         DebugUtil.Log("<color=red>替换符文请求</color>");
+        if (-1 == MiracleUIRuneControler.Instance.curSelectGrid)
+        {
+            DebugUtil.Log("还未选中符文格子...");
+            return;
+        }
         int runeId = MiracleUIRuneControler.Instance.runeItems[MiracleUIRuneControler.Instance.curSelectGrid].runeId;
         RuneInfo runeInfo = InfoMgr<RuneInfo>.Instance.GetInfo(runeId);
         RuneInfo itemInfo1 = InfoMgr<RuneInfo>.Instance.GetInfo(itemInfo.infoId);
@@ -233,6 +238,10 @@ public class MiracleUIRuneItemInfo : MonoBehaviour
             if (-1 == MiracleUIRuneControler.Instance.curSelectGrid)
             {
                 DebugUtil.Log("还未选中符文格子...");
+                m_btnEquip.SetActive(false);
+                m_btnReplace.SetActive(false);
+                grid.Reposition();
+                Singleton<ToolHelper>.Instance.LoadTexture(textureQuality, iteminfo.color);
                 return;
             }
             //如果角色存在符文信息
