@@ -158,7 +158,7 @@ public class MiracleUISetting : MonoBehaviour
                 // explains the requirement and the previous tab is selected again.
                 if (MiracleHangerControl.Instance.IsHangerActive)
                 {
-                    temp = m_message;
+                    temp = m_hangerSetting;
                     m_sys.SetActive(false);
                     m_message.SetActive(false);
                     m_game.SetActive(false);
