@@ -701,6 +701,8 @@ public class MiracleUISingleInstance : MonoBehaviour {
             return;
         }
         // No tier matched, so a fallback icon from ConstData is shown with an empty label.
+        TargetStar = 0;
+        RewardInfoTips.SetActive(false);
         BtnReward.spriteName = InfoMgr<ConstData>.Instance.GetInfo(355).constdata;
         BtnReward.atlas = ToolHelper.Instance.ReplaceAtlasNormal(BtnReward.atlas);
         RewardStarLab.text = string.Empty;
