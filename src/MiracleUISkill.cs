@@ -17,7 +17,7 @@ public class MiracleUISkill :MonoBehaviour
 	{
 		if (init) return;
 
-		// Clear before adding so a repeated call, as from UpdataShow, does not duplicate entries.
+		// Clear before adding so the lists hold only the entries found below.
 		skillBtns.Clear();
 		var parent = transform;
 		skillBtns.Add(parent.FindChild("Skill01").gameObject);
@@ -46,6 +46,7 @@ public class MiracleUISkill :MonoBehaviour
 		SkillChangeProgress = parent.Find("UI_Skill_Chang/Sprite_ChangBg/Sprite_ChangIcon/Sprite_ChangIconNum").GetComponent<UISprite>();
 		SkillChangeEffectGo = parent.Find("UI_Skill_Chang/Sprite_ChangBg/Sprite_ChangIcon/Sprite_ChangIconNum/Skill_ChangeEffect").gameObject;
 		SkillChangeEffectGo.SetActive(false);
+		init = true;
 	}
 
 	public void Start()
