@@ -71,7 +71,8 @@ public class MiracleUISocialMailCell : MonoBehaviour
         }
         // For example, a mail created 100000 before the current server time gives 604800 - 100000
         // = 504800, which ConvertToDays turns into the shown text.
-        uint leftTime = 604800 - (MiracleTime.Instance.CurServerTime - mail.createTime);
+        uint elapsed = MiracleTime.Instance.CurServerTime > mail.createTime ? MiracleTime.Instance.CurServerTime - mail.createTime : 0;
+        uint leftTime = elapsed < 604800 ? 604800 - elapsed : 0;
         // With updateTime false, the label keeps its previous text.
         if (updateTime) { m_LabLeftTime.text = MiracleLanguageManager.Instance.GetText(524, ToolHelper.Instance.ConvertToDays(leftTime)); }
         if (!gameObject.activeSelf)
