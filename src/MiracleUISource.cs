@@ -82,6 +82,7 @@ public class MiracleUISource : MonoBehaviour
 			if (jumpinfo == null)
 			{
 				DebugUtil.Log(string.Format("<color=red>物品产出表不存在id:{0}</color>", item.shopLinkSource));
+				notOpenCount++;
 				continue;
 			}
 
@@ -107,7 +108,7 @@ public class MiracleUISource : MonoBehaviour
 			}
 		}
 
-		// Only locked sources are counted here; ids missing from the table do not count.
+		// Locked sources and ids missing from the table are both counted here.
 		if (notOpenCount == sourceId.Length)
 		{
 			DebugUtil.Log("<color=red>暂无获取途径</color>");
