@@ -262,7 +262,10 @@ public class MiracleUITeamEnterCheck : MonoBehaviour
 
         // Shows the no-entries warning when this slot is the local player with times 0, except for
         // PVP and instance 61.
-        Warn_Lab.SetActive(MiracleHero.Instance.OnLineHeroRole.roleID == roleId && times == 0 && _type != Proto.InstanceType.InstanceType_PVP && (_instanceId != 61));
+        if (MiracleHero.Instance.OnLineHeroRole.roleID == roleId)
+        {
+            Warn_Lab.SetActive(times == 0 && _type != Proto.InstanceType.InstanceType_PVP && (_instanceId != 61));
+        }
     }
     public void IsShowMember(MemberInfo info, bool isShow)
     {
