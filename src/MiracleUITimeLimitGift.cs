@@ -430,10 +430,10 @@ public class MiracleUITimeLimitGift : MonoBehaviour
             OnCloseClick(null);
             return;
         }
-        // Only the hours component is shown, so 3725 s reads 01:02:05 but 90000 s (1 day 1 h)
-        // reads 01:00:00.
+        // Hours include whole days, so 3725 s reads 01:02:05 and 90000 s (1 day 1 h)
+        // reads 25:00:00.
         TimeSpan t1 = new TimeSpan(0,0, leftTime);
-        lab_countDown.text = string.Format("{0:D2}:{1:D2}:{2:D2}", t1.Hours, t1.Minutes, t1.Seconds);
+        lab_countDown.text = string.Format("{0:D2}:{1:D2}:{2:D2}", (int)t1.TotalHours, t1.Minutes, t1.Seconds);
     }
 
     public void OnBuySuccessCallback(bool gray)
