@@ -37,6 +37,7 @@ public class MiracleUITreasureFlower : MonoBehaviour
     public void StartRun(Action action, float left, float time)
     {
         iTween.Stop(gameObject);
+        ClearDel();
         sucessDel = action;
         InitLoadingSpr();
         // Resumes partway: with time 10 and left 4, the bar starts at 0.6 and fills over 4
@@ -48,6 +49,7 @@ public class MiracleUITreasureFlower : MonoBehaviour
     public void StartRun(Action action, float time)
     {
         iTween.Stop(gameObject);
+        ClearDel();
         sucessDel = action;
         InitLoadingSpr();
         iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", 1d, "time", time, "onupdate", "UpdateValue", "oncomplete", "StopMove_Sucess"));
