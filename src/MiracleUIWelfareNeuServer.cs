@@ -288,6 +288,7 @@ public class MiracleUIWelfareNeuServer : MonoBehaviour
                 if (leftButtonList[i].m_id == id)
                 {
                     leftButtonList[i].OnClickItem(null);
+                    SetSetLeftButtonToggle(i);
                 }
             }
 
