@@ -168,10 +168,9 @@ public class MiracleUIWingAcitveMenu : MonoBehaviour
                 step += 2;
             }
         }
-        if (step == 2)
+        for (int i = step; i < objs.Length; i++)
         {
-            objs[2].text = string.Empty;
-            objs[3].text = string.Empty;
+            objs[i].text = string.Empty;
         }
     }
     /// <summary>
