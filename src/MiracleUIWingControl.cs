@@ -83,6 +83,8 @@ public class MiracleUIWingControl : MonoBehaviour
 	public bool GameUIWingPoint()
 	{
 		SetState ();
+		isUpLevel = ToolHelper.Instance.IsWingCanUPlevel();
+		isgodwinguplevel = ToolHelper.Instance.IsGodOfWingCanUplevelUP();
 		return isUpLevel || isgodwinguplevel;
 	}
 
@@ -276,6 +278,7 @@ public class MiracleUIWingControl : MonoBehaviour
 			if (!isNormalStre) {
 				isNormalStre = !isNormalStre;
 			}
+			StopStartFastEnhance ();
 			UpdateStrenghLab ();
 			WingTrans.SetActive (false);WingOfGod.gameObject.SetActive (true);
 			WingOfGod.ShowWingOfGod (true);
