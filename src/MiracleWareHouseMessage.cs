@@ -37,12 +37,14 @@ public class ClipboardManager
     {
         // Calls a Java method by name on the current Unity Android activity. With no activity,
         // nothing is copied.
-        var jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        var jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-        if (jo == null)
+        using (var jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (var jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
         {
-            return;
+            if (jo == null)
+            {
+                return;
+            }
+            jo.Call("copyTextToClipboard", input);
         }
-        jo.Call("copyTextToClipboard", input);
     }
 }
