@@ -75,7 +75,7 @@ public class MiracleWelfareNeuServerAckflowItem : MiracleWelfareNeuServerItemBas
         Proto.RefluxGiftData roleRefluxGiftData = roleData != null ? roleData.refluxGiftData : new Proto.RefluxGiftData();
         this.m_maxProgress = entry.needRefluxRoleNum;
         this.m_needLevel = entry.pickLevel;
-        this.m_index = (uint)(roleData != null && roleData.totalChargeEntry != null ? roleRefluxGiftData.index : index);
+        this.m_index = (uint)(roleData != null && roleData.refluxGiftData != null ? roleRefluxGiftData.index : index);
         this.m_totalReturn = roleRefluxGiftData.refluxRolesNum;
 
         SetNameLabel(Singleton<ToolHelper>.Instance.ConvertByteToString(entry.name));
