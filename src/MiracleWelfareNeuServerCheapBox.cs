@@ -190,7 +190,7 @@ public class MiracleWelfareNeuServerCheapBox : MonoBehaviour,IMiracleWelfareNeuS
 	}
 	private void DestoryTexture(UITexture uiTexture)
 	{
-		if (uiTexture != null)
+		if (uiTexture != null && uiTexture.mainTexture != null)
 		{
 			MiracleResourceManager.Instance.RemoveLoadAssetBundle(uiTexture.mainTexture.name, MiracleEnumType.TargetType.TEXTURE,false);
 			uiTexture.mainTexture = null;
