@@ -14,6 +14,7 @@ public class MiracleWelfareNeuServerCheapBox : MonoBehaviour,IMiracleWelfareNeuS
 	private UILabel endTimeLabel;
 	private UILabel desLabel;
 	private UITexture bgTexture;
+	private string requestedTextureName;
 	private UIPanel scrollViewPanel;
 	private UIScrollView scrollView;
 	private UIGrid grid;
@@ -170,6 +171,7 @@ public class MiracleWelfareNeuServerCheapBox : MonoBehaviour,IMiracleWelfareNeuS
 	{
 		if (string.IsNullOrEmpty(textureName) == true)
 			return;
+		requestedTextureName = textureName;
 		// The old texture is released only when the name differs. The same name keeps the loaded
 		// texture and skips the reload.
 		if (bgTexture.mainTexture != null && bgTexture.mainTexture.name.Equals(textureName,StringComparison.Ordinal) == false)
@@ -182,6 +184,15 @@ public class MiracleWelfareNeuServerCheapBox : MonoBehaviour,IMiracleWelfareNeuS
 			System.Action<UnityEngine.Object> onLoadFinished = (UnityEngine.Object asset) =>
 			{
 				Texture texture = (Texture)asset;
+				if (textureName.Equals(requestedTextureName, StringComparison.Ordinal) == false)
+				{
+					MiracleResourceManager.Instance.RemoveLoadAssetBundle(textureName, MiracleEnumType.TargetType.TEXTURE, false);
+					return;
+				}
+				if (bgTexture.mainTexture != null && bgTexture.mainTexture.name.Equals(textureName, StringComparison.Ordinal) == false)
+				{
+					this.DestoryTexture(bgTexture);
+				}
 				bgTexture.mainTexture = texture;
 				bgTexture.Update();
 			};

@@ -17,6 +17,7 @@ public class MiracleWelfareNeuServerExchange : MonoBehaviour, IMiracleWelfareNeu
     protected UIGrid itemTable;
     protected MiracleWelfareNeuServerExchangeItem itemPrefab;
     protected List<MiracleWelfareNeuServerExchangeItem> itemList = new List<MiracleWelfareNeuServerExchangeItem>();
+    private string requestedTextureName;
 
     public void Init()
     {
@@ -49,6 +50,7 @@ public class MiracleWelfareNeuServerExchange : MonoBehaviour, IMiracleWelfareNeu
 		// An empty name keeps whatever banner is already shown.
 		if (string.IsNullOrEmpty (textureName))
 			return;
+        requestedTextureName = textureName;
         // The old banner bundle is released only when a different name is requested. The same name
         // keeps the texture and skips the reload.
         if (bgTexture.mainTexture != null && !bgTexture.mainTexture.name.Equals(textureName, StringComparison.Ordinal))
@@ -63,6 +65,15 @@ public class MiracleWelfareNeuServerExchange : MonoBehaviour, IMiracleWelfareNeu
             MiracleResourceManager.Instance.LoadAssetBundle(textureName, MiracleEnumType.TargetType.TEXTURE, typeof(Texture), (UnityEngine.Object asset) =>
             {
                 Texture tx = (Texture)asset;
+                if (!textureName.Equals(requestedTextureName, StringComparison.Ordinal))
+                {
+                    MiracleResourceManager.Instance.RemoveLoadAssetBundle(textureName, MiracleEnumType.TargetType.TEXTURE, false);
+                    return;
+                }
+                if (bgTexture.mainTexture != null && !bgTexture.mainTexture.name.Equals(textureName, StringComparison.Ordinal))
+                {
+                    DestoryTexture(bgTexture);
+                }
                 bgTexture.mainTexture = tx;
                 bgTexture.Update();
             });

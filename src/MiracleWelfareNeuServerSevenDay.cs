@@ -11,6 +11,7 @@ using UnityEngine;
 public class MiracleWelfareNeuServerSevenDay : MonoBehaviour, IMiracleWelfareNeuServerInterface
 {
     private UITexture bgTexture;
+    private string requestedTextureName;
 
     private UILabel startTimeLabel;
     private UILabel endTimeLabel;
@@ -75,6 +76,7 @@ public class MiracleWelfareNeuServerSevenDay : MonoBehaviour, IMiracleWelfareNeu
         {
             return;
         }
+        requestedTextureName = textureName;
         // A different picture is released before the new one is requested, so only one title
         // bundle is held at a time.
         if (bgTexture.mainTexture != null && !bgTexture.mainTexture.name.Equals(textureName, StringComparison.Ordinal))
@@ -89,6 +91,15 @@ public class MiracleWelfareNeuServerSevenDay : MonoBehaviour, IMiracleWelfareNeu
             MiracleResourceManager.Instance.LoadAssetBundle(textureName, MiracleEnumType.TargetType.TEXTURE, typeof(Texture), asset =>
             {
                 Texture texture = (Texture)asset;
+                if (!textureName.Equals(requestedTextureName, StringComparison.Ordinal))
+                {
+                    MiracleResourceManager.Instance.RemoveLoadAssetBundle(textureName, MiracleEnumType.TargetType.TEXTURE, false);
+                    return;
+                }
+                if (bgTexture.mainTexture != null && !bgTexture.mainTexture.name.Equals(textureName, StringComparison.Ordinal))
+                {
+                    DestoryTexture(bgTexture);
+                }
                 bgTexture.mainTexture = texture;
                 bgTexture.Update();
             });

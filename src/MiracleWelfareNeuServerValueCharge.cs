@@ -9,6 +9,7 @@ using UnityEngine;
 public class MiracleWelfareNeuServerValueCharge : MonoBehaviour, IMiracleWelfareNeuServerInterface
 {
     private UITexture bgTexture;
+    private string requestedTextureName;
     private UILabel startTimeLabel;
     private UILabel endTimeLabel;
     private UILabel desLabel;
@@ -72,6 +73,7 @@ public class MiracleWelfareNeuServerValueCharge : MonoBehaviour, IMiracleWelfare
         {
             return;
         }
+        requestedTextureName = textureName;
         // A texture with a different name is released before the new one loads. The same name is
         // kept and not reloaded.
         if (bgTexture.mainTexture != null && !bgTexture.mainTexture.name.Equals(textureName, StringComparison.Ordinal))
@@ -85,6 +87,15 @@ public class MiracleWelfareNeuServerValueCharge : MonoBehaviour, IMiracleWelfare
             MiracleResourceManager.Instance.LoadAssetBundle(textureName, MiracleEnumType.TargetType.TEXTURE, typeof(Texture), delegate(UnityEngine.Object asset)
             {
                 Texture texture = asset as Texture;
+                if (!textureName.Equals(requestedTextureName, StringComparison.Ordinal))
+                {
+                    MiracleResourceManager.Instance.RemoveLoadAssetBundle(textureName, MiracleEnumType.TargetType.TEXTURE, false);
+                    return;
+                }
+                if (bgTexture.mainTexture != null && !bgTexture.mainTexture.name.Equals(textureName, StringComparison.Ordinal))
+                {
+                    DestoryTexture(bgTexture);
+                }
                 bgTexture.mainTexture = texture;
                 
                 bgTexture.Update();
