@@ -252,9 +252,8 @@ public class MiracleWelfareNeuServerRecallRewardItem : MiracleWelfareNeuServerIt
 
     public void OnDestroy()
     {
-        // Clears the shared static delegate, which drops the handlers of every row, not only this
-        // one's.
-        OnRewardGetCallback = null;
+        // Removes only this row's handler from the shared static delegate.
+        OnRewardGetCallback -= UpdaterewardGetState;
     }
 
 }
