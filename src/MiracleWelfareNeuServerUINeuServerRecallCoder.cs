@@ -90,9 +90,8 @@ public class MiracleWelfareNeuServerUINeuServerRecallCoder : MonoBehaviour, IMir
 
     private void OnuseReCoderClick(GameObject go)
     {
-        // The check uses the untrimmed value. Input of only spaces passes here and is sent as an
-        // empty code after the Trim in the request.
-        if (string.IsNullOrEmpty(m_iptCoder.value))
+        // The check uses the trimmed value, the same value the request sends.
+        if (string.IsNullOrEmpty(m_iptCoder.value) || m_iptCoder.value.Trim().Length == 0)
         {
             MiracleUIManager.Instance.OpenErrorTips(MiracleLanguageManager.Instance.GetText(7525), true, false);
         }
