@@ -28,6 +28,10 @@ public class MiralceWelfareNeuServerDoubleLoot : MonoBehaviour, IMiracleWelfareN
 
     private bool isInit;
 
+    private string pendingTextureName;
+
+    private bool isDestroyed;
+
     /// <summary>
     /// The bottom grid and the template Item01 start hidden. The template is never shown, only
     /// cloned, so each clone also starts inactive.
@@ -108,8 +112,14 @@ public class MiralceWelfareNeuServerDoubleLoot : MonoBehaviour, IMiracleWelfareN
             }
             if (textureBg.mainTexture == null || !textureBg.mainTexture.name.Equals(textureName, StringComparison.Ordinal))
             {
+                pendingTextureName = textureName;
                 MiracleResourceManager.Instance.LoadAssetBundle(textureName, MiracleEnumType.TargetType.TEXTURE, typeof(Texture), delegate(UnityEngine.Object asset)
                 {
+                    if (isDestroyed || !textureName.Equals(pendingTextureName, StringComparison.Ordinal))
+                    {
+                        MiracleResourceManager.Instance.RemoveLoadAssetBundle(textureName, MiracleEnumType.TargetType.TEXTURE, false);
+                        return;
+                    }
                     Texture mainTexture = (Texture)asset;
                     // Runs when the load completes. Update refreshes the widget so it draws the
                     // new texture.
@@ -220,6 +230,7 @@ public class MiralceWelfareNeuServerDoubleLoot : MonoBehaviour, IMiracleWelfareN
     /// </summary>
     private void OnDestroy()
     {
+        isDestroyed = true;
         DestoryTexture(textureBg);
     }
 }
