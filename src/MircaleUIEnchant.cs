@@ -404,7 +404,7 @@ public class MircaleUIEnchant : MonoBehaviour {
         }
         // Highest level first, so entry needNumber-1 is the lowest level among the best needNumber
         // pieces.
-        posDataList.Sort((x, y) => {return x.attrlvl <= y.attrlvl ? 1 : -1;});
+        posDataList.Sort((x, y) => {return y.attrlvl.CompareTo(x.attrlvl);});
 
         int index = 0;
         additionPropertyList.Clear();
