@@ -239,6 +239,7 @@ public class MircaleUIStrenghItem : MonoBehaviour
             {
                 spr_ExpLine.width = width;
                 spr_ExpLine.enabled = true;
+                spr_Bar.enabled = true;
                 return;
             }
             else if (len <= 0)
