@@ -9,7 +9,7 @@ public class PointsInfo  {
 	public void HidenThis()
 	{
 		if (null != PointerTransForm
-			&& PointerTransForm.gameObject.activeInHierarchy) {
+			&& PointerTransForm.gameObject.activeSelf) {
 			PointerTransForm.gameObject.SetActive (false);
 		}
 	}
