@@ -280,7 +280,7 @@ public class SpiritRotateAround : MiracleAnimatorController {
             Hashtable ht = new Hashtable();
             ht.Add("path", paths);
             ht.Add("easeType", iTween.EaseType.linear);
-            ht.Add("speed", Time.deltaTime);
+            ht.Add("speed", moveSpeed);
             ht.Add("movetopath", true);
             ht.Add("orienttopath", true);
             // movetopath makes iTween first move from the current position to the start of the
@@ -318,7 +318,7 @@ public class SpiritRotateAround : MiracleAnimatorController {
         }
         var rotate = Quaternion.LookRotation(point - transform.position);
         transform.rotation = Quaternion.Lerp(transform.rotation, rotate, rotateSpeed * Time.deltaTime);
-        Vector3 dis = (point - transform.localPosition).normalized;
+        Vector3 dis = (point - transform.position).normalized;
         // The spirit moves 0.1 units per second, which is 0.002 per frame at deltaTime 0.02.
         transform.Translate(dis * 0.1f * Time.deltaTime, Space.World);
         return false;
@@ -353,6 +353,7 @@ public class SpiritRotateAround : MiracleAnimatorController {
     /// Clearing Instance lets the next spirit's Awake claim it.
     /// </summary>
     public void OnDestroy() {
-        Instance = null;
+        if (Instance == this)
+            Instance = null;
     }
 }
