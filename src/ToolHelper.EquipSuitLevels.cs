@@ -889,9 +889,6 @@ public partial class ToolHelper : Singleton<ToolHelper>
                 {
                     EquipBaseInfo equipInfo = InfoMgr<EquipBaseInfo>.Instance.GetInfo(pos.equip.infoId);
                     int min = Mathf.Min(equipInfo.gemNum, pos.gemInfoId.Count);
-                    // For a passed role the socket-capped trim is applied in place, so
-                    // role.bodyinfo loses gem ids past gemNum. The local-hero branch only counts.
-                    pos.gemInfoId.RemoveRange(min, pos.gemInfoId.Count - min);
                     sumLev += min;
                 }
             }
