@@ -215,6 +215,10 @@ public partial class ToolHelper : Singleton<ToolHelper>
         EquipBaseInfo equip = InfoMgr<EquipBaseInfo>.Instance.GetInfo(itemInfo.infoId);        
         // Items for another occupation return false with bodyItem null, without looking at the
         // body.
+        if (Singleton<MiracleHero>.Instance.showOccupation == 0)
+        {
+            Singleton<MiracleHero>.Instance.showOccupation = Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation;
+        }
         bool isMyPro = IsMyOccupation(equip);
         //如果是别的职业的装备，就不用判断了，双持武器必须是同一职业才能双持         
         if (!isMyPro)
@@ -225,8 +229,8 @@ public partial class ToolHelper : Singleton<ToolHelper>
         // Any position value not listed in the switch below leaves this default, so such items are
         // compared against the armor slot.
         BodyPosition pos = BodyPosition.BodyPosition_Armor;
-        // This runs after IsMyOccupation above, so that check used showOccupation as it was on
-        // entry. The assignment changes shared hero state and outlives this call.
+        // showOccupation is already set before IsMyOccupation above, so this check finds it
+        // nonzero. The assignment changes shared hero state and outlives this call.
         if (Singleton<MiracleHero>.Instance.showOccupation == 0)
         {
             Singleton<MiracleHero>.Instance.showOccupation = Singleton<MiracleHero>.Instance.OnLineHeroRole.occupation;
