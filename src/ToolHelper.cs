@@ -321,7 +321,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
         MapInfo info = InfoMgr<MapInfo>.Instance.InfoDic[mapID];
         if (info == null)
         {
-            DebugUtil.LogError("MAP 不存在" + Singleton<MiracleHero>.Instance.OnLineHeroRole.mapId);
+            DebugUtil.LogError("MAP 不存在" + mapID);
             return Vector2.zero;
         }
         v = v * 1.0f;
@@ -807,8 +807,9 @@ public partial class ToolHelper : Singleton<ToolHelper>
             }
             MiracleResourceManager.Instance.LoadMatDependences(path);
         }
-        catch (Exception)
+        catch (Exception e)
         {
+            DebugUtil.LogError("load matdepends failed:" + e);
         }
     }
 
@@ -826,8 +827,9 @@ public partial class ToolHelper : Singleton<ToolHelper>
             }
             MiracleResourceManager.Instance.LoadDependenceInfo(path);
         }
-        catch (Exception)
+        catch (Exception e)
         {
+            DebugUtil.LogError("load dependence failed:" + e);
         }
     }
     void LoadXMLMapData(string file)
@@ -836,6 +838,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
         if (!System.IO.File.Exists(path))
         {
             DebugUtil.LogError("file not exits:" + path);
+            return;
         }
         if (InfoMgr<MapInfo>.Instance.MapInfoDic != null)
         {
