@@ -77,6 +77,8 @@ public class UIOnlinePractice : MonoBehaviour {
     }
 
     public void OnDestroy() {
-        Instance = null;
+        if (Instance == this) {
+            Instance = null;
+        }
     }
 }
