@@ -52,8 +52,8 @@ public class UIStrongItemExp : MonoBehaviour
 		InitCompoment();
 		Label_Title.text = title;
 		Label_Evaluation.text = evaluation;
-		// A zero or negative percent hides the fill. A positive percent only resizes the fill and
-		// leaves its active state as it is.
+		// A zero or negative percent hides the fill. A positive percent shows and resizes the
+		// fill.
 		if (percent <= 0)
 		{
 			par.gameObject.SetActive(false);
@@ -64,6 +64,7 @@ public class UIStrongItemExp : MonoBehaviour
 			// example, percent 0.5 with a 200-wide background gives a 100-wide fill, and 0.333
 			// gives 66. Percent is read as a 0..1 fraction; a value above 1 makes the fill wider
 			// than the background.
+			par.gameObject.SetActive(true);
 			par.width = Mathf.FloorToInt(percent*progressBar.width);
 			// The first child of the fill is placed 20 units left of the fill's right end. With a
 			// 100-wide fill it sits at x = 80. The fill must have at least one child, or GetChild
