@@ -30,8 +30,10 @@ namespace cn.seltevia.csharp.utils
 
                 byte[] data = Encoding.UTF8.GetBytes(buffer.ToString().TrimEnd('&'));
                 /*发送数据*/
-                Stream reqStream = request.GetRequestStream();
-                reqStream.Write(data, 0, data.Length);
+                using (Stream reqStream = request.GetRequestStream())
+                {
+                    reqStream.Write(data, 0, data.Length);
+                }
 
                 /*接收响应*/
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
@@ -63,9 +65,11 @@ namespace cn.seltevia.csharp.utils
                 /*发送数据*/
                 byte[] data = Encoding.UTF8.GetBytes(jsonData);
                 request.ContentLength = data.Length;
-                Stream reqStream = request.GetRequestStream();
-                reqStream.Write(data, 0, data.Length);
-                reqStream.Close();
+                using (Stream reqStream = request.GetRequestStream())
+                {
+                    reqStream.Write(data, 0, data.Length);
+                    reqStream.Close();
+                }
 
                 /*接收响应*/
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
