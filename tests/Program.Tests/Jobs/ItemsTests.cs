@@ -663,6 +663,22 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void AGainedItemThatTheItemTableLacksIsTakenWithoutAnError()
+		{
+			// The server gives an item whose id the client's item table does not have (a newer server's item); another
+			// account's role, so that the Tester's bag keeps only known items.
+			using (Game other = new Game(this.game))
+			{
+				other.InWorld("newitem", "Newcomer");
+				int shown = other.Player.Output.Length;
+				other.Gm("additem 99999 1", "infoId=99999, count=1");
+				other.Do("wait 0.5"); // the push handled
+				other.Screen("GameUI/rtop/UI_LobbyMap");
+				Assert.DoesNotContain("Exception", other.Player.Output.Substring(shown));
+			}
+		}
+
+		[Fact]
 		public void SynthesisMakesAStoneFromTheBagsStones()
 		{
 			const string Synthesis = "UIRoot/PanelRoot/UISynthesis/Synthesis/";
