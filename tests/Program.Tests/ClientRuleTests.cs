@@ -24,6 +24,7 @@ namespace Program.Tests
 		{
 			OnlineField.SetValue(Singleton<MiracleHero>.Instance, this.online);
 			InfoMgr<FunctionPushInfo>.Instance.InfoDic.Remove(9001);
+			InfoMgr<EquipBaseInfo>.Instance.InfoDic.Remove(9002);
 		}
 
 		[Fact]
@@ -54,6 +55,27 @@ namespace Program.Tests
 			Assert.True(task.IsTaskLock());
 			hero.level = 30;
 			Assert.False(task.IsTaskLock());
+		}
+
+		[Fact]
+		public void CountingAnotherRolesGemsCapsThemAtTheSocketsAndKeepsItsGems()
+		{
+			// Another role's boots with one socket keep three gem ids at their body position (gems stay with the position
+			// when the piece worn there changes).
+			EquipBaseInfo boots = new EquipBaseInfo();
+			boots.id = 9002;
+			boots.gemNum = 1;
+			InfoMgr<EquipBaseInfo>.Instance.InfoDic[9002] = boots;
+			Proto.OtherRoleBody body = new Proto.OtherRoleBody();
+			body.bodyPos = 9;
+			body.equip = new Proto.OtherRoleItem();
+			body.equip.infoId = 9002;
+			body.gemInfoId.AddRange(new uint[] { 1201, 1202, 1203 });
+			MiracleNetRoleInfo role = new MiracleNetRoleInfo();
+			role.bodyinfo.Add(body);
+
+			Assert.Equal(1, ToolHelper.Instance.GetGemCount(role));
+			Assert.Equal(new List<uint> { 1201, 1202, 1203 }, role.bodyinfo[0].gemInfoId);
 		}
 
 		[Fact]
