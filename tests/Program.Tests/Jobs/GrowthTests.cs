@@ -215,6 +215,11 @@ namespace Program.Tests
 			this.game.Do("wait 0.5");
 			this.game.Screen(item + "Label_Info \"Reach level 60 (now 30).\"");
 			Assert.DoesNotContain("<- 7502", this.game.Server.Output.Substring(from));
+			// The claimed level 30 row's background sends nothing either.
+			from = this.game.Server.Output.Length;
+			this.game.Do("click " + Achievements + "ChildAchievement/Grid/uimiracleachievementitem(Clone)[Reach level 30 (now 30).]/BG");
+			this.game.Do("wait 0.5");
+			Assert.DoesNotContain("<- 7502", this.game.Server.Output.Substring(from));
 			this.game.Do("click " + Achievements + "MainBG/BtnClose");
 			this.game.Do("click " + Info + "MainBG/BtnClose");
 			this.game.Screen(Hud + "rtop/UI_LobbyMap/TopRight2Table/FunctionList/Btn_8_Hero");
