@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using UnityEngine;
 using Xunit;
 
 namespace Program.Tests
@@ -76,6 +77,44 @@ namespace Program.Tests
 
 			Assert.Equal(1, ToolHelper.Instance.GetGemCount(role));
 			Assert.Equal(new List<uint> { 1201, 1202, 1203 }, role.bodyinfo[0].gemInfoId);
+		}
+
+		[Fact]
+		public void AMailOlderThanAWeekShowsNoTimeLeft()
+		{
+			LanguageInfo oldText;
+			bool hadText = InfoMgr<LanguageInfo>.Instance.InfoDic.TryGetValue(524, out oldText);
+			LanguageInfo text = new LanguageInfo();
+			text.id = 524;
+			text.cn = "{0} days left";
+			InfoMgr<LanguageInfo>.Instance.InfoDic[524] = text;
+			uint synced = MiracleTime.Instance.LastSyncServerTime;
+			GameObject cell = new GameObject("uimail");
+			try
+			{
+				foreach (string child in new[] { "UI_Mail_Select", "UI_Mail_Icon", "UI_AttachFlag", "Label_LeftTime", "Label_MailTitle", "UI_WebFlag" })
+				{
+					GameObject go = new GameObject(child);
+					go.transform.parent = cell.transform;
+					if (child.StartsWith("Label", StringComparison.Ordinal)) go.AddComponent<UILabel>(); else go.AddComponent<UISprite>();
+				}
+				MiracleUISocialMailCell mailCell = cell.AddComponent<MiracleUISocialMailCell>();
+				OnlineHero(10).MailStatus[7] = new Proto.CmdMailStatus();
+				MiracleTime.Instance.LastSyncServerTime = 10000000;
+				// Eight days old: the week is over, no days are left (the last day's count, as a mail in its last day shows).
+				MyMailData mail = new MyMailData();
+				mail.mailId = 7;
+				mail.createTime = MiracleTime.Instance.CurServerTime - 8 * 86400;
+				mail.title = System.Text.Encoding.UTF8.GetBytes("Old");
+				mailCell.BindMailData(mail, false);
+				Assert.Equal("1 days left", mailCell.m_LabLeftTime.text);
+			}
+			finally
+			{
+				UnityEngine.Object.DestroyImmediate(cell);
+				MiracleTime.Instance.LastSyncServerTime = synced;
+				if (hadText) InfoMgr<LanguageInfo>.Instance.InfoDic[524] = oldText; else InfoMgr<LanguageInfo>.Instance.InfoDic.Remove(524);
+			}
 		}
 
 		[Fact]
