@@ -125,17 +125,22 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// "role NAME": another player's role of that name, held by the stand-in (its account is the name).
+		/// "role NAME [POWER]": another player's role of that name, held by the stand-in (its account is the name), of that
+		/// power (none when not given).
 		/// </summary>
 		[Typed("role")]
-		private void NewRole(string name)
+		private void NewRole(string line)
 		{
-			if (name.Length == 0 || this.RoleNamed(name) != null)
+			string[] parts = line.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			string name = parts.Length > 0 ? parts[0] : "";
+			uint power = 0;
+			if (name.Length == 0 || this.RoleNamed(name) != null || (parts.Length > 1 && !uint.TryParse(parts[1], out power)))
 			{
 				Console.WriteLine("[console] role: a new name is needed");
 				return;
 			}
 			RoleBase role = this.CreateRole(name, Encoding.UTF8.GetBytes(name), 1);
+			role.power = power;
 			Console.WriteLine("[console] role " + name + " is " + role.roleId);
 		}
 

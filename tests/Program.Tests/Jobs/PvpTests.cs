@@ -120,6 +120,46 @@ namespace Program.Tests
 			this.game.Do("click " + Panels + "UIDailyActivityReward/Backgroud/BtnClose");
 			this.game.Screen(Hud + "TopRight2Table/BtnReward");
 		}
+
+		// A role in a team loses to a stronger one (in a world of its own); in its defeat cooldown a challenge offers the skip
+		// alone: paying it starts no fight while the role is in its team, whose leave is asked again at the next challenge.
+		[Fact]
+		public void ArenaDefeatCooldownSkippedInATeamStartsNoFight()
+		{
+			const string Arena = Panels + "UIArena/";
+			const string Team = Panels + "UITeam02/";
+			const string TeamButton = "UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/UI_TeamBtn";
+			const string Leave = Panels + "UIPromptBox/Grid/Lab_Tips1 \"Entering Arena Ranking takes you out of your team for a while. Go on?\"";
+			using (Game game = new Game())
+			{
+				game.Server.Send("role Champion 5000");
+				game.Server.WaitFor(o => o.Contains("[console] role Champion is "));
+				game.InWorld("arenateam", "Loser");
+				game.Gm("money ticket 10", "-> 516 CmdAttrCoinNtf {ticket=10");
+				game.Do("click " + TeamButton);
+				game.Do("click " + TeamButton);
+				game.ClickAndWaitServer(Team + "Team_List/Btn_Create", "-> 1410 CmdTeamCreateTeamSucRes");
+				game.Do("click " + Team + "Team_MainBG/BtnClose");
+				game.Do("wait 0.6");
+				game.Do("click " + Hud + "TopRight2Table/BtnReward");
+				game.Screen(Panels + "UIDailyActivityReward/Event/EventList1/Grid/3/Btn_Go");
+				game.ClickAndWaitServer(Panels + "UIDailyActivityReward/Event/EventList1/Grid/3/Btn_Go", "-> 3903 CmdArenaInstanceListRes");
+				game.Screen(Arena + "ChallengePlayer1/Name \"Champion\"");
+				game.Do("click " + Arena + "ChallengePlayer1/0");
+				game.Screen(Leave);
+				game.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "<- 1432 CmdTeamTmpLeaveReq", "-> 3908 CmdArenaInstanceEndNtf {infoId=1, result=False");
+				game.ClickAndWaitServer(Panels + "ArenaAccount/Btn", "-> 601 CmdMapRoleEnterNtf {mapId=101", "-> 3903 CmdArenaInstanceListRes");
+				game.Screen(Arena + "PlayerInfo/Label_CoolDown/Label");
+				game.Do("click " + Arena + "ChallengePlayer1/0");
+				game.Screen(Panels + "UIPromptBox/Grid/Lab_Tips1 \"Skip the defeat cooldown for 1 diamonds?\"");
+				int paid = game.Server.Output.Length;
+				game.ClickAndWaitServer(Panels + "UIPromptBox/UI_Btn_OK", "<- 3909", "-> 3910 CmdArenaInstanceResetDefeatCDRes");
+				game.Do("wait 1");
+				Assert.DoesNotContain("<- 3906", game.Server.Output.Substring(paid));
+				game.Do("click " + Arena + "ChallengePlayer1/0");
+				game.Screen(Leave);
+			}
+		}
 	}
 
 	[CollectionDefinition("PvpMatch")]
