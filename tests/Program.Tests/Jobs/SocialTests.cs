@@ -527,11 +527,18 @@ namespace Program.Tests
 					loner.Do("click " + Panels + "UISetting/PagingBtn/BtnNum02_Dark");
 					loner.Do("click " + Panels + "UISetting/Panel_Game/SocialSetting/Label_Manual/Switch_Manual");
 					loner.Do("click " + Panels + "UISetting/MainBG/BtnClose");
+					// The member invites it first: two invitations of the one team, which a single refusal turns down, closing the popup.
+					this.game.Do("click " + Team + "PagingBtnRight/2");
+					this.ClickAndWaitServer(Team + "Team_List/NearbyTeam/PagingBtn_NearbyTeam/2", "-> 1425 CmdTeamRefreshNearPlayersRes");
+					this.ClickAndWaitServer(Near + "Btn_Apply", "-> 1403 CmdTeamInviteMeToTeamNtf {srcRole={roleid=");
+					this.game.Do("click " + Team + "PagingBtnRight/3");
+					loner.Screen(Panels + "UITeamWindow/TeamPopup/UI_PopupBG/Grid/Grid/UIWindowsInfo/Label_Leader \"Tester\"");
 					mate.Do("click " + Team + "PagingBtnRight/2");
 					mate.ClickAndWaitServer(Team + "Team_List/NearbyTeam/PagingBtn_NearbyTeam/2", "-> 1425 CmdTeamRefreshNearPlayersRes");
 					mate.ClickAndWaitServer(Near + "Btn_Apply", "-> 1403 CmdTeamInviteMeToTeamNtf {srcRole={roleid=");
 					loner.Screen(Panels + "UITeamWindow/TeamPopup/UI_PopupBG/Grid/Grid/UIWindowsInfo/Label_Leader \"Mate\"");
 					loner.ClickAndWaitServer(Panels + "UITeamWindow/TeamPopup/UI_PopupBG/Grid/Grid/UIWindowsInfo/Btn_Cancel", "-> 1427 CmdTeamResponseInviteToTeamNtf {name=\"Loner\"}");
+					Assert.DoesNotContain(Panels + "UITeamWindow/TeamPopup", loner.Screen("--- screen ---"));
 					mate.Screen("gmtipslabel(Clone) \"Loner turned down your invitation.");
 				}
 				mate.Do("click " + Team + "Team_MainBG/BtnClose");
