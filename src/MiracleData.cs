@@ -1046,10 +1046,10 @@ public class MiracleData : Singleton<MiracleData>
             // receive the monster's head info.
             if (skillController != null && skillController.Target != null && !skillController.Target.isRole && skillController.Target.id == monId)
             {
-                MiracleUIGameUI ReferenceBuffer = MiracleGameManager.Instance.GameUI;
-                if (null != ReferenceBuffer)
+                MiracleUIGameUI gameUI = MiracleGameManager.Instance.GameUI;
+                if (null != gameUI)
                 {
-                    ReferenceBuffer.m_UIRoleHead.SetMonsterHeadInfo(targetEffect);
+                    gameUI.m_UIRoleHead.SetMonsterHeadInfo(targetEffect);
                 }
             }
         }
@@ -1068,10 +1068,10 @@ public class MiracleData : Singleton<MiracleData>
             MiracleMainCharacterSkillController skillController = MiracleGameManager.Instance.MainCharacterSkillController;
             if (skillController != null && skillController.Target != null && !skillController.Target.isRole && skillController.Target.id == monId)
             {
-                MiracleUIGameUI ReferenceBuffer = MiracleGameManager.Instance.GameUI;
-                if (null != ReferenceBuffer)
+                MiracleUIGameUI gameUI = MiracleGameManager.Instance.GameUI;
+                if (null != gameUI)
                 {
-                    ReferenceBuffer.m_UIRoleHead.SetMonsterHeadInfo(targetEffect, time);
+                    gameUI.m_UIRoleHead.SetMonsterHeadInfo(targetEffect, time);
                 }
             }
         }
