@@ -335,7 +335,7 @@ public class MiracleArenaManager : MonoBehaviour
     }
     public void OpenRank(GameObject go)
     {
-        if (!MiracleFunctionPushManager.Instance.IsFuncPush(40))
+        if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Rank))
         {
             MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5091));
             return;

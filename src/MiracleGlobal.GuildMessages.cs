@@ -231,7 +231,7 @@ public partial class MiracleGlobal : MonoBehaviour
 
             // The invitation is dropped silently, with no reply sent, while feature 340 is not
             // pushed or a cutscene is active.
-            if (!MiracleFunctionPushManager.Instance.IsFuncPush(340))
+            if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Alliance))
             {
                 return;
             }

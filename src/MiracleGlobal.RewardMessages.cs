@@ -16,7 +16,7 @@ public partial class MiracleGlobal : MonoBehaviour
             CmdOnlineRewardDataNtf ntf = ProtoBuf.Serializer.Deserialize<CmdOnlineRewardDataNtf>(ms);
             // When the function is not pushed, the message values are ignored. Local defaults are
             // set instead: openTime is now and every counter is zero, which makes diffDay 1.
-            if (MiracleFunctionPushManager.Instance.IsFuncPush(360))
+            if (MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.OnlineReward))
             {
 
                 MiracleHero.Instance.OnLineHeroRole.openTime = ntf.openTime;

@@ -111,7 +111,7 @@ public class MiracleNormalShop : MonoBehaviour
         }
         temp = horse.transform.GetComponent<UISprite>();
         templabel = horse.transform.Find("Label").GetComponent<UILabel>();
-        if (MiracleFunctionPushManager.Instance.IsFuncPush(243))
+        if (MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.HorseMarket))
         {
             temp.atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasNormal(temp.atlas);
             templabel.color = normalCol;
@@ -186,7 +186,7 @@ public class MiracleNormalShop : MonoBehaviour
                     UIToggle tempToggle = transform.Find("PagingBtn/" + Singleton<MiracleShopData>.Instance.UIShopType.ToString()).gameObject.GetComponent<UIToggle>();
                     tempToggle.Set(true, true);
                 }
-                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(243), true, false);
+                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.HorseMarket), true, false);
                 return;
             }
             if (m_HorseTips.activeSelf)

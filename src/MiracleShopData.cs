@@ -988,7 +988,7 @@ public class MiracleShopData : Singleton<MiracleShopData>
     public bool Have_HorseShopTips()
     {
         bool ble = false;
-        if (MiracleFunctionPushManager.Instance.IsFuncPush(243))
+        if (MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.HorseMarket))
         {
             if (m_HorseNeedLV.Count == 0)
             {
@@ -1114,7 +1114,7 @@ public class MiracleShopData : Singleton<MiracleShopData>
     public bool Have_BlackShopTips()
     {
         bool have = false;
-        if (MiracleFunctionPushManager.Instance.IsFuncPush(210))
+        if (MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.BalckMarket))
         {
             string key = Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString() + "B";
             float lefttime = this.LeftTime_Event(ref m_CurBlackFreshIndex);
@@ -1141,7 +1141,7 @@ public class MiracleShopData : Singleton<MiracleShopData>
         bool bRefresh = false;
         // Have_BlackShopTips runs first and rewrites m_CurBlackFreshIndex. This method may then
         // replace it with the index of the last refresh already passed.
-        if (MiracleFunctionPushManager.Instance.IsFuncPush(210) && !Have_BlackShopTips())
+        if (MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.BalckMarket) && !Have_BlackShopTips())
         {
             int index = GetLastShopRefreshIndex();
             string key = Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString() + "B";
@@ -1222,7 +1222,7 @@ public class MiracleShopData : Singleton<MiracleShopData>
     {
         bool value = false;
         //符石商店没有开启的时候就不亮红点
-        if (ShowRune && MiracleFunctionPushManager.Instance.IsFuncPush(244))
+        if (ShowRune && MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.RuneMarket))
         {
             string key = Singleton<MiracleHero>.Instance.OnLineHeroRole.roleID.ToString() + "R";
             string timeStr = PlayerPrefs.GetString(key);

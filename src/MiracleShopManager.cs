@@ -94,7 +94,7 @@ public class MiracleShopManager : MonoBehaviour
 		// The tab 1 label is never greyed, so its colour serves as the enabled colour for the
 		// other tabs.
 		normalCol = base.transform.Find("PagingBtnRight/1/Label").GetComponent<UILabel>().color;
-		if (MiracleFunctionPushManager.Instance.IsFuncPush(210))
+		if (MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.BalckMarket))
 		{
 			uISprite.atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasNormal(uISprite.atlas);
 			uILabel.color = normalCol;
@@ -123,7 +123,7 @@ public class MiracleShopManager : MonoBehaviour
 		}
 		uISprite = btnsList[3].transform.Find("Mark").GetComponent<UISprite>();
 		uILabel = btnsList[3].transform.Find("Label").GetComponent<UILabel>();
-		if (MiracleFunctionPushManager.Instance.IsFuncPush(244))
+		if (MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.RuneMarket))
 		{
 			uISprite.atlas = Singleton<ToolHelper>.Instance.ReplaceAtlasNormal(uISprite.atlas);
 			uILabel.color = normalCol;
@@ -162,9 +162,9 @@ public class MiracleShopManager : MonoBehaviour
 			m_Shop.RefreshMailItem();
 			break;
 		case 2:
-			if (!MiracleFunctionPushManager.Instance.IsFuncPush(210))
+			if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.BalckMarket))
 			{
-				MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(210), true, false);
+				MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.BalckMarket), true, false);
 				return;
 			}
 			ControlGameObjShow(m_Shop.gameObject, false);
@@ -189,9 +189,9 @@ public class MiracleShopManager : MonoBehaviour
 			DebugUtil.Log("显示充值界面");
 			break;
 		case 4:
-			if (!MiracleFunctionPushManager.Instance.IsFuncPush(244))
+			if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.RuneMarket))
 			{
-				MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(244), true, false);
+				MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.RuneMarket), true, false);
 				return;
 			}
 			ControlGameObjShow(m_Shop.gameObject, false);
@@ -283,14 +283,14 @@ public class MiracleShopManager : MonoBehaviour
 		// Tab objects must keep the numeric names 1 to 4. The name is parsed as the tab number,
 		// and btnsList index is that number minus one.
 		int num = int.Parse(go.name);
-		if (num == 2 && !MiracleFunctionPushManager.Instance.IsFuncPush(210))
+		if (num == 2 && !MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.BalckMarket))
 		{
-			MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(210), true, false);
+			MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.BalckMarket), true, false);
 			btnsList[CurSelect - 1].Set(true, true);
 		}
-		else if (num == 4 && !MiracleFunctionPushManager.Instance.IsFuncPush(244))
+		else if (num == 4 && !MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.RuneMarket))
 		{
-			MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(244), true, false);
+			MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.RuneMarket), true, false);
 			btnsList[CurSelect - 1].Set(true, true);
 		}
 		else
