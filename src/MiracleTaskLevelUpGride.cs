@@ -332,7 +332,7 @@ public class MiracleTaskLevelUpGride : MonoBehaviour
             case 9:
                 if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Rank))
                 {
-                    MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(26), true);
+                    MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.TaskFly), true);
                     return;
                 }
                 MiracleUIManager.Instance.ShowPanel<MiracleUILeadBroad>(MiracleEnumType.UIType.UILeaderboard, Vector3.zero, leadbroad => { leadbroad.ClickPageEvt(leadbroad.m_BtnPages[0].gameObject); });
@@ -404,7 +404,7 @@ public class MiracleTaskLevelUpGride : MonoBehaviour
                 // Blocked only when both functions 230 and 40 are locked; the tip shows the
                 // condition of 230.
                 if (!MiracleFunctionPushManager.Instance.IsFuncPush(230)
-                    && !MiracleFunctionPushManager.Instance.IsFuncPush(40))
+                    && !MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Rank))
                 {
                     MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(230), true);
                     return;

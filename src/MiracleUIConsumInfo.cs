@@ -257,7 +257,7 @@ public class MiracleUIConsumInfo : MonoBehaviour
 		{
 			if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.AuctionHouse))
 			{
-				MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(30), true, false);
+				MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.AuctionHouse), true, false);
 				return;
 			}
 			// The warehouse is closed before the auction house opens. The flag tells the shop that
@@ -816,7 +816,7 @@ public class MiracleUIConsumInfo : MonoBehaviour
 			}
 			else
 			{
-				MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(75), true, false);
+				MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.SevenAim), true, false);
 			}
 			break;
 		case ItemLinKType.Link_ReName:
@@ -916,7 +916,7 @@ public class MiracleUIConsumInfo : MonoBehaviour
 			}
 			else
 			{
-				MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(155), true, false);
+				MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.CollectionCard), true, false);
 			}
 			break;
 		case ItemLinKType.Link_AllenceChangName:
@@ -933,7 +933,7 @@ public class MiracleUIConsumInfo : MonoBehaviour
 			}
 			else
 			{
-				MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(340), true, false);
+				MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.Alliance), true, false);
 			}
 			break;
 		case ItemLinKType.Link_Hallow:
@@ -997,7 +997,7 @@ public class MiracleUIConsumInfo : MonoBehaviour
 			}
 			else
 			{
-				MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(198), true, false);
+				MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.EnergyShield), true, false);
 			}
 			break;
 		case ItemLinKType.Link_Rune:
@@ -1242,7 +1242,7 @@ public class MiracleUIConsumInfo : MonoBehaviour
 	{
 		if (page == 1)
 		{
-			if (!MiracleFunctionPushManager.Instance.IsFuncPush(10))
+			if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.SettingHanger))
 			{
 				MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5091, new object[0]), true, false);
 				return;
@@ -1250,7 +1250,7 @@ public class MiracleUIConsumInfo : MonoBehaviour
 		}
 		else if (page == 2)
 		{
-			if (!MiracleFunctionPushManager.Instance.IsFuncPush(11))
+			if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Kantelu))
 			{
 				MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5091, new object[0]), true, false);
 				return;
@@ -1258,7 +1258,7 @@ public class MiracleUIConsumInfo : MonoBehaviour
 		}
 		else if (page == 3)
 		{
-			if (!MiracleFunctionPushManager.Instance.IsFuncPush(11))
+			if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Kantelu))
 			{
 				MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5091, new object[0]), true, false);
 				return;

@@ -486,7 +486,7 @@ public class MiracleUIEnhanceInfo : MonoBehaviour
         {
             if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Strength))
             {
-                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(171), true);
+                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.Strength), true);
                 return;
             }
         }
@@ -494,7 +494,7 @@ public class MiracleUIEnhanceInfo : MonoBehaviour
         {
             if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.AddTO))
             {
-                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(172), true);
+                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.AddTO), true);
                 return;
             }
         }
@@ -502,7 +502,7 @@ public class MiracleUIEnhanceInfo : MonoBehaviour
         {
             if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Inlay))
             {
-                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(173), true);
+                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.Inlay), true);
                 return;
             }
         }
@@ -510,7 +510,7 @@ public class MiracleUIEnhanceInfo : MonoBehaviour
         {
             if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.ReAttr))
             {
-                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(196), true);
+                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.ReAttr), true);
                 return;
             }
         }

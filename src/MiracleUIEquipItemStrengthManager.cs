@@ -100,7 +100,7 @@ public class MiracleUIEquipItemStrengthManager : MonoBehaviour
             // While advancing is locked, show its unlock condition and stay on the current page.
             if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Advance))
             {
-                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(320)
+                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.Advance)
                     , true, false);
                 // 不能修改这个toggle的状态
                 toggleStr[curPage - 1].Set(true,true);

@@ -304,7 +304,7 @@ public class MiracleUIFightSettingControl : MonoBehaviour
             {
                 this.ControlGameObjShow(false, this.infoObjStr[0]);
                 this.ControlGameObjShow(true, this.infoLockLabStr[0].gameObject);
-                this.infoLockLabStr[0].text = MiracleFunctionPushManager.Instance.GetCondition(160);
+                this.infoLockLabStr[0].text = MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.Skill);
             }
             if (MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Horse))
             {
@@ -376,7 +376,7 @@ public class MiracleUIFightSettingControl : MonoBehaviour
             {
                 this.ControlGameObjShow(false, this.infoObjStr[2]);
                 this.ControlGameObjShow(true, this.infoLockLabStr[2].gameObject);
-                this.infoLockLabStr[2].text = MiracleFunctionPushManager.Instance.GetCondition(290);
+                this.infoLockLabStr[2].text = MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.Pet);
             }
             if (MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Talent))
             {
