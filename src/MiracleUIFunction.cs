@@ -111,12 +111,12 @@ public class MiracleUIFunction : MonoBehaviour
         m_grid_1 = trans.FindChild("grid1").GetComponent<UIGrid>();
         // These function-push ids must match the k values in UpdataBtnShow, which refreshes the
         // same buttons one id at a time.
-        m_BtnAlternate02.SetActive(MiracleFunctionPushManager.Instance.IsFuncPush(360));
+        m_BtnAlternate02.SetActive(MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.OnlineReward));
         m_BtnReward.SetActive(MiracleFunctionPushManager.Instance.IsFuncPush(380));
-        m_RankBtn.SetActive(MiracleFunctionPushManager.Instance.IsFuncPush(40));
+        m_RankBtn.SetActive(MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Rank));
         m_Mail.SetActive(MiracleFunctionPushManager.Instance.IsFuncPush(200));
         m_AuMail.SetActive(MiracleFunctionPushManager.Instance.IsFuncPush(90));
-        m_AuctionMail.SetActive(MiracleFunctionPushManager.Instance.IsFuncPush(30));
+        m_AuctionMail.SetActive(MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.AuctionHouse));
         // The first-charge button shows only when the function is pushed, first-charge info has
         // arrived and its reward is not yet received.
         m_Btn4FirstCharge.SetActive(MiracleFunctionPushManager.Instance.IsFuncPush(120) && Singleton<MiracleWelfareMessage>.Instance.FirstChangeInfo != null && !Singleton<MiracleWelfareMessage>.Instance.FirstChangeInfo.isReceiveFist);
@@ -765,11 +765,11 @@ public class MiracleUIFunction : MonoBehaviour
         }
         if (k == 60 || k == 0)
         {
-            MiracleUIManager.Instance.GetUIRoot<MiracleUIGameUI>(MiracleEnumType.UIType.GameUI).m_Stronger.SetActive(MiracleFunctionPushManager.Instance.IsFuncPush(60));
+            MiracleUIManager.Instance.GetUIRoot<MiracleUIGameUI>(MiracleEnumType.UIType.GameUI).m_Stronger.SetActive(MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.ClimbTower));
         }
         if (k == 40 || k == 0)
         {
-            m_RankBtn.SetActive(MiracleFunctionPushManager.Instance.IsFuncPush(40));
+            m_RankBtn.SetActive(MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Rank));
         }
         if (k == 200 || k == 0)
         {
@@ -781,7 +781,7 @@ public class MiracleUIFunction : MonoBehaviour
         }
         if (k == 30 || k == 0)
         {
-            m_AuctionMail.SetActive(MiracleFunctionPushManager.Instance.IsFuncPush(30));
+            m_AuctionMail.SetActive(MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.AuctionHouse));
         }
         if (k == 100 || k == 0)
         {

@@ -335,7 +335,7 @@ public class MiracleUIGameUI : MonoBehaviour
             m_TimeScales.SetActive(false);
 
             m_Stronger = tran.FindChild("lefttop/UIHeadShow/BtnStrong").gameObject;
-            m_Stronger.SetActive(MiracleFunctionPushManager.Instance.IsFuncPush(60));
+            m_Stronger.SetActive(MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.ClimbTower));
 
             m_ExpBall = tran.FindChild("lefttop/UIHeadShow/BtnExp").gameObject;
 
@@ -876,9 +876,9 @@ public class MiracleUIGameUI : MonoBehaviour
     /// <param name="go"></param>
     public void OpenAllience(GameObject go)
     {
-        if (!MiracleFunctionPushManager.Instance.IsFuncPush(340))
+        if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Alliance))
         {
-            MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(340));
+            MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.Alliance));
             return;
         }
         Singleton<MiracleAllienceData>.Instance.OpenAllience(null);
@@ -890,9 +890,9 @@ public class MiracleUIGameUI : MonoBehaviour
     /// <param name="go"></param>
     public void OpenPet(GameObject go)
     {
-        if (!MiracleFunctionPushManager.Instance.IsFuncPush(250))
+        if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.PetAll))
         {
-            MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(250));
+            MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.PetAll));
             return;
         }
         MiracleUIManager.Instance.ShowPanel<MiracleUIPet>(MiracleEnumType.UIType.UIPet, Vector3.zero,
@@ -919,9 +919,9 @@ public class MiracleUIGameUI : MonoBehaviour
     /// <param name="go"></param>
     public void OpenComponce(GameObject go)
     {
-        if (!MiracleFunctionPushManager.Instance.IsFuncPush(310))
+        if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.CompountAll))
         {
-            MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(310));
+            MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.CompountAll));
             return;
         }
         MiracleUIManager.Instance.ShowPanel<MiracleUIEquipItemStrengthManager>(MiracleEnumType.UIType.UISynthesis,

@@ -139,7 +139,7 @@ public class MiracleUIMonsterAltas : MonoBehaviour
         // While locked, the unlock condition is shown and the current tab stays as it is.
         if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.CollectionCard))
         {
-            MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(155), true);
+            MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.CollectionCard), true);
             return;
         }
         MonsterAltasCardPageBright.SetActive(false);

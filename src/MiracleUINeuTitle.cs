@@ -106,7 +106,7 @@ public class MiracleUINeuTitle : MonoBehaviour
             {
                 MiracleTaskMoveControl.Instance.npcDialogueManager.HidenNPCDialogueObj(true);
             }
-            if(MiracleFunctionPushManager.Instance.IsFuncPush(70))
+            if(MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Achievement))
             {
                 MiracleUIManager.Instance.ShowPanel<MiracleUIAchievement>(MiracleEnumType.UIType.UIAchievement, Vector3.zero
                     , (achview) =>
@@ -123,7 +123,7 @@ public class MiracleUINeuTitle : MonoBehaviour
                     case ButtonDealType.ButtonDealType_None:
                         break;
                     case ButtonDealType.ButtonDealType_Tips:
-                        MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(70), true, false);
+                        MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.Achievement), true, false);
                         break;
                     case ButtonDealType.ButtonDealType_Show:
                         break;

@@ -174,7 +174,7 @@ public class MiracleUIPet : MonoBehaviour
 
         // Function 290 unlocks the pet tab and 260 the spirit tab. The click handlers use the same
         // ids.
-        if (MiracleFunctionPushManager.Instance.IsFuncPush(290))
+        if (MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Pet))
         {
             petToggleIcon.atlas = ToolHelper.Instance.ReplaceAtlasNormal(petToggleIcon.atlas);
             lab_Pet.color = txtColor;
@@ -191,7 +191,7 @@ public class MiracleUIPet : MonoBehaviour
         // the equipped spirit is unexpired. When the equipped spirit has expired, it shows if any
         // spirit is still unexpired. An expiry exactly equal to server time matches neither
         // comparison, so the hint is left unchanged.
-        if (MiracleFunctionPushManager.Instance.IsFuncPush(260))
+        if (MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Sprite))
         {
             if (Singleton<MiracleHero>.Instance.OnLineHeroRole.equipedSpriteId == 0 && Singleton<MiracleHero>.Instance.OnLineHeroRole.hasActiveSprite)
             {
@@ -230,9 +230,9 @@ public class MiracleUIPet : MonoBehaviour
     {
         // On a locked tab the toggles are pushed back to mounts, so the group never stays on a
         // locked tab.
-        if (!MiracleFunctionPushManager.Instance.IsFuncPush(290))
+        if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Pet))
         {
-            MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(290),true,false);
+            MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.Pet),true,false);
             btnPet.GetComponent<UIToggle>().value = false;
             btnHorse.GetComponent<UIToggle>().value = true;
             return;
@@ -261,14 +261,14 @@ public class MiracleUIPet : MonoBehaviour
 
     public void OnBtnElfClick(GameObject go = null)
     {
-        if (!MiracleFunctionPushManager.Instance.IsFuncPush(260))
+        if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Sprite))
         {
 
-            MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(260),true,false);
+            MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.Sprite),true,false);
             btnElf.GetComponent<UIToggle>().value = false;
             // With pets also locked, only mounts is a valid fallback. Otherwise the last tab is
             // restored, or mounts if none is remembered.
-            if (!MiracleFunctionPushManager.Instance.IsFuncPush(290))
+            if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Pet))
             {
                 btnHorse.GetComponent<UIToggle>().value = true;
             }
@@ -311,12 +311,12 @@ public class MiracleUIPet : MonoBehaviour
     public void SelectSpriteById(uint id)
     {
         // Same lock handling as the spirit tab click, but it opens with the given spirit selected.
-        if (!MiracleFunctionPushManager.Instance.IsFuncPush(260))
+        if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Sprite))
         {
 
-            MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(260),true,false);
+            MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.Sprite),true,false);
             btnElf.GetComponent<UIToggle>().value = false;
-            if (!MiracleFunctionPushManager.Instance.IsFuncPush(290))
+            if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Pet))
             {
                 btnHorse.GetComponent<UIToggle>().value = true;
             }

@@ -431,7 +431,7 @@ public class MiracleUIPlayerInfo : MonoBehaviour
         {
             if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Player))
             {
-                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(150));
+                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.Player));
                 return;
             }
         }
@@ -439,7 +439,7 @@ public class MiracleUIPlayerInfo : MonoBehaviour
         {
             if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Skill))
             {
-                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(160));
+                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.Skill));
                 return;
             }
         }
@@ -447,7 +447,7 @@ public class MiracleUIPlayerInfo : MonoBehaviour
         {
             if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.StrengthAll))
             {
-                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(170));
+                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.StrengthAll));
                 return;
             }
         }
@@ -455,7 +455,7 @@ public class MiracleUIPlayerInfo : MonoBehaviour
         {
             if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Tranfer))
             {
-                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(180));
+                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.Tranfer));
                 return;
             }
         }
@@ -463,7 +463,7 @@ public class MiracleUIPlayerInfo : MonoBehaviour
         {
             if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.EnergyShield))
             {
-                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(198));
+                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.EnergyShield));
                 return;
             }
         }
@@ -471,7 +471,7 @@ public class MiracleUIPlayerInfo : MonoBehaviour
         {
             if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Rune))
             {
-                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(199));
+                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.Rune));
                 return;
             }
         }
@@ -480,7 +480,7 @@ public class MiracleUIPlayerInfo : MonoBehaviour
             if (MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Enchant) == false &&
                 MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Suit) == false)
             {
-                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(195));
+                MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.Suit));
                 return;
             }
         }
@@ -677,7 +677,7 @@ public class MiracleUIPlayerInfo : MonoBehaviour
         }
         if (page == 3 && !MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.ReAttr))
         {
-            MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(196));
+            MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.ReAttr));
             return;
         }
 

@@ -480,8 +480,8 @@ public class MiracleUISourceItem : MonoBehaviour {
 	/// </summary>
 	public void LinkToAlliance(){
 		//判断战盟功能开放  最后这个方法会判断是否有战盟和也会进行跳转
-		if(!MiracleFunctionPushManager.Instance.IsFuncPush(28)){
-			MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(28),true,false);
+		if(!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.KalimaFane)){
+			MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.KalimaFane),true,false);
 			return;
 		}
 		Close ();
