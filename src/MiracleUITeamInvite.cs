@@ -146,7 +146,7 @@ public class MiracleUITeamInvite : MonoBehaviour {
 			case 1://没有公会可展示成员
 				// The guild tip is chosen in this order: feature 340 not pushed, then no guild,
 				// otherwise 5678.
-				if(!MiracleFunctionPushManager.Instance.IsFuncPush(340))
+				if(!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Alliance))
 				{
 					lab_bgTips.text =MiracleLanguageManager.Instance.GetText(5091);
 				}

@@ -152,7 +152,7 @@ public class MiracleUITeamTeamInfo : MonoBehaviour
     /// </summary>
     public void OnAllienceHelpClick(GameObject go)
     {
-        if (!MiracleFunctionPushManager.Instance.IsFuncPush(340))
+        if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Alliance))
         {
             MiracleUIManager.Instance.OpenErrorTips(Singleton<MiracleLanguageManager>.Instance.GetText(5091, new object[0]), true, false);
             return;
@@ -863,7 +863,7 @@ public class MiracleUITeamTeamInfo : MonoBehaviour
         {
             // The mercenary data refresh is requested only for a leader who can actually use it
             // and when the button is shown bright.
-            if (MiracleFunctionPushManager.Instance.IsFuncPush(340) && Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.HaveAllience)
+            if (MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Alliance) && Singleton<MiracleHero>.Instance.OnLineHeroRole.HeroAllence.HaveAllience)
             {
                 if (show)
                 {

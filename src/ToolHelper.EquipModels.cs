@@ -872,7 +872,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
     /// <returns></returns>
     public bool CheckPetCanActive()
     {
-        if (MiracleFunctionPushManager.Instance.IsFuncPush(290))
+        if (MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Pet))
         {
             Dictionary<int, PetInfo> petInfos = InfoMgr<PetInfo>.Instance.InfoDic;
             List<int> infos = new List<int>();
@@ -1011,7 +1011,7 @@ public partial class ToolHelper : Singleton<ToolHelper>
     public bool CheckSpriteCanActive()
     {
         bool canActive = false;
-        if (MiracleFunctionPushManager.Instance.IsFuncPush(260))
+        if (MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Sprite))
         {
             if (Singleton<MiracleHero>.Instance.OnLineHeroRole.equipedSpriteId == 0)
             {

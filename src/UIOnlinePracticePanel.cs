@@ -234,7 +234,7 @@ public class UIOnlinePracticePanel : MonoBehaviour
         Init();
         if (autoOpen)
         {
-            if(MiracleFunctionPushManager.Instance.IsFuncPush(401))
+            if(MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.OnlinePractic))
                btn_online.GetComponent<UIToggle>().Set(true);
             panel.alpha = 1f;
         }

@@ -489,7 +489,7 @@ public class UIStrongItemStar : MonoBehaviour
         // This uses the int overload of GetCondition, while most links pass a FunctionPushType.
         if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Advance))
         {
-            MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(8));
+            MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.TransformerRing));
         }
         else
         {
@@ -557,7 +557,7 @@ public class UIStrongItemStar : MonoBehaviour
         // LinkToHorse opens.
         if (!MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.PetAll) && !MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Pet))
         {
-            MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(5));
+            MiracleUIManager.Instance.OpenErrorTips(MiracleFunctionPushManager.Instance.GetCondition(MiracleEnumType.FunctionPushType.WordBoss));
         }
         else
         {
@@ -1078,7 +1078,7 @@ public class UIStrongItemStar : MonoBehaviour
         }
         else
         {
-            if (MiracleFunctionPushManager.Instance.IsFuncPush(70))
+            if (MiracleFunctionPushManager.Instance.IsFuncPush(MiracleEnumType.FunctionPushType.Achievement))
             {
                 MiracleUIManager.Instance.ShowPanel<MiracleUIAchievement>(MiracleEnumType.UIType.UIAchievement, Vector3.zero, delegate (MiracleUIAchievement achview)
                 {
