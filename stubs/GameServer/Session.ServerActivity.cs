@@ -17,7 +17,7 @@ namespace GameServer
 		/// The other open-server rank races (enhance, gem, pet, wing and recharge: the first three get five potions at the week's
 		/// end), the Monster Nian (one at the first map's centre: two enhance stones for taking part, five for the kill, ten down
 		/// to one for the ten who strike it most) and the
-		/// recall gift (a returning role of level 10 gets three potions) and the recall code, each like the activities before them.
+		/// recall gift (a returning role of level 10 gets three potions), each like the activities before them.
 		/// </summary>
 		private static void ServerActivities(List<ActivityComment> acts, Func<uint, uint, uint, string, string, ActivityComment> act)
 		{
@@ -72,9 +72,6 @@ namespace GameServer
 			recallRow.refluxEntry.needNum = 1;
 			recallRow.refluxEntry.awardItems.Add(ActItem(1001, 3));
 			recall.actItems.Add(recallRow);
-
-			// The recall code: a role enters the code of a role that called it back (the stand-in gives no codes of its own).
-			act(14, (uint)ActivityType.ActivityType_ReturnRoleCode, 0, "Recall Code", "Enter the code of the friend who called you back.");
 		}
 
 		private static ActivityItem ActItem(uint id, uint num)

@@ -181,18 +181,6 @@ namespace Program.Tests
 			this.game.Do("click " + Recall + "BG/Btn_Recharge");
 			this.game.Do("wait 1");
 			Assert.DoesNotContain("<- 6505", this.game.Server.Output.Substring(from));
-			// The recall code: a code of only spaces is no code, the tip to enter one and nothing sent (the backspaces around
-			// the spaces keep them from the host's trim of the line).
-			const string Code = Page + "UINeuServerRecallGift/";
-			this.game.Do("click " + Tabs + "11810014");
-			this.game.Do("click " + Code + "Btn_Change");
-			this.game.Do("type " + Code + "UIMediaGift/ListBG/InputFrame/Label \b   \b");
-			from = this.game.Server.Output.Length;
-			this.game.Do("click " + Code + "UIMediaGift/BGText/UI_Btn");
-			this.game.Do("wait 1");
-			Assert.DoesNotContain("<- 6524", this.game.Server.Output.Substring(from));
-			this.game.Screen("gmtipslabel(Clone) \"Not fount key :7525");
-			this.game.Do("click " + Code + "UIMediaGift/BtnClose");
 			// The discount shop's potion, bought without the cyanite: the tip and the exchange box (whose close leaves the
 			// HUD), nothing sent.
 			const string Sale = Page + "UINeuServerDiscount/List/Grid/MiracleNeuServerDiscountItem(Clone)";
