@@ -336,7 +336,8 @@ namespace Program.Tests
 			game.Do("wait 1.5");
 			game.ClickAndWaitServer(Kundun + "BtnNode/BtnDekaronKunDum", "-> 5311 CmdKDBossAttackRes {type=1", "-> 1021 CmdInstanceStartNtf");
 			game.Server.Send("clear Challenger");
-			game.ClickAndWaitServer(Panels + "UIKunDum/uikundumrob(Clone)/KunDumSettlement/DataNode/BtnDetermine", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			game.ClickAndWaitServer(Panels + "UIKunDum/uikundumrob(Clone)/KunDumSettlement/DataNode/BtnDetermine", "-> 601 CmdMapRoleEnterNtf {mapId=101", "<- 608 CmdMapLoadOkReq");
+			// Sent once the town is loaded: leaving the instance then closes every panel open.
 			game.Server.Send("kundun end");
 			game.Screen(Panels + "UIKunDumSettlement/SettlementNode/Label_Reward/Label_FractionReward/GridItem/Sprite_ItemBg1(Clone)/Label \"1\"");
 			game.ClickAndWaitServer(Panels + "UIKunDumSettlement/SettlementNode/Btn_Leave", "-> 5315 CmdKDBossTakeAwardRes");
