@@ -421,7 +421,13 @@ public class MiracleUIAchievement : MonoBehaviour
             MiracleResourceManager.Instance.LoadUIAssetBundle("UIMiracleAchievementItem", MiracleEnumType.TargetType.CELL, typeof(GameObject), (UnityEngine.Object main) =>
             {
                 NGUITools.DestroyChildren(parent.transform);
-                foreach (var old in MiracleUIAchievementItemlists) if (old != null) UnityEngine.Object.Destroy(old.gameObject);
+                foreach (var old in MiracleUIAchievementItemlists)
+                {
+                    if (old != null)
+                    {
+                        UnityEngine.Object.Destroy(old.gameObject);
+                    }
+                }
                 MiracleUIAchievementItemlists.Clear();
                 achievementPrefab = main;
                 foreach (var item in lists)
