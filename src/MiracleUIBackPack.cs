@@ -2342,8 +2342,8 @@ public class MiracleUIBackPack : MonoBehaviour
                     m_LabItemValues[pos].gameObject.SetActive(true);
                 }
                 m_LabItemValues[pos].text = "+" + wingLevel;
-                // The activate marker is only considered at level 15.
-                if (wingLevel == 15)
+                // The activate marker is only considered at level 10.
+                if (wingLevel == 10)
                 {
                     GameObject canActiveWing = m_SprItemIcons[pos].transform.Find("UI_CanActive").gameObject;
                     if (null != canActiveWing)
