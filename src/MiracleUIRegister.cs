@@ -800,11 +800,11 @@ public class MiracleUIRegister : MonoBehaviour {
             }
             else if (role.transform.name.Equals("Magician"))
             {
-                role.roleType = OccupationType.Occupation_Archer_Base;
+                role.roleType = OccupationType.Occupation_Wizerd_Base;
             }
             else if (role.transform.name.Equals("Archer"))
             {
-                role.roleType = OccupationType.Occupation_Wizerd_Base;
+                role.roleType = OccupationType.Occupation_Archer_Base;
             }
             else if (role.transform.name.Equals("Mysterious"))
             {
