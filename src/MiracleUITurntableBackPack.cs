@@ -944,7 +944,8 @@ public class MiracleUITurntableBackPack : MonoBehaviour {
         }
 
         // Clear every slot before placing items by pos, so slots emptied since the last update do
-        // not keep old items.
+        // not keep old items. The grid is grown first when a held pos is beyond its slots.
+        CreateStoreItem(m_storeitem);
         for (int i = 0; i < MiracleUILotto.TempItemBag.Count; i++)
         {
             storeItems[(int)MiracleUILotto.TempItemBag[i].pos].SetData(MiracleUILotto.TempItemBag[i]);
