@@ -670,7 +670,7 @@ public partial class MiracleGlobal : MonoBehaviour
                         dmg.fromID =Singleton<MiracleHero>.Instance.onLineRoleID;
                         dmg.dmg = healEffect.hp;
                         dmg.dmgType = SkillDmgType.SkillDmgType_Blood;
-                        dmg.showTime = (float)mag.showTime * 0.001f;
+                        dmg.showTime = (float)(mag != null ? mag.showTime : healEffect.showTime) * 0.001f;
                         DmgPlayerEffect(dmg, 0);
                     }
 
