@@ -475,7 +475,7 @@ public partial class MiracleGlobal : MonoBehaviour
 
                 if (targetTrans != null)
                 {
-                    float petDelayTime = Singleton<MiracleSkillLogic>.Instance.GetPetSkillDelayTime(petctrl.curPetAnimatorId, _skillInfo, petctrl.pet, targetTrans);
+                    float petDelayTime = petctrl != null ? Singleton<MiracleSkillLogic>.Instance.GetPetSkillDelayTime(petctrl.curPetAnimatorId, _skillInfo, petctrl.pet, targetTrans) : 0;
                     if (mag != null || phy != null)
                     {
                         Damage playerDamage = new Damage();
@@ -581,7 +581,7 @@ public partial class MiracleGlobal : MonoBehaviour
                 }
                 if (targetTrans != null)
                 {
-                    float petDelayTime = Singleton<MiracleSkillLogic>.Instance.GetPetSkillDelayTime(petctrl.curPetAnimatorId, _skillInfo, petctrl.pet, targetTrans);
+                    float petDelayTime = petctrl != null ? Singleton<MiracleSkillLogic>.Instance.GetPetSkillDelayTime(petctrl.curPetAnimatorId, _skillInfo, petctrl.pet, targetTrans) : 0;
                     if (mag != null || phy != null)
                     {
                         Damage monsterDmg = new Damage();
