@@ -169,11 +169,12 @@ public partial class MiracleGlobal : MonoBehaviour
 					MiracleSpawnerHorse.Instance.SpawnerHorse(hModel, delegate (Transform m_h_model)
 					{
 						// The horse finished loading while a transformation is in progress, so it
-						// is not attached and the rider is dismounted through the horseInfoId 0
-						// path instead.
+						// is not attached but returned to the pool, and the rider is dismounted
+						// through the horseInfoId 0 path instead.
 						if (Singleton<MiracleTransformerMessage>.Instance.m_IsServerTransformerIng)
 						{
 							DebugUtil.Log("<color=yellow>已经处在变身中，坐骑刚加载好，强制执行下马操作<color>");
+							MiracleSpawnerHorse.Instance.Despawner(m_h_model);
 							this.HorseChange(roleId, 0, 0);
 							return;
 						}
