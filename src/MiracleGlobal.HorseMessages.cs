@@ -294,8 +294,12 @@ public partial class MiracleGlobal : MonoBehaviour
 			}
 			return;
 		}
-		// Reached only when no horse controller was found for roleId.
-		Singleton<MiracleHero>.Instance.OnLineHeroRole.CurrHorseSkinId = horseSkinId;
+		// Reached only when no horse controller was found for roleId. Only the local hero's skin
+		// id is kept then.
+		if (roleId == Singleton<MiracleHero>.Instance.onLineRoleID)
+		{
+			Singleton<MiracleHero>.Instance.OnLineHeroRole.CurrHorseSkinId = horseSkinId;
+		}
 	}
 
 	/// <summary>
