@@ -656,16 +656,17 @@ public class MiracleUISystem : MonoBehaviour
     {
         // LogOut reads logOut in its finally block, so the mode must be set before the call.
         logOut = 1;
-        LogOut();
-        RemoveMainCameraEffect();
-        //通知挂机组件道 挂机结束
-        MiracleHangerControl.Instance.EndHang(true);
         // 10009过了之后ClearData()，会将reconnect置为false，以防不必要的重连，使用10009不会走10010回主界面，需要
         // 手动调用10010，提前将NeedReconnect置为false即可
+        // The exit request goes out before LogOut closes the connection.
         NetClient.Instance.NeedReconnect = false;
         Proto.CmdRoleExitGameReq msgBodyData = new Proto.CmdRoleExitGameReq();
         byte[] data = (byte[])Message<LogOutMessage>.Instance.GetData<Proto.CmdRoleExitGameReq>(msgBodyData);
         NetClient.Instance.SendData(data, true);
+        LogOut();
+        RemoveMainCameraEffect();
+        //通知挂机组件道 挂机结束
+        MiracleHangerControl.Instance.EndHang(true);
     }
 
     #endregion

@@ -683,6 +683,10 @@ public partial class SDKController : MonoBehaviour {
 
         Singleton<MiracleChatManager>.Instance.m_chatType = MiracleEnumType.ChatState.Chat_World;
         Singleton<MiracleChatManager>.Instance.m_changeType = MiracleEnumType.ChatState.Chat_World;
+        // The exit request goes out before the connection closes.
+        CmdRoleExitGameReq req = new CmdRoleExitGameReq();
+        byte[] data = Message<LogOutMessage>.Instance.GetData(req);
+        NetClient.Instance.SendData(data);
         // Pending events are cleared before the connection closes, so nothing queued during the
         // old session is dispatched after logout.
         EventDispatcher.Instance.queue.Clear();
@@ -717,10 +721,6 @@ public partial class SDKController : MonoBehaviour {
                    OpenLoginView();
                });
         });
-
-        CmdRoleExitGameReq req = new CmdRoleExitGameReq();
-        byte[] data = Message<LogOutMessage>.Instance.GetData(req);
-        NetClient.Instance.SendData(data);
     }
 
     /// <summary>
