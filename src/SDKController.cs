@@ -321,9 +321,9 @@ public partial class SDKController : MonoBehaviour {
     /// (message 2120, registered in Awake).
     /// </summary>
     public void Unity2SDK_PlatfromPay(int productId) {
-        productQueue.Enqueue(productId);
         RechargeInfo info = Instance.GetInfo(productId);
             if(info != null) {
+                productQueue.Enqueue(productId);
                 CmdChargeVNTransIdReq req = new CmdChargeVNTransIdReq();
                 req.productId = Singleton<ToolHelper>.Instance.ConvertStringToByte(info.sdkchargeID);
 
