@@ -290,8 +290,8 @@ public partial class MiracleGlobal : MonoBehaviour
                     Singleton<MiracleChatManager>.Instance.m_changeType = MiracleEnumType.ChatState.Chat_Notice;
                     MiracleEventCenter.Instance.Publish<MiracleMessageEvt>(null, new MiracleMessageEvt());
                 }
+                Singleton<MiracleHero>.Instance.OnLineHeroRole.stars = cmd.star;
             }
-            Singleton<MiracleHero>.Instance.OnLineHeroRole.stars = cmd.star;
         }
     }
 
