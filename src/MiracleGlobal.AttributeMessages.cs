@@ -314,8 +314,8 @@ public partial class MiracleGlobal : MonoBehaviour
                     Singleton<MiracleChatManager>.Instance.m_changeType = MiracleEnumType.ChatState.Chat_Notice;
                     MiracleEventCenter.Instance.Publish<MiracleMessageEvt>(null, new MiracleMessageEvt());
                 }
+                Singleton<MiracleHero>.Instance.OnLineHeroRole.element = cmd.element;
             }
-            Singleton<MiracleHero>.Instance.OnLineHeroRole.element = cmd.element;
             // The magic book's money label is refreshed only while that UI is open and its control
             // exists.
             if (MiracleUIManager.Instance.UIIsActive(MiracleEnumType.UIType.UIMagicBook) && null != Singleton<MiracleMeiLanData>.Instance.meiLanControl)
