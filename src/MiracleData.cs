@@ -633,10 +633,10 @@ public class MiracleData : Singleton<MiracleData>
                 Singleton<MiracleHero>.Instance.OnLineHeroRole.MaxHp = (int)maxHp;
             }
 
-            Singleton<MiracleHero>.Instance.OnLineHeroRole.CurHp = (int)hp;
+            Singleton<MiracleHero>.Instance.OnLineHeroRole.ClearHPQueue();
             // The head-info event is published after the new values are stored, with time passed
             // on as its delay.
-            Singleton<MiracleHero>.Instance.OnLineHeroRole.ClearHPQueue();
+            Singleton<MiracleHero>.Instance.OnLineHeroRole.CurHp = (int)hp;
 
             MiracleEventCenter.Instance.Publish(null, new MiracleUpdateHeadInfo(time));
 
@@ -652,9 +652,9 @@ public class MiracleData : Singleton<MiracleData>
                 }
                 // Other roles get HP and max written even when dead, but report 0 once isHeroDie
                 // is set.
-                roles[id].CurHp = (int)hp;
-               
                 roles[id].ClearHPQueue();
+               
+                roles[id].CurHp = (int)hp;
                 if (roles[id].isHeroDie)
                 {
                     return 0;

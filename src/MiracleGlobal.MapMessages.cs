@@ -137,10 +137,10 @@ public partial class MiracleGlobal : MonoBehaviour
 
 
             // The server HP values are written after CreatePlayer is called. Queued HP entries are
-            // then cleared so these values stand.
+            // cleared first so these values stand.
             Singleton<MiracleHero>.Instance.OnLineHeroRole.MaxHp = (int)role.maxHp;
-            Singleton<MiracleHero>.Instance.OnLineHeroRole.CurHp = (int)role.hp;
             Singleton<MiracleHero>.Instance.OnLineHeroRole.ClearHPQueue();
+            Singleton<MiracleHero>.Instance.OnLineHeroRole.CurHp = (int)role.hp;
         }
         else
         {

@@ -457,8 +457,8 @@ public class Role
             }
             if (value == true)
             {//通知UI层，根据死亡变量在死亡函数里处理事件
-                CurHp = 0;
                 ClearHPQueue();
+                CurHp = 0;
                 MiracleEventCenter.Instance.Publish<MiracleUpdateHeadInfo>(null, new MiracleUpdateHeadInfo());
             }
         }
