@@ -447,11 +447,11 @@ public partial class MiracleGameManager : MonoBehaviour
             {
                 if (mapInfo.isSameMapHang != 0)
                 {
-                    Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.HangArea = HangArea.HangArea_SameScreen;
+                    Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.HangArea = HangArea.HangArea_SameMap;
                 }
                 else if (mapInfo.isSameScreenHang != 0)
                 {
-                    Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.HangArea = HangArea.HangArea_SameMap;
+                    Singleton<MiracleHero>.Instance.OnLineHeroRole.Setting.HangArea = HangArea.HangArea_SameScreen;
                 }
                 
             }
