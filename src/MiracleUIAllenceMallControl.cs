@@ -38,7 +38,7 @@ public class MiracleUIAllenceMallControl : MonoBehaviour
         Transform transform = this.transform;
         this.itemNameLab = transform.Find("Right/ItemInfoBG/Label_Name").GetComponent<UILabel>();
         this.itemContentLab = transform.Find("Right/ItemInfoBG/Label_Info").GetComponent<UILabel>();
-        this.timeLab = transform.Find("Right/ItemInfoBG/Label_Name").GetComponent<UILabel>();
+        this.timeLab = transform.Find("Right/Label_RefrashTips").GetComponent<UILabel>();
         this.countLab = transform.Find("Right/Quantity/UI_QuantityFrame/Label_QuantityNum").GetComponent<UILabel>();
         this.costLab = transform.Find("Right/UnitPrice/UI_UnitPriceFrame/Label_UnitPriceNum").GetComponent<UILabel>();
         this.moneyLab = transform.Find("Right/TotalPrice/UI_TotalPriceFrame/Label_TotalPriceNum").GetComponent<UILabel>();

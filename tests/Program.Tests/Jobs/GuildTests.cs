@@ -198,6 +198,8 @@ namespace Program.Tests
 			string mall = Panels + "UINewAlliance_Mall/";
 			this.game.Do("click " + Houses + "UI_HouseBtn3");
 			this.game.Screen(mall + "CommodityList/Gride/240901/Label_CurrencyNum \"10\"");
+			// The goods come again each day at 6:00 (ShopInfo 9): the time stays shown beside the empty choice.
+			this.game.Screen(mall + "Right/Label_RefrashTips \"Goods come again at 6:00.\"");
 			this.game.Do("click " + mall + "CommodityList/Gride/240901");
 			this.game.Do("click " + mall + "Right/Quantity/UI_Increase");
 			this.game.Screen(mall + "Right/UnitPrice/UI_UnitPriceFrame/Label_UnitPriceNum \"20\"");
