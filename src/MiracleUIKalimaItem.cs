@@ -366,7 +366,7 @@ public class MiracleUIKalimaItem : MonoBehaviour {
                     }
                     if (instanceType == (int)SceneState.SceneState_INSTANCE_KALIMA)
                     {
-                        int count = 0;
+                        int count = member.killCount;
                         if (count >= Singleton<KalimaTempleData>.Instance.TotalCountStr[0])
                         {
                             tNum.Add(member.name);

@@ -291,6 +291,64 @@ namespace Program.Tests
 		}
 
 		[Fact]
+		public void KalimaTeamEntryNamesAMemberWithNoKillsLeftToday()
+		{
+			const string Cards = Panels + "UIKalimaTemple/ListInstance/";
+			const string Team = Panels + "UITeam02/";
+			// Three other players' roles: the leader, a mate and one that has slain the day's Kalima bosses alone.
+			using Game leader = new Game(this.game);
+			using Game mate = new Game(this.game);
+			using Game spent = new Game(this.game);
+			leader.InWorld("kalima2", "Warden");
+			mate.InWorld("kalima3", "Helper");
+			spent.InWorld("kalima4", "Weary");
+			int from = leader.Server.Output.Length;
+			leader.Server.Send("kalima");
+			leader.Server.WaitFor(o => o.IndexOf("[console] kalima open", from, StringComparison.Ordinal) >= 0);
+			spent.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			spent.Screen(Daily + "43/Btn_Go");
+			spent.Do("click " + Daily + "43/Btn_Go");
+			spent.Do("click " + Cards + "1");
+			spent.ClickAndWaitServer(Cards + "2/Data/Title03/Grid_Btn/BtnMopup", "-> 1021 CmdInstanceStartNtf");
+			spent.Screen(MapName + "\"Kalima\"");
+			int cleared = spent.Server.Output.Length;
+			spent.Server.Send("clear Weary");
+			spent.Server.WaitFor(o => o.IndexOf("CmdTeamInstanceInfoUpdateNtf {insInfoId=601, killCount=3}", cleared, StringComparison.Ordinal) >= 0);
+			spent.ClickAndWaitServer(Hud + "rtop/UI_LobbyMap/ExitButton/Sprite_Exit", "<- 1004 CmdInstanceQuitReq", "-> 601 CmdMapRoleEnterNtf {mapId=101");
+			spent.Screen(MapName + "\"Meadow Town\"");
+
+			// The leader's team of three, Kalima its target.
+			leader.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			leader.Screen(Daily + "43/Btn_Go");
+			leader.Do("click " + Daily + "43/Btn_Go");
+			leader.Do("click " + Cards + "1");
+			leader.ClickAndWaitServer(Cards + "2/Data/Title03/Grid_Btn/BtnStart", "<- 1435 CmdTeamDetailTeamsReq {target=601");
+			leader.ClickAndWaitServer(Team + "Team_List/Btn_Create", "-> 1410 CmdTeamCreateTeamSucRes");
+			Invite(leader, "Helper");
+			Invite(leader, "Weary");
+			leader.Do("click " + Team + "Team_MainBG/BtnClose");
+			leader.Do("click UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/UI_TeamBtn");
+			leader.Do("click UIRoot/PanelRoot/GameUI/UITaskManager/UIWidge/UITask/TaskBox/UI_TeamBtn");
+			leader.Do("click " + Team + "Team_Info/Aims/AimBG/Btn");
+			leader.Do("click " + Team + "ChangeAims/Left/EventBG/Grid/UI_CommonLeftParBtn(Clone)[Kalima]/Item");
+			leader.Do("click " + Team + "ChangeAims/Right/LevelList/Grid/Level01(Clone)[Kalima (Difficulty 1)]");
+			leader.ClickAndWaitServer(Team + "ChangeAims/BG/Btn_OK", "-> 1429 CmdTeamChangeTeamInfoNtf {target=601");
+			leader.Do("click " + Team + "Team_MainBG/BtnClose");
+
+			// Its team entry names the member with no kills left, and sends nothing.
+			leader.Do("wait 0.6");
+			leader.Do("click " + Hud + "rtop/UI_LobbyMap/TopRight2Table/BtnReward");
+			leader.Screen(Daily + "43/Btn_Go");
+			leader.Do("click " + Daily + "43/Btn_Go");
+			leader.Do("click " + Cards + "1");
+			from = leader.Server.Output.Length;
+			leader.Do("click " + Cards + "2/Data/Title03/Grid_Btn/BtnStart");
+			leader.Screen("gmtipslabel(Clone) \"Weary: no kills left today.");
+			Assert.DoesNotContain("<- 3402", leader.Server.Output.Substring(from));
+			leader.Server.Send("kalima end");
+		}
+
+		[Fact]
 		public void KundunIsChallengedFromTheHubsSecondPageAndScoresTheRole()
 		{
 			const string Kundun = Panels + "UIKunDum/active/";
