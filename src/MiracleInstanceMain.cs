@@ -72,8 +72,9 @@ public class MiracleInstanceMain : MonoBehaviour
 
 	public void Close(GameObject go)
 	{
-		// Only closes the item info box, not this panel.
+		// Closes the item info box, then this panel.
 		this.ItemCloseClick(null);
+		base.gameObject.SetActive(false);
 	}
 
 	public void OpenPanel(bool state)
