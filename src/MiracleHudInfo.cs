@@ -50,8 +50,8 @@ public class MiracleHudInfo : MonoBehaviour
     [HideInInspector]
     public bool m_LastVisible = false;
     /// <summary>
-    /// Last on-screen result sent to SetTalkTipState. The bubble is toggled only when this differs
-    /// from the new result.
+    /// Last on-screen result that SetTalkTipState applied. The bubble is toggled only when this
+    /// differs from the new result.
     /// </summary>
     [HideInInspector]
     public bool m_TalkVisibal = false;
@@ -587,11 +587,12 @@ public class MiracleHudInfo : MonoBehaviour
         bool val = pos.x > 0f && pos.x < 1f && pos.y > 0f && pos.y < 1f;
 
         // SetTalkTipState reads m_LastVisible, which at this point still holds the previous
-        // frame's result because it is updated only below.
+        // frame's result because it is updated only below. A show it rejects is not recorded, so
+        // the next frame tries again.
         if (m_TalkVisibal != val)
         {
             SetTalkTipState(val);
-            m_TalkVisibal = val;
+            m_TalkVisibal = val && m_LastVisible;
         }
 
         if (m_LastVisible != val || (m_HudText != null && m_HudText.grid != null && m_HudText.grid.activeSelf != val))
