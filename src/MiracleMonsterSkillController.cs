@@ -279,8 +279,6 @@ public class MiracleMonsterSkillController : MonoBehaviour
 	#region 生成残影间隔
 	public void GenertateShadow(SkillInfo skill)
 	{
-		lastskill = skill;
-		
 		int id = skill.skialithId;
 		if(id == 0) return;
 		
@@ -295,6 +293,7 @@ public class MiracleMonsterSkillController : MonoBehaviour
 		// For example, alpha 128 gives about 0.5.
 		skialithStartAlpha = info.alpha / 255f;//刚开始残影的Alpha值
 	
+		lastskill = skill;
 		InvokeRepeating("Generate", startTime /*in seconds*/, skialithInterval /*in seconds*/);
 		// Repeating generation stops at endTime. Afterimages already spawned keep fading for their
 		// own lifetime.
@@ -304,6 +303,7 @@ public class MiracleMonsterSkillController : MonoBehaviour
 	public void StopGenerateShadow()
 	{
 		CancelInvoke("Generate");
+		lastskill = null;
 	}
 	
 	//自定义函数
