@@ -442,6 +442,7 @@ public partial class MiracleGlobal : MonoBehaviour
         {
             PetSkillTargetEffect targetEffect = targets[i];
             PetSkillTarget target = targetEffect.target;
+            targetTrans = null;
 
             PetSkillAddBuffEffect buffAdd = targetEffect.addBuffEffect;
             PetSkillRemoveBuffEffect buffRemove = targetEffect.removeBuffEffect;
