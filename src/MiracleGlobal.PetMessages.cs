@@ -828,8 +828,8 @@ public partial class MiracleGlobal : MonoBehaviour
             }
 
 
-            // The first pet of the group becomes the battle pet. An empty petIds list throws here.
-            Singleton<MiracleHero>.Instance.OnLineHeroRole.OnBattlePetId = Singleton<MiracleHero>.Instance.OnLineHeroRole.petFightGroup[ret.groupIndex][0];
+            // The first pet of the group becomes the battle pet; an empty group leaves 0, no pet out.
+            Singleton<MiracleHero>.Instance.OnLineHeroRole.OnBattlePetId = ret.petIds.Count > 0 ? Singleton<MiracleHero>.Instance.OnLineHeroRole.petFightGroup[ret.groupIndex][0] : 0;
 
             MiracleUIPet petpanel = MiracleUIManager.Instance.GetUIRoot<MiracleUIPet>(MiracleEnumType.UIType.UIPet);
             //备 战宠物在切换组时刷新备战宠物
@@ -840,7 +840,7 @@ public partial class MiracleGlobal : MonoBehaviour
 
             // The battle pet is checked again after RefreshPanel and set back to the first pet of
             // currGroup if it differs. currGroup equals ret.groupIndex at this point.
-            if (Singleton<MiracleHero>.Instance.OnLineHeroRole.OnBattlePetId != Singleton<MiracleHero>.Instance.OnLineHeroRole.petFightGroup[ret.groupIndex][0])
+            if (ret.petIds.Count > 0 && Singleton<MiracleHero>.Instance.OnLineHeroRole.OnBattlePetId != Singleton<MiracleHero>.Instance.OnLineHeroRole.petFightGroup[ret.groupIndex][0])
             {
                 Singleton<MiracleHero>.Instance.OnLineHeroRole.OnBattlePetId = Singleton<MiracleHero>.Instance.OnLineHeroRole.petFightGroup[
                     Singleton<MiracleHero>.Instance.OnLineHeroRole.currGroup][0];
